@@ -1,0 +1,25 @@
+using System;
+using FTManager_Bll.ControlUnit;
+using FTManager_Bll.FTAdjust;
+using Utils;
+
+namespace FTManager_Bll.Converters.FTAdjust.Converters
+{
+    public partial class Converter_126 : IConverter
+    {
+        /// <summary>
+        /// Raised when writing table data to the control unit fails.
+        /// </summary>
+        public event EventHandler<EcuTableSetDataErrorEventArgs> OnEcuTableSetDataError;
+
+        public Adjust Ajuste { get; set; }
+
+        /// <summary>
+        /// Keeps the given adjustment as is; a null argument is not rejected here.
+        /// </summary>
+        public Converter_126(Adjust ajuste)
+        {
+            Ajuste = ajuste;
+        }
+    }
+}

@@ -1,0 +1,386 @@
+using FTManager_Bll.Device;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.Configuration;
+using System;
+using Validacoes = FTManager_Bll.Util.Extensions;
+using BitConverter = FTManager_Bll.Util.BitConverter;
+using Convert = FTManager_Bll.Util.Convert;
+using FTManager_Bll.Util;
+using FTManager_Bll.Util.CryptoImplementation;
+using ByteArray = FTManager_Bll.Util.ByteArray;
+using FTManager_Bll.Properties;
+using FTManager_Bll.FTManagerDevice.DBModel;
+using static FTManager_Bll.FTAdjust.DTC.Storage;
+using FTManager_Bll.FTAdjust.DTC;
+using FTManager_Bll.FTAdjust.IOSensors.IN;
+using FTManager_Bll.FTAdjust.IOSensors.OUT;
+using FTManager_Bll.FTAdjust.Calibrations;
+using FTManager_Bll.FTAdjust.Log;
+using FTManager_Bll.FileExchange.FT;
+using FTManager_Bll.FTAdjust.Diagnostic;
+using FTManager_Bll.Strategies;
+
+namespace FTManager_Bll.Converters.FTAdjust.Converters
+{
+    public partial class Converter_131 : IConverter
+    {
+        /// <summary>
+        /// Must be set, with a Config, before ConfigSetData is called; every decoded value is
+        /// written into it.
+        /// </summary>
+        public Adjust Ajuste { get; set; }
+
+        #region Eletrica
+        /// <summary>
+        /// Decodes the configuration block into Ajuste.Config, field by field in fixed order.
+        /// Fields are assigned as they are read, so an exception partway through leaves Config
+        /// partly updated with new values and partly with old ones before it is rethrown.
+        /// </summary>
+        private void ConfigSetData(ByteArray buffer)
+        {
+            try
+            {
+                // idx is the running byte offset into the block, and every read moves it forward.
+                // The order of statements below is therefore the block layout: adding, removing or
+                // reordering any read shifts every field after it.
+                int idx = 0;
+
+                // The sizes passed to SubArrayFromRefIdx are byte counts of each sub-structure.
+                // Each helper receives only its own slice, and idx moves past that slice.
+                EngineFlags_SetData(buffer.SubArrayFromRefIdx(ref idx, 8));
+                InjAngleTable_SetData(buffer.SubArrayFromRefIdx(ref idx, 192));
+                // Scaling by 0.01 gives two decimals. Example: raw 150 becomes 1.5.
+                Ajuste.Config.RotaryTimeSplit = ((Double)buffer.ToShort(ref idx)) * 0.01;
+                Ajuste.Config.HardCutRPM = buffer.ToShort(ref idx);
+                IgnAngleTable_SetData(buffer.SubArrayFromRefIdx(ref idx, 64));
+                Ajuste.Config.NoCilindros = buffer.ToShort(ref idx);
+                // The raw value is cast straight to the enum without a range check, so an unknown
+                // code is kept as an unnamed enum value.
+                Ajuste.Config.WheelType = (Config.PredefRefSyncSensorEnum)buffer.ToUShort(ref idx);
+                Ajuste.Config.WheelTeeth = buffer.ToUShort(ref idx);
+                Ajuste.Config.GapTeeth = buffer.ToShort(ref idx);
+                // Scaling by 0.1 gives one decimal. ToShort is signed, so raw -35 becomes -3.5 and
+                // the range is -3276.8 to 3276.7.
+                Ajuste.Config.AdditionalToothAngle = ((Double)buffer.ToShort(ref idx)) * 0.1;
+                // Scaling by 0.001 gives three decimals. Example: raw 2500 becomes 2.5.
+                Ajuste.Config.GapThreshold = ((Double)buffer.ToShort(ref idx)) * 0.001;
+                Ajuste.Config.TeethOneAlignment = ((Double)buffer.ToShort(ref idx)) * 0.1;
+                WheelGapTable_SetData(buffer.SubArrayFromRefIdx(ref idx, 48));
+                EditionModeFlags_SetData(buffer.SubArrayFromRefIdx(ref idx, 2));
+                // Pressure is stored in thousandths. Example: raw 3000 becomes 3.0.
+                Ajuste.Config.MaxPress = ( (Double)buffer.ToShort(ref idx) )*0.001;
+                Ajuste.Config.MaxRPM = buffer.ToShort(ref idx);
+                Ajuste.Config.StartRPM = buffer.ToShort(ref idx);
+                Ajuste.Config.TwoStepCutRPM = buffer.ToShort(ref idx);
+                Ajuste.Config.TwoStepTPSRetard = ((Double)buffer.ToShort(ref idx)) * 0.1;
+                Ajuste.Config.TwoStepIgnDeg = ((Double)buffer.ToShort(ref idx)) * 0.1;
+                Ajuste.Config.TwoStepEnrich = ((Double)buffer.ToShort(ref idx)) * 0.1;
+                LaunchControlFlags_SetData(buffer.SubArrayFromRefIdx(ref idx, 2));
+                Ajuste.Config.BankAOutNum = buffer.ToShort(ref idx);
+                Ajuste.Config.BankBOutNum = buffer.ToShort(ref idx);
+                // The number of entries read comes from the length of FiringOrder, so resizing
+                // that array changes how many 2-byte values are consumed and shifts every later
+                // offset. The same holds for the other array-driven loops below.
+                for (short i = 0; i < Ajuste.Config.FiringOrder.Length; i++)
+                    Ajuste.Config.FiringOrder[i] = buffer.ToUShort(ref idx);
+                ThrottleEtcFlags_SetData(buffer.SubArrayFromRefIdx(ref idx, 4));
+                Ajuste.Config.ETC_MaxTpsOpen = ((Double)buffer.ToShort(ref idx)) * 0.1;
+                Ajuste.Config.ETC_1_KP = buffer.ToShort(ref idx);
+                Ajuste.Config.ETC_1_KI = buffer.ToShort(ref idx);
+                Ajuste.Config.ETC_1_KD = buffer.ToShort(ref idx);
+                Ajuste.Config.ETC_Code = buffer.ToShort(ref idx);
+                Ajuste.Config.ETC_2_KP = buffer.ToShort(ref idx);
+                Ajuste.Config.ETC_2_KI = buffer.ToShort(ref idx);
+                Ajuste.Config.ETC_2_KD = buffer.ToShort(ref idx);
+                Ajuste.Config.Borb1AMax = buffer.ToShort(ref idx);
+                Ajuste.Config.Borb1AMin = buffer.ToShort(ref idx);
+                Ajuste.Config.Borb1BMax = buffer.ToShort(ref idx);
+                Ajuste.Config.Borb1BMin = buffer.ToShort(ref idx);
+                Ajuste.Config.Borb2AMax = buffer.ToShort(ref idx);
+                Ajuste.Config.Borb2AMin = buffer.ToShort(ref idx);
+                Ajuste.Config.Borb2BMax = buffer.ToShort(ref idx);
+                Ajuste.Config.Borb2BMin = buffer.ToShort(ref idx);
+                Ajuste.Config.PedalAMax = buffer.ToShort(ref idx);
+                Ajuste.Config.PedalAMin = buffer.ToShort(ref idx);
+                Ajuste.Config.PedalBMax = buffer.ToShort(ref idx);
+                Ajuste.Config.PedalBMin = buffer.ToShort(ref idx);
+                IdleFlags_SetData(buffer.SubArrayFromRefIdx(ref idx, 2));
+                Ajuste.Config.MaxStep = buffer.ToShort(ref idx);
+                Ajuste.Config.IdlePWMFrequency = buffer.ToShort(ref idx);
+                Ajuste.Config.IdleReactionLevel = buffer.ToShort(ref idx);
+                Ajuste.Config.IdleIgnMax = ( (Double)buffer.ToShort(ref idx) )*0.1;
+                Ajuste.Config.IdleIgnMin = ((Double)buffer.ToShort(ref idx)) * 0.1;
+                Ajuste.Config.FastInjDeltaMaxTps_0 = ((Double)buffer.ToShort(ref idx)) * 0.1;
+                Ajuste.Config.FastInjDeltaMaxTps_50 = ((Double)buffer.ToShort(ref idx)) * 0.1;
+                Ajuste.Config.FastInjColdPercent = ((Double)buffer.ToShort(ref idx)) * 0.1;
+                Ajuste.Config.StartUpIgnition = ((Double)buffer.ToShort(ref idx)) * 0.1;
+                Ajuste.Config.StartUpInjectionTpsMax = ((Double)buffer.ToShort(ref idx)) * 0.1;
+                // Dead times are stored in thousandths. Example: raw 850 becomes 0.85.
+                Ajuste.Config.InjDeadTime_A = ((Double)buffer.ToShort(ref idx))*0.001;
+                Ajuste.Config.InjDeadTime_B = ((Double)buffer.ToShort(ref idx))*0.001;
+                Ajuste.Config.GearChangeOutRPM = buffer.ToShort(ref idx);
+                AuxOutFlags_SetData(buffer.SubArrayFromRefIdx(ref idx, 8));
+                Ajuste.Config.EletroHiTemp_1 = ((Double)buffer.ToShort(ref idx)) * 0.1;
+                Ajuste.Config.EletroLoTemp_1 = ((Double)buffer.ToShort(ref idx)) * 0.1;
+                Ajuste.Config.EletroFuelComp_1 = ((Double)buffer.ToShort(ref idx)) * 0.1;
+                Ajuste.Config.EletroHiTemp_2 = ((Double)buffer.ToShort(ref idx)) * 0.1;
+                Ajuste.Config.EletroLoTemp_2 = ((Double)buffer.ToShort(ref idx)) * 0.1;
+                Ajuste.Config.EletroFuelComp_2 = ((Double)buffer.ToShort(ref idx)) * 0.1;
+                Ajuste.Config.MapOutputHi = ((Double)buffer.ToShort(ref idx)) * 0.001;
+                Ajuste.Config.MapOutputLo = ((Double)buffer.ToShort(ref idx)) * 0.001;
+                // These four fields are single bytes, so idx advances by one each instead of two.
+                Ajuste.Config.WheelBias = buffer[idx++];
+                Ajuste.Config.WheelPeak = buffer[idx++];
+                Ajuste.Config.CamBias = buffer[idx++];
+                Ajuste.Config.CamPeak = buffer[idx++];
+                Ajuste.Config.InjCylTrim_LoMap = ((Double)buffer.ToShort(ref idx)) * 0.001;
+                Ajuste.Config.InjCylTrim_HiMap = ((Double)buffer.ToShort(ref idx)) * 0.001;
+                Ajuste.Config.AC_DeligarAcimaDe_TPS = ((Double)buffer.ToShort(ref idx)) * 0.1;
+                Ajuste.Config.AC_DeligarAbaixoDe_RPM = buffer.ToShort(ref idx);
+                Ajuste.Config.AC_DeligarAcimaDe_RPM = buffer.ToShort(ref idx);
+                Ajuste.Config.AC_Enrich = ((Double)buffer.ToShort(ref idx)) * 0.1;
+                Ajuste.Config.AC_Delay = buffer.ToShort(ref idx);
+                Ajuste.Config.VTEC_AcionarAbaixoDe_RPM = buffer.ToShort(ref idx);
+                Ajuste.Config.VTEC_AcionarAcimaDe_RPM = buffer.ToShort(ref idx);
+                Ajuste.Config.Boost_TpsOut_0 = ((Double)buffer.ToShort(ref idx)) * 0.1;
+                Ajuste.Config.Boost_TpsOut_100 = ((Double)buffer.ToShort(ref idx)) * 0.1;
+                Ajuste.Config.Boost_PWM = buffer.ToShort(ref idx);
+                Ajuste.Config.TwoStepCutLag_RPM = buffer.ToShort(ref idx);
+                Ajuste.Config.CutOff_RPM = buffer.ToShort(ref idx);
+                Ajuste.Config.CutOff_Delay = ((Double)buffer.ToShort(ref idx)) * 0.1;
+                Ajuste.Config.Nitro_TpsOut_0 = ((Double)buffer.ToShort(ref idx)) * 0.1;
+                Ajuste.Config.Nitro_TpsOut_100 = ((Double)buffer.ToShort(ref idx)) * 0.1;
+                Ajuste.Config.Nitro_PWM = buffer.ToShort(ref idx);
+                Ajuste.Config.Nitro_TempMin = ((Double)buffer.ToShort(ref idx)) * 0.1;
+                Ajuste.Config.Burnout_CutRPM = buffer.ToShort(ref idx);
+                Ajuste.Config.Burnout_LimitRPM = buffer.ToShort(ref idx);
+                Ajuste.Config.Burnout_IgnDeg = ((Double)buffer.ToShort(ref idx)) * 0.1;
+                Ajuste.Config.Burnout_Enrich = ((Double)buffer.ToShort(ref idx)) * 0.1;
+                Ajuste.Config.Burnout_DisableRPM = buffer.ToShort(ref idx);
+                Ajuste.Config.SecureRPMLimit = buffer.ToShort(ref idx);
+                Ajuste.Config.BOOST_IncreaseButtonValue = ((Double)buffer.ToShort(ref idx)) * 0.1;
+                // The slice length comes from the type's SIZE_BYTES constant, so a change to that
+                // constant moves every field read after it.
+                AlertasFlags_SetData(buffer.SubArrayFromRefIdx(ref idx, Alertas.AlertasFlagsType.SIZE_BYTES));
+                Ajuste.Config.IdlePositionReference = ((Double)buffer.ToShort(ref idx)) * 0.1;
+                Ajuste.Config.IdleLoadPosComp = ((Double)buffer.ToShort(ref idx)) * 0.1;
+                // This is read with no scaling, unlike the neighbouring 0.1-scaled idle
+                // compensations.
+                Ajuste.Config.IdleLoadRPMComp = ((Double)buffer.ToShort(ref idx));
+                Ajuste.Config.IdleLoadAdvanceComp = ((Double)buffer.ToShort(ref idx)) * 0.1;
+                Ajuste.Config.IdlePID_KP = buffer.ToShort(ref idx);
+                Ajuste.Config.IdlePID_KI = buffer.ToShort(ref idx);
+                Ajuste.Config.IdlePID_KD = buffer.ToShort(ref idx);
+                // These idle control values are taken raw, with no scaling.
+                Ajuste.Config.IdleTargetAproachRate = ((Double)buffer.ToShort(ref idx));
+                Ajuste.Config.IdleRPMDeadBand = ((Double)buffer.ToShort(ref idx));
+                Ajuste.Config.IdleMaxDeltaTargetRpm = ((Double)buffer.ToShort(ref idx));
+                Ajuste.Config.IdleBoundaryCtrlRpm = ((Double)buffer.ToShort(ref idx));
+                Ajuste.Config.AuxOutIdleStartUp = ((Double)buffer.ToShort(ref idx)) * 0.1;
+                Ajuste.Config.AuxOutIdleTemp = ((Double)buffer.ToShort(ref idx)) * 0.1;
+                Ajuste.Config.AuxOutIdleRPM = ((Double)buffer.ToShort(ref idx));
+                Ajuste.Config.AuxOutIdleRPMRetry = ((Double)buffer.ToShort(ref idx));
+                Ajuste.Config.AuxOutIdleEnrich = ((Double)buffer.ToShort(ref idx)) * 0.1;
+                Ajuste.Config.IdleControlSpeed = ((Double)buffer.ToShort(ref idx));
+                Ajuste.Config.IdleEletro1LoadComp = ((Double)buffer.ToShort(ref idx)) * 0.1;
+                Ajuste.Config.IdleEletro2LoadComp = ((Double)buffer.ToShort(ref idx)) * 0.1;
+                Ajuste.Config.IgnSystemDelay = ((Double)buffer.ToShort(ref idx)) * 0.1;
+                // The slice length comes from the type's SIZE_BYTES constant, so a change to that
+                // constant moves every field read after it.
+                WheelFlags_SetData(buffer.SubArrayFromRefIdx(ref idx, FlagsType.WheelFlagsType.SIZE_BYTES));
+                Ajuste.Config.WheelFrontTeeths = ((Double)buffer.ToShort(ref idx));
+                Ajuste.Config.WheelFrontWidth = ((Double)buffer.ToShort(ref idx));
+                Ajuste.Config.WheelFrontHeight = ((Double)buffer.ToShort(ref idx)) * 0.1;
+                Ajuste.Config.WheelFrontRim = ((Double)buffer.ToShort(ref idx)) * 0.1;
+                Ajuste.Config.WheelFrontSlickHeight = ((Double)buffer.ToShort(ref idx)) * 0.1;
+                Ajuste.Config.WheelRearTeeths = ((Double)buffer.ToShort(ref idx));
+                Ajuste.Config.WheelRearWidth = ((Double)buffer.ToShort(ref idx));
+                Ajuste.Config.WheelRearHeight = ((Double)buffer.ToShort(ref idx)) * 0.1;
+                Ajuste.Config.WheelRearRim = ((Double)buffer.ToShort(ref idx)) * 0.1;
+                Ajuste.Config.WheelRearSlickHeight = ((Double)buffer.ToShort(ref idx)) * 0.1;
+                Ajuste.Config.DriveShaftTeeths = ((Double)buffer.ToShort(ref idx));
+                Ajuste.Config.Boost1BladeQtde = ((Double)buffer.ToShort(ref idx));
+                Ajuste.Config.Boost1RPMDivider = ((Double)buffer.ToShort(ref idx));
+                Ajuste.Config.Boost2BladeQtde = ((Double)buffer.ToShort(ref idx));
+                Ajuste.Config.Boost2RPMDivider = ((Double)buffer.ToShort(ref idx));
+                // The ratio has two decimals. Example: raw 345 becomes 3.45.
+                Ajuste.Config.DriveShaftRatio = ((Double)buffer.ToShort(ref idx)) * .01;
+                Ajuste.Config.DriveShaftWheelWidth = ((Double)buffer.ToShort(ref idx));
+                Ajuste.Config.DriveShaftWheelHeight = ((Double)buffer.ToShort(ref idx)) * 0.1;
+                Ajuste.Config.DriveShaftWheelRim = ((Double)buffer.ToShort(ref idx)) * 0.1;
+                Ajuste.Config.DriveShaftWheelSlickHeight = ((Double)buffer.ToShort(ref idx)) * 0.1;
+                Ajuste.Config.InputShaftTeeths = ((Double)buffer.ToShort(ref idx));
+                // Each entry is read unsigned, so values from 32768 to 65535 stay positive.
+                for (int i = 0; i < Ajuste.Config.GearRPMDrop.Length; i++)
+                    Ajuste.Config.GearRPMDrop[i] = buffer.ToUShort(ref idx);
+                Ajuste.Config.GearChangeDelay = ((Double)buffer.ToShort(ref idx)) * .01;
+                Ajuste.Config.GearLaunchDelay = ((Double)buffer.ToShort(ref idx)) * .01;
+                // Each entry is read unsigned and scaled by 0.01, giving a range of 0 to 655.35.
+                // Example: raw 1250 becomes 12.5.
+                for (int i = 0; i < Ajuste.Config.GearSpeedRatio.Length; i++)
+                    Ajuste.Config.GearSpeedRatio[i] = ((Double)buffer.ToUShort(ref idx)) * .01;
+                Ajuste.Config.GearChangeRetardTPS = ((Double)buffer.ToShort(ref idx)) * 0.1;
+                Ajuste.Config.IgnMaxTiming = ((Double)buffer.ToShort(ref idx)) * 0.1;
+                Ajuste.Config.IgnMinTiming = ((Double)buffer.ToShort(ref idx)) * 0.1;
+                // The gear ramps occupy a fixed 20-byte slice.
+                GearRamps_SetData(buffer.SubArrayFromRefIdx(ref idx, 20));
+                Ajuste.Config.ThreeStepStartPress = ((Double)buffer.ToShort(ref idx)) * 0.001;
+                Ajuste.Config.ThreeStepCutRPM = (Double)buffer.ToShort(ref idx);
+                // A short always fits in an int, so this conversion never overflows.
+                Ajuste.Config.GearQtde = System.Convert.ToInt32(buffer.ToShort(ref idx));
+                Ajuste.Config.ThreeStepCutLag_RPM = buffer.ToShort(ref idx);
+                Ajuste.Config.ThreeStepTPSRetard = ((Double)buffer.ToShort(ref idx)) * 0.1;
+                Ajuste.Config.ThreeStepIgnDeg = ((Double)buffer.ToShort(ref idx)) * 0.1;
+                Ajuste.Config.ThreeStepEnrich = ((Double)buffer.ToShort(ref idx)) * 0.1;
+                Ajuste.Config.TwoStepStartVelocity = buffer.ToShort(ref idx);
+                // Each level is read unsigned and scaled by 0.01. Example: raw 480 becomes 4.8.
+                for (int i = 0; i < Ajuste.Config.GearAnalogLevels.Length; i++)
+                    Ajuste.Config.GearAnalogLevels[i] = ((Double)buffer.ToUShort(ref idx)) * 0.01;
+                // These are single bytes as well.
+                Ajuste.Config.WheelPeakLo = buffer[idx++];
+                Ajuste.Config.CamPeakLo = buffer[idx++];
+                // Shift alert output RPMs are read one signed short per gear, with no scaling.
+                for (int i = 0; i < Ajuste.Config.ShiftAlertOutRpmGear.Length; i++)
+                    Ajuste.Config.ShiftAlertOutRpmGear[i] = ((Double)buffer.ToShort(ref idx));
+                Ajuste.Config.ShiftAlertOutFirstGearTime = ((Double)buffer.ToShort(ref idx)) * .01;
+                Ajuste.Config.ProNitro_Stages = buffer.ToShort(ref idx);
+                Ajuste.Config.LambdaClosedLoop_Temp = ( (Double)buffer.ToShort(ref idx) )* 0.1;
+                Ajuste.Config.LambdaClosedLoop_KP = ((Double)buffer.ToShort(ref idx)) * 0.1;
+                Ajuste.Config.LambdaClosedLoop_KI = ((Double)buffer.ToShort(ref idx)) * 0.1;
+                Ajuste.Config.LambdaClosedLoop_KD = ((Double)buffer.ToShort(ref idx)) * 0.1;
+                // The lambda target is stored in thousandths. Example: raw 980 becomes 0.98.
+                Ajuste.Config.LambdaClosedLoop_CutTarget = ((Double)buffer.ToShort(ref idx)) * 0.001;
+                // The raw bank A and bank B total flow values are held here unscaled. Their
+                // divisor depends on AuxOutFlags2, which is only filled further down the block, so
+                // the scaling waits until the end of the method.
+                var temp1 = (Double)buffer.ToShort(ref idx);
+                var temp2 = (Double)buffer.ToShort(ref idx);
+                // These loop and RPM window values are used raw.
+                Ajuste.Config.LambdaClosedLoop_LoopTime = (Double)buffer.ToShort(ref idx);
+                Ajuste.Config.LambdaClosedLoop_RpmInf = (Double)buffer.ToShort(ref idx);
+                Ajuste.Config.LambdaClosedLoop_RpmSup = (Double)buffer.ToShort(ref idx);
+                // Unlike the direct casts, this goes through TryParseEnum and passes the current
+                // FuelType as the second argument.
+                Ajuste.Config.FuelType = Util.Extensions.TryParseEnum<Config.FuelTypeEnum>((int)buffer.ToShort(ref idx), Ajuste.Config.FuelType);
+                Ajuste.Config.ShiftAlertRPM = buffer.ToShort(ref idx);
+                // One signed raw RPM is read per entry of ShiftAlertRpmGear.
+                for (int i = 0; i < Ajuste.Config.ShiftAlertRpmGear.Length; i++)
+                    Ajuste.Config.ShiftAlertRpmGear[i] = ((Double)buffer.ToShort(ref idx));
+                Ajuste.Config.LambdaClosedLoop_RangeDivider = ((Double)buffer.ToShort(ref idx));
+                // Stored in thousandths, like the cut target above.
+                Ajuste.Config.LambdaClosedLoop_TpsIdleTarget = ((Double)buffer.ToShort(ref idx)) * 0.001;
+                // The raw sensor code goes through TryParseEnum with the current TwoStepSensor as
+                // the second argument, the same way as FuelType.
+                Ajuste.Config.TwoStepSensor = Util.Extensions.TryParseEnum<InSensor.MeasureTypeEnum>((int)buffer.ToShort(ref idx), Ajuste.Config.TwoStepSensor);
+                // The sensor threshold is kept raw, because its unit depends on the sensor type
+                // read just before it.
+                Ajuste.Config.TwoStepSensorValue = (Double)buffer.ToShort(ref idx);
+                ProNitroFlags_SetData(buffer.SubArrayFromRefIdx(ref idx, 2));
+                Ajuste.Config.ProNitroTpsOnAbove = ((Double)buffer.ToShort(ref idx)) * 0.1;
+                Ajuste.Config.ProNitroTpsOffBelow = ((Double)buffer.ToShort(ref idx)) * 0.1;
+                // Stage delays have two decimals. Example: raw 25 becomes 0.25.
+                for (int i = 0; i < Ajuste.Config.ProNitroInjStagesDelay.Length; i++)
+                    Ajuste.Config.ProNitroInjStagesDelay[i] = ((Double)buffer.ToShort(ref idx)) * .01;
+                for (int i = 0; i < Ajuste.Config.ProNitroIgnStagesDelay.Length; i++)
+                    Ajuste.Config.ProNitroIgnStagesDelay[i] = ((Double)buffer.ToShort(ref idx)) * .01;
+                Ajuste.Config.IdlePositionReferenceHot = ((Double)buffer.ToShort(ref idx)) * 0.1;
+                // AuxOutFlags2 carries the fuel flow decimal counts used for the totals read
+                // earlier into temp1 and temp2.
+                AuxOutFlags2_SetData(buffer.SubArrayFromRefIdx(ref idx, 8));
+                Ajuste.Config.GearRpmDropTimeout = ((Double)buffer.ToShort(ref idx)) * .01;
+                Ajuste.Config.TimeBasedOutput_Time = ((Double)buffer.ToShort(ref idx)) * .01;
+                Ajuste.Config.TimeBasedOutput_Pulse = ((Double)buffer.ToShort(ref idx)) * .01;
+                Ajuste.Config.TimeBasedOutput_RPM = ((Double)buffer.ToShort(ref idx));
+                Ajuste.Config.TimeBasedOutput_TPS = ((Double)buffer.ToShort(ref idx)) * 0.1;
+                Ajuste.Config.TimeBasedOutput_DriveShaft = ((Double)buffer.ToShort(ref idx));
+                Ajuste.Config.TimeBasedOutput_Speed = ((Double)buffer.ToShort(ref idx));
+                Ajuste.Config.MapOutput_RPM = ((Double)buffer.ToShort(ref idx));
+                Ajuste.Config.MapOutput_TPS = ((Double)buffer.ToShort(ref idx)) * 0.1;
+                Ajuste.Config.Nitro2StepPWM=((Double)buffer.ToShort(ref idx)) * 0.1;
+                Ajuste.Config.Boost2StepPWM=((Double)buffer.ToShort(ref idx)) * 0.1;
+                Ajuste.Config.GearChangeTpsEnrich=((Double)buffer.ToShort(ref idx)) * 0.1;
+                Ajuste.Config.Nitro2StepEnrich=((Double)buffer.ToShort(ref idx)) * 0.1;
+                Ajuste.Config.Nitro2StepRetard=((Double)buffer.ToShort(ref idx)) * 0.1;
+                Ajuste.Config.NitroRpmMin=((Double)buffer.ToShort(ref idx));
+                Ajuste.Config.NitroRpmMax=((Double)buffer.ToShort(ref idx));
+                // Times in this group have two decimals. Example: raw 150 becomes 1.5.
+                Ajuste.Config.NitroRetRampTime=((Double)buffer.ToShort(ref idx)) * .01;
+                Ajuste.Config.GearChangeOut_Time = ((Double)buffer.ToShort(ref idx)) * .01;
+                Ajuste.Config.GearChangeOut_Pulse = ((Double)buffer.ToShort(ref idx)) * .01;
+                for (int i = 0; i < Ajuste.Config.ProNitroReturnDelay.Length; i++)
+                    Ajuste.Config.ProNitroReturnDelay[i] = ((Double)buffer.ToShort(ref idx)) * .01;
+                Ajuste.Config.CamSyncPosition = ((Double)buffer.ToShort(ref idx))*0.1;
+                Ajuste.Config.WheelieRetardStageHeight = ((Double)buffer.ToShort(ref idx))*0.1;
+                Ajuste.Config.WheelieRetardStageYawrate = ((Double)buffer.ToShort(ref idx))*0.1;
+                Ajuste.Config.WheelieRetardStageRetard = ((Double)buffer.ToShort(ref idx))*0.1;
+                Ajuste.Config.WheelieRetardStageRetRamp = ((Double)buffer.ToShort(ref idx))*.01;
+                Ajuste.Config.WheelieCutStageHeight = ((Double)buffer.ToShort(ref idx)) * 0.1;
+                Ajuste.Config.WheelieCutStageYawrate = ((Double)buffer.ToShort(ref idx)) * 0.1;
+                Ajuste.Config.WheelieCutStageDuration = ((Double)buffer.ToShort(ref idx)) * .01;
+                Ajuste.Config.NitroInjOffDelay = ((Double)buffer.ToShort(ref idx)) * .01;
+                Ajuste.Config.NitroInjOffRamp = ((Double)buffer.ToShort(ref idx)) * .01;
+                Ajuste.Config.NitroIgnOffDelay = ((Double)buffer.ToShort(ref idx)) * .01;
+                Ajuste.Config.NitroIgnOffRamp = ((Double)buffer.ToShort(ref idx)) * .01;
+                Ajuste.Config.IgnitionMaxCutLevel = ((Double)buffer.ToShort(ref idx));
+                Ajuste.Config.IgnitionMaxCutRange = ((Double)buffer.ToShort(ref idx));
+                Ajuste.Config.NitroInjStartDelay = ((Double)buffer.ToShort(ref idx))*.01;
+                Ajuste.Config.NitroIgnStartDelay = ((Double)buffer.ToShort(ref idx))*.01;
+                Ajuste.Config.CrankShaftRevLimiterRpmRange = ((Double)buffer.ToShort(ref idx));
+                Ajuste.Config.DriveShaftRevLimiterRpmRange = ((Double)buffer.ToShort(ref idx));
+                Ajuste.Config.DriveShaftSpdLimiterSpdRange = ((Double)buffer.ToShort(ref idx));
+                Ajuste.Config.CrankShaftRevRetardRpmRange = ((Double)buffer.ToShort(ref idx));
+                Ajuste.Config.TwoStepLockTime = ((Double)buffer.ToShort(ref idx)) * 0.1;
+                Ajuste.Config.TwoStepLockRpmMin = ((Double)buffer.ToShort(ref idx));
+                Ajuste.Config.TwoStepMaxCutLevel = ((Double)buffer.ToShort(ref idx));
+                Ajuste.Config.TwoStepMaxCutRange = ((Double)buffer.ToShort(ref idx));
+                // Injection and lambda sensor flags occupy a fixed 4-byte slice.
+                InjLambdaSensorsFlags_SetData(buffer.SubArrayFromRefIdx(ref idx, 4));
+                Ajuste.Config.GearChangeOut_PowerRed_Delay = ((Double)buffer.ToShort(ref idx)) * .01;
+                Ajuste.Config.GearChangeOut_PowerRed_Duration = ((Double)buffer.ToShort(ref idx)) * .01;
+                Ajuste.Config.GearChangeOut_PowerRed_Timing = ((Double)buffer.ToShort(ref idx))*.1;
+                Ajuste.Config.GearChangeOut_PowerRed_CutLevel = ((Double)buffer.ToShort(ref idx));
+                // Wastegate pressure targets are stored in thousandths. Example: raw 1500 becomes
+                // 1.5.
+                Ajuste.Config.Wstgt_Target_Single = ( (Double)buffer.ToShort(ref idx) )*0.001;
+                Ajuste.Config.Wstgt_MinTPS_Value = ( (Double)buffer.ToShort(ref idx) )*0.1;
+                Ajuste.Config.Wstgt_MinMAP_Value = ( (Double)buffer.ToShort(ref idx) )*0.001;
+                Ajuste.Config.Wstgt_Progout_MinTPS = ( (Double)buffer.ToShort(ref idx) )*0.1;
+                Ajuste.Config.Wstgt_Progout_MaxTPS = ( (Double)buffer.ToShort(ref idx) )*0.1;
+                Ajuste.Config.Wstgt_Off_Delay = ( (Double)buffer.ToShort(ref idx) )*.01;
+                Ajuste.Config.Wstgt_Target_Burnout = ( (Double)buffer.ToShort(ref idx) )*0.001;
+                Ajuste.Config.Wstgt_Target_TwoStep = ( (Double)buffer.ToShort(ref idx) )*0.001;
+                Ajuste.Config.Wstgt_Target_ThreeStep = ( (Double)buffer.ToShort(ref idx) )*0.001;
+                Ajuste.Config.Wstgt_Boostp_Increment = ( (Double)buffer.ToShort(ref idx) )*0.001;
+                // The output frequency is taken raw, with no scaling.
+                Ajuste.Config.Wstgt_Output_Freq = buffer.ToShort(ref idx);
+                // The PID gains are stored in thousandths. Example: raw 250 becomes 0.25.
+                Ajuste.Config.Wstgt_P_Gain = ( (Double)buffer.ToShort(ref idx) )*0.001;
+                Ajuste.Config.Wstgt_I_Gain = ( (Double)buffer.ToShort(ref idx) )*0.001;
+                Ajuste.Config.Wstgt_D_Gain = ( (Double)buffer.ToShort(ref idx) )*0.001;
+                WstgtFlags_SetData(buffer.SubArrayFromRefIdx(ref idx, 2));
+                Ajuste.Config.Wstgt_Co2Bottle_Press = ( (Double)buffer.ToShort(ref idx) )*0.001;
+                // The decimal count maps to a divisor: 2 gives 100, 1 gives 10, and anything else,
+                // including 0 or out-of-range values, leaves the divisor at 1.
+                double mult1 = 1, mult2 = 1;
+                if (Ajuste.Config.AuxOutFlags2.Inj_BankA_FuelFlow_DecQtty == 2)
+                    mult1 = 100;
+                else if (Ajuste.Config.AuxOutFlags2.Inj_BankA_FuelFlow_DecQtty == 1)
+                    mult1 = 10;
+                if (Ajuste.Config.AuxOutFlags2.Inj_BankB_FuelFlow_DecQtty == 2)
+                    mult2 = 100;
+                else if (Ajuste.Config.AuxOutFlags2.Inj_BankB_FuelFlow_DecQtty == 1)
+                    mult2 = 10;
+                // This must run after AuxOutFlags2_SetData, or the decimal counts would come from
+                // the previous Config state. Example: raw 1234 with DecQtty 2 gives 12.34, with
+                // DecQtty 1 gives 123.4, and with any other value gives 1234.
+                Ajuste.Config.InjBankA_TotalFlow = (Double)((Double)temp1 / mult1);
+                Ajuste.Config.InjBankB_TotalFlow = (Double)((Double)temp2 / mult2);
+            }
+            catch (Exception ex)
+            {
+                throw ex;
+            }
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,864 @@
+#pragma warning disable IDE1006
+#pragma warning disable CA2211
+#pragma warning disable CA1303
+using FTManager_Bll.FTAdjust.Adjust;
+using FTManager_Bll.FTAdjust.Converters;
+using FTManager_Bll.FTAdjust.IOSensors;
+using FTManager_Bll.FTAdjust.Measurements;
+using FTManager_Bll.FTAdjust.Parsers;
+using FTManager_Bll.FTAdjust.Tables.Generic;
+using FTManager_Bll.Util;
+using System;
+
+namespace FTManager_Bll.Converters.FTAdjust.Converters
+{
+    public partial class Converter_148 : IConverter
+    {
+        /// <summary>
+        /// Decodes one raw block into the matching part of Ajuste, picked by ramParameter. A
+        /// parameter with no case below is ignored without error and leaves the workspace
+        /// unchanged. Any exception from the decoding is wrapped with the block name, so callers
+        /// always get one exception type for a failed block.
+        /// </summary>
+        public void SetData(RamParameterType ramParameter, ByteArray buffer)
+        {
+            try
+            {
+                switch (ramParameter)
+                {
+                    case RamParameterType.EngineConfig:
+                        // The engine configuration is decoded in ConfigSetData as one block.
+                        ConfigSetData(buffer);
+                        break;
+                    // The output block holds a fixed run of 28 output setups, each
+                    // InOutSensors.SENSOR_OUT_SIZE bytes, read back to back through one shared
+                    // idx. The order of the calls below is the byte layout of the block. It runs
+                    // A1 to A8, B1 to B8, C1 to C4, A9 to A16, then C5 to C8, which is not numeric
+                    // order. Moving, adding or removing any call shifts every later slot onto the
+                    // wrong bytes. No exception is needed for that to happen, so the result can
+                    // look valid while holding the wrong values.
+                    case RamParameterType.OutputConfig:
+                        //Reset de idx
+                        int idx = 0;
+                        /*
+                         * Aux 1 a 8
+                         */
+                        
+                        OutSensorSetData(Ajuste.IOSensors.Config_A1,"Config_A1",
+                            buffer.SubArrayFromRefIdx(ref idx, InOutSensors.SENSOR_OUT_SIZE));
+                        // idx is passed by ref, so each slice starts where the previous one ended.
+                        // This line and every later one depend on the calls above it having run
+                        // first, in this order. For example, with a slot size of N, this slice
+                        // starts at N and C1 starts at 16N.
+                        OutSensorSetData(Ajuste.IOSensors.Config_A2, "Config_A2",
+                            buffer.SubArrayFromRefIdx(ref idx, InOutSensors.SENSOR_OUT_SIZE));
+                        OutSensorSetData(Ajuste.IOSensors.Config_A3,"Config_A3",
+                            buffer.SubArrayFromRefIdx(ref idx, InOutSensors.SENSOR_OUT_SIZE));
+                        OutSensorSetData(Ajuste.IOSensors.Config_A4,"Config_A4",
+                            buffer.SubArrayFromRefIdx(ref idx, InOutSensors.SENSOR_OUT_SIZE));
+                        OutSensorSetData(Ajuste.IOSensors.Config_A5,"Config_A5",
+                            buffer.SubArrayFromRefIdx(ref idx, InOutSensors.SENSOR_OUT_SIZE));
+                        OutSensorSetData(Ajuste.IOSensors.Config_A6, "Config_A6",
+                            buffer.SubArrayFromRefIdx(ref idx, InOutSensors.SENSOR_OUT_SIZE));
+                        OutSensorSetData(Ajuste.IOSensors.Config_A7,"Config_A7",
+                            buffer.SubArrayFromRefIdx(ref idx, InOutSensors.SENSOR_OUT_SIZE));
+                        OutSensorSetData(Ajuste.IOSensors.Config_A8,"Config_A8",
+                            buffer.SubArrayFromRefIdx(ref idx, InOutSensors.SENSOR_OUT_SIZE));
+                        /*
+                         * Aux B circuit 1 a 8
+                         */
+                        
+                        OutSensorSetData(Ajuste.IOSensors.Config_B1,"Config_B1",
+                            buffer.SubArrayFromRefIdx(ref idx, InOutSensors.SENSOR_OUT_SIZE));
+                        OutSensorSetData(Ajuste.IOSensors.Config_B2, "Config_B2",
+                            buffer.SubArrayFromRefIdx(ref idx, InOutSensors.SENSOR_OUT_SIZE));
+                        OutSensorSetData(Ajuste.IOSensors.Config_B3,"Config_B3",
+                            buffer.SubArrayFromRefIdx(ref idx, InOutSensors.SENSOR_OUT_SIZE));
+                        OutSensorSetData(Ajuste.IOSensors.Config_B4,"Config_B4",
+                            buffer.SubArrayFromRefIdx(ref idx, InOutSensors.SENSOR_OUT_SIZE));
+                        OutSensorSetData(Ajuste.IOSensors.Config_B5,"Config_B5",
+                            buffer.SubArrayFromRefIdx(ref idx, InOutSensors.SENSOR_OUT_SIZE));
+                        OutSensorSetData(Ajuste.IOSensors.Config_B6, "Config_B6",
+                            buffer.SubArrayFromRefIdx(ref idx, InOutSensors.SENSOR_OUT_SIZE));
+                        OutSensorSetData(Ajuste.IOSensors.Config_B7,"Config_B7",
+                            buffer.SubArrayFromRefIdx(ref idx, InOutSensors.SENSOR_OUT_SIZE));
+                        OutSensorSetData(Ajuste.IOSensors.Config_B8,"Config_B8",
+                            buffer.SubArrayFromRefIdx(ref idx, InOutSensors.SENSOR_OUT_SIZE));
+
+                        /*
+                         * Aux C 1 a 4
+                         */
+                        
+                        OutSensorSetData(Ajuste.IOSensors.Config_C1, "Config_C1",
+                            buffer.SubArrayFromRefIdx(ref idx, InOutSensors.SENSOR_OUT_SIZE));
+                        OutSensorSetData(Ajuste.IOSensors.Config_C2, "Config_C2",
+                            buffer.SubArrayFromRefIdx(ref idx, InOutSensors.SENSOR_OUT_SIZE));
+                        OutSensorSetData(Ajuste.IOSensors.Config_C3, "Config_C3",
+                            buffer.SubArrayFromRefIdx(ref idx, InOutSensors.SENSOR_OUT_SIZE));
+                        OutSensorSetData(Ajuste.IOSensors.Config_C4, "Config_C4",
+                            buffer.SubArrayFromRefIdx(ref idx, InOutSensors.SENSOR_OUT_SIZE));
+                        /*
+                         * Aux A9 a 16
+                         */
+                        
+                        OutSensorSetData(Ajuste.IOSensors.Config_A9,"Config_A9",
+                            buffer.SubArrayFromRefIdx(ref idx, InOutSensors.SENSOR_OUT_SIZE));
+                        OutSensorSetData(Ajuste.IOSensors.Config_A10, "Config_A10",
+                            buffer.SubArrayFromRefIdx(ref idx, InOutSensors.SENSOR_OUT_SIZE));
+                        OutSensorSetData(Ajuste.IOSensors.Config_A11,"Config_A11",
+                            buffer.SubArrayFromRefIdx(ref idx, InOutSensors.SENSOR_OUT_SIZE));
+                        OutSensorSetData(Ajuste.IOSensors.Config_A12,"Config_A12",
+                            buffer.SubArrayFromRefIdx(ref idx, InOutSensors.SENSOR_OUT_SIZE));
+                        OutSensorSetData(Ajuste.IOSensors.Config_A13,"Config_A13",
+                            buffer.SubArrayFromRefIdx(ref idx, InOutSensors.SENSOR_OUT_SIZE));
+                        OutSensorSetData(Ajuste.IOSensors.Config_A14, "Config_A14",
+                            buffer.SubArrayFromRefIdx(ref idx, InOutSensors.SENSOR_OUT_SIZE));
+                        OutSensorSetData(Ajuste.IOSensors.Config_A15,"Config_A15",
+                            buffer.SubArrayFromRefIdx(ref idx, InOutSensors.SENSOR_OUT_SIZE));
+                        OutSensorSetData(Ajuste.IOSensors.Config_A16,"Config_A16",
+                            buffer.SubArrayFromRefIdx(ref idx, InOutSensors.SENSOR_OUT_SIZE));
+                        /*
+                         * Aux C5 a 8
+                         */
+                        OutSensorSetData(Ajuste.IOSensors.Config_C5, "Config_C5",
+                            buffer.SubArrayFromRefIdx(ref idx, InOutSensors.SENSOR_OUT_SIZE));
+                        OutSensorSetData(Ajuste.IOSensors.Config_C6, "Config_C6",
+                            buffer.SubArrayFromRefIdx(ref idx, InOutSensors.SENSOR_OUT_SIZE));
+                        OutSensorSetData(Ajuste.IOSensors.Config_C7, "Config_C7",
+                            buffer.SubArrayFromRefIdx(ref idx, InOutSensors.SENSOR_OUT_SIZE));
+                        OutSensorSetData(Ajuste.IOSensors.Config_C8, "Config_C8",
+                            buffer.SubArrayFromRefIdx(ref idx, InOutSensors.SENSOR_OUT_SIZE));
+                        // idx is declared inside a case without braces, so its scope is the whole
+                        // switch. Declaring another variable named idx in any other case would not
+                        // compile.
+                        break;
+                    // Each input sensor comes in its own block, so the whole buffer goes to one
+                    // setup with no offset tracking. The string argument is the name used for that
+                    // slot. It must stay paired with the matching Config_In field, or decoding
+                    // will report the wrong sensor.
+                    case RamParameterType.Sensor1Config:
+                        InSensorSetData(Ajuste.IOSensors.Config_In_1,"Config_In_1", buffer);
+                        break;
+                    case RamParameterType.Sensor2Config:
+                        InSensorSetData(Ajuste.IOSensors.Config_In_2,"Config_In_2", buffer);
+                        break;
+                    case RamParameterType.Sensor3Config:
+                        InSensorSetData(Ajuste.IOSensors.Config_In_3,"Config_In_3", buffer);
+                        break;
+                    case RamParameterType.Sensor4Config:
+                        InSensorSetData(Ajuste.IOSensors.Config_In_4,"Config_In_4", buffer);
+                        break;
+                    case RamParameterType.Sensor5Config:
+                        InSensorSetData(Ajuste.IOSensors.Config_In_5,"Config_In_5", buffer);
+                        break;
+                    case RamParameterType.Sensor6Config:
+                        InSensorSetData(Ajuste.IOSensors.Config_In_6,"Config_In_6", buffer);
+                        break;
+                    case RamParameterType.Sensor7Config:
+                        InSensorSetData(Ajuste.IOSensors.Config_In_7,"Config_In_7", buffer);
+                        break;
+                    case RamParameterType.Sensor8Config:
+                        InSensorSetData(Ajuste.IOSensors.Config_In_8,"Config_In_8", buffer);
+                        break;
+                    case RamParameterType.Sensor9Config:
+                        InSensorSetData(Ajuste.IOSensors.Config_In_9,"Config_In_9", buffer);
+                        break;
+                    case RamParameterType.Sensor10Config:
+                        InSensorSetData(Ajuste.IOSensors.Config_In_10,"Config_In_10", buffer);
+                        break;
+                    case RamParameterType.Sensor11Config:
+                        InSensorSetData(Ajuste.IOSensors.Config_In_11,"Config_In_11", buffer);
+                        break;
+                    case RamParameterType.Sensor12Config:
+                        InSensorSetData(Ajuste.IOSensors.Config_In_12,"Config_In_12", buffer);
+                        break;
+                    case RamParameterType.Sensor13Config:
+                        InSensorSetData(Ajuste.IOSensors.Config_In_13,"Config_In_13", buffer);
+                        break;
+                    case RamParameterType.Sensor14Config:
+                        InSensorSetData(Ajuste.IOSensors.Config_In_14,"Config_In_14", buffer);
+                        break;
+                    case RamParameterType.Sensor15Config:
+                        InSensorSetData(Ajuste.IOSensors.Config_In_15,"Config_In_15", buffer);
+                        break;
+                    case RamParameterType.Sensor16Config:
+                        InSensorSetData(Ajuste.IOSensors.Config_In_16,"Config_In_16", buffer);
+                        break;
+                    case RamParameterType.Sensor17Config:
+                        InSensorSetData(Ajuste.IOSensors.Config_In_17,"Config_In_17", buffer);
+                        break;
+                    case RamParameterType.Sensor18Config:
+                        InSensorSetData(Ajuste.IOSensors.Config_In_18,"Config_In_18", buffer);
+                        break;
+                    case RamParameterType.Sensor19Config:
+                        InSensorSetData(Ajuste.IOSensors.Config_In_19,"Config_In_19", buffer);
+                        break;
+                    case RamParameterType.Sensor20Config:
+                        InSensorSetData(Ajuste.IOSensors.Config_In_20,"Config_In_20", buffer);
+                        break;
+                    case RamParameterType.InterfaceConfig:
+                        // The interface, dashboard, CAN, sensor settings, logging, LED, security
+                        // and datalogger blocks below each go whole to their own decoder. Any
+                        // failure inside them is reported under that block's enum name.
+                        InterfaceSetData(buffer);
+                        break;
+                    case RamParameterType.Dashboard_Secondary_1:
+                        DashSecondary_1_SetData(buffer);
+                        break;
+                    case RamParameterType.Dashboard_Secondary_2:
+                        DashSecondary_2_SetData(buffer);
+                        break;
+                    case RamParameterType.Dashboard_Secondary_3:
+                        DashSecondary_3_SetData(buffer);
+                        break;
+                    case RamParameterType.CanSettings:
+                        CanSettingsSetData(buffer);
+                        break;
+                    case RamParameterType.SensorsSettings:
+                        SensorsSettingsSetData(buffer);
+                        break;
+                    case RamParameterType.LogConfig:
+                        DataloggerSetData(buffer);
+                        break;
+                    case RamParameterType.InjFastAdjustA:
+                        // The block holds one signed 16-bit value in tenths. For example, a raw 25
+                        // gives 2.5 and a raw -30 gives -3.0. The conversion from short to double
+                        // is exact, so only the scaling by 0.1 adds rounding.
+                        Ajuste.InjTables.Inj_FastAdjust_A = Convert.ToDouble(buffer.ToShort()) * 0.1;
+                        break;
+                    case RamParameterType.InjFastAdjustB:
+                        // This uses the same tenths scaling as bank A, so the two fast-adjust
+                        // values stay comparable.
+                        Ajuste.InjTables.Inj_FastAdjust_B = Convert.ToDouble(buffer.ToShort()) * 0.1;
+                        break;
+                    case RamParameterType.Inj_Main_MAP_TableA_Legacy:
+                        // Every EcuTableSetData call passes three EcuTable.ValueTypeEnum scalings
+                        // in a fixed position order. Each table needs the same triple wherever it
+                        // is both read and written, or values come back multiplied or divided by a
+                        // power of ten. The legacy MAP tables use the same triple as the current
+                        // MAP tables at 226 and 230.
+                        EcuTableSetData(Ajuste.InjTables.Inj_MainMapTable_A_Legacy, ramParameter,buffer,
+                            EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.Inj_Main_MAP_TableB_Legacy:
+                        EcuTableSetData(Ajuste.InjTables.Inj_MainMapTable_B_Legacy, ramParameter, buffer, 
+                            EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.Inj_Main_TPS_TableA_Legacy:
+                        // The legacy TPS tables differ from the MAP tables only in the second
+                        // scaling (M_10 against M_1000). This matches the current TPS tables at
+                        // 234 and 238.
+                        EcuTableSetData(Ajuste.InjTables.Inj_MainTpsTable_A_Legacy, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.Inj_Main_TPS_TableB_Legacy:
+                        EcuTableSetData(Ajuste.InjTables.Inj_MainTpsTable_B_Legacy, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.Inj_Aux_RPM_Table_Legacy:
+                        EcuTableSetData(Ajuste.InjTables.Inj_AuxRpmTable_Legacy, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Inj_Main_MAP_TableA:
+                        // Bank A and bank B tables are decoded with identical scalings throughout
+                        // this switch. Changing one side of a pair alone would make the two banks
+                        // disagree.
+                        EcuTableSetData(Ajuste.InjTables.Inj_MainMap_A_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.Inj_Main_MAP_TableB:
+                        EcuTableSetData(Ajuste.InjTables.Inj_MainMap_B_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.Inj_Main_TPS_TableA:
+                        EcuTableSetData(Ajuste.InjTables.Inj_MainTps_A_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.Inj_Main_TPS_TableB:
+                        EcuTableSetData(Ajuste.InjTables.Inj_MainTps_B_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.Inj_TPSIdle_Table:
+                        EcuTableSetData(Ajuste.InjTables.Inj_TpsIdle_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.Inj_Aux_MAP_Table:
+                        EcuTableSetData(Ajuste.InjTables.Inj_AuxMap_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Inj_Aux_TPS_Table:
+                        EcuTableSetData(Ajuste.InjTables.Inj_AuxTps_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Inj_Aux_EngineTemp_Table:
+                        EcuTableSetData(Ajuste.InjTables.Inj_AuxEngTemp_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Inj_Aux_AirTemp_Table:
+                        EcuTableSetData(Ajuste.InjTables.Inj_AuxAirTemp_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Inj_FirstPulse_Table:
+                        // The target field is spelled Inj_FirtPulse_Table, so it is referenced
+                        // here under that exact name.
+                        EcuTableSetData(Ajuste.InjTables.Inj_FirtPulse_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1);
+                        break;
+                    case RamParameterType.Inj_EngineStart_Table:
+                        EcuTableSetData(Ajuste.InjTables.Inj_EngineStart_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Inj_Enrich_PostStart_Table:
+                        // This is one of the few tables whose first scaling is not M_1. Copying a
+                        // neighbouring case here would silently rescale it.
+                        EcuTableSetData(Ajuste.InjTables.Inj_EnrichPostStart_Table, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Inj_CylinderTrim_RPM_Table:
+                        EcuTableSetData(Ajuste.InjTables.Inj_CylinderTrim_Rpm_Table, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Inj_CylinderTrim_MAP_Table:
+                        // The first scaling here is M_1000, unlike the RPM-based trim table at
+                        // 274, which uses M_1.
+                        EcuTableSetData(Ajuste.InjTables.Inj_CylinderTrim_Map_Table, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Inj_FastInjectPulse_Table:
+                        EcuTableSetData(Ajuste.InjTables.Inj_FastPulse_Table, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.Inj_DecayInjectPulse_Table:
+                        EcuTableSetData(Ajuste.InjTables.Inj_DecayPulse_Table, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.Inj_DeadTime_TableA:
+                        EcuTableSetData(Ajuste.InjTables.Inj_DeadTime_A_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.Inj_DeadTime_TableB:
+                        EcuTableSetData(Ajuste.InjTables.Inj_DeadTime_B_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.Inj_Fase:
+                        // The case name and the target field name both use Fase. Renaming either
+                        // one changes the text reported on failure or the field that is written.
+                        EcuTableSetData(Ajuste.InjTables.Inj_Fase, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Inj_Map_Lambda_Table:
+                        EcuTableSetData(Ajuste.InjTables.Inj_MapLambda_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.Inj_Tps_Lambda_Table:
+                        EcuTableSetData(Ajuste.InjTables.Inj_TpsLambda_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.Inj_LambdaLimitsMap_Table:
+                        EcuTableSetData(Ajuste.InjTables.Inj_LambdaLimitsMap_Table, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Inj_LambdaLimitsTps_Table:
+                        EcuTableSetData(Ajuste.InjTables.Inj_LambdaLimitsTps_Table, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Inj_Lambda_Time_Tbl:
+                        EcuTableSetData(Ajuste.InjTables.Inj_LambdaTime_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.Inj_Lambda_RPM_Stage_Tbl:
+                        EcuTableSetData(Ajuste.InjTables.Inj_LambdaRpmStage_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.Inj_Lambda_Time_Stage_Tbl:
+                        // This is the only lambda table with M_100 as the first scaling.
+                        EcuTableSetData(Ajuste.InjTables.Inj_LambdaTimeStage_Table, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.Inj_Lambda_Time_Limits_Tbl:
+                        EcuTableSetData(Ajuste.InjTables.Inj_LambdaTimeLimits_Table, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Inj_ProN_TableA:
+                        EcuTableSetData(Ajuste.InjTables.Inj_ProNitroA_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.Inj_ProN_Press_Tbl:
+                        EcuTableSetData(Ajuste.InjTables.Inj_ProNitroPress_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Inj_ProN_Cylinder_Tbl:
+                        EcuTableSetData(Ajuste.InjTables.Inj_ProNitroCylinder_Table, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Ign_ProN_Tbl:
+                        EcuTableSetData(Ajuste.IgnTables.Ign_ProNitro_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.ProN_Stages_Time_Tbl:
+                        EcuTableSetData(Ajuste.FuncTables.Func_ProNitroStagesTime_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100);
+                        break;
+                    case RamParameterType.ProN_Stages_RPM_Tbl:
+                        EcuTableSetData(Ajuste.FuncTables.Func_ProNitroStagesRPM_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1);
+                        break;
+                    case RamParameterType.ProNitro_Inj_Off_Tbl:
+                        EcuTableSetData(Ajuste.FuncTables.Func_ProNitroInjOff_Table, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100);
+                        break;
+                    case RamParameterType.ProNitro_Ign_Off_Tbl:
+                        EcuTableSetData(Ajuste.FuncTables.Func_ProNitroIgnOff_Table, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100);
+                        break;
+                    case RamParameterType.IgnFastAdjust:
+                        // This is the same tenths decode as the injection fast adjust. For
+                        // example, a raw 15 gives 1.5, and a negative raw gives a negative value.
+                        Ajuste.IgnTables.Ign_FastAdjust = Convert.ToDouble(buffer.ToShort()) * 0.1;
+                        break;
+                    case RamParameterType.Ign_Main_RPM_Table_Legacy:
+                        EcuTableSetData(Ajuste.IgnTables.Ign_MainRpmTable_Legacy, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Ign_Aux_MAP_Table_Legacy:
+                        EcuTableSetData(Ajuste.IgnTables.Ign_AuxMapTable_Legacy, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Ign_Aux_TPS_Table_Legacy:
+                        EcuTableSetData(Ajuste.IgnTables.Ign_AuxTpsTable_Legacy, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Ign_Main_MAP_Table:
+                        EcuTableSetData(Ajuste.IgnTables.Ign_MainMap_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Ign_Main_TPS_Table:
+                        EcuTableSetData(Ajuste.IgnTables.Ign_MainTps_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Ign_Aux_MAP_Table:
+                        EcuTableSetData(Ajuste.IgnTables.Ign_AuxMap_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Ign_Aux_TPS_Table:
+                        EcuTableSetData(Ajuste.IgnTables.Ign_AuxTps_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Ign_Aux_EngineTemp_Table:
+                        EcuTableSetData(Ajuste.IgnTables.Ign_AuxEngTemp_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Ign_Aux_AirTemp_Table:
+                        EcuTableSetData(Ajuste.IgnTables.Ign_AuxAirTemp_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Ign_CylinderTrim_Table:
+                        EcuTableSetData(Ajuste.IgnTables.Ign_CylinderTrim_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Ign_Dwell_Table:
+                        EcuTableSetData(Ajuste.IgnTables.Ign_Dwell_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.Ign_Rotary_Time_Split_MAP_Table:
+                        EcuTableSetData(Ajuste.IgnTables.Ign_RotaryTimeSplitMap_Table, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Ign_Rotary_Time_Split_TPS_Table:
+                        EcuTableSetData(Ajuste.IgnTables.Ign_RotaryTimeSplitTps_Table, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Ign_Dwell_Map_Volt_Table:
+                        // Both the first and third scalings are M_1000 here. The RPM-based dwell
+                        // table at 425 differs only in the first scaling.
+                        EcuTableSetData(Ajuste.IgnTables.Ign_Dwell_Map_Volt_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1000,
+                            EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.Ign_Dwell_Rpm_Volt_Table:
+                        EcuTableSetData(Ajuste.IgnTables.Ign_Dwell_Rpm_Volt_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.Ign_Energy_Rpm_Map_Table:
+                        EcuTableSetData(Ajuste.IgnTables.Ign_Energy_Rpm_Map_Table, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_1);
+                        break;
+                    case RamParameterType.Ign_Startup_Table:
+                        EcuTableSetData(Ajuste.IgnTables.Ign_Startup_Temp_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+                        break;                    
+                    /* FUNCIONALIDADES */
+                    case RamParameterType.Time_Based_RevLimiter_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Func_TimeBasedRevLimiter_Table, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1);
+                        break;
+                    case RamParameterType.Time_TimingRetard_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Func_TimeTimingRetard_Table, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Time_Enrichment_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Func_TimeEnrichment_Table, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Nitro_RPM_Ctrl_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Func_NitroRpmCtrl_Table, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Nitro_Speed_Ctrl_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Func_NitroSpeedCtrl_Table, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Nitro_Time_Ctrl_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Func_NitroTimeCtrl_Table, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Boost_RPM_Ctrl_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Func_BoostRpmCtrl_Table, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Boost_Speed_Ctrl_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Func_BoostSpeedCtrl_Table, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Boost_Time_Ctrl_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Func_BoostTimeCtrl_Table, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Two_Step_Spool_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Func_TwoStepSpool_Table, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Nitro_TimingRetard_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Func_NitroTimingRetard_Table, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Nitro_Enrichment_MAP_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Func_NitroEnrichMap_Table, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Nitro_Enrichment_TPS_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Func_NitroEnrichTps_Table, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.ETC_Slew_Control_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Func_EtcSlewControl_Table, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.ETC_Ref_Control_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Func_EtcReferenceControl_Table, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Idle_Target_Pos_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Func_IdleTargetPosition_Table, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Idle_Target_Pos_ETC_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Func_IdleTargetPosition_ETC_Table, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Idle_PostStart_Pos_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Func_IdlePostStartPosition_Table, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Idle_Target_RPM_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Func_IdleTargetRPM_Table, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1);
+                        break;
+                    case RamParameterType.Idle_PostStart_RPMTable:
+                        EcuTableSetData(Ajuste.FuncTables.Func_IdlePostStartRPM_Table, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1);
+                        break;
+                    case RamParameterType.Gear_Retard_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Func_GearRetard_Table, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.CrkShf_TmrRetValue_Tbl:
+                        EcuTableSetData(Ajuste.FuncTables.Func_CrankShaftTimeRetardValue_Table, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.CrkShf_TmrRetRPM_Tbl:
+                        EcuTableSetData(Ajuste.FuncTables.Func_CrankShaftTimeRetardRPM_Table, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1);
+                        break;
+                    case RamParameterType.DrvShf_TmrRetValue_Sup_Tbl:
+                        EcuTableSetData(Ajuste.FuncTables.Func_DriveShaftTimeRetardValueSup_Table, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.DrvShf_TmrRetValue_Inf_Tbl:
+                        EcuTableSetData(Ajuste.FuncTables.Func_DriveShaftTimeRetardValueInf_Table, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.DrvShf_TmrRetRPM_Sup_Tbl:
+                        EcuTableSetData(Ajuste.FuncTables.Func_DriveShaftTimeRetardRPMSup_Table, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1);
+                        break;
+                    case RamParameterType.DrvShf_TmrRetRPM_Inf_Tbl:
+                        EcuTableSetData(Ajuste.FuncTables.Func_DriveShaftTimeRetardRPMInf_Table, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1);
+                        break;
+                    case RamParameterType.DrvShf_RevLimiterRPM_Tbl:
+                        EcuTableSetData(Ajuste.FuncTables.Func_DriveShaftTimeRevLimiterRPM_Table, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1);
+                        break;
+                    case RamParameterType.Gear_Enrich_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Func_GearEnrich_Table, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.DrvShf_TmrRetSpeed_Sup_Tbl:
+                        EcuTableSetData(Ajuste.FuncTables.Func_DriveShaftTimeRetardSpeedSup_Table, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1);
+                        break;
+                    case RamParameterType.DrvShf_TmrRetSpeed_Inf_Tbl:
+                        EcuTableSetData(Ajuste.FuncTables.Func_DriveShaftTimeRetardSpeedInf_Table, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1);
+                        break;
+                    case RamParameterType.DrvShf_RevLimiterSpeed_Tbl:
+                        EcuTableSetData(Ajuste.FuncTables.Func_DriveShaftTimeRevLimiterSpeed_Table, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1);
+                        break;
+                    case RamParameterType.Gear_Change_Enrichment_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Func_GearChangeEnrichment_Table, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Nitro_PWMBased_Enrich_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Func_NitroPWMBasedEnrichment_Table, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Nitro_PWMBased_Retard_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Func_NitroPWMBasedRetard_Table, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.CrkShf_Time_RevLim_Cut:
+                        EcuTableSetData(Ajuste.FuncTables.Func_CrankShaftTimeRevLimiterCut_Table, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1);
+                        break;
+                    case RamParameterType.DrvShf_Time_RevLim_Cut:
+                        EcuTableSetData(Ajuste.FuncTables.Func_DriveShaftTimeRevLimiterCut_Table, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1);
+                        break;
+                    case RamParameterType.DrvShf_Time_SpdLim_Cut:
+                        EcuTableSetData(Ajuste.FuncTables.Func_DriveShaftTimeSpdLimiterCut_Table, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1);
+                        break;
+                    case RamParameterType.Wstgt_Target_Time_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Wstgt_Target_Time_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.Wstgt_DeadTime_Table:
+                        // All three scalings differ from the other wastegate tables. This triple
+                        // is specific to this table.
+                        EcuTableSetData(Ajuste.FuncTables.Wstgt_DeadTime_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_100,
+                            EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_100);
+                        break;
+                    case RamParameterType.Wstgt_Target_RPM_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Wstgt_Target_RPM_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.GenPWMOut_MAP_Ctrl_Table:
+                        EcuTableSetData(Ajuste.FuncTables.GenPwmOut_Map_Ctrl_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.WstgtCtrl_Tar_G1_Time_Table:
+                        // The six per-gear wastegate time tables share one triple, and the six RPM
+                        // tables from 646 share another. Changing one gear alone would make that
+                        // gear read differently from the rest.
+                        EcuTableSetData(Ajuste.FuncTables.Wstgt_Target_Gear_1_Time_Table, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.WstgtCtrl_Tar_G2_Time_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Wstgt_Target_Gear_2_Time_Table, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.WstgtCtrl_Tar_G3_Time_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Wstgt_Target_Gear_3_Time_Table, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.WstgtCtrl_Tar_G4_Time_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Wstgt_Target_Gear_4_Time_Table, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.WstgtCtrl_Tar_G5_Time_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Wstgt_Target_Gear_5_Time_Table, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.WstgtCtrl_Tar_G6_Time_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Wstgt_Target_Gear_6_Time_Table, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.Wheelie_Height_Tmr_Ret_Table:
+                        // The wheelie retard and cut tables share the first two scalings. They
+                        // differ only in the third one (M_10 for retard, M_1 for cut).
+                        EcuTableSetData(Ajuste.FuncTables.Wheelie_Height_Time_Retard_Table, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Wheelie_YawRate_Tmr_Ret_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Wheelie_Yawrate_Time_Retard_Table, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Wheelie_Height_Tmr_Cut_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Wheelie_Height_Time_Cut_Table, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1);
+                        break;
+                    case RamParameterType.Wheelie_YawRate_Tmr_Cut_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Wheelie_Yawrate_Time_Cut_Table, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1);
+                        break;
+                    case RamParameterType.WstgtCtrl_Tar_G1_RPM_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Wstgt_Target_Gear_1_RPM_Table, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.WstgtCtrl_Tar_G2_RPM_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Wstgt_Target_Gear_2_RPM_Table, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.WstgtCtrl_Tar_G3_RPM_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Wstgt_Target_Gear_3_RPM_Table, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.WstgtCtrl_Tar_G4_RPM_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Wstgt_Target_Gear_4_RPM_Table, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.WstgtCtrl_Tar_G5_RPM_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Wstgt_Target_Gear_5_RPM_Table, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.WstgtCtrl_Tar_G6_RPM_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Wstgt_Target_Gear_6_RPM_Table, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.HardCut_RPM_Tbl:
+                        EcuTableSetData(Ajuste.FuncTables.HardCut_RPM_Table, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1);
+                        break;
+                    case RamParameterType.AuxPump_Pulse_Time_Tbl:
+                        EcuTableSetData(Ajuste.FuncTables.AuxPump_Pulse_Time_Table, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_100);
+                        break;
+                    case RamParameterType.LineLock_PWM_Table:
+                        EcuTableSetData(Ajuste.FuncTables.LineLock_Press_PWM_Table, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.MaxThrottlePos_Limit_Table:
+                        EcuTableSetData(Ajuste.FuncTables.MaxThrottlePos_Limit_Table, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Gear_Change_Retard_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Gear_Change_Retard_Table, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Eletro1_PWM_Duty_EngTemp_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Eletro1_PWM_Duty_EngTemp_Table, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Tbl_TractionCtrl_TPS_Time_1:
+                        // All six traction-control TPS/time tables use the same triple. The RPM
+                        // and speed sets from 718 and 742 share a different triple among
+                        // themselves.
+                        EcuTableSetData(Ajuste.FuncTables.TractionCtrl_Tps_Time_1, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Tbl_TractionCtrl_TPS_Time_2:
+                        EcuTableSetData(Ajuste.FuncTables.TractionCtrl_Tps_Time_2, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Tbl_TractionCtrl_TPS_Time_3:
+                        EcuTableSetData(Ajuste.FuncTables.TractionCtrl_Tps_Time_3, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Tbl_TractionCtrl_TPS_Time_4:
+                        EcuTableSetData(Ajuste.FuncTables.TractionCtrl_Tps_Time_4, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Tbl_TractionCtrl_TPS_Time_5: 
+                        EcuTableSetData(Ajuste.FuncTables.TractionCtrl_Tps_Time_5, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Tbl_TractionCtrl_TPS_Time_6:
+                        EcuTableSetData(Ajuste.FuncTables.TractionCtrl_Tps_Time_6, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Tbl_TractionCtrl_TPS_RPM_1:
+                        EcuTableSetData(Ajuste.FuncTables.TractionCtrl_Tps_RPM_1, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Tbl_TractionCtrl_TPS_RPM_2:
+                        EcuTableSetData(Ajuste.FuncTables.TractionCtrl_Tps_RPM_2, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Tbl_TractionCtrl_TPS_RPM_3:
+                        EcuTableSetData(Ajuste.FuncTables.TractionCtrl_Tps_RPM_3, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Tbl_TractionCtrl_TPS_RPM_4:
+                        EcuTableSetData(Ajuste.FuncTables.TractionCtrl_Tps_RPM_4, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Tbl_TractionCtrl_TPS_RPM_5:
+                        EcuTableSetData(Ajuste.FuncTables.TractionCtrl_Tps_RPM_5, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Tbl_TractionCtrl_TPS_RPM_6:
+                        EcuTableSetData(Ajuste.FuncTables.TractionCtrl_Tps_RPM_6, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Tbl_TractionCtrl_TPS_Speed_1:
+                        EcuTableSetData(Ajuste.FuncTables.TractionCtrl_Tps_Spd_1, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Tbl_TractionCtrl_TPS_Speed_2:
+                        EcuTableSetData(Ajuste.FuncTables.TractionCtrl_Tps_Spd_2, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Tbl_TractionCtrl_TPS_Speed_3:
+                        EcuTableSetData(Ajuste.FuncTables.TractionCtrl_Tps_Spd_3, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Tbl_TractionCtrl_TPS_Speed_4:
+                        EcuTableSetData(Ajuste.FuncTables.TractionCtrl_Tps_Spd_4, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Tbl_TractionCtrl_TPS_Speed_5:
+                        EcuTableSetData(Ajuste.FuncTables.TractionCtrl_Tps_Spd_5, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Tbl_TractionCtrl_TPS_Speed_6:
+                        EcuTableSetData(Ajuste.FuncTables.TractionCtrl_Tps_Spd_6, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.LedsConfig:
+                        LedsConfigSetData(buffer);
+                        break;
+                    case RamParameterType.LedBar_Color_Tbl:
+                        // The LED bar tables are read with M_1 for all three scalings, so raw
+                        // values pass through unscaled.
+                        EcuTableSetData(Ajuste.FuncTables.LedBar_Color_Table, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1);
+                        break;
+                    case RamParameterType.LedBar_RPM_Tbl:
+                        EcuTableSetData(Ajuste.FuncTables.LedBar_RPM_Table, ramParameter, buffer,
+                            EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1);
+                        break;
+                    case RamParameterType.SecurityConfig:
+                        SecurityConfigSetData(buffer);
+                        break;                    
+                    case RamParameterType.FTManager_DataloggerSettings:
+                        // A failure here is reported as FTManager_DataloggerSettings, which keeps
+                        // it distinct from the LogConfig block at 197.
+                        DataloggerFTManagerSettingsSetData(buffer);
+                        break;                    
+                }
+            }
+            catch (Exception e)
+            {
+                // The original exception is kept as the inner exception, so the offset or
+                // conversion failure that caused it is not lost. The message takes the enum name
+                // from ramParameter.ToString(), which is why a renamed enum member changes the
+                // text users see.
+                Exception error = new Exception("SetData error in " + ramParameter.ToString(),e);
+                // Throwing a new exception starts a new stack trace at this point. The decode site
+                // is only reachable through InnerException.
+                throw error;
+            }
+        }
+    }
+}

@@ -1,0 +1,24 @@
+using System;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FileSystem;
+using FTManager_Bll.FileSystem.Uds;
+using FTManager_Bll.FileSystem.Uds.Requests;
+
+namespace FTManager_Bll.Converters.FTAdjust.Converters
+{
+    public partial class Converter_149 : IConverter
+    {
+        /// <summary>
+        /// Raised when writing table data to the control unit fails; callers subscribe here to
+        /// learn of those errors.
+        /// </summary>
+        public event EventHandler<EcuTableSetDataErrorEventArgs> OnEcuTableSetDataError;
+        public Adjust Ajuste { get; set; }
+        public Converter_149(Adjust ajuste)
+        {
+            // Stored as given, with no null check, so a null map only fails later on use.
+            Ajuste = ajuste;
+        }
+
+    }
+}

@@ -1,0 +1,673 @@
+using FTManager_Bll.Converters.FTAdjust;
+using FTManager_Bll.FTAdjust.Adjust;
+using FTManager_Bll.FTAdjust.IOSensors;
+using FTManager_Bll.FTAdjust.Tables.Generic;
+using FTManager_Bll.Util;
+using System;
+
+namespace FTManager_Bll.Converters.FTAdjust.Converters
+{
+    public partial class Converter_151 : IConverter
+    {
+        /// <summary>
+        /// Loads one raw block read from the unit into the matching part of Ajuste; ramParameter
+        /// picks both the destination and how the bytes are decoded. A block type with no case
+        /// falls through the switch and is silently ignored, leaving the model unchanged and
+        /// raising nothing.
+        /// </summary>
+        public void SetData(RamParameterType ramParameter, ByteArray buffer)
+        {
+            try
+            {
+                switch (ramParameter)
+                {
+                    case RamParameterType.EngineConfig:
+                        // Configuration blocks are handed whole to dedicated decoders, which own
+                        // their internal byte layout.
+                        ConfigSetData(buffer);
+                        break;
+                    case RamParameterType.OutputConfig:
+                        // inx is a running byte offset shared by every output below. Each
+                        // SubArrayFromRefIdx call takes SENSOR_OUT_SIZE bytes starting at inx and
+                        // moves inx past them, so output N is read from offset N *
+                        // SENSOR_OUT_SIZE.
+                        int inx = 0;
+                        // The order of these calls is the byte layout of the block. Moving, adding
+                        // or removing a line shifts every later output onto the wrong bytes. The
+                        // order is A1–A8, B1–B8, C1–C4, then A9–A16, then C5–C8; it is not
+                        // alphabetical and must not be sorted.
+                        OutSensorSetData(Ajuste.IOSensors.Config_A1, "Config_A1", buffer.SubArrayFromRefIdx(ref inx, InOutSensors.SENSOR_OUT_SIZE));
+                        OutSensorSetData(Ajuste.IOSensors.Config_A2, "Config_A2", buffer.SubArrayFromRefIdx(ref inx, InOutSensors.SENSOR_OUT_SIZE));
+                        OutSensorSetData(Ajuste.IOSensors.Config_A3, "Config_A3", buffer.SubArrayFromRefIdx(ref inx, InOutSensors.SENSOR_OUT_SIZE));
+                        OutSensorSetData(Ajuste.IOSensors.Config_A4, "Config_A4", buffer.SubArrayFromRefIdx(ref inx, InOutSensors.SENSOR_OUT_SIZE));
+                        OutSensorSetData(Ajuste.IOSensors.Config_A5, "Config_A5", buffer.SubArrayFromRefIdx(ref inx, InOutSensors.SENSOR_OUT_SIZE));
+                        OutSensorSetData(Ajuste.IOSensors.Config_A6, "Config_A6", buffer.SubArrayFromRefIdx(ref inx, InOutSensors.SENSOR_OUT_SIZE));
+                        OutSensorSetData(Ajuste.IOSensors.Config_A7, "Config_A7", buffer.SubArrayFromRefIdx(ref inx, InOutSensors.SENSOR_OUT_SIZE));
+                        OutSensorSetData(Ajuste.IOSensors.Config_A8, "Config_A8", buffer.SubArrayFromRefIdx(ref inx, InOutSensors.SENSOR_OUT_SIZE));
+                        OutSensorSetData(Ajuste.IOSensors.Config_B1, "Config_B1", buffer.SubArrayFromRefIdx(ref inx, InOutSensors.SENSOR_OUT_SIZE));
+                        OutSensorSetData(Ajuste.IOSensors.Config_B2, "Config_B2", buffer.SubArrayFromRefIdx(ref inx, InOutSensors.SENSOR_OUT_SIZE));
+                        OutSensorSetData(Ajuste.IOSensors.Config_B3, "Config_B3", buffer.SubArrayFromRefIdx(ref inx, InOutSensors.SENSOR_OUT_SIZE));
+                        OutSensorSetData(Ajuste.IOSensors.Config_B4, "Config_B4", buffer.SubArrayFromRefIdx(ref inx, InOutSensors.SENSOR_OUT_SIZE));
+                        OutSensorSetData(Ajuste.IOSensors.Config_B5, "Config_B5", buffer.SubArrayFromRefIdx(ref inx, InOutSensors.SENSOR_OUT_SIZE));
+                        OutSensorSetData(Ajuste.IOSensors.Config_B6, "Config_B6", buffer.SubArrayFromRefIdx(ref inx, InOutSensors.SENSOR_OUT_SIZE));
+                        OutSensorSetData(Ajuste.IOSensors.Config_B7, "Config_B7", buffer.SubArrayFromRefIdx(ref inx, InOutSensors.SENSOR_OUT_SIZE));
+                        OutSensorSetData(Ajuste.IOSensors.Config_B8, "Config_B8", buffer.SubArrayFromRefIdx(ref inx, InOutSensors.SENSOR_OUT_SIZE));
+                        OutSensorSetData(Ajuste.IOSensors.Config_C1, "Config_C1", buffer.SubArrayFromRefIdx(ref inx, InOutSensors.SENSOR_OUT_SIZE));
+                        OutSensorSetData(Ajuste.IOSensors.Config_C2, "Config_C2", buffer.SubArrayFromRefIdx(ref inx, InOutSensors.SENSOR_OUT_SIZE));
+                        OutSensorSetData(Ajuste.IOSensors.Config_C3, "Config_C3", buffer.SubArrayFromRefIdx(ref inx, InOutSensors.SENSOR_OUT_SIZE));
+                        OutSensorSetData(Ajuste.IOSensors.Config_C4, "Config_C4", buffer.SubArrayFromRefIdx(ref inx, InOutSensors.SENSOR_OUT_SIZE));
+                        // A9–A16 come after C4 in the buffer, not straight after A8. For example,
+                        // with a SENSOR_OUT_SIZE of 4, Config_A9 would start at byte 20 * 4 = 80.
+                        OutSensorSetData(Ajuste.IOSensors.Config_A9, "Config_A9", buffer.SubArrayFromRefIdx(ref inx, InOutSensors.SENSOR_OUT_SIZE));
+                        OutSensorSetData(Ajuste.IOSensors.Config_A10, "Config_A10", buffer.SubArrayFromRefIdx(ref inx, InOutSensors.SENSOR_OUT_SIZE));
+                        OutSensorSetData(Ajuste.IOSensors.Config_A11, "Config_A11", buffer.SubArrayFromRefIdx(ref inx, InOutSensors.SENSOR_OUT_SIZE));
+                        OutSensorSetData(Ajuste.IOSensors.Config_A12, "Config_A12", buffer.SubArrayFromRefIdx(ref inx, InOutSensors.SENSOR_OUT_SIZE));
+                        OutSensorSetData(Ajuste.IOSensors.Config_A13, "Config_A13", buffer.SubArrayFromRefIdx(ref inx, InOutSensors.SENSOR_OUT_SIZE));
+                        OutSensorSetData(Ajuste.IOSensors.Config_A14, "Config_A14", buffer.SubArrayFromRefIdx(ref inx, InOutSensors.SENSOR_OUT_SIZE));
+                        OutSensorSetData(Ajuste.IOSensors.Config_A15, "Config_A15", buffer.SubArrayFromRefIdx(ref inx, InOutSensors.SENSOR_OUT_SIZE));
+                        OutSensorSetData(Ajuste.IOSensors.Config_A16, "Config_A16", buffer.SubArrayFromRefIdx(ref inx, InOutSensors.SENSOR_OUT_SIZE));
+                        // C5–C8 come last, after A16, so Config_C5 is the 29th slot, at offset 28
+                        // * SENSOR_OUT_SIZE.
+                        OutSensorSetData(Ajuste.IOSensors.Config_C5, "Config_C5", buffer.SubArrayFromRefIdx(ref inx, InOutSensors.SENSOR_OUT_SIZE));
+                        OutSensorSetData(Ajuste.IOSensors.Config_C6, "Config_C6", buffer.SubArrayFromRefIdx(ref inx, InOutSensors.SENSOR_OUT_SIZE));
+                        OutSensorSetData(Ajuste.IOSensors.Config_C7, "Config_C7", buffer.SubArrayFromRefIdx(ref inx, InOutSensors.SENSOR_OUT_SIZE));
+                        // Thirty-two outputs consume 32 * SENSOR_OUT_SIZE bytes in total. If the
+                        // buffer is shorter, the slicing fails and the error is rethrown by the
+                        // catch below.
+                        OutSensorSetData(Ajuste.IOSensors.Config_C8, "Config_C8", buffer.SubArrayFromRefIdx(ref inx, InOutSensors.SENSOR_OUT_SIZE));
+                        break;
+                    case RamParameterType.Sensor1Config:
+                        // Each input sensor arrives as its own block, and the whole buffer goes to
+                        // that sensor with no slicing. Sensor N always maps to Config_In_N.
+                        InSensorSetData(Ajuste.IOSensors.Config_In_1, "Config_In_1", buffer);
+                        break;
+                    case RamParameterType.Sensor2Config:
+                        InSensorSetData(Ajuste.IOSensors.Config_In_2, "Config_In_2", buffer);
+                        break;
+                    case RamParameterType.Sensor3Config:
+                        InSensorSetData(Ajuste.IOSensors.Config_In_3, "Config_In_3", buffer);
+                        break;
+                    case RamParameterType.Sensor4Config:
+                        InSensorSetData(Ajuste.IOSensors.Config_In_4, "Config_In_4", buffer);
+                        break;
+                    case RamParameterType.Sensor5Config:
+                        InSensorSetData(Ajuste.IOSensors.Config_In_5, "Config_In_5", buffer);
+                        break;
+                    case RamParameterType.Sensor6Config:
+                        InSensorSetData(Ajuste.IOSensors.Config_In_6, "Config_In_6", buffer);
+                        break;
+                    case RamParameterType.Sensor7Config:
+                        InSensorSetData(Ajuste.IOSensors.Config_In_7, "Config_In_7", buffer);
+                        break;
+                    case RamParameterType.Sensor8Config:
+                        InSensorSetData(Ajuste.IOSensors.Config_In_8, "Config_In_8", buffer);
+                        break;
+                    case RamParameterType.Sensor9Config:
+                        InSensorSetData(Ajuste.IOSensors.Config_In_9, "Config_In_9", buffer);
+                        break;
+                    case RamParameterType.Sensor10Config:
+                        InSensorSetData(Ajuste.IOSensors.Config_In_10, "Config_In_10", buffer);
+                        break;
+                    case RamParameterType.Sensor11Config:
+                        InSensorSetData(Ajuste.IOSensors.Config_In_11, "Config_In_11", buffer);
+                        break;
+                    case RamParameterType.Sensor12Config:
+                        InSensorSetData(Ajuste.IOSensors.Config_In_12, "Config_In_12", buffer);
+                        break;
+                    case RamParameterType.Sensor13Config:
+                        InSensorSetData(Ajuste.IOSensors.Config_In_13, "Config_In_13", buffer);
+                        break;
+                    case RamParameterType.Sensor14Config:
+                        InSensorSetData(Ajuste.IOSensors.Config_In_14, "Config_In_14", buffer);
+                        break;
+                    case RamParameterType.Sensor15Config:
+                        InSensorSetData(Ajuste.IOSensors.Config_In_15, "Config_In_15", buffer);
+                        break;
+                    case RamParameterType.Sensor16Config:
+                        InSensorSetData(Ajuste.IOSensors.Config_In_16, "Config_In_16", buffer);
+                        break;
+                    case RamParameterType.Sensor17Config:
+                        InSensorSetData(Ajuste.IOSensors.Config_In_17, "Config_In_17", buffer);
+                        break;
+                    case RamParameterType.Sensor18Config:
+                        InSensorSetData(Ajuste.IOSensors.Config_In_18, "Config_In_18", buffer);
+                        break;
+                    case RamParameterType.Sensor19Config:
+                        InSensorSetData(Ajuste.IOSensors.Config_In_19, "Config_In_19", buffer);
+                        break;
+                    case RamParameterType.Sensor20Config:
+                        InSensorSetData(Ajuste.IOSensors.Config_In_20, "Config_In_20", buffer);
+                        break;
+                    case RamParameterType.InterfaceConfig:
+                        InterfaceSetData(buffer);
+                        break;
+                    case RamParameterType.Dashboard_Secondary_1:
+                        DashSecondary_1_SetData(buffer);
+                        break;
+                    case RamParameterType.Dashboard_Secondary_2:
+                        DashSecondary_2_SetData(buffer);
+                        break;
+                    case RamParameterType.Dashboard_Secondary_3:
+                        DashSecondary_3_SetData(buffer);
+                        break;
+                    case RamParameterType.CanSettings:
+                        CanSettingsSetData(buffer);
+                        break;
+                    case RamParameterType.SensorsSettings:
+                        SensorsSettingsSetData(buffer);
+                        break;
+                    case RamParameterType.LogConfig:
+                        DataloggerSetData(buffer);
+                        break;
+                    case RamParameterType.InjFastAdjustA:
+                        // The fast adjust arrives as a signed 16-bit value in tenths. A raw value
+                        // of -25 becomes -2.5 and 123 becomes 12.3. The value is read as signed,
+                        // so raw values at or above 0x8000 come out negative.
+                        Ajuste.InjTables.Inj_FastAdjust_A = Convert.ToDouble(buffer.ToShort()) * 0.1;
+                        break;
+                    case RamParameterType.InjFastAdjustB:
+                        Ajuste.InjTables.Inj_FastAdjust_B = Convert.ToDouble(buffer.ToShort()) * 0.1;
+                        break;
+                    // Legacy and current forms of the same table are separate block types that
+                    // fill separate model tables, so reading one never overwrites the other.
+                    case RamParameterType.Inj_Main_MAP_TableA_Legacy:
+                        // The three ValueTypeEnum arguments set, in order, the scale of the first
+                        // axis, the second axis and the cell values. Here the second axis and the
+                        // cells are stored times 1000. For example, a stored cell of 1250 becomes
+                        // 1.25 after the divide.
+                        EcuTableSetData(Ajuste.InjTables.Inj_MainMapTable_A_Legacy, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.Inj_Main_MAP_TableB_Legacy:
+                        EcuTableSetData(Ajuste.InjTables.Inj_MainMapTable_B_Legacy, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.Inj_Main_TPS_TableA_Legacy:
+                        // TPS-based tables use a times-10 axis, so a stored 455 is an axis point
+                        // of 45.5. MAP-based tables use times 1000 instead.
+                        EcuTableSetData(Ajuste.InjTables.Inj_MainTpsTable_A_Legacy, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.Inj_Main_TPS_TableB_Legacy:
+                        EcuTableSetData(Ajuste.InjTables.Inj_MainTpsTable_B_Legacy, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.Inj_Aux_RPM_Table_Legacy:
+                        EcuTableSetData(Ajuste.InjTables.Inj_AuxRpmTable_Legacy, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Inj_Main_MAP_TableA:
+                        EcuTableSetData(Ajuste.InjTables.Inj_MainMap_A_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.Inj_Main_MAP_TableB:
+                        EcuTableSetData(Ajuste.InjTables.Inj_MainMap_B_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.Inj_Main_TPS_TableA:
+                        EcuTableSetData(Ajuste.InjTables.Inj_MainTps_A_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.Inj_Main_TPS_TableB:
+                        EcuTableSetData(Ajuste.InjTables.Inj_MainTps_B_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.Inj_TPSIdle_Table:
+                        EcuTableSetData(Ajuste.InjTables.Inj_TpsIdle_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.Inj_Aux_MAP_Table:
+                        EcuTableSetData(Ajuste.InjTables.Inj_AuxMap_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Inj_Aux_TPS_Table:
+                        EcuTableSetData(Ajuste.InjTables.Inj_AuxTps_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Inj_Aux_EngineTemp_Table:
+                        EcuTableSetData(Ajuste.InjTables.Inj_AuxEngTemp_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Inj_Aux_AirTemp_Table:
+                        EcuTableSetData(Ajuste.InjTables.Inj_AuxAirTemp_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Inj_FirstPulse_Table:
+                        EcuTableSetData(Ajuste.InjTables.Inj_FirtPulse_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1);
+                        break;
+                    case RamParameterType.Inj_EngineStart_Table:
+                        EcuTableSetData(Ajuste.InjTables.Inj_EngineStart_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Inj_Enrich_PostStart_Table:
+                        // In this table the first axis is the scaled one (times 10) and the second
+                        // is not. The scale arguments are positional, so swapping them would
+                        // mis-scale both axes.
+                        EcuTableSetData(Ajuste.InjTables.Inj_EnrichPostStart_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Inj_CylinderTrim_RPM_Table:
+                        EcuTableSetData(Ajuste.InjTables.Inj_CylinderTrim_Rpm_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Inj_CylinderTrim_MAP_Table:
+                        // The first axis is scaled by 1000 here, unlike the RPM-based trim table
+                        // above, which uses the same cell scale but an unscaled first axis.
+                        EcuTableSetData(Ajuste.InjTables.Inj_CylinderTrim_Map_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Inj_FastInjectPulse_Table:
+                        EcuTableSetData(Ajuste.InjTables.Inj_FastPulse_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.Inj_DecayInjectPulse_Table:
+                        EcuTableSetData(Ajuste.InjTables.Inj_DecayPulse_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.Inj_DeadTime_TableA:
+                        // The second axis is stored times 100 and the cells times 1000. A cell of
+                        // 850 becomes 0.85.
+                        EcuTableSetData(Ajuste.InjTables.Inj_DeadTime_A_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.Inj_DeadTime_TableB:
+                        EcuTableSetData(Ajuste.InjTables.Inj_DeadTime_B_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.Inj_Fase:
+                        EcuTableSetData(Ajuste.InjTables.Inj_Fase, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Inj_Map_Lambda_Table:
+                        EcuTableSetData(Ajuste.InjTables.Inj_MapLambda_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.Inj_Tps_Lambda_Table:
+                        EcuTableSetData(Ajuste.InjTables.Inj_TpsLambda_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.Inj_ClosedLoop_MAP_TableA:
+                        EcuTableSetData(Ajuste.InjTables.Inj_ClosedLoop_MAP_A_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Inj_ClosedLoop_MAP_TableB:
+                        EcuTableSetData(Ajuste.InjTables.Inj_ClosedLoop_MAP_B_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Inj_ClosedLoop_TPS_TableA:
+                        EcuTableSetData(Ajuste.InjTables.Inj_ClosedLoop_TPS_A_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Inj_ClosedLoop_TPS_TableB:
+                        EcuTableSetData(Ajuste.InjTables.Inj_ClosedLoop_TPS_B_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Inj_LambdaLimitsMap_Table:
+                        EcuTableSetData(Ajuste.InjTables.Inj_LambdaLimitsMap_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Inj_LambdaLimitsTps_Table:
+                        EcuTableSetData(Ajuste.InjTables.Inj_LambdaLimitsTps_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Inj_Lambda_Time_Tbl:
+                        EcuTableSetData(Ajuste.InjTables.Inj_LambdaTime_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.Inj_Lambda_RPM_Stage_Tbl:
+                        EcuTableSetData(Ajuste.InjTables.Inj_LambdaRpmStage_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.Inj_Lambda_Time_Stage_Tbl:
+                        // The first axis is stored times 100, so a raw value of 150 is 1.5 on that
+                        // axis.
+                        EcuTableSetData(Ajuste.InjTables.Inj_LambdaTimeStage_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.Inj_Lambda_Time_Limits_Tbl:
+                        EcuTableSetData(Ajuste.InjTables.Inj_LambdaTimeLimits_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Inj_ProN_TableA:
+                        EcuTableSetData(Ajuste.InjTables.Inj_ProNitroA_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.Inj_ProN_Press_Tbl:
+                        EcuTableSetData(Ajuste.InjTables.Inj_ProNitroPress_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Inj_ProN_Cylinder_Tbl:
+                        EcuTableSetData(Ajuste.InjTables.Inj_ProNitroCylinder_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Ign_ProN_Tbl:
+                        EcuTableSetData(Ajuste.IgnTables.Ign_ProNitro_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.ProN_Stages_Time_Tbl:
+                        // The ProNitro stage and off tables store cells times 100, while the
+                        // RPM-stage table at the next case stores raw cells. These scales differ
+                        // by table and are not interchangeable.
+                        EcuTableSetData(Ajuste.FuncTables.Func_ProNitroStagesTime_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100);
+                        break;
+                    case RamParameterType.ProN_Stages_RPM_Tbl:
+                        EcuTableSetData(Ajuste.FuncTables.Func_ProNitroStagesRPM_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1);
+                        break;
+                    case RamParameterType.ProNitro_Inj_Off_Tbl:
+                        EcuTableSetData(Ajuste.FuncTables.Func_ProNitroInjOff_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100);
+                        break;
+                    case RamParameterType.ProNitro_Ign_Off_Tbl:
+                        EcuTableSetData(Ajuste.FuncTables.Func_ProNitroIgnOff_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100);
+                        break;
+                    case RamParameterType.IgnFastAdjust:
+                        // The ignition fast adjust uses the same signed tenths encoding as the
+                        // injection fast adjusts: a raw value of 50 gives 5.0.
+                        Ajuste.IgnTables.Ign_FastAdjust = Convert.ToDouble(buffer.ToShort()) * 0.1;
+                        break;
+                    case RamParameterType.Ign_Main_RPM_Table_Legacy:
+                        EcuTableSetData(Ajuste.IgnTables.Ign_MainRpmTable_Legacy, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Ign_Aux_MAP_Table_Legacy:
+                        EcuTableSetData(Ajuste.IgnTables.Ign_AuxMapTable_Legacy, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Ign_Aux_TPS_Table_Legacy:
+                        EcuTableSetData(Ajuste.IgnTables.Ign_AuxTpsTable_Legacy, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Ign_Main_MAP_Table:
+                        EcuTableSetData(Ajuste.IgnTables.Ign_MainMap_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Ign_Main_TPS_Table:
+                        EcuTableSetData(Ajuste.IgnTables.Ign_MainTps_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Ign_Aux_MAP_Table:
+                        EcuTableSetData(Ajuste.IgnTables.Ign_AuxMap_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Ign_Aux_TPS_Table:
+                        EcuTableSetData(Ajuste.IgnTables.Ign_AuxTps_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Ign_Aux_EngineTemp_Table:
+                        EcuTableSetData(Ajuste.IgnTables.Ign_AuxEngTemp_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Ign_Aux_AirTemp_Table:
+                        EcuTableSetData(Ajuste.IgnTables.Ign_AuxAirTemp_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Ign_CylinderTrim_Table:
+                        EcuTableSetData(Ajuste.IgnTables.Ign_CylinderTrim_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Ign_Dwell_Table:
+                        EcuTableSetData(Ajuste.IgnTables.Ign_Dwell_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.Ign_Rotary_Time_Split_MAP_Table:
+                        EcuTableSetData(Ajuste.IgnTables.Ign_RotaryTimeSplitMap_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Ign_Rotary_Time_Split_TPS_Table:
+                        EcuTableSetData(Ajuste.IgnTables.Ign_RotaryTimeSplitTps_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Ign_Dwell_Map_Volt_Table:
+                        // Both axes and the cells are scaled here: the first axis and the cells by
+                        // 1000, the second axis by 100.
+                        EcuTableSetData(Ajuste.IgnTables.Ign_Dwell_Map_Volt_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.Ign_Dwell_Rpm_Volt_Table:
+                        EcuTableSetData(Ajuste.IgnTables.Ign_Dwell_Rpm_Volt_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.Ign_Energy_Rpm_Map_Table:
+                        // The cells of this table are taken as stored, with no scaling.
+                        EcuTableSetData(Ajuste.IgnTables.Ign_Energy_Rpm_Map_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_1);
+                        break;
+                    case RamParameterType.Ign_Startup_Table:
+                        EcuTableSetData(Ajuste.IgnTables.Ign_Startup_Temp_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Time_Based_RevLimiter_Table:
+                        // Time-based tables use a times-100 second axis. A stored 250 is an axis
+                        // point of 2.50.
+                        EcuTableSetData(Ajuste.FuncTables.Func_TimeBasedRevLimiter_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1);
+                        break;
+                    case RamParameterType.Time_TimingRetard_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Func_TimeTimingRetard_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Time_Enrichment_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Func_TimeEnrichment_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Nitro_RPM_Ctrl_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Func_NitroRpmCtrl_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Nitro_Speed_Ctrl_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Func_NitroSpeedCtrl_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Nitro_Time_Ctrl_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Func_NitroTimeCtrl_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Boost_RPM_Ctrl_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Func_BoostRpmCtrl_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Boost_Speed_Ctrl_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Func_BoostSpeedCtrl_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Boost_Time_Ctrl_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Func_BoostTimeCtrl_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Two_Step_Spool_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Func_TwoStepSpool_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Nitro_TimingRetard_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Func_NitroTimingRetard_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Nitro_Enrichment_MAP_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Func_NitroEnrichMap_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Nitro_Enrichment_TPS_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Func_NitroEnrichTps_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.ETC_Slew_Control_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Func_EtcSlewControl_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.ETC_Ref_Control_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Func_EtcReferenceControl_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Idle_Target_Pos_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Func_IdleTargetPosition_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Idle_Target_Pos_ETC_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Func_IdleTargetPosition_ETC_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Idle_PostStart_Pos_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Func_IdlePostStartPosition_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Idle_Target_RPM_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Func_IdleTargetRPM_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1);
+                        break;
+                    case RamParameterType.Idle_PostStart_RPMTable:
+                        EcuTableSetData(Ajuste.FuncTables.Func_IdlePostStartRPM_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1);
+                        break;
+                    case RamParameterType.Gear_Retard_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Func_GearRetard_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.CrkShf_TmrRetValue_Tbl:
+                        EcuTableSetData(Ajuste.FuncTables.Func_CrankShaftTimeRetardValue_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.CrkShf_TmrRetRPM_Tbl:
+                        EcuTableSetData(Ajuste.FuncTables.Func_CrankShaftTimeRetardRPM_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1);
+                        break;
+                    case RamParameterType.DrvShf_TmrRetValue_Sup_Tbl:
+                        EcuTableSetData(Ajuste.FuncTables.Func_DriveShaftTimeRetardValueSup_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.DrvShf_TmrRetValue_Inf_Tbl:
+                        EcuTableSetData(Ajuste.FuncTables.Func_DriveShaftTimeRetardValueInf_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.DrvShf_TmrRetRPM_Sup_Tbl:
+                        EcuTableSetData(Ajuste.FuncTables.Func_DriveShaftTimeRetardRPMSup_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1);
+                        break;
+                    case RamParameterType.DrvShf_TmrRetRPM_Inf_Tbl:
+                        EcuTableSetData(Ajuste.FuncTables.Func_DriveShaftTimeRetardRPMInf_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1);
+                        break;
+                    case RamParameterType.DrvShf_RevLimiterRPM_Tbl:
+                        EcuTableSetData(Ajuste.FuncTables.Func_DriveShaftTimeRevLimiterRPM_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1);
+                        break;
+                    case RamParameterType.Gear_Enrich_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Func_GearEnrich_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.DrvShf_TmrRetSpeed_Sup_Tbl:
+                        EcuTableSetData(Ajuste.FuncTables.Func_DriveShaftTimeRetardSpeedSup_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1);
+                        break;
+                    case RamParameterType.DrvShf_TmrRetSpeed_Inf_Tbl:
+                        EcuTableSetData(Ajuste.FuncTables.Func_DriveShaftTimeRetardSpeedInf_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1);
+                        break;
+                    case RamParameterType.DrvShf_RevLimiterSpeed_Tbl:
+                        EcuTableSetData(Ajuste.FuncTables.Func_DriveShaftTimeRevLimiterSpeed_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1);
+                        break;
+                    case RamParameterType.Gear_Change_Enrichment_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Func_GearChangeEnrichment_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Nitro_PWMBased_Enrich_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Func_NitroPWMBasedEnrichment_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Nitro_PWMBased_Retard_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Func_NitroPWMBasedRetard_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.CrkShf_Time_RevLim_Cut:
+                        EcuTableSetData(Ajuste.FuncTables.Func_CrankShaftTimeRevLimiterCut_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1);
+                        break;
+                    case RamParameterType.DrvShf_Time_RevLim_Cut:
+                        EcuTableSetData(Ajuste.FuncTables.Func_DriveShaftTimeRevLimiterCut_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1);
+                        break;
+                    case RamParameterType.DrvShf_Time_SpdLim_Cut:
+                        EcuTableSetData(Ajuste.FuncTables.Func_DriveShaftTimeSpdLimiterCut_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1);
+                        break;
+                    case RamParameterType.Wstgt_Target_Time_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Wstgt_Target_Time_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.Wstgt_DeadTime_Table:
+                        // This is the only table here whose first axis is times 100 and second
+                        // axis times 1000, with cells times 100. Check the argument order before
+                        // reusing this line for another table.
+                        EcuTableSetData(Ajuste.FuncTables.Wstgt_DeadTime_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_100);
+                        break;
+                    case RamParameterType.Wstgt_Target_RPM_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Wstgt_Target_RPM_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.GenPWMOut_MAP_Ctrl_Table:
+                        EcuTableSetData(Ajuste.FuncTables.GenPwmOut_Map_Ctrl_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    // Each of the six gear-specific wastegate time tables uses the same scales:
+                    // second axis times 100, cells times 1000.
+                    case RamParameterType.WstgtCtrl_Tar_G1_Time_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Wstgt_Target_Gear_1_Time_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.WstgtCtrl_Tar_G2_Time_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Wstgt_Target_Gear_2_Time_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.WstgtCtrl_Tar_G3_Time_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Wstgt_Target_Gear_3_Time_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.WstgtCtrl_Tar_G4_Time_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Wstgt_Target_Gear_4_Time_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.WstgtCtrl_Tar_G5_Time_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Wstgt_Target_Gear_5_Time_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.WstgtCtrl_Tar_G6_Time_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Wstgt_Target_Gear_6_Time_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.Wheelie_Height_Tmr_Ret_Table:
+                        // The wheelie tables scale the first axis by 10 and the second by 100. The
+                        // retard tables store cells times 10; the cut tables store cells as they
+                        // are.
+                        EcuTableSetData(Ajuste.FuncTables.Wheelie_Height_Time_Retard_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Wheelie_YawRate_Tmr_Ret_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Wheelie_Yawrate_Time_Retard_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Wheelie_Height_Tmr_Cut_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Wheelie_Height_Time_Cut_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1);
+                        break;
+                    case RamParameterType.Wheelie_YawRate_Tmr_Cut_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Wheelie_Yawrate_Time_Cut_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1);
+                        break;
+                    case RamParameterType.WstgtCtrl_Tar_G1_RPM_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Wstgt_Target_Gear_1_RPM_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.WstgtCtrl_Tar_G2_RPM_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Wstgt_Target_Gear_2_RPM_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.WstgtCtrl_Tar_G3_RPM_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Wstgt_Target_Gear_3_RPM_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.WstgtCtrl_Tar_G4_RPM_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Wstgt_Target_Gear_4_RPM_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.WstgtCtrl_Tar_G5_RPM_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Wstgt_Target_Gear_5_RPM_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.WstgtCtrl_Tar_G6_RPM_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Wstgt_Target_Gear_6_RPM_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.HardCut_RPM_Tbl:
+                        EcuTableSetData(Ajuste.FuncTables.HardCut_RPM_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1);
+                        break;
+                    case RamParameterType.AuxPump_Pulse_Time_Tbl:
+                        EcuTableSetData(Ajuste.FuncTables.AuxPump_Pulse_Time_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_100);
+                        break;
+                    case RamParameterType.LineLock_PWM_Table:
+                        EcuTableSetData(Ajuste.FuncTables.LineLock_Press_PWM_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.MaxThrottlePos_Limit_Table:
+                        EcuTableSetData(Ajuste.FuncTables.MaxThrottlePos_Limit_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Gear_Change_Retard_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Gear_Change_Retard_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Eletro1_PWM_Duty_EngTemp_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Eletro1_PWM_Duty_EngTemp_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    // The six traction control time tables share the same scales: first axis times
+                    // 10, second axis times 100, cells times 10.
+                    case RamParameterType.Tbl_TractionCtrl_TPS_Time_1:
+                        EcuTableSetData(Ajuste.FuncTables.TractionCtrl_Tps_Time_1, ramParameter, buffer, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Tbl_TractionCtrl_TPS_Time_2:
+                        EcuTableSetData(Ajuste.FuncTables.TractionCtrl_Tps_Time_2, ramParameter, buffer, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Tbl_TractionCtrl_TPS_Time_3:
+                        EcuTableSetData(Ajuste.FuncTables.TractionCtrl_Tps_Time_3, ramParameter, buffer, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Tbl_TractionCtrl_TPS_Time_4:
+                        EcuTableSetData(Ajuste.FuncTables.TractionCtrl_Tps_Time_4, ramParameter, buffer, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Tbl_TractionCtrl_TPS_Time_5:
+                        EcuTableSetData(Ajuste.FuncTables.TractionCtrl_Tps_Time_5, ramParameter, buffer, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Tbl_TractionCtrl_TPS_Time_6:
+                        EcuTableSetData(Ajuste.FuncTables.TractionCtrl_Tps_Time_6, ramParameter, buffer, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    // The RPM and speed traction tables leave the second axis unscaled but keep a
+                    // times-10 first axis and times-10 cells.
+                    case RamParameterType.Tbl_TractionCtrl_TPS_RPM_1:
+                        EcuTableSetData(Ajuste.FuncTables.TractionCtrl_Tps_RPM_1, ramParameter, buffer, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Tbl_TractionCtrl_TPS_RPM_2:
+                        EcuTableSetData(Ajuste.FuncTables.TractionCtrl_Tps_RPM_2, ramParameter, buffer, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Tbl_TractionCtrl_TPS_RPM_3:
+                        EcuTableSetData(Ajuste.FuncTables.TractionCtrl_Tps_RPM_3, ramParameter, buffer, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Tbl_TractionCtrl_TPS_RPM_4:
+                        EcuTableSetData(Ajuste.FuncTables.TractionCtrl_Tps_RPM_4, ramParameter, buffer, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Tbl_TractionCtrl_TPS_RPM_5:
+                        EcuTableSetData(Ajuste.FuncTables.TractionCtrl_Tps_RPM_5, ramParameter, buffer, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Tbl_TractionCtrl_TPS_RPM_6:
+                        EcuTableSetData(Ajuste.FuncTables.TractionCtrl_Tps_RPM_6, ramParameter, buffer, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Tbl_TractionCtrl_TPS_Speed_1:
+                        EcuTableSetData(Ajuste.FuncTables.TractionCtrl_Tps_Spd_1, ramParameter, buffer, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Tbl_TractionCtrl_TPS_Speed_2:
+                        EcuTableSetData(Ajuste.FuncTables.TractionCtrl_Tps_Spd_2, ramParameter, buffer, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Tbl_TractionCtrl_TPS_Speed_3:
+                        EcuTableSetData(Ajuste.FuncTables.TractionCtrl_Tps_Spd_3, ramParameter, buffer, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Tbl_TractionCtrl_TPS_Speed_4:
+                        EcuTableSetData(Ajuste.FuncTables.TractionCtrl_Tps_Spd_4, ramParameter, buffer, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Tbl_TractionCtrl_TPS_Speed_5:
+                        EcuTableSetData(Ajuste.FuncTables.TractionCtrl_Tps_Spd_5, ramParameter, buffer, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Tbl_TractionCtrl_TPS_Speed_6:
+                        EcuTableSetData(Ajuste.FuncTables.TractionCtrl_Tps_Spd_6, ramParameter, buffer, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.LedsConfig:
+                        LedsConfigSetData(buffer);
+                        break;
+                    case RamParameterType.LedBar_Color_Tbl:
+                        // LED bar cells are taken with no scaling, which suits whole-number codes
+                        // and RPM thresholds.
+                        EcuTableSetData(Ajuste.FuncTables.LedBar_Color_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1);
+                        break;
+                    case RamParameterType.LedBar_RPM_Tbl:
+                        EcuTableSetData(Ajuste.FuncTables.LedBar_RPM_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1);
+                        break;
+                    case RamParameterType.SecurityConfig:
+                        SecurityConfigSetData(buffer);
+                        break;
+                    // The datalogger settings block has its own decoder, separate from LogConfig
+                    // above.
+                    case RamParameterType.FTManager_DataloggerSettings:
+                        DataloggerFTManagerSettingsSetData(buffer);
+                        break;
+                }
+            }
+            catch (Exception ex)
+            {
+                // Any failure while decoding is wrapped in a new exception naming the block type,
+                // so the caller can tell which block was bad; the original exception is kept as
+                // InnerException.
+                var handled = new Exception("SetData error in " + ramParameter.ToString(), ex);
+                throw handled;
+            }
+        }
+    }
+}

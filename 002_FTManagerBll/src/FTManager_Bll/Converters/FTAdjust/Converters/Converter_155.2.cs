@@ -1,0 +1,727 @@
+using FTManager_Bll.FTAdjust.Adjust;
+using FTManager_Bll.FTAdjust.Ecu;
+using FTManager_Bll.FTAdjust.FS;
+using FTManager_Bll.FTAdjust.IOSensors;
+using FTManager_Bll.FTAdjust.Tables.Generic;
+using FTManager_Bll.Util;
+using System;
+
+namespace FTManager_Bll.Converters.FTAdjust.Converters
+{
+    public partial class Converter_155 : IConverter
+    {
+        /// <summary>
+        /// Routes one raw parameter block read from the unit into the matching part of Ajuste. A
+        /// RamParameterType with no case here falls through the switch, leaving the tune unchanged
+        /// and raising no error, so a new block type must be given a case to be loaded at all.
+        /// </summary>
+        public void SetData(RamParameterType ramParameter, ByteArray buffer)
+        {
+            // Every case runs inside this try, so any failure while decoding a block comes out as
+            // one exception type that names the block.
+            try
+            {
+                switch (ramParameter)
+                {
+                    case RamParameterType.EngineConfig:
+                        // The engine configuration block is decoded as a whole by ConfigSetData.
+                        // Its layout is handled there, not here.
+                        ConfigSetData(buffer);
+                        break;
+                    case RamParameterType.OutputConfig:
+                        // This is the running read position inside the output configuration block.
+                        // It starts at the first byte, and every SubArrayFromRefIdx call below
+                        // takes it by ref so that each output reads the slice after the previous
+                        // one.
+                        int iOffSet = 0;
+                        // The call order below is the byte order of the block, not the order of
+                        // the names. A1–A8, B1–B8, C1–C4, A9–A12, A13–A16 and C5–C8 follow one
+                        // another, each SENSOR_OUT_SIZE bytes long. Moving, adding or dropping a
+                        // line shifts every later output onto another output's bytes, and nothing
+                        // here detects that.
+                        OutSensorSetData(Ajuste.IOSensors.Config_A1, "Config_A1", buffer.SubArrayFromRefIdx(ref iOffSet, InOutSensors.SENSOR_OUT_SIZE));
+                        OutSensorSetData(Ajuste.IOSensors.Config_A2, "Config_A2", buffer.SubArrayFromRefIdx(ref iOffSet, InOutSensors.SENSOR_OUT_SIZE));
+                        OutSensorSetData(Ajuste.IOSensors.Config_A3, "Config_A3", buffer.SubArrayFromRefIdx(ref iOffSet, InOutSensors.SENSOR_OUT_SIZE));
+                        OutSensorSetData(Ajuste.IOSensors.Config_A4, "Config_A4", buffer.SubArrayFromRefIdx(ref iOffSet, InOutSensors.SENSOR_OUT_SIZE));
+                        OutSensorSetData(Ajuste.IOSensors.Config_A5, "Config_A5", buffer.SubArrayFromRefIdx(ref iOffSet, InOutSensors.SENSOR_OUT_SIZE));
+                        OutSensorSetData(Ajuste.IOSensors.Config_A6, "Config_A6", buffer.SubArrayFromRefIdx(ref iOffSet, InOutSensors.SENSOR_OUT_SIZE));
+                        OutSensorSetData(Ajuste.IOSensors.Config_A7, "Config_A7", buffer.SubArrayFromRefIdx(ref iOffSet, InOutSensors.SENSOR_OUT_SIZE));
+                        OutSensorSetData(Ajuste.IOSensors.Config_A8, "Config_A8", buffer.SubArrayFromRefIdx(ref iOffSet, InOutSensors.SENSOR_OUT_SIZE));
+
+                        // The B outputs start 8 × SENSOR_OUT_SIZE bytes into the block, right
+                        // after A8.
+                        OutSensorSetData(Ajuste.IOSensors.Config_B1, "Config_B1", buffer.SubArrayFromRefIdx(ref iOffSet, InOutSensors.SENSOR_OUT_SIZE));
+                        OutSensorSetData(Ajuste.IOSensors.Config_B2, "Config_B2", buffer.SubArrayFromRefIdx(ref iOffSet, InOutSensors.SENSOR_OUT_SIZE));
+                        OutSensorSetData(Ajuste.IOSensors.Config_B3, "Config_B3", buffer.SubArrayFromRefIdx(ref iOffSet, InOutSensors.SENSOR_OUT_SIZE));
+                        OutSensorSetData(Ajuste.IOSensors.Config_B4, "Config_B4", buffer.SubArrayFromRefIdx(ref iOffSet, InOutSensors.SENSOR_OUT_SIZE));
+                        OutSensorSetData(Ajuste.IOSensors.Config_B5, "Config_B5", buffer.SubArrayFromRefIdx(ref iOffSet, InOutSensors.SENSOR_OUT_SIZE));
+                        OutSensorSetData(Ajuste.IOSensors.Config_B6, "Config_B6", buffer.SubArrayFromRefIdx(ref iOffSet, InOutSensors.SENSOR_OUT_SIZE));
+                        OutSensorSetData(Ajuste.IOSensors.Config_B7, "Config_B7", buffer.SubArrayFromRefIdx(ref iOffSet, InOutSensors.SENSOR_OUT_SIZE));
+                        OutSensorSetData(Ajuste.IOSensors.Config_B8, "Config_B8", buffer.SubArrayFromRefIdx(ref iOffSet, InOutSensors.SENSOR_OUT_SIZE));
+
+                        // Only C1–C4 sit here. C5–C8 come last in the block, after A16.
+                        OutSensorSetData(Ajuste.IOSensors.Config_C1, "Config_C1", buffer.SubArrayFromRefIdx(ref iOffSet, InOutSensors.SENSOR_OUT_SIZE));
+                        OutSensorSetData(Ajuste.IOSensors.Config_C2, "Config_C2", buffer.SubArrayFromRefIdx(ref iOffSet, InOutSensors.SENSOR_OUT_SIZE));
+                        OutSensorSetData(Ajuste.IOSensors.Config_C3, "Config_C3", buffer.SubArrayFromRefIdx(ref iOffSet, InOutSensors.SENSOR_OUT_SIZE));
+                        OutSensorSetData(Ajuste.IOSensors.Config_C4, "Config_C4", buffer.SubArrayFromRefIdx(ref iOffSet, InOutSensors.SENSOR_OUT_SIZE));
+                      
+                        // A9–A16 follow C4 in the block, not A8, so they must stay after the first
+                        // four C outputs.
+                        OutSensorSetData(Ajuste.IOSensors.Config_A9, "Config_A9", buffer.SubArrayFromRefIdx(ref iOffSet, InOutSensors.SENSOR_OUT_SIZE));
+                        OutSensorSetData(Ajuste.IOSensors.Config_A10, "Config_A10", buffer.SubArrayFromRefIdx(ref iOffSet, InOutSensors.SENSOR_OUT_SIZE));
+                        OutSensorSetData(Ajuste.IOSensors.Config_A11, "Config_A11", buffer.SubArrayFromRefIdx(ref iOffSet, InOutSensors.SENSOR_OUT_SIZE));
+                        OutSensorSetData(Ajuste.IOSensors.Config_A12, "Config_A12", buffer.SubArrayFromRefIdx(ref iOffSet, InOutSensors.SENSOR_OUT_SIZE));
+                        
+                        OutSensorSetData(Ajuste.IOSensors.Config_A13, "Config_A13", buffer.SubArrayFromRefIdx(ref iOffSet, InOutSensors.SENSOR_OUT_SIZE));
+                        OutSensorSetData(Ajuste.IOSensors.Config_A14, "Config_A14", buffer.SubArrayFromRefIdx(ref iOffSet, InOutSensors.SENSOR_OUT_SIZE));
+                        OutSensorSetData(Ajuste.IOSensors.Config_A15, "Config_A15", buffer.SubArrayFromRefIdx(ref iOffSet, InOutSensors.SENSOR_OUT_SIZE));
+                        OutSensorSetData(Ajuste.IOSensors.Config_A16, "Config_A16", buffer.SubArrayFromRefIdx(ref iOffSet, InOutSensors.SENSOR_OUT_SIZE));
+
+                        // C5–C8 are the last four slots, making 28 outputs in all. The block must
+                        // hold at least 28 × SENSOR_OUT_SIZE bytes for these slices to be read.
+                        OutSensorSetData(Ajuste.IOSensors.Config_C5, "Config_C5", buffer.SubArrayFromRefIdx(ref iOffSet, InOutSensors.SENSOR_OUT_SIZE));
+                        OutSensorSetData(Ajuste.IOSensors.Config_C6, "Config_C6", buffer.SubArrayFromRefIdx(ref iOffSet, InOutSensors.SENSOR_OUT_SIZE));
+                        OutSensorSetData(Ajuste.IOSensors.Config_C7, "Config_C7", buffer.SubArrayFromRefIdx(ref iOffSet, InOutSensors.SENSOR_OUT_SIZE));
+                        OutSensorSetData(Ajuste.IOSensors.Config_C8, "Config_C8", buffer.SubArrayFromRefIdx(ref iOffSet, InOutSensors.SENSOR_OUT_SIZE));
+                        // Any bytes left in the block after C8 are not read.
+                        break;
+                    // Each input sensor arrives as its own block. Unlike the outputs, the whole
+                    // buffer is handed over without slicing or an offset.
+                    case RamParameterType.Sensor1Config:
+                        // The name string passed with each sensor must stay paired with the sensor
+                        // object beside it.
+                        InSensorSetData(Ajuste.IOSensors.Config_In_1, "Config_In_1", buffer);
+                        break;
+                    case RamParameterType.Sensor2Config:
+                        InSensorSetData(Ajuste.IOSensors.Config_In_2, "Config_In_2", buffer);
+                        break;
+                    case RamParameterType.Sensor3Config:
+                        InSensorSetData(Ajuste.IOSensors.Config_In_3, "Config_In_3", buffer);
+                        break;
+                    case RamParameterType.Sensor4Config:
+                        InSensorSetData(Ajuste.IOSensors.Config_In_4, "Config_In_4", buffer);
+                        break;
+                    case RamParameterType.Sensor5Config:
+                        InSensorSetData(Ajuste.IOSensors.Config_In_5, "Config_In_5", buffer);
+                        break;
+                    case RamParameterType.Sensor6Config:
+                        InSensorSetData(Ajuste.IOSensors.Config_In_6, "Config_In_6", buffer);
+                        break;
+                    case RamParameterType.Sensor7Config:
+                        InSensorSetData(Ajuste.IOSensors.Config_In_7, "Config_In_7", buffer);
+                        break;
+                    case RamParameterType.Sensor8Config:
+                        InSensorSetData(Ajuste.IOSensors.Config_In_8, "Config_In_8", buffer);
+                        break;
+                    case RamParameterType.Sensor9Config:
+                        InSensorSetData(Ajuste.IOSensors.Config_In_9, "Config_In_9", buffer);
+                        break;
+                    case RamParameterType.Sensor10Config:
+                        InSensorSetData(Ajuste.IOSensors.Config_In_10, "Config_In_10", buffer);
+                        break;
+                    case RamParameterType.Sensor11Config:
+                        InSensorSetData(Ajuste.IOSensors.Config_In_11, "Config_In_11", buffer);
+                        break;
+                    case RamParameterType.Sensor12Config:
+                        InSensorSetData(Ajuste.IOSensors.Config_In_12, "Config_In_12", buffer);
+                        break;
+                    case RamParameterType.Sensor13Config:
+                        InSensorSetData(Ajuste.IOSensors.Config_In_13, "Config_In_13", buffer);
+                        break;
+                    case RamParameterType.Sensor14Config:
+                        InSensorSetData(Ajuste.IOSensors.Config_In_14, "Config_In_14", buffer);
+                        break;
+                    case RamParameterType.Sensor15Config:
+                        InSensorSetData(Ajuste.IOSensors.Config_In_15, "Config_In_15", buffer);
+                        break;
+                    case RamParameterType.Sensor16Config:
+                        InSensorSetData(Ajuste.IOSensors.Config_In_16, "Config_In_16", buffer);
+                        break;
+                    case RamParameterType.Sensor17Config:
+                        InSensorSetData(Ajuste.IOSensors.Config_In_17, "Config_In_17", buffer);
+                        break;
+                    case RamParameterType.Sensor18Config:
+                        InSensorSetData(Ajuste.IOSensors.Config_In_18, "Config_In_18", buffer);
+                        break;
+                    case RamParameterType.Sensor19Config:
+                        InSensorSetData(Ajuste.IOSensors.Config_In_19, "Config_In_19", buffer);
+                        break;
+                    case RamParameterType.Sensor20Config:
+                        InSensorSetData(Ajuste.IOSensors.Config_In_20, "Config_In_20", buffer);
+                        break;
+
+                    // Interface, dashboard, CAN, sensor-settings and log blocks are each decoded
+                    // whole by their own method.
+                    case RamParameterType.InterfaceConfig:
+                        InterfaceSetData(buffer);
+                        break;
+
+                    case RamParameterType.Dashboard_Secondary_1:
+                        DashSecondary_1_SetData(buffer);
+                        break;
+                    case RamParameterType.Dashboard_Secondary_2:
+                        DashSecondary_2_SetData(buffer);
+                        break;
+                    case RamParameterType.Dashboard_Secondary_3:
+                        DashSecondary_3_SetData(buffer);
+                        break;
+                    case RamParameterType.CanSettings:
+                        CanSettingsSetData(buffer);
+                        break;
+                    case RamParameterType.SensorsSettings:
+                        SensorsSettingsSetData(buffer);
+                        break;
+                    case RamParameterType.LogConfig:
+                        DataloggerSetData(buffer);
+                        break;
+
+                    //Injection:
+                    case RamParameterType.InjFastAdjustA:
+                        // The raw value is read as a short and scaled by 0.1. For example, a raw
+                        // 125 gives 12.5 and a raw −30 gives −3.0. The stored value is a double,
+                        // so any code that writes it back must multiply by 10 to get the same raw
+                        // count.
+                        Ajuste.InjTables.Inj_FastAdjust_A = Convert.ToDouble(buffer.ToShort()) * 0.1;
+                        break;
+                    case RamParameterType.InjFastAdjustB:
+                        // This uses the same 0.1 scaling as bank A, so both banks stay in the same
+                        // units.
+                        Ajuste.InjTables.Inj_FastAdjust_B = Convert.ToDouble(buffer.ToShort()) * 0.1;
+                        break;
+                    case RamParameterType.Inj_Main_MAP_TableA_Legacy:
+                        // For every table, the three ValueTypeEnum arguments pick the scaling
+                        // EcuTableSetData applies to the raw block. They differ from table to
+                        // table and must match how the unit stores that table. Changing one
+                        // rescales every value loaded into that table without raising any error.
+                        EcuTableSetData(Ajuste.InjTables.Inj_MainMapTable_A_Legacy, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    // Bank B uses the same scalings as bank A, so the two banks can be compared
+                    // directly.
+                    case RamParameterType.Inj_Main_MAP_TableB_Legacy:
+                        EcuTableSetData(Ajuste.InjTables.Inj_MainMapTable_B_Legacy, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.Inj_Main_TPS_TableA_Legacy:
+                        EcuTableSetData(Ajuste.InjTables.Inj_MainTpsTable_A_Legacy, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.Inj_Main_TPS_TableB_Legacy:
+                        EcuTableSetData(Ajuste.InjTables.Inj_MainTpsTable_B_Legacy, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.Inj_Aux_RPM_Table_Legacy:
+                        EcuTableSetData(Ajuste.InjTables.Inj_AuxRpmTable_Legacy, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    // The current MAP and TPS tables use the same scalings as their _Legacy
+                    // counterparts above. Only the destination table differs.
+                    case RamParameterType.Inj_Main_MAP_TableA:
+                        EcuTableSetData(Ajuste.InjTables.Inj_MainMap_A_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.Inj_Main_MAP_TableB:
+                        EcuTableSetData(Ajuste.InjTables.Inj_MainMap_B_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.Inj_Main_TPS_TableA:
+                        EcuTableSetData(Ajuste.InjTables.Inj_MainTps_A_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.Inj_Main_TPS_TableB:
+                        EcuTableSetData(Ajuste.InjTables.Inj_MainTps_B_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.Inj_TPSIdle_Table:
+                        EcuTableSetData(Ajuste.InjTables.Inj_TpsIdle_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.Inj_Aux_MAP_Table:
+                        EcuTableSetData(Ajuste.InjTables.Inj_AuxMap_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Inj_Aux_TPS_Table:
+                        EcuTableSetData(Ajuste.InjTables.Inj_AuxTps_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Inj_Aux_EngineTemp_Table:
+                        EcuTableSetData(Ajuste.InjTables.Inj_AuxEngTemp_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Inj_Aux_AirTemp_Table:
+                        EcuTableSetData(Ajuste.InjTables.Inj_AuxAirTemp_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Inj_FirstPulse_Table:
+                        EcuTableSetData(Ajuste.InjTables.Inj_FirtPulse_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1);
+                        break;
+                    case RamParameterType.Inj_EngineStart_Table:
+                        EcuTableSetData(Ajuste.InjTables.Inj_EngineStart_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Inj_Enrich_PostStart_Table:
+                        // This table and the other fast/decay pulse tables below put M_10 first,
+                        // not M_1, so their scaling pattern cannot be copied from their
+                        // neighbours.
+                        EcuTableSetData(Ajuste.InjTables.Inj_EnrichPostStart_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Inj_CylinderTrim_RPM_Table:
+                        EcuTableSetData(Ajuste.InjTables.Inj_CylinderTrim_Rpm_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Inj_CylinderTrim_MAP_Table:
+                        // M_1000 comes first here, unlike the RPM trim table just above it.
+                        EcuTableSetData(Ajuste.InjTables.Inj_CylinderTrim_Map_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Inj_FastInjectPulse_Table:
+                        EcuTableSetData(Ajuste.InjTables.Inj_FastPulse_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.Inj_DecayInjectPulse_Table:
+                        EcuTableSetData(Ajuste.InjTables.Inj_DecayPulse_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.Inj_DeadTime_TableA:
+                        EcuTableSetData(Ajuste.InjTables.Inj_DeadTime_A_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.Inj_DeadTime_TableB:
+                        EcuTableSetData(Ajuste.InjTables.Inj_DeadTime_B_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    // Inj_Fase has no "_Table" suffix, but it is loaded through the same table
+                    // path as its neighbours.
+                    case RamParameterType.Inj_Fase:
+                        EcuTableSetData(Ajuste.InjTables.Inj_Fase, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Inj_Map_Lambda_Table:
+                        EcuTableSetData(Ajuste.InjTables.Inj_MapLambda_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.Inj_Tps_Lambda_Table:
+                        EcuTableSetData(Ajuste.InjTables.Inj_TpsLambda_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.Inj_ClosedLoop_MAP_TableA:
+                        EcuTableSetData(Ajuste.InjTables.Inj_ClosedLoop_MAP_A_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Inj_ClosedLoop_MAP_TableB:
+                        EcuTableSetData(Ajuste.InjTables.Inj_ClosedLoop_MAP_B_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Inj_ClosedLoop_TPS_TableA:
+                        EcuTableSetData(Ajuste.InjTables.Inj_ClosedLoop_TPS_A_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Inj_ClosedLoop_TPS_TableB:
+                        EcuTableSetData(Ajuste.InjTables.Inj_ClosedLoop_TPS_B_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Inj_LambdaLimitsMap_Table:
+                        EcuTableSetData(Ajuste.InjTables.Inj_LambdaLimitsMap_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Inj_LambdaLimitsTps_Table:
+                        EcuTableSetData(Ajuste.InjTables.Inj_LambdaLimitsTps_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Inj_Lambda_Time_Tbl:
+                        EcuTableSetData(Ajuste.InjTables.Inj_LambdaTime_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.Inj_Lambda_RPM_Stage_Tbl:
+                        EcuTableSetData(Ajuste.InjTables.Inj_LambdaRpmStage_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.Inj_Lambda_Time_Stage_Tbl:
+                        // The time-stage table starts with M_100, which is the reverse of the
+                        // layout of the lambda time table above.
+                        EcuTableSetData(Ajuste.InjTables.Inj_LambdaTimeStage_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.Inj_Lambda_Time_Limits_Tbl:
+                        EcuTableSetData(Ajuste.InjTables.Inj_LambdaTimeLimits_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Inj_FlexFuel_Main_MAP_Table:
+                        // Flex fuel tables start with M_1000 or M_10 instead of M_1, and the TPS
+                        // variant uses M_10 for all three.
+                        EcuTableSetData(Ajuste.InjTables.Inj_FlexFuel_MainMap_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Inj_FlexFuel_Main_TPS_Table:
+                        EcuTableSetData(Ajuste.InjTables.Inj_FlexFuel_MainTPS_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Inj_FlexFuel_StartPrime_Table:
+                        EcuTableSetData(Ajuste.InjTables.Inj_FlexFuel_StartPrime_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Inj_FlexFuel_Fast_Table:
+                        EcuTableSetData(Ajuste.InjTables.Inj_FlexFuel_Fast_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Inj_FlexFuel_Lambda_MAP_Table:
+                        EcuTableSetData(Ajuste.InjTables.Inj_FlexFuel_LambdaMap_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.Inj_FlexFuel_Lambda_TPS_Table:
+                        EcuTableSetData(Ajuste.InjTables.Inj_FlexFuel_LambdaTPS_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.Inj_ProN_TableA:
+                        EcuTableSetData(Ajuste.InjTables.Inj_ProNitroA_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.Inj_ProN_Press_Tbl:
+                        EcuTableSetData(Ajuste.InjTables.Inj_ProNitroPress_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Inj_ProN_Cylinder_Tbl:
+                        EcuTableSetData(Ajuste.InjTables.Inj_ProNitroCylinder_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                        break;
+
+                    //Ignition:
+                    case RamParameterType.Ign_ProN_Tbl:
+                        EcuTableSetData(Ajuste.IgnTables.Ign_ProNitro_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.ProN_Stages_Time_Tbl:
+                        EcuTableSetData(Ajuste.FuncTables.Func_ProNitroStagesTime_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100);
+                        break;
+                    case RamParameterType.ProN_Stages_RPM_Tbl:
+                        EcuTableSetData(Ajuste.FuncTables.Func_ProNitroStagesRPM_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1);
+                        break;
+                    case RamParameterType.ProNitro_Inj_Off_Tbl:
+                        EcuTableSetData(Ajuste.FuncTables.Func_ProNitroInjOff_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100);
+                        break;
+                    case RamParameterType.ProNitro_Ign_Off_Tbl:
+                        EcuTableSetData(Ajuste.FuncTables.Func_ProNitroIgnOff_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100);
+                        break;
+                    case RamParameterType.IgnFastAdjust:
+                        // Ignition fast adjust uses the same short × 0.1 decoding as the injection
+                        // fast adjusts. For example, a raw 25 gives 2.5.
+                        Ajuste.IgnTables.Ign_FastAdjust = Convert.ToDouble(buffer.ToShort()) * 0.1;
+                        break;
+                    case RamParameterType.Ign_Main_RPM_Table_Legacy:
+                        EcuTableSetData(Ajuste.IgnTables.Ign_MainRpmTable_Legacy, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Ign_Aux_MAP_Table_Legacy:
+                        EcuTableSetData(Ajuste.IgnTables.Ign_AuxMapTable_Legacy, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Ign_Aux_TPS_Table_Legacy:
+                        EcuTableSetData(Ajuste.IgnTables.Ign_AuxTpsTable_Legacy, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+                        break;
+
+                    case RamParameterType.Ign_Main_MAP_Table:
+                        EcuTableSetData(Ajuste.IgnTables.Ign_MainMap_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Ign_Main_TPS_Table:
+                        EcuTableSetData(Ajuste.IgnTables.Ign_MainTps_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Ign_Aux_MAP_Table:
+                        EcuTableSetData(Ajuste.IgnTables.Ign_AuxMap_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Ign_Aux_TPS_Table:
+                        EcuTableSetData(Ajuste.IgnTables.Ign_AuxTps_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Ign_Aux_EngineTemp_Table:
+                        EcuTableSetData(Ajuste.IgnTables.Ign_AuxEngTemp_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Ign_Aux_AirTemp_Table:
+                        EcuTableSetData(Ajuste.IgnTables.Ign_AuxAirTemp_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Ign_CylinderTrim_Table:
+                        EcuTableSetData(Ajuste.IgnTables.Ign_CylinderTrim_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Ign_Dwell_Table:
+                        EcuTableSetData(Ajuste.IgnTables.Ign_Dwell_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.Ign_Rotary_Time_Split_MAP_Table:
+                        EcuTableSetData(Ajuste.IgnTables.Ign_RotaryTimeSplitMap_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Ign_Rotary_Time_Split_TPS_Table:
+                        EcuTableSetData(Ajuste.IgnTables.Ign_RotaryTimeSplitTps_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Ign_Dwell_Map_Volt_Table:
+                        // The map/volt dwell table starts with M_1000, while the rpm/volt table
+                        // below starts with M_1. Both share the last two scalings.
+                        EcuTableSetData(Ajuste.IgnTables.Ign_Dwell_Map_Volt_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.Ign_Dwell_Rpm_Volt_Table:
+                        EcuTableSetData(Ajuste.IgnTables.Ign_Dwell_Rpm_Volt_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.Ign_Energy_Rpm_Map_Table:
+                        // This table ends with M_1, unlike most ignition tables, which end with
+                        // M_10.
+                        EcuTableSetData(Ajuste.IgnTables.Ign_Energy_Rpm_Map_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_1);
+                        break;
+                    case RamParameterType.Ign_Startup_Table:
+                        EcuTableSetData(Ajuste.IgnTables.Ign_Startup_Temp_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Ign_FlexFuel_Main_MAP_Table:
+                        EcuTableSetData(Ajuste.IgnTables.Ign_FlexFuel_MainMap_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Ign_FlexFuel_Main_TPS_Table:
+                        EcuTableSetData(Ajuste.IgnTables.Ign_FlexFuel_MainTPS_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Ign_MechFuel_Stages_Table:
+                        EcuTableSetData(Ajuste.IgnTables.Ign_MechFuel_Stages_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                        break;
+
+                    //Functions:
+                    case RamParameterType.Time_Based_RevLimiter_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Func_TimeBasedRevLimiter_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1);
+                        break;
+                    case RamParameterType.Time_TimingRetard_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Func_TimeTimingRetard_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Time_Enrichment_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Func_TimeEnrichment_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Nitro_RPM_Ctrl_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Func_NitroRpmCtrl_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Nitro_Speed_Ctrl_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Func_NitroSpeedCtrl_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Nitro_Time_Ctrl_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Func_NitroTimeCtrl_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Boost_RPM_Ctrl_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Func_BoostRpmCtrl_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Boost_Speed_Ctrl_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Func_BoostSpeedCtrl_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Boost_Time_Ctrl_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Func_BoostTimeCtrl_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Two_Step_Spool_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Func_TwoStepSpool_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Nitro_TimingRetard_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Func_NitroTimingRetard_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Nitro_Enrichment_MAP_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Func_NitroEnrichMap_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Nitro_Enrichment_TPS_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Func_NitroEnrichTps_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.ETC_Slew_Control_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Func_EtcSlewControl_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.ETC_Ref_Control_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Func_EtcReferenceControl_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Idle_Target_Pos_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Func_IdleTargetPosition_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Idle_Target_Pos_ETC_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Func_IdleTargetPosition_ETC_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Idle_PostStart_Pos_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Func_IdlePostStartPosition_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Idle_Target_RPM_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Func_IdleTargetRPM_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1);
+                        break;
+                    case RamParameterType.Idle_PostStart_RPMTable:
+                        EcuTableSetData(Ajuste.FuncTables.Func_IdlePostStartRPM_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1);
+                        break;
+                    case RamParameterType.Gear_Retard_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Func_GearRetard_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.CrkShf_TmrRetValue_Tbl:
+                        EcuTableSetData(Ajuste.FuncTables.Func_CrankShaftTimeRetardValue_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.CrkShf_TmrRetRPM_Tbl:
+                        EcuTableSetData(Ajuste.FuncTables.Func_CrankShaftTimeRetardRPM_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1);
+                        break;
+                    case RamParameterType.DrvShf_TmrRetValue_Sup_Tbl:
+                        EcuTableSetData(Ajuste.FuncTables.Func_DriveShaftTimeRetardValueSup_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.DrvShf_TmrRetValue_Inf_Tbl:
+                        EcuTableSetData(Ajuste.FuncTables.Func_DriveShaftTimeRetardValueInf_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.DrvShf_TmrRetRPM_Sup_Tbl:
+                        EcuTableSetData(Ajuste.FuncTables.Func_DriveShaftTimeRetardRPMSup_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1);
+                        break;
+                    case RamParameterType.DrvShf_TmrRetRPM_Inf_Tbl:
+                        EcuTableSetData(Ajuste.FuncTables.Func_DriveShaftTimeRetardRPMInf_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1);
+                        break;
+                    case RamParameterType.DrvShf_RevLimiterRPM_Tbl:
+                        EcuTableSetData(Ajuste.FuncTables.Func_DriveShaftTimeRevLimiterRPM_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1);
+                        break;
+                    case RamParameterType.Gear_Enrich_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Func_GearEnrich_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.DrvShf_TmrRetSpeed_Sup_Tbl:
+                        EcuTableSetData(Ajuste.FuncTables.Func_DriveShaftTimeRetardSpeedSup_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1);
+                        break;
+                    case RamParameterType.DrvShf_TmrRetSpeed_Inf_Tbl:
+                        EcuTableSetData(Ajuste.FuncTables.Func_DriveShaftTimeRetardSpeedInf_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1);
+                        break;
+                    case RamParameterType.DrvShf_RevLimiterSpeed_Tbl:
+                        EcuTableSetData(Ajuste.FuncTables.Func_DriveShaftTimeRevLimiterSpeed_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1);
+                        break;
+                    case RamParameterType.Gear_Change_Enrichment_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Func_GearChangeEnrichment_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Nitro_PWMBased_Enrich_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Func_NitroPWMBasedEnrichment_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Nitro_PWMBased_Retard_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Func_NitroPWMBasedRetard_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.CrkShf_Time_RevLim_Cut:
+                        EcuTableSetData(Ajuste.FuncTables.Func_CrankShaftTimeRevLimiterCut_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1);
+                        break;
+                    case RamParameterType.DrvShf_Time_RevLim_Cut:
+                        EcuTableSetData(Ajuste.FuncTables.Func_DriveShaftTimeRevLimiterCut_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1);
+                        break;
+                    case RamParameterType.DrvShf_Time_SpdLim_Cut:
+                        EcuTableSetData(Ajuste.FuncTables.Func_DriveShaftTimeSpdLimiterCut_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1);
+                        break;
+                    case RamParameterType.Wstgt_Target_Time_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Wstgt_Target_Time_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.Wstgt_DeadTime_Table:
+                        // The dead time table is the only one here that starts with M_100 and has
+                        // M_1000 in the middle.
+                        EcuTableSetData(Ajuste.FuncTables.Wstgt_DeadTime_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_100);
+                        break;
+                    case RamParameterType.Wstgt_Target_RPM_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Wstgt_Target_RPM_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.GenPWMOut_MAP_Ctrl_Table:
+                        EcuTableSetData(Ajuste.FuncTables.GenPwmOut_Map_Ctrl_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.WstgtCtrl_Tar_G1_Time_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Wstgt_Target_Gear_1_Time_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.WstgtCtrl_Tar_G2_Time_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Wstgt_Target_Gear_2_Time_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.WstgtCtrl_Tar_G3_Time_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Wstgt_Target_Gear_3_Time_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.WstgtCtrl_Tar_G4_Time_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Wstgt_Target_Gear_4_Time_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.WstgtCtrl_Tar_G5_Time_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Wstgt_Target_Gear_5_Time_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.WstgtCtrl_Tar_G6_Time_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Wstgt_Target_Gear_6_Time_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.Wheelie_Height_Tmr_Ret_Table:
+                        // The wheelie retard and cut tables share their first two scalings and
+                        // differ only in the last: M_10 for retard, M_1 for cut.
+                        EcuTableSetData(Ajuste.FuncTables.Wheelie_Height_Time_Retard_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Wheelie_YawRate_Tmr_Ret_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Wheelie_Yawrate_Time_Retard_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Wheelie_Height_Tmr_Cut_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Wheelie_Height_Time_Cut_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1);
+                        break;
+                    case RamParameterType.Wheelie_YawRate_Tmr_Cut_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Wheelie_Yawrate_Time_Cut_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1);
+                        break;
+                    case RamParameterType.WstgtCtrl_Tar_G1_RPM_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Wstgt_Target_Gear_1_RPM_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.WstgtCtrl_Tar_G2_RPM_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Wstgt_Target_Gear_2_RPM_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.WstgtCtrl_Tar_G3_RPM_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Wstgt_Target_Gear_3_RPM_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.WstgtCtrl_Tar_G4_RPM_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Wstgt_Target_Gear_4_RPM_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.WstgtCtrl_Tar_G5_RPM_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Wstgt_Target_Gear_5_RPM_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.WstgtCtrl_Tar_G6_RPM_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Wstgt_Target_Gear_6_RPM_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.HardCut_RPM_Tbl:
+                        EcuTableSetData(Ajuste.FuncTables.HardCut_RPM_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1);
+                        break;
+                    case RamParameterType.AuxPump_Pulse_Time_Tbl:
+                        EcuTableSetData(Ajuste.FuncTables.AuxPump_Pulse_Time_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_100);
+                        break;
+                    case RamParameterType.LineLock_PWM_Table:
+                        EcuTableSetData(Ajuste.FuncTables.LineLock_Press_PWM_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.MaxThrottlePos_Limit_Table:
+                        EcuTableSetData(Ajuste.FuncTables.MaxThrottlePos_Limit_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Gear_Change_Retard_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Gear_Change_Retard_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Eletro1_PWM_Duty_EngTemp_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Eletro1_PWM_Duty_EngTemp_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    // The six traction control tables of each kind must keep identical scalings,
+                    // because they are numbered variants of one layout.
+                    case RamParameterType.Tbl_TractionCtrl_TPS_Time_1:
+                        EcuTableSetData(Ajuste.FuncTables.TractionCtrl_Tps_Time_1, ramParameter, buffer, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Tbl_TractionCtrl_TPS_Time_2:
+                        EcuTableSetData(Ajuste.FuncTables.TractionCtrl_Tps_Time_2, ramParameter, buffer, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Tbl_TractionCtrl_TPS_Time_3:
+                        EcuTableSetData(Ajuste.FuncTables.TractionCtrl_Tps_Time_3, ramParameter, buffer, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Tbl_TractionCtrl_TPS_Time_4:
+                        EcuTableSetData(Ajuste.FuncTables.TractionCtrl_Tps_Time_4, ramParameter, buffer, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Tbl_TractionCtrl_TPS_Time_5:
+                        EcuTableSetData(Ajuste.FuncTables.TractionCtrl_Tps_Time_5, ramParameter, buffer, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Tbl_TractionCtrl_TPS_Time_6:
+                        EcuTableSetData(Ajuste.FuncTables.TractionCtrl_Tps_Time_6, ramParameter, buffer, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Tbl_TractionCtrl_TPS_RPM_1:
+                        EcuTableSetData(Ajuste.FuncTables.TractionCtrl_Tps_RPM_1, ramParameter, buffer, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Tbl_TractionCtrl_TPS_RPM_2:
+                        EcuTableSetData(Ajuste.FuncTables.TractionCtrl_Tps_RPM_2, ramParameter, buffer, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Tbl_TractionCtrl_TPS_RPM_3:
+                        EcuTableSetData(Ajuste.FuncTables.TractionCtrl_Tps_RPM_3, ramParameter, buffer, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Tbl_TractionCtrl_TPS_RPM_4:
+                        EcuTableSetData(Ajuste.FuncTables.TractionCtrl_Tps_RPM_4, ramParameter, buffer, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Tbl_TractionCtrl_TPS_RPM_5:
+                        EcuTableSetData(Ajuste.FuncTables.TractionCtrl_Tps_RPM_5, ramParameter, buffer, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Tbl_TractionCtrl_TPS_RPM_6:
+                        EcuTableSetData(Ajuste.FuncTables.TractionCtrl_Tps_RPM_6, ramParameter, buffer, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Tbl_TractionCtrl_TPS_Speed_1:
+                        EcuTableSetData(Ajuste.FuncTables.TractionCtrl_Tps_Spd_1, ramParameter, buffer, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Tbl_TractionCtrl_TPS_Speed_2:
+                        EcuTableSetData(Ajuste.FuncTables.TractionCtrl_Tps_Spd_2, ramParameter, buffer, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Tbl_TractionCtrl_TPS_Speed_3:
+                        EcuTableSetData(Ajuste.FuncTables.TractionCtrl_Tps_Spd_3, ramParameter, buffer, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Tbl_TractionCtrl_TPS_Speed_4:
+                        EcuTableSetData(Ajuste.FuncTables.TractionCtrl_Tps_Spd_4, ramParameter, buffer, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Tbl_TractionCtrl_TPS_Speed_5:
+                        EcuTableSetData(Ajuste.FuncTables.TractionCtrl_Tps_Spd_5, ramParameter, buffer, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Tbl_TractionCtrl_TPS_Speed_6:
+                        EcuTableSetData(Ajuste.FuncTables.TractionCtrl_Tps_Spd_6, ramParameter, buffer, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.FlexFuel_WsgtControl_Table:
+                        EcuTableSetData(Ajuste.FuncTables.FlexFuel_Wsgt_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+                    case RamParameterType.FlexFuel_GenPWM_Table:
+                        EcuTableSetData(Ajuste.FuncTables.FlexFuel_GenPwm_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+                        break;
+                    case RamParameterType.Alerts_FlexFuel_MaxP_Table:
+                        EcuTableSetData(Ajuste.FuncTables.Alerts_FlexFuel_MaxPress_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1000);
+                        break;
+
+                    //Config and Outputs:
+                    case RamParameterType.LedsConfig:
+                        LedsConfigSetData(buffer);
+                        break;
+                    case RamParameterType.LedBar_Color_Tbl:
+                        // The LED bar tables use M_1 for all three scalings, so their raw values
+                        // are stored without scaling.
+                        EcuTableSetData(Ajuste.FuncTables.LedBar_Color_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1);
+                        break;
+                    case RamParameterType.LedBar_RPM_Tbl:
+                        EcuTableSetData(Ajuste.FuncTables.LedBar_RPM_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1);
+                        break;
+
+                    // Security settings are decoded whole by SecurityConfigSetData.
+                    case RamParameterType.SecurityConfig:
+                        SecurityConfigSetData(buffer);
+                        break;
+                    case RamParameterType.FTManager_DataloggerSettings:
+                        DataloggerFTManagerSettingsSetData(buffer);
+                        break;
+                }
+            }
+            catch (Exception e)
+            {
+                // The original exception is kept as InnerException, and the message names the
+                // block type, so a caller can tell which block failed to load. Ajuste may already
+                // hold part of that block's data when this is thrown, because the earlier steps
+                // are not undone.
+                throw new Exception("SetData error in " + ramParameter.ToString(), e);
+            }
+        }
+    }
+}

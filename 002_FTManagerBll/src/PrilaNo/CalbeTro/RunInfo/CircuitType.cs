@@ -1,0 +1,40 @@
+using System;
+using System.Collections.Generic;
+
+namespace PrilaNo.CalbeTro.RunInfo
+{
+    /// <summary>
+    /// Circuit run results: track length and lap times.
+    /// </summary>
+    [Serializable]
+    public class CircuitType
+    {
+        public Double TrackLenght { get; set; }
+
+        public List<CircuitTypeItem> LapTimes { get; set; }
+
+        public CircuitType()
+        {
+            TrackLenght = 0;
+            LapTimes = new List<CircuitTypeItem>();
+        }
+
+        public Object Clone()
+        {
+            CircuitType cp = new CircuitType();
+            cp.TrackLenght = TrackLenght;
+            // New list of the same lap items; the items themselves are shared.
+            cp.LapTimes = new List<CircuitTypeItem>(LapTimes);
+            return cp;
+        }
+
+        /// <summary>
+        /// Replaces a null lap list after deserialization so callers can iterate safely.
+        /// </summary>
+        internal void FixEmptyTables()
+        {
+            if (LapTimes == null)
+                LapTimes = new List<CircuitTypeItem>();
+        }
+    } // class
+} // namespace

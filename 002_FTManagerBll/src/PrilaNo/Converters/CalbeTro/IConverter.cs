@@ -1,0 +1,19 @@
+using PrilaNo.ValroVex.Datalogger;
+using PrilaNo.CalbeTro;
+using System.Collections.Generic;
+
+namespace PrilaNo.Converters.CalbeTro
+{
+    /// <summary>
+    /// Reads recorded log samples into a log file using the channel settings.
+    /// </summary>
+    public interface IConverter
+    {
+        DataloggerFile LogFile { get; set; }
+        void UpdateData(List<short> buffer, List<VelnoTorChannelConfig> settings);
+        /// <summary>
+        /// Gets the adjust ID from the raw log sample buffer.
+        /// </summary>
+        int GetAdjustID(List<short> buffer);
+    }
+}

@@ -1,0 +1,578 @@
+using PrilaNo.ValroVex.Adjust;
+using PrilaNo.ValroVex.Tables.Generic;
+using PrilaNo.Util;
+using System;
+
+namespace PrilaNo.Converters.ValroVex.Converters
+{
+    public partial class Converter_131 : IConverter
+    {
+        /// <summary>
+        /// Dispatches one block read from the unit into the tuning model, choosing the target by
+        /// ramParameter. A type with no case here matches nothing and the call returns without
+        /// changing the model or raising an error.
+        /// </summary>
+        public void SetData(RamParameterType ramParameter, ByteArray buffer)
+        {
+            switch (ramParameter)
+            {
+                case RamParameterType.EngineConfig:
+                    ConfigSetData(buffer);
+                    break;
+                case RamParameterType.OutputConfig:
+                    // Running offset into buffer. Each SubArrayFromRefIdx call below takes
+                    // SENSOR_OUT_SIZE bytes at idx and advances idx by that amount, so the output
+                    // blocks sit back to back.
+                    var idx = 0;
+                    // Call order is the byte order of the block. For example, the 21st call
+                    // (Config_A9) reads from 20 * SENSOR_OUT_SIZE, so A9 to A16 come after C4 and
+                    // not after A8. Reordering, inserting or removing a line shifts every block
+                    // after it onto the wrong bytes. The 28 calls consume 28 * SENSOR_OUT_SIZE
+                    // bytes.
+                    OutSensorSetData(Ajuste.IOSensors.Config_A1, "Config_A1", buffer.SubArrayFromRefIdx(ref idx, PrilaNo.ValroVex.IOSensors.InOutSensors.SENSOR_OUT_SIZE));
+                    OutSensorSetData(Ajuste.IOSensors.Config_A2, "Config_A2", buffer.SubArrayFromRefIdx(ref idx, PrilaNo.ValroVex.IOSensors.InOutSensors.SENSOR_OUT_SIZE));
+                    OutSensorSetData(Ajuste.IOSensors.Config_A3, "Config_A3", buffer.SubArrayFromRefIdx(ref idx, PrilaNo.ValroVex.IOSensors.InOutSensors.SENSOR_OUT_SIZE));
+                    OutSensorSetData(Ajuste.IOSensors.Config_A4, "Config_A4", buffer.SubArrayFromRefIdx(ref idx, PrilaNo.ValroVex.IOSensors.InOutSensors.SENSOR_OUT_SIZE));
+                    OutSensorSetData(Ajuste.IOSensors.Config_A5, "Config_A5", buffer.SubArrayFromRefIdx(ref idx, PrilaNo.ValroVex.IOSensors.InOutSensors.SENSOR_OUT_SIZE));
+                    OutSensorSetData(Ajuste.IOSensors.Config_A6, "Config_A6", buffer.SubArrayFromRefIdx(ref idx, PrilaNo.ValroVex.IOSensors.InOutSensors.SENSOR_OUT_SIZE));
+                    OutSensorSetData(Ajuste.IOSensors.Config_A7, "Config_A7", buffer.SubArrayFromRefIdx(ref idx, PrilaNo.ValroVex.IOSensors.InOutSensors.SENSOR_OUT_SIZE));
+                    OutSensorSetData(Ajuste.IOSensors.Config_A8, "Config_A8", buffer.SubArrayFromRefIdx(ref idx, PrilaNo.ValroVex.IOSensors.InOutSensors.SENSOR_OUT_SIZE));
+                    OutSensorSetData(Ajuste.IOSensors.Config_B1, "Config_B1", buffer.SubArrayFromRefIdx(ref idx, PrilaNo.ValroVex.IOSensors.InOutSensors.SENSOR_OUT_SIZE));
+                    OutSensorSetData(Ajuste.IOSensors.Config_B2, "Config_B2", buffer.SubArrayFromRefIdx(ref idx, PrilaNo.ValroVex.IOSensors.InOutSensors.SENSOR_OUT_SIZE));
+                    OutSensorSetData(Ajuste.IOSensors.Config_B3, "Config_B3", buffer.SubArrayFromRefIdx(ref idx, PrilaNo.ValroVex.IOSensors.InOutSensors.SENSOR_OUT_SIZE));
+                    OutSensorSetData(Ajuste.IOSensors.Config_B4, "Config_B4", buffer.SubArrayFromRefIdx(ref idx, PrilaNo.ValroVex.IOSensors.InOutSensors.SENSOR_OUT_SIZE));
+                    OutSensorSetData(Ajuste.IOSensors.Config_B5, "Config_B5", buffer.SubArrayFromRefIdx(ref idx, PrilaNo.ValroVex.IOSensors.InOutSensors.SENSOR_OUT_SIZE));
+                    OutSensorSetData(Ajuste.IOSensors.Config_B6, "Config_B6", buffer.SubArrayFromRefIdx(ref idx, PrilaNo.ValroVex.IOSensors.InOutSensors.SENSOR_OUT_SIZE));
+                    OutSensorSetData(Ajuste.IOSensors.Config_B7, "Config_B7", buffer.SubArrayFromRefIdx(ref idx, PrilaNo.ValroVex.IOSensors.InOutSensors.SENSOR_OUT_SIZE));
+                    OutSensorSetData(Ajuste.IOSensors.Config_B8, "Config_B8", buffer.SubArrayFromRefIdx(ref idx, PrilaNo.ValroVex.IOSensors.InOutSensors.SENSOR_OUT_SIZE));
+                    OutSensorSetData(Ajuste.IOSensors.Config_C1, "Config_C1", buffer.SubArrayFromRefIdx(ref idx, PrilaNo.ValroVex.IOSensors.InOutSensors.SENSOR_OUT_SIZE));
+                    OutSensorSetData(Ajuste.IOSensors.Config_C2, "Config_C2", buffer.SubArrayFromRefIdx(ref idx, PrilaNo.ValroVex.IOSensors.InOutSensors.SENSOR_OUT_SIZE));
+                    OutSensorSetData(Ajuste.IOSensors.Config_C3, "Config_C3", buffer.SubArrayFromRefIdx(ref idx, PrilaNo.ValroVex.IOSensors.InOutSensors.SENSOR_OUT_SIZE));
+                    OutSensorSetData(Ajuste.IOSensors.Config_C4, "Config_C4", buffer.SubArrayFromRefIdx(ref idx, PrilaNo.ValroVex.IOSensors.InOutSensors.SENSOR_OUT_SIZE));
+                    // A9 to A16 follow C1 to C4 and precede C5 to C8 in the buffer, despite the
+                    // naming.
+                    OutSensorSetData(Ajuste.IOSensors.Config_A9, "Config_A9", buffer.SubArrayFromRefIdx(ref idx, PrilaNo.ValroVex.IOSensors.InOutSensors.SENSOR_OUT_SIZE));
+                    OutSensorSetData(Ajuste.IOSensors.Config_A10, "Config_A10", buffer.SubArrayFromRefIdx(ref idx, PrilaNo.ValroVex.IOSensors.InOutSensors.SENSOR_OUT_SIZE));
+                    OutSensorSetData(Ajuste.IOSensors.Config_A11, "Config_A11", buffer.SubArrayFromRefIdx(ref idx, PrilaNo.ValroVex.IOSensors.InOutSensors.SENSOR_OUT_SIZE));
+                    OutSensorSetData(Ajuste.IOSensors.Config_A12, "Config_A12", buffer.SubArrayFromRefIdx(ref idx, PrilaNo.ValroVex.IOSensors.InOutSensors.SENSOR_OUT_SIZE));
+                    OutSensorSetData(Ajuste.IOSensors.Config_A13, "Config_A13", buffer.SubArrayFromRefIdx(ref idx, PrilaNo.ValroVex.IOSensors.InOutSensors.SENSOR_OUT_SIZE));
+                    OutSensorSetData(Ajuste.IOSensors.Config_A14, "Config_A14", buffer.SubArrayFromRefIdx(ref idx, PrilaNo.ValroVex.IOSensors.InOutSensors.SENSOR_OUT_SIZE));
+                    OutSensorSetData(Ajuste.IOSensors.Config_A15, "Config_A15", buffer.SubArrayFromRefIdx(ref idx, PrilaNo.ValroVex.IOSensors.InOutSensors.SENSOR_OUT_SIZE));
+                    OutSensorSetData(Ajuste.IOSensors.Config_A16, "Config_A16", buffer.SubArrayFromRefIdx(ref idx, PrilaNo.ValroVex.IOSensors.InOutSensors.SENSOR_OUT_SIZE));
+                    OutSensorSetData(Ajuste.IOSensors.Config_C5, "Config_C5", buffer.SubArrayFromRefIdx(ref idx, PrilaNo.ValroVex.IOSensors.InOutSensors.SENSOR_OUT_SIZE));
+                    OutSensorSetData(Ajuste.IOSensors.Config_C6, "Config_C6", buffer.SubArrayFromRefIdx(ref idx, PrilaNo.ValroVex.IOSensors.InOutSensors.SENSOR_OUT_SIZE));
+                    OutSensorSetData(Ajuste.IOSensors.Config_C7, "Config_C7", buffer.SubArrayFromRefIdx(ref idx, PrilaNo.ValroVex.IOSensors.InOutSensors.SENSOR_OUT_SIZE));
+                    OutSensorSetData(Ajuste.IOSensors.Config_C8, "Config_C8", buffer.SubArrayFromRefIdx(ref idx, PrilaNo.ValroVex.IOSensors.InOutSensors.SENSOR_OUT_SIZE));
+                    break;
+
+                // Each input sensor arrives in its own block, so the whole buffer goes to
+                // InSensorSetData with no offset. This differs from OutputConfig, where one buffer
+                // holds all outputs.
+                case RamParameterType.Sensor1Config:
+                    InSensorSetData(Ajuste.IOSensors.Config_In_1, "Config_In_1", buffer);
+                    break;
+                case RamParameterType.Sensor2Config:
+                    InSensorSetData(Ajuste.IOSensors.Config_In_2, "Config_In_2", buffer);
+                    break;
+                case RamParameterType.Sensor3Config:
+                    InSensorSetData(Ajuste.IOSensors.Config_In_3, "Config_In_3", buffer);
+                    break;
+                case RamParameterType.Sensor4Config:
+                    InSensorSetData(Ajuste.IOSensors.Config_In_4, "Config_In_4", buffer);
+                    break;
+                case RamParameterType.Sensor5Config:
+                    InSensorSetData(Ajuste.IOSensors.Config_In_5, "Config_In_5", buffer);
+                    break;
+                case RamParameterType.Sensor6Config:
+                    InSensorSetData(Ajuste.IOSensors.Config_In_6, "Config_In_6", buffer);
+                    break;
+                case RamParameterType.Sensor7Config:
+                    InSensorSetData(Ajuste.IOSensors.Config_In_7, "Config_In_7", buffer);
+                    break;
+                case RamParameterType.Sensor8Config:
+                    InSensorSetData(Ajuste.IOSensors.Config_In_8, "Config_In_8", buffer);
+                    break;
+                case RamParameterType.Sensor9Config:
+                    InSensorSetData(Ajuste.IOSensors.Config_In_9, "Config_In_9", buffer);
+                    break;
+                case RamParameterType.Sensor10Config:
+                    InSensorSetData(Ajuste.IOSensors.Config_In_10, "Config_In_10", buffer);
+                    break;
+                case RamParameterType.Sensor11Config:
+                    InSensorSetData(Ajuste.IOSensors.Config_In_11, "Config_In_11", buffer);
+                    break;
+                case RamParameterType.Sensor12Config:
+                    InSensorSetData(Ajuste.IOSensors.Config_In_12, "Config_In_12", buffer);
+                    break;
+                case RamParameterType.Sensor13Config:
+                    InSensorSetData(Ajuste.IOSensors.Config_In_13, "Config_In_13", buffer);
+                    break;
+                case RamParameterType.Sensor14Config:
+                    InSensorSetData(Ajuste.IOSensors.Config_In_14, "Config_In_14", buffer);
+                    break;
+                case RamParameterType.Sensor15Config:
+                    InSensorSetData(Ajuste.IOSensors.Config_In_15, "Config_In_15", buffer);
+                    break;
+                case RamParameterType.Sensor16Config:
+                    InSensorSetData(Ajuste.IOSensors.Config_In_16, "Config_In_16", buffer);
+                    break;
+                case RamParameterType.Sensor17Config:
+                    InSensorSetData(Ajuste.IOSensors.Config_In_17, "Config_In_17", buffer);
+                    break;
+                case RamParameterType.Sensor18Config:
+                    InSensorSetData(Ajuste.IOSensors.Config_In_18, "Config_In_18", buffer);
+                    break;
+                case RamParameterType.Sensor19Config:
+                    InSensorSetData(Ajuste.IOSensors.Config_In_19, "Config_In_19", buffer);
+                    break;
+                case RamParameterType.Sensor20Config:
+                    InSensorSetData(Ajuste.IOSensors.Config_In_20, "Config_In_20", buffer);
+                    break;
+                case RamParameterType.InterfaceConfig:
+                    InterfaceSetData(buffer);
+                    break;
+                case RamParameterType.CanSettings:
+                    CanSettingsSetData(buffer);
+                    break;
+                case RamParameterType.SensorsSettings:
+                    SensorsSettingsSetData(buffer);
+                    break;
+
+                case RamParameterType.LogConfig:
+                    DataloggerSetData(buffer);
+                    break;
+                case RamParameterType.InjFastAdjustA:
+                    // Quick trims are one signed 16-bit value in tenths. For example, raw 125
+                    // becomes 12.5 and raw -30 becomes -3.0. The short is signed, so raw values
+                    // from 0x8000 upward come out negative.
+                    Ajuste.InjTables.Inj_FastAdjust_A = Convert.ToDouble(buffer.ToShort()) * 0.1;
+                    break;
+
+                // Same tenths scaling as Inj_FastAdjust_A.
+                case RamParameterType.InjFastAdjustB:
+                    Ajuste.InjTables.Inj_FastAdjust_B = Convert.ToDouble(buffer.ToShort()) * 0.1;
+                    break;
+
+                // Each table call passes the target table, a text label and the buffer, then three
+                // value-type arguments. The three values differ from table to table, so copying a
+                // neighbouring case without checking all three loads the table with the wrong
+                // scales.
+                case RamParameterType.Inj_Main_MAP_TableA_Legacy:
+                    // The label is a separate literal from the member expression, so renaming one
+                    // does not change the other.
+                    EcuTableSetData(Ajuste.InjTables.Inj_MainMapTable_A_Legacy, "Inj_MainMapTable_A_Legacy", buffer, EcuTable.ValueTypeEnum.M_1,
+                        EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_1000);
+                    break;
+                case RamParameterType.Inj_Main_MAP_TableB_Legacy:
+                    EcuTableSetData(Ajuste.InjTables.Inj_MainMapTable_B_Legacy, "Inj_MainMapTable_B_Legacy", buffer, EcuTable.ValueTypeEnum.M_1,
+                        EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_1000);
+                    break;
+
+
+                case RamParameterType.Inj_Main_TPS_TableA_Legacy:
+                    EcuTableSetData(Ajuste.InjTables.Inj_MainTpsTable_A_Legacy, "Inj_MainTpsTable_A_Legacy", buffer, EcuTable.ValueTypeEnum.M_1,
+                        EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1000);
+                    break;
+                case RamParameterType.Inj_Main_TPS_TableB_Legacy:
+                    EcuTableSetData(Ajuste.InjTables.Inj_MainTpsTable_B_Legacy, "Inj_MainTpsTable_B_Legacy", buffer, EcuTable.ValueTypeEnum.M_1,
+                        EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1000);
+                    break;
+
+                case RamParameterType.Inj_Aux_RPM_Table_Legacy:
+                    EcuTableSetData(Ajuste.InjTables.Inj_AuxRpmTable_Legacy, "Inj_AuxRpmTable_Legacy", buffer, EcuTable.ValueTypeEnum.M_1,
+                        EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                    break;
+
+                // Legacy and current MAP/TPS tables are separate request types with separate
+                // targets, and they use the same three value types as each other here.
+                case RamParameterType.Inj_Main_MAP_TableA:
+                    EcuTableSetData(Ajuste.InjTables.Inj_MainMap_A_Table, "Inj_MainMap_A_Table", buffer, EcuTable.ValueTypeEnum.M_1,
+                        EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_1000);
+                    break;
+                case RamParameterType.Inj_Main_MAP_TableB:
+                    EcuTableSetData(Ajuste.InjTables.Inj_MainMap_B_Table, "Inj_MainMap_B_Table", buffer, EcuTable.ValueTypeEnum.M_1,
+                        EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_1000);
+                    break;
+                case RamParameterType.Inj_Main_TPS_TableA:
+                    EcuTableSetData(Ajuste.InjTables.Inj_MainTps_A_Table, "Inj_MainTps_A_Table", buffer, EcuTable.ValueTypeEnum.M_1,
+                        EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1000);
+                    break;
+                case RamParameterType.Inj_Main_TPS_TableB:
+                    EcuTableSetData(Ajuste.InjTables.Inj_MainTps_B_Table, "Inj_MainTps_B_Table", buffer, EcuTable.ValueTypeEnum.M_1,
+                        EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1000);
+                    break;
+                case RamParameterType.Inj_TPSIdle_Table:
+                    EcuTableSetData(Ajuste.InjTables.Inj_TpsIdle_Table, "Inj_TpsIdle_Table", buffer, EcuTable.ValueTypeEnum.M_1,
+                        EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000);
+                    break;
+                case RamParameterType.Inj_Aux_MAP_Table:
+                    EcuTableSetData(Ajuste.InjTables.Inj_AuxMap_Table, "Inj_AuxMap_Table", buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000,
+                        EcuTable.ValueTypeEnum.M_10);
+                    break;
+                case RamParameterType.Inj_Aux_TPS_Table:
+                    EcuTableSetData(Ajuste.InjTables.Inj_AuxTps_Table, "Inj_AuxTps_Table", buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10,
+                        EcuTable.ValueTypeEnum.M_10);
+                    break;
+                case RamParameterType.Inj_Aux_EngineTemp_Table:
+                    EcuTableSetData(Ajuste.InjTables.Inj_AuxEngTemp_Table, "Inj_AuxEngTemp_Table", buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10,
+                        EcuTable.ValueTypeEnum.M_10);
+                    break;
+                case RamParameterType.Inj_Aux_AirTemp_Table:
+                    EcuTableSetData(Ajuste.InjTables.Inj_AuxAirTemp_Table, "Inj_AuxAirTemp_Table", buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10,
+                        EcuTable.ValueTypeEnum.M_10);
+                    break;
+                case RamParameterType.Inj_FirstPulse_Table:
+                    EcuTableSetData(Ajuste.InjTables.Inj_FirtPulse_Table, "Inj_FirtPulse_Table", buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10,
+                        EcuTable.ValueTypeEnum.M_1);
+                    break;
+                case RamParameterType.Inj_EngineStart_Table:
+                    EcuTableSetData(Ajuste.InjTables.Inj_EngineStart_Table, "Inj_EngineStart_Table", buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10,
+                        EcuTable.ValueTypeEnum.M_10);
+                    break;
+                case RamParameterType.Inj_Enrich_PostStart_Table:
+                    // The first value type here is M_10, where most tables pass M_1.
+                    EcuTableSetData(Ajuste.InjTables.Inj_EnrichPostStart_Table, "Inj_EnrichPostStart_Table", buffer, EcuTable.ValueTypeEnum.M_10,
+                        EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                    break;
+                case RamParameterType.Inj_CylinderTrim_RPM_Table:
+                    EcuTableSetData(Ajuste.InjTables.Inj_CylinderTrim_Rpm_Table, "Inj_CylinderTrim_Rpm_Table", buffer, EcuTable.ValueTypeEnum.M_1,
+                        EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                    break;
+                case RamParameterType.Inj_CylinderTrim_MAP_Table:
+                    // The first value type here is M_1000.
+                    EcuTableSetData(Ajuste.InjTables.Inj_CylinderTrim_Map_Table, "Inj_CylinderTrim_Map_Table", buffer, EcuTable.ValueTypeEnum.M_1000,
+                        EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                    break;
+                case RamParameterType.Inj_FastInjectPulse_Table:
+                    // The fast-pulse and decay-pulse tables share the value types M_10, M_1 and
+                    // M_1000.
+                    EcuTableSetData(Ajuste.InjTables.Inj_FastPulse_Table, "Inj_FastPulse_Table", buffer, EcuTable.ValueTypeEnum.M_10,
+                        EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000);
+                    break;
+                case RamParameterType.Inj_DecayInjectPulse_Table:
+                    EcuTableSetData(Ajuste.InjTables.Inj_DecayPulse_Table, "Inj_DecayPulse_Table", buffer, EcuTable.ValueTypeEnum.M_10,
+                        EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000);
+                    break;
+                case RamParameterType.Inj_DeadTime_TableA:
+                    EcuTableSetData(Ajuste.InjTables.Inj_DeadTime_A_Table, "Inj_DeadTime_A_Table", buffer, EcuTable.ValueTypeEnum.M_1,
+                        EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1000);
+                    break;
+                case RamParameterType.Inj_DeadTime_TableB:
+                    EcuTableSetData(Ajuste.InjTables.Inj_DeadTime_B_Table, "Inj_DeadTime_B_Table", buffer, EcuTable.ValueTypeEnum.M_1,
+                        EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1000);
+                    break;
+                case RamParameterType.Inj_Fase:
+                    EcuTableSetData(Ajuste.InjTables.Inj_Fase, "Inj_Fase", buffer, EcuTable.ValueTypeEnum.M_1,
+                        EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                    break;
+                case RamParameterType.Inj_Map_Lambda_Table:
+                    EcuTableSetData(Ajuste.InjTables.Inj_MapLambda_Table, "Inj_Map_Lambda_Table", buffer, EcuTable.ValueTypeEnum.M_1,
+                        EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_1000);
+                    break;
+                case RamParameterType.Inj_Tps_Lambda_Table:
+                    EcuTableSetData(Ajuste.InjTables.Inj_TpsLambda_Table, "Inj_TpsLambda_Table", buffer, EcuTable.ValueTypeEnum.M_1,
+                        EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1000);
+                    break;
+                case RamParameterType.Inj_LambdaLimitsMap_Table:
+                    EcuTableSetData(Ajuste.InjTables.Inj_LambdaLimitsMap_Table, "Inj_LambdaLimitsMap_Table", buffer, EcuTable.ValueTypeEnum.M_1,
+                        EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_10);
+                    break;
+                case RamParameterType.Inj_LambdaLimitsTps_Table:
+                    EcuTableSetData(Ajuste.InjTables.Inj_LambdaLimitsTps_Table, "Inj_LambdaLimitsTps_Table", buffer, EcuTable.ValueTypeEnum.M_1,
+                        EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+                    break;
+                case RamParameterType.Inj_Lambda_Time_Tbl:
+                    EcuTableSetData(Ajuste.InjTables.Inj_LambdaTime_Table, "Inj_LambdaTime_Table", buffer, EcuTable.ValueTypeEnum.M_1,
+                        EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1000);
+                    break;
+                case RamParameterType.Inj_Lambda_RPM_Stage_Tbl:
+                    EcuTableSetData(Ajuste.InjTables.Inj_LambdaRpmStage_Table, "Inj_LambdaRpmStage_Table", buffer, EcuTable.ValueTypeEnum.M_1,
+                        EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000);
+                    break;
+                case RamParameterType.Inj_Lambda_Time_Stage_Tbl:
+                    // The first value type here is M_100.
+                    EcuTableSetData(Ajuste.InjTables.Inj_LambdaTimeStage_Table, "Inj_LambdaTimeStage_Table", buffer, EcuTable.ValueTypeEnum.M_100,
+                        EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000);
+                    break;
+                case RamParameterType.Inj_Lambda_Time_Limits_Tbl:
+                    EcuTableSetData(Ajuste.InjTables.Inj_LambdaTimeLimits_Table, "Inj_LambdaTimeLimits_Table", buffer, EcuTable.ValueTypeEnum.M_1,
+                        EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_10);
+                    break;
+
+                case RamParameterType.Inj_ProN_TableA:
+                    EcuTableSetData(Ajuste.InjTables.Inj_ProNitroA_Table, "Inj_ProNitroA_Table", buffer, EcuTable.ValueTypeEnum.M_1,
+                        EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000);
+                    break;
+                case RamParameterType.Inj_ProN_Press_Tbl:
+                    EcuTableSetData(Ajuste.InjTables.Inj_ProNitroPress_Table, "Inj_ProNitroPress_Table", buffer, EcuTable.ValueTypeEnum.M_1,
+                        EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+                    break;
+                case RamParameterType.Inj_ProN_Cylinder_Tbl:
+                    EcuTableSetData(Ajuste.InjTables.Inj_ProNitroCylinder_Table, "Inj_ProNitroCylinder_Table", buffer, EcuTable.ValueTypeEnum.M_1,
+                        EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                    break;
+                // This case fills IgnTables, not InjTables, although it sits among the injection
+                // cases. The next four cases fill FuncTables.
+                case RamParameterType.Ign_ProN_Tbl:
+                    EcuTableSetData(Ajuste.IgnTables.Ign_ProNitro_Table, "Ign_ProNitro_Table", buffer, EcuTable.ValueTypeEnum.M_1,
+                        EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                    break;
+                case RamParameterType.ProN_Stages_Time_Tbl:
+                    EcuTableSetData(Ajuste.FuncTables.Func_ProNitroStagesTime_Table, "Func_ProNitroStagesTime_Table", buffer, EcuTable.ValueTypeEnum.M_1,
+                        EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100);
+                    break;
+                case RamParameterType.ProN_Stages_RPM_Tbl:
+                    EcuTableSetData(Ajuste.FuncTables.Func_ProNitroStagesRPM_Table, "Func_ProNitroStagesRPM_Table", buffer, EcuTable.ValueTypeEnum.M_1,
+                        EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1);
+                    break;
+                case RamParameterType.ProNitro_Inj_Off_Tbl:
+                    EcuTableSetData(Ajuste.FuncTables.Func_ProNitroInjOff_Table, "Func_ProNitroInjOff_Table", buffer, EcuTable.ValueTypeEnum.M_1,
+                        EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100);
+                    break;
+                case RamParameterType.ProNitro_Ign_Off_Tbl:
+                    EcuTableSetData(Ajuste.FuncTables.Func_ProNitroIgnOff_Table, "Func_ProNitroIgnOff_Table", buffer, EcuTable.ValueTypeEnum.M_1,
+                        EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100);
+                    break;
+                    
+
+                // Ignition quick trim uses the same signed tenths scaling as the injection trims.
+                // For example, raw -25 becomes -2.5.
+                case RamParameterType.IgnFastAdjust:
+                    Ajuste.IgnTables.Ign_FastAdjust = Convert.ToDouble(buffer.ToShort()) * 0.1;
+                    break;
+
+                case RamParameterType.Ign_Main_RPM_Table_Legacy:
+                    EcuTableSetData(Ajuste.IgnTables.Ign_MainRpmTable_Legacy, "Ign_MainRpmTable_Legacy", buffer, EcuTable.ValueTypeEnum.M_1,
+                        EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                    break;
+                case RamParameterType.Ign_Aux_MAP_Table_Legacy:
+                    EcuTableSetData(Ajuste.IgnTables.Ign_AuxMapTable_Legacy, "Ign_AuxMapTable_Legacy", buffer, EcuTable.ValueTypeEnum.M_1,
+                        EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_10);
+                    break;
+                case RamParameterType.Ign_Aux_TPS_Table_Legacy:
+                    EcuTableSetData(Ajuste.IgnTables.Ign_AuxTpsTable_Legacy, "Ign_AuxTpsTable_Legacy", buffer, EcuTable.ValueTypeEnum.M_1,
+                        EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+                    break;
+                case RamParameterType.Ign_Main_MAP_Table:
+                    EcuTableSetData(Ajuste.IgnTables.Ign_MainMap_Table, "Ign_MainMap_Table", buffer, EcuTable.ValueTypeEnum.M_1,
+                        EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_10);
+                    break;
+                case RamParameterType.Ign_Main_TPS_Table:
+                    EcuTableSetData(Ajuste.IgnTables.Ign_MainTps_Table, "Ign_MainTps_Table", buffer, EcuTable.ValueTypeEnum.M_1,
+                        EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+                    break;
+                case RamParameterType.Ign_Aux_MAP_Table:
+                    EcuTableSetData(Ajuste.IgnTables.Ign_AuxMap_Table, "Ign_AuxMap_Table", buffer, EcuTable.ValueTypeEnum.M_1,
+                        EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_10);
+                    break;
+                case RamParameterType.Ign_Aux_TPS_Table:
+                    EcuTableSetData(Ajuste.IgnTables.Ign_AuxTps_Table, "Ign_AuxTps_Table", buffer, EcuTable.ValueTypeEnum.M_1,
+                        EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+                    break;
+                case RamParameterType.Ign_Aux_EngineTemp_Table:
+                    EcuTableSetData(Ajuste.IgnTables.Ign_AuxEngTemp_Table, "Ign_AuxEngTemp_Table", buffer, EcuTable.ValueTypeEnum.M_1,
+                        EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+                    break;
+                case RamParameterType.Ign_Aux_AirTemp_Table:
+                    EcuTableSetData(Ajuste.IgnTables.Ign_AuxAirTemp_Table, "Ign_AuxAirTemp_Table", buffer, EcuTable.ValueTypeEnum.M_1,
+                        EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+                    break;
+                case RamParameterType.Ign_CylinderTrim_Table:
+                    EcuTableSetData(Ajuste.IgnTables.Ign_CylinderTrim_Table, "Ign_CylinderTrim_Table", buffer, EcuTable.ValueTypeEnum.M_1,
+                        EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                    break;
+                case RamParameterType.Ign_Dwell_Table:
+                    EcuTableSetData(Ajuste.IgnTables.Ign_Dwell_Table, "Ign_Dwell_Table", buffer, EcuTable.ValueTypeEnum.M_1,
+                        EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1000);
+                    break;
+                case RamParameterType.Ign_Rotary_Time_Split_MAP_Table:
+                    EcuTableSetData(Ajuste.IgnTables.Ign_RotaryTimeSplitMap_Table, "Ign_RotaryTimeSplitMap_Table", buffer, EcuTable.ValueTypeEnum.M_1,
+                        EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_10);
+                    break;
+                case RamParameterType.Ign_Rotary_Time_Split_TPS_Table:
+                    EcuTableSetData(Ajuste.IgnTables.Ign_RotaryTimeSplitTps_Table, "Ign_RotaryTimeSplitTps_Table", buffer, EcuTable.ValueTypeEnum.M_1,
+                        EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+                    break;
+                case RamParameterType.Ign_Dwell_Map_Volt_Table:
+                    // The first value type here is M_1000.
+                    EcuTableSetData(Ajuste.IgnTables.Ign_Dwell_Map_Volt_Table, "Ign_Dwell_Map_Volt_Table", buffer, EcuTable.ValueTypeEnum.M_1000,
+                        EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1000);
+                    break;
+                case RamParameterType.Ign_Dwell_Rpm_Volt_Table:
+                    EcuTableSetData(Ajuste.IgnTables.Ign_Dwell_Rpm_Volt_Table, "Ign_Dwell_Rpm_Volt_Table", buffer, EcuTable.ValueTypeEnum.M_1,
+                        EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1000);
+                    break;
+
+                    
+
+                case RamParameterType.Time_Based_RevLimiter_Table:
+                    EcuTableSetData(Ajuste.FuncTables.Func_TimeBasedRevLimiter_Table, "Func_TimeBasedRevLimiter_Table", buffer, EcuTable.ValueTypeEnum.M_1,
+                        EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1);
+                    break;
+                case RamParameterType.Time_TimingRetard_Table:
+                    EcuTableSetData(Ajuste.FuncTables.Func_TimeTimingRetard_Table, "Func_TimeTimingRetard_Table", buffer, EcuTable.ValueTypeEnum.M_1,
+                        EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_10);
+                    break;
+                case RamParameterType.Time_Enrichment_Table:
+                    EcuTableSetData(Ajuste.FuncTables.Func_TimeEnrichment_Table, "Func_TimeEnrichment_Table", buffer, EcuTable.ValueTypeEnum.M_1,
+                        EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_10);
+                    break;
+                case RamParameterType.Nitro_RPM_Ctrl_Table:
+                    EcuTableSetData(Ajuste.FuncTables.Func_NitroRpmCtrl_Table, "Func_NitroRpmCtrl_Table", buffer, EcuTable.ValueTypeEnum.M_1,
+                        EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                    break;
+                case RamParameterType.Nitro_Speed_Ctrl_Table:
+                    EcuTableSetData(Ajuste.FuncTables.Func_NitroSpeedCtrl_Table, "Func_NitroSpeedCtrl_Table", buffer, EcuTable.ValueTypeEnum.M_1,
+                        EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                    break;
+                case RamParameterType.Nitro_Time_Ctrl_Table:
+                    EcuTableSetData(Ajuste.FuncTables.Func_NitroTimeCtrl_Table, "Func_NitroTimeCtrl_Table", buffer, EcuTable.ValueTypeEnum.M_1,
+                        EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_10);
+                    break;
+                case RamParameterType.Boost_RPM_Ctrl_Table:
+                    EcuTableSetData(Ajuste.FuncTables.Func_BoostRpmCtrl_Table, "Func_BoostRpmCtrl_Table", buffer, EcuTable.ValueTypeEnum.M_1,
+                        EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                    break;
+                case RamParameterType.Boost_Speed_Ctrl_Table:
+                    EcuTableSetData(Ajuste.FuncTables.Func_BoostSpeedCtrl_Table, "Func_BoostSpeedCtrl_Table", buffer, EcuTable.ValueTypeEnum.M_1,
+                        EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                    break;
+                case RamParameterType.Boost_Time_Ctrl_Table:
+                    EcuTableSetData(Ajuste.FuncTables.Func_BoostTimeCtrl_Table, "Func_BoostTimeCtrl_Table", buffer, EcuTable.ValueTypeEnum.M_1,
+                        EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_10);
+                    break;
+                case RamParameterType.Two_Step_Spool_Table:
+                    EcuTableSetData(Ajuste.FuncTables.Func_TwoStepSpool_Table, "Func_TwoStepSpool_Table", buffer, EcuTable.ValueTypeEnum.M_1,
+                        EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_10);
+                    break;
+                case RamParameterType.Nitro_TimingRetard_Table:
+                    EcuTableSetData(Ajuste.FuncTables.Func_NitroTimingRetard_Table, "Func_NitroTimingRetard_Table", buffer, EcuTable.ValueTypeEnum.M_1,
+                        EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                    break;
+                case RamParameterType.Nitro_Enrichment_MAP_Table:
+                    EcuTableSetData(Ajuste.FuncTables.Func_NitroEnrichMap_Table, "Func_NitroEnrichMap_Table", buffer, EcuTable.ValueTypeEnum.M_1,
+                        EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_10);
+                    break;
+                case RamParameterType.Nitro_Enrichment_TPS_Table:
+                    EcuTableSetData(Ajuste.FuncTables.Func_NitroEnrichTps_Table, "Func_NitroEnrichTps_Table", buffer, EcuTable.ValueTypeEnum.M_1,
+                        EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+                    break;
+                case RamParameterType.ETC_Slew_Control_Table:
+                    EcuTableSetData(Ajuste.FuncTables.Func_EtcSlewControl_Table, "Func_EtcSlewControl_Table", buffer, EcuTable.ValueTypeEnum.M_1,
+                        EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+                    break;
+                case RamParameterType.ETC_Ref_Control_Table:
+                    EcuTableSetData(Ajuste.FuncTables.Func_EtcReferenceControl_Table, "Func_EtcReferenceControl_Table", buffer, EcuTable.ValueTypeEnum.M_1,
+                        EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+                    break;
+                case RamParameterType.Idle_Target_Pos_Table:
+                    EcuTableSetData(Ajuste.FuncTables.Func_IdleTargetPosition_Table, "Func_IdleTargetPosition_Table", buffer, EcuTable.ValueTypeEnum.M_1,
+                        EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+                    break;
+                case RamParameterType.Idle_PostStart_Pos_Table:
+                    EcuTableSetData(Ajuste.FuncTables.Func_IdlePostStartPosition_Table, "Func_IdlePostStartPosition_Table", buffer, EcuTable.ValueTypeEnum.M_1,
+                        EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                    break;
+                case RamParameterType.Idle_Target_RPM_Table:
+                    EcuTableSetData(Ajuste.FuncTables.Func_IdleTargetRPM_Table, "Func_IdleTargetRPM_Table", buffer, EcuTable.ValueTypeEnum.M_1,
+                        EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1);
+                    break;
+                case RamParameterType.Idle_PostStart_RPMTable:
+                    EcuTableSetData(Ajuste.FuncTables.Func_IdlePostStartRPM_Table, "Func_IdlePostStartRPM_Table", buffer, EcuTable.ValueTypeEnum.M_1,
+                        EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1);
+                    break;
+
+                case RamParameterType.Gear_Retard_Table:
+                    EcuTableSetData(Ajuste.FuncTables.Func_GearRetard_Table, "Func_GearRetard_Table", buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1,
+                        EcuTable.ValueTypeEnum.M_10);
+                    break;
+
+                case RamParameterType.CrkShf_TmrRetValue_Tbl:
+                    EcuTableSetData(Ajuste.FuncTables.Func_CrankShaftTimeRetardValue_Table, "Func_CrankShaftTimeRetardValue_Table", buffer, EcuTable.ValueTypeEnum.M_1,
+                        EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_10);
+                    break;
+                case RamParameterType.CrkShf_TmrRetRPM_Tbl:
+                    EcuTableSetData(Ajuste.FuncTables.Func_CrankShaftTimeRetardRPM_Table, "Func_CrankShaftTimeRetardRPM_Table", buffer, EcuTable.ValueTypeEnum.M_1,
+                        EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1);
+                    break;
+                case RamParameterType.DrvShf_TmrRetValue_Sup_Tbl:
+                    EcuTableSetData(Ajuste.FuncTables.Func_DriveShaftTimeRetardValueSup_Table, "Func_DriveShaftTimeRetardValueSup_Table", buffer, EcuTable.ValueTypeEnum.M_1,
+                        EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_10);
+                    break;
+                case RamParameterType.DrvShf_TmrRetValue_Inf_Tbl:
+                    EcuTableSetData(Ajuste.FuncTables.Func_DriveShaftTimeRetardValueInf_Table, "Func_DriveShaftTimeRetardValueInf_Table", buffer, EcuTable.ValueTypeEnum.M_1,
+                        EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_10);
+                    break;
+                case RamParameterType.DrvShf_TmrRetRPM_Sup_Tbl:
+                    EcuTableSetData(Ajuste.FuncTables.Func_DriveShaftTimeRetardRPMSup_Table, "Func_DriveShaftTimeRetardRPMSup_Table", buffer, EcuTable.ValueTypeEnum.M_1,
+                        EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1);
+                    break;
+                case RamParameterType.DrvShf_TmrRetRPM_Inf_Tbl:
+                    EcuTableSetData(Ajuste.FuncTables.Func_DriveShaftTimeRetardRPMInf_Table, "Func_DriveShaftTimeRetardRPMInf_Table", buffer, EcuTable.ValueTypeEnum.M_1,
+                        EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1);
+                    break;
+                case RamParameterType.DrvShf_RevLimiterRPM_Tbl:
+                    EcuTableSetData(Ajuste.FuncTables.Func_DriveShaftTimeRevLimiterRPM_Table, "Func_DriveShaftTimeRevLimiterRPM_Table", buffer, EcuTable.ValueTypeEnum.M_1,
+                        EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1);
+                    break;
+                case RamParameterType.Gear_Enrich_Table:
+                    EcuTableSetData(Ajuste.FuncTables.Func_GearEnrich_Table, "Func_GearEnrich_Table", buffer, EcuTable.ValueTypeEnum.M_1,
+                        EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+                    break;
+                case RamParameterType.DrvShf_TmrRetSpeed_Sup_Tbl:
+                    // Several drive-shaft and crank-shaft cases share M_1, M_100, M_1 or M_1,
+                    // M_100, M_10. Keep each case's arguments as they are when reordering them.
+                    EcuTableSetData(Ajuste.FuncTables.Func_DriveShaftTimeRetardSpeedSup_Table, "Func_DriveShaftTimeRetardSpeedSup_Table", buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1);
+                    break;
+                case RamParameterType.DrvShf_TmrRetSpeed_Inf_Tbl:
+                    EcuTableSetData(Ajuste.FuncTables.Func_DriveShaftTimeRetardSpeedInf_Table, "Func_DriveShaftTimeRetardSpeedInf_Table", buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1);
+                    break;
+                case RamParameterType.DrvShf_RevLimiterSpeed_Tbl:
+                    EcuTableSetData(Ajuste.FuncTables.Func_DriveShaftTimeRevLimiterSpeed_Table, "Func_DriveShaftTimeRevLimiterSpeed_Table", buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1);
+                    break;
+                case RamParameterType.Gear_Change_Enrichment_Table:
+                    EcuTableSetData(Ajuste.FuncTables.Func_GearChangeEnrichment_Table, "Func_GearChangeEnrichment_Table", buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_10);
+                    break;
+                case RamParameterType.Nitro_PWMBased_Enrich_Table:
+                    EcuTableSetData(Ajuste.FuncTables.Func_NitroPWMBasedEnrichment_Table, "Func_NitroPWMBasedEnrichment_Table", buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+                    break;
+                case RamParameterType.Nitro_PWMBased_Retard_Table:
+                    EcuTableSetData(Ajuste.FuncTables.Func_NitroPWMBasedRetard_Table, "Func_NitroPWMBasedRetard_Table", buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+                    break;
+                case RamParameterType.CrkShf_Time_RevLim_Cut:
+                    EcuTableSetData(Ajuste.FuncTables.Func_CrankShaftTimeRevLimiterCut_Table, "Func_CrankShaftTimeRevLimiterCut_Table", buffer, EcuTable.ValueTypeEnum.M_1,
+                        EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1);
+                    break;
+                case RamParameterType.DrvShf_Time_RevLim_Cut:
+                    EcuTableSetData(Ajuste.FuncTables.Func_DriveShaftTimeRevLimiterCut_Table, "Func_DriveShaftTimeRevLimiterCut_Table", buffer, EcuTable.ValueTypeEnum.M_1,
+                        EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1);
+                    break;
+                case RamParameterType.DrvShf_Time_SpdLim_Cut:
+                    EcuTableSetData(Ajuste.FuncTables.Func_DriveShaftTimeSpdLimiterCut_Table, "Func_DriveShaftTimeSpdLimiterCut_Table", buffer, EcuTable.ValueTypeEnum.M_1,
+                        EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1);
+                    break;
+
+                // The labels for the Wstgt tables carry a "Func_" prefix that the member names
+                // lack. The label is passed exactly as written.
+                case RamParameterType.Wstgt_Target_Time_Table:
+                    EcuTableSetData(Ajuste.FuncTables.Wstgt_Target_Time_Table, "Func_Wstgt_Target_Time_Table", buffer, EcuTable.ValueTypeEnum.M_1,
+                        EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1000);
+                    break;
+                case RamParameterType.Wstgt_Target_Gear_RPM_Table:
+                    EcuTableSetData(Ajuste.FuncTables.Wstgt_Target_Gear_RPM_Table, "Func_Wstgt_Target_Gear_RPM_Table", buffer, EcuTable.ValueTypeEnum.M_1,
+                        EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000);
+                    break;
+                case RamParameterType.Wstgt_Target_Gear_Time_Table:
+                    EcuTableSetData(Ajuste.FuncTables.Wstgt_Target_Gear_Time_Table, "Func_Wstgt_Target_Gear_Time_Table", buffer, EcuTable.ValueTypeEnum.M_1,
+                        EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1000);
+                    break;
+                case RamParameterType.Wstgt_DeadTime_Table:
+                    // Unlike every other table here, the first and third value types are both
+                    // M_100.
+                    EcuTableSetData(Ajuste.FuncTables.Wstgt_DeadTime_Table, "Func_Wstgt_DeadTime_Table", buffer, EcuTable.ValueTypeEnum.M_100,
+                        EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_100);
+                    break;
+            }
+        }
+    }
+}

@@ -1,0 +1,26 @@
+using System;
+using PrilaNo.ValroVex;
+using PrilaNo.Ft_Base.Base_Types;
+using PrilaNo.Ft_Base.Ft_Adjust;
+
+namespace PrilaNo.Converters.ValroVex.Converters
+{
+    public partial class Converter_141 : IConverter
+    {
+        /// <summary>
+        /// Adjustment model being filled by this converter; set by the constructor and replaceable
+        /// afterwards.
+        /// </summary>
+        public Adjust Ajuste
+        { get; set; }
+        public Converter_141(Adjust ajuste)
+        {
+            Ajuste = ajuste;
+        }
+
+        /// <summary>
+        /// Raised when a table's data cannot be set.
+        /// </summary>
+        public event EventHandler<EcuTableSetDataErrorEventArgs> OnEcuTableSetDataError;
+    }
+}

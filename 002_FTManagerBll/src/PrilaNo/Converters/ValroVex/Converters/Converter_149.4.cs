@@ -1,0 +1,1592 @@
+using PrilaNo.ValroVex.Adjust;
+using PrilaNo.ValroVex.Tables.Generic;
+using PrilaNo.Util;
+
+namespace PrilaNo.Converters.ValroVex.Converters
+{
+    public partial class Converter_149 : IConverter
+    {
+        /// <summary>
+        /// Obtém o buffer
+        /// </summary>
+        public ByteArray GetBuffer(RamParameterType ramParameter)
+        {
+            // A new buffer is built on every call, and each case appends only its own settings.
+            // Nothing from an earlier call carries over.
+            ByteArray buffer = new ByteArray();
+
+            try
+            {
+                // Each case adds exactly one block of settings for the requested parameter, so one
+                // call yields one parameter's buffer.
+                switch (ramParameter)
+                {
+
+                    // The engine configuration is sent as a single block.
+                    case RamParameterType.EngineConfig:
+                        
+                        buffer.Add(ConfigGetBuffer());
+                        break;
+                    case RamParameterType.OutputConfig:
+
+                        // Each sensor buffer is appended in sequence, so this call order is the
+                        // byte layout of the OutputConfig buffer. The order is A1–A8, then B1–B8,
+                        // C1–C4, A9–A16 and C5–C8, not alphabetical. Reordering or inserting a
+                        // call moves every later sensor's bytes.
+                        buffer.Add(OutSensorGetBuffer(Ajuste.IOSensors.Config_A1, "Config_A1"));
+                        buffer.Add(OutSensorGetBuffer(Ajuste.IOSensors.Config_A2, "Config_A2"));
+                        buffer.Add(OutSensorGetBuffer(Ajuste.IOSensors.Config_A3, "Config_A3"));
+                        buffer.Add(OutSensorGetBuffer(Ajuste.IOSensors.Config_A4, "Config_A4"));
+                        buffer.Add(OutSensorGetBuffer(Ajuste.IOSensors.Config_A5, "Config_A5"));
+                        buffer.Add(OutSensorGetBuffer(Ajuste.IOSensors.Config_A6, "Config_A6"));
+                        buffer.Add(OutSensorGetBuffer(Ajuste.IOSensors.Config_A7, "Config_A7"));
+                        buffer.Add(OutSensorGetBuffer(Ajuste.IOSensors.Config_A8, "Config_A8"));
+                        buffer.Add(OutSensorGetBuffer(Ajuste.IOSensors.Config_B1, "Config_B1"));
+                        buffer.Add(OutSensorGetBuffer(Ajuste.IOSensors.Config_B2, "Config_B2"));
+                        buffer.Add(OutSensorGetBuffer(Ajuste.IOSensors.Config_B3, "Config_B3"));
+                        buffer.Add(OutSensorGetBuffer(Ajuste.IOSensors.Config_B4, "Config_B4"));
+                        buffer.Add(OutSensorGetBuffer(Ajuste.IOSensors.Config_B5, "Config_B5"));
+                        buffer.Add(OutSensorGetBuffer(Ajuste.IOSensors.Config_B6, "Config_B6"));
+                        buffer.Add(OutSensorGetBuffer(Ajuste.IOSensors.Config_B7, "Config_B7"));
+                        buffer.Add(OutSensorGetBuffer(Ajuste.IOSensors.Config_B8, "Config_B8"));
+                        buffer.Add(OutSensorGetBuffer(Ajuste.IOSensors.Config_C1, "Config_C1"));
+                        buffer.Add(OutSensorGetBuffer(Ajuste.IOSensors.Config_C2, "Config_C2"));
+                        buffer.Add(OutSensorGetBuffer(Ajuste.IOSensors.Config_C3, "Config_C3"));
+                        buffer.Add(OutSensorGetBuffer(Ajuste.IOSensors.Config_C4, "Config_C4"));
+                        // A9–A16 come after C1–C4, not after A8. Keep this position when editing
+                        // the list.
+                        buffer.Add(OutSensorGetBuffer(Ajuste.IOSensors.Config_A9, "Config_A9"));
+                        buffer.Add(OutSensorGetBuffer(Ajuste.IOSensors.Config_A10, "Config_A10"));
+                        buffer.Add(OutSensorGetBuffer(Ajuste.IOSensors.Config_A11, "Config_A11"));
+                        buffer.Add(OutSensorGetBuffer(Ajuste.IOSensors.Config_A12, "Config_A12"));
+                        buffer.Add(OutSensorGetBuffer(Ajuste.IOSensors.Config_A13, "Config_A13"));
+                        buffer.Add(OutSensorGetBuffer(Ajuste.IOSensors.Config_A14, "Config_A14"));
+                        buffer.Add(OutSensorGetBuffer(Ajuste.IOSensors.Config_A15, "Config_A15"));
+                        buffer.Add(OutSensorGetBuffer(Ajuste.IOSensors.Config_A16, "Config_A16"));
+                        // C5–C8 close the OutputConfig buffer, after A16.
+                        buffer.Add(OutSensorGetBuffer(Ajuste.IOSensors.Config_C5, "Config_C5"));
+                        buffer.Add(OutSensorGetBuffer(Ajuste.IOSensors.Config_C6, "Config_C6"));
+                        buffer.Add(OutSensorGetBuffer(Ajuste.IOSensors.Config_C7, "Config_C7"));
+                        buffer.Add(OutSensorGetBuffer(Ajuste.IOSensors.Config_C8, "Config_C8"));
+                        break;
+                    case RamParameterType.Sensor1Config:
+
+                        // Each of the twenty input sensors has its own parameter and buffer,
+                        // unlike the output sensors, which are all sent together.
+                        buffer.Add(InSensorGetBuffer(Ajuste.IOSensors.Config_In_1, "Config_In_1"));
+                        break;
+                    case RamParameterType.Sensor2Config:
+
+                        buffer.Add(InSensorGetBuffer(Ajuste.IOSensors.Config_In_2, "Config_In_2"));
+                        break;
+                    case RamParameterType.Sensor3Config:                        
+
+                        buffer.Add(InSensorGetBuffer(Ajuste.IOSensors.Config_In_3, "Config_In_3"));
+                        break;
+                    case RamParameterType.Sensor4Config:
+
+                        buffer.Add(InSensorGetBuffer(Ajuste.IOSensors.Config_In_4, "Config_In_4"));
+                        break;
+                    case RamParameterType.Sensor5Config:
+
+                        buffer.Add(InSensorGetBuffer(Ajuste.IOSensors.Config_In_5, "Config_In_5"));
+                        break;
+                    case RamParameterType.Sensor6Config:
+
+                        buffer.Add(InSensorGetBuffer(Ajuste.IOSensors.Config_In_6, "Config_In_6"));
+                        break;
+                    case RamParameterType.Sensor7Config:
+
+                        buffer.Add(InSensorGetBuffer(Ajuste.IOSensors.Config_In_7, "Config_In_7"));
+                        break;
+                    case RamParameterType.Sensor8Config:
+
+                        buffer.Add(InSensorGetBuffer(Ajuste.IOSensors.Config_In_8, "Config_In_8"));
+                        break;
+                    case RamParameterType.Sensor9Config:
+
+                        buffer.Add(InSensorGetBuffer(Ajuste.IOSensors.Config_In_9, "Config_In_9"));
+                        break;
+                    case RamParameterType.Sensor10Config:
+
+                        buffer.Add(InSensorGetBuffer(Ajuste.IOSensors.Config_In_10, "Config_In_10"));
+                        break;
+                    case RamParameterType.Sensor11Config:
+
+                        buffer.Add(InSensorGetBuffer(Ajuste.IOSensors.Config_In_11, "Config_In_11"));
+                        break;
+                    case RamParameterType.Sensor12Config:
+
+                        buffer.Add(InSensorGetBuffer(Ajuste.IOSensors.Config_In_12, "Config_In_12"));
+                        break;
+                    case RamParameterType.Sensor13Config:
+
+                        buffer.Add(InSensorGetBuffer(Ajuste.IOSensors.Config_In_13, "Config_In_13"));
+                        break;
+                    case RamParameterType.Sensor14Config:
+
+                        buffer.Add(InSensorGetBuffer(Ajuste.IOSensors.Config_In_14, "Config_In_14"));
+                        break;
+                    case RamParameterType.Sensor15Config:
+
+                        buffer.Add(InSensorGetBuffer(Ajuste.IOSensors.Config_In_15, "Config_In_15"));
+                        break;
+                    case RamParameterType.Sensor16Config:
+
+                        buffer.Add(InSensorGetBuffer(Ajuste.IOSensors.Config_In_16, "Config_In_16"));
+                        break;
+                    case RamParameterType.Sensor17Config:
+
+                        buffer.Add(InSensorGetBuffer(Ajuste.IOSensors.Config_In_17, "Config_In_17"));
+                        break;
+                    case RamParameterType.Sensor18Config:
+
+                        buffer.Add(InSensorGetBuffer(Ajuste.IOSensors.Config_In_18, "Config_In_18"));
+                        break;
+                    case RamParameterType.Sensor19Config:
+
+                        buffer.Add(InSensorGetBuffer(Ajuste.IOSensors.Config_In_19, "Config_In_19"));
+                        break;
+                    case RamParameterType.Sensor20Config:
+
+                        buffer.Add(InSensorGetBuffer(Ajuste.IOSensors.Config_In_20, "Config_In_20"));
+                        break;
+                    case RamParameterType.InterfaceConfig:
+                                        
+                        // Interface, dashboard, network, sensor, logging, LED and security
+                        // settings each come from their own builder, one block per parameter.
+                        buffer.Add(InterfaceGetBuffer());
+                        break;
+                    
+                    // The three secondary dashboards are separate parameters, each with its own
+                    // builder.
+                    case RamParameterType.Dashboard_Secondary_1:                        
+
+                        buffer.Add(DashSecondary_1_GetBuffer());
+                        break;
+
+                    case RamParameterType.Dashboard_Secondary_2:                       
+
+                        buffer.Add(DashSecondary_2_GetBuffer());
+                        break;
+
+                    case RamParameterType.Dashboard_Secondary_3:                        
+
+                        buffer.Add(DashSecondary_3_GetBuffer());
+                        break;
+                                      
+                    case RamParameterType.CanSettings:
+                                                
+                        buffer.Add(CanSettingsGetBuffer());
+                        break;
+
+                    case RamParameterType.SensorsSettings:
+                                                
+                        buffer.Add(SensorsSettingsGetBuffer());
+                        break;
+
+                    case RamParameterType.LogConfig:
+                                                
+                        buffer.Add(DataloggerGetBuffer());
+                        break;
+                   
+                    case RamParameterType.InjFastAdjustA:
+                                                
+                        // The trim is divided by 0.1 to store it in tenths as a signed 16-bit
+                        // value, so 1.5 becomes 15 and -2.3 becomes -23. Convert.ToInt16 rounds to
+                        // the nearest integer, and exact halves go to the even neighbour. A result
+                        // outside -32768..32767 throws OverflowException, which the catch below
+                        // wraps.
+                        buffer.Add(System.Convert.ToInt16(Ajuste.InjTables.Inj_FastAdjust_A / 0.1));
+                        break;
+
+                    case RamParameterType.InjFastAdjustB:
+                                                
+                        // Same tenths encoding as the A trim: 1.5 becomes 15, and values past the
+                        // Int16 range throw.
+                        buffer.Add(System.Convert.ToInt16(Ajuste.InjTables.Inj_FastAdjust_B / 0.1));
+                        break;
+
+                    case RamParameterType.IgnFastAdjust:
+                                                
+                        // The ignition trim uses the same tenths encoding as the injection trims,
+                        // for example -4.0 becomes -40.
+                        buffer.Add(System.Convert.ToInt16(Ajuste.IgnTables.Ign_FastAdjust / 0.1));
+                        break;
+
+                    // The Legacy tables are separate parameters from the newer tables further
+                    // down. Both kinds are sent as they are selected, and neither replaces the
+                    // other.
+                    case RamParameterType.Inj_Main_MAP_TableA_Legacy:                        
+
+                        // Each table passes its own three ValueTypeEnum arguments, and these vary
+                        // from table to table. When copying a case for a new table, review all
+                        // three, or the new table will be encoded with another table's choices.
+                        buffer.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_MainMapTable_A_Legacy,
+                            "Inj_MainMapTable_A_Legacy",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_1000,
+                            EcuTable.ValueTypeEnum.M_1000));
+                        break;
+
+                    case RamParameterType.Inj_Main_MAP_TableB_Legacy:                        
+
+                        buffer.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_MainMapTable_B_Legacy,
+                            "Inj_MainMapTable_B_Legacy",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_1000,
+                            EcuTable.ValueTypeEnum.M_1000));
+                        break;
+
+                    case RamParameterType.Inj_Main_TPS_TableA_Legacy:                        
+
+                        buffer.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_MainTpsTable_A_Legacy,
+                            "Inj_MainTpsTable_A_Legacy",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_10,
+                            EcuTable.ValueTypeEnum.M_1000));
+                        break;
+
+                    case RamParameterType.Inj_Main_TPS_TableB_Legacy:                        
+
+                        buffer.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_MainTpsTable_B_Legacy,
+                            "Inj_MainTpsTable_B_Legacy",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_10,
+                            EcuTable.ValueTypeEnum.M_1000));
+                        break;
+
+                    case RamParameterType.Inj_Aux_RPM_Table_Legacy:                        
+
+                        buffer.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_AuxRpmTable_Legacy,
+                            "Inj_AuxRpmTable_Legacy",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_10));
+                        break;
+
+                    // This uses the same argument pattern as its Legacy counterpart above. Keep
+                    // the two in step only if both tables change together.
+                    case RamParameterType.Inj_Main_MAP_TableA:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_MainMap_A_Table,
+                            "Inj_MainMap_A_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_1000,
+                            EcuTable.ValueTypeEnum.M_1000));
+                        break;
+
+                    case RamParameterType.Inj_Main_MAP_TableB:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_MainMap_B_Table,
+                            "Inj_MainMap_B_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_1000,
+                            EcuTable.ValueTypeEnum.M_1000));
+                        break;
+
+                    case RamParameterType.Inj_Main_TPS_TableA:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_MainTps_A_Table,
+                            "Inj_MainTps_A_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_10,
+                            EcuTable.ValueTypeEnum.M_1000));
+                        break;
+
+                    case RamParameterType.Inj_Main_TPS_TableB:
+
+                        buffer.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_MainTps_B_Table,
+                            "Inj_MainTps_B_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_10,
+                            EcuTable.ValueTypeEnum.M_1000));
+                        break;
+
+                    case RamParameterType.Inj_TPSIdle_Table:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_TpsIdle_Table,
+                            "Inj_TpsIdle_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_1000));
+                        break;
+
+                    case RamParameterType.Inj_Aux_MAP_Table:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_AuxMap_Table,
+                            "Inj_AuxMap_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_1000,
+                            EcuTable.ValueTypeEnum.M_10));
+                        break;
+
+                    case RamParameterType.Inj_Aux_TPS_Table:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_AuxTps_Table,
+                            "Inj_AuxTps_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_10,
+                            EcuTable.ValueTypeEnum.M_10));
+                        break;
+
+                    case RamParameterType.Inj_Aux_EngineTemp_Table:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_AuxEngTemp_Table,
+                            "Inj_AuxEngTemp_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_10,
+                            EcuTable.ValueTypeEnum.M_10));
+                        break;
+
+                    case RamParameterType.Inj_Aux_AirTemp_Table:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_AuxAirTemp_Table,
+                            "Inj_AuxAirTemp_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_10,
+                            EcuTable.ValueTypeEnum.M_10));
+                        break;
+
+                    case RamParameterType.Inj_FirstPulse_Table:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_FirtPulse_Table,
+                            "Inj_FirtPulse_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_10,
+                            EcuTable.ValueTypeEnum.M_1));
+                        break;
+
+                    case RamParameterType.Inj_EngineStart_Table:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_EngineStart_Table,
+                            "Inj_EngineStart_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_10,
+                            EcuTable.ValueTypeEnum.M_10));
+                        break;
+
+                    case RamParameterType.Inj_Enrich_PostStart_Table:
+                                                
+                        // Here the first argument is M_10 rather than the usual M_1, unlike most
+                        // tables in this switch.
+                        buffer.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_EnrichPostStart_Table,
+                            "Inj_EnrichPostStart_Table",
+                            EcuTable.ValueTypeEnum.M_10,
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_10));
+                        break;
+
+                    case RamParameterType.Inj_CylinderTrim_RPM_Table:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_CylinderTrim_Rpm_Table,
+                            "Inj_CylinderTrim_Rpm_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_10));
+                        break;
+
+                    case RamParameterType.Inj_CylinderTrim_MAP_Table:
+                                                
+                        // The first argument here is M_1000. The same position elsewhere is
+                        // usually M_1.
+                        buffer.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_CylinderTrim_Map_Table,
+                            "Inj_CylinderTrim_Map_Table",
+                            EcuTable.ValueTypeEnum.M_1000,
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_10));
+                        break;
+
+                    case RamParameterType.Inj_FastInjectPulse_Table:
+                                                
+                        // The first argument is M_10 for both the fast and decay pulse tables.
+                        buffer.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_FastPulse_Table,
+                            "Inj_FastPulse_Table",
+                            EcuTable.ValueTypeEnum.M_10,
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_1000));
+                        break;
+
+                    case RamParameterType.Inj_DecayInjectPulse_Table:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_DecayPulse_Table,
+                            "Inj_DecayPulse_Table",
+                            EcuTable.ValueTypeEnum.M_10,
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_1000));
+                        break;
+
+                    case RamParameterType.Inj_DeadTime_TableA:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_DeadTime_A_Table,
+                            "Inj_DeadTime_A_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_100,
+                            EcuTable.ValueTypeEnum.M_1000));
+                        break;
+
+                    case RamParameterType.Inj_DeadTime_TableB:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_DeadTime_B_Table,
+                            "Inj_DeadTime_B_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_100,
+                            EcuTable.ValueTypeEnum.M_1000));
+                        break;
+
+                    case RamParameterType.Inj_Fase:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_Fase,
+                           "Inj_Fase",
+                           EcuTable.ValueTypeEnum.M_1,
+                           EcuTable.ValueTypeEnum.M_1,
+                           EcuTable.ValueTypeEnum.M_10));
+                        break;
+
+                    case RamParameterType.Inj_Map_Lambda_Table:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_MapLambda_Table,
+                            "Inj_MapLambda_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_1000,
+                            EcuTable.ValueTypeEnum.M_1000));
+                        break;
+
+                    case RamParameterType.Inj_Tps_Lambda_Table:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_TpsLambda_Table,
+                            "Inj_TpsLambda_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_10,
+                            EcuTable.ValueTypeEnum.M_1000));
+                        break;
+
+                    case RamParameterType.Inj_ClosedLoop_MAP_TableA:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_ClosedLoop_MAP_A_Table,
+                            "Inj_ClosedLoop_MAP_A_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_1000,
+                            EcuTable.ValueTypeEnum.M_10));
+                        break;
+
+                    case RamParameterType.Inj_ClosedLoop_MAP_TableB:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_ClosedLoop_MAP_B_Table,
+                            "Inj_ClosedLoop_MAP_B_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_1000,
+                            EcuTable.ValueTypeEnum.M_10));
+                        break;
+
+                    case RamParameterType.Inj_ClosedLoop_TPS_TableA:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_ClosedLoop_TPS_A_Table,
+                            "Inj_ClosedLoop_TPS_A_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_10,
+                            EcuTable.ValueTypeEnum.M_10));
+                        break;
+
+                    case RamParameterType.Inj_ClosedLoop_TPS_TableB:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_ClosedLoop_TPS_B_Table,
+                            "Inj_ClosedLoop_TPS_B_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_10,
+                            EcuTable.ValueTypeEnum.M_10));
+                        break;
+
+                    case RamParameterType.Inj_LambdaLimitsMap_Table:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_LambdaLimitsMap_Table,
+                            "Inj_LambdaLimitsMap_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_1000,
+                            EcuTable.ValueTypeEnum.M_10));
+                        break;
+
+                    case RamParameterType.Inj_LambdaLimitsTps_Table:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_LambdaLimitsTps_Table,
+                            "Inj_LambdaLimitsTps_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_10,
+                            EcuTable.ValueTypeEnum.M_10));
+                        break;
+
+                    case RamParameterType.Inj_Lambda_Time_Tbl:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_LambdaTime_Table,
+                            "Inj_LambdaTime_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_100,
+                            EcuTable.ValueTypeEnum.M_1000));
+                        break;
+
+                    case RamParameterType.Inj_Lambda_RPM_Stage_Tbl:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_LambdaRpmStage_Table,
+                            "Inj_LambdaRpmStage_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_1000));
+                        break;
+
+                    case RamParameterType.Inj_Lambda_Time_Stage_Tbl:
+                                                
+                        // The first argument is M_100 here, while the neighbouring lambda tables
+                        // use M_1.
+                        buffer.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_LambdaTimeStage_Table,
+                            "Inj_LambdaTimeStage_Table",
+                            EcuTable.ValueTypeEnum.M_100,
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_1000));
+                        break;
+
+                    case RamParameterType.Inj_Lambda_Time_Limits_Tbl:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_LambdaTimeLimits_Table,
+                            "Inj_LambdaTimeLimits_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_100,
+                            EcuTable.ValueTypeEnum.M_10));
+                        break;
+
+                    case RamParameterType.Inj_ProN_TableA:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_ProNitroA_Table,
+                            "Inj_ProNitroA_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_1000));
+                        break;
+
+                    case RamParameterType.Inj_ProN_Press_Tbl:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_ProNitroPress_Table,
+                            "Inj_ProNitroPress_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_10,
+                            EcuTable.ValueTypeEnum.M_10));
+                        break;
+
+                    case RamParameterType.Inj_ProN_Cylinder_Tbl:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_ProNitroCylinder_Table,
+                            "Inj_ProNitroCylinder_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_10));
+                        break;
+
+                    case RamParameterType.Ign_ProN_Tbl:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.IgnTables.Ign_ProNitro_Table,
+                            "Ign_ProNitro_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_10));
+                        break;
+
+                    case RamParameterType.ProN_Stages_Time_Tbl:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_ProNitroStagesTime_Table,
+                            "Func_ProNitroStagesTime_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_100));
+                        break;
+
+                    case RamParameterType.ProN_Stages_RPM_Tbl:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_ProNitroStagesRPM_Table,
+                            "Func_ProNitroStagesRPM_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_1));
+                        break;
+
+                    case RamParameterType.ProNitro_Inj_Off_Tbl:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_ProNitroInjOff_Table,
+                            "Func_ProNitroInjOff_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_100));
+                        break;
+
+                    case RamParameterType.ProNitro_Ign_Off_Tbl:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_ProNitroIgnOff_Table,
+                            "Func_ProNitroIgnOff_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_100));
+                        break;
+
+                    case RamParameterType.Ign_Main_RPM_Table_Legacy:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.IgnTables.Ign_MainRpmTable_Legacy,
+                            "Ign_MainRpmTable_Legacy",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_10));
+                        break;
+
+                    case RamParameterType.Ign_Aux_MAP_Table_Legacy:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.IgnTables.Ign_AuxMapTable_Legacy,
+                            "Ign_AuxMapTable_Legacy",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_1000,
+                            EcuTable.ValueTypeEnum.M_10));
+                        break;
+
+                    case RamParameterType.Ign_Aux_TPS_Table_Legacy:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.IgnTables.Ign_AuxTpsTable_Legacy,
+                            "Ign_AuxTpsTable_Legacy",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_10,
+                            EcuTable.ValueTypeEnum.M_10));
+                        break;
+
+                    case RamParameterType.Ign_Main_MAP_Table:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.IgnTables.Ign_MainMap_Table,
+                            "Ign_MainMap_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_1000,
+                            EcuTable.ValueTypeEnum.M_10));
+                        break;
+
+                    case RamParameterType.Ign_Main_TPS_Table:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.IgnTables.Ign_MainTps_Table,
+                            "Ign_MainTps_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_10,
+                            EcuTable.ValueTypeEnum.M_10));
+                        break;
+
+                    case RamParameterType.Ign_Aux_MAP_Table:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.IgnTables.Ign_AuxMap_Table,
+                            "Ign_AuxMap_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_1000,
+                            EcuTable.ValueTypeEnum.M_10));
+                        break;
+
+                    case RamParameterType.Ign_Aux_TPS_Table:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.IgnTables.Ign_AuxTps_Table,
+                            "Ign_AuxTps_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_10,
+                            EcuTable.ValueTypeEnum.M_10));
+                        break;
+
+                    case RamParameterType.Ign_Aux_EngineTemp_Table:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.IgnTables.Ign_AuxEngTemp_Table,
+                            "Ign_AuxEngTemp_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_10,
+                            EcuTable.ValueTypeEnum.M_10));
+                        break;
+
+                    case RamParameterType.Ign_Aux_AirTemp_Table:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.IgnTables.Ign_AuxAirTemp_Table,
+                            "Ign_AuxAirTemp_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_10,
+                            EcuTable.ValueTypeEnum.M_10));
+                        break;
+
+                    case RamParameterType.Ign_CylinderTrim_Table:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.IgnTables.Ign_CylinderTrim_Table,
+                            "Ign_CylinderTrim_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_10));
+                        break;
+
+                    case RamParameterType.Ign_Dwell_Table:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.IgnTables.Ign_Dwell_Table,
+                            "Ign_Dwell_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_100,
+                            EcuTable.ValueTypeEnum.M_1000));
+                        break;
+
+                    case RamParameterType.Ign_Rotary_Time_Split_MAP_Table:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.IgnTables.Ign_RotaryTimeSplitMap_Table,
+                            "Ign_RotaryTimeSplitMap_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_1000,
+                            EcuTable.ValueTypeEnum.M_10));
+                        break;
+
+                    case RamParameterType.Ign_Rotary_Time_Split_TPS_Table:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.IgnTables.Ign_RotaryTimeSplitTps_Table,
+                            "Ign_RotaryTimeSplitTps_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_10,
+                            EcuTable.ValueTypeEnum.M_10));
+                        break;
+
+                    case RamParameterType.Ign_Dwell_Map_Volt_Table:
+                                                
+                        // The first argument is M_1000, while the RPM-based dwell table below uses
+                        // M_1.
+                        buffer.Add(EcuTableGetBuffer(Ajuste.IgnTables.Ign_Dwell_Map_Volt_Table,
+                            "Ign_Dwell_Map_Volt_Table",
+                            EcuTable.ValueTypeEnum.M_1000,
+                            EcuTable.ValueTypeEnum.M_100,
+                            EcuTable.ValueTypeEnum.M_1000));
+                        break;
+
+                    case RamParameterType.Ign_Dwell_Rpm_Volt_Table:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.IgnTables.Ign_Dwell_Rpm_Volt_Table,
+                            "Ign_Dwell_Rpm_Volt_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_100,
+                            EcuTable.ValueTypeEnum.M_1000));
+                        break;
+
+                    case RamParameterType.Ign_Energy_Rpm_Map_Table:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.IgnTables.Ign_Energy_Rpm_Map_Table,
+                            "Ign_Energy_Rpm_Map_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_1000,
+                            EcuTable.ValueTypeEnum.M_1));
+                        break;
+
+                    case RamParameterType.Ign_Startup_Table:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.IgnTables.Ign_Startup_Temp_Table,
+                            "Ign_Startup_Temp_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_10,
+                            EcuTable.ValueTypeEnum.M_10));
+                        break;
+
+                    case RamParameterType.Time_Based_RevLimiter_Table:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_TimeBasedRevLimiter_Table,
+                            "Func_TimeBasedRevLimiter_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_100,
+                            EcuTable.ValueTypeEnum.M_1));
+                        break;
+
+                    case RamParameterType.Time_TimingRetard_Table:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_TimeTimingRetard_Table,
+                            "Func_TimeTimingRetard_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_100,
+                            EcuTable.ValueTypeEnum.M_10));
+                        break;
+
+                    case RamParameterType.Time_Enrichment_Table:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_TimeEnrichment_Table,
+                            "Func_TimeEnrichment_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_100,
+                            EcuTable.ValueTypeEnum.M_10));
+                        break;
+
+                    case RamParameterType.Nitro_RPM_Ctrl_Table:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_NitroRpmCtrl_Table,
+                            "Func_NitroRpmCtrl_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_10));
+                        break;
+
+                    case RamParameterType.Nitro_Time_Ctrl_Table:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_NitroTimeCtrl_Table,
+                            "Func_NitroTimeCtrl_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_100,
+                            EcuTable.ValueTypeEnum.M_10));
+                        break;
+
+                    case RamParameterType.Nitro_Speed_Ctrl_Table:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_NitroSpeedCtrl_Table,
+                            "Func_NitroSpeedCtrl_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_10));
+                        break;
+
+                    case RamParameterType.Boost_RPM_Ctrl_Table:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_BoostRpmCtrl_Table,
+                            "Func_BoostRpmCtrl_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_10));
+                        break;
+
+                    case RamParameterType.Boost_Time_Ctrl_Table:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_BoostTimeCtrl_Table,
+                            "Func_BoostTimeCtrl_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_100,
+                            EcuTable.ValueTypeEnum.M_10));
+                        break;
+
+                    case RamParameterType.Boost_Speed_Ctrl_Table:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_BoostSpeedCtrl_Table,
+                            "Func_BoostSpeedCtrl_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_10));
+                        break;
+
+                    case RamParameterType.Two_Step_Spool_Table:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_TwoStepSpool_Table,
+                            "Func_TwoStepSpool_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_1000,
+                            EcuTable.ValueTypeEnum.M_10));
+                        break;
+
+                    case RamParameterType.Nitro_TimingRetard_Table:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_NitroTimingRetard_Table,
+                            "Func_NitroTimingRetard_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_10));
+                        break;
+
+                    case RamParameterType.Nitro_Enrichment_MAP_Table:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_NitroEnrichMap_Table,
+                            "Func_NitroEnrichMap_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_1000,
+                            EcuTable.ValueTypeEnum.M_10));
+                        break;
+
+                    case RamParameterType.Nitro_Enrichment_TPS_Table:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_NitroEnrichTps_Table,
+                            "Func_NitroEnrichTps_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_10,
+                            EcuTable.ValueTypeEnum.M_10));
+                        break;
+
+                    case RamParameterType.ETC_Slew_Control_Table:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_EtcSlewControl_Table,
+                            "Func_EtcSlewControl_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_10,
+                            EcuTable.ValueTypeEnum.M_10));
+                        break;
+
+                    case RamParameterType.ETC_Ref_Control_Table:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_EtcReferenceControl_Table,
+                            "Func_EtcReferenceControl_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_10,
+                            EcuTable.ValueTypeEnum.M_10));
+                        break;
+
+                    case RamParameterType.Idle_Target_Pos_Table:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_IdleTargetPosition_Table,
+                            "Func_IdleTargetPosition_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_10,
+                            EcuTable.ValueTypeEnum.M_10));
+                        break;
+
+                    case RamParameterType.Idle_Target_Pos_ETC_Table:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_IdleTargetPosition_ETC_Table,
+                            "Func_IdleTargetPosition_ETC_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_10,
+                            EcuTable.ValueTypeEnum.M_10));
+                        break;
+
+                    case RamParameterType.Idle_PostStart_Pos_Table:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_IdlePostStartPosition_Table,
+                            "Func_IdlePostStartPosition_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_10));
+                        break;
+
+                    case RamParameterType.Idle_Target_RPM_Table:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_IdleTargetRPM_Table,
+                            "Func_IdleTargetRPM_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_10,
+                            EcuTable.ValueTypeEnum.M_1));
+                        break;
+
+                    case RamParameterType.Idle_PostStart_RPMTable:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_IdlePostStartRPM_Table,
+                            "Func_IdlePostStartRPM_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_1));
+                        break;
+
+                    case RamParameterType.Gear_Retard_Table:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_GearRetard_Table,
+                            "Func_GearRetard_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_10));
+                        break;
+
+                    case RamParameterType.CrkShf_TmrRetValue_Tbl:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_CrankShaftTimeRetardValue_Table,
+                            "Func_CrankShaftTimeRetardValue_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_100,
+                            EcuTable.ValueTypeEnum.M_10));
+                        break;
+
+                    case RamParameterType.CrkShf_TmrRetRPM_Tbl:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_CrankShaftTimeRetardRPM_Table,
+                            "Func_CrankShaftTimeRetardRPM_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_100,
+                            EcuTable.ValueTypeEnum.M_1));
+                        break;
+
+                    case RamParameterType.DrvShf_TmrRetValue_Sup_Tbl:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_DriveShaftTimeRetardValueSup_Table,
+                            "Func_DriveShaftTimeRetardValueSup_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_100,
+                            EcuTable.ValueTypeEnum.M_10));
+                        break;
+
+                    case RamParameterType.DrvShf_TmrRetValue_Inf_Tbl:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_DriveShaftTimeRetardValueInf_Table,
+                            "Func_DriveShaftTimeRetardValueInf_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_100,
+                            EcuTable.ValueTypeEnum.M_10));
+                        break;
+
+                    case RamParameterType.DrvShf_TmrRetRPM_Sup_Tbl:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_DriveShaftTimeRetardRPMSup_Table,
+                            "Func_DriveShaftTimeRetardRPMSup_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_100,
+                            EcuTable.ValueTypeEnum.M_1));
+                        break;
+
+                    case RamParameterType.DrvShf_TmrRetRPM_Inf_Tbl:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_DriveShaftTimeRetardRPMInf_Table,
+                            "Func_DriveShaftTimeRetardRPMInf_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_100,
+                            EcuTable.ValueTypeEnum.M_1));
+                        break;
+
+                    case RamParameterType.DrvShf_RevLimiterRPM_Tbl:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_DriveShaftTimeRevLimiterRPM_Table,
+                            "Func_DriveShaftTimeRevLimiterRPM_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_100,
+                            EcuTable.ValueTypeEnum.M_1));
+                        break;
+
+                    case RamParameterType.Gear_Enrich_Table:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_GearEnrich_Table,
+                            "Func_GearEnrich_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_10));
+                        break;
+
+                    case RamParameterType.DrvShf_TmrRetSpeed_Sup_Tbl:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_DriveShaftTimeRetardSpeedSup_Table,
+                            "Func_DriveShaftTimeRetardSpeedSup_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_100,
+                            EcuTable.ValueTypeEnum.M_1));
+                        break;
+
+                    case RamParameterType.DrvShf_TmrRetSpeed_Inf_Tbl:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_DriveShaftTimeRetardSpeedInf_Table,
+                            "Func_DriveShaftTimeRetardSpeedInf_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_100,
+                            EcuTable.ValueTypeEnum.M_1));
+                        break;
+
+                    case RamParameterType.DrvShf_RevLimiterSpeed_Tbl:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_DriveShaftTimeRevLimiterSpeed_Table,
+                            "Func_DriveShaftTimeRevLimiterSpeed_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_100,
+                            EcuTable.ValueTypeEnum.M_1));
+                        break;
+
+                    case RamParameterType.Gear_Change_Enrichment_Table:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_GearChangeEnrichment_Table,
+                            "Func_GearChangeEnrichment_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_100,
+                            EcuTable.ValueTypeEnum.M_10));
+                        break;
+
+                    case RamParameterType.Nitro_PWMBased_Enrich_Table:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_NitroPWMBasedEnrichment_Table,
+                            "Func_NitroPWMBasedEnrichment_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_10,
+                            EcuTable.ValueTypeEnum.M_10));
+                        break;
+
+                    case RamParameterType.Nitro_PWMBased_Retard_Table:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_NitroPWMBasedRetard_Table,
+                            "Func_NitroPWMBasedRetard_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_10,
+                            EcuTable.ValueTypeEnum.M_10));
+                        break;
+
+                    case RamParameterType.CrkShf_Time_RevLim_Cut:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_CrankShaftTimeRevLimiterCut_Table,
+                            "Func_CrankShaftTimeRevLimiterCut_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_100,
+                            EcuTable.ValueTypeEnum.M_1));
+                        break;
+
+                    case RamParameterType.DrvShf_Time_RevLim_Cut:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_DriveShaftTimeRevLimiterCut_Table,
+                            "Func_DriveShaftTimeRevLimiterCut_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_100,
+                            EcuTable.ValueTypeEnum.M_1));
+                        break;
+
+                    case RamParameterType.DrvShf_Time_SpdLim_Cut:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_DriveShaftTimeSpdLimiterCut_Table,
+                            "Func_DriveShaftTimeSpdLimiterCut_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_100,
+                            EcuTable.ValueTypeEnum.M_1));
+                        break;
+
+                    case RamParameterType.Wstgt_Target_Time_Table:
+                                                
+                        // The name string passed here is not the same text as the property name.
+                        // Keep that in mind when matching error or log output to properties.
+                        buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt_Target_Time_Table,
+                            "Func_Wstgt_Target_Time_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_100,
+                            EcuTable.ValueTypeEnum.M_1000));
+                        break;
+
+                    case RamParameterType.Wstgt_DeadTime_Table:
+                                                
+                        // All three arguments differ from the other waste-gate tables. This table
+                        // uses M_100, M_1000 and M_100.
+                        buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt_DeadTime_Table,
+                            "Func_Wstgt_DeadTime_Table",
+                            EcuTable.ValueTypeEnum.M_100,
+                            EcuTable.ValueTypeEnum.M_1000,
+                            EcuTable.ValueTypeEnum.M_100));
+                        break;
+
+                    case RamParameterType.Wstgt_Target_RPM_Table:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt_Target_RPM_Table,
+                            "Func_Wstgt_Target_RPM_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_1000));
+                        break;
+
+                    case RamParameterType.GenPWMOut_MAP_Ctrl_Table:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.GenPwmOut_Map_Ctrl_Table,
+                            "GenPwmOut_Map_Ctrl_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_1000,
+                            EcuTable.ValueTypeEnum.M_10));
+                        break;
+
+                    // The six gear time tables share one argument pattern, and the six gear RPM
+                    // tables further down share another.
+                    case RamParameterType.WstgtCtrl_Tar_G1_Time_Table:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt_Target_Gear_1_Time_Table,
+                            "Wstgt_Target_Gear_1_Time_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_100,
+                            EcuTable.ValueTypeEnum.M_1000));
+                        break;
+
+                    case RamParameterType.WstgtCtrl_Tar_G2_Time_Table:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt_Target_Gear_2_Time_Table,
+                            "Wstgt_Target_Gear_2_Time_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_100,
+                            EcuTable.ValueTypeEnum.M_1000));
+                        break;
+
+                    case RamParameterType.WstgtCtrl_Tar_G3_Time_Table:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt_Target_Gear_3_Time_Table,
+                            "Wstgt_Target_Gear_3_Time_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_100,
+                            EcuTable.ValueTypeEnum.M_1000));
+                        break;
+
+                    case RamParameterType.WstgtCtrl_Tar_G4_Time_Table:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt_Target_Gear_4_Time_Table,
+                            "Wstgt_Target_Gear_4_Time_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_100,
+                            EcuTable.ValueTypeEnum.M_1000));
+                        break;
+
+                    case RamParameterType.WstgtCtrl_Tar_G5_Time_Table:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt_Target_Gear_5_Time_Table,
+                            "Wstgt_Target_Gear_5_Time_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_100,
+                            EcuTable.ValueTypeEnum.M_1000));
+                        break;
+
+                    case RamParameterType.WstgtCtrl_Tar_G6_Time_Table:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt_Target_Gear_6_Time_Table,
+                            "Wstgt_Target_Gear_6_Time_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_100,
+                            EcuTable.ValueTypeEnum.M_1000));
+                        break;
+
+                    case RamParameterType.Wheelie_Height_Tmr_Ret_Table:
+                                                
+                        // The four wheelie tables start with M_10. The retard tables end with M_10
+                        // and the cut tables end with M_1.
+                        buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wheelie_Height_Time_Retard_Table,
+                            "Wheelie_Height_Time_Retard_Table",
+                            EcuTable.ValueTypeEnum.M_10,
+                            EcuTable.ValueTypeEnum.M_100,
+                            EcuTable.ValueTypeEnum.M_10));
+                        break;
+
+                    case RamParameterType.Wheelie_YawRate_Tmr_Ret_Table:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wheelie_Yawrate_Time_Retard_Table,
+                            "Wheelie_Yawrate_Time_Retard_Table",
+                            EcuTable.ValueTypeEnum.M_10,
+                            EcuTable.ValueTypeEnum.M_100,
+                            EcuTable.ValueTypeEnum.M_10));
+                        break;
+
+                    case RamParameterType.Wheelie_Height_Tmr_Cut_Table:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wheelie_Height_Time_Cut_Table,
+                            "Wheelie_Height_Time_Cut_Table",
+                            EcuTable.ValueTypeEnum.M_10,
+                            EcuTable.ValueTypeEnum.M_100,
+                            EcuTable.ValueTypeEnum.M_1));
+                        break;
+
+                    case RamParameterType.Wheelie_YawRate_Tmr_Cut_Table:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wheelie_Yawrate_Time_Cut_Table,
+                            "Wheelie_Yawrate_Time_Cut_Table",
+                            EcuTable.ValueTypeEnum.M_10,
+                            EcuTable.ValueTypeEnum.M_100,
+                            EcuTable.ValueTypeEnum.M_1));
+                        break;
+
+                    case RamParameterType.WstgtCtrl_Tar_G1_RPM_Table:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt_Target_Gear_1_RPM_Table,
+                            "Wstgt_Target_Gear_1_RPM_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_1000));
+                        break;
+
+                    case RamParameterType.WstgtCtrl_Tar_G2_RPM_Table:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt_Target_Gear_2_RPM_Table,
+                            "Wstgt_Target_Gear_2_RPM_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_1000));
+                        break;
+
+                    case RamParameterType.WstgtCtrl_Tar_G3_RPM_Table:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt_Target_Gear_3_RPM_Table,
+                            "Wstgt_Target_Gear_3_RPM_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_1000));
+                        break;
+
+                    case RamParameterType.WstgtCtrl_Tar_G4_RPM_Table:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt_Target_Gear_4_RPM_Table,
+                            "Wstgt_Target_Gear_4_RPM_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_1000));
+                        break;
+
+                    case RamParameterType.WstgtCtrl_Tar_G5_RPM_Table:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt_Target_Gear_5_RPM_Table,
+                            "Wstgt_Target_Gear_5_RPM_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_1000));
+                        break;
+
+                    case RamParameterType.WstgtCtrl_Tar_G6_RPM_Table:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt_Target_Gear_6_RPM_Table,
+                            "Wstgt_Target_Gear_6_RPM_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_1000));
+                        break;
+
+                    case RamParameterType.HardCut_RPM_Tbl:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.HardCut_RPM_Table,
+                            "HardCut_RPM_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_10,
+                            EcuTable.ValueTypeEnum.M_1));
+                        break;
+
+                    case RamParameterType.AuxPump_Pulse_Time_Tbl:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.AuxPump_Pulse_Time_Table,
+                            "AuxPump_Pulse_Time_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_10,
+                            EcuTable.ValueTypeEnum.M_100));
+                        break;
+
+                    case RamParameterType.LineLock_PWM_Table:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.LineLock_Press_PWM_Table,
+                            "LineLock_Press_PWM_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_10,
+                            EcuTable.ValueTypeEnum.M_10));
+                        break;
+
+                    case RamParameterType.MaxThrottlePos_Limit_Table:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.MaxThrottlePos_Limit_Table,
+                            "MaxThrottlePos_Limit_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_100,
+                            EcuTable.ValueTypeEnum.M_10));
+                        break;
+
+                    case RamParameterType.Gear_Change_Retard_Table:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.Gear_Change_Retard_Table,
+                            "Gear_Change_Retard_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_100,
+                            EcuTable.ValueTypeEnum.M_10));
+                        break;
+
+                    case RamParameterType.Eletro1_PWM_Duty_EngTemp_Table:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.Eletro1_PWM_Duty_EngTemp_Table,
+                            "Eletro1_PWM_Duty_EngTemp_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_10,
+                            EcuTable.ValueTypeEnum.M_10));
+                        break;
+
+                    case RamParameterType.Tbl_TractionCtrl_TPS_Time_1:
+                                                
+                        // The six TPS-time traction tables share one argument pattern. The RPM and
+                        // speed variants below share a different one.
+                        buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.TractionCtrl_Tps_Time_1,
+                            "TractionCtrl_Tps_Time_1",
+                            EcuTable.ValueTypeEnum.M_10,
+                            EcuTable.ValueTypeEnum.M_100,
+                            EcuTable.ValueTypeEnum.M_10));
+                        break;
+
+                    case RamParameterType.Tbl_TractionCtrl_TPS_Time_2:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.TractionCtrl_Tps_Time_2,
+                            "TractionCtrl_Tps_Time_2",
+                            EcuTable.ValueTypeEnum.M_10,
+                            EcuTable.ValueTypeEnum.M_100,
+                            EcuTable.ValueTypeEnum.M_10));
+                        break;
+
+                    case RamParameterType.Tbl_TractionCtrl_TPS_Time_3:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.TractionCtrl_Tps_Time_3,
+                            "TractionCtrl_Tps_Time_3",
+                            EcuTable.ValueTypeEnum.M_10,
+                            EcuTable.ValueTypeEnum.M_100,
+                            EcuTable.ValueTypeEnum.M_10));
+                        break;
+
+                    case RamParameterType.Tbl_TractionCtrl_TPS_Time_4:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.TractionCtrl_Tps_Time_4,
+                            "TractionCtrl_Tps_Time_4",
+                            EcuTable.ValueTypeEnum.M_10,
+                            EcuTable.ValueTypeEnum.M_100,
+                            EcuTable.ValueTypeEnum.M_10));
+                        break;
+
+                    case RamParameterType.Tbl_TractionCtrl_TPS_Time_5:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.TractionCtrl_Tps_Time_5,
+                            "TractionCtrl_Tps_Time_5",
+                            EcuTable.ValueTypeEnum.M_10,
+                            EcuTable.ValueTypeEnum.M_100,
+                            EcuTable.ValueTypeEnum.M_10));
+                        break;
+
+                    case RamParameterType.Tbl_TractionCtrl_TPS_Time_6:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.TractionCtrl_Tps_Time_6,
+                            "TractionCtrl_Tps_Time_6",
+                            EcuTable.ValueTypeEnum.M_10,
+                            EcuTable.ValueTypeEnum.M_100,
+                            EcuTable.ValueTypeEnum.M_10));
+                        break;
+
+                    case RamParameterType.Tbl_TractionCtrl_TPS_RPM_1:
+                                                
+                        // The RPM and speed traction tables use M_10, M_1 and M_10.
+                        buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.TractionCtrl_Tps_RPM_1,
+                            "TractionCtrl_Tps_RPM_1",
+                            EcuTable.ValueTypeEnum.M_10,
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_10));
+                        break;
+
+                    case RamParameterType.Tbl_TractionCtrl_TPS_RPM_2:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.TractionCtrl_Tps_RPM_2,
+                            "TractionCtrl_Tps_RPM_2",
+                            EcuTable.ValueTypeEnum.M_10,
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_10));
+                        break;
+
+                    case RamParameterType.Tbl_TractionCtrl_TPS_RPM_3:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.TractionCtrl_Tps_RPM_3,
+                            "TractionCtrl_Tps_RPM_3",
+                            EcuTable.ValueTypeEnum.M_10,
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_10));
+                        break;
+
+                    case RamParameterType.Tbl_TractionCtrl_TPS_RPM_4:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.TractionCtrl_Tps_RPM_4,
+                            "TractionCtrl_Tps_RPM_4",
+                            EcuTable.ValueTypeEnum.M_10,
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_10));
+                        break;
+
+                    case RamParameterType.Tbl_TractionCtrl_TPS_RPM_5:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.TractionCtrl_Tps_RPM_5,
+                            "TractionCtrl_Tps_RPM_5",
+                            EcuTable.ValueTypeEnum.M_10,
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_10));
+                        break;
+
+                    case RamParameterType.Tbl_TractionCtrl_TPS_RPM_6:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.TractionCtrl_Tps_RPM_6,
+                            "TractionCtrl_Tps_RPM_6",
+                            EcuTable.ValueTypeEnum.M_10,
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_10));
+                        break;
+
+                    case RamParameterType.Tbl_TractionCtrl_TPS_Speed_1:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.TractionCtrl_Tps_Spd_1,
+                            "TractionCtrl_Tps_Spd_1",
+                            EcuTable.ValueTypeEnum.M_10,
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_10));
+                        break;
+
+                    case RamParameterType.Tbl_TractionCtrl_TPS_Speed_2:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.TractionCtrl_Tps_Spd_2,
+                            "TractionCtrl_Tps_Spd_2",
+                            EcuTable.ValueTypeEnum.M_10,
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_10));
+                        break;
+
+                    case RamParameterType.Tbl_TractionCtrl_TPS_Speed_3:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.TractionCtrl_Tps_Spd_3,
+                            "TractionCtrl_Tps_Spd_3",
+                            EcuTable.ValueTypeEnum.M_10,
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_10));
+                        break;
+
+                    case RamParameterType.Tbl_TractionCtrl_TPS_Speed_4:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.TractionCtrl_Tps_Spd_4,
+                            "TractionCtrl_Tps_Spd_4",
+                            EcuTable.ValueTypeEnum.M_10,
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_10));
+                        break;
+
+                    case RamParameterType.Tbl_TractionCtrl_TPS_Speed_5:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.TractionCtrl_Tps_Spd_5,
+                            "TractionCtrl_Tps_Spd_5",
+                            EcuTable.ValueTypeEnum.M_10,
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_10));
+                        break;
+
+                    case RamParameterType.Tbl_TractionCtrl_TPS_Speed_6:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.TractionCtrl_Tps_Spd_6,
+                            "TractionCtrl_Tps_Spd_6",
+                            EcuTable.ValueTypeEnum.M_10,
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_10));
+                        break;
+
+                    case RamParameterType.LedsConfig:
+                                                
+                        buffer.Add(LedsConfigGetBuffer());
+                        break;
+
+                    case RamParameterType.LedBar_Color_Tbl:
+                                                
+                        // The LED bar tables pass M_1 for all three arguments.
+                        buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.LedBar_Color_Table,
+                            "LedBar_Color_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_1));
+                        break;
+
+                    case RamParameterType.LedBar_RPM_Tbl:
+                                                
+                        buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.LedBar_RPM_Table,
+                            "LedBar_RPM_Table",
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_1,
+                            EcuTable.ValueTypeEnum.M_1));
+                        break;
+
+                    case RamParameterType.SecurityConfig:
+                                                
+                        buffer.Add(SecurityConfigGetBuffer());
+                        break;
+
+                    // This parameter has a builder separate from the one used for LogConfig.
+                    case RamParameterType.VelnoTor_DataloggerSettings:
+
+                        buffer.Add(DataloggerVelnoTorSettingsGetBuffer());
+                        break;
+                    
+                    default:
+                        // Any parameter without a case here returns null rather than an empty
+                        // buffer, so callers must check for null before uploading. Adding a new
+                        // RamParameterType member without a case here gives the same result.
+                        buffer = null;
+                        break;
+                }
+            }
+            catch (System.Exception ex)
+            {
+
+                // Every failure inside the switch is rethrown wrapped, with the parameter name in
+                // the message and the cause kept as InnerException. This also covers an
+                // OverflowException from the Int16 conversions below.
+                var exBase = new System.Exception("GetBuffer error in " + ramParameter.ToString(), ex);
+
+                // The wrapped exception replaces the original as the one thrown. Callers see the
+                // parameter name first and must read InnerException for the original cause.
+                throw exBase;
+            }
+            // This can be null only when the default case was taken. Otherwise it holds the bytes
+            // appended by the case that matched.
+            return buffer;
+        }
+    }
+}

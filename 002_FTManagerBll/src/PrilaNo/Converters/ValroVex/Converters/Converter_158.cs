@@ -1,0 +1,27 @@
+using System;
+
+using PrilaNo.ValroVex;
+
+
+namespace PrilaNo.Converters.ValroVex.Converters
+{
+    public partial class Converter_158 : IConverter
+    {
+        /// <summary>
+        /// Raised when writing data into an ECU table fails; subscribers receive the failure
+        /// details.
+        /// </summary>
+        public event EventHandler<EcuTableSetDataErrorEventArgs> OnEcuTableSetDataError;
+
+        public Adjust Ajuste { get; set; }
+
+        /// <summary>
+        /// Stores the given adjustment as is, with no null check.
+        /// </summary>
+        public Converter_158(Adjust ajuste)
+        {
+
+            Ajuste = ajuste;
+        }
+    }
+}

@@ -1,0 +1,29 @@
+#region
+
+using System;
+using PrilaNo.Converters.ValroVex.Converters.HondaEcus;
+using PrilaNo.ValroVex;
+using PrilaNo.ValroVex.Converters.HondaEcus;
+
+#endregion
+
+namespace PrilaNo.Converters.ValroVex.Converters
+{
+    public partial class Converter_168 : IConverter
+    {
+        /// <summary>
+        /// Raised to report table data errors to listeners; null when no handler is attached.
+        /// </summary>
+        public event EventHandler<EcuTableSetDataErrorEventArgs> OnEcuTableSetDataError;
+
+        public Adjust Ajuste { get; set; }
+
+        /// <summary>
+        /// Holds the given adjustment as the one being converted; null is not rejected here.
+        /// </summary>
+        public Converter_168(Adjust ajuste)
+        {
+            Ajuste = ajuste;
+        }
+    }
+}

@@ -1,0 +1,397 @@
+using PrilaNo.Util;
+using System.Collections;
+using System;
+
+namespace PrilaNo.Converters.ValroVex.Converters
+{
+    public partial class Converter_171 : IConverter
+    {
+        public PrilaNo.ValroVex.Adjust Ajuste { get; set; }
+
+        /// <summary>
+        /// Packs 64 auxiliary-output option bits in a fixed order, because each bit index is a
+        /// position in the unit's layout. Moving or reusing an index shifts every setting after it.
+        /// </summary>
+        private ByteArray AuxOutFlags_GetBuffer()
+        {
+            ByteArray result = new ByteArray();
+            BitArray flags = new BitArray(64, false);
+            // A BitArray built from an int puts the least significant bit at index 0. The two-bit
+            // mode is therefore written most significant bit first: mode 2 (binary 10) gives bit 0
+            // = 1 and bit 1 = 0. Only the low two bits are kept, so higher mode values are
+            // silently truncated.
+            BitArray elFlag1 = new BitArray(new int[] { System.Convert.ToInt16(this.Ajuste.Config.AuxOutFlags.EletroMode_1) });
+            flags.Set(0, elFlag1[1]);
+            flags.Set(1, elFlag1[0]);
+            flags.Set(2, this.Ajuste.Config.AuxOutFlags.EletroAcEN_1);
+            flags.Set(3, this.Ajuste.Config.AuxOutFlags.EletroTempEN_1);
+            BitArray elFlag2 = new BitArray(new int[] { System.Convert.ToInt16(this.Ajuste.Config.AuxOutFlags.EletroMode_2) });
+            flags.Set(4, elFlag2[1]);
+            flags.Set(5, elFlag2[0]);
+            flags.Set(6, this.Ajuste.Config.AuxOutFlags.EletroAcEN_2);
+            flags.Set(7, this.Ajuste.Config.AuxOutFlags.EletroTempEN_2);
+            BitArray fpFlag = new BitArray(new int[] { System.Convert.ToInt16(this.Ajuste.Config.AuxOutFlags.FuelPumpMode) });
+            flags.Set(8, fpFlag[1]);
+            flags.Set(9, fpFlag[0]);
+            flags.Set(10, this.Ajuste.Config.AuxOutFlags.ShiftOutputEN);
+            BitArray acFlag = new BitArray(new int[] { System.Convert.ToInt16(this.Ajuste.Config.AuxOutFlags.AC_Actuation) });
+            flags.Set(11, acFlag[1]);
+            flags.Set(12, acFlag[0]);
+            flags.Set(13, this.Ajuste.Config.AuxOutFlags.AC_DesligarAbaixoDe);
+            flags.Set(14, this.Ajuste.Config.AuxOutFlags.AC_DesligarAcimaDe);
+            flags.Set(15, this.Ajuste.Config.AuxOutFlags.AC_DesligarTPSAcimaDe);
+            flags.Set(16, this.Ajuste.Config.AuxOutFlags.VTEC_AcionarAbaixoDe);
+            flags.Set(17, this.Ajuste.Config.AuxOutFlags.VTEC_AcionarAcimaDe);
+            // Three-bit field, again most significant bit first: mode 5 (binary 101) gives bits
+            // 18..20 = 1, 0, 1.
+            BitArray bstFlag2 = new BitArray(new int[] { System.Convert.ToInt16(this.Ajuste.Config.AuxOutFlags.BOOST_Mode) });
+            flags.Set(18, bstFlag2[2]);
+            flags.Set(19, bstFlag2[1]);
+            flags.Set(20, bstFlag2[0]);
+            flags.Set(21, this.Ajuste.Config.AuxOutFlags.BOOST_SaidaProgressiva);
+            // An enum choice is reduced to one bit here. Every value other than Invertida writes
+            // 0.
+            flags.Set(22, this.Ajuste.Config.AuxOutFlags.BOOST_SinalSaida == PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Invertida);
+            flags.Set(23, this.Ajuste.Config.AuxOutFlags.LaunchRevLimiter_EN);
+            flags.Set(24, this.Ajuste.Config.AuxOutFlags.LaunchRevLimiter_Mode == PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlagsType.LaunchRevLimiterModeEnum.Speed);
+            BitArray nitFlag = new BitArray(new int[] { System.Convert.ToInt16(this.Ajuste.Config.AuxOutFlags.NITRO_Mode) });
+            flags.Set(25, nitFlag[2]);
+            flags.Set(26, nitFlag[1]);
+            flags.Set(27, nitFlag[0]);
+            flags.Set(28, this.Ajuste.Config.AuxOutFlags.NITRO_SaidaProgressiva);
+            flags.Set(29, this.Ajuste.Config.AuxOutFlags.NITRO_SinalSaida == PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Invertida);
+            flags.Set(30, this.Ajuste.Config.AuxOutFlags.NITRO_TempEN);
+            flags.Set(31, this.Ajuste.Config.AuxOutFlags.MapOut_EN);
+            flags.Set(32, this.Ajuste.Config.AuxOutFlags.AuxOutIdleStartUp_ON);
+            flags.Set(33, this.Ajuste.Config.AuxOutFlags.AuxOutIdleTemperature_ON);
+            flags.Set(34, this.Ajuste.Config.AuxOutFlags.AuxOutIdleRPM_ON);
+            flags.Set(35, this.Ajuste.Config.AuxOutFlags.BOOST_IncreaseButton_EN);
+            flags.Set(36, this.Ajuste.Config.AuxOutFlags.TimeBasedRetard_EN);
+            flags.Set(37, this.Ajuste.Config.AuxOutFlags.TimeBasedEnrich_EN);
+            flags.Set(38, this.Ajuste.Config.AuxOutFlags.GearBasedRetard_EN);
+            flags.Set(39, this.Ajuste.Config.AuxOutFlags.GearChangeRetard_EN);
+            BitArray gearFlags = new BitArray(new int[] { System.Convert.ToInt16(this.Ajuste.Config.AuxOutFlags.GearDetectionMode) });
+            flags.Set(40, gearFlags[2]);
+            flags.Set(41, gearFlags[1]);
+            flags.Set(42, gearFlags[0]);
+            flags.Set(43, this.Ajuste.Config.AuxOutFlags.CrankShaftTimeBasedRetard_EN);
+            flags.Set(44, this.Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRetard_EN);
+            flags.Set(45, this.Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRevLimiter_EN);
+            BitArray modoRetardReverso = new BitArray(new int[] { System.Convert.ToInt16(this.Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRetardMode) });
+            flags.Set(46, modoRetardReverso[1]);
+            flags.Set(47, modoRetardReverso[0]);
+            BitArray modoRevLimReverso = new BitArray(new int[] { System.Convert.ToInt16(this.Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRevLimiterMode) });
+            flags.Set(48, modoRevLimReverso[1]);
+            flags.Set(49, modoRevLimReverso[0]);
+            flags.Set(50, this.Ajuste.Config.AuxOutFlags.GearBasedEnrich_EN);
+            flags.Set(51, this.Ajuste.Config.AuxOutFlags.GearDetection_EN);
+            flags.Set(52, this.Ajuste.Config.AuxOutFlags.GearChangeOutMode == PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlagsType.ShiftAlertModeEnum.PorMarcha);
+            flags.Set(53, this.Ajuste.Config.AuxOutFlags.GearChangeOutFirstChangeTime_EN);
+            flags.Set(54, this.Ajuste.Config.AuxOutFlags.GearChangeRetardUseTPS_EN);
+            flags.Set(55, this.Ajuste.Config.AuxOutFlags.LambdaClosedLoop_EN);
+            flags.Set(56, this.Ajuste.Config.AuxOutFlags.LambdaClosedLoopRpmInf_EN);
+            flags.Set(57, this.Ajuste.Config.AuxOutFlags.LambdaClosedLoopRpmSup_EN);
+            flags.Set(58, this.Ajuste.Config.AuxOutFlags.ShiftAlert_EN);
+            flags.Set(59, this.Ajuste.Config.AuxOutFlags.ShiftAlertMode == PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlagsType.ShiftAlertModeEnum.PorMarcha);
+            flags.Set(60, this.Ajuste.Config.AuxOutFlags.ShiftAlertDisp_EN);
+            flags.Set(61, this.Ajuste.Config.AuxOutFlags.ShiftAlertOut_EN);
+            flags.Set(62, this.Ajuste.Config.AuxOutFlags.LambdaClosedLoopOnCut_EN);
+            flags.Set(63, this.Ajuste.Config.AuxOutFlags.GearDetectionPulseMode == PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlagsType.GearDetectionPulseModeEnum.Subida);
+            // The flag count must stay a multiple of 8 so the result fills whole bytes; 64 bits
+            // give 8 bytes.
+            byte[] data = BitMisc.FromReverseBitArray(flags);
+            result.Add(data);
+            return result;
+        }
+
+        /// <summary>
+        /// Byte order of the alert block: enabled flags, then action flags, then thirteen 16-bit
+        /// thresholds in the order below. The unit reads them by position, so the order must not
+        /// change.
+        /// </summary>
+        private ByteArray AlertasFlags_GetBuffer()
+        {
+            ByteArray result = new ByteArray();
+            result.Add(this.AlertEnabledFlags_GetBuffer());
+            result.Add(this.AlertActionsFlags_GetBuffer());
+            // Convert.ToInt16 rounds a double to the nearest integer, with halves going to the
+            // even one. It throws OverflowException outside -32768..32767, so a threshold too
+            // large after scaling aborts the whole buffer.
+            result.Add(System.Convert.ToInt16(this.Ajuste.Config.AlertasFlags.ExcessRPM));
+            // Scaled by 10 to keep one decimal: 12.3 % becomes 123.
+            result.Add(System.Convert.ToInt16(this.Ajuste.Config.AlertasFlags.InjectorOpenPrecent / 0.1));
+            // Scaled by 1000 to keep three decimals: 1.5 becomes 1500. The largest value that fits
+            // is 32.767.
+            result.Add(System.Convert.ToInt16(this.Ajuste.Config.AlertasFlags.MinOilPressRPM_Press / 0.001));
+            result.Add(System.Convert.ToInt16(this.Ajuste.Config.AlertasFlags.MinOilPressRPM_RPM));
+            result.Add(System.Convert.ToInt16(this.Ajuste.Config.AlertasFlags.ExcessMapPress / 0.001));
+            result.Add(System.Convert.ToInt16(this.Ajuste.Config.AlertasFlags.HighOilPress / 0.001));
+            result.Add(System.Convert.ToInt16(this.Ajuste.Config.AlertasFlags.LowOilPress / 0.001));
+            result.Add(System.Convert.ToInt16(this.Ajuste.Config.AlertasFlags.LowFuelPress / 0.001));
+            // One decimal kept: 105.4 becomes 1054.
+            result.Add(System.Convert.ToInt16(this.Ajuste.Config.AlertasFlags.HighEngineTemp / 0.1));
+            result.Add(System.Convert.ToInt16(this.Ajuste.Config.AlertasFlags.DifFuelPress_Press / 0.001));
+            result.Add(System.Convert.ToInt16(this.Ajuste.Config.AlertasFlags.DifFuelPress_Error / 0.001));
+            result.Add(System.Convert.ToInt16(this.Ajuste.Config.AlertasFlags.TurboOverspeed*0.001));
+            return result;
+        }
+
+        /// <summary>
+        /// One enable bit per alert, indexed 0..20. The same index per alert is used in the
+        /// output-enable layout, and actions use 3-bit slots in matching order.
+        /// </summary>
+        private ByteArray AlertEnabledFlags_GetBuffer()
+        {
+            ByteArray result = new ByteArray();
+            // The buffer length comes from SIZE_BITS. Indices set here must stay below it,
+            // otherwise BitArray.Set throws ArgumentOutOfRangeException.
+            BitArray flags = new BitArray(PrilaNo.ValroVex.Configuration.Alertas.AlertEnabledFlagsType.SIZE_BITS, false);
+            flags.Set(0, this.Ajuste.Config.AlertasFlags.AlertEnabledFlags.ExcessRPM);
+            flags.Set(1, this.Ajuste.Config.AlertasFlags.AlertEnabledFlags.InjectionOpen);
+            flags.Set(2, this.Ajuste.Config.AlertasFlags.AlertEnabledFlags.MinOilPressRPM);
+            flags.Set(3, this.Ajuste.Config.AlertasFlags.AlertEnabledFlags.ExcessMAP);
+            flags.Set(4, this.Ajuste.Config.AlertasFlags.AlertEnabledFlags.HighOilPress);
+            flags.Set(5, this.Ajuste.Config.AlertasFlags.AlertEnabledFlags.LowOilPress);
+            flags.Set(6, this.Ajuste.Config.AlertasFlags.AlertEnabledFlags.LowFuelPress);
+            flags.Set(7, this.Ajuste.Config.AlertasFlags.AlertEnabledFlags.HighEngineTemp);
+            flags.Set(8, this.Ajuste.Config.AlertasFlags.AlertEnabledFlags.DiferentialFuelPress);
+            flags.Set(9, this.Ajuste.Config.AlertasFlags.AlertEnabledFlags.InjectorsFail);
+            flags.Set(10, this.Ajuste.Config.AlertasFlags.AlertEnabledFlags.EGT_HI);
+            flags.Set(11, this.Ajuste.Config.AlertasFlags.AlertEnabledFlags.EGT_LO);
+            flags.Set(12, this.Ajuste.Config.AlertasFlags.AlertEnabledFlags.MF_Limit);
+            flags.Set(13, this.Ajuste.Config.AlertasFlags.AlertEnabledFlags.FlexFuelMaxPress);
+            flags.Set(14, this.Ajuste.Config.AlertasFlags.AlertEnabledFlags.FlexFuelSensor);
+            flags.Set(15, this.Ajuste.Config.AlertasFlags.AlertEnabledFlags.RPMReadError);
+            flags.Set(16, this.Ajuste.Config.AlertasFlags.AlertEnabledFlags.TurboOverspeed);
+            flags.Set(17, this.Ajuste.Config.AlertasFlags.AlertEnabledFlags.PanVacuummPressLost);
+            flags.Set(18, this.Ajuste.Config.AlertasFlags.AlertEnabledFlags.EGT_CylOverheat);
+            flags.Set(19, this.Ajuste.Config.AlertasFlags.AlertEnabledFlags.EGateOvertemperature);
+            flags.Set(20, this.Ajuste.Config.AlertasFlags.AlertEnabledFlags.InjectorDriver);
+            byte[] data = BitMisc.FromReverseBitArray(flags);
+            result.Add(data);
+            return result;
+        }
+
+        /// <summary>
+        /// Each alert action is a 3-bit code written most significant bit first. Action 3 (binary
+        /// 011) gives 0, 1, 1 in its slot. Values above 7 lose their upper bits.
+        /// </summary>
+        private ByteArray AlertActionsFlags_GetBuffer()
+        {
+            ByteArray result = new ByteArray();
+            BitArray flags = new BitArray(PrilaNo.ValroVex.Configuration.Alertas.AlertActionsFlagsType.SIZE_BITS, false);
+            // ExcessRPM fills bits 0..2, and each following alert takes the next three bits. The
+            // slots follow the same alert order as the enable flags.
+            BitArray qqq = new BitArray(new int[] { System.Convert.ToInt16(this.Ajuste.Config.AlertasFlags.AlertActionsFlags.ExcessRPM) });
+            flags.Set(0, qqq[2]);
+            flags.Set(1, qqq[1]);
+            flags.Set(2, qqq[0]);
+            BitArray qwe = new BitArray(new int[] { System.Convert.ToInt16(this.Ajuste.Config.AlertasFlags.AlertActionsFlags.InjectionOpen) });
+            flags.Set(3, qwe[2]);
+            flags.Set(4, qwe[1]);
+            flags.Set(5, qwe[0]);
+            BitArray wer = new BitArray(new int[] { System.Convert.ToInt16(this.Ajuste.Config.AlertasFlags.AlertActionsFlags.MinOilPressRPM) });
+            flags.Set(6, wer[2]);
+            flags.Set(7, wer[1]);
+            flags.Set(8, wer[0]);
+            BitArray ert = new BitArray(new int[] { System.Convert.ToInt16(this.Ajuste.Config.AlertasFlags.AlertActionsFlags.ExcessMAP) });
+            flags.Set(9, ert[2]);
+            flags.Set(10, ert[1]);
+            flags.Set(11, ert[0]);
+            BitArray rty = new BitArray(new int[] { System.Convert.ToInt16(this.Ajuste.Config.AlertasFlags.AlertActionsFlags.HighOilPress) });
+            flags.Set(12, rty[2]);
+            flags.Set(13, rty[1]);
+            flags.Set(14, rty[0]);
+            BitArray tyu = new BitArray(new int[] { System.Convert.ToInt16(this.Ajuste.Config.AlertasFlags.AlertActionsFlags.LowOilPress) });
+            flags.Set(15, tyu[2]);
+            flags.Set(16, tyu[1]);
+            flags.Set(17, tyu[0]);
+            BitArray yui = new BitArray(new int[] { System.Convert.ToInt16(this.Ajuste.Config.AlertasFlags.AlertActionsFlags.LowFuelPress) });
+            flags.Set(18, yui[2]);
+            flags.Set(19, yui[1]);
+            flags.Set(20, yui[0]);
+            BitArray uio = new BitArray(new int[] { System.Convert.ToInt16(this.Ajuste.Config.AlertasFlags.AlertActionsFlags.HighEngineTemp) });
+            flags.Set(21, uio[2]);
+            flags.Set(22, uio[1]);
+            flags.Set(23, uio[0]);
+            BitArray iop = new BitArray(new int[] { System.Convert.ToInt16(this.Ajuste.Config.AlertasFlags.AlertActionsFlags.DiferentialFuelPress) });
+            flags.Set(24, iop[2]);
+            flags.Set(25, iop[1]);
+            flags.Set(26, iop[0]);
+            BitArray opa = new BitArray(new int[] { System.Convert.ToInt16(this.Ajuste.Config.AlertasFlags.AlertActionsFlags.InjectorsFail) });
+            flags.Set(27, opa[2]);
+            flags.Set(28, opa[1]);
+            flags.Set(29, opa[0]);
+            // Bits 30 and 31 stay clear, so EGT_HI starts at bit 32. Shifting this start would
+            // move every later slot.
+            BitArray pas = new BitArray(new int[] { System.Convert.ToInt16(this.Ajuste.Config.AlertasFlags.AlertActionsFlags.EGT_HI) });
+            flags.Set(32, pas[2]);
+            flags.Set(33, pas[1]);
+            flags.Set(34, pas[0]);
+            BitArray asd = new BitArray(new int[] { System.Convert.ToInt16(this.Ajuste.Config.AlertasFlags.AlertActionsFlags.EGT_LO) });
+            flags.Set(35, asd[2]);
+            flags.Set(36, asd[1]);
+            flags.Set(37, asd[0]);
+            BitArray sdf = new BitArray(new int[] { System.Convert.ToInt16(this.Ajuste.Config.AlertasFlags.AlertActionsFlags.MF_Limit) });
+            flags.Set(38, sdf[2]);
+            flags.Set(39, sdf[1]);
+            flags.Set(40, sdf[0]);
+            BitArray dfg = new BitArray(new int[] { System.Convert.ToInt16(this.Ajuste.Config.AlertasFlags.AlertActionsFlags.FlexFuelMaxPress) });
+            flags.Set(41, dfg[2]);
+            flags.Set(42, dfg[1]);
+            flags.Set(43, dfg[0]);
+            BitArray fgh = new BitArray(new int[] { System.Convert.ToInt16(this.Ajuste.Config.AlertasFlags.AlertActionsFlags.FlexFuelSensor) });
+            flags.Set(44, fgh[2]);
+            flags.Set(45, fgh[1]);
+            flags.Set(46, fgh[0]);
+            BitArray ghj = new BitArray(new int[] { System.Convert.ToInt16(this.Ajuste.Config.AlertasFlags.AlertActionsFlags.RPMReadError) });
+            flags.Set(47, ghj[2]);
+            flags.Set(48, ghj[1]);
+            flags.Set(49, ghj[0]);
+            BitArray hjk = new BitArray(new int[] { System.Convert.ToInt16(this.Ajuste.Config.AlertasFlags.AlertActionsFlags.TurboOverspeed) });
+            flags.Set(50, hjk[2]);
+            flags.Set(51, hjk[1]);
+            flags.Set(52, hjk[0]);
+            BitArray jkl = new BitArray(new int[] { System.Convert.ToInt16(this.Ajuste.Config.AlertasFlags.AlertActionsFlags.PanVacuummPressLost) });
+            flags.Set(53, jkl[2]);
+            flags.Set(54, jkl[1]);
+            flags.Set(55, jkl[0]);
+            BitArray klz = new BitArray(new int[] { System.Convert.ToInt16(this.Ajuste.Config.AlertasFlags.AlertActionsFlags.EGT_CylOverheat) });
+            flags.Set(56, klz[2]);
+            flags.Set(57, klz[1]);
+            flags.Set(58, klz[0]);
+            BitArray lzx = new BitArray(new int[] { System.Convert.ToInt16(this.Ajuste.Config.AlertasFlags.AlertActionsFlags.EGateOvertemperature) });
+            flags.Set(59, lzx[2]);
+            flags.Set(60, lzx[1]);
+            flags.Set(61, lzx[0]);
+            // Bits 62 and 63 stay clear, so InjectorDriver starts at bit 64. SIZE_BITS must
+            // therefore be at least 67.
+            BitArray zxc = new BitArray(new int[] { System.Convert.ToInt16(this.Ajuste.Config.AlertasFlags.AlertActionsFlags.InjectorDriver) });
+            flags.Set(64, zxc[2]);
+            flags.Set(65, zxc[1]);
+            flags.Set(66, zxc[0]);
+            byte[] data = BitMisc.FromReverseBitArray(flags);
+            result.Add(data);
+            return result;
+        }
+
+        /// <summary>
+        /// Same bit order as the enable flags, so an alert's index matches across both layouts.
+        /// </summary>
+        private ByteArray AlertOutputEnable_GetBuffer()
+        {
+            ByteArray result = new ByteArray();
+            BitArray flags = new BitArray(PrilaNo.ValroVex.Configuration.Alertas.AlertOutputEnableFlagsType.SIZE_BITS, false);
+            flags.Set(0, this.Ajuste.Config.AlertasFlags.AlertOutputFlags.ExcessRPM);
+            flags.Set(1, this.Ajuste.Config.AlertasFlags.AlertOutputFlags.InjectionOpen);
+            flags.Set(2, this.Ajuste.Config.AlertasFlags.AlertOutputFlags.MinOilPressRPM);
+            flags.Set(3, this.Ajuste.Config.AlertasFlags.AlertOutputFlags.ExcessMAP);
+            flags.Set(4, this.Ajuste.Config.AlertasFlags.AlertOutputFlags.HighOilPress);
+            flags.Set(5, this.Ajuste.Config.AlertasFlags.AlertOutputFlags.LowOilPress);
+            flags.Set(6, this.Ajuste.Config.AlertasFlags.AlertOutputFlags.LowFuelPress);
+            flags.Set(7, this.Ajuste.Config.AlertasFlags.AlertOutputFlags.HighEngineTemp);
+            flags.Set(8, this.Ajuste.Config.AlertasFlags.AlertOutputFlags.DiferentialFuelPress);
+            flags.Set(9, this.Ajuste.Config.AlertasFlags.AlertOutputFlags.InjectorsFail);
+            flags.Set(10, this.Ajuste.Config.AlertasFlags.AlertOutputFlags.EGT_HI);
+            flags.Set(11, this.Ajuste.Config.AlertasFlags.AlertOutputFlags.EGT_LO);
+            flags.Set(12, this.Ajuste.Config.AlertasFlags.AlertOutputFlags.MF_Limit);
+            flags.Set(13, this.Ajuste.Config.AlertasFlags.AlertOutputFlags.FlexFuelMaxPress);
+            flags.Set(14, this.Ajuste.Config.AlertasFlags.AlertOutputFlags.FlexFuelSensor);
+            flags.Set(15, this.Ajuste.Config.AlertasFlags.AlertOutputFlags.RPMReadError);
+            flags.Set(16, this.Ajuste.Config.AlertasFlags.AlertOutputFlags.TurboOverspeed);
+            flags.Set(17, this.Ajuste.Config.AlertasFlags.AlertOutputFlags.PanVacuummPressLost);
+            flags.Set(18, this.Ajuste.Config.AlertasFlags.AlertOutputFlags.EGT_CylOverheat);
+            flags.Set(19, this.Ajuste.Config.AlertasFlags.AlertOutputFlags.EGateOvertemperature);
+            flags.Set(20, this.Ajuste.Config.AlertasFlags.AlertOutputFlags.InjectorDriver);
+            byte[] data = BitMisc.FromReverseBitArray(flags);
+            result.Add(data);
+            return result;
+        }
+
+        /// <summary>
+        /// Wheel settings fill 16 bits. Bits 6 and 7 and bits 14 and 15 stay clear.
+        /// </summary>
+        private ByteArray WheelFlags_GetBuffer()
+        {
+            ByteArray result = new ByteArray();
+            BitArray wheelFlags = new BitArray(16, false);
+            // Only Slick sets the bit; every other tire type writes 0.
+            wheelFlags.Set(0, this.Ajuste.Config.WheelFlags.FrontWheelType == PrilaNo.ValroVex.Configuration.FlagsType.WheelFlagsType.WheelTireTypeEnum.Slick);
+            wheelFlags.Set(1, this.Ajuste.Config.WheelFlags.RearWheelType == PrilaNo.ValroVex.Configuration.FlagsType.WheelFlagsType.WheelTireTypeEnum.Slick);
+            // Two-bit traction type, most significant bit first: type 1 gives bit 2 = 0 and bit 3
+            // = 1.
+            BitArray tractionTypeFlags = new BitArray(new int[] { System.Convert.ToInt16(this.Ajuste.Config.WheelFlags.TractionType) });
+            wheelFlags.Set(2, tractionTypeFlags[1]);
+            wheelFlags.Set(3, tractionTypeFlags[0]);
+            wheelFlags.Set(4, this.Ajuste.Config.WheelFlags.DriveshaftCalcSpeed_EN);
+            wheelFlags.Set(5, this.Ajuste.Config.WheelFlags.DriveshaftWheelType == PrilaNo.ValroVex.Configuration.FlagsType.WheelFlagsType.WheelTireTypeEnum.Slick);
+            
+            // Three-bit data-source codes start at bit 8, which is the second byte. The front
+            // source takes bits 8..10 and the rear takes bits 11..13.
+            BitArray frontDataSourceFlag = new BitArray(new int[] { System.Convert.ToInt16(this.Ajuste.Config.WheelFlags.FrontDataSource) });
+            wheelFlags.Set(8, frontDataSourceFlag[2]);
+            wheelFlags.Set(9, frontDataSourceFlag[1]);
+            wheelFlags.Set(10, frontDataSourceFlag[0]);
+
+            BitArray rearDataSourceFlag = new BitArray(new int[] { System.Convert.ToInt16(this.Ajuste.Config.WheelFlags.RearDataSource) });
+            wheelFlags.Set(11, rearDataSourceFlag[2]);
+            wheelFlags.Set(12, rearDataSourceFlag[1]);
+            wheelFlags.Set(13, rearDataSourceFlag[0]);
+            byte[] data = BitMisc.FromReverseBitArray(wheelFlags);
+            result.Add(data);
+            return result;
+        }
+
+        /// <summary>
+        /// Writes two 16-bit values per ramp, delay then time. The table is then padded with
+        /// default items up to GEARRAMPTABLECAPACITY, so the block length stays fixed whatever the
+        /// number of configured ramps.
+        /// </summary>
+        private ByteArray GearRamps_GetBuffer()
+        {
+            ByteArray result = new ByteArray();
+            PrilaNo.ValroVex.Configuration.Gear.GearRampItem rampItem = null;
+            // Entries are emitted in the enumeration order of Keys, and the unit takes them by
+            // position.
+            foreach (int key in this.Ajuste.Config.GearRamps.Table.Keys)
+            {
+                rampItem = this.Ajuste.Config.GearRamps.Table[key];
+                // Delay kept to one decimal (2.5 becomes 25); time kept to two decimals (0.35
+                // becomes 35). Either value overflows Int16 and throws once the scaled result
+                // exceeds 32767.
+                result.Add(System.Convert.ToInt16(rampItem.Atraso * 10d));
+                result.Add(System.Convert.ToInt16(rampItem.Tempo * 100d));
+            }
+            // If the table holds as many entries as the capacity, or more, this loop adds nothing.
+            // The output then grows by 4 bytes for each extra entry instead of being capped.
+            for (int i = 0; i < PrilaNo.ValroVex.Configuration.Gear.GearRampTable.GEARRAMPTABLECAPACITY - this.Ajuste.Config.GearRamps.Table.Count; i++)
+            {
+                rampItem = new PrilaNo.ValroVex.Configuration.Gear.GearRampItem();
+                result.Add(System.Convert.ToInt16(rampItem.Atraso * 10d));
+                result.Add(System.Convert.ToInt16(rampItem.Tempo * 100d));
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// Nitrous control fills 16 bits. Only bits 0..3 are used and the rest stay clear.
+        /// </summary>
+        private ByteArray ProNitroFlags_GetBuffer()
+        {
+            ByteArray result = new ByteArray();
+            BitArray flags = new BitArray(16, false);
+            flags.Set(0, this.Ajuste.Config.ProNitroFlags.Enabled);
+            // Two-bit start mode, most significant bit first: mode 2 gives bit 1 = 1 and bit 2 =
+            // 0.
+            BitArray startMode = new BitArray(new int[] { System.Convert.ToInt16(this.Ajuste.Config.ProNitroFlags.StartMode) });
+            flags.Set(1, startMode[1]);
+            flags.Set(2, startMode[0]);
+            flags.Set(3, this.Ajuste.Config.ProNitroFlags.OutputMode == PrilaNo.ValroVex.Configuration.FlagsType.ProNitroFlagsType.ProNitroOutputModeEnum.Invertida);
+            byte[] data = BitMisc.FromReverseBitArray(flags);
+            result.Add(data);
+            return result;
+        }
+
+
+    }
+}

@@ -1,0 +1,449 @@
+using PrilaNo.ValroVex;
+using PrilaNo.ValroVex.Configuration;
+using PrilaNo.ValroVex.Configuration.FlagsType;
+using PrilaNo.ValroVex.Configuration.Gear;
+using PrilaNo.ValroVex.Configuration.Input;
+using PrilaNo.ValroVex.Configuration.Output;
+using PrilaNo.Util;
+using System;
+using System.Collections;
+
+namespace PrilaNo.Converters.ValroVex.Converters
+{
+    public partial class Converter_180 : IConverter
+    {
+        public Adjust Ajuste { get; set; }
+
+        ByteArray WheelFlags_GetBuffer()
+        {
+            ByteArray ByteSt_ = new ByteArray();
+            BitArray BitSt_ = new System.Collections.BitArray(16, false);
+
+            BitSt_.Set(0, Ajuste.Config.WheelFlags.FrontWheelType == WheelFlagsType.WheelTireTypeEnum.Slick);
+            BitSt_.Set(1, Ajuste.Config.WheelFlags.RearWheelType == WheelFlagsType.WheelTireTypeEnum.Slick);
+            // Enum values are split into bits most significant first: for a 2-bit field, value 2
+            // gives tT[1]=true at index 2 and tT[0]=false at index 3. Values above 3 lose their
+            // upper bits silently.
+            BitArray tT = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WheelFlags.TractionType) });
+            BitSt_.Set(2, tT[1]);
+            BitSt_.Set(3, tT[0]);
+            BitSt_.Set(4, Ajuste.Config.WheelFlags.DriveshaftCalcSpeed_EN);
+            BitSt_.Set(5, Ajuste.Config.WheelFlags.DriveshaftWheelType == WheelFlagsType.WheelTireTypeEnum.Slick);
+
+            // The data source fields take 3 bits each, so only values 0 to 7 survive; bit 2 of the
+            // value goes to the lower index.
+            BitArray bTireFt = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WheelFlags.FrontDataSource) });
+            BitArray bTireRr = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WheelFlags.RearDataSource) });
+            // Indices 6, 7, 14 and 15 are never set and always go out as zero.
+            BitSt_.Set(8, bTireFt[2]);
+            BitSt_.Set(9, bTireFt[1]);
+            BitSt_.Set(10, bTireFt[0]);
+            BitSt_.Set(11, bTireRr[2]);
+            BitSt_.Set(12, bTireRr[1]);
+            BitSt_.Set(13, bTireRr[0]);
+
+            // BitMisc.FromReverseBitArray is used by every flag packer here except
+            // InjLambdaSensorsFlags_GetBuffer, so the bit numbers set above follow its convention
+            // rather than the plain BitArray.CopyTo order; adding a field means keeping both the
+            // index and this call.
+            byte[] byteArray = BitMisc.FromReverseBitArray(BitSt_);
+            ByteSt_.Add(byteArray);
+
+            return ByteSt_;
+        }
+        /// <summary>
+        /// Writes two 16-bit values per ramp, in table key order, then pads with default ramps so
+        /// the buffer length is always that of GEARRAMPTABLECAPACITY entries.
+        /// </summary>
+        ByteArray GearRamps_GetBuffer()
+        {
+            ByteArray ByteSt_ = new ByteArray();
+
+            GearRampItem Ramp_ = null;
+
+            foreach (int k in Ajuste.Config.GearRamps.Table.Keys)
+            {
+                Ramp_ = Ajuste.Config.GearRamps.Table[k];
+                // Atraso is sent in tenths and Tempo in hundredths, so Atraso 1.5 becomes 15 and
+                // Tempo 0.25 becomes 25. Convert.ToInt16 rounds to nearest even and throws
+                // OverflowException above 32767, that is Atraso above 3276.7 or Tempo above
+                // 327.67.
+                ByteSt_.Add(Convert.ToInt16(Ramp_.Atraso * 10));
+                ByteSt_.Add(Convert.ToInt16(Ramp_.Tempo * 100));
+            }
+
+            // When the table holds more entries than the capacity, the loop runs zero times and
+            // the buffer grows past the fixed size.
+            for (int i = 0; i < GearRampTable.GEARRAMPTABLECAPACITY - Ajuste.Config.GearRamps.Table.Count; i++)
+            {
+                // Padding entries use the GearRampItem defaults, so the unused slots carry
+                // whatever those defaults scale to.
+                Ramp_ = new GearRampItem();
+                ByteSt_.Add(Convert.ToInt16(Ramp_.Atraso * 10));
+                ByteSt_.Add(Convert.ToInt16(Ramp_.Tempo * 100));
+            }
+
+            return ByteSt_;
+        }
+
+        /// <summary>
+        /// Only bits 0 to 3 are used; the remaining 12 bits of the 16-bit word stay zero.
+        /// </summary>
+        ByteArray ProNitroFlags_GetBuffer()
+        {
+            ByteArray ByteSt_ = new ByteArray();
+            BitArray BitSt_ = new System.Collections.BitArray(16, false);
+
+            BitSt_.Set(0, Ajuste.Config.ProNitroFlags.Enabled);
+            BitArray _T = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.ProNitroFlags.StartMode) });
+
+            BitSt_.Set(1, _T[1]);
+            BitSt_.Set(2, _T[0]);
+            BitSt_.Set(3, Ajuste.Config.ProNitroFlags.OutputMode == ProNitroFlagsType.ProNitroOutputModeEnum.Invertida ? true : false);
+
+            byte[] byteArray = BitMisc.FromReverseBitArray(BitSt_);
+            ByteSt_.Add(byteArray);
+
+            return ByteSt_;
+        }
+
+        /// <summary>
+        /// Packs 64 flags into 8 bytes. Every index from 0 to 63 is taken, so a new field needs a
+        /// new word or a layout change on both ends.
+        /// </summary>
+        ByteArray AuxOutFlags2_GetBuffer()
+        {
+            ByteArray ByteSt_ = new ByteArray();
+            BitArray BitSt_ = new System.Collections.BitArray(64, false);
+
+            BitSt_.Set(0, Ajuste.Config.AuxOutFlags2.AuxLambdaEnabled);
+            // AuxLambdaType takes 3 bits at indices 1 to 3, most significant first; values 0 to 7
+            // only.
+            BitArray bTyp = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.AuxLambdaType) });
+            BitSt_.Set(1, bTyp[2]);
+            BitSt_.Set(2, bTyp[1]);
+            BitSt_.Set(3, bTyp[0]);
+            BitSt_.Set(4, Ajuste.Config.AuxOutFlags2.GearRPMDropTimeOut_EN);
+            BitSt_.Set(5, Ajuste.Config.AuxOutFlags2.TimeBasedOutput_EN);
+            BitArray _T = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.TimeBasedOutputActivationMode) });
+            BitSt_.Set(6, _T[1]);
+            BitSt_.Set(7, _T[0]);
+            BitSt_.Set(8, Ajuste.Config.AuxOutFlags2.TimeBasedOutput_RPM_EN);
+            BitSt_.Set(9, Ajuste.Config.AuxOutFlags2.TimeBasedOutput_TPS_EN);
+            BitSt_.Set(10, Ajuste.Config.AuxOutFlags2.TimeBasedOutput_DriveShaft_EN);
+            BitSt_.Set(11, Ajuste.Config.AuxOutFlags2.TimeBasedOutput_Speed_EN);
+            _T = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.MapOutputMode) });
+            BitSt_.Set(12, _T[1]);
+            BitSt_.Set(13, _T[0]);
+            BitSt_.Set(14, Ajuste.Config.AuxOutFlags2.MapOutput_RPM_EN);
+            BitSt_.Set(15, Ajuste.Config.AuxOutFlags2.MapOutput_TPS_EN);
+            BitSt_.Set(16, Ajuste.Config.AuxOutFlags2.GearChangeEnrich_EN);
+            BitSt_.Set(17, Ajuste.Config.AuxOutFlags2.GearChangeEnrich_UseTPS);
+            _T = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.NitroSwitchMode) });
+            BitSt_.Set(18, _T[1]);
+            BitSt_.Set(19, _T[0]);
+            BitSt_.Set(20, Ajuste.Config.AuxOutFlags2.GearChangeMinTime_EN);
+            BitSt_.Set(21, Ajuste.Config.AuxOutFlags2.MapOutputInverted);
+            BitSt_.Set(22, Ajuste.Config.AuxOutFlags2.Wheelie_RetardStage_EN);
+            BitSt_.Set(23, Ajuste.Config.AuxOutFlags2.Wheelie_RetardStage_InvertOutputs);
+            BitSt_.Set(24, Ajuste.Config.AuxOutFlags2.Wheelie_RetardStage_Height_EN);
+            BitSt_.Set(25, Ajuste.Config.AuxOutFlags2.Wheelie_RetardStage_YawRate_EN);
+            BitSt_.Set(26, Ajuste.Config.AuxOutFlags2.Wheelie_CutStage_EN);
+            BitSt_.Set(27, Ajuste.Config.AuxOutFlags2.Wheelie_CutStage_InvertOutputs);
+            BitSt_.Set(28, Ajuste.Config.AuxOutFlags2.Wheelie_CutStage_Height_EN);
+            BitSt_.Set(29, Ajuste.Config.AuxOutFlags2.Wheelie_CutStage_YawRate_EN);
+            _T = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.Wheelie_Stages_Mode) });
+            BitSt_.Set(30, _T[1]);
+            BitSt_.Set(31, _T[0]);
+            _T = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.LambdaClosedLoopOnCutMode) });
+            BitSt_.Set(32, _T[1]);
+            BitSt_.Set(33, _T[0]);
+            BitSt_.Set(34, Ajuste.Config.AuxOutFlags2.LambdaClosedLoopAvrProtec_EN);
+            _T = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.BurnoutSwitchMode) });
+            BitSt_.Set(35, _T[1]);
+            BitSt_.Set(36, _T[0]);
+
+            // The two injector bank quantities are packed as 2 bits each, A before B, so each must
+            // be 0 to 3.
+            BitArray _TA = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.Inj_BankA_FuelFlow_DecQtty) });
+            BitArray _TB = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.Inj_BankB_FuelFlow_DecQtty) });
+            BitSt_.Set(37, _TA[1]);
+            BitSt_.Set(38, _TA[0]);
+            BitSt_.Set(39, _TB[1]);
+            BitSt_.Set(40, _TB[0]);
+            BitArray _GC = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.GearChangeOut_Mode) });
+            BitSt_.Set(41, _GC[1]);
+            BitSt_.Set(42, _GC[0]);
+            BitSt_.Set(43, Ajuste.Config.AuxOutFlags2.GearChangeOut_PwrRed_En);
+            BitArray _GCRST = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetSource) });
+            BitSt_.Set(44, _GCRST[1]);
+            BitSt_.Set(45, _GCRST[0]);
+            BitSt_.Set(46, Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetBtnAct_12V);
+            BitSt_.Set(47, Ajuste.Config.AuxOutFlags2.GearChangeOut_UpShiftBtnAct_12V);
+            BitArray _GCMOM = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode) });
+            BitSt_.Set(48, _GCMOM[1]);
+            BitSt_.Set(49, _GCMOM[0]);
+            // Only KeepActive sets this bit; every other duration mode is sent as zero.
+            BitSt_.Set(50, Ajuste.Config.AuxOutFlags2.GearChangeOut_DurationMode == AuxOutFlags2Type.GearChangeOutDurationModeEnum.KeepActive ? true : false);
+            BitSt_.Set(51, Ajuste.Config.AuxOutFlags2.GearChangeOut_OutSignal_12V);
+            BitSt_.Set(52, Ajuste.Config.AuxOutFlags2.GearController_EN);
+            BitSt_.Set(53, Ajuste.Config.AuxOutFlags2.GearController_MinTPS_EN);
+            // The shifter type takes 3 bits at indices 54 to 56, most significant first.
+            BitArray BITArraySt_ = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Type) });
+            BitSt_.Set(54, BITArraySt_[2]);
+            BitSt_.Set(55, BITArraySt_[1]);
+            BitSt_.Set(56, BITArraySt_[0]);
+            BitSt_.Set(57, Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Inv);
+            BitSt_.Set(58, Ajuste.Config.AuxOutFlags2.TwoStep_Button_InvertInput);
+            BitSt_.Set(59, Ajuste.Config.AuxOutFlags2.TwoStep_ClutchBtn_InvertInput);
+            BitSt_.Set(60, Ajuste.Config.AuxOutFlags2.TwoStep_LineLock_InvertOutput);
+            BitSt_.Set(61, Ajuste.Config.AuxOutFlags2.TwoStep_Launch_Delay_EN);
+            BitSt_.Set(62, Ajuste.Config.AuxOutFlags2.TransbreakPulse_En);
+            BitSt_.Set(63, Ajuste.Config.AuxOutFlags2.TransbreakPulse_InvertInput);
+
+            byte[] byteArray = BitMisc.FromReverseBitArray(BitSt_);
+            ByteSt_.Add(byteArray);
+
+            return ByteSt_;
+        }
+
+        private ByteArray InjLambdaSensorsFlags_GetBuffer()
+        {
+            ByteArray ByteSt_ = new ByteArray();
+            BitArray BitSt_ = new System.Collections.BitArray(32, false);
+
+            BitSt_.Set(0, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil1);
+            BitSt_.Set(1, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil2);
+            BitSt_.Set(2, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil3);
+            BitSt_.Set(3, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil4);
+            BitSt_.Set(4, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil5);
+            BitSt_.Set(5, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil6);
+            BitSt_.Set(6, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil7);
+            BitSt_.Set(7, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil8);
+            BitSt_.Set(8, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil9);
+            BitSt_.Set(9, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil10);
+            BitSt_.Set(10, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil11);
+            BitSt_.Set(11, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil12);
+            BitSt_.Set(12, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil13);
+            BitSt_.Set(13, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil14);
+            BitSt_.Set(14, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil15);
+            BitSt_.Set(15, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil16);
+            BitSt_.Set(16, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Left_Bank);
+            BitSt_.Set(17, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Right_Bank);
+            BitSt_.Set(18, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Exhaust);
+
+            // This packer copies with BitArray.CopyTo instead of BitMisc.FromReverseBitArray, so
+            // bit 0 lands in the least significant bit of the first byte; its bit numbering must
+            // not be read in the same order as the other flag words.
+            byte[] byteArray = new byte[BitSt_.Count / 8];
+            BitSt_.CopyTo(byteArray, 0);
+
+            ByteSt_.Add(byteArray);
+
+            return ByteSt_;
+        }
+
+        /// <summary>
+        /// The main and second wastegate words use the same layout; a change to one should be
+        /// mirrored in Wstgt2Flags_GetBuffer so both stay aligned.
+        /// </summary>
+        ByteArray WstgtFlags_GetBuffer()
+        {
+            ByteArray ByteSt_ = new ByteArray();
+            BitArray BitSt_ = new System.Collections.BitArray(32, false);
+
+            BitSt_.Set(0, Ajuste.Config.WstgtFlags.Enabled);
+            BitArray BitTyp_ = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WstgtFlags.Mode) });
+            BitSt_.Set(1, BitTyp_[2]);
+            BitSt_.Set(2, BitTyp_[1]);
+            BitSt_.Set(3, BitTyp_[0]);
+            BitSt_.Set(4, Ajuste.Config.WstgtFlags.MinTPS_En);
+            BitSt_.Set(5, Ajuste.Config.WstgtFlags.MinMAP_En);
+            BitSt_.Set(6, Ajuste.Config.WstgtFlags.BoostPlus_En);
+            BitSt_.Set(7, Ajuste.Config.WstgtFlags.BoostPlus_BtnAct_12V);
+            BitSt_.Set(8, Ajuste.Config.WstgtFlags.InvertOutputs);
+            BitSt_.Set(9, Ajuste.Config.WstgtFlags.ProgressiveOut_En);
+            // SystemPressure, ValveType and ValveSpeed are 2 bits each, values 0 to 3.
+            BitArray _T = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WstgtFlags.SystemPressure) });
+            BitSt_.Set(10, _T[1]);
+            BitSt_.Set(11, _T[0]);
+            _T = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WstgtFlags.ValveType) });
+            BitSt_.Set(12, _T[1]);
+            BitSt_.Set(13, _T[0]);
+            _T = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WstgtFlags.ValveSpeed) });
+            BitSt_.Set(14, _T[1]);
+            BitSt_.Set(15, _T[0]);
+            // Indices 16 to 19 and 30 to 31 are left false in this word.
+            BitSt_.Set(20, Ajuste.Config.WstgtFlags.ControlType == WstgtFlagsType.ControlTypeEnum.PID);
+            BitSt_.Set(21, Ajuste.Config.WstgtFlags.Max_MapPressure_En);
+            BitSt_.Set(22, Ajuste.Config.WstgtFlags.Max_MapPressure_TwoStep_En);
+            // ControlReaction takes 6 bits, most significant first at index 23, so values 0 to 63
+            // fit; for 37 (100101) indices 23, 26 and 28 are set.
+            BitArray _C = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WstgtFlags.ControlReaction) });
+            BitSt_.Set(23, _C[5]);
+            BitSt_.Set(24, _C[4]);
+            BitSt_.Set(25, _C[3]);
+            BitSt_.Set(26, _C[2]);
+            BitSt_.Set(27, _C[1]);
+            BitSt_.Set(28, _C[0]);
+            BitSt_.Set(29, Ajuste.Config.WstgtFlags.ALS_En);
+
+            byte[] byteArray = BitMisc.FromReverseBitArray(BitSt_);
+            ByteSt_.Add(byteArray);
+
+            return ByteSt_;
+        }
+
+        /// <summary>
+        /// Same bit layout as WstgtFlags_GetBuffer, but read from Wstgt2Flags. ControlType is still
+        /// compared against WstgtFlagsType.ControlTypeEnum.
+        /// </summary>
+        ByteArray Wstgt2Flags_GetBuffer()
+        {
+            ByteArray ByteSt_ = new ByteArray();
+            BitArray BitSt_ = new System.Collections.BitArray(32, false);
+
+            BitSt_.Set(0, Ajuste.Config.Wstgt2Flags.Enabled);
+            BitArray BitTyp_ = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.Wstgt2Flags.Mode) });
+            BitSt_.Set(1, BitTyp_[2]);
+            BitSt_.Set(2, BitTyp_[1]);
+            BitSt_.Set(3, BitTyp_[0]);
+            BitSt_.Set(4, Ajuste.Config.Wstgt2Flags.MinTPS_En);
+            BitSt_.Set(5, Ajuste.Config.Wstgt2Flags.MinMAP_En);
+            BitSt_.Set(6, Ajuste.Config.Wstgt2Flags.BoostPlus_En);
+            BitSt_.Set(7, Ajuste.Config.Wstgt2Flags.BoostPlus_BtnAct_12V);
+            BitSt_.Set(8, Ajuste.Config.Wstgt2Flags.InvertOutputs);
+            BitSt_.Set(9, Ajuste.Config.Wstgt2Flags.ProgressiveOut_En);
+            BitArray _T = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.Wstgt2Flags.SystemPressure) });
+            BitSt_.Set(10, _T[1]);
+            BitSt_.Set(11, _T[0]);
+            _T = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.Wstgt2Flags.ValveType) });
+            BitSt_.Set(12, _T[1]);
+            BitSt_.Set(13, _T[0]);
+            _T = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.Wstgt2Flags.ValveSpeed) });
+            BitSt_.Set(14, _T[1]);
+            BitSt_.Set(15, _T[0]);
+            BitSt_.Set(20, Ajuste.Config.Wstgt2Flags.ControlType == WstgtFlagsType.ControlTypeEnum.PID);
+            BitSt_.Set(21, Ajuste.Config.Wstgt2Flags.Max_MapPressure_En);
+            BitSt_.Set(22, Ajuste.Config.Wstgt2Flags.Max_MapPressure_TwoStep_En);
+            BitArray _C = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.Wstgt2Flags.ControlReaction) });
+            BitSt_.Set(23, _C[5]);
+            BitSt_.Set(24, _C[4]);
+            BitSt_.Set(25, _C[3]);
+            BitSt_.Set(26, _C[2]);
+            BitSt_.Set(27, _C[1]);
+            BitSt_.Set(28, _C[0]);
+            BitSt_.Set(29, Ajuste.Config.Wstgt2Flags.ALS_En);
+
+            byte[] byteArray = BitMisc.FromReverseBitArray(BitSt_);
+            ByteSt_.Add(byteArray);
+
+            return ByteSt_;
+        }
+
+        /// <summary>
+        /// Uses all 64 bits like AuxOutFlags2; two-bit and three-bit enum fields put their high bit
+        /// at the lower index.
+        /// </summary>
+        ByteArray AuxOutFlags3_GetBuffer()
+        {
+            ByteArray ByteSt_ = new ByteArray();
+            BitArray BitSt_ = new System.Collections.BitArray(64, false);
+
+            BitSt_.Set(0, Ajuste.Config.AuxOutFlags3.TransbreakPulse_InvertOutput);
+            BitSt_.Set(1, Ajuste.Config.AuxOutFlags3.Burnout_InvertOutput);
+            BitSt_.Set(2, Ajuste.Config.AuxOutFlags3.Burnout_InvertInput);
+            BitSt_.Set(3, Ajuste.Config.AuxOutFlags3.GearController_Ignition_En);
+
+            // The gear controller sensor type takes 3 bits at indices 4 to 6, so its value must be
+            // 0 to 7.
+            BitArray _GC = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags3.GearController_SensorType) });
+            BitSt_.Set(4, _GC[2]);
+            BitSt_.Set(5, _GC[1]);
+            BitSt_.Set(6, _GC[0]);
+
+            BitSt_.Set(7, Ajuste.Config.AuxOutFlags3.StarterBtn_Enabled);
+            BitSt_.Set(8, Ajuste.Config.AuxOutFlags3.StarterBtn_External_Switch_On);
+            BitSt_.Set(9, Ajuste.Config.AuxOutFlags3.StarterBtn_Dash_Switch_On);
+            BitSt_.Set(10, Ajuste.Config.AuxOutFlags3.StarterBtn_External_Switch_Inv);
+            BitSt_.Set(11, Ajuste.Config.AuxOutFlags3.StarterBtn_InvertOutput);
+            BitSt_.Set(12, Ajuste.Config.AuxOutFlags3.LambdaClosedLoop_EngTemp_EN);
+            BitSt_.Set(13, Ajuste.Config.AuxOutFlags3.GenPWMOut_MAPMin_En);
+            BitSt_.Set(14, Ajuste.Config.AuxOutFlags3.ComVar_InvertOutput);
+
+            // The cut-stage mode spans a byte boundary, indices 15 and 16, so it relies on the
+            // whole word being packed in one call.
+            BitArray _WHC = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags3.Wheelie_CutStages_Mode) });
+            BitSt_.Set(15, _WHC[1]);
+            BitSt_.Set(16, _WHC[0]);
+
+            BitSt_.Set(17, Ajuste.Config.AuxOutFlags3.FuelPump_En);
+            BitSt_.Set(18, Ajuste.Config.AuxOutFlags3.FuelPump_InvertOuput);
+            BitSt_.Set(19, Ajuste.Config.AuxOutFlags3.AuxPump_En);
+            BitSt_.Set(20, Ajuste.Config.AuxOutFlags3.AuxPump_InvertOuput);
+            BitSt_.Set(21, Ajuste.Config.AuxOutFlags3.RPMBasedOut_En);
+            BitSt_.Set(22, Ajuste.Config.AuxOutFlags3.RPMBasedOut_InvertOuput);
+            BitSt_.Set(23, Ajuste.Config.AuxOutFlags3.Eletro1_EN);
+            BitSt_.Set(24, Ajuste.Config.AuxOutFlags3.Eletro2_EN);
+            BitSt_.Set(25, Ajuste.Config.AuxOutFlags3.DiffCtrl_EN);
+            BitArray _D = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags3.DiffCtrl_BtnMode) });
+            BitSt_.Set(26, _D[1]);
+            BitSt_.Set(27, _D[0]);
+
+            BitArray _DH = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags3.DiffCtrl_HBridgeMode) });
+            BitSt_.Set(28, _DH[1]);
+            BitSt_.Set(29, _DH[0]);
+
+            BitSt_.Set(30, Ajuste.Config.AuxOutFlags3.LineLock_EN);
+            BitSt_.Set(31, Ajuste.Config.AuxOutFlags3.LineLock_Burnout);
+            BitSt_.Set(32, Ajuste.Config.AuxOutFlags3.LineLock_TwoStep);
+            BitSt_.Set(33, Ajuste.Config.AuxOutFlags3.LineLock_ThreeStep);
+            BitSt_.Set(34, Ajuste.Config.AuxOutFlags3.LineLock_PressCtrl_EN);
+
+            // TwoStep_CANSource keeps only its two low bits, so values 0 to 3.
+            BitArray _L = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags3.TwoStep_CANSource) });
+            BitSt_.Set(35, _L[1]);
+            BitSt_.Set(36, _L[0]);
+            BitSt_.Set(37, Ajuste.Config.AuxOutFlags3.AC_EN);
+            BitSt_.Set(38, Ajuste.Config.AuxOutFlags3.AC_InvertOutput);
+
+            BitSt_.Set(39, Ajuste.Config.AuxOutFlags3.ThreeStep_InvertInput);
+            BitSt_.Set(40, Ajuste.Config.AuxOutFlags3.ProNitro_InvertInput);
+            BitSt_.Set(41, Ajuste.Config.AuxOutFlags3.Nitro_InvertInput);
+            BitSt_.Set(42, Ajuste.Config.AuxOutFlags3.ProgOut_InvertInput);
+            BitSt_.Set(43, Ajuste.Config.AuxOutFlags3.AC_InvertInput);
+            BitSt_.Set(44, Ajuste.Config.AuxOutFlags3.ThreeStep_RollStart_En);
+
+            BitSt_.Set(45, Ajuste.Config.AuxOutFlags3.MaxThrottlePos_En);
+
+            BitArray _CH = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags3.Adjust_Changer_Mode) });
+            BitSt_.Set(46, _CH[1]);
+            BitSt_.Set(47, _CH[0]);
+
+            BitSt_.Set(48, Ajuste.Config.AuxOutFlags3.Adjust_Changer_BtnA_Inv);
+            BitSt_.Set(49, Ajuste.Config.AuxOutFlags3.Adjust_Changer_Btn1_Inv);
+            BitSt_.Set(50, Ajuste.Config.AuxOutFlags3.Adjust_Changer_Btn2_Inv);
+            BitSt_.Set(51, Ajuste.Config.AuxOutFlags3.Adjust_Changer_Btn3_Inv);
+            BitSt_.Set(52, Ajuste.Config.AuxOutFlags3.Adjust_Changer_Btn4_Inv);
+            BitSt_.Set(53, Ajuste.Config.AuxOutFlags3.Adjust_Changer_Btn5_Inv);
+            BitSt_.Set(54, Ajuste.Config.AuxOutFlags3.Adjust_Changer_En);
+
+            BitSt_.Set(55, Ajuste.Config.AuxOutFlags3.PitLimit_En);
+            BitArray _PL = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags3.PitLimit_SwitchMode) });
+            BitSt_.Set(56, _PL[1]);
+            BitSt_.Set(57, _PL[0]);
+            BitSt_.Set(58, Ajuste.Config.AuxOutFlags3.PitLimit_InvertInput);
+
+            BitSt_.Set(59, Ajuste.Config.AuxOutFlags3.MAP_DigFilter_En);
+            BitSt_.Set(60, Ajuste.Config.AuxOutFlags3.TimeBasedOut_InvertOutput);
+            BitSt_.Set(61, Ajuste.Config.AuxOutFlags3.Transbreak_Timeout_En);
+            BitSt_.Set(62, Ajuste.Config.AuxOutFlags3.Transbreak_AddStaging_En);
+            BitSt_.Set(63, Ajuste.Config.AuxOutFlags3.Eletro1_InvertOutput);
+
+            byte[] byteArray = BitMisc.FromReverseBitArray(BitSt_);
+            ByteSt_.Add(byteArray);
+
+            return ByteSt_;
+        }
+    }
+}

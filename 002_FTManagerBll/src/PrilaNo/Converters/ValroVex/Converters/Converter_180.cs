@@ -1,0 +1,23 @@
+using PrilaNo.Converters.ValroVex.Converters;
+using PrilaNo.ValroVex;
+
+namespace PrilaNo.Converters.ValroVex.Converters
+{
+    public partial class Converter_180 : IConverter
+    {
+        /// <summary>
+        /// Raised when table data cannot be written to the unit.
+        /// </summary>
+        public event System.EventHandler<EcuTableSetDataErrorEventArgs> OnEcuTableSetDataError;
+        public Adjust Ajuste { get; set; }
+
+        /// <summary>
+        /// Stores the adjustment as given; null is not rejected, so later conversion may fail on
+        /// it.
+        /// </summary>
+        public Converter_180(Adjust ajuste)
+        {
+            this.Ajuste = ajuste;
+        }
+    }
+}

@@ -1,0 +1,22 @@
+using PrilaNo.ValroVex;
+using System;
+
+namespace PrilaNo.Converters.ValroVex.Converters
+{
+    public partial class Converter_183 : IConverter
+    {
+        /// <summary>
+        /// Raised when writing data into an engine-control table fails.
+        /// </summary>
+        public event EventHandler<EcuTableSetDataErrorEventArgs> OnEcuTableSetDataError;
+
+        public Adjust Ajuste { get; set; }
+        public string lastTable { get; set; }
+
+        /// <summary>
+        /// Stores the given adjustment as-is; a null argument is not rejected here.
+        /// </summary>
+        public Converter_183(Adjust ajuste)
+        { Ajuste = ajuste; }
+    }
+}

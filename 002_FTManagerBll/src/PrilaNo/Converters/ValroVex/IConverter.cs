@@ -1,0 +1,21 @@
+using PrilaNo.ValroVex;
+using PrilaNo.Util;
+using System;
+
+namespace PrilaNo.Converters.ValroVex
+{
+    /// <summary>
+    /// Converts tuning settings to and from the byte buffer for one RAM parameter type.
+    /// </summary>
+    public interface IConverter
+    {
+        Adjust Ajuste { get; set; }
+
+        void SetData(Adjust.RamParameterType ramParameter, ByteArray buffer);
+        ByteArray GetBuffer(Adjust.RamParameterType ramParameter);
+        /// <summary>
+        /// Raised when a table cannot be filled from incoming data.
+        /// </summary>
+        event EventHandler<EcuTableSetDataErrorEventArgs> OnEcuTableSetDataError;
+    }
+}

@@ -1,0 +1,89 @@
+using PrilaNo.Util;
+using System;
+
+namespace PrilaNo.ValroVex.Leds
+{
+    /// <summary>
+    /// RPM bar settings. A new instance starts enabled, in Unico mode, with the alert always on.
+    /// </summary>
+    [Serializable]
+    public class LedsFlagsType
+    {
+        // ************
+        // ENUM VALUES
+        // ************
+        public enum LedBarRpmModeEnum
+        {
+            Unico = 0,
+            PorMarcha = 1,
+        }
+        public enum LedBarRpmAlertModeEnum
+        {
+            AlwaysON = 0,
+            Blinking = 1,
+        }
+
+        // **************
+        // PUBLIC FIELDS
+        // **************
+        public bool LedBarRPM_EN { get; set; }
+        public LedBarRpmModeEnum LedBarRPM_Mode { get; set; }
+        public LedBarRpmAlertModeEnum LedBarRPM_Alert_Mode { get; set; }
+
+        // ************
+        // CONSTRUCTOR
+        // ************
+        public LedsFlagsType()
+        {
+            LedBarRPM_EN = true;
+            LedBarRPM_Mode = LedBarRpmModeEnum.Unico;
+            LedBarRPM_Alert_Mode = LedBarRpmAlertModeEnum.AlwaysON;
+        }
+
+        // *******
+        // METHODS
+        // *******
+        public object Clone()
+        {
+            // Every member is a bool or an enum, so this member-wise copy is independent of the
+            // original.
+            var result = new LedsFlagsType();
+
+            result.LedBarRPM_EN = this.LedBarRPM_EN;
+            result.LedBarRPM_Mode = this.LedBarRPM_Mode;
+            result.LedBarRPM_Alert_Mode = this.LedBarRPM_Alert_Mode;
+            return result;
+        }
+        public static bool operator !=(LedsFlagsType objeto1, LedsFlagsType objeto2)
+        {
+            return !(objeto1 == objeto2);
+        }
+        public static bool operator ==(LedsFlagsType objeto1, LedsFlagsType objeto2)
+        {
+            // The object casts compare references without calling this operator again. Two nulls
+            // are equal, and one null is not.
+            return
+                (object)objeto1 == (object)objeto2 ? true :
+                (object)objeto1 == null || (object)objeto2 == null ? false :
+                 objeto1.LedBarRPM_EN != objeto2.LedBarRPM_EN ? false :
+                 objeto1.LedBarRPM_Mode != objeto2.LedBarRPM_Mode ? false :
+                 objeto1.LedBarRPM_Alert_Mode != objeto2.LedBarRPM_Alert_Mode ? false :
+                true;
+        }
+        public override bool Equals(object obj)
+        {
+            return
+               (object)this == obj ? true :
+               (object)(LedsFlagsType)obj == null ? false :
+                !this.LedBarRPM_EN.Equals((obj as LedsFlagsType).LedBarRPM_EN) ? false :
+                this.LedBarRPM_Mode != (obj as LedsFlagsType).LedBarRPM_Mode ? false :
+                this.LedBarRPM_Alert_Mode != (obj as LedsFlagsType).LedBarRPM_Alert_Mode ? false :
+               true;
+
+        }
+        public override int GetHashCode()
+        {
+            return base.GetHashCode();
+        }
+    }
+}
