@@ -1,15 +1,15 @@
-using PrilaNo.ValroVex;
+using FTManager_Bll.FTAdjust;
 using System;
 using System.Linq;
-using PrilaNo.Util;
-using PrilaNo.ValroVex.IOSensors.IN;
-using PrilaNo.ValroVex.IOSensors.OUT;
-using PrilaNo.ValroVex.Configuration.FlagsType;
+using FTManager_Bll.Util;
+using FTManager_Bll.FTAdjust.IOSensors.IN;
+using FTManager_Bll.FTAdjust.IOSensors.OUT;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType;
 using System.Collections;
-using PrilaNo.ValroVex.Configuration.AutoGearbox;
+using FTManager_Bll.FTAdjust.Configuration.AutoGearbox;
 
 namespace
-    PrilaNo.Converters.ValroVex.Converters
+    FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class
         Converter_161 : IConverter

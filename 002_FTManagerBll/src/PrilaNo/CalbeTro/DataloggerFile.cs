@@ -1,9 +1,9 @@
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.Configuration.FlagsType;
-using PrilaNo.ValroVex.Datalogger;
-using PrilaNo.ValroVex.IOSensors.IN;
-using PrilaNo.ValroVex.Security;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType;
+using FTManager_Bll.FTAdjust.Datalogger;
+using FTManager_Bll.FTAdjust.IOSensors.IN;
+using FTManager_Bll.FTAdjust.Security;
+using FTManager_Bll.Util;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -13,7 +13,7 @@ using System.Runtime.Serialization.Formatters.Binary;
 using System.Text;
 using System.Xml.Serialization;
 
-namespace PrilaNo.CalbeTro
+namespace FTManager_Bll.CalbeTro
 {
     [Serializable()]
     public class DataloggerFile : IDisposable

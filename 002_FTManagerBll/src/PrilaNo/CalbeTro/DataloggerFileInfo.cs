@@ -1,6 +1,6 @@
 using System;
 
-namespace PrilaNo.CalbeTro
+namespace FTManager_Bll.CalbeTro
 {
     /// <summary>
     /// Summary description for DataloggerFileInfo.

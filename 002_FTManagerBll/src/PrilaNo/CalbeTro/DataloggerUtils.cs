@@ -1,9 +1,9 @@
 using System;
 using System.Drawing;
-using PrilaNo.Util;
-using PrilaNo.ValroVex.IOSensors.IN;
+using FTManager_Bll.Util;
+using FTManager_Bll.FTAdjust.IOSensors.IN;
 
-namespace PrilaNo.CalbeTro
+namespace FTManager_Bll.CalbeTro
 {
     /// <summary>
     /// Default display settings for datalogger channels, taken per measure type, plus size

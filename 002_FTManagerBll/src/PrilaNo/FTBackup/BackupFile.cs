@@ -1,5 +1,5 @@
-using PrilaNo.ValroVex;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.Util;
 using System;
 using System.IO;
 using System.IO.Compression;
@@ -7,7 +7,7 @@ using System.Reflection;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 
-namespace PrilaNo.FTBackup
+namespace FTManager_Bll.FTBackup
 {
     /// <summary>
     /// BinaryFormatter stores the auto-property backing fields by name. Renaming or retyping a
@@ -19,7 +19,7 @@ namespace PrilaNo.FTBackup
         #region Constructors
 
         /// <summary>
-        /// Inicializa uma instância da classe <see cref="PrilaNo.FTBackup.BackupFile"/>. 
+        /// Inicializa uma instância da classe <see cref="FTManager_Bll.FTBackup.BackupFile"/>. 
         /// Define como valor padrão para "FT_CLASS" a clase com nome "UNKNOWN".
         /// Define como valor padrão para "EcuBackup" e "LogBackup" novas instâncias de "ByteArray".
         /// </summary>

@@ -1,4 +1,4 @@
-namespace PrilaNo.Properties {
+namespace FTManager_Bll.Properties {
     /// <summary>
     ///   Uma classe de recurso de tipo de alta capacidade, para pesquisar cadeias de caracteres localizadas etc.
     /// </summary>
@@ -26,7 +26,7 @@ namespace PrilaNo.Properties {
         internal static global::System.Resources.ResourceManager ResourceManager {
             get {
                 if (object.ReferenceEquals(resourceMan, null)) {
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("PrilaNo.Properties.Resources", typeof(Resources).Assembly);
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("FTManager_Bll.Properties.Resources", typeof(Resources).Assembly);
                     resourceMan = temp;
                 }
                 return resourceMan;

@@ -1,6 +1,6 @@
 using System;
 
-namespace PrilaNo.Util
+namespace FTManager_Bll.Util
 {
     public class BufferDataloggerValue
     {

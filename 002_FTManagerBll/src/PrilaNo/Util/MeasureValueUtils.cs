@@ -1,10 +1,10 @@
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.IOSensors.IN;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.IOSensors.IN;
 using System;
 using System.Linq;
-using static PrilaNo.ValroVex.IOSensors.IN.InSensor;
+using static FTManager_Bll.FTAdjust.IOSensors.IN.InSensor;
 
-namespace PrilaNo.Util
+namespace FTManager_Bll.Util
 {
     public static class MeasureValueUtils
     {
@@ -333,7 +333,7 @@ namespace PrilaNo.Util
                     return (valueFinal / (float)10);
                 case MeasureTypeEnum.DavisProfiler_RetardIndex:
                     return (valueFinal / (float)10);
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.Wheelie_RetardIndex:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.Wheelie_RetardIndex:
                     return (valueFinal / (float)10);
                 case MeasureTypeEnum.WstgtCtrl_Pressure_InputIndex:
                     return (valueFinal / (float)1000);
@@ -781,9 +781,9 @@ namespace PrilaNo.Util
                 case MeasureTypeEnum.WstgtCtrl2_DecPWMIndex:
                 case MeasureTypeEnum.WstgtCtrl2_3WayPWMIndex:
                     return (valueFinal / (float)10);
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.ALS_Ign_RetardIndex:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.ALS_Ign_RetardIndex:
                     return (valueFinal / (float)10);
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.ALS_Inj_EnrichmentIndex:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.ALS_Inj_EnrichmentIndex:
                     return (valueFinal / (float)10);
                 case MeasureTypeEnum.CompAir_Press_Index:
                     return (valueFinal / (float)1000);
@@ -930,67 +930,67 @@ namespace PrilaNo.Util
                 case MeasureTypeEnum.MAF_input_Unit_Index:
                 case MeasureTypeEnum.MAF_output_Unit_Index:
                     return (valueFinal/10f);
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_Temperature_Index:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_Resistence_Index:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_HeaterPwm_Index:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_Left_Bank_Temp_Index:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_Right_Bank_Temp_Index:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_Cyl_1_Temp_Index:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_Cyl_2_Temp_Index:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_Cyl_3_Temp_Index:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_Cyl_4_Temp_Index:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_Cyl_5_Temp_Index:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_Cyl_6_Temp_Index:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_Cyl_7_Temp_Index:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_Cyl_8_Temp_Index:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_Cyl_9_Temp_Index:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_Cyl_10_Temp_Index:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_Cyl_11_Temp_Index:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_Cyl_12_Temp_Index:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_Left_Bank_Res_Index:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_Right_Bank_Res_Index:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_Cyl_1_Res_Index:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_Cyl_2_Res_Index:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_Cyl_3_Res_Index:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_Cyl_4_Res_Index:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_Cyl_5_Res_Index:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_Cyl_6_Res_Index:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_Cyl_7_Res_Index:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_Cyl_8_Res_Index:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_Cyl_9_Res_Index:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_Cyl_10_Res_Index:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_Cyl_11_Res_Index:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_Cyl_12_Res_Index:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_Left_Bank_PWM_Index:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_Right_Bank_PWM_Index:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_Cyl_1_PWM_Index:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_Cyl_2_PWM_Index:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_Cyl_3_PWM_Index:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_Cyl_4_PWM_Index:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_Cyl_5_PWM_Index:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_Cyl_6_PWM_Index:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_Cyl_7_PWM_Index:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_Cyl_8_PWM_Index:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_Cyl_9_PWM_Index:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_Cyl_10_PWM_Index:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_Cyl_11_PWM_Index:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_Cyl_12_PWM_Index:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_Temperature_Index:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_Resistence_Index:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_HeaterPwm_Index:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_Left_Bank_Temp_Index:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_Right_Bank_Temp_Index:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_Cyl_1_Temp_Index:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_Cyl_2_Temp_Index:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_Cyl_3_Temp_Index:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_Cyl_4_Temp_Index:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_Cyl_5_Temp_Index:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_Cyl_6_Temp_Index:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_Cyl_7_Temp_Index:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_Cyl_8_Temp_Index:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_Cyl_9_Temp_Index:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_Cyl_10_Temp_Index:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_Cyl_11_Temp_Index:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_Cyl_12_Temp_Index:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_Left_Bank_Res_Index:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_Right_Bank_Res_Index:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_Cyl_1_Res_Index:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_Cyl_2_Res_Index:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_Cyl_3_Res_Index:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_Cyl_4_Res_Index:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_Cyl_5_Res_Index:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_Cyl_6_Res_Index:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_Cyl_7_Res_Index:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_Cyl_8_Res_Index:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_Cyl_9_Res_Index:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_Cyl_10_Res_Index:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_Cyl_11_Res_Index:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_Cyl_12_Res_Index:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_Left_Bank_PWM_Index:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_Right_Bank_PWM_Index:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_Cyl_1_PWM_Index:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_Cyl_2_PWM_Index:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_Cyl_3_PWM_Index:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_Cyl_4_PWM_Index:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_Cyl_5_PWM_Index:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_Cyl_6_PWM_Index:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_Cyl_7_PWM_Index:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_Cyl_8_PWM_Index:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_Cyl_9_PWM_Index:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_Cyl_10_PWM_Index:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_Cyl_11_PWM_Index:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_Cyl_12_PWM_Index:
                     return (valueFinal/(float)10);
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.ServoBrakePressIndex:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.ServoBrakePressIndex:
                     return (valueFinal/(float)1000);
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.WaterTemperature_Index:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.WaterTemperature_Index:
                     return (valueFinal / (float)10);
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.TCU_InputShaft1:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.TCU_InputShaft2:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.TCU_OilTemp:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.TCU_ClutchTemp:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.TCU_TorqueSend_Index:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.TCU_Torque_Reduction_Req:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.TCU_InputShaft1:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.TCU_InputShaft2:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.TCU_OilTemp:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.TCU_ClutchTemp:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.TCU_TorqueSend_Index:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.TCU_Torque_Reduction_Req:
                     return (valueFinal);
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.TCU_Nm_clutch1:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.TCU_Nm_clutch2:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.TCU_PressureClutch1:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.TCU_PressureClutch2:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.TCU_Nm_clutch1:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.TCU_Nm_clutch2:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.TCU_PressureClutch1:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.TCU_PressureClutch2:
                     return (valueFinal / (float)100);
                 case MeasureTypeEnum.WMI_EnrichRPMIndex:
                 case MeasureTypeEnum.WMI_EnrichPWMIndex:
@@ -1008,51 +1008,51 @@ namespace PrilaNo.Util
                 case MeasureTypeEnum.Traction_AddBoostIndex:
                 case MeasureTypeEnum.Traction_RemoveBoostIndex:
                     return (valueFinal / (float)1000);
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Temperature_Index:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Resistence_Index:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_HeaterPwm_Index:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Left_Bank_Temp_Index:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Right_Bank_Temp_Index:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Cyl_1_Temp_Index:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Cyl_2_Temp_Index:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Cyl_3_Temp_Index:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Cyl_4_Temp_Index:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Cyl_5_Temp_Index:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Cyl_6_Temp_Index:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Cyl_7_Temp_Index:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Cyl_8_Temp_Index:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Cyl_9_Temp_Index:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Cyl_10_Temp_Index:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Cyl_11_Temp_Index:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Cyl_12_Temp_Index:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Left_Bank_Res_Index:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Right_Bank_Res_Index:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Cyl_1_Res_Index:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Cyl_2_Res_Index:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Cyl_3_Res_Index:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Cyl_4_Res_Index:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Cyl_5_Res_Index:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Cyl_6_Res_Index:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Cyl_7_Res_Index:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Cyl_8_Res_Index:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Cyl_9_Res_Index:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Cyl_10_Res_Index:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Cyl_11_Res_Index:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Cyl_12_Res_Index:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Left_Bank_PWM_Index:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Right_Bank_PWM_Index:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Cyl_1_PWM_Index:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Cyl_2_PWM_Index:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Cyl_3_PWM_Index:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Cyl_4_PWM_Index:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Cyl_5_PWM_Index:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Cyl_6_PWM_Index:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Cyl_7_PWM_Index:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Cyl_8_PWM_Index:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Cyl_9_PWM_Index:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Cyl_10_PWM_Index:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Cyl_11_PWM_Index:
-                case PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Cyl_12_PWM_Index:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Temperature_Index:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Resistence_Index:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_HeaterPwm_Index:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Left_Bank_Temp_Index:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Right_Bank_Temp_Index:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Cyl_1_Temp_Index:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Cyl_2_Temp_Index:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Cyl_3_Temp_Index:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Cyl_4_Temp_Index:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Cyl_5_Temp_Index:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Cyl_6_Temp_Index:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Cyl_7_Temp_Index:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Cyl_8_Temp_Index:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Cyl_9_Temp_Index:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Cyl_10_Temp_Index:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Cyl_11_Temp_Index:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Cyl_12_Temp_Index:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Left_Bank_Res_Index:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Right_Bank_Res_Index:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Cyl_1_Res_Index:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Cyl_2_Res_Index:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Cyl_3_Res_Index:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Cyl_4_Res_Index:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Cyl_5_Res_Index:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Cyl_6_Res_Index:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Cyl_7_Res_Index:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Cyl_8_Res_Index:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Cyl_9_Res_Index:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Cyl_10_Res_Index:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Cyl_11_Res_Index:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Cyl_12_Res_Index:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Left_Bank_PWM_Index:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Right_Bank_PWM_Index:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Cyl_1_PWM_Index:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Cyl_2_PWM_Index:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Cyl_3_PWM_Index:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Cyl_4_PWM_Index:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Cyl_5_PWM_Index:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Cyl_6_PWM_Index:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Cyl_7_PWM_Index:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Cyl_8_PWM_Index:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Cyl_9_PWM_Index:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Cyl_10_PWM_Index:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Cyl_11_PWM_Index:
+                case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Cyl_12_PWM_Index:
                     return (valueFinal/(float)10);
             }
             // Channel types with no case, including ones added to the enum later, reach this line
@@ -1138,7 +1138,7 @@ namespace PrilaNo.Util
                         {
                             // When the wastegate system pressure is CO2, the bound is the
                             // configured CO2 bottle pressure. Any other setting uses MaxPress.
-                            return ajuste.Config.WstgtFlags.SystemPressure == PrilaNo.ValroVex.Configuration.FlagsType.WstgtFlagsType.SystemPressureEnum.CO2 ? ajuste.Config.Wstgt_Co2Bottle_Press : ajuste.Config.MaxPress;
+                            return ajuste.Config.WstgtFlags.SystemPressure == FTManager_Bll.FTAdjust.Configuration.FlagsType.WstgtFlagsType.SystemPressureEnum.CO2 ? ajuste.Config.Wstgt_Co2Bottle_Press : ajuste.Config.MaxPress;
                         }
                         else
                         {
@@ -1154,7 +1154,7 @@ namespace PrilaNo.Util
                         {
                             // The second wastegate has its own flags and bottle pressure, so its
                             // bound can differ from the first wastegate's.
-                            return ajuste.Config.Wstgt2Flags.SystemPressure == PrilaNo.ValroVex.Configuration.FlagsType.WstgtFlagsType.SystemPressureEnum.CO2 ? ajuste.Config.Wstgt2_Co2Bottle_Press : ajuste.Config.MaxPress;
+                            return ajuste.Config.Wstgt2Flags.SystemPressure == FTManager_Bll.FTAdjust.Configuration.FlagsType.WstgtFlagsType.SystemPressureEnum.CO2 ? ajuste.Config.Wstgt2_Co2Bottle_Press : ajuste.Config.MaxPress;
                         }
                         else
                         {

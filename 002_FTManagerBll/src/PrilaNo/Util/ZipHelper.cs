@@ -1,7 +1,7 @@
 using System.IO;
 using System.IO.Compression;
 
-namespace PrilaNo.Util
+namespace FTManager_Bll.Util
 {
     public static class ZipHelper
     {

@@ -1,6 +1,6 @@
 using System;
 
-namespace PrilaNo.ValroVex
+namespace FTManager_Bll.FTAdjust
 {
     /// <summary>
     /// Marking the class serializable lets its enums travel in binary-serialized data as their

@@ -1,12 +1,12 @@
 using System.Linq;
-using PrilaNo.ValroVex.Configuration;
-using PrilaNo.ValroVex.Configuration.Engine;
-using PrilaNo.ValroVex.Configuration.Injection;
-using PrilaNo.ValroVex.IOSensors;
-using PrilaNo.ValroVex.IOSensors.OUT;
+using FTManager_Bll.FTAdjust.Configuration;
+using FTManager_Bll.FTAdjust.Configuration.Engine;
+using FTManager_Bll.FTAdjust.Configuration.Injection;
+using FTManager_Bll.FTAdjust.IOSensors;
+using FTManager_Bll.FTAdjust.IOSensors.OUT;
 using Description = System.ComponentModel.DescriptionAttribute;
 
-namespace PrilaNo.ValroVex
+namespace FTManager_Bll.FTAdjust
 {
     public partial class Adjust
     {

@@ -1,8 +1,8 @@
-using PrilaNo.ValroVex.IOSensors;
-using PrilaNo.ValroVex.IOSensors.IN;
-using PrilaNo.ValroVex.IOSensors.OUT;
+using FTManager_Bll.FTAdjust.IOSensors;
+using FTManager_Bll.FTAdjust.IOSensors.IN;
+using FTManager_Bll.FTAdjust.IOSensors.OUT;
 
-namespace PrilaNo.ValroVex
+namespace FTManager_Bll.FTAdjust
 {
     public partial class Adjust
     {

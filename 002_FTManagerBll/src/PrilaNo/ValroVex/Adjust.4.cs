@@ -1,7 +1,7 @@
-using PrilaNo.ValroVex.Interface;
-using static PrilaNo.ValroVex.Interface.InterfaceDashItem;
+using FTManager_Bll.FTAdjust.Interface;
+using static FTManager_Bll.FTAdjust.Interface.InterfaceDashItem;
 
-namespace PrilaNo.ValroVex
+namespace FTManager_Bll.FTAdjust
 {
     public partial class Adjust
     {

@@ -1,8 +1,8 @@
-using PrilaNo.ValroVex.Interface;
-using PrilaNo.ValroVex.IOSensors.IN;
-using PrilaNo.ValroVex.IOSensors.OUT;
+using FTManager_Bll.FTAdjust.Interface;
+using FTManager_Bll.FTAdjust.IOSensors.IN;
+using FTManager_Bll.FTAdjust.IOSensors.OUT;
 
-namespace PrilaNo.ValroVex
+namespace FTManager_Bll.FTAdjust
 {
     /// <summary>
     /// This class is the root for all the adjustments.

@@ -1,24 +1,24 @@
 using System;
 using System.Linq;
 using System.Xml.Serialization;
-using PrilaNo.ValroVex.Configuration;
-using PrilaNo.ValroVex.Configuration.Engine;
-using PrilaNo.ValroVex.Functions;
-using PrilaNo.ValroVex.Ignition;
-using PrilaNo.ValroVex.Injection;
-using PrilaNo.ValroVex.IOSensors;
-using PrilaNo.ValroVex.IOSensors.IN;
-using PrilaNo.ValroVex.IOSensors.OUT;
-using PrilaNo.ValroVex.Interface;
-using PrilaNo.ValroVex.Param;
-using PrilaNo.ValroVex.Security;
-using static PrilaNo.ValroVex.Functions.FunctionTables;
-using static PrilaNo.ValroVex.Interface.InterfaceDashItem;
-using static PrilaNo.ValroVex.IOSensors.InOutSensors;
-using static PrilaNo.ValroVex.IOSensors.IN.InSensor;
-using static PrilaNo.ValroVex.IOSensors.OUT.OutSensor;
+using FTManager_Bll.FTAdjust.Configuration;
+using FTManager_Bll.FTAdjust.Configuration.Engine;
+using FTManager_Bll.FTAdjust.Functions;
+using FTManager_Bll.FTAdjust.Ignition;
+using FTManager_Bll.FTAdjust.Injection;
+using FTManager_Bll.FTAdjust.IOSensors;
+using FTManager_Bll.FTAdjust.IOSensors.IN;
+using FTManager_Bll.FTAdjust.IOSensors.OUT;
+using FTManager_Bll.FTAdjust.Interface;
+using FTManager_Bll.FTAdjust.Param;
+using FTManager_Bll.FTAdjust.Security;
+using static FTManager_Bll.FTAdjust.Functions.FunctionTables;
+using static FTManager_Bll.FTAdjust.Interface.InterfaceDashItem;
+using static FTManager_Bll.FTAdjust.IOSensors.InOutSensors;
+using static FTManager_Bll.FTAdjust.IOSensors.IN.InSensor;
+using static FTManager_Bll.FTAdjust.IOSensors.OUT.OutSensor;
 
-namespace PrilaNo.ValroVex
+namespace FTManager_Bll.FTAdjust
 {
     public partial class Adjust
     {

@@ -2,9 +2,9 @@ using System;
 using System.Linq;
 using System.Collections.Generic;
 using System.Xml.Serialization;
-using PrilaNo.Util;
+using FTManager_Bll.Util;
 
-namespace PrilaNo.ValroVex
+namespace FTManager_Bll.FTAdjust
 {
     #region Adjust_Class
     public partial class Adjust

@@ -1,4 +1,4 @@
-namespace PrilaNo.ValroVex
+namespace FTManager_Bll.FTAdjust
 {
     using IOSensors;
     using IOSensors.IN;
@@ -408,7 +408,7 @@ namespace PrilaNo.ValroVex
                 // Hard cut is always switched on and set to the single-value mode Unico, so the
                 // single HardCutRPM below is the limit that applies.
                 this.Config.EngineFlags.HardCut_Enabled = true;
-                this.Config.EngineFlags.HardCut_ValueMode = PrilaNo.ValroVex.Configuration.Engine.EngineFlagsType.HardCutValueModeEnum.Unico;
+                this.Config.EngineFlags.HardCut_ValueMode = FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.HardCutValueModeEnum.Unico;
 
                 // Both cut values are written as fixed numbers, level 100.0 and range 200.0, for
                 // both NMCA variants.

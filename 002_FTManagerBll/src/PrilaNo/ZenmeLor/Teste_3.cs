@@ -1,7 +1,7 @@
-using PrilaNo.Util;
+using FTManager_Bll.Util;
 using System;
 
-namespace PrilaNo.ZenmeLor
+namespace FTManager_Bll.ZenmeLor
 {
     [Serializable]
     public class Teste_3

@@ -1,8 +1,8 @@
-using PrilaNo.Util;
+using FTManager_Bll.Util;
 using System;
 using System.ComponentModel;
 
-namespace PrilaNo.ZenmeLor
+namespace FTManager_Bll.ZenmeLor
 {
     [Serializable]
     public class TestesReportClass

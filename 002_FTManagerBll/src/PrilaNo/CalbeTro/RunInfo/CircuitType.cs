@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace PrilaNo.CalbeTro.RunInfo
+namespace FTManager_Bll.CalbeTro.RunInfo
 {
     /// <summary>
     /// Circuit run results: track length and lap times.

@@ -1,6 +1,6 @@
 using System;
 
-namespace PrilaNo.CalbeTro.RunInfo
+namespace FTManager_Bll.CalbeTro.RunInfo
 {
     /// <summary>
     /// Drag-strip run result and which split times the report shows.

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace PrilaNo.CalbeTro.RunInfo
+namespace FTManager_Bll.CalbeTro.RunInfo
 {
     /// <summary>
     /// One dyno sample; all values start at 0.

@@ -1,8 +1,8 @@
-using PrilaNo.ValroVex.Datalogger;
-using PrilaNo.CalbeTro;
+using FTManager_Bll.FTAdjust.Datalogger;
+using FTManager_Bll.CalbeTro;
 using System.Collections.Generic;
 
-namespace PrilaNo.Converters.CalbeTro
+namespace FTManager_Bll.Converters.CalbeTro
 {
     /// <summary>
     /// Reads recorded log samples into a log file using the channel settings.

@@ -1,8 +1,8 @@
-using PrilaNo.ValroVex;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.Util;
 using System;
 
-namespace PrilaNo.Converters.ValroVex
+namespace FTManager_Bll.Converters.FTAdjust
 {
     /// <summary>
     /// Converts tuning settings to and from the byte buffer for one RAM parameter type.

@@ -1,6 +1,6 @@
 using System;
 
-namespace PrilaNo.ValroVex.CAN
+namespace FTManager_Bll.FTAdjust.CAN
 {
     /// <summary>
     /// Alarm flags for add-on devices, all off by default. A property added here must also go into

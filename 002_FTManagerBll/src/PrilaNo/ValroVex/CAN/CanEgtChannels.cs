@@ -1,7 +1,7 @@
-using PrilaNo.ValroVex.IOSensors.IN;
+using FTManager_Bll.FTAdjust.IOSensors.IN;
 using System;
 
-namespace PrilaNo.ValroVex.CAN
+namespace FTManager_Bll.FTAdjust.CAN
 {
     /// <summary>
     /// Holds the measurement type for each of eight exhaust temperature channels, Channel_1 to

@@ -1,7 +1,7 @@
-using PrilaNo.ValroVex.IOSensors.IN;
+using FTManager_Bll.FTAdjust.IOSensors.IN;
 using System;
 
-namespace PrilaNo.ValroVex.CAN
+namespace FTManager_Bll.FTAdjust.CAN
 {
     /// <summary>
     /// Settings for two CAN buses, B and A, each with an enable, two broadcast options and an

@@ -1,11 +1,11 @@
-using PrilaNo.ValroVex.IOSensors.IN;
+using FTManager_Bll.FTAdjust.IOSensors.IN;
 using System;
 using System.Collections.Generic;
 using System.Drawing.Design;
 using System.Linq;
 using System.Security.Cryptography;
 
-namespace PrilaNo.ValroVex.CAN
+namespace FTManager_Bll.FTAdjust.CAN
 {
     /// <summary>
     /// One measurement channel: its identifier, a visibility flag for each bus protocol, its

@@ -1,7 +1,7 @@
 using System;
-using PrilaNo.ValroVex.IOSensors.IN;
+using FTManager_Bll.FTAdjust.IOSensors.IN;
 
-namespace PrilaNo.ValroVex.CAN
+namespace FTManager_Bll.FTAdjust.CAN
 {
   /// <summary>
   /// Holds the measurement assigned to each of the four channels of a CAN exhaust-temperature unit,

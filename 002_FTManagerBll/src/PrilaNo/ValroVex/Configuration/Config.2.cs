@@ -1,16 +1,16 @@
-using PrilaNo.ValroVex.Configuration.CamSensor;
-using PrilaNo.ValroVex.Configuration.Engine;
-using PrilaNo.ValroVex.Configuration.FlagsType;
-using PrilaNo.ValroVex.Functions;
+using FTManager_Bll.FTAdjust.Configuration.CamSensor;
+using FTManager_Bll.FTAdjust.Configuration.Engine;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType;
+using FTManager_Bll.FTAdjust.Functions;
 #region Usings
 
 using System;
 using System.ComponentModel;
-using PrilaNo.ValroVex.Configuration.AutoGearbox;
+using FTManager_Bll.FTAdjust.Configuration.AutoGearbox;
 
 #endregion
 
-namespace PrilaNo.ValroVex.Configuration
+namespace FTManager_Bll.FTAdjust.Configuration
 {
    /// <summary>
    /// Configuration Parameter

@@ -1,11 +1,11 @@
-using PrilaNo.ValroVex.Functions;
+using FTManager_Bll.FTAdjust.Functions;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
-using PrilaNo.ValroVex.Configuration;
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.Configuration.FlagsType;
+using FTManager_Bll.FTAdjust.Configuration;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType;
 
-namespace PrilaNo.ValroVex.Configuration
+namespace FTManager_Bll.FTAdjust.Configuration
 {
     public partial class Config
     {

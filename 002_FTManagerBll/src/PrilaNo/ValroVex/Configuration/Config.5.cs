@@ -1,8 +1,8 @@
-using PrilaNo.ValroVex.Configuration.Engine;
-using PrilaNo.ValroVex.Configuration.FlagsType;
+using FTManager_Bll.FTAdjust.Configuration.Engine;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType;
 using System;
 
-namespace PrilaNo.ValroVex.Configuration
+namespace FTManager_Bll.FTAdjust.Configuration
 {
     public partial class Config
     {

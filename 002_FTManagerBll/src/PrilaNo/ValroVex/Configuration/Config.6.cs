@@ -2,7 +2,7 @@ using System;
 using System.IO.Ports;
 using System.Xml.Serialization;
 
-namespace PrilaNo.ValroVex.Configuration
+namespace FTManager_Bll.FTAdjust.Configuration
 {
     [Serializable]
     public partial class Config

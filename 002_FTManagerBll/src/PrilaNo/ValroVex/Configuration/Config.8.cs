@@ -1,16 +1,16 @@
-using PrilaNo.ValroVex.Configuration.Alertas;
-using PrilaNo.ValroVex.Configuration.AutoGearbox;
-using PrilaNo.ValroVex.Configuration.CamSensor;
-using PrilaNo.ValroVex.Configuration.Engine;
-using PrilaNo.ValroVex.Configuration.FlagsType;
-using PrilaNo.ValroVex.Configuration.Gear;
-using PrilaNo.ValroVex.Configuration.Ignition;
-using PrilaNo.ValroVex.Configuration.Injection;
-using PrilaNo.ValroVex.Configuration.MechFuel;
-using PrilaNo.ValroVex.Configuration.VVTI;
-using PrilaNo.ValroVex.Functions;
+using FTManager_Bll.FTAdjust.Configuration.Alertas;
+using FTManager_Bll.FTAdjust.Configuration.AutoGearbox;
+using FTManager_Bll.FTAdjust.Configuration.CamSensor;
+using FTManager_Bll.FTAdjust.Configuration.Engine;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType;
+using FTManager_Bll.FTAdjust.Configuration.Gear;
+using FTManager_Bll.FTAdjust.Configuration.Ignition;
+using FTManager_Bll.FTAdjust.Configuration.Injection;
+using FTManager_Bll.FTAdjust.Configuration.MechFuel;
+using FTManager_Bll.FTAdjust.Configuration.VVTI;
+using FTManager_Bll.FTAdjust.Functions;
 
-namespace PrilaNo.ValroVex.Configuration
+namespace FTManager_Bll.FTAdjust.Configuration
 {
     public partial class Config
     {
@@ -252,7 +252,7 @@ namespace PrilaNo.ValroVex.Configuration
             // NEW SHIFTER & ANALOG
             ////
             #region <<<<< GEAR SHIFTER >>>>>
-            if (ShifterFlags == null) ShifterFlags = new PrilaNo.ValroVex.Configuration.FlagsType.ShifterFlagsType();
+            if (ShifterFlags == null) ShifterFlags = new FTManager_Bll.FTAdjust.Configuration.FlagsType.ShifterFlagsType();
             // The shifter voltages need 9 entries and default to zeros.
             if (Shifter_Analog_Volts == null || Shifter_Analog_Volts.Length < 9) Shifter_Analog_Volts = new double[9];
             // The position map is a null check only, with no length or count check.
@@ -264,7 +264,7 @@ namespace PrilaNo.ValroVex.Configuration
             ////
             #region <<<<< AUTOGEARBOX >>>>>
 
-            if (AutoGearboxFlags == null) AutoGearboxFlags = new PrilaNo.ValroVex.Configuration.FlagsType.AutoGearboxFlagsType();
+            if (AutoGearboxFlags == null) AutoGearboxFlags = new FTManager_Bll.FTAdjust.Configuration.FlagsType.AutoGearboxFlagsType();
             // Each solenoid, the pressure output and the accumulator output gets its own
             // AutoGearboxOutConfig instance, so changing one default never changes another.
             if (AutoGearboxOut_Cfg_Sol_1 == null) AutoGearboxOut_Cfg_Sol_1 = new AutoGearboxOutConfig();
@@ -284,7 +284,7 @@ namespace PrilaNo.ValroVex.Configuration
             if (AutoGearbox_RPM_Max == null || AutoGearbox_RPM_Max.Length < 9) AutoGearbox_RPM_Max = new double[9] { 16000, 16000, 16000, 16000, 16000, 16000, 16000, 16000, 16000 };
             // The minimum speeds step by 20 per gear, from 20 up to 180.
             if (AutoGearbox_Speed_Min == null || AutoGearbox_Speed_Min.Length < 9) AutoGearbox_Speed_Min = new double[9] { 20, 40, 60, 80, 100, 120, 140, 160, 180 };
-            if (AuxOutFlags5 == null) AuxOutFlags5 = new PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlags5Type();
+            if (AuxOutFlags5 == null) AuxOutFlags5 = new FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags5Type();
 
             // The PWM duty per gear defaults to zeros.
             if (Shifter_PWM_Duty == null || Shifter_PWM_Duty.Length < 9) Shifter_PWM_Duty = new double[9];
@@ -311,12 +311,12 @@ namespace PrilaNo.ValroVex.Configuration
             /// |------------------------|
             /// | Flags: AuxOutFlags6Type
             /// |------------------------|
-            if (AuxOutFlags6 == null) AuxOutFlags6 = new PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlags6Type();
+            if (AuxOutFlags6 == null) AuxOutFlags6 = new FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags6Type();
             /// |------------------------|
             /// | Holder_Engine_Flags_2
             /// |------------------------|
             if (EngineFlags2 == null)
-                EngineFlags2 = new PrilaNo.ValroVex.Configuration.Engine.EngineFlags2Type();
+                EngineFlags2 = new FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlags2Type();
             #endregion <<<<< AUX =6 and Engine =2>>>>>
 
             #region <<<<< GEAR MANAGER >>>>>
@@ -399,7 +399,7 @@ namespace PrilaNo.ValroVex.Configuration
             /// | Flags: AuxOutFlag7Type
             /// |------------------------|
             if (AuxOutFlags7 == null)
-                AuxOutFlags7 = new PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlags7Type();
+                AuxOutFlags7 = new FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags7Type();
             #endregion
 
             #region <<<<< MAF Setup >>>>>
@@ -428,7 +428,7 @@ namespace PrilaNo.ValroVex.Configuration
             /// |------------------------|
             if (Blip_EtcClose_Table == null || Blip_EtcClose_Table.Tbl.Count == 0)
             {
-                Blip_EtcClose_Table = new PrilaNo.ValroVex.Functions.Blip_EtcClose_Table();
+                Blip_EtcClose_Table = new FTManager_Bll.FTAdjust.Functions.Blip_EtcClose_Table();
                 // The close table is generated with all eight arguments set to zero.
                 Blip_EtcClose_Table.GenerateDefaultValues_II(0, 0, 0, 0, 0, 0, 0, 0);
             }
@@ -447,7 +447,7 @@ namespace PrilaNo.ValroVex.Configuration
                 // type, a value of 1500 gives 1.5 for each of Z1 to Z4.
                 double Z1 = Blip_Timeout / 1000; double Z2 = Blip_Timeout / 1000;
                 double Z3 = Blip_Timeout / 1000; double Z4 = Blip_Timeout / 1000;
-                Blip_EtcOpen_Table = new PrilaNo.ValroVex.Functions.Blip_EtcOpen_Table();
+                Blip_EtcOpen_Table = new FTManager_Bll.FTAdjust.Functions.Blip_EtcOpen_Table();
                 // The generator is called only on a newly created table, so a table already filled
                 // from the saved calibration is never regenerated.
                 Blip_EtcOpen_Table.GenerateDefaultValues_II(X1, X2, Y1, Y2, Z1, Z2, Z3, Z4);
@@ -479,7 +479,7 @@ namespace PrilaNo.ValroVex.Configuration
             // null entries do not trigger the defaults.
             if (AutoGearBox_Gear_Config_Table.Tbl[0] == null)
             {
-                AutoGearBox_Gear_Config_Table = new PrilaNo.ValroVex.Functions.AutoGearBox_Gear_Config_Table();
+                AutoGearBox_Gear_Config_Table = new FTManager_Bll.FTAdjust.Functions.AutoGearBox_Gear_Config_Table();
                 AutoGearBox_Gear_Config_Table.GenerateDefaultValues();
 
             }
@@ -488,14 +488,14 @@ namespace PrilaNo.ValroVex.Configuration
             // this check. A table with fewer rows than the defaults is kept as it is.
             if (AutoGearBox_GearShift_Config_Up_Table.Table.Count==0)
             {
-                AutoGearBox_GearShift_Config_Up_Table = new PrilaNo.ValroVex.Functions.AutoGearBox_GearShift_Config_Table();
+                AutoGearBox_GearShift_Config_Up_Table = new FTManager_Bll.FTAdjust.Functions.AutoGearBox_GearShift_Config_Table();
                 AutoGearBox_GearShift_Config_Up_Table.GenerateDefaultValues();
             }
 
             // This follows the same rule as the upshift table: only an empty table is replaced.
             if (AutoGearBox_GearShift_Config_Dn_Table.Table.Count == 0)
             {
-                AutoGearBox_GearShift_Config_Dn_Table = new PrilaNo.ValroVex.Functions.AutoGearBox_GearShift_Config_Table();
+                AutoGearBox_GearShift_Config_Dn_Table = new FTManager_Bll.FTAdjust.Functions.AutoGearBox_GearShift_Config_Table();
                 AutoGearBox_GearShift_Config_Dn_Table.GenerateDefaultValues();
             }
 

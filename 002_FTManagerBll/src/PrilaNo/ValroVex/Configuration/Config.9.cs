@@ -2,13 +2,13 @@ using System;
 using System.Xml.Serialization;
 using PriteZo.Communication;
 using PriteZo.Calibration;
-using static PrilaNo.ValroVex.Configuration.Config;
-using PrilaNo.ValroVex.Sensors;
+using static FTManager_Bll.FTAdjust.Configuration.Config;
+using FTManager_Bll.FTAdjust.Sensors;
 using static PriteZo.Calibration.ExternalInput.InputConfig;
 using static PriteZo.Calibration.CAN.CANConfig;
 using static PriteZo.Calibration.LIN.LINConfig;
 
-namespace PrilaNo.ValroVex.Configuration
+namespace FTManager_Bll.FTAdjust.Configuration
 {
     /// <summary> 
     /// Class containing all valroVex parameters except Vehicle setup. 

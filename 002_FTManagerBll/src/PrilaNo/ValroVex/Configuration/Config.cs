@@ -1,20 +1,20 @@
 using System;
 using System.ComponentModel;
-using PrilaNo.ValroVex.Configuration.Injection;
-using PrilaNo.ValroVex.Configuration.Engine;
-using PrilaNo.ValroVex.Configuration.Ignition;
-using PrilaNo.ValroVex.Configuration.Auxiliary;
-using PrilaNo.ValroVex.Configuration.FlagsType;
-using PrilaNo.ValroVex.Configuration.Gear;
+using FTManager_Bll.FTAdjust.Configuration.Injection;
+using FTManager_Bll.FTAdjust.Configuration.Engine;
+using FTManager_Bll.FTAdjust.Configuration.Ignition;
+using FTManager_Bll.FTAdjust.Configuration.Auxiliary;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType;
+using FTManager_Bll.FTAdjust.Configuration.Gear;
 
 
-using PrilaNo.ValroVex.Configuration.VVTI;
-using PrilaNo.ValroVex.Configuration.MechFuel;
+using FTManager_Bll.FTAdjust.Configuration.VVTI;
+using FTManager_Bll.FTAdjust.Configuration.MechFuel;
 
-using PrilaNo.ValroVex.Configuration.Alertas;
-using PrilaNo.ValroVex.IOSensors.IN;
+using FTManager_Bll.FTAdjust.Configuration.Alertas;
+using FTManager_Bll.FTAdjust.IOSensors.IN;
 
-namespace PrilaNo.ValroVex.Configuration
+namespace FTManager_Bll.FTAdjust.Configuration
 {
     [Serializable]
     public partial class Config

@@ -1,9 +1,9 @@
 using System;
-using PrilaNo.Util;
+using FTManager_Bll.Util;
 using System.Xml.Serialization;
 using System.Windows.Forms;
 
-namespace PrilaNo.ValroVex.Configuration
+namespace FTManager_Bll.FTAdjust.Configuration
 {
     /// <summary>
     /// Settings for one gap-detection slot of a WheelGapSetupTable. A new instance holds 0 in every

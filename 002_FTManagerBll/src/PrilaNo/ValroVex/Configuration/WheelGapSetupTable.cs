@@ -1,9 +1,9 @@
 using System;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using PrilaNo.Util;
+using FTManager_Bll.Util;
 
-namespace PrilaNo.ValroVex.Configuration
+namespace FTManager_Bll.FTAdjust.Configuration
 {
     /// <summary>
     /// Gap-detection items keyed by slot index. GenerateDefaultValues fills keys 0 to 7.

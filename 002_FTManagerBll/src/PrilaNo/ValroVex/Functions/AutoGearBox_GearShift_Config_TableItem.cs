@@ -1,6 +1,6 @@
 using System;
 
-namespace PrilaNo.ValroVex.Functions
+namespace FTManager_Bll.FTAdjust.Functions
 {
     /// <summary>
     /// Tabela de PWM da troca de marcha

@@ -1,7 +1,7 @@
-using PrilaNo.ValroVex.Configuration;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust.Configuration;
+using FTManager_Bll.Util;
 using System;
-namespace PrilaNo.ValroVex.Functions
+namespace FTManager_Bll.FTAdjust.Functions
 {
 	/// <summary>
 	/// One row of the hold-correction table. It holds four TPS breakpoints in percent and the
@@ -93,7 +93,7 @@ namespace PrilaNo.ValroVex.Functions
 			return vAutoGearBox_Hold_Corr_TableItem;
 		}
 		/// <summary>
-		/// Indicates whether the values of two specified <see cref="T:ValroVex.Configuration.Functions.AutoGearBox_Hold_Corr_TableItem" />  objects are unequal.
+		/// Indicates whether the values of two specified <see cref="T:FTAdjust.Configuration.Functions.AutoGearBox_Hold_Corr_TableItem" />  objects are unequal.
 		/// </summary>
 		/// <param name="objeto1">The objeto1.</param>
 		/// <param name="objeto2">The objeto2.</param>
@@ -105,7 +105,7 @@ namespace PrilaNo.ValroVex.Functions
 			return !(objeto1 == objeto2);
 		}
 		/// <summary>
-		/// Indicates whether the values of two specified <see cref="T:ValroVex.Configuration.Functions.AutoGearBox_Hold_Corr_TableItem" />  objects are equal.
+		/// Indicates whether the values of two specified <see cref="T:FTAdjust.Configuration.Functions.AutoGearBox_Hold_Corr_TableItem" />  objects are equal.
 		/// </summary>
 		/// <param name="objeto1">The objeto1.</param>
 		/// <param name="objeto2">The objeto2.</param>

@@ -1,8 +1,8 @@
 using System;
 
-using PrilaNo.Util;
+using FTManager_Bll.Util;
 
-namespace PrilaNo.ValroVex.Functions
+namespace FTManager_Bll.FTAdjust.Functions
 {
     /// <summary>
     /// One row of the gearbox PWM table, with a hold value and a main value for each solenoid A to

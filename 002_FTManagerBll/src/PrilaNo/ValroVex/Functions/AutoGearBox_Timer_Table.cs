@@ -1,7 +1,7 @@
 using System;
-using PrilaNo.Util;
+using FTManager_Bll.Util;
 
-namespace PrilaNo.ValroVex.Functions {
+namespace FTManager_Bll.FTAdjust.Functions {
     /// <summary>
     /// Table of 31 rows of four doubles. GenerateDefaultValues_II fills row 0 with fixed values and
     /// rows 1 to 24 with timing for eight solenoids. Rows 25 to 30 stay zero.

@@ -1,7 +1,7 @@
 using System;
-using PrilaNo.Util;
+using FTManager_Bll.Util;
 
-namespace PrilaNo.ValroVex.Functions {
+namespace FTManager_Bll.FTAdjust.Functions {
     /// <summary>
     /// One row of four doubles, TPS_1 to TPS_4, all zero by default.
     /// </summary>

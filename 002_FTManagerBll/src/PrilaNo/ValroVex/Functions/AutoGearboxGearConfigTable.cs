@@ -1,8 +1,8 @@
-using PrilaNo.ValroVex.Configuration;
-using PrilaNo.ValroVex.Configuration.AutoGearbox;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust.Configuration;
+using FTManager_Bll.FTAdjust.Configuration.AutoGearbox;
+using FTManager_Bll.Util;
 using System;
-namespace PrilaNo.ValroVex.Functions
+namespace FTManager_Bll.FTAdjust.Functions
 {
 	/// <summary>
 	/// Solenoid settings for one gear. Every timing and PWM value is kept separately for low and
@@ -197,7 +197,7 @@ namespace PrilaNo.ValroVex.Functions
 			return vAutoGearBox_Gear_Config_TableItem;
 		}
 		/// <summary>
-		/// Indicates whether the values of two specified <see cref="T:ValroVex.Configuration.Functions.AutoGearBox_Gear_Config_TableItem" />  objects are unequal.
+		/// Indicates whether the values of two specified <see cref="T:FTAdjust.Configuration.Functions.AutoGearBox_Gear_Config_TableItem" />  objects are unequal.
 		/// </summary>
 		/// <param name="objeto1">The objeto1.</param>
 		/// <param name="objeto2">The objeto2.</param>
@@ -209,7 +209,7 @@ namespace PrilaNo.ValroVex.Functions
 			return !(objeto1 == objeto2);
 		}
 		/// <summary>
-		/// Indicates whether the values of two specified <see cref="T:ValroVex.Configuration.Functions.AutoGearBox_Gear_Config_TableItem" />  objects are equal.
+		/// Indicates whether the values of two specified <see cref="T:FTAdjust.Configuration.Functions.AutoGearBox_Gear_Config_TableItem" />  objects are equal.
 		/// </summary>
 		/// <param name="objeto1">The objeto1.</param>
 		/// <param name="objeto2">The objeto2.</param>
@@ -338,7 +338,7 @@ namespace PrilaNo.ValroVex.Functions
 			return tbl;
 		}
 		/// <summary>
-		/// Indicates whether the values of two specified <see cref="T:ValroVex.Configuration.Functions.AutoGearBox_Gear_Config_Table" /> objects are unequal.
+		/// Indicates whether the values of two specified <see cref="T:FTAdjust.Configuration.Functions.AutoGearBox_Gear_Config_Table" /> objects are unequal.
 		/// </summary>
 		/// <param name="objeto1">The first TablefunctionAutoGearBox_Gear_Config_Table.</param>
 		/// <param name="objeto2">The second TablefunctionAutoGearBox_Gear_Config_Table.</param>
@@ -350,10 +350,10 @@ namespace PrilaNo.ValroVex.Functions
 			return !(objeto1 == objeto2);
 		}
 		/// <summary>
-		/// Indicates whether the values of two specified <see cref="T:ValroVex.Configuration.Functions.AutoGearBox_Gear_Config_Table" /> objects are equal.
+		/// Indicates whether the values of two specified <see cref="T:FTAdjust.Configuration.Functions.AutoGearBox_Gear_Config_Table" /> objects are equal.
 		/// </summary>
-		/// <param name="objeto1">The first <see cref="T:ValroVex.Configuration.Functions.AutoGearBox_Gear_Config_Table" />.</param>
-		/// <param name="objeto2">The second <see cref="T:ValroVex.Configuration.Functions.AutoGearBox_Gear_Config_Table" />.</param>
+		/// <param name="objeto1">The first <see cref="T:FTAdjust.Configuration.Functions.AutoGearBox_Gear_Config_Table" />.</param>
+		/// <param name="objeto2">The second <see cref="T:FTAdjust.Configuration.Functions.AutoGearBox_Gear_Config_Table" />.</param>
 		/// <returns>
 		/// true if the values of <c>objeto1</c> and <c>objeto2</c> is equal; otherwise, false.
 		/// </returns>

@@ -1,7 +1,7 @@
 using System;
-using PrilaNo.Util;
+using FTManager_Bll.Util;
 
-namespace PrilaNo.ValroVex.Functions
+namespace FTManager_Bll.FTAdjust.Functions
 {
     /// <summary>
     /// One row of the blip delay table. It holds the delay before a blip on an up-shift and the
@@ -65,7 +65,7 @@ namespace PrilaNo.ValroVex.Functions
         }
 
         /// <summary>
-        /// Indicates whether the values of two specified <see cref="T:ValroVex.Configuration.Functions.Blip_Delay_TableItem" />  objects are unequal.
+        /// Indicates whether the values of two specified <see cref="T:FTAdjust.Configuration.Functions.Blip_Delay_TableItem" />  objects are unequal.
         /// </summary>
         /// <param name="objeto1">The objeto1.</param>
         /// <param name="objeto2">The objeto2.</param>
@@ -77,7 +77,7 @@ namespace PrilaNo.ValroVex.Functions
             return !(objeto1 == objeto2);
         }
         /// <summary>
-        /// Indicates whether the values of two specified <see cref="T:ValroVex.Configuration.Functions.Blip_Delay_TableItem" />  objects are equal.
+        /// Indicates whether the values of two specified <see cref="T:FTAdjust.Configuration.Functions.Blip_Delay_TableItem" />  objects are equal.
         /// </summary>
         /// <param name="objeto1">The objeto1.</param>
         /// <param name="objeto2">The objeto2.</param>
@@ -182,7 +182,7 @@ namespace PrilaNo.ValroVex.Functions
             return obj;
         }
         /// <summary>
-        /// Indicates whether the values of two specified <see cref="T:ValroVex.Configuration.Functions.Blip_Delay_Table" /> objects are unequal.
+        /// Indicates whether the values of two specified <see cref="T:FTAdjust.Configuration.Functions.Blip_Delay_Table" /> objects are unequal.
         /// </summary>
         /// <param name="objeto1">The first TablefunctionBlip_Delay_Table.</param>
         /// <param name="objeto2">The second TablefunctionBlip_Delay_Table.</param>
@@ -194,10 +194,10 @@ namespace PrilaNo.ValroVex.Functions
             return !(objeto1 == objeto2);
         }
         /// <summary>
-        /// Indicates whether the values of two specified <see cref="T:ValroVex.Configuration.Functions.Blip_Delay_Table" /> objects are equal.
+        /// Indicates whether the values of two specified <see cref="T:FTAdjust.Configuration.Functions.Blip_Delay_Table" /> objects are equal.
         /// </summary>
-        /// <param name="objeto1">The first <see cref="T:ValroVex.Configuration.Functions.Blip_Delay_Table" />.</param>
-        /// <param name="objeto2">The second <see cref="T:ValroVex.Configuration.Functions.Blip_Delay_Table" />.</param>
+        /// <param name="objeto1">The first <see cref="T:FTAdjust.Configuration.Functions.Blip_Delay_Table" />.</param>
+        /// <param name="objeto2">The second <see cref="T:FTAdjust.Configuration.Functions.Blip_Delay_Table" />.</param>
         /// <returns>
         /// true if the values of <c>objeto1</c> and <c>objeto2</c> is equal; otherwise, false.
         /// </returns>

@@ -1,7 +1,7 @@
 using System;
-using PrilaNo.Util;
+using FTManager_Bll.Util;
 
-namespace PrilaNo.ValroVex.Functions {
+namespace FTManager_Bll.FTAdjust.Functions {
     /// <summary>
     /// Table of TABLECAPACITY rows of Blip_EtcClose_TableItem, keyed by int. Both default
     /// generators fill keys 0 to 8.

@@ -1,7 +1,7 @@
 using System;
-using PrilaNo.Util;
+using FTManager_Bll.Util;
 
-namespace PrilaNo.ValroVex.Functions {
+namespace FTManager_Bll.FTAdjust.Functions {
     /// <summary>
     /// One row of eight doubles, four TPS values and four TIME values, all zero by default.
     /// </summary>

@@ -1,6 +1,6 @@
 using System;
 
-namespace PrilaNo.ValroVex.Functions
+namespace FTManager_Bll.FTAdjust.Functions
 {
     /// <summary>
     /// One row of the throttle-opening blip table. It holds four TPS breakpoints and four TIME
@@ -132,7 +132,7 @@ namespace PrilaNo.ValroVex.Functions
         }
 
         /// <summary>
-        /// Indicates whether the values of two specified <see cref="T:ValroVex.Configuration.Functions.Blip_EtcOpen_TableItem" />  objects are unequal.
+        /// Indicates whether the values of two specified <see cref="T:FTAdjust.Configuration.Functions.Blip_EtcOpen_TableItem" />  objects are unequal.
         /// </summary>
         /// <param name="objeto1">The objeto1.</param>
         /// <param name="objeto2">The objeto2.</param>
@@ -144,7 +144,7 @@ namespace PrilaNo.ValroVex.Functions
             return !(objeto1 == objeto2);
         }
         /// <summary>
-        /// Indicates whether the values of two specified <see cref="T:ValroVex.Configuration.Functions.Blip_EtcOpen_TableItem" />  objects are equal.
+        /// Indicates whether the values of two specified <see cref="T:FTAdjust.Configuration.Functions.Blip_EtcOpen_TableItem" />  objects are equal.
         /// </summary>
         /// <param name="objeto1">The objeto1.</param>
         /// <param name="objeto2">The objeto2.</param>

@@ -1,9 +1,9 @@
-using PrilaNo.ValroVex.Tables.Generic;
-using PrilaNo.ValroVex.Tables.Mapping.Func;
+using FTManager_Bll.FTAdjust.Tables.Generic;
+using FTManager_Bll.FTAdjust.Tables.Mapping.Func;
 
 
 
-namespace PrilaNo.ValroVex.Functions
+namespace FTManager_Bll.FTAdjust.Functions
 {
     public partial class FunctionTables
     {

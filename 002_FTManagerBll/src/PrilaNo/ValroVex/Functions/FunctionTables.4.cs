@@ -1,6 +1,6 @@
-using PrilaNo.ValroVex.Tables.Generic;
+using FTManager_Bll.FTAdjust.Tables.Generic;
 
-namespace PrilaNo.ValroVex.Functions
+namespace FTManager_Bll.FTAdjust.Functions
 {
     public partial class FunctionTables
     {

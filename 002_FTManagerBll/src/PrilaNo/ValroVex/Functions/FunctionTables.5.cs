@@ -1,4 +1,4 @@
-namespace PrilaNo.ValroVex.Functions
+namespace FTManager_Bll.FTAdjust.Functions
 {
 	public partial class FunctionTables
 	{

@@ -1,8 +1,8 @@
-using PrilaNo.ValroVex.Tables;
-using PrilaNo.ValroVex.Tables.Generic;
+using FTManager_Bll.FTAdjust.Tables;
+using FTManager_Bll.FTAdjust.Tables.Generic;
 using System;
 
-namespace PrilaNo.ValroVex.Functions
+namespace FTManager_Bll.FTAdjust.Functions
 {
     /// <summary>
     /// Marked Serializable so a whole tune can be written out and read back as one object graph.

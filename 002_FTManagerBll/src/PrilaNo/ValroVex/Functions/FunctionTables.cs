@@ -1,7 +1,7 @@
-using PrilaNo.ValroVex.Tables.Generic;
+using FTManager_Bll.FTAdjust.Tables.Generic;
 using System;
 
-namespace PrilaNo.ValroVex.Functions
+namespace FTManager_Bll.FTAdjust.Functions
 {
     [Serializable]
     public partial class FunctionTables

@@ -1,8 +1,8 @@
 using System;
 
-using PrilaNo.Util;
+using FTManager_Bll.Util;
 
-namespace PrilaNo.ValroVex.Functions
+namespace FTManager_Bll.FTAdjust.Functions
 {
     /// <summary>
     /// Mass-airflow calibration table: rows keyed by int, filled with keys 0 to

@@ -1,8 +1,8 @@
-using PrilaNo.ValroVex.Tables.Generic;
+using FTManager_Bll.FTAdjust.Tables.Generic;
 using System;
 using System.Collections.Generic;
 
-namespace PrilaNo.ValroVex.Ignition
+namespace FTManager_Bll.FTAdjust.Ignition
 {
     /// <summary>
     /// Holds every ignition table plus one scalar, Ign_FastAdjust. A table added here has to be

@@ -1,9 +1,9 @@
-using PrilaNo.ValroVex.Tables.Generic;
-using PrilaNo.ValroVex.Tables;
+using FTManager_Bll.FTAdjust.Tables.Generic;
+using FTManager_Bll.FTAdjust.Tables;
 using System;
 using System.Collections.Generic;
 
-namespace PrilaNo.ValroVex.Injection
+namespace FTManager_Bll.FTAdjust.Injection
 {
     /// <summary>
     /// Holds every injection calibration table plus two scalar fast-adjust values. Each table

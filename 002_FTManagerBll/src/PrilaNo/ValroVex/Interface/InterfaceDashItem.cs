@@ -5,7 +5,7 @@ using System.ComponentModel;
 
 #endregion
 
-namespace PrilaNo.ValroVex.Interface
+namespace FTManager_Bll.FTAdjust.Interface
 {
     /// <summary>
     /// [Serializable] makes runtime serialization record the private fields by name. Renaming iRow,

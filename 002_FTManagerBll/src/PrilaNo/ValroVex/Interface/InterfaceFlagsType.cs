@@ -1,6 +1,6 @@
 using System;
 
-namespace PrilaNo.ValroVex.Interface
+namespace FTManager_Bll.FTAdjust.Interface
 {
     /// <summary>
     /// Classe contendo as infos das flags das configurações da interface

@@ -1,8 +1,8 @@
 using System;
 using System.ComponentModel;
-using PrilaNo.ValroVex.CAN;
+using FTManager_Bll.FTAdjust.CAN;
 
-namespace PrilaNo.ValroVex.Interface {
+namespace FTManager_Bll.FTAdjust.Interface {
     /// <summary>
     /// ExpandableObjectConverter lets a property grid open this item into its individual properties
     /// instead of showing a single text value.

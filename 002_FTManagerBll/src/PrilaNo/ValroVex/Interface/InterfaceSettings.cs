@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 
-namespace PrilaNo.ValroVex.Interface
+namespace FTManager_Bll.FTAdjust.Interface
 {
     /// <summary>
     /// Classe contendo as configurações da interface

@@ -1,7 +1,7 @@
-using PrilaNo.Util;
+using FTManager_Bll.Util;
 using System;
 
-namespace PrilaNo.ValroVex.Leds
+namespace FTManager_Bll.FTAdjust.Leds
 {
     /// <summary>
     /// RPM bar settings. A new instance starts enabled, in Unico mode, with the alert always on.

@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 
-namespace PrilaNo.ValroVex.Leds
+namespace FTManager_Bll.FTAdjust.Leds
 {
     /// <summary>
     /// The full LED configuration: bar flags, day and night brightness, and four side lights. The
@@ -44,7 +44,7 @@ namespace PrilaNo.ValroVex.Leds
             // from LedsSide. The colour is the same number as the 32767 written by
             // GenerateDefaultValues.
             SideLed_2.Flags.Enabled = true;
-            SideLed_2.Condition_1.DashItem = PrilaNo.ValroVex.Interface.InterfaceDashItem.DashItemsEnum.LED_2STEP_STATES;
+            SideLed_2.Condition_1.DashItem = FTManager_Bll.FTAdjust.Interface.InterfaceDashItem.DashItemsEnum.LED_2STEP_STATES;
             SideLed_2.Condition_1.Operation = LedsSideCondition.OperationEnum.EQUALS;
             SideLed_2.Color = 0x7FFF;
         }
@@ -113,14 +113,14 @@ namespace PrilaNo.ValroVex.Leds
         public void GenerateDefaultValues()
         {
             SideLed_2.Flags.Enabled = true;
-            SideLed_2.Condition_1.DashItem = PrilaNo.ValroVex.Interface.InterfaceDashItem.DashItemsEnum.LED_2STEP_STATES;
+            SideLed_2.Condition_1.DashItem = FTManager_Bll.FTAdjust.Interface.InterfaceDashItem.DashItemsEnum.LED_2STEP_STATES;
             SideLed_2.Condition_1.Operation = LedsSideCondition.OperationEnum.EQUALS;
             SideLed_2.Color = 32767;
 
             // Side light 4 gets a preset but stays disabled. Its first condition uses ABAIXO with
             // ValueInf 1300, and ValueSup keeps its current value.
             SideLed_4.Flags.Enabled = false;
-            SideLed_4.Condition_1.DashItem = PrilaNo.ValroVex.Interface.InterfaceDashItem.DashItemsEnum.DASH_ITEM_VBAT;
+            SideLed_4.Condition_1.DashItem = FTManager_Bll.FTAdjust.Interface.InterfaceDashItem.DashItemsEnum.DASH_ITEM_VBAT;
             SideLed_4.Condition_1.Operation = LedsSideCondition.OperationEnum.EQUALS;
             SideLed_4.Condition_1.Activation = LedsSideCondition.ActivationEnum.ABAIXO;
             SideLed_4.Condition_1.ValueInf = 1300;

@@ -1,6 +1,6 @@
 using System;
 
-namespace PrilaNo.ValroVex.Leds
+namespace FTManager_Bll.FTAdjust.Leds
 {
     /// <summary>
     /// One side indicator light with a colour, flags and three trigger conditions. Clone and

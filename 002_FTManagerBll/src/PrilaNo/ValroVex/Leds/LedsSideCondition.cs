@@ -1,7 +1,7 @@
-using PrilaNo.ValroVex.Interface;
+using FTManager_Bll.FTAdjust.Interface;
 using System;
 
-namespace PrilaNo.ValroVex.Leds
+namespace FTManager_Bll.FTAdjust.Leds
 {
     /// <summary>
     /// One trigger condition of a side light. It pairs a dash item with an activation mode, the

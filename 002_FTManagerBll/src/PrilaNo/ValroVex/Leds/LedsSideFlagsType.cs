@@ -1,7 +1,7 @@
-using PrilaNo.Util;
+using FTManager_Bll.Util;
 using System;
 
-namespace PrilaNo.ValroVex.Leds
+namespace FTManager_Bll.FTAdjust.Leds
 {
     /// <summary>
     /// Colour mode and on/off switch of one side light. A new instance starts enabled and always

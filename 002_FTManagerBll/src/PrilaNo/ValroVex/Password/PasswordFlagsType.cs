@@ -1,8 +1,8 @@
-using PrilaNo.Util;
+using FTManager_Bll.Util;
 using System;
 using System.Collections;
 
-namespace PrilaNo.ValroVex.Password
+namespace FTManager_Bll.FTAdjust.Password
 {
     /// <summary>
     /// Password and lock flags that pack into an 8-byte device buffer. Only bits 0 to 6 of the

@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
-using PrilaNo.ValroVex.Security;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust.Security;
+using FTManager_Bll.Util;
 
-namespace PrilaNo.ValroVex.Security
+namespace FTManager_Bll.FTAdjust.Security
 {
     [Serializable()]
     public class AdjustCriptoItem

@@ -1,9 +1,9 @@
 using System;
 using System.Xml.Serialization;
-using PrilaNo.Util;
+using FTManager_Bll.Util;
 using Org.BouncyCastle.Crypto.Digests;
 
-namespace PrilaNo.ValroVex.Security
+namespace FTManager_Bll.FTAdjust.Security
 {
     [Serializable()]
     public class RamParameterCriptoItem

@@ -1,9 +1,9 @@
 using System;
 using System.ComponentModel;
 using System.Xml.Serialization;
-using PrilaNo.ValroVex.Security;
+using FTManager_Bll.FTAdjust.Security;
 
-namespace PrilaNo.ValroVex.Security
+namespace FTManager_Bll.FTAdjust.Security
 {
     [Serializable()]
     public class SecurityConfig

@@ -1,7 +1,7 @@
 using System;
 using System.Drawing.Design;
 
-namespace PrilaNo.ValroVex.Security
+namespace FTManager_Bll.FTAdjust.Security
 {
     /// <summary>
     /// Holds the two lock flags. Both start false.

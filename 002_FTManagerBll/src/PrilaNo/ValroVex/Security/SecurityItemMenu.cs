@@ -1,6 +1,6 @@
 using System;
 
-namespace PrilaNo.ValroVex.Security
+namespace FTManager_Bll.FTAdjust.Security
 {
     /// <summary>
     /// A single lock rule for one menu area. The area can be a group, a single item or a special

@@ -1,10 +1,10 @@
-using PrilaNo.Util;
+using FTManager_Bll.Util;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Serialization;
 
-namespace PrilaNo.ValroVex.Security
+namespace FTManager_Bll.FTAdjust.Security
 {
     [Serializable()]
     public class XAdjustCriptoList

@@ -1,16 +1,16 @@
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.Configuration.Engine;
-using PrilaNo.ValroVex.IOSensors;
-using PrilaNo.ValroVex.IOSensors.IN;
-using PrilaNo.CalbeTro;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.Configuration.Engine;
+using FTManager_Bll.FTAdjust.IOSensors;
+using FTManager_Bll.FTAdjust.IOSensors.IN;
+using FTManager_Bll.CalbeTro;
+using FTManager_Bll.Util;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 
 
 
-namespace PrilaNo.Converters.CalbeTro.Converters
+namespace FTManager_Bll.Converters.CalbeTro.Converters
 {
     public class Converter_128 : IConverter
     {

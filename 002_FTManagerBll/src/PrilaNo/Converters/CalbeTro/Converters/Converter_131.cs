@@ -1,14 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using PrilaNo.ValroVex;
-using PrilaNo.Util;
-using PrilaNo.CalbeTro;
-using PrilaNo.ValroVex.IOSensors.IN;
-using PrilaNo.ValroVex.Datalogger;
-using PrilaNo.ValroVex.Configuration.Engine;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.Util;
+using FTManager_Bll.CalbeTro;
+using FTManager_Bll.FTAdjust.IOSensors.IN;
+using FTManager_Bll.FTAdjust.Datalogger;
+using FTManager_Bll.FTAdjust.Configuration.Engine;
 
-namespace PrilaNo.Converters.CalbeTro.Converters
+namespace FTManager_Bll.Converters.CalbeTro.Converters
 {
     public class Converter_131 : IConverter
     {

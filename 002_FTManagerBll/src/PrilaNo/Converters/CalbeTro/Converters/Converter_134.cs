@@ -1,13 +1,13 @@
-using PrilaNo.ValroVex;
-using PrilaNo.Util;
-using PrilaNo.CalbeTro;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.Util;
+using FTManager_Bll.CalbeTro;
 using System.Collections.Generic;
 using System;
 using System.Linq;
-using PrilaNo.ValroVex.Datalogger;
-using PrilaNo.ValroVex.IOSensors.IN;
+using FTManager_Bll.FTAdjust.Datalogger;
+using FTManager_Bll.FTAdjust.IOSensors.IN;
 
-namespace PrilaNo.Converters.CalbeTro.Converters
+namespace FTManager_Bll.Converters.CalbeTro.Converters
 {
     public class Converter_134 : IConverter
     {

@@ -1,13 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using PrilaNo.ValroVex.IOSensors.IN;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust.IOSensors.IN;
+using FTManager_Bll.Util;
 
 
-namespace PrilaNo.Converters.CalbeTro.Converters
+namespace FTManager_Bll.Converters.CalbeTro.Converters
 {
-    using CalbeTro = PrilaNo.CalbeTro;
+    using CalbeTro = FTManager_Bll.CalbeTro;
 
     /// <summary>
     /// Converts a raw logger buffer of signed 16-bit words for file format 142 into display
@@ -46,7 +46,7 @@ namespace PrilaNo.Converters.CalbeTro.Converters
         /// the cut channel's sample rate; word 10 is not read. Channel descriptors start at word 12
         /// and the samples follow them.
         /// </summary>
-        public void UpdateData(List<short> buffer, List<PrilaNo.ValroVex.Datalogger.VelnoTorChannelConfig> settings)
+        public void UpdateData(List<short> buffer, List<FTManager_Bll.FTAdjust.Datalogger.VelnoTorChannelConfig> settings)
         {
             //首先几个标志位是否正确
             if (buffer[0] != -21846)

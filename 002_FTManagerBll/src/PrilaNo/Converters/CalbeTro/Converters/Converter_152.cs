@@ -2,18 +2,18 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.Datalogger;
-using PrilaNo.ValroVex.IOSensors;
-using PrilaNo.ValroVex.IOSensors.IN;
-using PrilaNo.ValroVex.IOSensors.OUT;
-using PrilaNo.ValroVex.SendConfiguration;
-using PrilaNo.CalbeTro;
-using PrilaNo.VelnoTorSensors.ReceiveConfiguration;
-using PrilaNo.Util;
-using PrilaNo.ViewModel;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.Datalogger;
+using FTManager_Bll.FTAdjust.IOSensors;
+using FTManager_Bll.FTAdjust.IOSensors.IN;
+using FTManager_Bll.FTAdjust.IOSensors.OUT;
+using FTManager_Bll.FTAdjust.SendConfiguration;
+using FTManager_Bll.CalbeTro;
+using FTManager_Bll.VelnoTorSensors.ReceiveConfiguration;
+using FTManager_Bll.Util;
+using FTManager_Bll.ViewModel;
 
-namespace PrilaNo.Converters.CalbeTro.Converters
+namespace FTManager_Bll.Converters.CalbeTro.Converters
 {
     /// <summary>
     /// Converts a raw log in format version 152 into chart channels on LogFile. The word order read

@@ -1,10 +1,10 @@
-using PrilaNo.ValroVex.Datalogger;
-using PrilaNo.CalbeTro;
+using FTManager_Bll.FTAdjust.Datalogger;
+using FTManager_Bll.CalbeTro;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace PrilaNo.Converters.CalbeTro.Converters
+namespace FTManager_Bll.Converters.CalbeTro.Converters
 {
     /// <summary>
     /// Converts the raw word buffer of one log into LogFile channels. UpdateData replaces

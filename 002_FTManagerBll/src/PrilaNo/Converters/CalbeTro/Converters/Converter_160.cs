@@ -2,17 +2,17 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using PrilaNo.ValroVex.Datalogger;
-using PrilaNo.ValroVex.IOSensors.IN;
-using PrilaNo.CalbeTro;
-using PrilaNo.Util;
-using PrilaNo.ValroVex;
-using static PrilaNo.CalbeTro.DataloggerFile;
-using static PrilaNo.CalbeTro.DataloggerChannel;
-using static PrilaNo.ValroVex.IOSensors.IN.InSensor;
+using FTManager_Bll.FTAdjust.Datalogger;
+using FTManager_Bll.FTAdjust.IOSensors.IN;
+using FTManager_Bll.CalbeTro;
+using FTManager_Bll.Util;
+using FTManager_Bll.FTAdjust;
+using static FTManager_Bll.CalbeTro.DataloggerFile;
+using static FTManager_Bll.CalbeTro.DataloggerChannel;
+using static FTManager_Bll.FTAdjust.IOSensors.IN.InSensor;
 
 #pragma warning disable 0618
-namespace PrilaNo.Converters.CalbeTro.Converters {
+namespace FTManager_Bll.Converters.CalbeTro.Converters {
     public class Converter_160 : IConverter {
         /// <summary>
         /// Passed to GetMeasureValue so raw words are scaled by the rules for this log format

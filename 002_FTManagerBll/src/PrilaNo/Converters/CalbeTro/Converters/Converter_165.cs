@@ -1,16 +1,16 @@
-using PrilaNo.ValroVex.Datalogger;
-using PrilaNo.ValroVex.IOSensors.IN;
-using PrilaNo.CalbeTro;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust.Datalogger;
+using FTManager_Bll.FTAdjust.IOSensors.IN;
+using FTManager_Bll.CalbeTro;
+using FTManager_Bll.Util;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using static PrilaNo.ValroVex.IOSensors.IN.InSensor;
-using static PrilaNo.CalbeTro.DataloggerChannel;
-using static PrilaNo.CalbeTro.DataloggerFile;
+using static FTManager_Bll.FTAdjust.IOSensors.IN.InSensor;
+using static FTManager_Bll.CalbeTro.DataloggerChannel;
+using static FTManager_Bll.CalbeTro.DataloggerFile;
 
-namespace PrilaNo.Converters.CalbeTro.Converters
+namespace FTManager_Bll.Converters.CalbeTro.Converters
 {
     public class Converter_165 : IConverter
     {

@@ -1,12 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using PrilaNo.ValroVex.Datalogger;
-using PrilaNo.CalbeTro;
-using PrilaNo.CalbeTro.Converters;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust.Datalogger;
+using FTManager_Bll.CalbeTro;
+using FTManager_Bll.CalbeTro.Converters;
+using FTManager_Bll.Util;
 
-namespace PrilaNo.Converters.CalbeTro.Converters
+namespace FTManager_Bll.Converters.CalbeTro.Converters
 {
     public class Converter_175: IConverter
     {

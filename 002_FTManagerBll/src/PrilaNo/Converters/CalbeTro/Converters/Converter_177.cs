@@ -2,14 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Serialization;
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.Datalogger;
-using PrilaNo.ValroVex.IOSensors.IN;
-using PrilaNo.CalbeTro;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.Datalogger;
+using FTManager_Bll.FTAdjust.IOSensors.IN;
+using FTManager_Bll.CalbeTro;
+using FTManager_Bll.Util;
 
 
-namespace PrilaNo.Converters.CalbeTro.Converters
+namespace FTManager_Bll.Converters.CalbeTro.Converters
 {
     /// <summary>
     /// Converts a raw word buffer of this log format into LogFile. The buffer is read strictly in

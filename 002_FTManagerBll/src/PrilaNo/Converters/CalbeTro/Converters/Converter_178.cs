@@ -1,13 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using PrilaNo.CalbeTro;
-using PrilaNo.Util;
-using PrilaNo.ValroVex.IOSensors.IN;
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.Datalogger;
+using FTManager_Bll.CalbeTro;
+using FTManager_Bll.Util;
+using FTManager_Bll.FTAdjust.IOSensors.IN;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.Datalogger;
 
-namespace PrilaNo.Converters.CalbeTro.Converters
+namespace FTManager_Bll.Converters.CalbeTro.Converters
 {
     /// <summary>
     /// Converter for log format version 178. One instance fills its LogFile, and UpdateData

@@ -1,20 +1,20 @@
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.Configuration.Alertas;
-using PrilaNo.ValroVex.Configuration.FlagsType;
-using PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlags2Type;
-using PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlagsType;
-using PrilaNo.ValroVex.Configuration.FlagsType.ProNitroFlagsType;
-using PrilaNo.ValroVex.Configuration.FlagsType.WheelFlagsType;
-using PrilaNo.ValroVex.Configuration.Gear;
-using PrilaNo.ValroVex.IOSensors.IN;
-using PrilaNo.ValroVex.IOSensors.OUT;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.Configuration.Alertas;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags2Type;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlagsType;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType.ProNitroFlagsType;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType.WheelFlagsType;
+using FTManager_Bll.FTAdjust.Configuration.Gear;
+using FTManager_Bll.FTAdjust.IOSensors.IN;
+using FTManager_Bll.FTAdjust.IOSensors.OUT;
+using FTManager_Bll.Util;
 using System;
 using System.Collections;
 using System.Linq;
 using System.Text;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_126 : IConverter
     {

@@ -2,22 +2,22 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using PrilaNo.ValroVex;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.Util;
 using System.Collections;
-using PrilaNo.ValroVex.IOSensors.IN;
-using PrilaNo.ValroVex.Tables;
-using PrilaNo.ValroVex.Tables.Generic;
-using PrilaNo.ValroVex.Tables.Base;
-using PrilaNo.ValroVex.Tables.MAP;
-using PrilaNo.ValroVex.Tables.TPS;
-using PrilaNo.ValroVex.Tables.KnockSensors;
-using PrilaNo.ValroVex.Tables.Injection;
-using PrilaNo.ValroVex.Limiters;
-using PrilaNo.ValroVex.Interface;
-using PrilaNo.ValroVex.Datalogger;
+using FTManager_Bll.FTAdjust.IOSensors.IN;
+using FTManager_Bll.FTAdjust.Tables;
+using FTManager_Bll.FTAdjust.Tables.Generic;
+using FTManager_Bll.FTAdjust.Tables.Base;
+using FTManager_Bll.FTAdjust.Tables.MAP;
+using FTManager_Bll.FTAdjust.Tables.TPS;
+using FTManager_Bll.FTAdjust.Tables.KnockSensors;
+using FTManager_Bll.FTAdjust.Tables.Injection;
+using FTManager_Bll.FTAdjust.Limiters;
+using FTManager_Bll.FTAdjust.Interface;
+using FTManager_Bll.FTAdjust.Datalogger;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_126 : IConverter
     {

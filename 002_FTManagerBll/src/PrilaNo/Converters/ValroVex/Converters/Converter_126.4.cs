@@ -1,13 +1,13 @@
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.Configuration;
-using PrilaNo.ValroVex.Configuration.Engine;
-using PrilaNo.ValroVex.Configuration.Injection;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.Configuration;
+using FTManager_Bll.FTAdjust.Configuration.Engine;
+using FTManager_Bll.FTAdjust.Configuration.Injection;
+using FTManager_Bll.Util;
 using System;
 using System.Collections;
 using System.Diagnostics;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_126 : IConverter
     {

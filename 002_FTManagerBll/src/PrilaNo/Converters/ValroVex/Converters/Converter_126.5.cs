@@ -1,14 +1,14 @@
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.IOSensors.IN;
-using PrilaNo.ValroVex.Tables.Generic;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.IOSensors.IN;
+using FTManager_Bll.FTAdjust.Tables.Generic;
+using FTManager_Bll.Util;
 using System;
 using System.Collections;
 using System.Linq;
 using System.Text;
-using static PrilaNo.ValroVex.Adjust;
+using static FTManager_Bll.FTAdjust.Adjust;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_126 : IConverter
     {
@@ -98,7 +98,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
         /// rethrown with the sensor name as a header, and the original exception is kept as the
         /// inner one.
         /// </summary>
-        private ByteArray OutSensorGetBuffer(PrilaNo.ValroVex.IOSensors.OUT.OutSensor outSensor, string name)
+        private ByteArray OutSensorGetBuffer(FTManager_Bll.FTAdjust.IOSensors.OUT.OutSensor outSensor, string name)
         {
             ByteArray buffer = new ByteArray();
 
@@ -300,7 +300,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             flags.Set(1, buzzerMode[0]);
 
             // Only the Night value sets this flag. Any other backlight mode writes false.
-            flags.Set(2, (Ajuste.Interface.InterfaceFlags.BackLightMode == PrilaNo.ValroVex.Interface.InterfaceFlagsType.BackLightModeEnum.Night ? true : false));
+            flags.Set(2, (Ajuste.Interface.InterfaceFlags.BackLightMode == FTManager_Bll.FTAdjust.Interface.InterfaceFlagsType.BackLightModeEnum.Night ? true : false));
 
             flags.Set(4, Ajuste.Interface.InterfaceFlags.WizardExec);
             flags.Set(5, Ajuste.Interface.InterfaceFlags.TpsCalExec);
@@ -321,7 +321,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
         /// Each dash item is eleven 16-bit fields, 22 bytes in total. Row, column and the limits
         /// are signed, while the type fields are unsigned.
         /// </summary>
-        private ByteArray DashItem_GetBuffer(PrilaNo.ValroVex.Interface.InterfaceDashItem interfaceDashItem)
+        private ByteArray DashItem_GetBuffer(FTManager_Bll.FTAdjust.Interface.InterfaceDashItem interfaceDashItem)
         {
             ByteArray buffer = new ByteArray();
 
@@ -372,10 +372,10 @@ namespace PrilaNo.Converters.ValroVex.Converters
 
                 // Pads the remaining slots with the ID and clock of a newly constructed channel.
                 // With more than 64 channels the bound is negative and no padding is written.
-                for (int i = 0; i < PrilaNo.ValroVex.Datalogger.DataloggerSettings.DATALOGGER_CHANNELS_CAPACITY_64 - Ajuste.Datalogger.Channels.Count; i++)
+                for (int i = 0; i < FTManager_Bll.FTAdjust.Datalogger.DataloggerSettings.DATALOGGER_CHANNELS_CAPACITY_64 - Ajuste.Datalogger.Channels.Count; i++)
                 {
-                    buffer.Add(Convert.ToUInt16(new PrilaNo.ValroVex.Datalogger.DataloggerChannelItem().ChannelID));        // 2
-                    buffer.Add(Convert.ToUInt16(new PrilaNo.ValroVex.Datalogger.DataloggerChannelItem().ChannelDivClock));  // 2
+                    buffer.Add(Convert.ToUInt16(new FTManager_Bll.FTAdjust.Datalogger.DataloggerChannelItem().ChannelID));        // 2
+                    buffer.Add(Convert.ToUInt16(new FTManager_Bll.FTAdjust.Datalogger.DataloggerChannelItem().ChannelDivClock));  // 2
                 }
 
             }
@@ -421,7 +421,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             flags.Set(2, Ajuste.Datalogger.DataloggerFlags.Dash_Button);
             flags.Set(3, Ajuste.Datalogger.DataloggerFlags.Auto_Finish);
             // True only when the start reference is Speed.
-            flags.Set(4, (Ajuste.Datalogger.DataloggerFlags.Auto_Reference == PrilaNo.ValroVex.Datalogger.DataloggerFlagsType.DataloggerStartRefEnum.Speed ? true : false));
+            flags.Set(4, (Ajuste.Datalogger.DataloggerFlags.Auto_Reference == FTManager_Bll.FTAdjust.Datalogger.DataloggerFlagsType.DataloggerStartRefEnum.Speed ? true : false));
 
             byte[] Bytes_1_2_Little_Endian = BitMisc.FromReverseBitArray(flags);
 

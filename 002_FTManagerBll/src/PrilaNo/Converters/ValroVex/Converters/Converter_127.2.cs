@@ -1,10 +1,10 @@
-using PrilaNo.ValroVex.Adjust;
-using PrilaNo.ValroVex.IOSensors;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust.Adjust;
+using FTManager_Bll.FTAdjust.IOSensors;
+using FTManager_Bll.Util;
 using System;
-using Tables = PrilaNo.ValroVex.Tables;
+using Tables = FTManager_Bll.FTAdjust.Tables;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_127 : IConverter
     {

@@ -1,11 +1,11 @@
-using PrilaNo.ValroVex;
-using PrilaNo.Protocol;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.Protocol;
+using FTManager_Bll.Util;
 using System;
 using System.Diagnostics;
 using System.Text;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_127 : IConverter
     {
@@ -40,7 +40,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
                 // The raw value is read unsigned and cast straight to the enum with no range
                 // check. A number outside the defined members is stored as an undefined enum value
                 // rather than rejected.
-                Ajuste.Config.WheelType = (PrilaNo.ValroVex.Configuration.Config.PredefRefSyncSensorEnum)buffer.ToUShort(ref aux_idx);
+                Ajuste.Config.WheelType = (FTManager_Bll.FTAdjust.Configuration.Config.PredefRefSyncSensorEnum)buffer.ToUShort(ref aux_idx);
                 Ajuste.Config.WheelTeeth = buffer.ToUShort(ref aux_idx);
                 Ajuste.Config.GapTeeth = buffer.ToShort(ref aux_idx);
                 Ajuste.Config.AdditionalToothAngle = Convert.ToDouble(buffer.ToShort(ref aux_idx)) * 0.1;
@@ -160,7 +160,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
 
                 // The slice width comes from AlertasFlagsType.SIZE_BYTES. If that constant
                 // changes, every offset after this read moves with it.
-                AlertasFlags_SetData(buffer.SubArrayFromRefIdx(ref aux_idx, PrilaNo.ValroVex.Configuration.Alertas.AlertasFlagsType.SIZE_BYTES));
+                AlertasFlags_SetData(buffer.SubArrayFromRefIdx(ref aux_idx, FTManager_Bll.FTAdjust.Configuration.Alertas.AlertasFlagsType.SIZE_BYTES));
                 
                 Ajuste.Config.IdlePositionReference = Convert.ToDouble(buffer.ToShort(ref aux_idx)) * 0.1;
                 Ajuste.Config.IdleLoadPosComp = Convert.ToDouble(buffer.ToShort(ref aux_idx)) * 0.1;
@@ -187,7 +187,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
                 
                 // The slice width comes from WheelFlagsType.SIZE_BYTES. As with the alerts flags,
                 // its size determines every offset that follows.
-                WheelFlags_SetData(buffer.SubArrayFromRefIdx(ref aux_idx, PrilaNo.ValroVex.Configuration.FlagsType.WheelFlagsType.SIZE_BYTES));
+                WheelFlags_SetData(buffer.SubArrayFromRefIdx(ref aux_idx, FTManager_Bll.FTAdjust.Configuration.FlagsType.WheelFlagsType.SIZE_BYTES));
                 Ajuste.Config.WheelFrontTeeths = Convert.ToDouble(buffer.ToShort(ref aux_idx));
                 Ajuste.Config.WheelFrontWidth = Convert.ToDouble(buffer.ToShort(ref aux_idx));
                 Ajuste.Config.WheelFrontHeight = Convert.ToDouble(buffer.ToShort(ref aux_idx)) * 0.1;
@@ -266,7 +266,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
                 // TryParseEnum receives the current FuelType as its fallback. An unrecognised raw
                 // value therefore leaves the previous setting in place instead of throwing, and
                 // the two bytes are consumed either way.
-                Ajuste.Config.FuelType = ((int)buffer.ToShort(ref aux_idx)).TryParseEnum<PrilaNo.ValroVex.Configuration.Config.FuelTypeEnum>(Ajuste.Config.FuelType);
+                Ajuste.Config.FuelType = ((int)buffer.ToShort(ref aux_idx)).TryParseEnum<FTManager_Bll.FTAdjust.Configuration.Config.FuelTypeEnum>(Ajuste.Config.FuelType);
                 Ajuste.Config.ShiftAlertRPM = buffer.ToShort(ref aux_idx);
                 for (int i = 0; i < Ajuste.Config.ShiftAlertRpmGear.Length; i++)
                     Ajuste.Config.ShiftAlertRpmGear[i] = Convert.ToDouble(buffer.ToShort(ref aux_idx));
@@ -274,7 +274,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
                 Ajuste.Config.LambdaClosedLoop_TpsIdleTarget = Convert.ToDouble(buffer.ToShort(ref aux_idx)) * 0.01;
                 // This follows the same fallback pattern as FuelType: an unknown measure type
                 // keeps the TwoStepSensor value that was already set.
-                Ajuste.Config.TwoStepSensor = ((int)buffer.ToShort(ref aux_idx)).TryParseEnum<PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum>(Ajuste.Config.TwoStepSensor);
+                Ajuste.Config.TwoStepSensor = ((int)buffer.ToShort(ref aux_idx)).TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>(Ajuste.Config.TwoStepSensor);
                 Ajuste.Config.TwoStepSensorValue = Convert.ToDouble(buffer.ToShort(ref aux_idx));
                 ProNitroFlags_SetData(buffer.SubArrayFromRefIdx(ref aux_idx, 2));
                 Ajuste.Config.ProNitroTpsOnAbove = Convert.ToDouble(buffer.ToShort(ref aux_idx)) * 0.1;

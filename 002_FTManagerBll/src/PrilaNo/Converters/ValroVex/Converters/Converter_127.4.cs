@@ -1,19 +1,19 @@
-using PrilaNo.Converters.ValroVex.Tables._127;
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.CAN;
-using PrilaNo.ValroVex.Datalogger;
-using PrilaNo.ValroVex.Interface;
-using PrilaNo.ValroVex.IOSensors.IN;
-using PrilaNo.ValroVex.Settings;
-using PrilaNo.ValroVex.Tables.Generic;
-using PrilaNo.Util;
+using FTManager_Bll.Converters.FTAdjust.Tables._127;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.CAN;
+using FTManager_Bll.FTAdjust.Datalogger;
+using FTManager_Bll.FTAdjust.Interface;
+using FTManager_Bll.FTAdjust.IOSensors.IN;
+using FTManager_Bll.FTAdjust.Settings;
+using FTManager_Bll.FTAdjust.Tables.Generic;
+using FTManager_Bll.Util;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Text;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_127 : IConverter
     {
@@ -104,7 +104,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
                 Ajuste.Interface.DemoTime = buffer.ToShort(ref idx);
                 // The unit is a fixed 4-byte text field. NUL padding is removed, so a shorter unit
                 // comes back without trailing zeros.
-                Ajuste.Interface.FuelFlowUnit = PrilaNo.Util.Strings.GetString(buffer.SubArrayFromRefIdx(ref idx, 4).ToArray()).Replace("\0", "");
+                Ajuste.Interface.FuelFlowUnit = FTManager_Bll.Util.Strings.GetString(buffer.SubArrayFromRefIdx(ref idx, 4).ToArray()).Replace("\0", "");
             }
             catch (Exception innerException)
             {

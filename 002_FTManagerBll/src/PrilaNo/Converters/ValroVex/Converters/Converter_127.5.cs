@@ -2,11 +2,11 @@ using System;
 using System.Collections;
 using System.Diagnostics;
 using System.Text;
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.Converters;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.Converters;
+using FTManager_Bll.Util;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_127 : IConverter
     {
@@ -14,7 +14,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
         /// The setup being serialised. It must be set before any buffer is built, because every
         /// field below is read from its Config.
         /// </summary>
-        public PrilaNo.ValroVex.Adjust Ajuste { get; set; }
+        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Builds the configuration block by appending each setting in a fixed order. The position
@@ -822,10 +822,10 @@ namespace PrilaNo.Converters.ValroVex.Converters
 
             // For these two-state options the named enum value gives 0 and any other value gives
             // 1. This includes values added to the enum later.
-            if (Ajuste.Config.EngineFlags.EngineType == PrilaNo.ValroVex.Configuration.Engine.EngineFlagsType.EngineTypeEnum.Pistao) bits.Set(0, false); else bits.Set(0, true);
-            if (Ajuste.Config.EngineFlags.MainMap == PrilaNo.ValroVex.Configuration.Engine.EngineFlagsType.MainMapEnum.TPS) bits.Set(1, false); else bits.Set(1, true);
-            if (Ajuste.Config.EngineFlags.TpsIdleMap == PrilaNo.ValroVex.Configuration.Engine.EngineFlagsType.TpsIdleMapEnum.Enabled) bits.Set(2, false); else bits.Set(2, true);
-            if (Ajuste.Config.EngineFlags.FastMap == PrilaNo.ValroVex.Configuration.Engine.EngineFlagsType.FastMapEnum.TPS) bits.Set(3, false); else bits.Set(3, true);
+            if (Ajuste.Config.EngineFlags.EngineType == FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.EngineTypeEnum.Pistao) bits.Set(0, false); else bits.Set(0, true);
+            if (Ajuste.Config.EngineFlags.MainMap == FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.MainMapEnum.TPS) bits.Set(1, false); else bits.Set(1, true);
+            if (Ajuste.Config.EngineFlags.TpsIdleMap == FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.TpsIdleMapEnum.Enabled) bits.Set(2, false); else bits.Set(2, true);
+            if (Ajuste.Config.EngineFlags.FastMap == FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.FastMapEnum.TPS) bits.Set(3, false); else bits.Set(3, true);
 
             // BitArray built from an int puts the least significant bit at index 0. Only the low
             // two bits of the value are used, and higher bits are dropped without error.
@@ -835,7 +835,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             bits.Set(4, wheelSensor[1]);
             bits.Set(5, wheelSensor[0]);
 
-            if (Ajuste.Config.EngineFlags.WheelSensorEdge == PrilaNo.ValroVex.Configuration.Engine.EngineFlagsType.WheelSensorEdgeEnum.Subida) bits.Set(6, false); else bits.Set(6, true);
+            if (Ajuste.Config.EngineFlags.WheelSensorEdge == FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.WheelSensorEdgeEnum.Subida) bits.Set(6, false); else bits.Set(6, true);
 
             // Three-bit field taken from the low bits of CamSensor. Values above 7 lose their
             // upper bits.
@@ -846,13 +846,13 @@ namespace PrilaNo.Converters.ValroVex.Converters
             bits.Set(8, camSensor[1]);
             bits.Set(9, camSensor[0]);
 
-            if (Ajuste.Config.EngineFlags.CamSensorEdge == PrilaNo.ValroVex.Configuration.Engine.EngineFlagsType.CamSensorEdgeEnum.Subida) bits.Set(10, false); else bits.Set(10, true);
+            if (Ajuste.Config.EngineFlags.CamSensorEdge == FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.CamSensorEdgeEnum.Subida) bits.Set(10, false); else bits.Set(10, true);
 
             // Bool options map directly: true sets the bit to 1.
             bits.Set(11, Ajuste.Config.EngineFlags.Ignition_Enabled);
 
-            if (Ajuste.Config.EngineFlags.WastedSpark == PrilaNo.ValroVex.Configuration.Engine.EngineFlagsType.WastedSparkEnum.Normal) bits.Set(12, false); else bits.Set(12, true);
-            if (Ajuste.Config.EngineFlags.Coil == PrilaNo.ValroVex.Configuration.Engine.EngineFlagsType.CoilEnum.Single) bits.Set(13, false); else bits.Set(13, true);
+            if (Ajuste.Config.EngineFlags.WastedSpark == FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.WastedSparkEnum.Normal) bits.Set(12, false); else bits.Set(12, true);
+            if (Ajuste.Config.EngineFlags.Coil == FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.CoilEnum.Single) bits.Set(13, false); else bits.Set(13, true);
             bits.Set(14, Ajuste.Config.EngineFlags.Distributor);
 
             // Three-bit field, packed the same way as CamSensor: index 2 goes to bit 15 and index

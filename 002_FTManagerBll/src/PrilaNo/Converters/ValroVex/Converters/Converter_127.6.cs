@@ -4,17 +4,17 @@ using System.Collections;
 using System.Diagnostics;
 using System.Linq;
 using System.Text;
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.Datalogger;
-using PrilaNo.ValroVex.Interface;
-using PrilaNo.ValroVex.Lambda;
-using PrilaNo.ValroVex.RPM;
-using PrilaNo.ValroVex.Tables.Generic;
-using PrilaNo.ValroVex.Tables.Standard;
-using PrilaNo.ValroVex.Ige;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.Datalogger;
+using FTManager_Bll.FTAdjust.Interface;
+using FTManager_Bll.FTAdjust.Lambda;
+using FTManager_Bll.FTAdjust.RPM;
+using FTManager_Bll.FTAdjust.Tables.Generic;
+using FTManager_Bll.FTAdjust.Tables.Standard;
+using FTManager_Bll.FTAdjust.Ige;
+using FTManager_Bll.Util;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_127 : IConverter
     {
@@ -98,7 +98,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             return ret;
         }
 
-        private ByteArray OutSensorGetBuffer(PrilaNo.ValroVex.IOSensors.OUT.OutSensor outSensor, string name)
+        private ByteArray OutSensorGetBuffer(FTManager_Bll.FTAdjust.IOSensors.OUT.OutSensor outSensor, string name)
         {
             ByteArray ret = new ByteArray();
 
@@ -121,7 +121,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             return ret;
         }
 
-        private ByteArray InSensorGetBuffer(PrilaNo.ValroVex.IOSensors.IN.InSensor inSensor, string name)
+        private ByteArray InSensorGetBuffer(FTManager_Bll.FTAdjust.IOSensors.IN.InSensor inSensor, string name)
         {
             ByteArray ret = new ByteArray();
             try
@@ -171,7 +171,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             return ret;
         }
 
-        private ByteArray ChConfig_GetBuffer(PrilaNo.ValroVex.IOSensors.IN.InSensor inSensor)
+        private ByteArray ChConfig_GetBuffer(FTManager_Bll.FTAdjust.IOSensors.IN.InSensor inSensor)
         {
             ByteArray ret = new ByteArray();
 
@@ -199,7 +199,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             return ret;
         }
 
-        private ByteArray LineaTable_GetBuffer(PrilaNo.ValroVex.IOSensors.IN.InSensor inSensor)
+        private ByteArray LineaTable_GetBuffer(FTManager_Bll.FTAdjust.IOSensors.IN.InSensor inSensor)
         {
             ByteArray ret = new ByteArray();
 
@@ -208,8 +208,8 @@ namespace PrilaNo.Converters.ValroVex.Converters
 
             // Array.Resize pads with zeros or cuts to IN_SENSOR_SIZE, so every sensor's table has
             // the same byte length whatever the point count.
-            Array.Resize<ushort>(ref tensao, PrilaNo.ValroVex.IOSensors.IN.InSensorLineaTable.IN_SENSOR_SIZE);
-            Array.Resize<short>(ref value, PrilaNo.ValroVex.IOSensors.IN.InSensorLineaTable.IN_SENSOR_SIZE);
+            Array.Resize<ushort>(ref tensao, FTManager_Bll.FTAdjust.IOSensors.IN.InSensorLineaTable.IN_SENSOR_SIZE);
+            Array.Resize<short>(ref value, FTManager_Bll.FTAdjust.IOSensors.IN.InSensorLineaTable.IN_SENSOR_SIZE);
 
             // All tensions are written first, then all values, as two separate runs rather than
             // interleaved pairs.

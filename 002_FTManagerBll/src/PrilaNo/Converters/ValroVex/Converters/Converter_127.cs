@@ -1,4 +1,4 @@
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     using Translator;
     using System;
@@ -7,7 +7,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
     using Tables.BaseModel;
     using Tables.TableModels;
     using Utils;
-    using PrilaNo.ValroVex;
+    using FTManager_Bll.FTAdjust;
 
     public partial class Converter_127 : IConverter
     {

@@ -3,15 +3,15 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
 using System.Text;
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.Configuration;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.Configuration;
+using FTManager_Bll.Util;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_128 : IConverter
     {
-        public PrilaNo.ValroVex.Adjust Ajuste { get; set; }
+        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Decodes the configuration block into Ajuste.Config, which must be set before the call.
@@ -170,7 +170,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
 
                 // The slice length is taken from the flags type's SIZE_BYTES, so changing that
                 // constant moves every field after this one.
-                AlertasFlags_SetData(buffer.SubArrayFromRefIdx(ref i, PrilaNo.ValroVex.Configuration.Alertas.AlertasFlagsType.SIZE_BYTES));
+                AlertasFlags_SetData(buffer.SubArrayFromRefIdx(ref i, FTManager_Bll.FTAdjust.Configuration.Alertas.AlertasFlagsType.SIZE_BYTES));
 
                 Ajuste.Config.IdlePositionReference = Convert.ToDouble(buffer.ToShort(ref i)) * 0.1;
                 Ajuste.Config.IdleLoadPosComp = Convert.ToDouble(buffer.ToShort(ref i)) * 0.1;
@@ -199,7 +199,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
 
                 // As with the alert flags, the slice length comes from WheelFlagsType.SIZE_BYTES
                 // and shifts all later offsets if it changes.
-                WheelFlags_SetData(buffer.SubArrayFromRefIdx(ref i, PrilaNo.ValroVex.Configuration.FlagsType.WheelFlagsType.SIZE_BYTES));
+                WheelFlags_SetData(buffer.SubArrayFromRefIdx(ref i, FTManager_Bll.FTAdjust.Configuration.FlagsType.WheelFlagsType.SIZE_BYTES));
                 Ajuste.Config.WheelFrontTeeths = Convert.ToDouble(buffer.ToShort(ref i));
                 Ajuste.Config.WheelFrontWidth = Convert.ToDouble(buffer.ToShort(ref i));
                 Ajuste.Config.WheelFrontHeight = Convert.ToDouble(buffer.ToShort(ref i)) * 0.1;
@@ -299,7 +299,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
 
                 // Same fallback as FuelType: unknown codes keep the current sensor type.
                 Ajuste.Config.TwoStepSensor = 
-                    Extensions.TryParseEnum<PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum>( (int) buffer.ToShort(ref i), Ajuste.Config.TwoStepSensor);
+                    Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>( (int) buffer.ToShort(ref i), Ajuste.Config.TwoStepSensor);
                 Ajuste.Config.TwoStepSensorValue = Convert.ToDouble( buffer.ToShort(ref i));
 
                 ProNitroFlags_SetData(buffer.SubArrayFromRefIdx(ref i, 2));

@@ -1,25 +1,25 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.Configuration;
-using PrilaNo.ValroVex.Configuration.Datalogger;
-using PrilaNo.ValroVex.Configuration.Diagnostics;
-using PrilaNo.ValroVex.Configuration.Engine;
-using PrilaNo.ValroVex.Configuration.FlagsType;
-using PrilaNo.ValroVex.Configuration.Injection;
-using PrilaNo.ValroVex.Configuration.Ignition;
-using PrilaNo.ValroVex.Configuration.InputSensors;
-using PrilaNo.ValroVex.Configuration.OutputDevices;
-using PrilaNo.ValroVex.Configuration.WorkingTable;
-using PrilaNo.Util;
-using PrilaNo.Properties;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.Configuration;
+using FTManager_Bll.FTAdjust.Configuration.Datalogger;
+using FTManager_Bll.FTAdjust.Configuration.Diagnostics;
+using FTManager_Bll.FTAdjust.Configuration.Engine;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType;
+using FTManager_Bll.FTAdjust.Configuration.Injection;
+using FTManager_Bll.FTAdjust.Configuration.Ignition;
+using FTManager_Bll.FTAdjust.Configuration.InputSensors;
+using FTManager_Bll.FTAdjust.Configuration.OutputDevices;
+using FTManager_Bll.FTAdjust.Configuration.WorkingTable;
+using FTManager_Bll.Util;
+using FTManager_Bll.Properties;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_128 : IConverter
     {
-        public PrilaNo.ValroVex.Adjust Ajuste { get; set; }
+        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Decodes the 64-bit engine flags block into Ajuste.Config.EngineFlags. Ajuste must be set

@@ -3,15 +3,15 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.CAN;
-using PrilaNo.ValroVex.Datalogger;
-using PrilaNo.ValroVex.Interface;
-using PrilaNo.ValroVex.IOSensors.IN;
-using PrilaNo.ValroVex.Tables.Generic;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.CAN;
+using FTManager_Bll.FTAdjust.Datalogger;
+using FTManager_Bll.FTAdjust.Interface;
+using FTManager_Bll.FTAdjust.IOSensors.IN;
+using FTManager_Bll.FTAdjust.Tables.Generic;
+using FTManager_Bll.Util;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_128 : IConverter
     {

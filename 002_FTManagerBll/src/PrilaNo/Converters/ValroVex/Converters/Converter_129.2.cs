@@ -1,14 +1,14 @@
 #region
 
 using System;
-using PrilaNo.ValroVex.Adjust;
-using PrilaNo.ValroVex.Tables.Generic;
-using PrilaNo.Util;
-using IOSensors = PrilaNo.ValroVex.IOSensors;
+using FTManager_Bll.FTAdjust.Adjust;
+using FTManager_Bll.FTAdjust.Tables.Generic;
+using FTManager_Bll.Util;
+using IOSensors = FTManager_Bll.FTAdjust.IOSensors;
 
 #endregion
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
     {
     public partial class Converter_129 : IConverter
         {

@@ -1,16 +1,16 @@
 using System;
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.Configuration;
-using PrilaNo.ValroVex.IOSensors.IN;
-using PrilaNo.Util;
-using PrilaNo.ValroVex.Configuration.Alertas;
-using static PrilaNo.ValroVex.Configuration.FlagsType;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.Configuration;
+using FTManager_Bll.FTAdjust.IOSensors.IN;
+using FTManager_Bll.Util;
+using FTManager_Bll.FTAdjust.Configuration.Alertas;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_129 : IConverter
     {
-        public PrilaNo.ValroVex.Adjust Ajuste { get; set; }
+        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Parses the configuration block strictly in sequence: every read advances refIdx, so each

@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using PrilaNo.ValroVex.Configuration.FlagsType;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType;
+using FTManager_Bll.Util;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     /// <summary>
     /// Converts the raw configuration blocks of one tune into the settings held by Ajuste. Each
@@ -12,7 +12,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
     /// </summary>
     public class Converter_129 : IConverter
     {
-        public PrilaNo.ValroVex.Adjust Ajuste { get; set; }
+        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Decodes 64 flag bits, so the buffer must give at least 64 bits or the method throws
@@ -200,7 +200,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             // SubArrayFromRefIdx takes SIZE_BYTES bytes at i and advances i, so the action block
             // is read right after the enable block.
             var arr = buffer.SubArrayFromRefIdx(ref i,
-                PrilaNo.ValroVex.Configuration.Alertas.AlertEnabledFlagsType.SIZE_BYTES).ToArray().ToReverseBitArray();
+                FTManager_Bll.FTAdjust.Configuration.Alertas.AlertEnabledFlagsType.SIZE_BYTES).ToArray().ToReverseBitArray();
 
             Ajuste.Config.AlertasFlags.AlertEnabledFlags.ExcessRPM = arr[0];
             Ajuste.Config.AlertasFlags.AlertEnabledFlags.InjectionOpen = arr[1];
@@ -214,50 +214,50 @@ namespace PrilaNo.Converters.ValroVex.Converters
             Ajuste.Config.AlertasFlags.AlertEnabledFlags.InjectorsFail = arr[9];
 
             arr = buffer.SubArrayFromRefIdx(ref i,
-                PrilaNo.ValroVex.Configuration.Alertas.AlertActionsFlagsType.SIZE_BYTES).ToArray().ToReverseBitArray();
+                FTManager_Bll.FTAdjust.Configuration.Alertas.AlertActionsFlagsType.SIZE_BYTES).ToArray().ToReverseBitArray();
 
             // Each alert action takes three bits, most significant first. ExcessRPM uses bits 0–2,
             // InjectionOpen bits 3–5, and so on up to InjectorsFail at bits 27–29. This overload
             // passes no current value as a fallback.
             Ajuste.Config.AlertasFlags.AlertActionsFlags.ExcessRPM =
                 new bool[] { arr.Get(2), arr.Get(1), arr.Get(0) }
-                    .TryParseEnum<PrilaNo.ValroVex.Configuration.Alertas.AlertActionsFlagsType.AlertTypeEnum>();
+                    .TryParseEnum<FTManager_Bll.FTAdjust.Configuration.Alertas.AlertActionsFlagsType.AlertTypeEnum>();
 
             Ajuste.Config.AlertasFlags.AlertActionsFlags.InjectionOpen =
                 new bool[] { arr.Get(5), arr.Get(4), arr.Get(3) }
-                    .TryParseEnum<PrilaNo.ValroVex.Configuration.Alertas.AlertActionsFlagsType.AlertTypeEnum>();
+                    .TryParseEnum<FTManager_Bll.FTAdjust.Configuration.Alertas.AlertActionsFlagsType.AlertTypeEnum>();
 
             Ajuste.Config.AlertasFlags.AlertActionsFlags.MinOilPressRPM = 
                 new bool[] { arr.Get(8), arr.Get(7), arr.Get(6) }
-                    .TryParseEnum<PrilaNo.ValroVex.Configuration.Alertas.AlertActionsFlagsType.AlertTypeEnum>();
+                    .TryParseEnum<FTManager_Bll.FTAdjust.Configuration.Alertas.AlertActionsFlagsType.AlertTypeEnum>();
 
             Ajuste.Config.AlertasFlags.AlertActionsFlags.ExcessMAP = 
                 new bool[] { arr.Get(11), arr.Get(10), arr.Get(9) }
-                    .TryParseEnum<PrilaNo.ValroVex.Configuration.Alertas.AlertActionsFlagsType.AlertTypeEnum>();
+                    .TryParseEnum<FTManager_Bll.FTAdjust.Configuration.Alertas.AlertActionsFlagsType.AlertTypeEnum>();
 
             Ajuste.Config.AlertasFlags.AlertActionsFlags.HighOilPress = 
                 new bool[] { arr.Get(14), arr.Get(13), arr.Get(12) }
-                    .TryParseEnum<PrilaNo.ValroVex.Configuration.Alertas.AlertActionsFlagsType.AlertTypeEnum>();
+                    .TryParseEnum<FTManager_Bll.FTAdjust.Configuration.Alertas.AlertActionsFlagsType.AlertTypeEnum>();
 
             Ajuste.Config.AlertasFlags.AlertActionsFlags.LowOilPress = 
                 new bool[] { arr.Get(17), arr.Get(16), arr.Get(15) }
-                    .TryParseEnum<PrilaNo.ValroVex.Configuration.Alertas.AlertActionsFlagsType.AlertTypeEnum>();
+                    .TryParseEnum<FTManager_Bll.FTAdjust.Configuration.Alertas.AlertActionsFlagsType.AlertTypeEnum>();
 
             Ajuste.Config.AlertasFlags.AlertActionsFlags.LowFuelPress = 
                 new bool[] { arr.Get(20), arr.Get(19), arr.Get(18) }
-                    .TryParseEnum<PrilaNo.ValroVex.Configuration.Alertas.AlertActionsFlagsType.AlertTypeEnum>();
+                    .TryParseEnum<FTManager_Bll.FTAdjust.Configuration.Alertas.AlertActionsFlagsType.AlertTypeEnum>();
 
             Ajuste.Config.AlertasFlags.AlertActionsFlags.HighEngineTemp = 
                 new bool[] { arr.Get(23), arr.Get(22), arr.Get(21) }
-                    .TryParseEnum<PrilaNo.ValroVex.Configuration.Alertas.AlertActionsFlagsType.AlertTypeEnum>();
+                    .TryParseEnum<FTManager_Bll.FTAdjust.Configuration.Alertas.AlertActionsFlagsType.AlertTypeEnum>();
 
             Ajuste.Config.AlertasFlags.AlertActionsFlags.DiferentialFuelPress = 
                 new bool[] { arr.Get(26), arr.Get(25), arr.Get(24) }
-                    .TryParseEnum<PrilaNo.ValroVex.Configuration.Alertas.AlertActionsFlagsType.AlertTypeEnum>();
+                    .TryParseEnum<FTManager_Bll.FTAdjust.Configuration.Alertas.AlertActionsFlagsType.AlertTypeEnum>();
 
             Ajuste.Config.AlertasFlags.AlertActionsFlags.InjectorsFail = 
                 new bool[] { arr.Get(29), arr.Get(28), arr.Get(27) }
-                    .TryParseEnum<PrilaNo.ValroVex.Configuration.Alertas.AlertActionsFlagsType.AlertTypeEnum>();
+                    .TryParseEnum<FTManager_Bll.FTAdjust.Configuration.Alertas.AlertActionsFlagsType.AlertTypeEnum>();
 
             Ajuste.Config.AlertasFlags.ExcessRPM = buffer.ToShort(ref i);
             // Converting to double before scaling keeps the fraction. A raw value of 955 becomes
@@ -325,9 +325,9 @@ namespace PrilaNo.Converters.ValroVex.Converters
             var i = 0;
             // Clearing first stops entries from an earlier load from staying next to the new ones.
             Ajuste.Config.GearRamps.Table.Clear();
-            for (var ii = 0; ii < PrilaNo.ValroVex.Configuration.Gear.GearRampTable.GEARRAMPTABLECAPACITY; ii++)
+            for (var ii = 0; ii < FTManager_Bll.FTAdjust.Configuration.Gear.GearRampTable.GEARRAMPTABLECAPACITY; ii++)
             {
-                var item = new PrilaNo.ValroVex.Configuration.Gear.GearRampItem();
+                var item = new FTManager_Bll.FTAdjust.Configuration.Gear.GearRampItem();
 
                 // The value is converted to double before dividing, because a short divided by 10
                 // would truncate. A raw value of 123 gives a delay of 12.3.

@@ -1,30 +1,30 @@
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.Configuration;
-using PrilaNo.ValroVex.Configuration.CanBus;
-using PrilaNo.ValroVex.Configuration.Correction;
-using PrilaNo.ValroVex.Configuration.Engine;
-using PrilaNo.ValroVex.Configuration.FlagsType;
-using PrilaNo.ValroVex.Configuration.Ignition;
-using PrilaNo.ValroVex.Configuration.Informations;
-using PrilaNo.ValroVex.Configuration.Injection;
-using PrilaNo.ValroVex.Configuration.Limiters;
-using PrilaNo.ValroVex.Configuration.Others;
-using PrilaNo.ValroVex.Configuration.Overboost;
-using PrilaNo.ValroVex.Configuration.Sensors;
-using PrilaNo.ValroVex.Configuration.SilencioAlantar;
-using PrilaNo.ValroVex.Configuration.Starter;
-using PrilaNo.ValroVex.Configuration.Temperature;
-using PrilaNo.ValroVex.Configuration.Temperature.CoolingFan;
-using PrilaNo.ValroVex.Configuration.Throttle;
-using PrilaNo.ValroVex.Configuration.VariableInput;
-using PrilaNo.ValroVex.Configuration.WarmUp;
-using PrilaNo.ValroVex.Configuration.WheelSensor;
-using PrilaNo.ValroVex.Configuration.WheelSize;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.Configuration;
+using FTManager_Bll.FTAdjust.Configuration.CanBus;
+using FTManager_Bll.FTAdjust.Configuration.Correction;
+using FTManager_Bll.FTAdjust.Configuration.Engine;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType;
+using FTManager_Bll.FTAdjust.Configuration.Ignition;
+using FTManager_Bll.FTAdjust.Configuration.Informations;
+using FTManager_Bll.FTAdjust.Configuration.Injection;
+using FTManager_Bll.FTAdjust.Configuration.Limiters;
+using FTManager_Bll.FTAdjust.Configuration.Others;
+using FTManager_Bll.FTAdjust.Configuration.Overboost;
+using FTManager_Bll.FTAdjust.Configuration.Sensors;
+using FTManager_Bll.FTAdjust.Configuration.SilencioAlantar;
+using FTManager_Bll.FTAdjust.Configuration.Starter;
+using FTManager_Bll.FTAdjust.Configuration.Temperature;
+using FTManager_Bll.FTAdjust.Configuration.Temperature.CoolingFan;
+using FTManager_Bll.FTAdjust.Configuration.Throttle;
+using FTManager_Bll.FTAdjust.Configuration.VariableInput;
+using FTManager_Bll.FTAdjust.Configuration.WarmUp;
+using FTManager_Bll.FTAdjust.Configuration.WheelSensor;
+using FTManager_Bll.FTAdjust.Configuration.WheelSize;
+using FTManager_Bll.Util;
 using System;
 using System.Collections;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_130 : IConverter
     {

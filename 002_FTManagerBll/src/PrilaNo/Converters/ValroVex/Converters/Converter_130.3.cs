@@ -1,8 +1,8 @@
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
-    using PrilaNo.ValroVex.Adjust;
-    using PrilaNo.ValroVex.Tables.Generic;
-    using PrilaNo.Util;
+    using FTManager_Bll.FTAdjust.Adjust;
+    using FTManager_Bll.FTAdjust.Tables.Generic;
+    using FTManager_Bll.Util;
     using System;
 
     /// <summary>

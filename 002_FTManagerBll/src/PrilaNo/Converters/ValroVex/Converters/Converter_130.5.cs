@@ -1,14 +1,14 @@
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.Converters;
-using PrilaNo.ValroVex.Interface;
-using PrilaNo.ValroVex.Tables.Generic;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.Converters;
+using FTManager_Bll.FTAdjust.Interface;
+using FTManager_Bll.FTAdjust.Tables.Generic;
+using FTManager_Bll.Util;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     /// <summary>
     /// Conversor do <see cref="Adjust"/> em formato 130.
@@ -131,7 +131,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             bitflags.Set(49, bitsGearChangeOutMultiOutMode[0]);
 
             //Outputs Duration Mode
-            bitflags.Set(50, (PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlags2Type.GearChangeOutDurationModeEnum.KeepActive ==
+            bitflags.Set(50, (FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags2Type.GearChangeOutDurationModeEnum.KeepActive ==
                                       Ajuste.Config.AuxOutFlags2.GearChangeOut_DurationMode));
 
             bitflags.Set(51, Ajuste.Config.AuxOutFlags2.GearChangeOut_OutSignal_12V);
@@ -191,7 +191,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
         /// <summary>
         /// Obtém os blocos de dados do OUTPUT SENSOR.
         /// </summary>
-        private ByteArray OutSensorGetBuffer(PrilaNo.ValroVex.IOSensors.OUT.OutSensor outSensor, string name)
+        private ByteArray OutSensorGetBuffer(FTManager_Bll.FTAdjust.IOSensors.OUT.OutSensor outSensor, string name)
         {
             //Cria o array de bytes bruto.
             ByteArray ret = new ByteArray();
@@ -213,7 +213,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
         #endregion
         #region IO Sensors
 
-        private ByteArray InSensorGetBuffer(PrilaNo.ValroVex.IOSensors.IN.InSensor inSensor, string name)
+        private ByteArray InSensorGetBuffer(FTManager_Bll.FTAdjust.IOSensors.IN.InSensor inSensor, string name)
         {
             ByteArray ret = new ByteArray();
             try
@@ -259,7 +259,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             return ret;
         }
 
-        private ByteArray ChConfig_GetBuffer(PrilaNo.ValroVex.IOSensors.IN.InSensor inSensor)
+        private ByteArray ChConfig_GetBuffer(FTManager_Bll.FTAdjust.IOSensors.IN.InSensor inSensor)
         {
             ByteArray ret = new ByteArray();
 
@@ -290,7 +290,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             return ret;
         }
 
-        private ByteArray LineaTable_GetBuffer(PrilaNo.ValroVex.IOSensors.IN.InSensor inSensor)
+        private ByteArray LineaTable_GetBuffer(FTManager_Bll.FTAdjust.IOSensors.IN.InSensor inSensor)
         {
             ByteArray ret = new ByteArray();
 
@@ -302,8 +302,8 @@ namespace PrilaNo.Converters.ValroVex.Converters
 
             // Resizing pads missing points with zeros and cuts off points beyond IN_SENSOR_SIZE.
             // All X values are written first, then all Y values, not as interleaved pairs.
-            Array.Resize(ref xbytes, PrilaNo.ValroVex.IOSensors.IN.InSensorLineaTable.IN_SENSOR_SIZE);
-            Array.Resize(ref ybytes, PrilaNo.ValroVex.IOSensors.IN.InSensorLineaTable.IN_SENSOR_SIZE);
+            Array.Resize(ref xbytes, FTManager_Bll.FTAdjust.IOSensors.IN.InSensorLineaTable.IN_SENSOR_SIZE);
+            Array.Resize(ref ybytes, FTManager_Bll.FTAdjust.IOSensors.IN.InSensorLineaTable.IN_SENSOR_SIZE);
 
 
             ret.Add(xbytes);
@@ -424,14 +424,14 @@ namespace PrilaNo.Converters.ValroVex.Converters
             // CopyTo needs CANDATAID_EN_SIZE / 8 bytes to hold every bit, so the size must be a
             // multiple of 8 or the copy throws. This block is not reversed: bit i lands in byte i
             // / 8, bit i % 8.
-            BitArray bits = new BitArray(PrilaNo.ValroVex.CAN.CanSettings.CANDATAID_EN_SIZE, false);
+            BitArray bits = new BitArray(FTManager_Bll.FTAdjust.CAN.CanSettings.CANDATAID_EN_SIZE, false);
 
-            for (int i = 0; i < PrilaNo.ValroVex.CAN.CanSettings.CANDATAID_EN_SIZE; i++)
+            for (int i = 0; i < FTManager_Bll.FTAdjust.CAN.CanSettings.CANDATAID_EN_SIZE; i++)
             {
                 bits[i] = Ajuste.CanConfig.CanDataID_EN[i];
             }
             //converte uma BitArray em um array de bytes.
-            byte[] bytes = new byte[(PrilaNo.ValroVex.CAN.CanSettings.CANDATAID_EN_SIZE / 8)];
+            byte[] bytes = new byte[(FTManager_Bll.FTAdjust.CAN.CanSettings.CANDATAID_EN_SIZE / 8)];
             bits.CopyTo(bytes, 0);
 
             ret.Add(bytes);
@@ -575,10 +575,10 @@ namespace PrilaNo.Converters.ValroVex.Converters
                     ret.Add(Convert.ToUInt16(Ajuste.Datalogger.Channels[i].ChannelDivClock));
                 }
                 //Completa o resto com canais padrão.
-                for (int j = 0; j < (PrilaNo.ValroVex.Datalogger.DataloggerSettings.DATALOGGER_CHANNELS_CAPACITY_128 - Ajuste.Datalogger.Channels.Count); j++)
+                for (int j = 0; j < (FTManager_Bll.FTAdjust.Datalogger.DataloggerSettings.DATALOGGER_CHANNELS_CAPACITY_128 - Ajuste.Datalogger.Channels.Count); j++)
                 {
-                    ret.Add(Convert.ToUInt16(new PrilaNo.ValroVex.Datalogger.DataloggerChannelItem().ChannelID));
-                    ret.Add(Convert.ToUInt16(new PrilaNo.ValroVex.Datalogger.DataloggerChannelItem().ChannelDivClock));
+                    ret.Add(Convert.ToUInt16(new FTManager_Bll.FTAdjust.Datalogger.DataloggerChannelItem().ChannelID));
+                    ret.Add(Convert.ToUInt16(new FTManager_Bll.FTAdjust.Datalogger.DataloggerChannelItem().ChannelDivClock));
                 }
             }
             catch (Exception ex)
@@ -601,7 +601,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             bitflags.Set(02, Ajuste.Datalogger.DataloggerFlags.Dash_Button);
             bitflags.Set(03, Ajuste.Datalogger.DataloggerFlags.Auto_Finish);
             // Bit 4 is set only for the Speed reference; any other start reference writes 0.
-            bitflags.Set(04, Ajuste.Datalogger.DataloggerFlags.Auto_Reference == PrilaNo.ValroVex.Datalogger.DataloggerFlagsType.DataloggerStartRefEnum.Speed);
+            bitflags.Set(04, Ajuste.Datalogger.DataloggerFlags.Auto_Reference == FTManager_Bll.FTAdjust.Datalogger.DataloggerFlagsType.DataloggerStartRefEnum.Speed);
             // Two-bit start mode, most significant first at bit 5.
             BitArray bitsStartMode = new BitArray(new int[] { Convert.ToInt16(Ajuste.Datalogger.DataloggerFlags.StartMode) });
             bitflags.Set(05, bitsStartMode[1]);

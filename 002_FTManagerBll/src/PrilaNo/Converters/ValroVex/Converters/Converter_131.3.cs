@@ -1,13 +1,13 @@
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.Configuration.Alertas;
-using PrilaNo.ValroVex.Configuration.FlagsType;
-using PrilaNo.ValroVex.Configuration.Gear;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.Configuration.Alertas;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType;
+using FTManager_Bll.FTAdjust.Configuration.Gear;
+using FTManager_Bll.Util;
 using System;
 using System.Collections;
-using static PrilaNo.ValroVex.Configuration.Alertas.AlertActionsFlagsType;
+using static FTManager_Bll.FTAdjust.Configuration.Alertas.AlertActionsFlagsType;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     /// <summary>
     /// Converter para a versão de firmware 1.31.

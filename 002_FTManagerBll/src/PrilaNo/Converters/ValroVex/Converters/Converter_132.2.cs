@@ -1,6 +1,6 @@
 using System;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
 	/// <summary>
 	/// Carrega os dados do buffer e grava em um objeto de Ajuste.
@@ -10,7 +10,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
 		/// <summary>
 		/// Ajuste que terá seus atributos preenchidos com o buffer.
 		/// </summary>
-		public PrilaNo.ValroVex.Adjust Ajuste { get; set; }
+		public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
 		#region AuxOutFlags
 
@@ -60,14 +60,14 @@ namespace PrilaNo.Converters.ValroVex.Converters
 			Ajuste.Config.AuxOutFlags.BOOST_SaidaProgressiva = bits[21];
 			// Single-bit enums are cast directly: a clear bit gives enum value 0 and a set bit
 			// gives value 1.
-			Ajuste.Config.AuxOutFlags.BOOST_SinalSaida = (PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum)(bits[22] ? 1 : 0);
+			Ajuste.Config.AuxOutFlags.BOOST_SinalSaida = (FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum)(bits[22] ? 1 : 0);
 			Ajuste.Config.AuxOutFlags.LaunchRevLimiter_EN = bits[23];
-			Ajuste.Config.AuxOutFlags.LaunchRevLimiter_Mode = (PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlagsType.LaunchRevLimiterModeEnum)(bits[24] ? 1 : 0);
+			Ajuste.Config.AuxOutFlags.LaunchRevLimiter_Mode = (FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlagsType.LaunchRevLimiterModeEnum)(bits[24] ? 1 : 0);
 			var NITRO_Mode = new byte[1];
 			new System.Collections.BitArray(new[] { bits.Get(27), bits.Get(26), bits.Get(25) }).CopyTo(NITRO_Mode, 0);
 			Ajuste.Config.AuxOutFlags.NITRO_Mode = Util.Extensions.TryParseEnum(NITRO_Mode[0], Ajuste.Config.AuxOutFlags.NITRO_Mode);
 			Ajuste.Config.AuxOutFlags.NITRO_SaidaProgressiva = bits[28];
-			Ajuste.Config.AuxOutFlags.NITRO_SinalSaida = (PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum)(bits[29] ? 1 : 0);
+			Ajuste.Config.AuxOutFlags.NITRO_SinalSaida = (FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum)(bits[29] ? 1 : 0);
 			Ajuste.Config.AuxOutFlags.NITRO_TempEN = bits[30];
 			Ajuste.Config.AuxOutFlags.MapOut_EN = bits[31];
 			Ajuste.Config.AuxOutFlags.AuxOutIdleStartUp_ON = bits[32];
@@ -92,18 +92,18 @@ namespace PrilaNo.Converters.ValroVex.Converters
 			Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRevLimiterMode = Util.Extensions.TryParseEnum(DriveShaftTimeBasedRevLimiterMode[0], Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRevLimiterMode);
 			Ajuste.Config.AuxOutFlags.GearBasedEnrich_EN = bits[50];
 			Ajuste.Config.AuxOutFlags.GearDetection_EN = bits[51];
-			Ajuste.Config.AuxOutFlags.GearChangeOutMode = (PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlagsType.ShiftAlertModeEnum)(bits[52] ? 1 : 0);
+			Ajuste.Config.AuxOutFlags.GearChangeOutMode = (FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlagsType.ShiftAlertModeEnum)(bits[52] ? 1 : 0);
 			Ajuste.Config.AuxOutFlags.GearChangeOutFirstChangeTime_EN = bits[53];
 			Ajuste.Config.AuxOutFlags.GearChangeRetardUseTPS_EN = bits[54];
 			Ajuste.Config.AuxOutFlags.LambdaClosedLoop_EN = bits[55];
 			Ajuste.Config.AuxOutFlags.LambdaClosedLoopRpmInf_EN = bits[56];
 			Ajuste.Config.AuxOutFlags.LambdaClosedLoopRpmSup_EN = bits[57];
 			Ajuste.Config.AuxOutFlags.ShiftAlert_EN = bits[58];
-			Ajuste.Config.AuxOutFlags.ShiftAlertMode = (PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlagsType.ShiftAlertModeEnum)(bits[59] ? 1 : 0);
+			Ajuste.Config.AuxOutFlags.ShiftAlertMode = (FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlagsType.ShiftAlertModeEnum)(bits[59] ? 1 : 0);
 			Ajuste.Config.AuxOutFlags.ShiftAlertDisp_EN = bits[60];
 			Ajuste.Config.AuxOutFlags.ShiftAlertOut_EN = bits[61];
 			Ajuste.Config.AuxOutFlags.LambdaClosedLoopOnCut_EN = bits[62];
-			Ajuste.Config.AuxOutFlags.GearDetectionPulseMode = (PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlagsType.GearDetectionPulseModeEnum)(bits[63] ? 1 : 0);
+			Ajuste.Config.AuxOutFlags.GearDetectionPulseMode = (FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlagsType.GearDetectionPulseModeEnum)(bits[63] ? 1 : 0);
 		}
 
 		#endregion AuxOutFlags
@@ -122,7 +122,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
 			// The enable flags occupy AlertEnabledFlagsType.SIZE_BYTES bytes from the start of the
 			// buffer. Ten of their bits are used, one per alert.
 			var enabledFlagsArr = Util.BitMisc.ToReverseBitArray(buffer
-				.SubArrayFromRefIdx(ref lastGetIndex, PrilaNo.ValroVex.Configuration.Alertas.AlertEnabledFlagsType.SIZE_BYTES)
+				.SubArrayFromRefIdx(ref lastGetIndex, FTManager_Bll.FTAdjust.Configuration.Alertas.AlertEnabledFlagsType.SIZE_BYTES)
 				.ToArray());
 
 			Ajuste.Config.AlertasFlags.AlertEnabledFlags.ExcessRPM = enabledFlagsArr[0];
@@ -140,18 +140,18 @@ namespace PrilaNo.Converters.ValroVex.Converters
 			// consecutive bits, in the same alert order as the enable flags, so ten alerts use
 			// bits 0 to 29.
 			var actionFlagsArr = Util.BitMisc.ToReverseBitArray(buffer
-				.SubArrayFromRefIdx(ref lastGetIndex, PrilaNo.ValroVex.Configuration.Alertas.AlertActionsFlagsType.SIZE_BYTES).ToArray());
+				.SubArrayFromRefIdx(ref lastGetIndex, FTManager_Bll.FTAdjust.Configuration.Alertas.AlertActionsFlagsType.SIZE_BYTES).ToArray());
 
-			Ajuste.Config.AlertasFlags.AlertActionsFlags.ExcessRPM = Util.Extensions.TryParseEnum<PrilaNo.ValroVex.Configuration.Alertas.AlertActionsFlagsType.AlertTypeEnum>(new[] { actionFlagsArr.Get(2), actionFlagsArr.Get(1), actionFlagsArr.Get(0) });
-			Ajuste.Config.AlertasFlags.AlertActionsFlags.InjectionOpen = Util.Extensions.TryParseEnum<PrilaNo.ValroVex.Configuration.Alertas.AlertActionsFlagsType.AlertTypeEnum>(new[] { actionFlagsArr.Get(5), actionFlagsArr.Get(4), actionFlagsArr.Get(3) });
-			Ajuste.Config.AlertasFlags.AlertActionsFlags.MinOilPressRPM = Util.Extensions.TryParseEnum<PrilaNo.ValroVex.Configuration.Alertas.AlertActionsFlagsType.AlertTypeEnum>(new[] { actionFlagsArr.Get(8), actionFlagsArr.Get(7), actionFlagsArr.Get(6) });
-			Ajuste.Config.AlertasFlags.AlertActionsFlags.ExcessMAP = Util.Extensions.TryParseEnum<PrilaNo.ValroVex.Configuration.Alertas.AlertActionsFlagsType.AlertTypeEnum>(new[] { actionFlagsArr.Get(11), actionFlagsArr.Get(10), actionFlagsArr.Get(9) });
-			Ajuste.Config.AlertasFlags.AlertActionsFlags.HighOilPress = Util.Extensions.TryParseEnum<PrilaNo.ValroVex.Configuration.Alertas.AlertActionsFlagsType.AlertTypeEnum>(new[] { actionFlagsArr.Get(14), actionFlagsArr.Get(13), actionFlagsArr.Get(12) });
-			Ajuste.Config.AlertasFlags.AlertActionsFlags.LowOilPress = Util.Extensions.TryParseEnum<PrilaNo.ValroVex.Configuration.Alertas.AlertActionsFlagsType.AlertTypeEnum>(new[] { actionFlagsArr.Get(17), actionFlagsArr.Get(16), actionFlagsArr.Get(15) });
-			Ajuste.Config.AlertasFlags.AlertActionsFlags.LowFuelPress = Util.Extensions.TryParseEnum<PrilaNo.ValroVex.Configuration.Alertas.AlertActionsFlagsType.AlertTypeEnum>(new[] { actionFlagsArr.Get(20), actionFlagsArr.Get(19), actionFlagsArr.Get(18) });
-			Ajuste.Config.AlertasFlags.AlertActionsFlags.HighEngineTemp = Util.Extensions.TryParseEnum<PrilaNo.ValroVex.Configuration.Alertas.AlertActionsFlagsType.AlertTypeEnum>(new[] { actionFlagsArr.Get(23), actionFlagsArr.Get(22), actionFlagsArr.Get(21) });
-			Ajuste.Config.AlertasFlags.AlertActionsFlags.DiferentialFuelPress = Util.Extensions.TryParseEnum<PrilaNo.ValroVex.Configuration.Alertas.AlertActionsFlagsType.AlertTypeEnum>(new[] { actionFlagsArr.Get(26), actionFlagsArr.Get(25), actionFlagsArr.Get(24) });
-			Ajuste.Config.AlertasFlags.AlertActionsFlags.InjectorsFail = Util.Extensions.TryParseEnum<PrilaNo.ValroVex.Configuration.Alertas.AlertActionsFlagsType.AlertTypeEnum>(new[] { actionFlagsArr.Get(29), actionFlagsArr.Get(28), actionFlagsArr.Get(27) });
+			Ajuste.Config.AlertasFlags.AlertActionsFlags.ExcessRPM = Util.Extensions.TryParseEnum<FTManager_Bll.FTAdjust.Configuration.Alertas.AlertActionsFlagsType.AlertTypeEnum>(new[] { actionFlagsArr.Get(2), actionFlagsArr.Get(1), actionFlagsArr.Get(0) });
+			Ajuste.Config.AlertasFlags.AlertActionsFlags.InjectionOpen = Util.Extensions.TryParseEnum<FTManager_Bll.FTAdjust.Configuration.Alertas.AlertActionsFlagsType.AlertTypeEnum>(new[] { actionFlagsArr.Get(5), actionFlagsArr.Get(4), actionFlagsArr.Get(3) });
+			Ajuste.Config.AlertasFlags.AlertActionsFlags.MinOilPressRPM = Util.Extensions.TryParseEnum<FTManager_Bll.FTAdjust.Configuration.Alertas.AlertActionsFlagsType.AlertTypeEnum>(new[] { actionFlagsArr.Get(8), actionFlagsArr.Get(7), actionFlagsArr.Get(6) });
+			Ajuste.Config.AlertasFlags.AlertActionsFlags.ExcessMAP = Util.Extensions.TryParseEnum<FTManager_Bll.FTAdjust.Configuration.Alertas.AlertActionsFlagsType.AlertTypeEnum>(new[] { actionFlagsArr.Get(11), actionFlagsArr.Get(10), actionFlagsArr.Get(9) });
+			Ajuste.Config.AlertasFlags.AlertActionsFlags.HighOilPress = Util.Extensions.TryParseEnum<FTManager_Bll.FTAdjust.Configuration.Alertas.AlertActionsFlagsType.AlertTypeEnum>(new[] { actionFlagsArr.Get(14), actionFlagsArr.Get(13), actionFlagsArr.Get(12) });
+			Ajuste.Config.AlertasFlags.AlertActionsFlags.LowOilPress = Util.Extensions.TryParseEnum<FTManager_Bll.FTAdjust.Configuration.Alertas.AlertActionsFlagsType.AlertTypeEnum>(new[] { actionFlagsArr.Get(17), actionFlagsArr.Get(16), actionFlagsArr.Get(15) });
+			Ajuste.Config.AlertasFlags.AlertActionsFlags.LowFuelPress = Util.Extensions.TryParseEnum<FTManager_Bll.FTAdjust.Configuration.Alertas.AlertActionsFlagsType.AlertTypeEnum>(new[] { actionFlagsArr.Get(20), actionFlagsArr.Get(19), actionFlagsArr.Get(18) });
+			Ajuste.Config.AlertasFlags.AlertActionsFlags.HighEngineTemp = Util.Extensions.TryParseEnum<FTManager_Bll.FTAdjust.Configuration.Alertas.AlertActionsFlagsType.AlertTypeEnum>(new[] { actionFlagsArr.Get(23), actionFlagsArr.Get(22), actionFlagsArr.Get(21) });
+			Ajuste.Config.AlertasFlags.AlertActionsFlags.DiferentialFuelPress = Util.Extensions.TryParseEnum<FTManager_Bll.FTAdjust.Configuration.Alertas.AlertActionsFlagsType.AlertTypeEnum>(new[] { actionFlagsArr.Get(26), actionFlagsArr.Get(25), actionFlagsArr.Get(24) });
+			Ajuste.Config.AlertasFlags.AlertActionsFlags.InjectorsFail = Util.Extensions.TryParseEnum<FTManager_Bll.FTAdjust.Configuration.Alertas.AlertActionsFlagsType.AlertTypeEnum>(new[] { actionFlagsArr.Get(29), actionFlagsArr.Get(28), actionFlagsArr.Get(27) });
 
 			// Thresholds are read as shorts in a fixed order. ExcessRPM and MinOilPressRPM_RPM
 			// keep the raw value without scaling.
@@ -188,17 +188,17 @@ namespace PrilaNo.Converters.ValroVex.Converters
 			if (bits.Count < 16)
 				throw new InvalidOperationException("Buffer de tamanho inválido.");
 
-			Ajuste.Config.WheelFlags.FrontWheelType = (PrilaNo.ValroVex.Configuration.FlagsType.WheelFlagsType.WheelTireTypeEnum)(bits[0] ? 1 : 0);
-			Ajuste.Config.WheelFlags.RearWheelType = (PrilaNo.ValroVex.Configuration.FlagsType.WheelFlagsType.WheelTireTypeEnum)(bits[1] ? 1 : 0);
+			Ajuste.Config.WheelFlags.FrontWheelType = (FTManager_Bll.FTAdjust.Configuration.FlagsType.WheelFlagsType.WheelTireTypeEnum)(bits[0] ? 1 : 0);
+			Ajuste.Config.WheelFlags.RearWheelType = (FTManager_Bll.FTAdjust.Configuration.FlagsType.WheelFlagsType.WheelTireTypeEnum)(bits[1] ? 1 : 0);
 			var TractionType = new byte[1];
 			// Two-bit field: bits[2] is the most significant bit and bits[3] the least. For
 			// example, 1,1 gives 3.
 			new System.Collections.BitArray(new[] { bits.Get(3), bits.Get(2) }).CopyTo(TractionType, 0);
 			Ajuste.Config.WheelFlags.TractionType = Util.Extensions.TryParseEnum((int)TractionType[0], Ajuste.Config.WheelFlags.TractionType);
 			Ajuste.Config.WheelFlags.DriveshaftCalcSpeed_EN = bits[4];
-			Ajuste.Config.WheelFlags.DriveshaftWheelType = (PrilaNo.ValroVex.Configuration.FlagsType.WheelFlagsType.WheelTireTypeEnum)(bits[5] ? 1 : 0);
-			Ajuste.Config.WheelFlags.FrontDataSource = (PrilaNo.ValroVex.Configuration.FlagsType.WheelFlagsType.SpeedSourceTypeEnum)(bits[6] ? 1 : 0);
-			Ajuste.Config.WheelFlags.RearDataSource = (PrilaNo.ValroVex.Configuration.FlagsType.WheelFlagsType.SpeedSourceTypeEnum)(bits[7] ? 1 : 0);
+			Ajuste.Config.WheelFlags.DriveshaftWheelType = (FTManager_Bll.FTAdjust.Configuration.FlagsType.WheelFlagsType.WheelTireTypeEnum)(bits[5] ? 1 : 0);
+			Ajuste.Config.WheelFlags.FrontDataSource = (FTManager_Bll.FTAdjust.Configuration.FlagsType.WheelFlagsType.SpeedSourceTypeEnum)(bits[6] ? 1 : 0);
+			Ajuste.Config.WheelFlags.RearDataSource = (FTManager_Bll.FTAdjust.Configuration.FlagsType.WheelFlagsType.SpeedSourceTypeEnum)(bits[7] ? 1 : 0);
 		}
 
 		#endregion WheelFlags
@@ -216,9 +216,9 @@ namespace PrilaNo.Converters.ValroVex.Converters
 			// Clearing first means keys 0 to GEARRAMPTABLECAPACITY - 1 are added exactly once on
 			// each call. Entries from an earlier load do not survive.
 			Ajuste.Config.GearRamps.Table.Clear();
-			for (int i = 0; i < PrilaNo.ValroVex.Configuration.Gear.GearRampTable.GEARRAMPTABLECAPACITY; i++)
+			for (int i = 0; i < FTManager_Bll.FTAdjust.Configuration.Gear.GearRampTable.GEARRAMPTABLECAPACITY; i++)
 			{
-				var gearRamp = new PrilaNo.ValroVex.Configuration.Gear.GearRampItem();
+				var gearRamp = new FTManager_Bll.FTAdjust.Configuration.Gear.GearRampItem();
 				// Tenths: a raw value of 25 becomes 2.5.
 				gearRamp.Atraso = Convert.ToDouble(buffer.ToShort(ref lastGetIndex)) / 10d;
 				// Hundredths: a raw value of 150 becomes 1.5.
@@ -248,7 +248,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
 			// true and bits[2] = false give 2.
 			new System.Collections.BitArray(new[] { bits.Get(2), bits.Get(1) }).CopyTo(StartMode, 0);
 			Ajuste.Config.ProNitroFlags.StartMode = Util.Extensions.TryParseEnum((int)StartMode[0], Ajuste.Config.ProNitroFlags.StartMode);
-			Ajuste.Config.ProNitroFlags.OutputMode = (PrilaNo.ValroVex.Configuration.FlagsType.ProNitroFlagsType.ProNitroOutputModeEnum)(bits.Get(3) ? 1 : 0);
+			Ajuste.Config.ProNitroFlags.OutputMode = (FTManager_Bll.FTAdjust.Configuration.FlagsType.ProNitroFlagsType.ProNitroOutputModeEnum)(bits.Get(3) ? 1 : 0);
 		}
 
 		#endregion ProNitroFlags
@@ -343,7 +343,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
 			Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode = Util.Extensions.TryParseEnum((int)GearChangeOut_MultiOutMode[0], Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode);
 
 			// A clear bit gives enum value 0 and a set bit gives value 1.
-			Ajuste.Config.AuxOutFlags2.GearChangeOut_DurationMode = (PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlags2Type.GearChangeOutDurationModeEnum)(bits.Get(50) ? 1 : 0);
+			Ajuste.Config.AuxOutFlags2.GearChangeOut_DurationMode = (FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags2Type.GearChangeOutDurationModeEnum)(bits.Get(50) ? 1 : 0);
 			Ajuste.Config.AuxOutFlags2.GearChangeOut_OutSignal_12V = bits.Get(51);
 		}
 

@@ -1,20 +1,20 @@
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.Configuration;
-using PrilaNo.ValroVex.Configuration.Alertas;
-using PrilaNo.ValroVex.Configuration.Ignition;
-using PrilaNo.ValroVex.Configuration.Injection;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.Configuration;
+using FTManager_Bll.FTAdjust.Configuration.Alertas;
+using FTManager_Bll.FTAdjust.Configuration.Ignition;
+using FTManager_Bll.FTAdjust.Configuration.Injection;
+using FTManager_Bll.Util;
 using System;
 using System.Collections;
-using Configuration = PrilaNo.ValroVex.Configuration;
+using Configuration = FTManager_Bll.FTAdjust.Configuration;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     #region Converter_132
     public partial class Converter_132 : IConverter
     {
         // Public Propeties ---------------------------------------------------
-        public PrilaNo.ValroVex.Adjust Ajuste { get; set; }
+        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Packs the engine options into a 64-bit field. Positions are fixed, so moving or

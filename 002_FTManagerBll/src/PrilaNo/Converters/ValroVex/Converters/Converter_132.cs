@@ -1,18 +1,18 @@
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.Configuration;
-using PrilaNo.ValroVex.Configuration.Alertas;
-using PrilaNo.ValroVex.Configuration.FlagsType;
-using PrilaNo.ValroVex.Converters;
-using PrilaNo.ValroVex.IOSensors.IN;
-using PrilaNo.ValroVex.NitroStageStruct;
-using PrilaNo.ValroVex.Protocol;
-using PrilaNo.ValroVex.Protocol.Commands;
-using PrilaNo.ValroVex.TwoStepStruct;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.Configuration;
+using FTManager_Bll.FTAdjust.Configuration.Alertas;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType;
+using FTManager_Bll.FTAdjust.Converters;
+using FTManager_Bll.FTAdjust.IOSensors.IN;
+using FTManager_Bll.FTAdjust.NitroStageStruct;
+using FTManager_Bll.FTAdjust.Protocol;
+using FTManager_Bll.FTAdjust.Protocol.Commands;
+using FTManager_Bll.FTAdjust.TwoStepStruct;
+using FTManager_Bll.Util;
 using System;
-using PrilaNo.ValroVex.IOSensors.OUT;
+using FTManager_Bll.FTAdjust.IOSensors.OUT;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_132 : IConverter
     {

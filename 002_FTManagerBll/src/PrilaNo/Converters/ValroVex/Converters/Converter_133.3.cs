@@ -2,18 +2,18 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.Configuration;
-using PrilaNo.ValroVex.Configuration.Alertas;
-using PrilaNo.ValroVex.Configuration.FlagsType;
-using PrilaNo.ValroVex.Configuration.Gear;
-using PrilaNo.ValroVex.Configuration.Lambda;
-using PrilaNo.ValroVex.Configuration.Motor;
-using PrilaNo.ValroVex.Configuration.Outputs;
-using PrilaNo.Util;
-using static PrilaNo.ValroVex.Configuration.Gear.GearRampTable;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.Configuration;
+using FTManager_Bll.FTAdjust.Configuration.Alertas;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType;
+using FTManager_Bll.FTAdjust.Configuration.Gear;
+using FTManager_Bll.FTAdjust.Configuration.Lambda;
+using FTManager_Bll.FTAdjust.Configuration.Motor;
+using FTManager_Bll.FTAdjust.Configuration.Outputs;
+using FTManager_Bll.Util;
+using static FTManager_Bll.FTAdjust.Configuration.Gear.GearRampTable;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_133 : IConverter
     {

@@ -1,12 +1,12 @@
 using System;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_133 : IConverter
     {
         #region Properties
 
-        public PrilaNo.ValroVex.Adjust Ajuste { get; set; }
+        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         #endregion
 
@@ -17,11 +17,11 @@ namespace PrilaNo.Converters.ValroVex.Converters
         /// reads it by position, so adding, removing or reordering any call shifts every later
         /// field. The offsets in the trailing comments follow that order.
         /// </summary>
-        private PrilaNo.Util.ByteArray ConfigGetBuffer()
+        private FTManager_Bll.Util.ByteArray ConfigGetBuffer()
         {
             // The layout has no padding. For example, the single byte at 0x6E leaves the next
             // 16-bit value at the odd offset 0x6F, so never insert alignment bytes.
-            PrilaNo.Util.ByteArray buffer = new PrilaNo.Util.ByteArray();
+            FTManager_Bll.Util.ByteArray buffer = new FTManager_Bll.Util.ByteArray();
 
             try
             {

@@ -1,11 +1,11 @@
 using System;
-using PrilaNo.Util;
+using FTManager_Bll.Util;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_133 : IConverter
     {
-        public PrilaNo.ValroVex.Adjust Ajuste { get; set; }
+        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Decodes the configuration block into Ajuste.Config in one pass. The single cursor n
@@ -34,7 +34,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
                 Ajuste.Config.NoCilindros = buffer.ToShort(ref n);                      // [332-333] Numero de cilindros ( 1~8)
                 // The ushort is cast straight to the enum with no range check. A number with no
                 // named member is kept as that raw number.
-                Ajuste.Config.WheelType = (PrilaNo.ValroVex.Configuration.Config.PredefRefSyncSensorEnum)buffer.ToUShort(ref n); // [334-335] PredefRefSyncSensor
+                Ajuste.Config.WheelType = (FTManager_Bll.FTAdjust.Configuration.Config.PredefRefSyncSensorEnum)buffer.ToUShort(ref n); // [334-335] PredefRefSyncSensor
                 Ajuste.Config.WheelTeeth = buffer.ToUShort(ref n);                      // [336-337]Roda fônica qtde de dentes
                 Ajuste.Config.GapTeeth = buffer.ToShort(ref n);                         // [338-339] Roda fônica dentes GAP
                 // Tenths of a degree. A raw 35 becomes 3.5, and a negative short gives a negative
@@ -157,7 +157,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
 
                 // The size comes from the flag type's SIZE_BYTES constant. Changing that constant
                 // moves every field after it.
-                this.AlertasFlags_SetData(buffer.SubArrayFromRefIdx(ref n, PrilaNo.ValroVex.Configuration.Alertas.AlertasFlagsType.SIZE_BYTES));          // [600-607] Flags de alertas sonoros e gerenciamento de ejetores
+                this.AlertasFlags_SetData(buffer.SubArrayFromRefIdx(ref n, FTManager_Bll.FTAdjust.Configuration.Alertas.AlertasFlagsType.SIZE_BYTES));          // [600-607] Flags de alertas sonoros e gerenciamento de ejetores
 
                 Ajuste.Config.IdlePositionReference = Convert.ToDouble(buffer.ToShort(ref n)) * (0.1);    // [608-609] Referência de queda de tensão no sensor para calibrar a marcha lenta
                 Ajuste.Config.IdleLoadPosComp = Convert.ToDouble(buffer.ToShort(ref n)) * 0.1;     // [610-611] Compensação para o controle de ar em PWM na posição em marcha lenta.
@@ -186,7 +186,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
 
                 // The cursor advance is tied to WheelFlagsType.SIZE_BYTES, the same as for the
                 // alert flags.
-                this.WheelFlags_SetData(buffer.SubArrayFromRefIdx(ref n, PrilaNo.ValroVex.Configuration.FlagsType.WheelFlagsType.SIZE_BYTES));    // [648-655] Flags de configuração de roda
+                this.WheelFlags_SetData(buffer.SubArrayFromRefIdx(ref n, FTManager_Bll.FTAdjust.Configuration.FlagsType.WheelFlagsType.SIZE_BYTES));    // [648-655] Flags de configuração de roda
 
                 Ajuste.Config.WheelFrontTeeths = Convert.ToDouble(buffer.ToShort(ref n));          // [656-657] Portadentes
                 Ajuste.Config.WheelFrontWidth = Convert.ToDouble(buffer.ToShort(ref n));           // [658-659] Largura do pneu
@@ -284,7 +284,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
 
                 // The enum parse is given the current FuelType as its second argument. The raw
                 // short is widened to int first.
-                Ajuste.Config.FuelType = ((int)buffer.ToShort(ref n)).TryParseEnum<PrilaNo.ValroVex.Configuration.Config.FuelTypeEnum>(Ajuste.Config.FuelType);    // [850-851] Tipo de combustível
+                Ajuste.Config.FuelType = ((int)buffer.ToShort(ref n)).TryParseEnum<FTManager_Bll.FTAdjust.Configuration.Config.FuelTypeEnum>(Ajuste.Config.FuelType);    // [850-851] Tipo de combustível
 
                 // This value has no offset comment. Going by the fields around it, it takes two
                 // bytes between the fuel type and the per-gear shift alert table.
@@ -301,7 +301,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
 
                 // Same pattern as FuelType: the stored TwoStepSensor is passed alongside the raw
                 // value.
-                Ajuste.Config.TwoStepSensor = ((int)buffer.ToShort(ref n)).TryParseEnum<PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum>(Ajuste.Config.TwoStepSensor);       // [870-871] Sensor TwoStep
+                Ajuste.Config.TwoStepSensor = ((int)buffer.ToShort(ref n)).TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>(Ajuste.Config.TwoStepSensor);       // [870-871] Sensor TwoStep
                 Ajuste.Config.TwoStepSensorValue = Convert.ToDouble(buffer.ToShort(ref n));                               // [872-873] Sensor TwoStep - Valor de referência
 
                 this.ProNitroFlags_SetData(buffer.SubArrayFromRefIdx(ref n, 2));        // [874-875] PRONITRO flags

@@ -1,17 +1,17 @@
-using PrilaNo.ValroVex;
+using FTManager_Bll.FTAdjust;
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using PrilaNo.ValroVex.Datalogger;
-using static PrilaNo.ValroVex.Datalogger.DataloggerSettings;
-using static PrilaNo.ValroVex.Datalogger.DataloggerFlagsType;
-using PrilaNo.Util;
-using PrilaNo.ValroVex.Leds;
-using PrilaNo.ValroVex.IOSensors.IN;
-using PrilaNo.ValroVex.Tables.Generic;
-using static PrilaNo.ValroVex.Tables.Generic.EcuTable;
+using FTManager_Bll.FTAdjust.Datalogger;
+using static FTManager_Bll.FTAdjust.Datalogger.DataloggerSettings;
+using static FTManager_Bll.FTAdjust.Datalogger.DataloggerFlagsType;
+using FTManager_Bll.Util;
+using FTManager_Bll.FTAdjust.Leds;
+using FTManager_Bll.FTAdjust.IOSensors.IN;
+using FTManager_Bll.FTAdjust.Tables.Generic;
+using static FTManager_Bll.FTAdjust.Tables.Generic.EcuTable;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_134 : IConverter
     {

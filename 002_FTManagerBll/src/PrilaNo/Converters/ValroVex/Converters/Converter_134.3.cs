@@ -1,9 +1,9 @@
 using System;
-using PrilaNo.Util;
+using FTManager_Bll.Util;
 
-namespace PrilaNo.Converters.ValroVex.Converters {
+namespace FTManager_Bll.Converters.FTAdjust.Converters {
     public partial class Converter_134 : IConverter {
-        public PrilaNo.ValroVex.Adjust Ajuste { get; set; }
+        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         #region ConfigGetBuffer
         /// <summary>
@@ -12,8 +12,8 @@ namespace PrilaNo.Converters.ValroVex.Converters {
         /// line shifts every later field. Ajuste and Ajuste.Config must be set before this is
         /// called.
         /// </summary>
-        private PrilaNo.Util.ByteArray ConfigGetBuffer() {
-            PrilaNo.Util.ByteArray buffer = new PrilaNo.Util.ByteArray();
+        private FTManager_Bll.Util.ByteArray ConfigGetBuffer() {
+            FTManager_Bll.Util.ByteArray buffer = new FTManager_Bll.Util.ByteArray();
             try {
                 // Flag groups and tables are added through their own builders at fixed points in
                 // the sequence. Their byte size is set by those builders, and everything after

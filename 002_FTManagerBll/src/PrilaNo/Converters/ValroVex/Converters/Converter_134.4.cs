@@ -1,18 +1,18 @@
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.Cache;
-using PrilaNo.ValroVex.Configuration;
-using PrilaNo.ValroVex.Graficos;
-using PrilaNo.ValroVex.Monitoring;
-using PrilaNo.FTTune;
-using PrilaNo.FTTune.Cache;
-using PrilaNo.FTTune.Configuration;
-using PrilaNo.FTTune.Graficos;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.Cache;
+using FTManager_Bll.FTAdjust.Configuration;
+using FTManager_Bll.FTAdjust.Graficos;
+using FTManager_Bll.FTAdjust.Monitoring;
+using FTManager_Bll.FTTune;
+using FTManager_Bll.FTTune.Cache;
+using FTManager_Bll.FTTune.Configuration;
+using FTManager_Bll.FTTune.Graficos;
+using FTManager_Bll.Util;
 using System;
 using System.Collections;
 using System.Linq;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_134 : IConverter
     {
@@ -21,7 +21,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
         /// <summary>
         /// Contem todos os dados do ajuste atual aberto no programa. 
         /// </summary>
-        public PrilaNo.ValroVex.Adjust Ajuste { get; set; }
+        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         #endregion
 
@@ -41,25 +41,25 @@ namespace PrilaNo.Converters.ValroVex.Converters
             BitArray bitArray = new BitArray(64, false);
 
             //0 - Tipo do motor
-            if (Ajuste.Config.EngineFlags.EngineType == PrilaNo.ValroVex.Configuration.Engine.EngineFlagsType.EngineTypeEnum.Pistao)
+            if (Ajuste.Config.EngineFlags.EngineType == FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.EngineTypeEnum.Pistao)
                 bitArray.Set(0, false);
             else
                 bitArray.Set(0, true);
 
             //1 - Principal mapeamento
-            if (Ajuste.Config.EngineFlags.MainMap == PrilaNo.ValroVex.Configuration.Engine.EngineFlagsType.MainMapEnum.TPS)
+            if (Ajuste.Config.EngineFlags.MainMap == FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.MainMapEnum.TPS)
                 bitArray.Set(1, false);
             else
                 bitArray.Set(1, true);
 
             //2 - TPS/Idle mapa
-            if (Ajuste.Config.EngineFlags.TpsIdleMap == PrilaNo.ValroVex.Configuration.Engine.EngineFlagsType.TpsIdleMapEnum.Enabled)
+            if (Ajuste.Config.EngineFlags.TpsIdleMap == FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.TpsIdleMapEnum.Enabled)
                 bitArray.Set(2, false);
             else
                 bitArray.Set(2, true);
 
             //3 - fast map mode
-            if (Ajuste.Config.EngineFlags.FastMap == PrilaNo.ValroVex.Configuration.Engine.EngineFlagsType.FastMapEnum.TPS)
+            if (Ajuste.Config.EngineFlags.FastMap == FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.FastMapEnum.TPS)
                 bitArray.Set(3, false);
             else
                 bitArray.Set(3, true);
@@ -76,7 +76,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             bitArray.Set(5, wheelSensor[0]);
 
             //6 - Wheel Sensor Edge
-            if (Ajuste.Config.EngineFlags.WheelSensorEdge == PrilaNo.ValroVex.Configuration.Engine.EngineFlagsType.WheelSensorEdgeEnum.Subida)
+            if (Ajuste.Config.EngineFlags.WheelSensorEdge == FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.WheelSensorEdgeEnum.Subida)
                 bitArray.Set(6, false);
             else
                 bitArray.Set(6, true);
@@ -91,7 +91,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             bitArray.Set(9, camSensor[0]);
                                                            
             //10 - Sensor de Fase (edge)
-            if (Ajuste.Config.EngineFlags.CamSensorEdge == PrilaNo.ValroVex.Configuration.Engine.EngineFlagsType.CamSensorEdgeEnum.Subida)
+            if (Ajuste.Config.EngineFlags.CamSensorEdge == FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.CamSensorEdgeEnum.Subida)
                 bitArray.Set(10, false);
             else
                 bitArray.Set(10, true);
@@ -100,13 +100,13 @@ namespace PrilaNo.Converters.ValroVex.Converters
             bitArray.Set(11, Ajuste.Config.EngineFlags.Ignition_Enabled);
 
             //12 - Sinal de ignição
-            if (Ajuste.Config.EngineFlags.WastedSpark == PrilaNo.ValroVex.Configuration.Engine.EngineFlagsType.WastedSparkEnum.Normal)
+            if (Ajuste.Config.EngineFlags.WastedSpark == FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.WastedSparkEnum.Normal)
                 bitArray.Set(12, false);
             else
                 bitArray.Set(12, true);
 
             //13 - Bobina
-            if (Ajuste.Config.EngineFlags.Coil == PrilaNo.ValroVex.Configuration.Engine.EngineFlagsType.CoilEnum.Single)
+            if (Ajuste.Config.EngineFlags.Coil == FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.CoilEnum.Single)
                 bitArray.Set(13, false);
             else
                 bitArray.Set(13, true);
@@ -261,7 +261,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
 
             // This variable is kept after the loop, because the padding reuses the last entry
             // enumerated.
-            PrilaNo.ValroVex.Configuration.Injection.InjectionAngleItem item = null;
+            FTManager_Bll.FTAdjust.Configuration.Injection.InjectionAngleItem item = null;
 
             // Entries go out in the order the Keys collection enumerates, not necessarily sorted
             // by key.
@@ -278,7 +278,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             }
 
             //FECHANDO BUFFER DEVIDO TAMANHO FIXO
-            for (int i = Ajuste.Config.InjAngleTable.Table.Count; i < PrilaNo.ValroVex.Configuration.Injection.InjectionAngleTable.INJANGLETABLECAPACITY; i++)
+            for (int i = Ajuste.Config.InjAngleTable.Table.Count; i < FTManager_Bll.FTAdjust.Configuration.Injection.InjectionAngleTable.INJANGLETABLECAPACITY; i++)
             {
                 // Padding slots repeat the last real entry, not zeros. The table must therefore
                 // hold at least one entry before this runs.
@@ -304,7 +304,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             ByteArray buffer = new ByteArray();
 
             // This keeps the last enumerated entry so the padding loop can repeat it.
-            PrilaNo.ValroVex.Configuration.Ignition.IgnitionAngleItem item = null;
+            FTManager_Bll.FTAdjust.Configuration.Ignition.IgnitionAngleItem item = null;
 
             // The write order follows the enumeration order of Keys.
             foreach (int key in Ajuste.Config.IgnAngleTable.Table.Keys)
@@ -318,7 +318,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             }
 
             //FECHANDO BUFFER DEVIDO TAMANHO FIXO
-            for (int i = Ajuste.Config.IgnAngleTable.Table.Count; i < PrilaNo.ValroVex.Configuration.Ignition.IgnitionAngleTable.IGNANGLETABLECAPACITY; i++)
+            for (int i = Ajuste.Config.IgnAngleTable.Table.Count; i < FTManager_Bll.FTAdjust.Configuration.Ignition.IgnitionAngleTable.IGNANGLETABLECAPACITY; i++)
             {
                 // Filler slots duplicate the final entry. An empty table leaves nothing to
                 // duplicate.
@@ -344,7 +344,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             ByteArray buffer = new ByteArray();
 
             // The last entry read in the loop is reused for the padding.
-            PrilaNo.ValroVex.Configuration.WheelGapSetupItem item = null;
+            FTManager_Bll.FTAdjust.Configuration.WheelGapSetupItem item = null;
 
             // Entries are written in Keys enumeration order.
             foreach (int key in Ajuste.Config.WheelGapTable.Table.Keys)
@@ -359,7 +359,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             }
 
             //FECHANDO BUFFER DEVIDO TAMANHO FIXO
-            for (int i = Ajuste.Config.WheelGapTable.Table.Count; i < PrilaNo.ValroVex.Configuration.WheelGapSetupTable.WHEELGAPSETUPTABLECAPACITY; i++)
+            for (int i = Ajuste.Config.WheelGapTable.Table.Count; i < FTManager_Bll.FTAdjust.Configuration.WheelGapSetupTable.WHEELGAPSETUPTABLECAPACITY; i++)
             {
                 // The padding copies the last real gap entry.
                 buffer.Add(Convert.ToUInt16(item.GapTeeth));
@@ -388,79 +388,79 @@ namespace PrilaNo.Converters.ValroVex.Converters
             BitArray bitArray = new BitArray(16, false);
 
             //0 - Tabela inj edição modo
-            if (Ajuste.Config.EditionModeFlags.InjTableMode == PrilaNo.ValroVex.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples)
+            if (Ajuste.Config.EditionModeFlags.InjTableMode == FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples)
                 bitArray.Set(0, false);
             else
                 bitArray.Set(0, true);
 
             //1 - Tabela ign edição modo
-            if (Ajuste.Config.EditionModeFlags.IgnTableMode == PrilaNo.ValroVex.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples)
+            if (Ajuste.Config.EditionModeFlags.IgnTableMode == FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples)
                 bitArray.Set(1, false);
             else
                 bitArray.Set(1, true);
 
             //2 - Fast inject edição modo
-            if (Ajuste.Config.EditionModeFlags.InjFastInject == PrilaNo.ValroVex.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples)
+            if (Ajuste.Config.EditionModeFlags.InjFastInject == FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples)
                 bitArray.Set(2, false);
             else
                 bitArray.Set(2, true);
 
             //3 - Tabela ângulo inj edição modo
-            if (Ajuste.Config.EditionModeFlags.InjAngleTableMode == PrilaNo.ValroVex.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples)
+            if (Ajuste.Config.EditionModeFlags.InjAngleTableMode == FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples)
                 bitArray.Set(3, false);
             else
                 bitArray.Set(3, true);
 
             //4 - Tabela ângulo ign edição modo
-            if (Ajuste.Config.EditionModeFlags.IgnAngleTableMode == PrilaNo.ValroVex.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples)
+            if (Ajuste.Config.EditionModeFlags.IgnAngleTableMode == FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples)
                 bitArray.Set(4, false);
             else
                 bitArray.Set(4, true);
 
             //5 - Roda dentada edição modo
-            if (Ajuste.Config.EditionModeFlags.WheelTypeMode == PrilaNo.ValroVex.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples)
+            if (Ajuste.Config.EditionModeFlags.WheelTypeMode == FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples)
                 bitArray.Set(5, false);
             else
                 bitArray.Set(5, true);
 
             //6 - Datalogger edição modo
-            if (Ajuste.Config.EditionModeFlags.DataloggerMode == PrilaNo.ValroVex.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples)
+            if (Ajuste.Config.EditionModeFlags.DataloggerMode == FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples)
                 bitArray.Set(6, false);
             else
                 bitArray.Set(6, true);
 
             //7 - Injeção pinagem modo
-            if (Ajuste.Config.EditionModeFlags.InjPinMode == PrilaNo.ValroVex.Configuration.FlagsType.EditionModeFlagsType.PinModeEnum.Auto)
+            if (Ajuste.Config.EditionModeFlags.InjPinMode == FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.PinModeEnum.Auto)
                 bitArray.Set(7, false);
             else
                 bitArray.Set(7, true);
 
             //8 - Ignição pinagem modo
-            if (Ajuste.Config.EditionModeFlags.IgnPinMode == PrilaNo.ValroVex.Configuration.FlagsType.EditionModeFlagsType.PinModeEnum.Auto)
+            if (Ajuste.Config.EditionModeFlags.IgnPinMode == FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.PinModeEnum.Auto)
                 bitArray.Set(8, false);
             else
                 bitArray.Set(8, true);
 
             //9 - Edição modo idle
-            if (Ajuste.Config.EditionModeFlags.IdleEditionMode == PrilaNo.ValroVex.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples)
+            if (Ajuste.Config.EditionModeFlags.IdleEditionMode == FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples)
                 bitArray.Set(9, false);
             else
                 bitArray.Set(9, true);
 
             //10 - Lambda closed loop
-            if (Ajuste.Config.EditionModeFlags.LambdaClosedLoopMode == PrilaNo.ValroVex.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples)
+            if (Ajuste.Config.EditionModeFlags.LambdaClosedLoopMode == FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples)
                 bitArray.Set(10, false);
             else
                 bitArray.Set(10, true);
 
             //11 - RPM targets
-            if (Ajuste.Config.EditionModeFlags.RpmSettingsMode == PrilaNo.ValroVex.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples)
+            if (Ajuste.Config.EditionModeFlags.RpmSettingsMode == FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples)
                 bitArray.Set(11, false);
             else
                 bitArray.Set(11, true);
 
             //12 - Westgate
-            if (Ajuste.Config.EditionModeFlags.WestgateControlMode == PrilaNo.ValroVex.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples)
+            if (Ajuste.Config.EditionModeFlags.WestgateControlMode == FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples)
                 bitArray.Set(12, false);
             else
                 bitArray.Set(12, true);
@@ -511,31 +511,31 @@ namespace PrilaNo.Converters.ValroVex.Converters
             bitArray.Set(5, Ajuste.Config.LaunchControlFlags.ThreeStepEnabled);
 
             //6 - Two step retard mode
-            if (Ajuste.Config.LaunchControlFlags.TwoStepRetardAdvancedMode == PrilaNo.ValroVex.Configuration.FlagsType.LaunchControlFlagsType.LaunchAdvancedModeEnum.Avancado)
+            if (Ajuste.Config.LaunchControlFlags.TwoStepRetardAdvancedMode == FTManager_Bll.FTAdjust.Configuration.FlagsType.LaunchControlFlagsType.LaunchAdvancedModeEnum.Avancado)
                 bitArray.Set(6, true);
             else
                 bitArray.Set(6, false);
 
             //7 - Two step speed mode
-            if (Ajuste.Config.LaunchControlFlags.TwoSensorRef == PrilaNo.ValroVex.Configuration.FlagsType.LaunchControlFlagsType.TwoSensorRefEnum.AcimaCal)
+            if (Ajuste.Config.LaunchControlFlags.TwoSensorRef == FTManager_Bll.FTAdjust.Configuration.FlagsType.LaunchControlFlagsType.TwoSensorRefEnum.AcimaCal)
                 bitArray.Set(7, true);
             else
                 bitArray.Set(7, false);
 
             //8 - Speed input mode
-            if (Ajuste.Config.LaunchControlFlags.TwoStepSpeedReference == PrilaNo.ValroVex.Configuration.FlagsType.LaunchControlFlagsType.LaunchSpeedReferenceModeEnum.Roda_Traseira)
+            if (Ajuste.Config.LaunchControlFlags.TwoStepSpeedReference == FTManager_Bll.FTAdjust.Configuration.FlagsType.LaunchControlFlagsType.LaunchSpeedReferenceModeEnum.Roda_Traseira)
                 bitArray.Set(8, true);
             else
                 bitArray.Set(8, false);
 
             //9 - Three step retard mode
-            if (Ajuste.Config.LaunchControlFlags.ThreeStepRetardAdvancedMode == PrilaNo.ValroVex.Configuration.FlagsType.LaunchControlFlagsType.LaunchAdvancedModeEnum.Avancado)
+            if (Ajuste.Config.LaunchControlFlags.ThreeStepRetardAdvancedMode == FTManager_Bll.FTAdjust.Configuration.FlagsType.LaunchControlFlagsType.LaunchAdvancedModeEnum.Avancado)
                 bitArray.Set(9, true);
             else
                 bitArray.Set(9, false);
 
             //10 - Three step input mode
-            if (Ajuste.Config.LaunchControlFlags.ThreeStepInputMode == PrilaNo.ValroVex.Configuration.FlagsType.LaunchControlFlagsType.ThreeInputModeEnum.Automatico)
+            if (Ajuste.Config.LaunchControlFlags.ThreeStepInputMode == FTManager_Bll.FTAdjust.Configuration.FlagsType.LaunchControlFlagsType.ThreeInputModeEnum.Automatico)
                 bitArray.Set(10, true);
             else
                 bitArray.Set(10, false);
@@ -544,7 +544,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             bitArray.Set(11, Ajuste.Config.LaunchControlFlags.ThreeStepUseTPS);
 
             //12 - Burnout retard mode
-            if (Ajuste.Config.LaunchControlFlags.BurnoutRetardAdvancedMode == PrilaNo.ValroVex.Configuration.FlagsType.LaunchControlFlagsType.LaunchAdvancedModeEnum.Avancado)
+            if (Ajuste.Config.LaunchControlFlags.BurnoutRetardAdvancedMode == FTManager_Bll.FTAdjust.Configuration.FlagsType.LaunchControlFlagsType.LaunchAdvancedModeEnum.Avancado)
                 bitArray.Set(12, true);
             else
                 bitArray.Set(12, false);
@@ -789,13 +789,13 @@ namespace PrilaNo.Converters.ValroVex.Converters
             bitArray.Set(21, Ajuste.Config.AuxOutFlags.BOOST_SaidaProgressiva);
 
             //BOOST SINAL DE SAIDA INVERTIDO
-            bitArray.Set(22, Ajuste.Config.AuxOutFlags.BOOST_SinalSaida == PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Invertida);
+            bitArray.Set(22, Ajuste.Config.AuxOutFlags.BOOST_SinalSaida == FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Invertida);
 
             //LAUNCH CONTROL LIMITADOR
             bitArray.Set(23, Ajuste.Config.AuxOutFlags.LaunchRevLimiter_EN);
 
             //LAUNCH CONTROL LIMITADOR POR VELOCIDADE
-            bitArray.Set(24, Ajuste.Config.AuxOutFlags.LaunchRevLimiter_Mode == PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlagsType.LaunchRevLimiterModeEnum.Speed);
+            bitArray.Set(24, Ajuste.Config.AuxOutFlags.LaunchRevLimiter_Mode == FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlagsType.LaunchRevLimiterModeEnum.Speed);
 
             //27:25 - MODO NITRO
             BitArray nitroMode = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags.NITRO_Mode) });
@@ -808,7 +808,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             bitArray.Set(28, Ajuste.Config.AuxOutFlags.NITRO_SaidaProgressiva);
 
             //NITRO SINAL DE SAIDA INVERTIDO
-            bitArray.Set(29, Ajuste.Config.AuxOutFlags.NITRO_SinalSaida == PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Invertida);
+            bitArray.Set(29, Ajuste.Config.AuxOutFlags.NITRO_SinalSaida == FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Invertida);
 
             //NITRO TEMP
             bitArray.Set(30, Ajuste.Config.AuxOutFlags.NITRO_TempEN);
@@ -876,7 +876,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             bitArray.Set(51, Ajuste.Config.AuxOutFlags.GearDetection_EN);
 
             //GEAR_CHANGE_OUT_MODE
-            bitArray.Set(52, Ajuste.Config.AuxOutFlags.GearChangeOutMode == PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlagsType.ShiftAlertModeEnum.PorMarcha);
+            bitArray.Set(52, Ajuste.Config.AuxOutFlags.GearChangeOutMode == FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlagsType.ShiftAlertModeEnum.PorMarcha);
 
             //GEAR_CHANGE_OUT_FIRST_CHANGE_TIME_EN
             bitArray.Set(53, Ajuste.Config.AuxOutFlags.GearChangeOutFirstChangeTime_EN);
@@ -897,7 +897,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             bitArray.Set(58, Ajuste.Config.AuxOutFlags.ShiftAlert_EN);
 
             //SHIFT_ALERT_MODE
-            bitArray.Set(59, Ajuste.Config.AuxOutFlags.ShiftAlertMode == PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlagsType.ShiftAlertModeEnum.PorMarcha);
+            bitArray.Set(59, Ajuste.Config.AuxOutFlags.ShiftAlertMode == FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlagsType.ShiftAlertModeEnum.PorMarcha);
 
             //SHIFT_ALET_DISPLAY_EN
             bitArray.Set(60, Ajuste.Config.AuxOutFlags.ShiftAlertDisp_EN);
@@ -909,7 +909,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             bitArray.Set(62, Ajuste.Config.AuxOutFlags.LambdaClosedLoopOnCut_EN);
 
             //GEAR_DETECTION_PULSE_MODE
-            bitArray.Set(63, Ajuste.Config.AuxOutFlags.GearDetectionPulseMode == PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlagsType.GearDetectionPulseModeEnum.Subida);
+            bitArray.Set(63, Ajuste.Config.AuxOutFlags.GearDetectionPulseMode == FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlagsType.GearDetectionPulseModeEnum.Subida);
 
             // The local name ends in 1020, but this is the auxiliary output block. Its 8 bytes go
             // out in bit order.
@@ -983,7 +983,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             ByteArray buffer = new ByteArray();
 
             //PARAMETROS
-            BitArray bitArray = new BitArray(PrilaNo.ValroVex.Configuration.Alertas.AlertEnabledFlagsType.SIZE_BITS, false);
+            BitArray bitArray = new BitArray(FTManager_Bll.FTAdjust.Configuration.Alertas.AlertEnabledFlagsType.SIZE_BITS, false);
 
             //ExcessRPM
             bitArray.Set(0, Ajuste.Config.AlertasFlags.AlertEnabledFlags.ExcessRPM);

@@ -3,20 +3,20 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.IOSensors.IN;
-using PrilaNo.ValroVex.IOSensors.OUT;
-using PrilaNo.ValroVex.Configuration.FlagsType;
-using PrilaNo.ValroVex.Configuration.Gear;
-using PrilaNo.ValroVex.Configuration.CDI;
-using PrilaNo.ValroVex.Configuration.Alertas;
-using PrilaNo.ValroVex.Alert;
-using PrilaNo.ValroVex.Interface;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.IOSensors.IN;
+using FTManager_Bll.FTAdjust.IOSensors.OUT;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType;
+using FTManager_Bll.FTAdjust.Configuration.Gear;
+using FTManager_Bll.FTAdjust.Configuration.CDI;
+using FTManager_Bll.FTAdjust.Configuration.Alertas;
+using FTManager_Bll.FTAdjust.Alert;
+using FTManager_Bll.FTAdjust.Interface;
 
-using PrilaNo.Util;
-using PrilaNo.Resources;
+using FTManager_Bll.Util;
+using FTManager_Bll.Resources;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     /// <summary>
     /// Responsable por converter todos os dados de um objeto da classe Adjust

@@ -1,28 +1,28 @@
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.Configuration;
-using PrilaNo.ValroVex.Configuration.Alertas;
-using PrilaNo.ValroVex.Configuration.FlagsType;
-using PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlagsType;
-using PrilaNo.ValroVex.Configuration.FlagsType.ProNitroFlagsType;
-using PrilaNo.ValroVex.Configuration.Gear;
-using PrilaNo.ValroVex.Configuration.Map.MAT;
-using PrilaNo.ValroVex.Configuration.Map.MAP;
-using PrilaNo.ValroVex.Configuration.Map.Tables.Axis;
-using PrilaNo.ValroVex.Configuration.Map.Tables;
-using PrilaNo.ValroVex.Configuration.OutputTest;
-using PrilaNo.ValroVex.Configuration.TableContainers;
-using PrilaNo.ValroVex.Configuration.Factories;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.Configuration;
+using FTManager_Bll.FTAdjust.Configuration.Alertas;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlagsType;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType.ProNitroFlagsType;
+using FTManager_Bll.FTAdjust.Configuration.Gear;
+using FTManager_Bll.FTAdjust.Configuration.Map.MAT;
+using FTManager_Bll.FTAdjust.Configuration.Map.MAP;
+using FTManager_Bll.FTAdjust.Configuration.Map.Tables.Axis;
+using FTManager_Bll.FTAdjust.Configuration.Map.Tables;
+using FTManager_Bll.FTAdjust.Configuration.OutputTest;
+using FTManager_Bll.FTAdjust.Configuration.TableContainers;
+using FTManager_Bll.FTAdjust.Configuration.Factories;
 
 #region "NameSpaces"
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using PrilaNo.Util;
-using PrilaNo.Util.Debugger;
+using FTManager_Bll.Util;
+using FTManager_Bll.Util.Debugger;
 #endregion
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_135 : IConverter
     {

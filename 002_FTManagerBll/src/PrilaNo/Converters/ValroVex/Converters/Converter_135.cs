@@ -1,14 +1,14 @@
-using PrilaNo.ValroVex.Configuration;
-using PrilaNo.ValroVex.Configuration.Alertas;
-using PrilaNo.ValroVex.Configuration.FlagsType;
-using PrilaNo.ValroVex.Configuration.Mappings;
-using PrilaNo.ValroVex.GeneralObjects;
-using PrilaNo.ValroVex.IOSensors.IN;
-using PrilaNo.ValroVex.TargetLambdas;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust.Configuration;
+using FTManager_Bll.FTAdjust.Configuration.Alertas;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType;
+using FTManager_Bll.FTAdjust.Configuration.Mappings;
+using FTManager_Bll.FTAdjust.GeneralObjects;
+using FTManager_Bll.FTAdjust.IOSensors.IN;
+using FTManager_Bll.FTAdjust.TargetLambdas;
+using FTManager_Bll.Util;
 using System;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_135 : IConverter
     {
@@ -43,7 +43,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
                 Ajuste.Config.NoCilindros = buffer.ToShort(ref i);
                 // Casting an integer to an enum never fails in C#. A raw number with no named
                 // member is stored as an unnamed enum value rather than rejected.
-                Ajuste.Config.WheelType = (PrilaNo.ValroVex.Configuration.Config.PredefRefSyncSensorEnum)buffer.ToUShort(ref i);
+                Ajuste.Config.WheelType = (FTManager_Bll.FTAdjust.Configuration.Config.PredefRefSyncSensorEnum)buffer.ToUShort(ref i);
                 Ajuste.Config.WheelTeeth = buffer.ToUShort(ref i);
                 Ajuste.Config.GapTeeth = buffer.ToShort(ref i);
                 // Tooth angles are stored in tenths, so a raw 60 gives 6.0.

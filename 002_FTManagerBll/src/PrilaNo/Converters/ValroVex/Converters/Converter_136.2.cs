@@ -1,18 +1,18 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using PrilaNo.Converters.ValroVex.Converters.Interfaces;
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.Configuration;
-using PrilaNo.ValroVex.Configuration.Ignition;
-using PrilaNo.ValroVex.Converters;
-using PrilaNo.ValroVex.Crypto;
-using PrilaNo.Util;
-using Configuration = PrilaNo.ValroVex.Configuration;
+using FTManager_Bll.Converters.FTAdjust.Converters.Interfaces;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.Configuration;
+using FTManager_Bll.FTAdjust.Configuration.Ignition;
+using FTManager_Bll.FTAdjust.Converters;
+using FTManager_Bll.FTAdjust.Crypto;
+using FTManager_Bll.Util;
+using Configuration = FTManager_Bll.FTAdjust.Configuration;
 
 
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_136 : IConverter
     {

@@ -2,18 +2,18 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using PrilaNo.Util;
-using PrilaNo.ValroVex.Configuration.FlagsType;
-using PrilaNo.ValroVex.Configuration.Alertas;
+using FTManager_Bll.Util;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType;
+using FTManager_Bll.FTAdjust.Configuration.Alertas;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     /// <summary>
     /// Codifica/descodifica tabela "fisica" do HRTune 
     /// </summary>
     public partial class Converter_136:Converters.IConverter
     {
-        public PrilaNo.ValroVex.Adjust Ajuste { set; get; }
+        public FTManager_Bll.FTAdjust.Adjust Ajuste { set; get; }
         
         private void AuxOutFlags_SetData(ByteArray buffer)
         {
@@ -263,9 +263,9 @@ namespace PrilaNo.Converters.ValroVex.Converters
             // scratch instead of adding to earlier entries.
             Ajuste.Config.GearRamps.Table.Clear();
             // The buffer must hold GEARRAMPTABLECAPACITY pairs of 16-bit values, in gear order.
-            for (int i = 0; i < PrilaNo.ValroVex.Configuration.Gear.GearRampTable.GEARRAMPTABLECAPACITY; i++)
+            for (int i = 0; i < FTManager_Bll.FTAdjust.Configuration.Gear.GearRampTable.GEARRAMPTABLECAPACITY; i++)
             {
-                PrilaNo.ValroVex.Configuration.Gear.GearRampItem gear = new PrilaNo.ValroVex.Configuration.Gear.GearRampItem();
+                FTManager_Bll.FTAdjust.Configuration.Gear.GearRampItem gear = new FTManager_Bll.FTAdjust.Configuration.Gear.GearRampItem();
                 // Delay is stored in tenths, so a raw value of 35 gives 3.5.
                 gear.Atraso = Convert.ToDouble(buffer.ToShort(ref refIdx)) / 10.0;
                 // Time is stored in hundredths, so a raw value of 150 gives 1.5. It is read after
@@ -278,7 +278,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
         private void ProNitroFlags_SetData(ByteArray buffer)
         {
             // At least 16 bits (2 bytes) are required, but only bits 0-3 are read.
-            BitArray bit = PrilaNo.Util.BitMisc.ToReverseBitArray(buffer.ToArray());
+            BitArray bit = FTManager_Bll.Util.BitMisc.ToReverseBitArray(buffer.ToArray());
             if (bit.Count < (16))
                 throw new InvalidOperationException("Buffer de tamanho inválido.");
             

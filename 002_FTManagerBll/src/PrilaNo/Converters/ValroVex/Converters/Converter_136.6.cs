@@ -1,17 +1,17 @@
 using System.Collections;
 using System.Linq;
 
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.Configuration.Alertas;
-using PrilaNo.ValroVex.Configuration.FlagsType;
-using PrilaNo.ValroVex.IOSensors.IN;
-using PrilaNo.ValroVex.IOSensors.OUT;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.Configuration.Alertas;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType;
+using FTManager_Bll.FTAdjust.IOSensors.IN;
+using FTManager_Bll.FTAdjust.IOSensors.OUT;
+using FTManager_Bll.Util;
 
-using static PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlags2Type;
-using static PrilaNo.ValroVex.Configuration.FlagsType.WheelFlagsType;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags2Type;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.WheelFlagsType;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_136 : IConverter
     {
@@ -195,7 +195,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
         {
             ByteArray ret = new ByteArray();
 
-            PrilaNo.ValroVex.Configuration.Gear.GearRampItem rampItem = null;
+            FTManager_Bll.FTAdjust.Configuration.Gear.GearRampItem rampItem = null;
             foreach (int i in Ajuste.Config.GearRamps.Table.Keys)
             {
                 rampItem = Ajuste.Config.GearRamps.Table[i];
@@ -211,9 +211,9 @@ namespace PrilaNo.Converters.ValroVex.Converters
             // GearRampItem, so the buffer length stays the same whatever the table count. If the
             // table holds more than the capacity, this loop runs zero times and the extra entries
             // are still written.
-            for (int i = 0; i < PrilaNo.ValroVex.Configuration.Gear.GearRampTable.GEARRAMPTABLECAPACITY - Ajuste.Config.GearRamps.Table.Count; i++) //Preenche o buffer removido
+            for (int i = 0; i < FTManager_Bll.FTAdjust.Configuration.Gear.GearRampTable.GEARRAMPTABLECAPACITY - Ajuste.Config.GearRamps.Table.Count; i++) //Preenche o buffer removido
             {
-                rampItem = new PrilaNo.ValroVex.Configuration.Gear.GearRampItem();
+                rampItem = new FTManager_Bll.FTAdjust.Configuration.Gear.GearRampItem();
                 ret.Add(System.Convert.ToInt16(rampItem.Atraso * 10)); //Time
                 ret.Add(System.Convert.ToInt16(rampItem.Tempo * 100)); //Activation
             }

@@ -1,11 +1,11 @@
-using PrilaNo.ValroVex.Configuration;
-using PrilaNo.ValroVex.Configuration.Alertas;
-using PrilaNo.ValroVex.Configuration.FlagsType;
-using PrilaNo.ValroVex.IOSensors.IN;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust.Configuration;
+using FTManager_Bll.FTAdjust.Configuration.Alertas;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType;
+using FTManager_Bll.FTAdjust.IOSensors.IN;
+using FTManager_Bll.Util;
 using System;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
 	public partial class Converter_136 : IConverter
 	{
@@ -38,7 +38,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
 				Ajuste.Config.NoCilindros = buffer.ToShort(ref i);
 				// Casting a ushort to an enum does not check that the value is defined. An unknown
 				// code is stored as it is.
-				Ajuste.Config.WheelType = (PrilaNo.ValroVex.Configuration.Config.PredefRefSyncSensorEnum)buffer.ToUShort(ref i);
+				Ajuste.Config.WheelType = (FTManager_Bll.FTAdjust.Configuration.Config.PredefRefSyncSensorEnum)buffer.ToUShort(ref i);
 				Ajuste.Config.WheelTeeth = buffer.ToUShort(ref i);
 				Ajuste.Config.GapTeeth = buffer.ToShort(ref i);
 				// A factor of 0.1 means one implied decimal, so a raw 125 becomes 12.5. ToShort is

@@ -1,9 +1,9 @@
 using System;
-using PrilaNo.ValroVex.Configuration;
-using PrilaNo.Util;
-using static PrilaNo.ValroVex.Configuration.Config;
+using FTManager_Bll.FTAdjust.Configuration;
+using FTManager_Bll.Util;
+using static FTManager_Bll.FTAdjust.Configuration.Config;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_137 : IConverter
     {
@@ -167,7 +167,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
 
                 // The length of this slice comes from AlertasFlagsType.SIZE_BYTES, not from a
                 // literal. A change to that constant moves every later field in the block.
-                this.AlertasFlags_SetData(buffer.SubArrayFromRefIdx(ref idx, PrilaNo.ValroVex.Configuration.Alertas.AlertasFlagsType.SIZE_BYTES));
+                this.AlertasFlags_SetData(buffer.SubArrayFromRefIdx(ref idx, FTManager_Bll.FTAdjust.Configuration.Alertas.AlertasFlagsType.SIZE_BYTES));
 
                 Ajuste.Config.IdlePositionReference = buffer.ToShort(ref idx) * (0.1);
                 Ajuste.Config.IdleLoadPosComp = buffer.ToShort(ref idx) * (0.1);
@@ -192,7 +192,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
 
                 // The length of this slice comes from WheelFlagsType.SIZE_BYTES, so it has the
                 // same coupling to the layout as the alerts flags above.
-                this.WheelFlags_SetData(buffer.SubArrayFromRefIdx(ref idx, PrilaNo.ValroVex.Configuration.FlagsType.WheelFlagsType.SIZE_BYTES));
+                this.WheelFlags_SetData(buffer.SubArrayFromRefIdx(ref idx, FTManager_Bll.FTAdjust.Configuration.FlagsType.WheelFlagsType.SIZE_BYTES));
 
                 Ajuste.Config.WheelFrontTeeths = buffer.ToShort(ref idx);
                 Ajuste.Config.WheelFrontWidth = buffer.ToShort(ref idx);

@@ -1,22 +1,22 @@
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.Configuration;
-using PrilaNo.ValroVex.Configuration.Alertas;
-using PrilaNo.ValroVex.Configuration.Auxiliary;
-using PrilaNo.ValroVex.Configuration.Engine;
-using PrilaNo.ValroVex.Configuration.ExtraOutput;
-using PrilaNo.ValroVex.Configuration.FlagsType;
-using PrilaNo.ValroVex.Configuration.Idle;
-using PrilaNo.ValroVex.Configuration.Injection;
-using PrilaNo.ValroVex.Configuration.Ignition;
-using PrilaNo.ValroVex.Configuration.LaunchControl;
-using PrilaNo.ValroVex.Configuration.Serial;
-using PrilaNo.ValroVex.Configuration.ThrottleEtc;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.Configuration;
+using FTManager_Bll.FTAdjust.Configuration.Alertas;
+using FTManager_Bll.FTAdjust.Configuration.Auxiliary;
+using FTManager_Bll.FTAdjust.Configuration.Engine;
+using FTManager_Bll.FTAdjust.Configuration.ExtraOutput;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType;
+using FTManager_Bll.FTAdjust.Configuration.Idle;
+using FTManager_Bll.FTAdjust.Configuration.Injection;
+using FTManager_Bll.FTAdjust.Configuration.Ignition;
+using FTManager_Bll.FTAdjust.Configuration.LaunchControl;
+using FTManager_Bll.FTAdjust.Configuration.Serial;
+using FTManager_Bll.FTAdjust.Configuration.ThrottleEtc;
+using FTManager_Bll.Util;
 using System;
 using System.Collections;
 using System.Linq;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_137 : IConverter
     {

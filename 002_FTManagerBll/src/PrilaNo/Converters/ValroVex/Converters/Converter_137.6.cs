@@ -1,19 +1,19 @@
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.Configuration;
-using PrilaNo.ValroVex.Configuration.Alertas;
-using PrilaNo.ValroVex.Configuration.FlagsType;
-using PrilaNo.ValroVex.Configuration.Frequency;
-using PrilaNo.ValroVex.Configuration.Gear;
-using PrilaNo.ValroVex.IOSensors.IN;
-using PrilaNo.ValroVex.IOSensors.OUT;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.Configuration;
+using FTManager_Bll.FTAdjust.Configuration.Alertas;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType;
+using FTManager_Bll.FTAdjust.Configuration.Frequency;
+using FTManager_Bll.FTAdjust.Configuration.Gear;
+using FTManager_Bll.FTAdjust.IOSensors.IN;
+using FTManager_Bll.FTAdjust.IOSensors.OUT;
+using FTManager_Bll.Util;
 using System;
 using System.Collections;
 using System.Linq;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
-    public partial class Converter_137 : PrilaNo.Converters.ValroVex.IConverter
+    public partial class Converter_137 : FTManager_Bll.Converters.FTAdjust.IConverter
     {
         public Adjust Ajuste { get; set; }
 

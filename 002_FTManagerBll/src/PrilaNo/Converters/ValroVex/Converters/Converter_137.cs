@@ -1,21 +1,21 @@
-using PrilaNo.ValroVex.Adjust;
-using PrilaNo.ValroVex.Tables.Generic;
-using PrilaNo.ValroVex.Workbench.Dataloggers;
-using PrilaNo.ValroVex.Workbench.FuelInjection;
-using PrilaNo.ValroVex.Workbench.Functions;
-using PrilaNo.ValroVex.Workbench.FuelInjection.Config;
-using PrilaNo.ValroVex.Workbench.FuelInjection.Tables;
-using PrilaNo.ValroVex.Workbench.Functions.Tables;
-using PrilaNo.ValroVex.Workbench.Ignition;
-using PrilaNo.ValroVex.Workbench.Ignition.Config;
-using PrilaNo.ValroVex.Workbench.Ignition.Tables;
-using PrilaNo.ValroVex.Workbench.IO;
-using PrilaNo.ValroVex.Workbench.IO.Config;
-using PrilaNo.Util;
-using InOutSensors = PrilaNo.ValroVex.IOSensors.InOutSensors;
-using ValueType = PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum;
+using FTManager_Bll.FTAdjust.Adjust;
+using FTManager_Bll.FTAdjust.Tables.Generic;
+using FTManager_Bll.FTAdjust.Workbench.Dataloggers;
+using FTManager_Bll.FTAdjust.Workbench.FuelInjection;
+using FTManager_Bll.FTAdjust.Workbench.Functions;
+using FTManager_Bll.FTAdjust.Workbench.FuelInjection.Config;
+using FTManager_Bll.FTAdjust.Workbench.FuelInjection.Tables;
+using FTManager_Bll.FTAdjust.Workbench.Functions.Tables;
+using FTManager_Bll.FTAdjust.Workbench.Ignition;
+using FTManager_Bll.FTAdjust.Workbench.Ignition.Config;
+using FTManager_Bll.FTAdjust.Workbench.Ignition.Tables;
+using FTManager_Bll.FTAdjust.Workbench.IO;
+using FTManager_Bll.FTAdjust.Workbench.IO.Config;
+using FTManager_Bll.Util;
+using InOutSensors = FTManager_Bll.FTAdjust.IOSensors.InOutSensors;
+using ValueType = FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     /// <summary>
     /// Set applicable data in the settings, as read from the ECU.

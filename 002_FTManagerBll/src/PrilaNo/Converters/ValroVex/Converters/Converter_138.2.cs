@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Linq;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_138 : IConverter
     {
@@ -11,7 +11,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
         /// sequence. The block layout is defined only by the order of the reads below, so any
         /// inserted, removed or resized read shifts every field after it.
         /// </summary>
-        private void ConfigSetData(PrilaNo.Util.ByteArray buffer)
+        private void ConfigSetData(FTManager_Bll.Util.ByteArray buffer)
         {
             // Fields are assigned one by one as they are read. If a read fails partway, the fields
             // before the failure already hold the new values and the rest keep their old ones.
@@ -37,7 +37,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
                 Ajuste.Config.NoCilindros = buffer.ToShort(ref n);
                 // The raw unsigned value is cast straight to the enum, so a number with no named
                 // member is still stored as is.
-                Ajuste.Config.WheelType = (PrilaNo.ValroVex.Configuration.Config.PredefRefSyncSensorEnum)buffer.ToUShort(ref n);
+                Ajuste.Config.WheelType = (FTManager_Bll.FTAdjust.Configuration.Config.PredefRefSyncSensorEnum)buffer.ToUShort(ref n);
                 // Tooth counts are read unsigned, 0 to 65535.
                 Ajuste.Config.WheelTeeth = buffer.ToUShort(ref n);
                 Ajuste.Config.GapTeeth = buffer.ToShort(ref n);
@@ -175,7 +175,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
 
                 // The byte count comes from AlertasFlagsType.SIZE_BYTES. Changing that constant
                 // moves every field after this one.
-                AlertasFlags_SetData(buffer.SubArrayFromRefIdx(ref n, PrilaNo.ValroVex.Configuration.Alertas.AlertasFlagsType.SIZE_BYTES));
+                AlertasFlags_SetData(buffer.SubArrayFromRefIdx(ref n, FTManager_Bll.FTAdjust.Configuration.Alertas.AlertasFlagsType.SIZE_BYTES));
 
                 Ajuste.Config.IdlePositionReference = Convert.ToDouble(buffer.ToShort(ref n)) * 0.1;
                 Ajuste.Config.IdleLoadPosComp = Convert.ToDouble(buffer.ToShort(ref n)) * 0.1;
@@ -203,7 +203,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
 
                 // The length comes from WheelFlagsType.SIZE_BYTES, which has the same layout
                 // effect as the alert flags.
-                WheelFlags_SetData(buffer.SubArrayFromRefIdx(ref n, PrilaNo.ValroVex.Configuration.FlagsType.WheelFlagsType.SIZE_BYTES));
+                WheelFlags_SetData(buffer.SubArrayFromRefIdx(ref n, FTManager_Bll.FTAdjust.Configuration.FlagsType.WheelFlagsType.SIZE_BYTES));
 
                 Ajuste.Config.WheelFrontTeeths = Convert.ToDouble(buffer.ToShort(ref n));
                 Ajuste.Config.WheelFrontWidth = Convert.ToDouble(buffer.ToShort(ref n));
@@ -297,7 +297,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
                 Ajuste.Config.LambdaClosedLoop_RpmSup = Convert.ToDouble(buffer.ToShort(ref n));
                 // The current FuelType is passed as the fallback for TryParseEnum, keeping the
                 // existing setting when the raw value does not parse into the enum.
-                Ajuste.Config.FuelType = PrilaNo.Util.Extensions.TryParseEnum<PrilaNo.ValroVex.Configuration.Config.FuelTypeEnum>(buffer.ToShort(ref n), Ajuste.Config.FuelType);
+                Ajuste.Config.FuelType = FTManager_Bll.Util.Extensions.TryParseEnum<FTManager_Bll.FTAdjust.Configuration.Config.FuelTypeEnum>(buffer.ToShort(ref n), Ajuste.Config.FuelType);
 
                 Ajuste.Config.ShiftAlertRPM = buffer.ToShort(ref n);
 
@@ -308,7 +308,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
                 Ajuste.Config.LambdaClosedLoop_TpsIdleTarget = Convert.ToDouble(buffer.ToShort(ref n)) * 0.001;
 
                 // The current TwoStepSensor is passed as the fallback in the same way as FuelType.
-                Ajuste.Config.TwoStepSensor = PrilaNo.Util.Extensions.TryParseEnum<PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum>(buffer.ToShort(ref n), Ajuste.Config.TwoStepSensor);
+                Ajuste.Config.TwoStepSensor = FTManager_Bll.Util.Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>(buffer.ToShort(ref n), Ajuste.Config.TwoStepSensor);
                 Ajuste.Config.TwoStepSensorValue = Convert.ToDouble(buffer.ToShort(ref n));
 
                 ProNitroFlags_SetData(buffer.SubArrayFromRefIdx(ref n, 2));

@@ -1,14 +1,14 @@
 using System;
 using System.Collections;
-using PrilaNo.Util;
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.IOSensors.OUT;
-using PrilaNo.ValroVex.IOSensors.IN;
-using PrilaNo.ValroVex.Interface;
-using PrilaNo.ValroVex.Configuration;
-using PrilaNo.ValroVex.Configuration.FlagsType;
+using FTManager_Bll.Util;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.IOSensors.OUT;
+using FTManager_Bll.FTAdjust.IOSensors.IN;
+using FTManager_Bll.FTAdjust.Interface;
+using FTManager_Bll.FTAdjust.Configuration;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_138 : IConverter
     {

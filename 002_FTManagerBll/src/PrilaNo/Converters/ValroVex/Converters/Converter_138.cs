@@ -1,9 +1,9 @@
-using PrilaNo.ValroVex.Adjust;
-using PrilaNo.ValroVex.IOSensors;
-using PrilaNo.ValroVex.Tables.Generic;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust.Adjust;
+using FTManager_Bll.FTAdjust.IOSensors;
+using FTManager_Bll.FTAdjust.Tables.Generic;
+using FTManager_Bll.Util;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_138 : IConverter
     {

@@ -1,17 +1,17 @@
-using PrilaNo.Converters;
-using PrilaNo.ValroVex.Configuration.FlagsType;
-using PrilaNo.Util;
+using FTManager_Bll.Converters;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType;
+using FTManager_Bll.Util;
 using System;
 using System.Collections;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
-    using Alertas = PrilaNo.ValroVex.Configuration.Alertas;
-    using Configuration = PrilaNo.ValroVex.Configuration;
+    using Alertas = FTManager_Bll.FTAdjust.Configuration.Alertas;
+    using Configuration = FTManager_Bll.FTAdjust.Configuration;
 
     public partial class Converter_139 : IConverter
     {
-        public PrilaNo.ValroVex.Adjust Ajuste { get; set; }
+        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Unpacks a 64-bit flags block into the auxiliary output settings. Each position in arr is

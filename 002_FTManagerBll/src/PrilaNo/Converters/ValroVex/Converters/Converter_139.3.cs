@@ -1,17 +1,17 @@
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlags2Type;
-using PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlags3Type;
-using PrilaNo.ValroVex.Configuration.FlagsType.WstgtFlagsType;
-using PrilaNo.ValroVex.IOSensors.IN;
-using PrilaNo.ValroVex.IOSensors.OUT;
-using PrilaNo.ValroVex.Interface;
-using PrilaNo.ValroVex.Interface.InterfaceFlagsType;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags2Type;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags3Type;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType.WstgtFlagsType;
+using FTManager_Bll.FTAdjust.IOSensors.IN;
+using FTManager_Bll.FTAdjust.IOSensors.OUT;
+using FTManager_Bll.FTAdjust.Interface;
+using FTManager_Bll.FTAdjust.Interface.InterfaceFlagsType;
+using FTManager_Bll.Util;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_139 : IConverter
     {

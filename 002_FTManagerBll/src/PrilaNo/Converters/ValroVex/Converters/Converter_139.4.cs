@@ -1,14 +1,14 @@
 using System;
 using System.Linq;
 using System.Collections;
-using PrilaNo.ValroVex.Configuration.Alertas;
-using PrilaNo.ValroVex.Configuration.FlagsType;
-using PrilaNo.ValroVex.Configuration.Gear;
-using PrilaNo.ValroVex.IOSensors.IN;
-using PrilaNo.ValroVex.IOSensors.OUT;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust.Configuration.Alertas;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType;
+using FTManager_Bll.FTAdjust.Configuration.Gear;
+using FTManager_Bll.FTAdjust.IOSensors.IN;
+using FTManager_Bll.FTAdjust.IOSensors.OUT;
+using FTManager_Bll.Util;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_139: IConverter
     {
@@ -18,7 +18,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
         /// Every buffer method reads from this property, so it must be set before any of them is
         /// called.
         /// </summary>
-        public PrilaNo.ValroVex.Adjust Ajuste { get; set; }
+        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
             
         #region Flags
 

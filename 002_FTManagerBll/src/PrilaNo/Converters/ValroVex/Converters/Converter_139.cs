@@ -1,15 +1,15 @@
-using PrilaNo.ValroVex.Configuration.Engine;
-using PrilaNo.ValroVex.Configuration.FlagsType;
-using PrilaNo.ValroVex.Configuration.Injection;
-using PrilaNo.ValroVex.Configuration.Ignition;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust.Configuration.Engine;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType;
+using FTManager_Bll.FTAdjust.Configuration.Injection;
+using FTManager_Bll.FTAdjust.Configuration.Ignition;
+using FTManager_Bll.Util;
 using System;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_139 : IConverter
     {
-        public PrilaNo.ValroVex.Adjust Ajuste { get; set; }
+        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         private void EngineFlags_SetData(ByteArray buffer)
         {
@@ -217,9 +217,9 @@ namespace PrilaNo.Converters.ValroVex.Converters
             // added fresh.
             Ajuste.Config.WheelGapTable.Table.Clear();
 
-            for (int i = 0; i < PrilaNo.ValroVex.Configuration.WheelGapSetupTable.WHEELGAPSETUPTABLECAPACITY; i++)
+            for (int i = 0; i < FTManager_Bll.FTAdjust.Configuration.WheelGapSetupTable.WHEELGAPSETUPTABLECAPACITY; i++)
             {
-                PrilaNo.ValroVex.Configuration.WheelGapSetupItem itm = new PrilaNo.ValroVex.Configuration.WheelGapSetupItem();
+                FTManager_Bll.FTAdjust.Configuration.WheelGapSetupItem itm = new FTManager_Bll.FTAdjust.Configuration.WheelGapSetupItem();
                 itm.GapTeeth = buffer.ToUShort(ref offset);
                 itm.TeethNextGap = buffer.ToUShort(ref offset);
                 // The threshold is stored in thousandths, so a raw 1250 becomes 1.25.

@@ -1,12 +1,12 @@
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.IOSensors.IN;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.IOSensors.IN;
+using FTManager_Bll.Util;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_140 : IConverter
     {
@@ -98,7 +98,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             return buffer;
         }
 
-        private ByteArray DashItem_GetBuffer(PrilaNo.ValroVex.Interface.InterfaceDashItem interfaceDashItem)
+        private ByteArray DashItem_GetBuffer(FTManager_Bll.FTAdjust.Interface.InterfaceDashItem interfaceDashItem)
         {
             ByteArray buffer = new ByteArray();
             buffer.Add(Convert.ToInt16(interfaceDashItem.Row));
@@ -217,13 +217,13 @@ namespace PrilaNo.Converters.ValroVex.Converters
             // Unlike the flag words, this uses BitArray.CopyTo, which puts bit 0 in the least
             // significant bit of byte 0. CANDATAID_EN_SIZE must be a multiple of 8: the byte array
             // is sized by integer division, and CopyTo throws if the bits do not fit.
-            BitArray bitArray = new BitArray(PrilaNo.ValroVex.CAN.CanSettings.CANDATAID_EN_SIZE, false);
-            for (int i = 0; i < PrilaNo.ValroVex.CAN.CanSettings.CANDATAID_EN_SIZE; i++)
+            BitArray bitArray = new BitArray(FTManager_Bll.FTAdjust.CAN.CanSettings.CANDATAID_EN_SIZE, false);
+            for (int i = 0; i < FTManager_Bll.FTAdjust.CAN.CanSettings.CANDATAID_EN_SIZE; i++)
             {
                 bitArray[i] = Ajuste.CanConfig.CanDataID_EN[i];
             }
 
-            byte[] bytes = new byte[PrilaNo.ValroVex.CAN.CanSettings.CANDATAID_EN_SIZE / 8];
+            byte[] bytes = new byte[FTManager_Bll.FTAdjust.CAN.CanSettings.CANDATAID_EN_SIZE / 8];
             bitArray.CopyTo(bytes, 0);
             buffer.Add(bytes);
 
@@ -345,10 +345,10 @@ namespace PrilaNo.Converters.ValroVex.Converters
             // DATALOGGER_CHANNELS_CAPACITY_128 entries. For example, 10 channels get 118 default
             // pairs. If Channels has more entries than the capacity, the loop runs zero times and
             // nothing is padded.
-            for (int i = 0; i < PrilaNo.ValroVex.Datalogger.DataloggerSettings.DATALOGGER_CHANNELS_CAPACITY_128 - Ajuste.Datalogger.Channels.Count; i++)
+            for (int i = 0; i < FTManager_Bll.FTAdjust.Datalogger.DataloggerSettings.DATALOGGER_CHANNELS_CAPACITY_128 - Ajuste.Datalogger.Channels.Count; i++)
             {
-                buffer.Add(Convert.ToUInt16(new PrilaNo.ValroVex.Datalogger.DataloggerChannelItem().ChannelID));
-                buffer.Add(Convert.ToUInt16(new PrilaNo.ValroVex.Datalogger.DataloggerChannelItem().ChannelDivClock));
+                buffer.Add(Convert.ToUInt16(new FTManager_Bll.FTAdjust.Datalogger.DataloggerChannelItem().ChannelID));
+                buffer.Add(Convert.ToUInt16(new FTManager_Bll.FTAdjust.Datalogger.DataloggerChannelItem().ChannelDivClock));
             }
 
             return buffer;
@@ -364,7 +364,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             bitArray.Set(2, Ajuste.Datalogger.DataloggerFlags.Dash_Button);
             bitArray.Set(3, Ajuste.Datalogger.DataloggerFlags.Auto_Finish);
             // Bit 4 is set only when the reference is Speed. Any other reference writes 0.
-            bitArray.Set(4, Ajuste.Datalogger.DataloggerFlags.Auto_Reference == PrilaNo.ValroVex.Datalogger.DataloggerFlagsType.DataloggerStartRefEnum.Speed);
+            bitArray.Set(4, Ajuste.Datalogger.DataloggerFlags.Auto_Reference == FTManager_Bll.FTAdjust.Datalogger.DataloggerFlagsType.DataloggerStartRefEnum.Speed);
             // StartMode takes bits 5 and 6, high bit first. For example, mode 1 (binary 01) leaves
             // bit 5 clear and sets bit 6.
             BitArray bitArray_StartMode = new BitArray(new int[] { Convert.ToInt16(Ajuste.Datalogger.DataloggerFlags.StartMode) });
@@ -387,15 +387,15 @@ namespace PrilaNo.Converters.ValroVex.Converters
             Ajuste.Datalogger.VelnoTorChannels.RemoveAll(x => x.ChannelID == InSensor.MeasureTypeEnum.DigitalChannelIndex);
             Ajuste.Datalogger.VelnoTorChannels.RemoveAll(x => x.ChannelID == InSensor.MeasureTypeEnum.DigitalChannel2Index);
             Ajuste.Datalogger.VelnoTorChannels.RemoveAll(x => x.ChannelID == InSensor.MeasureTypeEnum.DigitalChannel3Index);
-            if (Ajuste.Datalogger.VelnoTorChannels.Count > PrilaNo.ValroVex.Datalogger.DataloggerSettings.VELNOTOR_SETTINGS_CAPACITY_V1)
-                Ajuste.Datalogger.VelnoTorChannels.RemoveRange(PrilaNo.ValroVex.Datalogger.DataloggerSettings.VELNOTOR_SETTINGS_CAPACITY_V1 - 1, Ajuste.Datalogger.VelnoTorChannels.Count - PrilaNo.ValroVex.Datalogger.DataloggerSettings.VELNOTOR_SETTINGS_CAPACITY_V1);
+            if (Ajuste.Datalogger.VelnoTorChannels.Count > FTManager_Bll.FTAdjust.Datalogger.DataloggerSettings.VELNOTOR_SETTINGS_CAPACITY_V1)
+                Ajuste.Datalogger.VelnoTorChannels.RemoveRange(FTManager_Bll.FTAdjust.Datalogger.DataloggerSettings.VELNOTOR_SETTINGS_CAPACITY_V1 - 1, Ajuste.Datalogger.VelnoTorChannels.Count - FTManager_Bll.FTAdjust.Datalogger.DataloggerSettings.VELNOTOR_SETTINGS_CAPACITY_V1);
 
             // The count is written after the filtering, so it matches the number of records that
             // follow.
             buffer.Add(Convert.ToUInt16(Ajuste.Datalogger.VelnoTorChannels.Count));
             for (int i = 0; i < Ajuste.Datalogger.VelnoTorChannels.Count; i++)
             {
-                PrilaNo.ValroVex.Datalogger.VelnoTorChannelConfig ch = Ajuste.Datalogger.VelnoTorChannels[i];
+                FTManager_Bll.FTAdjust.Datalogger.VelnoTorChannelConfig ch = Ajuste.Datalogger.VelnoTorChannels[i];
                 buffer.Add(Convert.ToUInt16(ch.ChannelID));
                 BitArray bitArray = new BitArray(8, false);
                 bitArray.Set(0, ch.Enable);
@@ -433,7 +433,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
 
             // The block always has the fixed length VELNOTOR_SETTINGS_BUFFER_SIZE_V1. Bytes past
             // that length are dropped, and unused bytes stay zero.
-            var result = new ByteArray(new byte[PrilaNo.ValroVex.Datalogger.DataloggerSettings.VELNOTOR_SETTINGS_BUFFER_SIZE_V1]);
+            var result = new ByteArray(new byte[FTManager_Bll.FTAdjust.Datalogger.DataloggerSettings.VELNOTOR_SETTINGS_BUFFER_SIZE_V1]);
             for (int i = 0; i < buffer.Count; i++)
             {
                 if (i < result.Count)
@@ -480,7 +480,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             return buffer;
         }
 
-        private ByteArray LedsSideConfig_GetBuffer(PrilaNo.ValroVex.Leds.LedsSide ledSideConfig)
+        private ByteArray LedsSideConfig_GetBuffer(FTManager_Bll.FTAdjust.Leds.LedsSide ledSideConfig)
         {
             ByteArray buffer = new ByteArray();
             buffer.Add(Convert.ToInt16(ledSideConfig.Color));
@@ -491,7 +491,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             return buffer;
         }
 
-        private ByteArray LedsSideFlags_GetBuffer(PrilaNo.ValroVex.Leds.LedsSideFlagsType ledSideFlags)
+        private ByteArray LedsSideFlags_GetBuffer(FTManager_Bll.FTAdjust.Leds.LedsSideFlagsType ledSideFlags)
         {
             ByteArray buffer = new ByteArray();
             BitArray bitArray = new BitArray(16, false);
@@ -506,7 +506,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             return buffer;
         }
 
-        private ByteArray LedsSideCondition_GetBuffer(PrilaNo.ValroVex.Leds.LedsSideCondition ledCondition)
+        private ByteArray LedsSideCondition_GetBuffer(FTManager_Bll.FTAdjust.Leds.LedsSideCondition ledCondition)
         {
             ByteArray buffer = new ByteArray();
 
@@ -561,7 +561,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
                 password = AES256.Decrypt(Ajuste.SecurityConfig.Security_Tuner_Password);
             // The field has a fixed length of PASSWORD_MAX_SIZE. A longer password is cut at that
             // length, and a shorter one is padded with zeros.
-            for (int i = 0; i < PrilaNo.ValroVex.Security.SecurityConfig.PASSWORD_MAX_SIZE; i++)
+            for (int i = 0; i < FTManager_Bll.FTAdjust.Security.SecurityConfig.PASSWORD_MAX_SIZE; i++)
             {
                 if (password.Length > i)
                     buffer.Add(password[i]);
@@ -576,13 +576,13 @@ namespace PrilaNo.Converters.ValroVex.Converters
             ByteArray buffer = new ByteArray();
             // Every bit starts set, so a menu index with no entry in Lista, or with no
             // SecurityItemEnum value, is written as locked. Only listed items can clear their bit.
-            BitArray bitArray = new BitArray(PrilaNo.ValroVex.Security.SecurityItemMenuList.ITEMS_MAX_SIZE, true);
+            BitArray bitArray = new BitArray(FTManager_Bll.FTAdjust.Security.SecurityItemMenuList.ITEMS_MAX_SIZE, true);
 
             for (int i = 0; i < bitArray.Count; i++)
             {
-                if (Enum.IsDefined(typeof(PrilaNo.ValroVex.Security.SecurityItemMenu.SecurityItemEnum), i))
+                if (Enum.IsDefined(typeof(FTManager_Bll.FTAdjust.Security.SecurityItemMenu.SecurityItemEnum), i))
                 {
-                    PrilaNo.ValroVex.Security.SecurityItemMenu.SecurityItemEnum menu = (PrilaNo.ValroVex.Security.SecurityItemMenu.SecurityItemEnum)i;
+                    FTManager_Bll.FTAdjust.Security.SecurityItemMenu.SecurityItemEnum menu = (FTManager_Bll.FTAdjust.Security.SecurityItemMenu.SecurityItemEnum)i;
                     if (Ajuste.SecurityConfig.Security_Tuner_Items.Lista.Find(x => x.SecurityItem == menu) != null)
                     {
                         bitArray.Set(i, Ajuste.SecurityConfig.Security_Tuner_Items.Lista.Find(x => x.SecurityItem == menu).Locked);
@@ -603,8 +603,8 @@ namespace PrilaNo.Converters.ValroVex.Converters
 
         #region Tables
 
-        protected ByteArray EcuTableGetBuffer(PrilaNo.ValroVex.Tables.Generic.EcuTable ecuTable, string name,
-            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum rowType, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum colType, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum valType)
+        protected ByteArray EcuTableGetBuffer(FTManager_Bll.FTAdjust.Tables.Generic.EcuTable ecuTable, string name,
+            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum rowType, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum colType, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum valType)
         {
             // Each dimension passed on is one more than its count. For example, 16 rows and 20
             // columns are passed as 17 and 21.

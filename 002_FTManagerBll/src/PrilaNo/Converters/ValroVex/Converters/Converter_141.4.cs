@@ -1,18 +1,18 @@
-using PrilaNo.Util;
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.Interface;
-using PrilaNo.ValroVex.IOSensors.IN;
-using PrilaNo.ValroVex.IOSensors.OUT;
+using FTManager_Bll.Util;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.Interface;
+using FTManager_Bll.FTAdjust.IOSensors.IN;
+using FTManager_Bll.FTAdjust.IOSensors.OUT;
 using System;
 using System.Collections;
 using System.Linq;
-using static PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlags2Type;
-using static PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlags3Type;
-using static PrilaNo.ValroVex.Configuration.FlagsType.TimingFlagsType;
-using static PrilaNo.ValroVex.Configuration.FlagsType.TractionControlFlagsType;
-using static PrilaNo.ValroVex.Configuration.FlagsType.WstgtFlagsType;
-using static PrilaNo.ValroVex.IOSensors.IN.InSensor;
-using static PrilaNo.ValroVex.IOSensors.OUT.OutSensor;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags2Type;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags3Type;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.TimingFlagsType;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.TractionControlFlagsType;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.WstgtFlagsType;
+using static FTManager_Bll.FTAdjust.IOSensors.IN.InSensor;
+using static FTManager_Bll.FTAdjust.IOSensors.OUT.OutSensor;
 using int8_t = System.Int16;
 using int16_t = System.Int16;
 using int32_t = System.Int32;
@@ -21,7 +21,7 @@ using uint8_t = System.UInt16;
 using uint16_t = System.UInt16;
 using uint32_t = System.UInt32;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
 	public partial class Converter_141 : IConverter
 	{

@@ -1,9 +1,9 @@
 using System;
-using PrilaNo.ValroVex;
-using PrilaNo.Ft_Base.Base_Types;
-using PrilaNo.Ft_Base.Ft_Adjust;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.Ft_Base.Base_Types;
+using FTManager_Bll.Ft_Base.Ft_Adjust;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_141 : IConverter
     {

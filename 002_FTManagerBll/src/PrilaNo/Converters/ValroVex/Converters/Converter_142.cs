@@ -1,19 +1,19 @@
 using System;
 using System.Collections;
 using System.Linq;
-using PrilaNo.ValroVex.Configuration;
-using PrilaNo.ValroVex.Configuration.Alertas;
-using PrilaNo.ValroVex.Configuration.Comms;
-using PrilaNo.ValroVex.Configuration.Config;
-using PrilaNo.ValroVex.Configuration.FlagsType;
-using PrilaNo.ValroVex.Files;
-using PrilaNo.ValroVex.General;
-using PrilaNo.ValroVex.TabAjuste;
-using PrilaNo.ValroVex.VehicleData;
-using PrilaNo.Util;
-using PrilaNo.Util.ByteArayExtensions;
+using FTManager_Bll.FTAdjust.Configuration;
+using FTManager_Bll.FTAdjust.Configuration.Alertas;
+using FTManager_Bll.FTAdjust.Configuration.Comms;
+using FTManager_Bll.FTAdjust.Configuration.Config;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType;
+using FTManager_Bll.FTAdjust.Files;
+using FTManager_Bll.FTAdjust.General;
+using FTManager_Bll.FTAdjust.TabAjuste;
+using FTManager_Bll.FTAdjust.VehicleData;
+using FTManager_Bll.Util;
+using FTManager_Bll.Util.ByteArayExtensions;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_142 : IConverter
     {

@@ -2,15 +2,15 @@ using System;
 using System.Collections;
 using System.Linq;
 
-using PrilaNo.Util;
+using FTManager_Bll.Util;
 
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.Configuration.FlagsType;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType;
 
-using PrilaNo.ValroVex.IOSensors.IN;
-using PrilaNo.ValroVex.IOSensors.OUT;
+using FTManager_Bll.FTAdjust.IOSensors.IN;
+using FTManager_Bll.FTAdjust.IOSensors.OUT;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_143 : IConverter
     {

@@ -1,12 +1,12 @@
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.Configuration.FlagsType;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType;
+using FTManager_Bll.Util;
 using System;
 using System.Collections;
-using static PrilaNo.ValroVex.Configuration.FlagsType.LaunchControlFlagsType;
-using Configuration = PrilaNo.ValroVex.Configuration;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.LaunchControlFlagsType;
+using Configuration = FTManager_Bll.FTAdjust.Configuration;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_143 : IConverter
     {
@@ -597,14 +597,14 @@ namespace PrilaNo.Converters.ValroVex.Converters
 
             // The listed member "Invertida" gives true. The same enum drives bit 29 for the nitro
             // output.
-            if (Ajuste.Config.AuxOutFlags.BOOST_SinalSaida == PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Invertida)
+            if (Ajuste.Config.AuxOutFlags.BOOST_SinalSaida == FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Invertida)
                 arrAuxOutFlags.Set(22, true);
             else
                 arrAuxOutFlags.Set(22, false);
 
             arrAuxOutFlags.Set(23, Ajuste.Config.AuxOutFlags.LaunchRevLimiter_EN);
 
-            if (Ajuste.Config.AuxOutFlags.LaunchRevLimiter_Mode == PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlagsType.LaunchRevLimiterModeEnum.Speed)
+            if (Ajuste.Config.AuxOutFlags.LaunchRevLimiter_Mode == FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlagsType.LaunchRevLimiterModeEnum.Speed)
                 arrAuxOutFlags.Set(24, true);
             else
                 arrAuxOutFlags.Set(24, false);
@@ -617,7 +617,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
 
             arrAuxOutFlags.Set(28, Ajuste.Config.AuxOutFlags.NITRO_SaidaProgressiva);
 
-            if (Ajuste.Config.AuxOutFlags.NITRO_SinalSaida == PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Invertida)
+            if (Ajuste.Config.AuxOutFlags.NITRO_SinalSaida == FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Invertida)
                 arrAuxOutFlags.Set(29, true);
             else
                 arrAuxOutFlags.Set(29, false);
@@ -660,7 +660,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             arrAuxOutFlags.Set(51, Ajuste.Config.AuxOutFlags.GearDetection_EN);
 
             // This uses the same ShiftAlertModeEnum as bit 59, with PorMarcha giving true.
-            if (Ajuste.Config.AuxOutFlags.GearChangeOutMode == PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlagsType.ShiftAlertModeEnum.PorMarcha)
+            if (Ajuste.Config.AuxOutFlags.GearChangeOutMode == FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlagsType.ShiftAlertModeEnum.PorMarcha)
                 arrAuxOutFlags.Set(52, true);
             else
                 arrAuxOutFlags.Set(52, false);
@@ -672,7 +672,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             arrAuxOutFlags.Set(57, Ajuste.Config.AuxOutFlags.LambdaClosedLoopRpmSup_EN);
             arrAuxOutFlags.Set(58, Ajuste.Config.AuxOutFlags.ShiftAlert_EN);
 
-            if (Ajuste.Config.AuxOutFlags.ShiftAlertMode == PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlagsType.ShiftAlertModeEnum.PorMarcha)
+            if (Ajuste.Config.AuxOutFlags.ShiftAlertMode == FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlagsType.ShiftAlertModeEnum.PorMarcha)
                 arrAuxOutFlags.Set(59, true);
             else
                 arrAuxOutFlags.Set(59, false);
@@ -683,7 +683,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
 
             // Here "Subida" gives true, which is the opposite of the edge bits in the engine
             // flags, where "Subida" gives false.
-            if (Ajuste.Config.AuxOutFlags.GearDetectionPulseMode == PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlagsType.GearDetectionPulseModeEnum.Subida)
+            if (Ajuste.Config.AuxOutFlags.GearDetectionPulseMode == FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlagsType.GearDetectionPulseModeEnum.Subida)
                 arrAuxOutFlags.Set(63, true);
             else
                 arrAuxOutFlags.Set(63, false);

@@ -1,29 +1,29 @@
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.CAN_Configs;
-using PrilaNo.ValroVex.Dashboard;
-using PrilaNo.ValroVex.Digital_Input_Menu;
-using PrilaNo.ValroVex.Digital_Output_Menu;
-using PrilaNo.ValroVex.Fatores;
-using PrilaNo.ValroVex.Gear_Analysis;
-using PrilaNo.ValroVex.General.EcuGeneralTunerPath;
-using PrilaNo.ValroVex.General.EcuGeneralTunerPath.GeneticPathTuner;
-using PrilaNo.ValroVex.Info;
-using PrilaNo.ValroVex.Fatores.Limiters;
-using PrilaNo.ValroVex.Leds;
-using PrilaNo.ValroVex.Misc;
-using PrilaNo.ValroVex.Prots;
-using PrilaNo.ValroVex.Rotinas;
-using PrilaNo.ValroVex.Security;
-using PrilaNo.ValroVex.Tables.Generic;
-using PrilaNo.ValroVex.Tables.Tunning;
-using PrilaNo.ValroVex.Tipo_Usuario;
-using PrilaNo.ValroVex.Transmission;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.CAN_Configs;
+using FTManager_Bll.FTAdjust.Dashboard;
+using FTManager_Bll.FTAdjust.Digital_Input_Menu;
+using FTManager_Bll.FTAdjust.Digital_Output_Menu;
+using FTManager_Bll.FTAdjust.Fatores;
+using FTManager_Bll.FTAdjust.Gear_Analysis;
+using FTManager_Bll.FTAdjust.General.EcuGeneralTunerPath;
+using FTManager_Bll.FTAdjust.General.EcuGeneralTunerPath.GeneticPathTuner;
+using FTManager_Bll.FTAdjust.Info;
+using FTManager_Bll.FTAdjust.Fatores.Limiters;
+using FTManager_Bll.FTAdjust.Leds;
+using FTManager_Bll.FTAdjust.Misc;
+using FTManager_Bll.FTAdjust.Prots;
+using FTManager_Bll.FTAdjust.Rotinas;
+using FTManager_Bll.FTAdjust.Security;
+using FTManager_Bll.FTAdjust.Tables.Generic;
+using FTManager_Bll.FTAdjust.Tables.Tunning;
+using FTManager_Bll.FTAdjust.Tipo_Usuario;
+using FTManager_Bll.FTAdjust.Transmission;
+using FTManager_Bll.Util;
 using System;
 using System.Collections;
 using System.Reflection;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     /// <summary>Class to convert adjust to buffer</summary>
     public partial class Converter_143 : IConverter

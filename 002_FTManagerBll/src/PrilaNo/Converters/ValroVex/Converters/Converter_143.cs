@@ -1,27 +1,27 @@
 using System;
 using System.Linq;
 using System.Collections;
-using PrilaNo.ValroVex.Configuration;
-using PrilaNo.ValroVex.EngineMaps;
-using PrilaNo.Util;
-using static PrilaNo.ValroVex.Configuration.Alertas;
-using static PrilaNo.ValroVex.Configuration.Config;
-using static PrilaNo.ValroVex.Configuration.EngineFlagsDef;
-using static PrilaNo.ValroVex.Configuration.EditionModeFlags;
-using static PrilaNo.ValroVex.Configuration.LaunchControl;
-using static PrilaNo.ValroVex.Configuration.ThrottleEtc;
-using static PrilaNo.ValroVex.Configuration.Idle;
-using static PrilaNo.ValroVex.Configuration.FlagsType;
-using static PrilaNo.ValroVex.Configuration.GearRampsFlags;
-using static PrilaNo.ValroVex.Configuration.ProNitroFlags;
-using static PrilaNo.ValroVex.Configuration.AuxOutFlags2;
-using PrilaNo.ValroVex.StreamDataTypes;
-using static PrilaNo.ValroVex.Configuration.InjLambdaSensorsFlags;
-using static PrilaNo.ValroVex.Configuration.WstgtFlags;
-using static PrilaNo.ValroVex.Configuration.AuxOutFlags3;
-using PrilaNo.ValroVex.IOSensors.IN;
+using FTManager_Bll.FTAdjust.Configuration;
+using FTManager_Bll.FTAdjust.EngineMaps;
+using FTManager_Bll.Util;
+using static FTManager_Bll.FTAdjust.Configuration.Alertas;
+using static FTManager_Bll.FTAdjust.Configuration.Config;
+using static FTManager_Bll.FTAdjust.Configuration.EngineFlagsDef;
+using static FTManager_Bll.FTAdjust.Configuration.EditionModeFlags;
+using static FTManager_Bll.FTAdjust.Configuration.LaunchControl;
+using static FTManager_Bll.FTAdjust.Configuration.ThrottleEtc;
+using static FTManager_Bll.FTAdjust.Configuration.Idle;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType;
+using static FTManager_Bll.FTAdjust.Configuration.GearRampsFlags;
+using static FTManager_Bll.FTAdjust.Configuration.ProNitroFlags;
+using static FTManager_Bll.FTAdjust.Configuration.AuxOutFlags2;
+using FTManager_Bll.FTAdjust.StreamDataTypes;
+using static FTManager_Bll.FTAdjust.Configuration.InjLambdaSensorsFlags;
+using static FTManager_Bll.FTAdjust.Configuration.WstgtFlags;
+using static FTManager_Bll.FTAdjust.Configuration.AuxOutFlags3;
+using FTManager_Bll.FTAdjust.IOSensors.IN;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_143 : IConverter
     {

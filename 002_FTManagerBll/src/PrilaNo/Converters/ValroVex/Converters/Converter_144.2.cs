@@ -1,16 +1,16 @@
-using PrilaNo.Util;
+using FTManager_Bll.Util;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
-    using Configuration = PrilaNo.ValroVex.Configuration;
+    using Configuration = FTManager_Bll.FTAdjust.Configuration;
 
     public partial class Converter_144 : IConverter
     {
-        public PrilaNo.ValroVex.Adjust Ajuste { get; set; }
+        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Decodes the 64-bit auxiliary output flag block. Each single bit maps to one option. Each

@@ -1,13 +1,13 @@
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.Configuration.Alertas;
-using PrilaNo.ValroVex.Configuration.FlagsType;
-using PrilaNo.ValroVex.Configuration.Gear;
-using PrilaNo.ValroVex.IOSensors.OUT;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.Configuration.Alertas;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType;
+using FTManager_Bll.FTAdjust.Configuration.Gear;
+using FTManager_Bll.FTAdjust.IOSensors.OUT;
+using FTManager_Bll.Util;
 using System;
 using System.Collections;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     /// <summary>
     /// Each _GetBuffer method packs one settings group from Ajuste into the unit's byte layout. Bit
@@ -127,15 +127,15 @@ namespace PrilaNo.Converters.ValroVex.Converters
             BitArray _bits = new BitArray(16, false);
             // Each wheel type is a single bit, set only for Slick; any other tire type encodes as
             // 0.
-            _bits.Set(0, Ajuste.Config.WheelFlags.FrontWheelType == PrilaNo.ValroVex.Configuration.FlagsType.WheelFlagsType.WheelTireTypeEnum.Slick);
-            _bits.Set(1, Ajuste.Config.WheelFlags.RearWheelType == PrilaNo.ValroVex.Configuration.FlagsType.WheelFlagsType.WheelTireTypeEnum.Slick);
+            _bits.Set(0, Ajuste.Config.WheelFlags.FrontWheelType == FTManager_Bll.FTAdjust.Configuration.FlagsType.WheelFlagsType.WheelTireTypeEnum.Slick);
+            _bits.Set(1, Ajuste.Config.WheelFlags.RearWheelType == FTManager_Bll.FTAdjust.Configuration.FlagsType.WheelFlagsType.WheelTireTypeEnum.Slick);
             // TractionType takes two bits, most-significant first: a value of 2 sets slot 2 and
             // clears slot 3.
             BitArray bitTemp1 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WheelFlags.TractionType) });
             _bits.Set(2, bitTemp1[1]);
             _bits.Set(3, bitTemp1[0]);
             _bits.Set(4, Ajuste.Config.WheelFlags.DriveshaftCalcSpeed_EN);
-            _bits.Set(5, Ajuste.Config.WheelFlags.DriveshaftWheelType == PrilaNo.ValroVex.Configuration.FlagsType.WheelFlagsType.WheelTireTypeEnum.Slick);
+            _bits.Set(5, Ajuste.Config.WheelFlags.DriveshaftWheelType == FTManager_Bll.FTAdjust.Configuration.FlagsType.WheelFlagsType.WheelTireTypeEnum.Slick);
             // Slots 6 and 7 stay zero; the data-source fields start on the second byte at slot 8.
             BitArray bitTemp2 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WheelFlags.FrontDataSource) });
             _bits.Set(8, bitTemp2[2]);
@@ -192,7 +192,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             _bits.Set(1, bitTemp1[1]);
             _bits.Set(2, bitTemp1[0]);
             // Set only for the Invertida output mode; every other mode encodes as 0.
-            _bits.Set(3, Ajuste.Config.ProNitroFlags.OutputMode == PrilaNo.ValroVex.Configuration.FlagsType.ProNitroFlagsType.ProNitroOutputModeEnum.Invertida);
+            _bits.Set(3, Ajuste.Config.ProNitroFlags.OutputMode == FTManager_Bll.FTAdjust.Configuration.FlagsType.ProNitroFlagsType.ProNitroOutputModeEnum.Invertida);
 
             var data = BitMisc.FromReverseBitArray(_bits);
             ArrayDados.Add(data);
@@ -270,7 +270,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             _bits.Set(48, bitTemp12[1]);
             _bits.Set(49, bitTemp12[0]);
             // One bit: set for KeepActive, clear for any other duration mode.
-            _bits.Set(50, Ajuste.Config.AuxOutFlags2.GearChangeOut_DurationMode == PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlags2Type.GearChangeOutDurationModeEnum.KeepActive);
+            _bits.Set(50, Ajuste.Config.AuxOutFlags2.GearChangeOut_DurationMode == FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags2Type.GearChangeOutDurationModeEnum.KeepActive);
             _bits.Set(51, Ajuste.Config.AuxOutFlags2.GearChangeOut_OutSignal_12V);
             _bits.Set(52, Ajuste.Config.AuxOutFlags2.GearController_EN);
             _bits.Set(53, Ajuste.Config.AuxOutFlags2.GearController_MinTPS_EN);
@@ -353,7 +353,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             _bits.Set(14, bitTemp4[1]);
             _bits.Set(15, bitTemp4[0]);
             // Slots 16..19 are skipped and stay zero. The control type is set only for PID.
-            _bits.Set(20, Ajuste.Config.WstgtFlags.ControlType == PrilaNo.ValroVex.Configuration.FlagsType.WstgtFlagsType.ControlTypeEnum.PID);
+            _bits.Set(20, Ajuste.Config.WstgtFlags.ControlType == FTManager_Bll.FTAdjust.Configuration.FlagsType.WstgtFlagsType.ControlTypeEnum.PID);
             _bits.Set(21, Ajuste.Config.WstgtFlags.Max_MapPressure_En);
             _bits.Set(22, Ajuste.Config.WstgtFlags.Max_MapPressure_TwoStep_En);
             // ControlReaction takes six bits in slots 23..28, most-significant first, so 0..63 is

@@ -1,21 +1,21 @@
-using PrilaNo.ValroVex.EcuParam;
+using FTManager_Bll.FTAdjust.EcuParam;
 using System;
-using PrilaNo.ValroVex;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.Util;
 using System.Collections;
 using System.Linq;
-using PrilaNo.ValroVex.Tables.Generic;
-using PrilaNo.ValroVex.Security;
+using FTManager_Bll.FTAdjust.Tables.Generic;
+using FTManager_Bll.FTAdjust.Security;
 using System.Collections.Generic;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public class Converter_144 : IConverter
     {
         private static readonly int VERSION = 144;
         public Adjust Ajuste { get; set; }
 
-        private ByteArray LedsSideFlags_GetBuffer(PrilaNo.ValroVex.Leds.LedsSideFlagsType ledSideFlags)
+        private ByteArray LedsSideFlags_GetBuffer(FTManager_Bll.FTAdjust.Leds.LedsSideFlagsType ledSideFlags)
         {
             ByteArray buffer = new ByteArray();
 
@@ -35,7 +35,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             return buffer;
         }
 
-        private ByteArray LedsSideCondition_GetBuffer(PrilaNo.ValroVex.Leds.LedsSideCondition ledCondition)
+        private ByteArray LedsSideCondition_GetBuffer(FTManager_Bll.FTAdjust.Leds.LedsSideCondition ledCondition)
         {
             ByteArray buffer = new ByteArray();
 

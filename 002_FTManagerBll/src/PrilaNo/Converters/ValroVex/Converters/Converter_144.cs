@@ -1,11 +1,11 @@
-using PrilaNo.ValroVex.Tables;
-using PrilaNo.ValroVex.Tables.Generic;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust.Tables;
+using FTManager_Bll.FTAdjust.Tables.Generic;
+using FTManager_Bll.Util;
 using System;
-using static PrilaNo.ValroVex.IOSensors.InOutSensors;
-using Adjust = PrilaNo.ValroVex.Adjust;
+using static FTManager_Bll.FTAdjust.IOSensors.InOutSensors;
+using Adjust = FTManager_Bll.FTAdjust.Adjust;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_144 : IConverter
     {
@@ -15,7 +15,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
         /// to match the layout the ECU uses for that block. Any failure is rethrown with the
         /// parameter name attached.
         /// </summary>
-        public void SetData(PrilaNo.ValroVex.Adjust.RamParameterType ramParameter, ByteArray buffer)
+        public void SetData(FTManager_Bll.FTAdjust.Adjust.RamParameterType ramParameter, ByteArray buffer)
         {
             // Every exception from a decoder is caught below and wrapped. The original stays as
             // InnerException, so callers see which block failed without losing the cause.

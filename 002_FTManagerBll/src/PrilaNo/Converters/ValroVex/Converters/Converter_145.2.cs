@@ -1,10 +1,10 @@
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
-    using PrilaNo.ValroVex;
-    using PrilaNo.ValroVex.Configuration.Alertas;
-    using PrilaNo.ValroVex.Configuration.FlagsType;
-    using PrilaNo.ValroVex.Configuration.Gear;
-    using PrilaNo.Util;
+    using FTManager_Bll.FTAdjust;
+    using FTManager_Bll.FTAdjust.Configuration.Alertas;
+    using FTManager_Bll.FTAdjust.Configuration.FlagsType;
+    using FTManager_Bll.FTAdjust.Configuration.Gear;
+    using FTManager_Bll.Util;
     using System;
     using System.Collections;
 
@@ -18,7 +18,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
 
         #region Functions
 
-        private void AuxOutFlags_SetData(PrilaNo.Util.ByteArray buffer)
+        private void AuxOutFlags_SetData(FTManager_Bll.Util.ByteArray buffer)
         {
             // The bit order is reversed here, so in every multi-bit field below the lowest flag
             // index is the most significant bit.
@@ -243,7 +243,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             var offTime                                     = buffer.ToShort(ref bufferIdx);
         }
         
-        private void WheelFlags_SetData(PrilaNo.Util.ByteArray buffer)
+        private void WheelFlags_SetData(FTManager_Bll.Util.ByteArray buffer)
         {
             var flags       = BitMisc.ToReverseBitArray(buffer.ToArray());
 
@@ -303,7 +303,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             }
         }
         
-        private void ProNitroFlags_SetData(PrilaNo.Util.ByteArray buffer)
+        private void ProNitroFlags_SetData(FTManager_Bll.Util.ByteArray buffer)
         {
             var flags       = BitMisc.ToReverseBitArray(buffer.ToArray());
 

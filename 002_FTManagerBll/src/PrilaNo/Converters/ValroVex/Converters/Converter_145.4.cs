@@ -1,16 +1,16 @@
-using PrilaNo.ValroVex.Leds;
-using PrilaNo.ValroVex.Security;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust.Leds;
+using FTManager_Bll.FTAdjust.Security;
+using FTManager_Bll.Util;
 using System;
 using System.Collections;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_145 : IConverter
     {
         private static readonly int VERSION = 145;
 
-        public PrilaNo.ValroVex.Adjust Ajuste { get; set; }
+        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         private ByteArray LedsSideFlags_GetBuffer(LedsSideFlagsType ledSideFlags)
         {
@@ -128,12 +128,12 @@ namespace PrilaNo.Converters.ValroVex.Converters
             return buf;
         }
 
-        protected ByteArray EcuTableGetBuffer(PrilaNo.ValroVex.Tables.Generic.EcuTable ecuTable, string name, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum rowType, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum colType, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum valType)
+        protected ByteArray EcuTableGetBuffer(FTManager_Bll.FTAdjust.Tables.Generic.EcuTable ecuTable, string name, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum rowType, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum colType, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum valType)
         {
             return EcuTableGetBuffer(ecuTable, name, rowType, colType, valType, ecuTable.Linhas.Count + 1, ecuTable.Colunas.Count + 1);
         }
 
-        protected ByteArray EcuTableGetBuffer(PrilaNo.ValroVex.Tables.Generic.EcuTable ecuTable, string name, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum rowType, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum colType, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum valType, int rows, int cols)
+        protected ByteArray EcuTableGetBuffer(FTManager_Bll.FTAdjust.Tables.Generic.EcuTable ecuTable, string name, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum rowType, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum colType, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum valType, int rows, int cols)
         {
             //
             // Conversor do formato FTA para formato binario
@@ -147,9 +147,9 @@ namespace PrilaNo.Converters.ValroVex.Converters
             rows--;
             cols--;
 
-            double fatorConvLin = PrilaNo.ValroVex.Tables.Generic.EcuTable.FatorConversao(rowType);
-            double fatorConvCol = PrilaNo.ValroVex.Tables.Generic.EcuTable.FatorConversao(colType);
-            double fatorConvVal = PrilaNo.ValroVex.Tables.Generic.EcuTable.FatorConversao(valType);
+            double fatorConvLin = FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.FatorConversao(rowType);
+            double fatorConvCol = FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.FatorConversao(colType);
+            double fatorConvVal = FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.FatorConversao(valType);
 
             // These counts are the real axis sizes, not the padded sizes, and Convert.ToByte
             // throws once an axis has more than 255 entries.

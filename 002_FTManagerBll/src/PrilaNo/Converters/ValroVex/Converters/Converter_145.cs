@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Linq;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_145 : IConverter
     {
@@ -31,7 +31,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
                 Ajuste.Config.NoCilindros = buffer.ToShort(ref offset);
                 // The wheel type is cast straight from the unsigned value with no range check, so
                 // a code outside the enum keeps its numeric value.
-                Ajuste.Config.WheelType = (PrilaNo.ValroVex.Configuration.Config.PredefRefSyncSensorEnum)(buffer.ToUShort(ref offset));
+                Ajuste.Config.WheelType = (FTManager_Bll.FTAdjust.Configuration.Config.PredefRefSyncSensorEnum)(buffer.ToUShort(ref offset));
                 Ajuste.Config.WheelTeeth = buffer.ToUShort(ref offset);
                 Ajuste.Config.GapTeeth = buffer.ToShort(ref offset);
                 Ajuste.Config.AdditionalToothAngle = Convert.ToDouble(buffer.ToShort(ref offset)) * 0.1;
@@ -135,7 +135,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
                 Ajuste.Config.BOOST_IncreaseButtonValue = Convert.ToDouble(buffer.ToShort(ref offset)) * 0.1;
                 // The size of the alert flags comes from AlertasFlagsType.SIZE_BYTES, so changing
                 // that constant moves every later field.
-                AlertasFlags_SetData(buffer.SubArrayFromRefIdx(ref offset, PrilaNo.ValroVex.Configuration.Alertas.AlertasFlagsType.SIZE_BYTES));
+                AlertasFlags_SetData(buffer.SubArrayFromRefIdx(ref offset, FTManager_Bll.FTAdjust.Configuration.Alertas.AlertasFlagsType.SIZE_BYTES));
                 Ajuste.Config.IdlePositionReference = Convert.ToDouble(buffer.ToShort(ref offset)) * 0.1;
                 Ajuste.Config.IdleLoadPosComp = Convert.ToDouble(buffer.ToShort(ref offset)) * 0.1;
                 // Read without scaling, unlike the neighbouring idle compensations, which use 0.1.
@@ -159,7 +159,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
                 Ajuste.Config.IgnSystemDelay = Convert.ToDouble(buffer.ToShort(ref offset)) * 0.1;
                 // The size comes from WheelFlagsType.SIZE_BYTES, and every later field depends on
                 // it.
-                WheelFlags_SetData(buffer.SubArrayFromRefIdx(ref offset, PrilaNo.ValroVex.Configuration.FlagsType.WheelFlagsType.SIZE_BYTES));
+                WheelFlags_SetData(buffer.SubArrayFromRefIdx(ref offset, FTManager_Bll.FTAdjust.Configuration.FlagsType.WheelFlagsType.SIZE_BYTES));
                 Ajuste.Config.WheelFrontTeeths = Convert.ToDouble(buffer.ToShort(ref offset));
                 Ajuste.Config.WheelFrontWidth = Convert.ToDouble(buffer.ToShort(ref offset));
                 Ajuste.Config.WheelFrontHeight = Convert.ToDouble(buffer.ToShort(ref offset)) * 0.1;
@@ -228,7 +228,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
                 Ajuste.Config.LambdaClosedLoop_RpmSup = Convert.ToDouble(buffer.ToShort(ref offset));
                 // An enum code that TryParseEnum rejects falls back to the FuelType already held.
                 // The two bytes are consumed either way.
-                Ajuste.Config.FuelType = PrilaNo.Util.Extensions.TryParseEnum<PrilaNo.ValroVex.Configuration.Config.FuelTypeEnum>((int)buffer.ToShort(ref offset), Ajuste.Config.FuelType);
+                Ajuste.Config.FuelType = FTManager_Bll.Util.Extensions.TryParseEnum<FTManager_Bll.FTAdjust.Configuration.Config.FuelTypeEnum>((int)buffer.ToShort(ref offset), Ajuste.Config.FuelType);
                 Ajuste.Config.ShiftAlertRPM = buffer.ToShort(ref offset);
 
                 // The ShiftAlertRpmGear length sets how many 2-byte entries are consumed here.
@@ -237,7 +237,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
                 Ajuste.Config.LambdaClosedLoop_TpsIdleTarget = Convert.ToDouble(buffer.ToShort(ref offset)) * 0.001;
                 // An unrecognised sensor code falls back to the current TwoStepSensor instead of
                 // failing the decode.
-                Ajuste.Config.TwoStepSensor = PrilaNo.Util.Extensions.TryParseEnum<PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum>((int)buffer.ToShort(ref offset), Ajuste.Config.TwoStepSensor);
+                Ajuste.Config.TwoStepSensor = FTManager_Bll.Util.Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>((int)buffer.ToShort(ref offset), Ajuste.Config.TwoStepSensor);
                 Ajuste.Config.TwoStepSensorValue = Convert.ToDouble(buffer.ToShort(ref offset));
                 ProNitroFlags_SetData(buffer.SubArrayFromRefIdx(ref offset, 2));
                 Ajuste.Config.ProNitroTpsOnAbove = Convert.ToDouble(buffer.ToShort(ref offset)) * 0.1;
@@ -352,7 +352,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
                 Ajuste.Config.RPMBasedOut_RPM_Value = Convert.ToDouble(buffer.ToShort(ref offset));
                 Ajuste.Config.WSTGT_Target_PreLaunch = Convert.ToDouble(buffer.ToShort(ref offset)) * 0.001;
                 // An unknown filter level falls back to the current Accel_Filter_Level.
-                Ajuste.Config.Accel_Filter_Level = PrilaNo.Util.Extensions.TryParseEnum<PrilaNo.ValroVex.Configuration.Config.AccelFilterEnum>((int)buffer.ToShort(ref offset), Ajuste.Config.Accel_Filter_Level);
+                Ajuste.Config.Accel_Filter_Level = FTManager_Bll.Util.Extensions.TryParseEnum<FTManager_Bll.FTAdjust.Configuration.Config.AccelFilterEnum>((int)buffer.ToShort(ref offset), Ajuste.Config.Accel_Filter_Level);
                 Ajuste.Config.DiffCtrl_Speed_Max = Convert.ToDouble(buffer.ToShort(ref offset));
                 Ajuste.Config.LineLock_FREQ = Convert.ToDouble(buffer.ToShort(ref offset));
                 Ajuste.Config.CamSync_Teeth_Window = Convert.ToDouble(buffer.ToShort(ref offset));

@@ -1,19 +1,19 @@
-using PrilaNo.ValroVex.IOSensors.IN;
-using PrilaNo.ValroVex.Datalogger;
-using PrilaNo.ValroVex.IOSensors.OUT;
+using FTManager_Bll.FTAdjust.IOSensors.IN;
+using FTManager_Bll.FTAdjust.Datalogger;
+using FTManager_Bll.FTAdjust.IOSensors.OUT;
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using PrilaNo.ValroVex.Interface;
-using PrilaNo.ValroVex.CAN;
-using PrilaNo.Util;
-using PrilaNo.ValroVex.Configuration.FlagsType;
+using FTManager_Bll.FTAdjust.Interface;
+using FTManager_Bll.FTAdjust.CAN;
+using FTManager_Bll.Util;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
 	public partial class Converter_146 : IConverter
 	{
-        public PrilaNo.ValroVex.Adjust Ajuste { get; set; }
+        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         /*************************************/
         // Configurações dos Out's e In's

@@ -2,12 +2,12 @@ using System;
 using System.Collections;
 using System.Linq;
 
-using PrilaNo.Util;
+using FTManager_Bll.Util;
 
-using PrilaNo.ValroVex.Configuration;
+using FTManager_Bll.FTAdjust.Configuration;
 
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     /// <summary>
     /// Conversor da versão [14.6]

@@ -1,10 +1,10 @@
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlags2Type;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags2Type;
+using FTManager_Bll.Util;
 using System;
 using System.Collections;
 
-namespace PrilaNo.Converters.ValroVex.Converters;
+namespace FTManager_Bll.Converters.FTAdjust.Converters;
 
 public partial class Converter_146 : IConverter
 {
@@ -274,7 +274,7 @@ public partial class Converter_146 : IConverter
 
         // A single bit selects between enum values 0 and 1. The type is written out in full
         // because this file's usings import only the AuxOutFlags2Type namespace.
-        Ajuste.Config.WstgtFlags.ControlType = (PrilaNo.ValroVex.Configuration.FlagsType.WstgtFlagsType.ControlTypeEnum)(ba.Get(20) ? 1 : 0);
+        Ajuste.Config.WstgtFlags.ControlType = (FTManager_Bll.FTAdjust.Configuration.FlagsType.WstgtFlagsType.ControlTypeEnum)(ba.Get(20) ? 1 : 0);
         Ajuste.Config.WstgtFlags.Max_MapPressure_En = ba.Get(21);
         Ajuste.Config.WstgtFlags.Max_MapPressure_TwoStep_En = ba.Get(22);
         byte[] bt23_28 = new byte[1];

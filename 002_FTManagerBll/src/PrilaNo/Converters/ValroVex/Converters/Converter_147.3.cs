@@ -1,8 +1,8 @@
-using PrilaNo.SCC;
+using FTManager_Bll.SCC;
 using System;
 using System.Linq;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_147 : IConverter
     {
@@ -11,9 +11,9 @@ namespace PrilaNo.Converters.ValroVex.Converters
         /// of the buffer, so the order of these calls is the wire layout. Inserting, removing or
         /// reordering any line shifts the offset of every field after it.
         /// </summary>
-        private PrilaNo.Util.ByteArray ConfigGetBuffer()
+        private FTManager_Bll.Util.ByteArray ConfigGetBuffer()
         {
-            PrilaNo.Util.ByteArray buffer = new PrilaNo.Util.ByteArray();
+            FTManager_Bll.Util.ByteArray buffer = new FTManager_Bll.Util.ByteArray();
             buffer.Add(EngineFlags_GetBuffer());
             buffer.Add(InjAngleTable_GetBuffer());
             // Fixed-point scaling divides by the step size. Convert.ToInt16 on a double rounds to
@@ -420,7 +420,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             // This loop is bounded by the fixed constant instead of the array length. The field
             // count here never varies, and an array shorter than the constant throws
             // IndexOutOfRangeException.
-            for (int i = 0; i < PrilaNo.ValroVex.Configuration.Config.TRACTIONCTRL_ANALOG_LEVELS_LENGTH; i++)
+            for (int i = 0; i < FTManager_Bll.FTAdjust.Configuration.Config.TRACTIONCTRL_ANALOG_LEVELS_LENGTH; i++)
                 buffer.Add(Convert.ToInt16(Ajuste.Config.TractionCtrl_Analog_Levels[i] / 0.001));
             buffer.Add(Convert.ToInt16(Ajuste.Config.TractionCtrl_Reaction_Level));
             buffer.Add(Convert.ToInt16(Ajuste.Config.TractionCtrl_ActMax_Retard / 0.1));

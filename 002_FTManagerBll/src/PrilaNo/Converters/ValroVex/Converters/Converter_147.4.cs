@@ -1,13 +1,13 @@
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.Configuration.FlagsType;
-using PrilaNo.ValroVex.Configuration.Ignition;
-using PrilaNo.ValroVex.Configuration.Injection;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType;
+using FTManager_Bll.FTAdjust.Configuration.Ignition;
+using FTManager_Bll.FTAdjust.Configuration.Injection;
+using FTManager_Bll.Util;
 using System;
 using System.Collections;
-using Configuration = PrilaNo.ValroVex.Configuration;
+using Configuration = FTManager_Bll.FTAdjust.Configuration;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_147 : IConverter
     {

@@ -1,11 +1,11 @@
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.Configuration.FlagsType;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType;
+using FTManager_Bll.Util;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_148 : IConverter
     {

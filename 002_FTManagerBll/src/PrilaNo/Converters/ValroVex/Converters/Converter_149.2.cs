@@ -1,19 +1,19 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.Configuration;
-using PrilaNo.ValroVex.Configuration.Alertas;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.Configuration;
+using FTManager_Bll.FTAdjust.Configuration.Alertas;
 
-using PrilaNo.ValroVex.Configuration;
-using PrilaNo.ValroVex.Configuration.Flags;
-using PrilaNo.ValroVex.Configuration.FlagsType;
+using FTManager_Bll.FTAdjust.Configuration;
+using FTManager_Bll.FTAdjust.Configuration.Flags;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType;
 using System.Linq;
 
-using PrilaNo.Util;
-using PrilaNo.ValroVex.Configuration.Gear;
+using FTManager_Bll.Util;
+using FTManager_Bll.FTAdjust.Configuration.Gear;
 
-namespace PrilaNo.Converters.ValroVex.Converters {
+namespace FTManager_Bll.Converters.FTAdjust.Converters {
 	public partial class Converter_149 : IConverter {
 		public Adjust Ajuste { get; set; }
 

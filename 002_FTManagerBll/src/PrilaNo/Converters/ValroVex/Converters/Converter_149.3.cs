@@ -1,12 +1,12 @@
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
-    using PrilaNo.ValroVex;
-    using PrilaNo.ValroVex.Datalogger;
-    using PrilaNo.ValroVex.IOSensors.IN;
-    using PrilaNo.ValroVex.Leds;
-    using PrilaNo.ValroVex.Security;
-    using PrilaNo.ValroVex.Tables.Generic;
-    using PrilaNo.Util;
+    using FTManager_Bll.FTAdjust;
+    using FTManager_Bll.FTAdjust.Datalogger;
+    using FTManager_Bll.FTAdjust.IOSensors.IN;
+    using FTManager_Bll.FTAdjust.Leds;
+    using FTManager_Bll.FTAdjust.Security;
+    using FTManager_Bll.FTAdjust.Tables.Generic;
+    using FTManager_Bll.Util;
     using System;
     using System.Collections;
     using System.Collections.Generic;
@@ -145,7 +145,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             int idx = 0;
             ledCondition.Operation = Extensions.TryParseEnum<LedsSideCondition.OperationEnum>(buffer.ToUShort(ref idx), ledCondition.Operation);
             ledCondition.Activation = Extensions.TryParseEnum<LedsSideCondition.ActivationEnum>(buffer.ToUShort(ref idx), ledCondition.Activation);
-            ledCondition.DashItem = Extensions.TryParseEnum<PrilaNo.ValroVex.Interface.InterfaceDashItem.DashItemsEnum>(buffer.ToUShort(ref idx), ledCondition.DashItem);
+            ledCondition.DashItem = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.Interface.InterfaceDashItem.DashItemsEnum>(buffer.ToUShort(ref idx), ledCondition.DashItem);
             ledCondition.ValueInf = buffer.ToShort(ref idx);
             ledCondition.ValueSup = buffer.ToShort(ref idx);
         }

@@ -1,22 +1,22 @@
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.Configuration;
-using PrilaNo.ValroVex.Configuration.Engine;
-using PrilaNo.ValroVex.Configuration.FlagsType;
-using PrilaNo.ValroVex.Configuration.Idle;
-using PrilaNo.ValroVex.Configuration.Injection;
-using PrilaNo.ValroVex.Configuration.Ignition;
-using PrilaNo.ValroVex.Configuration.Input;
-using PrilaNo.ValroVex.Configuration.LaunchControl;
-using PrilaNo.ValroVex.Configuration.Temperature;
-using PrilaNo.ValroVex.Configuration.Output;
-using PrilaNo.ValroVex.Configuration.Software;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.Configuration;
+using FTManager_Bll.FTAdjust.Configuration.Engine;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType;
+using FTManager_Bll.FTAdjust.Configuration.Idle;
+using FTManager_Bll.FTAdjust.Configuration.Injection;
+using FTManager_Bll.FTAdjust.Configuration.Ignition;
+using FTManager_Bll.FTAdjust.Configuration.Input;
+using FTManager_Bll.FTAdjust.Configuration.LaunchControl;
+using FTManager_Bll.FTAdjust.Configuration.Temperature;
+using FTManager_Bll.FTAdjust.Configuration.Output;
+using FTManager_Bll.FTAdjust.Configuration.Software;
+using FTManager_Bll.Util;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_149 : IConverter
     {

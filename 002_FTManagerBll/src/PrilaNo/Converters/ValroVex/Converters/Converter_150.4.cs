@@ -1,15 +1,15 @@
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
-    using PrilaNo.ValroVex;
-    using PrilaNo.ValroVex.CAN;
-    using PrilaNo.ValroVex.Configuration;
-    using PrilaNo.ValroVex.Configuration.FlagsType;
-    using PrilaNo.ValroVex.Datalogger;
-    using PrilaNo.ValroVex.Interface;
-    using PrilaNo.ValroVex.IOSensors.IN;
-    using PrilaNo.ValroVex.IOSensors.OUT;
-    using PrilaNo.ValroVex.Sensors;
-    using PrilaNo.Util;
+    using FTManager_Bll.FTAdjust;
+    using FTManager_Bll.FTAdjust.CAN;
+    using FTManager_Bll.FTAdjust.Configuration;
+    using FTManager_Bll.FTAdjust.Configuration.FlagsType;
+    using FTManager_Bll.FTAdjust.Datalogger;
+    using FTManager_Bll.FTAdjust.Interface;
+    using FTManager_Bll.FTAdjust.IOSensors.IN;
+    using FTManager_Bll.FTAdjust.IOSensors.OUT;
+    using FTManager_Bll.FTAdjust.Sensors;
+    using FTManager_Bll.Util;
     using System.Collections;
     using System.Linq;
 

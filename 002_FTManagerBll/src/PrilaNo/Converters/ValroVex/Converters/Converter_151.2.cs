@@ -1,11 +1,11 @@
 using System;
 using System.Linq;
 
-using PrilaNo.Util;
-using PrilaNo.ValroVex.Adjust;
-using static PrilaNo.ValroVex.Tables.Generic.EcuTable;
+using FTManager_Bll.Util;
+using FTManager_Bll.FTAdjust.Adjust;
+using static FTManager_Bll.FTAdjust.Tables.Generic.EcuTable;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_151 : IConverter
     {

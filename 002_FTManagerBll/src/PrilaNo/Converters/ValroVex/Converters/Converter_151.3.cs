@@ -2,14 +2,14 @@ using System;
 using System.Collections;
 using System.Linq;
 
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.CAN;
-using PrilaNo.ValroVex.IOSensors.OUT;
-using PrilaNo.ValroVex.IOSensors.IN;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.CAN;
+using FTManager_Bll.FTAdjust.IOSensors.OUT;
+using FTManager_Bll.FTAdjust.IOSensors.IN;
+using FTManager_Bll.Util;
 
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_151 : IConverter
     {
@@ -65,7 +65,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             /*17*/
             bitArray.Set(17,
                 Ajuste.Config.AuxOutFlags4.Burnout_Initialization_Mode ==
-                PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlags4Type.Burnout_Initialization_ModeEnum.ON);
+                FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags4Type.Burnout_Initialization_ModeEnum.ON);
             /*18*/
             bitArray.Set(18, Ajuste.Config.AuxOutFlags4.TwoStep_Cut_On);
             /*19*/
@@ -134,7 +134,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
         }
 
         //Generic Output
-        private ByteArray GenericOutput_GetBuffer(PrilaNo.ValroVex.Configuration.FlagsType.GenericOutputFlagsType genericOutput)
+        private ByteArray GenericOutput_GetBuffer(FTManager_Bll.FTAdjust.Configuration.FlagsType.GenericOutputFlagsType genericOutput)
         {
             ByteArray buffer = new ByteArray();
 
@@ -334,7 +334,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
         /// <summary>
         /// Each dash item is eleven 16-bit words in a fixed order, whichever list it comes from.
         /// </summary>
-        private ByteArray DashItem_GetBuffer(PrilaNo.ValroVex.Interface.InterfaceDashItem interfaceDashItem)
+        private ByteArray DashItem_GetBuffer(FTManager_Bll.FTAdjust.Interface.InterfaceDashItem interfaceDashItem)
         {
             ByteArray buffer = new ByteArray();
             buffer.Add(Convert.ToInt16(interfaceDashItem.Row));
@@ -356,7 +356,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
         /// Every buffer method reads this property, so it must be assigned before any of them is
         /// called.
         /// </summary>
-        public PrilaNo.ValroVex.Adjust Ajuste { get; set; }
+        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         private ByteArray DashSecondary_1_GetBuffer()
         {
@@ -637,13 +637,13 @@ namespace PrilaNo.Converters.ValroVex.Converters
             // The remaining slots up to 128 are filled with a default channel item, so the block
             // is always 128 pairs when the list fits. With more than 128 channels this loop writes
             // nothing, and the extra pairs make the block longer.
-            for (int i = 0; i < PrilaNo.ValroVex.Datalogger.DataloggerSettings.DATALOGGER_CHANNELS_CAPACITY_128 - Ajuste.Datalogger.Channels.Count; i++)
+            for (int i = 0; i < FTManager_Bll.FTAdjust.Datalogger.DataloggerSettings.DATALOGGER_CHANNELS_CAPACITY_128 - Ajuste.Datalogger.Channels.Count; i++)
             {
                 /* reg n*/
-                buffer.Add(Convert.ToUInt16(new PrilaNo.ValroVex.Datalogger.DataloggerChannelItem().ChannelID));
+                buffer.Add(Convert.ToUInt16(new FTManager_Bll.FTAdjust.Datalogger.DataloggerChannelItem().ChannelID));
 
                 /* reg n+1*/
-                buffer.Add(Convert.ToUInt16(new PrilaNo.ValroVex.Datalogger.DataloggerChannelItem().ChannelDivClock));
+                buffer.Add(Convert.ToUInt16(new FTManager_Bll.FTAdjust.Datalogger.DataloggerChannelItem().ChannelDivClock));
             }
             return buffer;
         }
@@ -659,7 +659,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             bitArray.Set(3, Ajuste.Datalogger.DataloggerFlags.Auto_Finish);
             // The flag is true only for the Speed reference. Every other reference value writes
             // false.
-            bitArray.Set(4, (Ajuste.Datalogger.DataloggerFlags.Auto_Reference == PrilaNo.ValroVex.Datalogger.DataloggerFlagsType.DataloggerStartRefEnum.Speed));
+            bitArray.Set(4, (Ajuste.Datalogger.DataloggerFlags.Auto_Reference == FTManager_Bll.FTAdjust.Datalogger.DataloggerFlagsType.DataloggerStartRefEnum.Speed));
 
             // StartMode keeps only its low two bits, high bit first in flags 5 and 6.
             BitArray bitStartMode = new BitArray(new int[] { Convert.ToInt16(Ajuste.Datalogger.DataloggerFlags.StartMode) });

@@ -1,15 +1,15 @@
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.Configuration.FlagsType;
-using AuxOutFlags2Type = PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlags2Type;
-using AuxOutFlags3Type = PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlags3Type;
-using AuxOutFlags4Type = PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlags4Type;
-using TractionCtrlFlagsType = PrilaNo.ValroVex.Configuration.FlagsType.TractionCtrlFlagsType;
-using WstgtFlagsType = PrilaNo.ValroVex.Configuration.FlagsType.WstgtFlagsType;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType;
+using AuxOutFlags2Type = FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags2Type;
+using AuxOutFlags3Type = FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags3Type;
+using AuxOutFlags4Type = FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags4Type;
+using TractionCtrlFlagsType = FTManager_Bll.FTAdjust.Configuration.FlagsType.TractionCtrlFlagsType;
+using WstgtFlagsType = FTManager_Bll.FTAdjust.Configuration.FlagsType.WstgtFlagsType;
+using FTManager_Bll.Util;
 using System;
 using System.Collections;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_151 : IConverter
     {

@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_152 : IConverter
     {
@@ -30,7 +30,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
                 // This is a plain cast, so any 16-bit value is accepted, including ones with no
                 // named member in the enum. No fallback applies here, unlike the TryParseEnum
                 // reads.
-                Ajuste.Config.WheelType = (PrilaNo.ValroVex.Configuration.Config.PredefRefSyncSensorEnum)buffer.ToUShort(ref bufferIdx);
+                Ajuste.Config.WheelType = (FTManager_Bll.FTAdjust.Configuration.Config.PredefRefSyncSensorEnum)buffer.ToUShort(ref bufferIdx);
                 Ajuste.Config.WheelTeeth = buffer.ToUShort(ref bufferIdx);
                 Ajuste.Config.GapTeeth = buffer.ToShort(ref bufferIdx);
                 // This is an angle with one decimal. For example, a raw 65 becomes 6.5.
@@ -136,7 +136,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
                 Ajuste.Config.BOOST_IncreaseButtonValue = Convert.ToDouble(buffer.ToShort(ref bufferIdx)) * 0.1;
                 // The width of this flag group comes from AlertasFlagsType.SIZE_BYTES. Changing
                 // that constant changes the offset of every field that follows.
-                AlertasFlags_SetData(buffer.SubArrayFromRefIdx(ref bufferIdx, (int)PrilaNo.ValroVex.Configuration.Alertas.AlertasFlagsType.SIZE_BYTES));
+                AlertasFlags_SetData(buffer.SubArrayFromRefIdx(ref bufferIdx, (int)FTManager_Bll.FTAdjust.Configuration.Alertas.AlertasFlagsType.SIZE_BYTES));
                 Ajuste.Config.IdlePositionReference = Convert.ToDouble(buffer.ToShort(ref bufferIdx)) * 0.1;
                 Ajuste.Config.IdleLoadPosComp = Convert.ToDouble(buffer.ToShort(ref bufferIdx)) * 0.1;
                 // No scale factor is applied here. The raw value is used as is.
@@ -160,7 +160,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
                 Ajuste.Config.IgnSystemDelay = Convert.ToDouble(buffer.ToShort(ref bufferIdx)) * 0.1;
                 // The width comes from WheelFlagsType.SIZE_BYTES, so the layout depends on that
                 // constant.
-                WheelFlags_SetData(buffer.SubArrayFromRefIdx(ref bufferIdx, (int)PrilaNo.ValroVex.Configuration.FlagsType.WheelFlagsType.SIZE_BYTES));
+                WheelFlags_SetData(buffer.SubArrayFromRefIdx(ref bufferIdx, (int)FTManager_Bll.FTAdjust.Configuration.FlagsType.WheelFlagsType.SIZE_BYTES));
                 Ajuste.Config.WheelFrontTeeths = Convert.ToDouble(buffer.ToShort(ref bufferIdx));
                 Ajuste.Config.WheelFrontWidth = Convert.ToDouble(buffer.ToShort(ref bufferIdx));
                 Ajuste.Config.WheelFrontHeight = Convert.ToDouble(buffer.ToShort(ref bufferIdx)) * 0.1;
@@ -235,7 +235,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
                 Ajuste.Config.LambdaClosedLoop_RpmInf = Convert.ToDouble(buffer.ToShort(ref bufferIdx));
                 Ajuste.Config.LambdaClosedLoop_RpmSup = Convert.ToDouble(buffer.ToShort(ref bufferIdx));
                 // The current FuelType is passed as the fallback value for TryParseEnum.
-                Ajuste.Config.FuelType = Util.Extensions.TryParseEnum<PrilaNo.ValroVex.Configuration.Config.FuelTypeEnum>(buffer.ToShort(ref bufferIdx), Ajuste.Config.FuelType);
+                Ajuste.Config.FuelType = Util.Extensions.TryParseEnum<FTManager_Bll.FTAdjust.Configuration.Config.FuelTypeEnum>(buffer.ToShort(ref bufferIdx), Ajuste.Config.FuelType);
                 Ajuste.Config.ShiftAlertRPM = buffer.ToShort(ref bufferIdx);
                 for (int i = 0; i < Ajuste.Config.ShiftAlertRpmGear.Length; i++)
                 {
@@ -244,7 +244,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
                 Ajuste.Config.LambdaClosedLoop_RangeDivider = Convert.ToDouble(buffer.ToShort(ref bufferIdx));
                 Ajuste.Config.LambdaClosedLoop_TpsIdleTarget = Convert.ToDouble(buffer.ToShort(ref bufferIdx)) * 0.001;
                 // The current TwoStepSensor is passed as the fallback value for TryParseEnum.
-                Ajuste.Config.TwoStepSensor = Util.Extensions.TryParseEnum<PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum>(buffer.ToShort(ref bufferIdx), Ajuste.Config.TwoStepSensor);
+                Ajuste.Config.TwoStepSensor = Util.Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>(buffer.ToShort(ref bufferIdx), Ajuste.Config.TwoStepSensor);
                 Ajuste.Config.TwoStepSensorValue = Convert.ToDouble(buffer.ToShort(ref bufferIdx));
                 ProNitroFlags_SetData(buffer.SubArrayFromRefIdx(ref bufferIdx, 2));
                 Ajuste.Config.ProNitroTpsOnAbove = Convert.ToDouble(buffer.ToShort(ref bufferIdx)) * 0.1;
@@ -375,7 +375,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
                 Ajuste.Config.RPMBasedOut_RPM_Value = Convert.ToDouble(buffer.ToShort(ref bufferIdx));
                 Ajuste.Config.WSTGT_Target_PreLaunch = Convert.ToDouble(buffer.ToShort(ref bufferIdx)) * 0.001;
                 // The current Accel_Filter_Level is passed as the fallback value for TryParseEnum.
-                Ajuste.Config.Accel_Filter_Level = Util.Extensions.TryParseEnum<PrilaNo.ValroVex.Configuration.Config.AccelFilterEnum>(buffer.ToShort(ref bufferIdx), Ajuste.Config.Accel_Filter_Level);
+                Ajuste.Config.Accel_Filter_Level = Util.Extensions.TryParseEnum<FTManager_Bll.FTAdjust.Configuration.Config.AccelFilterEnum>(buffer.ToShort(ref bufferIdx), Ajuste.Config.Accel_Filter_Level);
                 Ajuste.Config.DiffCtrl_Speed_Max = Convert.ToDouble(buffer.ToShort(ref bufferIdx));
                 Ajuste.Config.LineLock_FREQ = Convert.ToDouble(buffer.ToShort(ref bufferIdx));
                 Ajuste.Config.CamSync_Teeth_Window = Convert.ToDouble(buffer.ToShort(ref bufferIdx));
@@ -429,7 +429,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
                 // array's length. It consumes 2 bytes per step, and TractionCtrl_Analog_Levels
                 // must have at least that many entries. Values are scaled by 0.001, so a raw 2500
                 // becomes 2.5.
-                for (int i = 0; i < PrilaNo.ValroVex.Configuration.Config.TRACTIONCTRL_ANALOG_LEVELS_LENGTH; i++)
+                for (int i = 0; i < FTManager_Bll.FTAdjust.Configuration.Config.TRACTIONCTRL_ANALOG_LEVELS_LENGTH; i++)
                 {
                     Ajuste.Config.TractionCtrl_Analog_Levels[i] = Convert.ToDouble(buffer.ToShort(ref bufferIdx)) * 0.001;
                 }

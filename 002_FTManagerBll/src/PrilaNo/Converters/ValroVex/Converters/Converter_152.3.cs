@@ -1,19 +1,19 @@
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.Configuration;
-using PrilaNo.ValroVex.Configuration.Engine;
-using PrilaNo.ValroVex.Configuration.Ignition;
-using PrilaNo.ValroVex.Configuration.Injection;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.Configuration;
+using FTManager_Bll.FTAdjust.Configuration.Engine;
+using FTManager_Bll.FTAdjust.Configuration.Ignition;
+using FTManager_Bll.FTAdjust.Configuration.Injection;
+using FTManager_Bll.Util;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using PrilaNo.ValroVex.Configuration.FlagsType;
-using static PrilaNo.ValroVex.Configuration.Engine.EngineFlagsType;
-using static PrilaNo.ValroVex.Configuration.FlagsType.LaunchControlFlagsType;
-using static PrilaNo.ValroVex.Configuration.FlagsType.ThrottleEtcFlagsType;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType;
+using static FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.LaunchControlFlagsType;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.ThrottleEtcFlagsType;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_152 : IConverter
     {

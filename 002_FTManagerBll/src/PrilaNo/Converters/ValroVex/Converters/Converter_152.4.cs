@@ -1,19 +1,19 @@
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.Configuration;
-using PrilaNo.ValroVex.Configuration.Alertas;
-using PrilaNo.ValroVex.Configuration.Gear;
-using PrilaNo.ValroVex.Configuration.WheelTire;
-using PrilaNo.ValroVex.Configuration.FlagsType;
-using PrilaNo.ValroVex.Configuration.Map;
-using PrilaNo.Util;
-using PrilaNo.Ride.FlipPot.LOG;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.Configuration;
+using FTManager_Bll.FTAdjust.Configuration.Alertas;
+using FTManager_Bll.FTAdjust.Configuration.Gear;
+using FTManager_Bll.FTAdjust.Configuration.WheelTire;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType;
+using FTManager_Bll.FTAdjust.Configuration.Map;
+using FTManager_Bll.Util;
+using FTManager_Bll.Ride.FlipPot.LOG;
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using PrilaNo.Util.Exceptions;
+using FTManager_Bll.Util.Exceptions;
 
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_152 : IConverter
     {
@@ -330,9 +330,9 @@ namespace PrilaNo.Converters.ValroVex.Converters
             // table on every call.
             Ajuste.Config.GearRamps.Table.Clear();
 
-            for (int j = 0; j < PrilaNo.ValroVex.Configuration.Gear.GearRampTable.GEARRAMPTABLECAPACITY; j++)
+            for (int j = 0; j < FTManager_Bll.FTAdjust.Configuration.Gear.GearRampTable.GEARRAMPTABLECAPACITY; j++)
             {
-                PrilaNo.ValroVex.Configuration.Gear.GearRampItem oRampItem = new PrilaNo.ValroVex.Configuration.Gear.GearRampItem();
+                FTManager_Bll.FTAdjust.Configuration.Gear.GearRampItem oRampItem = new FTManager_Bll.FTAdjust.Configuration.Gear.GearRampItem();
 
                 // Atraso is stored in tenths: a raw 125 gives 12.5.
                 oRampItem.Atraso = Convert.ToDouble(buffer.ToShort(ref iIdx)) / 10.0;

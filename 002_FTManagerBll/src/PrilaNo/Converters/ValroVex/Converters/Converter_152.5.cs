@@ -1,10 +1,10 @@
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.CAN;
-using PrilaNo.ValroVex.Configuration.FlagsType;
-using PrilaNo.ValroVex.Configuration.Modes.Traction;
-using PrilaNo.ValroVex.IOSensors.IN;
-using PrilaNo.ValroVex.Interface;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.CAN;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType;
+using FTManager_Bll.FTAdjust.Configuration.Modes.Traction;
+using FTManager_Bll.FTAdjust.IOSensors.IN;
+using FTManager_Bll.FTAdjust.Interface;
+using FTManager_Bll.Util;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -12,7 +12,7 @@ using System.Linq;
 using System.Runtime.InteropServices.ComTypes;
 using System.Text;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     /// <summary>
     /// Converte dados binários em objetos <see cref="Adjust"/>.
@@ -88,12 +88,12 @@ namespace PrilaNo.Converters.ValroVex.Converters
         }
 
         /// <summary>
-        /// Converte os dados e os armazena em <see cref="PrilaNo.ValroVex.IOSensors.OUT.OutSensor"/>.
+        /// Converte os dados e os armazena em <see cref="FTManager_Bll.FTAdjust.IOSensors.OUT.OutSensor"/>.
         /// </summary>
         /// <param name="outSensor">Sensor de saída.</param>
         /// <param name="name">Nome do sensor.</param>
         /// <param name="buffer">Buffer contendo os dados.</param>
-        private void OutSensorSetData(PrilaNo.ValroVex.IOSensors.OUT.OutSensor outSensor, string name, ByteArray buffer)
+        private void OutSensorSetData(FTManager_Bll.FTAdjust.IOSensors.OUT.OutSensor outSensor, string name, ByteArray buffer)
         {
             try
             {
@@ -101,8 +101,8 @@ namespace PrilaNo.Converters.ValroVex.Converters
                 // Layout: function (ushort, bytes 0-1), mode (ushort, bytes 2-3), then PWMTimeBase
                 // as a 4-byte int at bytes 4-7. Reading order sets the offsets, so the order must
                 // not change.
-                outSensor.OutputFunction    = ((int)buffer.ToUShort(ref idx)).TryParseEnum<PrilaNo.ValroVex.IOSensors.OUT.OutSensor.OutputFunctionEnum>(outSensor.OutputFunction);
-                outSensor.OutputMode        = ((int)buffer.ToUShort(ref idx)).TryParseEnum<PrilaNo.ValroVex.IOSensors.OUT.OutSensor.OutputModeEnum>(outSensor.OutputMode);
+                outSensor.OutputFunction    = ((int)buffer.ToUShort(ref idx)).TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.OUT.OutSensor.OutputFunctionEnum>(outSensor.OutputFunction);
+                outSensor.OutputMode        = ((int)buffer.ToUShort(ref idx)).TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.OUT.OutSensor.OutputModeEnum>(outSensor.OutputMode);
                 outSensor.PWMTimeBase       = buffer.ToInt32(ref idx);
             }
             catch (Exception ex)
@@ -112,12 +112,12 @@ namespace PrilaNo.Converters.ValroVex.Converters
         }
 
         /// <summary>
-        /// Converte os dados e os armazena em <see cref="PrilaNo.ValroVex.IOSensors.IN.InSensor"/>.
+        /// Converte os dados e os armazena em <see cref="FTManager_Bll.FTAdjust.IOSensors.IN.InSensor"/>.
         /// </summary>
         /// <param name="inSensor">Sensor de entrada.</param>
         /// <param name="name">Nome do sensor.</param>
         /// <param name="buffer">Buffer contendo os dados.</param>
-        private void InSensorSetData(PrilaNo.ValroVex.IOSensors.IN.InSensor inSensor, string name, ByteArray buffer)
+        private void InSensorSetData(FTManager_Bll.FTAdjust.IOSensors.IN.InSensor inSensor, string name, ByteArray buffer)
         {
             // Every read moves idx forward, so the field order here is the byte layout of one
             // sensor block. The offsets are: type 0, measure 2, offset 4, channel flags 6, max 8,
@@ -129,8 +129,8 @@ namespace PrilaNo.Converters.ValroVex.Converters
             try
             {
                 idx = 0;
-                inSensor.SensorType                = ((int)buffer.ToUShort(ref idx)).TryParseEnum<PrilaNo.ValroVex.IOSensors.IN.InSensor.SensorTypeEnum>(inSensor.SensorType);
-                inSensor.MeasureType               = ((int)buffer.ToUShort(ref idx)).TryParseEnum<PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum>(inSensor.MeasureType);
+                inSensor.SensorType                = ((int)buffer.ToUShort(ref idx)).TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.SensorTypeEnum>(inSensor.SensorType);
+                inSensor.MeasureType               = ((int)buffer.ToUShort(ref idx)).TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>(inSensor.MeasureType);
                 inSensor.OffSet                    = buffer.ToShort(ref idx);
                 // The channel flags take exactly one short. ChConfig_SetData gets its own 2-byte
                 // slice, and idx moves past it.
@@ -148,7 +148,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
                 inSensor.DigitalTriggerHi          = buffer.ToUShort(ref idx);
                 inSensor.DigitalTriggerLo          = buffer.ToUShort(ref idx);
                 inSensor.DigitalFrequency          = buffer.ToUInt32(ref idx);
-                inSensor.DigitalConfig             = ((int)buffer.ToUShort(ref idx)).TryParseEnum<PrilaNo.ValroVex.IOSensors.IN.InSensor.DigitalConfigEnum>(inSensor.DigitalConfig);
+                inSensor.DigitalConfig             = ((int)buffer.ToUShort(ref idx)).TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.DigitalConfigEnum>(inSensor.DigitalConfig);
                 // Text fields have fixed widths of 3, 21 and 8 bytes. Every null character is
                 // removed, not only the trailing padding, so a shorter name still takes the full
                 // width in the buffer.
@@ -174,11 +174,11 @@ namespace PrilaNo.Converters.ValroVex.Converters
         }
 
         /// <summary>
-        /// Converte os dados e os armazena em <see cref="PrilaNo.ValroVex.IOSensors.IN.ChConfigFlagsType"/>.
+        /// Converte os dados e os armazena em <see cref="FTManager_Bll.FTAdjust.IOSensors.IN.ChConfigFlagsType"/>.
         /// </summary>
         /// <param name="inSensor">Sensor de entrada.</param>
         /// <param name="buffer">Buffer contendo os dados.</param>
-        private void ChConfig_SetData(PrilaNo.ValroVex.IOSensors.IN.InSensor inSensor, ByteArray buffer)
+        private void ChConfig_SetData(FTManager_Bll.FTAdjust.IOSensors.IN.InSensor inSensor, ByteArray buffer)
         {
             // The channel flags are one 16-bit word, and only bits 0 to 10 are used.
             BitArray data = buffer.ToArray().ToReverseBitArray();
@@ -192,7 +192,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             BitArray mode = new BitArray(new[] { data.Get(1), data.Get(0) });
             mode.CopyTo(ChMode, 0);
 
-            inSensor.ChConfig.ChMode                   = ((int)ChMode[0]).TryParseEnum<PrilaNo.ValroVex.IOSensors.IN.ChConfigFlagsType.ChModeEnum>(inSensor.ChConfig.ChMode);
+            inSensor.ChConfig.ChMode                   = ((int)ChMode[0]).TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.ChConfigFlagsType.ChModeEnum>(inSensor.ChConfig.ChMode);
             inSensor.ChConfig.LineaTableEnabled        = data[2];
 
             byte[] ChOffSet = new byte[1];
@@ -200,7 +200,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             // bit.
             BitArray offset = new BitArray(new[] { data.Get(4), data.Get(3) });
             offset.CopyTo(ChOffSet, 0);
-            inSensor.ChConfig.ChOffSet                 = ((int)ChOffSet[0]).TryParseEnum<PrilaNo.ValroVex.IOSensors.IN.ChConfigFlagsType.ChOffSetEnum>(inSensor.ChConfig.ChOffSet);
+            inSensor.ChConfig.ChOffSet                 = ((int)ChOffSet[0]).TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.ChConfigFlagsType.ChOffSetEnum>(inSensor.ChConfig.ChOffSet);
 
             inSensor.ChConfig.MaxMinEnabled            = data[5];
             inSensor.ChConfig.PercentMode              = data[6];
@@ -215,7 +215,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
         /// </summary>
         /// <param name="inSensor">Sensor de entrada.</param>
         /// <param name="buffer">Buffer contendo os dados.</param>
-        private void LineaTable_SetData(PrilaNo.ValroVex.IOSensors.IN.InSensor inSensor, ByteArray buffer)
+        private void LineaTable_SetData(FTManager_Bll.FTAdjust.IOSensors.IN.InSensor inSensor, ByteArray buffer)
         {
             // Clearing the list first means each call replaces the table instead of appending to
             // it.
@@ -234,7 +234,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
 
             for (int i = 0; i < InSensorLineaTable.IN_SENSOR_SIZE; i++)
             {
-                PrilaNo.ValroVex.IOSensors.IN.InSensorLineaItem item = new PrilaNo.ValroVex.IOSensors.IN.InSensorLineaItem(inSensor_Table[i], buffer.ToShort(ref idx));
+                FTManager_Bll.FTAdjust.IOSensors.IN.InSensorLineaItem item = new FTManager_Bll.FTAdjust.IOSensors.IN.InSensorLineaItem(inSensor_Table[i], buffer.ToShort(ref idx));
                 inSensor.LineaTable.Tabela.Add(item);
             }
         }

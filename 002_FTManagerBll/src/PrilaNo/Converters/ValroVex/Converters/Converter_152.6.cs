@@ -1,11 +1,11 @@
 using System;
 using System.Collections;
 using System.Linq;
-using PrilaNo.ValroVex.Configuration;
-using PrilaNo.Util;
-using PrilaNo.Webservice.Models;
+using FTManager_Bll.FTAdjust.Configuration;
+using FTManager_Bll.Util;
+using FTManager_Bll.Webservice.Models;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_152 : IConverter
     {
@@ -444,7 +444,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             // This loop counts to a fixed constant and not to the array's Length, so this block is
             // always the same size. The array must hold at least that many entries, or the indexer
             // throws.
-            for(int i = 0; i < PrilaNo.ValroVex.Configuration.Config.TRACTIONCTRL_ANALOG_LEVELS_LENGTH; i++)
+            for(int i = 0; i < FTManager_Bll.FTAdjust.Configuration.Config.TRACTIONCTRL_ANALOG_LEVELS_LENGTH; i++)
             {
                 buffer.Add(Convert.ToInt16(Ajuste.Config.TractionCtrl_Analog_Levels[i] / 0.001));
             }

@@ -1,19 +1,19 @@
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.Configuration;
-using PrilaNo.ValroVex.Configuration.Engine;
-using PrilaNo.ValroVex.Configuration.FlagsType;
-using PrilaNo.ValroVex.Configuration.Injection;
-using PrilaNo.ValroVex.Configuration.Ignition;
-using PrilaNo.ValroVex.EEPROM.Converter;
-using PrilaNo.ValroVex.Tuning.TunningTable;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.Configuration;
+using FTManager_Bll.FTAdjust.Configuration.Engine;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType;
+using FTManager_Bll.FTAdjust.Configuration.Injection;
+using FTManager_Bll.FTAdjust.Configuration.Ignition;
+using FTManager_Bll.FTAdjust.EEPROM.Converter;
+using FTManager_Bll.FTAdjust.Tuning.TunningTable;
+using FTManager_Bll.Util;
 using System;
 using System.Collections;
 using System.Linq;
-using PrilaNo.ValroVex.Tuning.TablesData;
-using PrilaNo.ValroVex.Tuning;
+using FTManager_Bll.FTAdjust.Tuning.TablesData;
+using FTManager_Bll.FTAdjust.Tuning;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_152: IConverter
     {
@@ -21,7 +21,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
         /// Source of every value written. All the GetBuffer methods read Ajuste.Config, so this
         /// must be set first.
         /// </summary>
-        public PrilaNo.ValroVex.Adjust Ajuste { get; set; }
+        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
 
         /// <summary>

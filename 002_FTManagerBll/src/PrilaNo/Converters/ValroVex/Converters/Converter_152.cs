@@ -1,7 +1,7 @@
 using System;
-using PrilaNo.ValroVex;
+using FTManager_Bll.FTAdjust;
 
-namespace PrilaNo.Converters.ValroVex.Converters {
+namespace FTManager_Bll.Converters.FTAdjust.Converters {
     public partial class Converter_152 : IConverter {
 
         /// <summary>
@@ -9,7 +9,7 @@ namespace PrilaNo.Converters.ValroVex.Converters {
         /// Ajuste, picking the target by ramParameter. Parameter types without a case below are
         /// ignored and leave the model unchanged.
         /// </summary>
-        public void SetData(PrilaNo.ValroVex.Adjust.RamParameterType ramParameter,
+        public void SetData(FTManager_Bll.FTAdjust.Adjust.RamParameterType ramParameter,
             Util.ByteArray buffer) {
 
             // Any failure while decoding is rethrown with the parameter type in the message. This

@@ -1,15 +1,15 @@
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.Configuration.FlagsType;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType;
+using FTManager_Bll.Util;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using static PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlags2Type;
-using static PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlags3Type;
-using static PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlags4Type;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags2Type;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags3Type;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags4Type;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_153 : IConverter
     {

@@ -1,12 +1,12 @@
-using PrilaNo.Util;
-using PrilaNo.ValroVex.Configuration;
+using FTManager_Bll.Util;
+using FTManager_Bll.FTAdjust.Configuration;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_153 : IConverter
     {

@@ -1,14 +1,14 @@
 using System;
 using System.Collections;
 using System.Linq;
-using PrilaNo.ValroVex.Configuration.Alertas;
-using PrilaNo.ValroVex.Configuration.FlagsType;
-using PrilaNo.ValroVex.Configuration.FormatUi;
-using PrilaNo.ValroVex.IOSensors.IN;
-using PrilaNo.FTDefs;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust.Configuration.Alertas;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType;
+using FTManager_Bll.FTAdjust.Configuration.FormatUi;
+using FTManager_Bll.FTAdjust.IOSensors.IN;
+using FTManager_Bll.FTDefs;
+using FTManager_Bll.Util;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_154 : IConverter
     {
@@ -39,7 +39,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
                 Ajuste.Config.NoCilindros = buffer.ToShort(ref idx);
                 // A plain cast keeps raw values that match no enum member. No validation is done
                 // here.
-                Ajuste.Config.WheelType = (PrilaNo.ValroVex.Configuration.Config.PredefRefSyncSensorEnum)(buffer.ToUShort(ref idx));
+                Ajuste.Config.WheelType = (FTManager_Bll.FTAdjust.Configuration.Config.PredefRefSyncSensorEnum)(buffer.ToUShort(ref idx));
                 Ajuste.Config.WheelTeeth = buffer.ToUShort(ref idx);
                 Ajuste.Config.GapTeeth = buffer.ToShort(ref idx);
                 // Tenths of a degree. For example, a raw 65 gives 6.5.
@@ -265,7 +265,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
                 Ajuste.Config.LambdaClosedLoop_RpmSup = Convert.ToDouble(buffer.ToShort(ref idx));
                 // The raw value is widened to int before TryParseEnum. The current FuelType is
                 // passed as the second argument.
-                Ajuste.Config.FuelType = ((int)buffer.ToShort(ref idx)).TryParseEnum<PrilaNo.ValroVex.Configuration.Config.FuelTypeEnum>(Ajuste.Config.FuelType);
+                Ajuste.Config.FuelType = ((int)buffer.ToShort(ref idx)).TryParseEnum<FTManager_Bll.FTAdjust.Configuration.Config.FuelTypeEnum>(Ajuste.Config.FuelType);
                 Ajuste.Config.ShiftAlertRPM = buffer.ToShort(ref idx);
 
                 // Each entry takes two bytes, and the array length is part of the layout.
@@ -441,7 +441,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
                 Ajuste.Config.WSTGT_Target_PreLaunch = Convert.ToDouble(buffer.ToShort(ref idx)) * 0.001;
                 // Same TryParseEnum pattern, with the current Accel_Filter_Level passed as the
                 // second argument.
-                Ajuste.Config.Accel_Filter_Level = ((int)buffer.ToShort(ref idx)).TryParseEnum<PrilaNo.ValroVex.Configuration.Config.AccelFilterEnum>(Ajuste.Config.Accel_Filter_Level);
+                Ajuste.Config.Accel_Filter_Level = ((int)buffer.ToShort(ref idx)).TryParseEnum<FTManager_Bll.FTAdjust.Configuration.Config.AccelFilterEnum>(Ajuste.Config.Accel_Filter_Level);
                 Ajuste.Config.DiffCtrl_Speed_Max = Convert.ToDouble(buffer.ToShort(ref idx));
                 Ajuste.Config.LineLock_FREQ = Convert.ToDouble(buffer.ToShort(ref idx));
                 Ajuste.Config.CamSync_Teeth_Window = Convert.ToDouble(buffer.ToShort(ref idx));
@@ -508,7 +508,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
                 // This loop is bounded by the class constant rather than by the array's length.
                 // TractionCtrl_Analog_Levels must therefore hold at least
                 // TRACTIONCTRL_ANALOG_LEVELS_LENGTH entries, or the assignment throws.
-                for (int index = 0; index < PrilaNo.ValroVex.Configuration.Config.TRACTIONCTRL_ANALOG_LEVELS_LENGTH; index++)
+                for (int index = 0; index < FTManager_Bll.FTAdjust.Configuration.Config.TRACTIONCTRL_ANALOG_LEVELS_LENGTH; index++)
                 {
                     Ajuste.Config.TractionCtrl_Analog_Levels[index] = Convert.ToDouble(buffer.ToShort(ref idx)) * 0.001;
                 }

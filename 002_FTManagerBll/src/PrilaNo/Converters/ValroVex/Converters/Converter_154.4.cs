@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Linq;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {  
     public partial class Converter_154 : IConverter
     {
@@ -446,7 +446,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             // TRACTIONCTRL_ANALOG_LEVELS_LENGTH, so this block has a constant size.
             // TractionCtrl_Analog_Levels must hold at least that many entries, or indexing throws
             // IndexOutOfRangeException. Any extra entries are never written.
-            for (int i = 0; i < PrilaNo.ValroVex.Configuration.Config.TRACTIONCTRL_ANALOG_LEVELS_LENGTH; i++)
+            for (int i = 0; i < FTManager_Bll.FTAdjust.Configuration.Config.TRACTIONCTRL_ANALOG_LEVELS_LENGTH; i++)
                 buffer.Add( Convert.ToInt16(Ajuste.Config.TractionCtrl_Analog_Levels[i] / 0.001));
             buffer.Add( Convert.ToInt16(Ajuste.Config.TractionCtrl_Reaction_Level));
             buffer.Add( Convert.ToInt16(Ajuste.Config.TractionCtrl_ActMax_Retard / 0.1));

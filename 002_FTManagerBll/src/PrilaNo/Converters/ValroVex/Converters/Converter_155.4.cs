@@ -3,13 +3,13 @@ using System.Collections.Generic;
 using System.Collections;
 using System.Linq;
 
-using PrilaNo.Exceptions;
-using PrilaNo.FileClasses.AdjustManager.Adjust;
-using PrilaNo.ValroVex.Configuration;
+using FTManager_Bll.Exceptions;
+using FTManager_Bll.FileClasses.AdjustManager.Adjust;
+using FTManager_Bll.FTAdjust.Configuration;
 
-using PrilaNo.Util;
+using FTManager_Bll.Util;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_155 : IConverter
     {

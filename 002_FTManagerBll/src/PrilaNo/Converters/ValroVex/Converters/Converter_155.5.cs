@@ -1,18 +1,18 @@
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.Configuration;
-using PrilaNo.ValroVex.Configuration.Actuators;
-using PrilaNo.ValroVex.Configuration.Alert;
-using PrilaNo.ValroVex.Configuration.Ignition;
-using PrilaNo.ValroVex.Configuration.Injection;
-using PrilaNo.ValroVex.Internal;
-using PrilaNo.ValroVex.Internal.Interface;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.Configuration;
+using FTManager_Bll.FTAdjust.Configuration.Actuators;
+using FTManager_Bll.FTAdjust.Configuration.Alert;
+using FTManager_Bll.FTAdjust.Configuration.Ignition;
+using FTManager_Bll.FTAdjust.Configuration.Injection;
+using FTManager_Bll.FTAdjust.Internal;
+using FTManager_Bll.FTAdjust.Internal.Interface;
+using FTManager_Bll.Util;
 using System;
 using System.Collections;
-using Engine = PrilaNo.ValroVex.Configuration.Engine;
-using FlagsType = PrilaNo.ValroVex.Configuration.FlagsType;
+using Engine = FTManager_Bll.FTAdjust.Configuration.Engine;
+using FlagsType = FTManager_Bll.FTAdjust.Configuration.FlagsType;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     //
     // Atualiza o ajuste para a versão 155

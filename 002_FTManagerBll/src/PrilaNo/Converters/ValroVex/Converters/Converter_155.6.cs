@@ -1,14 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using PrilaNo.Util;
+using FTManager_Bll.Util;
 using System.Collections;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_155 : IConverter
     {
-        public PrilaNo.ValroVex.Adjust Ajuste { get; set; }
+        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         private Util.ByteArray AuxOutFlags4_GetBuffer()
         {
@@ -40,7 +40,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             bits.Set(15, Ajuste.Config.AuxOutFlags4.TransbreakPulse_3Step_En);
             bits.Set(16, Ajuste.Config.AuxOutFlags4.ThreeStepLockTimeEN);
             // Only the ON enum member sets this bit; every other member leaves it clear.
-            bits.Set(17, Ajuste.Config.AuxOutFlags4.Burnout_Initialization_Mode == PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlags4Type.Burnout_Initialization_ModeEnum.ON);
+            bits.Set(17, Ajuste.Config.AuxOutFlags4.Burnout_Initialization_Mode == FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags4Type.Burnout_Initialization_ModeEnum.ON);
             bits.Set(18, Ajuste.Config.AuxOutFlags4.TwoStep_Cut_On);
             bits.Set(19, Ajuste.Config.AuxOutFlags4.TwoStep_Ret_On);
             bits.Set(20, Ajuste.Config.AuxOutFlags4.GearController_PwrRed_Dyn);
@@ -113,7 +113,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
         /// Packs one generic output into 16 bits, with bits 12 to 15 left clear. Each mode field is
         /// three bits wide and written most significant bit first.
         /// </summary>
-        private Util.ByteArray GenericOutput_GetBuffer(PrilaNo.ValroVex.Configuration.FlagsType.GenericOutputFlagsType genericOutput)
+        private Util.ByteArray GenericOutput_GetBuffer(FTManager_Bll.FTAdjust.Configuration.FlagsType.GenericOutputFlagsType genericOutput)
         {
             Util.ByteArray result = new Util.ByteArray();
             BitArray bits = new BitArray(16, false);
@@ -142,7 +142,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
         /// The stage flags come first, then RPM limits, then six timing values scaled to
         /// hundredths. Add order defines field offsets, so it must not be rearranged.
         /// </summary>
-        private Util.ByteArray MechFuelStage_GetBuffer(PrilaNo.ValroVex.Configuration.MechFuel.MechFuelStage mechFuelStage)
+        private Util.ByteArray MechFuelStage_GetBuffer(FTManager_Bll.FTAdjust.Configuration.MechFuel.MechFuelStage mechFuelStage)
         {
             Util.ByteArray result = new Util.ByteArray();
             result.Add(MechFuelStageFlags_GetBuffer(mechFuelStage.MechFuelStageFlags));
@@ -163,7 +163,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             return result;
         }
 
-        private Util.ByteArray MechFuelStageFlags_GetBuffer(PrilaNo.ValroVex.Configuration.MechFuel.MechFuelStageFlagsType mechFuelStageFlags)
+        private Util.ByteArray MechFuelStageFlags_GetBuffer(FTManager_Bll.FTAdjust.Configuration.MechFuel.MechFuelStageFlagsType mechFuelStageFlags)
         {
             // Only bits 0 to 2 carry meaning; the remaining 13 bits of the 16-bit word are sent as
             // zero.
@@ -177,7 +177,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             return result;
         }
 
-        private Util.ByteArray OutSensorGetBuffer(PrilaNo.ValroVex.IOSensors.OUT.OutSensor outSensor, String name)
+        private Util.ByteArray OutSensorGetBuffer(FTManager_Bll.FTAdjust.IOSensors.OUT.OutSensor outSensor, String name)
         {
             Util.ByteArray result = new Util.ByteArray();
             result.Add(Convert.ToUInt16(outSensor.OutputFunction));
@@ -190,7 +190,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
         /// Field order and the fixed string widths (3, 21 and 8 bytes) define the record layout the
         /// unit reads, so every sensor record has the same length.
         /// </summary>
-        private Util.ByteArray InSensorGetBuffer(PrilaNo.ValroVex.IOSensors.IN.InSensor inSensor, String name)
+        private Util.ByteArray InSensorGetBuffer(FTManager_Bll.FTAdjust.IOSensors.IN.InSensor inSensor, String name)
         {
             Util.ByteArray result = new Util.ByteArray();
             // A size of 0 is replaced with 1 on the caller's object itself, so the sensor stays
@@ -232,7 +232,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
         /// Channel mode and channel offset are two-bit fields written high bit first.
         /// Convert.ToByte throws OverflowException for values below 0 or above 255.
         /// </summary>
-        private Util.ByteArray ChConfig_GetBuffer(PrilaNo.ValroVex.IOSensors.IN.InSensor inSensor)
+        private Util.ByteArray ChConfig_GetBuffer(FTManager_Bll.FTAdjust.IOSensors.IN.InSensor inSensor)
         {
             Util.ByteArray result = new Util.ByteArray();
             BitArray bits = new BitArray(16, false);
@@ -259,15 +259,15 @@ namespace PrilaNo.Converters.ValroVex.Converters
         /// values. Array.Resize pads a short table with zeros and silently drops entries beyond
         /// that size.
         /// </summary>
-        private Util.ByteArray LineaTable_GetBuffer(PrilaNo.ValroVex.IOSensors.IN.InSensor inSensor)
+        private Util.ByteArray LineaTable_GetBuffer(FTManager_Bll.FTAdjust.IOSensors.IN.InSensor inSensor)
         {
             Util.ByteArray result = new Util.ByteArray();
             // Tension goes through Convert.ToUInt16, so a negative value or one above 65535 throws
             // OverflowException.
             ushort[] tensoes = inSensor.LineaTable.Tabela.Select(v => Convert.ToUInt16(v.Tension)).ToArray();
             short[] valor = inSensor.LineaTable.Tabela.Select(v => Convert.ToInt16(v.Value)).ToArray();
-            Array.Resize(ref tensoes, PrilaNo.ValroVex.IOSensors.IN.InSensorLineaTable.IN_SENSOR_SIZE);
-            Array.Resize(ref valor, PrilaNo.ValroVex.IOSensors.IN.InSensorLineaTable.IN_SENSOR_SIZE);
+            Array.Resize(ref tensoes, FTManager_Bll.FTAdjust.IOSensors.IN.InSensorLineaTable.IN_SENSOR_SIZE);
+            Array.Resize(ref valor, FTManager_Bll.FTAdjust.IOSensors.IN.InSensorLineaTable.IN_SENSOR_SIZE);
             result.Add(tensoes);
             result.Add(valor);
             return result;
@@ -326,7 +326,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             return result;
         }
 
-        private Util.ByteArray DashItem_GetBuffer(PrilaNo.ValroVex.Interface.InterfaceDashItem interfaceDashItem)
+        private Util.ByteArray DashItem_GetBuffer(FTManager_Bll.FTAdjust.Interface.InterfaceDashItem interfaceDashItem)
         {
             Util.ByteArray result = new Util.ByteArray();
             result.Add(Convert.ToInt16(interfaceDashItem.Row));
@@ -446,15 +446,15 @@ namespace PrilaNo.Converters.ValroVex.Converters
             Util.ByteArray result = new Util.ByteArray();
             // This block does not use FromReverseBitArray. BitArray.CopyTo packs bit i into byte i
             // / 8 at position i % 8, least significant first.
-            BitArray bits = new BitArray(PrilaNo.ValroVex.CAN.CanSettings.CANDATAID_EN_SIZE, false);
-            for (int i = 0; i < PrilaNo.ValroVex.CAN.CanSettings.CANDATAID_EN_SIZE; i++)
+            BitArray bits = new BitArray(FTManager_Bll.FTAdjust.CAN.CanSettings.CANDATAID_EN_SIZE, false);
+            for (int i = 0; i < FTManager_Bll.FTAdjust.CAN.CanSettings.CANDATAID_EN_SIZE; i++)
             {
                 // CanDataID_EN must hold at least CANDATAID_EN_SIZE entries, or indexing throws.
                 bits[i] = Ajuste.CanConfig.CanDataID_EN[i];
             }
             // The byte count is SIZE / 8. A size that is not a multiple of 8 makes the array too
             // small, and CopyTo then throws ArgumentException.
-            byte[] bitArray = new byte[PrilaNo.ValroVex.CAN.CanSettings.CANDATAID_EN_SIZE / 8];
+            byte[] bitArray = new byte[FTManager_Bll.FTAdjust.CAN.CanSettings.CANDATAID_EN_SIZE / 8];
             bits.CopyTo(bitArray, 0);
             result.Add(bitArray);
             return result;
@@ -465,12 +465,12 @@ namespace PrilaNo.Converters.ValroVex.Converters
             Util.ByteArray result = new Util.ByteArray();
             // The GMLan block is sized by the data-ID constant, so CanGMLan_EN must also have at
             // least CANDATAID_EN_SIZE entries.
-            BitArray bits = new BitArray(PrilaNo.ValroVex.CAN.CanSettings.CANDATAID_EN_SIZE, false);
-            for (int i = 0; i < PrilaNo.ValroVex.CAN.CanSettings.CANDATAID_EN_SIZE; i++)
+            BitArray bits = new BitArray(FTManager_Bll.FTAdjust.CAN.CanSettings.CANDATAID_EN_SIZE, false);
+            for (int i = 0; i < FTManager_Bll.FTAdjust.CAN.CanSettings.CANDATAID_EN_SIZE; i++)
             {
                 bits[i] = Ajuste.CanConfig.CanGMLan_EN[i];
             }
-            byte[] bitArray = new byte[PrilaNo.ValroVex.CAN.CanSettings.CANDATAID_EN_SIZE / 8];
+            byte[] bitArray = new byte[FTManager_Bll.FTAdjust.CAN.CanSettings.CANDATAID_EN_SIZE / 8];
             bits.CopyTo(bitArray, 0);
             result.Add(bitArray);
             return result;

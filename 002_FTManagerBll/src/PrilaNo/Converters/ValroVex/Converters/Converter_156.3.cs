@@ -1,9 +1,9 @@
 using System;
 using System.Collections;
 using System.Linq;
-using PrilaNo.Util;
+using FTManager_Bll.Util;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_156 : IConverter
     {
@@ -483,7 +483,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             // Unlike the other array loops, this one is bounded by a fixed length, not by the
             // array's own Length. An array shorter than that constant throws
             // IndexOutOfRangeException. Extra elements are silently left out.
-            for (var i = 0; i < PrilaNo.ValroVex.Configuration.Config.TRACTIONCTRL_ANALOG_LEVELS_LENGTH; i++)
+            for (var i = 0; i < FTManager_Bll.FTAdjust.Configuration.Config.TRACTIONCTRL_ANALOG_LEVELS_LENGTH; i++)
                 result.Add(Convert.ToInt16(Ajuste.Config.TractionCtrl_Analog_Levels[i] / 0.001));
             result.Add(Convert.ToInt16(Ajuste.Config.TractionCtrl_Reaction_Level));
             result.Add(Convert.ToInt16(Ajuste.Config.TractionCtrl_ActMax_Retard / 0.1));

@@ -1,17 +1,17 @@
 using System;
 using System.Linq;
-using PrilaNo.Converters.ValroVex;
-using PrilaNo.ValroVex;
-using PrilaNo.Util;
-using PrilaNo.ValroVex.Excepcions;
+using FTManager_Bll.Converters.FTAdjust;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.Util;
+using FTManager_Bll.FTAdjust.Excepcions;
 using System.Collections;
-using PrilaNo.ValroVex.Configuration.Injection;
-using PrilaNo.ValroVex.Configuration.Ignition;
-using PrilaNo.ValroVex.Configuration;
-using PrilaNo.ValroVex.Configuration.FlagsType;
-using Configuration = PrilaNo.ValroVex.Configuration;
+using FTManager_Bll.FTAdjust.Configuration.Injection;
+using FTManager_Bll.FTAdjust.Configuration.Ignition;
+using FTManager_Bll.FTAdjust.Configuration;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType;
+using Configuration = FTManager_Bll.FTAdjust.Configuration;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_156 : IConverter
     {

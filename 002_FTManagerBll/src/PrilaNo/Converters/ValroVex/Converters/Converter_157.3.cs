@@ -3,20 +3,20 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Collections;
-using PrilaNo.ValroVex;
-using PrilaNo.Exceptions;
-using PrilaNo.Util;
-using PrilaNo.ValroVex.IOSensors.IN;
-using PrilaNo.ValroVex.IOSensors.OUT;
-using PrilaNo.ValroVex.Configuration;
-using PrilaNo.ValroVex.Interface;
-using static PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlags4Type;
-using static PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlags2Type;
-using PrilaNo.ValroVex.Configuration.MechFuel;
-using PrilaNo.ValroVex.Configuration.VVTI;
-using PrilaNo.ValroVex.Configuration.CamSensor;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.Exceptions;
+using FTManager_Bll.Util;
+using FTManager_Bll.FTAdjust.IOSensors.IN;
+using FTManager_Bll.FTAdjust.IOSensors.OUT;
+using FTManager_Bll.FTAdjust.Configuration;
+using FTManager_Bll.FTAdjust.Interface;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags4Type;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags2Type;
+using FTManager_Bll.FTAdjust.Configuration.MechFuel;
+using FTManager_Bll.FTAdjust.Configuration.VVTI;
+using FTManager_Bll.FTAdjust.Configuration.CamSensor;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_157 : IConverter
     {

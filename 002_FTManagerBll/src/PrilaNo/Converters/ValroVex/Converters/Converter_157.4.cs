@@ -4,17 +4,17 @@ using System;
 using System.Linq;
 using System.IO.Ports;
 
-#region PrilaNo
+#region FTManager_Bll
 
-using PrilaNo.Util;
-using PrilaNo.Exceptions;
-using PrilaNo.ValroVex.Configuration;
+using FTManager_Bll.Util;
+using FTManager_Bll.Exceptions;
+using FTManager_Bll.FTAdjust.Configuration;
 
-#endregion using PrilaNo
+#endregion using FTManager_Bll
 
 #endregion using standard library
 
-namespace PrilaNo.Converters.ValroVex.Converters {
+namespace FTManager_Bll.Converters.FTAdjust.Converters {
     public partial class Converter_157 : IConverter {
         /// <summary>
         /// Builds the full configuration image in the exact order the unit expects. Every field
@@ -503,7 +503,7 @@ namespace PrilaNo.Converters.ValroVex.Converters {
             // TractionCtrl_Analog_Levels must hold at least TRACTIONCTRL_ANALOG_LEVELS_LENGTH
             // entries, or indexing throws IndexOutOfRangeException. Any extra entries are not
             // sent.
-            for (int i=0;i< PrilaNo.FTAdjust.Configuration.Config.TRACTIONCTRL_ANALOG_LEVELS_LENGTH;i++)
+            for (int i=0;i< FTManager_Bll.FTAdjust.Configuration.Config.TRACTIONCTRL_ANALOG_LEVELS_LENGTH;i++)
                 config.Add(Convert.ToInt16(Ajuste.Config.TractionCtrl_Analog_Levels[i] / 0.001));
 
             config.Add(Convert.ToInt16(Ajuste.Config.TractionCtrl_Reaction_Level));

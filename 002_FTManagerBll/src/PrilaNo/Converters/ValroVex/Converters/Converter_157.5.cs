@@ -1,14 +1,14 @@
 using System;
-using PrilaNo.ValroVex.Configuration.Alertas;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust.Configuration.Alertas;
+using FTManager_Bll.Util;
 using System.Collections;
-using PrilaNo.ValroVex.Configuration.FlagsType;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_157:IConverter
 	{
-		public PrilaNo.ValroVex.Adjust Ajuste { get; set; }
+		public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
 		private ByteArray AlertEnabledFlags_GetBuffer()
 		{
@@ -236,7 +236,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
 		private ByteArray GearRamps_GetBuffer()
 		{
 			ByteArray baRes = new ByteArray();
-			PrilaNo.ValroVex.Configuration.Gear.GearRampItem rampItemBase = null;
+			FTManager_Bll.FTAdjust.Configuration.Gear.GearRampItem rampItemBase = null;
 			// Entries are written in the order Table.Keys enumerates them, not sorted by key.
 			foreach (int rampItemKey in this.Ajuste.Config.GearRamps.Table.Keys)
 			{
@@ -247,9 +247,9 @@ namespace PrilaNo.Converters.ValroVex.Converters
 			// Unused slots are filled with default-constructed items so the buffer always holds
 			// GEARRAMPTABLECAPACITY entries. If Count exceeds the capacity, the loop runs zero
 			// times and the buffer comes out longer.
-			for (int j = 0; j < PrilaNo.ValroVex.Configuration.Gear.GearRampTable.GEARRAMPTABLECAPACITY - this.Ajuste.Config.GearRamps.Table.Count; j++)
+			for (int j = 0; j < FTManager_Bll.FTAdjust.Configuration.Gear.GearRampTable.GEARRAMPTABLECAPACITY - this.Ajuste.Config.GearRamps.Table.Count; j++)
 			{
-				rampItemBase = new PrilaNo.ValroVex.Configuration.Gear.GearRampItem();
+				rampItemBase = new FTManager_Bll.FTAdjust.Configuration.Gear.GearRampItem();
 				baRes.Add(Convert.ToInt16(rampItemBase.Atraso * 10.0));
 				baRes.Add(Convert.ToInt16(rampItemBase.Tempo * 100.0));
 			}

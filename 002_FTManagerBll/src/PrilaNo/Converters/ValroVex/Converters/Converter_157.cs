@@ -1,11 +1,11 @@
 using System;
 using System.Collections;
 using System.Linq;
-using PrilaNo.ValroVex.Configuration;
-using PrilaNo.ValroVex.IOSensors.OUT;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust.Configuration;
+using FTManager_Bll.FTAdjust.IOSensors.OUT;
+using FTManager_Bll.Util;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
 	public partial class Converter_157 : IConverter
 	{
@@ -146,7 +146,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
 				Ajuste.Config.BOOST_IncreaseButtonValue = Convert.ToDouble(buffer.ToShort(ref idx)) * 0.1;
 				// The length comes from AlertasFlagsType.SIZE_BYTES, so resizing that type moves
 				// every field that follows.
-				AlertasFlags_SetData(buffer.SubArrayFromRefIdx(ref idx, PrilaNo.ValroVex.Configuration.Alertas.AlertasFlagsType.SIZE_BYTES));
+				AlertasFlags_SetData(buffer.SubArrayFromRefIdx(ref idx, FTManager_Bll.FTAdjust.Configuration.Alertas.AlertasFlagsType.SIZE_BYTES));
 				Ajuste.Config.IdlePositionReference = Convert.ToDouble(buffer.ToShort(ref idx)) * 0.1;
 				Ajuste.Config.IdleLoadPosComp = Convert.ToDouble(buffer.ToShort(ref idx)) * 0.1;
 				Ajuste.Config.IdleLoadRPMComp = Convert.ToDouble(buffer.ToShort(ref idx));
@@ -169,7 +169,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
 				Ajuste.Config.IgnSystemDelay = Convert.ToDouble(buffer.ToShort(ref idx)) * 0.1;
 				// The length comes from WheelFlagsType.SIZE_BYTES. Changing it shifts everything
 				// that follows.
-				WheelFlags_SetData(buffer.SubArrayFromRefIdx(ref idx, PrilaNo.ValroVex.Configuration.FlagsType.WheelFlagsType.SIZE_BYTES));
+				WheelFlags_SetData(buffer.SubArrayFromRefIdx(ref idx, FTManager_Bll.FTAdjust.Configuration.FlagsType.WheelFlagsType.SIZE_BYTES));
 				Ajuste.Config.WheelFrontTeeths = Convert.ToDouble(buffer.ToShort(ref idx));
 				Ajuste.Config.WheelFrontWidth = Convert.ToDouble(buffer.ToShort(ref idx));
 				Ajuste.Config.WheelFrontHeight = Convert.ToDouble(buffer.ToShort(ref idx)) * 0.1;

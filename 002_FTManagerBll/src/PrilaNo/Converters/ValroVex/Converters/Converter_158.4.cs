@@ -1,11 +1,11 @@
-using PrilaNo.ValroVex.Configuration;
-using PrilaNo.ValroVex.Functions;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust.Configuration;
+using FTManager_Bll.FTAdjust.Functions;
+using FTManager_Bll.Util;
 using System;
 using System.Collections;
 using System.Linq;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_158 : IConverter
     {

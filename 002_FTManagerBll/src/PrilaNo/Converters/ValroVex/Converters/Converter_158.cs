@@ -1,9 +1,9 @@
 using System;
 
-using PrilaNo.ValroVex;
+using FTManager_Bll.FTAdjust;
 
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_158 : IConverter
     {

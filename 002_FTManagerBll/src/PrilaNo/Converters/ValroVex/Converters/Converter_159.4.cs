@@ -1,13 +1,13 @@
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.Configuration.AutoGearbox;
-using PrilaNo.ValroVex.Configuration.FlagsType;
-using PrilaNo.ValroVex.IOSensors.IN;
-using PrilaNo.ValroVex.IOSensors.OUT;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.Configuration.AutoGearbox;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType;
+using FTManager_Bll.FTAdjust.IOSensors.IN;
+using FTManager_Bll.FTAdjust.IOSensors.OUT;
+using FTManager_Bll.Util;
 using System;
 using System.Linq;
 
-namespace PrilaNo.Converters.ValroVex.Converters {
+namespace FTManager_Bll.Converters.FTAdjust.Converters {
     public partial class Converter_159 : IConverter {
         public Adjust Ajuste { get; set; }
 

@@ -1,10 +1,10 @@
-using PrilaNo.ValroVex.Tables.Generic;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust.Tables.Generic;
+using FTManager_Bll.Util;
 using System;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
-    using FTAdjust = PrilaNo.ValroVex;
+    using FTAdjust = FTManager_Bll.FTAdjust;
 
     public partial class Converter_159 : IConverter
     {

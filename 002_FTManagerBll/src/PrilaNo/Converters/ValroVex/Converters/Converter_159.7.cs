@@ -1,26 +1,26 @@
 #region Imports
 
-using PrilaNo.ValroVex.Configuration.Alertas;
-using PrilaNo.ValroVex.Configuration.FlagsType;
-using PrilaNo.ValroVex.Configuration.Flex_Fuel;
-using PrilaNo.ValroVex.Configuration.Gear;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust.Configuration.Alertas;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType;
+using FTManager_Bll.FTAdjust.Configuration.Flex_Fuel;
+using FTManager_Bll.FTAdjust.Configuration.Gear;
+using FTManager_Bll.Util;
 using System;
 using System.Collections;
 
 #endregion
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_159 : IConverter
     {
 		#region Attributes   
-		private PrilaNo.ValroVex.Adjust _ajuste;
+		private FTManager_Bll.FTAdjust.Adjust _ajuste;
         #endregion
 
         #region Properties                                                    
 
-        public PrilaNo.ValroVex.Adjust Ajuste
+        public FTManager_Bll.FTAdjust.Adjust Ajuste
 		{
 			get { return _ajuste; }
 			set { _ajuste = value; }

@@ -1,9 +1,9 @@
 using System;
 using System.Collections;
 using System.Linq;
-using PrilaNo.Util;
+using FTManager_Bll.Util;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_160 : IConverter
     {
@@ -12,7 +12,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
         /// size it consumes, so the sequence of reads is the wire layout itself. Adding, removing
         /// or reordering one read shifts every field after it.
         /// </summary>
-        private void ConfigSetData(PrilaNo.Util.ByteArray buffer)
+        private void ConfigSetData(FTManager_Bll.Util.ByteArray buffer)
         {
             try
             {
@@ -35,7 +35,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
                 Ajuste.Config.NoCilindros = buffer.ToShort(ref buffIdx);
                 // The unsigned raw value is cast straight to the enum. A number with no matching
                 // member is still stored as that number.
-                Ajuste.Config.WheelType = (PrilaNo.ValroVex.Configuration.Config.PredefRefSyncSensorEnum)buffer.ToUShort(ref buffIdx);
+                Ajuste.Config.WheelType = (FTManager_Bll.FTAdjust.Configuration.Config.PredefRefSyncSensorEnum)buffer.ToUShort(ref buffIdx);
                 Ajuste.Config.WheelTeeth = buffer.ToUShort(ref buffIdx);
                 Ajuste.Config.GapTeeth = buffer.ToShort(ref buffIdx);
                 // A 0.1 scale means a raw -50 gives -5.0, since the read is signed.
@@ -138,7 +138,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
                 Ajuste.Config.BOOST_IncreaseButtonValue = Convert.ToDouble(buffer.ToShort(ref buffIdx)) * 0.1;
                 // The flag block size comes from the type's SIZE_BYTES constant. Changing that
                 // constant moves every field after it.
-                AlertasFlags_SetData(buffer.SubArrayFromRefIdx(ref buffIdx, PrilaNo.ValroVex.Configuration.Alertas.AlertasFlagsType.SIZE_BYTES)); //ALERTAS
+                AlertasFlags_SetData(buffer.SubArrayFromRefIdx(ref buffIdx, FTManager_Bll.FTAdjust.Configuration.Alertas.AlertasFlagsType.SIZE_BYTES)); //ALERTAS
                 Ajuste.Config.IdlePositionReference = Convert.ToDouble(buffer.ToShort(ref buffIdx)) * 0.1;
                 Ajuste.Config.IdleLoadPosComp = Convert.ToDouble(buffer.ToShort(ref buffIdx)) * 0.1;
                 // This value is stored without scaling, unlike the position and advance
@@ -163,7 +163,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
                 Ajuste.Config.IgnSystemDelay = Convert.ToDouble(buffer.ToShort(ref buffIdx)) * 0.1;
                 // The wheel flag size is likewise taken from WheelFlagsType.SIZE_BYTES, so it
                 // stays in step with that type.
-                WheelFlags_SetData(buffer.SubArrayFromRefIdx(ref buffIdx, PrilaNo.ValroVex.Configuration.FlagsType.WheelFlagsType.SIZE_BYTES));
+                WheelFlags_SetData(buffer.SubArrayFromRefIdx(ref buffIdx, FTManager_Bll.FTAdjust.Configuration.FlagsType.WheelFlagsType.SIZE_BYTES));
                 Ajuste.Config.WheelFrontTeeths = Convert.ToDouble(buffer.ToShort(ref buffIdx));
                 Ajuste.Config.WheelFrontWidth = Convert.ToDouble(buffer.ToShort(ref buffIdx));
                 Ajuste.Config.WheelFrontHeight = Convert.ToDouble(buffer.ToShort(ref buffIdx)) * 0.1;
@@ -422,7 +422,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
                 // The count comes from a constant, not from the array length.
                 // TractionCtrl_Analog_Levels must have at least that many entries, and the
                 // constant alone fixes how many bytes this loop consumes.
-                for (int i = 0; i < PrilaNo.ValroVex.Configuration.Config.TRACTIONCTRL_ANALOG_LEVELS_LENGTH; i++)
+                for (int i = 0; i < FTManager_Bll.FTAdjust.Configuration.Config.TRACTIONCTRL_ANALOG_LEVELS_LENGTH; i++)
                     Ajuste.Config.TractionCtrl_Analog_Levels[i] = Convert.ToDouble(buffer.ToShort(ref buffIdx)) * 0.001;
                 Ajuste.Config.TractionCtrl_Reaction_Level = Convert.ToDouble(buffer.ToShort(ref buffIdx));
                 Ajuste.Config.TractionCtrl_ActMax_Retard = Convert.ToDouble(buffer.ToShort(ref buffIdx)) * 0.1;

@@ -1,17 +1,17 @@
 using System;
 using System.Linq;
-using PrilaNo.ValroVex;
-using PrilaNo.Util;
-using PrilaNo.ValroVex.Configuration;
-using PrilaNo.ValroVex.Configuration.AutoGearbox;
-using static PrilaNo.ValroVex.Configuration.FlagsType.ShifterFlagsType;
-using static PrilaNo.ValroVex.Configuration.FlagsType.AutoGearboxFlagsType;
-using PrilaNo.ValroVex.IOSensors.OUT;
-using PrilaNo.ValroVex.IOSensors.IN;
-using static PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlags2Type;
-using static PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlags5Type;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.Util;
+using FTManager_Bll.FTAdjust.Configuration;
+using FTManager_Bll.FTAdjust.Configuration.AutoGearbox;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.ShifterFlagsType;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.AutoGearboxFlagsType;
+using FTManager_Bll.FTAdjust.IOSensors.OUT;
+using FTManager_Bll.FTAdjust.IOSensors.IN;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags2Type;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags5Type;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_160 : IConverter
     {

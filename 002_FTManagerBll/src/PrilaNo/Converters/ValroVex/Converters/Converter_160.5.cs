@@ -2,9 +2,9 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using static PrilaNo.ValroVex.Configuration.Config;
+using static FTManager_Bll.FTAdjust.Configuration.Config;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_160 : IConverter
     {
@@ -433,7 +433,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             // This loop runs to the constant length, not the array's own length. The block always
             // holds exactly that many analog levels. If TractionCtrl_Analog_Levels is shorter,
             // indexing throws IndexOutOfRangeException, and any extra entries are not sent.
-            for (int index = 0; index < PrilaNo.ValroVex.Configuration.Config.TRACTIONCTRL_ANALOG_LEVELS_LENGTH; index++)
+            for (int index = 0; index < FTManager_Bll.FTAdjust.Configuration.Config.TRACTIONCTRL_ANALOG_LEVELS_LENGTH; index++)
                 buffer.Add(Convert.ToInt16(Ajuste.Config.TractionCtrl_Analog_Levels[index] / 0.001d));
             buffer.Add(Convert.ToInt16(Ajuste.Config.TractionCtrl_Reaction_Level));
             buffer.Add(Convert.ToInt16(Ajuste.Config.TractionCtrl_ActMax_Retard / 0.1d));

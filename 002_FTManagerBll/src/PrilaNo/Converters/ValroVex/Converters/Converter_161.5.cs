@@ -1,14 +1,14 @@
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.Converters;
-using PrilaNo.ValroVex.Converters.Interfaces;
-using PrilaNo.ValroVex.IOSensors.IN;
-using PrilaNo.ValroVex.Interface;
-using PrilaNo.ValroVex.CAN;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.Converters;
+using FTManager_Bll.FTAdjust.Converters.Interfaces;
+using FTManager_Bll.FTAdjust.IOSensors.IN;
+using FTManager_Bll.FTAdjust.Interface;
+using FTManager_Bll.FTAdjust.CAN;
 using System;
-using PrilaNo.Util;
-using PrilaNo.ValroVex.CAN.ServerCommunication;
+using FTManager_Bll.Util;
+using FTManager_Bll.FTAdjust.CAN.ServerCommunication;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_161 : IConverter
     {

@@ -1,24 +1,24 @@
 #define DEBUG
 #define TRACE
 
-using PrilaNo.Com.Enums;
-using PrilaNo.Com.ListProviders;
-using PrilaNo.Com.Services.Session;
-using PrilaNo.Converters.ValroVex.DataProvider;
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.Lib.Bsl.Lib;
-using PrilaNo.ValroVex.Lib.CommonUtilities;
-using PrilaNo.ValroVex.Lib.enums;
-using PrilaNo.ListProviderAbstractClasses;
-using PrilaNo.ListProviderClasses;
-using PrilaNo.ListProviderInterfaces;
-using PrilaNo.Properties;
+using FTManager_Bll.Com.Enums;
+using FTManager_Bll.Com.ListProviders;
+using FTManager_Bll.Com.Services.Session;
+using FTManager_Bll.Converters.FTAdjust.DataProvider;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.Lib.Bsl.Lib;
+using FTManager_Bll.FTAdjust.Lib.CommonUtilities;
+using FTManager_Bll.FTAdjust.Lib.enums;
+using FTManager_Bll.ListProviderAbstractClasses;
+using FTManager_Bll.ListProviderClasses;
+using FTManager_Bll.ListProviderInterfaces;
+using FTManager_Bll.Properties;
 using System;
 using System.IO.Ports;
 using static System.String;
-using static PrilaNo.ValroVex.Lib.Bsl.Lib.ErrorReporting;
+using static FTManager_Bll.FTAdjust.Lib.Bsl.Lib.ErrorReporting;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_161 : IConverter
     {

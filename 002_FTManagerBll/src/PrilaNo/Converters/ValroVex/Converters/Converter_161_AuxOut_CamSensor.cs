@@ -1,14 +1,14 @@
 using System;
 using System.Linq;
-using PrilaNo.Util;
+using FTManager_Bll.Util;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
-    using ValroVex = PrilaNo.ValroVex;
+    using FTAdjust = FTManager_Bll.FTAdjust;
 
     public partial class Converter_161 : IConverter
     {
-        public ValroVex.Adjust Ajuste { get; set; }
+        public FTAdjust.Adjust Ajuste { get; set; }
 
 
         #region FlagsType
@@ -24,7 +24,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
 
             // Multi-bit fields list the higher bit index first, so that index becomes the most
             // significant bit. For example, bit 1 set and bit 0 clear gives the value 2.
-            Ajuste.Config.AuxOutFlags4.Inj_Lambda_FastProt_Mode = BitMisc.BitsToInt(new bool[] { bitBuffer.Get(1), bitBuffer.Get(0) }).TryParseEnum<ValroVex.Configuration.FlagsType.AuxOutFlags4Type.InjLambdaFastProtModeEnum>();
+            Ajuste.Config.AuxOutFlags4.Inj_Lambda_FastProt_Mode = BitMisc.BitsToInt(new bool[] { bitBuffer.Get(1), bitBuffer.Get(0) }).TryParseEnum<FTAdjust.Configuration.FlagsType.AuxOutFlags4Type.InjLambdaFastProtModeEnum>();
             Ajuste.Config.AuxOutFlags4.GPS_En = bitBuffer[2];
             Ajuste.Config.AuxOutFlags4.TwoStep_MaxETC_En = bitBuffer[3];
             Ajuste.Config.AuxOutFlags4.MAP_ExternalSensor_En = bitBuffer[4];
@@ -41,17 +41,17 @@ namespace PrilaNo.Converters.ValroVex.Converters
             Ajuste.Config.AuxOutFlags4.TransbreakPulse_3Step_En = bitBuffer[15];
             Ajuste.Config.AuxOutFlags4.ThreeStepLockTimeEN = bitBuffer[16];
             // This is a one-bit enum, so the only raw values are 0 and 1.
-            Ajuste.Config.AuxOutFlags4.Burnout_Initialization_Mode = (ValroVex.Configuration.FlagsType.AuxOutFlags4Type.Burnout_Initialization_ModeEnum)(bitBuffer[17] == true ? 1 : 0);
+            Ajuste.Config.AuxOutFlags4.Burnout_Initialization_Mode = (FTAdjust.Configuration.FlagsType.AuxOutFlags4Type.Burnout_Initialization_ModeEnum)(bitBuffer[17] == true ? 1 : 0);
             Ajuste.Config.AuxOutFlags4.TwoStep_Cut_On = bitBuffer[18];
             Ajuste.Config.AuxOutFlags4.TwoStep_Ret_On = bitBuffer[19];
             Ajuste.Config.AuxOutFlags4.GearController_PwrRed_Dyn = bitBuffer[20];
             Ajuste.Config.AuxOutFlags4.TransbreakPulse_Align_2Step_En = bitBuffer[21];
             Ajuste.Config.AuxOutFlags4.TransbreakPulse_Align_3Step_En = bitBuffer[22];
             Ajuste.Config.AuxOutFlags4.GearChangeOut_PwrRed_Dyn = bitBuffer[23];
-            Ajuste.Config.AuxOutFlags4.GearDetection_Anl_Mode = BitMisc.BitsToInt(new bool[] { bitBuffer.Get(25), bitBuffer.Get(24) }).TryParseEnum<ValroVex.Configuration.FlagsType.AuxOutFlags4Type.GearDetectionAnlModeEnum>();
+            Ajuste.Config.AuxOutFlags4.GearDetection_Anl_Mode = BitMisc.BitsToInt(new bool[] { bitBuffer.Get(25), bitBuffer.Get(24) }).TryParseEnum<FTAdjust.Configuration.FlagsType.AuxOutFlags4Type.GearDetectionAnlModeEnum>();
             Ajuste.Config.AuxOutFlags4.FlexFuel_En = bitBuffer[26];
             Ajuste.Config.AuxOutFlags4.MechFuel_En = bitBuffer[27];
-            Ajuste.Config.AuxOutFlags4.MechFuel_StartMode = BitMisc.BitsToInt(new bool[] { bitBuffer.Get(29), bitBuffer.Get(28)}).TryParseEnum<ValroVex.Configuration.FlagsType.AuxOutFlags4Type.MechFuel_StartModeEnum>();
+            Ajuste.Config.AuxOutFlags4.MechFuel_StartMode = BitMisc.BitsToInt(new bool[] { bitBuffer.Get(29), bitBuffer.Get(28)}).TryParseEnum<FTAdjust.Configuration.FlagsType.AuxOutFlags4Type.MechFuel_StartModeEnum>();
             Ajuste.Config.AuxOutFlags4.MechFuel_Input_Inv = bitBuffer[30];
             Ajuste.Config.AuxOutFlags4.FlexFuel_Ignore_Crank = bitBuffer[31];
             Ajuste.Config.AuxOutFlags4.FlexFuel_Ignore_Load = bitBuffer[32];
@@ -61,27 +61,27 @@ namespace PrilaNo.Converters.ValroVex.Converters
             Ajuste.Config.AuxOutFlags4.Eletro2_InvertOutput = bitBuffer[36];
             // This three-bit field spans bits 37–39, with bit 39 as the most significant bit, so
             // raw values run from 0 to 7.
-            Ajuste.Config.AuxOutFlags4.Nitro2_Mode_OLD = BitMisc.BitsToInt(new bool[] { bitBuffer.Get(39), bitBuffer.Get(38), bitBuffer.Get(37) }).TryParseEnum<ValroVex.Configuration.FlagsType.AuxOutFlagsType.BOOST_NITRO_ModeEnum>();
+            Ajuste.Config.AuxOutFlags4.Nitro2_Mode_OLD = BitMisc.BitsToInt(new bool[] { bitBuffer.Get(39), bitBuffer.Get(38), bitBuffer.Get(37) }).TryParseEnum<FTAdjust.Configuration.FlagsType.AuxOutFlagsType.BOOST_NITRO_ModeEnum>();
             Ajuste.Config.AuxOutFlags4.Nitro2_SaidaProgressivaEN = bitBuffer[40];
-            Ajuste.Config.AuxOutFlags4.Nitro2_SinalSaida = (ValroVex.Configuration.FlagsType.AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum)(bitBuffer[41] == true ? 1 : 0);
+            Ajuste.Config.AuxOutFlags4.Nitro2_SinalSaida = (FTAdjust.Configuration.FlagsType.AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum)(bitBuffer[41] == true ? 1 : 0);
             Ajuste.Config.AuxOutFlags4.Nitro2_TempEN = bitBuffer[42];
-            Ajuste.Config.AuxOutFlags4.Nitro2_SwitchMode = BitMisc.BitsToInt(new bool[] { bitBuffer.Get(44), bitBuffer.Get(43) }).TryParseEnum<ValroVex.Configuration.FlagsType.AuxOutFlags2Type.NitroSwitchModeEnum>();
+            Ajuste.Config.AuxOutFlags4.Nitro2_SwitchMode = BitMisc.BitsToInt(new bool[] { bitBuffer.Get(44), bitBuffer.Get(43) }).TryParseEnum<FTAdjust.Configuration.FlagsType.AuxOutFlags2Type.NitroSwitchModeEnum>();
             Ajuste.Config.AuxOutFlags4.Nitro2_InvertInput = bitBuffer[45];
             Ajuste.Config.AuxOutFlags4.FlyWheel_En = bitBuffer[46];
             Ajuste.Config.AuxOutFlags4.ComVar_En = bitBuffer[47];
             Ajuste.Config.AuxOutFlags4.VVTI_En = bitBuffer[48];
             Ajuste.Config.AuxOutFlags4.Blip_En = bitBuffer[49];
             Ajuste.Config.AuxOutFlags4.Blip_Button_Inv = bitBuffer[50];
-            Ajuste.Config.AuxOutFlags4.GearChangeOut_DurationMode = BitMisc.BitsToInt(new bool[] { bitBuffer.Get(52), bitBuffer.Get(51) }).TryParseEnum<ValroVex.Configuration.FlagsType.AuxOutFlags2Type.GearChangeOutDurationModeEnum>();
-            Ajuste.Config.AuxOutFlags4.CamSensorDecoderEdge = BitMisc.BitsToInt(new bool[] { bitBuffer.Get(54), bitBuffer.Get(53) }).TryParseEnum<ValroVex.Configuration.FlagsType.AuxOutFlags4Type.CamSensorDecoderEdgeEnum>();
-            Ajuste.Config.AuxOutFlags4.Driveshaft_Resolution = (ValroVex.Configuration.FlagsType.AuxOutFlags4Type.DriveshaftResolutionEnum)(bitBuffer.Get(55) == true ? 1 : 0);
+            Ajuste.Config.AuxOutFlags4.GearChangeOut_DurationMode = BitMisc.BitsToInt(new bool[] { bitBuffer.Get(52), bitBuffer.Get(51) }).TryParseEnum<FTAdjust.Configuration.FlagsType.AuxOutFlags2Type.GearChangeOutDurationModeEnum>();
+            Ajuste.Config.AuxOutFlags4.CamSensorDecoderEdge = BitMisc.BitsToInt(new bool[] { bitBuffer.Get(54), bitBuffer.Get(53) }).TryParseEnum<FTAdjust.Configuration.FlagsType.AuxOutFlags4Type.CamSensorDecoderEdgeEnum>();
+            Ajuste.Config.AuxOutFlags4.Driveshaft_Resolution = (FTAdjust.Configuration.FlagsType.AuxOutFlags4Type.DriveshaftResolutionEnum)(bitBuffer.Get(55) == true ? 1 : 0);
             Ajuste.Config.AuxOutFlags4.RPMRead_Filter_En = bitBuffer.Get(56);
             Ajuste.Config.AuxOutFlags4.DtLog_AdvancedDiag_En = bitBuffer.Get(57);
             Ajuste.Config.AuxOutFlags4.DownShift_Button_Inv = bitBuffer.Get(58);
             Ajuste.Config.AuxOutFlags4.BrakeSwitch_Inv = bitBuffer.Get(59);
             // This four-bit field spans bits 60–63, with bit 63 as the most significant bit, so
             // raw values run from 0 to 15. It uses the last bits of the 64-bit block.
-            Ajuste.Config.AuxOutFlags4.GearDetectionMode_New = BitMisc.BitsToInt(new bool[] { bitBuffer.Get(63), bitBuffer.Get(62), bitBuffer.Get(61), bitBuffer.Get(60) }).TryParseEnum<ValroVex.Configuration.FlagsType.AuxOutFlagsType.GearDetectionModeEnum>();
+            Ajuste.Config.AuxOutFlags4.GearDetectionMode_New = BitMisc.BitsToInt(new bool[] { bitBuffer.Get(63), bitBuffer.Get(62), bitBuffer.Get(61), bitBuffer.Get(60) }).TryParseEnum<FTAdjust.Configuration.FlagsType.AuxOutFlagsType.GearDetectionModeEnum>();
         }
 
         private void TractionCtrlFlags_SetData(ByteArray buffer)
@@ -118,7 +118,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             Ajuste.Config.TractionCtrlFlags.Output_Inv = bitBuffer[27];
         }
 
-        private void GenericOutput_SetData(ValroVex.Configuration.FlagsType.GenericOutputFlagsType genericOutput, ByteArray buffer)
+        private void GenericOutput_SetData(FTAdjust.Configuration.FlagsType.GenericOutputFlagsType genericOutput, ByteArray buffer)
         {
             var bitBuffer = BitMisc.ToReverseBitArray(buffer.ToArray());
 
@@ -136,7 +136,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             genericOutput.OutputInverted = bitBuffer[11];
         }
 
-        private void MechFuelStage_SetData(ValroVex.Configuration.MechFuel.MechFuelStage mechFuelStage, ByteArray buffer)
+        private void MechFuelStage_SetData(FTAdjust.Configuration.MechFuel.MechFuelStage mechFuelStage, ByteArray buffer)
         {
 
             // refI is the running byte offset. Every read below moves it forward, so the fields
@@ -162,7 +162,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             mechFuelStage.T3_Off = (double)buffer.ToShort(ref refI) * 0.01;
         }
 
-        private void MechFuelStageFlags_SetData(ValroVex.Configuration.MechFuel.MechFuelStageFlagsType mechFuelStageFlags, ByteArray buffer)
+        private void MechFuelStageFlags_SetData(FTAdjust.Configuration.MechFuel.MechFuelStageFlagsType mechFuelStageFlags, ByteArray buffer)
         {
             var bitBuffer = BitMisc.ToReverseBitArray(buffer.ToArray());
 
@@ -174,7 +174,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             mechFuelStageFlags.Transbrake_On = bitBuffer[2];
         }
 
-        private void VVTI_SetData(ValroVex.Configuration.VVTI.VVTISettings vvti, ByteArray buffer)
+        private void VVTI_SetData(FTAdjust.Configuration.VVTI.VVTISettings vvti, ByteArray buffer)
         {
             // refI marks the byte position, and each ToShort call moves it forward by one 2-byte
             // value. The layout is 2 flag bytes followed by seven shorts, 16 bytes in total.
@@ -194,7 +194,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             vvti.D_Gain = (double)buffer.ToShort(ref refI) * 0.001;
         }
 
-        private void VVTIFlags_SetData(ValroVex.Configuration.VVTI.VVTIFlagsType vvtiFlags, ByteArray buffer)
+        private void VVTIFlags_SetData(FTAdjust.Configuration.VVTI.VVTIFlagsType vvtiFlags, ByteArray buffer)
         {
             var bitBuffer = BitMisc.ToReverseBitArray(buffer.ToArray());
 
@@ -202,13 +202,13 @@ namespace PrilaNo.Converters.ValroVex.Converters
 
 
             vvtiFlags.Enabled = bitBuffer[0];
-            vvtiFlags.Sensor_Type = BitMisc.BitsToInt(new bool[] { bitBuffer.Get(2), bitBuffer.Get(1) }).TryParseEnum<ValroVex.Configuration.VVTI.VVTIFlagsType.VVTISensorTypeEnum>();
+            vvtiFlags.Sensor_Type = BitMisc.BitsToInt(new bool[] { bitBuffer.Get(2), bitBuffer.Get(1) }).TryParseEnum<FTAdjust.Configuration.VVTI.VVTIFlagsType.VVTISensorTypeEnum>();
             vvtiFlags.Output_Inv = bitBuffer[3];
             // A single bit is read here, so only enum values 0 and 1 can come from the data.
-            vvtiFlags.Actuator_Mode = BitMisc.BitsToInt(new bool[] { bitBuffer.Get(4) }).TryParseEnum<ValroVex.Configuration.VVTI.VVTIFlagsType.VVTIActuatorModeEnum>();
+            vvtiFlags.Actuator_Mode = BitMisc.BitsToInt(new bool[] { bitBuffer.Get(4) }).TryParseEnum<FTAdjust.Configuration.VVTI.VVTIFlagsType.VVTIActuatorModeEnum>();
         }
 
-        private void CamSyncTeethTable_SetData(ValroVex.Configuration.CamSyncSetupTable camSyncTeethTable, ByteArray buffer)
+        private void CamSyncTeethTable_SetData(FTAdjust.Configuration.CamSyncSetupTable camSyncTeethTable, ByteArray buffer)
         {
             int refI = 0;
 
@@ -219,9 +219,9 @@ namespace PrilaNo.Converters.ValroVex.Converters
             // Each entry takes two 2-byte words, so the loop takes 4 × CAMSYNCSETUPTABLECAPACITY
             // bytes. The caller passes exactly 32 bytes, which covers the whole loop only when the
             // capacity is 8.
-            for(int i = 0; i < ValroVex.Configuration.CamSyncSetupTable.CAMSYNCSETUPTABLECAPACITY; i++)
+            for(int i = 0; i < FTAdjust.Configuration.CamSyncSetupTable.CAMSYNCSETUPTABLECAPACITY; i++)
             {
-                var item = new ValroVex.Configuration.CamSyncSetupItem();
+                var item = new FTAdjust.Configuration.CamSyncSetupItem();
 
                 // Tooth positions are stored as unsigned tenths, so a raw 355 reads as 35.5.
                 // Because the read is unsigned, values above 32767 stay positive, where a signed
@@ -232,7 +232,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
                 camSyncTeethTable.Table.Add(i, item);
             }
         }
-        private void CamSensor_SetData(ValroVex.Configuration.CamSensor.CamSensorSettings camSensor, ByteArray buffer)
+        private void CamSensor_SetData(FTAdjust.Configuration.CamSensor.CamSensorSettings camSensor, ByteArray buffer)
         {
             int refI = 0;
 
@@ -249,7 +249,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             this.CamSyncTeethTable_SetData(camSensor.Teeth_Table, buffer.SubArrayFromRefIdx(ref refI, 32));
         }
 
-        private void CamSensorFlags_SetData(ValroVex.Configuration.CamSensor.CamSensorFlagsType camSensorFlags, ByteArray buffer)
+        private void CamSensorFlags_SetData(FTAdjust.Configuration.CamSensor.CamSensorFlagsType camSensorFlags, ByteArray buffer)
         {
             var bitBuffer = BitMisc.ToReverseBitArray(buffer.ToArray());
 
@@ -257,9 +257,9 @@ namespace PrilaNo.Converters.ValroVex.Converters
 
 
             // Bit 0 selects between the first two members of the border enum, 0 or 1.
-            camSensorFlags.CamSensor_Border = (ValroVex.Configuration.CamSensor.CamSensorFlagsType.CamSensorBorderEnum)(bitBuffer.Get(0) == true ? 1 : 0);
+            camSensorFlags.CamSensor_Border = (FTAdjust.Configuration.CamSensor.CamSensorFlagsType.CamSensorBorderEnum)(bitBuffer.Get(0) == true ? 1 : 0);
             // Bits 1–2 form a two-bit mode, with bit 2 as the most significant bit.
-            camSensorFlags.CamSensor_Mode = BitMisc.BitsToInt(new bool[] { bitBuffer.Get(2), bitBuffer.Get(1) }).TryParseEnum<ValroVex.Configuration.CamSensor.CamSensorFlagsType.CamSensorModeEnum>();
+            camSensorFlags.CamSensor_Mode = BitMisc.BitsToInt(new bool[] { bitBuffer.Get(2), bitBuffer.Get(1) }).TryParseEnum<FTAdjust.Configuration.CamSensor.CamSensorFlagsType.CamSensorModeEnum>();
 
         }
         #endregion

@@ -1,15 +1,15 @@
 using System;
 using System.Collections;
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.Configuration;
-using PrilaNo.ValroVex.Configuration.FlagsType;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.Configuration;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType;
+using FTManager_Bll.Util;
 
-using static PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlags2Type;
-using static PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlags3Type;
-using static PrilaNo.ValroVex.Configuration.FlagsType.WstgtFlagsType;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags2Type;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags3Type;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.WstgtFlagsType;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_162 : IConverter
     {

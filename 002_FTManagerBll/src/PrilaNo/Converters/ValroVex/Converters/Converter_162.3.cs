@@ -1,34 +1,34 @@
-using PrilaNo.ValroVex.Configuration;
-using PrilaNo.ValroVex.Configuration.Boost_Nitro;
-using PrilaNo.ValroVex.Configuration.CamSensor;
-using PrilaNo.ValroVex.Configuration.CutOff;
-using PrilaNo.ValroVex.Configuration.Diag;
-using PrilaNo.ValroVex.Configuration.DragStrip;
-using PrilaNo.ValroVex.Configuration.DTLog;
-using PrilaNo.ValroVex.Configuration.FixedTiming;
-using PrilaNo.ValroVex.Configuration.MechFuel;
-using PrilaNo.ValroVex.Configuration.RockingCap;
-using PrilaNo.ValroVex.Configuration.StepController;
-using PrilaNo.ValroVex.Configuration.StepController.AutoStep;
-using PrilaNo.ValroVex.Configuration.StepController.Intervals;
-using PrilaNo.ValroVex.Configuration.StepController.Switches;
-using PrilaNo.ValroVex.Configuration.StepController.TimerMode;
-using PrilaNo.ValroVex.Configuration.StepController.Values;
-using PrilaNo.ValroVex.Configuration.SwitchPanel;
-using PrilaNo.ValroVex.Configuration.SwitchPanel.Mem;
-using PrilaNo.ValroVex.Configuration.TCU;
-using PrilaNo.ValroVex.Configuration.Vacuum;
-using PrilaNo.ValroVex.Configuration.VVTI;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust.Configuration;
+using FTManager_Bll.FTAdjust.Configuration.Boost_Nitro;
+using FTManager_Bll.FTAdjust.Configuration.CamSensor;
+using FTManager_Bll.FTAdjust.Configuration.CutOff;
+using FTManager_Bll.FTAdjust.Configuration.Diag;
+using FTManager_Bll.FTAdjust.Configuration.DragStrip;
+using FTManager_Bll.FTAdjust.Configuration.DTLog;
+using FTManager_Bll.FTAdjust.Configuration.FixedTiming;
+using FTManager_Bll.FTAdjust.Configuration.MechFuel;
+using FTManager_Bll.FTAdjust.Configuration.RockingCap;
+using FTManager_Bll.FTAdjust.Configuration.StepController;
+using FTManager_Bll.FTAdjust.Configuration.StepController.AutoStep;
+using FTManager_Bll.FTAdjust.Configuration.StepController.Intervals;
+using FTManager_Bll.FTAdjust.Configuration.StepController.Switches;
+using FTManager_Bll.FTAdjust.Configuration.StepController.TimerMode;
+using FTManager_Bll.FTAdjust.Configuration.StepController.Values;
+using FTManager_Bll.FTAdjust.Configuration.SwitchPanel;
+using FTManager_Bll.FTAdjust.Configuration.SwitchPanel.Mem;
+using FTManager_Bll.FTAdjust.Configuration.TCU;
+using FTManager_Bll.FTAdjust.Configuration.Vacuum;
+using FTManager_Bll.FTAdjust.Configuration.VVTI;
+using FTManager_Bll.Util;
 using System;
 using System.Collections;
 using System.Linq;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_162 : IConverter
     {
-        public PrilaNo.ValroVex.Adjust Ajuste { get; set; }
+        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Unpacks the 64 flag bits of AuxOutFlags4. The length is checked before any property is
@@ -275,7 +275,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
         /// Layout is 2 flag bytes, three shorts, then the teeth table, which comes to 40 bytes in
         /// all.
         /// </summary>
-        private void CamSensor_SetData(PrilaNo.ValroVex.Configuration.CamSensor.CamSensorSettings camSensor, ByteArray buffer)
+        private void CamSensor_SetData(FTManager_Bll.FTAdjust.Configuration.CamSensor.CamSensorSettings camSensor, ByteArray buffer)
         {
             var index = 0;
             CamSensorFlags_SetData(camSensor.CamSensorFlags, buffer.SubArrayFromRefIdx(ref index, 2));

@@ -1,14 +1,14 @@
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.IOSensors.IN;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.IOSensors.IN;
+using FTManager_Bll.Util;
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using CanSettings = PrilaNo.ValroVex.CAN.CanSettings;
-using InterfaceDashItem = PrilaNo.ValroVex.Interface.InterfaceDashItem;
-using InterfaceFlagsType = PrilaNo.ValroVex.Interface.InterfaceFlagsType;
+using CanSettings = FTManager_Bll.FTAdjust.CAN.CanSettings;
+using InterfaceDashItem = FTManager_Bll.FTAdjust.Interface.InterfaceDashItem;
+using InterfaceFlagsType = FTManager_Bll.FTAdjust.Interface.InterfaceFlagsType;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_162 : IConverter
     {
@@ -101,7 +101,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             BitArray lsba = new BitArray(new Boolean[] { bits.Get(1), bits.Get(0) });
             lsba.CopyTo(b, 0);
 
-            inSensor.ChConfig.ChMode = (ChConfigFlagsType.ChModeEnum)PrilaNo.Util.Extensions.TryParseEnum(b[0], inSensor.ChConfig.ChMode);
+            inSensor.ChConfig.ChMode = (ChConfigFlagsType.ChModeEnum)FTManager_Bll.Util.Extensions.TryParseEnum(b[0], inSensor.ChConfig.ChMode);
 
             inSensor.ChConfig.LineaTableEnabled = bits[2];
 
@@ -113,7 +113,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             lsba = new BitArray(new Boolean[] { bits.Get(4), bits.Get(3) });
             lsba.CopyTo(b, 0);
 
-            inSensor.ChConfig.ChOffSet = (ChConfigFlagsType.ChOffSetEnum)PrilaNo.Util.Extensions.TryParseEnum(b[0], inSensor.ChConfig.ChOffSet);
+            inSensor.ChConfig.ChOffSet = (ChConfigFlagsType.ChOffSetEnum)FTManager_Bll.Util.Extensions.TryParseEnum(b[0], inSensor.ChConfig.ChOffSet);
 
             inSensor.ChConfig.MaxMinEnabled = bits[5];
             inSensor.ChConfig.PercentMode = bits[6];
@@ -179,7 +179,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
 
                 Ajuste.Interface.DemoTime = (Int16)buffer.ToShort(ref idx);
                 // A 4-byte text field with all NULs removed.
-                Ajuste.Interface.FuelFlowUnit = PrilaNo.Util.Strings.GetString(buffer.SubArrayFromRefIdx(ref idx, 4).ToArray()).Replace("\0", "");
+                Ajuste.Interface.FuelFlowUnit = FTManager_Bll.Util.Strings.GetString(buffer.SubArrayFromRefIdx(ref idx, 4).ToArray()).Replace("\0", "");
                 Ajuste.Interface.Dash_Qtty = (Int16)buffer.ToShort(ref idx);
                 Ajuste.Interface.UnitFlow = (Int16)buffer.ToShort(ref idx);
             }
@@ -200,14 +200,14 @@ namespace PrilaNo.Converters.ValroVex.Converters
 
             interfaceDashItem.Row = buffer.ToShort(ref idx);
             interfaceDashItem.Column = buffer.ToShort(ref idx);
-            interfaceDashItem.ComponentType = (InterfaceDashItem.ComponentTypeEnum)PrilaNo.Util.Extensions.TryParseEnum(buffer.ToUShort(ref idx), interfaceDashItem.ComponentType);
-            interfaceDashItem.DashItem = (InterfaceDashItem.DashItemsEnum)PrilaNo.Util.Extensions.TryParseEnum(buffer.ToUShort(ref idx), interfaceDashItem.DashItem);
+            interfaceDashItem.ComponentType = (InterfaceDashItem.ComponentTypeEnum)FTManager_Bll.Util.Extensions.TryParseEnum(buffer.ToUShort(ref idx), interfaceDashItem.ComponentType);
+            interfaceDashItem.DashItem = (InterfaceDashItem.DashItemsEnum)FTManager_Bll.Util.Extensions.TryParseEnum(buffer.ToUShort(ref idx), interfaceDashItem.DashItem);
             // This value is read so that the position moves past its two bytes. Removing the read
             // would shift ExibMin and every later field.
             int unitMeasure = buffer.ToShort(ref idx);
             interfaceDashItem.ExibMin = (Int16)buffer.ToShort(ref idx);
             interfaceDashItem.ExibMax = (Int16)buffer.ToShort(ref idx);
-            interfaceDashItem.AlarmType = (InterfaceDashItem.AlarmTypeEnum)PrilaNo.Util.Extensions.TryParseEnum(buffer.ToUShort(ref idx), interfaceDashItem.AlarmType);
+            interfaceDashItem.AlarmType = (InterfaceDashItem.AlarmTypeEnum)FTManager_Bll.Util.Extensions.TryParseEnum(buffer.ToUShort(ref idx), interfaceDashItem.AlarmType);
             interfaceDashItem.AlarmMin = (Int16)buffer.ToShort(ref idx);
             interfaceDashItem.AlarmMax = (Int16)buffer.ToShort(ref idx);
             interfaceDashItem.CautionValue = (Int16)buffer.ToShort(ref idx);
@@ -344,7 +344,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
         /// </summary>
         private void CanFlags_SetData(ByteArray buffer)
         {
-            BitArray bits = PrilaNo.Util.BitMisc.ToReverseBitArray(buffer.ToArray());
+            BitArray bits = FTManager_Bll.Util.BitMisc.ToReverseBitArray(buffer.ToArray());
 
             if (bits.Count < 16)
                 throw new InvalidOperationException("Buffer de tamanho inválido.");
@@ -412,7 +412,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
         /// </summary>
         private void CanAlarmFlags_SetData(ByteArray buffer)
         {
-            BitArray bits = PrilaNo.Util.BitMisc.ToReverseBitArray(buffer.ToArray());
+            BitArray bits = FTManager_Bll.Util.BitMisc.ToReverseBitArray(buffer.ToArray());
 
             if (bits.Count < 16)
                 throw new InvalidOperationException("Buffer de tamanho inválido.");

@@ -1,14 +1,14 @@
-using PrilaNo.ValroVex.Configuration;
-using PrilaNo.GallaLixUtil;
-using PrilaNo.Logger;
-using PrilaNo.Util;
-using PrilaNo.Util.Extension;
+using FTManager_Bll.FTAdjust.Configuration;
+using FTManager_Bll.GallaLixUtil;
+using FTManager_Bll.Logger;
+using FTManager_Bll.Util;
+using FTManager_Bll.Util.Extension;
 using System;
 using System.Collections;
 using System.Linq;
 using System.Runtime.CompilerServices;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_162 : IConverter
     {

@@ -2,18 +2,18 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Collections;
-using PrilaNo;
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.Configuration.AutoGearbox;
-using PrilaNo.ValroVex.IOSensors.IN;
-using PrilaNo.ValroVex.IOSensors.OUT;
-using PrilaNo.ValroVex.Interface;
-using PrilaNo.ValroVex.Sensors;
-using PrilaNo.Util;
-using PrilaNo.ValroVex.Configuration;
-using PrilaNo.ValroVex.CAN;
+using FTManager_Bll;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.Configuration.AutoGearbox;
+using FTManager_Bll.FTAdjust.IOSensors.IN;
+using FTManager_Bll.FTAdjust.IOSensors.OUT;
+using FTManager_Bll.FTAdjust.Interface;
+using FTManager_Bll.FTAdjust.Sensors;
+using FTManager_Bll.Util;
+using FTManager_Bll.FTAdjust.Configuration;
+using FTManager_Bll.FTAdjust.CAN;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_162 : IConverter
     {

@@ -1,18 +1,18 @@
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.Configuration.Knock;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.Configuration.Knock;
+using FTManager_Bll.Util;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using PrilaNo.ValroVex.Configuration.Alertas;
-using PrilaNo.ValroVex.Configuration.Gear;
-using Configuration = PrilaNo.ValroVex.Configuration;
+using FTManager_Bll.FTAdjust.Configuration.Alertas;
+using FTManager_Bll.FTAdjust.Configuration.Gear;
+using Configuration = FTManager_Bll.FTAdjust.Configuration;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     /// <summary>
-    /// ValroVex 163
+    /// FTAdjust 163
     /// </summary>
     public partial class Converter_163: IConverter
     {

@@ -1,14 +1,14 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using PrilaNo.ValroVex.Configuration.FlagsType;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType;
+using FTManager_Bll.Util;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_163 : IConverter
     {
-        public PrilaNo.ValroVex.Adjust Ajuste { get; set; }
+        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         /// <summary>
         /// This fills AuxOutFlags5 from one flag block. Each bit position is fixed by the stored
@@ -162,7 +162,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
         /// This reads one output channel in order: function, mode, then time base. The name
         /// parameter is not used when reading.
         /// </summary>
-        private void OutSensorSetData(PrilaNo.ValroVex.IOSensors.OUT.OutSensor outSensor, string name, ByteArray buffer)
+        private void OutSensorSetData(FTManager_Bll.FTAdjust.IOSensors.OUT.OutSensor outSensor, string name, ByteArray buffer)
         {
             try
             {
@@ -170,9 +170,9 @@ namespace PrilaNo.Converters.ValroVex.Converters
                 var buf1 = buffer.ToUShort(ref idx);
                 // Unknown function or mode codes keep the sensor's current values through the
                 // fallback argument.
-                outSensor.OutputFunction = ((int)buf1).TryParseEnum<PrilaNo.ValroVex.IOSensors.OUT.OutSensor.OutputFunctionEnum>(outSensor.OutputFunction);
+                outSensor.OutputFunction = ((int)buf1).TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.OUT.OutSensor.OutputFunctionEnum>(outSensor.OutputFunction);
                 var buf2 = buffer.ToUShort(ref idx);
-                outSensor.OutputMode = ((int)buf2).TryParseEnum<PrilaNo.ValroVex.IOSensors.OUT.OutSensor.OutputModeEnum>(outSensor.OutputMode);
+                outSensor.OutputMode = ((int)buf2).TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.OUT.OutSensor.OutputModeEnum>(outSensor.OutputMode);
                 // PWMTimeBase is read after the two enum fields and is the only 32-bit value in
                 // this block.
                 outSensor.PWMTimeBase = buffer.ToInt32(ref idx);
@@ -187,7 +187,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
         /// This fills one input channel from its settings block, following the stored field order
         /// exactly.
         /// </summary>
-        private void InSensorSetData(PrilaNo.ValroVex.IOSensors.IN.InSensor inSensor, string name, ByteArray buffer)
+        private void InSensorSetData(FTManager_Bll.FTAdjust.IOSensors.IN.InSensor inSensor, string name, ByteArray buffer)
         {
             try
             {
@@ -197,9 +197,9 @@ namespace PrilaNo.Converters.ValroVex.Converters
                 var buf1 = buffer.ToUShort(ref idx);
                 // Unknown type codes keep the current SensorType through the fallback argument,
                 // instead of failing.
-                inSensor.SensorType = ((int)buf1).TryParseEnum<PrilaNo.ValroVex.IOSensors.IN.InSensor.SensorTypeEnum>(inSensor.SensorType);
+                inSensor.SensorType = ((int)buf1).TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.SensorTypeEnum>(inSensor.SensorType);
                 var buf2 = buffer.ToUShort(ref idx);
-                inSensor.MeasureType = ((int)buf2).TryParseEnum<PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum>(inSensor.MeasureType);
+                inSensor.MeasureType = ((int)buf2).TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>(inSensor.MeasureType);
                 inSensor.OffSet = buffer.ToShort(ref idx);
                 // The two-byte slice for the channel flags is cut with SubArrayFromRefIdx, which
                 // moves idx past it. Maximum is read right after that slice.
@@ -220,7 +220,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
                 inSensor.FreqMult = buffer.ToUShort(ref idx);
                 inSensor.FreqDiv = buffer.ToUShort(ref idx);
                 var buf6 = buffer.ToUShort(ref idx);
-                inSensor.DigitalConfig = ((int)buf6).TryParseEnum<PrilaNo.ValroVex.IOSensors.IN.InSensor.DigitalConfigEnum>(inSensor.DigitalConfig);
+                inSensor.DigitalConfig = ((int)buf6).TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.DigitalConfigEnum>(inSensor.DigitalConfig);
                 // The text fields have fixed widths of 3, 21 and 8 bytes and are padded with NUL
                 // characters. Removing "\0" strips that padding, so a fully padded field becomes
                 // an empty string.
@@ -243,7 +243,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             }
         }
 
-        private void ChConfig_SetData(PrilaNo.ValroVex.IOSensors.IN.InSensor inSensor, ByteArray buffer)
+        private void ChConfig_SetData(FTManager_Bll.FTAdjust.IOSensors.IN.InSensor inSensor, ByteArray buffer)
         {
             BitArray bytes = BitMisc.ToReverseBitArray(buffer.ToArray());
 
@@ -259,14 +259,14 @@ namespace PrilaNo.Converters.ValroVex.Converters
             ba1.CopyTo(b1, 0);
             // If the packed value does not match any enum member, TryParseEnum is given the
             // current ChMode as its fallback, so the existing setting stays.
-            inSensor.ChConfig.ChMode = ((int)b1[0]).TryParseEnum<PrilaNo.ValroVex.IOSensors.IN.ChConfigFlagsType.ChModeEnum>(inSensor.ChConfig.ChMode);
+            inSensor.ChConfig.ChMode = ((int)b1[0]).TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.ChConfigFlagsType.ChModeEnum>(inSensor.ChConfig.ChMode);
             inSensor.ChConfig.LineaTableEnabled = bytes[2];
             byte[] b2 = new byte[1];
             // This uses the same packing as ChMode: bytes[4] becomes bit 0 and bytes[3] becomes
             // bit 1, giving a value from 0 to 3.
             var ba2 = new BitArray(new []{bytes.Get(4), bytes.Get(3)});
             ba2.CopyTo(b2, 0);
-            inSensor.ChConfig.ChOffSet = ((int)b2[0]).TryParseEnum<PrilaNo.ValroVex.IOSensors.IN.ChConfigFlagsType.ChOffSetEnum>(inSensor.ChConfig.ChOffSet);
+            inSensor.ChConfig.ChOffSet = ((int)b2[0]).TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.ChConfigFlagsType.ChOffSetEnum>(inSensor.ChConfig.ChOffSet);
             inSensor.ChConfig.MaxMinEnabled = bytes[5];
             inSensor.ChConfig.PercentMode = bytes[6];
             inSensor.ChConfig.PuSel = bytes[7];
@@ -275,7 +275,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             inSensor.ChConfig.Calibrated = bytes[10];
         }
 
-        private void LineaTable_SetData(PrilaNo.ValroVex.IOSensors.IN.InSensor inSensor, ByteArray buffer)
+        private void LineaTable_SetData(FTManager_Bll.FTAdjust.IOSensors.IN.InSensor inSensor, ByteArray buffer)
         {
             // The table is emptied first so that a repeated load replaces the points instead of
             // adding to them.
@@ -287,16 +287,16 @@ namespace PrilaNo.Converters.ValroVex.Converters
             // number of signed values and pairs each one with the value at the same index from the
             // first pass. So the buffer holds all of the first set followed by all of the second,
             // not pairs side by side.
-            for (int i = 0; i < PrilaNo.ValroVex.IOSensors.IN.InSensorLineaTable.IN_SENSOR_SIZE; i++)
+            for (int i = 0; i < FTManager_Bll.FTAdjust.IOSensors.IN.InSensorLineaTable.IN_SENSOR_SIZE; i++)
             {
                 tabelaRes.Add(Convert.ToDouble(buffer.ToUShort(ref idx)));
             }
     
-            for (int i = 0; i < PrilaNo.ValroVex.IOSensors.IN.InSensorLineaTable.IN_SENSOR_SIZE; i++)
+            for (int i = 0; i < FTManager_Bll.FTAdjust.IOSensors.IN.InSensorLineaTable.IN_SENSOR_SIZE; i++)
             {
                 // tabelaRes[i] always exists here, because both loops run exactly IN_SENSOR_SIZE
                 // times.
-                var valor = new PrilaNo.ValroVex.IOSensors.IN.InSensorLineaItem(tabelaRes[i],buffer.ToShort(ref idx));
+                var valor = new FTManager_Bll.FTAdjust.IOSensors.IN.InSensorLineaItem(tabelaRes[i],buffer.ToShort(ref idx));
                 inSensor.LineaTable.Tabela.Add(valor);
             }
         }
@@ -328,7 +328,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
                 // that many bytes for every slot before DemoTime.
                 for (int i = 0; i < Ajuste.Interface.DashItems.Length; i++)
                 {
-                    DashItem_SetData(Ajuste.Interface.DashItems[i], buffer.SubArrayFromRefIdx(ref idx, PrilaNo.ValroVex.Interface.InterfaceDashItem.SIZE_BYTES));
+                    DashItem_SetData(Ajuste.Interface.DashItems[i], buffer.SubArrayFromRefIdx(ref idx, FTManager_Bll.FTAdjust.Interface.InterfaceDashItem.SIZE_BYTES));
                 }
 
                 Ajuste.Interface.DemoTime = buffer.ToShort(ref idx);
@@ -347,23 +347,23 @@ namespace PrilaNo.Converters.ValroVex.Converters
         /// This reads one dash item from its own slice, so idx starts at 0 here and does not depend
         /// on the outer buffer.
         /// </summary>
-        private void DashItem_SetData(PrilaNo.ValroVex.Interface.InterfaceDashItem interfaceDashItem, ByteArray buffer)
+        private void DashItem_SetData(FTManager_Bll.FTAdjust.Interface.InterfaceDashItem interfaceDashItem, ByteArray buffer)
         {
             int idx = 0;
             interfaceDashItem.Row = buffer.ToShort(ref idx);
             interfaceDashItem.Column = buffer.ToShort(ref idx);
             var buf1 = buffer.ToUShort(ref idx);
             // Out-of-range component codes keep the item's current ComponentType.
-            interfaceDashItem.ComponentType = ((int)buf1).TryParseEnum<PrilaNo.ValroVex.Interface.InterfaceDashItem.ComponentTypeEnum>(interfaceDashItem.ComponentType);
+            interfaceDashItem.ComponentType = ((int)buf1).TryParseEnum<FTManager_Bll.FTAdjust.Interface.InterfaceDashItem.ComponentTypeEnum>(interfaceDashItem.ComponentType);
             var buf2 = buffer.ToUShort(ref idx);
-            interfaceDashItem.DashItem = ((int)buf2).TryParseEnum<PrilaNo.ValroVex.Interface.InterfaceDashItem.DashItemsEnum>(interfaceDashItem.DashItem);
+            interfaceDashItem.DashItem = ((int)buf2).TryParseEnum<FTManager_Bll.FTAdjust.Interface.InterfaceDashItem.DashItemsEnum>(interfaceDashItem.DashItem);
             // This read moves idx past a two-byte field that no property receives. ExibMin and the
             // fields after it depend on this skip to stay at their offsets.
             int buf7 = buffer.ToShort(ref idx);
             interfaceDashItem.ExibMin = buffer.ToShort(ref idx);
             interfaceDashItem.ExibMax = buffer.ToShort(ref idx);
             var buf3 = buffer.ToUShort(ref idx);
-            interfaceDashItem.AlarmType = ((int)buf3).TryParseEnum<PrilaNo.ValroVex.Interface.InterfaceDashItem.AlarmTypeEnum>(interfaceDashItem.AlarmType);
+            interfaceDashItem.AlarmType = ((int)buf3).TryParseEnum<FTManager_Bll.FTAdjust.Interface.InterfaceDashItem.AlarmTypeEnum>(interfaceDashItem.AlarmType);
             interfaceDashItem.AlarmMin = buffer.ToShort(ref idx);
             interfaceDashItem.AlarmMax = buffer.ToShort(ref idx);
             interfaceDashItem.CautionValue = buffer.ToShort(ref idx);

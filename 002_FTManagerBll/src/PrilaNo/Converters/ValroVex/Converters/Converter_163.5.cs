@@ -1,10 +1,10 @@
-using PrilaNo.ValroVex;
+using FTManager_Bll.FTAdjust;
 using System;
 using System.Collections;
 using System.Linq;
-using Configuration = PrilaNo.ValroVex.Configuration;
+using Configuration = FTManager_Bll.FTAdjust.Configuration;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_163 : IConverter
     {
@@ -12,7 +12,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
         /// Each GetBuffer method reads its settings from this property, so it must be assigned
         /// before any of them run.
         /// </summary>
-        public PrilaNo.ValroVex.Adjust Ajuste { get; set; }
+        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
         //FLAGS CONFIGURATIONS
         //------------------------
 

@@ -1,8 +1,8 @@
 using System;
 using System.Collections;
-using PrilaNo.Util;
+using FTManager_Bll.Util;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     /// <summary>
     /// Builds each controller configuration block from Ajuste. Every buffer method reads
@@ -11,7 +11,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
     /// </summary>
     public class Converter_163 : IConverter
     {
-        public PrilaNo.ValroVex.Adjust Ajuste { get; set; }
+        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         /// <summary>
         /// One enable bit per alert. The index order here must match the slot order used in
@@ -20,7 +20,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
         private ByteArray AlertEnabledFlags_GetBuffer()
         {
             ByteArray _Result = new ByteArray();
-            BitArray Bits = new BitArray(PrilaNo.ValroVex.Configuration.Alertas.AlertEnabledFlagsType.SIZE_BITS, false);
+            BitArray Bits = new BitArray(FTManager_Bll.FTAdjust.Configuration.Alertas.AlertEnabledFlagsType.SIZE_BITS, false);
 
             Bits.Set(0, Ajuste.Config.AlertasFlags.AlertEnabledFlags.ExcessRPM);
             Bits.Set(1, Ajuste.Config.AlertasFlags.AlertEnabledFlags.InjectionOpen);
@@ -59,7 +59,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
         private ByteArray AlertActionsFlags_GetBuffer()
         {
             ByteArray _Result = new ByteArray();
-            BitArray Bits = new BitArray(PrilaNo.ValroVex.Configuration.Alertas.AlertActionsFlagsType.SIZE_BITS, false);
+            BitArray Bits = new BitArray(FTManager_Bll.FTAdjust.Configuration.Alertas.AlertActionsFlagsType.SIZE_BITS, false);
             BitArray Bits2;
 
             // Excess RPM
@@ -194,8 +194,8 @@ namespace PrilaNo.Converters.ValroVex.Converters
 
             // A tyre type counts as a set bit only when it is Slick. Every other tyre type encodes
             // as false.
-            Bits.Set(0, Ajuste.Config.WheelFlags.FrontWheelType == PrilaNo.ValroVex.Configuration.FlagsType.WheelFlagsType.WheelTireTypeEnum.Slick);
-            Bits.Set(1, Ajuste.Config.WheelFlags.RearWheelType == PrilaNo.ValroVex.Configuration.FlagsType.WheelFlagsType.WheelTireTypeEnum.Slick);
+            Bits.Set(0, Ajuste.Config.WheelFlags.FrontWheelType == FTManager_Bll.FTAdjust.Configuration.FlagsType.WheelFlagsType.WheelTireTypeEnum.Slick);
+            Bits.Set(1, Ajuste.Config.WheelFlags.RearWheelType == FTManager_Bll.FTAdjust.Configuration.FlagsType.WheelFlagsType.WheelTireTypeEnum.Slick);
 
             // TractionType is a 2-bit field written high bit first. Values above 3 lose their
             // upper bits.
@@ -204,7 +204,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             Bits.Set(3, Traction[0]);
 
             Bits.Set(4, Ajuste.Config.WheelFlags.DriveshaftCalcSpeed_EN);
-            Bits.Set(5, Ajuste.Config.WheelFlags.DriveshaftWheelType == PrilaNo.ValroVex.Configuration.FlagsType.WheelFlagsType.WheelTireTypeEnum.Slick);
+            Bits.Set(5, Ajuste.Config.WheelFlags.DriveshaftWheelType == FTManager_Bll.FTAdjust.Configuration.FlagsType.WheelFlagsType.WheelTireTypeEnum.Slick);
 
             // The data source fields are 3 bits each, high bit first. For example, 5 (binary 101)
             // sets bits 8 and 10 and clears bit 9.
@@ -233,7 +233,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
         private ByteArray GearRamps_GetBuffer()
         {
             ByteArray _Result = new ByteArray();
-            PrilaNo.ValroVex.Configuration.Gear.GearRampItem Tmp = null;
+            FTManager_Bll.FTAdjust.Configuration.Gear.GearRampItem Tmp = null;
 
             // Entries are written in the enumeration order of Table.Keys. The controller receives
             // them in that order.
@@ -251,11 +251,11 @@ namespace PrilaNo.Converters.ValroVex.Converters
 
             // This runs capacity minus Count times. When Count is equal to or greater than the
             // capacity, the loop does not run and no padding is added.
-            for (int i = 0; i < PrilaNo.ValroVex.Configuration.Gear.GearRampTable.GEARRAMPTABLECAPACITY - Ajuste.Config.GearRamps.Table.Count; i++)
+            for (int i = 0; i < FTManager_Bll.FTAdjust.Configuration.Gear.GearRampTable.GEARRAMPTABLECAPACITY - Ajuste.Config.GearRamps.Table.Count; i++)
             {
                 // Padding entries use the default GearRampItem values, scaled the same way as real
                 // entries.
-                Tmp = new PrilaNo.ValroVex.Configuration.Gear.GearRampItem();
+                Tmp = new FTManager_Bll.FTAdjust.Configuration.Gear.GearRampItem();
 
                 _Result.Add(Convert.ToInt16(Tmp.Atraso * 10.0));
                 _Result.Add(Convert.ToInt16(Tmp.Tempo * 100.0));
@@ -280,7 +280,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             Bits.Set(2, StartMode[0]);
 
             // The output mode bit is set only for Invertida.
-            Bits.Set(3, Ajuste.Config.ProNitroFlags.OutputMode == PrilaNo.ValroVex.Configuration.FlagsType.ProNitroFlagsType.ProNitroOutputModeEnum.Invertida);
+            Bits.Set(3, Ajuste.Config.ProNitroFlags.OutputMode == FTManager_Bll.FTAdjust.Configuration.FlagsType.ProNitroFlagsType.ProNitroOutputModeEnum.Invertida);
 
             byte[] Tmp = BitMisc.FromReverseBitArray(Bits);
 
@@ -385,7 +385,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             Bits.Set(49, GearChangeOut_MultiOutMode[0]);
 
             // Duration mode is a single bit that is set only for KeepActive.
-            Bits.Set(50, Ajuste.Config.AuxOutFlags2.GearChangeOut_DurationMode == PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlags2Type.GearChangeOutDurationModeEnum.KeepActive);
+            Bits.Set(50, Ajuste.Config.AuxOutFlags2.GearChangeOut_DurationMode == FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags2Type.GearChangeOutDurationModeEnum.KeepActive);
             Bits.Set(51, Ajuste.Config.AuxOutFlags2.GearChangeOut_OutSignal_12V);
             Bits.Set(52, Ajuste.Config.AuxOutFlags2.GearController_EN);
             Bits.Set(53, Ajuste.Config.AuxOutFlags2.GearController_MinTPS_EN);
@@ -487,7 +487,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             Bits.Set(15, ValveSpeed[0]);
 
             // Bits 16 to 19 are left false. The control type bit is set only for PID.
-            Bits.Set(20, Ajuste.Config.WstgtFlags.ControlType == PrilaNo.ValroVex.Configuration.FlagsType.WstgtFlagsType.ControlTypeEnum.PID);
+            Bits.Set(20, Ajuste.Config.WstgtFlags.ControlType == FTManager_Bll.FTAdjust.Configuration.FlagsType.WstgtFlagsType.ControlTypeEnum.PID);
             Bits.Set(21, Ajuste.Config.WstgtFlags.Max_MapPressure_En);
             Bits.Set(22, Ajuste.Config.WstgtFlags.Max_MapPressure_TwoStep_En);
 
@@ -547,7 +547,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
 
             // The comparison uses the enum type WstgtFlagsType.ControlTypeEnum, the same one used
             // for the first valve.
-            Bits.Set(20, Ajuste.Config.Wstgt2Flags.ControlType == PrilaNo.ValroVex.Configuration.FlagsType.WstgtFlagsType.ControlTypeEnum.PID);
+            Bits.Set(20, Ajuste.Config.Wstgt2Flags.ControlType == FTManager_Bll.FTAdjust.Configuration.FlagsType.WstgtFlagsType.ControlTypeEnum.PID);
             Bits.Set(21, Ajuste.Config.Wstgt2Flags.Max_MapPressure_En);
             Bits.Set(22, Ajuste.Config.Wstgt2Flags.Max_MapPressure_TwoStep_En);
 

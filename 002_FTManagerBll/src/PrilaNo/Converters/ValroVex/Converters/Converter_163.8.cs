@@ -1,10 +1,10 @@
-using PrilaNo.ValroVex;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.Util;
 using System;
 using System.Collections;
 using System.Linq;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_163 : IConverter
     {
@@ -205,7 +205,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
         /// Negative values make Convert.ToUInt16 throw. The name argument is not written.
         /// </summary>
         private ByteArray OutSensorGetBuffer(
-            PrilaNo.ValroVex.IOSensors.OUT.OutSensor outSensor,
+            FTManager_Bll.FTAdjust.IOSensors.OUT.OutSensor outSensor,
             string name)
         {
             var buffer = new ByteArray();
@@ -228,7 +228,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
         /// so a field can't be inserted or reordered here alone.
         /// </summary>
         private ByteArray InSensorGetBuffer(
-            PrilaNo.ValroVex.IOSensors.IN.InSensor inSensor,
+            FTManager_Bll.FTAdjust.IOSensors.IN.InSensor inSensor,
             string name)
         {
             var buffer = new ByteArray();
@@ -277,7 +277,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
         /// <summary>
         /// Packs the channel config into 16 bits. Positions 11..15 stay false.
         /// </summary>
-        private ByteArray ChConfig_GetBuffer(PrilaNo.ValroVex.IOSensors.IN.InSensor inSensor)
+        private ByteArray ChConfig_GetBuffer(FTManager_Bll.FTAdjust.IOSensors.IN.InSensor inSensor)
         {
             var buffer = new ByteArray();
             var data = new BitArray(16);
@@ -311,7 +311,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
         /// <summary>
         /// Writes the table as two parallel arrays, not as interleaved pairs.
         /// </summary>
-        private ByteArray LineaTable_GetBuffer(PrilaNo.ValroVex.IOSensors.IN.InSensor inSensor)
+        private ByteArray LineaTable_GetBuffer(FTManager_Bll.FTAdjust.IOSensors.IN.InSensor inSensor)
         {
             var buffer = new ByteArray();
 
@@ -321,8 +321,8 @@ namespace PrilaNo.Converters.ValroVex.Converters
             short[] value = inSensor.LineaTable.Tabela.Select(v => Convert.ToInt16(v.Value)).ToArray();
             // Array.Resize pads with zeros or truncates to IN_SENSOR_SIZE. A table of 3 points
             // with a size of 16 gives 13 zero entries in each array, and extra points are dropped.
-            Array.Resize(ref volt, PrilaNo.ValroVex.IOSensors.IN.InSensorLineaTable.IN_SENSOR_SIZE);
-            Array.Resize(ref value, PrilaNo.ValroVex.IOSensors.IN.InSensorLineaTable.IN_SENSOR_SIZE);
+            Array.Resize(ref volt, FTManager_Bll.FTAdjust.IOSensors.IN.InSensorLineaTable.IN_SENSOR_SIZE);
+            Array.Resize(ref value, FTManager_Bll.FTAdjust.IOSensors.IN.InSensorLineaTable.IN_SENSOR_SIZE);
 
             buffer.Add(volt);
             buffer.Add(value);
@@ -409,7 +409,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
         /// <summary>
         /// Each dash item is eleven 16-bit words, which is 22 bytes.
         /// </summary>
-        private ByteArray DashItem_GetBuffer(PrilaNo.ValroVex.Interface.InterfaceDashItem interfaceDashItem)
+        private ByteArray DashItem_GetBuffer(FTManager_Bll.FTAdjust.Interface.InterfaceDashItem interfaceDashItem)
         {
             var buffer = new ByteArray();
 
@@ -567,9 +567,9 @@ namespace PrilaNo.Converters.ValroVex.Converters
         private ByteArray CanDataID_EN_GetBuffer()
         {
             var buffer = new ByteArray();
-            var data = new BitArray(PrilaNo.ValroVex.CAN.CanSettings.CANDATAID_EN_SIZE);
+            var data = new BitArray(FTManager_Bll.FTAdjust.CAN.CanSettings.CANDATAID_EN_SIZE);
 
-            for (int i = 0; i < PrilaNo.ValroVex.CAN.CanSettings.CANDATAID_EN_SIZE; i++)
+            for (int i = 0; i < FTManager_Bll.FTAdjust.CAN.CanSettings.CANDATAID_EN_SIZE; i++)
             {
                 // CanDataID_EN must hold at least CANDATAID_EN_SIZE entries, or this throws
                 // IndexOutOfRangeException.
@@ -578,7 +578,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
 
             // The byte count is CANDATAID_EN_SIZE / 8 with integer division. If the size isn't a
             // multiple of 8, the array is too short and CopyTo throws ArgumentException.
-            byte[] bytes = new byte[PrilaNo.ValroVex.CAN.CanSettings.CANDATAID_EN_SIZE / 8];
+            byte[] bytes = new byte[FTManager_Bll.FTAdjust.CAN.CanSettings.CANDATAID_EN_SIZE / 8];
             data.CopyTo(bytes, 0);
             buffer.Add(bytes);
 

@@ -1,9 +1,9 @@
 using System;
-using PrilaNo.Util;
-using PrilaNo.ValroVex.Enums.Generic;
-using PrilaNo.ValroVex.Tables.Generic;
+using FTManager_Bll.Util;
+using FTManager_Bll.FTAdjust.Enums.Generic;
+using FTManager_Bll.FTAdjust.Tables.Generic;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_163 : IConverter
     {

@@ -1,9 +1,9 @@
-using PrilaNo.ValroVex.Converters;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust.Converters;
+using FTManager_Bll.Util;
 using System;
-using PrilaNo.ValroVex.Tables.Generic;
+using FTManager_Bll.FTAdjust.Tables.Generic;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_164 : IConverter
     {

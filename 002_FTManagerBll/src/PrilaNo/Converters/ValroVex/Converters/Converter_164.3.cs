@@ -1,16 +1,16 @@
-using PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlags2Type;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags2Type;
+using FTManager_Bll.Util;
 using System;
 using System.Collections;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_164 : IConverter
     {
         /// <summary>
         /// Objeto raiz.
         /// </summary>
-        public PrilaNo.ValroVex.Adjust Ajuste { get; set; }
+        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         private void AuxOutFlags2_SetData(ByteArray buffer)
         {
@@ -167,7 +167,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             // Three-bit mode field: bit 3 is the low bit and bit 1 the high bit. Example: bits
             // 1..3 = false,true,true gives 3.
             new BitArray(new[] { bitBuffer.Get(3), bitBuffer.Get(2), bitBuffer.Get(1) }).CopyTo(v, 0);
-            Ajuste.Config.WstgtFlags.Mode = Extensions.TryParseEnum<PrilaNo.ValroVex.Configuration.FlagsType.WstgtFlagsType.WastegateCtrlModeEnum>((int)v[0], Ajuste.Config.WstgtFlags.Mode);
+            Ajuste.Config.WstgtFlags.Mode = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.Configuration.FlagsType.WstgtFlagsType.WastegateCtrlModeEnum>((int)v[0], Ajuste.Config.WstgtFlags.Mode);
             Ajuste.Config.WstgtFlags.MinTPS_En = bitBuffer.Get(4);
             Ajuste.Config.WstgtFlags.MinMAP_En = bitBuffer.Get(5);
             Ajuste.Config.WstgtFlags.BoostPlus_En = bitBuffer.Get(6);
@@ -176,16 +176,16 @@ namespace PrilaNo.Converters.ValroVex.Converters
             Ajuste.Config.WstgtFlags.ProgressiveOut_En = bitBuffer.Get(9);
             var j = new byte[1];
             new BitArray(new[] { bitBuffer.Get(11), bitBuffer.Get(10) }).CopyTo(j, 0);
-            Ajuste.Config.WstgtFlags.SystemPressure = Extensions.TryParseEnum<PrilaNo.ValroVex.Configuration.FlagsType.WstgtFlagsType.SystemPressureEnum>((int)j[0], Ajuste.Config.WstgtFlags.SystemPressure);
+            Ajuste.Config.WstgtFlags.SystemPressure = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.Configuration.FlagsType.WstgtFlagsType.SystemPressureEnum>((int)j[0], Ajuste.Config.WstgtFlags.SystemPressure);
             var k = new byte[1];
             new BitArray(new[] { bitBuffer.Get(13), bitBuffer.Get(12) }).CopyTo(k, 0);
-            Ajuste.Config.WstgtFlags.ValveType = Extensions.TryParseEnum<PrilaNo.ValroVex.Configuration.FlagsType.WstgtFlagsType.ValveTypeEnum>((int)k[0], Ajuste.Config.WstgtFlags.ValveType);
+            Ajuste.Config.WstgtFlags.ValveType = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.Configuration.FlagsType.WstgtFlagsType.ValveTypeEnum>((int)k[0], Ajuste.Config.WstgtFlags.ValveType);
             var l = new byte[1];
             new BitArray(new[] { bitBuffer.Get(15), bitBuffer.Get(14) }).CopyTo(l, 0);
-            Ajuste.Config.WstgtFlags.ValveSpeed = Extensions.TryParseEnum<PrilaNo.ValroVex.Configuration.FlagsType.WstgtFlagsType.ValveSpeedEnum>((int)l[0], Ajuste.Config.WstgtFlags.ValveSpeed);
+            Ajuste.Config.WstgtFlags.ValveSpeed = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.Configuration.FlagsType.WstgtFlagsType.ValveSpeedEnum>((int)l[0], Ajuste.Config.WstgtFlags.ValveSpeed);
             // Bits 16 to 19 are never read here. Control type is a single bit cast directly, so it
             // is always 0 or 1, with no fallback.
-            Ajuste.Config.WstgtFlags.ControlType = (PrilaNo.ValroVex.Configuration.FlagsType.WstgtFlagsType.ControlTypeEnum)(bitBuffer.Get(20) ? 1 : 0);
+            Ajuste.Config.WstgtFlags.ControlType = (FTManager_Bll.FTAdjust.Configuration.FlagsType.WstgtFlagsType.ControlTypeEnum)(bitBuffer.Get(20) ? 1 : 0);
             Ajuste.Config.WstgtFlags.Max_MapPressure_En = bitBuffer.Get(21);
             Ajuste.Config.WstgtFlags.Max_MapPressure_TwoStep_En = bitBuffer.Get(22);
             var m = new byte[1];
@@ -214,7 +214,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             Ajuste.Config.Wstgt2Flags.Enabled = bitBuffer.Get(0);
             var v = new byte[1];
             new BitArray(new[] { bitBuffer.Get(3), bitBuffer.Get(2), bitBuffer.Get(1) }).CopyTo(v, 0);
-            Ajuste.Config.Wstgt2Flags.Mode = Extensions.TryParseEnum<PrilaNo.ValroVex.Configuration.FlagsType.WstgtFlagsType.WastegateCtrlModeEnum>((int)v[0], Ajuste.Config.Wstgt2Flags.Mode);
+            Ajuste.Config.Wstgt2Flags.Mode = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.Configuration.FlagsType.WstgtFlagsType.WastegateCtrlModeEnum>((int)v[0], Ajuste.Config.Wstgt2Flags.Mode);
             Ajuste.Config.Wstgt2Flags.MinTPS_En = bitBuffer.Get(4);
             Ajuste.Config.Wstgt2Flags.MinMAP_En = bitBuffer.Get(5);
             Ajuste.Config.Wstgt2Flags.BoostPlus_En = bitBuffer.Get(6);
@@ -223,15 +223,15 @@ namespace PrilaNo.Converters.ValroVex.Converters
             Ajuste.Config.Wstgt2Flags.ProgressiveOut_En = bitBuffer.Get(9);
             var j = new byte[1];
             new BitArray(new[] { bitBuffer.Get(11), bitBuffer.Get(10) }).CopyTo(j, 0);
-            Ajuste.Config.Wstgt2Flags.SystemPressure = Extensions.TryParseEnum<PrilaNo.ValroVex.Configuration.FlagsType.WstgtFlagsType.SystemPressureEnum>((int)j[0], Ajuste.Config.Wstgt2Flags.SystemPressure);
+            Ajuste.Config.Wstgt2Flags.SystemPressure = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.Configuration.FlagsType.WstgtFlagsType.SystemPressureEnum>((int)j[0], Ajuste.Config.Wstgt2Flags.SystemPressure);
             var k = new byte[1];
             new BitArray(new[] { bitBuffer.Get(13), bitBuffer.Get(12) }).CopyTo(k, 0);
-            Ajuste.Config.Wstgt2Flags.ValveType = Extensions.TryParseEnum<PrilaNo.ValroVex.Configuration.FlagsType.WstgtFlagsType.ValveTypeEnum>((int)k[0], Ajuste.Config.Wstgt2Flags.ValveType);
+            Ajuste.Config.Wstgt2Flags.ValveType = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.Configuration.FlagsType.WstgtFlagsType.ValveTypeEnum>((int)k[0], Ajuste.Config.Wstgt2Flags.ValveType);
             var l = new byte[1];
             new BitArray(new[] { bitBuffer.Get(15), bitBuffer.Get(14) }).CopyTo(l, 0);
-            Ajuste.Config.Wstgt2Flags.ValveSpeed = Extensions.TryParseEnum<PrilaNo.ValroVex.Configuration.FlagsType.WstgtFlagsType.ValveSpeedEnum>((int)l[0], Ajuste.Config.Wstgt2Flags.ValveSpeed);
+            Ajuste.Config.Wstgt2Flags.ValveSpeed = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.Configuration.FlagsType.WstgtFlagsType.ValveSpeedEnum>((int)l[0], Ajuste.Config.Wstgt2Flags.ValveSpeed);
             // Bits 16 to 19 are skipped, the same as for the first controller.
-            Ajuste.Config.Wstgt2Flags.ControlType = (PrilaNo.ValroVex.Configuration.FlagsType.WstgtFlagsType.ControlTypeEnum)(bitBuffer.Get(20) ? 1 : 0);
+            Ajuste.Config.Wstgt2Flags.ControlType = (FTManager_Bll.FTAdjust.Configuration.FlagsType.WstgtFlagsType.ControlTypeEnum)(bitBuffer.Get(20) ? 1 : 0);
             Ajuste.Config.Wstgt2Flags.Max_MapPressure_En = bitBuffer.Get(21);
             Ajuste.Config.Wstgt2Flags.Max_MapPressure_TwoStep_En = bitBuffer.Get(22);
             var m = new byte[1];
@@ -261,7 +261,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             Ajuste.Config.AuxOutFlags3.GearController_Ignition_En = bitBuffer[3];
             // Three bits, 4 to 6, hold the sensor type. The current value is kept when the code is
             // unknown.
-            Ajuste.Config.AuxOutFlags3.GearController_SensorType = Extensions.TryParseEnum<PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlags3Type.GearControllerSensorTypeEnum>(BitMisc.BitsToInt(new[] { bitBuffer.Get(6), bitBuffer.Get(5), bitBuffer.Get(4) }), Ajuste.Config.AuxOutFlags3.GearController_SensorType);
+            Ajuste.Config.AuxOutFlags3.GearController_SensorType = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags3Type.GearControllerSensorTypeEnum>(BitMisc.BitsToInt(new[] { bitBuffer.Get(6), bitBuffer.Get(5), bitBuffer.Get(4) }), Ajuste.Config.AuxOutFlags3.GearController_SensorType);
             Ajuste.Config.AuxOutFlags3.StarterBtn_Enabled = bitBuffer[7];
             Ajuste.Config.AuxOutFlags3.StarterBtn_External_Switch_On = bitBuffer[8];
             Ajuste.Config.AuxOutFlags3.StarterBtn_Dash_Switch_On = bitBuffer[9];
@@ -272,7 +272,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             Ajuste.Config.AuxOutFlags3.ComVar_InvertOutput = bitBuffer[14];
             // This reuses the wheelie stage enum from the AuxOutFlags2 namespace, so both wheelie
             // mode fields share one set of codes.
-            Ajuste.Config.AuxOutFlags3.Wheelie_CutStages_Mode = Extensions.TryParseEnum<PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlags2Type.WheelieStagesModeEnum>(BitMisc.BitsToInt(new[] { bitBuffer.Get(16), bitBuffer.Get(15) }), Ajuste.Config.AuxOutFlags3.Wheelie_CutStages_Mode);
+            Ajuste.Config.AuxOutFlags3.Wheelie_CutStages_Mode = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags2Type.WheelieStagesModeEnum>(BitMisc.BitsToInt(new[] { bitBuffer.Get(16), bitBuffer.Get(15) }), Ajuste.Config.AuxOutFlags3.Wheelie_CutStages_Mode);
             Ajuste.Config.AuxOutFlags3.FuelPump_En = bitBuffer.Get(17);
             Ajuste.Config.AuxOutFlags3.FuelPump_InvertOuput = bitBuffer.Get(18);
             Ajuste.Config.AuxOutFlags3.AuxPump_En = bitBuffer.Get(19);
@@ -282,8 +282,8 @@ namespace PrilaNo.Converters.ValroVex.Converters
             Ajuste.Config.AuxOutFlags3.Eletro1_EN = bitBuffer.Get(23);
             Ajuste.Config.AuxOutFlags3.Eletro2_EN = bitBuffer.Get(24);
             Ajuste.Config.AuxOutFlags3.DiffCtrl_EN = bitBuffer.Get(25);
-            Ajuste.Config.AuxOutFlags3.DiffCtrl_BtnMode = Extensions.TryParseEnum<PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlags3Type.DiffCtrlButtonModeEnum>(BitMisc.BitsToInt(new[] { bitBuffer.Get(27), bitBuffer.Get(26) }), Ajuste.Config.AuxOutFlags3.DiffCtrl_BtnMode);
-            Ajuste.Config.AuxOutFlags3.DiffCtrl_HBridgeMode = Extensions.TryParseEnum<PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlags3Type.DiffCtrlHBridgeModeEnum>(BitMisc.BitsToInt(new[] { bitBuffer.Get(29), bitBuffer.Get(28) }), Ajuste.Config.AuxOutFlags3.DiffCtrl_HBridgeMode);
+            Ajuste.Config.AuxOutFlags3.DiffCtrl_BtnMode = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags3Type.DiffCtrlButtonModeEnum>(BitMisc.BitsToInt(new[] { bitBuffer.Get(27), bitBuffer.Get(26) }), Ajuste.Config.AuxOutFlags3.DiffCtrl_BtnMode);
+            Ajuste.Config.AuxOutFlags3.DiffCtrl_HBridgeMode = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags3Type.DiffCtrlHBridgeModeEnum>(BitMisc.BitsToInt(new[] { bitBuffer.Get(29), bitBuffer.Get(28) }), Ajuste.Config.AuxOutFlags3.DiffCtrl_HBridgeMode);
             Ajuste.Config.AuxOutFlags3.LineLock_EN = bitBuffer.Get(30);
             Ajuste.Config.AuxOutFlags3.LineLock_Burnout = bitBuffer.Get(31);
             Ajuste.Config.AuxOutFlags3.LineLock_TwoStep = bitBuffer.Get(32);
@@ -291,7 +291,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             Ajuste.Config.AuxOutFlags3.LineLock_PressCtrl_EN = bitBuffer.Get(34);
             // Two-bit source code at bits 35 and 36. The current value is kept when the code is
             // unknown.
-            Ajuste.Config.AuxOutFlags3.TwoStep_CANSource = Extensions.TryParseEnum<PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlags3Type.TwoStep_CANSourceEnum>(BitMisc.BitsToInt(new[] { bitBuffer.Get(36), bitBuffer.Get(35) }), Ajuste.Config.AuxOutFlags3.TwoStep_CANSource);
+            Ajuste.Config.AuxOutFlags3.TwoStep_CANSource = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags3Type.TwoStep_CANSourceEnum>(BitMisc.BitsToInt(new[] { bitBuffer.Get(36), bitBuffer.Get(35) }), Ajuste.Config.AuxOutFlags3.TwoStep_CANSource);
             Ajuste.Config.AuxOutFlags3.AC_EN = bitBuffer.Get(37);
             Ajuste.Config.AuxOutFlags3.AC_InvertOutput = bitBuffer.Get(38);
             Ajuste.Config.AuxOutFlags3.ThreeStep_InvertInput = bitBuffer.Get(39);
@@ -301,7 +301,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             Ajuste.Config.AuxOutFlags3.AC_InvertInput = bitBuffer.Get(43);
             Ajuste.Config.AuxOutFlags3.ThreeStep_RollStart_En = bitBuffer.Get(44);
             Ajuste.Config.AuxOutFlags3.MaxThrottlePos_En = bitBuffer.Get(45);
-            Ajuste.Config.AuxOutFlags3.Adjust_Changer_Mode = Extensions.TryParseEnum<PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlags3Type.AdjustChangerModeEnum>(BitMisc.BitsToInt(new[] { bitBuffer.Get(47), bitBuffer.Get(46) }), Ajuste.Config.AuxOutFlags3.Adjust_Changer_Mode);
+            Ajuste.Config.AuxOutFlags3.Adjust_Changer_Mode = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags3Type.AdjustChangerModeEnum>(BitMisc.BitsToInt(new[] { bitBuffer.Get(47), bitBuffer.Get(46) }), Ajuste.Config.AuxOutFlags3.Adjust_Changer_Mode);
             Ajuste.Config.AuxOutFlags3.Adjust_Changer_BtnA_Inv = bitBuffer.Get(48);
             Ajuste.Config.AuxOutFlags3.Adjust_Changer_Btn1_Inv = bitBuffer.Get(49);
             Ajuste.Config.AuxOutFlags3.Adjust_Changer_Btn2_Inv = bitBuffer.Get(50);
@@ -312,7 +312,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             Ajuste.Config.AuxOutFlags3.PitLimit_En = bitBuffer.Get(55);
             // Two-bit switch mode at bits 56 and 57. The current value is kept when the code is
             // unknown.
-            Ajuste.Config.AuxOutFlags3.PitLimit_SwitchMode = Extensions.TryParseEnum<PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlags3Type.PitLimitSwitchModeEnum>(BitMisc.BitsToInt(new[] { bitBuffer.Get(57), bitBuffer.Get(56) }), Ajuste.Config.AuxOutFlags3.PitLimit_SwitchMode);
+            Ajuste.Config.AuxOutFlags3.PitLimit_SwitchMode = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags3Type.PitLimitSwitchModeEnum>(BitMisc.BitsToInt(new[] { bitBuffer.Get(57), bitBuffer.Get(56) }), Ajuste.Config.AuxOutFlags3.PitLimit_SwitchMode);
             Ajuste.Config.AuxOutFlags3.PitLimit_InvertInput = bitBuffer.Get(58);
             Ajuste.Config.AuxOutFlags3.MAP_DigFilter_En = bitBuffer.Get(59);
             Ajuste.Config.AuxOutFlags3.TimeBasedOut_InvertOutput = bitBuffer.Get(60);

@@ -1,9 +1,9 @@
 using System;
-using PrilaNo.ValroVex.Adjust;
-using PrilaNo.Util;
-using Tables = PrilaNo.ValroVex.Tables;
+using FTManager_Bll.FTAdjust.Adjust;
+using FTManager_Bll.Util;
+using Tables = FTManager_Bll.FTAdjust.Tables;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
 	public partial class Converter_164 : IConverter
 	{

@@ -1,10 +1,10 @@
-using PrilaNo.ValroVex.Configuration;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust.Configuration;
+using FTManager_Bll.Util;
 using System;
 using System.Collections;
 using System.Linq;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_164 : IConverter
     {
@@ -423,7 +423,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             b.Add(Convert.ToInt16((Ajuste.Config.TractionCtrl_Tables_Qtty)));               //uint16_t
             // This loop runs to a constant length instead of the array's own Length. A shorter
             // array makes the indexer throw, and any extra elements are left out.
-            for (int i = 0; i < PrilaNo.ValroVex.Configuration.Config.TRACTIONCTRL_ANALOG_LEVELS_LENGTH; i++)          //uint16_t[6]
+            for (int i = 0; i < FTManager_Bll.FTAdjust.Configuration.Config.TRACTIONCTRL_ANALOG_LEVELS_LENGTH; i++)          //uint16_t[6]
                 b.Add(Convert.ToInt16((Ajuste.Config.TractionCtrl_Analog_Levels[i] / 0.001)));
             b.Add(Convert.ToInt16((Ajuste.Config.TractionCtrl_Reaction_Level)));             //uint16_t
             b.Add(Convert.ToInt16((Ajuste.Config.TractionCtrl_ActMax_Retard / 0.1)));       //uint16_t

@@ -1,10 +1,10 @@
 using System;
 using System.Collections;
-using PrilaNo.ValroVex.Configuration.FlagsType;
-using PrilaNo.Util;
-using Configuration = PrilaNo.ValroVex.Configuration;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType;
+using FTManager_Bll.Util;
+using Configuration = FTManager_Bll.FTAdjust.Configuration;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
   /// <summary>
   /// Converter_164
@@ -13,7 +13,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
   public partial class Converter_164 : IConverter
   {
 
-    public PrilaNo.ValroVex.Adjust Ajuste { get; set; }
+    public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
     #region getBufferMethods
 

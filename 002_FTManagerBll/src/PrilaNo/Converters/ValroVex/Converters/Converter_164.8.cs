@@ -1,9 +1,9 @@
-using PrilaNo.ValroVex;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.Util;
 using System;
 using System.Collections;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
 	public partial class Converter_164 : IConverter
 	{
@@ -335,7 +335,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
 		/// </summary>
 		/// <param name="autoGearboxOut">autoGearboxOut.</param>
 		/// <returns>ByteArray.</returns>
-		private ByteArray AutoGearboxOutConfig_GetBuffer(PrilaNo.ValroVex.Configuration.AutoGearbox.AutoGearboxOutConfig autoGearboxOut)
+		private ByteArray AutoGearboxOutConfig_GetBuffer(FTManager_Bll.FTAdjust.Configuration.AutoGearbox.AutoGearboxOutConfig autoGearboxOut)
 		{
 			ByteArray byteArray = new ByteArray();
 
@@ -356,7 +356,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
 		/// </summary>
 		/// <param name="autoGearboxOutMap">autoGearboxOutMap.</param>
 		/// <returns>ByteArray.</returns>
-		private ByteArray AutoGearboxOutMap_GetBuffer(PrilaNo.ValroVex.Configuration.AutoGearbox.AutoGearboxOutMap autoGearboxOutMap)
+		private ByteArray AutoGearboxOutMap_GetBuffer(FTManager_Bll.FTAdjust.Configuration.AutoGearbox.AutoGearboxOutMap autoGearboxOutMap)
 		{
 			ByteArray byteArray = new ByteArray();
 
@@ -383,7 +383,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
 		/// </summary>
 		/// <param name="autoGearboxOutTransb">autoGearboxOutTransb.</param>
 		/// <returns>ByteArray.</returns>
-		private ByteArray AutoGearboxOutMap_Transb_GetBuffer(PrilaNo.ValroVex.Configuration.AutoGearbox.AutoGearboxOutTransbreak autoGearboxOutTransb)
+		private ByteArray AutoGearboxOutMap_Transb_GetBuffer(FTManager_Bll.FTAdjust.Configuration.AutoGearbox.AutoGearboxOutTransbreak autoGearboxOutTransb)
 		{
 			ByteArray byteArray = new ByteArray();
 

@@ -1,12 +1,12 @@
-using PrilaNo.Util;
+using FTManager_Bll.Util;
 using System;
 using System.Collections;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_165 : IConverter
     {
-        public global::PrilaNo.ValroVex.Adjust Ajuste { get; set; }
+        public global::FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Unpacks a 64-bit flag word into Ajuste.Config.AuxOutFlags2. Every field is read from the
@@ -15,7 +15,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
         /// </summary>
         private void AuxOutFlags2_SetData(ByteArray buffer)
         {
-            var lsb = global::PrilaNo.Util.BitMisc.ToReverseBitArray(buffer.ToArray());
+            var lsb = global::FTManager_Bll.Util.BitMisc.ToReverseBitArray(buffer.ToArray());
             // The length check runs before any assignment, so a short buffer throws and leaves
             // AuxOutFlags2 untouched rather than half updated.
             if (lsb.Count < 64) throw new InvalidOperationException("Buffer de tamanho inválido.");
@@ -30,7 +30,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             var valor = new byte[1];
             ba.CopyTo(valor, 0);
             // The field's current value is passed to TryParseEnum along with the raw 0..7 value.
-            Ajuste.Config.AuxOutFlags2.AuxLambdaType = ((int)valor[0]).TryParseEnum<global::PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlags2Type.AuxLambdaTypeEnum>(Ajuste.Config.AuxOutFlags2.AuxLambdaType);
+            Ajuste.Config.AuxOutFlags2.AuxLambdaType = ((int)valor[0]).TryParseEnum<global::FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags2Type.AuxLambdaTypeEnum>(Ajuste.Config.AuxOutFlags2.AuxLambdaType);
 
             Ajuste.Config.AuxOutFlags2.GearRPMDropTimeOut_EN = lsb[4];
             Ajuste.Config.AuxOutFlags2.TimeBasedOutput_EN = lsb[5];
@@ -40,7 +40,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             var ba0 = new global::System.Collections.BitArray(new[] { lsb.Get(7), lsb.Get(6) });
             var valor0 = new byte[1];
             ba0.CopyTo(valor0, 0);
-            Ajuste.Config.AuxOutFlags2.TimeBasedOutputActivationMode = ((int)valor0[0]).TryParseEnum<global::PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlags2Type.TimeBasedOutputActivationModeEnum>(Ajuste.Config.AuxOutFlags2.TimeBasedOutputActivationMode);
+            Ajuste.Config.AuxOutFlags2.TimeBasedOutputActivationMode = ((int)valor0[0]).TryParseEnum<global::FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags2Type.TimeBasedOutputActivationModeEnum>(Ajuste.Config.AuxOutFlags2.TimeBasedOutputActivationMode);
 
             Ajuste.Config.AuxOutFlags2.TimeBasedOutput_RPM_EN = lsb[8];
             Ajuste.Config.AuxOutFlags2.TimeBasedOutput_TPS_EN = lsb[9];
@@ -50,7 +50,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             var ba1 = new global::System.Collections.BitArray(new[] { lsb.Get(13), lsb.Get(12) });
             var valor1 = new byte[1];
             ba1.CopyTo(valor1, 0);
-            Ajuste.Config.AuxOutFlags2.MapOutputMode = ((int)valor1[0]).TryParseEnum<global::PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlags2Type.MapOutputModeEnum>(Ajuste.Config.AuxOutFlags2.MapOutputMode);
+            Ajuste.Config.AuxOutFlags2.MapOutputMode = ((int)valor1[0]).TryParseEnum<global::FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags2Type.MapOutputModeEnum>(Ajuste.Config.AuxOutFlags2.MapOutputMode);
 
             Ajuste.Config.AuxOutFlags2.MapOutput_RPM_EN = lsb[14];
             Ajuste.Config.AuxOutFlags2.MapOutput_TPS_EN = lsb[15];
@@ -61,7 +61,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             var ba2 = new global::System.Collections.BitArray(new[] { lsb.Get(19), lsb.Get(18) });
             var valor2 = new byte[1];
             ba2.CopyTo(valor2, 0);
-            Ajuste.Config.AuxOutFlags2.NitroSwitchMode = ((int)valor2[0]).TryParseEnum<global::PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlags2Type.NitroSwitchModeEnum>(Ajuste.Config.AuxOutFlags2.NitroSwitchMode);
+            Ajuste.Config.AuxOutFlags2.NitroSwitchMode = ((int)valor2[0]).TryParseEnum<global::FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags2Type.NitroSwitchModeEnum>(Ajuste.Config.AuxOutFlags2.NitroSwitchMode);
 
             Ajuste.Config.AuxOutFlags2.GearChangeMinTime_EN = lsb[20];
             Ajuste.Config.AuxOutFlags2.MapOutputInverted = lsb[21];
@@ -77,21 +77,21 @@ namespace PrilaNo.Converters.ValroVex.Converters
             var ba3 = new global::System.Collections.BitArray(new[] { lsb.Get(31), lsb.Get(30) });
             var valor3 = new byte[1];
             ba3.CopyTo(valor3, 0);
-            Ajuste.Config.AuxOutFlags2.Wheelie_Stages_Mode = ((int)valor3[0]).TryParseEnum<global::PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlags2Type.WheelieStagesModeEnum>(Ajuste.Config.AuxOutFlags2.Wheelie_Stages_Mode);
+            Ajuste.Config.AuxOutFlags2.Wheelie_Stages_Mode = ((int)valor3[0]).TryParseEnum<global::FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags2Type.WheelieStagesModeEnum>(Ajuste.Config.AuxOutFlags2.Wheelie_Stages_Mode);
 
             // This group starts a new byte-sized section. The pattern stays the same: the higher
             // index is the low bit.
             var ba4 = new global::System.Collections.BitArray(new[] { lsb.Get(33), lsb.Get(32) });
             var valor4 = new byte[1];
             ba4.CopyTo(valor4, 0);
-            Ajuste.Config.AuxOutFlags2.LambdaClosedLoopOnCutMode = ((int)valor4[0]).TryParseEnum<global::PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlags2Type.LambdaClosedLoopCutModeEnum>(Ajuste.Config.AuxOutFlags2.LambdaClosedLoopOnCutMode);
+            Ajuste.Config.AuxOutFlags2.LambdaClosedLoopOnCutMode = ((int)valor4[0]).TryParseEnum<global::FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags2Type.LambdaClosedLoopCutModeEnum>(Ajuste.Config.AuxOutFlags2.LambdaClosedLoopOnCutMode);
 
             Ajuste.Config.AuxOutFlags2.LambdaClosedLoopAvrProtec_EN = lsb[34];
 
             var ba6 = new global::System.Collections.BitArray(new[] { lsb.Get(36), lsb.Get(35) });
             var valor6 = new byte[1];
             ba6.CopyTo(valor6, 0);
-            Ajuste.Config.AuxOutFlags2.BurnoutSwitchMode = ((int)valor6[0]).TryParseEnum<global::PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlags2Type.BurnoutSwitchModeEnum>(Ajuste.Config.AuxOutFlags2.BurnoutSwitchMode);
+            Ajuste.Config.AuxOutFlags2.BurnoutSwitchMode = ((int)valor6[0]).TryParseEnum<global::FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags2Type.BurnoutSwitchModeEnum>(Ajuste.Config.AuxOutFlags2.BurnoutSwitchMode);
 
             var ba7 = new global::System.Collections.BitArray(new[] { lsb.Get(38), lsb.Get(37) });
             var valor7 = new byte[1];
@@ -109,14 +109,14 @@ namespace PrilaNo.Converters.ValroVex.Converters
             var ba9 = new global::System.Collections.BitArray(new[] { lsb.Get(42), lsb.Get(41) });
             var valor9 = new byte[1];
             ba9.CopyTo(valor9, 0);
-            Ajuste.Config.AuxOutFlags2.GearChangeOut_Mode = ((int)valor9[0]).TryParseEnum<global::PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlags2Type.GearChangeOutModeEnum>(Ajuste.Config.AuxOutFlags2.GearChangeOut_Mode);
+            Ajuste.Config.AuxOutFlags2.GearChangeOut_Mode = ((int)valor9[0]).TryParseEnum<global::FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags2Type.GearChangeOutModeEnum>(Ajuste.Config.AuxOutFlags2.GearChangeOut_Mode);
 
             Ajuste.Config.AuxOutFlags2.GearChangeOut_PwrRed_En = lsb.Get(43);
 
             var ba10 = new System.Collections.BitArray(new[] { lsb.Get(45), lsb.Get(44) });
             var valor10 = new byte[1];
             ba10.CopyTo(valor10, 0);
-            Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetSource = ((int)valor10[0]).TryParseEnum<global::PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlags2Type.GearChangeResetSourceEnum>(Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetSource);
+            Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetSource = ((int)valor10[0]).TryParseEnum<global::FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags2Type.GearChangeResetSourceEnum>(Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetSource);
 
             Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetBtnAct_12V = lsb.Get(46);
             Ajuste.Config.AuxOutFlags2.GearChangeOut_UpShiftBtnAct_12V = lsb.Get(47);
@@ -124,11 +124,11 @@ namespace PrilaNo.Converters.ValroVex.Converters
             var ba11 = new global::System.Collections.BitArray(new[] { lsb.Get(49), lsb.Get(48) });
             var valor11 = new byte[1];
             ba11.CopyTo(valor11, 0);
-            Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode = ((int)valor11[0]).TryParseEnum<global::PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlags2Type.GearChangeMultiOutModeEnum>(Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode);
+            Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode = ((int)valor11[0]).TryParseEnum<global::FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags2Type.GearChangeMultiOutModeEnum>(Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode);
 
             // A single bit is cast directly to the enum, so only the members with value 0 and 1
             // can result. There is no parse step here.
-            Ajuste.Config.AuxOutFlags2.GearChangeOut_DurationMode = (global::PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlags2Type.GearChangeOutDurationModeEnum)(lsb.Get(50) ? 1 : 0);
+            Ajuste.Config.AuxOutFlags2.GearChangeOut_DurationMode = (global::FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags2Type.GearChangeOutDurationModeEnum)(lsb.Get(50) ? 1 : 0);
 
             Ajuste.Config.AuxOutFlags2.GearChangeOut_OutSignal_12V = lsb.Get(51);
             Ajuste.Config.AuxOutFlags2.GearController_EN = lsb.Get(52);
@@ -138,7 +138,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             var ba13 = new global::System.Collections.BitArray(new[] { lsb.Get(56), lsb.Get(55), lsb.Get(54) });
             var valor13 = new byte[1];
             ba13.CopyTo(valor13, 0);
-            Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Type = ((int)valor13[0]).TryParseEnum<global::PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlags2Type.StGageShifterTypeEnum>(Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Type);
+            Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Type = ((int)valor13[0]).TryParseEnum<global::FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags2Type.StGageShifterTypeEnum>(Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Type);
 
             Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Inv = lsb.Get(57);
             Ajuste.Config.AuxOutFlags2.TwoStep_Button_InvertInput = lsb.Get(58);
@@ -188,7 +188,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
         /// </summary>
         private void WstgtFlags_SetData(ByteArray buffer)
         {
-            var lsb = global::PrilaNo.Util.BitMisc.ToReverseBitArray(buffer.ToArray());
+            var lsb = global::FTManager_Bll.Util.BitMisc.ToReverseBitArray(buffer.ToArray());
             // The check throws before any field is written, so a short buffer leaves WstgtFlags as
             // it was.
             if (lsb.Count < 32) throw new InvalidOperationException("Buffer de tamanho inválido.");
@@ -199,7 +199,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             var ba1 = new global::System.Collections.BitArray(new[] { lsb.Get(3), lsb.Get(2), lsb.Get(1) });
             var valor1 = new byte[1];
             ba1.CopyTo(valor1, 0);
-            Ajuste.Config.WstgtFlags.Mode = ((int)valor1[0]).TryParseEnum<global::PrilaNo.ValroVex.Configuration.FlagsType.WstgtFlagsType.WastegateCtrlModeEnum>(Ajuste.Config.WstgtFlags.Mode);
+            Ajuste.Config.WstgtFlags.Mode = ((int)valor1[0]).TryParseEnum<global::FTManager_Bll.FTAdjust.Configuration.FlagsType.WstgtFlagsType.WastegateCtrlModeEnum>(Ajuste.Config.WstgtFlags.Mode);
 
             Ajuste.Config.WstgtFlags.MinTPS_En = lsb.Get(4);
             Ajuste.Config.WstgtFlags.MinMAP_En = lsb.Get(5);
@@ -212,20 +212,20 @@ namespace PrilaNo.Converters.ValroVex.Converters
             var ba4 = new global::System.Collections.BitArray(new[] { lsb.Get(11), lsb.Get(10) });
             var valor4 = new byte[1];
             ba4.CopyTo(valor4, 0);
-            Ajuste.Config.WstgtFlags.SystemPressure = ((int)valor4[0]).TryParseEnum<global::PrilaNo.ValroVex.Configuration.FlagsType.WstgtFlagsType.SystemPressureEnum>(Ajuste.Config.WstgtFlags.SystemPressure);
+            Ajuste.Config.WstgtFlags.SystemPressure = ((int)valor4[0]).TryParseEnum<global::FTManager_Bll.FTAdjust.Configuration.FlagsType.WstgtFlagsType.SystemPressureEnum>(Ajuste.Config.WstgtFlags.SystemPressure);
 
             var ba5 = new global::System.Collections.BitArray(new[] { lsb.Get(13), lsb.Get(12) });
             var valor5 = new byte[1];
             ba5.CopyTo(valor5, 0);
-            Ajuste.Config.WstgtFlags.ValveType = ((int)valor5[0]).TryParseEnum<global::PrilaNo.ValroVex.Configuration.FlagsType.WstgtFlagsType.ValveTypeEnum>(Ajuste.Config.WstgtFlags.ValveType);
+            Ajuste.Config.WstgtFlags.ValveType = ((int)valor5[0]).TryParseEnum<global::FTManager_Bll.FTAdjust.Configuration.FlagsType.WstgtFlagsType.ValveTypeEnum>(Ajuste.Config.WstgtFlags.ValveType);
 
             var ba6 = new global::System.Collections.BitArray(new[] { lsb.Get(15), lsb.Get(14) });
             var valor6 = new byte[1];
             ba6.CopyTo(valor6, 0);
-            Ajuste.Config.WstgtFlags.ValveSpeed = ((int)valor6[0]).TryParseEnum<global::PrilaNo.ValroVex.Configuration.FlagsType.WstgtFlagsType.ValveSpeedEnum>(Ajuste.Config.WstgtFlags.ValveSpeed);
+            Ajuste.Config.WstgtFlags.ValveSpeed = ((int)valor6[0]).TryParseEnum<global::FTManager_Bll.FTAdjust.Configuration.FlagsType.WstgtFlagsType.ValveSpeedEnum>(Ajuste.Config.WstgtFlags.ValveSpeed);
 
             // A single bit is cast to ControlTypeEnum, so only values 0 and 1 can occur.
-            Ajuste.Config.WstgtFlags.ControlType = (global::PrilaNo.ValroVex.Configuration.FlagsType.WstgtFlagsType.ControlTypeEnum)(lsb.Get(20) ? 1 : 0);
+            Ajuste.Config.WstgtFlags.ControlType = (global::FTManager_Bll.FTAdjust.Configuration.FlagsType.WstgtFlagsType.ControlTypeEnum)(lsb.Get(20) ? 1 : 0);
             Ajuste.Config.WstgtFlags.Max_MapPressure_En = lsb.Get(21);
             Ajuste.Config.WstgtFlags.Max_MapPressure_TwoStep_En = lsb.Get(22);
 
@@ -245,7 +245,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
         /// </summary>
         private void Wstgt2Flags_SetData(ByteArray buffer)
         {
-            var lsb = global::PrilaNo.Util.BitMisc.ToReverseBitArray(buffer.ToArray());
+            var lsb = global::FTManager_Bll.Util.BitMisc.ToReverseBitArray(buffer.ToArray());
             if (lsb.Count < 32) throw new InvalidOperationException("Buffer de tamanho inválido.");
 
             Ajuste.Config.Wstgt2Flags.Enabled = lsb.Get(0);
@@ -253,7 +253,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             var ba1 = new global::System.Collections.BitArray(new[] { lsb.Get(3), lsb.Get(2), lsb.Get(1) });
             var valor1 = new byte[1];
             ba1.CopyTo(valor1, 0);
-            Ajuste.Config.Wstgt2Flags.Mode = ((int)valor1[0]).TryParseEnum<global::PrilaNo.ValroVex.Configuration.FlagsType.WstgtFlagsType.WastegateCtrlModeEnum>(Ajuste.Config.Wstgt2Flags.Mode);
+            Ajuste.Config.Wstgt2Flags.Mode = ((int)valor1[0]).TryParseEnum<global::FTManager_Bll.FTAdjust.Configuration.FlagsType.WstgtFlagsType.WastegateCtrlModeEnum>(Ajuste.Config.Wstgt2Flags.Mode);
 
             Ajuste.Config.Wstgt2Flags.MinTPS_En = lsb.Get(4);
             Ajuste.Config.Wstgt2Flags.MinMAP_En = lsb.Get(5);
@@ -266,19 +266,19 @@ namespace PrilaNo.Converters.ValroVex.Converters
             var ba4 = new global::System.Collections.BitArray(new[] { lsb.Get(11), lsb.Get(10) });
             var valor4 = new byte[1];
             ba4.CopyTo(valor4, 0);
-            Ajuste.Config.Wstgt2Flags.SystemPressure = ((int)valor4[0]).TryParseEnum<global::PrilaNo.ValroVex.Configuration.FlagsType.WstgtFlagsType.SystemPressureEnum>(Ajuste.Config.Wstgt2Flags.SystemPressure);
+            Ajuste.Config.Wstgt2Flags.SystemPressure = ((int)valor4[0]).TryParseEnum<global::FTManager_Bll.FTAdjust.Configuration.FlagsType.WstgtFlagsType.SystemPressureEnum>(Ajuste.Config.Wstgt2Flags.SystemPressure);
 
             var ba5 = new global::System.Collections.BitArray(new[] { lsb.Get(13), lsb.Get(12) });
             var valor5 = new byte[1];
             ba5.CopyTo(valor5, 0);
-            Ajuste.Config.Wstgt2Flags.ValveType = ((int)valor5[0]).TryParseEnum<global::PrilaNo.ValroVex.Configuration.FlagsType.WstgtFlagsType.ValveTypeEnum>(Ajuste.Config.Wstgt2Flags.ValveType);
+            Ajuste.Config.Wstgt2Flags.ValveType = ((int)valor5[0]).TryParseEnum<global::FTManager_Bll.FTAdjust.Configuration.FlagsType.WstgtFlagsType.ValveTypeEnum>(Ajuste.Config.Wstgt2Flags.ValveType);
 
             var ba6 = new global::System.Collections.BitArray(new[] { lsb.Get(15), lsb.Get(14) });
             var valor6 = new byte[1];
             ba6.CopyTo(valor6, 0);
-            Ajuste.Config.Wstgt2Flags.ValveSpeed = ((int)valor6[0]).TryParseEnum<global::PrilaNo.ValroVex.Configuration.FlagsType.WstgtFlagsType.ValveSpeedEnum>(Ajuste.Config.Wstgt2Flags.ValveSpeed);
+            Ajuste.Config.Wstgt2Flags.ValveSpeed = ((int)valor6[0]).TryParseEnum<global::FTManager_Bll.FTAdjust.Configuration.FlagsType.WstgtFlagsType.ValveSpeedEnum>(Ajuste.Config.Wstgt2Flags.ValveSpeed);
 
-            Ajuste.Config.Wstgt2Flags.ControlType = (global::PrilaNo.ValroVex.Configuration.FlagsType.WstgtFlagsType.ControlTypeEnum)(lsb.Get(20) ? 1 : 0);
+            Ajuste.Config.Wstgt2Flags.ControlType = (global::FTManager_Bll.FTAdjust.Configuration.FlagsType.WstgtFlagsType.ControlTypeEnum)(lsb.Get(20) ? 1 : 0);
             Ajuste.Config.Wstgt2Flags.Max_MapPressure_En = lsb.Get(21);
             Ajuste.Config.Wstgt2Flags.Max_MapPressure_TwoStep_En = lsb.Get(22);
 
@@ -298,7 +298,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
         /// </summary>
         private void AuxOutFlags3_SetData(ByteArray buffer)
         {
-            var lsb = global::PrilaNo.Util.BitMisc.ToReverseBitArray(buffer.ToArray());
+            var lsb = global::FTManager_Bll.Util.BitMisc.ToReverseBitArray(buffer.ToArray());
             // Throws before any assignment when fewer than 64 bits are present, so no partial
             // update occurs.
             if (lsb.Count < 64) throw new InvalidOperationException("Buffer de tamanho inválido.");
@@ -309,7 +309,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             Ajuste.Config.AuxOutFlags3.GearController_Ignition_En = lsb[3];
             // Three-bit group over lsb[4..6]. It is passed as {6,5,4}, matching the ordering used
             // elsewhere in this file.
-            Ajuste.Config.AuxOutFlags3.GearController_SensorType = PrilaNo.Util.BitMisc.BitsToInt(new bool[] { lsb.Get(6), lsb.Get(5), lsb.Get(4) }).TryParseEnum<global::PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlags3Type.GearControllerSensorTypeEnum>(Ajuste.Config.AuxOutFlags3.GearController_SensorType);
+            Ajuste.Config.AuxOutFlags3.GearController_SensorType = FTManager_Bll.Util.BitMisc.BitsToInt(new bool[] { lsb.Get(6), lsb.Get(5), lsb.Get(4) }).TryParseEnum<global::FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags3Type.GearControllerSensorTypeEnum>(Ajuste.Config.AuxOutFlags3.GearController_SensorType);
             Ajuste.Config.AuxOutFlags3.StarterBtn_Enabled = lsb[7];
             Ajuste.Config.AuxOutFlags3.StarterBtn_External_Switch_On = lsb[8];
             Ajuste.Config.AuxOutFlags3.StarterBtn_Dash_Switch_On = lsb[9];
@@ -320,7 +320,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             Ajuste.Config.AuxOutFlags3.ComVar_InvertOutput = lsb[14];
             // This field reuses the enum from AuxOutFlags2Type, WheelieStagesModeEnum, so the
             // cut-stage mode shares its value set with Wheelie_Stages_Mode.
-            Ajuste.Config.AuxOutFlags3.Wheelie_CutStages_Mode = PrilaNo.Util.BitMisc.BitsToInt(new bool[] { lsb.Get(16), lsb.Get(15) }).TryParseEnum<global::PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlags2Type.WheelieStagesModeEnum>(Ajuste.Config.AuxOutFlags3.Wheelie_CutStages_Mode);
+            Ajuste.Config.AuxOutFlags3.Wheelie_CutStages_Mode = FTManager_Bll.Util.BitMisc.BitsToInt(new bool[] { lsb.Get(16), lsb.Get(15) }).TryParseEnum<global::FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags2Type.WheelieStagesModeEnum>(Ajuste.Config.AuxOutFlags3.Wheelie_CutStages_Mode);
             Ajuste.Config.AuxOutFlags3.FuelPump_En = lsb[17];
             Ajuste.Config.AuxOutFlags3.FuelPump_InvertOuput = lsb[18];
             Ajuste.Config.AuxOutFlags3.AuxPump_En = lsb[19];
@@ -330,15 +330,15 @@ namespace PrilaNo.Converters.ValroVex.Converters
             Ajuste.Config.AuxOutFlags3.Eletro1_EN = lsb[23];
             Ajuste.Config.AuxOutFlags3.Eletro2_EN = lsb[24];
             Ajuste.Config.AuxOutFlags3.DiffCtrl_EN = lsb[25];
-            Ajuste.Config.AuxOutFlags3.DiffCtrl_BtnMode = PrilaNo.Util.BitMisc.BitsToInt(new bool[] { lsb.Get(27), lsb.Get(26) }).TryParseEnum<global::PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlags3Type.DiffCtrlButtonModeEnum>(Ajuste.Config.AuxOutFlags3.DiffCtrl_BtnMode);
-            Ajuste.Config.AuxOutFlags3.DiffCtrl_HBridgeMode = PrilaNo.Util.BitMisc.BitsToInt(new bool[] { lsb.Get(29), lsb.Get(28) }).TryParseEnum<global::PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlags3Type.DiffCtrlHBridgeModeEnum>(Ajuste.Config.AuxOutFlags3.DiffCtrl_HBridgeMode);
+            Ajuste.Config.AuxOutFlags3.DiffCtrl_BtnMode = FTManager_Bll.Util.BitMisc.BitsToInt(new bool[] { lsb.Get(27), lsb.Get(26) }).TryParseEnum<global::FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags3Type.DiffCtrlButtonModeEnum>(Ajuste.Config.AuxOutFlags3.DiffCtrl_BtnMode);
+            Ajuste.Config.AuxOutFlags3.DiffCtrl_HBridgeMode = FTManager_Bll.Util.BitMisc.BitsToInt(new bool[] { lsb.Get(29), lsb.Get(28) }).TryParseEnum<global::FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags3Type.DiffCtrlHBridgeModeEnum>(Ajuste.Config.AuxOutFlags3.DiffCtrl_HBridgeMode);
             Ajuste.Config.AuxOutFlags3.LineLock_EN = lsb[30];
             Ajuste.Config.AuxOutFlags3.LineLock_Burnout = lsb[31];
             Ajuste.Config.AuxOutFlags3.LineLock_TwoStep = lsb[32];
             Ajuste.Config.AuxOutFlags3.LineLock_ThreeStep = lsb[33];
             Ajuste.Config.AuxOutFlags3.LineLock_PressCtrl_EN = lsb[34];
             // Two-bit group over lsb[35..36], passed high index first.
-            Ajuste.Config.AuxOutFlags3.TwoStep_CANSource = PrilaNo.Util.BitMisc.BitsToInt(new bool[] { lsb.Get(36), lsb.Get(35) }).TryParseEnum<global::PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlags3Type.TwoStep_CANSourceEnum>(Ajuste.Config.AuxOutFlags3.TwoStep_CANSource);
+            Ajuste.Config.AuxOutFlags3.TwoStep_CANSource = FTManager_Bll.Util.BitMisc.BitsToInt(new bool[] { lsb.Get(36), lsb.Get(35) }).TryParseEnum<global::FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags3Type.TwoStep_CANSourceEnum>(Ajuste.Config.AuxOutFlags3.TwoStep_CANSource);
             Ajuste.Config.AuxOutFlags3.AC_EN = lsb[37];
             Ajuste.Config.AuxOutFlags3.AC_InvertOutput = lsb[38];
             Ajuste.Config.AuxOutFlags3.ThreeStep_InvertInput = lsb[39];
@@ -348,7 +348,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             Ajuste.Config.AuxOutFlags3.AC_InvertInput = lsb[43];
             Ajuste.Config.AuxOutFlags3.ThreeStep_RollStart_En = lsb[44];
             Ajuste.Config.AuxOutFlags3.MaxThrottlePos_En = lsb[45];
-            Ajuste.Config.AuxOutFlags3.Adjust_Changer_Mode = PrilaNo.Util.BitMisc.BitsToInt(new bool[] { lsb.Get(47), lsb.Get(46) }).TryParseEnum<global::PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlags3Type.AdjustChangerModeEnum>(Ajuste.Config.AuxOutFlags3.Adjust_Changer_Mode);
+            Ajuste.Config.AuxOutFlags3.Adjust_Changer_Mode = FTManager_Bll.Util.BitMisc.BitsToInt(new bool[] { lsb.Get(47), lsb.Get(46) }).TryParseEnum<global::FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags3Type.AdjustChangerModeEnum>(Ajuste.Config.AuxOutFlags3.Adjust_Changer_Mode);
             Ajuste.Config.AuxOutFlags3.Adjust_Changer_BtnA_Inv = lsb[48];
             Ajuste.Config.AuxOutFlags3.Adjust_Changer_Btn1_Inv = lsb[49];
             Ajuste.Config.AuxOutFlags3.Adjust_Changer_Btn2_Inv = lsb[50];
@@ -357,7 +357,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             Ajuste.Config.AuxOutFlags3.Adjust_Changer_Btn5_Inv = lsb[53];
             Ajuste.Config.AuxOutFlags3.Adjust_Changer_En = lsb[54];
             Ajuste.Config.AuxOutFlags3.PitLimit_En = lsb[55];
-            Ajuste.Config.AuxOutFlags3.PitLimit_SwitchMode = PrilaNo.Util.BitMisc.BitsToInt(new bool[] { lsb.Get(57), lsb.Get(56) }).TryParseEnum<global::PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlags3Type.PitLimitSwitchModeEnum>(Ajuste.Config.AuxOutFlags3.PitLimit_SwitchMode);
+            Ajuste.Config.AuxOutFlags3.PitLimit_SwitchMode = FTManager_Bll.Util.BitMisc.BitsToInt(new bool[] { lsb.Get(57), lsb.Get(56) }).TryParseEnum<global::FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags3Type.PitLimitSwitchModeEnum>(Ajuste.Config.AuxOutFlags3.PitLimit_SwitchMode);
             Ajuste.Config.AuxOutFlags3.PitLimit_InvertInput = lsb[58];
             Ajuste.Config.AuxOutFlags3.MAP_DigFilter_En = lsb[59];
             Ajuste.Config.AuxOutFlags3.TimeBasedOut_InvertOutput = lsb[60];

@@ -1,23 +1,23 @@
 using System;
 using System.Collections;
 using System.Linq;
-using PrilaNo.Devices.AlnoLor.Serial.Messages.GetValroVex;
-using PrilaNo.ValroVex.Converters;
-using PrilaNo.ValroVex.Interface;
-using PrilaNo.ValroVex.IOSensors.IN;
-using PrilaNo.ValroVex.IOSensors.OUT;
-using PrilaNo.ValroVex.Nitrous.Nitrous_1;
-using PrilaNo.ValroVex.Nitrous.Nitrous_2;
-using PrilaNo.ValroVex.RemoteController;
-using PrilaNo.ValroVex.SystemConfig;
-using PrilaNo.Util;
-using PrilaNo.ValroVex.DataLogSettings;
+using FTManager_Bll.Devices.AlnoLor.Serial.Messages.GetValroVex;
+using FTManager_Bll.FTAdjust.Converters;
+using FTManager_Bll.FTAdjust.Interface;
+using FTManager_Bll.FTAdjust.IOSensors.IN;
+using FTManager_Bll.FTAdjust.IOSensors.OUT;
+using FTManager_Bll.FTAdjust.Nitrous.Nitrous_1;
+using FTManager_Bll.FTAdjust.Nitrous.Nitrous_2;
+using FTManager_Bll.FTAdjust.RemoteController;
+using FTManager_Bll.FTAdjust.SystemConfig;
+using FTManager_Bll.Util;
+using FTManager_Bll.FTAdjust.DataLogSettings;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_165 : IConverter
     {
-        public PrilaNo.ValroVex.Adjust Ajuste { get; set; }
+        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
         #region Buffer Process
 
         #region Aux Out

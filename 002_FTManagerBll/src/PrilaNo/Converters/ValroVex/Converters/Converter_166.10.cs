@@ -1,16 +1,16 @@
 using System;
 using System.Linq;
-using PrilaNo.ValroVex.Tables.Generic;
-using PrilaNo.Util;
-using PrilaNo.Managers;
-using PrilaNo.ValroVex.Converters;
-using PrilaNo.ValroVex.Checksum;
+using FTManager_Bll.FTAdjust.Tables.Generic;
+using FTManager_Bll.Util;
+using FTManager_Bll.Managers;
+using FTManager_Bll.FTAdjust.Converters;
+using FTManager_Bll.FTAdjust.Checksum;
 using Org.BouncyCastle.Security;
-using PrilaNo.Tuning.Converter.Files;
-using PrilaNo.Tuning.Converter.Files.CAN.Send;
-using PrilaNo.Tuning.Converter.Files.CAN.Receive;
+using FTManager_Bll.Tuning.Converter.Files;
+using FTManager_Bll.Tuning.Converter.Files.CAN.Send;
+using FTManager_Bll.Tuning.Converter.Files.CAN.Receive;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_166 : IConverter
     {

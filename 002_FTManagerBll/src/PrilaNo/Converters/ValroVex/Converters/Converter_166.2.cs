@@ -1,9 +1,9 @@
-using PrilaNo.ValroVex.Configuration;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust.Configuration;
+using FTManager_Bll.Util;
 using System;
 using System.Linq;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     /// <summary>
     /// Converte dados do configurador entre array binário e objeto de configuração
@@ -148,7 +148,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
                 Ajuste.Config.BOOST_IncreaseButtonValue = Convert.ToDouble(buffer.ToShort(ref i)) * 0.1;
                 // The length of the alert flags comes from AlertasFlagsType.SIZE_BYTES. Changing
                 // that constant moves every field after this one.
-                AlertasFlags_SetData(buffer.SubArrayFromRefIdx(ref i, PrilaNo.ValroVex.Configuration.Alertas.AlertasFlagsType.SIZE_BYTES));
+                AlertasFlags_SetData(buffer.SubArrayFromRefIdx(ref i, FTManager_Bll.FTAdjust.Configuration.Alertas.AlertasFlagsType.SIZE_BYTES));
 
                 Ajuste.Config.IdlePositionReference = Convert.ToDouble(buffer.ToShort(ref i)) * 0.1;
                 Ajuste.Config.IdleLoadPosComp = Convert.ToDouble(buffer.ToShort(ref i)) * 0.1;
@@ -173,7 +173,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
                 Ajuste.Config.IgnSystemDelay = Convert.ToDouble(buffer.ToShort(ref i)) * 0.1;
                 // The width of the wheel flags is taken from WheelFlagsType.SIZE_BYTES, just as
                 // the alert flags take theirs from their own constant.
-                WheelFlags_SetData(buffer.SubArrayFromRefIdx(ref i, PrilaNo.ValroVex.Configuration.FlagsType.WheelFlagsType.SIZE_BYTES));
+                WheelFlags_SetData(buffer.SubArrayFromRefIdx(ref i, FTManager_Bll.FTAdjust.Configuration.FlagsType.WheelFlagsType.SIZE_BYTES));
 
                 Ajuste.Config.WheelFrontTeeths = Convert.ToDouble(buffer.ToShort(ref i));
                 Ajuste.Config.WheelFrontWidth = Convert.ToDouble(buffer.ToShort(ref i));

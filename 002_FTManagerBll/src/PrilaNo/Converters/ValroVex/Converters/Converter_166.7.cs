@@ -1,10 +1,10 @@
 using System;
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.Structures.FtEcu_Struct_166;
-using PrilaNo.Util;
-using Tables = PrilaNo.ValroVex.Tables;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.Structures.FtEcu_Struct_166;
+using FTManager_Bll.Util;
+using Tables = FTManager_Bll.FTAdjust.Tables;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     /// <summary>
     /// Encodes one selected setting or table of this unit's parameter set into a byte buffer. The

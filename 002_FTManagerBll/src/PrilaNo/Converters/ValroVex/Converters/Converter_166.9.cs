@@ -1,10 +1,10 @@
 using System;
 using System.Collections;
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.Configuration.AutoGearbox;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.Configuration.AutoGearbox;
+using FTManager_Bll.Util;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
 	public partial class Converter_166 : IConverter
 	{

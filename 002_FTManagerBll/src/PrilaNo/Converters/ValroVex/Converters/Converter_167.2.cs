@@ -2,18 +2,18 @@ using System;
 using System.Collections;
 using System.Linq;
 
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.Configuration;
-using PrilaNo.ValroVex.Configuration.AutoGearbox;
-using PrilaNo.ValroVex.Configuration.FlagsType;
-using PrilaNo.ValroVex.IOSensors.OUT;
-using PrilaNo.Util;
-using static PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlags5Type;
-using static PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlags6Type;
-using static PrilaNo.ValroVex.Configuration.FlagsType.GearChangeManagerFlagsType;
-using static PrilaNo.ValroVex.Configuration.FlagsType.EGateFlagsType;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.Configuration;
+using FTManager_Bll.FTAdjust.Configuration.AutoGearbox;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType;
+using FTManager_Bll.FTAdjust.IOSensors.OUT;
+using FTManager_Bll.Util;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags5Type;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags6Type;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.GearChangeManagerFlagsType;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.EGateFlagsType;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_167 : IConverter
     {

@@ -2,9 +2,9 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using PrilaNo.Util;
+using FTManager_Bll.Util;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_167 : IConverter
     {
@@ -455,7 +455,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             // Unlike the other loops, this one runs to a fixed constant rather than the array
             // length. An array shorter than the constant throws IndexOutOfRangeException, and
             // extra entries are never sent. This keeps the block at a fixed size.
-            for (int i = 0; i < PrilaNo.ValroVex.Configuration.Config.TRACTIONCTRL_ANALOG_LEVELS_LENGTH; i++)
+            for (int i = 0; i < FTManager_Bll.FTAdjust.Configuration.Config.TRACTIONCTRL_ANALOG_LEVELS_LENGTH; i++)
             {
                 // Traction analog levels are in thousandths, so each must lie within ±32.767.
                 gtBuffer.Add(Convert.ToInt16(Ajuste.Config.TractionCtrl_Analog_Levels[i] / 0.001));

@@ -2,10 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Collections;
-using PrilaNo.Util;
-using PrilaNo.ValroVex;
+using FTManager_Bll.Util;
+using FTManager_Bll.FTAdjust;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     // Estrutura igual ao Ajuste B550
     public partial class Converter_167 : IConverter

@@ -1,13 +1,13 @@
 using System;
 using System.Collections;
 
-using PrilaNo.Util;
+using FTManager_Bll.Util;
 
-namespace PrilaNo.Converters.ValroVex.Converters;
+namespace FTManager_Bll.Converters.FTAdjust.Converters;
 
 public partial class Converter_167 : IConverter
 {
-    public PrilaNo.ValroVex.Adjust Ajuste { get; set; }
+    public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
     #region  Methods ------------------------------------------------------------------------------
 
@@ -375,7 +375,7 @@ public partial class Converter_167 : IConverter
     /// thousandths. For example, a ramp time of 0.25 is sent as 250.
     /// </summary>
     private ByteArray AutoGearboxOutConfig_GetBuffer(
-        PrilaNo.ValroVex.Configuration.AutoGearbox.AutoGearboxOutConfig autoGearboxOut)
+        FTManager_Bll.FTAdjust.Configuration.AutoGearbox.AutoGearboxOutConfig autoGearboxOut)
     {
         var Buffer = new ByteArray();
         var flags = new BitArray(16, false);
@@ -395,7 +395,7 @@ public partial class Converter_167 : IConverter
     /// Writes one word per map item, with solenoids 1 to 8 in bits 0 to 7 and the upper bits zero.
     /// The item count sets this part's length.
     /// </summary>
-    private ByteArray AutoGearboxOutMap_GetBuffer(PrilaNo.ValroVex.Configuration.AutoGearbox.AutoGearboxOutMap autoGearboxOutMap)
+    private ByteArray AutoGearboxOutMap_GetBuffer(FTManager_Bll.FTAdjust.Configuration.AutoGearbox.AutoGearboxOutMap autoGearboxOutMap)
     {
         var Buffer = new ByteArray();
         for (var i = 0; i < autoGearboxOutMap.Items.Length; i++)
@@ -421,7 +421,7 @@ public partial class Converter_167 : IConverter
     /// Both methods must keep the same solenoid bit order.
     /// </summary>
     private ByteArray AutoGearboxOutMap_Transb_GetBuffer(
-        PrilaNo.ValroVex.Configuration.AutoGearbox.AutoGearboxOutTransbreak autoGearboxOutTransb)
+        FTManager_Bll.FTAdjust.Configuration.AutoGearbox.AutoGearboxOutTransbreak autoGearboxOutTransb)
     {
         var Buffer = new ByteArray();
         for (var i = 0; i < autoGearboxOutTransb.Items.Length; i++)

@@ -1,21 +1,21 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.Configuration.Alertas;
-using PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlagsType;
-using PrilaNo.ValroVex.Configuration.FlagsType.ProNitroFlagsType;
-using PrilaNo.ValroVex.Configuration.FlagsType.WheelFlagsType;
-using PrilaNo.ValroVex.Configuration.Gear;
-using PrilaNo.Interfaces.Adjusts;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.Configuration.Alertas;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlagsType;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType.ProNitroFlagsType;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType.WheelFlagsType;
+using FTManager_Bll.FTAdjust.Configuration.Gear;
+using FTManager_Bll.Interfaces.Adjusts;
+using FTManager_Bll.Util;
 using System.Linq;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_167 : IConverter
     {
-        public PrilaNo.ValroVex.Adjust Ajuste { get; set; }
+        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Access_AuxOutFlags_Out() - Carrega os dados dos AuxOutFlags do buffer enviado

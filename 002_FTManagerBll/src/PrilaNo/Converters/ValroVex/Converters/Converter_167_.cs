@@ -1,15 +1,15 @@
-using PrilaNo.ValroVex;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.Util;
 using System;
 using System.Collections;
 using System.Linq;
-using static PrilaNo.ValroVex.Adjust;
-using Datalogger = PrilaNo.ValroVex.Datalogger;
-using Leds = PrilaNo.ValroVex.Leds;
-using Security = PrilaNo.ValroVex.Security;
-using Tables = PrilaNo.ValroVex.Tables;
+using static FTManager_Bll.FTAdjust.Adjust;
+using Datalogger = FTManager_Bll.FTAdjust.Datalogger;
+using Leds = FTManager_Bll.FTAdjust.Leds;
+using Security = FTManager_Bll.FTAdjust.Security;
+using Tables = FTManager_Bll.FTAdjust.Tables;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_167 : IConverter
     {

@@ -1,24 +1,24 @@
-using PrilaNo.Util;
+using FTManager_Bll.Util;
 using System;
 using System.Collections;
 using System.Linq;
-using static PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlagsType;
-using static PrilaNo.ValroVex.Configuration.FlagsType.LaunchControlFlagsType;
-using static PrilaNo.ValroVex.Configuration.Ignition.IgnitionAngleTable;
-using static PrilaNo.ValroVex.Configuration.Injection.InjectionAngleTable;
-using static PrilaNo.ValroVex.Configuration.WheelGapSetupTable;
-using EditionModeFlagsType = PrilaNo.ValroVex.Configuration.FlagsType.EditionModeFlagsType;
-using PrilaNo.ValroVex.Configuration.Engine;
-using PrilaNo.ValroVex.Configuration.Ignition;
-using PrilaNo.ValroVex.Configuration.Injection;
-using PrilaNo.ValroVex.Configuration;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlagsType;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.LaunchControlFlagsType;
+using static FTManager_Bll.FTAdjust.Configuration.Ignition.IgnitionAngleTable;
+using static FTManager_Bll.FTAdjust.Configuration.Injection.InjectionAngleTable;
+using static FTManager_Bll.FTAdjust.Configuration.WheelGapSetupTable;
+using EditionModeFlagsType = FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType;
+using FTManager_Bll.FTAdjust.Configuration.Engine;
+using FTManager_Bll.FTAdjust.Configuration.Ignition;
+using FTManager_Bll.FTAdjust.Configuration.Injection;
+using FTManager_Bll.FTAdjust.Configuration;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_168 : IConverter
     {
 
-        public PrilaNo.ValroVex.Adjust Ajuste { get; set; }
+        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
 
         private ByteArray EngineFlags_GetBuffer()

@@ -1,13 +1,13 @@
 using System;
 using System.Collections;
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.Configuration;
-using PrilaNo.ValroVex.Configuration.CamSensor;
-using PrilaNo.ValroVex.Configuration.MechFuel;
-using PrilaNo.ValroVex.Configuration.VVTI;
-using PrilaNo.ValroVex.Configuration.FlagsType;
-using PrilaNo.Util;
-namespace PrilaNo.Converters.ValroVex.Converters
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.Configuration;
+using FTManager_Bll.FTAdjust.Configuration.CamSensor;
+using FTManager_Bll.FTAdjust.Configuration.MechFuel;
+using FTManager_Bll.FTAdjust.Configuration.VVTI;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType;
+using FTManager_Bll.Util;
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {    
     public class Converter_168 : IConverter
     {

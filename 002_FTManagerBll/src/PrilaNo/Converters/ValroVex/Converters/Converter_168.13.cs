@@ -1,14 +1,14 @@
-using PrilaNo.ValroVex.Interface;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust.Interface;
+using FTManager_Bll.Util;
 using System;
 using System.Collections;
 using System.Linq;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_168 : IConverter
     {
-        public PrilaNo.ValroVex.Adjust Ajuste { get; set; }
+        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         #region Gerar Buffer de Bytes de todas as Configurações
 
@@ -231,7 +231,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
         /// <summary>
         /// Writes function, mode and PWM time base in this order. The name argument is not used.
         /// </summary>
-        private ByteArray OutSensorGetBuffer(PrilaNo.ValroVex.IOSensors.OUT.OutSensor outSensor, string name)
+        private ByteArray OutSensorGetBuffer(FTManager_Bll.FTAdjust.IOSensors.OUT.OutSensor outSensor, string name)
         {
             ByteArray buffer = new ByteArray();
 
@@ -248,7 +248,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
         /// lengths. Each Convert call throws OverflowException when a value does not fit its target
         /// type.
         /// </summary>
-        private ByteArray InSensorGetBuffer(PrilaNo.ValroVex.IOSensors.IN.InSensor inSensor, string name)
+        private ByteArray InSensorGetBuffer(FTManager_Bll.FTAdjust.IOSensors.IN.InSensor inSensor, string name)
         {
             ByteArray buffer = new ByteArray();
                         
@@ -294,7 +294,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
         /// <summary>
         /// Packs the channel options into 16 bits. Bits 11–15 stay false.
         /// </summary>
-        private ByteArray ChConfig_GetBuffer(PrilaNo.ValroVex.IOSensors.IN.InSensor inSensor)
+        private ByteArray ChConfig_GetBuffer(FTManager_Bll.FTAdjust.IOSensors.IN.InSensor inSensor)
         {
             ByteArray buffer = new ByteArray();
 
@@ -326,7 +326,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             return buffer;
         }
 
-        private ByteArray LineaTable_GetBuffer(PrilaNo.ValroVex.IOSensors.IN.InSensor inSensor)
+        private ByteArray LineaTable_GetBuffer(FTManager_Bll.FTAdjust.IOSensors.IN.InSensor inSensor)
         {
             ByteArray buffer = new ByteArray();
 
@@ -336,8 +336,8 @@ namespace PrilaNo.Converters.ValroVex.Converters
             // Both tables are padded with zeros or cut to IN_SENSOR_SIZE entries, so the block
             // always has a fixed size however many points Tabela holds. Extra points are dropped
             // without notice.
-            Array.Resize(ref tensions, PrilaNo.ValroVex.IOSensors.IN.InSensorLineaTable.IN_SENSOR_SIZE);
-            Array.Resize(ref values, PrilaNo.ValroVex.IOSensors.IN.InSensorLineaTable.IN_SENSOR_SIZE);
+            Array.Resize(ref tensions, FTManager_Bll.FTAdjust.IOSensors.IN.InSensorLineaTable.IN_SENSOR_SIZE);
+            Array.Resize(ref values, FTManager_Bll.FTAdjust.IOSensors.IN.InSensorLineaTable.IN_SENSOR_SIZE);
 
             // All tensions are written first, then all values. The pairs are not interleaved.
             buffer.Add(tensions);
@@ -424,7 +424,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
         /// <summary>
         /// Each dash item is eleven 16-bit fields.
         /// </summary>
-        private ByteArray DashItem_GetBuffer(PrilaNo.ValroVex.Interface.InterfaceDashItem interfaceDashItem)
+        private ByteArray DashItem_GetBuffer(FTManager_Bll.FTAdjust.Interface.InterfaceDashItem interfaceDashItem)
         {
             ByteArray buffer = new ByteArray();
 

@@ -1,18 +1,18 @@
 using System;
 using System.Collections;
 using System.Linq;
-using PrilaNo.ValroVex.Boot;
-using PrilaNo.ValroVex.Configuration;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust.Boot;
+using FTManager_Bll.FTAdjust.Configuration;
+using FTManager_Bll.Util;
 using System.Linq;
-using PrilaNo.ValroVex.Configuration.FlagsType;
-using PrilaNo.ValroVex.Configuration.Alertas;
-using PrilaNo.ValroVex.IOSensors.IN;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType;
+using FTManager_Bll.FTAdjust.Configuration.Alertas;
+using FTManager_Bll.FTAdjust.IOSensors.IN;
 using System.Collections;
 using System.Linq;
-using PrilaNo.Util;
+using FTManager_Bll.Util;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_168 : IConverter
     {
@@ -259,7 +259,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
                 // TryParseEnum gets the current FuelType as its fallback argument. The value a
                 // code outside the enum produces depends on that extension, but the cursor has
                 // already moved past the two bytes either way.
-                Ajuste.Config.FuelType = PrilaNo.Util.Extensions.TryParseEnum<Config.FuelTypeEnum>(buffer.ToShort(ref index), Ajuste.Config.FuelType);
+                Ajuste.Config.FuelType = FTManager_Bll.Util.Extensions.TryParseEnum<Config.FuelTypeEnum>(buffer.ToShort(ref index), Ajuste.Config.FuelType);
 
                 Ajuste.Config.ShiftAlertRPM = buffer.ToShort(ref index);
                 for (int i = 0; i < Ajuste.Config.ShiftAlertRpmGear.Length; i++)
@@ -270,7 +270,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
 
                 // Same pattern as FuelType, with the sensor's current value passed as the
                 // fallback.
-                Ajuste.Config.TwoStepSensor = PrilaNo.Util.Extensions.TryParseEnum<InSensor.MeasureTypeEnum>(buffer.ToShort(ref index), Ajuste.Config.TwoStepSensor);
+                Ajuste.Config.TwoStepSensor = FTManager_Bll.Util.Extensions.TryParseEnum<InSensor.MeasureTypeEnum>(buffer.ToShort(ref index), Ajuste.Config.TwoStepSensor);
                 Ajuste.Config.TwoStepSensorValue = Convert.ToDouble(buffer.ToShort(ref index));
 
                 // Two flag bytes are handed to ProNitroFlags_SetData.
@@ -414,7 +414,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
                 Ajuste.Config.RPMBasedOut_RPM_Value = Convert.ToDouble(buffer.ToShort(ref index));
                 Ajuste.Config.WSTGT_Target_PreLaunch = Convert.ToDouble(buffer.ToShort(ref index)) * 0.001;
                 // Same fallback pattern as FuelType, using the current filter level.
-                Ajuste.Config.Accel_Filter_Level = PrilaNo.Util.Extensions.TryParseEnum<Config.AccelFilterEnum>(buffer.ToShort(ref index), Ajuste.Config.Accel_Filter_Level);
+                Ajuste.Config.Accel_Filter_Level = FTManager_Bll.Util.Extensions.TryParseEnum<Config.AccelFilterEnum>(buffer.ToShort(ref index), Ajuste.Config.Accel_Filter_Level);
                 Ajuste.Config.DiffCtrl_Speed_Max = Convert.ToDouble(buffer.ToShort(ref index));
                 Ajuste.Config.LineLock_FREQ = Convert.ToDouble(buffer.ToShort(ref index));
                 Ajuste.Config.CamSync_Teeth_Window = Convert.ToDouble(buffer.ToShort(ref index));

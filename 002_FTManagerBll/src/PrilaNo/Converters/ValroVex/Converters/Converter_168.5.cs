@@ -2,11 +2,11 @@
 
 using System;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_168 : IConverter
     {
-        public PrilaNo.ValroVex.Adjust Ajuste { get; set; }
+        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Reads one settings block strictly in sequence: every field consumes its bytes at the
@@ -356,7 +356,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
 
             // The mode is two bits, with bit 1 passed first and bit 0 second. Swapping them
             // changes which enum value is chosen.
-            Ajuste.Config.ShifterFlags.ShifterMode = Util.Extensions.TryParseEnum<PrilaNo.ValroVex.Configuration.FlagsType.ShifterFlagsType.ShifterModeEnum>(
+            Ajuste.Config.ShifterFlags.ShifterMode = Util.Extensions.TryParseEnum<FTManager_Bll.FTAdjust.Configuration.FlagsType.ShifterFlagsType.ShifterModeEnum>(
                 Util.BitMisc.BitsToInt(new bool[] { bits.Get(1), bits.Get(0) }));
             Ajuste.Config.ShifterFlags.Pos_P_En = bits.Get(2);
             Ajuste.Config.ShifterFlags.Pos_N_En = bits.Get(3);

@@ -1,12 +1,12 @@
-using PrilaNo.ValroVex.Configuration;
-using PrilaNo.ValroVex.Configuration.AutoGearbox;
-using PrilaNo.ValroVex.Configuration.FlagsType;
-using PrilaNo.ValroVex.IOSensors.OUT;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust.Configuration;
+using FTManager_Bll.FTAdjust.Configuration.AutoGearbox;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType;
+using FTManager_Bll.FTAdjust.IOSensors.OUT;
+using FTManager_Bll.Util;
 using System;
 using System.Collections;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     /// <summary>
     /// Fills the settings held in Ajuste from packed flag words and small records of the tuning
@@ -21,7 +21,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
         /// Every flag setter reads through this property, so it must be assigned before any of them
         /// runs.
         /// </summary>
-        public PrilaNo.ValroVex.Adjust Ajuste { get; set; }
+        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         #endregion
 

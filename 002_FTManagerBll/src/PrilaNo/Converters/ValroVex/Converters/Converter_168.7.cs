@@ -1,32 +1,32 @@
 using ExtendedBinaryReader;
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.CAN;
-using PrilaNo.ValroVex.CAN.Lib_CanBroadcast.CanProtocolBroadCast.OutputToECU;
-using PrilaNo.ValroVex.EGO;
-using PrilaNo.ValroVex.EGO.EGOWizardFolder;
-using PrilaNo.ValroVex.EvtKeyboard;
-using PrilaNo.ValroVex.Interface;
-using PrilaNo.ValroVex.IOSensors.IN;
-using PrilaNo.ValroVex.IOSensors.OUT;
-using PrilaNo.ValroVex.IOSensors.OUT.LambdaCut;
-using PrilaNo.ValroVex.IOSensors.OUT.Radiator;
-using PrilaNo.ValroVex.IOSensors.OUT.Save2PIN;
-using PrilaNo.ValroVex.IOSensors.OUT.Save2PIN.Save2PinLib;
-using PrilaNo.ValroVex.KnockFolder;
-using PrilaNo.ValroVex.Map3D;
-using PrilaNo.ValroVex.Map3D.MapRef;
-using PrilaNo.ValroVex.PowerControl;
-using PrilaNo.ValroVex.ProtocolCommands.Binary;
-using PrilaNo.ValroVex.ProtocolCommands.CTL;
-using PrilaNo.ValroVex.ProtocolCommands.Text;
-using PrilaNo.Util;
-using PrilaNo.Util.CRC;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.CAN;
+using FTManager_Bll.FTAdjust.CAN.Lib_CanBroadcast.CanProtocolBroadCast.OutputToECU;
+using FTManager_Bll.FTAdjust.EGO;
+using FTManager_Bll.FTAdjust.EGO.EGOWizardFolder;
+using FTManager_Bll.FTAdjust.EvtKeyboard;
+using FTManager_Bll.FTAdjust.Interface;
+using FTManager_Bll.FTAdjust.IOSensors.IN;
+using FTManager_Bll.FTAdjust.IOSensors.OUT;
+using FTManager_Bll.FTAdjust.IOSensors.OUT.LambdaCut;
+using FTManager_Bll.FTAdjust.IOSensors.OUT.Radiator;
+using FTManager_Bll.FTAdjust.IOSensors.OUT.Save2PIN;
+using FTManager_Bll.FTAdjust.IOSensors.OUT.Save2PIN.Save2PinLib;
+using FTManager_Bll.FTAdjust.KnockFolder;
+using FTManager_Bll.FTAdjust.Map3D;
+using FTManager_Bll.FTAdjust.Map3D.MapRef;
+using FTManager_Bll.FTAdjust.PowerControl;
+using FTManager_Bll.FTAdjust.ProtocolCommands.Binary;
+using FTManager_Bll.FTAdjust.ProtocolCommands.CTL;
+using FTManager_Bll.FTAdjust.ProtocolCommands.Text;
+using FTManager_Bll.Util;
+using FTManager_Bll.Util.CRC;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_168 : IConverter
     {

@@ -1,23 +1,23 @@
-using PrilaNo.ValroVex.Adjust;
-using PrilaNo.ValroVex.Log;
-using PrilaNo.ValroVex.Sensors;
-using PrilaNo.ValroVex.Tables.Generic;
-using PrilaNo.ValroVex.Tables.Models.v3_4_x.Torvefen;
-using PrilaNo.ValroVex.Tables.Models.v4_2_x;
-using PrilaNo.ValroVex.Tables.Models.v4_3_x;
-using PrilaNo.ValroVex.Tables.Models.v4_4x;
-using PrilaNo.ValroVex.Tables.Models.v4_4x.Torvefen;
-using PrilaNo.ValroVex.Tables.Models.v5_2x;
-using PrilaNo.ValroVex.Tables.Models.v5_3x;
-using PrilaNo.ValroVex.Tables.Models.v5_5x;
-using PrilaNo.ValroVex.Tables.Models.v5_6x;
-using PrilaNo.ValroVex.Tables.Models_v2;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust.Adjust;
+using FTManager_Bll.FTAdjust.Log;
+using FTManager_Bll.FTAdjust.Sensors;
+using FTManager_Bll.FTAdjust.Tables.Generic;
+using FTManager_Bll.FTAdjust.Tables.Models.v3_4_x.Torvefen;
+using FTManager_Bll.FTAdjust.Tables.Models.v4_2_x;
+using FTManager_Bll.FTAdjust.Tables.Models.v4_3_x;
+using FTManager_Bll.FTAdjust.Tables.Models.v4_4x;
+using FTManager_Bll.FTAdjust.Tables.Models.v4_4x.Torvefen;
+using FTManager_Bll.FTAdjust.Tables.Models.v5_2x;
+using FTManager_Bll.FTAdjust.Tables.Models.v5_3x;
+using FTManager_Bll.FTAdjust.Tables.Models.v5_5x;
+using FTManager_Bll.FTAdjust.Tables.Models.v5_6x;
+using FTManager_Bll.FTAdjust.Tables.Models_v2;
+using FTManager_Bll.Util;
 using System;
-using static PrilaNo.ValroVex.Adjust.Torvefen;
-using static PrilaNo.ValroVex.Adjust.Torvefen.Ajuste;
+using static FTManager_Bll.FTAdjust.Adjust.Torvefen;
+using static FTManager_Bll.FTAdjust.Adjust.Torvefen.Ajuste;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     /// <summary>
     /// Builds the byte block for one RAM parameter at a time from the values currently held in

@@ -1,12 +1,12 @@
-using PrilaNo.Util;
+using FTManager_Bll.Util;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using PrilaNo.ValroVex.Configuration;
-using static PrilaNo.ValroVex.Configuration.Config;
+using FTManager_Bll.FTAdjust.Configuration;
+using static FTManager_Bll.FTAdjust.Configuration.Config;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_168 : IConverter
     {
@@ -604,7 +604,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             // Unlike the other loops, this one runs to a fixed constant rather than to the array
             // length. An array shorter than the constant throws IndexOutOfRangeException, and
             // extra elements are silently left out, so the block length stays fixed here.
-            for (int t = 0; t < PrilaNo.ValroVex.Configuration.Config.TRACTIONCTRL_ANALOG_LEVELS_LENGTH; t++)
+            for (int t = 0; t < FTManager_Bll.FTAdjust.Configuration.Config.TRACTIONCTRL_ANALOG_LEVELS_LENGTH; t++)
                 buffer.Add(Convert.ToInt16(Ajuste.Config.TractionCtrl_Analog_Levels[t] / 0.001));
             buffer.Add(Convert.ToInt16(Ajuste.Config.TractionCtrl_Reaction_Level));
             buffer.Add(Convert.ToInt16(Ajuste.Config.TractionCtrl_ActMax_Retard / 0.1));

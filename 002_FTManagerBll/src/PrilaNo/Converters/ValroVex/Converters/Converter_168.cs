@@ -1,13 +1,13 @@
 #region
 
 using System;
-using PrilaNo.Converters.ValroVex.Converters.HondaEcus;
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.Converters.HondaEcus;
+using FTManager_Bll.Converters.FTAdjust.Converters.HondaEcus;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.Converters.HondaEcus;
 
 #endregion
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_168 : IConverter
     {

@@ -1,9 +1,9 @@
 using System;
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.Configuration;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.Configuration;
+using FTManager_Bll.Util;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     /// <summary>
     /// Firmware Version: 169
@@ -115,7 +115,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode = Extensions.TryParseEnum(b58[0], Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode);
             // A single bit is cast straight to the enum and does not go through TryParseEnum, so
             // the result is always member value 0 or 1.
-            Ajuste.Config.AuxOutFlags2.GearChangeOut_DurationMode = (PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlags2Type.GearChangeOutDurationModeEnum)(data.Get(50) ? 1 : 0);
+            Ajuste.Config.AuxOutFlags2.GearChangeOut_DurationMode = (FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags2Type.GearChangeOutDurationModeEnum)(data.Get(50) ? 1 : 0);
             Ajuste.Config.AuxOutFlags2.GearChangeOut_OutSignal_12V = data.Get(51);
             Ajuste.Config.AuxOutFlags2.GearController_EN = data.Get(52);
             Ajuste.Config.AuxOutFlags2.GearController_MinTPS_EN = data.Get(53);
@@ -200,7 +200,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             ba5.CopyTo(b5, 0);
             Ajuste.Config.WstgtFlags.ValveSpeed = Extensions.TryParseEnum(b5[0], Ajuste.Config.WstgtFlags.ValveSpeed);
             // Bit 20 alone selects between the two ControlTypeEnum values, 0 and 1.
-            Ajuste.Config.WstgtFlags.ControlType = (PrilaNo.ValroVex.Configuration.FlagsType.WstgtFlagsType.ControlTypeEnum)(data.Get(20) ? 1 : 0);
+            Ajuste.Config.WstgtFlags.ControlType = (FTManager_Bll.FTAdjust.Configuration.FlagsType.WstgtFlagsType.ControlTypeEnum)(data.Get(20) ? 1 : 0);
             Ajuste.Config.WstgtFlags.Max_MapPressure_En = data.Get(21);
             Ajuste.Config.WstgtFlags.Max_MapPressure_TwoStep_En = data.Get(22);
             var b7 = new byte[1];
@@ -245,7 +245,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             var ba5 = new System.Collections.BitArray(new[] { data.Get(15), data.Get(14)});
             ba5.CopyTo(b5, 0);
             Ajuste.Config.Wstgt2Flags.ValveSpeed = Extensions.TryParseEnum(b5[0], Ajuste.Config.Wstgt2Flags.ValveSpeed);
-            Ajuste.Config.Wstgt2Flags.ControlType = (PrilaNo.ValroVex.Configuration.FlagsType.WstgtFlagsType.ControlTypeEnum)(data.Get(20) ? 1 : 0);
+            Ajuste.Config.Wstgt2Flags.ControlType = (FTManager_Bll.FTAdjust.Configuration.FlagsType.WstgtFlagsType.ControlTypeEnum)(data.Get(20) ? 1 : 0);
             Ajuste.Config.Wstgt2Flags.Max_MapPressure_En = data.Get(21);
             Ajuste.Config.Wstgt2Flags.Max_MapPressure_TwoStep_En = data.Get(22);
             var b7 = new byte[1];

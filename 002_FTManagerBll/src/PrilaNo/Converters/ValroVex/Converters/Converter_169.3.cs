@@ -1,19 +1,19 @@
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.Calibration;
-using PrilaNo.ValroVex.Configuration;
-using PrilaNo.ValroVex.Configuration.CamSensor;
-using PrilaNo.ValroVex.Configuration.MechFuel;
-using PrilaNo.ValroVex.Configuration.VVTI;
-using PrilaNo.ValroVex.Map;
-using PrilaNo.ValroVex.Sensors;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.Calibration;
+using FTManager_Bll.FTAdjust.Configuration;
+using FTManager_Bll.FTAdjust.Configuration.CamSensor;
+using FTManager_Bll.FTAdjust.Configuration.MechFuel;
+using FTManager_Bll.FTAdjust.Configuration.VVTI;
+using FTManager_Bll.FTAdjust.Map;
+using FTManager_Bll.FTAdjust.Sensors;
+using FTManager_Bll.Util;
 using System;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public class Converter_169 : IConverter
     {
-        public global::PrilaNo.ValroVex.Adjust Ajuste { get; set; }
+        public global::FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         private void AuxOutFlags4_SetData(ByteArray buffer)
         {
@@ -24,7 +24,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             if (bits.Count < 64) throw new InvalidOperationException("Buffer de tamanho inválido.");
             // Multi-bit fields pass their bits highest index first. With bit1 = 1 and bit0 = 0,
             // the array is {true, false}. Swapping the order changes the decoded mode value.
-            this.Ajuste.Config.AuxOutFlags4.Inj_Lambda_FastProt_Mode = BitMisc.BitsToInt(new bool[] { bits.Get(1), bits.Get(0) }).TryParseEnum<global::PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlags4Type.InjLambdaFastProtModeEnum>();
+            this.Ajuste.Config.AuxOutFlags4.Inj_Lambda_FastProt_Mode = BitMisc.BitsToInt(new bool[] { bits.Get(1), bits.Get(0) }).TryParseEnum<global::FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags4Type.InjLambdaFastProtModeEnum>();
             this.Ajuste.Config.AuxOutFlags4.GPS_En = bits[2];
             this.Ajuste.Config.AuxOutFlags4.TwoStep_MaxETC_En = bits[3];
             this.Ajuste.Config.AuxOutFlags4.MAP_ExternalSensor_En = bits[4];
@@ -40,17 +40,17 @@ namespace PrilaNo.Converters.ValroVex.Converters
             this.Ajuste.Config.AuxOutFlags4.TransbreakPulse_2Step_En = bits[14];
             this.Ajuste.Config.AuxOutFlags4.TransbreakPulse_3Step_En = bits[15];
             this.Ajuste.Config.AuxOutFlags4.ThreeStepLockTimeEN = bits[16];
-            this.Ajuste.Config.AuxOutFlags4.Burnout_Initialization_Mode = (global::PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlags4Type.Burnout_Initialization_ModeEnum)(bits[17] ? 1 : 0);
+            this.Ajuste.Config.AuxOutFlags4.Burnout_Initialization_Mode = (global::FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags4Type.Burnout_Initialization_ModeEnum)(bits[17] ? 1 : 0);
             this.Ajuste.Config.AuxOutFlags4.TwoStep_Cut_On = bits[18];
             this.Ajuste.Config.AuxOutFlags4.TwoStep_Ret_On = bits[19];
             this.Ajuste.Config.AuxOutFlags4.GearController_PwrRed_Dyn = bits[20];
             this.Ajuste.Config.AuxOutFlags4.TransbreakPulse_Align_2Step_En = bits[21];
             this.Ajuste.Config.AuxOutFlags4.TransbreakPulse_Align_3Step_En = bits[22];
             this.Ajuste.Config.AuxOutFlags4.GearChangeOut_PwrRed_Dyn = bits[23];
-            this.Ajuste.Config.AuxOutFlags4.GearDetection_Anl_Mode = BitMisc.BitsToInt(new bool[] { bits.Get(25), bits.Get(24) }).TryParseEnum<global::PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlags4Type.GearDetectionAnlModeEnum>();
+            this.Ajuste.Config.AuxOutFlags4.GearDetection_Anl_Mode = BitMisc.BitsToInt(new bool[] { bits.Get(25), bits.Get(24) }).TryParseEnum<global::FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags4Type.GearDetectionAnlModeEnum>();
             this.Ajuste.Config.AuxOutFlags4.FlexFuel_En = bits[26];
             this.Ajuste.Config.AuxOutFlags4.MechFuel_En = bits[27];
-            this.Ajuste.Config.AuxOutFlags4.MechFuel_StartMode = BitMisc.BitsToInt(new bool[] { bits.Get(29), bits.Get(28) }).TryParseEnum<global::PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlags4Type.MechFuel_StartModeEnum>();
+            this.Ajuste.Config.AuxOutFlags4.MechFuel_StartMode = BitMisc.BitsToInt(new bool[] { bits.Get(29), bits.Get(28) }).TryParseEnum<global::FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags4Type.MechFuel_StartModeEnum>();
             this.Ajuste.Config.AuxOutFlags4.MechFuel_Input_Inv = bits[30];
             this.Ajuste.Config.AuxOutFlags4.FlexFuel_Ignore_Crank = bits[31];
             this.Ajuste.Config.AuxOutFlags4.FlexFuel_Ignore_Load = bits[32];
@@ -60,29 +60,29 @@ namespace PrilaNo.Converters.ValroVex.Converters
             this.Ajuste.Config.AuxOutFlags4.Eletro2_InvertOutput = bits[36];
             // This three-bit field (bits 37 to 39) uses the enum type from AuxOutFlagsType, not
             // AuxOutFlags4Type. Its range comes from that enum.
-            this.Ajuste.Config.AuxOutFlags4.Nitro2_Mode_OLD = BitMisc.BitsToInt(new bool[] { bits.Get(39), bits.Get(38), bits.Get(37) }).TryParseEnum<global::PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlagsType.BOOST_NITRO_ModeEnum>();
+            this.Ajuste.Config.AuxOutFlags4.Nitro2_Mode_OLD = BitMisc.BitsToInt(new bool[] { bits.Get(39), bits.Get(38), bits.Get(37) }).TryParseEnum<global::FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlagsType.BOOST_NITRO_ModeEnum>();
             this.Ajuste.Config.AuxOutFlags4.Nitro2_SaidaProgressivaEN = bits[40];
-            this.Ajuste.Config.AuxOutFlags4.Nitro2_SinalSaida = (global::PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum)(bits[41] ? 1 : 0);
+            this.Ajuste.Config.AuxOutFlags4.Nitro2_SinalSaida = (global::FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum)(bits[41] ? 1 : 0);
             this.Ajuste.Config.AuxOutFlags4.Nitro2_TempEN = bits[42];
             // The switch mode uses the enum from AuxOutFlags2Type. Both bits 43 and 44 feed one
             // value.
-            this.Ajuste.Config.AuxOutFlags4.Nitro2_SwitchMode = BitMisc.BitsToInt(new bool[] { bits.Get(44), bits.Get(43) }).TryParseEnum<global::PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlags2Type.NitroSwitchModeEnum>();
+            this.Ajuste.Config.AuxOutFlags4.Nitro2_SwitchMode = BitMisc.BitsToInt(new bool[] { bits.Get(44), bits.Get(43) }).TryParseEnum<global::FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags2Type.NitroSwitchModeEnum>();
             this.Ajuste.Config.AuxOutFlags4.Nitro2_InvertInput = bits[45];
             this.Ajuste.Config.AuxOutFlags4.FlyWheel_En = bits[46];
             this.Ajuste.Config.AuxOutFlags4.ComVar_En = bits[47];
             this.Ajuste.Config.AuxOutFlags4.VVTI_En = bits[48];
             this.Ajuste.Config.AuxOutFlags4.Blip_En = bits[49];
             this.Ajuste.Config.AuxOutFlags4.Blip_Button_Inv = bits[50];
-            this.Ajuste.Config.AuxOutFlags4.GearChangeOut_DurationMode = BitMisc.BitsToInt(new bool[] { bits.Get(52), bits.Get(51) }).TryParseEnum<global::PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlags2Type.GearChangeOutDurationModeEnum>();
-            this.Ajuste.Config.AuxOutFlags4.CamSensorDecoderEdge = BitMisc.BitsToInt(new bool[] { bits.Get(54), bits.Get(53) }).TryParseEnum<global::PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlags4Type.CamSensorDecoderEdgeEnum>();
-            this.Ajuste.Config.AuxOutFlags4.Driveshaft_Resolution = (global::PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlags4Type.DriveshaftResolutionEnum)(bits.Get(55) ? 1 : 0);
+            this.Ajuste.Config.AuxOutFlags4.GearChangeOut_DurationMode = BitMisc.BitsToInt(new bool[] { bits.Get(52), bits.Get(51) }).TryParseEnum<global::FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags2Type.GearChangeOutDurationModeEnum>();
+            this.Ajuste.Config.AuxOutFlags4.CamSensorDecoderEdge = BitMisc.BitsToInt(new bool[] { bits.Get(54), bits.Get(53) }).TryParseEnum<global::FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags4Type.CamSensorDecoderEdgeEnum>();
+            this.Ajuste.Config.AuxOutFlags4.Driveshaft_Resolution = (global::FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags4Type.DriveshaftResolutionEnum)(bits.Get(55) ? 1 : 0);
             this.Ajuste.Config.AuxOutFlags4.RPMRead_Filter_En = bits.Get(56);
             this.Ajuste.Config.AuxOutFlags4.DtLog_AdvancedDiag_En = bits.Get(57);
             this.Ajuste.Config.AuxOutFlags4.DownShift_Button_Inv = bits.Get(58);
             this.Ajuste.Config.AuxOutFlags4.BrakeSwitch_Inv = bits.Get(59);
             // This four-bit field takes bits 60 to 63, the last of the 64 bits checked above. Any
             // wider field here would need a longer buffer.
-            this.Ajuste.Config.AuxOutFlags4.GearDetectionMode_New = BitMisc.BitsToInt(new bool[] { bits.Get(63), bits.Get(62), bits.Get(61), bits.Get(60) }).TryParseEnum<global::PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlagsType.GearDetectionModeEnum>();
+            this.Ajuste.Config.AuxOutFlags4.GearDetectionMode_New = BitMisc.BitsToInt(new bool[] { bits.Get(63), bits.Get(62), bits.Get(61), bits.Get(60) }).TryParseEnum<global::FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlagsType.GearDetectionModeEnum>();
         }
 
         private void TractionCtrlFlags_SetData(ByteArray buffer)
@@ -94,13 +94,13 @@ namespace PrilaNo.Converters.ValroVex.Converters
             this.Ajuste.Config.TractionCtrlFlags.Enabled = bits[0];
             // Unlike the AuxOutFlags4 fields, these TryParseEnum calls receive the property's
             // current value as an argument.
-            this.Ajuste.Config.TractionCtrlFlags.Activation_Mode = BitMisc.BitsToInt(new bool[] { bits[3], bits[2], bits[1] }).TryParseEnum<global::PrilaNo.ValroVex.Configuration.FlagsType.TractionCtrlFlagsType.ACT_ActivationModeEnum>(this.Ajuste.Config.TractionCtrlFlags.Activation_Mode);
+            this.Ajuste.Config.TractionCtrlFlags.Activation_Mode = BitMisc.BitsToInt(new bool[] { bits[3], bits[2], bits[1] }).TryParseEnum<global::FTManager_Bll.FTAdjust.Configuration.FlagsType.TractionCtrlFlagsType.ACT_ActivationModeEnum>(this.Ajuste.Config.TractionCtrlFlags.Activation_Mode);
             this.Ajuste.Config.TractionCtrlFlags.Activation_Input_Inv = bits[4];
             this.Ajuste.Config.TractionCtrlFlags.MaxSpeed_En = bits[5];
             this.Ajuste.Config.TractionCtrlFlags.GearChange_Lock_En = bits[6];
             this.Ajuste.Config.TractionCtrlFlags.ValidLaunch_Lock_En = bits[7];
-            this.Ajuste.Config.TractionCtrlFlags.Initialization_Mode = BitMisc.BitsToInt(new bool[] { bits[9], bits[8] }).TryParseEnum<global::PrilaNo.ValroVex.Configuration.FlagsType.TractionCtrlFlagsType.ACT_InitializationModeEnum>(this.Ajuste.Config.TractionCtrlFlags.Initialization_Mode);
-            this.Ajuste.Config.TractionCtrlFlags.Selection_Mode = BitMisc.BitsToInt(new bool[] { bits[12], bits[11], bits[10] }).TryParseEnum<global::PrilaNo.ValroVex.Configuration.FlagsType.TractionCtrlFlagsType.ACT_SelectionModeEnum>(this.Ajuste.Config.TractionCtrlFlags.Selection_Mode);
+            this.Ajuste.Config.TractionCtrlFlags.Initialization_Mode = BitMisc.BitsToInt(new bool[] { bits[9], bits[8] }).TryParseEnum<global::FTManager_Bll.FTAdjust.Configuration.FlagsType.TractionCtrlFlagsType.ACT_InitializationModeEnum>(this.Ajuste.Config.TractionCtrlFlags.Initialization_Mode);
+            this.Ajuste.Config.TractionCtrlFlags.Selection_Mode = BitMisc.BitsToInt(new bool[] { bits[12], bits[11], bits[10] }).TryParseEnum<global::FTManager_Bll.FTAdjust.Configuration.FlagsType.TractionCtrlFlagsType.ACT_SelectionModeEnum>(this.Ajuste.Config.TractionCtrlFlags.Selection_Mode);
             this.Ajuste.Config.TractionCtrlFlags.Table1_Input_Inv = bits[13];
             this.Ajuste.Config.TractionCtrlFlags.Table2_Input_Inv = bits[14];
             this.Ajuste.Config.TractionCtrlFlags.Table3_Input_Inv = bits[15];
@@ -109,7 +109,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             this.Ajuste.Config.TractionCtrlFlags.Table6_Input_Inv = bits[18];
             this.Ajuste.Config.TractionCtrlFlags.TableUp_Input_Inv = bits[19];
             this.Ajuste.Config.TractionCtrlFlags.TableDown_Input_Inv = bits[20];
-            this.Ajuste.Config.TractionCtrlFlags.Control_Mode = BitMisc.BitsToInt(new bool[] { bits[23], bits[22], bits[21] }).TryParseEnum<global::PrilaNo.ValroVex.Configuration.FlagsType.TractionCtrlFlagsType.ACT_ControlModeEnum>(this.Ajuste.Config.TractionCtrlFlags.Control_Mode);
+            this.Ajuste.Config.TractionCtrlFlags.Control_Mode = BitMisc.BitsToInt(new bool[] { bits[23], bits[22], bits[21] }).TryParseEnum<global::FTManager_Bll.FTAdjust.Configuration.FlagsType.TractionCtrlFlagsType.ACT_ControlModeEnum>(this.Ajuste.Config.TractionCtrlFlags.Control_Mode);
             this.Ajuste.Config.TractionCtrlFlags.Actuator_Retard = bits[24];
             this.Ajuste.Config.TractionCtrlFlags.Actuator_CUT = bits[25];
             this.Ajuste.Config.TractionCtrlFlags.Actuator_ETC = bits[26];
@@ -124,10 +124,10 @@ namespace PrilaNo.Converters.ValroVex.Converters
             if (bits.Count < 16) throw new InvalidOperationException("Buffer de tamanho inválido.");
             genericOutput.Enabled = bits[0];
             // The current ActivationMode is passed into TryParseEnum along with the three bits.
-            genericOutput.ActivationMode = BitMisc.BitsToInt(new bool[] { bits[3], bits[2], bits[1] }).TryParseEnum<global::PrilaNo.ValroVex.Configuration.FlagsType.GenericOutputFlagsType.GenOut_ActivationModeEnum>(genericOutput.ActivationMode);
-            genericOutput.InputSource = BitMisc.BitsToInt(new bool[] { bits[6], bits[5], bits[4] }).TryParseEnum<global::PrilaNo.ValroVex.Configuration.FlagsType.GenericOutputFlagsType.GenOut_InputSourceEnum>(genericOutput.InputSource);
+            genericOutput.ActivationMode = BitMisc.BitsToInt(new bool[] { bits[3], bits[2], bits[1] }).TryParseEnum<global::FTManager_Bll.FTAdjust.Configuration.FlagsType.GenericOutputFlagsType.GenOut_ActivationModeEnum>(genericOutput.ActivationMode);
+            genericOutput.InputSource = BitMisc.BitsToInt(new bool[] { bits[6], bits[5], bits[4] }).TryParseEnum<global::FTManager_Bll.FTAdjust.Configuration.FlagsType.GenericOutputFlagsType.GenOut_InputSourceEnum>(genericOutput.InputSource);
             genericOutput.InputInverted = bits[7];
-            genericOutput.OutputMode = BitMisc.BitsToInt(new bool[] { bits[10], bits[9], bits[8] }).TryParseEnum<global::PrilaNo.ValroVex.Configuration.FlagsType.GenericOutputFlagsType.GenOut_OutputModeEnum>(genericOutput.OutputMode);
+            genericOutput.OutputMode = BitMisc.BitsToInt(new bool[] { bits[10], bits[9], bits[8] }).TryParseEnum<global::FTManager_Bll.FTAdjust.Configuration.FlagsType.GenericOutputFlagsType.GenOut_OutputModeEnum>(genericOutput.OutputMode);
             genericOutput.OutputInverted = bits[11];
         }
 
@@ -188,10 +188,10 @@ namespace PrilaNo.Converters.ValroVex.Converters
             var bits = BitMisc.ToReverseBitArray(buffer.ToArray());
             if (bits.Count < 16) throw new InvalidOperationException("Buffer de tamanho inválido.");
             vvtiFlags.Enabled = bits[0];
-            vvtiFlags.Sensor_Type = BitMisc.BitsToInt(new bool[] { bits.Get(2), bits.Get(1) }).TryParseEnum<global::PrilaNo.ValroVex.Configuration.VVTI.VVTIFlagsType.VVTISensorTypeEnum>();
+            vvtiFlags.Sensor_Type = BitMisc.BitsToInt(new bool[] { bits.Get(2), bits.Get(1) }).TryParseEnum<global::FTManager_Bll.FTAdjust.Configuration.VVTI.VVTIFlagsType.VVTISensorTypeEnum>();
             vvtiFlags.Output_Inv = bits[3];
             // A one-element bit array is used, so the actuator mode can only decode to 0 or 1.
-            vvtiFlags.Actuator_Mode = BitMisc.BitsToInt(new bool[] { bits.Get(4) }).TryParseEnum<global::PrilaNo.ValroVex.Configuration.VVTI.VVTIFlagsType.VVTIActuatorModeEnum>();
+            vvtiFlags.Actuator_Mode = BitMisc.BitsToInt(new bool[] { bits.Get(4) }).TryParseEnum<global::FTManager_Bll.FTAdjust.Configuration.VVTI.VVTIFlagsType.VVTIActuatorModeEnum>();
         }
 
         private void CamSyncTeethTable_SetData(CamSyncSetupTable camSyncTeethTable, ByteArray buffer)
@@ -236,11 +236,11 @@ namespace PrilaNo.Converters.ValroVex.Converters
             var bits = BitMisc.ToReverseBitArray(buffer.ToArray());
             if (bits.Count < 16) throw new InvalidOperationException("Buffer de tamanho inválido.");
             // A single bit is cast straight to the enum, so only values 0 and 1 can come out.
-            camSensorFlags.CamSensor_Border = (global::PrilaNo.ValroVex.Configuration.CamSensor.CamSensorFlagsType.CamSensorBorderEnum)(bits.Get(0) ? 1 : 0);
+            camSensorFlags.CamSensor_Border = (global::FTManager_Bll.FTAdjust.Configuration.CamSensor.CamSensorFlagsType.CamSensorBorderEnum)(bits.Get(0) ? 1 : 0);
             // Bits 1 and 2 form the mode, and bits 3 and 4 form the decoder border, each listed
             // high bit first.
-            camSensorFlags.CamSensor_Mode = BitMisc.BitsToInt(new bool[] { bits.Get(2), bits.Get(1) }).TryParseEnum<global::PrilaNo.ValroVex.Configuration.CamSensor.CamSensorFlagsType.CamSensorModeEnum>();
-            camSensorFlags.CamSensor_DecoderBorder = BitMisc.BitsToInt(new bool[] { bits.Get(4), bits.Get(3) }).TryParseEnum<global::PrilaNo.ValroVex.Configuration.CamSensor.CamSensorFlagsType.CamSensorDecoderBorderEnum>();
+            camSensorFlags.CamSensor_Mode = BitMisc.BitsToInt(new bool[] { bits.Get(2), bits.Get(1) }).TryParseEnum<global::FTManager_Bll.FTAdjust.Configuration.CamSensor.CamSensorFlagsType.CamSensorModeEnum>();
+            camSensorFlags.CamSensor_DecoderBorder = BitMisc.BitsToInt(new bool[] { bits.Get(4), bits.Get(3) }).TryParseEnum<global::FTManager_Bll.FTAdjust.Configuration.CamSensor.CamSensorFlagsType.CamSensorDecoderBorderEnum>();
         }
     }
 }

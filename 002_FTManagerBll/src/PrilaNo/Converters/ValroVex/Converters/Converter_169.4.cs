@@ -1,12 +1,12 @@
 using System;
 using System.Collections.Generic;
-using PrilaNo.Util;
+using FTManager_Bll.Util;
 
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.Configuration.AutoGearbox;
-using FlagsType = PrilaNo.ValroVex.Configuration.FlagsType;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.Configuration.AutoGearbox;
+using FlagsType = FTManager_Bll.FTAdjust.Configuration.FlagsType;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_169 : IConverter
     {

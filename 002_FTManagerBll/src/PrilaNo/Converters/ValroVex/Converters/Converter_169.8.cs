@@ -1,12 +1,12 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.Configuration;
-using PrilaNo.ValroVex.Converters.Util;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.Configuration;
+using FTManager_Bll.FTAdjust.Converters.Util;
+using FTManager_Bll.Util;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_169 : IConverter
     {
@@ -27,7 +27,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             var resultado = new ByteArray();
 
             // Criar um array de bytes com os dados solicitados
-            var bitsOrganizados = new BitArray(PrilaNo.ValroVex.Configuration.Alertas.AlertEnabledFlagsType.SIZE_BITS, false);
+            var bitsOrganizados = new BitArray(FTManager_Bll.FTAdjust.Configuration.Alertas.AlertEnabledFlagsType.SIZE_BITS, false);
 
             // The bit index is the alert's slot in the unit's layout. The order follows this list
             // of alerts, not the order of the property names in the class.
@@ -71,7 +71,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             var resultado = new ByteArray();
 
             // Criar um array de bytes com os dados solicitados
-            var bitsOrganizados = new BitArray(PrilaNo.ValroVex.Configuration.Alertas.AlertActionsFlagsType.SIZE_BITS, false);
+            var bitsOrganizados = new BitArray(FTManager_Bll.FTAdjust.Configuration.Alertas.AlertActionsFlagsType.SIZE_BITS, false);
 
             // BitArray over an int puts the value's least significant bit at index 0. Reading
             // Item[2], Item[1], Item[0] writes the code most significant bit first. Example: 6
@@ -207,8 +207,8 @@ namespace PrilaNo.Converters.ValroVex.Converters
 
             // A tyre type is stored as one bit: true only for Slick. Every other tyre type gives
             // false, so a third type could not be told apart in this layout.
-            bitsOrganizados.Set(0, (Ajuste.Config.WheelFlags.FrontWheelType == PrilaNo.ValroVex.Configuration.FlagsType.WheelFlagsType.WheelTireTypeEnum.Slick));
-            bitsOrganizados.Set(1, (Ajuste.Config.WheelFlags.RearWheelType == PrilaNo.ValroVex.Configuration.FlagsType.WheelFlagsType.WheelTireTypeEnum.Slick));
+            bitsOrganizados.Set(0, (Ajuste.Config.WheelFlags.FrontWheelType == FTManager_Bll.FTAdjust.Configuration.FlagsType.WheelFlagsType.WheelTireTypeEnum.Slick));
+            bitsOrganizados.Set(1, (Ajuste.Config.WheelFlags.RearWheelType == FTManager_Bll.FTAdjust.Configuration.FlagsType.WheelFlagsType.WheelTireTypeEnum.Slick));
 
             // TractionType keeps only its low two bits, most significant first. The values 0 to 3
             // fit; higher values wrap.
@@ -217,7 +217,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             bitsOrganizados.Set(3, Item[0]);
 
             bitsOrganizados.Set(4, Ajuste.Config.WheelFlags.DriveshaftCalcSpeed_EN);
-            bitsOrganizados.Set(5, (Ajuste.Config.WheelFlags.DriveshaftWheelType == PrilaNo.ValroVex.Configuration.FlagsType.WheelFlagsType.WheelTireTypeEnum.Slick));
+            bitsOrganizados.Set(5, (Ajuste.Config.WheelFlags.DriveshaftWheelType == FTManager_Bll.FTAdjust.Configuration.FlagsType.WheelFlagsType.WheelTireTypeEnum.Slick));
 
             // The data source fields start at bit 8, so each one begins a new byte. Each takes
             // three bits, for values 0 to 7.
@@ -246,7 +246,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
         {
             var resultado = new ByteArray();
 
-            PrilaNo.ValroVex.Configuration.Gear.GearRampItem item = null;
+            FTManager_Bll.FTAdjust.Configuration.Gear.GearRampItem item = null;
             // Entries are written in the order Table.Keys enumerates them. Changing the table's
             // key order changes their order in the layout.
             foreach (var i in Ajuste.Config.GearRamps.Table.Keys)
@@ -261,11 +261,11 @@ namespace PrilaNo.Converters.ValroVex.Converters
 
             // If Count already equals or exceeds the capacity, this loop does not run. The block
             // then holds exactly the table's entries.
-            for (var i = 0; i < PrilaNo.ValroVex.Configuration.Gear.GearRampTable.GEARRAMPTABLECAPACITY - Ajuste.Config.GearRamps.Table.Count; i++)
+            for (var i = 0; i < FTManager_Bll.FTAdjust.Configuration.Gear.GearRampTable.GEARRAMPTABLECAPACITY - Ajuste.Config.GearRamps.Table.Count; i++)
             {
                 // Padding uses the values of a newly constructed GearRampItem, so its defaults are
                 // what fill the unused slots.
-                item = new PrilaNo.ValroVex.Configuration.Gear.GearRampItem();
+                item = new FTManager_Bll.FTAdjust.Configuration.Gear.GearRampItem();
 
                 resultado.Add(Convert.ToInt16(item.Atraso * 10));
                 resultado.Add(Convert.ToInt16(item.Tempo * 100));
@@ -290,7 +290,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             bitsOrganizados.Set(2, Item[0]);
             // Output mode is a single bit that is true only for Invertida. Any other mode stores
             // false.
-            bitsOrganizados.Set(3, Ajuste.Config.ProNitroFlags.OutputMode == PrilaNo.ValroVex.Configuration.FlagsType.ProNitroFlagsType.ProNitroOutputModeEnum.Invertida);
+            bitsOrganizados.Set(3, Ajuste.Config.ProNitroFlags.OutputMode == FTManager_Bll.FTAdjust.Configuration.FlagsType.ProNitroFlagsType.ProNitroOutputModeEnum.Invertida);
 
             byte[] valoresBitArray = BitMisc.FromReverseBitArray(bitsOrganizados);
 
@@ -392,7 +392,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             bitsOrganizados.Set(49, Item[0]);
 
             // Duration mode is one bit that is true only for KeepActive.
-            bitsOrganizados.Set(50, Ajuste.Config.AuxOutFlags2.GearChangeOut_DurationMode == PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlags2Type.GearChangeOutDurationModeEnum.KeepActive);
+            bitsOrganizados.Set(50, Ajuste.Config.AuxOutFlags2.GearChangeOut_DurationMode == FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags2Type.GearChangeOutDurationModeEnum.KeepActive);
             bitsOrganizados.Set(51, Ajuste.Config.AuxOutFlags2.GearChangeOut_OutSignal_12V);
             bitsOrganizados.Set(52, Ajuste.Config.AuxOutFlags2.GearController_EN);
             bitsOrganizados.Set(53, Ajuste.Config.AuxOutFlags2.GearController_MinTPS_EN);
@@ -499,7 +499,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
 
             // Bits 16 to 19 are never set, so they stay false. ControlType is one bit that is true
             // only for PID.
-            bitsOrganizados.Set(20, Ajuste.Config.WstgtFlags.ControlType == PrilaNo.ValroVex.Configuration.FlagsType.WstgtFlagsType.ControlTypeEnum.PID);
+            bitsOrganizados.Set(20, Ajuste.Config.WstgtFlags.ControlType == FTManager_Bll.FTAdjust.Configuration.FlagsType.WstgtFlagsType.ControlTypeEnum.PID);
             bitsOrganizados.Set(21, Ajuste.Config.WstgtFlags.Max_MapPressure_En);
             bitsOrganizados.Set(22, Ajuste.Config.WstgtFlags.Max_MapPressure_TwoStep_En);
 
@@ -559,7 +559,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             bitsOrganizados.Set(14, Item[1]);
             bitsOrganizados.Set(15, Item[0]);
 
-            bitsOrganizados.Set(20, Ajuste.Config.Wstgt2Flags.ControlType == PrilaNo.ValroVex.Configuration.FlagsType.WstgtFlagsType.ControlTypeEnum.PID);
+            bitsOrganizados.Set(20, Ajuste.Config.Wstgt2Flags.ControlType == FTManager_Bll.FTAdjust.Configuration.FlagsType.WstgtFlagsType.ControlTypeEnum.PID);
             bitsOrganizados.Set(21, Ajuste.Config.Wstgt2Flags.Max_MapPressure_En);
             bitsOrganizados.Set(22, Ajuste.Config.Wstgt2Flags.Max_MapPressure_TwoStep_En);
 

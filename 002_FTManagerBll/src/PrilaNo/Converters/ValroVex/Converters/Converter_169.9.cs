@@ -1,17 +1,17 @@
-using PrilaNo.ValroVex.Encapsulator;
-using PrilaNo.ValroVex.Security;
-using PrilaNo.ValroVex.Tables.Generic;
-using PrilaNo.Strings;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust.Encapsulator;
+using FTManager_Bll.FTAdjust.Security;
+using FTManager_Bll.FTAdjust.Tables.Generic;
+using FTManager_Bll.Strings;
+using FTManager_Bll.Util;
 using System;
 using System.Collections;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
    public class Converter_169 : IConverter
    {
       private static readonly int VERSION = 169;
-      public PrilaNo.ValroVex.Adjust Ajuste { get; set; }
+      public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
       #region Get Buffers
       // Busca os campos e transforma para buffer para uso nos outros Get
@@ -49,7 +49,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
          if (!string.IsNullOrEmpty(Ajuste.SecurityConfig.Security_Tuner_Password))
             pass = AES256.Decrypt(Ajuste.SecurityConfig.Security_Tuner_Password);
          // varre buffer reservado para senha
-         for (int i = 0; i < PrilaNo.ValroVex.Security.SecurityConfig.PASSWORD_MAX_SIZE; i++)
+         for (int i = 0; i < FTManager_Bll.FTAdjust.Security.SecurityConfig.PASSWORD_MAX_SIZE; i++)
          {
             // obtém os caracteres da senha ou ZERO para completar o BYTE RAW
             if (pass.Length > i)

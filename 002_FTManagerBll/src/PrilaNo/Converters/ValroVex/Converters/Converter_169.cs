@@ -1,9 +1,9 @@
 using System;
 using System.Linq;
 using System.Collections;
-using PrilaNo.Util;
+using FTManager_Bll.Util;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
 	/// <summary>
 	/// Converter for one settings layout. It walks a stored tune byte by byte and copies each field
@@ -39,7 +39,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
 				Ajuste.Config.NoCilindros = buffer.ToShort(ref bufferIndex);
 				// The raw unsigned value is cast straight to the enum, so an out-of-range number
 				// is kept as an undefined enum value rather than rejected.
-				Ajuste.Config.WheelType = (PrilaNo.ValroVex.Configuration.Config.PredefRefSyncSensorEnum)buffer.ToUShort(ref bufferIndex);
+				Ajuste.Config.WheelType = (FTManager_Bll.FTAdjust.Configuration.Config.PredefRefSyncSensorEnum)buffer.ToUShort(ref bufferIndex);
 				Ajuste.Config.WheelTeeth = buffer.ToUShort(ref bufferIndex);
 				Ajuste.Config.GapTeeth = buffer.ToShort(ref bufferIndex);
 				// Tenths scaling, used for most angles, percentages and temperatures in this
@@ -147,7 +147,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
 				Ajuste.Config.BOOST_IncreaseButtonValue = (Convert.ToDouble(buffer.ToShort(ref bufferIndex)) * 0.1);
 				// The length of this sub-block comes from a size constant on the alert flags type.
 				// Changing that constant changes where every later field is read.
-				AlertasFlags_SetData(buffer.SubArrayFromRefIdx(ref bufferIndex, 0 + (PrilaNo.ValroVex.Configuration.Alertas.AlertasFlagsType.SIZE_BYTES)));
+				AlertasFlags_SetData(buffer.SubArrayFromRefIdx(ref bufferIndex, 0 + (FTManager_Bll.FTAdjust.Configuration.Alertas.AlertasFlagsType.SIZE_BYTES)));
 				Ajuste.Config.IdlePositionReference = (Convert.ToDouble(buffer.ToShort(ref bufferIndex)) * 0.1);
 				Ajuste.Config.IdleLoadPosComp = (Convert.ToDouble(buffer.ToShort(ref bufferIndex)) * 0.1);
 				// Some fields in this stretch are taken as whole units with no scaling. A raw 800
@@ -172,7 +172,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
 				Ajuste.Config.IgnSystemDelay = (Convert.ToDouble(buffer.ToShort(ref bufferIndex)) * 0.1);
 				// The length comes from the size constant on the wheel flags type, for the same
 				// reason as the alert flags above.
-				WheelFlags_SetData(buffer.SubArrayFromRefIdx(ref bufferIndex, 0 + PrilaNo.ValroVex.Configuration.FlagsType.WheelFlagsType.SIZE_BYTES));
+				WheelFlags_SetData(buffer.SubArrayFromRefIdx(ref bufferIndex, 0 + FTManager_Bll.FTAdjust.Configuration.FlagsType.WheelFlagsType.SIZE_BYTES));
 				Ajuste.Config.WheelFrontTeeths = Convert.ToDouble(buffer.ToShort(ref bufferIndex));
 				Ajuste.Config.WheelFrontWidth = Convert.ToDouble(buffer.ToShort(ref bufferIndex));
 				Ajuste.Config.WheelFrontHeight = (Convert.ToDouble(buffer.ToShort(ref bufferIndex)) * 0.1);
@@ -254,7 +254,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
 				// FuelType is passed along with it.
 				Ajuste.Config.FuelType = ((int)buffer
 					.ToShort(ref bufferIndex))
-					.TryParseEnum<PrilaNo.ValroVex.Configuration.Config.FuelTypeEnum>(Ajuste.Config.FuelType);
+					.TryParseEnum<FTManager_Bll.FTAdjust.Configuration.Config.FuelTypeEnum>(Ajuste.Config.FuelType);
 				Ajuste.Config.ShiftAlertRPM = buffer.ToShort(ref bufferIndex);
 				for (int i = 0; i < Ajuste.Config.ShiftAlertRpmGear.Length; i++)
 				{
@@ -264,7 +264,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
 				Ajuste.Config.LambdaClosedLoop_TpsIdleTarget = (Convert.ToDouble(buffer.ToShort(ref bufferIndex)) * 0.001);
 				// Same pattern as FuelType, with the sensor measure-type enum and the current
 				// TwoStepSensor value.
-				Ajuste.Config.TwoStepSensor = ((int)buffer.ToShort(ref bufferIndex)).TryParseEnum<PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum>(Ajuste.Config.TwoStepSensor);
+				Ajuste.Config.TwoStepSensor = ((int)buffer.ToShort(ref bufferIndex)).TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>(Ajuste.Config.TwoStepSensor);
 				Ajuste.Config.TwoStepSensorValue = Convert.ToDouble(buffer.ToShort(ref bufferIndex));
 				ProNitroFlags_SetData(buffer.SubArrayFromRefIdx(ref bufferIndex, 0 + 2 /*BYTES_PRONITRO_FLAGS_SIZE*/));
 				Ajuste.Config.ProNitroTpsOnAbove = (Convert.ToDouble(buffer.ToShort(ref bufferIndex)) * 0.1);
@@ -399,7 +399,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
 				Ajuste.Config.WSTGT_Target_PreLaunch = (Convert.ToDouble(buffer.ToShort(ref bufferIndex)) * 0.001);
 				Ajuste.Config.Accel_Filter_Level = ((int)buffer
 					.ToShort(ref bufferIndex))
-					.TryParseEnum<PrilaNo.ValroVex.Configuration.Config.AccelFilterEnum>(Ajuste.Config.Accel_Filter_Level);
+					.TryParseEnum<FTManager_Bll.FTAdjust.Configuration.Config.AccelFilterEnum>(Ajuste.Config.Accel_Filter_Level);
 				Ajuste.Config.DiffCtrl_Speed_Max = Convert.ToDouble(buffer.ToShort(ref bufferIndex));
 				Ajuste.Config.LineLock_FREQ = Convert.ToDouble(buffer.ToShort(ref bufferIndex));
 				Ajuste.Config.CamSync_Teeth_Window = Convert.ToDouble(buffer.ToShort(ref bufferIndex));
@@ -457,7 +457,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
 				// TractionCtrl_Analog_Levels must have at least TRACTIONCTRL_ANALOG_LEVELS_LENGTH
 				// slots, or the assignment throws IndexOutOfRangeException. The number of bytes
 				// consumed is 2 times that constant.
-				for (int i = 0; i < PrilaNo.ValroVex.Configuration.Config.TRACTIONCTRL_ANALOG_LEVELS_LENGTH; i++)
+				for (int i = 0; i < FTManager_Bll.FTAdjust.Configuration.Config.TRACTIONCTRL_ANALOG_LEVELS_LENGTH; i++)
 				{
 					// Thousandths per level. A raw 2500 gives 2.500.
 					Ajuste.Config.TractionCtrl_Analog_Levels[i] =

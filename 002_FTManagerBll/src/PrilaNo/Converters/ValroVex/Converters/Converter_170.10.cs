@@ -2,16 +2,16 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.ECU_Maps;
-using PrilaNo.ValroVex.HWData;
-using PrilaNo.ValroVex.Tables.Fields;
-using PrilaNo.ValroVex.Tables.Generic;
-using PrilaNo.Util;
-using static PrilaNo.ValroVex.Tables.Generic.EcuTable;
-using Security = PrilaNo.ValroVex.Security;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.ECU_Maps;
+using FTManager_Bll.FTAdjust.HWData;
+using FTManager_Bll.FTAdjust.Tables.Fields;
+using FTManager_Bll.FTAdjust.Tables.Generic;
+using FTManager_Bll.Util;
+using static FTManager_Bll.FTAdjust.Tables.Generic.EcuTable;
+using Security = FTManager_Bll.FTAdjust.Security;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     /// <summary>
     /// Adjust file converter

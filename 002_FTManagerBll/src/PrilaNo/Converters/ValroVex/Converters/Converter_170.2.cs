@@ -1,18 +1,18 @@
-using PrilaNo.ValroVex.Sensors.Interface;
-using PrilaNo.LedColors.Interface;
-using PrilaNo.Util;
-using PrilaNo.Util.BitHelpers;
-using PrilaNo.ValroVex.Sensors;
+using FTManager_Bll.FTAdjust.Sensors.Interface;
+using FTManager_Bll.LedColors.Interface;
+using FTManager_Bll.Util;
+using FTManager_Bll.Util.BitHelpers;
+using FTManager_Bll.FTAdjust.Sensors;
 using System;
-using PrilaNo.ValroVex.Enums;
-using PrilaNo.ValroVex.LedColors;
-using PrilaNo.ValroVex.Tables.Generic.Controls;
-using PrilaNo.ValroVex.Adjust;
-using PrilaNo.ValroVex.IOSensors;
-using Adjust = PrilaNo.ValroVex.Adjust;
-using Tables = PrilaNo.ValroVex.Tables;
+using FTManager_Bll.FTAdjust.Enums;
+using FTManager_Bll.FTAdjust.LedColors;
+using FTManager_Bll.FTAdjust.Tables.Generic.Controls;
+using FTManager_Bll.FTAdjust.Adjust;
+using FTManager_Bll.FTAdjust.IOSensors;
+using Adjust = FTManager_Bll.FTAdjust.Adjust;
+using Tables = FTManager_Bll.FTAdjust.Tables;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_170 : IConverter
     {

@@ -1,13 +1,13 @@
-namespace PrilaNo.Converters.ValroVex.Converters;
+namespace FTManager_Bll.Converters.FTAdjust.Converters;
 
 using System;
 using System.Collections.Generic;
 using System.Collections;
 using System.Linq;
-using FlagsType = PrilaNo.ValroVex.Configuration.FlagsType;
-using PrilaNo.ValroVex.Configuration;
-using PrilaNo.Util;
-using PrilaNo.ValroVex;
+using FlagsType = FTManager_Bll.FTAdjust.Configuration.FlagsType;
+using FTManager_Bll.FTAdjust.Configuration;
+using FTManager_Bll.Util;
+using FTManager_Bll.FTAdjust;
 
 public partial class Converter_170 : IConverter
 {

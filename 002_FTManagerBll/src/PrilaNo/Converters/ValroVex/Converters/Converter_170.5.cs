@@ -1,12 +1,12 @@
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     using System;
     using System.Collections;
     using System.Linq;
 
-    using PrilaNo.Util;
-    using PrilaNo.ValroVex.Configuration.FlagsType;
-    using PrilaNo.ValroVex;
+    using FTManager_Bll.Util;
+    using FTManager_Bll.FTAdjust.Configuration.FlagsType;
+    using FTManager_Bll.FTAdjust;
 
     public partial class Converter_170 : IConverter
     {

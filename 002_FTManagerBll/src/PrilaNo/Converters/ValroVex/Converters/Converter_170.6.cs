@@ -1,13 +1,13 @@
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.CAN;
-using PrilaNo.ValroVex.Engine;
-using PrilaNo.ValroVex.IOSensors.IN;
-using PrilaNo.ValroVex.Interface;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.CAN;
+using FTManager_Bll.FTAdjust.Engine;
+using FTManager_Bll.FTAdjust.IOSensors.IN;
+using FTManager_Bll.FTAdjust.Interface;
+using FTManager_Bll.Util;
 using System;
 using System.Collections.Generic;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_170 : IConverter
     {
@@ -15,7 +15,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
 
         //-----GET--------------
 
-        void OutSensorSetData(PrilaNo.ValroVex.IOSensors.OUT.OutSensor outSensor, string name, ByteArray buffer)
+        void OutSensorSetData(FTManager_Bll.FTAdjust.IOSensors.OUT.OutSensor outSensor, string name, ByteArray buffer)
         {
             try
             {

@@ -3,25 +3,25 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.Datalogger;
-using PrilaNo.ValroVex.IOSensors.IN;
-using PrilaNo.ValroVex.Leds;
-using PrilaNo.ValroVex.Security;
-using PrilaNo.ValroVex.Tables;
-using PrilaNo.ValroVex.Tables.Generic;
-using PrilaNo.Util;
-using EcuTable = PrilaNo.ValroVex.Tables.Generic.EcuTable;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.Datalogger;
+using FTManager_Bll.FTAdjust.IOSensors.IN;
+using FTManager_Bll.FTAdjust.Leds;
+using FTManager_Bll.FTAdjust.Security;
+using FTManager_Bll.FTAdjust.Tables;
+using FTManager_Bll.FTAdjust.Tables.Generic;
+using FTManager_Bll.Util;
+using EcuTable = FTManager_Bll.FTAdjust.Tables.Generic.EcuTable;
 
 #endregion
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_170 : IConverter
     {
         #region IConverter Members
 
-        public PrilaNo.ValroVex.Adjust Ajuste { get; set; }
+        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         #endregion
 

@@ -1,8 +1,8 @@
 using System;
-using PrilaNo.ValroVex.Adjust;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust.Adjust;
+using FTManager_Bll.Util;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_170 :  IConverter
     {
@@ -1029,7 +1029,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             }
             catch(Exception e)
             {
-                //Tratamento para repassar o erro para o ValroVex
+                //Tratamento para repassar o erro para o FTAdjust
                 var ex = new Exception ("GetBuffer error in " + ramParameter.ToString(), e);
                 // Throwing the new exception replaces the stack trace with this method, but the
                 // inner exception keeps the original trace.

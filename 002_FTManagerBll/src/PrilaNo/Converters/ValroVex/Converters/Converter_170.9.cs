@@ -2,16 +2,16 @@
 
 using System;
 using System.Collections;
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.CAN;
-using PrilaNo.ValroVex.Datalogger;
-using PrilaNo.ValroVex.Leds;
-using PrilaNo.Util;
-using IOSensors = PrilaNo.ValroVex.IOSensors;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.CAN;
+using FTManager_Bll.FTAdjust.Datalogger;
+using FTManager_Bll.FTAdjust.Leds;
+using FTManager_Bll.Util;
+using IOSensors = FTManager_Bll.FTAdjust.IOSensors;
 
 #endregion
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_170 : IConverter
     {

@@ -4,11 +4,11 @@ using System.Security;
 
 
 using System.Security.Cryptography;
-using PrilaNo.ValroVex;
-using PrilaNo.Converters.ValroVex.Converters;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.Converters.FTAdjust.Converters;
 
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_170: IConverter
     {
@@ -16,14 +16,14 @@ namespace PrilaNo.Converters.ValroVex.Converters
         /// Handlers may be absent; raise it null-safely.
         /// </summary>
         public event EventHandler<EcuTableSetDataErrorEventArgs> OnEcuTableSetDataError;
-        public PrilaNo.ValroVex.Adjust Ajuste { get; set; }
+        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
 
         /// <summary>
         /// Stores the given adjustment unchecked, so a null here is only caught when a conversion
         /// uses Ajuste.
         /// </summary>
-        public Converter_170(PrilaNo.ValroVex.Adjust ajuste)
+        public Converter_170(FTManager_Bll.FTAdjust.Adjust ajuste)
         {
             this.Ajuste = ajuste;
         }

@@ -1,13 +1,13 @@
 using System;
 using System.Collections;
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.Configuration.FlagsType;
-using PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlags2Type;
-using PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlags3Type;
-using PrilaNo.ValroVex.Configuration.FlagsType.WstgtFlagsType;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags2Type;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags3Type;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType.WstgtFlagsType;
+using FTManager_Bll.Util;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     /// <summary>
     /// Unpacks the packed flag words of an adjustment into the settings under Ajuste.Config. Ajuste

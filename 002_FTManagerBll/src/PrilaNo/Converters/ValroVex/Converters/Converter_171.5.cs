@@ -1,17 +1,17 @@
 using System;
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.Configuration.AutoGearbox;
-using PrilaNo.ValroVex.Configuration.FlagsType;
-using PrilaNo.ValroVex.Configuration.Sensors.Gauges.Common;
-using PrilaNo.ValroVex.Configuration.Stimulations;
-using PrilaNo.ValroVex.Configuration.Stimulations.StimulationProtocols;
-using PrilaNo.ValroVex.Configuration.Stimulations.StimulationProtocols.AvailabilityConditions;
-using PrilaNo.ValroVex.Configuration.Stimulations.StimulationProtocols.FormulaMappings;
-using PrilaNo.ValroVex.Configuration.Stimulations.StimulationProtocols.MeasurementUnits;
-using PrilaNo.ValroVex.Troubleshoot;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.Configuration.AutoGearbox;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType;
+using FTManager_Bll.FTAdjust.Configuration.Sensors.Gauges.Common;
+using FTManager_Bll.FTAdjust.Configuration.Stimulations;
+using FTManager_Bll.FTAdjust.Configuration.Stimulations.StimulationProtocols;
+using FTManager_Bll.FTAdjust.Configuration.Stimulations.StimulationProtocols.AvailabilityConditions;
+using FTManager_Bll.FTAdjust.Configuration.Stimulations.StimulationProtocols.FormulaMappings;
+using FTManager_Bll.FTAdjust.Configuration.Stimulations.StimulationProtocols.MeasurementUnits;
+using FTManager_Bll.FTAdjust.Troubleshoot;
+using FTManager_Bll.Util;
 
-namespace PrilaNo.Converters.ValroVex.Converters {
+namespace FTManager_Bll.Converters.FTAdjust.Converters {
     public partial class Converter_171 : IConverter {
         #region Properties 
 

@@ -1,12 +1,12 @@
-using PrilaNo.Util;
+using FTManager_Bll.Util;
 using System.Collections;
 using System;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_171 : IConverter
     {
-        public PrilaNo.ValroVex.Adjust Ajuste { get; set; }
+        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Packs 64 auxiliary-output option bits in a fixed order, because each bit index is a
@@ -51,15 +51,15 @@ namespace PrilaNo.Converters.ValroVex.Converters
             flags.Set(21, this.Ajuste.Config.AuxOutFlags.BOOST_SaidaProgressiva);
             // An enum choice is reduced to one bit here. Every value other than Invertida writes
             // 0.
-            flags.Set(22, this.Ajuste.Config.AuxOutFlags.BOOST_SinalSaida == PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Invertida);
+            flags.Set(22, this.Ajuste.Config.AuxOutFlags.BOOST_SinalSaida == FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Invertida);
             flags.Set(23, this.Ajuste.Config.AuxOutFlags.LaunchRevLimiter_EN);
-            flags.Set(24, this.Ajuste.Config.AuxOutFlags.LaunchRevLimiter_Mode == PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlagsType.LaunchRevLimiterModeEnum.Speed);
+            flags.Set(24, this.Ajuste.Config.AuxOutFlags.LaunchRevLimiter_Mode == FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlagsType.LaunchRevLimiterModeEnum.Speed);
             BitArray nitFlag = new BitArray(new int[] { System.Convert.ToInt16(this.Ajuste.Config.AuxOutFlags.NITRO_Mode) });
             flags.Set(25, nitFlag[2]);
             flags.Set(26, nitFlag[1]);
             flags.Set(27, nitFlag[0]);
             flags.Set(28, this.Ajuste.Config.AuxOutFlags.NITRO_SaidaProgressiva);
-            flags.Set(29, this.Ajuste.Config.AuxOutFlags.NITRO_SinalSaida == PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Invertida);
+            flags.Set(29, this.Ajuste.Config.AuxOutFlags.NITRO_SinalSaida == FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Invertida);
             flags.Set(30, this.Ajuste.Config.AuxOutFlags.NITRO_TempEN);
             flags.Set(31, this.Ajuste.Config.AuxOutFlags.MapOut_EN);
             flags.Set(32, this.Ajuste.Config.AuxOutFlags.AuxOutIdleStartUp_ON);
@@ -85,18 +85,18 @@ namespace PrilaNo.Converters.ValroVex.Converters
             flags.Set(49, modoRevLimReverso[0]);
             flags.Set(50, this.Ajuste.Config.AuxOutFlags.GearBasedEnrich_EN);
             flags.Set(51, this.Ajuste.Config.AuxOutFlags.GearDetection_EN);
-            flags.Set(52, this.Ajuste.Config.AuxOutFlags.GearChangeOutMode == PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlagsType.ShiftAlertModeEnum.PorMarcha);
+            flags.Set(52, this.Ajuste.Config.AuxOutFlags.GearChangeOutMode == FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlagsType.ShiftAlertModeEnum.PorMarcha);
             flags.Set(53, this.Ajuste.Config.AuxOutFlags.GearChangeOutFirstChangeTime_EN);
             flags.Set(54, this.Ajuste.Config.AuxOutFlags.GearChangeRetardUseTPS_EN);
             flags.Set(55, this.Ajuste.Config.AuxOutFlags.LambdaClosedLoop_EN);
             flags.Set(56, this.Ajuste.Config.AuxOutFlags.LambdaClosedLoopRpmInf_EN);
             flags.Set(57, this.Ajuste.Config.AuxOutFlags.LambdaClosedLoopRpmSup_EN);
             flags.Set(58, this.Ajuste.Config.AuxOutFlags.ShiftAlert_EN);
-            flags.Set(59, this.Ajuste.Config.AuxOutFlags.ShiftAlertMode == PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlagsType.ShiftAlertModeEnum.PorMarcha);
+            flags.Set(59, this.Ajuste.Config.AuxOutFlags.ShiftAlertMode == FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlagsType.ShiftAlertModeEnum.PorMarcha);
             flags.Set(60, this.Ajuste.Config.AuxOutFlags.ShiftAlertDisp_EN);
             flags.Set(61, this.Ajuste.Config.AuxOutFlags.ShiftAlertOut_EN);
             flags.Set(62, this.Ajuste.Config.AuxOutFlags.LambdaClosedLoopOnCut_EN);
-            flags.Set(63, this.Ajuste.Config.AuxOutFlags.GearDetectionPulseMode == PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlagsType.GearDetectionPulseModeEnum.Subida);
+            flags.Set(63, this.Ajuste.Config.AuxOutFlags.GearDetectionPulseMode == FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlagsType.GearDetectionPulseModeEnum.Subida);
             // The flag count must stay a multiple of 8 so the result fills whole bytes; 64 bits
             // give 8 bytes.
             byte[] data = BitMisc.FromReverseBitArray(flags);
@@ -145,7 +145,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             ByteArray result = new ByteArray();
             // The buffer length comes from SIZE_BITS. Indices set here must stay below it,
             // otherwise BitArray.Set throws ArgumentOutOfRangeException.
-            BitArray flags = new BitArray(PrilaNo.ValroVex.Configuration.Alertas.AlertEnabledFlagsType.SIZE_BITS, false);
+            BitArray flags = new BitArray(FTManager_Bll.FTAdjust.Configuration.Alertas.AlertEnabledFlagsType.SIZE_BITS, false);
             flags.Set(0, this.Ajuste.Config.AlertasFlags.AlertEnabledFlags.ExcessRPM);
             flags.Set(1, this.Ajuste.Config.AlertasFlags.AlertEnabledFlags.InjectionOpen);
             flags.Set(2, this.Ajuste.Config.AlertasFlags.AlertEnabledFlags.MinOilPressRPM);
@@ -179,7 +179,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
         private ByteArray AlertActionsFlags_GetBuffer()
         {
             ByteArray result = new ByteArray();
-            BitArray flags = new BitArray(PrilaNo.ValroVex.Configuration.Alertas.AlertActionsFlagsType.SIZE_BITS, false);
+            BitArray flags = new BitArray(FTManager_Bll.FTAdjust.Configuration.Alertas.AlertActionsFlagsType.SIZE_BITS, false);
             // ExcessRPM fills bits 0..2, and each following alert takes the next three bits. The
             // slots follow the same alert order as the enable flags.
             BitArray qqq = new BitArray(new int[] { System.Convert.ToInt16(this.Ajuste.Config.AlertasFlags.AlertActionsFlags.ExcessRPM) });
@@ -281,7 +281,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
         private ByteArray AlertOutputEnable_GetBuffer()
         {
             ByteArray result = new ByteArray();
-            BitArray flags = new BitArray(PrilaNo.ValroVex.Configuration.Alertas.AlertOutputEnableFlagsType.SIZE_BITS, false);
+            BitArray flags = new BitArray(FTManager_Bll.FTAdjust.Configuration.Alertas.AlertOutputEnableFlagsType.SIZE_BITS, false);
             flags.Set(0, this.Ajuste.Config.AlertasFlags.AlertOutputFlags.ExcessRPM);
             flags.Set(1, this.Ajuste.Config.AlertasFlags.AlertOutputFlags.InjectionOpen);
             flags.Set(2, this.Ajuste.Config.AlertasFlags.AlertOutputFlags.MinOilPressRPM);
@@ -316,15 +316,15 @@ namespace PrilaNo.Converters.ValroVex.Converters
             ByteArray result = new ByteArray();
             BitArray wheelFlags = new BitArray(16, false);
             // Only Slick sets the bit; every other tire type writes 0.
-            wheelFlags.Set(0, this.Ajuste.Config.WheelFlags.FrontWheelType == PrilaNo.ValroVex.Configuration.FlagsType.WheelFlagsType.WheelTireTypeEnum.Slick);
-            wheelFlags.Set(1, this.Ajuste.Config.WheelFlags.RearWheelType == PrilaNo.ValroVex.Configuration.FlagsType.WheelFlagsType.WheelTireTypeEnum.Slick);
+            wheelFlags.Set(0, this.Ajuste.Config.WheelFlags.FrontWheelType == FTManager_Bll.FTAdjust.Configuration.FlagsType.WheelFlagsType.WheelTireTypeEnum.Slick);
+            wheelFlags.Set(1, this.Ajuste.Config.WheelFlags.RearWheelType == FTManager_Bll.FTAdjust.Configuration.FlagsType.WheelFlagsType.WheelTireTypeEnum.Slick);
             // Two-bit traction type, most significant bit first: type 1 gives bit 2 = 0 and bit 3
             // = 1.
             BitArray tractionTypeFlags = new BitArray(new int[] { System.Convert.ToInt16(this.Ajuste.Config.WheelFlags.TractionType) });
             wheelFlags.Set(2, tractionTypeFlags[1]);
             wheelFlags.Set(3, tractionTypeFlags[0]);
             wheelFlags.Set(4, this.Ajuste.Config.WheelFlags.DriveshaftCalcSpeed_EN);
-            wheelFlags.Set(5, this.Ajuste.Config.WheelFlags.DriveshaftWheelType == PrilaNo.ValroVex.Configuration.FlagsType.WheelFlagsType.WheelTireTypeEnum.Slick);
+            wheelFlags.Set(5, this.Ajuste.Config.WheelFlags.DriveshaftWheelType == FTManager_Bll.FTAdjust.Configuration.FlagsType.WheelFlagsType.WheelTireTypeEnum.Slick);
             
             // Three-bit data-source codes start at bit 8, which is the second byte. The front
             // source takes bits 8..10 and the rear takes bits 11..13.
@@ -350,7 +350,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
         private ByteArray GearRamps_GetBuffer()
         {
             ByteArray result = new ByteArray();
-            PrilaNo.ValroVex.Configuration.Gear.GearRampItem rampItem = null;
+            FTManager_Bll.FTAdjust.Configuration.Gear.GearRampItem rampItem = null;
             // Entries are emitted in the enumeration order of Keys, and the unit takes them by
             // position.
             foreach (int key in this.Ajuste.Config.GearRamps.Table.Keys)
@@ -364,9 +364,9 @@ namespace PrilaNo.Converters.ValroVex.Converters
             }
             // If the table holds as many entries as the capacity, or more, this loop adds nothing.
             // The output then grows by 4 bytes for each extra entry instead of being capped.
-            for (int i = 0; i < PrilaNo.ValroVex.Configuration.Gear.GearRampTable.GEARRAMPTABLECAPACITY - this.Ajuste.Config.GearRamps.Table.Count; i++)
+            for (int i = 0; i < FTManager_Bll.FTAdjust.Configuration.Gear.GearRampTable.GEARRAMPTABLECAPACITY - this.Ajuste.Config.GearRamps.Table.Count; i++)
             {
-                rampItem = new PrilaNo.ValroVex.Configuration.Gear.GearRampItem();
+                rampItem = new FTManager_Bll.FTAdjust.Configuration.Gear.GearRampItem();
                 result.Add(System.Convert.ToInt16(rampItem.Atraso * 10d));
                 result.Add(System.Convert.ToInt16(rampItem.Tempo * 100d));
             }
@@ -386,7 +386,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             BitArray startMode = new BitArray(new int[] { System.Convert.ToInt16(this.Ajuste.Config.ProNitroFlags.StartMode) });
             flags.Set(1, startMode[1]);
             flags.Set(2, startMode[0]);
-            flags.Set(3, this.Ajuste.Config.ProNitroFlags.OutputMode == PrilaNo.ValroVex.Configuration.FlagsType.ProNitroFlagsType.ProNitroOutputModeEnum.Invertida);
+            flags.Set(3, this.Ajuste.Config.ProNitroFlags.OutputMode == FTManager_Bll.FTAdjust.Configuration.FlagsType.ProNitroFlagsType.ProNitroOutputModeEnum.Invertida);
             byte[] data = BitMisc.FromReverseBitArray(flags);
             result.Add(data);
             return result;

@@ -1,11 +1,11 @@
-using PrilaNo.ValroVex.Adjust;
-using PrilaNo.ValroVex.IOSensors;
-using PrilaNo.ValroVex.Tables.Generic;
-using PrilaNo.ValroVex.Tables.Mas2;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust.Adjust;
+using FTManager_Bll.FTAdjust.IOSensors;
+using FTManager_Bll.FTAdjust.Tables.Generic;
+using FTManager_Bll.FTAdjust.Tables.Mas2;
+using FTManager_Bll.Util;
 using System;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_171 : IConverter
     {

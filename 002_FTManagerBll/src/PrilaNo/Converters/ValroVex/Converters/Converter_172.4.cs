@@ -1,20 +1,20 @@
 using System;
 using System.Linq;
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.Configuration;
-using PrilaNo.ValroVex.Configuration.VVTI;
-using PrilaNo.Util;
-using PrilaNo.ValroVex.Configuration.MechFuel;
-using PrilaNo.ValroVex.Configuration.CamSensor;
-using static PrilaNo.ValroVex.Configuration.FlagsType.TractionCtrlFlagsType;
-using static PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlags4Type;
-using static PrilaNo.ValroVex.Configuration.VVTI.VVTIFlagsType;
-using static PrilaNo.ValroVex.Configuration.CamSensor.CamSensorFlagsType;
-using PrilaNo.ValroVex.Configuration.FlagsType;
-using static PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlagsType;
-using static PrilaNo.ValroVex.Configuration.FlagsType.GenericOutputFlagsType;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.Configuration;
+using FTManager_Bll.FTAdjust.Configuration.VVTI;
+using FTManager_Bll.Util;
+using FTManager_Bll.FTAdjust.Configuration.MechFuel;
+using FTManager_Bll.FTAdjust.Configuration.CamSensor;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.TractionCtrlFlagsType;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags4Type;
+using static FTManager_Bll.FTAdjust.Configuration.VVTI.VVTIFlagsType;
+using static FTManager_Bll.FTAdjust.Configuration.CamSensor.CamSensorFlagsType;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlagsType;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.GenericOutputFlagsType;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_172 : IConverter
     {

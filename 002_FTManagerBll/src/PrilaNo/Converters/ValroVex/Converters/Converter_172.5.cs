@@ -1,11 +1,11 @@
-using PrilaNo.Util;
+using FTManager_Bll.Util;
 using System;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_172 : IConverter
     {
-        public PrilaNo.ValroVex.Adjust Ajuste { get; set; }
+        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Fills Ajuste.Config from one settings block, reading front to back with no length or
@@ -256,7 +256,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
                 Ajuste.Config.EgateControlPreLoadClosedMAPMin_Value = Convert.ToDouble(buffer.ToShort(ref ptrIdx)) * 0.001;
                 // This slice length comes from the SIZE_BYTES constant of the alert flag type, not
                 // a literal. Changing that constant shifts every later field in the block.
-                AlertOutputFlags_SetData(buffer.SubArrayFromRefIdx(ref ptrIdx, PrilaNo.ValroVex.Configuration.Alertas.AlertOutputEnableFlagsType.SIZE_BYTES));
+                AlertOutputFlags_SetData(buffer.SubArrayFromRefIdx(ref ptrIdx, FTManager_Bll.FTAdjust.Configuration.Alertas.AlertOutputEnableFlagsType.SIZE_BYTES));
                 Ajuste.Config.FuelTankCapacity_Value = Convert.ToDouble(buffer.ToShort(ref ptrIdx)) * 0.1;
                 EngineFlags2_SetData(buffer.SubArrayFromRefIdx(ref ptrIdx, 2));
                 Ajuste.Config.FuelCalc_Consu_Factor = Convert.ToDouble(buffer.ToShort(ref ptrIdx)) * 0.001;

@@ -1,9 +1,9 @@
-using PrilaNo.ValroVex;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.Util;
 using System;
 using System.Collections;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     /// <summary>
     /// Packs the tuning configuration held in Ajuste into bit-flag blocks. Each block has a fixed
@@ -16,7 +16,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
         /// Must be assigned before any buffer method runs. Every method reads Ajuste.Config
         /// directly and does not check it for null.
         /// </summary>
-        public PrilaNo.ValroVex.Adjust Ajuste { get; set; }
+        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Builds the 64-bit AuxOutFlags2 block. All 64 positions are used, so a new flag cannot go
@@ -124,7 +124,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
 
             // Stored as one bit, so only KeepActive maps to 1. Every other enum value is sent as
             // 0.
-            flags1.Set(50, Ajuste.Config.AuxOutFlags2.GearChangeOut_DurationMode == PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlags2Type.GearChangeOutDurationModeEnum.KeepActive);
+            flags1.Set(50, Ajuste.Config.AuxOutFlags2.GearChangeOut_DurationMode == FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags2Type.GearChangeOutDurationModeEnum.KeepActive);
             flags1.Set(51, Ajuste.Config.AuxOutFlags2.GearChangeOut_OutSignal_12V);
             flags1.Set(52, Ajuste.Config.AuxOutFlags2.GearController_EN);
             flags1.Set(53, Ajuste.Config.AuxOutFlags2.GearController_MinTPS_EN);
@@ -238,7 +238,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             flag.Set(15, tmp[0]);
 
             // Stored as one bit: PID maps to 1, and any other control type maps to 0.
-            flag.Set(20, Ajuste.Config.WstgtFlags.ControlType == PrilaNo.ValroVex.Configuration.FlagsType.WstgtFlagsType.ControlTypeEnum.PID);
+            flag.Set(20, Ajuste.Config.WstgtFlags.ControlType == FTManager_Bll.FTAdjust.Configuration.FlagsType.WstgtFlagsType.ControlTypeEnum.PID);
 
             flag.Set(21, Ajuste.Config.WstgtFlags.Max_MapPressure_En);
             flag.Set(22, Ajuste.Config.WstgtFlags.Max_MapPressure_TwoStep_En);
@@ -299,7 +299,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
 
             // Compares against the WstgtFlagsType enum, so Wstgt2Flags.ControlType uses the same
             // PID value as the first controller.
-            flag.Set(20, Ajuste.Config.Wstgt2Flags.ControlType == PrilaNo.ValroVex.Configuration.FlagsType.WstgtFlagsType.ControlTypeEnum.PID);
+            flag.Set(20, Ajuste.Config.Wstgt2Flags.ControlType == FTManager_Bll.FTAdjust.Configuration.FlagsType.WstgtFlagsType.ControlTypeEnum.PID);
 
             flag.Set(21, Ajuste.Config.Wstgt2Flags.Max_MapPressure_En);
             flag.Set(22, Ajuste.Config.Wstgt2Flags.Max_MapPressure_TwoStep_En);
@@ -466,7 +466,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
 
             flag.Set(16, Ajuste.Config.AuxOutFlags4.ThreeStepLockTimeEN);
             // Only the ON value of the enum sets this bit; every other value leaves it at zero.
-            flag.Set(17, Ajuste.Config.AuxOutFlags4.Burnout_Initialization_Mode == PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlags4Type.Burnout_Initialization_ModeEnum.ON);
+            flag.Set(17, Ajuste.Config.AuxOutFlags4.Burnout_Initialization_Mode == FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags4Type.Burnout_Initialization_ModeEnum.ON);
 
             flag.Set(18, Ajuste.Config.AuxOutFlags4.TwoStep_Cut_On);
             flag.Set(19, Ajuste.Config.AuxOutFlags4.TwoStep_Ret_On);
@@ -506,7 +506,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             flag.Set(40, Ajuste.Config.AuxOutFlags4.Nitro2_SaidaProgressivaEN);
             // Compares against the output-signal enum from AuxOutFlagsType. Only Invertida sets
             // the bit.
-            flag.Set(41, Ajuste.Config.AuxOutFlags4.Nitro2_SinalSaida == PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Invertida);
+            flag.Set(41, Ajuste.Config.AuxOutFlags4.Nitro2_SinalSaida == FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Invertida);
             flag.Set(42, Ajuste.Config.AuxOutFlags4.Nitro2_TempEN);
 
             flag.Set(43, BitMisc.GetBit(Ajuste.Config.AuxOutFlags4.Nitro2_SwitchMode, 1));
@@ -528,7 +528,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             flag.Set(53, BitMisc.GetBit(Ajuste.Config.AuxOutFlags4.CamSensorDecoderEdge, 1));
             flag.Set(54, BitMisc.GetBit(Ajuste.Config.AuxOutFlags4.CamSensorDecoderEdge, 0));
 
-            flag.Set(55, Ajuste.Config.AuxOutFlags4.Driveshaft_Resolution == PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlags4Type.DriveshaftResolutionEnum.High);
+            flag.Set(55, Ajuste.Config.AuxOutFlags4.Driveshaft_Resolution == FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags4Type.DriveshaftResolutionEnum.High);
 
             flag.Set(56, Ajuste.Config.AuxOutFlags4.RPMRead_Filter_En);
 

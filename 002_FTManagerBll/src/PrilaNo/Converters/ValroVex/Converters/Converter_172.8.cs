@@ -1,18 +1,18 @@
-using PrilaNo.ValroVex.CAN;
-using PrilaNo.ValroVex.Converters;
-using PrilaNo.ValroVex.Datalogger;
-using PrilaNo.ValroVex.Interface;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust.CAN;
+using FTManager_Bll.FTAdjust.Converters;
+using FTManager_Bll.FTAdjust.Datalogger;
+using FTManager_Bll.FTAdjust.Interface;
+using FTManager_Bll.Util;
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using static PrilaNo.ValroVex.Datalogger.DataloggerFlagsType;
+using static FTManager_Bll.FTAdjust.Datalogger.DataloggerFlagsType;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public class Converter_172 : IConverter
     {
-        public PrilaNo.ValroVex.Adjust Ajuste { get; set; }
+        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         #region Interface Settings        
         private ByteArray InterfaceGetBuffer()

@@ -1,16 +1,16 @@
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.Configuration;
-using PrilaNo.ValroVex.IOSensors.IN;
-using PrilaNo.ValroVex.IOSensors.OUT;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.Configuration;
+using FTManager_Bll.FTAdjust.IOSensors.IN;
+using FTManager_Bll.FTAdjust.IOSensors.OUT;
+using FTManager_Bll.Util;
 using System;
 using System.Collections;
 using System.Linq;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     /// <summary>
-    /// Responsible for converting between ValroVex objects and its binary byte representation.
+    /// Responsible for converting between FTAdjust objects and its binary byte representation.
     /// <para>*Version 172 and above</para>
     /// </summary>
     public partial class Converter_172 : IConverter
@@ -203,7 +203,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
 
                 // The slice length comes from AlertasFlagsType.SIZE_BYTES, so changing that
                 // constant changes the wire layout after this point.
-                AlertasFlags_SetData(buffer.SubArrayFromRefIdx(ref msgPos, PrilaNo.ValroVex.Configuration.Alertas.AlertasFlagsType.SIZE_BYTES));
+                AlertasFlags_SetData(buffer.SubArrayFromRefIdx(ref msgPos, FTManager_Bll.FTAdjust.Configuration.Alertas.AlertasFlagsType.SIZE_BYTES));
 
                 Ajuste.Config.IdlePositionReference         = Convert.ToDouble(buffer.ToShort(ref msgPos)) * 0.1; //0.1
                 Ajuste.Config.IdleLoadPosComp               = Convert.ToDouble(buffer.ToShort(ref msgPos)) * 0.1; //0.1
@@ -231,7 +231,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
 
                 // The slice length comes from WheelFlagsType.SIZE_BYTES. Every field after this
                 // depends on that constant matching the block.
-                WheelFlags_SetData(buffer.SubArrayFromRefIdx(ref msgPos, PrilaNo.ValroVex.Configuration.FlagsType.WheelFlagsType.SIZE_BYTES));
+                WheelFlags_SetData(buffer.SubArrayFromRefIdx(ref msgPos, FTManager_Bll.FTAdjust.Configuration.FlagsType.WheelFlagsType.SIZE_BYTES));
 
                 Ajuste.Config.WheelFrontTeeths                    = Convert.ToDouble(buffer.ToShort(ref msgPos));
                 Ajuste.Config.WheelFrontWidth                     = Convert.ToDouble(buffer.ToShort(ref msgPos));

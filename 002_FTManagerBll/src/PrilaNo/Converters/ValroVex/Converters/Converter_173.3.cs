@@ -1,12 +1,12 @@
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.Configuration.FlagsType;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType;
+using FTManager_Bll.Util;
 using System;
 using System.Linq;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
-    using Configuration = PrilaNo.ValroVex.Configuration;
+    using Configuration = FTManager_Bll.FTAdjust.Configuration;
 
     public partial class Converter_173 : IConverter
     {

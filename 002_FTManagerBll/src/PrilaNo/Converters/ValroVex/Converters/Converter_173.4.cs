@@ -1,35 +1,35 @@
-using PrilaNo.ValroVex.CAN;
-using PrilaNo.ValroVex.Datalogger;
-using PrilaNo.ValroVex.IOSensors.OUT;
-using PrilaNo.ValroVex.Leds;
-using PrilaNo.ValroVex.Sensors;
-using PrilaNo.ValroVex.SE1;
-using PrilaNo.ValroVex.SE2;
-using PrilaNo.ValroVex.Throttle;
-using PrilaNo.ValroVex.Turbo;
-using PrilaNo.ValroVex.Turbo.FSB2;
-using PrilaNo.ValroVex.Turbo.FSG1;
-using PrilaNo.ValroVex.Turbo.FSG2;
-using PrilaNo.ValroVex.Turbo.FSG2M;
-using PrilaNo.ValroVex.Turbo.FSR1;
-using PrilaNo.ValroVex.Turbo.FST1;
-using PrilaNo.ValroVex.Turbo.FST2;
+using FTManager_Bll.FTAdjust.CAN;
+using FTManager_Bll.FTAdjust.Datalogger;
+using FTManager_Bll.FTAdjust.IOSensors.OUT;
+using FTManager_Bll.FTAdjust.Leds;
+using FTManager_Bll.FTAdjust.Sensors;
+using FTManager_Bll.FTAdjust.SE1;
+using FTManager_Bll.FTAdjust.SE2;
+using FTManager_Bll.FTAdjust.Throttle;
+using FTManager_Bll.FTAdjust.Turbo;
+using FTManager_Bll.FTAdjust.Turbo.FSB2;
+using FTManager_Bll.FTAdjust.Turbo.FSG1;
+using FTManager_Bll.FTAdjust.Turbo.FSG2;
+using FTManager_Bll.FTAdjust.Turbo.FSG2M;
+using FTManager_Bll.FTAdjust.Turbo.FSR1;
+using FTManager_Bll.FTAdjust.Turbo.FST1;
+using FTManager_Bll.FTAdjust.Turbo.FST2;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using PrilaNo.Util;
-using static PrilaNo.ValroVex.IOSensors.OUT.OutSensor;
-using PrilaNo.ValroVex.Other;
-using PrilaNo.ValroVex.Turbo.FSB;
-using PrilaNo.ValroVex.Turbo.FSR1.FSR12;
-using PrilaNo.ValroVex.Turbo.FSG2.FSG2r2;
+using FTManager_Bll.Util;
+using static FTManager_Bll.FTAdjust.IOSensors.OUT.OutSensor;
+using FTManager_Bll.FTAdjust.Other;
+using FTManager_Bll.FTAdjust.Turbo.FSB;
+using FTManager_Bll.FTAdjust.Turbo.FSR1.FSR12;
+using FTManager_Bll.FTAdjust.Turbo.FSG2.FSG2r2;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_173 : IConverter
     {
-        public PrilaNo.ValroVex.Adjust Ajuste { get; set; }
+        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
         private void CanDataID_EN_SetData(ByteArray buffer)
         {
             // A plain BitArray takes each byte least-significant bit first, so bit 0 of the first

@@ -1,9 +1,9 @@
 using System;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
-    using FTAdjust = PrilaNo.ValroVex;
-    using Tables = PrilaNo.ValroVex.Tables;
+    using FTAdjust = FTManager_Bll.FTAdjust;
+    using Tables = FTManager_Bll.FTAdjust.Tables;
 
     public partial class Converter_173 : IConverter
     {
@@ -12,7 +12,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
         /// <summary>
         /// GetBuffer
         /// </summary>
-        public Util.ByteArray GetBuffer(PrilaNo.ValroVex.Adjust.RamParameterType ramParameter)
+        public Util.ByteArray GetBuffer(FTManager_Bll.FTAdjust.Adjust.RamParameterType ramParameter)
         {
 
             // A new buffer is built on every call, so callers never share bytes between two

@@ -1,10 +1,10 @@
-using PrilaNo.ValroVex.Stream;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust.Stream;
+using FTManager_Bll.Util;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_173 : IConverter
     {
@@ -473,7 +473,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             // has the same width. TractionCtrl_Analog_Levels must have at least that many entries
             // or indexing throws IndexOutOfRangeException. Any extra entries are silently not
             // sent.
-            for (int i = 0; i < PrilaNo.ValroVex.Configuration.Config.TRACTIONCTRL_ANALOG_LEVELS_LENGTH; i++)
+            for (int i = 0; i < FTManager_Bll.FTAdjust.Configuration.Config.TRACTIONCTRL_ANALOG_LEVELS_LENGTH; i++)
                 configBuffer.Add(Convert.ToInt16(Ajuste.Config.TractionCtrl_Analog_Levels[i] / 0.001));
 
             configBuffer.Add(Convert.ToInt16(Ajuste.Config.TractionCtrl_Reaction_Level));

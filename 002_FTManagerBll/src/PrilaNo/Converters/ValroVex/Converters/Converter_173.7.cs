@@ -1,10 +1,10 @@
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.Configuration;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.Configuration;
+using FTManager_Bll.Util;
 using System;
 using System.Collections;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
   public partial class Converter_173 : IConverter
   {
@@ -389,7 +389,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
         // The padding entries use a default GearRampItem, so they encode whatever its default
         // Atraso and Tempo are. If Count is already at or over capacity, the loop runs zero times
         // and adds no padding.
-        rampConfig = new global::PrilaNo.ValroVex.Configuration.Gear.GearRampItem();
+        rampConfig = new global::FTManager_Bll.FTAdjust.Configuration.Gear.GearRampItem();
         ba.Add(Convert.ToInt16(rampConfig.Atraso * 10d));
         ba.Add(Convert.ToInt16(rampConfig.Tempo * 100d));
       }

@@ -1,11 +1,11 @@
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.Configuration;
-using PrilaNo.ValroVex.Configuration.CamSensor;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.Configuration;
+using FTManager_Bll.FTAdjust.Configuration.CamSensor;
+using FTManager_Bll.Util;
 using System;
 using System.Collections;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
 	public class Converter_173 : IConverter
 	{
@@ -58,7 +58,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
 			return retorno;
 		}
 
-		private ByteArray GenericOutput_GetBuffer(PrilaNo.ValroVex.Configuration.FlagsType.GenericOutputFlagsType genericOutput)
+		private ByteArray GenericOutput_GetBuffer(FTManager_Bll.FTAdjust.Configuration.FlagsType.GenericOutputFlagsType genericOutput)
 		{
 			ByteArray retorno = new ByteArray();
 			// Bits 12 to 15 stay false; the block always packs to 2 bytes.
@@ -85,7 +85,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
 			return retorno;
 		}
 
-		private ByteArray MechFuelStage_GetBuffer(PrilaNo.ValroVex.Configuration.MechFuel.MechFuelStage mechFuelStage)
+		private ByteArray MechFuelStage_GetBuffer(FTManager_Bll.FTAdjust.Configuration.MechFuel.MechFuelStage mechFuelStage)
 		{
 			ByteArray retorno = new ByteArray();
 			// Field order here is the order the device reads: the 2-byte flags block, then the RPM
@@ -107,7 +107,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
 			return retorno;
 		}
 
-		private ByteArray MechFuelStageFlags_GetBuffer(PrilaNo.ValroVex.Configuration.MechFuel.MechFuelStageFlagsType mechFuelStageFlags)
+		private ByteArray MechFuelStageFlags_GetBuffer(FTManager_Bll.FTAdjust.Configuration.MechFuel.MechFuelStageFlagsType mechFuelStageFlags)
 		{
 			BitArray bts = new BitArray(16, false);
 			bts.Set((int)(0L & 15L), mechFuelStageFlags.Enabled);
@@ -119,7 +119,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
 			return retorno;
 		}
 
-		private ByteArray VVTI_GetBuffer(PrilaNo.ValroVex.Configuration.VVTI.VVTISettings vvti)
+		private ByteArray VVTI_GetBuffer(FTManager_Bll.FTAdjust.Configuration.VVTI.VVTISettings vvti)
 		{
 			ByteArray retorno = new ByteArray();
 			retorno.Add(VVTIFlags_GetBuffer(vvti.VVTIFlags));
@@ -135,7 +135,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
 			return retorno;
 		}
 
-		private ByteArray VVTIFlags_GetBuffer(PrilaNo.ValroVex.Configuration.VVTI.VVTIFlagsType vVTIFlags)
+		private ByteArray VVTIFlags_GetBuffer(FTManager_Bll.FTAdjust.Configuration.VVTI.VVTIFlagsType vVTIFlags)
 		{
 			BitArray bts = new BitArray(16, false);
 			bts.Set((int)(0L & 15L), vVTIFlags.Enabled);

@@ -1,17 +1,17 @@
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.Datalogger;
-using PrilaNo.ValroVex.Security;
-using static PrilaNo.ValroVex.Security.SecurityItemMenu;
-using PrilaNo.ValroVex.Leds;
-using PrilaNo.ValroVex.Tables.Generic;
-using PrilaNo.ValroVex.IOSensors.IN;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.Datalogger;
+using FTManager_Bll.FTAdjust.Security;
+using static FTManager_Bll.FTAdjust.Security.SecurityItemMenu;
+using FTManager_Bll.FTAdjust.Leds;
+using FTManager_Bll.FTAdjust.Tables.Generic;
+using FTManager_Bll.FTAdjust.IOSensors.IN;
+using FTManager_Bll.Util;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     /// <summary>
     /// Builds the byte blocks for firmware version 173. Field order and sizes in each method form

@@ -1,9 +1,9 @@
 using System;
 using System.Collections;
-using PrilaNo.Util;
-using PrilaNo.ValroVex;
+using FTManager_Bll.Util;
+using FTManager_Bll.FTAdjust;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_174 : IConverter
     {
@@ -13,7 +13,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
         /// its Config and nested flag objects, before the buffer is built. A null here surfaces as
         /// a NullReferenceException partway through the build.
         /// </summary>
-        public PrilaNo.ValroVex.Adjust Ajuste { get; set; }
+        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Builds the whole configuration block as one positional stream of 16-bit values and

@@ -1,17 +1,17 @@
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.Configuration;
-using PrilaNo.ValroVex.Configuration.Alertas;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.Configuration;
+using FTManager_Bll.FTAdjust.Configuration.Alertas;
 using System;
 using System.Collections;
 using System.Linq;
-using static PrilaNo.ValroVex.Configuration.Config;
-using static PrilaNo.Util.Extensions;
-using static PrilaNo.ValroVex.Configuration.FlagsType;
-using static PrilaNo.ValroVex.Configuration.Modes;
-using static PrilaNo.ValroVex.IOSensors.IN;
-using PrilaNo.Util;
-using static PrilaNo.ValroVex.IOSensors.OUT;
-namespace PrilaNo.Converters.ValroVex.Converters
+using static FTManager_Bll.FTAdjust.Configuration.Config;
+using static FTManager_Bll.Util.Extensions;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType;
+using static FTManager_Bll.FTAdjust.Configuration.Modes;
+using static FTManager_Bll.FTAdjust.IOSensors.IN;
+using FTManager_Bll.Util;
+using static FTManager_Bll.FTAdjust.IOSensors.OUT;
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_174 : IConverter
     {

@@ -1,8 +1,8 @@
 using System.Collections;
-using PrilaNo.Util;
-using PrilaNo.ValroVex.Configuration.FlagsType;
+using FTManager_Bll.Util;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     /// <summary>
     /// Decodes the packed flag words into the matching sections of Ajuste.Config. Each method
@@ -15,7 +15,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
         /// Must be set before any SetData method runs, because every method writes straight into
         /// Ajuste.Config.
         /// </summary>
-        public PrilaNo.ValroVex.Adjust Ajuste { get; set; }
+        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Decodes the 64-bit AuxOutFlags2 word. The bits are reversed first so that index 0 is the

@@ -2,20 +2,20 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using PrilaNo.ValroVex.CAN;
-using PrilaNo.ValroVex.Configuration.FlagsType;
-using PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlagsType;
-using PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlags7Type;
-using PrilaNo.ValroVex.Configuration.FlagsType.EGateFlagsType;
-using PrilaNo.ValroVex.Configuration.FlagsType.GearChangeManagerFlagsType;
-using PrilaNo.ValroVex.Interface;
-using PrilaNo.ValroVex.Interface.InterfaceFlagsType;
-using PrilaNo.ValroVex.IOSensors.IN;
-using PrilaNo.ValroVex.IOSensors.IN.ChConfigFlagsType;
-using PrilaNo.ValroVex.IOSensors.OUT;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust.CAN;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlagsType;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags7Type;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType.EGateFlagsType;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType.GearChangeManagerFlagsType;
+using FTManager_Bll.FTAdjust.Interface;
+using FTManager_Bll.FTAdjust.Interface.InterfaceFlagsType;
+using FTManager_Bll.FTAdjust.IOSensors.IN;
+using FTManager_Bll.FTAdjust.IOSensors.IN.ChConfigFlagsType;
+using FTManager_Bll.FTAdjust.IOSensors.OUT;
+using FTManager_Bll.Util;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_174 : IConverter
     {
@@ -24,7 +24,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
         /**
          * Mantém a instância do objeto corrente sendo post processado.
          */
-        public PrilaNo.ValroVex.Adjust Ajuste { get; set; }
+        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
         #endregion
         private void AuxOutFlags7_SetData(ByteArray buffer)
                 {

@@ -1,25 +1,25 @@
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.Interface;
-using PrilaNo.ValroVex.Leds;
-using PrilaNo.ValroVex.Security;
-using PrilaNo.ValroVex.Tables.Generic;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.Interface;
+using FTManager_Bll.FTAdjust.Leds;
+using FTManager_Bll.FTAdjust.Security;
+using FTManager_Bll.FTAdjust.Tables.Generic;
+using FTManager_Bll.Util;
 using System;
 using System.Collections.Generic;
 using System.Collections;
-using PrilaNo.ValroVex.Speedo;
+using FTManager_Bll.FTAdjust.Speedo;
 using System.Drawing;
-using PrilaNo.ValroVex.Tables.Fordec;
-using PrilaNo.ValroVex.Tables.Sensors;
-using PrilaNo.ValroVex.Tables.Idle;
-using PrilaNo.ValroVex.Tables.WastCut;
-using PrilaNo.ValroVex.Tables.Injection;
-using PrilaNo.ValroVex.Tables.Boost;
-using PrilaNo.ValroVex.Tables.Frequency;
-using PrilaNo.ValroVex.Tables.Pulse;
-using PrilaNo.ValroVex.Tables.Anteecip;
+using FTManager_Bll.FTAdjust.Tables.Fordec;
+using FTManager_Bll.FTAdjust.Tables.Sensors;
+using FTManager_Bll.FTAdjust.Tables.Idle;
+using FTManager_Bll.FTAdjust.Tables.WastCut;
+using FTManager_Bll.FTAdjust.Tables.Injection;
+using FTManager_Bll.FTAdjust.Tables.Boost;
+using FTManager_Bll.FTAdjust.Tables.Frequency;
+using FTManager_Bll.FTAdjust.Tables.Pulse;
+using FTManager_Bll.FTAdjust.Tables.Anteecip;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_174 : IConverter
     {

@@ -1,12 +1,12 @@
 using System;
 
-using Environment = PrilaNo.Globals.Environment;
+using Environment = FTManager_Bll.Globals.Environment;
 
-using PrilaNo.Exceptions;
-using PrilaNo.ValroVex;
-using PrilaNo.Util;
+using FTManager_Bll.Exceptions;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.Util;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_175 : IConverter
     {

@@ -1,11 +1,11 @@
-using PrilaNo.User;
-using PrilaNo.Util;
-using PrilaNo.ValroVex.Configuration;
+using FTManager_Bll.User;
+using FTManager_Bll.Util;
+using FTManager_Bll.FTAdjust.Configuration;
 using System;
 using System.Collections;
 using System.Linq;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
 
     public partial class Converter_175 : IConverter
@@ -142,7 +142,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
                 Ajuste.Config.BOOST_IncreaseButtonValue = Convert.ToDouble(buffer.ToShort(ref addr)) * 0.1;
                 // The slice length comes from the flags type's SIZE_BYTES constant. Changing that
                 // constant moves every field after this one.
-                AlertasFlags_SetData(buffer.SubArrayFromRefIdx(ref addr, PrilaNo.ValroVex.Configuration.Alertas.AlertasFlagsType.SIZE_BYTES));
+                AlertasFlags_SetData(buffer.SubArrayFromRefIdx(ref addr, FTManager_Bll.FTAdjust.Configuration.Alertas.AlertasFlagsType.SIZE_BYTES));
                 Ajuste.Config.IdlePositionReference = Convert.ToDouble(buffer.ToShort(ref addr)) * 0.1;
                 Ajuste.Config.IdleLoadPosComp = Convert.ToDouble(buffer.ToShort(ref addr)) * 0.1;
                 // This value has no scaling and is stored exactly as read.
@@ -166,7 +166,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
                 Ajuste.Config.IgnSystemDelay = Convert.ToDouble(buffer.ToShort(ref addr)) * 0.1;
                 // The wheel flags slice is sized by WheelFlagsType.SIZE_BYTES, like the alert
                 // flags.
-                WheelFlags_SetData(buffer.SubArrayFromRefIdx(ref addr, PrilaNo.ValroVex.Configuration.FlagsType.WheelFlagsType.SIZE_BYTES));
+                WheelFlags_SetData(buffer.SubArrayFromRefIdx(ref addr, FTManager_Bll.FTAdjust.Configuration.FlagsType.WheelFlagsType.SIZE_BYTES));
                 Ajuste.Config.WheelFrontTeeths = Convert.ToDouble(buffer.ToShort(ref addr));
                 Ajuste.Config.WheelFrontWidth = Convert.ToDouble(buffer.ToShort(ref addr));
                 Ajuste.Config.WheelFrontHeight = Convert.ToDouble(buffer.ToShort(ref addr)) * 0.1;
@@ -262,7 +262,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
                 Ajuste.Config.LambdaClosedLoop_TpsIdleTarget = Convert.ToDouble(buffer.ToShort(ref addr)) * 0.001;
                 // The sensor measure type is read from the same signed 2-byte field as the other
                 // enum values, with the current value passed in as the second argument.
-                Ajuste.Config.TwoStepSensor = ((int)buffer.ToShort(ref addr)).TryParseEnum<PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum>(Ajuste.Config.TwoStepSensor);
+                Ajuste.Config.TwoStepSensor = ((int)buffer.ToShort(ref addr)).TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>(Ajuste.Config.TwoStepSensor);
                 Ajuste.Config.TwoStepSensorValue = Convert.ToDouble(buffer.ToShort(ref addr));
                 ProNitroFlags_SetData(buffer.SubArrayFromRefIdx(ref addr, 2));
                 Ajuste.Config.ProNitroTpsOnAbove = Convert.ToDouble(buffer.ToShort(ref addr)) * 0.1;

@@ -2,15 +2,15 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using PrilaNo.ValroVex.Configuration;
-using PrilaNo.ValroVex.Configuration.Alertas;
-using PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlagsType;
-using PrilaNo.ValroVex.Configuration.FlagsType.ProNitroFlagsType;
-using PrilaNo.ValroVex.Configuration.FlagsType.WheelFlagsType;
-using PrilaNo.ValroVex.Configuration.Gear;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust.Configuration;
+using FTManager_Bll.FTAdjust.Configuration.Alertas;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlagsType;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType.ProNitroFlagsType;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType.WheelFlagsType;
+using FTManager_Bll.FTAdjust.Configuration.Gear;
+using FTManager_Bll.Util;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     /// <summary>
     ///     Conversor de dados.
@@ -20,7 +20,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
         /// <summary>
         ///     Ajuste atual.
         /// </summary>
-        public PrilaNo.ValroVex.Adjust Ajuste { get; set; }
+        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         /// <summary>
         ///     Seta valores no bloco de ajuste AuxOutFlags.

@@ -2,18 +2,18 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.Configuration.FlagsType;
-using PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlags2Type;
-using PrilaNo.ValroVex.Configuration.FlagsType.WstgtFlagsType;
-using PrilaNo.ValroVex.Connection;
-using PrilaNo.ValroVex.Enums;
-using PrilaNo.Util;
-using PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlags3Type;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags2Type;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType.WstgtFlagsType;
+using FTManager_Bll.FTAdjust.Connection;
+using FTManager_Bll.FTAdjust.Enums;
+using FTManager_Bll.Util;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags3Type;
 
 // ReSharper disable InconsistentNaming
 
-namespace PrilaNo.Converters.ValroVex.Converters {
+namespace FTManager_Bll.Converters.FTAdjust.Converters {
     public partial class Converter_175: IConverter {
         /// <summary>
         /// Target of every SetData method here. Each method writes straight into Ajuste.Config, so

@@ -2,24 +2,24 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using PrilaNo.ValroVex.Configuration;
-using PrilaNo.ValroVex.Configuration.AutoGearbox;
-using PrilaNo.ValroVex.Configuration.FlagsType;
-using PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlags7Type;
-using PrilaNo.ValroVex.Configuration.FlagsType.EGateFlagsType;
-using PrilaNo.ValroVex.Configuration.FlagsType.GearChangeManagerFlagsType;
-using PrilaNo.ValroVex.Configuration.FlagsType.IdleFlagsType;
-using PrilaNo.ValroVex.Configuration.Ignition;
-using PrilaNo.ValroVex.Functions;
-using PrilaNo.ValroVex.Functions.Ignition;
-using PrilaNo.ValroVex.Configuration.Alertas;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust.Configuration;
+using FTManager_Bll.FTAdjust.Configuration.AutoGearbox;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags7Type;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType.EGateFlagsType;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType.GearChangeManagerFlagsType;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType.IdleFlagsType;
+using FTManager_Bll.FTAdjust.Configuration.Ignition;
+using FTManager_Bll.FTAdjust.Functions;
+using FTManager_Bll.FTAdjust.Functions.Ignition;
+using FTManager_Bll.FTAdjust.Configuration.Alertas;
+using FTManager_Bll.Util;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_175 : IConverter
     {
-        public PrilaNo.ValroVex.Adjust Ajuste { get; set; }
+        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         #region Metodos privados
         
@@ -257,9 +257,9 @@ namespace PrilaNo.Converters.ValroVex.Converters
             Ajuste.Config.MAFSetupTable.Table.Clear();
             // Exactly MAFSETUPTABLECAPACITY records are read, whatever the buffer length, so the
             // buffer must hold at least eight bytes for each record.
-            for (var i = 0; i < PrilaNo.ValroVex.Functions.MAFSetupTable.MAFSETUPTABLECAPACITY; i++)
+            for (var i = 0; i < FTManager_Bll.FTAdjust.Functions.MAFSetupTable.MAFSETUPTABLECAPACITY; i++)
             {
-                var maftable_item = new PrilaNo.ValroVex.Functions.MAFSetupItem();
+                var maftable_item = new FTManager_Bll.FTAdjust.Functions.MAFSetupItem();
                 maftable_item.Input_Hz = buffer.ToUShort(ref q);
                 // Airflow values are sent in tenths, so a raw value of 1234 becomes 123.4.
                 maftable_item.Input_Airflow = buffer.ToUShort(ref q) * 0.1;
@@ -290,11 +290,11 @@ namespace PrilaNo.Converters.ValroVex.Converters
             var q = 0;
             // Clearing first means a repeated read replaces the earlier rows.
             Ajuste.Config.AutoGearBox_Pwm_Table.Table.Clear();
-            for (var i = 0; i < PrilaNo.ValroVex.Functions.AutoGearBox_Pwm_Table.PWMTABLECAPACITY; i++)
+            for (var i = 0; i < FTManager_Bll.FTAdjust.Functions.AutoGearBox_Pwm_Table.PWMTABLECAPACITY; i++)
             {
                 // Object initializer expressions run in the order written, so this list must
                 // follow the byte order of the row. A raw value of 655 becomes 65.5.
-                var gear = new PrilaNo.ValroVex.Functions.AutoGearBox_Pwm_TableItem
+                var gear = new FTManager_Bll.FTAdjust.Functions.AutoGearBox_Pwm_TableItem
                 {
                     PWM_HOLD_SolA = buffer.ToUShort(ref q) * 0.1,
                     PWM_SolA = buffer.ToUShort(ref q) * 0.1,

@@ -1,15 +1,15 @@
-using PrilaNo.ValroVex.Configuration.Alertas;
-using PrilaNo.ValroVex.IOSensors.IN;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust.Configuration.Alertas;
+using FTManager_Bll.FTAdjust.IOSensors.IN;
+using FTManager_Bll.Util;
 using System;
 using System.Collections;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_175 : IConverter
     {
 
-        public PrilaNo.ValroVex.Adjust Ajuste
+        public FTManager_Bll.FTAdjust.Adjust Ajuste
         {
             get; set;
         }
@@ -294,7 +294,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
         /// 32-bit PWM time base, so 8 bytes in all. Each enum code goes through TryParseEnum with
         /// the property's current value as the second argument.
         /// </summary>
-        private void OutSensorSetData(PrilaNo.ValroVex.IOSensors.OUT.OutSensor outSensor, string name, ByteArray buffer)
+        private void OutSensorSetData(FTManager_Bll.FTAdjust.IOSensors.OUT.OutSensor outSensor, string name, ByteArray buffer)
         {
             try
             {
@@ -448,7 +448,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
                 // the loop.
                 for (int i = 0; i < Ajuste.Interface.DashItems.Length; i++)
                 {
-                    DashItem_SetData(Ajuste.Interface.DashItems[i], buffer.SubArrayFromRefIdx(ref refIdx, PrilaNo.ValroVex.Interface.InterfaceDashItem.SIZE_BYTES));
+                    DashItem_SetData(Ajuste.Interface.DashItems[i], buffer.SubArrayFromRefIdx(ref refIdx, FTManager_Bll.FTAdjust.Interface.InterfaceDashItem.SIZE_BYTES));
                 }
                 Ajuste.Interface.DemoTime = buffer.ToShort(ref refIdx);
                 // Fixed 4-byte text field with NULs removed.
@@ -470,7 +470,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
         /// <summary>
         /// Reads eleven 16-bit fields, 22 bytes; the slice handed in is SIZE_BYTES long.
         /// </summary>
-        private void DashItem_SetData(PrilaNo.ValroVex.Interface.InterfaceDashItem interfaceDashItem, ByteArray buffer)
+        private void DashItem_SetData(FTManager_Bll.FTAdjust.Interface.InterfaceDashItem interfaceDashItem, ByteArray buffer)
         {
             int refIdx = 0;
             interfaceDashItem.Row = buffer.ToShort(ref refIdx);

@@ -1,21 +1,21 @@
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.Adjust;
-using PrilaNo.ValroVex.Converters.ValroVex.Converters.Base;
-using PrilaNo.ValroVex.Tables.Dashboards;
-using PrilaNo.ValroVex.Tables.Functions;
-using PrilaNo.ValroVex.Tables.Generic;
-using PrilaNo.ValroVex.Tables.Ignition;
-using PrilaNo.ValroVex.Tables.Injection;
-using PrilaNo.ValroVex.Tables.Injection.ClosedLoop;
-using PrilaNo.ValroVex.Tables.Injection.FlexFuel;
-using PrilaNo.ValroVex.Tables.Injection.Lambda;
-using PrilaNo.HelperClasses;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.Adjust;
+using FTManager_Bll.FTAdjust.Converters.FTAdjust.Converters.Base;
+using FTManager_Bll.FTAdjust.Tables.Dashboards;
+using FTManager_Bll.FTAdjust.Tables.Functions;
+using FTManager_Bll.FTAdjust.Tables.Generic;
+using FTManager_Bll.FTAdjust.Tables.Ignition;
+using FTManager_Bll.FTAdjust.Tables.Injection;
+using FTManager_Bll.FTAdjust.Tables.Injection.ClosedLoop;
+using FTManager_Bll.FTAdjust.Tables.Injection.FlexFuel;
+using FTManager_Bll.FTAdjust.Tables.Injection.Lambda;
+using FTManager_Bll.HelperClasses;
+using FTManager_Bll.Util;
 using System;
-using static PrilaNo.ValroVex.Tables.Generic.EcuTable;
-using EcuConfig = PrilaNo.ValroVex.EcuConfig;
+using static FTManager_Bll.FTAdjust.Tables.Generic.EcuTable;
+using EcuConfig = FTManager_Bll.FTAdjust.EcuConfig;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     /// <summary>
     /// Packs tuning data held in Ajuste into byte buffers, one RamParameterType per GetBuffer call.

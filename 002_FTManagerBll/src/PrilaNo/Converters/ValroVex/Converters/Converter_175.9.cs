@@ -1,11 +1,11 @@
 using System;
 using System.Linq;
 using System.Collections;
-using PrilaNo.Util;
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.Configuration;
+using FTManager_Bll.Util;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.Configuration;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
 	public partial class Converter_175 : IConverter
 	{

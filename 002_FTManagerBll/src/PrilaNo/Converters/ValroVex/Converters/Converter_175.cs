@@ -1,7 +1,7 @@
 using System;
-using PrilaNo.ValroVex;
+using FTManager_Bll.FTAdjust;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_175 : IConverter
     {

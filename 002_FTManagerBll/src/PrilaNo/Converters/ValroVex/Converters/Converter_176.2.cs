@@ -1,23 +1,23 @@
-using PrilaNo.ValroVex.Configuration;
-using PrilaNo.ValroVex.Configuration.Engine;
-using PrilaNo.ValroVex.Configuration.EntiryFrameMessage;
-using PrilaNo.ValroVex.Configuration.FlagsType;
-using PrilaNo.ValroVex.Configuration.Ignition;
-using PrilaNo.ValroVex.Configuration.Injection;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust.Configuration;
+using FTManager_Bll.FTAdjust.Configuration.Engine;
+using FTManager_Bll.FTAdjust.Configuration.EntiryFrameMessage;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType;
+using FTManager_Bll.FTAdjust.Configuration.Ignition;
+using FTManager_Bll.FTAdjust.Configuration.Injection;
+using FTManager_Bll.Util;
 using System;
 using System.Collections;
-using static PrilaNo.ValroVex.Configuration.FlagsType.IdleFlagsType;
-using static PrilaNo.ValroVex.Configuration.FlagsType.LaunchControlFlagsType;
-using static PrilaNo.ValroVex.Configuration.FlagsType.ThrottleEtcFlagsType;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.IdleFlagsType;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.LaunchControlFlagsType;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.ThrottleEtcFlagsType;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_176 : IConverter
     {
 
         #region Content Must Be Same
-        public PrilaNo.ValroVex.Adjust Ajuste { get; set; }
+        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
         #endregion
 
 

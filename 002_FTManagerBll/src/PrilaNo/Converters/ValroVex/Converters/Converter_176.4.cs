@@ -1,16 +1,16 @@
-using PrilaNo.ValroVex.Configuration.Alertas;
-using PrilaNo.ValroVex.Configuration.Engine;
-using PrilaNo.ValroVex.Configuration.Inputs;
-using PrilaNo.ValroVex.Configuration.IO_Control;
-using PrilaNo.ValroVex.Configuration.Status;
+using FTManager_Bll.FTAdjust.Configuration.Alertas;
+using FTManager_Bll.FTAdjust.Configuration.Engine;
+using FTManager_Bll.FTAdjust.Configuration.Inputs;
+using FTManager_Bll.FTAdjust.Configuration.IO_Control;
+using FTManager_Bll.FTAdjust.Configuration.Status;
 
 
 
 
-using PrilaNo.Util;
+using FTManager_Bll.Util;
 using System;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_176 : IConverter
     {

@@ -1,19 +1,19 @@
 using System;
-using PrilaNo.DB;
-using PrilaNo.ValroVex;
+using FTManager_Bll.DB;
+using FTManager_Bll.FTAdjust;
 using System.Linq.Expressions;
-using PrilaNo.Util;
-using PrilaNo.SuperOptions;
-using PrilaNo.ValroVex.Tables.Generic;
-using PrilaNo.ValroVex.Adjust;
-using PrilaNo.ValroVex.Tables.Improved;
-using PrilaNo.ValroVex.Tables.Sampled90V6;
-using PrilaNo.ValroVex.Tables.Sampled90V6.Rams;
-using static PrilaNo.SuperOptions.ResxReader;
-using PrilaNo.ValroVex.Tables;
-using ValueTypeEnum = PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum;
+using FTManager_Bll.Util;
+using FTManager_Bll.SuperOptions;
+using FTManager_Bll.FTAdjust.Tables.Generic;
+using FTManager_Bll.FTAdjust.Adjust;
+using FTManager_Bll.FTAdjust.Tables.Improved;
+using FTManager_Bll.FTAdjust.Tables.Sampled90V6;
+using FTManager_Bll.FTAdjust.Tables.Sampled90V6.Rams;
+using static FTManager_Bll.SuperOptions.ResxReader;
+using FTManager_Bll.FTAdjust.Tables;
+using ValueTypeEnum = FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_176 : IConverter
     {
@@ -244,213 +244,213 @@ namespace PrilaNo.Converters.ValroVex.Converters
                         // ValueTypeEnum multipliers. Each table carries its own combination, so a
                         // multiplier copied from a neighbouring case can silently rescale the data
                         // sent to the unit.
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_MainMapTable_A_Legacy, "Inj_MainMapTable_A_Legacy", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_MainMapTable_A_Legacy, "Inj_MainMapTable_A_Legacy", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
                         break;
 
                     case RamParameterType.Inj_Main_MAP_TableB_Legacy:
                         // The B table uses the same multipliers as its A counterpart. Keep the
                         // pairs identical when changing either one.
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_MainMapTable_B_Legacy, "Inj_MainMapTable_B_Legacy", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_MainMapTable_B_Legacy, "Inj_MainMapTable_B_Legacy", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
                         break;
 
                     case RamParameterType.Inj_Main_TPS_TableA_Legacy:
                         // The TPS-based main tables use M_10 in the second position, where the
                         // MAP-based main tables use M_1000. Do not unify the two families.
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_MainTpsTable_A_Legacy, "Inj_MainTpsTable_A_Legacy", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_MainTpsTable_A_Legacy, "Inj_MainTpsTable_A_Legacy", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
                         break;
 
                     case RamParameterType.Inj_Main_TPS_TableB_Legacy:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_MainTpsTable_B_Legacy, "Inj_MainTpsTable_B_Legacy", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_MainTpsTable_B_Legacy, "Inj_MainTpsTable_B_Legacy", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
                         break;
 
                     case RamParameterType.Inj_Aux_RPM_Table_Legacy:
                         // The legacy auxiliary RPM table uses M_1, M_1 and M_10, unlike the legacy
                         // main tables.
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_AuxRpmTable_Legacy, "Inj_AuxRpmTable_Legacy", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_AuxRpmTable_Legacy, "Inj_AuxRpmTable_Legacy", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.Inj_Main_MAP_TableA:
                         // The non-legacy MAP tables keep the same multipliers as their legacy
                         // versions (M_1, M_1000, M_1000). Only the source table differs.
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_MainMap_A_Table, "Inj_MainMap_A_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_MainMap_A_Table, "Inj_MainMap_A_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
                         break;
 
                     case RamParameterType.Inj_Main_MAP_TableB:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_MainMap_B_Table, "Inj_MainMap_B_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_MainMap_B_Table, "Inj_MainMap_B_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
                         break;
 
                     case RamParameterType.Inj_Main_TPS_TableA:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_MainTps_A_Table, "Inj_MainTps_A_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_MainTps_A_Table, "Inj_MainTps_A_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
                         break;
 
                     case RamParameterType.Inj_Main_TPS_TableB:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_MainTps_B_Table, "Inj_MainTps_B_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_MainTps_B_Table, "Inj_MainTps_B_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
                         break;
 
                     case RamParameterType.Inj_TPSIdle_Table:
                         // The TPS idle table uses M_1 in the second position, unlike the other TPS
                         // tables, which use M_10.
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_TpsIdle_Table, "Inj_TpsIdle_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_TpsIdle_Table, "Inj_TpsIdle_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
                         break;
 
                     case RamParameterType.Inj_Aux_MAP_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_AuxMap_Table, "Inj_AuxMap_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_AuxMap_Table, "Inj_AuxMap_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.Inj_Aux_TPS_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_AuxTps_Table, "Inj_AuxTps_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_AuxTps_Table, "Inj_AuxTps_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.Inj_Aux_EngineTemp_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_AuxEngTemp_Table, "Inj_AuxEngTemp_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_AuxEngTemp_Table, "Inj_AuxEngTemp_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.Inj_Aux_AirTemp_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_AuxAirTemp_Table, "Inj_AuxAirTemp_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_AuxAirTemp_Table, "Inj_AuxAirTemp_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.Inj_FirstPulse_Table:
                         // The first-pulse table ends in M_1, while its neighbours end in M_10.
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_FirtPulse_Table, "Inj_FirtPulse_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_FirtPulse_Table, "Inj_FirtPulse_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1));
 
                         break;
 
                     case RamParameterType.Inj_EngineStart_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_EngineStart_Table, "Inj_EngineStart_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_EngineStart_Table, "Inj_EngineStart_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.Inj_Enrich_PostStart_Table:
                         // The post-start enrichment table starts with M_10 instead of M_1.
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_EnrichPostStart_Table, "Inj_EnrichPostStart_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_EnrichPostStart_Table, "Inj_EnrichPostStart_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.Inj_CylinderTrim_RPM_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_CylinderTrim_Rpm_Table, "Inj_CylinderTrim_Rpm_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_CylinderTrim_Rpm_Table, "Inj_CylinderTrim_Rpm_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.Inj_CylinderTrim_MAP_Table:
                         // The cylinder trim tables differ only in the first multiplier: M_1 for
                         // RPM, M_1000 for MAP and M_100 for time.
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_CylinderTrim_Map_Table, "Inj_CylinderTrim_Map_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_CylinderTrim_Map_Table, "Inj_CylinderTrim_Map_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.Inj_CylinderTrim_Time_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_CylinderTrim_Time_Table, "Inj_CylinderTrim_Time_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_100, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_CylinderTrim_Time_Table, "Inj_CylinderTrim_Time_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_100, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.Inj_FastInjectPulse_Table:
                         // The fast and decay pulse tables share M_10, M_1, M_1000.
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_FastPulse_Table, "Inj_FastPulse_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_FastPulse_Table, "Inj_FastPulse_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
                         break;
 
                     case RamParameterType.Inj_DecayInjectPulse_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_DecayPulse_Table, "Inj_DecayPulse_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_DecayPulse_Table, "Inj_DecayPulse_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
                         break;
 
                     case RamParameterType.Inj_DeadTime_TableA:
                         // The dead time A and B tables share M_1, M_100, M_1000.
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_DeadTime_A_Table, "Inj_DeadTime_A_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_100, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_DeadTime_A_Table, "Inj_DeadTime_A_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_100, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
 
                         break;
 
                     case RamParameterType.Inj_DeadTime_TableB:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_DeadTime_B_Table, "Inj_DeadTime_B_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_100, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_DeadTime_B_Table, "Inj_DeadTime_B_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_100, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
 
                         break;
 
                     case RamParameterType.Inj_Fase:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_Fase, "Inj_Fase", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_Fase, "Inj_Fase", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.Inj_Map_Lambda_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_MapLambda_Table, "Inj_MapLambda_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_MapLambda_Table, "Inj_MapLambda_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
                         break;
 
                     case RamParameterType.Inj_Tps_Lambda_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_TpsLambda_Table, "Inj_TpsLambda_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_TpsLambda_Table, "Inj_TpsLambda_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
                         break;
 
                     case RamParameterType.Inj_ClosedLoop_MAP_TableA:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_ClosedLoop_MAP_A_Table, "Inj_ClosedLoop_MAP_A_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_ClosedLoop_MAP_A_Table, "Inj_ClosedLoop_MAP_A_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.Inj_ClosedLoop_MAP_TableB:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_ClosedLoop_MAP_B_Table, "Inj_ClosedLoop_MAP_B_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_ClosedLoop_MAP_B_Table, "Inj_ClosedLoop_MAP_B_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.Inj_ClosedLoop_TPS_TableA:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_ClosedLoop_TPS_A_Table, "Inj_ClosedLoop_TPS_A_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_ClosedLoop_TPS_A_Table, "Inj_ClosedLoop_TPS_A_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.Inj_ClosedLoop_TPS_TableB:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_ClosedLoop_TPS_B_Table, "Inj_ClosedLoop_TPS_B_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_ClosedLoop_TPS_B_Table, "Inj_ClosedLoop_TPS_B_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.Inj_LambdaLimitsMap_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_LambdaLimitsMap_Table, "Inj_LambdaLimitsMap_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_LambdaLimitsMap_Table, "Inj_LambdaLimitsMap_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.Inj_LambdaLimitsTps_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_LambdaLimitsTps_Table, "Inj_LambdaLimitsTps_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_LambdaLimitsTps_Table, "Inj_LambdaLimitsTps_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.Inj_Lambda_Time_Tbl:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_LambdaTime_Table, "Inj_LambdaTime_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_100, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_LambdaTime_Table, "Inj_LambdaTime_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_100, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
 
                         break;
 
                     case RamParameterType.Inj_Lambda_RPM_Stage_Tbl:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_LambdaRpmStage_Table, "Inj_LambdaRpmStage_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_LambdaRpmStage_Table, "Inj_LambdaRpmStage_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
 
                         break;
 
                     case RamParameterType.Inj_Lambda_Time_Stage_Tbl:
                         // The lambda time stage table puts M_100 first, while the other lambda
                         // time tables put it second.
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_LambdaTimeStage_Table, "Inj_LambdaTimeStage_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_100, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_LambdaTimeStage_Table, "Inj_LambdaTimeStage_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_100, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
 
                         break;
 
                     case RamParameterType.Inj_Lambda_Time_Limits_Tbl:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_LambdaTimeLimits_Table, "Inj_LambdaTimeLimits_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_100, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_LambdaTimeLimits_Table, "Inj_LambdaTimeLimits_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_100, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.Inj_FlexFuel_Main_MAP_Table:
                         // The flex fuel tables put M_1000 or M_10 first, depending on whether they
                         // are MAP-based or TPS-based.
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_FlexFuel_MainMap_Table, "Inj_FlexFuel_MainMap_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_FlexFuel_MainMap_Table, "Inj_FlexFuel_MainMap_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.Inj_FlexFuel_Main_TPS_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_FlexFuel_MainTPS_Table, "Inj_FlexFuel_MainTPS_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_FlexFuel_MainTPS_Table, "Inj_FlexFuel_MainTPS_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.Inj_FlexFuel_StartPrime_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_FlexFuel_StartPrime_Table, "Inj_FlexFuel_StartPrime_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_FlexFuel_StartPrime_Table, "Inj_FlexFuel_StartPrime_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.Inj_FlexFuel_Fast_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_FlexFuel_Fast_Table, "Inj_FlexFuel_Fast_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_FlexFuel_Fast_Table, "Inj_FlexFuel_Fast_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.Inj_FlexFuel_Lambda_MAP_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_FlexFuel_LambdaMap_Table, "Inj_FlexFuel_LambdaMap_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_FlexFuel_LambdaMap_Table, "Inj_FlexFuel_LambdaMap_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
                         break;
 
                     case RamParameterType.Inj_FlexFuel_Lambda_TPS_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_FlexFuel_LambdaTPS_Table, "Inj_FlexFuel_LambdaTPS_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_FlexFuel_LambdaTPS_Table, "Inj_FlexFuel_LambdaTPS_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
                         break;
 
                     //FUNC_Tables
 
                     case RamParameterType.AutoGBox_GearChange_Tbl:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.AutoGearbox_GearChange_Table, "AutoGearbox_GearChange_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.AutoGearbox_GearChange_Table, "AutoGearbox_GearChange_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1));
                         break;
 
                     case RamParameterType.AutoGBox_LnPres_Tbl:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.AutoGearbox_LinePress_Table, "AutoGearbox_LinePress_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.AutoGearbox_LinePress_Table, "AutoGearbox_LinePress_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.AutoGBox_LnPres_TTrim_Tbl:
@@ -461,12 +461,12 @@ namespace PrilaNo.Converters.ValroVex.Converters
                         break;
 
                     case RamParameterType.AutoGBox_LnPres_CTrim_Tbl:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.AutoGearbox_LinePress_ChangeTrim_Table, "AutoGearbox_LinePress_ChangeTrim_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.AutoGearbox_LinePress_ChangeTrim_Table, "AutoGearbox_LinePress_ChangeTrim_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.AutoGBox_Accumulator_Tbl:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.AutoGearbox_Accumulator_Table, "AutoGearbox_Accumulator_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.AutoGearbox_Accumulator_Table, "AutoGearbox_Accumulator_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.Lockup_Tbl:
@@ -476,22 +476,22 @@ namespace PrilaNo.Converters.ValroVex.Converters
                         break;
 
                     case RamParameterType.Inj_ProN_TableA:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_ProNitroA_Table, "Inj_ProNitroA_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_ProNitroA_Table, "Inj_ProNitroA_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
 
                         break;
 
                     case RamParameterType.Inj_ProN_Press_Tbl:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_ProNitroPress_Table, "Inj_ProNitroPress_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_ProNitroPress_Table, "Inj_ProNitroPress_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.Inj_ProN_Cylinder_Tbl:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_ProNitroCylinder_Table, "Inj_ProNitroCylinder_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.InjTables.Inj_ProNitroCylinder_Table, "Inj_ProNitroCylinder_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.Ign_ProN_Tbl:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.IgnTables.Ign_ProNitro_Table, "Ign_ProNitro_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.IgnTables.Ign_ProNitro_Table, "Ign_ProNitro_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
@@ -514,476 +514,476 @@ namespace PrilaNo.Converters.ValroVex.Converters
                         break;
 
                     case RamParameterType.Ign_Main_RPM_Table_Legacy:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.IgnTables.Ign_MainRpmTable_Legacy, "Ign_MainRpmTable_Legacy", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.IgnTables.Ign_MainRpmTable_Legacy, "Ign_MainRpmTable_Legacy", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.Ign_Aux_MAP_Table_Legacy:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.IgnTables.Ign_AuxMapTable_Legacy, "Ign_AuxMapTable_Legacy", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.IgnTables.Ign_AuxMapTable_Legacy, "Ign_AuxMapTable_Legacy", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.Ign_Aux_TPS_Table_Legacy:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.IgnTables.Ign_AuxTpsTable_Legacy, "Ign_AuxTpsTable_Legacy", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.IgnTables.Ign_AuxTpsTable_Legacy, "Ign_AuxTpsTable_Legacy", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.Ign_Main_MAP_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.IgnTables.Ign_MainMap_Table, "Ign_MainMap_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.IgnTables.Ign_MainMap_Table, "Ign_MainMap_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.Ign_Main_TPS_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.IgnTables.Ign_MainTps_Table, "Ign_MainTps_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.IgnTables.Ign_MainTps_Table, "Ign_MainTps_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.Ign_Aux_MAP_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.IgnTables.Ign_AuxMap_Table, "Ign_AuxMap_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.IgnTables.Ign_AuxMap_Table, "Ign_AuxMap_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.Ign_Aux_TPS_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.IgnTables.Ign_AuxTps_Table, "Ign_AuxTps_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.IgnTables.Ign_AuxTps_Table, "Ign_AuxTps_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.Ign_Aux_EngineTemp_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.IgnTables.Ign_AuxEngTemp_Table, "Ign_AuxEngTemp_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.IgnTables.Ign_AuxEngTemp_Table, "Ign_AuxEngTemp_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.Ign_Aux_AirTemp_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.IgnTables.Ign_AuxAirTemp_Table, "Ign_AuxAirTemp_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.IgnTables.Ign_AuxAirTemp_Table, "Ign_AuxAirTemp_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.Ign_CylinderTrim_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.IgnTables.Ign_CylinderTrim_Table, "Ign_CylinderTrim_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.IgnTables.Ign_CylinderTrim_Table, "Ign_CylinderTrim_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.Ign_CylinderTrim_Time_Table:
                         // EcuTable.ValueTypeEnum resolves through the using directive for the
                         // Tables.Generic namespace, so it is the same enum as the fully qualified
                         // name.
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.IgnTables.Ign_CylinderTrim_Time_Table, "Ign_CylinderTrim_Time_Table", EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.IgnTables.Ign_CylinderTrim_Time_Table, "Ign_CylinderTrim_Time_Table", EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.Ign_Dwell_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.IgnTables.Ign_Dwell_Table, "Ign_Dwell_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_100,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.IgnTables.Ign_Dwell_Table, "Ign_Dwell_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_100,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
                         break;
 
                     case RamParameterType.Ign_Rotary_Time_Split_MAP_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.IgnTables.Ign_RotaryTimeSplitMap_Table, "Ign_RotaryTimeSplitMap_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.IgnTables.Ign_RotaryTimeSplitMap_Table, "Ign_RotaryTimeSplitMap_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.Ign_Rotary_Time_Split_TPS_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.IgnTables.Ign_RotaryTimeSplitTps_Table, "Ign_RotaryTimeSplitTps_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.IgnTables.Ign_RotaryTimeSplitTps_Table, "Ign_RotaryTimeSplitTps_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.Ign_Dwell_Map_Volt_Table:
                         // Dwell by MAP and voltage uses M_1000 both first and last. Dwell by RPM
                         // and voltage uses M_1 first.
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.IgnTables.Ign_Dwell_Map_Volt_Table, "Ign_Dwell_Map_Volt_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_100,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.IgnTables.Ign_Dwell_Map_Volt_Table, "Ign_Dwell_Map_Volt_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_100,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
                         break;
 
                     case RamParameterType.Ign_Dwell_Rpm_Volt_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.IgnTables.Ign_Dwell_Rpm_Volt_Table, "Ign_Dwell_Rpm_Volt_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_100,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.IgnTables.Ign_Dwell_Rpm_Volt_Table, "Ign_Dwell_Rpm_Volt_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_100,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
                         break;
 
                     case RamParameterType.Ign_Energy_Rpm_Map_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.IgnTables.Ign_Energy_Rpm_Map_Table, "Ign_Energy_Rpm_Map_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.IgnTables.Ign_Energy_Rpm_Map_Table, "Ign_Energy_Rpm_Map_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1));
                         break;
 
                     case RamParameterType.Ign_Startup_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.IgnTables.Ign_Startup_Temp_Table, "Ign_Startup_Temp_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.IgnTables.Ign_Startup_Temp_Table, "Ign_Startup_Temp_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.Ign_FlexFuel_Main_MAP_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.IgnTables.Ign_FlexFuel_MainMap_Table, "Ign_FlexFuel_MainMap_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.IgnTables.Ign_FlexFuel_MainMap_Table, "Ign_FlexFuel_MainMap_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.Ign_FlexFuel_Main_TPS_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.IgnTables.Ign_FlexFuel_MainTPS_Table, "Ign_FlexFuel_MainTPS_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.IgnTables.Ign_FlexFuel_MainTPS_Table, "Ign_FlexFuel_MainTPS_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.Ign_MechFuel_Stages_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.IgnTables.Ign_MechFuel_Stages_Table, "Ign_MechFuel_Stages_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.IgnTables.Ign_MechFuel_Stages_Table, "Ign_MechFuel_Stages_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.Time_Based_RevLimiter_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_TimeBasedRevLimiter_Table, "Func_TimeBasedRevLimiter_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_100,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_TimeBasedRevLimiter_Table, "Func_TimeBasedRevLimiter_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_100,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1));
                         break;
 
                     case RamParameterType.Time_TimingRetard_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_TimeTimingRetard_Table, "Func_TimeTimingRetard_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_100, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_TimeTimingRetard_Table, "Func_TimeTimingRetard_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_100, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.Time_Enrichment_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_TimeEnrichment_Table, "Func_TimeEnrichment_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_100,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_TimeEnrichment_Table, "Func_TimeEnrichment_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_100,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.Nitro_RPM_Ctrl_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_NitroRpmCtrl_Table, "Func_NitroRpmCtrl_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_NitroRpmCtrl_Table, "Func_NitroRpmCtrl_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.Nitro_Time_Ctrl_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_NitroTimeCtrl_Table, "Func_NitroTimeCtrl_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_100,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_NitroTimeCtrl_Table, "Func_NitroTimeCtrl_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_100,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.Nitro_Speed_Ctrl_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_NitroSpeedCtrl_Table, "Func_NitroSpeedCtrl_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_NitroSpeedCtrl_Table, "Func_NitroSpeedCtrl_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.Boost_RPM_Ctrl_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_BoostRpmCtrl_Table, "Func_BoostRpmCtrl_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_BoostRpmCtrl_Table, "Func_BoostRpmCtrl_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.Boost_Time_Ctrl_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_BoostTimeCtrl_Table, "Func_BoostTimeCtrl_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_100,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_BoostTimeCtrl_Table, "Func_BoostTimeCtrl_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_100,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.Boost_Speed_Ctrl_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_BoostSpeedCtrl_Table, "Func_BoostSpeedCtrl_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_BoostSpeedCtrl_Table, "Func_BoostSpeedCtrl_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.Two_Step_Spool_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_TwoStepSpool_Table, "Func_TwoStepSpool_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_TwoStepSpool_Table, "Func_TwoStepSpool_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.Nitro_TimingRetard_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_NitroTimingRetard_Table, "Func_NitroTimingRetard_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_NitroTimingRetard_Table, "Func_NitroTimingRetard_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.Nitro_Enrichment_MAP_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_NitroEnrichMap_Table, "Func_NitroEnrichMap_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_NitroEnrichMap_Table, "Func_NitroEnrichMap_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.Nitro_Enrichment_TPS_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_NitroEnrichTps_Table, "Func_NitroEnrichTps_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_NitroEnrichTps_Table, "Func_NitroEnrichTps_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.ETC_Slew_Control_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_EtcSlewControl_Table, "Func_EtcSlewControl_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_EtcSlewControl_Table, "Func_EtcSlewControl_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.ETC_Ref_Control_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_EtcReferenceControl_Table, "Func_EtcReferenceControl_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_EtcReferenceControl_Table, "Func_EtcReferenceControl_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.Idle_Target_Pos_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_IdleTargetPosition_Table, "Func_IdleTargetPosition_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_IdleTargetPosition_Table, "Func_IdleTargetPosition_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.Idle_Target_Pos_ETC_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_IdleTargetPosition_ETC_Table, "Func_IdleTargetPosition_ETC_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_IdleTargetPosition_ETC_Table, "Func_IdleTargetPosition_ETC_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.Idle_PostStart_Pos_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_IdlePostStartPosition_Table, "Func_IdlePostStartPosition_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_IdlePostStartPosition_Table, "Func_IdlePostStartPosition_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.Idle_Target_RPM_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_IdleTargetRPM_Table, "Func_IdleTargetRPM_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_IdleTargetRPM_Table, "Func_IdleTargetRPM_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1));
                         break;
 
                     case RamParameterType.Idle_PostStart_RPMTable:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_IdlePostStartRPM_Table, "Func_IdlePostStartRPM_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_IdlePostStartRPM_Table, "Func_IdlePostStartRPM_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1));
                         break;
 
                     case RamParameterType.Gear_Retard_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_GearRetard_NEW_Table, "Func_GearRetard_NEW_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_GearRetard_NEW_Table, "Func_GearRetard_NEW_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.CrkShf_TmrRetValue_Tbl:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_CrankShaftTimeRetardValue_Table, "Func_CrankShaftTimeRetardValue_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_100, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_CrankShaftTimeRetardValue_Table, "Func_CrankShaftTimeRetardValue_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_100, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.CrkShf_TmrRetRPM_Tbl:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_CrankShaftTimeRetardRPM_Table, "Func_CrankShaftTimeRetardRPM_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_100, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_CrankShaftTimeRetardRPM_Table, "Func_CrankShaftTimeRetardRPM_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_100, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1));
                         break;
 
                     case RamParameterType.DrvShf_TmrRetValue_Sup_Tbl:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_DriveShaftTimeRetardValueSup_Table, "Func_DriveShaftTimeRetardValueSup_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_DriveShaftTimeRetardValueSup_Table, "Func_DriveShaftTimeRetardValueSup_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.DrvShf_TmrRetValue_Inf_Tbl:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_DriveShaftTimeRetardValueInf_Table, "Func_DriveShaftTimeRetardValueInf_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_DriveShaftTimeRetardValueInf_Table, "Func_DriveShaftTimeRetardValueInf_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.DrvShf_TmrRetRPM_Sup_Tbl:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_DriveShaftTimeRetardRPMSup_Table, "Func_DriveShaftTimeRetardRPMSup_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_100, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_DriveShaftTimeRetardRPMSup_Table, "Func_DriveShaftTimeRetardRPMSup_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_100, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1));
                         break;
 
                     case RamParameterType.DrvShf_TmrRetRPM_Inf_Tbl:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_DriveShaftTimeRetardRPMInf_Table, "Func_DriveShaftTimeRetardRPMInf_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_100, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_DriveShaftTimeRetardRPMInf_Table, "Func_DriveShaftTimeRetardRPMInf_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_100, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1));
                         break;
 
                     case RamParameterType.DrvShf_RevLimiterRPM_Tbl:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_DriveShaftTimeRevLimiterRPM_Table, "Func_DriveShaftTimeRevLimiterRPM_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_100, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_DriveShaftTimeRevLimiterRPM_Table, "Func_DriveShaftTimeRevLimiterRPM_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_100, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1));
                         break;
 
                     case RamParameterType.Gear_Enrich_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_GearEnrich_NEW_Table, "Func_GearEnrich_NEW_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_GearEnrich_NEW_Table, "Func_GearEnrich_NEW_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.DrvShf_TmrRetSpeed_Sup_Tbl:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_DriveShaftTimeRetardSpeedSup_Table, "Func_DriveShaftTimeRetardSpeedSup_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_100,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_DriveShaftTimeRetardSpeedSup_Table, "Func_DriveShaftTimeRetardSpeedSup_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_100,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1));
                         break;
 
                     case RamParameterType.DrvShf_TmrRetSpeed_Inf_Tbl:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_DriveShaftTimeRetardSpeedInf_Table, "Func_DriveShaftTimeRetardSpeedInf_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_100,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_DriveShaftTimeRetardSpeedInf_Table, "Func_DriveShaftTimeRetardSpeedInf_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_100,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1));
                         break;
 
                     case RamParameterType.DrvShf_RevLimiterSpeed_Tbl:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_DriveShaftTimeRevLimiterSpeed_Table, "Func_DriveShaftTimeRevLimiterSpeed_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_100,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_DriveShaftTimeRevLimiterSpeed_Table, "Func_DriveShaftTimeRevLimiterSpeed_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_100,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1));
                         break;
 
                     case RamParameterType.Gear_Change_Enrichment_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_GearChangeEnrichment_NEW_Table, "Func_GearChangeEnrichment_NEW_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_100,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_GearChangeEnrichment_NEW_Table, "Func_GearChangeEnrichment_NEW_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_100,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.Nitro_PWMBased_Enrich_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_NitroPWMBasedEnrichment_Table, "Func_NitroPWMBasedEnrichment_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_NitroPWMBasedEnrichment_Table, "Func_NitroPWMBasedEnrichment_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.Nitro_PWMBased_Retard_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_NitroPWMBasedRetard_Table, "Func_NitroPWMBasedRetard_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_NitroPWMBasedRetard_Table, "Func_NitroPWMBasedRetard_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.CrkShf_Time_RevLim_Cut:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_CrankShaftTimeRevLimiterCut_Table, "Func_CrankShaftTimeRevLimiterCut_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_100,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_CrankShaftTimeRevLimiterCut_Table, "Func_CrankShaftTimeRevLimiterCut_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_100,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1));
                         break;
 
                     case RamParameterType.DrvShf_Time_RevLim_Cut:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_DriveShaftTimeRevLimiterCut_Table, "Func_DriveShaftTimeRevLimiterCut_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_100,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_DriveShaftTimeRevLimiterCut_Table, "Func_DriveShaftTimeRevLimiterCut_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_100,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1));
                         break;
 
                     case RamParameterType.DrvShf_Time_SpdLim_Cut:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_DriveShaftTimeSpdLimiterCut_Table, "Func_DriveShaftTimeSpdLimiterCut_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_100,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Func_DriveShaftTimeSpdLimiterCut_Table, "Func_DriveShaftTimeSpdLimiterCut_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_100,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1));
                         break;
 
                     case RamParameterType.Wstgt_Target_Time_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt_Target_Time_Table, "Func_Wstgt_Target_Time_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_100,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt_Target_Time_Table, "Func_Wstgt_Target_Time_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_100,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
                         break;
 
                     case RamParameterType.Wstgt_DeadTime_Table:
                         // The dead time tables use M_100, M_1000, M_100, which matches no other
                         // table family.
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt_DeadTime_Table, "Func_Wstgt_DeadTime_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_100, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_100));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt_DeadTime_Table, "Func_Wstgt_DeadTime_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_100, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_100));
                         break;
 
                     case RamParameterType.Wstgt_Target_RPM_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt_Target_RPM_Table, "Func_Wstgt_Target_RPM_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt_Target_RPM_Table, "Func_Wstgt_Target_RPM_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
                         break;
 
                     case RamParameterType.GenPWMOut_MAP_Ctrl_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.GenPwmOut_Map_Ctrl_Table, "GenPwmOut_Map_Ctrl_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.GenPwmOut_Map_Ctrl_Table, "GenPwmOut_Map_Ctrl_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.WstgtCtrl_Tar_G1_Time_Table:
                         // All ten per-gear target time tables share M_1, M_100, M_1000. Adding a
                         // gear means adding another case with the same multipliers.
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt_Target_Gear_1_Time_Table, "Wstgt_Target_Gear_1_Time_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_100,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt_Target_Gear_1_Time_Table, "Wstgt_Target_Gear_1_Time_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_100,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
                         break;
 
                     case RamParameterType.WstgtCtrl_Tar_G2_Time_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt_Target_Gear_2_Time_Table, "Wstgt_Target_Gear_2_Time_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_100,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt_Target_Gear_2_Time_Table, "Wstgt_Target_Gear_2_Time_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_100,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
                         break;
 
                     case RamParameterType.WstgtCtrl_Tar_G3_Time_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt_Target_Gear_3_Time_Table, "Wstgt_Target_Gear_3_Time_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_100,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt_Target_Gear_3_Time_Table, "Wstgt_Target_Gear_3_Time_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_100,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
                         break;
 
                     case RamParameterType.WstgtCtrl_Tar_G4_Time_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt_Target_Gear_4_Time_Table, "Wstgt_Target_Gear_4_Time_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_100,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt_Target_Gear_4_Time_Table, "Wstgt_Target_Gear_4_Time_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_100,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
                         break;
 
                     case RamParameterType.WstgtCtrl_Tar_G5_Time_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt_Target_Gear_5_Time_Table, "Wstgt_Target_Gear_5_Time_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_100,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt_Target_Gear_5_Time_Table, "Wstgt_Target_Gear_5_Time_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_100,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
                         break;
 
                     case RamParameterType.WstgtCtrl_Tar_G6_Time_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt_Target_Gear_6_Time_Table, "Wstgt_Target_Gear_6_Time_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_100,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt_Target_Gear_6_Time_Table, "Wstgt_Target_Gear_6_Time_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_100,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
                         break;
 
                     case RamParameterType.WstgtCtrl_Tar_G7_Time_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt_Target_Gear_7_Time_Table, "Wstgt_Target_Gear_7_Time_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_100,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt_Target_Gear_7_Time_Table, "Wstgt_Target_Gear_7_Time_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_100,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
                         break;
 
                     case RamParameterType.WstgtCtrl_Tar_G8_Time_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt_Target_Gear_8_Time_Table, "Wstgt_Target_Gear_8_Time_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_100,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt_Target_Gear_8_Time_Table, "Wstgt_Target_Gear_8_Time_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_100,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
                         break;
 
                     case RamParameterType.WstgtCtrl_Tar_G9_Time_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt_Target_Gear_9_Time_Table, "Wstgt_Target_Gear_9_Time_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_100,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt_Target_Gear_9_Time_Table, "Wstgt_Target_Gear_9_Time_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_100,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
                         break;
 
                     case RamParameterType.WstgtCtrl_Tar_G10_Time_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt_Target_Gear_10_Time_Table, "Wstgt_Target_Gear_10_Time_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_100,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt_Target_Gear_10_Time_Table, "Wstgt_Target_Gear_10_Time_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_100,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
                         break;
 
                     case RamParameterType.Wheelie_Height_Tmr_Ret_Table:
                         // The wheelie tables start with M_10. The retard tables end in M_10 and
                         // the cut tables end in M_1.
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wheelie_Height_Time_Retard_Table, "Wheelie_Height_Time_Retard_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_100,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wheelie_Height_Time_Retard_Table, "Wheelie_Height_Time_Retard_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_100,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.Wheelie_YawRate_Tmr_Ret_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wheelie_Yawrate_Time_Retard_Table, "Wheelie_Yawrate_Time_Retard_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_100,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wheelie_Yawrate_Time_Retard_Table, "Wheelie_Yawrate_Time_Retard_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_100,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.Wheelie_Height_Tmr_Cut_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wheelie_Height_Time_Cut_Table, "Wheelie_Height_Time_Cut_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_100,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wheelie_Height_Time_Cut_Table, "Wheelie_Height_Time_Cut_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_100,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1));
                         break;
 
                     case RamParameterType.Wheelie_YawRate_Tmr_Cut_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wheelie_Yawrate_Time_Cut_Table, "Wheelie_Yawrate_Time_Cut_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_100,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wheelie_Yawrate_Time_Cut_Table, "Wheelie_Yawrate_Time_Cut_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_100,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1));
                         break;
 
                     case RamParameterType.WstgtCtrl_Tar_G1_RPM_Table:
                         // All ten per-gear target RPM tables share M_1, M_1, M_1000.
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt_Target_Gear_1_RPM_Table, "Wstgt_Target_Gear_1_RPM_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt_Target_Gear_1_RPM_Table, "Wstgt_Target_Gear_1_RPM_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
                         break;
 
                     case RamParameterType.WstgtCtrl_Tar_G2_RPM_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt_Target_Gear_2_RPM_Table, "Wstgt_Target_Gear_2_RPM_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt_Target_Gear_2_RPM_Table, "Wstgt_Target_Gear_2_RPM_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
                         break;
 
                     case RamParameterType.WstgtCtrl_Tar_G3_RPM_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt_Target_Gear_3_RPM_Table, "Wstgt_Target_Gear_3_RPM_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt_Target_Gear_3_RPM_Table, "Wstgt_Target_Gear_3_RPM_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
                         break;
 
                     case RamParameterType.WstgtCtrl_Tar_G4_RPM_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt_Target_Gear_4_RPM_Table, "Wstgt_Target_Gear_4_RPM_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt_Target_Gear_4_RPM_Table, "Wstgt_Target_Gear_4_RPM_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
                         break;
 
                     case RamParameterType.WstgtCtrl_Tar_G5_RPM_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt_Target_Gear_5_RPM_Table, "Wstgt_Target_Gear_5_RPM_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt_Target_Gear_5_RPM_Table, "Wstgt_Target_Gear_5_RPM_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
                         break;
 
                     case RamParameterType.WstgtCtrl_Tar_G6_RPM_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt_Target_Gear_6_RPM_Table, "Wstgt_Target_Gear_6_RPM_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt_Target_Gear_6_RPM_Table, "Wstgt_Target_Gear_6_RPM_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
                         break;
 
                     case RamParameterType.WstgtCtrl_Tar_G7_RPM_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt_Target_Gear_7_RPM_Table, "Wstgt_Target_Gear_7_RPM_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt_Target_Gear_7_RPM_Table, "Wstgt_Target_Gear_7_RPM_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
                         break;
 
                     case RamParameterType.WstgtCtrl_Tar_G8_RPM_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt_Target_Gear_8_RPM_Table, "Wstgt_Target_Gear_8_RPM_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt_Target_Gear_8_RPM_Table, "Wstgt_Target_Gear_8_RPM_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
                         break;
 
                     case RamParameterType.WstgtCtrl_Tar_G9_RPM_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt_Target_Gear_9_RPM_Table, "Wstgt_Target_Gear_9_RPM_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt_Target_Gear_9_RPM_Table, "Wstgt_Target_Gear_9_RPM_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
                         break;
 
                     case RamParameterType.WstgtCtrl_Tar_G10_RPM_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt_Target_Gear_10_RPM_Table, "Wstgt_Target_Gear_10_RPM_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt_Target_Gear_10_RPM_Table, "Wstgt_Target_Gear_10_RPM_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
                         break;
 
                     case RamParameterType.HardCut_RPM_Tbl:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.HardCut_RPM_Table, "HardCut_RPM_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.HardCut_RPM_Table, "HardCut_RPM_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1));
                         break;
 
                     case RamParameterType.AuxPump_Pulse_Time_Tbl:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.AuxPump_Pulse_Time_Table, "AuxPump_Pulse_Time_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_100));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.AuxPump_Pulse_Time_Table, "AuxPump_Pulse_Time_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_100));
                         break;
 
                     case RamParameterType.LineLock_PWM_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.LineLock_Press_PWM_Table, "LineLock_Press_PWM_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.LineLock_Press_PWM_Table, "LineLock_Press_PWM_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     //FUNC_Tables
 
                     case RamParameterType.MaxThrottlePos_Limit_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.MaxThrottlePos_Limit_Table, "MaxThrottlePos_Limit_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.MaxThrottlePos_Limit_Table, "MaxThrottlePos_Limit_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.Gear_Change_Retard_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Gear_Change_Retard_NEW_Table, "Gear_Change_Retard_NEW_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_100,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Gear_Change_Retard_NEW_Table, "Gear_Change_Retard_NEW_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_100,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.Eletro1_PWM_Duty_EngTemp_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Eletro1_PWM_Duty_EngTemp_Table, "Eletro1_PWM_Duty_EngTemp_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Eletro1_PWM_Duty_EngTemp_Table, "Eletro1_PWM_Duty_EngTemp_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     //Traction control
@@ -991,151 +991,151 @@ namespace PrilaNo.Converters.ValroVex.Converters
                     case RamParameterType.Tbl_TractionCtrl_TPS_Time_1:
                         // All traction control tables start with M_10. The time tables use M_100
                         // second and the RPM and speed tables use M_1 second.
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.TractionCtrl_Tps_Time_1, "TractionCtrl_Tps_Time_1", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_100,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.TractionCtrl_Tps_Time_1, "TractionCtrl_Tps_Time_1", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_100,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.Tbl_TractionCtrl_TPS_Time_2:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.TractionCtrl_Tps_Time_2, "TractionCtrl_Tps_Time_2", EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_100, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.TractionCtrl_Tps_Time_2, "TractionCtrl_Tps_Time_2", EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_100, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.Tbl_TractionCtrl_TPS_Time_3:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.TractionCtrl_Tps_Time_3, "TractionCtrl_Tps_Time_3", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_100,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.TractionCtrl_Tps_Time_3, "TractionCtrl_Tps_Time_3", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_100,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.Tbl_TractionCtrl_TPS_Time_4:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.TractionCtrl_Tps_Time_4, "TractionCtrl_Tps_Time_4", EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_100, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.TractionCtrl_Tps_Time_4, "TractionCtrl_Tps_Time_4", EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_100, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.Tbl_TractionCtrl_TPS_Time_5:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.TractionCtrl_Tps_Time_5, "TractionCtrl_Tps_Time_5", EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_100, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.TractionCtrl_Tps_Time_5, "TractionCtrl_Tps_Time_5", EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_100, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.Tbl_TractionCtrl_TPS_Time_6:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.TractionCtrl_Tps_Time_6, "TractionCtrl_Tps_Time_6", EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_100, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.TractionCtrl_Tps_Time_6, "TractionCtrl_Tps_Time_6", EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_100, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.Tbl_TractionCtrl_TPS_RPM_1:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.TractionCtrl_Tps_RPM_1, "TractionCtrl_Tps_RPM_1", EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.TractionCtrl_Tps_RPM_1, "TractionCtrl_Tps_RPM_1", EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.Tbl_TractionCtrl_TPS_RPM_2:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.TractionCtrl_Tps_RPM_2, "TractionCtrl_Tps_RPM_2", EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.TractionCtrl_Tps_RPM_2, "TractionCtrl_Tps_RPM_2", EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.Tbl_TractionCtrl_TPS_RPM_3:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.TractionCtrl_Tps_RPM_3, "TractionCtrl_Tps_RPM_3", EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.TractionCtrl_Tps_RPM_3, "TractionCtrl_Tps_RPM_3", EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.Tbl_TractionCtrl_TPS_RPM_4:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.TractionCtrl_Tps_RPM_4, "TractionCtrl_Tps_RPM_4", EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.TractionCtrl_Tps_RPM_4, "TractionCtrl_Tps_RPM_4", EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.Tbl_TractionCtrl_TPS_RPM_5:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.TractionCtrl_Tps_RPM_5, "TractionCtrl_Tps_RPM_5", EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.TractionCtrl_Tps_RPM_5, "TractionCtrl_Tps_RPM_5", EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.Tbl_TractionCtrl_TPS_RPM_6:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.TractionCtrl_Tps_RPM_6, "TractionCtrl_Tps_RPM_6", EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.TractionCtrl_Tps_RPM_6, "TractionCtrl_Tps_RPM_6", EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.Tbl_TractionCtrl_TPS_Speed_1:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.TractionCtrl_Tps_Spd_1, "TractionCtrl_Tps_Spd_1", EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.TractionCtrl_Tps_Spd_1, "TractionCtrl_Tps_Spd_1", EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.Tbl_TractionCtrl_TPS_Speed_2:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.TractionCtrl_Tps_Spd_2, "TractionCtrl_Tps_Spd_2", EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.TractionCtrl_Tps_Spd_2, "TractionCtrl_Tps_Spd_2", EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.Tbl_TractionCtrl_TPS_Speed_3:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.TractionCtrl_Tps_Spd_3, "TractionCtrl_Tps_Spd_3", EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.TractionCtrl_Tps_Spd_3, "TractionCtrl_Tps_Spd_3", EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.Tbl_TractionCtrl_TPS_Speed_4:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.TractionCtrl_Tps_Spd_4, "TractionCtrl_Tps_Spd_4", EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.TractionCtrl_Tps_Spd_4, "TractionCtrl_Tps_Spd_4", EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.Tbl_TractionCtrl_TPS_Speed_5:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.TractionCtrl_Tps_Spd_5, "TractionCtrl_Tps_Spd_5", EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.TractionCtrl_Tps_Spd_5, "TractionCtrl_Tps_Spd_5", EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.Tbl_TractionCtrl_TPS_Speed_6:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.TractionCtrl_Tps_Spd_6, "TractionCtrl_Tps_Spd_6", EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.TractionCtrl_Tps_Spd_6, "TractionCtrl_Tps_Spd_6", EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.FlexFuel_WsgtControl_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.FlexFuel_Wsgt_Table, "FlexFuel_Wsgt_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.FlexFuel_Wsgt_Table, "FlexFuel_Wsgt_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
                         break;
 
                     case RamParameterType.FlexFuel_GenPWM_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.FlexFuel_GenPwm_Table, "FlexFuel_GenPwm_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.FlexFuel_GenPwm_Table, "FlexFuel_GenPwm_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.Alerts_FlexFuel_MaxP_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Alerts_FlexFuel_MaxPress_Table, "Alerts_FlexFuel_MaxPress_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Alerts_FlexFuel_MaxPress_Table, "Alerts_FlexFuel_MaxPress_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
                         break;
 
                     case RamParameterType.Nitro2_RPM_Ctrl_Tbl:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro2_RPM_Ctrl_Table, "Nitro2_RPM_Ctrl_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro2_RPM_Ctrl_Table, "Nitro2_RPM_Ctrl_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.Nitro2_Speed_Ctrl_Tbl:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro2_Speed_Ctrl_Table, "Nitro2_Speed_Ctrl_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro2_Speed_Ctrl_Table, "Nitro2_Speed_Ctrl_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.Nitro2_Time_Ctrl_Tbl:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro2_Time_Ctrl_Table, "Nitro2_Time_Ctrl_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro2_Time_Ctrl_Table, "Nitro2_Time_Ctrl_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.Nitro2_TimingRetard_Tbl:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro2_Timingretard_Table, "Nitro2_Timingretard_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro2_Timingretard_Table, "Nitro2_Timingretard_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.Nitro2_Enrichment_MAP_Tbl:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro2_Enrichment_MAP_Table, "Nitro2_Enrichment_MAP_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro2_Enrichment_MAP_Table, "Nitro2_Enrichment_MAP_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.Nitro2_Enrichment_TPS_Tbl:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro2_Enrichment_TPS_Table, "Nitro2_Enrichment_TPS_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro2_Enrichment_TPS_Table, "Nitro2_Enrichment_TPS_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.Nitro2_PWMBased_Enrichment:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro2_PwmBased_Enrichment, "Nitro2_PwmBased_Enrichment", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro2_PwmBased_Enrichment, "Nitro2_PwmBased_Enrichment", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.Nitro2_PWMBased_Retard:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro2_PwmBased_Retard, "Nitro2_PwmBased_Retard", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro2_PwmBased_Retard, "Nitro2_PwmBased_Retard", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.VVTI_Intake_Target_MAP_Tbl:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.VVTI_Intake_Target_MAP_Table, "VVTI_Intake_Target_MAP_Table", EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.VVTI_Intake_Target_MAP_Table, "VVTI_Intake_Target_MAP_Table", EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.VVTI_Intake_Target_TPS_Tbl:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.VVTI_Intake_Target_TPS_Table, "VVTI_Intake_Target_TPS_Table", EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.VVTI_Intake_Target_TPS_Table, "VVTI_Intake_Target_TPS_Table", EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.VVTI_Exaust_Target_MAP_Tbl:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.VVTI_Exaust_Target_MAP_Table, "VVTI_Exaust_Target_MAP_Table", EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.VVTI_Exaust_Target_MAP_Table, "VVTI_Exaust_Target_MAP_Table", EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.VVTI_Exaust_Target_TPS_Tbl:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.VVTI_Exaust_Target_TPS_Table, "VVTI_Exaust_Target_TPS_Table", EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.VVTI_Exaust_Target_TPS_Table, "VVTI_Exaust_Target_TPS_Table", EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.WstgtCtrl_Tar_Speed_Tbl:
@@ -1157,123 +1157,123 @@ namespace PrilaNo.Converters.ValroVex.Converters
                     case RamParameterType.WstgtCtrl2_DeadTime_Table:
                         // The second controller's dead time table keeps the same multipliers as
                         // the first controller's.
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt2_DeadTime_Table, "Func_Wstgt2_DeadTime_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_100, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_100));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt2_DeadTime_Table, "Func_Wstgt2_DeadTime_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_100, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_100));
                         break;
 
                     case RamParameterType.WstgtCtrl2_Tar_G1_Time_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt2_Target_Gear_1_Time_Table, "Wstgt2_Target_Gear_1_Time_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_100,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt2_Target_Gear_1_Time_Table, "Wstgt2_Target_Gear_1_Time_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_100,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
                         break;
 
                     case RamParameterType.WstgtCtrl2_Tar_G2_Time_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt2_Target_Gear_2_Time_Table, "Wstgt2_Target_Gear_2_Time_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_100,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt2_Target_Gear_2_Time_Table, "Wstgt2_Target_Gear_2_Time_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_100,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
                         break;
 
                     case RamParameterType.WstgtCtrl2_Tar_G3_Time_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt2_Target_Gear_3_Time_Table, "Wstgt2_Target_Gear_3_Time_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_100,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt2_Target_Gear_3_Time_Table, "Wstgt2_Target_Gear_3_Time_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_100,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
                         break;
 
                     case RamParameterType.WstgtCtrl2_Tar_G4_Time_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt2_Target_Gear_4_Time_Table, "Wstgt2_Target_Gear_4_Time_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_100,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt2_Target_Gear_4_Time_Table, "Wstgt2_Target_Gear_4_Time_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_100,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
                         break;
 
                     case RamParameterType.WstgtCtrl2_Tar_G5_Time_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt2_Target_Gear_5_Time_Table, "Wstgt2_Target_Gear_5_Time_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_100,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt2_Target_Gear_5_Time_Table, "Wstgt2_Target_Gear_5_Time_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_100,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
                         break;
 
                     case RamParameterType.WstgtCtrl2_Tar_G6_Time_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt2_Target_Gear_6_Time_Table, "Wstgt2_Target_Gear_6_Time_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_100,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt2_Target_Gear_6_Time_Table, "Wstgt2_Target_Gear_6_Time_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_100,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
                         break;
 
                     case RamParameterType.WstgtCtrl2_Tar_G7_Time_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt2_Target_Gear_7_Time_Table, "Wstgt2_Target_Gear_7_Time_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_100,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt2_Target_Gear_7_Time_Table, "Wstgt2_Target_Gear_7_Time_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_100,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
                         break;
 
                     case RamParameterType.WstgtCtrl2_Tar_G8_Time_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt2_Target_Gear_8_Time_Table, "Wstgt2_Target_Gear_8_Time_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_100,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt2_Target_Gear_8_Time_Table, "Wstgt2_Target_Gear_8_Time_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_100,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
                         break;
 
                     case RamParameterType.WstgtCtrl2_Tar_G9_Time_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt2_Target_Gear_9_Time_Table, "Wstgt2_Target_Gear_9_Time_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_100,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt2_Target_Gear_9_Time_Table, "Wstgt2_Target_Gear_9_Time_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_100,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
                         break;
 
                     case RamParameterType.WstgtCtrl2_Tar_G10_Time_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt2_Target_Gear_10_Time_Table, "Wstgt2_Target_Gear_10_Time_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_100,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt2_Target_Gear_10_Time_Table, "Wstgt2_Target_Gear_10_Time_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_100,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
                         break;
 
                     case RamParameterType.WstgtCtrl2_Tar_G1_RPM_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt2_Target_Gear_1_RPM_Table, "Wstgt2_Target_Gear_1_RPM_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt2_Target_Gear_1_RPM_Table, "Wstgt2_Target_Gear_1_RPM_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
                         break;
 
                     case RamParameterType.WstgtCtrl2_Tar_G2_RPM_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt2_Target_Gear_2_RPM_Table, "Wstgt2_Target_Gear_2_RPM_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt2_Target_Gear_2_RPM_Table, "Wstgt2_Target_Gear_2_RPM_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
                         break;
 
                     case RamParameterType.WstgtCtrl2_Tar_G3_RPM_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt2_Target_Gear_3_RPM_Table, "Wstgt2_Target_Gear_3_RPM_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt2_Target_Gear_3_RPM_Table, "Wstgt2_Target_Gear_3_RPM_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
                         break;
 
                     case RamParameterType.WstgtCtrl2_Tar_G4_RPM_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt2_Target_Gear_4_RPM_Table, "Wstgt2_Target_Gear_4_RPM_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt2_Target_Gear_4_RPM_Table, "Wstgt2_Target_Gear_4_RPM_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
                         break;
 
                     case RamParameterType.WstgtCtrl2_Tar_G5_RPM_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt2_Target_Gear_5_RPM_Table, "Wstgt2_Target_Gear_5_RPM_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt2_Target_Gear_5_RPM_Table, "Wstgt2_Target_Gear_5_RPM_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
                         break;
 
                     case RamParameterType.WstgtCtrl2_Tar_G6_RPM_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt2_Target_Gear_6_RPM_Table, "Wstgt2_Target_Gear_6_RPM_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt2_Target_Gear_6_RPM_Table, "Wstgt2_Target_Gear_6_RPM_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
                         break;
 
                     case RamParameterType.WstgtCtrl2_Tar_G7_RPM_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt2_Target_Gear_7_RPM_Table, "Wstgt2_Target_Gear_7_RPM_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt2_Target_Gear_7_RPM_Table, "Wstgt2_Target_Gear_7_RPM_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
                         break;
 
                     case RamParameterType.WstgtCtrl2_Tar_G8_RPM_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt2_Target_Gear_8_RPM_Table, "Wstgt2_Target_Gear_8_RPM_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt2_Target_Gear_8_RPM_Table, "Wstgt2_Target_Gear_8_RPM_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
                         break;
 
                     case RamParameterType.WstgtCtrl2_Tar_G9_RPM_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt2_Target_Gear_9_RPM_Table, "Wstgt2_Target_Gear_9_RPM_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt2_Target_Gear_9_RPM_Table, "Wstgt2_Target_Gear_9_RPM_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
                         break;
 
                     case RamParameterType.WstgtCtrl2_Tar_G10_RPM_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt2_Target_Gear_10_RPM_Table, "Wstgt2_Target_Gear_10_RPM_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Wstgt2_Target_Gear_10_RPM_Table, "Wstgt2_Target_Gear_10_RPM_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
                         break;
 
                     case RamParameterType.ALS_Opening_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.ALS_Opening_Table, "ALS_Opening_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.ALS_Opening_Table, "ALS_Opening_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.HardCut_Gear_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.HardCut_Gear_Table, "HardCut_Gear_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.HardCut_Gear_Table, "HardCut_Gear_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1));
                         break;
 
                     case RamParameterType.Alerts_MinOilPress_RPM_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Alerts_MinOilPress_RPM_Table, "Alert_MinOilPress_RPM_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Alerts_MinOilPress_RPM_Table, "Alert_MinOilPress_RPM_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000));
                         break;
 
                     case RamParameterType.Egate_Tar_RPM_Table:
@@ -1289,7 +1289,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
                         break;
 
                     case RamParameterType.Egate_Corr_TPS_Tbl:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Egate_Correction_TPS_Table, "Func_Egate_Correction_TPS_Table", ValueTypeEnum.M_1, ValueTypeEnum.M_10, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Egate_Correction_TPS_Table, "Func_Egate_Correction_TPS_Table", ValueTypeEnum.M_1, ValueTypeEnum.M_10, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.Egate_Tar_G1_Time_Table:
@@ -1387,506 +1387,506 @@ namespace PrilaNo.Converters.ValroVex.Converters
                         break;
 
                     case RamParameterType.ETC_Open_GN_RPM_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.ETC_Open_GN_RPM_Table, "ETC_Open_GN_RPM_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.ETC_Open_GN_RPM_Table, "ETC_Open_GN_RPM_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.ETC_Open_G1_RPM_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.ETC_Open_G1_RPM_Table, "ETC_Open_G1_RPM_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.ETC_Open_G1_RPM_Table, "ETC_Open_G1_RPM_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.ETC_Open_G2_RPM_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.ETC_Open_G2_RPM_Table, "ETC_Open_G2_RPM_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.ETC_Open_G2_RPM_Table, "ETC_Open_G2_RPM_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.ETC_Open_G3_RPM_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.ETC_Open_G3_RPM_Table, "ETC_Open_G3_RPM_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.ETC_Open_G3_RPM_Table, "ETC_Open_G3_RPM_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.ETC_Open_G4_RPM_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.ETC_Open_G4_RPM_Table, "ETC_Open_G4_RPM_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.ETC_Open_G4_RPM_Table, "ETC_Open_G4_RPM_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.ETC_Open_G5_RPM_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.ETC_Open_G5_RPM_Table, "ETC_Open_G5_RPM_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.ETC_Open_G5_RPM_Table, "ETC_Open_G5_RPM_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.ETC_Open_G6_RPM_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.ETC_Open_G6_RPM_Table, "ETC_Open_G6_RPM_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.ETC_Open_G6_RPM_Table, "ETC_Open_G6_RPM_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.ETC_Open_G7_RPM_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.ETC_Open_G7_RPM_Table, "ETC_Open_G7_RPM_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.ETC_Open_G7_RPM_Table, "ETC_Open_G7_RPM_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.ETC_Open_G8_RPM_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.ETC_Open_G8_RPM_Table, "ETC_Open_G8_RPM_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.ETC_Open_G8_RPM_Table, "ETC_Open_G8_RPM_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.ETC_Open_G9_RPM_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.ETC_Open_G9_RPM_Table, "ETC_Open_G9_RPM_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.ETC_Open_G9_RPM_Table, "ETC_Open_G9_RPM_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.ETC_Open_G10_RPM_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.ETC_Open_G10_RPM_Table, "ETC_Open_G10_RPM_Table", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.ETC_Open_G10_RPM_Table, "ETC_Open_G10_RPM_Table", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.EGate_PosInit_Tar_Tbl:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.EGate_PosInit_Target_Table, "EGate_PosInit_Target_Tbl", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_100));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.EGate_PosInit_Target_Table, "EGate_PosInit_Target_Tbl", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_100));
                         break;
 
                     case RamParameterType.EGate_P_Var_Tbl:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.EGate_P_Var_Table, "EGate_P_Var_Tbl", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.EGate_P_Var_Table, "EGate_P_Var_Tbl", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1));
                         break;
 
                     case RamParameterType.EGate_I_Var_Tbl:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.EGate_I_Var_Table, "EGate_I_Var_Tbl", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.EGate_I_Var_Table, "EGate_I_Var_Tbl", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1));
                         break;
 
                     case RamParameterType.EGate_D_Var_Tbl:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.EGate_D_Var_Table, "EGate_D_Var_Tbl", PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1000, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10,
-                            PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_1));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.EGate_D_Var_Table, "EGate_D_Var_Tbl", FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1000, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10,
+                            FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_1));
                         break;
 
                     case RamParameterType.Nitro2_MAP_Ctrl_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro2_MAP_Ctrl_Table, "Nitro2_MAP_Ctrl_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro2_MAP_Ctrl_Table, "Nitro2_MAP_Ctrl_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.Nitro1_MAP_Ctrl_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro1_MAP_Ctrl_Table, "Nitro1_MAP_Ctrl_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro1_MAP_Ctrl_Table, "Nitro1_MAP_Ctrl_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.Boost_Gear1_Time_Table:
                         // The boost and nitro per-gear time tables use M_1, M_100, M_10. The
                         // per-gear RPM tables use M_1, M_1, M_10.
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Boost_Gear1_Time_Table, "Boost_Gear1_Time_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Boost_Gear1_Time_Table, "Boost_Gear1_Time_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.Boost_Gear2_Time_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Boost_Gear2_Time_Table, "Boost_Gear2_Time_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Boost_Gear2_Time_Table, "Boost_Gear2_Time_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.Boost_Gear3_Time_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Boost_Gear3_Time_Table, "Boost_Gear3_Time_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Boost_Gear3_Time_Table, "Boost_Gear3_Time_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.Boost_Gear4_Time_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Boost_Gear4_Time_Table, "Boost_Gear4_Time_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Boost_Gear4_Time_Table, "Boost_Gear4_Time_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.Boost_Gear5_Time_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Boost_Gear5_Time_Table, "Boost_Gear5_Time_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Boost_Gear5_Time_Table, "Boost_Gear5_Time_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.Boost_Gear6_Time_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Boost_Gear6_Time_Table, "Boost_Gear6_Time_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Boost_Gear6_Time_Table, "Boost_Gear6_Time_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.Boost_Gear7_Time_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Boost_Gear7_Time_Table, "Boost_Gear7_Time_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Boost_Gear7_Time_Table, "Boost_Gear7_Time_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.Boost_Gear8_Time_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Boost_Gear8_Time_Table, "Boost_Gear8_Time_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Boost_Gear8_Time_Table, "Boost_Gear8_Time_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.Boost_Gear9_Time_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Boost_Gear9_Time_Table, "Boost_Gear9_Time_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Boost_Gear9_Time_Table, "Boost_Gear9_Time_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.Boost_Gear10_Time_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Boost_Gear10_Time_Table, "Boost_Gear10_Time_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Boost_Gear10_Time_Table, "Boost_Gear10_Time_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.Boost_Gear1_RPM_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Boost_Gear1_RPM_Table, "Boost_Gear1_RPM_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Boost_Gear1_RPM_Table, "Boost_Gear1_RPM_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.Boost_Gear2_RPM_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Boost_Gear2_RPM_Table, "Boost_Gear2_RPM_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Boost_Gear2_RPM_Table, "Boost_Gear2_RPM_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.Boost_Gear3_RPM_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Boost_Gear3_RPM_Table, "Boost_Gear3_RPM_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Boost_Gear3_RPM_Table, "Boost_Gear3_RPM_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.Boost_Gear4_RPM_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Boost_Gear4_RPM_Table, "Boost_Gear4_RPM_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Boost_Gear4_RPM_Table, "Boost_Gear4_RPM_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.Boost_Gear5_RPM_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Boost_Gear5_RPM_Table, "Boost_Gear5_RPM_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Boost_Gear5_RPM_Table, "Boost_Gear5_RPM_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.Boost_Gear6_RPM_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Boost_Gear6_RPM_Table, "Boost_Gear6_RPM_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Boost_Gear6_RPM_Table, "Boost_Gear6_RPM_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.Boost_Gear7_RPM_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Boost_Gear7_RPM_Table, "Boost_Gear7_RPM_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Boost_Gear7_RPM_Table, "Boost_Gear7_RPM_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.Boost_Gear8_RPM_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Boost_Gear8_RPM_Table, "Boost_Gear8_RPM_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Boost_Gear8_RPM_Table, "Boost_Gear8_RPM_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.Boost_Gear9_RPM_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Boost_Gear9_RPM_Table, "Boost_Gear9_RPM_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Boost_Gear9_RPM_Table, "Boost_Gear9_RPM_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.Boost_Gear10_RPM_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Boost_Gear10_RPM_Table, "Boost_Gear10_RPM_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Boost_Gear10_RPM_Table, "Boost_Gear10_RPM_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.Nitro1_Gear1_RPM_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro1_Gear1_RPM_Table, "Nitro1_Gear1_RPM_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro1_Gear1_RPM_Table, "Nitro1_Gear1_RPM_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.Nitro1_Gear2_RPM_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro1_Gear2_RPM_Table, "Nitro1_Gear2_RPM_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro1_Gear2_RPM_Table, "Nitro1_Gear2_RPM_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.Nitro1_Gear3_RPM_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro1_Gear3_RPM_Table, "Nitro1_Gear3_RPM_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro1_Gear3_RPM_Table, "Nitro1_Gear3_RPM_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.Nitro1_Gear4_RPM_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro1_Gear4_RPM_Table, "Nitro1_Gear4_RPM_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro1_Gear4_RPM_Table, "Nitro1_Gear4_RPM_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.Nitro1_Gear5_RPM_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro1_Gear5_RPM_Table, "Nitro1_Gear5_RPM_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro1_Gear5_RPM_Table, "Nitro1_Gear5_RPM_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.Nitro1_Gear6_RPM_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro1_Gear6_RPM_Table, "Nitro1_Gear6_RPM_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro1_Gear6_RPM_Table, "Nitro1_Gear6_RPM_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.Nitro1_Gear7_RPM_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro1_Gear7_RPM_Table, "Nitro1_Gear7_RPM_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro1_Gear7_RPM_Table, "Nitro1_Gear7_RPM_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.Nitro1_Gear8_RPM_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro1_Gear8_RPM_Table, "Nitro1_Gear8_RPM_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro1_Gear8_RPM_Table, "Nitro1_Gear8_RPM_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.Nitro1_Gear9_RPM_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro1_Gear9_RPM_Table, "Nitro1_Gear9_RPM_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro1_Gear9_RPM_Table, "Nitro1_Gear9_RPM_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.Nitro1_Gear10_RPM_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro1_Gear10_RPM_Table, "Nitro1_Gear10_RPM_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro1_Gear10_RPM_Table, "Nitro1_Gear10_RPM_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.Nitro2_Gear1_RPM_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro2_Gear1_RPM_Table, "Nitro1_Gear1_RPM_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro2_Gear1_RPM_Table, "Nitro1_Gear1_RPM_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.Nitro2_Gear2_RPM_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro2_Gear2_RPM_Table, "Nitro2_Gear2_RPM_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro2_Gear2_RPM_Table, "Nitro2_Gear2_RPM_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.Nitro2_Gear3_RPM_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro2_Gear3_RPM_Table, "Nitro2_Gear3_RPM_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro2_Gear3_RPM_Table, "Nitro2_Gear3_RPM_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.Nitro2_Gear4_RPM_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro2_Gear4_RPM_Table, "Nitro2_Gear4_RPM_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro2_Gear4_RPM_Table, "Nitro2_Gear4_RPM_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.Nitro2_Gear5_RPM_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro2_Gear5_RPM_Table, "Nitro2_Gear5_RPM_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro2_Gear5_RPM_Table, "Nitro2_Gear5_RPM_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.Nitro2_Gear6_RPM_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro2_Gear6_RPM_Table, "Nitro2_Gear6_RPM_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro2_Gear6_RPM_Table, "Nitro2_Gear6_RPM_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.Nitro2_Gear7_RPM_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro2_Gear7_RPM_Table, "Nitro2_Gear7_RPM_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro2_Gear7_RPM_Table, "Nitro2_Gear7_RPM_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.Nitro2_Gear8_RPM_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro2_Gear8_RPM_Table, "Nitro2_Gear8_RPM_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro2_Gear8_RPM_Table, "Nitro2_Gear8_RPM_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.Nitro2_Gear9_RPM_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro2_Gear9_RPM_Table, "Nitro2_Gear9_RPM_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro2_Gear9_RPM_Table, "Nitro2_Gear9_RPM_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.Nitro2_Gear10_RPM_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro2_Gear10_RPM_Table, "Nitro2_Gear10_RPM_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro2_Gear10_RPM_Table, "Nitro2_Gear10_RPM_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.Nitro1_Gear1_TIME_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro1_Gear1_TIME_Table, "Nitro1_Gear1_TIME_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro1_Gear1_TIME_Table, "Nitro1_Gear1_TIME_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.Nitro1_Gear2_TIME_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro1_Gear2_TIME_Table, "Nitro1_Gear2_TIME_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro1_Gear2_TIME_Table, "Nitro1_Gear2_TIME_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.Nitro1_Gear3_TIME_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro1_Gear3_TIME_Table, "Nitro1_Gear3_TIME_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro1_Gear3_TIME_Table, "Nitro1_Gear3_TIME_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.Nitro1_Gear4_TIME_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro1_Gear4_TIME_Table, "Nitro1_Gear4_TIME_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro1_Gear4_TIME_Table, "Nitro1_Gear4_TIME_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.Nitro1_Gear5_TIME_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro1_Gear5_TIME_Table, "Nitro1_Gear5_TIME_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro1_Gear5_TIME_Table, "Nitro1_Gear5_TIME_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.Nitro1_Gear6_TIME_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro1_Gear6_TIME_Table, "Nitro1_Gear6_TIME_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro1_Gear6_TIME_Table, "Nitro1_Gear6_TIME_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.Nitro1_Gear7_TIME_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro1_Gear7_TIME_Table, "Nitro1_Gear7_TIME_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro1_Gear7_TIME_Table, "Nitro1_Gear7_TIME_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.Nitro1_Gear8_TIME_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro1_Gear8_TIME_Table, "Nitro1_Gear8_TIME_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro1_Gear8_TIME_Table, "Nitro1_Gear8_TIME_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.Nitro1_Gear9_TIME_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro1_Gear9_TIME_Table, "Nitro1_Gear9_TIME_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro1_Gear9_TIME_Table, "Nitro1_Gear9_TIME_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.Nitro1_Gear10_TIME_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro1_Gear10_TIME_Table, "Nitro1_Gear10_TIME_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro1_Gear10_TIME_Table, "Nitro1_Gear10_TIME_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.Nitro2_Gear1_TIME_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro2_Gear1_TIME_Table, "Nitro2_Gear1_TIME_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro2_Gear1_TIME_Table, "Nitro2_Gear1_TIME_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.Nitro2_Gear2_TIME_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro2_Gear2_TIME_Table, "Nitro2_Gear2_TIME_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro2_Gear2_TIME_Table, "Nitro2_Gear2_TIME_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.Nitro2_Gear3_TIME_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro2_Gear3_TIME_Table, "Nitro2_Gear3_TIME_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro2_Gear3_TIME_Table, "Nitro2_Gear3_TIME_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.Nitro2_Gear4_TIME_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro2_Gear4_TIME_Table, "Nitro2_Gear4_TIME_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro2_Gear4_TIME_Table, "Nitro2_Gear4_TIME_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.Nitro2_Gear5_TIME_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro2_Gear5_TIME_Table, "Nitro2_Gear5_TIME_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro2_Gear5_TIME_Table, "Nitro2_Gear5_TIME_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.Nitro2_Gear6_TIME_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro2_Gear6_TIME_Table, "Nitro2_Gear6_TIME_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro2_Gear6_TIME_Table, "Nitro2_Gear6_TIME_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.Nitro2_Gear7_TIME_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro2_Gear7_TIME_Table, "Nitro2_Gear7_TIME_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro2_Gear7_TIME_Table, "Nitro2_Gear7_TIME_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.Nitro2_Gear8_TIME_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro2_Gear8_TIME_Table, "Nitro2_Gear8_TIME_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro2_Gear8_TIME_Table, "Nitro2_Gear8_TIME_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.Nitro2_Gear9_TIME_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro2_Gear9_TIME_Table, "Nitro2_Gear9_TIME_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro2_Gear9_TIME_Table, "Nitro2_Gear9_TIME_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.Nitro2_Gear10_TIME_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro2_Gear10_TIME_Table, "Nitro2_Gear10_TIME_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro2_Gear10_TIME_Table, "Nitro2_Gear10_TIME_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.EV_Torque_PedalPos_Tbl:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.EV_Torque_PedalPos_Table, "EV_Torque_PedalPos_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.EV_Torque_PedalPos_Table, "EV_Torque_PedalPos_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.EV_Torque_RPM_Tbl:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.EV_Torque_RPM_Table, "EV_Torque_RPM_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.EV_Torque_RPM_Table, "EV_Torque_RPM_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.EV_Torque_Speed_Tbl:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.EV_Torque_Speed_Table, "EV_Torque_Speed_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.EV_Torque_Speed_Table, "EV_Torque_Speed_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.EV_Torque_OpenBatteryVoltage_Tbl:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.EV_Torque_OpenBatteryVoltage_Table, "EV_Torque_OpenBatteryVoltage_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.EV_Torque_OpenBatteryVoltage_Table, "EV_Torque_OpenBatteryVoltage_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.EV_Torque_BatterySOC_Tbl:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.EV_Torque_BatterySOC_Table, "EV_Torque_BatterySOC_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.EV_Torque_BatterySOC_Table, "EV_Torque_BatterySOC_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.EV_Torque_OpenCellVoltage_Tbl:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.EV_Torque_OpenCellVoltage_Table, "EV_Torque_OpenCellVoltage_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.EV_Torque_OpenCellVoltage_Table, "EV_Torque_OpenCellVoltage_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.EV_Torque_TempBattery_Tbl:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.EV_Torque_TempBattery_Table, "EV_Torque_TempBattery_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.EV_Torque_TempBattery_Table, "EV_Torque_TempBattery_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.EV_Torque_TempInv_Tbl:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.EV_Torque_TempInv_Table, "EV_Torque_TempInv_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.EV_Torque_TempInv_Table, "EV_Torque_TempInv_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.EV_Torque_TempMotor_Tbl:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.EV_Torque_TempMotor_Table, "EV_Torque_TempMotor_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.EV_Torque_TempMotor_Table, "EV_Torque_TempMotor_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.EV_Regen_PedalPos_Tbl:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.EV_Regen_PedalPos_Table, "EV_Regen_PedalPos_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.EV_Regen_PedalPos_Table, "EV_Regen_PedalPos_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.EV_Regen_RPM_Tbl:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.EV_Regen_RPM_Table, "EV_Regen_RPM_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.EV_Regen_RPM_Table, "EV_Regen_RPM_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.EV_Regen_Speed_Tbl:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.EV_Regen_Speed_Table, "EV_Regen_Speed_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.EV_Regen_Speed_Table, "EV_Regen_Speed_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.EV_Regen_OpenBatteryVoltage_Tbl:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.EV_Regen_OpenBatteryVoltage_Table, "EV_Regen_OpenCellVoltage_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.EV_Regen_OpenBatteryVoltage_Table, "EV_Regen_OpenCellVoltage_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.EV_Regen_BatterySOC_Tbl:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.EV_Regen_BatterySOC_Table, "EV_Regen_BatterySOC_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.EV_Regen_BatterySOC_Table, "EV_Regen_BatterySOC_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.EV_Regen_OpenCellVoltage_Tbl:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.EV_Regen_OpenCellVoltage_Table, "EV_Regen_OpenCellVoltage_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.EV_Regen_OpenCellVoltage_Table, "EV_Regen_OpenCellVoltage_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.EV_Regen_TempBattery_Tbl:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.EV_Regen_TempBattery_Table, "EV_Regen_TempBattery_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.EV_Regen_TempBattery_Table, "EV_Regen_TempBattery_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.EV_Regen_TempInv_Tbl:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.EV_Regen_TempInv_Table, "EV_Regen_TempInv_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.EV_Regen_TempInv_Table, "EV_Regen_TempInv_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.EV_Regen_TempMotor_Tbl:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.EV_Regen_TempMotor_Table, "EV_Regen_TempMotor_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.EV_Regen_TempMotor_Table, "EV_Regen_TempMotor_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.EV_Regen_BrakePress_Tbl:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.EV_Regen_BrakePres_Table, "EV_Regen_BrakePres_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.EV_Regen_BrakePres_Table, "EV_Regen_BrakePres_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.EV_TorquePWMOut_Table:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.EV_TorquePWMOut_Table, "EV_TorquePWMOut_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.EV_TorquePWMOut_Table, "EV_TorquePWMOut_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.MAF_Lim_RPM_Tbl:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.MAF_Lim_RPM_Table, "MAF_Lim_RPM_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.MAF_Lim_RPM_Table, "MAF_Lim_RPM_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.MAF_Lim_TPS_Tbl:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.MAF_Lim_TPS_Table, "MAF_Lim_TPS_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.MAF_Lim_TPS_Table, "MAF_Lim_TPS_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 
                     case RamParameterType.MAF_Lim_MAP_Tbl:
-                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.MAF_Lim_MAP_Table, "MAF_Lim_MAP_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000, PrilaNo.ValroVex.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
+                        byteArray.Add(EcuTableGetBuffer(Ajuste.FuncTables.MAF_Lim_MAP_Table, "MAF_Lim_MAP_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000, FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum.M_10));
 
                         break;
 

@@ -1,17 +1,17 @@
 using System;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_176 : IConverter
     {
-        public PrilaNo.ValroVex.Adjust Ajuste { get; set; }
+        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Builds the Config V2 block as a flat run of values with no tags or lengths, so the
         /// controller can only read it by position. Inserting, removing or reordering any entry
         /// shifts every later value, and the controller must expect the same sequence.
         /// </summary>
-        private PrilaNo.Util.ByteArray Config_V2_GetBuffer()
+        private FTManager_Bll.Util.ByteArray Config_V2_GetBuffer()
         {
             // Each plain value goes in through Convert.ToInt16, so it must scale into
             // -32768..32767. A larger result throws OverflowException and no buffer is returned.

@@ -1,11 +1,11 @@
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.Functions;
-using PrilaNo.Parsers.Parsers;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.Functions;
+using FTManager_Bll.Parsers.Parsers;
+using FTManager_Bll.Util;
 using System;
 using System.Collections;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_176 : IConverter
     {

@@ -1,13 +1,13 @@
 using System;
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.Adjust;
-using PrilaNo.Util;
-using static PrilaNo.ValroVex.IOSensors.InOutSensors;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.Adjust;
+using FTManager_Bll.Util;
+using static FTManager_Bll.FTAdjust.IOSensors.InOutSensors;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
-    using ValroVex = PrilaNo.ValroVex;
-    using Tables = PrilaNo.ValroVex.Tables;
+    using FTAdjust = FTManager_Bll.FTAdjust;
+    using Tables = FTManager_Bll.FTAdjust.Tables;
 
     public partial class Converter_176 : IConverter
     {
@@ -16,7 +16,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
         /// buffer is never inspected to pick the layout. Each call handles exactly one parameter
         /// type, and nothing is returned: results exist only as changes to Ajuste.
         /// </summary>
-        public void SetData(ValroVex.Adjust.RamParameterType ramParameter, ByteArray buffer)
+        public void SetData(FTAdjust.Adjust.RamParameterType ramParameter, ByteArray buffer)
         {
             // One try covers the whole switch, so a failure in any decoder or slice reaches the
             // same catch and is reported with the parameter type.
@@ -30,7 +30,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
                     // Engine, EV, interface, dashboard, CAN, sensor-settings, log, LED and
                     // security blocks each go whole to one decoder, so their byte layouts are
                     // defined in those methods rather than here.
-                    case ValroVex.Adjust.RamParameterType.EngineConfig:
+                    case FTAdjust.Adjust.RamParameterType.EngineConfig:
                         {
                             ConfigSetData(buffer);
                         }
@@ -38,7 +38,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
                     // EngineConfig and EngineConfig_v2 are separate parameter types with separate
                     // decoders. The caller picks the layout through ramParameter; nothing here
                     // checks the buffer to tell them apart.
-                    case ValroVex.Adjust.RamParameterType.EngineConfig_v2:
+                    case FTAdjust.Adjust.RamParameterType.EngineConfig_v2:
                         {
                             Config_V2_SetData(buffer);
                         }
@@ -46,7 +46,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
                     // All 32 output configs arrive in one block as fixed-size slots of
                     // SENSOR_OUT_SIZE bytes, each sliced off in turn and decoded into its own
                     // Ajuste.IOSensors member.
-                    case ValroVex.Adjust.RamParameterType.OutputConfig:
+                    case FTAdjust.Adjust.RamParameterType.OutputConfig:
                         {
                             // The offset starts at 0, so the first output slot begins at the first
                             // byte of the buffer with no header. The braces keep idx local to this
@@ -104,7 +104,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
                         break;
                     // The EV block has its own decoder and takes the whole buffer, like the engine
                     // configs.
-                    case ValroVex.Adjust.RamParameterType.EVConfig:
+                    case FTAdjust.Adjust.RamParameterType.EVConfig:
                         {
                             Config_EV_SetData(buffer);
                         }
@@ -113,150 +113,150 @@ namespace PrilaNo.Converters.ValroVex.Converters
                     // the whole buffer, so no offset is kept. SensorNConfig maps one-to-one to
                     // Config_In_N for N from 1 to 20. As in the output case, the label repeats the
                     // member name; keep the two in step when adding a sensor.
-                    case ValroVex.Adjust.RamParameterType.Sensor1Config:
+                    case FTAdjust.Adjust.RamParameterType.Sensor1Config:
                         {
                             InSensorSetData(Ajuste.IOSensors.Config_In_1, "Config_In_1", buffer);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Sensor2Config:
+                    case FTAdjust.Adjust.RamParameterType.Sensor2Config:
                         {
                             InSensorSetData(Ajuste.IOSensors.Config_In_2, "Config_In_2", buffer);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Sensor3Config:
+                    case FTAdjust.Adjust.RamParameterType.Sensor3Config:
                         {
                             InSensorSetData(Ajuste.IOSensors.Config_In_3, "Config_In_3", buffer);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Sensor4Config:
+                    case FTAdjust.Adjust.RamParameterType.Sensor4Config:
                         {
                             InSensorSetData(Ajuste.IOSensors.Config_In_4, "Config_In_4", buffer);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Sensor5Config:
+                    case FTAdjust.Adjust.RamParameterType.Sensor5Config:
                         {
                             InSensorSetData(Ajuste.IOSensors.Config_In_5, "Config_In_5", buffer);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Sensor6Config:
+                    case FTAdjust.Adjust.RamParameterType.Sensor6Config:
                         {
                             InSensorSetData(Ajuste.IOSensors.Config_In_6, "Config_In_6", buffer);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Sensor7Config:
+                    case FTAdjust.Adjust.RamParameterType.Sensor7Config:
                         {
                             InSensorSetData(Ajuste.IOSensors.Config_In_7, "Config_In_7", buffer);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Sensor8Config:
+                    case FTAdjust.Adjust.RamParameterType.Sensor8Config:
                         {
                             InSensorSetData(Ajuste.IOSensors.Config_In_8, "Config_In_8", buffer);
 
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Sensor9Config:
+                    case FTAdjust.Adjust.RamParameterType.Sensor9Config:
                         {
                             InSensorSetData(Ajuste.IOSensors.Config_In_9, "Config_In_9", buffer);
 
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Sensor10Config:
+                    case FTAdjust.Adjust.RamParameterType.Sensor10Config:
                         {
                             InSensorSetData(Ajuste.IOSensors.Config_In_10, "Config_In_10", buffer);
 
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Sensor11Config:
+                    case FTAdjust.Adjust.RamParameterType.Sensor11Config:
                         {
                             InSensorSetData(Ajuste.IOSensors.Config_In_11, "Config_In_11", buffer);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Sensor12Config:
+                    case FTAdjust.Adjust.RamParameterType.Sensor12Config:
                         {
                             InSensorSetData(Ajuste.IOSensors.Config_In_12, "Config_In_12", buffer);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Sensor13Config:
+                    case FTAdjust.Adjust.RamParameterType.Sensor13Config:
                         {
                             InSensorSetData(Ajuste.IOSensors.Config_In_13, "Config_In_13", buffer);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Sensor14Config:
+                    case FTAdjust.Adjust.RamParameterType.Sensor14Config:
                         {
                             InSensorSetData(Ajuste.IOSensors.Config_In_14, "Config_In_14", buffer);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Sensor15Config:
+                    case FTAdjust.Adjust.RamParameterType.Sensor15Config:
                         {
                             InSensorSetData(Ajuste.IOSensors.Config_In_15, "Config_In_15", buffer);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Sensor16Config:
+                    case FTAdjust.Adjust.RamParameterType.Sensor16Config:
                         {
                             InSensorSetData(Ajuste.IOSensors.Config_In_16, "Config_In_16", buffer);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Sensor17Config:
+                    case FTAdjust.Adjust.RamParameterType.Sensor17Config:
                         {
                             InSensorSetData(Ajuste.IOSensors.Config_In_17, "Config_In_17", buffer);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Sensor18Config:
+                    case FTAdjust.Adjust.RamParameterType.Sensor18Config:
                         {
                             InSensorSetData(Ajuste.IOSensors.Config_In_18, "Config_In_18", buffer);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Sensor19Config:
+                    case FTAdjust.Adjust.RamParameterType.Sensor19Config:
                         {
                             InSensorSetData(Ajuste.IOSensors.Config_In_19, "Config_In_19", buffer);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Sensor20Config:
+                    case FTAdjust.Adjust.RamParameterType.Sensor20Config:
                         {
                             InSensorSetData(Ajuste.IOSensors.Config_In_20, "Config_In_20", buffer);
                         }
                         break;
                     // Interface, dashboard, CAN, sensor-settings and log blocks each go whole to
                     // one decoder; no slicing or scaling happens here.
-                    case ValroVex.Adjust.RamParameterType.InterfaceConfig:
+                    case FTAdjust.Adjust.RamParameterType.InterfaceConfig:
                         {
                             InterfaceSetData(buffer);
                         }
                         break;
                     // The three secondary dashboards are separate parameter types with separate
                     // decoders, not one block split three ways.
-                    case ValroVex.Adjust.RamParameterType.Dashboard_Secondary_1:
+                    case FTAdjust.Adjust.RamParameterType.Dashboard_Secondary_1:
                         {
                             DashSecondary_1_SetData(buffer);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Dashboard_Secondary_2:
+                    case FTAdjust.Adjust.RamParameterType.Dashboard_Secondary_2:
                         {
                             DashSecondary_2_SetData(buffer);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Dashboard_Secondary_3:
+                    case FTAdjust.Adjust.RamParameterType.Dashboard_Secondary_3:
                         {
                             DashSecondary_3_SetData(buffer);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.CanSettings:
+                    case FTAdjust.Adjust.RamParameterType.CanSettings:
                         {
                             CanSettingsSetData(buffer);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.SensorsSettings:
+                    case FTAdjust.Adjust.RamParameterType.SensorsSettings:
                         {
                             SensorsSettingsSetData(buffer);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.LogConfig:
+                    case FTAdjust.Adjust.RamParameterType.LogConfig:
                         {
                             DataloggerSetData(buffer);
                         }
                         break;
                     //Tables
-                    case ValroVex.Adjust.RamParameterType.InjFastAdjustA:
+                    case FTAdjust.Adjust.RamParameterType.InjFastAdjustA:
                         {
                             // A single raw value is turned into a double and multiplied by 0.1, so
                             // raw 125 gives 12.5 and raw -30 gives -3.0. Only what ToShort returns
@@ -264,7 +264,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
                             Ajuste.InjTables.Inj_FastAdjust_A = Convert.ToDouble(buffer.ToShort()) * 0.1;
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.InjFastAdjustB:
+                    case FTAdjust.Adjust.RamParameterType.InjFastAdjustB:
                         {
                             // Uses the same 0.1 step as bank A. The two fast-adjust values arrive
                             // as separate parameter types.
@@ -275,7 +275,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
                     // legacy block never overwrites the current Inj_MainMap_A_Table and similar
                     // tables. Each legacy table here passes the same three value types as its
                     // current counterpart.
-                    case ValroVex.Adjust.RamParameterType.Inj_Main_MAP_TableA_Legacy:
+                    case FTAdjust.Adjust.RamParameterType.Inj_Main_MAP_TableA_Legacy:
                         {
                             // Every table case follows one pattern: the existing table object from
                             // Ajuste, the same ramParameter that chose the case, the buffer, and
@@ -286,12 +286,12 @@ namespace PrilaNo.Converters.ValroVex.Converters
                             EcuTableSetData(Ajuste.InjTables.Inj_MainMapTable_A_Legacy, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1000, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Inj_Main_MAP_TableB_Legacy:
+                    case FTAdjust.Adjust.RamParameterType.Inj_Main_MAP_TableB_Legacy:
                         {
                             EcuTableSetData(Ajuste.InjTables.Inj_MainMapTable_B_Legacy, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1000, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Inj_Main_TPS_TableA_Legacy:
+                    case FTAdjust.Adjust.RamParameterType.Inj_Main_TPS_TableA_Legacy:
                         {
                             // In this switch, a MAP-keyed table passes M_1000 in the position
                             // where its TPS-keyed twin passes M_10, with the other two arguments
@@ -301,75 +301,75 @@ namespace PrilaNo.Converters.ValroVex.Converters
                             EcuTableSetData(Ajuste.InjTables.Inj_MainTpsTable_A_Legacy, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Inj_Main_TPS_TableB_Legacy:
+                    case FTAdjust.Adjust.RamParameterType.Inj_Main_TPS_TableB_Legacy:
                         {
                             EcuTableSetData(Ajuste.InjTables.Inj_MainTpsTable_B_Legacy, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
                         break;
                     // This legacy aux RPM table has no non-legacy counterpart in this switch.
-                    case ValroVex.Adjust.RamParameterType.Inj_Aux_RPM_Table_Legacy:
+                    case FTAdjust.Adjust.RamParameterType.Inj_Aux_RPM_Table_Legacy:
                         {
                             EcuTableSetData(Ajuste.InjTables.Inj_AuxRpmTable_Legacy, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
                     // The current main tables pass the same value types as the legacy ones above:
                     // M_1, M_1000, M_1000 for MAP and M_1, M_10, M_1000 for TPS.
-                    case ValroVex.Adjust.RamParameterType.Inj_Main_MAP_TableA:
+                    case FTAdjust.Adjust.RamParameterType.Inj_Main_MAP_TableA:
                         {
                             EcuTableSetData(Ajuste.InjTables.Inj_MainMap_A_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1000, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Inj_Main_MAP_TableB:
+                    case FTAdjust.Adjust.RamParameterType.Inj_Main_MAP_TableB:
                         {
                             EcuTableSetData(Ajuste.InjTables.Inj_MainMap_B_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1000, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Inj_Main_TPS_TableA:
+                    case FTAdjust.Adjust.RamParameterType.Inj_Main_TPS_TableA:
                         {
                             EcuTableSetData(Ajuste.InjTables.Inj_MainTps_A_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Inj_Main_TPS_TableB:
+                    case FTAdjust.Adjust.RamParameterType.Inj_Main_TPS_TableB:
                         {
                             EcuTableSetData(Ajuste.InjTables.Inj_MainTps_B_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Inj_TPSIdle_Table:
+                    case FTAdjust.Adjust.RamParameterType.Inj_TPSIdle_Table:
                         {
                             EcuTableSetData(Ajuste.InjTables.Inj_TpsIdle_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Inj_Aux_MAP_Table:
+                    case FTAdjust.Adjust.RamParameterType.Inj_Aux_MAP_Table:
                         {
                             EcuTableSetData(Ajuste.InjTables.Inj_AuxMap_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1000, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Inj_Aux_TPS_Table:
+                    case FTAdjust.Adjust.RamParameterType.Inj_Aux_TPS_Table:
                         {
                             EcuTableSetData(Ajuste.InjTables.Inj_AuxTps_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Inj_Aux_EngineTemp_Table:
+                    case FTAdjust.Adjust.RamParameterType.Inj_Aux_EngineTemp_Table:
                         {
                             EcuTableSetData(Ajuste.InjTables.Inj_AuxEngTemp_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Inj_Aux_AirTemp_Table:
+                    case FTAdjust.Adjust.RamParameterType.Inj_Aux_AirTemp_Table:
                         {
                             EcuTableSetData(Ajuste.InjTables.Inj_AuxAirTemp_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Inj_FirstPulse_Table:
+                    case FTAdjust.Adjust.RamParameterType.Inj_FirstPulse_Table:
                         {
                             EcuTableSetData(Ajuste.InjTables.Inj_FirtPulse_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_1);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Inj_EngineStart_Table:
+                    case FTAdjust.Adjust.RamParameterType.Inj_EngineStart_Table:
                         {
                             EcuTableSetData(Ajuste.InjTables.Inj_EngineStart_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Inj_Enrich_PostStart_Table:
+                    case FTAdjust.Adjust.RamParameterType.Inj_Enrich_PostStart_Table:
                         {
                             EcuTableSetData(Ajuste.InjTables.Inj_EnrichPostStart_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
@@ -377,83 +377,83 @@ namespace PrilaNo.Converters.ValroVex.Converters
                     // The three cylinder-trim tables differ only in the first argument: M_1 for
                     // RPM, M_1000 for MAP and M_100 for Time. The same RPM/MAP/Time split holds in
                     // other tables in this switch.
-                    case ValroVex.Adjust.RamParameterType.Inj_CylinderTrim_RPM_Table:
+                    case FTAdjust.Adjust.RamParameterType.Inj_CylinderTrim_RPM_Table:
                         {
                             EcuTableSetData(Ajuste.InjTables.Inj_CylinderTrim_Rpm_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Inj_CylinderTrim_MAP_Table:
+                    case FTAdjust.Adjust.RamParameterType.Inj_CylinderTrim_MAP_Table:
                         {
                             EcuTableSetData(Ajuste.InjTables.Inj_CylinderTrim_Map_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1000, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Inj_CylinderTrim_Time_Table:
+                    case FTAdjust.Adjust.RamParameterType.Inj_CylinderTrim_Time_Table:
                         {
                             EcuTableSetData(Ajuste.InjTables.Inj_CylinderTrim_Time_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Inj_FastInjectPulse_Table:
+                    case FTAdjust.Adjust.RamParameterType.Inj_FastInjectPulse_Table:
                         {
                             EcuTableSetData(Ajuste.InjTables.Inj_FastPulse_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Inj_DecayInjectPulse_Table:
+                    case FTAdjust.Adjust.RamParameterType.Inj_DecayInjectPulse_Table:
                         {
                             EcuTableSetData(Ajuste.InjTables.Inj_DecayPulse_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
                         break;
                     // Dead-time banks A and B pass identical value types. Change both together.
-                    case ValroVex.Adjust.RamParameterType.Inj_DeadTime_TableA:
+                    case FTAdjust.Adjust.RamParameterType.Inj_DeadTime_TableA:
                         {
                             EcuTableSetData(Ajuste.InjTables.Inj_DeadTime_A_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Inj_DeadTime_TableB:
+                    case FTAdjust.Adjust.RamParameterType.Inj_DeadTime_TableB:
                         {
                             EcuTableSetData(Ajuste.InjTables.Inj_DeadTime_B_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Inj_Fase:
+                    case FTAdjust.Adjust.RamParameterType.Inj_Fase:
                         {
                             EcuTableSetData(Ajuste.InjTables.Inj_Fase, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Inj_Map_Lambda_Table:
+                    case FTAdjust.Adjust.RamParameterType.Inj_Map_Lambda_Table:
                         {
                             EcuTableSetData(Ajuste.InjTables.Inj_MapLambda_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1000, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Inj_Tps_Lambda_Table:
+                    case FTAdjust.Adjust.RamParameterType.Inj_Tps_Lambda_Table:
                         {
                             EcuTableSetData(Ajuste.InjTables.Inj_TpsLambda_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Inj_ClosedLoop_MAP_TableA:
+                    case FTAdjust.Adjust.RamParameterType.Inj_ClosedLoop_MAP_TableA:
                         {
                             EcuTableSetData(Ajuste.InjTables.Inj_ClosedLoop_MAP_A_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1000, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Inj_ClosedLoop_MAP_TableB:
+                    case FTAdjust.Adjust.RamParameterType.Inj_ClosedLoop_MAP_TableB:
                         {
                             EcuTableSetData(Ajuste.InjTables.Inj_ClosedLoop_MAP_B_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1000, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Inj_ClosedLoop_TPS_TableA:
+                    case FTAdjust.Adjust.RamParameterType.Inj_ClosedLoop_TPS_TableA:
                         {
                             EcuTableSetData(Ajuste.InjTables.Inj_ClosedLoop_TPS_A_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Inj_ClosedLoop_TPS_TableB:
+                    case FTAdjust.Adjust.RamParameterType.Inj_ClosedLoop_TPS_TableB:
                         {
                             EcuTableSetData(Ajuste.InjTables.Inj_ClosedLoop_TPS_B_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Inj_LambdaLimitsMap_Table:
+                    case FTAdjust.Adjust.RamParameterType.Inj_LambdaLimitsMap_Table:
                         {
                             EcuTableSetData(Ajuste.InjTables.Inj_LambdaLimitsMap_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1000, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Inj_LambdaLimitsTps_Table:
+                    case FTAdjust.Adjust.RamParameterType.Inj_LambdaLimitsTps_Table:
                         {
                             EcuTableSetData(Ajuste.InjTables.Inj_LambdaLimitsTps_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
@@ -461,12 +461,12 @@ namespace PrilaNo.Converters.ValroVex.Converters
                     // Time-keyed tables pass M_100 in the position where the matching RPM-keyed
                     // tables pass M_1, for example the waste-gate, nitro and boost time tables
                     // further down.
-                    case ValroVex.Adjust.RamParameterType.Inj_Lambda_Time_Tbl:
+                    case FTAdjust.Adjust.RamParameterType.Inj_Lambda_Time_Tbl:
                         {
                             EcuTableSetData(Ajuste.InjTables.Inj_LambdaTime_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Inj_Lambda_RPM_Stage_Tbl:
+                    case FTAdjust.Adjust.RamParameterType.Inj_Lambda_RPM_Stage_Tbl:
                         {
                             EcuTableSetData(Ajuste.InjTables.Inj_LambdaRpmStage_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
@@ -475,12 +475,12 @@ namespace PrilaNo.Converters.ValroVex.Converters
                     // Inj_LambdaRpmStage_Table above, which has M_1 there. The position of a key's
                     // value type is not the same for all tables, so check each table against its
                     // twin rather than against its neighbour.
-                    case ValroVex.Adjust.RamParameterType.Inj_Lambda_Time_Stage_Tbl:
+                    case FTAdjust.Adjust.RamParameterType.Inj_Lambda_Time_Stage_Tbl:
                         {
                             EcuTableSetData(Ajuste.InjTables.Inj_LambdaTimeStage_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Inj_Lambda_Time_Limits_Tbl:
+                    case FTAdjust.Adjust.RamParameterType.Inj_Lambda_Time_Limits_Tbl:
                         {
                             EcuTableSetData(Ajuste.InjTables.Inj_LambdaTimeLimits_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
@@ -488,27 +488,27 @@ namespace PrilaNo.Converters.ValroVex.Converters
                     // The flex-fuel tables put the MAP/TPS difference in the first argument
                     // (M_1000 against M_10), not the second as in the main fuel tables. The
                     // ignition flex-fuel and VVTI tables follow the same placement.
-                    case ValroVex.Adjust.RamParameterType.Inj_FlexFuel_Main_MAP_Table:
+                    case FTAdjust.Adjust.RamParameterType.Inj_FlexFuel_Main_MAP_Table:
                         {
                             EcuTableSetData(Ajuste.InjTables.Inj_FlexFuel_MainMap_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1000, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Inj_FlexFuel_Main_TPS_Table:
+                    case FTAdjust.Adjust.RamParameterType.Inj_FlexFuel_Main_TPS_Table:
                         {
                             EcuTableSetData(Ajuste.InjTables.Inj_FlexFuel_MainTPS_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Inj_FlexFuel_StartPrime_Table:
+                    case FTAdjust.Adjust.RamParameterType.Inj_FlexFuel_StartPrime_Table:
                         {
                             EcuTableSetData(Ajuste.InjTables.Inj_FlexFuel_StartPrime_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Inj_FlexFuel_Fast_Table:
+                    case FTAdjust.Adjust.RamParameterType.Inj_FlexFuel_Fast_Table:
                         {
                             EcuTableSetData(Ajuste.InjTables.Inj_FlexFuel_Fast_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Inj_FlexFuel_Lambda_MAP_Table:
+                    case FTAdjust.Adjust.RamParameterType.Inj_FlexFuel_Lambda_MAP_Table:
                         {
                             // The flex-fuel lambda pair keeps M_1000 in the third position for
                             // both MAP and TPS, like the main lambda tables. Only the first
@@ -516,7 +516,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
                             EcuTableSetData(Ajuste.InjTables.Inj_FlexFuel_LambdaMap_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1000, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Inj_FlexFuel_Lambda_TPS_Table:
+                    case FTAdjust.Adjust.RamParameterType.Inj_FlexFuel_Lambda_TPS_Table:
                         {
                             EcuTableSetData(Ajuste.InjTables.Inj_FlexFuel_LambdaTPS_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
@@ -524,32 +524,32 @@ namespace PrilaNo.Converters.ValroVex.Converters
                     // Gearbox and lockup tables are stored in Ajuste.FuncTables even though they
                     // sit among fuel cases. The container comes from the Ajuste member named in
                     // each case, not from the enum name or its place in the switch.
-                    case ValroVex.Adjust.RamParameterType.AutoGBox_GearChange_Tbl:
+                    case FTAdjust.Adjust.RamParameterType.AutoGBox_GearChange_Tbl:
                         {
                             EcuTableSetData(Ajuste.FuncTables.AutoGearbox_GearChange_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_1);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.AutoGBox_LnPres_Tbl:
+                    case FTAdjust.Adjust.RamParameterType.AutoGBox_LnPres_Tbl:
                         {
                             EcuTableSetData(Ajuste.FuncTables.AutoGearbox_LinePress_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.AutoGBox_LnPres_TTrim_Tbl:
+                    case FTAdjust.Adjust.RamParameterType.AutoGBox_LnPres_TTrim_Tbl:
                         {
                             EcuTableSetData(Ajuste.FuncTables.AutoGearbox_LinePress_TempTrim_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.AutoGBox_LnPres_CTrim_Tbl:
+                    case FTAdjust.Adjust.RamParameterType.AutoGBox_LnPres_CTrim_Tbl:
                         {
                             EcuTableSetData(Ajuste.FuncTables.AutoGearbox_LinePress_ChangeTrim_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.AutoGBox_Accumulator_Tbl:
+                    case FTAdjust.Adjust.RamParameterType.AutoGBox_Accumulator_Tbl:
                         {
                             EcuTableSetData(Ajuste.FuncTables.AutoGearbox_Accumulator_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Lockup_Tbl:
+                    case FTAdjust.Adjust.RamParameterType.Lockup_Tbl:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Lockup_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_1);
                         }
@@ -557,51 +557,51 @@ namespace PrilaNo.Converters.ValroVex.Converters
                     // The pro-nitro tables are spread over three containers: fuel tables in
                     // InjTables, the ignition table in IgnTables, and the stage and cut tables in
                     // FuncTables.
-                    case ValroVex.Adjust.RamParameterType.Inj_ProN_TableA:
+                    case FTAdjust.Adjust.RamParameterType.Inj_ProN_TableA:
                         {
                             EcuTableSetData(Ajuste.InjTables.Inj_ProNitroA_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Inj_ProN_Press_Tbl:
+                    case FTAdjust.Adjust.RamParameterType.Inj_ProN_Press_Tbl:
                         {
                             EcuTableSetData(Ajuste.InjTables.Inj_ProNitroPress_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Inj_ProN_Cylinder_Tbl:
+                    case FTAdjust.Adjust.RamParameterType.Inj_ProN_Cylinder_Tbl:
                         {
                             EcuTableSetData(Ajuste.InjTables.Inj_ProNitroCylinder_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Ign_ProN_Tbl:
+                    case FTAdjust.Adjust.RamParameterType.Ign_ProN_Tbl:
                         {
                             EcuTableSetData(Ajuste.IgnTables.Ign_ProNitro_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.ProN_Stages_Time_Tbl:
+                    case FTAdjust.Adjust.RamParameterType.ProN_Stages_Time_Tbl:
                         {
                             // The stage-time, injection-off and ignition-off tables pass M_100
                             // last, while the stage-RPM table passes M_1 there.
                             EcuTableSetData(Ajuste.FuncTables.Func_ProNitroStagesTime_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.ProN_Stages_RPM_Tbl:
+                    case FTAdjust.Adjust.RamParameterType.ProN_Stages_RPM_Tbl:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Func_ProNitroStagesRPM_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.ProNitro_Inj_Off_Tbl:
+                    case FTAdjust.Adjust.RamParameterType.ProNitro_Inj_Off_Tbl:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Func_ProNitroInjOff_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.ProNitro_Ign_Off_Tbl:
+                    case FTAdjust.Adjust.RamParameterType.ProNitro_Ign_Off_Tbl:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Func_ProNitroIgnOff_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100);
                         }
                         break;
                     // The ignition fast adjust uses the same 0.1 step as the fuel fast adjusts:
                     // raw 50 gives 5.0.
-                    case ValroVex.Adjust.RamParameterType.IgnFastAdjust:
+                    case FTAdjust.Adjust.RamParameterType.IgnFastAdjust:
                         {
                             Ajuste.IgnTables.Ign_FastAdjust = Convert.ToDouble(buffer.ToShort()) * 0.1;
                         }
@@ -609,57 +609,57 @@ namespace PrilaNo.Converters.ValroVex.Converters
                     // Ignition legacy tables go to their own _Legacy members. The aux MAP and aux
                     // TPS legacy tables pass the same value types as Ign_AuxMap_Table and
                     // Ign_AuxTps_Table below.
-                    case ValroVex.Adjust.RamParameterType.Ign_Main_RPM_Table_Legacy:
+                    case FTAdjust.Adjust.RamParameterType.Ign_Main_RPM_Table_Legacy:
                         {
                             EcuTableSetData(Ajuste.IgnTables.Ign_MainRpmTable_Legacy, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Ign_Aux_MAP_Table_Legacy:
+                    case FTAdjust.Adjust.RamParameterType.Ign_Aux_MAP_Table_Legacy:
                         {
                             EcuTableSetData(Ajuste.IgnTables.Ign_AuxMapTable_Legacy, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1000, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Ign_Aux_TPS_Table_Legacy:
+                    case FTAdjust.Adjust.RamParameterType.Ign_Aux_TPS_Table_Legacy:
                         {
                             EcuTableSetData(Ajuste.IgnTables.Ign_AuxTpsTable_Legacy, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Ign_Main_MAP_Table:
+                    case FTAdjust.Adjust.RamParameterType.Ign_Main_MAP_Table:
                         {
                             EcuTableSetData(Ajuste.IgnTables.Ign_MainMap_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1000, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Ign_Main_TPS_Table:
+                    case FTAdjust.Adjust.RamParameterType.Ign_Main_TPS_Table:
                         {
                             EcuTableSetData(Ajuste.IgnTables.Ign_MainTps_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Ign_Aux_MAP_Table:
+                    case FTAdjust.Adjust.RamParameterType.Ign_Aux_MAP_Table:
                         {
                             EcuTableSetData(Ajuste.IgnTables.Ign_AuxMap_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1000, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Ign_Aux_TPS_Table:
+                    case FTAdjust.Adjust.RamParameterType.Ign_Aux_TPS_Table:
                         {
                             EcuTableSetData(Ajuste.IgnTables.Ign_AuxTps_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Ign_Aux_EngineTemp_Table:
+                    case FTAdjust.Adjust.RamParameterType.Ign_Aux_EngineTemp_Table:
                         {
                             EcuTableSetData(Ajuste.IgnTables.Ign_AuxEngTemp_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Ign_Aux_AirTemp_Table:
+                    case FTAdjust.Adjust.RamParameterType.Ign_Aux_AirTemp_Table:
                         {
                             EcuTableSetData(Ajuste.IgnTables.Ign_AuxAirTemp_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Ign_CylinderTrim_Table:
+                    case FTAdjust.Adjust.RamParameterType.Ign_CylinderTrim_Table:
                         {
                             EcuTableSetData(Ajuste.IgnTables.Ign_CylinderTrim_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Ign_Dwell_Table:
+                    case FTAdjust.Adjust.RamParameterType.Ign_Dwell_Table:
                         {
                             // Dwell tables end in M_1000 and pass M_100 second. The two volt
                             // variants below keep that and differ only in the first argument:
@@ -667,54 +667,54 @@ namespace PrilaNo.Converters.ValroVex.Converters
                             EcuTableSetData(Ajuste.IgnTables.Ign_Dwell_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Ign_Rotary_Time_Split_MAP_Table:
+                    case FTAdjust.Adjust.RamParameterType.Ign_Rotary_Time_Split_MAP_Table:
                         {
                             EcuTableSetData(Ajuste.IgnTables.Ign_RotaryTimeSplitMap_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1000, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Ign_Rotary_Time_Split_TPS_Table:
+                    case FTAdjust.Adjust.RamParameterType.Ign_Rotary_Time_Split_TPS_Table:
                         {
                             EcuTableSetData(Ajuste.IgnTables.Ign_RotaryTimeSplitTps_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Ign_Dwell_Map_Volt_Table:
+                    case FTAdjust.Adjust.RamParameterType.Ign_Dwell_Map_Volt_Table:
                         {
                             EcuTableSetData(Ajuste.IgnTables.Ign_Dwell_Map_Volt_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1000, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Ign_Dwell_Rpm_Volt_Table:
+                    case FTAdjust.Adjust.RamParameterType.Ign_Dwell_Rpm_Volt_Table:
                         {
                             EcuTableSetData(Ajuste.IgnTables.Ign_Dwell_Rpm_Volt_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Ign_Energy_Rpm_Map_Table:
+                    case FTAdjust.Adjust.RamParameterType.Ign_Energy_Rpm_Map_Table:
                         {
                             EcuTableSetData(Ajuste.IgnTables.Ign_Energy_Rpm_Map_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1000, Tables.Generic.EcuTable.ValueTypeEnum.M_1);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Ign_Startup_Table:
+                    case FTAdjust.Adjust.RamParameterType.Ign_Startup_Table:
                         {
                             EcuTableSetData(Ajuste.IgnTables.Ign_Startup_Temp_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Ign_FlexFuel_Main_MAP_Table:
+                    case FTAdjust.Adjust.RamParameterType.Ign_FlexFuel_Main_MAP_Table:
                         {
                             // Ignition flex-fuel uses exactly the value types of fuel flex-fuel
                             // main: M_1000, M_10, M_10 for MAP and M_10, M_10, M_10 for TPS.
                             EcuTableSetData(Ajuste.IgnTables.Ign_FlexFuel_MainMap_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1000, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Ign_FlexFuel_Main_TPS_Table:
+                    case FTAdjust.Adjust.RamParameterType.Ign_FlexFuel_Main_TPS_Table:
                         {
                             EcuTableSetData(Ajuste.IgnTables.Ign_FlexFuel_MainTPS_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Ign_MechFuel_Stages_Table:
+                    case FTAdjust.Adjust.RamParameterType.Ign_MechFuel_Stages_Table:
                         {
                             EcuTableSetData(Ajuste.IgnTables.Ign_MechFuel_Stages_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Ign_CylinderTrim_Time_Table:
+                    case FTAdjust.Adjust.RamParameterType.Ign_CylinderTrim_Time_Table:
                         {
                             EcuTableSetData(Ajuste.IgnTables.Ign_CylinderTrim_Time_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
@@ -722,17 +722,17 @@ namespace PrilaNo.Converters.ValroVex.Converters
                     // The time-based rev limiter, retard and enrichment tables all pass M_100
                     // second. The limiter ends in M_1, while the retard and enrichment tables end
                     // in M_10.
-                    case ValroVex.Adjust.RamParameterType.Time_Based_RevLimiter_Table:
+                    case FTAdjust.Adjust.RamParameterType.Time_Based_RevLimiter_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Func_TimeBasedRevLimiter_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_1);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Time_TimingRetard_Table:
+                    case FTAdjust.Adjust.RamParameterType.Time_TimingRetard_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Func_TimeTimingRetard_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Time_Enrichment_Table:
+                    case FTAdjust.Adjust.RamParameterType.Time_Enrichment_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Func_TimeEnrichment_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
@@ -740,92 +740,92 @@ namespace PrilaNo.Converters.ValroVex.Converters
                     // The nitro and boost RPM, speed and time control tables share one set of
                     // value types: M_1, M_1, M_10 for RPM and speed, and M_1, M_100, M_10 for
                     // time. The Nitro2 tables below repeat them.
-                    case ValroVex.Adjust.RamParameterType.Nitro_RPM_Ctrl_Table:
+                    case FTAdjust.Adjust.RamParameterType.Nitro_RPM_Ctrl_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Func_NitroRpmCtrl_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Nitro_Speed_Ctrl_Table:
+                    case FTAdjust.Adjust.RamParameterType.Nitro_Speed_Ctrl_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Func_NitroSpeedCtrl_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Nitro_Time_Ctrl_Table:
+                    case FTAdjust.Adjust.RamParameterType.Nitro_Time_Ctrl_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Func_NitroTimeCtrl_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Boost_RPM_Ctrl_Table:
+                    case FTAdjust.Adjust.RamParameterType.Boost_RPM_Ctrl_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Func_BoostRpmCtrl_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Boost_Speed_Ctrl_Table:
+                    case FTAdjust.Adjust.RamParameterType.Boost_Speed_Ctrl_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Func_BoostSpeedCtrl_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Boost_Time_Ctrl_Table:
+                    case FTAdjust.Adjust.RamParameterType.Boost_Time_Ctrl_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Func_BoostTimeCtrl_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Two_Step_Spool_Table:
+                    case FTAdjust.Adjust.RamParameterType.Two_Step_Spool_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Func_TwoStepSpool_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1000, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Nitro_TimingRetard_Table:
+                    case FTAdjust.Adjust.RamParameterType.Nitro_TimingRetard_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Func_NitroTimingRetard_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Nitro_Enrichment_MAP_Table:
+                    case FTAdjust.Adjust.RamParameterType.Nitro_Enrichment_MAP_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Func_NitroEnrichMap_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1000, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Nitro_Enrichment_TPS_Table:
+                    case FTAdjust.Adjust.RamParameterType.Nitro_Enrichment_TPS_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Func_NitroEnrichTps_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.ETC_Slew_Control_Table:
+                    case FTAdjust.Adjust.RamParameterType.ETC_Slew_Control_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Func_EtcSlewControl_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.ETC_Ref_Control_Table:
+                    case FTAdjust.Adjust.RamParameterType.ETC_Ref_Control_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Func_EtcReferenceControl_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Idle_Target_Pos_Table:
+                    case FTAdjust.Adjust.RamParameterType.Idle_Target_Pos_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Func_IdleTargetPosition_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Idle_Target_Pos_ETC_Table:
+                    case FTAdjust.Adjust.RamParameterType.Idle_Target_Pos_ETC_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Func_IdleTargetPosition_ETC_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Idle_PostStart_Pos_Table:
+                    case FTAdjust.Adjust.RamParameterType.Idle_PostStart_Pos_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Func_IdlePostStartPosition_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Idle_Target_RPM_Table:
+                    case FTAdjust.Adjust.RamParameterType.Idle_Target_RPM_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Func_IdleTargetRPM_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_1);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Idle_PostStart_RPMTable:
+                    case FTAdjust.Adjust.RamParameterType.Idle_PostStart_RPMTable:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Func_IdlePostStartRPM_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Gear_Retard_Table:
+                    case FTAdjust.Adjust.RamParameterType.Gear_Retard_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Func_GearRetard_NEW_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
@@ -833,87 +833,87 @@ namespace PrilaNo.Converters.ValroVex.Converters
                     // Crankshaft and driveshaft timed tables all pass M_100 second. The
                     // retard-value tables end in M_10, while the RPM, speed and cut tables end in
                     // M_1. Upper and lower (Sup and Inf) variants pass identical value types.
-                    case ValroVex.Adjust.RamParameterType.CrkShf_TmrRetValue_Tbl:
+                    case FTAdjust.Adjust.RamParameterType.CrkShf_TmrRetValue_Tbl:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Func_CrankShaftTimeRetardValue_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.CrkShf_TmrRetRPM_Tbl:
+                    case FTAdjust.Adjust.RamParameterType.CrkShf_TmrRetRPM_Tbl:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Func_CrankShaftTimeRetardRPM_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_1);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.DrvShf_TmrRetValue_Sup_Tbl:
+                    case FTAdjust.Adjust.RamParameterType.DrvShf_TmrRetValue_Sup_Tbl:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Func_DriveShaftTimeRetardValueSup_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.DrvShf_TmrRetValue_Inf_Tbl:
+                    case FTAdjust.Adjust.RamParameterType.DrvShf_TmrRetValue_Inf_Tbl:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Func_DriveShaftTimeRetardValueInf_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.DrvShf_TmrRetRPM_Sup_Tbl:
+                    case FTAdjust.Adjust.RamParameterType.DrvShf_TmrRetRPM_Sup_Tbl:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Func_DriveShaftTimeRetardRPMSup_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_1);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.DrvShf_TmrRetRPM_Inf_Tbl:
+                    case FTAdjust.Adjust.RamParameterType.DrvShf_TmrRetRPM_Inf_Tbl:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Func_DriveShaftTimeRetardRPMInf_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_1);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.DrvShf_RevLimiterRPM_Tbl:
+                    case FTAdjust.Adjust.RamParameterType.DrvShf_RevLimiterRPM_Tbl:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Func_DriveShaftTimeRevLimiterRPM_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_1);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Gear_Enrich_Table:
+                    case FTAdjust.Adjust.RamParameterType.Gear_Enrich_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Func_GearEnrich_NEW_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.DrvShf_TmrRetSpeed_Sup_Tbl:
+                    case FTAdjust.Adjust.RamParameterType.DrvShf_TmrRetSpeed_Sup_Tbl:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Func_DriveShaftTimeRetardSpeedSup_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_1);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.DrvShf_TmrRetSpeed_Inf_Tbl:
+                    case FTAdjust.Adjust.RamParameterType.DrvShf_TmrRetSpeed_Inf_Tbl:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Func_DriveShaftTimeRetardSpeedInf_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_1);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.DrvShf_RevLimiterSpeed_Tbl:
+                    case FTAdjust.Adjust.RamParameterType.DrvShf_RevLimiterSpeed_Tbl:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Func_DriveShaftTimeRevLimiterSpeed_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_1);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Gear_Change_Enrichment_Table:
+                    case FTAdjust.Adjust.RamParameterType.Gear_Change_Enrichment_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Func_GearChangeEnrichment_NEW_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Nitro_PWMBased_Enrich_Table:
+                    case FTAdjust.Adjust.RamParameterType.Nitro_PWMBased_Enrich_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Func_NitroPWMBasedEnrichment_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Nitro_PWMBased_Retard_Table:
+                    case FTAdjust.Adjust.RamParameterType.Nitro_PWMBased_Retard_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Func_NitroPWMBasedRetard_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.CrkShf_Time_RevLim_Cut:
+                    case FTAdjust.Adjust.RamParameterType.CrkShf_Time_RevLim_Cut:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Func_CrankShaftTimeRevLimiterCut_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_1);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.DrvShf_Time_RevLim_Cut:
+                    case FTAdjust.Adjust.RamParameterType.DrvShf_Time_RevLim_Cut:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Func_DriveShaftTimeRevLimiterCut_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_1);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.DrvShf_Time_SpdLim_Cut:
+                    case FTAdjust.Adjust.RamParameterType.DrvShf_Time_SpdLim_Cut:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Func_DriveShaftTimeSpdLimiterCut_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_1);
                         }
@@ -923,176 +923,176 @@ namespace PrilaNo.Converters.ValroVex.Converters
                     // Waste-gate target tables end in M_1000. The time table passes M_100 second,
                     // while the RPM and speed tables pass M_1. The dead-time table is the only one
                     // starting with M_100.
-                    case ValroVex.Adjust.RamParameterType.Wstgt_Target_Time_Table:
+                    case FTAdjust.Adjust.RamParameterType.Wstgt_Target_Time_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Wstgt_Target_Time_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Wstgt_DeadTime_Table:
+                    case FTAdjust.Adjust.RamParameterType.Wstgt_DeadTime_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Wstgt_DeadTime_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_1000, Tables.Generic.EcuTable.ValueTypeEnum.M_100);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Wstgt_Target_RPM_Table:
+                    case FTAdjust.Adjust.RamParameterType.Wstgt_Target_RPM_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Wstgt_Target_RPM_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.GenPWMOut_MAP_Ctrl_Table:
+                    case FTAdjust.Adjust.RamParameterType.GenPWMOut_MAP_Ctrl_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.GenPwmOut_Map_Ctrl_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1000, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
                     // All ten gear time tables pass identical value types, and so do the ten gear
                     // RPM tables below. Adding or changing one gear should match the other nine.
-                    case ValroVex.Adjust.RamParameterType.WstgtCtrl_Tar_G1_Time_Table:
+                    case FTAdjust.Adjust.RamParameterType.WstgtCtrl_Tar_G1_Time_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Wstgt_Target_Gear_1_Time_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.WstgtCtrl_Tar_G2_Time_Table:
+                    case FTAdjust.Adjust.RamParameterType.WstgtCtrl_Tar_G2_Time_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Wstgt_Target_Gear_2_Time_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.WstgtCtrl_Tar_G3_Time_Table:
+                    case FTAdjust.Adjust.RamParameterType.WstgtCtrl_Tar_G3_Time_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Wstgt_Target_Gear_3_Time_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.WstgtCtrl_Tar_G4_Time_Table:
+                    case FTAdjust.Adjust.RamParameterType.WstgtCtrl_Tar_G4_Time_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Wstgt_Target_Gear_4_Time_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.WstgtCtrl_Tar_G5_Time_Table:
+                    case FTAdjust.Adjust.RamParameterType.WstgtCtrl_Tar_G5_Time_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Wstgt_Target_Gear_5_Time_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.WstgtCtrl_Tar_G6_Time_Table:
+                    case FTAdjust.Adjust.RamParameterType.WstgtCtrl_Tar_G6_Time_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Wstgt_Target_Gear_6_Time_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.WstgtCtrl_Tar_G7_Time_Table:
+                    case FTAdjust.Adjust.RamParameterType.WstgtCtrl_Tar_G7_Time_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Wstgt_Target_Gear_7_Time_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.WstgtCtrl_Tar_G8_Time_Table:
+                    case FTAdjust.Adjust.RamParameterType.WstgtCtrl_Tar_G8_Time_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Wstgt_Target_Gear_8_Time_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.WstgtCtrl_Tar_G9_Time_Table:
+                    case FTAdjust.Adjust.RamParameterType.WstgtCtrl_Tar_G9_Time_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Wstgt_Target_Gear_9_Time_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.WstgtCtrl_Tar_G10_Time_Table:
+                    case FTAdjust.Adjust.RamParameterType.WstgtCtrl_Tar_G10_Time_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Wstgt_Target_Gear_10_Time_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
                         break;
                     // The wheelie tables pass M_10 first and M_100 second. The retard variants end
                     // in M_10 and the cut variants in M_1.
-                    case ValroVex.Adjust.RamParameterType.Wheelie_Height_Tmr_Ret_Table:
+                    case FTAdjust.Adjust.RamParameterType.Wheelie_Height_Tmr_Ret_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Wheelie_Height_Time_Retard_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Wheelie_YawRate_Tmr_Ret_Table:
+                    case FTAdjust.Adjust.RamParameterType.Wheelie_YawRate_Tmr_Ret_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Wheelie_Yawrate_Time_Retard_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Wheelie_Height_Tmr_Cut_Table:
+                    case FTAdjust.Adjust.RamParameterType.Wheelie_Height_Tmr_Cut_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Wheelie_Height_Time_Cut_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_1);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Wheelie_YawRate_Tmr_Cut_Table:
+                    case FTAdjust.Adjust.RamParameterType.Wheelie_YawRate_Tmr_Cut_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Wheelie_Yawrate_Time_Cut_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_1);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.WstgtCtrl_Tar_G1_RPM_Table:
+                    case FTAdjust.Adjust.RamParameterType.WstgtCtrl_Tar_G1_RPM_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Wstgt_Target_Gear_1_RPM_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.WstgtCtrl_Tar_G2_RPM_Table:
+                    case FTAdjust.Adjust.RamParameterType.WstgtCtrl_Tar_G2_RPM_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Wstgt_Target_Gear_2_RPM_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.WstgtCtrl_Tar_G3_RPM_Table:
+                    case FTAdjust.Adjust.RamParameterType.WstgtCtrl_Tar_G3_RPM_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Wstgt_Target_Gear_3_RPM_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.WstgtCtrl_Tar_G4_RPM_Table:
+                    case FTAdjust.Adjust.RamParameterType.WstgtCtrl_Tar_G4_RPM_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Wstgt_Target_Gear_4_RPM_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.WstgtCtrl_Tar_G5_RPM_Table:
+                    case FTAdjust.Adjust.RamParameterType.WstgtCtrl_Tar_G5_RPM_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Wstgt_Target_Gear_5_RPM_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.WstgtCtrl_Tar_G6_RPM_Table:
+                    case FTAdjust.Adjust.RamParameterType.WstgtCtrl_Tar_G6_RPM_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Wstgt_Target_Gear_6_RPM_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.WstgtCtrl_Tar_G7_RPM_Table:
+                    case FTAdjust.Adjust.RamParameterType.WstgtCtrl_Tar_G7_RPM_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Wstgt_Target_Gear_7_RPM_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.WstgtCtrl_Tar_G8_RPM_Table:
+                    case FTAdjust.Adjust.RamParameterType.WstgtCtrl_Tar_G8_RPM_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Wstgt_Target_Gear_8_RPM_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.WstgtCtrl_Tar_G9_RPM_Table:
+                    case FTAdjust.Adjust.RamParameterType.WstgtCtrl_Tar_G9_RPM_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Wstgt_Target_Gear_9_RPM_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.WstgtCtrl_Tar_G10_RPM_Table:
+                    case FTAdjust.Adjust.RamParameterType.WstgtCtrl_Tar_G10_RPM_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Wstgt_Target_Gear_10_RPM_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.HardCut_RPM_Tbl:
+                    case FTAdjust.Adjust.RamParameterType.HardCut_RPM_Tbl:
                         {
                             EcuTableSetData(Ajuste.FuncTables.HardCut_RPM_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_1);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.AuxPump_Pulse_Time_Tbl:
+                    case FTAdjust.Adjust.RamParameterType.AuxPump_Pulse_Time_Tbl:
                         {
                             EcuTableSetData(Ajuste.FuncTables.AuxPump_Pulse_Time_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_100);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.LineLock_PWM_Table:
+                    case FTAdjust.Adjust.RamParameterType.LineLock_PWM_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.LineLock_Press_PWM_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.MaxThrottlePos_Limit_Table:
+                    case FTAdjust.Adjust.RamParameterType.MaxThrottlePos_Limit_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.MaxThrottlePos_Limit_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Gear_Change_Retard_Table:
+                    case FTAdjust.Adjust.RamParameterType.Gear_Change_Retard_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Gear_Change_Retard_NEW_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Eletro1_PWM_Duty_EngTemp_Table:
+                    case FTAdjust.Adjust.RamParameterType.Eletro1_PWM_Duty_EngTemp_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Eletro1_PWM_Duty_EngTemp_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
@@ -1100,111 +1100,111 @@ namespace PrilaNo.Converters.ValroVex.Converters
                     // Traction control has six tables each for time, RPM and speed. All 18 pass
                     // M_10 first and M_10 last; the middle argument is M_100 for time and M_1 for
                     // RPM and speed.
-                    case ValroVex.Adjust.RamParameterType.Tbl_TractionCtrl_TPS_Time_1:
+                    case FTAdjust.Adjust.RamParameterType.Tbl_TractionCtrl_TPS_Time_1:
                         {
                             EcuTableSetData(Ajuste.FuncTables.TractionCtrl_Tps_Time_1, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Tbl_TractionCtrl_TPS_Time_2:
+                    case FTAdjust.Adjust.RamParameterType.Tbl_TractionCtrl_TPS_Time_2:
                         {
                             EcuTableSetData(Ajuste.FuncTables.TractionCtrl_Tps_Time_2, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Tbl_TractionCtrl_TPS_Time_3:
+                    case FTAdjust.Adjust.RamParameterType.Tbl_TractionCtrl_TPS_Time_3:
                         {
                             EcuTableSetData(Ajuste.FuncTables.TractionCtrl_Tps_Time_3, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Tbl_TractionCtrl_TPS_Time_4:
+                    case FTAdjust.Adjust.RamParameterType.Tbl_TractionCtrl_TPS_Time_4:
                         {
                             EcuTableSetData(Ajuste.FuncTables.TractionCtrl_Tps_Time_4, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Tbl_TractionCtrl_TPS_Time_5:
+                    case FTAdjust.Adjust.RamParameterType.Tbl_TractionCtrl_TPS_Time_5:
                         {
                             EcuTableSetData(Ajuste.FuncTables.TractionCtrl_Tps_Time_5, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Tbl_TractionCtrl_TPS_Time_6:
+                    case FTAdjust.Adjust.RamParameterType.Tbl_TractionCtrl_TPS_Time_6:
                         {
                             EcuTableSetData(Ajuste.FuncTables.TractionCtrl_Tps_Time_6, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Tbl_TractionCtrl_TPS_RPM_1:
+                    case FTAdjust.Adjust.RamParameterType.Tbl_TractionCtrl_TPS_RPM_1:
                         {
                             EcuTableSetData(Ajuste.FuncTables.TractionCtrl_Tps_RPM_1, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Tbl_TractionCtrl_TPS_RPM_2:
+                    case FTAdjust.Adjust.RamParameterType.Tbl_TractionCtrl_TPS_RPM_2:
                         {
                             EcuTableSetData(Ajuste.FuncTables.TractionCtrl_Tps_RPM_2, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Tbl_TractionCtrl_TPS_RPM_3:
+                    case FTAdjust.Adjust.RamParameterType.Tbl_TractionCtrl_TPS_RPM_3:
                         {
                             EcuTableSetData(Ajuste.FuncTables.TractionCtrl_Tps_RPM_3, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Tbl_TractionCtrl_TPS_RPM_4:
+                    case FTAdjust.Adjust.RamParameterType.Tbl_TractionCtrl_TPS_RPM_4:
                         {
                             EcuTableSetData(Ajuste.FuncTables.TractionCtrl_Tps_RPM_4, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Tbl_TractionCtrl_TPS_RPM_5:
+                    case FTAdjust.Adjust.RamParameterType.Tbl_TractionCtrl_TPS_RPM_5:
                         {
                             EcuTableSetData(Ajuste.FuncTables.TractionCtrl_Tps_RPM_5, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Tbl_TractionCtrl_TPS_RPM_6:
+                    case FTAdjust.Adjust.RamParameterType.Tbl_TractionCtrl_TPS_RPM_6:
                         {
                             EcuTableSetData(Ajuste.FuncTables.TractionCtrl_Tps_RPM_6, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Tbl_TractionCtrl_TPS_Speed_1:
+                    case FTAdjust.Adjust.RamParameterType.Tbl_TractionCtrl_TPS_Speed_1:
                         {
                             EcuTableSetData(Ajuste.FuncTables.TractionCtrl_Tps_Spd_1, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Tbl_TractionCtrl_TPS_Speed_2:
+                    case FTAdjust.Adjust.RamParameterType.Tbl_TractionCtrl_TPS_Speed_2:
                         {
                             EcuTableSetData(Ajuste.FuncTables.TractionCtrl_Tps_Spd_2, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Tbl_TractionCtrl_TPS_Speed_3:
+                    case FTAdjust.Adjust.RamParameterType.Tbl_TractionCtrl_TPS_Speed_3:
                         {
                             EcuTableSetData(Ajuste.FuncTables.TractionCtrl_Tps_Spd_3, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Tbl_TractionCtrl_TPS_Speed_4:
+                    case FTAdjust.Adjust.RamParameterType.Tbl_TractionCtrl_TPS_Speed_4:
                         {
                             EcuTableSetData(Ajuste.FuncTables.TractionCtrl_Tps_Spd_4, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Tbl_TractionCtrl_TPS_Speed_5:
+                    case FTAdjust.Adjust.RamParameterType.Tbl_TractionCtrl_TPS_Speed_5:
                         {
                             EcuTableSetData(Ajuste.FuncTables.TractionCtrl_Tps_Spd_5, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Tbl_TractionCtrl_TPS_Speed_6:
+                    case FTAdjust.Adjust.RamParameterType.Tbl_TractionCtrl_TPS_Speed_6:
                         {
                             EcuTableSetData(Ajuste.FuncTables.TractionCtrl_Tps_Spd_6, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
 
                     //FlexFuel
-                    case ValroVex.Adjust.RamParameterType.FlexFuel_WsgtControl_Table:
+                    case FTAdjust.Adjust.RamParameterType.FlexFuel_WsgtControl_Table:
                         {
                             // The waste-gate and max-pressure flex-fuel tables pass M_1, M_10,
                             // M_1000, while the generic PWM one ends in M_10.
                             EcuTableSetData(Ajuste.FuncTables.FlexFuel_Wsgt_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.FlexFuel_GenPWM_Table:
+                    case FTAdjust.Adjust.RamParameterType.FlexFuel_GenPWM_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.FlexFuel_GenPwm_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Alerts_FlexFuel_MaxP_Table:
+                    case FTAdjust.Adjust.RamParameterType.Alerts_FlexFuel_MaxP_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Alerts_FlexFuel_MaxPress_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
@@ -1213,64 +1213,64 @@ namespace PrilaNo.Converters.ValroVex.Converters
                     // The Nitro2 tables pass exactly the value types of the matching first-stage
                     // nitro tables above: RPM, speed, time, retard, MAP/TPS enrichment and
                     // PWM-based. Keep both sets in step.
-                    case ValroVex.Adjust.RamParameterType.Nitro2_RPM_Ctrl_Tbl:
+                    case FTAdjust.Adjust.RamParameterType.Nitro2_RPM_Ctrl_Tbl:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Nitro2_RPM_Ctrl_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Nitro2_Speed_Ctrl_Tbl:
+                    case FTAdjust.Adjust.RamParameterType.Nitro2_Speed_Ctrl_Tbl:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Nitro2_Speed_Ctrl_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Nitro2_Time_Ctrl_Tbl:
+                    case FTAdjust.Adjust.RamParameterType.Nitro2_Time_Ctrl_Tbl:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Nitro2_Time_Ctrl_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Nitro2_TimingRetard_Tbl:
+                    case FTAdjust.Adjust.RamParameterType.Nitro2_TimingRetard_Tbl:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Nitro2_Timingretard_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Nitro2_Enrichment_MAP_Tbl:
+                    case FTAdjust.Adjust.RamParameterType.Nitro2_Enrichment_MAP_Tbl:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Nitro2_Enrichment_MAP_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1000, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Nitro2_Enrichment_TPS_Tbl:
+                    case FTAdjust.Adjust.RamParameterType.Nitro2_Enrichment_TPS_Tbl:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Nitro2_Enrichment_TPS_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Nitro2_PWMBased_Enrichment:
+                    case FTAdjust.Adjust.RamParameterType.Nitro2_PWMBased_Enrichment:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Nitro2_PwmBased_Enrichment, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Nitro2_PWMBased_Retard:
+                    case FTAdjust.Adjust.RamParameterType.Nitro2_PWMBased_Retard:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Nitro2_PwmBased_Retard, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
                     // VVTI intake and exhaust targets pass identical value types. Only the first
                     // argument separates MAP (M_1000) from TPS (M_10).
-                    case ValroVex.Adjust.RamParameterType.VVTI_Intake_Target_MAP_Tbl:
+                    case FTAdjust.Adjust.RamParameterType.VVTI_Intake_Target_MAP_Tbl:
                         {
                             EcuTableSetData(Ajuste.FuncTables.VVTI_Intake_Target_MAP_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1000, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.VVTI_Intake_Target_TPS_Tbl:
+                    case FTAdjust.Adjust.RamParameterType.VVTI_Intake_Target_TPS_Tbl:
                         {
                             EcuTableSetData(Ajuste.FuncTables.VVTI_Intake_Target_TPS_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.VVTI_Exaust_Target_MAP_Tbl:
+                    case FTAdjust.Adjust.RamParameterType.VVTI_Exaust_Target_MAP_Tbl:
                         {
                             EcuTableSetData(Ajuste.FuncTables.VVTI_Exaust_Target_MAP_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1000, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.VVTI_Exaust_Target_TPS_Tbl:
+                    case FTAdjust.Adjust.RamParameterType.VVTI_Exaust_Target_TPS_Tbl:
                         {
                             EcuTableSetData(Ajuste.FuncTables.VVTI_Exaust_Target_TPS_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
@@ -1278,129 +1278,129 @@ namespace PrilaNo.Converters.ValroVex.Converters
 
                     // The speed target passes the same value types as the RPM target: M_1, M_1,
                     // M_1000.
-                    case ValroVex.Adjust.RamParameterType.WstgtCtrl_Tar_Speed_Tbl:
+                    case FTAdjust.Adjust.RamParameterType.WstgtCtrl_Tar_Speed_Tbl:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Wstgt_Target_Speed_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
                         break;
                     // The second waste-gate controller passes exactly the value types of the first
                     // for RPM, time, speed, dead time and all twenty gear tables.
-                    case ValroVex.Adjust.RamParameterType.WstgtCtrl2_Tar_RPM_Table:
+                    case FTAdjust.Adjust.RamParameterType.WstgtCtrl2_Tar_RPM_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Wstgt2_Target_RPM_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.WstgtCtrl2_Tar_Time_Table:
+                    case FTAdjust.Adjust.RamParameterType.WstgtCtrl2_Tar_Time_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Wstgt2_Target_Time_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.WstgtCtrl2_Tar_Speed_Tbl:
+                    case FTAdjust.Adjust.RamParameterType.WstgtCtrl2_Tar_Speed_Tbl:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Wstgt2_Target_Speed_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.WstgtCtrl2_DeadTime_Table:
+                    case FTAdjust.Adjust.RamParameterType.WstgtCtrl2_DeadTime_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Wstgt2_DeadTime_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_1000, Tables.Generic.EcuTable.ValueTypeEnum.M_100);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.WstgtCtrl2_Tar_G1_Time_Table:
+                    case FTAdjust.Adjust.RamParameterType.WstgtCtrl2_Tar_G1_Time_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Wstgt2_Target_Gear_1_Time_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.WstgtCtrl2_Tar_G2_Time_Table:
+                    case FTAdjust.Adjust.RamParameterType.WstgtCtrl2_Tar_G2_Time_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Wstgt2_Target_Gear_2_Time_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.WstgtCtrl2_Tar_G3_Time_Table:
+                    case FTAdjust.Adjust.RamParameterType.WstgtCtrl2_Tar_G3_Time_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Wstgt2_Target_Gear_3_Time_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.WstgtCtrl2_Tar_G4_Time_Table:
+                    case FTAdjust.Adjust.RamParameterType.WstgtCtrl2_Tar_G4_Time_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Wstgt2_Target_Gear_4_Time_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.WstgtCtrl2_Tar_G5_Time_Table:
+                    case FTAdjust.Adjust.RamParameterType.WstgtCtrl2_Tar_G5_Time_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Wstgt2_Target_Gear_5_Time_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.WstgtCtrl2_Tar_G6_Time_Table:
+                    case FTAdjust.Adjust.RamParameterType.WstgtCtrl2_Tar_G6_Time_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Wstgt2_Target_Gear_6_Time_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.WstgtCtrl2_Tar_G7_Time_Table:
+                    case FTAdjust.Adjust.RamParameterType.WstgtCtrl2_Tar_G7_Time_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Wstgt2_Target_Gear_7_Time_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.WstgtCtrl2_Tar_G8_Time_Table:
+                    case FTAdjust.Adjust.RamParameterType.WstgtCtrl2_Tar_G8_Time_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Wstgt2_Target_Gear_8_Time_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.WstgtCtrl2_Tar_G9_Time_Table:
+                    case FTAdjust.Adjust.RamParameterType.WstgtCtrl2_Tar_G9_Time_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Wstgt2_Target_Gear_9_Time_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.WstgtCtrl2_Tar_G10_Time_Table:
+                    case FTAdjust.Adjust.RamParameterType.WstgtCtrl2_Tar_G10_Time_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Wstgt2_Target_Gear_10_Time_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.WstgtCtrl2_Tar_G1_RPM_Table:
+                    case FTAdjust.Adjust.RamParameterType.WstgtCtrl2_Tar_G1_RPM_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Wstgt2_Target_Gear_1_RPM_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.WstgtCtrl2_Tar_G2_RPM_Table:
+                    case FTAdjust.Adjust.RamParameterType.WstgtCtrl2_Tar_G2_RPM_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Wstgt2_Target_Gear_2_RPM_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.WstgtCtrl2_Tar_G3_RPM_Table:
+                    case FTAdjust.Adjust.RamParameterType.WstgtCtrl2_Tar_G3_RPM_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Wstgt2_Target_Gear_3_RPM_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.WstgtCtrl2_Tar_G4_RPM_Table:
+                    case FTAdjust.Adjust.RamParameterType.WstgtCtrl2_Tar_G4_RPM_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Wstgt2_Target_Gear_4_RPM_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.WstgtCtrl2_Tar_G5_RPM_Table:
+                    case FTAdjust.Adjust.RamParameterType.WstgtCtrl2_Tar_G5_RPM_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Wstgt2_Target_Gear_5_RPM_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.WstgtCtrl2_Tar_G6_RPM_Table:
+                    case FTAdjust.Adjust.RamParameterType.WstgtCtrl2_Tar_G6_RPM_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Wstgt2_Target_Gear_6_RPM_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.WstgtCtrl2_Tar_G7_RPM_Table:
+                    case FTAdjust.Adjust.RamParameterType.WstgtCtrl2_Tar_G7_RPM_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Wstgt2_Target_Gear_7_RPM_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.WstgtCtrl2_Tar_G8_RPM_Table:
+                    case FTAdjust.Adjust.RamParameterType.WstgtCtrl2_Tar_G8_RPM_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Wstgt2_Target_Gear_8_RPM_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.WstgtCtrl2_Tar_G9_RPM_Table:
+                    case FTAdjust.Adjust.RamParameterType.WstgtCtrl2_Tar_G9_RPM_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Wstgt2_Target_Gear_9_RPM_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.WstgtCtrl2_Tar_G10_RPM_Table:
+                    case FTAdjust.Adjust.RamParameterType.WstgtCtrl2_Tar_G10_RPM_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Wstgt2_Target_Gear_10_RPM_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
@@ -1408,17 +1408,17 @@ namespace PrilaNo.Converters.ValroVex.Converters
 
                     // The hard-cut-by-gear table passes M_1 in all three positions, unlike the
                     // hard-cut RPM table, which passes M_10 second.
-                    case ValroVex.Adjust.RamParameterType.ALS_Opening_Table:
+                    case FTAdjust.Adjust.RamParameterType.ALS_Opening_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.ALS_Opening_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.HardCut_Gear_Table:
+                    case FTAdjust.Adjust.RamParameterType.HardCut_Gear_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.HardCut_Gear_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Alerts_MinOilPress_RPM_Table:
+                    case FTAdjust.Adjust.RamParameterType.Alerts_MinOilPress_RPM_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Alerts_MinOilPress_RPM_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
@@ -1426,228 +1426,228 @@ namespace PrilaNo.Converters.ValroVex.Converters
                     // Egate targets pass the same value types as the waste-gate targets: M_1000
                     // last, with M_100 second for time and M_1 second for RPM and speed. The ten
                     // gear variants of each repeat them.
-                    case ValroVex.Adjust.RamParameterType.Egate_Tar_RPM_Table:
+                    case FTAdjust.Adjust.RamParameterType.Egate_Tar_RPM_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Egate_Target_RPM_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Egate_Tar_Time_Table:
+                    case FTAdjust.Adjust.RamParameterType.Egate_Tar_Time_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Egate_Target_Time_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Egate_Tar_Speed_Tbl:
+                    case FTAdjust.Adjust.RamParameterType.Egate_Tar_Speed_Tbl:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Egate_Target_Speed_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Egate_Corr_TPS_Tbl:
+                    case FTAdjust.Adjust.RamParameterType.Egate_Corr_TPS_Tbl:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Egate_Correction_TPS_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Egate_Tar_G1_Time_Table:
+                    case FTAdjust.Adjust.RamParameterType.Egate_Tar_G1_Time_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Egate_Target_Gear_1_Time_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Egate_Tar_G2_Time_Table:
+                    case FTAdjust.Adjust.RamParameterType.Egate_Tar_G2_Time_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Egate_Target_Gear_2_Time_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Egate_Tar_G3_Time_Table:
+                    case FTAdjust.Adjust.RamParameterType.Egate_Tar_G3_Time_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Egate_Target_Gear_3_Time_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Egate_Tar_G4_Time_Table:
+                    case FTAdjust.Adjust.RamParameterType.Egate_Tar_G4_Time_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Egate_Target_Gear_4_Time_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Egate_Tar_G5_Time_Table:
+                    case FTAdjust.Adjust.RamParameterType.Egate_Tar_G5_Time_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Egate_Target_Gear_5_Time_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Egate_Tar_G6_Time_Table:
+                    case FTAdjust.Adjust.RamParameterType.Egate_Tar_G6_Time_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Egate_Target_Gear_6_Time_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Egate_Tar_G7_Time_Table:
+                    case FTAdjust.Adjust.RamParameterType.Egate_Tar_G7_Time_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Egate_Target_Gear_7_Time_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Egate_Tar_G8_Time_Table:
+                    case FTAdjust.Adjust.RamParameterType.Egate_Tar_G8_Time_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Egate_Target_Gear_8_Time_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Egate_Tar_G9_Time_Table:
+                    case FTAdjust.Adjust.RamParameterType.Egate_Tar_G9_Time_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Egate_Target_Gear_9_Time_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Egate_Tar_G10_Time_Table:
+                    case FTAdjust.Adjust.RamParameterType.Egate_Tar_G10_Time_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Egate_Target_Gear_10_Time_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Egate_Tar_G1_RPM_Table:
+                    case FTAdjust.Adjust.RamParameterType.Egate_Tar_G1_RPM_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Egate_Target_Gear_1_RPM_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Egate_Tar_G2_RPM_Table:
+                    case FTAdjust.Adjust.RamParameterType.Egate_Tar_G2_RPM_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Egate_Target_Gear_2_RPM_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Egate_Tar_G3_RPM_Table:
+                    case FTAdjust.Adjust.RamParameterType.Egate_Tar_G3_RPM_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Egate_Target_Gear_3_RPM_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Egate_Tar_G4_RPM_Table:
+                    case FTAdjust.Adjust.RamParameterType.Egate_Tar_G4_RPM_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Egate_Target_Gear_4_RPM_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Egate_Tar_G5_RPM_Table:
+                    case FTAdjust.Adjust.RamParameterType.Egate_Tar_G5_RPM_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Egate_Target_Gear_5_RPM_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Egate_Tar_G6_RPM_Table:
+                    case FTAdjust.Adjust.RamParameterType.Egate_Tar_G6_RPM_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Egate_Target_Gear_6_RPM_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Egate_Tar_G7_RPM_Table:
+                    case FTAdjust.Adjust.RamParameterType.Egate_Tar_G7_RPM_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Egate_Target_Gear_7_RPM_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Egate_Tar_G8_RPM_Table:
+                    case FTAdjust.Adjust.RamParameterType.Egate_Tar_G8_RPM_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Egate_Target_Gear_8_RPM_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Egate_Tar_G9_RPM_Table:
+                    case FTAdjust.Adjust.RamParameterType.Egate_Tar_G9_RPM_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Egate_Target_Gear_9_RPM_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Egate_Tar_G10_RPM_Table:
+                    case FTAdjust.Adjust.RamParameterType.Egate_Tar_G10_RPM_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Egate_Target_Gear_10_RPM_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1000);
                         }
                         break;
                     // The position target ends in M_100. The two flow tables pass M_100 both
                     // second and last and are identical to each other.
-                    case ValroVex.Adjust.RamParameterType.EGateCtrl_Target_Position_RPM:
+                    case FTAdjust.Adjust.RamParameterType.EGateCtrl_Target_Position_RPM:
                         {
                             EcuTableSetData(Ajuste.FuncTables.EGateCtrl_Target_Position_RPM, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.EGate1Ctrl_Flow_Table:
+                    case FTAdjust.Adjust.RamParameterType.EGate1Ctrl_Flow_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.EGate1Ctrl_Flow_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_100);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.EGate2Ctrl_Flow_Table:
+                    case FTAdjust.Adjust.RamParameterType.EGate2Ctrl_Flow_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.EGate2Ctrl_Flow_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_100);
                         }
                         break;
                     // The GN table and all ten gear tables pass the same value types: M_1, M_10,
                     // M_10.
-                    case ValroVex.Adjust.RamParameterType.ETC_Open_GN_RPM_Table:
+                    case FTAdjust.Adjust.RamParameterType.ETC_Open_GN_RPM_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.ETC_Open_GN_RPM_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.ETC_Open_G1_RPM_Table:
+                    case FTAdjust.Adjust.RamParameterType.ETC_Open_G1_RPM_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.ETC_Open_G1_RPM_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.ETC_Open_G2_RPM_Table:
+                    case FTAdjust.Adjust.RamParameterType.ETC_Open_G2_RPM_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.ETC_Open_G2_RPM_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.ETC_Open_G3_RPM_Table:
+                    case FTAdjust.Adjust.RamParameterType.ETC_Open_G3_RPM_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.ETC_Open_G3_RPM_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.ETC_Open_G4_RPM_Table:
+                    case FTAdjust.Adjust.RamParameterType.ETC_Open_G4_RPM_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.ETC_Open_G4_RPM_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.ETC_Open_G5_RPM_Table:
+                    case FTAdjust.Adjust.RamParameterType.ETC_Open_G5_RPM_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.ETC_Open_G5_RPM_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.ETC_Open_G6_RPM_Table:
+                    case FTAdjust.Adjust.RamParameterType.ETC_Open_G6_RPM_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.ETC_Open_G6_RPM_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.ETC_Open_G7_RPM_Table:
+                    case FTAdjust.Adjust.RamParameterType.ETC_Open_G7_RPM_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.ETC_Open_G7_RPM_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.ETC_Open_G8_RPM_Table:
+                    case FTAdjust.Adjust.RamParameterType.ETC_Open_G8_RPM_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.ETC_Open_G8_RPM_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.ETC_Open_G9_RPM_Table:
+                    case FTAdjust.Adjust.RamParameterType.ETC_Open_G9_RPM_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.ETC_Open_G9_RPM_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.ETC_Open_G10_RPM_Table:
+                    case FTAdjust.Adjust.RamParameterType.ETC_Open_G10_RPM_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.ETC_Open_G10_RPM_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.EGate_PosInit_Tar_Tbl:
+                    case FTAdjust.Adjust.RamParameterType.EGate_PosInit_Tar_Tbl:
                         {
                             EcuTableSetData(Ajuste.FuncTables.EGate_PosInit_Target_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1000, Tables.Generic.EcuTable.ValueTypeEnum.M_100);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.EGate_P_Var_Tbl:
+                    case FTAdjust.Adjust.RamParameterType.EGate_P_Var_Tbl:
                         {
                             EcuTableSetData(Ajuste.FuncTables.EGate_P_Var_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1000, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_1);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.EGate_I_Var_Tbl:
+                    case FTAdjust.Adjust.RamParameterType.EGate_I_Var_Tbl:
                         {
                             EcuTableSetData(Ajuste.FuncTables.EGate_I_Var_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1000, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_1);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.EGate_D_Var_Tbl:
+                    case FTAdjust.Adjust.RamParameterType.EGate_D_Var_Tbl:
                         {
                             EcuTableSetData(Ajuste.FuncTables.EGate_D_Var_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1000, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_1);
                         }
                         break;
                     // Both MAP control tables pass M_1000 in the middle, as other MAP-keyed tables
                     // here do.
-                    case ValroVex.Adjust.RamParameterType.Nitro2_MAP_Ctrl_Table:
+                    case FTAdjust.Adjust.RamParameterType.Nitro2_MAP_Ctrl_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Nitro2_MAP_Ctrl_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1000, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Nitro1_MAP_Ctrl_Table:
+                    case FTAdjust.Adjust.RamParameterType.Nitro1_MAP_Ctrl_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Nitro1_MAP_Ctrl_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1000, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
@@ -1655,306 +1655,306 @@ namespace PrilaNo.Converters.ValroVex.Converters
                     // The ten boost gear time tables pass M_1, M_100, M_10, and the ten boost gear
                     // RPM tables below pass M_1, M_1, M_10. The nitro gear tables further down
                     // repeat both sets for Nitro1 and Nitro2.
-                    case ValroVex.Adjust.RamParameterType.Boost_Gear1_Time_Table:
+                    case FTAdjust.Adjust.RamParameterType.Boost_Gear1_Time_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Boost_Gear1_Time_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Boost_Gear2_Time_Table:
+                    case FTAdjust.Adjust.RamParameterType.Boost_Gear2_Time_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Boost_Gear2_Time_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Boost_Gear3_Time_Table:
+                    case FTAdjust.Adjust.RamParameterType.Boost_Gear3_Time_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Boost_Gear3_Time_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Boost_Gear4_Time_Table:
+                    case FTAdjust.Adjust.RamParameterType.Boost_Gear4_Time_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Boost_Gear4_Time_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Boost_Gear5_Time_Table:
+                    case FTAdjust.Adjust.RamParameterType.Boost_Gear5_Time_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Boost_Gear5_Time_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Boost_Gear6_Time_Table:
+                    case FTAdjust.Adjust.RamParameterType.Boost_Gear6_Time_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Boost_Gear6_Time_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Boost_Gear7_Time_Table:
+                    case FTAdjust.Adjust.RamParameterType.Boost_Gear7_Time_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Boost_Gear7_Time_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Boost_Gear8_Time_Table:
+                    case FTAdjust.Adjust.RamParameterType.Boost_Gear8_Time_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Boost_Gear8_Time_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Boost_Gear9_Time_Table:
+                    case FTAdjust.Adjust.RamParameterType.Boost_Gear9_Time_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Boost_Gear9_Time_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Boost_Gear10_Time_Table:
+                    case FTAdjust.Adjust.RamParameterType.Boost_Gear10_Time_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Boost_Gear10_Time_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Boost_Gear1_RPM_Table:
+                    case FTAdjust.Adjust.RamParameterType.Boost_Gear1_RPM_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Boost_Gear1_RPM_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Boost_Gear2_RPM_Table:
+                    case FTAdjust.Adjust.RamParameterType.Boost_Gear2_RPM_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Boost_Gear2_RPM_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Boost_Gear3_RPM_Table:
+                    case FTAdjust.Adjust.RamParameterType.Boost_Gear3_RPM_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Boost_Gear3_RPM_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Boost_Gear4_RPM_Table:
+                    case FTAdjust.Adjust.RamParameterType.Boost_Gear4_RPM_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Boost_Gear4_RPM_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Boost_Gear5_RPM_Table:
+                    case FTAdjust.Adjust.RamParameterType.Boost_Gear5_RPM_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Boost_Gear5_RPM_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Boost_Gear6_RPM_Table:
+                    case FTAdjust.Adjust.RamParameterType.Boost_Gear6_RPM_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Boost_Gear6_RPM_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Boost_Gear7_RPM_Table:
+                    case FTAdjust.Adjust.RamParameterType.Boost_Gear7_RPM_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Boost_Gear7_RPM_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Boost_Gear8_RPM_Table:
+                    case FTAdjust.Adjust.RamParameterType.Boost_Gear8_RPM_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Boost_Gear8_RPM_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Boost_Gear9_RPM_Table:
+                    case FTAdjust.Adjust.RamParameterType.Boost_Gear9_RPM_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Boost_Gear9_RPM_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Boost_Gear10_RPM_Table:
+                    case FTAdjust.Adjust.RamParameterType.Boost_Gear10_RPM_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Boost_Gear10_RPM_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
                     // Nitro1 and Nitro2 gear RPM tables, twenty in all, pass identical value
                     // types.
-                    case ValroVex.Adjust.RamParameterType.Nitro1_Gear1_RPM_Table:
+                    case FTAdjust.Adjust.RamParameterType.Nitro1_Gear1_RPM_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Nitro1_Gear1_RPM_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Nitro1_Gear2_RPM_Table:
+                    case FTAdjust.Adjust.RamParameterType.Nitro1_Gear2_RPM_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Nitro1_Gear2_RPM_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Nitro1_Gear3_RPM_Table:
+                    case FTAdjust.Adjust.RamParameterType.Nitro1_Gear3_RPM_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Nitro1_Gear3_RPM_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Nitro1_Gear4_RPM_Table:
+                    case FTAdjust.Adjust.RamParameterType.Nitro1_Gear4_RPM_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Nitro1_Gear4_RPM_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Nitro1_Gear5_RPM_Table:
+                    case FTAdjust.Adjust.RamParameterType.Nitro1_Gear5_RPM_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Nitro1_Gear5_RPM_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Nitro1_Gear6_RPM_Table:
+                    case FTAdjust.Adjust.RamParameterType.Nitro1_Gear6_RPM_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Nitro1_Gear6_RPM_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Nitro1_Gear7_RPM_Table:
+                    case FTAdjust.Adjust.RamParameterType.Nitro1_Gear7_RPM_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Nitro1_Gear7_RPM_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Nitro1_Gear8_RPM_Table:
+                    case FTAdjust.Adjust.RamParameterType.Nitro1_Gear8_RPM_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Nitro1_Gear8_RPM_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Nitro1_Gear9_RPM_Table:
+                    case FTAdjust.Adjust.RamParameterType.Nitro1_Gear9_RPM_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Nitro1_Gear9_RPM_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Nitro1_Gear10_RPM_Table:
+                    case FTAdjust.Adjust.RamParameterType.Nitro1_Gear10_RPM_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Nitro1_Gear10_RPM_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Nitro2_Gear1_RPM_Table:
+                    case FTAdjust.Adjust.RamParameterType.Nitro2_Gear1_RPM_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Nitro2_Gear1_RPM_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Nitro2_Gear2_RPM_Table:
+                    case FTAdjust.Adjust.RamParameterType.Nitro2_Gear2_RPM_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Nitro2_Gear2_RPM_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Nitro2_Gear3_RPM_Table:
+                    case FTAdjust.Adjust.RamParameterType.Nitro2_Gear3_RPM_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Nitro2_Gear3_RPM_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Nitro2_Gear4_RPM_Table:
+                    case FTAdjust.Adjust.RamParameterType.Nitro2_Gear4_RPM_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Nitro2_Gear4_RPM_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Nitro2_Gear5_RPM_Table:
+                    case FTAdjust.Adjust.RamParameterType.Nitro2_Gear5_RPM_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Nitro2_Gear5_RPM_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Nitro2_Gear6_RPM_Table:
+                    case FTAdjust.Adjust.RamParameterType.Nitro2_Gear6_RPM_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Nitro2_Gear6_RPM_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Nitro2_Gear7_RPM_Table:
+                    case FTAdjust.Adjust.RamParameterType.Nitro2_Gear7_RPM_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Nitro2_Gear7_RPM_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Nitro2_Gear8_RPM_Table:
+                    case FTAdjust.Adjust.RamParameterType.Nitro2_Gear8_RPM_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Nitro2_Gear8_RPM_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Nitro2_Gear9_RPM_Table:
+                    case FTAdjust.Adjust.RamParameterType.Nitro2_Gear9_RPM_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Nitro2_Gear9_RPM_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Nitro2_Gear10_RPM_Table:
+                    case FTAdjust.Adjust.RamParameterType.Nitro2_Gear10_RPM_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Nitro2_Gear10_RPM_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
                     // Nitro1 and Nitro2 gear time tables, twenty in all, pass M_100 second in
                     // place of the M_1 of the gear RPM tables.
-                    case ValroVex.Adjust.RamParameterType.Nitro1_Gear1_TIME_Table:
+                    case FTAdjust.Adjust.RamParameterType.Nitro1_Gear1_TIME_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Nitro1_Gear1_TIME_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Nitro1_Gear2_TIME_Table:
+                    case FTAdjust.Adjust.RamParameterType.Nitro1_Gear2_TIME_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Nitro1_Gear2_TIME_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Nitro1_Gear3_TIME_Table:
+                    case FTAdjust.Adjust.RamParameterType.Nitro1_Gear3_TIME_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Nitro1_Gear3_TIME_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Nitro1_Gear4_TIME_Table:
+                    case FTAdjust.Adjust.RamParameterType.Nitro1_Gear4_TIME_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Nitro1_Gear4_TIME_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Nitro1_Gear5_TIME_Table:
+                    case FTAdjust.Adjust.RamParameterType.Nitro1_Gear5_TIME_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Nitro1_Gear5_TIME_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Nitro1_Gear6_TIME_Table:
+                    case FTAdjust.Adjust.RamParameterType.Nitro1_Gear6_TIME_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Nitro1_Gear6_TIME_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Nitro1_Gear7_TIME_Table:
+                    case FTAdjust.Adjust.RamParameterType.Nitro1_Gear7_TIME_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Nitro1_Gear7_TIME_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Nitro1_Gear8_TIME_Table:
+                    case FTAdjust.Adjust.RamParameterType.Nitro1_Gear8_TIME_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Nitro1_Gear8_TIME_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Nitro1_Gear9_TIME_Table:
+                    case FTAdjust.Adjust.RamParameterType.Nitro1_Gear9_TIME_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Nitro1_Gear9_TIME_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Nitro1_Gear10_TIME_Table:
+                    case FTAdjust.Adjust.RamParameterType.Nitro1_Gear10_TIME_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Nitro1_Gear10_TIME_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Nitro2_Gear1_TIME_Table:
+                    case FTAdjust.Adjust.RamParameterType.Nitro2_Gear1_TIME_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Nitro2_Gear1_TIME_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Nitro2_Gear2_TIME_Table:
+                    case FTAdjust.Adjust.RamParameterType.Nitro2_Gear2_TIME_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Nitro2_Gear2_TIME_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Nitro2_Gear3_TIME_Table:
+                    case FTAdjust.Adjust.RamParameterType.Nitro2_Gear3_TIME_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Nitro2_Gear3_TIME_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Nitro2_Gear4_TIME_Table:
+                    case FTAdjust.Adjust.RamParameterType.Nitro2_Gear4_TIME_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Nitro2_Gear4_TIME_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Nitro2_Gear5_TIME_Table:
+                    case FTAdjust.Adjust.RamParameterType.Nitro2_Gear5_TIME_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Nitro2_Gear5_TIME_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Nitro2_Gear6_TIME_Table:
+                    case FTAdjust.Adjust.RamParameterType.Nitro2_Gear6_TIME_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Nitro2_Gear6_TIME_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Nitro2_Gear7_TIME_Table:
+                    case FTAdjust.Adjust.RamParameterType.Nitro2_Gear7_TIME_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Nitro2_Gear7_TIME_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Nitro2_Gear8_TIME_Table:
+                    case FTAdjust.Adjust.RamParameterType.Nitro2_Gear8_TIME_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Nitro2_Gear8_TIME_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Nitro2_Gear9_TIME_Table:
+                    case FTAdjust.Adjust.RamParameterType.Nitro2_Gear9_TIME_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Nitro2_Gear9_TIME_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.Nitro2_Gear10_TIME_Table:
+                    case FTAdjust.Adjust.RamParameterType.Nitro2_Gear10_TIME_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.Nitro2_Gear10_TIME_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_100, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
@@ -1963,104 +1963,104 @@ namespace PrilaNo.Converters.ValroVex.Converters
                     // EV torque tables start with M_1 and end with M_10. The middle argument is
                     // M_1 for RPM, speed and cell voltage and M_10 for pedal position, battery
                     // voltage, state of charge and the three temperatures.
-                    case ValroVex.Adjust.RamParameterType.EV_Torque_PedalPos_Tbl:
+                    case FTAdjust.Adjust.RamParameterType.EV_Torque_PedalPos_Tbl:
                         {
                             EcuTableSetData(Ajuste.FuncTables.EV_Torque_PedalPos_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.EV_Torque_RPM_Tbl:
+                    case FTAdjust.Adjust.RamParameterType.EV_Torque_RPM_Tbl:
                         {
                             EcuTableSetData(Ajuste.FuncTables.EV_Torque_RPM_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.EV_Torque_Speed_Tbl:
+                    case FTAdjust.Adjust.RamParameterType.EV_Torque_Speed_Tbl:
                         {
                             EcuTableSetData(Ajuste.FuncTables.EV_Torque_Speed_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.EV_Torque_OpenBatteryVoltage_Tbl:
+                    case FTAdjust.Adjust.RamParameterType.EV_Torque_OpenBatteryVoltage_Tbl:
                         {
                             EcuTableSetData(Ajuste.FuncTables.EV_Torque_OpenBatteryVoltage_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.EV_Torque_BatterySOC_Tbl:
+                    case FTAdjust.Adjust.RamParameterType.EV_Torque_BatterySOC_Tbl:
                         {
                             EcuTableSetData(Ajuste.FuncTables.EV_Torque_BatterySOC_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.EV_Torque_OpenCellVoltage_Tbl:
+                    case FTAdjust.Adjust.RamParameterType.EV_Torque_OpenCellVoltage_Tbl:
                         {
                             EcuTableSetData(Ajuste.FuncTables.EV_Torque_OpenCellVoltage_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.EV_Torque_TempBattery_Tbl:
+                    case FTAdjust.Adjust.RamParameterType.EV_Torque_TempBattery_Tbl:
                         {
                             EcuTableSetData(Ajuste.FuncTables.EV_Torque_TempBattery_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.EV_Torque_TempInv_Tbl:
+                    case FTAdjust.Adjust.RamParameterType.EV_Torque_TempInv_Tbl:
                         {
                             EcuTableSetData(Ajuste.FuncTables.EV_Torque_TempInv_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.EV_Torque_TempMotor_Tbl:
+                    case FTAdjust.Adjust.RamParameterType.EV_Torque_TempMotor_Tbl:
                         {
                             EcuTableSetData(Ajuste.FuncTables.EV_Torque_TempMotor_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
                     // Regen tables pass the same value types as the torque tables with the same
                     // key. Brake pressure has no torque twin and passes M_1, M_10, M_10.
-                    case ValroVex.Adjust.RamParameterType.EV_Regen_PedalPos_Tbl:
+                    case FTAdjust.Adjust.RamParameterType.EV_Regen_PedalPos_Tbl:
                         {
                             EcuTableSetData(Ajuste.FuncTables.EV_Regen_PedalPos_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.EV_Regen_RPM_Tbl:
+                    case FTAdjust.Adjust.RamParameterType.EV_Regen_RPM_Tbl:
                         {
                             EcuTableSetData(Ajuste.FuncTables.EV_Regen_RPM_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.EV_Regen_Speed_Tbl:
+                    case FTAdjust.Adjust.RamParameterType.EV_Regen_Speed_Tbl:
                         {
                             EcuTableSetData(Ajuste.FuncTables.EV_Regen_Speed_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.EV_Regen_OpenBatteryVoltage_Tbl:
+                    case FTAdjust.Adjust.RamParameterType.EV_Regen_OpenBatteryVoltage_Tbl:
                         {
                             EcuTableSetData(Ajuste.FuncTables.EV_Regen_OpenBatteryVoltage_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.EV_Regen_BatterySOC_Tbl:
+                    case FTAdjust.Adjust.RamParameterType.EV_Regen_BatterySOC_Tbl:
                         {
                             EcuTableSetData(Ajuste.FuncTables.EV_Regen_BatterySOC_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.EV_Regen_OpenCellVoltage_Tbl:
+                    case FTAdjust.Adjust.RamParameterType.EV_Regen_OpenCellVoltage_Tbl:
                         {
                             EcuTableSetData(Ajuste.FuncTables.EV_Regen_OpenCellVoltage_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.EV_Regen_TempBattery_Tbl:
+                    case FTAdjust.Adjust.RamParameterType.EV_Regen_TempBattery_Tbl:
                         {
                             EcuTableSetData(Ajuste.FuncTables.EV_Regen_TempBattery_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.EV_Regen_TempInv_Tbl:
+                    case FTAdjust.Adjust.RamParameterType.EV_Regen_TempInv_Tbl:
                         {
                             EcuTableSetData(Ajuste.FuncTables.EV_Regen_TempInv_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.EV_Regen_TempMotor_Tbl:
+                    case FTAdjust.Adjust.RamParameterType.EV_Regen_TempMotor_Tbl:
                         {
                             EcuTableSetData(Ajuste.FuncTables.EV_Regen_TempMotor_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.EV_Regen_BrakePress_Tbl:
+                    case FTAdjust.Adjust.RamParameterType.EV_Regen_BrakePress_Tbl:
                         {
                             EcuTableSetData(Ajuste.FuncTables.EV_Regen_BrakePres_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.EV_TorquePWMOut_Table:
+                    case FTAdjust.Adjust.RamParameterType.EV_TorquePWMOut_Table:
                         {
                             EcuTableSetData(Ajuste.FuncTables.EV_TorquePWMOut_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
@@ -2068,47 +2068,47 @@ namespace PrilaNo.Converters.ValroVex.Converters
 
                     // The MAF limit tables follow the usual middle-argument rule: M_1 for RPM,
                     // M_10 for TPS, M_1000 for MAP.
-                    case ValroVex.Adjust.RamParameterType.MAF_Lim_RPM_Tbl:
+                    case FTAdjust.Adjust.RamParameterType.MAF_Lim_RPM_Tbl:
                         {
                             EcuTableSetData(Ajuste.FuncTables.MAF_Lim_RPM_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.MAF_Lim_TPS_Tbl:
+                    case FTAdjust.Adjust.RamParameterType.MAF_Lim_TPS_Tbl:
                         {
                             EcuTableSetData(Ajuste.FuncTables.MAF_Lim_TPS_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.MAF_Lim_MAP_Tbl:
+                    case FTAdjust.Adjust.RamParameterType.MAF_Lim_MAP_Tbl:
                         {
                             EcuTableSetData(Ajuste.FuncTables.MAF_Lim_MAP_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1000, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
 
                     // Open and close slew-rate tables pass identical value types.
-                    case ValroVex.Adjust.RamParameterType.ETC_SlewRate_Open_Tbl:
+                    case FTAdjust.Adjust.RamParameterType.ETC_SlewRate_Open_Tbl:
                         {
                             EcuTableSetData(Ajuste.FuncTables.ETC_SlewRate_Open_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.ETC_SlewRate_Close_Tbl:
+                    case FTAdjust.Adjust.RamParameterType.ETC_SlewRate_Close_Tbl:
                         {
                             EcuTableSetData(Ajuste.FuncTables.ETC_SlewRate_Close_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_10, Tables.Generic.EcuTable.ValueTypeEnum.M_10);
                         }
                         break;
 
                     //Leds
-                    case ValroVex.Adjust.RamParameterType.LedsConfig:
+                    case FTAdjust.Adjust.RamParameterType.LedsConfig:
                         {
                             LedsConfigSetData(buffer);
                         }
                         break;
                     // Both LED bar tables pass M_1 in all three positions.
-                    case ValroVex.Adjust.RamParameterType.LedBar_Color_Tbl:
+                    case FTAdjust.Adjust.RamParameterType.LedBar_Color_Tbl:
                         {
                             EcuTableSetData(Ajuste.FuncTables.LedBar_Color_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.LedBar_RPM_Tbl:
+                    case FTAdjust.Adjust.RamParameterType.LedBar_RPM_Tbl:
                         {
                             EcuTableSetData(Ajuste.FuncTables.LedBar_RPM_NEW_Table, ramParameter, buffer, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1, Tables.Generic.EcuTable.ValueTypeEnum.M_1);
                         }
@@ -2116,12 +2116,12 @@ namespace PrilaNo.Converters.ValroVex.Converters
 
                     // The security block goes whole to its own decoder; nothing here reads or
                     // checks it.
-                    case ValroVex.Adjust.RamParameterType.SecurityConfig:
+                    case FTAdjust.Adjust.RamParameterType.SecurityConfig:
                         {
                             SecurityConfigSetData(buffer);
                         }
                         break;
-                    case ValroVex.Adjust.RamParameterType.VelnoTor_DataloggerSettings:
+                    case FTAdjust.Adjust.RamParameterType.VelnoTor_DataloggerSettings:
                         {
                             DataloggerVelnoTorSettingsSetData(buffer);
                         }

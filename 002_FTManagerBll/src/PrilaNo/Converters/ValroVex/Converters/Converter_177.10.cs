@@ -1,10 +1,10 @@
-using PrilaNo.ValroVex;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.Util;
 using System;
 using System.Collections;
-using static PrilaNo.ValroVex.Adjust;
+using static FTManager_Bll.FTAdjust.Adjust;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_177:IConverter
     {

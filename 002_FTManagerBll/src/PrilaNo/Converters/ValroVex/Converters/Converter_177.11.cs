@@ -1,20 +1,20 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.CAN;
-using PrilaNo.ValroVex.Interface;
-using PrilaNo.ValroVex.Configuration.Alertas;
-using PrilaNo.ValroVex.IOSensors.IN;
-using PrilaNo.ValroVex.IOSensors.OUT;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.CAN;
+using FTManager_Bll.FTAdjust.Interface;
+using FTManager_Bll.FTAdjust.Configuration.Alertas;
+using FTManager_Bll.FTAdjust.IOSensors.IN;
+using FTManager_Bll.FTAdjust.IOSensors.OUT;
+using FTManager_Bll.Util;
 using System.Linq;
-using PrilaNo.Converters.Util;
-using PrilaNo.Scanner.Modules.L360M.Collections;
-using PrilaNo.Scanner.Modules.L360M.Enums;
-using PrilaNo.Scanner.Modules.L360M;
+using FTManager_Bll.Converters.Util;
+using FTManager_Bll.Scanner.Modules.L360M.Collections;
+using FTManager_Bll.Scanner.Modules.L360M.Enums;
+using FTManager_Bll.Scanner.Modules.L360M;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_177 : IConverter
     {

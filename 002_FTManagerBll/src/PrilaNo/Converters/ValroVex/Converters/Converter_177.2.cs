@@ -1,12 +1,12 @@
 using System;
-using PrilaNo.ValroVex.IOSensors;
-using PrilaNo.ValroVex.Tables;
-using PrilaNo.ValroVex.Tables.Generic;
-using PrilaNo.ValroVex;
-using PrilaNo.Util;
-using Adjust = PrilaNo.ValroVex.Adjust;
+using FTManager_Bll.FTAdjust.IOSensors;
+using FTManager_Bll.FTAdjust.Tables;
+using FTManager_Bll.FTAdjust.Tables.Generic;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.Util;
+using Adjust = FTManager_Bll.FTAdjust.Adjust;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_177 : IConverter
     {

@@ -1,9 +1,9 @@
-namespace PrilaNo.Converters.ValroVex.Converters {
-    using PrilaNo.ValroVex;
-    using PrilaNo.ValroVex.Configuration.Alertas;
-    using PrilaNo.ValroVex.Configuration.FlagsType;
-    using PrilaNo.ValroVex.Configuration.Gear;
-    using PrilaNo.Util;
+namespace FTManager_Bll.Converters.FTAdjust.Converters {
+    using FTManager_Bll.FTAdjust;
+    using FTManager_Bll.FTAdjust.Configuration.Alertas;
+    using FTManager_Bll.FTAdjust.Configuration.FlagsType;
+    using FTManager_Bll.FTAdjust.Configuration.Gear;
+    using FTManager_Bll.Util;
     using System;
     using System.Collections;
     using System.Linq;

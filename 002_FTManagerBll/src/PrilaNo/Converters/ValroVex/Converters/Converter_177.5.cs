@@ -1,9 +1,9 @@
 using System;
 using System.Collections;
-using PrilaNo.ValroVex;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.Util;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_177 : IConverter
     {
@@ -198,7 +198,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             // This is a one-bit field, so it can only produce enum value 0 or 1. The cast is
             // direct and does not go through TryParseEnum.
             Ajuste.Config.AuxOutFlags2.GearChangeOut_DurationMode =
-                (global::PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlags2Type.GearChangeOutDurationModeEnum) (bitArray.Get(50) ? 1 : 0);
+                (global::FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags2Type.GearChangeOutDurationModeEnum) (bitArray.Get(50) ? 1 : 0);
 
             Ajuste.Config.AuxOutFlags2.GearChangeOut_OutSignal_12V = bitArray.Get(51);
 
@@ -337,7 +337,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
 
             // A single bit picks between enum values 0 and 1. The index jumps from 15 to 20 here,
             // matching the layout that Wstgt2Flags_SetData reads.
-            Ajuste.Config.WstgtFlags.ControlType = (global::PrilaNo.ValroVex.Configuration.FlagsType.WstgtFlagsType.ControlTypeEnum) (bitArray.Get(20) ? 1 : 0);
+            Ajuste.Config.WstgtFlags.ControlType = (global::FTManager_Bll.FTAdjust.Configuration.FlagsType.WstgtFlagsType.ControlTypeEnum) (bitArray.Get(20) ? 1 : 0);
 
             Ajuste.Config.WstgtFlags.Max_MapPressure_En = bitArray.Get(21);
             Ajuste.Config.WstgtFlags.Max_MapPressure_TwoStep_En = bitArray.Get(22);
@@ -430,7 +430,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
 
 
             // The enum type comes from WstgtFlagsType, which is shared by both valves.
-            Ajuste.Config.Wstgt2Flags.ControlType = (global::PrilaNo.ValroVex.Configuration.FlagsType.WstgtFlagsType.ControlTypeEnum)(bitArray.Get(20) ? 1 : 0);
+            Ajuste.Config.Wstgt2Flags.ControlType = (global::FTManager_Bll.FTAdjust.Configuration.FlagsType.WstgtFlagsType.ControlTypeEnum)(bitArray.Get(20) ? 1 : 0);
 
             Ajuste.Config.Wstgt2Flags.Max_MapPressure_En = bitArray.Get(21);
             Ajuste.Config.Wstgt2Flags.Max_MapPressure_TwoStep_En = bitArray.Get(22);

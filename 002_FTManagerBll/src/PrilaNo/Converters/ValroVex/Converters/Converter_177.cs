@@ -1,6 +1,6 @@
 using System;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_177 : IConverter
     {
@@ -8,8 +8,8 @@ namespace PrilaNo.Converters.ValroVex.Converters
         /// Raised with details when data cannot be written into an engine control unit table.
         /// </summary>
         public event EventHandler<EcuTableSetDataErrorEventArgs> OnEcuTableSetDataError;
-        public PrilaNo.ValroVex.Adjust Ajuste { get; set; }
-        public Converter_177(PrilaNo.ValroVex.Adjust ajuste)
+        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
+        public Converter_177(FTManager_Bll.FTAdjust.Adjust ajuste)
         {
             // Stored as given, with no null check.
             this.Ajuste = ajuste;

@@ -1,9 +1,9 @@
-using PrilaNo.Util;
-using PrilaNo.ValroVex;
+using FTManager_Bll.Util;
+using FTManager_Bll.FTAdjust;
 using System.Collections;
 using System;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     /// <summary>
     /// Packs the controller's tuning settings into binary blocks, one private method per block.
@@ -101,7 +101,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
         /// Block layout: the flag word, then Frequency as Int16, then RampTime in thousandths of
         /// its unit. For example, a RampTime of 0.25 becomes 250.
         /// </summary>
-        private ByteArray AutoGearboxOutConfig_GetBuffer(PrilaNo.ValroVex.Configuration.AutoGearbox.AutoGearboxOutConfig autoGearboxOut)
+        private ByteArray AutoGearboxOutConfig_GetBuffer(FTManager_Bll.FTAdjust.Configuration.AutoGearbox.AutoGearboxOutConfig autoGearboxOut)
         {
             var buffer = new ByteArray();
             var data = new BitArray(16, false);
@@ -126,7 +126,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
         /// interm map and transbrake methods below use the same layout, so the controller reads all
         /// three maps the same way.
         /// </summary>
-        private ByteArray AutoGearboxOutMap_GetBuffer(PrilaNo.ValroVex.Configuration.AutoGearbox.AutoGearboxOutMap autoGearboxOutMap)
+        private ByteArray AutoGearboxOutMap_GetBuffer(FTManager_Bll.FTAdjust.Configuration.AutoGearbox.AutoGearboxOutMap autoGearboxOutMap)
         {
             var buffer = new ByteArray();
 
@@ -148,7 +148,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             }
             return buffer;
         }
-        private ByteArray AutoGearboxOutIntermMap_GetBuffer(PrilaNo.ValroVex.Configuration.AutoGearbox.AutoGearboxOutIntermMap autoGearboxOutMap)
+        private ByteArray AutoGearboxOutIntermMap_GetBuffer(FTManager_Bll.FTAdjust.Configuration.AutoGearbox.AutoGearboxOutIntermMap autoGearboxOutMap)
         {
             var buffer = new ByteArray();
 
@@ -170,7 +170,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             }
             return buffer;
         }
-        private ByteArray AutoGearboxOutMap_Transb_GetBuffer(PrilaNo.ValroVex.Configuration.AutoGearbox.AutoGearboxOutTransbreak autoGearboxOutTransb)
+        private ByteArray AutoGearboxOutMap_Transb_GetBuffer(FTManager_Bll.FTAdjust.Configuration.AutoGearbox.AutoGearboxOutTransbreak autoGearboxOutTransb)
         {
             var buffer = new ByteArray();
 
@@ -461,7 +461,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
         {
             var buffer = new ByteArray();
 
-            PrilaNo.ValroVex.Functions.MAFSetupItem value = null;
+            FTManager_Bll.FTAdjust.Functions.MAFSetupItem value = null;
             foreach( var key in Ajuste.Config.MAFSetupTable.Table.Keys )
             {
                 value = Ajuste.Config.MAFSetupTable.Table[key];
@@ -482,7 +482,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
         /// Writes two Int16 values, fall time and then hold time, each in thousandths. For example,
         /// 0.1 becomes 100. Values above 32.767 throw OverflowException.
         /// </summary>
-        private ByteArray AutoGearboxOutTimeConfig_GetBuffer(PrilaNo.ValroVex.Configuration.AutoGearbox.AutoGearboxOutTimeConfig autoGearboxOutTime)
+        private ByteArray AutoGearboxOutTimeConfig_GetBuffer(FTManager_Bll.FTAdjust.Configuration.AutoGearbox.AutoGearboxOutTimeConfig autoGearboxOutTime)
         {
             var buffer = new ByteArray();
 

@@ -1,9 +1,9 @@
-using PrilaNo.ValroVex;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.Util;
 using System;
 using System.Collections;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_178 : IConverter
     {
@@ -19,7 +19,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
         private ByteArray AutoGearBox_PWM_GetBuffer()
         {
             ByteArray result = new ByteArray();
-            PrilaNo.ValroVex.Functions.AutoGearBox_Pwm_TableItem objData = null;
+            FTManager_Bll.FTAdjust.Functions.AutoGearBox_Pwm_TableItem objData = null;
 
             foreach (int PWM_CNT in Ajuste.Config.AutoGearBox_Pwm_Table.Table.Keys)
             {

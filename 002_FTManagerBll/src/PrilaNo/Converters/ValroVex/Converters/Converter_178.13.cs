@@ -1,15 +1,15 @@
-using PrilaNo.ValroVex.CAN;
-using PrilaNo.ValroVex.Interface;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust.CAN;
+using FTManager_Bll.FTAdjust.Interface;
+using FTManager_Bll.Util;
 using System;
 using System.Collections;
 using System.Linq;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_178 : IConverter
     {
-        public PrilaNo.ValroVex.Adjust Ajuste { get; set; }
+        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         private ByteArray EV_AlertActionsFlags_GetBuffer()
         {
@@ -19,7 +19,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             // index. For example, an action of 5 (binary 101) at offset 0 sets bits 0 and 2 and
             // clears bit 1. Indices that are never set, such as 6 to 11, 30 to 31, 56 to 58 and 62
             // to 63, stay zero and must remain in place.
-            BitArray BA_01 = new BitArray(PrilaNo.ValroVex.Configuration.Alertas.EV_AlertActionsFlagsType.SIZE_BITS, false); // salva escrevendo ao contrário
+            BitArray BA_01 = new BitArray(FTManager_Bll.FTAdjust.Configuration.Alertas.EV_AlertActionsFlagsType.SIZE_BITS, false); // salva escrevendo ao contrário
             // BitArray(int[]) puts the least significant bit of the value at index 0, so element
             // [2] is the high bit of the 3-bit action. Only the low three bits reach the buffer,
             // and any higher bits are ignored.
@@ -193,7 +193,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
         /// The name parameter is not used here. The field order is function, mode and then PWM time
         /// base, and that order is part of the layout.
         /// </summary>
-        private ByteArray OutSensorGetBuffer(PrilaNo.ValroVex.IOSensors.OUT.OutSensor outSensor, string name)
+        private ByteArray OutSensorGetBuffer(FTManager_Bll.FTAdjust.IOSensors.OUT.OutSensor outSensor, string name)
         {
             ByteArray array = new ByteArray();
             array.Add(Convert.ToUInt16(outSensor.OutputFunction));
@@ -207,7 +207,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
         /// The order of fields is the firmware layout. Inserting, removing or resizing any field
         /// shifts every field that follows it.
         /// </summary>
-        private ByteArray InSensorGetBuffer(PrilaNo.ValroVex.IOSensors.IN.InSensor inSensor, string name)
+        private ByteArray InSensorGetBuffer(FTManager_Bll.FTAdjust.IOSensors.IN.InSensor inSensor, string name)
         {
             ByteArray array = new ByteArray();
 
@@ -271,7 +271,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
         /// <summary>
         /// Packs the channel configuration into 16 bits. Bits 11 to 15 are always zero.
         /// </summary>
-        private ByteArray ChConfig_GetBuffer(PrilaNo.ValroVex.IOSensors.IN.InSensor inSensor)
+        private ByteArray ChConfig_GetBuffer(FTManager_Bll.FTAdjust.IOSensors.IN.InSensor inSensor)
         {
             ByteArray array = new ByteArray();
             BitArray BA_01 = new BitArray(16, false); // salva escrevendo ao contrário
@@ -301,7 +301,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             return array;
         }
 
-        private ByteArray LineaTable_GetBuffer(PrilaNo.ValroVex.IOSensors.IN.InSensor inSensor)
+        private ByteArray LineaTable_GetBuffer(FTManager_Bll.FTAdjust.IOSensors.IN.InSensor inSensor)
         {
             ByteArray array = new ByteArray();
 
@@ -313,8 +313,8 @@ namespace PrilaNo.Converters.ValroVex.Converters
             // Both arrays are padded with zeros or truncated to IN_SENSOR_SIZE, so the block
             // always has the same length whatever the table holds. Table entries past
             // IN_SENSOR_SIZE are silently dropped.
-            Array.Resize(ref tension, PrilaNo.ValroVex.IOSensors.IN.InSensorLineaTable.IN_SENSOR_SIZE);
-            Array.Resize(ref value, PrilaNo.ValroVex.IOSensors.IN.InSensorLineaTable.IN_SENSOR_SIZE);
+            Array.Resize(ref tension, FTManager_Bll.FTAdjust.IOSensors.IN.InSensorLineaTable.IN_SENSOR_SIZE);
+            Array.Resize(ref value, FTManager_Bll.FTAdjust.IOSensors.IN.InSensorLineaTable.IN_SENSOR_SIZE);
 
             // Every tension is written before any value, so the layout is two parallel arrays
             // rather than interleaved pairs.

@@ -1,17 +1,17 @@
-using PrilaNo.ValroVex.Configuration.FlagsType;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType;
+using FTManager_Bll.Util;
 using PDCM;
 using PDCM.Converter;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
 	public partial class Converter_178 : IConverter
 	{
 		#region Propriedades
-		public PrilaNo.ValroVex.Adjust Ajuste { get; set; }
+		public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 		#endregion
 
 		#region Métodos Privados

@@ -1,11 +1,11 @@
-using PrilaNo.ValroVex;
+using FTManager_Bll.FTAdjust;
 using System;
 using System.Collections;
 using System.Linq;
-using PrilaNo.Converters.ValroVex.Converters;
-using PrilaNo.Util;
+using FTManager_Bll.Converters.FTAdjust.Converters;
+using FTManager_Bll.Util;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_178 : IConverter
     {

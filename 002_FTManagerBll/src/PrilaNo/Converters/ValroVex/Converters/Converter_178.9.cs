@@ -1,17 +1,17 @@
 using System;
 using System.Collections;
-using PrilaNo.Util;
-using PrilaNo.ValroVex.Configuration.FlagsType;
-using PrilaNo.ValroVex.Configuration.MechFuel;
-using PrilaNo.ValroVex.Configuration.VVTI;
-using PrilaNo.ValroVex.Configuration.CamSensor;
-using PrilaNo.ValroVex.Configuration;
+using FTManager_Bll.Util;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType;
+using FTManager_Bll.FTAdjust.Configuration.MechFuel;
+using FTManager_Bll.FTAdjust.Configuration.VVTI;
+using FTManager_Bll.FTAdjust.Configuration.CamSensor;
+using FTManager_Bll.FTAdjust.Configuration;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_178 : IConverter
     {
-        public PrilaNo.ValroVex.Adjust Ajuste { get; set; }
+        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Packs the traction control switches into a 64 bit flag block. Only slots 0 to 32 are
@@ -114,7 +114,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             buffer_auxArray.Add(buffer);
             return buffer_auxArray;
         }
-        private ByteArray MechFuelStage_GetBuffer(PrilaNo.ValroVex.Configuration.MechFuel.MechFuelStage mechFuelStage)
+        private ByteArray MechFuelStage_GetBuffer(FTManager_Bll.FTAdjust.Configuration.MechFuel.MechFuelStage mechFuelStage)
         {
             ByteArray buffer = new ByteArray();
 

@@ -1,10 +1,10 @@
-using PrilaNo.ValroVex.Configuration;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust.Configuration;
+using FTManager_Bll.Util;
 using System;
 using System.Collections;
 using System.Linq;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_178 : IConverter
     {
@@ -169,7 +169,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
 
                 // The size comes from AlertasFlagsType.SIZE_BYTES. Changing that constant moves
                 // every field after the alert flags.
-                AlertasFlags_SetData(buffer.SubArrayFromRefIdx(ref offset, PrilaNo.ValroVex.Configuration.Alertas.AlertasFlagsType.SIZE_BYTES));
+                AlertasFlags_SetData(buffer.SubArrayFromRefIdx(ref offset, FTManager_Bll.FTAdjust.Configuration.Alertas.AlertasFlagsType.SIZE_BYTES));
 
                 Ajuste.Config.IdlePositionReference = Convert.ToDouble(buffer.ToShort(ref offset)) * 0.1;
                 Ajuste.Config.IdleLoadPosComp = Convert.ToDouble(buffer.ToShort(ref offset)) * 0.1;
@@ -198,7 +198,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
 
                 // The size comes from WheelFlagsType.SIZE_BYTES, so a change there shifts the rest
                 // of the block.
-                WheelFlags_SetData(buffer.SubArrayFromRefIdx(ref offset, PrilaNo.ValroVex.Configuration.FlagsType.WheelFlagsType.SIZE_BYTES));
+                WheelFlags_SetData(buffer.SubArrayFromRefIdx(ref offset, FTManager_Bll.FTAdjust.Configuration.FlagsType.WheelFlagsType.SIZE_BYTES));
 
                 Ajuste.Config.WheelFrontTeeths = Convert.ToDouble(buffer.ToShort(ref offset));
                 Ajuste.Config.WheelFrontWidth = Convert.ToDouble(buffer.ToShort(ref offset));

@@ -1,21 +1,21 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.Configuration.Engine;
-using PrilaNo.ValroVex.Configuration.Injection;
-using PrilaNo.ValroVex.Configuration.Ignition;
-using PrilaNo.ValroVex.Configuration.FlagsType;
-using PrilaNo.ValroVex.Configuration.Dashboard;
-using PrilaNo.ValroVex.Configuration.DashboardPIC;
-using PrilaNo.ValroVex.Configuration.Protection;
-using PrilaNo.ValroVex.Configuration.Rotacional;
-using PrilaNo.ValroVex.Configuration.Datalogger;
-using PrilaNo.ValroVex.Configuration;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.Configuration.Engine;
+using FTManager_Bll.FTAdjust.Configuration.Injection;
+using FTManager_Bll.FTAdjust.Configuration.Ignition;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType;
+using FTManager_Bll.FTAdjust.Configuration.Dashboard;
+using FTManager_Bll.FTAdjust.Configuration.DashboardPIC;
+using FTManager_Bll.FTAdjust.Configuration.Protection;
+using FTManager_Bll.FTAdjust.Configuration.Rotacional;
+using FTManager_Bll.FTAdjust.Configuration.Datalogger;
+using FTManager_Bll.FTAdjust.Configuration;
+using FTManager_Bll.Util;
 
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     /// <summary>
     /// Converter that unpacks configuration blocks into the settings held by Ajuste. Every method

@@ -1,21 +1,21 @@
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.Configuration;
-using PrilaNo.ValroVex.Configuration.CamSensor;
-using PrilaNo.ValroVex.Configuration.MechFuel;
-using PrilaNo.ValroVex.Configuration.VVTI;
-using PrilaNo.ValroVex.Converters;
-using PrilaNo.ValroVex.Converters.Functions;
-using PrilaNo.ValroVex.Converters.Trim;
-using PrilaNo.ValroVex.TorveTec;
-using PrilaNo.ValroVex.VehicleAdjust;
-using PrilaNo.ValroVex.VehicleAdjust.LauchSettings;
-using PrilaNo.Module;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.Configuration;
+using FTManager_Bll.FTAdjust.Configuration.CamSensor;
+using FTManager_Bll.FTAdjust.Configuration.MechFuel;
+using FTManager_Bll.FTAdjust.Configuration.VVTI;
+using FTManager_Bll.FTAdjust.Converters;
+using FTManager_Bll.FTAdjust.Converters.Functions;
+using FTManager_Bll.FTAdjust.Converters.Trim;
+using FTManager_Bll.FTAdjust.TorveTec;
+using FTManager_Bll.FTAdjust.VehicleAdjust;
+using FTManager_Bll.FTAdjust.VehicleAdjust.LauchSettings;
+using FTManager_Bll.Module;
+using FTManager_Bll.Util;
 using System;
 using System.Collections;
 using System.Linq;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_179 : IConverter
     {

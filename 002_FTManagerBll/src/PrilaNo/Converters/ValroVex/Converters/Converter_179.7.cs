@@ -1,9 +1,9 @@
 using System;
-using PrilaNo.Firmware;
-using PrilaNo.ValroVex;
-using PrilaNo.Util;
+using FTManager_Bll.Firmware;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.Util;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_179 : IConverter
     {

@@ -1,11 +1,11 @@
 using System;
 using System.Collections;
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.Functions;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.Functions;
+using FTManager_Bll.Util;
 
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {    
     /// <summary>
     /// Each method here packs one group of settings into its own buffer. Bit positions and field

@@ -1,4 +1,4 @@
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
   public partial class Converter_179 : IConverter
   {
@@ -6,17 +6,17 @@ namespace PrilaNo.Converters.ValroVex.Converters
     /// Source of every value serialized here; every buffer method reads Ajuste.Config, so it must
     /// be set before any of them is called.
     /// </summary>
-    public PrilaNo.ValroVex.Adjust Ajuste { get; set; }
+    public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
     /// <summary>
     /// Emits 20 uint16 words per table row, in the fixed solenoid order A..H, LP, ACC with each
     /// HOLD value before its active value. Rows follow the key enumeration order of Table, so row
     /// order on the wire depends on that collection keeping keys in order.
     /// </summary>
-    PrilaNo.Util.ByteArray AutoGearBox_PWM_GetBuffer()
+    FTManager_Bll.Util.ByteArray AutoGearBox_PWM_GetBuffer()
     {
-      PrilaNo.Util.ByteArray b = new PrilaNo.Util.ByteArray();
-      PrilaNo.ValroVex.Functions.AutoGearBox_Pwm_TableItem i = null;
+      FTManager_Bll.Util.ByteArray b = new FTManager_Bll.Util.ByteArray();
+      FTManager_Bll.FTAdjust.Functions.AutoGearBox_Pwm_TableItem i = null;
       foreach (int v in Ajuste.Config.AutoGearBox_Pwm_Table.Table.Keys)
       {
         i = Ajuste.Config.AutoGearBox_Pwm_Table.Table[v];
@@ -52,9 +52,9 @@ namespace PrilaNo.Converters.ValroVex.Converters
     /// later field. Each ToInt16 throws OverflowException when the scaled value falls outside
     /// -32768..32767, so for example a /0.001 field accepts only about -32.768..32.767.
     /// </summary>
-    PrilaNo.Util.ByteArray Config_V3_GetBuffer()
+    FTManager_Bll.Util.ByteArray Config_V3_GetBuffer()
     {
-      PrilaNo.Util.ByteArray b = new PrilaNo.Util.ByteArray();
+      FTManager_Bll.Util.ByteArray b = new FTManager_Bll.Util.ByteArray();
 
       b.Add(System.Convert.ToInt16(Ajuste.Config.TCU_Torque_Max)); // int AutoGearbox_TCUTorqueMax;
       // Nested buffers are appended inline with no length prefix, so their sizes must stay fixed
@@ -134,10 +134,10 @@ namespace PrilaNo.Converters.ValroVex.Converters
     /// in thousandths, so key 0 must stay the row that holds tenth-based values. Rows follow the
     /// enumeration order of Tbl.
     /// </summary>
-    PrilaNo.Util.ByteArray AutoGearBox_Timers_GetBuffer()
+    FTManager_Bll.Util.ByteArray AutoGearBox_Timers_GetBuffer()
     {
-      PrilaNo.Util.ByteArray b = new PrilaNo.Util.ByteArray();
-      PrilaNo.ValroVex.Functions.AutoGearBox_Timer_TableItem i = null;
+      FTManager_Bll.Util.ByteArray b = new FTManager_Bll.Util.ByteArray();
+      FTManager_Bll.FTAdjust.Functions.AutoGearBox_Timer_TableItem i = null;
       foreach (int v in Ajuste.Config.AutoGearBox_Timers_Table.Tbl.Keys)
       {
         i = Ajuste.Config.AutoGearBox_Timers_Table.Tbl[v];
@@ -165,10 +165,10 @@ namespace PrilaNo.Converters.ValroVex.Converters
     /// Eight uint16 values per row as alternating time/TPS pairs: time in thousandths (0.02 becomes
     /// 20) and TPS in tenths (12.5 becomes 125). The pair order must stay time then TPS.
     /// </summary>
-    PrilaNo.Util.ByteArray Blip_EtcClose_Table_GetBuffer()
+    FTManager_Bll.Util.ByteArray Blip_EtcClose_Table_GetBuffer()
     {
-      PrilaNo.Util.ByteArray b = new PrilaNo.Util.ByteArray();
-      PrilaNo.ValroVex.Functions.Blip_EtcClose_TableItem i = null;
+      FTManager_Bll.Util.ByteArray b = new FTManager_Bll.Util.ByteArray();
+      FTManager_Bll.FTAdjust.Functions.Blip_EtcClose_TableItem i = null;
       foreach (int v in Ajuste.Config.Blip_EtcClose_Table.Tbl.Keys)
       {
         i = Ajuste.Config.Blip_EtcClose_Table.Tbl[v];
@@ -187,10 +187,10 @@ namespace PrilaNo.Converters.ValroVex.Converters
     /// <summary>
     /// Same row layout and scaling as the close table, but filled from the open table.
     /// </summary>
-    PrilaNo.Util.ByteArray Blip_EtcOpen_Table_GetBuffer()
+    FTManager_Bll.Util.ByteArray Blip_EtcOpen_Table_GetBuffer()
     {
-      PrilaNo.Util.ByteArray b = new PrilaNo.Util.ByteArray();
-      PrilaNo.ValroVex.Functions.Blip_EtcOpen_TableItem i = null;
+      FTManager_Bll.Util.ByteArray b = new FTManager_Bll.Util.ByteArray();
+      FTManager_Bll.FTAdjust.Functions.Blip_EtcOpen_TableItem i = null;
       foreach (int v in Ajuste.Config.Blip_EtcOpen_Table.Tbl.Keys)
       {
         i = Ajuste.Config.Blip_EtcOpen_Table.Tbl[v];
@@ -210,9 +210,9 @@ namespace PrilaNo.Converters.ValroVex.Converters
     /// Wire layout of the electric-vehicle block; order and widths must stay fixed as in the V3
     /// block. Flag words appear inline between numeric fields at fixed positions.
     /// </summary>
-    PrilaNo.Util.ByteArray Config_EV_GetBuffer()
+    FTManager_Bll.Util.ByteArray Config_EV_GetBuffer()
     {
-      PrilaNo.Util.ByteArray b = new PrilaNo.Util.ByteArray();
+      FTManager_Bll.Util.ByteArray b = new FTManager_Bll.Util.ByteArray();
 
       // Unscaled fields are rounded to integers by ToInt16 and must fit in -32768..32767.
       b.Add(System.Convert.ToInt16(Ajuste.Config.EV_Inv_Max_Amp));
@@ -299,9 +299,9 @@ namespace PrilaNo.Converters.ValroVex.Converters
     /// position, so existing indices must not be renumbered. Byte and bit ordering is whatever
     /// FromReverseBitArray produces.
     /// </summary>
-    PrilaNo.Util.ByteArray UTVMaps_GetBuffer()
+    FTManager_Bll.Util.ByteArray UTVMaps_GetBuffer()
     {
-      PrilaNo.Util.ByteArray b = new PrilaNo.Util.ByteArray();
+      FTManager_Bll.Util.ByteArray b = new FTManager_Bll.Util.ByteArray();
       // The width of 32 sets the byte count written, so changing it shifts every field after the
       // maps word.
       System.Collections.BitArray b1 = new System.Collections.BitArray(32, false);
@@ -325,7 +325,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
       b1.Set(17, Ajuste.Config.EV_UTVMaps.Regen_TempMotor_En);
       b1.Set(18, Ajuste.Config.EV_UTVMaps.Regen_BrakePress_En);
       b1.Set(19, Ajuste.Config.EV_UTVMaps.Torque_Regen_En);
-      byte[] b2 = PrilaNo.Util.BitMisc.FromReverseBitArray(b1);
+      byte[] b2 = FTManager_Bll.Util.BitMisc.FromReverseBitArray(b1);
       b.Add(b2);
       return b;
     }
@@ -334,23 +334,23 @@ namespace PrilaNo.Converters.ValroVex.Converters
     /// A 16-bit word; only bits 0..4 are used and the rest stay zero. Bit positions must match the
     /// bitfield order in the trailing comments.
     /// </summary>
-    PrilaNo.Util.ByteArray EV_DCDCForceStates_GetBuffer()
+    FTManager_Bll.Util.ByteArray EV_DCDCForceStates_GetBuffer()
     {
-      PrilaNo.Util.ByteArray b = new PrilaNo.Util.ByteArray();
+      FTManager_Bll.Util.ByteArray b = new FTManager_Bll.Util.ByteArray();
       System.Collections.BitArray b1 = new System.Collections.BitArray(16, false);
       b1.Set(0, Ajuste.Config.EV_DcDcFlags.EV_AlwaysOnChargingState); // uint16_t EV_AlwaysOnChargingState : 1;
       b1.Set(1, Ajuste.Config.EV_DcDcFlags.EV_AlwaysOnReadyState); // uint16_t EV_AlwaysOnReadyState : 1;
       b1.Set(2, Ajuste.Config.EV_DcDcFlags.DCDC_Ctrl_EN); // uint16_t DCDC_Ctrl_EN : 1;
       b1.Set(3, Ajuste.Config.EV_DcDcFlags.DCDC_DCL_Lock); // uint16_t DCDC_DCL_Lock : 1;
       b1.Set(4, Ajuste.Config.EV_DcDcFlags.DCDC_VoltageControlOnReady); // uint16_t DCDC_VoltageControlOnReady : 1;
-      byte[] b2 = PrilaNo.Util.BitMisc.FromReverseBitArray(b1);
+      byte[] b2 = FTManager_Bll.Util.BitMisc.FromReverseBitArray(b1);
       b.Add(b2);
       return b;
     }
 
-    PrilaNo.Util.ByteArray WaterPumpFlags_GetBuffer()
+    FTManager_Bll.Util.ByteArray WaterPumpFlags_GetBuffer()
     {
-      PrilaNo.Util.ByteArray b = new PrilaNo.Util.ByteArray();
+      FTManager_Bll.Util.ByteArray b = new FTManager_Bll.Util.ByteArray();
       // Declared 32 bits wide to match the uint32_t bitfield word, even though only 4 bits are
       // set.
       System.Collections.BitArray b1 = new System.Collections.BitArray(32, false);
@@ -358,41 +358,41 @@ namespace PrilaNo.Converters.ValroVex.Converters
       b1.Set(1, Ajuste.Config.EV_WaterPumpFlags.EV_WaterPumpUseMotorTemp); // uint32_t EV_WaterPumpUseMotorTemp : 1;
       b1.Set(2, Ajuste.Config.EV_WaterPumpFlags.EV_WaterPumpUseHVBatTemp); // uint32_t EV_WaterPumpUseHVBatTemp : 1;
       b1.Set(3, Ajuste.Config.EV_WaterPumpFlags.EV_WaterPumpForceOnInverter); // uint32_t EV_WaterPumpForceOnInverter : 1;
-      byte[] b2 = PrilaNo.Util.BitMisc.FromReverseBitArray(b1);
+      byte[] b2 = FTManager_Bll.Util.BitMisc.FromReverseBitArray(b1);
       b.Add(b2);
       return b;
     }
 
-    PrilaNo.Util.ByteArray ServoBrakeFlags_GetBuffer()
+    FTManager_Bll.Util.ByteArray ServoBrakeFlags_GetBuffer()
     {
-      PrilaNo.Util.ByteArray b = new PrilaNo.Util.ByteArray();
+      FTManager_Bll.Util.ByteArray b = new FTManager_Bll.Util.ByteArray();
       // A 16-bit word with bits 0 and 1 used, in the order of the declared bitfields.
       System.Collections.BitArray b1 = new System.Collections.BitArray(16, false);
       b1.Set(0, Ajuste.Config.EV_ServoBrakeFlags.ServoBrakeInputType); // uint16_t ServoBrakeInputType : 1;
       b1.Set(1, Ajuste.Config.EV_ServoBrakeFlags.ServoBrakeForceActiveWhenPedalPress); // uint16_t ServoBrakeForceActiveWhenPedalPress : 1;
-      byte[] b2 = PrilaNo.Util.BitMisc.FromReverseBitArray(b1);
+      byte[] b2 = FTManager_Bll.Util.BitMisc.FromReverseBitArray(b1);
       b.Add(b2);
       return b;
     }
 
-    PrilaNo.Util.ByteArray BreakLightFlags_GetBuffer()
+    FTManager_Bll.Util.ByteArray BreakLightFlags_GetBuffer()
     {
-      PrilaNo.Util.ByteArray b = new PrilaNo.Util.ByteArray();
+      FTManager_Bll.Util.ByteArray b = new FTManager_Bll.Util.ByteArray();
       System.Collections.BitArray b1 = new System.Collections.BitArray(16, false);
       b1.Set(0, Ajuste.Config.EV_BrakeLightFlags.BreaklightControlByPedal); // uint16_t BreaklightControlByPedal : 1;
       b1.Set(1, Ajuste.Config.EV_BrakeLightFlags.BreaklightControlByEvRegen); // uint16_t BreaklightControlByEvRegen : 1;
-      byte[] b2 = PrilaNo.Util.BitMisc.FromReverseBitArray(b1);
+      byte[] b2 = FTManager_Bll.Util.BitMisc.FromReverseBitArray(b1);
       b.Add(b2);
       return b;
     }
 
-    PrilaNo.Util.ByteArray TailLightFlags_GetBuffer()
+    FTManager_Bll.Util.ByteArray TailLightFlags_GetBuffer()
     {
-      PrilaNo.Util.ByteArray b = new PrilaNo.Util.ByteArray();
+      FTManager_Bll.Util.ByteArray b = new FTManager_Bll.Util.ByteArray();
       // Only bit 0 is used; the full 16 bits are still emitted to keep the word size.
       System.Collections.BitArray b1 = new System.Collections.BitArray(16, false);
       b1.Set(0, Ajuste.Config.EV_TailLightFlags.TailLightControl); // uint16_t TailLightControl : 1;
-      byte[] b2 = PrilaNo.Util.BitMisc.FromReverseBitArray(b1);
+      byte[] b2 = FTManager_Bll.Util.BitMisc.FromReverseBitArray(b1);
       b.Add(b2);
       return b;
     }
@@ -400,9 +400,9 @@ namespace PrilaNo.Converters.ValroVex.Converters
     /// <summary>
     /// Bits 0..7 in declared bitfield order; bits 8..15 are sent as zero.
     /// </summary>
-    PrilaNo.Util.ByteArray EV_Flags_GetBuffer()
+    FTManager_Bll.Util.ByteArray EV_Flags_GetBuffer()
     {
-      PrilaNo.Util.ByteArray b = new PrilaNo.Util.ByteArray();
+      FTManager_Bll.Util.ByteArray b = new FTManager_Bll.Util.ByteArray();
       System.Collections.BitArray b1 = new System.Collections.BitArray(16, false);
       b1.Set(0, Ajuste.Config.EV_Flags.EV_PowerShift_Enable); // uint16_t EV_PowerShift_Enable : 1;
       b1.Set(1, Ajuste.Config.EV_Flags.EV_CalcMetrics); // uint16_t EV_CalcMetrics : 1;
@@ -412,21 +412,21 @@ namespace PrilaNo.Converters.ValroVex.Converters
       b1.Set(5, Ajuste.Config.EV_Flags.EV_ChargeOffDashBT_En); // uint16_t EV_ChargeOffDashBT_En : 1;
       b1.Set(6, Ajuste.Config.EV_Flags.EV_ChargeOffInput_En); // uint16_t EV_ChargeOffInput_En : 1;
       b1.Set(7, Ajuste.Config.EV_Flags.EV_ChargeOffInput_Inv); // uint16_t EV_ChargeOffInput_Inv : 1;
-      byte[] b2 = PrilaNo.Util.BitMisc.FromReverseBitArray(b1);
+      byte[] b2 = FTManager_Bll.Util.BitMisc.FromReverseBitArray(b1);
       b.Add(b2);
       return b;
     }
 
-    PrilaNo.Util.ByteArray EV_ScreenCfg_GetBuffer()
+    FTManager_Bll.Util.ByteArray EV_ScreenCfg_GetBuffer()
     {
-      PrilaNo.Util.ByteArray b = new PrilaNo.Util.ByteArray();
+      FTManager_Bll.Util.ByteArray b = new FTManager_Bll.Util.ByteArray();
       // A 32-bit word matching the uint32_t bitfields; bits 0..3 are used.
       System.Collections.BitArray b1 = new System.Collections.BitArray(32, false);
       b1.Set(0, Ajuste.Config.EV_EnablaDisplayFlags.EV_EnableScreenOnIdleState); // uint32_t EV_EnableScreenOnIdleState : 1;
       b1.Set(1, Ajuste.Config.EV_EnablaDisplayFlags.EV_EnableScreenOnReadyState); // uint32_t EV_EnableScreenOnReadyState : 1;
       b1.Set(2, Ajuste.Config.EV_EnablaDisplayFlags.EV_EnableScreenOnChargingState); // uint32_t EV_EnableScreenOnChargingState : 1;
       b1.Set(3, Ajuste.Config.EV_EnablaDisplayFlags.EV_EnableScreenOnInterlockState); // uint32_t EV_EnableScreenOnInterlockState : 1;
-      byte[] b2 = PrilaNo.Util.BitMisc.FromReverseBitArray(b1);
+      byte[] b2 = FTManager_Bll.Util.BitMisc.FromReverseBitArray(b1);
       b.Add(b2);
       return b;
     }
@@ -435,14 +435,14 @@ namespace PrilaNo.Converters.ValroVex.Converters
     /// Bit 0 enables creeping mode and bits 1 and 2 select the source and ramp-up modes, matching
     /// the declared bitfields; the word is 16 bits.
     /// </summary>
-    PrilaNo.Util.ByteArray EV_Creeping_Flags_GetBuffer()
+    FTManager_Bll.Util.ByteArray EV_Creeping_Flags_GetBuffer()
     {
-      PrilaNo.Util.ByteArray b = new PrilaNo.Util.ByteArray();
+      FTManager_Bll.Util.ByteArray b = new FTManager_Bll.Util.ByteArray();
       System.Collections.BitArray b1 = new System.Collections.BitArray(16, false);
       b1.Set(0, Ajuste.Config.EV_CreepingFlags.EV_EnableCreepingMode); // uint16_t EV_EnableCreepingMode : 1;
       b1.Set(1, Ajuste.Config.EV_CreepingFlags.EV_CreepingSourceRef); // uint16_t EV_CreepingSourceRef : 1;
       b1.Set(2, Ajuste.Config.EV_CreepingFlags.EV_CreepingRampupMode); // uint16_t EV_CreepingRampupMode : 1;
-      byte[] b2 = PrilaNo.Util.BitMisc.FromReverseBitArray(b1);
+      byte[] b2 = FTManager_Bll.Util.BitMisc.FromReverseBitArray(b1);
       b.Add(b2);
       return b;
     }
@@ -451,14 +451,14 @@ namespace PrilaNo.Converters.ValroVex.Converters
     /// Same 16-bit pattern as the creeping flags: bit 0 enables, bit 1 selects the source, and bit
     /// 2 gates direction change by speed.
     /// </summary>
-    PrilaNo.Util.ByteArray EV_Reverse_Flags_GetBuffer()
+    FTManager_Bll.Util.ByteArray EV_Reverse_Flags_GetBuffer()
     {
-      PrilaNo.Util.ByteArray b = new PrilaNo.Util.ByteArray();
+      FTManager_Bll.Util.ByteArray b = new FTManager_Bll.Util.ByteArray();
       System.Collections.BitArray b1 = new System.Collections.BitArray(16, false);
       b1.Set(0, Ajuste.Config.EV_ReverseCtrlFlags.EV_EnableReverseCtrl); // uint16_t EV_EnableReverseCtrl : 1;
       b1.Set(1, Ajuste.Config.EV_ReverseCtrlFlags.EV_ReverseSourceRef); // uint16_t EV_ReverseSourceRef : 1;
       b1.Set(2, Ajuste.Config.EV_ReverseCtrlFlags.EV_EnableSpeedToAllowDirectionChange); // uint16_t EV_EnableSpeedToAllowDirectionChange : 1;
-      byte[] b2 = PrilaNo.Util.BitMisc.FromReverseBitArray(b1);
+      byte[] b2 = FTManager_Bll.Util.BitMisc.FromReverseBitArray(b1);
       b.Add(b2);
       return b;
     }

@@ -1,12 +1,12 @@
 using System;
-using PrilaNo.Features.EcuCpuCode.Models;
-using PrilaNo.ValroVex.Reader;
-using PrilaNo.Ppei.Reader;
-using PrilaNo.Programmer.Flasher;
-using PrilaNo.Security;
-using PrilaNo.Utils;
+using FTManager_Bll.Features.EcuCpuCode.Models;
+using FTManager_Bll.FTAdjust.Reader;
+using FTManager_Bll.Ppei.Reader;
+using FTManager_Bll.Programmer.Flasher;
+using FTManager_Bll.Security;
+using FTManager_Bll.Utils;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_179 : IConverter
     {
@@ -16,13 +16,13 @@ namespace PrilaNo.Converters.ValroVex.Converters
         /// </summary>
         public event EventHandler<EcuTableSetDataErrorEventArgs> OnEcuTableSetDataError;
 
-        public PrilaNo.ValroVex.Adjust Ajuste { get; set; }
+        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
         
 
         /// <summary>
         /// Stores the tuning data to convert, as given.
         /// </summary>
-        public Converter_179(PrilaNo.ValroVex.Adjust ajuste)
+        public Converter_179(FTManager_Bll.FTAdjust.Adjust ajuste)
         {
             Ajuste = ajuste;
         }

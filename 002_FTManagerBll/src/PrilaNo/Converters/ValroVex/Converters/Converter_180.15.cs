@@ -1,17 +1,17 @@
-using PrilaNo.ValroVex.Security;
+using FTManager_Bll.FTAdjust.Security;
 using System;
-using PrilaNo.ValroVex.Leds;
+using FTManager_Bll.FTAdjust.Leds;
 using System.Collections;
-using PrilaNo.ValroVex.Tables.Generic;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust.Tables.Generic;
+using FTManager_Bll.Util;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_180 : IConverter
     {
         private static readonly int VERSION = 180;
 
-        public PrilaNo.ValroVex.Adjust Ajuste { get; set; }
+        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         //LEDS CONDITIONS
         private ByteArray LedsSideCondition_GetBuffer(LedsSideCondition ledCondition)
@@ -68,7 +68,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             if (!String.IsNullOrEmpty(this.Ajuste.SecurityConfig.Security_Tuner_Password))
             {
                 // The password is stored encrypted and is written in plain form.
-                passOriginal = PrilaNo.Util.AES256.Decrypt(this.Ajuste.SecurityConfig.Security_Tuner_Password);
+                passOriginal = FTManager_Bll.Util.AES256.Decrypt(this.Ajuste.SecurityConfig.Security_Tuner_Password);
             }
 
             // The password field always takes PASSWORD_MAX_SIZE entries. Shorter passwords are

@@ -1,12 +1,12 @@
-using PrilaNo;
-using PrilaNo.ValroVex.Adjust;
-using PrilaNo.ValroVex.IOSensors;
-using PrilaNo.ValroVex.Tables.Generic;
-using PrilaNo.Util;
+using FTManager_Bll;
+using FTManager_Bll.FTAdjust.Adjust;
+using FTManager_Bll.FTAdjust.IOSensors;
+using FTManager_Bll.FTAdjust.Tables.Generic;
+using FTManager_Bll.Util;
 using System;
-using static PrilaNo.ValroVex.Tables.Generic.EcuTable;
+using static FTManager_Bll.FTAdjust.Tables.Generic.EcuTable;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
 	public partial class Converter_180 : IConverter
 	{

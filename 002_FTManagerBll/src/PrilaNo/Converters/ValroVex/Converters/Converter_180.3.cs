@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_180 : IConverter
     {
@@ -38,7 +38,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
                 // The unsigned raw value is cast straight to the enum. C# allows a cast to a
                 // number with no named member, so an unknown sensor code passes through as a bare
                 // numeric value.
-                Ajuste.Config.WheelType = (PrilaNo.ValroVex.Configuration.Config.PredefRefSyncSensorEnum)buffer.ToUShort(ref idx); //2b
+                Ajuste.Config.WheelType = (FTManager_Bll.FTAdjust.Configuration.Config.PredefRefSyncSensorEnum)buffer.ToUShort(ref idx); //2b
                 // Read unsigned, so raw values above 32767 stay positive instead of wrapping
                 // negative.
                 Ajuste.Config.WheelTeeth = buffer.ToUShort(ref idx);                          //2b
@@ -196,7 +196,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
 
                 // The size comes from the flags type's SIZE_BYTES, so changing that constant moves
                 // every later field.
-                this.AlertasFlags_SetData(buffer.SubArrayFromRefIdx(ref idx, PrilaNo.ValroVex.Configuration.Alertas.AlertasFlagsType.SIZE_BYTES));
+                this.AlertasFlags_SetData(buffer.SubArrayFromRefIdx(ref idx, FTManager_Bll.FTAdjust.Configuration.Alertas.AlertasFlagsType.SIZE_BYTES));
 
                 Ajuste.Config.IdlePositionReference = Convert.ToDouble(buffer.ToShort(ref idx)) * 0.1;
                 Ajuste.Config.IdleLoadPosComp = Convert.ToDouble(buffer.ToShort(ref idx)) * 0.1;
@@ -226,7 +226,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
 
                 // The length comes from WheelFlagsType.SIZE_BYTES, with the same layout effect as
                 // the alert flags.
-                this.WheelFlags_SetData(buffer.SubArrayFromRefIdx(ref idx, PrilaNo.ValroVex.Configuration.FlagsType.WheelFlagsType.SIZE_BYTES));
+                this.WheelFlags_SetData(buffer.SubArrayFromRefIdx(ref idx, FTManager_Bll.FTAdjust.Configuration.FlagsType.WheelFlagsType.SIZE_BYTES));
 
                 // A tooth count stored with one decimal: raw 605 becomes 60.5.
                 Ajuste.Config.WheelFrontTeeths = Convert.ToDouble(buffer.ToShort(ref idx)) * 0.1;
@@ -591,7 +591,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
                 // This count comes from the constant TRACTIONCTRL_ANALOG_LEVELS_LENGTH, not from
                 // the array, so the array must be at least that long. The constant alone sets how
                 // many bytes are consumed.
-                for (int i = 0; i < PrilaNo.ValroVex.Configuration.Config.TRACTIONCTRL_ANALOG_LEVELS_LENGTH; i++)
+                for (int i = 0; i < FTManager_Bll.FTAdjust.Configuration.Config.TRACTIONCTRL_ANALOG_LEVELS_LENGTH; i++)
                 {
                     Ajuste.Config.TractionCtrl_Analog_Levels[i] = Convert.ToDouble(buffer.ToShort(ref idx)) * 0.001;
                 }

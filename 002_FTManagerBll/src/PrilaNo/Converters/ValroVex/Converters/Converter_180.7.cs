@@ -1,25 +1,25 @@
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.Configuration;
-using PrilaNo.ValroVex.Configuration.AutoGearbox;
-using PrilaNo.ValroVex.Functions;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.Configuration;
+using FTManager_Bll.FTAdjust.Configuration.AutoGearbox;
+using FTManager_Bll.FTAdjust.Functions;
+using FTManager_Bll.Util;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Schema;
-using static PrilaNo.ValroVex.Configuration.FlagsType;
-using static PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlags5Type;
-using static PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlags7Type;
-using static PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlags8Type;
-using static PrilaNo.ValroVex.Configuration.FlagsType.EGateFlagsType;
-using static PrilaNo.ValroVex.Configuration.FlagsType.GearChangeManagerFlagsType;
-using static PrilaNo.ValroVex.Configuration.FlagsType.IdleFlagsType;
-using static PrilaNo.ValroVex.Configuration.FlagsType.LaunchControlFlagsType;
-using static PrilaNo.Util.BitMisc;
-using static PrilaNo.Util.Extensions;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags5Type;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags7Type;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags8Type;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.EGateFlagsType;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.GearChangeManagerFlagsType;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.IdleFlagsType;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.LaunchControlFlagsType;
+using static FTManager_Bll.Util.BitMisc;
+using static FTManager_Bll.Util.Extensions;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_180 : IConverter
     {

@@ -2,13 +2,13 @@ using System;
 using System.Collections;
 using System.Linq;
 
-using PrilaNo.ValroVex;
-using PrilaNo.Util;
-using Functions = PrilaNo.ValroVex.Functions;
-using Alertas = PrilaNo.ValroVex.Configuration.Alertas;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.Util;
+using Functions = FTManager_Bll.FTAdjust.Functions;
+using Alertas = FTManager_Bll.FTAdjust.Configuration.Alertas;
 
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_180 : IConverter
     {

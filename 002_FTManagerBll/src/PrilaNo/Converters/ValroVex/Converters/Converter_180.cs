@@ -1,7 +1,7 @@
-using PrilaNo.Converters.ValroVex.Converters;
-using PrilaNo.ValroVex;
+using FTManager_Bll.Converters.FTAdjust.Converters;
+using FTManager_Bll.FTAdjust;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_180 : IConverter
     {

@@ -1,10 +1,10 @@
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.Configuration;
-using PrilaNo.ValroVex.Configuration.FlagsType;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.Configuration;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType;
+using FTManager_Bll.Util;
 using System;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public class Converter_181 : IConverter
     {
@@ -57,7 +57,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
         {
             ByteArray __buffer = new ByteArray();
 
-            PrilaNo.ValroVex.Configuration.Gear.GearRampItem item = null;
+            FTManager_Bll.FTAdjust.Configuration.Gear.GearRampItem item = null;
 
             // Entries are written in the table's key enumeration order. The receiver sees only the
             // position of each pair, not its key.
@@ -77,9 +77,9 @@ namespace PrilaNo.Converters.ValroVex.Converters
             // length stays fixed at 4 bytes per slot whatever the table holds. If Count is greater
             // than the capacity, the loop does not run and the block grows longer than the fixed
             // size.
-            for (int x = 0; x < PrilaNo.ValroVex.Configuration.Gear.GearRampTable.GEARRAMPTABLECAPACITY - Ajuste.Config.GearRamps.Table.Count; x++)
+            for (int x = 0; x < FTManager_Bll.FTAdjust.Configuration.Gear.GearRampTable.GEARRAMPTABLECAPACITY - Ajuste.Config.GearRamps.Table.Count; x++)
             {
-                item = new PrilaNo.ValroVex.Configuration.Gear.GearRampItem();
+                item = new FTManager_Bll.FTAdjust.Configuration.Gear.GearRampItem();
                 __buffer.Add(Convert.ToInt16(item.Atraso*10));
                 __buffer.Add(Convert.ToInt16(item.Tempo*100));
             }

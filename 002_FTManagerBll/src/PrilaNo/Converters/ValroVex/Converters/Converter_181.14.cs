@@ -2,15 +2,15 @@ using System;
 using System.Linq;
 using System.Collections;
 
-using PrilaNo.Util;
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.IOSensors.IN;
-using PrilaNo.ValroVex.IOSensors.OUT;
-using PrilaNo.ValroVex.Interface;
-using PrilaNo.ValroVex.Configuration;
-using PrilaNo.ValroVex.Configuration.Alertas;
+using FTManager_Bll.Util;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.IOSensors.IN;
+using FTManager_Bll.FTAdjust.IOSensors.OUT;
+using FTManager_Bll.FTAdjust.Interface;
+using FTManager_Bll.FTAdjust.Configuration;
+using FTManager_Bll.FTAdjust.Configuration.Alertas;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
 	/// <summary>
 	/// Builds the device byte layout from Ajuste. Ajuste has to be assigned before any buffer
@@ -120,7 +120,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
 			// clears 1. Only the low three bits of each value are kept, so values above 7 lose
 			// their upper bits here. A value outside the Int16 range makes Convert.ToInt16 throw
 			// OverflowException before anything is written.
-			var EV_AlertActionsFlagsType = new BitArray(PrilaNo.ValroVex.Configuration.Alertas.EV_AlertActionsFlagsType.SIZE_BITS, false);
+			var EV_AlertActionsFlagsType = new BitArray(FTManager_Bll.FTAdjust.Configuration.Alertas.EV_AlertActionsFlagsType.SIZE_BITS, false);
 
 			// BitArray built from an int array puts bit 0 at the least significant bit, so index
 			// [2] below is the top bit of the three-bit action.

@@ -1,27 +1,27 @@
 using System;
 using System.Linq;
-using PrilaNo.Util;
-using PrilaNo.ValroVex.Configuration;
-using static PrilaNo.ValroVex.Configuration.Config;
-using static PrilaNo.ValroVex.Configuration.Config.DigIgnOutType;
-using static PrilaNo.ValroVex.Configuration.Config.DigInjOutType;
-using static PrilaNo.ValroVex.Configuration.Config.VVTI_CorrType;
-using static PrilaNo.ValroVex;
-using static PrilaNo.ValroVex.Configuration.Flags;
-using static PrilaNo.ValroVex.Configuration.FlagsType;
-using static PrilaNo.ValroVex.IOSensors.IN.InSensor;
-using static PrilaNo.ValroVex.Configuration.Config.UnusedIOAdj;
-using static PrilaNo.ValroVex.Configuration.AuxOutFlagsType;
-using static PrilaNo.ValroVex.Configuration.Alertas.AlertasFlagsType;
-using static PrilaNo.ValroVex.Configuration.InjLambdaSensorsFlagsType;
-using static PrilaNo.ValroVex.Configuration.Config.IdleLockType;
-using static PrilaNo.ValroVex.Configuration.RpmGearOutType;
-using static PrilaNo.ValroVex.Configuration.GenericOutputType;
-using static PrilaNo.ValroVex.Configuration.Config.TableIso12;
+using FTManager_Bll.Util;
+using FTManager_Bll.FTAdjust.Configuration;
+using static FTManager_Bll.FTAdjust.Configuration.Config;
+using static FTManager_Bll.FTAdjust.Configuration.Config.DigIgnOutType;
+using static FTManager_Bll.FTAdjust.Configuration.Config.DigInjOutType;
+using static FTManager_Bll.FTAdjust.Configuration.Config.VVTI_CorrType;
+using static FTManager_Bll.FTAdjust;
+using static FTManager_Bll.FTAdjust.Configuration.Flags;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType;
+using static FTManager_Bll.FTAdjust.IOSensors.IN.InSensor;
+using static FTManager_Bll.FTAdjust.Configuration.Config.UnusedIOAdj;
+using static FTManager_Bll.FTAdjust.Configuration.AuxOutFlagsType;
+using static FTManager_Bll.FTAdjust.Configuration.Alertas.AlertasFlagsType;
+using static FTManager_Bll.FTAdjust.Configuration.InjLambdaSensorsFlagsType;
+using static FTManager_Bll.FTAdjust.Configuration.Config.IdleLockType;
+using static FTManager_Bll.FTAdjust.Configuration.RpmGearOutType;
+using static FTManager_Bll.FTAdjust.Configuration.GenericOutputType;
+using static FTManager_Bll.FTAdjust.Configuration.Config.TableIso12;
 
 using System.Collections;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_181 : IConverter
     {

@@ -2,16 +2,16 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using PrilaNo;
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.Configuration;
-using PrilaNo.ValroVex.Configuration.Engine;
-using PrilaNo.ValroVex.Configuration.Injection;
-using PrilaNo.ValroVex.Configuration.Ignition;
-using PrilaNo.ValroVex.Configuration.FlagsType;
-using PrilaNo.Util;
+using FTManager_Bll;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.Configuration;
+using FTManager_Bll.FTAdjust.Configuration.Engine;
+using FTManager_Bll.FTAdjust.Configuration.Injection;
+using FTManager_Bll.FTAdjust.Configuration.Ignition;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType;
+using FTManager_Bll.Util;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     /// <summary>
     /// Decodes the packed flag words and angle tables of one tune layout into Ajuste.Config. Every
@@ -27,7 +27,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
         /// This is the target of every decoder here. A null value will throw on the first field
         /// write.
         /// </summary>
-        public PrilaNo.ValroVex.Adjust Ajuste { get; set; }
+        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         #endregion
 
@@ -40,7 +40,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             // The buffer is expanded with ToReverseBitArray, and the indexes below are taken from
             // the order it produces. The comments count bits from 1, so the comment for "Bit n"
             // always matches index n - 1.
-            BitArray bitArray = PrilaNo.Util.BitMisc.ToReverseBitArray(buffer.ToArray());
+            BitArray bitArray = FTManager_Bll.Util.BitMisc.ToReverseBitArray(buffer.ToArray());
 
             // Index 63 is read below, so any buffer that expands to fewer than 64 bits is rejected
             // before any field is written. A buffer with more bits is accepted, and the bits past
@@ -49,16 +49,16 @@ namespace PrilaNo.Converters.ValroVex.Converters
                 throw new InvalidOperationException("Buffer de tamanho inválido.");
 
             //Bit 1 - Tipo do motor / 0 - Motor de 1 cilindro, 1 - Motor de 2 cilindros
-            Ajuste.Config.EngineFlags.EngineType = bitArray[0] ? PrilaNo.ValroVex.Configuration.Engine.EngineFlagsType.EngineTypeEnum.EngineTypeTwoCyl : PrilaNo.ValroVex.Configuration.Engine.EngineFlagsType.EngineTypeEnum.EngineTypeOneCyl;
+            Ajuste.Config.EngineFlags.EngineType = bitArray[0] ? FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.EngineTypeEnum.EngineTypeTwoCyl : FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.EngineTypeEnum.EngineTypeOneCyl;
 
             //Bit 2 - Mapa principal / 0 - MAP, 1 - MAF
-            Ajuste.Config.EngineFlags.MainMap = bitArray[1] ? PrilaNo.ValroVex.Configuration.Engine.EngineFlagsType.MainMapEnum.MainMapMAF : PrilaNo.ValroVex.Configuration.Engine.EngineFlagsType.MainMapEnum.MainMapMAP;
+            Ajuste.Config.EngineFlags.MainMap = bitArray[1] ? FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.MainMapEnum.MainMapMAF : FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.MainMapEnum.MainMapMAP;
 
             //Bit 3 - Atuação do mapa de marcha lenta combinada a TPS / 0 - Mapa de marcha lenta não responde a TPS, 1 - Mapa de marcha lenta se comporta como am mapa de TPS durante a aceleração
-            Ajuste.Config.EngineFlags.TpsIdleMap = bitArray[2] ? PrilaNo.ValroVex.Configuration.Engine.EngineFlagsType.TpsIdleMapEnum.TpsIdleMapTps : PrilaNo.ValroVex.Configuration.Engine.EngineFlagsType.TpsIdleMapEnum.TpsIdleMapIdle;
+            Ajuste.Config.EngineFlags.TpsIdleMap = bitArray[2] ? FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.TpsIdleMapEnum.TpsIdleMapTps : FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.TpsIdleMapEnum.TpsIdleMapIdle;
 
             //Bit 4 - Mapa rápido / 0 - Disabilitado, 1 - Habilitado
-            Ajuste.Config.EngineFlags.FastMap = bitArray[3] ? PrilaNo.ValroVex.Configuration.Engine.EngineFlagsType.FastMapEnum.FastMapEnabled : PrilaNo.ValroVex.Configuration.Engine.EngineFlagsType.FastMapEnum.FastMapDisabled;
+            Ajuste.Config.EngineFlags.FastMap = bitArray[3] ? FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.FastMapEnum.FastMapEnabled : FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.FastMapEnum.FastMapDisabled;
 
             //Bit 5 e Bit 6 - Sensor da roda fônica / 00 - Sensor Hall, 01 - Sensor Indutivo (60-2), 10 - Sensor Indutivo (36-1), 11 - Sensor Indutivo (1 dente por cilindro)
             Byte[] bValue = new byte[1];
@@ -73,10 +73,10 @@ namespace PrilaNo.Converters.ValroVex.Converters
             // TryParseEnum receives the current WheelSensor value as a fallback, so a packed
             // number that the enum lacks leaves the old setting in place rather than failing the
             // load.
-            Ajuste.Config.EngineFlags.WheelSensor = ((int)bValue[0]).TryParseEnum<PrilaNo.ValroVex.Configuration.Engine.EngineFlagsType.WheelSensorHallEnum>(Ajuste.Config.EngineFlags.WheelSensor);
+            Ajuste.Config.EngineFlags.WheelSensor = ((int)bValue[0]).TryParseEnum<FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.WheelSensorHallEnum>(Ajuste.Config.EngineFlags.WheelSensor);
 
             //Bit 7 - Borda do sinal da roda fônica - 0 - Pull down, 1 - Pull up
-            Ajuste.Config.EngineFlags.WheelSensorEdge = bitArray[6] ? PrilaNo.ValroVex.Configuration.Engine.EngineFlagsType.WheelSensorEdgeEnum.WheelSensorEdgePullUp : PrilaNo.ValroVex.Configuration.Engine.EngineFlagsType.WheelSensorEdgeEnum.WheelSensorEdgePullDown;
+            Ajuste.Config.EngineFlags.WheelSensorEdge = bitArray[6] ? FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.WheelSensorEdgeEnum.WheelSensorEdgePullUp : FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.WheelSensorEdgeEnum.WheelSensorEdgePullDown;
 
             //Bits 8, 9 e 10 - Sensor de fase (Gerador Hall - Originalmente utilizado pelo sensor de roda fônica) / 000 - Disabilitado, 001 - Roda fonica 60-2, 010 - Roda fônica 36-1, 011 - Roda fonica 1 dente por cilindro, 100 - Sensor indutivo GM 24X
             Byte[] bValue1 = new byte[1];
@@ -84,19 +84,19 @@ namespace PrilaNo.Converters.ValroVex.Converters
             // 8,9,10 = 1,0,0 give {false, false, true}, which packs into 4.
             BitArray bitValue1 = new BitArray(new bool[] { bitArray[9], bitArray[8], bitArray[7] });
             bitValue1.CopyTo(bValue1, 0);
-            Ajuste.Config.EngineFlags.CamSensor = ((int)bValue1[0]).TryParseEnum<PrilaNo.ValroVex.Configuration.Engine.EngineFlagsType.CamSensorEnum>(Ajuste.Config.EngineFlags.CamSensor);
+            Ajuste.Config.EngineFlags.CamSensor = ((int)bValue1[0]).TryParseEnum<FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.CamSensorEnum>(Ajuste.Config.EngineFlags.CamSensor);
 
             //Bit 11 - Borda do sinal do sinal de fase
-            Ajuste.Config.EngineFlags.CamSensorEdge = bitArray[10] ? PrilaNo.ValroVex.Configuration.Engine.EngineFlagsType.CamSensorEdgeEnum.CamSensorEdgePullUp : PrilaNo.ValroVex.Configuration.Engine.EngineFlagsType.CamSensorEdgeEnum.CamSensorEdgePullDown;
+            Ajuste.Config.EngineFlags.CamSensorEdge = bitArray[10] ? FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.CamSensorEdgeEnum.CamSensorEdgePullUp : FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.CamSensorEdgeEnum.CamSensorEdgePullDown;
 
             //Bit 12 - Ignição habilitada
             Ajuste.Config.EngineFlags.Ignition_Enabled = bitArray[11];
 
             //Bit 13 - Faísca Perdida no sistema de ignição
-            Ajuste.Config.EngineFlags.WastedSpark = bitArray[12] ? PrilaNo.ValroVex.Configuration.Engine.EngineFlagsType.WastedSparkEnum.WastedSparkOn : PrilaNo.ValroVex.Configuration.Engine.EngineFlagsType.WastedSparkEnum.WastedSparkOff;
+            Ajuste.Config.EngineFlags.WastedSpark = bitArray[12] ? FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.WastedSparkEnum.WastedSparkOn : FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.WastedSparkEnum.WastedSparkOff;
 
             //Bit 14 - Bobinas (Somente para ignição estática) Origem - Bobinas geminadas. Faísca em duas velas simultaneamentes 0 - Uma bobina por cilindro, 1 - Uma bobina geminada em duas ignições. Mais de um motor pode usar o mesmo hardware das bobinas geminadas
-            Ajuste.Config.EngineFlags.Coil = bitArray[13] ? PrilaNo.ValroVex.Configuration.Engine.EngineFlagsType.CoilEnum.CoilDual : PrilaNo.ValroVex.Configuration.Engine.EngineFlagsType.CoilEnum.CoilSingle;
+            Ajuste.Config.EngineFlags.Coil = bitArray[13] ? FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.CoilEnum.CoilDual : FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.CoilEnum.CoilSingle;
 
             //Bit 15 - Distribuidor no sistema de ignição
             Ajuste.Config.EngineFlags.Distributor = bitArray[14];
@@ -108,7 +108,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             // Bit 15 is the high bit, so the value ranges from 0 to 7 even though the comment
             // lists only two codes. Any number missing from IgnOutputEdgeEnum leaves the previous
             // value unchanged.
-            Ajuste.Config.EngineFlags.IgnOutputEdge = ((int)bValue2[0]).TryParseEnum<PrilaNo.ValroVex.Configuration.Engine.EngineFlagsType.IgnOutputEdgeEnum>(Ajuste.Config.EngineFlags.IgnOutputEdge);
+            Ajuste.Config.EngineFlags.IgnOutputEdge = ((int)bValue2[0]).TryParseEnum<FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.IgnOutputEdgeEnum>(Ajuste.Config.EngineFlags.IgnOutputEdge);
 
             //Bit 19 - Mapa de carga ativo
             Ajuste.Config.EngineFlags.RpmLoad_Enabled = bitArray[18];
@@ -122,7 +122,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             // starts at the next index.
             BitArray bitValue3 = new BitArray(new bool[] { bitArray[23], bitArray[22], bitArray[21] });
             bitValue3.CopyTo(bValue3, 0);
-            Ajuste.Config.EngineFlags.BankA_Mode = ((int)bValue3[0]).TryParseEnum<PrilaNo.ValroVex.Configuration.Engine.EngineFlagsType.BankModeEnum>(Ajuste.Config.EngineFlags.BankA_Mode);
+            Ajuste.Config.EngineFlags.BankA_Mode = ((int)bValue3[0]).TryParseEnum<FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.BankModeEnum>(Ajuste.Config.EngineFlags.BankA_Mode);
 
             //Bit 25 - Banco Habilitado
             Ajuste.Config.EngineFlags.BankB_Enabled = bitArray[24];
@@ -131,7 +131,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             Byte[] bValue4 = new byte[1];
             BitArray bitValue4 = new BitArray(new bool[] { bitArray[27], bitArray[26], bitArray[25] });
             bitValue4.CopyTo(bValue4, 0);
-            Ajuste.Config.EngineFlags.BankB_Mode = ((int)bValue4[0]).TryParseEnum<PrilaNo.ValroVex.Configuration.Engine.EngineFlagsType.BankModeEnum>(Ajuste.Config.EngineFlags.BankB_Mode);
+            Ajuste.Config.EngineFlags.BankB_Mode = ((int)bValue4[0]).TryParseEnum<FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.BankModeEnum>(Ajuste.Config.EngineFlags.BankB_Mode);
 
             //Bits 29 e 30 - Modo de definição o angulo de ignição / 00 - Utiliza o ângulo negativo desde o PMS, 01 - Utiliza o ângulo positivo a partir do PMS, 10 - Utiliza a curva de avanço
             Byte[] bValue5 = new byte[1];
@@ -139,7 +139,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             // and the comment lists codes only up to 2.
             BitArray bitValue5 = new BitArray(new bool[] { bitArray[29], bitArray[28] });
             bitValue5.CopyTo(bValue5, 0);
-            Ajuste.Config.EngineFlags.AngleMode = ((int)bValue5[0]).TryParseEnum<PrilaNo.ValroVex.Configuration.Engine.EngineFlagsType.AngleModeEnum>(Ajuste.Config.EngineFlags.AngleMode);
+            Ajuste.Config.EngineFlags.AngleMode = ((int)bValue5[0]).TryParseEnum<FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.AngleModeEnum>(Ajuste.Config.EngineFlags.AngleMode);
 
             //Bit 33 - Start up A (Reserve)
             Ajuste.Config.EngineFlags.StartUpA = bitArray[32];
@@ -157,7 +157,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             Byte[] bValue6 = new byte[1];
             BitArray bitValue6 = new BitArray(new bool[] { bitArray[37], bitArray[36] });
             bitValue6.CopyTo(bValue6, 0);
-            Ajuste.Config.EngineFlags.WheelCamSensorCondMode = ((int)bValue6[0]).TryParseEnum<PrilaNo.ValroVex.Configuration.Engine.EngineFlagsType.WheelCamSensorCondModeEnum>(Ajuste.Config.EngineFlags.WheelCamSensorCondMode);
+            Ajuste.Config.EngineFlags.WheelCamSensorCondMode = ((int)bValue6[0]).TryParseEnum<FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.WheelCamSensorCondModeEnum>(Ajuste.Config.EngineFlags.WheelCamSensorCondMode);
 
             //Bit 39 - Injeção de ciclo alto ativa em mapas de injeção
             Ajuste.Config.EngineFlags.InjCylTrim_HiMap_Enabled = bitArray.Get(38);
@@ -168,7 +168,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             // still reversed, with index 39 as the high bit.
             BitArray bitValue7 = new BitArray(new bool[] { bitArray.Get(41), bitArray.Get(40), bitArray.Get(39) });
             bitValue7.CopyTo(bValue7, 0);
-            Ajuste.Config.EngineFlags.WheelType = ((int)bValue7[0]).TryParseEnum<PrilaNo.ValroVex.Configuration.Engine.EngineFlagsType.WheelTypeEnum>(Ajuste.Config.EngineFlags.WheelType);
+            Ajuste.Config.EngineFlags.WheelType = ((int)bValue7[0]).TryParseEnum<FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.WheelTypeEnum>(Ajuste.Config.EngineFlags.WheelType);
 
             //Bit 43 - Hard Cut habilitado
             Ajuste.Config.EngineFlags.HardCut_Enabled = bitArray.Get(42);
@@ -177,7 +177,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             Byte[] bValue8 = new byte[1];
             BitArray bitValue8 = new BitArray(new bool[] { bitArray.Get(44), bitArray.Get(43) });
             bitValue8.CopyTo(bValue8, 0);
-            Ajuste.Config.EngineFlags.HardCutMode = ((int)bValue8[0]).TryParseEnum<PrilaNo.ValroVex.Configuration.Engine.EngineFlagsType.HardCutModeEnum>(Ajuste.Config.EngineFlags.HardCutMode);
+            Ajuste.Config.EngineFlags.HardCutMode = ((int)bValue8[0]).TryParseEnum<FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.HardCutModeEnum>(Ajuste.Config.EngineFlags.HardCutMode);
 
             //Bit 46 - Controle por CutOff / 0 - Desabilitada, 1 - Habilitada
             Ajuste.Config.EngineFlags.CutOff_Enabled = bitArray.Get(45);
@@ -195,7 +195,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             Byte[] bValue9 = new byte[1];
             BitArray bitValue9 = new BitArray(new bool[] { bitArray.Get(50), bitArray.Get(49) });
             bitValue9.CopyTo(bValue9, 0);
-            Ajuste.Config.EngineFlags.MSDCutType = ((int)bValue9[0]).TryParseEnum<PrilaNo.ValroVex.Configuration.Engine.EngineFlagsType.MSDCutTypeEnum>(Ajuste.Config.EngineFlags.MSDCutType);
+            Ajuste.Config.EngineFlags.MSDCutType = ((int)bValue9[0]).TryParseEnum<FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.MSDCutTypeEnum>(Ajuste.Config.EngineFlags.MSDCutType);
 
             //Bit 52 - Penalidade de injeção em banco A habilitada
             Ajuste.Config.EngineFlags.BankACylinderTrim_EN = bitArray.Get(51);
@@ -210,7 +210,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             Byte[] bValue10 = new byte[1];
             BitArray bitValue10 = new BitArray(new bool[] { bitArray.Get(55), bitArray.Get(54) });
             bitValue10.CopyTo(bValue10, 0);
-            Ajuste.Config.EngineFlags.DwellMode = ((int)bValue10[0]).TryParseEnum<PrilaNo.ValroVex.Configuration.Engine.EngineFlagsType.DwellModeEnum>(Ajuste.Config.EngineFlags.DwellMode);
+            Ajuste.Config.EngineFlags.DwellMode = ((int)bValue10[0]).TryParseEnum<FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.DwellModeEnum>(Ajuste.Config.EngineFlags.DwellMode);
 
             //Bit 57 - Penalidade de injeção com Carga A
             Ajuste.Config.EngineFlags.BankAInjCylinderTrim_MAP_EN = bitArray.Get(56);
@@ -228,13 +228,13 @@ namespace PrilaNo.Converters.ValroVex.Converters
             Byte[] bValue11 = new byte[1];
             BitArray bitValue11 = new BitArray(new bool[] { bitArray.Get(61), bitArray.Get(60) });
             bitValue11.CopyTo(bValue11, 0);
-            Ajuste.Config.EngineFlags.HardCut_ValueMode = ((int)bValue11[0]).TryParseEnum<PrilaNo.ValroVex.Configuration.Engine.EngineFlagsType.HardCutValueModeEnum>(Ajuste.Config.EngineFlags.HardCut_ValueMode);
+            Ajuste.Config.EngineFlags.HardCut_ValueMode = ((int)bValue11[0]).TryParseEnum<FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.HardCutValueModeEnum>(Ajuste.Config.EngineFlags.HardCut_ValueMode);
 
             //Bit 63 - Sincronismo com o sinal de fase na leitura do sinal de rotação
             Ajuste.Config.EngineFlags.CamSensor_SyncOnly = bitArray.Get(62);
 
             //Bit 64
-            Ajuste.Config.EngineFlags.CamSensor_DecoderMode = bitArray.Get(63) ? PrilaNo.ValroVex.Configuration.Engine.EngineFlagsType.CamSensorDecoderModeEnum.CamSensorDecoderModeEnabled : PrilaNo.ValroVex.Configuration.Engine.EngineFlagsType.CamSensorDecoderModeEnum.CamSensorDecoderModeDisabled;
+            Ajuste.Config.EngineFlags.CamSensor_DecoderMode = bitArray.Get(63) ? FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.CamSensorDecoderModeEnum.CamSensorDecoderModeEnabled : FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.CamSensorDecoderModeEnum.CamSensorDecoderModeDisabled;
 
         }
 
@@ -245,7 +245,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
         private void EngineFlags2_SetData(ByteArray buffer)
         {
             // The same bit order as EngineFlags_SetData applies here.
-            BitArray bitArray = PrilaNo.Util.BitMisc.ToReverseBitArray(buffer.ToArray());
+            BitArray bitArray = FTManager_Bll.Util.BitMisc.ToReverseBitArray(buffer.ToArray());
 
             if (bitArray.Count < 16)
                 throw new InvalidOperationException("Buffer de tamanho inválido.");
@@ -263,13 +263,13 @@ namespace PrilaNo.Converters.ValroVex.Converters
             Byte[] bValue12 = new byte[1];
             BitArray bitValue12 = new BitArray(new bool[] { bitArray.Get(4), bitArray.Get(3) });
             bitValue12.CopyTo(bValue12, 0);
-            Ajuste.Config.EngineFlags2.HardCut_CustomIgnMode = ((int)bValue12[0]).TryParseEnum<PrilaNo.ValroVex.Configuration.Engine.EngineFlags2Type.HardCut_CustomIgnModeEnum>(Ajuste.Config.EngineFlags2.HardCut_CustomIgnMode);
+            Ajuste.Config.EngineFlags2.HardCut_CustomIgnMode = ((int)bValue12[0]).TryParseEnum<FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlags2Type.HardCut_CustomIgnModeEnum>(Ajuste.Config.EngineFlags2.HardCut_CustomIgnMode);
 
             //Bit 6 e 7
             Byte[] bValue13 = new byte[1];
             BitArray bitValue13 = new BitArray(new bool[] { bitArray.Get(6), bitArray.Get(5) });
             bitValue13.CopyTo(bValue13, 0);
-            Ajuste.Config.EngineFlags2.HardCut_RPMOption = ((int)bValue13[0]).TryParseEnum<PrilaNo.ValroVex.Configuration.Engine.EngineFlags2Type.HardCut_RPMOptionEnum>(Ajuste.Config.EngineFlags2.HardCut_RPMOption);
+            Ajuste.Config.EngineFlags2.HardCut_RPMOption = ((int)bValue13[0]).TryParseEnum<FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlags2Type.HardCut_RPMOptionEnum>(Ajuste.Config.EngineFlags2.HardCut_RPMOption);
         }
 
         /// <summary>
@@ -356,58 +356,58 @@ namespace PrilaNo.Converters.ValroVex.Converters
         /// </summary>
         private void EditionModeFlags_SetData(ByteArray buffer)
         {
-            BitArray bitArray = PrilaNo.Util.BitMisc.ToReverseBitArray(buffer.ToArray());
+            BitArray bitArray = FTManager_Bll.Util.BitMisc.ToReverseBitArray(buffer.ToArray());
 
             if (bitArray.Count < 16)
                 throw new InvalidOperationException("Buffer de tamanho inválido.");
 
             //Bit 1 - Modo de edição do mapa de injeção
-            Ajuste.Config.EditionModeFlags.InjTableMode = bitArray[0] ? PrilaNo.ValroVex.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.EditionModeCyl : PrilaNo.ValroVex.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.EditionModeBank;
+            Ajuste.Config.EditionModeFlags.InjTableMode = bitArray[0] ? FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.EditionModeCyl : FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.EditionModeBank;
 
             //Bit 2 - Modo de edição do mapa de Ignição
-            Ajuste.Config.EditionModeFlags.IgnTableMode = bitArray[1] ? PrilaNo.ValroVex.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.EditionModeCyl : PrilaNo.ValroVex.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.EditionModeBank;
+            Ajuste.Config.EditionModeFlags.IgnTableMode = bitArray[1] ? FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.EditionModeCyl : FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.EditionModeBank;
 
             //Bit 3 - Modo de edição dos mapas "Injection Fast Inject"
-            Ajuste.Config.EditionModeFlags.InjFastInject = bitArray[2] ? PrilaNo.ValroVex.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.EditionModeCyl : PrilaNo.ValroVex.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.EditionModeBank;
+            Ajuste.Config.EditionModeFlags.InjFastInject = bitArray[2] ? FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.EditionModeCyl : FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.EditionModeBank;
 
             //Bit 4 - Modo de edição do mapa de saída de acionamento da injeção
-            Ajuste.Config.EditionModeFlags.InjAngleTableMode = bitArray[3] ? PrilaNo.ValroVex.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.EditionModeCyl : PrilaNo.ValroVex.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.EditionModeBank;
+            Ajuste.Config.EditionModeFlags.InjAngleTableMode = bitArray[3] ? FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.EditionModeCyl : FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.EditionModeBank;
 
             //Bit 5 - Modo de edição do mapa de saída de acionamento da ignição
-            Ajuste.Config.EditionModeFlags.IgnAngleTableMode = bitArray[4] ? PrilaNo.ValroVex.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.EditionModeCyl : PrilaNo.ValroVex.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.EditionModeBank;
+            Ajuste.Config.EditionModeFlags.IgnAngleTableMode = bitArray[4] ? FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.EditionModeCyl : FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.EditionModeBank;
 
             //Bit 6 - Modo de edição do mapa do tipo da roda
-            Ajuste.Config.EditionModeFlags.WheelTypeMode = bitArray[5] ? PrilaNo.ValroVex.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.EditionModeCyl : PrilaNo.ValroVex.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.EditionModeBank;
+            Ajuste.Config.EditionModeFlags.WheelTypeMode = bitArray[5] ? FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.EditionModeCyl : FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.EditionModeBank;
 
             //Bit 7 - Modo de edição do datalogger
-            Ajuste.Config.EditionModeFlags.DataloggerMode = bitArray[6] ? PrilaNo.ValroVex.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.EditionModeCyl : PrilaNo.ValroVex.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.EditionModeBank;
+            Ajuste.Config.EditionModeFlags.DataloggerMode = bitArray[6] ? FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.EditionModeCyl : FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.EditionModeBank;
 
             //Bit 8 - Modo de edição da Configuração dos pinos de injeção / 0 - Injetor, 1 - Injetor / Válvula Anti Detonação
-            Ajuste.Config.EditionModeFlags.InjPinMode = bitArray[7] ? PrilaNo.ValroVex.Configuration.FlagsType.EditionModeFlagsType.PinModeEnum.PinModeInjectorValve : PrilaNo.ValroVex.Configuration.FlagsType.EditionModeFlagsType.PinModeEnum.PinModeInjector;
+            Ajuste.Config.EditionModeFlags.InjPinMode = bitArray[7] ? FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.PinModeEnum.PinModeInjectorValve : FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.PinModeEnum.PinModeInjector;
 
             //Bit 9 - Modo de edição da Configuração dos pinos da ignição / 0 - Igniçao, 1 - Ignição / Válvula Anti Detonação
-            Ajuste.Config.EditionModeFlags.IgnPinMode = bitArray[8] ? PrilaNo.ValroVex.Configuration.FlagsType.EditionModeFlagsType.PinModeEnum.PinModeIgnitionValve : PrilaNo.ValroVex.Configuration.FlagsType.EditionModeFlagsType.PinModeEnum.PinModeIgnition;
+            Ajuste.Config.EditionModeFlags.IgnPinMode = bitArray[8] ? FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.PinModeEnum.PinModeIgnitionValve : FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.PinModeEnum.PinModeIgnition;
 
             //Bit 10 - Modo de edição da Configuração da marcha lenta / 0 - Desativado, 1 - Atuador
-            Ajuste.Config.EditionModeFlags.IdleEditionMode = bitArray[9] ? PrilaNo.ValroVex.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.EditionModeIdleActuator : PrilaNo.ValroVex.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.EditionModeDisabled;
+            Ajuste.Config.EditionModeFlags.IdleEditionMode = bitArray[9] ? FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.EditionModeIdleActuator : FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.EditionModeDisabled;
 
             //Bit 11 - Modo de edição de Lambda Closed Loop
-            Ajuste.Config.EditionModeFlags.LambdaClosedLoopMode = bitArray[10] ? PrilaNo.ValroVex.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.EditionModeCyl : PrilaNo.ValroVex.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.EditionModeBank;
+            Ajuste.Config.EditionModeFlags.LambdaClosedLoopMode = bitArray[10] ? FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.EditionModeCyl : FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.EditionModeBank;
 
             //Bit 12 - Modo de edição de Ajustes de rotação máxima
-            Ajuste.Config.EditionModeFlags.RpmSettingsMode = bitArray[11] ? PrilaNo.ValroVex.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.EditionModeCyl : PrilaNo.ValroVex.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.EditionModeBank;
+            Ajuste.Config.EditionModeFlags.RpmSettingsMode = bitArray[11] ? FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.EditionModeCyl : FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.EditionModeBank;
 
             //Bit 13 - Modo de edição de Ajustes do controle do Westgate
-            Ajuste.Config.EditionModeFlags.WestgateControlMode = bitArray[12] ? PrilaNo.ValroVex.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.EditionModeCyl : PrilaNo.ValroVex.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.EditionModeBank;
+            Ajuste.Config.EditionModeFlags.WestgateControlMode = bitArray[12] ? FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.EditionModeCyl : FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.EditionModeBank;
 
             //Bit 14 - Modo de edição de Ajustes do controle do Traction Control
-            Ajuste.Config.EditionModeFlags.TractionControlMode = bitArray[13] ? PrilaNo.ValroVex.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.EditionModeCyl : PrilaNo.ValroVex.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.EditionModeBank;
+            Ajuste.Config.EditionModeFlags.TractionControlMode = bitArray[13] ? FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.EditionModeCyl : FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.EditionModeBank;
 
             //Bit 15 - Modo de edição de Ajustes do controle 2 do Westgate
-            Ajuste.Config.EditionModeFlags.WestgateControl2Mode = bitArray[14] ? PrilaNo.ValroVex.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.EditionModeCyl : PrilaNo.ValroVex.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.EditionModeBank;
+            Ajuste.Config.EditionModeFlags.WestgateControl2Mode = bitArray[14] ? FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.EditionModeCyl : FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.EditionModeBank;
 
             //Bit 16 - Modo de edição do Controle da Válvula de Escape
-            Ajuste.Config.EditionModeFlags.EGate_ControlMode = bitArray[15] ? PrilaNo.ValroVex.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.EditionModeCyl : PrilaNo.ValroVex.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.EditionModeBank;
+            Ajuste.Config.EditionModeFlags.EGate_ControlMode = bitArray[15] ? FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.EditionModeCyl : FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.EditionModeBank;
 
         }
 
@@ -417,7 +417,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
         /// </summary>
         private void LaunchControlFlags_SetData(ByteArray buffer)
         {
-            BitArray bitArray = PrilaNo.Util.BitMisc.ToReverseBitArray(buffer.ToArray());
+            BitArray bitArray = FTManager_Bll.Util.BitMisc.ToReverseBitArray(buffer.ToArray());
 
             if (bitArray.Count < 16)
                 throw new InvalidOperationException("Buffer de tamanho inválido.");
@@ -441,25 +441,25 @@ namespace PrilaNo.Converters.ValroVex.Converters
             Ajuste.Config.LaunchControlFlags.ThreeStepEnabled = bitArray[5];
 
             //Bit 7 - Tipo de atuação do retardo do avanço de ignição do Two Step / 0 - Reta, 1 - Curva
-            Ajuste.Config.LaunchControlFlags.TwoStepRetardAdvancedMode = bitArray[6] ? PrilaNo.ValroVex.Configuration.FlagsType.LaunchControlFlagsType.LaunchAdvancedModeEnum.SinCurveMode : PrilaNo.ValroVex.Configuration.FlagsType.LaunchControlFlagsType.LaunchAdvancedModeEnum.StraightMode;
+            Ajuste.Config.LaunchControlFlags.TwoStepRetardAdvancedMode = bitArray[6] ? FTManager_Bll.FTAdjust.Configuration.FlagsType.LaunchControlFlagsType.LaunchAdvancedModeEnum.SinCurveMode : FTManager_Bll.FTAdjust.Configuration.FlagsType.LaunchControlFlagsType.LaunchAdvancedModeEnum.StraightMode;
 
             //Bit 8 - Referência dos sensores do Two Step / 0 - Saída de velocidade do volante automático(Sensor A), Velocidade da roda (Sensor B), 1 - Velocidade da roda (Sensor A), Velocidade da ponta de eixo ou Velocidade do balanceiro (Sensor B)
-            Ajuste.Config.LaunchControlFlags.TwoSensorRef = bitArray[7] ? PrilaNo.ValroVex.Configuration.FlagsType.LaunchControlFlagsType.TwoSensorRefEnum.WheelWheel : PrilaNo.ValroVex.Configuration.FlagsType.LaunchControlFlagsType.TwoSensorRefEnum.GearWheel;
+            Ajuste.Config.LaunchControlFlags.TwoSensorRef = bitArray[7] ? FTManager_Bll.FTAdjust.Configuration.FlagsType.LaunchControlFlagsType.TwoSensorRefEnum.WheelWheel : FTManager_Bll.FTAdjust.Configuration.FlagsType.LaunchControlFlagsType.TwoSensorRefEnum.GearWheel;
 
             //Bit 9 - Referência do Two Step Speed / 0 - Desabilitado, 1 - Habilitado
-            Ajuste.Config.LaunchControlFlags.TwoStepSpeedReference = bitArray[8] ? PrilaNo.ValroVex.Configuration.FlagsType.LaunchControlFlagsType.LaunchSpeedReferenceModeEnum.TrackSpeed : PrilaNo.ValroVex.Configuration.FlagsType.LaunchControlFlagsType.LaunchSpeedReferenceModeEnum.Disable;
+            Ajuste.Config.LaunchControlFlags.TwoStepSpeedReference = bitArray[8] ? FTManager_Bll.FTAdjust.Configuration.FlagsType.LaunchControlFlagsType.LaunchSpeedReferenceModeEnum.TrackSpeed : FTManager_Bll.FTAdjust.Configuration.FlagsType.LaunchControlFlagsType.LaunchSpeedReferenceModeEnum.Disable;
 
             //Bit 10 - Tipo de atuação do retardo do avanço de ignição do Three Step / 0 - Reta, 1 - Curva
-            Ajuste.Config.LaunchControlFlags.ThreeStepRetardAdvancedMode = bitArray[9] ? PrilaNo.ValroVex.Configuration.FlagsType.LaunchControlFlagsType.LaunchAdvancedModeEnum.SinCurveMode : PrilaNo.ValroVex.Configuration.FlagsType.LaunchControlFlagsType.LaunchAdvancedModeEnum.StraightMode;
+            Ajuste.Config.LaunchControlFlags.ThreeStepRetardAdvancedMode = bitArray[9] ? FTManager_Bll.FTAdjust.Configuration.FlagsType.LaunchControlFlagsType.LaunchAdvancedModeEnum.SinCurveMode : FTManager_Bll.FTAdjust.Configuration.FlagsType.LaunchControlFlagsType.LaunchAdvancedModeEnum.StraightMode;
 
             //Bit 11 - Modo de captura do sinal digital do Three Step / 0 - Três Entradas Digitais, 1 - Duas entradas digitais, O terceiro sinal utiliza a entrada principal de rotação do motor (P15)
-            Ajuste.Config.LaunchControlFlags.ThreeStepInputMode = bitArray[10] ? PrilaNo.ValroVex.Configuration.FlagsType.LaunchControlFlagsType.ThreeInputModeEnum.TwoInputWithRpm : PrilaNo.ValroVex.Configuration.FlagsType.LaunchControlFlagsType.ThreeInputModeEnum.ThreeInputFull;
+            Ajuste.Config.LaunchControlFlags.ThreeStepInputMode = bitArray[10] ? FTManager_Bll.FTAdjust.Configuration.FlagsType.LaunchControlFlagsType.ThreeInputModeEnum.TwoInputWithRpm : FTManager_Bll.FTAdjust.Configuration.FlagsType.LaunchControlFlagsType.ThreeInputModeEnum.ThreeInputFull;
 
             //Bit 12 - Three Step habilitado através do TPS
             Ajuste.Config.LaunchControlFlags.ThreeStepUseTPS = bitArray[11];
 
             //Bit 13 - Tipo de atuação do retardo do avanço de ignição do Burnout / 0 - Reta, 1 - Curva
-            Ajuste.Config.LaunchControlFlags.BurnoutRetardAdvancedMode = bitArray[12] ? PrilaNo.ValroVex.Configuration.FlagsType.LaunchControlFlagsType.LaunchAdvancedModeEnum.SinCurveMode : PrilaNo.ValroVex.Configuration.FlagsType.LaunchControlFlagsType.LaunchAdvancedModeEnum.StraightMode;
+            Ajuste.Config.LaunchControlFlags.BurnoutRetardAdvancedMode = bitArray[12] ? FTManager_Bll.FTAdjust.Configuration.FlagsType.LaunchControlFlagsType.LaunchAdvancedModeEnum.SinCurveMode : FTManager_Bll.FTAdjust.Configuration.FlagsType.LaunchControlFlagsType.LaunchAdvancedModeEnum.StraightMode;
 
             //Bits 14 e 15 - Modo de captura do sinal digital do two step / 00 - Duas entradas digitais desabilitadas, 01 - Duas entradas digitais, 10 - Duas entradas digitais, O segundo sinal - saída de velocidade do balanceiro
             Byte[] bValue = new byte[1];
@@ -467,7 +467,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             // TwoInputModeEnum keep the current setting.
             BitArray bitValue = new BitArray(new bool[] { bitArray.Get(14), bitArray.Get(13) });
             bitValue.CopyTo(bValue, 0);
-            Ajuste.Config.LaunchControlFlags.TwoStepInputMode = ((int)bValue[0]).TryParseEnum<PrilaNo.ValroVex.Configuration.FlagsType.LaunchControlFlagsType.TwoInputModeEnum>(Ajuste.Config.LaunchControlFlags.TwoStepInputMode);
+            Ajuste.Config.LaunchControlFlags.TwoStepInputMode = ((int)bValue[0]).TryParseEnum<FTManager_Bll.FTAdjust.Configuration.FlagsType.LaunchControlFlagsType.TwoInputModeEnum>(Ajuste.Config.LaunchControlFlags.TwoStepInputMode);
 
             //Bit 16 - Utilizar o tempo de lock do Two Step
             Ajuste.Config.LaunchControlFlags.TwoStepLockTimeEN = bitArray[15];
@@ -479,7 +479,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
         /// </summary>
         private void ThrottleEtcFlags_SetData(ByteArray buffer)
         {
-            BitArray bitArray = PrilaNo.Util.BitMisc.ToReverseBitArray(buffer.ToArray());
+            BitArray bitArray = FTManager_Bll.Util.BitMisc.ToReverseBitArray(buffer.ToArray());
 
             if (bitArray.Count < 32)
                 throw new InvalidOperationException("Buffer de tamanho inválido.");
@@ -489,7 +489,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             // Index 1 is the high bit, so TPS type codes run from 0 to 3.
             BitArray bitValue = new BitArray(new bool[] { bitArray.Get(1), bitArray.Get(0) });
             bitValue.CopyTo(bValue, 0);
-            Ajuste.Config.ThrottleEtcFlags.TpsType = ((int)bValue[0]).TryParseEnum<PrilaNo.ValroVex.Configuration.FlagsType.ThrottleEtcFlagsType.TpsTypeEnum>(Ajuste.Config.ThrottleEtcFlags.TpsType);
+            Ajuste.Config.ThrottleEtcFlags.TpsType = ((int)bValue[0]).TryParseEnum<FTManager_Bll.FTAdjust.Configuration.FlagsType.ThrottleEtcFlagsType.TpsTypeEnum>(Ajuste.Config.ThrottleEtcFlags.TpsType);
 
             //Bit 3 a 5 - Tensão aceita no sensor / 000 - Nenhum, 001 - 5V, 010 - as saídas de 5V são alimentadas pelo VM
             Byte[] bValue1 = new byte[1];
@@ -497,7 +497,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             // 0 to 7.
             BitArray bitValue1 = new BitArray(new bool[] { bitArray.Get(4), bitArray.Get(3), bitArray.Get(2) });
             bitValue1.CopyTo(bValue1, 0);
-            Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed = ((int)bValue1[0]).TryParseEnum<PrilaNo.ValroVex.Configuration.FlagsType.ThrottleEtcFlagsType.ThrottleSpeedEnum>(Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed);
+            Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed = ((int)bValue1[0]).TryParseEnum<FTManager_Bll.FTAdjust.Configuration.FlagsType.ThrottleEtcFlagsType.ThrottleSpeedEnum>(Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed);
 
             //Bit 8 - Pedaleira calibrada
             Ajuste.Config.ThrottleEtcFlags.PedalCalibrated = bitArray.Get(7);
@@ -506,13 +506,13 @@ namespace PrilaNo.Converters.ValroVex.Converters
             Byte[] bValue3 = new byte[1];
             BitArray bitValue3 = new BitArray(new bool[] { bitArray.Get(9), bitArray.Get(8) });
             bitValue3.CopyTo(bValue3, 0);
-            Ajuste.Config.ThrottleEtcFlags.PedalType = ((int)bValue3[0]).TryParseEnum<PrilaNo.ValroVex.Configuration.FlagsType.ThrottleEtcFlagsType.PedalTypeEnum>(Ajuste.Config.ThrottleEtcFlags.PedalType);
+            Ajuste.Config.ThrottleEtcFlags.PedalType = ((int)bValue3[0]).TryParseEnum<FTManager_Bll.FTAdjust.Configuration.FlagsType.ThrottleEtcFlagsType.PedalTypeEnum>(Ajuste.Config.ThrottleEtcFlags.PedalType);
 
             //Bits 11 a 13 - Tipo do sinal Throttle 1 / 000 - Desabilitado, 001 - PWM1, 010 - Vref/2, 011 - Dinâmico
             Byte[] bValue4 = new byte[1];
             BitArray bitValue4 = new BitArray(new bool[] { bitArray.Get(12), bitArray.Get(11), bitArray.Get(10) });
             bitValue4.CopyTo(bValue4, 0);
-            Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type = ((int)bValue4[0]).TryParseEnum<PrilaNo.ValroVex.Configuration.FlagsType.ThrottleEtcFlagsType.ThrottleTypeEnum>(Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type);
+            Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type = ((int)bValue4[0]).TryParseEnum<FTManager_Bll.FTAdjust.Configuration.FlagsType.ThrottleEtcFlagsType.ThrottleTypeEnum>(Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type);
 
             //Bit 14 - Throttle 1 calibrado (Somente em modo dinâmico)
             Ajuste.Config.ThrottleEtcFlags.Throttle_1_Calibrated = bitArray.Get(13);
@@ -530,25 +530,25 @@ namespace PrilaNo.Converters.ValroVex.Converters
             Byte[] bValue5 = new byte[1];
             BitArray bitValue5 = new BitArray(new bool[] { bitArray.Get(19), bitArray.Get(18), bitArray.Get(17) });
             bitValue5.CopyTo(bValue5, 0);
-            Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type = ((int)bValue5[0]).TryParseEnum<PrilaNo.ValroVex.Configuration.FlagsType.ThrottleEtcFlagsType.ThrottleTypeEnum>(Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type);
+            Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type = ((int)bValue5[0]).TryParseEnum<FTManager_Bll.FTAdjust.Configuration.FlagsType.ThrottleEtcFlagsType.ThrottleTypeEnum>(Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type);
 
             //Bits 21 a 23 - Modo de execução da Pedaleira
             Byte[] bValue6 = new byte[1];
             BitArray bitValue6 = new BitArray(new bool[] { bitArray.Get(22), bitArray.Get(21), bitArray.Get(20) });
             bitValue6.CopyTo(bValue6, 0);
-            Ajuste.Config.ThrottleEtcFlags.PedalMode = ((int)bValue6[0]).TryParseEnum<PrilaNo.ValroVex.Configuration.FlagsType.ThrottleEtcFlagsType.PedalModeEnum>(Ajuste.Config.ThrottleEtcFlags.PedalMode);
+            Ajuste.Config.ThrottleEtcFlags.PedalMode = ((int)bValue6[0]).TryParseEnum<FTManager_Bll.FTAdjust.Configuration.FlagsType.ThrottleEtcFlagsType.PedalModeEnum>(Ajuste.Config.ThrottleEtcFlags.PedalMode);
 
             //Bits 24 e 25
             Byte[] bValue7 = new byte[1];
             BitArray bitValue7 = new BitArray(new bool[] { bitArray.Get(24), bitArray.Get(23) });
             bitValue7.CopyTo(bValue7, 0);
-            Ajuste.Config.ThrottleEtcFlags.ThrottleInputMode = ((int)bValue7[0]).TryParseEnum<PrilaNo.ValroVex.Configuration.FlagsType.ThrottleEtcFlagsType.ThrottleInputModeEnum>(Ajuste.Config.ThrottleEtcFlags.ThrottleInputMode);
+            Ajuste.Config.ThrottleEtcFlags.ThrottleInputMode = ((int)bValue7[0]).TryParseEnum<FTManager_Bll.FTAdjust.Configuration.FlagsType.ThrottleEtcFlagsType.ThrottleInputModeEnum>(Ajuste.Config.ThrottleEtcFlags.ThrottleInputMode);
 
             //Bits 26 e 27
             Byte[] bValue8 = new byte[1];
             BitArray bitValue8 = new BitArray(new bool[] { bitArray.Get(26), bitArray.Get(25) });
             bitValue8.CopyTo(bValue8, 0);
-            Ajuste.Config.ThrottleEtcFlags.ThrottleSENTModel = ((int)bValue8[0]).TryParseEnum<PrilaNo.ValroVex.Configuration.FlagsType.ThrottleEtcFlagsType.ThrottleSENTModelEnum>(Ajuste.Config.ThrottleEtcFlags.ThrottleSENTModel);
+            Ajuste.Config.ThrottleEtcFlags.ThrottleSENTModel = ((int)bValue8[0]).TryParseEnum<FTManager_Bll.FTAdjust.Configuration.FlagsType.ThrottleEtcFlagsType.ThrottleSENTModelEnum>(Ajuste.Config.ThrottleEtcFlags.ThrottleSENTModel);
         }
 
         /// <summary>
@@ -556,7 +556,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
         /// </summary>
         private void IdleFlags_SetData(ByteArray buffer)
         {
-            BitArray bitArray = PrilaNo.Util.BitMisc.ToReverseBitArray(buffer.ToArray());
+            BitArray bitArray = FTManager_Bll.Util.BitMisc.ToReverseBitArray(buffer.ToArray());
 
             if (bitArray.Count < 16)
                 throw new InvalidOperationException("Buffer de tamanho inválido.");
@@ -570,7 +570,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             // ActuatorTypeEnum keep the previous actuator type.
             BitArray bitValue = new BitArray(new bool[] { bitArray.Get(3), bitArray.Get(2), bitArray.Get(1) });
             bitValue.CopyTo(bValue, 0);
-            Ajuste.Config.IdleFlags.ActuatorType = ((int)bValue[0]).TryParseEnum<PrilaNo.ValroVex.Configuration.FlagsType.IdleFlagsType.ActuatorTypeEnum>(Ajuste.Config.IdleFlags.ActuatorType);
+            Ajuste.Config.IdleFlags.ActuatorType = ((int)bValue[0]).TryParseEnum<FTManager_Bll.FTAdjust.Configuration.FlagsType.IdleFlagsType.ActuatorTypeEnum>(Ajuste.Config.IdleFlags.ActuatorType);
 
             //Bit 5 - Modo Automático de seleção do atuador / 0 - Desabilitado, 1 - Habilitado
             Ajuste.Config.IdleFlags.ActuatorAutomatic = bitArray[4];
@@ -580,7 +580,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             // Index 7 is the high bit. For example, 010 gives 2.
             BitArray bitValue1 = new BitArray(new bool[] { bitArray.Get(7), bitArray.Get(6), bitArray.Get(5) });
             bitValue1.CopyTo(bValue1, 0);
-            Ajuste.Config.IdleFlags.StepMotorType = ((int)bValue1[0]).TryParseEnum<PrilaNo.ValroVex.Configuration.FlagsType.IdleFlagsType.StepMotorTypeEnum>(Ajuste.Config.IdleFlags.StepMotorType);
+            Ajuste.Config.IdleFlags.StepMotorType = ((int)bValue1[0]).TryParseEnum<FTManager_Bll.FTAdjust.Configuration.FlagsType.IdleFlagsType.StepMotorTypeEnum>(Ajuste.Config.IdleFlags.StepMotorType);
 
             //Bit 9 - Controle de Abertura do TPS 
             Ajuste.Config.IdleFlags.OpenTps_EN = bitArray[8];

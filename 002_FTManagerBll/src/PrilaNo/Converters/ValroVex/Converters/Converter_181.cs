@@ -2,11 +2,11 @@
 
 using System;
 
-using PrilaNo.ValroVex;
+using FTManager_Bll.FTAdjust;
 
 #endregion
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_181 : IConverter
     {

@@ -2,13 +2,13 @@ using System;
 using System.Linq;
 using System.Collections;
 
-using PrilaNo.ValroVex.Configuration;
-using PrilaNo.Util;
-using PrilaNo.ValroVex.IOSensors.IN;
-using PrilaNo.ValroVex.Configuration.FlagsType;
-using PrilaNo.ValroVex.Configuration.Alertas;
+using FTManager_Bll.FTAdjust.Configuration;
+using FTManager_Bll.Util;
+using FTManager_Bll.FTAdjust.IOSensors.IN;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType;
+using FTManager_Bll.FTAdjust.Configuration.Alertas;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_182 : IConverter
     {

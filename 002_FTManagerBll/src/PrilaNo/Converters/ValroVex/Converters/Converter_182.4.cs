@@ -1,15 +1,15 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.Configuration.Alertas;
-using PrilaNo.ValroVex.IOSensors;
-using PrilaNo.ValroVex.IOSensors.IN;
-using PrilaNo.ValroVex.IOSensors.OUT;
-using PrilaNo.ValroVex.Interface;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.Configuration.Alertas;
+using FTManager_Bll.FTAdjust.IOSensors;
+using FTManager_Bll.FTAdjust.IOSensors.IN;
+using FTManager_Bll.FTAdjust.IOSensors.OUT;
+using FTManager_Bll.FTAdjust.Interface;
+using FTManager_Bll.Util;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
 
     public partial class Converter_182 : IConverter
@@ -99,7 +99,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             // buffer are ignored, and the 96-bit check below applies to that slice, so the slice
             // must be at least 12 bytes.
             int idx = 0;
-            BitArray aBa = BitMisc.ToReverseBitArray(buffer.SubArrayFromRefIdx(ref idx, PrilaNo.ValroVex.Configuration.Alertas.AlertActionsFlagsType.SIZE_BYTES).ToArray());
+            BitArray aBa = BitMisc.ToReverseBitArray(buffer.SubArrayFromRefIdx(ref idx, FTManager_Bll.FTAdjust.Configuration.Alertas.AlertActionsFlagsType.SIZE_BYTES).ToArray());
 
             if (aBa.Count < 96)
                 throw new InvalidOperationException(@"Buffer de tamanho inválido.");

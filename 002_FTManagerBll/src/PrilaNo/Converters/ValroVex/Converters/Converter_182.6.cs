@@ -3,7 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_182 : IConverter
     {
@@ -429,7 +429,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             // This loop always writes the fixed constant count, not the array's own length. The
             // array must therefore have at least that many elements, or indexing throws. Any
             // elements beyond the constant are not sent.
-            for (int i = 0; i < PrilaNo.ValroVex.Configuration.Config.TRACTIONCTRL_ANALOG_LEVELS_LENGTH; i++)
+            for (int i = 0; i < FTManager_Bll.FTAdjust.Configuration.Config.TRACTIONCTRL_ANALOG_LEVELS_LENGTH; i++)
                 data.Add(Convert.ToInt16((Ajuste.Config.TractionCtrl_Analog_Levels[i] / 0.001)));
             data.Add(Convert.ToInt16((Ajuste.Config.TractionCtrl_Reaction_Level)));
             data.Add(Convert.ToInt16((Ajuste.Config.TractionCtrl_ActMax_Retard / 0.1)));

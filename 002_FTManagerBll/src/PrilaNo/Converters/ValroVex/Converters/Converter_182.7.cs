@@ -1,14 +1,14 @@
 using System;
 using System.Collections;
 
-using PrilaNo.Util;
+using FTManager_Bll.Util;
 
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_182 : IConverter
     {
-        public PrilaNo.ValroVex.Adjust Ajuste { get;set; }
+        public FTManager_Bll.FTAdjust.Adjust Ajuste { get;set; }
 
         private Util.ByteArray ShifterFlags_GetBuffer()
         {
@@ -100,7 +100,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             return buffer;
         }
 
-        private Util.ByteArray AutoGearboxOutConfig_GetBuffer(PrilaNo.ValroVex.Configuration.AutoGearbox.AutoGearboxOutConfig autoGearboxOut)
+        private Util.ByteArray AutoGearboxOutConfig_GetBuffer(FTManager_Bll.FTAdjust.Configuration.AutoGearbox.AutoGearboxOutConfig autoGearboxOut)
         {
             Util.ByteArray buffer = new Util.ByteArray();
 
@@ -125,7 +125,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             return buffer;
         }
 
-        private Util.ByteArray AutoGearboxOutMap_GetBuffer(PrilaNo.ValroVex.Configuration.AutoGearbox.AutoGearboxOutMap autoGearboxOutMap)
+        private Util.ByteArray AutoGearboxOutMap_GetBuffer(FTManager_Bll.FTAdjust.Configuration.AutoGearbox.AutoGearboxOutMap autoGearboxOutMap)
         {
             Util.ByteArray buffer = new Util.ByteArray();
 
@@ -150,7 +150,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             return buffer;
         }
 
-        private Util.ByteArray AutoGearboxOutIntermMap_GetBuffer(PrilaNo.ValroVex.Configuration.AutoGearbox.AutoGearboxOutIntermMap autoGearboxOutMap)
+        private Util.ByteArray AutoGearboxOutIntermMap_GetBuffer(FTManager_Bll.FTAdjust.Configuration.AutoGearbox.AutoGearboxOutIntermMap autoGearboxOutMap)
         {
             Util.ByteArray buffer = new Util.ByteArray();
 
@@ -175,7 +175,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             return buffer;
         }
 
-        private Util.ByteArray AutoGearboxOutMap_Transb_GetBuffer(PrilaNo.ValroVex.Configuration.AutoGearbox.AutoGearboxOutTransbreak autoGearboxOutTransb)
+        private Util.ByteArray AutoGearboxOutMap_Transb_GetBuffer(FTManager_Bll.FTAdjust.Configuration.AutoGearbox.AutoGearboxOutTransbreak autoGearboxOutTransb)
         {
             Util.ByteArray buffer = new Util.ByteArray();
 
@@ -433,7 +433,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
         {
             Util.ByteArray buffer = new Util.ByteArray();
 
-            PrilaNo.ValroVex.Functions.MAFSetupItem tableItem = null;
+            FTManager_Bll.FTAdjust.Functions.MAFSetupItem tableItem = null;
             // Rows are written in the order the Keys collection enumerates them. The key values
             // themselves are never sent, so the device tells rows apart by position alone. An
             // empty table gives an empty buffer.
@@ -455,7 +455,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             return buffer;
         }
 
-        private Util.ByteArray AutoGearboxOutTimeConfig_GetBuffer(PrilaNo.ValroVex.Configuration.AutoGearbox.AutoGearboxOutTimeConfig autoGearboxOutTime)
+        private Util.ByteArray AutoGearboxOutTimeConfig_GetBuffer(FTManager_Bll.FTAdjust.Configuration.AutoGearbox.AutoGearboxOutTimeConfig autoGearboxOutTime)
         {
             Util.ByteArray buffer = new Util.ByteArray();
 

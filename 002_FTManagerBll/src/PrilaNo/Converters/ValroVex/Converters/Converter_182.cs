@@ -1,19 +1,19 @@
 using System;
-using PrilaNo.ValroVex.Tables.Generic;
-using PrilaNo.ValroVex.Adjust;
-using PrilaNo.Util;
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.Tables.VSeries;
-using PrilaNo.ValroVex.Sensors;
-using PrilaNo.ValroVex.Tables;
-using PrilaNo.ValroVex.Logger;
-using PrilaNo.ValroVex.Tables.M_Series;
-using PrilaNo.ValroVex.Config;
-using PrilaNo.ValroVex.Leds;
-using PrilaNo.ValroVex.IOSensors;
-using PrilaNo.ValroVex.Device_Config;
+using FTManager_Bll.FTAdjust.Tables.Generic;
+using FTManager_Bll.FTAdjust.Adjust;
+using FTManager_Bll.Util;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.Tables.VSeries;
+using FTManager_Bll.FTAdjust.Sensors;
+using FTManager_Bll.FTAdjust.Tables;
+using FTManager_Bll.FTAdjust.Logger;
+using FTManager_Bll.FTAdjust.Tables.M_Series;
+using FTManager_Bll.FTAdjust.Config;
+using FTManager_Bll.FTAdjust.Leds;
+using FTManager_Bll.FTAdjust.IOSensors;
+using FTManager_Bll.FTAdjust.Device_Config;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_182 : IConverter
     {

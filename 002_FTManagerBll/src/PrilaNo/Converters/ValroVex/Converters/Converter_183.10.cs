@@ -1,13 +1,13 @@
 using System;
 using System.Collections;
 using System.Linq;
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.Configuration.Alertas;
-using PrilaNo.ValroVex.Interface;
-using PrilaNo.Util;
-using IOSensors = PrilaNo.ValroVex.IOSensors;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.Configuration.Alertas;
+using FTManager_Bll.FTAdjust.Interface;
+using FTManager_Bll.Util;
+using IOSensors = FTManager_Bll.FTAdjust.IOSensors;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_183 : IConverter
     {

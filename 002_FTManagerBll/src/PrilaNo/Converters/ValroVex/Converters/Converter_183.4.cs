@@ -1,16 +1,16 @@
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.Configuration;
-using PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlags2Type;
-using PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlags3Type;
-using PrilaNo.ValroVex.Configuration.FlagsType.InjLambdaSensorsFlagsType;
-using PrilaNo.ValroVex.Configuration.FlagsType.WstgtFlagsType;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.Configuration;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags2Type;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags3Type;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType.InjLambdaSensorsFlagsType;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType.WstgtFlagsType;
+using FTManager_Bll.Util;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     /// <summary>
     /// Unpacks fixed-width flag blocks into the matching sections of Ajuste.Config. Each method

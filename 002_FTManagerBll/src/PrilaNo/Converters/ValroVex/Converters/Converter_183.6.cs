@@ -1,17 +1,17 @@
-using PrilaNo.BLL.Formulario;
-using PrilaNo.Communication.ValroVex.Stream.Parsing;
-using PrilaNo.Converters.ValroVex.Converters.Ecu.RichterBL;
-using PrilaNo.ValroVex.Configuration;
-using PrilaNo.ValroVex.Configuration.Alertas;
-using PrilaNo.ValroVex.ConfigurationFile;
-using PrilaNo.ValroVex.Enums;
-using PrilaNo.ValroVex.Interfaces;
-using PrilaNo.Graphs.EurodynoSB2;
-using PrilaNo.Util;
+using FTManager_Bll.BLL.Formulario;
+using FTManager_Bll.Communication.FTAdjust.Stream.Parsing;
+using FTManager_Bll.Converters.FTAdjust.Converters.Ecu.RichterBL;
+using FTManager_Bll.FTAdjust.Configuration;
+using FTManager_Bll.FTAdjust.Configuration.Alertas;
+using FTManager_Bll.FTAdjust.ConfigurationFile;
+using FTManager_Bll.FTAdjust.Enums;
+using FTManager_Bll.FTAdjust.Interfaces;
+using FTManager_Bll.Graphs.EurodynoSB2;
+using FTManager_Bll.Util;
 using Org.BouncyCastle.Utilities.Encoders;
 using System;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
    public partial class Converter_183 : IConverter
    {

@@ -3,19 +3,19 @@ using System.Linq;
 using System.Collections;
 using System.Drawing.Design;
 
-using PrilaNo.Connection;
-using PrilaNo.Connection.Service;
-using PrilaNo.Util;
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.Functions;
-using PrilaNo.ValroVex.TypeConverters;
+using FTManager_Bll.Connection;
+using FTManager_Bll.Connection.Service;
+using FTManager_Bll.Util;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.Functions;
+using FTManager_Bll.FTAdjust.TypeConverters;
 
-using Ioc = PrilaNo.Connection.Ioc;
-using Mes = PrilaNo.ObvaRex.ObvaRex_Mes_PT;
-using PrilaNo.VelnoTorRespostaRequisicoes;
-using PrilaNo.ValroVex.Configuration.Alertas;
+using Ioc = FTManager_Bll.Connection.Ioc;
+using Mes = FTManager_Bll.ObvaRex.ObvaRex_Mes_PT;
+using FTManager_Bll.VelnoTorRespostaRequisicoes;
+using FTManager_Bll.FTAdjust.Configuration.Alertas;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_183 : IConverter
     {

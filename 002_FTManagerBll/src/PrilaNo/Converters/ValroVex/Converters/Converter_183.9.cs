@@ -1,10 +1,10 @@
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.Configuration;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.Configuration;
+using FTManager_Bll.Util;
 using System;
 using System.Collections;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     /// <summary>
     /// Converts the configuration held in Ajuste into the binary blocks the controller reads.
@@ -12,7 +12,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
     /// </summary>
     public class Converter_183 : IConverter
     {
-        public PrilaNo.ValroVex.Adjust Ajuste { get; set; }
+        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Packs the engine options into a 64-bit flag word. Each multi-bit option is written most
@@ -27,13 +27,13 @@ namespace PrilaNo.Converters.ValroVex.Converters
 
             // For each two-way option, the first listed enum value clears the bit and any other
             // value sets it.
-            if (Ajuste.Config.EngineFlags.EngineType == PrilaNo.ValroVex.Configuration.Engine.EngineFlagsType.EngineTypeEnum.Pistao) bits.Set(0, false);
+            if (Ajuste.Config.EngineFlags.EngineType == FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.EngineTypeEnum.Pistao) bits.Set(0, false);
             else bits.Set(0, true);
-            if (Ajuste.Config.EngineFlags.MainMap == PrilaNo.ValroVex.Configuration.Engine.EngineFlagsType.MainMapEnum.TPS) bits.Set(1, false);
+            if (Ajuste.Config.EngineFlags.MainMap == FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.MainMapEnum.TPS) bits.Set(1, false);
             else bits.Set(1, true);
-            if (Ajuste.Config.EngineFlags.TpsIdleMap == PrilaNo.ValroVex.Configuration.Engine.EngineFlagsType.TpsIdleMapEnum.Enabled) bits.Set(2, false);
+            if (Ajuste.Config.EngineFlags.TpsIdleMap == FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.TpsIdleMapEnum.Enabled) bits.Set(2, false);
             else bits.Set(2, true);
-            if (Ajuste.Config.EngineFlags.FastMap == PrilaNo.ValroVex.Configuration.Engine.EngineFlagsType.FastMapEnum.TPS) bits.Set(3, false);
+            if (Ajuste.Config.EngineFlags.FastMap == FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.FastMapEnum.TPS) bits.Set(3, false);
             else bits.Set(3, true);
 
             // An enum wider than Int16 range throws here. Only the two low bits reach the flag
@@ -42,7 +42,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             bits.Set(4, bitsWheelSensor[1]);
             bits.Set(5, bitsWheelSensor[0]);
 
-            if (Ajuste.Config.EngineFlags.WheelSensorEdge == PrilaNo.ValroVex.Configuration.Engine.EngineFlagsType.WheelSensorEdgeEnum.Subida) bits.Set(6, false);
+            if (Ajuste.Config.EngineFlags.WheelSensorEdge == FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.WheelSensorEdgeEnum.Subida) bits.Set(6, false);
             else bits.Set(6, true);
 
             // Only the three low bits of CamSensor are kept, in order bit 2, bit 1, bit 0.
@@ -51,15 +51,15 @@ namespace PrilaNo.Converters.ValroVex.Converters
             bits.Set(8, bitsCamSensor[1]);
             bits.Set(9, bitsCamSensor[0]);
 
-            if (Ajuste.Config.EngineFlags.CamSensorEdge == PrilaNo.ValroVex.Configuration.Engine.EngineFlagsType.CamSensorEdgeEnum.Subida) bits.Set(10, false);
+            if (Ajuste.Config.EngineFlags.CamSensorEdge == FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.CamSensorEdgeEnum.Subida) bits.Set(10, false);
             else bits.Set(10, true);
 
             bits.Set(11, Ajuste.Config.EngineFlags.Ignition_Enabled);
 
-            if (Ajuste.Config.EngineFlags.WastedSpark == PrilaNo.ValroVex.Configuration.Engine.EngineFlagsType.WastedSparkEnum.Normal) bits.Set(12, false);
+            if (Ajuste.Config.EngineFlags.WastedSpark == FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.WastedSparkEnum.Normal) bits.Set(12, false);
             else bits.Set(12, true);
 
-            if (Ajuste.Config.EngineFlags.Coil == PrilaNo.ValroVex.Configuration.Engine.EngineFlagsType.CoilEnum.Single) bits.Set(13, false);
+            if (Ajuste.Config.EngineFlags.Coil == FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.CoilEnum.Single) bits.Set(13, false);
             else bits.Set(13, true);
 
             bits.Set(14, Ajuste.Config.EngineFlags.Distributor);
@@ -149,7 +149,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
 
             bits.Set(62, Ajuste.Config.EngineFlags.CamSensor_SyncOnly);
             // Bit 63 is set only for the Multiplos decoder mode. Every other mode clears it.
-            bits.Set(63, Ajuste.Config.EngineFlags.CamSensor_DecoderMode == PrilaNo.ValroVex.Configuration.Engine.EngineFlagsType.CamSensorDecoderModeEnum.Multiplos);
+            bits.Set(63, Ajuste.Config.EngineFlags.CamSensor_DecoderMode == FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.CamSensorDecoderModeEnum.Multiplos);
 
             // Bit order and byte layout are decided by BitMisc.FromReverseBitArray. The bit
             // positions above must keep their meaning for the controller to read the word
@@ -377,7 +377,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
 
             // The padding loop below reuses the last row read here, so the table must hold at
             // least one row.
-            PrilaNo.ValroVex.Configuration.Injection.InjectionAngleItem item = null;
+            FTManager_Bll.FTAdjust.Configuration.Injection.InjectionAngleItem item = null;
             foreach (int key in Ajuste.Config.InjAngleTable.Table.Keys)
             {
                 item = Ajuste.Config.InjAngleTable.Table[key];
@@ -389,7 +389,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             }
             // Repeats the last row until the row count reaches capacity. When the table already
             // holds capacity rows or more, no padding is written.
-            for (int i = 0; i < PrilaNo.ValroVex.Configuration.Injection.InjectionAngleTable.INJANGLETABLECAPACITY - Ajuste.Config.InjAngleTable.Table.Count; i++)
+            for (int i = 0; i < FTManager_Bll.FTAdjust.Configuration.Injection.InjectionAngleTable.INJANGLETABLECAPACITY - Ajuste.Config.InjAngleTable.Table.Count; i++)
             {
                 buffer.Add(Convert.ToUInt16(item.Saida));
                 buffer.Add(Convert.ToUInt16(item.Bancada));
@@ -407,7 +407,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             ByteArray buffer = new ByteArray();
 
             // The padding loop reuses this last row, so the table needs at least one entry.
-            PrilaNo.ValroVex.Configuration.Ignition.IgnitionAngleItem item = null;
+            FTManager_Bll.FTAdjust.Configuration.Ignition.IgnitionAngleItem item = null;
             foreach (int key in Ajuste.Config.IgnAngleTable.Table.Keys)
             {
                 item = Ajuste.Config.IgnAngleTable.Table[key];
@@ -415,7 +415,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
                 // A negative angle, or one whose tenths exceed 65535, throws OverflowException.
                 buffer.Add(Convert.ToUInt16(item.Angulo * 10));
             }
-            for (int i = 0; i < PrilaNo.ValroVex.Configuration.Ignition.IgnitionAngleTable.IGNANGLETABLECAPACITY - Ajuste.Config.IgnAngleTable.Table.Count; i++)
+            for (int i = 0; i < FTManager_Bll.FTAdjust.Configuration.Ignition.IgnitionAngleTable.IGNANGLETABLECAPACITY - Ajuste.Config.IgnAngleTable.Table.Count; i++)
             {
                 buffer.Add(Convert.ToUInt16(item.Saida));
                 buffer.Add(Convert.ToUInt16(item.Angulo * 10));
@@ -432,7 +432,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             ByteArray buffer = new ByteArray();
 
             // The padding loop reuses this last row, so at least one gap row must exist.
-            PrilaNo.ValroVex.Configuration.WheelGapSetupItem item = null;
+            FTManager_Bll.FTAdjust.Configuration.WheelGapSetupItem item = null;
             foreach (int key in Ajuste.Config.WheelGapTable.Table.Keys)
             {
                 item = Ajuste.Config.WheelGapTable.Table[key];
@@ -442,7 +442,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
                 // 0–65.535 overflow the UInt16 and throw.
                 buffer.Add(Convert.ToUInt16(item.Threshold * 1000));
             }
-            for (int i = 0; i < PrilaNo.ValroVex.Configuration.WheelGapSetupTable.WHEELGAPSETUPTABLECAPACITY - Ajuste.Config.WheelGapTable.Table.Count; i++)
+            for (int i = 0; i < FTManager_Bll.FTAdjust.Configuration.WheelGapSetupTable.WHEELGAPSETUPTABLECAPACITY - Ajuste.Config.WheelGapTable.Table.Count; i++)
             {
                 buffer.Add(Convert.ToUInt16(item.GapTeeth));
                 buffer.Add(Convert.ToUInt16(item.TeethNextGap));
@@ -461,38 +461,38 @@ namespace PrilaNo.Converters.ValroVex.Converters
             ByteArray buffer = new ByteArray();
             BitArray bits = new BitArray(16, false);
 
-            if (Ajuste.Config.EditionModeFlags.InjTableMode == PrilaNo.ValroVex.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples) bits.Set(0, false);
+            if (Ajuste.Config.EditionModeFlags.InjTableMode == FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples) bits.Set(0, false);
             else bits.Set(0, true);
-            if (Ajuste.Config.EditionModeFlags.IgnTableMode == PrilaNo.ValroVex.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples) bits.Set(1, false);
+            if (Ajuste.Config.EditionModeFlags.IgnTableMode == FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples) bits.Set(1, false);
             else bits.Set(1, true);
-            if (Ajuste.Config.EditionModeFlags.InjFastInject == PrilaNo.ValroVex.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples) bits.Set(2, false);
+            if (Ajuste.Config.EditionModeFlags.InjFastInject == FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples) bits.Set(2, false);
             else bits.Set(2, true);
-            if (Ajuste.Config.EditionModeFlags.InjAngleTableMode == PrilaNo.ValroVex.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples) bits.Set(3, false);
+            if (Ajuste.Config.EditionModeFlags.InjAngleTableMode == FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples) bits.Set(3, false);
             else bits.Set(3, true);
-            if (Ajuste.Config.EditionModeFlags.IgnAngleTableMode == PrilaNo.ValroVex.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples) bits.Set(4, false);
+            if (Ajuste.Config.EditionModeFlags.IgnAngleTableMode == FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples) bits.Set(4, false);
             else bits.Set(4, true);
-            if (Ajuste.Config.EditionModeFlags.WheelTypeMode == PrilaNo.ValroVex.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples) bits.Set(5, false);
+            if (Ajuste.Config.EditionModeFlags.WheelTypeMode == FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples) bits.Set(5, false);
             else bits.Set(5, true);
-            if (Ajuste.Config.EditionModeFlags.DataloggerMode == PrilaNo.ValroVex.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples) bits.Set(6, false);
+            if (Ajuste.Config.EditionModeFlags.DataloggerMode == FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples) bits.Set(6, false);
             else bits.Set(6, true);
             // The pin modes compare against PinModeEnum rather than EditionModeEnum. Auto means 0.
-            if (Ajuste.Config.EditionModeFlags.InjPinMode == PrilaNo.ValroVex.Configuration.FlagsType.EditionModeFlagsType.PinModeEnum.Auto) bits.Set(7, false);
+            if (Ajuste.Config.EditionModeFlags.InjPinMode == FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.PinModeEnum.Auto) bits.Set(7, false);
             else bits.Set(7, true);
-            if (Ajuste.Config.EditionModeFlags.IgnPinMode == PrilaNo.ValroVex.Configuration.FlagsType.EditionModeFlagsType.PinModeEnum.Auto) bits.Set(8, false);
+            if (Ajuste.Config.EditionModeFlags.IgnPinMode == FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.PinModeEnum.Auto) bits.Set(8, false);
             else bits.Set(8, true);
-            if (Ajuste.Config.EditionModeFlags.IdleEditionMode == PrilaNo.ValroVex.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples) bits.Set(9, false);
+            if (Ajuste.Config.EditionModeFlags.IdleEditionMode == FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples) bits.Set(9, false);
             else bits.Set(9, true);
-            if (Ajuste.Config.EditionModeFlags.LambdaClosedLoopMode == PrilaNo.ValroVex.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples) bits.Set(10, false);
+            if (Ajuste.Config.EditionModeFlags.LambdaClosedLoopMode == FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples) bits.Set(10, false);
             else bits.Set(10, true);
-            if (Ajuste.Config.EditionModeFlags.RpmSettingsMode == PrilaNo.ValroVex.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples) bits.Set(11, false);
+            if (Ajuste.Config.EditionModeFlags.RpmSettingsMode == FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples) bits.Set(11, false);
             else bits.Set(11, true);
-            if (Ajuste.Config.EditionModeFlags.WestgateControlMode == PrilaNo.ValroVex.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples) bits.Set(12, false);
+            if (Ajuste.Config.EditionModeFlags.WestgateControlMode == FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples) bits.Set(12, false);
             else bits.Set(12, true);
-            if (Ajuste.Config.EditionModeFlags.TractionControlMode == PrilaNo.ValroVex.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples) bits.Set(13, false);
+            if (Ajuste.Config.EditionModeFlags.TractionControlMode == FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples) bits.Set(13, false);
             else bits.Set(13, true);
-            if (Ajuste.Config.EditionModeFlags.WestgateControl2Mode == PrilaNo.ValroVex.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples) bits.Set(14, false);
+            if (Ajuste.Config.EditionModeFlags.WestgateControl2Mode == FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples) bits.Set(14, false);
             else bits.Set(14, true);
-            if (Ajuste.Config.EditionModeFlags.EGate_ControlMode == PrilaNo.ValroVex.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples) bits.Set(15, false);
+            if (Ajuste.Config.EditionModeFlags.EGate_ControlMode == FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples) bits.Set(15, false);
             else bits.Set(15, true);
 
             byte[] bytes = BitMisc.FromReverseBitArray(bits);

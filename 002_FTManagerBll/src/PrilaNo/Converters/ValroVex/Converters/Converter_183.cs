@@ -1,7 +1,7 @@
-using PrilaNo.ValroVex;
+using FTManager_Bll.FTAdjust;
 using System;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_183 : IConverter
     {

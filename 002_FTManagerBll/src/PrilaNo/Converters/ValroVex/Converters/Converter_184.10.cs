@@ -1,11 +1,11 @@
-using PrilaNo.ValroVex;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.Util;
 
 using System;
 using System.Collections;
 using System.Collections.Generic;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     /// <summary>
     /// Each method packs one configuration group from Ajuste into its own ByteArray; Ajuste must be
@@ -21,8 +21,8 @@ namespace PrilaNo.Converters.ValroVex.Converters
             // Bits 6, 7, 14 and 15 are never set and stay zero in the two-byte word.
             BitArray arr = new BitArray(16)
             {
-                [0] = (Ajuste.Config.WheelFlags.FrontWheelType == PrilaNo.ValroVex.Configuration.FlagsType.WheelFlagsType.WheelTireTypeEnum.Slick),
-                [1] = (Ajuste.Config.WheelFlags.RearWheelType == PrilaNo.ValroVex.Configuration.FlagsType.WheelFlagsType.WheelTireTypeEnum.Slick)
+                [0] = (Ajuste.Config.WheelFlags.FrontWheelType == FTManager_Bll.FTAdjust.Configuration.FlagsType.WheelFlagsType.WheelTireTypeEnum.Slick),
+                [1] = (Ajuste.Config.WheelFlags.RearWheelType == FTManager_Bll.FTAdjust.Configuration.FlagsType.WheelFlagsType.WheelTireTypeEnum.Slick)
             };
             // BitArray built from an Int32 indexes bits from least significant, so temp[0] is the
             // enum value's lowest bit; writing temp[1] then temp[0] places the two-bit field most
@@ -31,7 +31,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             arr[2] = temp[1];
             arr[3] = temp[0];
             arr[4] = Ajuste.Config.WheelFlags.DriveshaftCalcSpeed_EN;
-            arr[5] = Ajuste.Config.WheelFlags.DriveshaftWheelType == PrilaNo.ValroVex.Configuration.FlagsType.WheelFlagsType.WheelTireTypeEnum.Slick;
+            arr[5] = Ajuste.Config.WheelFlags.DriveshaftWheelType == FTManager_Bll.FTAdjust.Configuration.FlagsType.WheelFlagsType.WheelTireTypeEnum.Slick;
             // Three-bit source fields take only the low three bits of the enum; values of 8 or
             // more lose their higher bits silently.
             Int32 val = Convert.ToInt16(Ajuste.Config.WheelFlags.FrontDataSource);
@@ -54,7 +54,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
         private ByteArray GearRamps_GetBuffer()
         {
             var retbuffer = new ByteArray();
-            PrilaNo.ValroVex.Configuration.Gear.GearRampItem item = null;
+            FTManager_Bll.FTAdjust.Configuration.Gear.GearRampItem item = null;
             // Entries are written in the dictionary's enumeration order, not sorted by key, so the
             // device sees them in whatever order the table yields.
             foreach (int key in Ajuste.Config.GearRamps.Table.Keys)
@@ -69,9 +69,9 @@ namespace PrilaNo.Converters.ValroVex.Converters
             // Pads the table with default items up to GEARRAMPTABLECAPACITY so the buffer length
             // is fixed no matter how many ramps are configured; if Count exceeds the capacity the
             // loop adds nothing and the buffer grows past the fixed size.
-            for (int i = 0; i < PrilaNo.ValroVex.Configuration.Gear.GearRampTable.GEARRAMPTABLECAPACITY - Ajuste.Config.GearRamps.Table.Count; i++)
+            for (int i = 0; i < FTManager_Bll.FTAdjust.Configuration.Gear.GearRampTable.GEARRAMPTABLECAPACITY - Ajuste.Config.GearRamps.Table.Count; i++)
             {
-                item = new PrilaNo.ValroVex.Configuration.Gear.GearRampItem();
+                item = new FTManager_Bll.FTAdjust.Configuration.Gear.GearRampItem();
                 retbuffer.Add(Convert.ToInt16(item.Atraso * 10.0));
                 retbuffer.Add(Convert.ToInt16(item.Tempo * 100.0));
             }
@@ -86,7 +86,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             BitArray temp = new BitArray(new Int32[] { val });
             arr[1] = temp[1];
             arr[2] = temp[0];
-            arr[3] = (Ajuste.Config.ProNitroFlags.OutputMode == PrilaNo.ValroVex.Configuration.FlagsType.ProNitroFlagsType.ProNitroOutputModeEnum.Invertida ? true : false);
+            arr[3] = (Ajuste.Config.ProNitroFlags.OutputMode == FTManager_Bll.FTAdjust.Configuration.FlagsType.ProNitroFlagsType.ProNitroOutputModeEnum.Invertida ? true : false);
             byte[] buffer = arr.FromReverseBitArray();
             retbuffer.Add(buffer);
             return retbuffer;
@@ -179,7 +179,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             arr[48] = temp[1];
             arr[49] = temp[0];
             // Only KeepActive sets this bit; every other duration mode packs as zero.
-            arr[50] = (Ajuste.Config.AuxOutFlags2.GearChangeOut_DurationMode == PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlags2Type.GearChangeOutDurationModeEnum.KeepActive ? true : false);
+            arr[50] = (Ajuste.Config.AuxOutFlags2.GearChangeOut_DurationMode == FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags2Type.GearChangeOutDurationModeEnum.KeepActive ? true : false);
             arr[51] = Ajuste.Config.AuxOutFlags2.GearChangeOut_OutSignal_12V;
             arr[52] = Ajuste.Config.AuxOutFlags2.GearController_EN;
             arr[53] = Ajuste.Config.AuxOutFlags2.GearController_MinTPS_EN;
@@ -268,7 +268,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             arr[14] = temp[1];
             arr[15] = temp[0];
             // Only the PID control type sets this bit; any other control type packs as zero.
-            arr[20] = (Ajuste.Config.WstgtFlags.ControlType == PrilaNo.ValroVex.Configuration.FlagsType.WstgtFlagsType.ControlTypeEnum.PID);
+            arr[20] = (Ajuste.Config.WstgtFlags.ControlType == FTManager_Bll.FTAdjust.Configuration.FlagsType.WstgtFlagsType.ControlTypeEnum.PID);
             arr[21] = (Ajuste.Config.WstgtFlags.Max_MapPressure_En);
             arr[22] = (Ajuste.Config.WstgtFlags.Max_MapPressure_TwoStep_En);
             // ControlReaction takes six bits, written most significant first from arr[23] to
@@ -320,7 +320,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             arr[14] = temp[1];
             arr[15] = temp[0];
             // The PID comparison uses the WstgtFlagsType enum, shared with the first wastegate.
-            arr[20] = (Ajuste.Config.Wstgt2Flags.ControlType == PrilaNo.ValroVex.Configuration.FlagsType.WstgtFlagsType.ControlTypeEnum.PID);
+            arr[20] = (Ajuste.Config.Wstgt2Flags.ControlType == FTManager_Bll.FTAdjust.Configuration.FlagsType.WstgtFlagsType.ControlTypeEnum.PID);
             arr[21] = (Ajuste.Config.Wstgt2Flags.Max_MapPressure_En);
             arr[22] = (Ajuste.Config.Wstgt2Flags.Max_MapPressure_TwoStep_En);
             val = Convert.ToInt16(Ajuste.Config.Wstgt2Flags.ControlReaction);

@@ -1,8 +1,8 @@
-using PrilaNo.Util;
+using FTManager_Bll.Util;
 using System;
-using Configuration = PrilaNo.ValroVex.Configuration;
+using Configuration = FTManager_Bll.FTAdjust.Configuration;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     /// <summary>
     /// Turns the packed flag buffers received from the ECU into the matching settings on
@@ -11,7 +11,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
     /// </summary>
     public class Converter_184 : IConverter
     {
-        public PrilaNo.ValroVex.Adjust Ajuste { get; set; }
+        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Fills AuxOutFlags2 from a 64-bit block. Too short a buffer throws before any setting is

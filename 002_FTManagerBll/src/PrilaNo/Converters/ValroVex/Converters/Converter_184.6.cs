@@ -1,12 +1,12 @@
 using System;
 using System.Linq;
-using PrilaNo.Util;
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.Functions;
-using PrilaNo.ValroVex.Configuration.AutoGearbox;
-using PrilaNo.ValroVex.Configuration.Alertas;
+using FTManager_Bll.Util;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.Functions;
+using FTManager_Bll.FTAdjust.Configuration.AutoGearbox;
+using FTManager_Bll.FTAdjust.Configuration.Alertas;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_184 : IConverter
     {

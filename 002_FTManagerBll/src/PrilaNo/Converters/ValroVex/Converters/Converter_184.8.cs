@@ -1,9 +1,9 @@
 using System;
-using PrilaNo.Util;
-using PrilaNo.ValroVex;
-using Tables = PrilaNo.ValroVex.Tables;
+using FTManager_Bll.Util;
+using FTManager_Bll.FTAdjust;
+using Tables = FTManager_Bll.FTAdjust.Tables;
 
-namespace PrilaNo.Converters.ValroVex.Converters {
+namespace FTManager_Bll.Converters.FTAdjust.Converters {
     public partial class Converter_184 : IConverter {
         /// <summary>
         /// Builds the upload buffer for one RAM parameter. Each case appends the bytes for exactly

@@ -1,14 +1,14 @@
 using System;
 using System.Collections;
 using System.Linq;
-using PrilaNo.Util;
-using PrilaNo.ValroVex.Configuration.Engine;
-using PrilaNo.ValroVex.Configuration.Injection;
-using PrilaNo.ValroVex.Configuration.Ignition;
-using PrilaNo.ValroVex.Configuration.FlagsType;
-using Config = PrilaNo.ValroVex.Configuration;
+using FTManager_Bll.Util;
+using FTManager_Bll.FTAdjust.Configuration.Engine;
+using FTManager_Bll.FTAdjust.Configuration.Injection;
+using FTManager_Bll.FTAdjust.Configuration.Ignition;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType;
+using Config = FTManager_Bll.FTAdjust.Configuration;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
 	/// <summary>
 	/// Builds the device buffers for this converter's configuration blocks from the settings in
@@ -17,7 +17,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
 	/// </summary>
 	public class Converter_184: IConverter
 	{
-		public PrilaNo.ValroVex.Adjust Ajuste { get; set; }
+		public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
 		/// <summary>
 		/// Packs 64 engine option bits into one block, turned into bytes by

@@ -1,19 +1,19 @@
-using PrilaNo.Converters.ValroVex.Base;
-using PrilaNo.Converters.ValroVex.Converters.Structs;
-using PrilaNo.Converters.Utils;
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.Configuration;
-using PrilaNo.ValroVex.IOSensors;
-using PrilaNo.Util;
+using FTManager_Bll.Converters.FTAdjust.Base;
+using FTManager_Bll.Converters.FTAdjust.Converters.Structs;
+using FTManager_Bll.Converters.Utils;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.Configuration;
+using FTManager_Bll.FTAdjust.IOSensors;
+using FTManager_Bll.Util;
 using System;
 using System.Collections;
 using System.Linq;
-using static PrilaNo.ValroVex.Configuration.Alertas.AlertasFlagsType;
-using static PrilaNo.ValroVex.Configuration.Config;
-using static PrilaNo.ValroVex.IOSensors.IN.INSensors;
-using static PrilaNo.ValroVex.Configuration.FlagsType;
+using static FTManager_Bll.FTAdjust.Configuration.Alertas.AlertasFlagsType;
+using static FTManager_Bll.FTAdjust.Configuration.Config;
+using static FTManager_Bll.FTAdjust.IOSensors.IN.INSensors;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_184 : IConverter
     {
@@ -155,7 +155,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
                 Ajuste.Config.BOOST_IncreaseButtonValue =  (buffer.ToShort(ref i)) * 0.1;
                 // The size comes from AlertasFlagsType.SIZE_BYTES rather than a literal. Changing
                 // that constant changes this layout too.
-                this.AlertasFlags_SetData(buffer.SubArrayFromRefIdx( ref i, PrilaNo.ValroVex.Configuration.Alertas.AlertasFlagsType.SIZE_BYTES));
+                this.AlertasFlags_SetData(buffer.SubArrayFromRefIdx( ref i, FTManager_Bll.FTAdjust.Configuration.Alertas.AlertasFlagsType.SIZE_BYTES));
                 Ajuste.Config.IdlePositionReference =  Convert.ToDouble(buffer.ToShort(ref i)) * 0.1;
                 Ajuste.Config.IdleLoadPosComp =  Convert.ToDouble(buffer.ToShort(ref i)) * 0.1;
                 // This idle RPM compensation has no scale factor, unlike its neighbours: raw 200
@@ -254,14 +254,14 @@ namespace PrilaNo.Converters.ValroVex.Converters
                 // The current FuelType is passed as the fallback argument, so a code that does not
                 // parse leaves the previous setting in place while the cursor still moves past the
                 // 2 bytes.
-                Ajuste.Config.FuelType = PrilaNo.Util.Extensions.TryParseEnum<FuelTypeEnum>(buffer.ToShort(ref i),  Ajuste.Config.FuelType);
+                Ajuste.Config.FuelType = FTManager_Bll.Util.Extensions.TryParseEnum<FuelTypeEnum>(buffer.ToShort(ref i),  Ajuste.Config.FuelType);
                 Ajuste.Config.ShiftAlertRPM = buffer.ToShort(ref i);
                 for (int ind = 0; ind < Ajuste.Config.ShiftAlertRpmGear.Length; ind++) Ajuste.Config.ShiftAlertRpmGear[ind] = Convert.ToDouble(buffer.ToShort(ref i));
                 Ajuste.Config.LambdaClosedLoop_RangeDivider =  Convert.ToDouble(buffer.ToShort(ref i));
                 Ajuste.Config.LambdaClosedLoop_TpsIdleTarget =  Convert.ToDouble(buffer.ToShort(ref i)) * 0.001;
                 // The explicit int cast matches the same fallback pattern used for FuelType. The
                 // previous TwoStepSensor is passed as the default.
-                Ajuste.Config.TwoStepSensor = PrilaNo.Util.Extensions.TryParseEnum<PrilaNo.ValroVex.IOSensors.IN.InSensor.MeasureTypeEnum>((int)buffer.ToShort(ref i),  Ajuste.Config.TwoStepSensor);
+                Ajuste.Config.TwoStepSensor = FTManager_Bll.Util.Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>((int)buffer.ToShort(ref i),  Ajuste.Config.TwoStepSensor);
                 Ajuste.Config.TwoStepSensorValue =  Convert.ToDouble(buffer.ToShort(ref i));
                 // 2-byte nitro flag group, placed before the TPS on/off thresholds.
                 this.ProNitroFlags_SetData(buffer.SubArrayFromRefIdx(ref i, 2));
@@ -381,7 +381,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
                 Ajuste.Config.WSTGT_Target_PreLaunch =  Convert.ToDouble(buffer.ToShort(ref i)) * 0.001;
                 // Same fallback parse for the filter level. The 2 bytes are consumed whether or
                 // not the code is accepted.
-                Ajuste.Config.Accel_Filter_Level = PrilaNo.Util.Extensions.TryParseEnum<AccelFilterEnum>((int)buffer.ToShort(ref i),  Ajuste.Config.Accel_Filter_Level);
+                Ajuste.Config.Accel_Filter_Level = FTManager_Bll.Util.Extensions.TryParseEnum<AccelFilterEnum>((int)buffer.ToShort(ref i),  Ajuste.Config.Accel_Filter_Level);
                 Ajuste.Config.DiffCtrl_Speed_Max =  Convert.ToDouble(buffer.ToShort(ref i));
                 Ajuste.Config.LineLock_FREQ =  Convert.ToDouble(buffer.ToShort(ref i));
                 Ajuste.Config.CamSync_Teeth_Window =  Convert.ToDouble(buffer.ToShort(ref i));

@@ -1,15 +1,15 @@
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.Configuration;
-using PrilaNo.ValroVex.Configuration.Gear;
-using PrilaNo.ValroVex.Configuration.InjLambdaSensors;
-using PrilaNo.ValroVex.Configuration.WSTGT;
-using PrilaNo.ValroVex.Converters;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.Configuration;
+using FTManager_Bll.FTAdjust.Configuration.Gear;
+using FTManager_Bll.FTAdjust.Configuration.InjLambdaSensors;
+using FTManager_Bll.FTAdjust.Configuration.WSTGT;
+using FTManager_Bll.FTAdjust.Converters;
+using FTManager_Bll.Util;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     /// <summary>
     /// Este objeto faz a conversão da versão 185 do protocolo para um objeto do tipo Ajuste igual a encontrado no configurador USB

@@ -1,13 +1,13 @@
 using System;
 using System.Collections;
-using PrilaNo.BaseFile;
-using PrilaNo.ValroVex.Configuration;
-using PrilaNo.ValroVex.Configuration.Adjust_Include;
-using PrilaNo.ValroVex;
-using PrilaNo.Management;
-using PrilaNo.Util;
+using FTManager_Bll.BaseFile;
+using FTManager_Bll.FTAdjust.Configuration;
+using FTManager_Bll.FTAdjust.Configuration.Adjust_Include;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.Management;
+using FTManager_Bll.Util;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_185 : IConverter
     {

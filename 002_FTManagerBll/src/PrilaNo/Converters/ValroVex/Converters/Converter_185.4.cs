@@ -1,18 +1,18 @@
 using System;
 using System.Collections;
 using System.Linq;
-using PrilaNo.ValroVex;
-using PrilaNo.Util;
-using PrilaNo.ValroVex.Configuration;
-using PrilaNo.ValroVex.Configuration.VVTI;
-using PrilaNo.ValroVex.Configuration.AFR;
-using PrilaNo.ValroVex.Configuration.MechFuel;
-using PrilaNo.ValroVex.Configuration.CamSensor;
-using PrilaNo.ValroVex.Configuration.PreShift;
-using PrilaNo.ValroVex.Configuration.SpeedLimiter;
-using static PrilaNo.ValroVex.Configuration.FlagsType;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.Util;
+using FTManager_Bll.FTAdjust.Configuration;
+using FTManager_Bll.FTAdjust.Configuration.VVTI;
+using FTManager_Bll.FTAdjust.Configuration.AFR;
+using FTManager_Bll.FTAdjust.Configuration.MechFuel;
+using FTManager_Bll.FTAdjust.Configuration.CamSensor;
+using FTManager_Bll.FTAdjust.Configuration.PreShift;
+using FTManager_Bll.FTAdjust.Configuration.SpeedLimiter;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType;
 
-namespace PrilaNo.Converters.ValroVex.Converters {
+namespace FTManager_Bll.Converters.FTAdjust.Converters {
     public partial class Converter_185 : IConverter {
         #region Properties
 

@@ -1,13 +1,13 @@
-using PrilaNo.ValroVex;
-using PrilaNo.ValroVex.Configuration;
-using PrilaNo.ValroVex.Configuration.AutoGearbox;
-using PrilaNo.ValroVex.Configuration.FlagsType;
-using PrilaNo.ValroVex.Functions;
-using PrilaNo.Util;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.Configuration;
+using FTManager_Bll.FTAdjust.Configuration.AutoGearbox;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType;
+using FTManager_Bll.FTAdjust.Functions;
+using FTManager_Bll.Util;
 using System;
 using System.Collections;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_185 : IConverter
     {
@@ -452,7 +452,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             // Clearing the table first means a repeated read replaces the rows rather than adding
             // keys that already exist.
             Ajuste.Config.MAFSetupTable.Table.Clear();
-            for (int key = 0; key < PrilaNo.ValroVex.Functions.MAFSetupTable.MAFSETUPTABLECAPACITY; ++key)
+            for (int key = 0; key < FTManager_Bll.FTAdjust.Functions.MAFSetupTable.MAFSETUPTABLECAPACITY; ++key)
             {
                 MAFSetupItem mafSetupItem = new MAFSetupItem();
                 mafSetupItem.Input_Hz = buffer.ToUShort(ref num);
@@ -489,7 +489,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             // The table is cleared before filling, as with the airflow table, so keys 0 to
             // PWMTABLECAPACITY-1 are added fresh.
             Ajuste.Config.AutoGearBox_Pwm_Table.Table.Clear();
-            for (int key = 0; key < PrilaNo.ValroVex.Functions.AutoGearBox_Pwm_Table.PWMTABLECAPACITY; ++key)
+            for (int key = 0; key < FTManager_Bll.FTAdjust.Functions.AutoGearBox_Pwm_Table.PWMTABLECAPACITY; ++key)
             {
                 AutoGearBox_Pwm_TableItem geaboxPwmTableItem = new AutoGearBox_Pwm_TableItem();
                 // Every PWM value is stored in tenths, so a raw 655 becomes 65.5.

@@ -1,9 +1,9 @@
-using PrilaNo.Util;
+using FTManager_Bll.Util;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace PrilaNo.Converters.ValroVex.Converters
+namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_185 : IConverter
     {
@@ -417,7 +417,7 @@ namespace PrilaNo.Converters.ValroVex.Converters
             // This loop runs a fixed count taken from the configuration constant, not the array's
             // length. If TractionCtrl_Analog_Levels is shorter than that count, an
             // IndexOutOfRangeException is thrown. Extra entries are never sent.
-            for (int _i = 0; _i < PrilaNo.ValroVex.Configuration.Config.TRACTIONCTRL_ANALOG_LEVELS_LENGTH; _i++)
+            for (int _i = 0; _i < FTManager_Bll.FTAdjust.Configuration.Config.TRACTIONCTRL_ANALOG_LEVELS_LENGTH; _i++)
                 _ret.Add(Convert.ToInt16(Ajuste.Config.TractionCtrl_Analog_Levels[_i] / 0.001));
             _ret.Add(Convert.ToInt16(Ajuste.Config.TractionCtrl_Reaction_Level));
             _ret.Add(Convert.ToInt16(Ajuste.Config.TractionCtrl_ActMax_Retard / 0.1));

@@ -1,7 +1,7 @@
 using System;
 
 
-namespace PrilaNo.ValroVex.Configuration.Alertas
+namespace FTManager_Bll.FTAdjust.Configuration.Alertas
 {
   /// <summary>
   /// Holds one on/off switch per engine alert, and a new instance has every alert off. A flag added

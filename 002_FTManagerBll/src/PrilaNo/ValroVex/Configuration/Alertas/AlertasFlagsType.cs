@@ -1,8 +1,8 @@
 using System;
 using System.ComponentModel;
-using PrilaNo.Tools;
+using FTManager_Bll.Tools;
 
-namespace PrilaNo.ValroVex.Configuration.Alertas
+namespace FTManager_Bll.FTAdjust.Configuration.Alertas
 {
     /// <summary>
     /// Top-level alert configuration: three nested flag sets (enabled, action, output) plus numeric

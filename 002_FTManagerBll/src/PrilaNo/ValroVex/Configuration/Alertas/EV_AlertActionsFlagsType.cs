@@ -1,6 +1,6 @@
 using System;
 
-namespace PrilaNo.ValroVex.Configuration.Alertas
+namespace FTManager_Bll.FTAdjust.Configuration.Alertas
 {
 
     /// <summary>

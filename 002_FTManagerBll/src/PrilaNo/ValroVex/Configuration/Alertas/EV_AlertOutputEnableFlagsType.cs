@@ -1,6 +1,6 @@
-using PrilaNo.Tools;
+using FTManager_Bll.Tools;
 
-namespace PrilaNo.ValroVex.Configuration.Alertas
+namespace FTManager_Bll.FTAdjust.Configuration.Alertas
 {
 
     /// <summary>

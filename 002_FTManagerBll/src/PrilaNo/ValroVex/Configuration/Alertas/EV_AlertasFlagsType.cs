@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 
-namespace PrilaNo.ValroVex.Configuration.Alertas
+namespace FTManager_Bll.FTAdjust.Configuration.Alertas
 {
     /// <summary>
     /// Classe para armanzenar os bytes de configuração de alertas

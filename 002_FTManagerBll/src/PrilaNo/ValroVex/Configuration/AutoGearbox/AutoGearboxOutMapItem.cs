@@ -1,6 +1,6 @@
 using System;
 
-namespace PrilaNo.ValroVex.Configuration.AutoGearbox
+namespace FTManager_Bll.FTAdjust.Configuration.AutoGearbox
 {
     /// <summary>
     /// Clase para gestionar la configuración de salida del cambio automático

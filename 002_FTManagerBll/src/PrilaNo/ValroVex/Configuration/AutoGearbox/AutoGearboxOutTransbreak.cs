@@ -1,8 +1,8 @@
 using System;
 
-using PrilaNo;
+using FTManager_Bll;
 
-namespace PrilaNo.ValroVex.Configuration.AutoGearbox
+namespace FTManager_Bll.FTAdjust.Configuration.AutoGearbox
 {
     /// <summary>
     /// Clase para gestionar la configuración de salida del cambio automático

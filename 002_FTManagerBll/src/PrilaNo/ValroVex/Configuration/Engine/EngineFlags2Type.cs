@@ -1,6 +1,6 @@
 using System;
 
-namespace PrilaNo.ValroVex.Configuration.Engine {
+namespace FTManager_Bll.FTAdjust.Configuration.Engine {
     /// <summary>
     /// Engine option switches, plus two hard-cut mode enums. All members are bools or enums, so
     /// copies share nothing with their source.

@@ -1,7 +1,7 @@
 using System;
 using System.Xml.Serialization;
 
-namespace PrilaNo.ValroVex.Configuration.FlagsType
+namespace FTManager_Bll.FTAdjust.Configuration.FlagsType
 {
     /// <summary>
     /// Descrição resumida de AuxOutFlags4Type.

@@ -1,6 +1,6 @@
 using System;
 
-namespace PrilaNo.ValroVex.Configuration.FlagsType
+namespace FTManager_Bll.FTAdjust.Configuration.FlagsType
 {
     /// <summary>
     /// Switches and modes for auxiliary outputs, bracket, two-step, nitro, starter button, ALS and

@@ -1,5 +1,5 @@
 using System;
-namespace PrilaNo.ValroVex.Configuration.FlagsType
+namespace FTManager_Bll.FTAdjust.Configuration.FlagsType
 {
 	/// <summary>
 	/// Holds one set of ECU configuration switches. Each property must appear in five places: its
@@ -209,7 +209,7 @@ namespace PrilaNo.ValroVex.Configuration.FlagsType
         /// This property's enum type is declared in AuxOutFlagsType. Any change to that enum also
         /// changes the values this property can hold.
         /// </summary>
-        public PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlagsType.BOOST_NITRO_ModeEnum Nitro2_Mode { get; set; }
+        public FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlagsType.BOOST_NITRO_ModeEnum Nitro2_Mode { get; set; }
         /// <summary>
         /// Factory defaults. Most are false or the first enum member, the same values a field would
         /// have anyway. A few explicitly pick a later member or true, and removing those lines
@@ -276,7 +276,7 @@ namespace PrilaNo.ValroVex.Configuration.FlagsType
             FuelCalc_ResetButton_Inv = false;
             // Uses the Disabled member of the enum shared with AuxOutFlagsType, so this default
             // depends on that member continuing to exist there.
-            Nitro2_Mode = PrilaNo.ValroVex.Configuration.FlagsType.AuxOutFlagsType.BOOST_NITRO_ModeEnum.Disabled;
+            Nitro2_Mode = FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlagsType.BOOST_NITRO_ModeEnum.Disabled;
         }
 
         /// <summary>

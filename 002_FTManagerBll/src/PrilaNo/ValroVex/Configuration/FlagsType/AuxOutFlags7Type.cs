@@ -1,7 +1,7 @@
-using PrilaNo.ValroVex.Configuration.FlagsType;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType;
 using System;
 
-namespace PrilaNo.ValroVex.Configuration.FlagsType
+namespace FTManager_Bll.FTAdjust.Configuration.FlagsType
 {
     /// <summary>
     /// Auxiliary-output settings record. A new instance holds the factory defaults, Clone copies
@@ -127,7 +127,7 @@ namespace PrilaNo.ValroVex.Configuration.FlagsType
             this.NoWake_Btn_Inv = false;
             // Bipolar comes from IdleFlagsType.StepMotorModelEnum, the same type the
             // StepMotorModel property declares.
-            this.StepMotorModel = PrilaNo.ValroVex.Configuration.FlagsType.IdleFlagsType.StepMotorModelEnum.Bipolar;
+            this.StepMotorModel = FTManager_Bll.FTAdjust.Configuration.FlagsType.IdleFlagsType.StepMotorModelEnum.Bipolar;
             this.DataLoggerStartTPS_EN = false;
             // Starts true, so a fresh instance reports the MAF input as inverted.
             this.MAF_InputInvert = true;

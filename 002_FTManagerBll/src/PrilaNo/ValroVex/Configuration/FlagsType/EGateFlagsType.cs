@@ -1,6 +1,6 @@
 using System;
 
-namespace PrilaNo.ValroVex.Configuration.FlagsType
+namespace FTManager_Bll.FTAdjust.Configuration.FlagsType
 {
     /// <summary>
     /// Serializable eGate settings record. All fields are values, so Clone, == and Equals must list

@@ -1,5 +1,5 @@
 using System;
-namespace PrilaNo.ValroVex.Configuration.FlagsType
+namespace FTManager_Bll.FTAdjust.Configuration.FlagsType
 {
     /// <summary>
     /// Brake-light options for electric vehicles. Pedal control and regeneration control are

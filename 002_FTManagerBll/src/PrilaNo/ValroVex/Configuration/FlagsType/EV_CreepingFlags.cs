@@ -1,6 +1,6 @@
 using System;
 
-namespace PrilaNo.ValroVex.Configuration.FlagsType
+namespace FTManager_Bll.FTAdjust.Configuration.FlagsType
 {
     /// <summary>
     /// Creeping-mode option set, with all three flags false by default. Clone, == and Equals must

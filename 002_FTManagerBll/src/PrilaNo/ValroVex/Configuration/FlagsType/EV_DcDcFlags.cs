@@ -1,6 +1,6 @@
 using System;
 
-namespace PrilaNo.ValroVex.Configuration.FlagsType
+namespace FTManager_Bll.FTAdjust.Configuration.FlagsType
 {
     /// <summary>
     /// Serializable DC-DC and always-on settings. All five flags default to false.

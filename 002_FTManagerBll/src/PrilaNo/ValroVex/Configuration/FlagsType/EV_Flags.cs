@@ -1,5 +1,5 @@
 using System;
-namespace PrilaNo.ValroVex.Configuration.FlagsType
+namespace FTManager_Bll.FTAdjust.Configuration.FlagsType
 {
     /// <summary>
     /// Electric-vehicle options. All eight are bools that start false. Like the other flag records,

@@ -1,5 +1,5 @@
 using System;
-namespace PrilaNo.ValroVex.Configuration.FlagsType
+namespace FTManager_Bll.FTAdjust.Configuration.FlagsType
 {
     /// <summary>
     /// Tail-light option for electric vehicles. There is a single flag, off by default, copied by

@@ -1,6 +1,6 @@
 using System;
 
-namespace PrilaNo.ValroVex.Configuration.FlagsType {
+namespace FTManager_Bll.FTAdjust.Configuration.FlagsType {
     /// <summary>
     /// Simple or advanced editor choice for each screen, plus automatic or manual pin assignment
     /// for injection and ignition. Every member is an enum, so copies are fully independent.

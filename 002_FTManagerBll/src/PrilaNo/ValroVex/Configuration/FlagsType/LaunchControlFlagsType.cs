@@ -1,6 +1,6 @@
 using System;
 
-namespace PrilaNo.ValroVex.Configuration.FlagsType {
+namespace FTManager_Bll.FTAdjust.Configuration.FlagsType {
     /// <summary>
     /// Two-step, three-step and burnout options. All members are bools or enums, so Clone returns a
     /// copy with no shared references.

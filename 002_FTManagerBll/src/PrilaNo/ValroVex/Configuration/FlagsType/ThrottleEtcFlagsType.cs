@@ -1,6 +1,6 @@
 using System;
 
-namespace PrilaNo.ValroVex.Configuration.FlagsType {
+namespace FTManager_Bll.FTAdjust.Configuration.FlagsType {
     /// <summary>
     /// Settings record for throttle, pedal and throttle-motor options. Every member is an enum or a
     /// bool, so a copy made by Clone shares no state with its source.

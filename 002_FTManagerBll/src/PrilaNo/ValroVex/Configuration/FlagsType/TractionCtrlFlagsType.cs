@@ -1,6 +1,6 @@
 using System;
 
-namespace PrilaNo.ValroVex.Configuration.FlagsType
+namespace FTManager_Bll.FTAdjust.Configuration.FlagsType
 {
 	/// <summary>
 	/// Each field appears in four places: the constructor, Clone, operator == and Equals. A new

@@ -1,5 +1,5 @@
 using System;
-namespace PrilaNo.ValroVex.Configuration.FlagsType
+namespace FTManager_Bll.FTAdjust.Configuration.FlagsType
 {
     /// <summary>
     /// Wastegate control settings, sixteen properties in all. Each one is copied by Clone and

@@ -1,9 +1,9 @@
 using System;
-using PrilaNo.Util;
+using FTManager_Bll.Util;
 using System.Xml.Serialization;
 using System.Windows.Forms;
 
-namespace PrilaNo.ValroVex.Configuration.Gear
+namespace FTManager_Bll.FTAdjust.Configuration.Gear
 {
     /// <summary>
     /// Atraso and Tempo for one entry of a GearRampTable. The parameterless constructor leaves both

@@ -1,9 +1,9 @@
 using System;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using PrilaNo.Util;
+using FTManager_Bll.Util;
 
-namespace PrilaNo.ValroVex.Configuration.Gear
+namespace FTManager_Bll.FTAdjust.Configuration.Gear
 {
     /// <summary>
     /// Ramp items keyed by index. GenerateDefaultValues fills keys 0 to 4.

@@ -1,6 +1,6 @@
 using System;
 
-namespace PrilaNo.ValroVex.Configuration.Ignition
+namespace FTManager_Bll.FTAdjust.Configuration.Ignition
 {
     /// <summary>
     /// The angle for one ignition output, with the output (Saida) it belongs to.

@@ -1,9 +1,9 @@
 using System;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using PrilaNo.Util;
+using FTManager_Bll.Util;
 
-namespace PrilaNo.ValroVex.Configuration.Ignition
+namespace FTManager_Bll.FTAdjust.Configuration.Ignition
 {
     /// <summary>
     /// Ignition angle items keyed by index. GenerateDefaultValues fills keys 0 to 15.

@@ -1,6 +1,6 @@
 using System;
 
-namespace PrilaNo.ValroVex.Configuration.Injection
+namespace FTManager_Bll.FTAdjust.Configuration.Injection
 {
     /// <summary>
     /// The angle for one injection output, with its output (Saida) and bank (Bancada).

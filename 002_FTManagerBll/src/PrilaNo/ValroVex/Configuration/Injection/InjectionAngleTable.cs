@@ -1,9 +1,9 @@
 using System;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using PrilaNo.Util;
+using FTManager_Bll.Util;
 
-namespace PrilaNo.ValroVex.Configuration.Injection
+namespace FTManager_Bll.FTAdjust.Configuration.Injection
 {
     /// <summary>
     /// Injection angle items keyed by index. A fresh instance starts empty until

@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 
-namespace PrilaNo.ValroVex.Configuration.MechFuel
+namespace FTManager_Bll.FTAdjust.Configuration.MechFuel
 {
     /// <summary>
     /// Three on/off switches for one mechanical fuel stage. All of them start false.

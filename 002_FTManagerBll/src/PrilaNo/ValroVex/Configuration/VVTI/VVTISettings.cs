@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 
-namespace PrilaNo.ValroVex.Configuration.VVTI
+namespace FTManager_Bll.FTAdjust.Configuration.VVTI
 {
     [Serializable]
     public class VVTISettings

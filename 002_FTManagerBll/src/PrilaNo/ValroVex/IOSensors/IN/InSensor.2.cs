@@ -1,9 +1,9 @@
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 
-using PrilaNo.CylaRen;
+using FTManager_Bll.CylaRen;
 
-namespace PrilaNo.ValroVex.IOSensors.IN
+namespace FTManager_Bll.FTAdjust.IOSensors.IN
 {
     public partial class InSensor
     {

@@ -1,6 +1,6 @@
 using System;
 
-namespace PrilaNo.ValroVex.IOSensors.IN
+namespace FTManager_Bll.FTAdjust.IOSensors.IN
 {
   [Serializable]
   public partial class InSensor

@@ -1,13 +1,13 @@
 using System;
-using PrilaNo.Language;
-using PrilaNo.Language.Componentes;
-using PrilaNo.Language.ValroVex.IOSensors.IN;
-using PrilaNo.Language.ValroVex.IOSensors.OUT;
-using PrilaNo.Language.LanriRio700;
+using FTManager_Bll.Language;
+using FTManager_Bll.Language.Componentes;
+using FTManager_Bll.Language.FTAdjust.IOSensors.IN;
+using FTManager_Bll.Language.FTAdjust.IOSensors.OUT;
+using FTManager_Bll.Language.LanriRio700;
 using System.Security.Cryptography.X509Certificates;
 using Org.BouncyCastle.Asn1.Tsp;
 
-namespace PrilaNo.ValroVex.IOSensors.IN
+namespace FTManager_Bll.FTAdjust.IOSensors.IN
 {
     [Serializable]
     public partial class InSensor

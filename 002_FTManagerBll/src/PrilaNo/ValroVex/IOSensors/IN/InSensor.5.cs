@@ -1,12 +1,12 @@
 using ChConfigFlagsType;
-using PrilaNo.SupportedSensors.IN;
+using FTManager_Bll.SupportedSensors.IN;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
 using System.Xml.Serialization;
 
-namespace PrilaNo.ValroVex.IOSensors.IN
+namespace FTManager_Bll.FTAdjust.IOSensors.IN
 {
     public partial class InSensor
     {

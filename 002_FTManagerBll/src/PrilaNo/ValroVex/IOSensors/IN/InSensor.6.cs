@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 
-namespace PrilaNo.ValroVex.IOSensors.IN
+namespace FTManager_Bll.FTAdjust.IOSensors.IN
 {
     [Serializable]
     public class InSensor

@@ -1,4 +1,4 @@
-namespace PrilaNo.ValroVex.IOSensors.IN
+namespace FTManager_Bll.FTAdjust.IOSensors.IN
 {
     /// <summary>
     /// Describes how one measure is displayed: group, order within the group, smoothing, decimal

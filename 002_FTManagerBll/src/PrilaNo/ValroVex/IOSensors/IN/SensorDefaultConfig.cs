@@ -1,6 +1,6 @@
 using System.Linq;
 
-namespace PrilaNo.ValroVex.IOSensors.IN
+namespace FTManager_Bll.FTAdjust.IOSensors.IN
 {
     /// <summary>
     /// Default input setup for one sensor. The filter settings depend on the measure, so they are

@@ -1,7 +1,7 @@
-using PrilaNo;
+using FTManager_Bll;
 using System;
 
-namespace PrilaNo.ValroVex.IOSensors.OUT
+namespace FTManager_Bll.FTAdjust.IOSensors.OUT
 {
     /// <summary>
     /// Serializable, so the three public properties are the state that gets stored and restored.

@@ -1,13 +1,13 @@
-using PrilaNo.ValroVex.IOSensors.IN;
+using FTManager_Bll.FTAdjust.IOSensors.IN;
 using System.Collections.Generic;
 using System.Linq;
-using static PrilaNo.ValroVex.IOSensors.IN.InSensor;
+using static FTManager_Bll.FTAdjust.IOSensors.IN.InSensor;
 
 
 
 
 
-namespace PrilaNo.ValroVex.IOSensors.OUT
+namespace FTManager_Bll.FTAdjust.IOSensors.OUT
 {
     /// <summary>
     /// Static lookup from an output function that an ECU pin can take to the live measurements
