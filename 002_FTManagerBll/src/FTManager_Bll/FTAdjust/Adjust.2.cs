@@ -1,30 +1,17 @@
 using System;
 using System.Collections.Generic;
-using FTManager_Bll.FTAdjust.FuelQ.FS115;
-using MegaLogViewerHD.MTPacketLib;
 using FTManager_Bll.FTAdjust.Configuration.Engine;
 using FTManager_Bll.FTAdjust.IOSensors;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.FTAdjust.Tables.Generic;
-using FTManager_Bll.FTAdjust.VaporPress.VP115;
 using System.Linq;
-using FTManager_Bll.FTAdjust.Chart;
 using FTManager_Bll.FTAdjust.Configuration;
-using FTManager_Bll.FTAdjust.Configuration.AuxOut;
 using FTManager_Bll.FTAdjust.Configuration.FlagsType;
 using FTManager_Bll.FTAdjust.Datalogger;
 using FTManager_Bll.FTAdjust.IOSensors.OUT;
 using FTManager_Bll.FTAdjust.Tables;
-using FTManager_Bll.FTAdjust.Trip;
-using FTManager_Bll.FTAdjust.VaporPress;
-using MegaLogViewerHD;
-using MegaLogViewerHD.Datalogger;
-using MegaLogViewerHD.Devices;
-using MegaLogViewerHD.Properties;
-using MegaLogViewerHD.Utils;
 using System.Runtime.Serialization.Formatters.Binary;
 using FTManager_Bll.FTAdjust.Interface;
-using FTManager_Bll.FTAdjust.Tables.Installer;
 
 namespace FTManager_Bll.FTAdjust
 {

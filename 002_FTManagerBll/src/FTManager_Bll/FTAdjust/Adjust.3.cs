@@ -10,7 +10,6 @@ using FTManager_Bll.FTAdjust.Ignition;
 using FTManager_Bll.FTAdjust.Injection;
 using FTManager_Bll.FTAdjust.Interface;
 using FTManager_Bll.FTAdjust.IOSensors;
-using FTManager_Bll.FTAdjust.IOSensors.AUX;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.FTAdjust.IOSensors.OUT;
 using FTManager_Bll.FTAdjust.Leds;

@@ -10,7 +10,6 @@ using FTManager_Bll.FTAdjust.IOSensors;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.FTAdjust.IOSensors.OUT;
 using FTManager_Bll.FTAdjust.Interface;
-using FTManager_Bll.FTAdjust.Param;
 using FTManager_Bll.FTAdjust.Security;
 using static FTManager_Bll.FTAdjust.Functions.FunctionTables;
 using static FTManager_Bll.FTAdjust.Interface.InterfaceDashItem;

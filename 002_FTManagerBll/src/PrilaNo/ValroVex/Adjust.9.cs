@@ -1,15 +1,7 @@
-using FTManager_Bll.Communication;
 using FTManager_Bll.FTAdjust.Configuration;
-using FTManager_Bll.FTAdjust.IOSensors.AUX;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
-using FTManager_Bll.FTAdjust.IOSensors.INJ;
 using FTManager_Bll.FTAdjust.IOSensors.OUT;
-using FTManager_Bll.FTAdjust.Sensor;
-using FTManager_Bll.FTAdjust.Configuration.Can;
-using FTManager_Bll.FTAdjust.IOSensors.IO;
-using FTManager_Bll.FTAdjust.IOSensors.LAMBDA;
 using System.Security.Cryptography.X509Certificates;
-using FTManager_Bll.FTAdjust.IOSensors.TPS;
 using FTManager_Bll.FTAdjust.Datalogger;
 using FTManager_Bll.FTAdjust.Configuration.Gear;
 using System.Security.Policy;
@@ -17,24 +9,9 @@ using System.Security.AccessControl;
 using FTManager_Bll.FTAdjust.Configuration.Injection;
 using FTManager_Bll.FTAdjust.Configuration.Ignition;
 using FTManager_Bll.FTAdjust.Interface;
-using FTManager_Bll.FTAdjust.IOSensors.OTHER;
-using FTManager_Bll.FTAdjust.Configuration.Idle;
-using FTManager_Bll.FTAdjust.Configuration.Assembly;
-using FTManager_Bll.FTAdjust.Configuration.LambdaControl;
-using FTManager_Bll.FTAdjust.Configuration.Measurement;
-using FTManager_Bll.FTAdjust.Configuration.MAP;
-using FTManager_Bll.FTAdjust.Configuration.Throttling;
-using FTManager_Bll.FTAdjust.Configuration.EngineLimiters;
-using FTManager_Bll.FTAdjust.Configuration.Sensors;
 using System.Drawing.Drawing2D;
-using FTManager_Bll.FTAdjust.Configuration.Compensation;
-using FTManager_Bll.FTAdjust.Configuration.IoPortOut;
-using FTManager_Bll.FTAdjust.Configuration.Idle.IdleAngleControl;
-using FTManager_Bll.FTAdjust.OnlineMapping;
 using System.Security.Cryptography;
-using FTManager_Bll.Resources;
 using System.Reflection.Emit;
-using FTManager_Bll.FTAdjust.Updating;
 
 namespace FTManager_Bll.FTAdjust
 {

@@ -4,9 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Serialization;
-using FTManager_Bll.FTAdjust.EVBoard;
-using FTManager_Bll.FTAdjust.EVBoard.Api;
-using FTManager_Bll.FTAdjust.EVBoard.Api.Serial;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.Util;
 

@@ -1,6 +1,5 @@
 using FTManager_Bll.FTAdjust.Configuration;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
-using FTManager_Bll.CalbeTro;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,37 +1,11 @@
-using FTManager_Bll.FTAdjust.Configuration.Alert;
-using FTManager_Bll.FTAdjust.Configuration.Block;
-using FTManager_Bll.FTAdjust.Configuration.Boost;
-using FTManager_Bll.FTAdjust.Configuration.Cam;
-using FTManager_Bll.FTAdjust.Configuration.DFCO;
 using FTManager_Bll.FTAdjust.Configuration.Engine;
-using FTManager_Bll.FTAdjust.Configuration.Fuel;
-using FTManager_Bll.FTAdjust.Configuration.IntakeAirTemperature;
-using FTManager_Bll.FTAdjust.Configuration.LambdaSensor;
-using FTManager_Bll.FTAdjust.Configuration.NosRetardTable;
-using FTManager_Bll.FTAdjust.Configuration.PressureSensors;
-using FTManager_Bll.FTAdjust.Configuration.TemperatureSensors;
-using FTManager_Bll.FTAdjust.Configuration.Throttle;
 using FTManager_Bll.FTAdjust.Configuration.VVTI;
-using FTManager_Bll.FTAdjust.Configuration.EtcAccel;
 using FTManager_Bll.FTAdjust.Configuration.Ignition;
 using FTManager_Bll.FTAdjust.Configuration.Injection;
-using FTManager_Bll.FTAdjust.Configuration.Launch;
-using FTManager_Bll.FTAdjust.Configuration.Rpm;
-using FTManager_Bll.FTAdjust.Configuration.SpeedLimit;
-using FTManager_Bll.FTAdjust.Configuration.Speedometer;
-using FTManager_Bll.FTAdjust.Configuration.Exhaust;
-using FTManager_Bll.FTAdjust.Configuration.GreenMachine;
-using FTManager_Bll.FTAdjust.Configuration.HillHolder;
-using FTManager_Bll.FTAdjust.Configuration.Manual;
-using FTManager_Bll.FTAdjust.MapGenerator;
 using FTManager_Bll.Util;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Serialization;
-using FTManager_Bll.FTAdjust.Configuration.Engine.Error;
-using FTManager_Bll.FTAdjust.Configuration.AfrTables.Ve;
-using FTManager_Bll.FTAdjust.Configuration.AfrTables.Afr;
-using FTManager_Bll.FTAdjust.Configuration.SaftClutchSystem;
 
 namespace FTManager_Bll.FTAdjust.Configuration {
     public partial class Config {

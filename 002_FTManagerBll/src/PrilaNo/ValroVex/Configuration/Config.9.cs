@@ -1,12 +1,7 @@
 using System;
 using System.Xml.Serialization;
-using PriteZo.Communication;
-using PriteZo.Calibration;
 using static FTManager_Bll.FTAdjust.Configuration.Config;
 using FTManager_Bll.FTAdjust.Sensors;
-using static PriteZo.Calibration.ExternalInput.InputConfig;
-using static PriteZo.Calibration.CAN.CANConfig;
-using static PriteZo.Calibration.LIN.LINConfig;
 
 namespace FTManager_Bll.FTAdjust.Configuration
 {

@@ -1,7 +1,6 @@
 using System;
 using FTManager_Bll.Util;
 using System.Xml.Serialization;
-using System.Windows.Forms;
 
 namespace FTManager_Bll.FTAdjust.Configuration
 {

@@ -1,5 +1,4 @@
 using FTManager_Bll.FTAdjust.Tables.Generic;
-using FTManager_Bll.FTAdjust.Tables.Mapping.Func;
 
 
 

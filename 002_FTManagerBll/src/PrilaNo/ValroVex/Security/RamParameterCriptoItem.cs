@@ -1,7 +1,6 @@
 using System;
 using System.Xml.Serialization;
 using FTManager_Bll.Util;
-using Org.BouncyCastle.Crypto.Digests;
 
 namespace FTManager_Bll.FTAdjust.Security
 {

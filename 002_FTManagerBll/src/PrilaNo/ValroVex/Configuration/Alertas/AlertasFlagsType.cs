@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using FTManager_Bll.Tools;
 
 namespace FTManager_Bll.FTAdjust.Configuration.Alertas
 {

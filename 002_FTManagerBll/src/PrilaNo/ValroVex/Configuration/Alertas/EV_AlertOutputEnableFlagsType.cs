@@ -1,4 +1,3 @@
-using FTManager_Bll.Tools;
 
 namespace FTManager_Bll.FTAdjust.Configuration.Alertas
 {

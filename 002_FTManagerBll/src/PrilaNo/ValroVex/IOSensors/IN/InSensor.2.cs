@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 
-using FTManager_Bll.CylaRen;
 
 namespace FTManager_Bll.FTAdjust.IOSensors.IN
 {

@@ -1,11 +1,5 @@
 using System;
-using FTManager_Bll.Language;
-using FTManager_Bll.Language.Componentes;
-using FTManager_Bll.Language.FTAdjust.IOSensors.IN;
-using FTManager_Bll.Language.FTAdjust.IOSensors.OUT;
-using FTManager_Bll.Language.LanriRio700;
 using System.Security.Cryptography.X509Certificates;
-using Org.BouncyCastle.Asn1.Tsp;
 
 namespace FTManager_Bll.FTAdjust.IOSensors.IN
 {

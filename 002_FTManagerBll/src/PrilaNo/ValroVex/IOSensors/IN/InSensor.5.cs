@@ -1,5 +1,3 @@
-using ChConfigFlagsType;
-using FTManager_Bll.SupportedSensors.IN;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
