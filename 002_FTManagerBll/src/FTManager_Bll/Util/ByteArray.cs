@@ -82,6 +82,31 @@ namespace FTManager_Bll.Util
             return sub;
         }
 
+        /// <summary>The len bytes from idx on, as a new buffer (idx is not moved).</summary>
+        public ByteArray SubArray(int idx, int len)
+        {
+            int from = idx;
+            return SubArrayFromRefIdx(ref from, len);
+        }
+
+        public ByteArray SubArrayFromRefIdx(ref int idx, uint len) => SubArrayFromRefIdx(ref idx, (int)len);
+
+        /// <summary>Two buffers are equal when they hold the same bytes.</summary>
+        public static bool operator ==(ByteArray a, ByteArray b)
+        {
+            if (ReferenceEquals(a, b)) return true;
+            if (a is null || b is null || a.Count != b.Count) return false;
+            for (int i = 0; i < a.Count; i++)
+                if (a[i] != b[i]) return false;
+            return true;
+        }
+
+        public static bool operator !=(ByteArray a, ByteArray b) => !(a == b);
+
+        public override bool Equals(object obj) => this == (obj as ByteArray);
+
+        public override int GetHashCode() => Count;
+
         public ByteArray Clone() => new ByteArray(this);
     }
 }
