@@ -18,6 +18,7 @@ using FTManager_Bll.FTAdjust.Tables;
 using FTManager_Bll.FTAdjust.Tables.Generic;
 using FTManager_Bll.FTAdjust.Sensors;
 using FTManager_Bll.FTAdjust.Password;
+using FlagsType = FTManager_Bll.FTAdjust.Configuration.FlagsType;
 
 namespace FTManager_Bll.FTAdjust
 {

@@ -189,7 +189,7 @@ namespace FTManager_Bll.FTAdjust
                     int noBankA = 0;
                     // Any other bank mode leaves the count at 0, and no injector pins are assigned
                     // for this bank.
-                    if (Config.EngineFlags.BankA_Mode == Configuration.Engine.EngineFlagsType.BankModeEnum.Paired || Config.EngineFlags.BankA_Mode == Configuration.Engine.EngineFlagsType.BankModeEnum.SemiSequencial)
+                    if (Config.EngineFlags.BankA_Mode == Configuration.Engine.EngineFlagsType.BankModeEnum.Batch || Config.EngineFlags.BankA_Mode == Configuration.Engine.EngineFlagsType.BankModeEnum.SemiSequencial)
                         noBankA = Config.BankAOutNum;
                     else if (Config.EngineFlags.BankA_Mode == Configuration.Engine.EngineFlagsType.BankModeEnum.Sequencial)
                         noBankA = Config.NoCilindros;
@@ -206,7 +206,7 @@ namespace FTManager_Bll.FTAdjust
                                     // neither an injection nor an ignition function, so ignition
                                     // pins are never taken. If no output is free, that cylinder
                                     // gets no pin and no error is raised.
-                                    GetOutInjByIndex(j).OutputFunction = (OutSensor.OutputFunctionEnum)((int)OutSensor.OutputFunctionEnum.Inj_Cil_1 + i);
+                                    GetOutInjByIndex(j).OutputFunction = (OutSensor.OutputFunctionEnum)((int)OutSensor.OutputFunctionEnum.Inj_A_Cil_1 + i);
                                     GetOutInjByIndex(j).OutputMode = OutSensor.OutputModeEnum.GPIO_Normal;
                                     GetOutInjByIndex(j).PWMTimeBase = 0;
                                     break;
@@ -220,7 +220,7 @@ namespace FTManager_Bll.FTAdjust
                 {
                     // Configura os pinos para BankB
                     int noBankB = 0;
-                    if (Config.EngineFlags.BankB_Mode == Configuration.Engine.EngineFlagsType.BankModeEnum.Paired || Config.EngineFlags.BankB_Mode == Configuration.Engine.EngineFlagsType.BankModeEnum.SemiSequencial)
+                    if (Config.EngineFlags.BankB_Mode == Configuration.Engine.EngineFlagsType.BankModeEnum.Batch || Config.EngineFlags.BankB_Mode == Configuration.Engine.EngineFlagsType.BankModeEnum.SemiSequencial)
                         noBankB = Config.BankBOutNum;
                     else if (Config.EngineFlags.BankB_Mode == Configuration.Engine.EngineFlagsType.BankModeEnum.Sequencial)
                         noBankB = Config.NoCilindros;
@@ -235,7 +235,7 @@ namespace FTManager_Bll.FTAdjust
                                     // Bank B uses the Inj_SemiSeq_Cil_1 + i range and the same
                                     // first-free search. It runs after bank A, so it only gets
                                     // outputs bank A left free.
-                                    GetOutInjByIndex(j).OutputFunction = (OutSensor.OutputFunctionEnum)((int)OutSensor.OutputFunctionEnum.Inj_SemiSeq_Cil_1 + i);
+                                    GetOutInjByIndex(j).OutputFunction = (OutSensor.OutputFunctionEnum)((int)OutSensor.OutputFunctionEnum.Inj_B_Cil_1 + i);
                                     GetOutInjByIndex(j).OutputMode = OutSensor.OutputModeEnum.GPIO_Normal;
                                     GetOutInjByIndex(j).PWMTimeBase = 0;
                                     break;
@@ -292,7 +292,7 @@ namespace FTManager_Bll.FTAdjust
                                         // cylinder i uses Ign_Principal_Cil_1 + 2i. This whole
                                         // loop runs before the global loop, so principal functions
                                         // take the lowest free outputs.
-                                        GetOutIgnByIndex(j).OutputFunction = (OutSensor.OutputFunctionEnum)((int)OutSensor.OutputFunctionEnum.Ign_Principal_Cil_1 + (i * 2));
+                                        GetOutIgnByIndex(j).OutputFunction = (OutSensor.OutputFunctionEnum)((int)OutSensor.OutputFunctionEnum.Ign_Leading_1 + (i * 2));
                                         GetOutIgnByIndex(j).OutputMode = OutSensor.OutputModeEnum.GPIO_Normal;
                                         GetOutIgnByIndex(j).PWMTimeBase = 0;
                                         break;
@@ -310,7 +310,7 @@ namespace FTManager_Bll.FTAdjust
                                         // Global coils use the same 2i step from Ign_Global_Cil_1.
                                         // An output is free here only if the principal pass has
                                         // not taken it.
-                                        GetOutIgnByIndex(j).OutputFunction = (OutSensor.OutputFunctionEnum)((int)OutSensor.OutputFunctionEnum.Ign_Global_Cil_1 + (i * 2));
+                                        GetOutIgnByIndex(j).OutputFunction = (OutSensor.OutputFunctionEnum)((int)OutSensor.OutputFunctionEnum.Ign_Trailing_1 + (i * 2));
                                         GetOutIgnByIndex(j).OutputMode = OutSensor.OutputModeEnum.GPIO_Normal;
                                         GetOutIgnByIndex(j).PWMTimeBase = 0;
                                         break;

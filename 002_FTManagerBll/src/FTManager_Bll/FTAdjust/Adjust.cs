@@ -8,6 +8,7 @@ using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.FTAdjust.IOSensors;
 using FTManager_Bll.FTAdjust.Interface;
 using FTManager_Bll.FTAdjust.Datalogger;
+using FlagsType = FTManager_Bll.FTAdjust.Configuration.FlagsType;
 
 
 

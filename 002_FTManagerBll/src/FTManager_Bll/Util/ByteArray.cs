@@ -108,5 +108,8 @@ namespace FTManager_Bll.Util
         public override int GetHashCode() => Count;
 
         public ByteArray Clone() => new ByteArray(this);
+
+        /// <summary>The buffer's bytes as a plain array.</summary>
+        public byte[] GetByteArray() => ToArray();
     }
 }

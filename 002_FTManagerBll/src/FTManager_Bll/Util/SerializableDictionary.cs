@@ -10,6 +10,8 @@ namespace FTManager_Bll.Util
     {
         public SerializableDictionary() { }
 
+        public SerializableDictionary(int capacity) : base(capacity) { }
+
         public SerializableDictionary(IDictionary<TKey, TValue> items) : base(items) { }
 
         protected SerializableDictionary(SerializationInfo info, StreamingContext context) : base(info, context) { }

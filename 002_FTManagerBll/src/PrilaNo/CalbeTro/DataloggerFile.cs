@@ -348,6 +348,7 @@ namespace FTManager_Bll.CalbeTro
 
         public enum CutTypeEnum
         {
+            CUT_NONE = 0,
             CUT_SECURE_MODE_RPM = 1,
             CUT_HARD_CUT_RPM = 2,
             CUT_BURNOUT_CUT_RPM = 3,
@@ -1305,12 +1306,12 @@ namespace FTManager_Bll.CalbeTro
             return chnl;
         }
 
-        public void LoadIdeSettings(List<VelnoTorChannelConfig> settings)
+        public void LoadIdeSettings(List<FTManagerChannelConfig> settings)
         {
             foreach (DataloggerChannel channel in this.Channels)
             {
-                VelnoTorChannelConfig st = settings.Where(x => x.ChannelID == channel.ChannelType).FirstOrDefault();
-                if (st == null) st = Adjust.CreateDataloggerVelnoTorChannelConfig(channel.ChannelType);
+                FTManagerChannelConfig st = settings.Where(x => x.ChannelID == channel.ChannelType).FirstOrDefault();
+                if (st == null) st = Adjust.CreateDataloggerFTManagerChannelConfig(channel.ChannelType);
 
                 channel.Visible = st.Visible;
                 channel.ColorR = st.ColorR;

@@ -9,7 +9,7 @@ namespace FTManager_Bll.CalbeTro
     /// Default display settings for datalogger channels, taken per measure type, plus size
     /// formatting helpers.
     /// </summary>
-    public class DataloggerUtils
+    public static class DataloggerUtils
     {
         /// <summary>
         /// Group numbers run 0 to 7; GetGroupChannels falls back to the last group, 7.
@@ -57,7 +57,7 @@ namespace FTManager_Bll.CalbeTro
         /// </summary>
         /// <param name="channelTypeEnum"></param>
         /// <returns></returns>
-        public static bool GetVisibleChannels(InSensor.MeasureTypeEnum channelTypeEnum)
+        public static bool GetVisibleChannels(this InSensor.MeasureTypeEnum channelTypeEnum)
         {
             // A measure type with no table entry is hidden by default.
             var inSensor = MeasureTypeTableConfig.GetConfig(channelTypeEnum);
@@ -71,7 +71,7 @@ namespace FTManager_Bll.CalbeTro
         /// </summary>
         /// <param name="channelTypeEnum"></param>
         /// <returns></returns>
-        public static bool GetEnabledChannels(InSensor.MeasureTypeEnum channelTypeEnum)
+        public static bool GetEnabledChannels(this InSensor.MeasureTypeEnum channelTypeEnum)
         {
             var inSensor = MeasureTypeTableConfig.GetConfig(channelTypeEnum);
             if (inSensor == null)
@@ -85,7 +85,7 @@ namespace FTManager_Bll.CalbeTro
         /// <param name="valueTypeEnum"></param>
         /// <param name="channelTypeEnum"></param>
         /// <returns></returns>
-        public static int GetSmoothChannels(DataloggerChannel.ChannelValueTypeEnum valueTypeEnum, InSensor.MeasureTypeEnum channelTypeEnum)
+        public static int GetSmoothChannels(this DataloggerChannel.ChannelValueTypeEnum valueTypeEnum, InSensor.MeasureTypeEnum channelTypeEnum)
         {
             // Only analog channels take the configured smoothing; an unknown analog type gets 1,
             // which per the summary means no averaging.
@@ -107,7 +107,7 @@ namespace FTManager_Bll.CalbeTro
         /// <summary>
         /// Same as the analog branch above, with no check of the value type.
         /// </summary>
-        public static int GetSmoothChannels(InSensor.MeasureTypeEnum channelTypeEnum)
+        public static int GetSmoothChannels(this InSensor.MeasureTypeEnum channelTypeEnum)
         {
             var inSensor = MeasureTypeTableConfig.GetConfig(channelTypeEnum);
             if (inSensor == null)
@@ -120,7 +120,7 @@ namespace FTManager_Bll.CalbeTro
         /// </summary>
         /// <param name="channelTypeEnum"></param>
         /// <returns></returns>
-        public static Color GetChannelColor(InSensor.MeasureTypeEnum channelTypeEnum)
+        public static Color GetChannelColor(this InSensor.MeasureTypeEnum channelTypeEnum)
         {
             // Fixed colors keep common channels the same across logs; low and high resolution
             // wheel speed inputs share a color.
@@ -207,7 +207,7 @@ namespace FTManager_Bll.CalbeTro
         /// <summary>
         /// Group config
         /// </summary>
-        public static int GetGroupChannels(InSensor.MeasureTypeEnum channelTypeEnum)
+        public static int GetGroupChannels(this InSensor.MeasureTypeEnum channelTypeEnum)
         {
             var inSensor = MeasureTypeTableConfig.GetConfig(channelTypeEnum);
             if (inSensor == null)
@@ -215,7 +215,7 @@ namespace FTManager_Bll.CalbeTro
             return inSensor.Group;
         }
 
-        public static int GetOrderChannels(InSensor.MeasureTypeEnum channelTypeEnum)
+        public static int GetOrderChannels(this InSensor.MeasureTypeEnum channelTypeEnum)
         {
             var inSensor = MeasureTypeTableConfig.GetConfig(channelTypeEnum);
             // Unknown types get order 0xff (255) so they sort after configured channels.
@@ -227,7 +227,7 @@ namespace FTManager_Bll.CalbeTro
         /// <summary>
         /// Fixed Scale config
         /// </summary>
-        public static bool GetFixedScaleConfig(InSensor.MeasureTypeEnum channelTypeEnum)
+        public static bool GetFixedScaleConfig(this InSensor.MeasureTypeEnum channelTypeEnum)
         {
             var inSensor = MeasureTypeTableConfig.GetConfig(channelTypeEnum);
             if (inSensor == null)

@@ -16,7 +16,7 @@ namespace FTManager_Bll.Util
         /// as (float) are exact and are promoted to double, so each division is done in double
         /// precision.
         /// </summary>
-        public static double GetMeasureValue(MeasureTypeEnum measureTypeEnum, short value, Adjust adjust, int compVer)
+        public static double GetMeasureValue(this MeasureTypeEnum measureTypeEnum, short value, Adjust adjust, int compVer)
         {
             // The widening to double happens before any division, so /10 on a raw 7 gives 0.7
             // rather than an integer 0.
@@ -1066,7 +1066,7 @@ namespace FTManager_Bll.Util
         /// has no entry, the bound falls back to -32768, the lowest value a raw short can hold. The
         /// ajuste argument is not read here.
         /// </summary>
-        public static double GetMeasureMinValue(MeasureTypeEnum channelTypeEnum, Adjust ajuste)
+        public static double GetMeasureMinValue(this MeasureTypeEnum channelTypeEnum, Adjust ajuste)
         {
             var configMeasureType = MeasureTypeTableConfig.GetConfig(channelTypeEnum);
             if (configMeasureType != null)
@@ -1081,7 +1081,7 @@ namespace FTManager_Bll.Util
         /// the loaded adjust. Every other channel reads MeasureTypeTableConfig and falls back to
         /// 32767, the largest raw short.
         /// </summary>
-        public static double GetMeasureMaxValue(MeasureTypeEnum channelTypeEnum, Adjust ajuste)
+        public static double GetMeasureMaxValue(this MeasureTypeEnum channelTypeEnum, Adjust ajuste)
         {
             switch (channelTypeEnum)
             {
@@ -1188,7 +1188,7 @@ namespace FTManager_Bll.Util
                 {
                     // Only the first datalogger channel whose ChannelID matches is used. If there
                     // is no match, ch is null and the computed default applies.
-                    var ch = ajuste.Datalogger.VelnoTorChannels.Where(x => x.ChannelID == channelTypeEnum).FirstOrDefault();                    
+                    var ch = ajuste.Datalogger.FTManagerChannels.Where(x => x.ChannelID == channelTypeEnum).FirstOrDefault();                    
                     // A matching channel without FixScale is treated the same as no match.
                     if (ch != null && ch.FixScale)
                     {
@@ -1229,7 +1229,7 @@ namespace FTManager_Bll.Util
                 if (ajuste != null)
                 {
                     // As with the lower bound, only the first matching datalogger channel is used.
-                    var ch = ajuste.Datalogger.VelnoTorChannels.Where(x => x.ChannelID == channelTypeEnum).FirstOrDefault();
+                    var ch = ajuste.Datalogger.FTManagerChannels.Where(x => x.ChannelID == channelTypeEnum).FirstOrDefault();
                     if (ch != null && ch.FixScale)
                     {
                         value = ch.MaxValue;

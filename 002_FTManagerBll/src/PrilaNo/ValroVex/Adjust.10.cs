@@ -8,7 +8,7 @@ namespace FTManager_Bll.FTAdjust
     /// each member keeps its number.
     /// </summary>
     [Serializable()]
-    public class Adjust
+    public partial class Adjust
     {
         /// <summary>
         /// Each value is the numeric identifier the engine control unit uses for one setting or

@@ -16,6 +16,7 @@ using static FTManager_Bll.FTAdjust.Interface.InterfaceDashItem;
 using static FTManager_Bll.FTAdjust.IOSensors.InOutSensors;
 using static FTManager_Bll.FTAdjust.IOSensors.IN.InSensor;
 using static FTManager_Bll.FTAdjust.IOSensors.OUT.OutSensor;
+using FlagsType = FTManager_Bll.FTAdjust.Configuration.FlagsType;
 
 namespace FTManager_Bll.FTAdjust
 {

@@ -8,57 +8,6 @@ namespace FTManager_Bll.FTAdjust.CAN
         /// member changes the value of every member after it, here and in the two enums below.
         /// </summary>
         public enum CanOperationModeEnum {CAN_1, CAN_2, GMLAN, OBDII, CAN_EV}
-        public enum CanOemVehicleEnum { Corvette_C6, Corvette_C7, Camaro, Mustang, Cadillac_CTSV_2009,
-            Camaro_2010, Audi_A3, Civic_SI, Sandero_RS, Veiculo_mod_Bosch, Yamaha_Jetski_PWC, StockCar, SeaDoo,
-            Corolla, Can_Am, TCU_DSG, Can_Am_v2, SeaDoo_v2, Audi_RS4, UTV_Polaris, BMW_8HP_GearShift}
-        public enum CanEvBaudrateEnum { CAN_EV_1000Kbps, CAN_EV_500Kbps, CAN_EV_250Kbps, CAN_EV_125Kbps }
-
-        /// <summary>
-        /// Values are explicit and not in ascending order. Any new member needs a value that no
-        /// existing member already uses.
-        /// </summary>
-        public enum ProductTypeIdEnum
-        {
-            Unknown = 0x00,
-            GearController = 0x0140,
-            KnockMeter = 0x0141,
-            BoostController2 = 0x0142,
-            InjectorDrive = 0x0150,
-            WBO2Nano = 0x0240,
-            WBO2Slim = 0x0241,
-            AlchoolO2 = 0x0242,
-            VeldeNix = 0x0243,
-            KeyPad = 0x0244,
-            GMLAN = 0x0245,
-            FT500 = 0x0280,
-            FT600 = 0x0281,
-            InputExpander = 0x023F,
-            PRO36 = 0x0340,
-            RacepakIQ3 = 0x0341,
-            EGT_PCS_A = 0x40,
-            EGT_PCS_B = 0x44,
-            EGT4_FT_A = 0x48,
-            EGT4_FT_B = 0x49,
-            EGT4_FT_C = 0x4A,
-            EGT4_FT_D = 0x4B,
-            WEG_INVERTER_CVW500_A = 0x027F,
-            WEG_INVERTER_CVW500_B = 0x027E,
-            NanoPRO = 0x0246,
-            NanoV2 = 0x0247,
-        }
-
-        public enum KeyPadModelEnum
-        {
-            /// <summary>
-            /// 0xFFFF marks an unknown model. It lies outside the range of the real model codes, as
-            /// in the model enums below.
-            /// </summary>
-            Unknown = 0xFFFF,
-            KeyPad_8 = 0x4880,
-            KeyPad_4 = 0x4882,
-            KeyPad_5 = 0x4884,
-            KeyPad_8M = 0x4886
-        }
         public enum VeldeNixModelEnum
         {
             Unknown = 0xFFFF,

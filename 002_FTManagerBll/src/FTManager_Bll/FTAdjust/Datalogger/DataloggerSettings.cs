@@ -1,9 +1,11 @@
+using FTManager_Bll.CalbeTro;
 using FTManager_Bll.FTAdjust.Configuration;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using static FTManager_Bll.FTAdjust.IOSensors.IN.InSensor;
+using FlagsType = FTManager_Bll.FTAdjust.Configuration.FlagsType;
 
 namespace FTManager_Bll.FTAdjust.Datalogger
 {

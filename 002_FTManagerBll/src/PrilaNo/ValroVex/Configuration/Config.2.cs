@@ -16,7 +16,7 @@ namespace FTManager_Bll.FTAdjust.Configuration
    /// Configuration Parameter
    /// </summary>
    [Serializable]
-   public class Config
+   public partial class Config
    {
       #region Properties
 

@@ -43,7 +43,7 @@ namespace FTManager_Bll.FTAdjust.Configuration
             cfg.TwoStepEnrich = TwoStepEnrich;
             cfg.LaunchControlFlags = this.LaunchControlFlags.Clone() as LaunchControlFlagsType;
 
-            cfg.WheelGapTable = this.WheelGapTable.Clone() as Setup.WheelGapSetupTable;
+            cfg.WheelGapTable = this.WheelGapTable.Clone() as WheelGapSetupTable;
 
             cfg.BankAOutNum = BankAOutNum;
             cfg.BankBOutNum = BankBOutNum;
@@ -496,7 +496,7 @@ namespace FTManager_Bll.FTAdjust.Configuration
             cfg.Blip_ETC_Opening = Blip_ETC_Opening;
             cfg.Blip_Timeout = Blip_Timeout;
 
-            cfg.CamSyncTeethTable = this.CamSyncTeethTable.Clone() as Setup.CamSyncSetupTable;
+            cfg.CamSyncTeethTable = this.CamSyncTeethTable.Clone() as CamSyncSetupTable;
 
             cfg.CamSync_Teeth_Tolerance = CamSync_Teeth_Tolerance;
 

@@ -4,7 +4,6 @@ using System.Xml.Serialization;
 
 namespace FTManager_Bll.FTAdjust.Configuration
 {
-    [Serializable]
     public partial class Config
     {
         /// <summary>

@@ -15,7 +15,6 @@ using FTManager_Bll.FTAdjust.IOSensors.IN;
 
 namespace FTManager_Bll.FTAdjust.Configuration
 {
-    [Serializable]
     public partial class Config
     {
         #region properties

@@ -10,7 +10,7 @@ namespace FTManager_Bll.FTAdjust.Functions
     /// changes what stored data maps to.
     /// </summary>
     [Serializable]
-    public class FunctionTables
+    public partial class FunctionTables
     {
         /// <summary>
         /// Each property holds one table. Nothing here creates them, so they stay null until set

@@ -3,21 +3,8 @@ using System;
 
 namespace FTManager_Bll.FTAdjust.Functions
 {
-    [Serializable]
     public partial class FunctionTables
     {
-        public EcuTable Func_TimeBasedRevLimiter_Table { get; set; }
-
-        public EcuTable Func_SpeedBasedRevLimiter_Table { get; set; }
-
-        public EcuTable Func_TimeTimingRetard_Table { get; set; }
-
-        public EcuTable Func_SpeedTimingRetard_Table { get; set; }
-
-        public EcuTable Func_TimeEnrichment_Table { get; set; }
-
-        public EcuTable Func_SpeedEnrichment_Table { get; set; }
-
         public EcuTable Func_NitroRpmCtrl_Table { get; set; }
 
         public EcuTable Func_NitroSpeedCtrl_Table { get; set; }
@@ -50,65 +37,15 @@ namespace FTManager_Bll.FTAdjust.Functions
 
         public EcuTable Func_IdlePostStartRPM_Table { get; set; }
 
-        public EcuTable Func_GearRetard_Table { get; set; }
-
-        public EcuTable Func_CrankShaftTimeRetardValue_Table { get; set; }
-
-        public EcuTable Func_CrankShaftTimeRetardRPM_Table { get; set; }
-
-        public EcuTable Func_DriveShaftTimeRetardValueSup_Table { get; set; }
-
-        public EcuTable Func_DriveShaftTimeRetardValueInf_Table { get; set; }
-
-        public EcuTable Func_DriveShaftTimeRetardRPMSup_Table { get; set; }
-
-        public EcuTable Func_DriveShaftTimeRetardRPMInf_Table { get; set; }
-
-        public EcuTable Func_DriveShaftTimeRevLimiterRPM_Table { get; set; }
-
-        public EcuTable Func_GearEnrich_Table { get; set; }
-
-        public EcuTable Func_DriveShaftTimeRetardSpeedSup_Table { get; set; }
-
-        public EcuTable Func_DriveShaftTimeRetardSpeedInf_Table { get; set; }
-
-        public EcuTable Func_DriveShaftTimeRevLimiterSpeed_Table { get; set; }
-
-        public EcuTable Func_ProNitroStagesTime_Table { get; set; }
-
-        public EcuTable Func_ProNitroStagesRPM_Table { get; set; }
-
-        public EcuTable Func_GearChangeEnrichment_Table { get; set; }
-
         public EcuTable Func_NitroPWMBasedEnrichment_Table { get; set; }
 
         public EcuTable Func_NitroPWMBasedRetard_Table { get; set; }
-
-        public EcuTable Func_ProNitroInjOff_Table { get; set; }
-
-        public EcuTable Func_ProNitroIgnOff_Table { get; set; }
-
-        public EcuTable Func_CrankShaftTimeRevLimiterCut_Table { get; set; }
-
-        public EcuTable Func_DriveShaftTimeRevLimiterCut_Table { get; set; }
-
-        public EcuTable Func_DriveShaftTimeSpdLimiterCut_Table { get; set; }
 
         /// <summary>
         /// The single-table wastegate targets by time, gear-RPM, gear-time and RPM sit apart from
         /// the per-gear tables further down. The per-gear tables are separate properties, not an
         /// indexed collection, so code that walks the gears has to name each one.
         /// </summary>
-        public EcuTable Wstgt_Target_Time_Table { get; set; }
-
-        public EcuTable Wstgt_Target_Gear_RPM_Table { get; set; }
-
-        public EcuTable Wstgt_Target_Gear_Time_Table { get; set; }
-
-        public EcuTable Wstgt_DeadTime_Table { get; set; }
-
-        public EcuTable Wstgt_Target_RPM_Table { get; set; }
-
         public EcuTable LedBar_Color_Table { get; set; }
 
         public EcuTable LedBar_RPM_Table { get; set; }
@@ -120,38 +57,6 @@ namespace FTManager_Bll.FTAdjust.Functions
         /// declared further down. Code that lists gears in order cannot rely on the order of the
         /// declarations.
         /// </summary>
-        public EcuTable Wstgt_Target_Gear_1_Time_Table { get; set; }
-
-        public EcuTable Wstgt_Target_Gear_2_Time_Table { get; set; }
-
-        public EcuTable Wstgt_Target_Gear_3_Time_Table { get; set; }
-
-        public EcuTable Wstgt_Target_Gear_4_Time_Table { get; set; }
-
-        public EcuTable Wstgt_Target_Gear_5_Time_Table { get; set; }
-
-        public EcuTable Wstgt_Target_Gear_6_Time_Table { get; set; }
-
-        public EcuTable Wheelie_Height_Time_Retard_Table { get; set; }
-
-        public EcuTable Wheelie_Yawrate_Time_Retard_Table { get; set; }
-
-        public EcuTable Wheelie_Height_Time_Cut_Table { get; set; }
-
-        public EcuTable Wheelie_Yawrate_Time_Cut_Table { get; set; }
-
-        public EcuTable Wstgt_Target_Gear_1_RPM_Table { get; set; }
-
-        public EcuTable Wstgt_Target_Gear_2_RPM_Table { get; set; }
-
-        public EcuTable Wstgt_Target_Gear_3_RPM_Table { get; set; }
-
-        public EcuTable Wstgt_Target_Gear_4_RPM_Table { get; set; }
-
-        public EcuTable Wstgt_Target_Gear_5_RPM_Table { get; set; }
-
-        public EcuTable Wstgt_Target_Gear_6_RPM_Table { get; set; }
-
         public EcuTable AuxPump_Pulse_Time_Table { get; set; }
 
         public EcuTable HardCut_RPM_Table { get; set; }
@@ -160,57 +65,13 @@ namespace FTManager_Bll.FTAdjust.Functions
 
         public EcuTable MaxThrottlePos_Limit_Table { get; set; }
 
-        public EcuTable Gear_Change_Retard_Table { get; set; }
-
         public EcuTable Eletro1_PWM_Duty_EngTemp_Table { get; set; }
 
         /// <summary>
         /// Traction control keeps one table per gear for each of three axes: time, RPM and speed,
         /// each for gears 1 to 6. The number suffix is the only thing linking a table to its gear.
         /// </summary>
-        public EcuTable TractionCtrl_Tps_Time_1 { get; set; }
-
-        public EcuTable TractionCtrl_Tps_Time_2 { get; set; }
-
-        public EcuTable TractionCtrl_Tps_Time_3 { get; set; }
-
-        public EcuTable TractionCtrl_Tps_Time_4 { get; set; }
-
-        public EcuTable TractionCtrl_Tps_Time_5 { get; set; }
-
-        public EcuTable TractionCtrl_Tps_Time_6 { get; set; }
-
-        public EcuTable TractionCtrl_Tps_RPM_1 { get; set; }
-
-        public EcuTable TractionCtrl_Tps_RPM_2 { get; set; }
-
-        public EcuTable TractionCtrl_Tps_RPM_3 { get; set; }
-
-        public EcuTable TractionCtrl_Tps_RPM_4 { get; set; }
-
-        public EcuTable TractionCtrl_Tps_RPM_5 { get; set; }
-
-        public EcuTable TractionCtrl_Tps_RPM_6 { get; set; }
-
-        public EcuTable TractionCtrl_Tps_Spd_1 { get; set; }
-
-        public EcuTable TractionCtrl_Tps_Spd_2 { get; set; }
-
-        public EcuTable TractionCtrl_Tps_Spd_3 { get; set; }
-
-        public EcuTable TractionCtrl_Tps_Spd_4 { get; set; }
-
-        public EcuTable TractionCtrl_Tps_Spd_5 { get; set; }
-
-        public EcuTable TractionCtrl_Tps_Spd_6 { get; set; }
-
         public EcuTable Func_IdleTargetPosition_ETC_Table { get; set; }
-
-        public EcuTable FlexFuel_Wsgt_Table { get; set; }
-
-        public EcuTable FlexFuel_GenPwm_Table { get; set; }
-
-        public EcuTable Alerts_FlexFuel_MaxPress_Table { get; set; }
 
         public EcuTable Nitro2_RPM_Ctrl_Table { get; set; }
 
@@ -242,31 +103,7 @@ namespace FTManager_Bll.FTAdjust.Functions
         /// These NEW tables sit alongside the earlier tables of the same name without the suffix,
         /// and both stay serialized fields. Neither one replaces the other in this class.
         /// </summary>
-        public EcuTable Func_GearRetard_NEW_Table { get; set; }
-
-        public EcuTable Func_GearEnrich_NEW_Table { get; set; }
-
-        public EcuTable Func_GearChangeEnrichment_NEW_Table { get; set; }
-
         public EcuTable LedBar_RPM_NEW_Table { get; set; }
-
-        public EcuTable Gear_Change_Retard_NEW_Table { get; set; }
-
-        public EcuTable Wstgt_Target_Gear_7_Time_Table { get; set; }
-
-        public EcuTable Wstgt_Target_Gear_8_Time_Table { get; set; }
-
-        public EcuTable Wstgt_Target_Gear_9_Time_Table { get; set; }
-
-        public EcuTable Wstgt_Target_Gear_10_Time_Table { get; set; }
-
-        public EcuTable Wstgt_Target_Gear_7_RPM_Table { get; set; }
-
-        public EcuTable Wstgt_Target_Gear_8_RPM_Table { get; set; }
-
-        public EcuTable Wstgt_Target_Gear_9_RPM_Table { get; set; }
-
-        public EcuTable Wstgt_Target_Gear_10_RPM_Table { get; set; }
 
         public EcuTable AutoGearbox_GearChange_Table { get; set; }
 
@@ -285,54 +122,6 @@ namespace FTManager_Bll.FTAdjust.Functions
         /// dead-time tables. Each set is its own group of properties, so editing one never changes
         /// the other.
         /// </summary>
-        public EcuTable Wstgt2_Target_RPM_Table { get; set; }
-
-        public EcuTable Wstgt2_Target_Time_Table { get; set; }
-
-        public EcuTable Wstgt2_Target_Speed_Table { get; set; }
-
-        public EcuTable Wstgt2_Target_Gear_1_RPM_Table { get; set; }
-
-        public EcuTable Wstgt2_Target_Gear_2_RPM_Table { get; set; }
-
-        public EcuTable Wstgt2_Target_Gear_3_RPM_Table { get; set; }
-
-        public EcuTable Wstgt2_Target_Gear_4_RPM_Table { get; set; }
-
-        public EcuTable Wstgt2_Target_Gear_5_RPM_Table { get; set; }
-
-        public EcuTable Wstgt2_Target_Gear_6_RPM_Table { get; set; }
-
-        public EcuTable Wstgt2_Target_Gear_7_RPM_Table { get; set; }
-
-        public EcuTable Wstgt2_Target_Gear_8_RPM_Table { get; set; }
-
-        public EcuTable Wstgt2_Target_Gear_9_RPM_Table { get; set; }
-
-        public EcuTable Wstgt2_Target_Gear_10_RPM_Table { get; set; }
-
-        public EcuTable Wstgt2_Target_Gear_1_Time_Table { get; set; }
-
-        public EcuTable Wstgt2_Target_Gear_2_Time_Table { get; set; }
-
-        public EcuTable Wstgt2_Target_Gear_3_Time_Table { get; set; }
-
-        public EcuTable Wstgt2_Target_Gear_4_Time_Table { get; set; }
-
-        public EcuTable Wstgt2_Target_Gear_5_Time_Table { get; set; }
-
-        public EcuTable Wstgt2_Target_Gear_6_Time_Table { get; set; }
-
-        public EcuTable Wstgt2_Target_Gear_7_Time_Table { get; set; }
-
-        public EcuTable Wstgt2_Target_Gear_8_Time_Table { get; set; }
-
-        public EcuTable Wstgt2_Target_Gear_9_Time_Table { get; set; }
-
-        public EcuTable Wstgt2_Target_Gear_10_Time_Table { get; set; }
-
-        public EcuTable Wstgt2_DeadTime_Table { get; set; }
-
         public EcuTable ALS_Opening_Table { get; set; }
 
         public EcuTable HardCut_Gear_Table { get; set; }

@@ -1,6 +1,7 @@
 using System;
 using System.Xml.Serialization;
 using FTManager_Bll.Util;
+using Org.BouncyCastle.Crypto.Digests;
 
 namespace FTManager_Bll.FTAdjust.Security
 {

@@ -363,7 +363,7 @@ namespace FTManager_Bll.FTAdjust.Tables.Generic
         /// keyed off the axes are dropped. The new dictionary is assigned last, so a repeated axis
         /// value throws before Tabela is touched.
         /// </summary>
-        public void CleanValues(double val)
+        public void CleanValues(double val = 0)
         {
             SerializableDictionary<double, SerializableDictionary<double, double>> newinjtrim = new SerializableDictionary<double, SerializableDictionary<double, double>>();
             for (var i = 0; i < this.Linhas.Count; i++)
@@ -404,7 +404,7 @@ namespace FTManager_Bll.FTAdjust.Tables.Generic
         /// set before the cells are built, so a repeated axis value throws with the new axes in
         /// place and the old Tabela kept.
         /// </summary>
-        public void GenerateDefaultValues(List<double> linhas,List<double> colunas, double val)
+        public void GenerateDefaultValues(List<double> linhas,List<double> colunas, double val = 0)
         {
             //Inserir Eixos
             this.Colunas = new List<double>(colunas);

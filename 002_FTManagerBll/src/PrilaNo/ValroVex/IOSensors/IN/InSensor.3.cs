@@ -2,7 +2,6 @@ using System;
 
 namespace FTManager_Bll.FTAdjust.IOSensors.IN
 {
-  [Serializable]
   public partial class InSensor
   {
     /// <summary>

@@ -3,7 +3,6 @@ using System.Security.Cryptography.X509Certificates;
 
 namespace FTManager_Bll.FTAdjust.IOSensors.IN
 {
-    [Serializable]
     public partial class InSensor
     {
         /// <summary>

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
 using System.Xml.Serialization;
+using static FTManager_Bll.FTAdjust.IOSensors.IN.ChConfigFlagsType;
 
 namespace FTManager_Bll.FTAdjust.IOSensors.IN
 {

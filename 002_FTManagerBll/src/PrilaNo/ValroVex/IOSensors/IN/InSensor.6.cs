@@ -3,8 +3,7 @@ using System.ComponentModel;
 
 namespace FTManager_Bll.FTAdjust.IOSensors.IN
 {
-    [Serializable]
-    public class InSensor
+    public partial class InSensor
     {
         #region "== Enum definition =="
         /// <summary>
