@@ -10,7 +10,7 @@ namespace FTManager_Bll.Converters.CalbeTro
     public interface IConverter
     {
         DataloggerFile LogFile { get; set; }
-        void UpdateData(List<short> buffer, List<VelnoTorChannelConfig> settings);
+        void UpdateData(List<short> buffer, List<FTManagerChannelConfig> settings);
         /// <summary>
         /// Gets the adjust ID from the raw log sample buffer.
         /// </summary>

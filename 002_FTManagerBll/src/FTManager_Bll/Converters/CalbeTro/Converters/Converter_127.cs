@@ -617,11 +617,11 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             {
                 switch (bankMode)
                 {
-                    case EngineFlagsType.BankModeEnum.SingleBank:
+                    case EngineFlagsType.BankModeEnum.Batch:
                         BUFF_BASE = 60.0d;
                         break;
-                    case EngineFlagsType.BankModeEnum.SingleBank_Sequential:
-                    case EngineFlagsType.BankModeEnum.MultiBanks:
+                    case EngineFlagsType.BankModeEnum.Sequencial:
+                    case EngineFlagsType.BankModeEnum.SemiSequencial:
                         BUFF_BASE = 120.0d;
                         break;
                 }
@@ -673,11 +673,11 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                 {
                     switch (bankMode)
                     {
-                        case EngineFlagsType.BankModeEnum.SingleBank:
+                        case EngineFlagsType.BankModeEnum.Batch:
                             BUFF_BASE = 60.0d;
                             break;
-                        case EngineFlagsType.BankModeEnum.SingleBank_Sequential:
-                        case EngineFlagsType.BankModeEnum.MultiBanks:
+                        case EngineFlagsType.BankModeEnum.Sequencial:
+                        case EngineFlagsType.BankModeEnum.SemiSequencial:
                             BUFF_BASE = 120.0d;
                             break;
                     }

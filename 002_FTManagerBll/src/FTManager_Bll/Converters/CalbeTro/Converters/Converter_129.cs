@@ -702,10 +702,10 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                 {
                     switch (bankMode)
                     {
-                        case EngineFlagsType.BankModeEnum.Fase:
+                        case EngineFlagsType.BankModeEnum.Batch:
                             engineWheelTurns = 60;
                             break;
-                        case EngineFlagsType.BankModeEnum.Simultaneous:
+                        case EngineFlagsType.BankModeEnum.SemiSequencial:
                         case EngineFlagsType.BankModeEnum.Sequencial:
                             engineWheelTurns = 120;
                             break;
@@ -759,10 +759,10 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                 {
                     switch (bankMode)
                     {
-                        case EngineFlagsType.BankModeEnum.Fase:
+                        case EngineFlagsType.BankModeEnum.Batch:
                             engineWheelTurns = 60;
                             break;
-                        case EngineFlagsType.BankModeEnum.Simultaneous:
+                        case EngineFlagsType.BankModeEnum.SemiSequencial:
                         case EngineFlagsType.BankModeEnum.Sequencial:
                             engineWheelTurns = 120;
                             break;

@@ -437,8 +437,8 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 
                 // A high byte that matches no cut type still casts without error; that sample then
                 // adds 0 to every channel.
-                DataloggerFile.CutTypeEnum cutType = (DataloggerFile.CutTypeEnum)Convert.ToUInt16(value).GetHighByte();
-                double cutValue = Convert.ToUInt16(value).GetLowByte();
+                DataloggerFile.CutTypeEnum cutType = (DataloggerFile.CutTypeEnum)BitMisc.GetHighByte(Convert.ToUInt16(value));
+                double cutValue = BitMisc.GetLowByte(Convert.ToUInt16(value));
 
                 if (cutType == DataloggerFile.CutTypeEnum.CUT_SECURE_MODE_RPM)
                     channelSecureModeRpm.Values.Add(cutValue);

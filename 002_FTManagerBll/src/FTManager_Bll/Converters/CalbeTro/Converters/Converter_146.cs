@@ -4,8 +4,6 @@ using System.Linq;
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.FTAdjust.Datalogger;
-using FTManager_Bll.FTAdjust.Datalogger.Sensors;
-using FTManager_Bll.CalbeTro.LogSensors;
 using FTManager_Bll.CalbeTro;
 using FTManager_Bll.Util;
 

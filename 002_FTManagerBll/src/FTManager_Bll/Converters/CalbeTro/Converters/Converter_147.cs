@@ -186,7 +186,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
       return buffer.Count > 2 ? buffer[2] : -1;
     }
 
-    public void UpdateData(List<short> buffer, List<FTAdjust.Datalogger.FTManagerChannelConfig> settings)
+    public void UpdateData(List<short> buffer, List<FTManager_Bll.FTAdjust.Datalogger.FTManagerChannelConfig> settings)
     {
       var i = 0;
 

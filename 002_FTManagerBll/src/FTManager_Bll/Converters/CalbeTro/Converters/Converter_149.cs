@@ -1,6 +1,5 @@
 using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.CalbeTro;
-using FTManager_Bll.CalbeTro.Converters;
 using FTManager_Bll.Util;
 using System;
 using System.Collections.Generic;
@@ -43,7 +42,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
         /// below must run in this order: later steps read channels that earlier steps create, and
         /// they remove them again.
         /// </summary>
-        public void UpdateData(List<short> buffer, List<FTAdjust.Datalogger.FTManagerChannelConfig> settings)
+        public void UpdateData(List<short> buffer, List<FTManager_Bll.FTAdjust.Datalogger.FTManagerChannelConfig> settings)
         {
             int index = 0;
 
@@ -345,7 +344,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             CUT_CTRL_EXTERN_MIN_RPM_CHANNEL.ChannelType = InSensor.MeasureTypeEnum.CUT_SECURE_MODE_RPM_Index;
             CUT_CTRL_EXTERN_MIN_RPM_CHANNEL.SampleRate = cutChannelBuffer.SampleRate;
             CUT_CTRL_EXTERN_MIN_RPM_CHANNEL.ChannelValueType = ChannelValueTypeEnum.Cut;
-            CUT_CTRL_EXTERN_MIN_RPM_CHANNEL.Smooth = 0f;
+            CUT_CTRL_EXTERN_MIN_RPM_CHANNEL.Smooth = 0;
             CUT_CTRL_EXTERN_MIN_RPM_CHANNEL.Visible = InSensor.MeasureTypeEnum.CUT_SECURE_MODE_RPM_Index.GetVisibleChannels();
             CUT_CTRL_EXTERN_MIN_RPM_CHANNEL.Enable = InSensor.MeasureTypeEnum.CUT_SECURE_MODE_RPM_Index.GetEnabledChannels();
             CUT_CTRL_EXTERN_MIN_RPM_CHANNEL.MinValue = 0;
@@ -355,7 +354,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             CUT_CTRL_EXTERN_MAX_RPM_CHANNEL.ChannelType = InSensor.MeasureTypeEnum.CUT_HARD_CUT_RPM_Index;
             CUT_CTRL_EXTERN_MAX_RPM_CHANNEL.SampleRate = cutChannelBuffer.SampleRate;
             CUT_CTRL_EXTERN_MAX_RPM_CHANNEL.ChannelValueType = ChannelValueTypeEnum.Cut;
-            CUT_CTRL_EXTERN_MAX_RPM_CHANNEL.Smooth = 0f;
+            CUT_CTRL_EXTERN_MAX_RPM_CHANNEL.Smooth = 0;
             CUT_CTRL_EXTERN_MAX_RPM_CHANNEL.Visible = InSensor.MeasureTypeEnum.CUT_HARD_CUT_RPM_Index.GetVisibleChannels();
             CUT_CTRL_EXTERN_MAX_RPM_CHANNEL.Enable = InSensor.MeasureTypeEnum.CUT_HARD_CUT_RPM_Index.GetEnabledChannels();
             CUT_CTRL_EXTERN_MAX_RPM_CHANNEL.MinValue = 0;
@@ -366,7 +365,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             CUT_BURNOUT_SPEED_CHANNEL.ChannelType = InSensor.MeasureTypeEnum.CUT_BURNOUT_CUT_RPM_Index;
             CUT_BURNOUT_SPEED_CHANNEL.SampleRate = cutChannelBuffer.SampleRate;
             CUT_BURNOUT_SPEED_CHANNEL.ChannelValueType = ChannelValueTypeEnum.Cut;
-            CUT_BURNOUT_SPEED_CHANNEL.Smooth = 0f;
+            CUT_BURNOUT_SPEED_CHANNEL.Smooth = 0;
             CUT_BURNOUT_SPEED_CHANNEL.Visible = InSensor.MeasureTypeEnum.CUT_BURNOUT_CUT_RPM_Index.GetVisibleChannels();
             CUT_BURNOUT_SPEED_CHANNEL.Enable = InSensor.MeasureTypeEnum.CUT_BURNOUT_CUT_RPM_Index.GetEnabledChannels();
             CUT_BURNOUT_SPEED_CHANNEL.MinValue = 0;
@@ -376,7 +375,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             CUT_LAUNCH_SPEED_CHANNEL.ChannelType = InSensor.MeasureTypeEnum.CUT_BURNOUT_LIMIT_RPM_Index;
             CUT_LAUNCH_SPEED_CHANNEL.SampleRate = cutChannelBuffer.SampleRate;
             CUT_LAUNCH_SPEED_CHANNEL.ChannelValueType = ChannelValueTypeEnum.Cut;
-            CUT_LAUNCH_SPEED_CHANNEL.Smooth = 0f;
+            CUT_LAUNCH_SPEED_CHANNEL.Smooth = 0;
             CUT_LAUNCH_SPEED_CHANNEL.Visible = InSensor.MeasureTypeEnum.CUT_BURNOUT_LIMIT_RPM_Index.GetVisibleChannels();
             CUT_LAUNCH_SPEED_CHANNEL.Enable = InSensor.MeasureTypeEnum.CUT_BURNOUT_LIMIT_RPM_Index.GetEnabledChannels();
             CUT_LAUNCH_SPEED_CHANNEL.MinValue = 0;
@@ -386,7 +385,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             CUT_LAUNCH_TPS_CHANNEL.ChannelType = InSensor.MeasureTypeEnum.CUT_TWOSTEP_CUT_RPM_Index;
             CUT_LAUNCH_TPS_CHANNEL.SampleRate = cutChannelBuffer.SampleRate;
             CUT_LAUNCH_TPS_CHANNEL.ChannelValueType = ChannelValueTypeEnum.Cut;
-            CUT_LAUNCH_TPS_CHANNEL.Smooth = 0f;
+            CUT_LAUNCH_TPS_CHANNEL.Smooth = 0;
             CUT_LAUNCH_TPS_CHANNEL.Visible = InSensor.MeasureTypeEnum.CUT_TWOSTEP_CUT_RPM_Index.GetVisibleChannels();
             CUT_LAUNCH_TPS_CHANNEL.Enable = InSensor.MeasureTypeEnum.CUT_TWOSTEP_CUT_RPM_Index.GetEnabledChannels();
             CUT_LAUNCH_TPS_CHANNEL.MinValue = 0;
@@ -396,7 +395,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             CUT_SHIFTER_GEAR_CHANNEL.ChannelType = InSensor.MeasureTypeEnum.CUT_REVLIMITER_CTRL_Index;
             CUT_SHIFTER_GEAR_CHANNEL.SampleRate = cutChannelBuffer.SampleRate;
             CUT_SHIFTER_GEAR_CHANNEL.ChannelValueType = ChannelValueTypeEnum.Cut;
-            CUT_SHIFTER_GEAR_CHANNEL.Smooth = 0f;
+            CUT_SHIFTER_GEAR_CHANNEL.Smooth = 0;
             CUT_SHIFTER_GEAR_CHANNEL.Visible = InSensor.MeasureTypeEnum.CUT_REVLIMITER_CTRL_Index.GetVisibleChannels();
             CUT_SHIFTER_GEAR_CHANNEL.Enable = InSensor.MeasureTypeEnum.CUT_REVLIMITER_CTRL_Index.GetEnabledChannels();
             CUT_SHIFTER_GEAR_CHANNEL.MinValue = 0;
@@ -406,7 +405,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             CUT_EXTERN_CHANNEL.ChannelType = InSensor.MeasureTypeEnum.CUT_EXTERN_LIMIT_Index;
             CUT_EXTERN_CHANNEL.SampleRate = cutChannelBuffer.SampleRate;
             CUT_EXTERN_CHANNEL.ChannelValueType = ChannelValueTypeEnum.Cut;
-            CUT_EXTERN_CHANNEL.Smooth = 0f;
+            CUT_EXTERN_CHANNEL.Smooth = 0;
             CUT_EXTERN_CHANNEL.Visible = InSensor.MeasureTypeEnum.CUT_EXTERN_LIMIT_Index.GetVisibleChannels();
             CUT_EXTERN_CHANNEL.Enable = InSensor.MeasureTypeEnum.CUT_EXTERN_LIMIT_Index.GetEnabledChannels();
             CUT_EXTERN_CHANNEL.MinValue = 0;
@@ -416,7 +415,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             CUT_DRVSHAFT_CHANNEL.ChannelType = InSensor.MeasureTypeEnum.CUT_DRVSHFTLIMITER_Index;
             CUT_DRVSHAFT_CHANNEL.SampleRate = cutChannelBuffer.SampleRate;
             CUT_DRVSHAFT_CHANNEL.ChannelValueType = ChannelValueTypeEnum.Cut;
-            CUT_DRVSHAFT_CHANNEL.Smooth = 0f;
+            CUT_DRVSHAFT_CHANNEL.Smooth = 0;
             CUT_DRVSHAFT_CHANNEL.Visible = InSensor.MeasureTypeEnum.CUT_DRVSHFTLIMITER_Index.GetVisibleChannels();
             CUT_DRVSHAFT_CHANNEL.Enable = InSensor.MeasureTypeEnum.CUT_DRVSHFTLIMITER_Index.GetEnabledChannels();
             CUT_DRVSHAFT_CHANNEL.MinValue = 0;
@@ -426,7 +425,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             CUT_3STEP_SPEED_CHANNEL.ChannelType = InSensor.MeasureTypeEnum.CUT_THREESTEP_CUT_RPM_Index;
             CUT_3STEP_SPEED_CHANNEL.SampleRate = cutChannelBuffer.SampleRate;
             CUT_3STEP_SPEED_CHANNEL.ChannelValueType = ChannelValueTypeEnum.Cut;
-            CUT_3STEP_SPEED_CHANNEL.Smooth = 0f;
+            CUT_3STEP_SPEED_CHANNEL.Smooth = 0;
             CUT_3STEP_SPEED_CHANNEL.Visible = InSensor.MeasureTypeEnum.CUT_THREESTEP_CUT_RPM_Index.GetVisibleChannels();
             CUT_3STEP_SPEED_CHANNEL.Enable = InSensor.MeasureTypeEnum.CUT_THREESTEP_CUT_RPM_Index.GetEnabledChannels();
             CUT_3STEP_SPEED_CHANNEL.MinValue = 0;
@@ -436,7 +435,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             CUT_MSD_SPEED_CHANNEL.ChannelType = InSensor.MeasureTypeEnum.CUT_MSDCUTSECURE_RPM_Index;
             CUT_MSD_SPEED_CHANNEL.SampleRate = cutChannelBuffer.SampleRate;
             CUT_MSD_SPEED_CHANNEL.ChannelValueType = ChannelValueTypeEnum.Cut;
-            CUT_MSD_SPEED_CHANNEL.Smooth = 0f;
+            CUT_MSD_SPEED_CHANNEL.Smooth = 0;
             CUT_MSD_SPEED_CHANNEL.Visible = InSensor.MeasureTypeEnum.CUT_MSDCUTSECURE_RPM_Index.GetVisibleChannels();
             CUT_MSD_SPEED_CHANNEL.Enable = InSensor.MeasureTypeEnum.CUT_MSDCUTSECURE_RPM_Index.GetEnabledChannels();
             CUT_MSD_SPEED_CHANNEL.MinValue = 0;
@@ -447,7 +446,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             CUT_WHEELIE_CTRL.ChannelType = InSensor.MeasureTypeEnum.CUT_WHEELIE_CTRL;
             CUT_WHEELIE_CTRL.SampleRate = cutChannelBuffer.SampleRate;
             CUT_WHEELIE_CTRL.ChannelValueType = ChannelValueTypeEnum.Cut;
-            CUT_WHEELIE_CTRL.Smooth = 0f;
+            CUT_WHEELIE_CTRL.Smooth = 0;
             CUT_WHEELIE_CTRL.Visible = InSensor.MeasureTypeEnum.CUT_WHEELIE_CTRL.GetVisibleChannels();
             CUT_WHEELIE_CTRL.Enable = InSensor.MeasureTypeEnum.CUT_WHEELIE_CTRL.GetEnabledChannels();
             CUT_WHEELIE_CTRL.MinValue = 0;
@@ -458,7 +457,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             CUT_DAVIS_CTRL.ChannelType = InSensor.MeasureTypeEnum.CUT_DAVIS_CTRL;
             CUT_DAVIS_CTRL.SampleRate = cutChannelBuffer.SampleRate;
             CUT_DAVIS_CTRL.ChannelValueType = ChannelValueTypeEnum.Cut;
-            CUT_DAVIS_CTRL.Smooth = 0f;
+            CUT_DAVIS_CTRL.Smooth = 0;
             CUT_DAVIS_CTRL.Visible = InSensor.MeasureTypeEnum.CUT_DAVIS_CTRL.GetVisibleChannels();
             CUT_DAVIS_CTRL.Enable = InSensor.MeasureTypeEnum.CUT_DAVIS_CTRL.GetEnabledChannels();
             CUT_DAVIS_CTRL.MinValue = 0;
@@ -469,7 +468,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             CUT_SHIFTERGEAROut_CHANNEL.ChannelType = InSensor.MeasureTypeEnum.CUT_GEARCHANGEOUT_CTRL;
             CUT_SHIFTERGEAROut_CHANNEL.SampleRate = cutChannelBuffer.SampleRate;
             CUT_SHIFTERGEAROut_CHANNEL.ChannelValueType = ChannelValueTypeEnum.Cut;
-            CUT_SHIFTERGEAROut_CHANNEL.Smooth = 0f;
+            CUT_SHIFTERGEAROut_CHANNEL.Smooth = 0;
             CUT_SHIFTERGEAROut_CHANNEL.Visible = InSensor.MeasureTypeEnum.CUT_GEARCHANGEOUT_CTRL.GetVisibleChannels();
             CUT_SHIFTERGEAROut_CHANNEL.Enable = InSensor.MeasureTypeEnum.CUT_GEARCHANGEOUT_CTRL.GetEnabledChannels();
             CUT_SHIFTERGEAROut_CHANNEL.MinValue = 0;
@@ -480,7 +479,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             CUT_SHIFTERGEARIn_CHANNEL.ChannelType = InSensor.MeasureTypeEnum.CUT_GEARCHANGE_CTRL;
             CUT_SHIFTERGEARIn_CHANNEL.SampleRate = cutChannelBuffer.SampleRate;
             CUT_SHIFTERGEARIn_CHANNEL.ChannelValueType = ChannelValueTypeEnum.Cut;
-            CUT_SHIFTERGEARIn_CHANNEL.Smooth = 0f;
+            CUT_SHIFTERGEARIn_CHANNEL.Smooth = 0;
             CUT_SHIFTERGEARIn_CHANNEL.Visible = InSensor.MeasureTypeEnum.CUT_GEARCHANGE_CTRL.GetVisibleChannels();
             CUT_SHIFTERGEARIn_CHANNEL.Enable = InSensor.MeasureTypeEnum.CUT_GEARCHANGE_CTRL.GetEnabledChannels();
             CUT_SHIFTERGEARIn_CHANNEL.MinValue = 0;
@@ -491,7 +490,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             CUT_PITLIMITCTRL_CHANNEL.ChannelType = InSensor.MeasureTypeEnum.CUT_PITLIMIT_CTRL;
             CUT_PITLIMITCTRL_CHANNEL.SampleRate = cutChannelBuffer.SampleRate;
             CUT_PITLIMITCTRL_CHANNEL.ChannelValueType = ChannelValueTypeEnum.Cut;
-            CUT_PITLIMITCTRL_CHANNEL.Smooth = 0f;
+            CUT_PITLIMITCTRL_CHANNEL.Smooth = 0;
             CUT_PITLIMITCTRL_CHANNEL.Visible = InSensor.MeasureTypeEnum.CUT_PITLIMIT_CTRL.GetVisibleChannels();
             CUT_PITLIMITCTRL_CHANNEL.Enable = InSensor.MeasureTypeEnum.CUT_PITLIMIT_CTRL.GetEnabledChannels();
             CUT_PITLIMITCTRL_CHANNEL.MinValue = 0;
@@ -502,7 +501,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             CUT_TRACTION_CTRL.ChannelType = InSensor.MeasureTypeEnum.CUT_TRACTION_CTRL;
             CUT_TRACTION_CTRL.SampleRate = cutChannelBuffer.SampleRate;
             CUT_TRACTION_CTRL.ChannelValueType = ChannelValueTypeEnum.Cut;
-            CUT_TRACTION_CTRL.Smooth = 0f;
+            CUT_TRACTION_CTRL.Smooth = 0;
             CUT_TRACTION_CTRL.Visible = InSensor.MeasureTypeEnum.CUT_TRACTION_CTRL.GetVisibleChannels();
             CUT_TRACTION_CTRL.Enable = InSensor.MeasureTypeEnum.CUT_TRACTION_CTRL.GetEnabledChannels();
             CUT_TRACTION_CTRL.MinValue = 0;

@@ -3,13 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.Datalogger;
-using FTManager_Bll.FTAdjust.DriveShaft;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.FTAdjust.IOSensors.OUT;
 using FTManager_Bll.CalbeTro;
-using FTManager_Bll.CalbeTro.Converters;
-using FTManager_Bll.FTInterface.Communication.Commands;
-using FTManager_Bll.Services.FTFlash;
 using FTManager_Bll.Util;
 
 namespace FTManager_Bll.Converters.CalbeTro.Converters
@@ -97,7 +93,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 
 			//Preenche ??ltimo canal digital
 			var cutChannel = new DataloggerChannel();
-			cutChannel.ChannelType = cutChannel.ChannelType.TryParseEnum((int)buffer[index++], cutChannel.ChannelType);
+			cutChannel.ChannelType = ((int)buffer[index++]).TryParseEnum(cutChannel.ChannelType);
 			cutChannel.SampleRate = (int)buffer[index++];
 
 			LogFile.Channels.Add(cutChannel);
@@ -111,7 +107,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 				try
 				{
 					var channel = new DataloggerChannel();
-					channel.ChannelType = channel.ChannelType.TryParseEnum((int)buffer[index++], channel.ChannelType);
+					channel.ChannelType = ((int)buffer[index++]).TryParseEnum(channel.ChannelType);
 					channel.SampleRate = (int)buffer[index++];
 					channel.Enable = DataloggerUtils.GetEnabledChannels(channel.ChannelType);
 					channel.Visible = DataloggerUtils.GetVisibleChannels(channel.ChannelType);

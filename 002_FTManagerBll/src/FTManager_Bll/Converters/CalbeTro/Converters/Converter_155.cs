@@ -1,6 +1,5 @@
 using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.CalbeTro;
-using FTManager_Bll.CalbeTro.Converters;
 using FTManager_Bll.Util;
 using System;
 using System.Collections.Generic;
@@ -34,7 +33,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             return -1;
         }
 
-        public void UpdateData(List<Int16> buffer, List<FTAdjust.Datalogger.FTManagerChannelConfig> settings)
+        public void UpdateData(List<Int16> buffer, List<FTManager_Bll.FTAdjust.Datalogger.FTManagerChannelConfig> settings)
         {
             Int32 position = 0;
  

@@ -3,7 +3,6 @@ using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.Datalogger;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.CalbeTro;
-using FTManager_Bll.CalbeTro.Converters;
 using FTManager_Bll.Util;
 using System;
 using System.Linq;

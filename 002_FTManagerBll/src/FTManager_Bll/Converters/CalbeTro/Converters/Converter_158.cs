@@ -2,7 +2,6 @@
 
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.Datalogger;
-using FTManager_Bll.FTAdjust.Datalogger.MathChannels;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.CalbeTro;
 using FTManager_Bll.Util;
@@ -556,8 +555,8 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 
                 // The high byte is the cut type and the low byte is the value. For example, 0x0250
                 // gives type 2 and value 80, which 0 to 100 can show as a percentage.
-                var status = (DataloggerFile.CutTypeEnum)Convert.ToUInt16(t).GetHighByte();
-                double val = Convert.ToUInt16(t).GetLowByte();
+                var status = (DataloggerFile.CutTypeEnum)BitMisc.GetHighByte(Convert.ToUInt16(t));
+                double val = BitMisc.GetLowByte(Convert.ToUInt16(t));
 
                 // A sample goes to at most one channel, the one whose cut type matches. All the
                 // others record 0 for that sample.

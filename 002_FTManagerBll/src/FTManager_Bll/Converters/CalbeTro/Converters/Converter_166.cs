@@ -120,7 +120,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             // The cut header sits right after the nine bit-field headers. Its raw words are
             // decoded later by InsertCutChannel.
             var channel = new DataloggerChannel();
-            channel.ChannelType = channel.ChannelType.TryParseEnum((int)buffer[i++],channel.ChannelType);
+            channel.ChannelType = ((int)buffer[i++]).TryParseEnum(channel.ChannelType);
             channel.SampleRate = (int)buffer[i++];
             LogFile.Channels.Add(channel);
             
@@ -135,7 +135,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                 {
                     // An unknown type code keeps the default ChannelType, because TryParseEnum
                     // falls back to its second argument. The two header words are still consumed.
-                    channelRead.ChannelType = channelRead.ChannelType.TryParseEnum((int)buffer[i++], channelRead.ChannelType);
+                    channelRead.ChannelType = ((int)buffer[i++]).TryParseEnum(channelRead.ChannelType);
                     channelRead.SampleRate = (int)buffer[i++];                                
                     channelRead.Enable = DataloggerUtils.GetEnabledChannels(channelRead.ChannelType);
                     channelRead.Visible = DataloggerUtils.GetVisibleChannels(channelRead.ChannelType);

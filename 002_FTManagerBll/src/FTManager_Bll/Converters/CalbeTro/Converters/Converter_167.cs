@@ -37,7 +37,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
         }
 
 
-        public void UpdateData(List<short> buffer, List<FTAdjust.Datalogger.FTManagerChannelConfig> settings)
+        public void UpdateData(List<short> buffer, List<FTManager_Bll.FTAdjust.Datalogger.FTManagerChannelConfig> settings)
         {
             int i = 0;
 
@@ -155,7 +155,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             DataloggerChannel cut_header = new DataloggerChannel();
             // The limiter-cut header takes two words: a measure type and a sample rate. If the
             // type word is not a known enum value, the default ChannelType is kept.
-            cut_header.ChannelType = Extensions.TryParseEnum<FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>(buffer[i++], cut_header.ChannelType);
+            cut_header.ChannelType = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>(buffer[i++], cut_header.ChannelType);
             cut_header.SampleRate = buffer[i++];
             LogFile.Channels.Add(cut_header);
 
@@ -168,7 +168,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                 try
                 {
                     /// LogType
-                    channelBuffer.ChannelType = Extensions.TryParseEnum<FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>(buffer[i++], channelBuffer.ChannelType);
+                    channelBuffer.ChannelType = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>(buffer[i++], channelBuffer.ChannelType);
 
                     /// Sample
                     channelBuffer.SampleRate = buffer[i++];

@@ -1,7 +1,7 @@
 namespace FTManager_Bll.Converters.CalbeTro.Converters
 {
-    using FTAdjust.Datalogger;
-    using FTAdjust.IOSensors.IN;
+    using FTManager_Bll.FTAdjust.Datalogger;
+    using FTManager_Bll.FTAdjust.IOSensors.IN;
     using FTManager_Bll.CalbeTro;
     using System;
     using System.Collections.Generic;

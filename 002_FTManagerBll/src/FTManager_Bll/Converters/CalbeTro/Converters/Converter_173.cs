@@ -35,7 +35,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                 return -1;
         }
 
-        public void UpdateData(List<short> buffer, List<FTAdjust.Datalogger.FTManagerChannelConfig> settings)
+        public void UpdateData(List<short> buffer, List<FTManager_Bll.FTAdjust.Datalogger.FTManagerChannelConfig> settings)
         {
             // A recording must start with the word 0xAAAA. The unchecked cast is needed because
             // that literal is above short.MaxValue, so it has to compare as the same 16-bit
@@ -382,7 +382,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
         /// This does nothing when no Adjust is loaded. Otherwise settings must not be null, because
         /// Find is called on it.
         /// </summary>
-        private void InsertMathChannels(List<FTAdjust.Datalogger.FTManagerChannelConfig> settings)
+        private void InsertMathChannels(List<FTManager_Bll.FTAdjust.Datalogger.FTManagerChannelConfig> settings)
         {
             if (LogFile.Adjust == null)
                 return;

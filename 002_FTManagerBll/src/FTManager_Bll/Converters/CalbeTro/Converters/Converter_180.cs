@@ -2,7 +2,6 @@ using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.Datalogger;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.CalbeTro;
-using FTManager_Bll.FTEcu;
 using FTManager_Bll.Util;
 using System;
 using System.Collections.Generic;

@@ -46,7 +46,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
         /// count, 4-7 the two digital channel descriptors and 9 the cut channel rate. Channel
         /// descriptors start at word 10, followed by the interleaved samples.
         /// </summary>
-        public void UpdateData(List<short> buffer, List<VelnoTorChannelConfig> settings)
+        public void UpdateData(List<short> buffer, List<FTManagerChannelConfig> settings)
         {
             // Anything other than the start marker is rejected before any state of LogFile is
             // replaced.
@@ -439,8 +439,8 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 
                 // The high byte holds the cut type and the low byte the cut value. For example,
                 // 0x0305 gives type 3 and value 5.
-                DataloggerFile.CutTypeEnum type = (DataloggerFile.CutTypeEnum)Convert.ToUInt16(val).GetHighByte();
-                double value = Convert.ToUInt16(val).GetLowByte();
+                DataloggerFile.CutTypeEnum type = (DataloggerFile.CutTypeEnum)BitMisc.GetHighByte(Convert.ToUInt16(val));
+                double value = BitMisc.GetLowByte(Convert.ToUInt16(val));
 
                 if (type == DataloggerFile.CutTypeEnum.CUT_SECURE_MODE_RPM)
                     cutSec.Values.Add(value);
@@ -574,11 +574,11 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                 {
                     switch (bankMode)
                     {
-                        case EngineFlagsType.BankModeEnum.Bank_Divided:
+                        case EngineFlagsType.BankModeEnum.Batch:
                             q = System.Convert.ToDouble(60.0);
                             break;
-                        case EngineFlagsType.BankModeEnum.Bank_CombinedFlow:
-                        case EngineFlagsType.BankModeEnum.Bank_CombinedSequential:
+                        case EngineFlagsType.BankModeEnum.Sequencial:
+                        case EngineFlagsType.BankModeEnum.SemiSequencial:
                             // Combined modes on a Pistao engine use a cycle twice as long.
                             q = System.Convert.ToDouble(120.0);
                             break;
@@ -626,11 +626,11 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                 {
                     switch (bankMode)
                     {
-                        case EngineFlagsType.BankModeEnum.Bank_Divided:
+                        case EngineFlagsType.BankModeEnum.Batch:
                             q = System.Convert.ToDouble(60.0);
                             break;
-                        case EngineFlagsType.BankModeEnum.Bank_CombinedSequential:
-                        case EngineFlagsType.BankModeEnum.Bank_CombinedFlow:
+                        case EngineFlagsType.BankModeEnum.SemiSequencial:
+                        case EngineFlagsType.BankModeEnum.Sequencial:
                             q = System.Convert.ToDouble(120.0);
                             break;
                     }

@@ -61,7 +61,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             else return -1;
         }
 
-        public void UpdateData(List<short> buffer, List<FTAdjust.Datalogger.VelnoTorChannelConfig> settings)
+        public void UpdateData(List<short> buffer, List<FTManager_Bll.FTAdjust.Datalogger.FTManagerChannelConfig> settings)
         {
 
             // Word 0 must equal 0xAAAA, read as a signed 16-bit value. Any other value stops
@@ -655,10 +655,10 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 
                     switch (bankMode)
                     {
-                        case EngineFlagsType.BankModeEnum.Dual_4_Cyl:
-                        case EngineFlagsType.BankModeEnum.Sequential_2_Cyl: injCycles = 120; break;
+                        case EngineFlagsType.BankModeEnum.Sequencial:
+                        case EngineFlagsType.BankModeEnum.SemiSequencial: injCycles = 120; break;
 
-                        case EngineFlagsType.BankModeEnum.Sequential_1_Cyl: injCycles = 60; break;
+                        case EngineFlagsType.BankModeEnum.Batch: injCycles = 60; break;
                     }
                 }
 
@@ -705,10 +705,10 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                 {
                     switch (bankMode)
                     {
-                        case EngineFlagsType.BankModeEnum.Sequential_1_Cyl: injCycles = 60; break;
+                        case EngineFlagsType.BankModeEnum.Batch: injCycles = 60; break;
 
-                        case EngineFlagsType.BankModeEnum.Dual_4_Cyl:
-                        case EngineFlagsType.BankModeEnum.Sequential_2_Cyl: injCycles = 120; break;
+                        case EngineFlagsType.BankModeEnum.Sequencial:
+                        case EngineFlagsType.BankModeEnum.SemiSequencial: injCycles = 120; break;
                     }
                 }
 

@@ -40,7 +40,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             return -1;
         }
 
-        public void UpdateData(List<short> buffer, List<VelnoTorChannelConfig> settings)
+        public void UpdateData(List<short> buffer, List<FTManagerChannelConfig> settings)
         {
             // Every log of this format starts with the 0xAAAA marker. The unchecked cast is needed
             // because 0xAAAA does not fit in a signed short.
@@ -658,12 +658,12 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                 {
                     switch (bankMode)
                     {
-                        case EngineFlagsType.BankModeEnum.Individual:
+                        case EngineFlagsType.BankModeEnum.Batch:
                             time = 60;
                             break;
 
-                        case EngineFlagsType.BankModeEnum.Bank_1_3:
-                        case EngineFlagsType.BankModeEnum.Bank_2_4:
+                        case EngineFlagsType.BankModeEnum.Sequencial:
+                        case EngineFlagsType.BankModeEnum.SemiSequencial:
                             time = 60 * 2;
                             break;
                     }
@@ -713,12 +713,12 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                 {
                     switch (bankMode)
                     {
-                        case EngineFlagsType.BankModeEnum.Individual:
+                        case EngineFlagsType.BankModeEnum.Batch:
                             time = 60;
                             break;
 
-                        case EngineFlagsType.BankModeEnum.Bank_1_3:
-                        case EngineFlagsType.BankModeEnum.Bank_2_4:
+                        case EngineFlagsType.BankModeEnum.Sequencial:
+                        case EngineFlagsType.BankModeEnum.SemiSequencial:
                             time = 60 * 2;
                             break;
                     }

@@ -41,7 +41,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             return -1;
         }
 
-        public void UpdateData(List<Int16> buffer, List<VelnoTorChannelConfig> settings)
+        public void UpdateData(List<Int16> buffer, List<FTManagerChannelConfig> settings)
         {
             // The first word must equal the log start marker. Any other value aborts before
             // LogFile.Channels is replaced, so the file keeps its previous channels.
@@ -659,9 +659,9 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                 {
                     switch (bankMode)
                     {
-                        case EngineFlagsType.BankModeEnum.SINGLE: custom_Degree_Crank = 60; break;
-                        case EngineFlagsType.BankModeEnum.ROTARY:
-                        case EngineFlagsType.BankModeEnum.DOUBLE: custom_Degree_Crank = 120; break;
+                        case EngineFlagsType.BankModeEnum.Batch: custom_Degree_Crank = 60; break;
+                        case EngineFlagsType.BankModeEnum.Sequencial:
+                        case EngineFlagsType.BankModeEnum.SemiSequencial: custom_Degree_Crank = 120; break;
                     }
                 }
 
@@ -705,9 +705,9 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                 {
                     switch (bankMode)
                     {
-                        case EngineFlagsType.BankModeEnum.SINGLE: custom_Degree_Crank = 60; break;
-                        case EngineFlagsType.BankModeEnum.ROTARY:
-                        case EngineFlagsType.BankModeEnum.DOUBLE: custom_Degree_Crank = 120; break;
+                        case EngineFlagsType.BankModeEnum.Batch: custom_Degree_Crank = 60; break;
+                        case EngineFlagsType.BankModeEnum.Sequencial:
+                        case EngineFlagsType.BankModeEnum.SemiSequencial: custom_Degree_Crank = 120; break;
                     }
                 }
 

@@ -42,7 +42,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                 return -1;
         }
 
-        public void UpdateData(List<short> buffer, List<FTAdjust.Datalogger.VelnoTorChannelConfig> settings)
+        public void UpdateData(List<short> buffer, List<FTManager_Bll.FTAdjust.Datalogger.FTManagerChannelConfig> settings)
         {
             // The first word must be the start marker. The cast is needed because the marker does
             // not fit in a signed short.
@@ -587,11 +587,11 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                 {
                     switch (bankMode)
                     {
-                        case EngineFlagsType.BankModeEnum.SINGLE_BANK:
+                        case EngineFlagsType.BankModeEnum.Batch:
                             number0 = 60;
                             break;
-                        case EngineFlagsType.BankModeEnum.DUAL_BANK_A:
-                        case EngineFlagsType.BankModeEnum.DUAL_BANK_B:
+                        case EngineFlagsType.BankModeEnum.Sequencial:
+                        case EngineFlagsType.BankModeEnum.SemiSequencial:
                             number0 = 120;
                             break;
                     }
@@ -642,11 +642,11 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                 {
                     switch (bankMode)
                     {
-                        case EngineFlagsType.BankModeEnum.SINGLE_BANK:
+                        case EngineFlagsType.BankModeEnum.Batch:
                             number0 = 60;
                             break;
-                        case EngineFlagsType.BankModeEnum.DUAL_BANK_A:
-                        case EngineFlagsType.BankModeEnum.DUAL_BANK_B:
+                        case EngineFlagsType.BankModeEnum.Sequencial:
+                        case EngineFlagsType.BankModeEnum.SemiSequencial:
                             number0 = 120;
                             break;
                     }

@@ -29,7 +29,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                 return -1;
         }
 
-        public void UpdateData(List<short> buffer, List<VelnoTorChannelConfig> settings)
+        public void UpdateData(List<short> buffer, List<FTManagerChannelConfig> settings)
         {
             // The start marker must be the first word. The unchecked cast is required because
             // 0xAAAA does not fit in a signed short and becomes a negative value. Any other first

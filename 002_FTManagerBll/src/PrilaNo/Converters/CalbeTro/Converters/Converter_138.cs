@@ -31,7 +31,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             else return -1;
         }
 
-        public void UpdateData(List<short> buffer, List<VelnoTorChannelConfig> settings)
+        public void UpdateData(List<short> buffer, List<FTManagerChannelConfig> settings)
         {
             // The log must begin with the start marker. Anything else aborts before LogFile is
             // changed, and the message shows the value found in hex.

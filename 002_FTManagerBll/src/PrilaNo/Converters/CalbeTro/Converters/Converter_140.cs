@@ -28,7 +28,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                 return -1;
         }
 
-        public void UpdateData(List<short> buffer, List<VelnoTorChannelConfig> settings)
+        public void UpdateData(List<short> buffer, List<FTManagerChannelConfig> settings)
         {
             // This is the start-of-log marker word, compared as a signed short. Anything else
             // aborts before LogFile is changed.

@@ -42,7 +42,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
         /// to 9 configure the three digital inputs and word 11 is the cut channel's sample rate.
         /// Any previous contents of LogFile.Channels are replaced.
         /// </summary>
-        public void UpdateData(List<Int16> buffer, List<VelnoTorChannelConfig> settings)
+        public void UpdateData(List<Int16> buffer, List<FTManagerChannelConfig> settings)
         {
             #region Header
             // -21846 is the Int16 form of 0xAAAA, which is how the message below prints it. Any

@@ -46,7 +46,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
         /// the cut channel's sample rate; word 10 is not read. Channel descriptors start at word 12
         /// and the samples follow them.
         /// </summary>
-        public void UpdateData(List<short> buffer, List<FTManager_Bll.FTAdjust.Datalogger.VelnoTorChannelConfig> settings)
+        public void UpdateData(List<short> buffer, List<FTManager_Bll.FTAdjust.Datalogger.FTManagerChannelConfig> settings)
         {
             //首先几个标志位是否正确
             if (buffer[0] != -21846)

@@ -7,11 +7,8 @@ using FTManager_Bll.FTAdjust.Datalogger;
 using FTManager_Bll.FTAdjust.IOSensors;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.FTAdjust.IOSensors.OUT;
-using FTManager_Bll.FTAdjust.SendConfiguration;
 using FTManager_Bll.CalbeTro;
-using FTManager_Bll.VelnoTorSensors.ReceiveConfiguration;
 using FTManager_Bll.Util;
-using FTManager_Bll.ViewModel;
 
 namespace FTManager_Bll.Converters.CalbeTro.Converters
 {
@@ -51,7 +48,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
         /// channel count, four 32-bit counters, five digital channel headers, the cut channel
         /// header, the remaining channel headers, and then the interleaved samples.
         /// </summary>
-        public void UpdateData(List<Int16> buffer, List<VelnoTorChannelConfig> settings)
+        public void UpdateData(List<Int16> buffer, List<FTManagerChannelConfig> settings)
         {
             int index = 0;
 

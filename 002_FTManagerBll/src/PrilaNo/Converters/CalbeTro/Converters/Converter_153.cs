@@ -44,7 +44,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
         /// through indx, so adding, removing or reordering a read shifts every field after it.
         /// Throws when the start marker does not match or an analog channel has a zero sample rate.
         /// </summary>
-        public void UpdateData(List<short> buffer, List<VelnoTorChannelConfig> settings)
+        public void UpdateData(List<short> buffer, List<FTManagerChannelConfig> settings)
         {
             int indx = 0;
             // The first word must be the start marker. An empty buffer fails here with an index

@@ -42,7 +42,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
         /// The header fields must be read in exactly this order, since each read advances the
         /// shared index i. Any change to the field layout shifts every later channel and sample.
         /// </summary>
-        public void UpdateData(List<Int16> buffer, List<VelnoTorChannelConfig> settings)
+        public void UpdateData(List<Int16> buffer, List<FTManagerChannelConfig> settings)
         {
             
             #region preenche propriedades e canais fixos do datalogger

@@ -43,7 +43,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
         /// then two words per remaining channel. Sample data follows the header up to the end of
         /// the buffer.
         /// </summary>
-        public void UpdateData(List<short> buffer, List<VelnoTorChannelConfig> settings)
+        public void UpdateData(List<short> buffer, List<FTManagerChannelConfig> settings)
         {
             int index = 0;
 
@@ -80,28 +80,28 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 
             // These placeholder channels only collect raw digital words during sampling. They are
             // expanded into flag channels and removed further down.
-            var digitalChannel1Config = new DataloggerChannel() { ChannelType = FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.DigitalChannelIndex, SampleRate = digitalChannel.SampleRate };
+            var digitalChannel1Config = new DataloggerChannel() { ChannelType = FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.DigitalChannelIndex, SampleRate = digitalChannel.SampleRate };
             LogFile.Channels.Add(digitalChannel1Config);
 
-            var digitalChannel2Config = new DataloggerChannel() { ChannelType = FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.DigitalChannel2Index, SampleRate = digitalChannel2.SampleRate };
+            var digitalChannel2Config = new DataloggerChannel() { ChannelType = FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.DigitalChannel2Index, SampleRate = digitalChannel2.SampleRate };
             LogFile.Channels.Add(digitalChannel2Config);
 
-            var digitalChannel3Config = new DataloggerChannel() { ChannelType = FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.DigitalChannel3Index, SampleRate = digitalChannel3.SampleRate };
+            var digitalChannel3Config = new DataloggerChannel() { ChannelType = FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.DigitalChannel3Index, SampleRate = digitalChannel3.SampleRate };
             LogFile.Channels.Add(digitalChannel3Config);
 
-            var digitalChannel4Config = new DataloggerChannel() { ChannelType = FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.DigitalChannel4Index, SampleRate = digitalChannel4.SampleRate };
+            var digitalChannel4Config = new DataloggerChannel() { ChannelType = FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.DigitalChannel4Index, SampleRate = digitalChannel4.SampleRate };
             LogFile.Channels.Add(digitalChannel4Config);
 
-            var digitalChannel5Config = new DataloggerChannel() { ChannelType = FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.DigitalChannel5Index, SampleRate = digitalChannel5.SampleRate };
+            var digitalChannel5Config = new DataloggerChannel() { ChannelType = FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.DigitalChannel5Index, SampleRate = digitalChannel5.SampleRate };
             LogFile.Channels.Add(digitalChannel5Config);
 
-            var digitalChannel6Config = new DataloggerChannel() { ChannelType = FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.DigitalChannel6Index, SampleRate = digitalChannel6.SampleRate };
+            var digitalChannel6Config = new DataloggerChannel() { ChannelType = FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.DigitalChannel6Index, SampleRate = digitalChannel6.SampleRate };
             LogFile.Channels.Add(digitalChannel6Config);
 
-            var digitalChannel7Config = new DataloggerChannel() { ChannelType = FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.DigitalChannel7Index, SampleRate = digitalChannel7.SampleRate };
+            var digitalChannel7Config = new DataloggerChannel() { ChannelType = FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.DigitalChannel7Index, SampleRate = digitalChannel7.SampleRate };
             LogFile.Channels.Add(digitalChannel7Config);
 
-            var digitalChannel8Config = new DataloggerChannel() { ChannelType = FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.DigitalChannel8Index, SampleRate = digitalChannel8.SampleRate };
+            var digitalChannel8Config = new DataloggerChannel() { ChannelType = FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.DigitalChannel8Index, SampleRate = digitalChannel8.SampleRate };
             LogFile.Channels.Add(digitalChannel8Config);
 
             var cutChannelConfig = new DataloggerChannel();
@@ -217,7 +217,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             // The spark-flags channel, when present, is expanded into bit channels with its own
             // rate, and the raw channel is then removed. If the log has no such channel, nothing
             // changes.
-            var digitalVeldeNixFlags = LogFile.Channels.Where(x => x.ChannelType == FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.ExtIgn_FlagsIndex).FirstOrDefault();
+            var digitalVeldeNixFlags = LogFile.Channels.Where(x => x.ChannelType == FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.ExtIgn_FlagsIndex).FirstOrDefault();
             if (digitalVeldeNixFlags != null)
             {
                 DataloggerDigitalVeldeNixFlags dffl = new DataloggerDigitalVeldeNixFlags(digitalVeldeNixFlags.SampleRate);
@@ -227,7 +227,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             }
 
             // The same expansion applies to the advanced diagnostic word channel.
-            var digitalAdvDiag = LogFile.Channels.Where(x => x.ChannelType == FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.AdvancedDiagChannelIndex).FirstOrDefault();
+            var digitalAdvDiag = LogFile.Channels.Where(x => x.ChannelType == FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.AdvancedDiagChannelIndex).FirstOrDefault();
             if (digitalAdvDiag != null)
             {
                 DataloggerDigitalAdvancedDiag ddsw = new DataloggerDigitalAdvancedDiag(digitalAdvDiag.SampleRate);
@@ -280,7 +280,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
         /// </summary>
         private void LocateStartTime()
         {
-            var twoStepEnum = FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.TwoStep_Validated_Digital_Index;
+            var twoStepEnum = FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.TwoStep_Validated_Digital_Index;
 
             var twoStepChannel = LogFile.Channels.Where(x => x.ChannelType == twoStepEnum).FirstOrDefault();
             if (twoStepChannel != null)
@@ -338,7 +338,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 
             // The driveshaft-derived input shaft is added only when no measured input shaft
             // channel exists.
-            if (LogFile.Channels.Find(x => x.ChannelType == FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.InputShaftRPMIndex) == null)
+            if (LogFile.Channels.Find(x => x.ChannelType == FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.InputShaftRPMIndex) == null)
             {
                 try
                 {
@@ -350,8 +350,8 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             // The speed-derived input shaft is the last fallback. It is used only when neither the
             // measured nor the driveshaft-derived channel is present, so this check must stay
             // after the previous block.
-            if (LogFile.Channels.Find(x => x.ChannelType == FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.InputShaftRPMIndex) == null
-                && LogFile.Channels.Find(x => x.ChannelType == FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.Rpm_InputshaftByDriveShaft_Math) == null)
+            if (LogFile.Channels.Find(x => x.ChannelType == FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.InputShaftRPMIndex) == null
+                && LogFile.Channels.Find(x => x.ChannelType == FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.Rpm_InputshaftByDriveShaft_Math) == null)
             {
                 try
                 {
@@ -401,7 +401,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
         private void InsertCutChannel(DataloggerChannel cutChannelBuffer)
         {
             var cutSecureConfig = new DataloggerChannel();
-            cutSecureConfig.ChannelType = FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.CUT_SECURE_MODE_RPM_Index;
+            cutSecureConfig.ChannelType = FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.CUT_SECURE_MODE_RPM_Index;
             cutSecureConfig.SampleRate = cutChannelBuffer.SampleRate;
             cutSecureConfig.ChannelValueType = DataloggerChannel.ChannelValueTypeEnum.Cut;
             cutSecureConfig.Smooth = 0;
@@ -411,7 +411,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             cutSecureConfig.MaxValue = 100;
 
             var cutHardConfig = new DataloggerChannel();
-            cutHardConfig.ChannelType = FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.CUT_HARD_CUT_RPM_Index;
+            cutHardConfig.ChannelType = FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.CUT_HARD_CUT_RPM_Index;
             cutHardConfig.SampleRate = cutChannelBuffer.SampleRate;
             cutHardConfig.ChannelValueType = DataloggerChannel.ChannelValueTypeEnum.Cut;
             cutHardConfig.Smooth = 0;
@@ -421,7 +421,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             cutHardConfig.MaxValue = 100;
 
             var cutBurnoutConfig = new DataloggerChannel();
-            cutBurnoutConfig.ChannelType = FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.CUT_BURNOUT_CUT_RPM_Index;
+            cutBurnoutConfig.ChannelType = FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.CUT_BURNOUT_CUT_RPM_Index;
             cutBurnoutConfig.SampleRate = cutChannelBuffer.SampleRate;
             cutBurnoutConfig.ChannelValueType = DataloggerChannel.ChannelValueTypeEnum.Cut;
             cutBurnoutConfig.Smooth = 0;
@@ -431,7 +431,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             cutBurnoutConfig.MaxValue = 100;
 
             var cutBurnoutLimitConfig = new DataloggerChannel();
-            cutBurnoutLimitConfig.ChannelType = FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.CUT_BURNOUT_LIMIT_RPM_Index;
+            cutBurnoutLimitConfig.ChannelType = FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.CUT_BURNOUT_LIMIT_RPM_Index;
             cutBurnoutLimitConfig.SampleRate = cutChannelBuffer.SampleRate;
             cutBurnoutLimitConfig.ChannelValueType = DataloggerChannel.ChannelValueTypeEnum.Cut;
             cutBurnoutLimitConfig.Smooth = 0;
@@ -441,7 +441,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             cutBurnoutLimitConfig.MaxValue = 100;
 
             var cutTwostepConfig = new DataloggerChannel();
-            cutTwostepConfig.ChannelType = FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.CUT_TWOSTEP_CUT_RPM_Index;
+            cutTwostepConfig.ChannelType = FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.CUT_TWOSTEP_CUT_RPM_Index;
             cutTwostepConfig.SampleRate = cutChannelBuffer.SampleRate;
             cutTwostepConfig.ChannelValueType = DataloggerChannel.ChannelValueTypeEnum.Cut;
             cutTwostepConfig.Smooth = 0;
@@ -451,7 +451,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             cutTwostepConfig.MaxValue = 100;
 
             var cutRevLimiterConfig = new DataloggerChannel();
-            cutRevLimiterConfig.ChannelType = FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.CUT_REVLIMITER_CTRL_Index;
+            cutRevLimiterConfig.ChannelType = FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.CUT_REVLIMITER_CTRL_Index;
             cutRevLimiterConfig.SampleRate = cutChannelBuffer.SampleRate;
             cutRevLimiterConfig.ChannelValueType = DataloggerChannel.ChannelValueTypeEnum.Cut;
             cutRevLimiterConfig.Smooth = 0;
@@ -461,7 +461,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             cutRevLimiterConfig.MaxValue = 100;
 
             var cutExternLimitConfig = new DataloggerChannel();
-            cutExternLimitConfig.ChannelType = FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.CUT_EXTERN_LIMIT_Index;
+            cutExternLimitConfig.ChannelType = FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.CUT_EXTERN_LIMIT_Index;
             cutExternLimitConfig.SampleRate = cutChannelBuffer.SampleRate;
             cutExternLimitConfig.ChannelValueType = DataloggerChannel.ChannelValueTypeEnum.Cut;
             cutExternLimitConfig.Smooth = 0;
@@ -471,7 +471,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             cutExternLimitConfig.MaxValue = 100;
 
             var cutDriveshaftLimiterConfig = new DataloggerChannel();
-            cutDriveshaftLimiterConfig.ChannelType = FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.CUT_DRVSHFTLIMITER_Index;
+            cutDriveshaftLimiterConfig.ChannelType = FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.CUT_DRVSHFTLIMITER_Index;
             cutDriveshaftLimiterConfig.SampleRate = cutChannelBuffer.SampleRate;
             cutDriveshaftLimiterConfig.ChannelValueType = DataloggerChannel.ChannelValueTypeEnum.Cut;
             cutDriveshaftLimiterConfig.Smooth = 0;
@@ -481,7 +481,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             cutDriveshaftLimiterConfig.MaxValue = 100;
 
             var cutThreestepConfig = new DataloggerChannel();
-            cutThreestepConfig.ChannelType = FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.CUT_THREESTEP_CUT_RPM_Index;
+            cutThreestepConfig.ChannelType = FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.CUT_THREESTEP_CUT_RPM_Index;
             cutThreestepConfig.SampleRate = cutChannelBuffer.SampleRate;
             cutThreestepConfig.ChannelValueType = DataloggerChannel.ChannelValueTypeEnum.Cut;
             cutThreestepConfig.Smooth = 0;
@@ -491,7 +491,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             cutThreestepConfig.MaxValue = 100;
 
             var cutMSDConfig = new DataloggerChannel();
-            cutMSDConfig.ChannelType = FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.CUT_MSDCUTSECURE_RPM_Index;
+            cutMSDConfig.ChannelType = FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.CUT_MSDCUTSECURE_RPM_Index;
             cutMSDConfig.SampleRate = cutChannelBuffer.SampleRate;
             cutMSDConfig.ChannelValueType = DataloggerChannel.ChannelValueTypeEnum.Cut;
             cutMSDConfig.Smooth = 0;
@@ -501,7 +501,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             cutMSDConfig.MaxValue = 100;
 
             var cutWheelieCtrl = new DataloggerChannel();
-            cutWheelieCtrl.ChannelType = FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.CUT_WHEELIE_CTRL;
+            cutWheelieCtrl.ChannelType = FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.CUT_WHEELIE_CTRL;
             cutWheelieCtrl.SampleRate = cutChannelBuffer.SampleRate;
             cutWheelieCtrl.ChannelValueType = DataloggerChannel.ChannelValueTypeEnum.Cut;
             cutWheelieCtrl.Smooth = 0;
@@ -511,7 +511,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             cutWheelieCtrl.MaxValue = 100;
 
             var cutDavisCtrl = new DataloggerChannel();
-            cutDavisCtrl.ChannelType = FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.CUT_DAVIS_CTRL;
+            cutDavisCtrl.ChannelType = FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.CUT_DAVIS_CTRL;
             cutDavisCtrl.SampleRate = cutChannelBuffer.SampleRate;
             cutDavisCtrl.ChannelValueType = DataloggerChannel.ChannelValueTypeEnum.Cut;
             cutDavisCtrl.Smooth = 0;
@@ -521,7 +521,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             cutDavisCtrl.MaxValue = 100;
 
             var cutGearChangeOutCtrl = new DataloggerChannel();
-            cutGearChangeOutCtrl.ChannelType = FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.CUT_GEARCHANGEOUT_CTRL;
+            cutGearChangeOutCtrl.ChannelType = FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.CUT_GEARCHANGEOUT_CTRL;
             cutGearChangeOutCtrl.SampleRate = cutChannelBuffer.SampleRate;
             cutGearChangeOutCtrl.ChannelValueType = DataloggerChannel.ChannelValueTypeEnum.Cut;
             cutGearChangeOutCtrl.Smooth = 0;
@@ -531,7 +531,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             cutGearChangeOutCtrl.MaxValue = 100;
 
             var cutGearChangeCtrl = new DataloggerChannel();
-            cutGearChangeCtrl.ChannelType = FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.CUT_GEARCHANGE_CTRL;
+            cutGearChangeCtrl.ChannelType = FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.CUT_GEARCHANGE_CTRL;
             cutGearChangeCtrl.SampleRate = cutChannelBuffer.SampleRate;
             cutGearChangeCtrl.ChannelValueType = DataloggerChannel.ChannelValueTypeEnum.Cut;
             cutGearChangeCtrl.Smooth = 0;
@@ -541,7 +541,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             cutGearChangeCtrl.MaxValue = 100;
 
             var cutPitLimitCtrl = new DataloggerChannel();
-            cutPitLimitCtrl.ChannelType = FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.CUT_PITLIMIT_CTRL;
+            cutPitLimitCtrl.ChannelType = FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.CUT_PITLIMIT_CTRL;
             cutPitLimitCtrl.SampleRate = cutChannelBuffer.SampleRate;
             cutPitLimitCtrl.ChannelValueType = DataloggerChannel.ChannelValueTypeEnum.Cut;
             cutPitLimitCtrl.Smooth = 0;
@@ -551,7 +551,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             cutPitLimitCtrl.MaxValue = 100;
 
             var cutTractionCtrl = new DataloggerChannel();
-            cutTractionCtrl.ChannelType = FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.CUT_TRACTION_CTRL;
+            cutTractionCtrl.ChannelType = FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.CUT_TRACTION_CTRL;
             cutTractionCtrl.SampleRate = cutChannelBuffer.SampleRate;
             cutTractionCtrl.ChannelValueType = DataloggerChannel.ChannelValueTypeEnum.Cut;
             cutTractionCtrl.Smooth = 0;

@@ -39,7 +39,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters {
             }
         }
 
-        public void UpdateData(List<short> buffer,List<VelnoTorChannelConfig> settings)     {
+        public void UpdateData(List<short> buffer,List<FTManagerChannelConfig> settings)     {
             int i=0;
             // The first word must be the 0xAAAA start marker. The cast is unchecked because 0xAAAA
             // is above short.MaxValue, so the marker is compared as a negative short.

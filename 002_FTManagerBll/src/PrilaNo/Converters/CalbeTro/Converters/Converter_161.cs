@@ -33,7 +33,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                 return -1;
         }
 
-        public void UpdateData(List<short> buffer, List<VelnoTorChannelConfig> settings)
+        public void UpdateData(List<short> buffer, List<FTManagerChannelConfig> settings)
         {
 
             int iPont = 0;

@@ -40,7 +40,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 
         }
 
-        public void UpdateData(List<short> buffer, List<VelnoTorChannelConfig> settings)
+        public void UpdateData(List<short> buffer, List<FTManagerChannelConfig> settings)
         {
 
             int pointer = 0;

@@ -48,7 +48,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
         /// sample rate, or when a block of samples consumes no words. A buffer too short for the
         /// header fails with an index exception.
         /// </summary>
-        public void UpdateData(List<Int16> buffer, List<VelnoTorChannelConfig> settings)
+        public void UpdateData(List<Int16> buffer, List<FTManagerChannelConfig> settings)
         {
             int pos = 0;
             // 0xAAAA does not fit in a short, so the unchecked cast is needed to compare it

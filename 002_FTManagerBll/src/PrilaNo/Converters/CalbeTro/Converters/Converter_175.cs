@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using FTManager_Bll.FTAdjust.Datalogger;
 using FTManager_Bll.CalbeTro;
-using FTManager_Bll.CalbeTro.Converters;
 using FTManager_Bll.Util;
 
 namespace FTManager_Bll.Converters.CalbeTro.Converters
@@ -39,7 +38,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
         /// its header throws ArgumentOutOfRangeException, and settings must not be null once an
         /// adjust is loaded.
         /// </summary>
-        public void UpdateData(List<short> buffer, List<VelnoTorChannelConfig> settings)
+        public void UpdateData(List<short> buffer, List<FTManagerChannelConfig> settings)
         {
             int b = 0;
 
@@ -96,7 +95,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             // comes from the descriptor so the read loop interleaves it correctly.
             DataloggerChannel ch1_16 = new DataloggerChannel();
 
-            ch1_16.ChannelType = FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.DigitalChannelIndex;
+            ch1_16.ChannelType = FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.DigitalChannelIndex;
 
             ch1_16.SampleRate = ch1_16Channel.SampleRate;
 
@@ -104,7 +103,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 
             DataloggerChannel ch17_32 = new DataloggerChannel();
 
-            ch17_32.ChannelType = FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.DigitalChannel2Index;
+            ch17_32.ChannelType = FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.DigitalChannel2Index;
 
             ch17_32.SampleRate = ch17_32Channel.SampleRate;
 
@@ -112,7 +111,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 
             DataloggerChannel ch33_48 = new DataloggerChannel();
 
-            ch33_48.ChannelType = FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.DigitalChannel3Index;
+            ch33_48.ChannelType = FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.DigitalChannel3Index;
 
             ch33_48.SampleRate = ch33_48Channel.SampleRate;
 
@@ -120,7 +119,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 
             DataloggerChannel ch49_64 = new DataloggerChannel();
 
-            ch49_64.ChannelType = FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.DigitalChannel4Index;
+            ch49_64.ChannelType = FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.DigitalChannel4Index;
 
             ch49_64.SampleRate = ch49_64Channel.SampleRate;
 
@@ -128,7 +127,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 
             DataloggerChannel ch65_80 = new DataloggerChannel();
 
-            ch65_80.ChannelType = FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.DigitalChannel5Index;
+            ch65_80.ChannelType = FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.DigitalChannel5Index;
 
             ch65_80.SampleRate = ch65_80Channel.SampleRate;
 
@@ -136,7 +135,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 
             DataloggerChannel ch81_96 = new DataloggerChannel();
 
-            ch81_96.ChannelType = FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.DigitalChannel6Index;
+            ch81_96.ChannelType = FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.DigitalChannel6Index;
 
             ch81_96.SampleRate = ch81_96Channel.SampleRate;
 
@@ -144,7 +143,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 
             DataloggerChannel ch97_112 = new DataloggerChannel();
 
-            ch97_112.ChannelType = FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.DigitalChannel7Index;
+            ch97_112.ChannelType = FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.DigitalChannel7Index;
 
             ch97_112.SampleRate = ch97_112Channel.SampleRate;
 
@@ -152,7 +151,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 
             DataloggerChannel ch113_128 = new DataloggerChannel();
 
-            ch113_128.ChannelType = FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.DigitalChannel8Index;
+            ch113_128.ChannelType = FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.DigitalChannel8Index;
 
             ch113_128.SampleRate = ch113_128Channel.SampleRate;
 
@@ -160,7 +159,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 
             DataloggerChannel ch129_144 = new DataloggerChannel();
 
-            ch129_144.ChannelType = FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.DigitalChannel9Index;
+            ch129_144.ChannelType = FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.DigitalChannel9Index;
 
             ch129_144.SampleRate = ch129_128Channel.SampleRate;
 
@@ -168,7 +167,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 
             DataloggerChannel ch145_160 = new DataloggerChannel();
 
-            ch145_160.ChannelType = FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.DigitalChannel10Index;
+            ch145_160.ChannelType = FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.DigitalChannel10Index;
 
             ch145_160.SampleRate = ch145_160Channel.SampleRate;
 
@@ -344,7 +343,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             // The external ignition flag word, if logged, is expanded the same way and then
             // removed. The lookup takes only the first channel of this type.
             DataloggerChannel ch170_177 = (from x in LogFile.Channels
-                where x.ChannelType == FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.ExtIgn_FlagsIndex
+                where x.ChannelType == FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.ExtIgn_FlagsIndex
                 select x).FirstOrDefault();
 
             if (ch170_177 != null)
@@ -359,7 +358,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             }
 
             DataloggerChannel ch164_177 = (from x in LogFile.Channels
-                where x.ChannelType == FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.ExtIgnB_FlagsIndex
+                where x.ChannelType == FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.ExtIgnB_FlagsIndex
                 select x).FirstOrDefault();
 
             if (ch164_177 != null)
@@ -376,7 +375,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             // The advanced diagnostic word, if logged, is split into its own flag channels and the
             // packed source is removed.
             DataloggerChannel ch179_181 = (from x in LogFile.Channels
-                where x.ChannelType == FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.AdvancedDiagChannelIndex
+                where x.ChannelType == FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.AdvancedDiagChannelIndex
                 select x).FirstOrDefault();
 
             if (ch179_181 != null)
@@ -439,8 +438,8 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
         /// </summary>
         private void LocateStartTime()
         {
-            FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum twoStepEnum =
-                FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.TwoStep_Validated_Digital_Index;
+            FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum twoStepEnum =
+                FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.TwoStep_Validated_Digital_Index;
 
             DataloggerChannel ch1 = (from x in LogFile.Channels
                 where x.ChannelType == twoStepEnum
@@ -486,7 +485,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
         /// Adds the calculated channels requested in settings. Nothing happens when no adjust is
         /// loaded, because the calculations depend on it.
         /// </summary>
-        private void InsertMathChannels(List<VelnoTorChannelConfig> settings)
+        private void InsertMathChannels(List<FTManagerChannelConfig> settings)
         {
             if (LogFile.Adjust == null) return;
 
@@ -497,7 +496,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             // Each math channel is created independently. A creation that throws is silently
             // skipped, so one missing source channel does not block the others.
             if (settings.Find(x =>
-                    x.ChannelID == FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.Rpm_Driveshaft_Math) != null)
+                    x.ChannelID == FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.Rpm_Driveshaft_Math) != null)
                 try
                 {
                     LogFile.Channels.Add(LogFile.Create_RpmVsDriveshaft_MathChannel());
@@ -506,7 +505,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                 {
                 }
 
-            if (settings.Find(x => x.ChannelID == FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.DiffSpeed_Math) != null)
+            if (settings.Find(x => x.ChannelID == FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.DiffSpeed_Math) != null)
                 try
                 {
                     LogFile.Channels.Add(LogFile.Create_DiffSpeed_MathChannel());
@@ -516,7 +515,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                 }
 
             if (settings.Find(x =>
-                    x.ChannelID == FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.Rpm_InputshaftByDriveShaft_Math) !=
+                    x.ChannelID == FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.Rpm_InputshaftByDriveShaft_Math) !=
                 null)
                 try
                 {
@@ -527,7 +526,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                 }
 
             if (settings.Find(x =>
-                    x.ChannelID == FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.Rpm_InputshaftBySpeed_Math) != null)
+                    x.ChannelID == FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.Rpm_InputshaftBySpeed_Math) != null)
                 try
                 {
                     LogFile.Channels.Add(LogFile.Create_InputshaftBySpeed_MathChannel());
@@ -539,8 +538,8 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             // The clutch slip channel is added once if either of the two slip identifiers was
             // chosen.
             if (settings.Find(x =>
-                    x.ChannelID == FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.Flywheel_Clutch_Slip_Math) != null ||
-                settings.Find(x => x.ChannelID == FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.Clutch_Slip_Math) !=
+                    x.ChannelID == FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.Flywheel_Clutch_Slip_Math) != null ||
+                settings.Find(x => x.ChannelID == FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.Clutch_Slip_Math) !=
                 null)
                 try
                 {
@@ -551,7 +550,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                 }
 
             if (settings.Find(x =>
-                    x.ChannelID == FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.EGT_Average_Math) != null)
+                    x.ChannelID == FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.EGT_Average_Math) != null)
                 try
                 {
                     LogFile.Channels.Add(LogFile.Create_EgtAverage_MathChannel());
@@ -561,7 +560,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                 }
 
             if (settings.Find(x =>
-                    x.ChannelID == FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.FuelFlowTotal_Math) != null)
+                    x.ChannelID == FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.FuelFlowTotal_Math) != null)
                 try
                 {
                     LogFile.Channels.Add(LogFile.Create_TotalFlow_MathChannel());
@@ -570,7 +569,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                 {
                 }
 
-            if (settings.Find(x => x.ChannelID == FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.FuelDiffPress_Math) !=
+            if (settings.Find(x => x.ChannelID == FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.FuelDiffPress_Math) !=
                 null)
                 try
                 {
@@ -581,7 +580,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                 }
 
             if (settings.Find(x =>
-                    x.ChannelID == FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.Inputshaft_Compensed_Math) != null)
+                    x.ChannelID == FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.Inputshaft_Compensed_Math) != null)
                 try
                 {
                     LogFile.Channels.Add(LogFile.Create_InputshaftCompensed_MathChannel());
@@ -590,7 +589,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                 {
                 }
 
-            if (settings.Find(x => x.ChannelID == FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.Distance_Math) !=
+            if (settings.Find(x => x.ChannelID == FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.Distance_Math) !=
                 null)
                 try
                 {
@@ -600,7 +599,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                 {
                 }
 
-            if (settings.Find(x => x.ChannelID == FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.Boost_FuelFlow_Math) !=
+            if (settings.Find(x => x.ChannelID == FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.Boost_FuelFlow_Math) !=
                 null)
                 try
                 {
@@ -610,7 +609,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                 {
                 }
 
-            if (settings.Find(x => x.ChannelID == FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.FuelFlow_RPM_Math) !=
+            if (settings.Find(x => x.ChannelID == FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.FuelFlow_RPM_Math) !=
                 null)
                 try
                 {
@@ -629,7 +628,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
         {
             DataloggerChannel ch1 = new DataloggerChannel();
 
-            ch1.ChannelType = FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.CUT_SECURE_MODE_RPM_Index;
+            ch1.ChannelType = FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.CUT_SECURE_MODE_RPM_Index;
 
             ch1.SampleRate = cutChannelBuffer.SampleRate;
 
@@ -647,7 +646,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 
             DataloggerChannel ch2 = new DataloggerChannel();
 
-            ch2.ChannelType = FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.CUT_HARD_CUT_RPM_Index;
+            ch2.ChannelType = FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.CUT_HARD_CUT_RPM_Index;
 
             ch2.SampleRate = cutChannelBuffer.SampleRate;
 
@@ -665,7 +664,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 
             DataloggerChannel ch3 = new DataloggerChannel();
 
-            ch3.ChannelType = FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.CUT_BURNOUT_CUT_RPM_Index;
+            ch3.ChannelType = FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.CUT_BURNOUT_CUT_RPM_Index;
 
             ch3.SampleRate = cutChannelBuffer.SampleRate;
 
@@ -683,7 +682,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 
             DataloggerChannel ch4 = new DataloggerChannel();
 
-            ch4.ChannelType = FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.CUT_BURNOUT_LIMIT_RPM_Index;
+            ch4.ChannelType = FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.CUT_BURNOUT_LIMIT_RPM_Index;
 
             ch4.SampleRate = cutChannelBuffer.SampleRate;
 
@@ -701,7 +700,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 
             DataloggerChannel ch5 = new DataloggerChannel();
 
-            ch5.ChannelType = FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.CUT_TWOSTEP_CUT_RPM_Index;
+            ch5.ChannelType = FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.CUT_TWOSTEP_CUT_RPM_Index;
 
             ch5.SampleRate = cutChannelBuffer.SampleRate;
 
@@ -719,7 +718,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 
             DataloggerChannel ch6 = new DataloggerChannel();
 
-            ch6.ChannelType = FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.CUT_REVLIMITER_CTRL_Index;
+            ch6.ChannelType = FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.CUT_REVLIMITER_CTRL_Index;
 
             ch6.SampleRate = cutChannelBuffer.SampleRate;
 
@@ -737,7 +736,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 
             DataloggerChannel ch7 = new DataloggerChannel();
 
-            ch7.ChannelType = FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.CUT_EXTERN_LIMIT_Index;
+            ch7.ChannelType = FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.CUT_EXTERN_LIMIT_Index;
 
             ch7.SampleRate = cutChannelBuffer.SampleRate;
 
@@ -755,7 +754,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 
             DataloggerChannel ch8 = new DataloggerChannel();
 
-            ch8.ChannelType = FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.CUT_DRVSHFTLIMITER_Index;
+            ch8.ChannelType = FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.CUT_DRVSHFTLIMITER_Index;
 
             ch8.SampleRate = cutChannelBuffer.SampleRate;
 
@@ -773,7 +772,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 
             DataloggerChannel ch9 = new DataloggerChannel();
 
-            ch9.ChannelType = FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.CUT_THREESTEP_CUT_RPM_Index;
+            ch9.ChannelType = FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.CUT_THREESTEP_CUT_RPM_Index;
 
             ch9.SampleRate = cutChannelBuffer.SampleRate;
 
@@ -791,7 +790,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 
             DataloggerChannel ch10 = new DataloggerChannel();
 
-            ch10.ChannelType = FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.CUT_MSDCUTSECURE_RPM_Index;
+            ch10.ChannelType = FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.CUT_MSDCUTSECURE_RPM_Index;
 
             ch10.SampleRate = cutChannelBuffer.SampleRate;
 
@@ -809,7 +808,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 
             DataloggerChannel ch11 = new DataloggerChannel();
 
-            ch11.ChannelType = FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.CUT_WHEELIE_CTRL;
+            ch11.ChannelType = FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.CUT_WHEELIE_CTRL;
 
             ch11.SampleRate = cutChannelBuffer.SampleRate;
 
@@ -827,7 +826,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 
             DataloggerChannel ch12 = new DataloggerChannel();
 
-            ch12.ChannelType = FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.CUT_DAVIS_CTRL;
+            ch12.ChannelType = FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.CUT_DAVIS_CTRL;
 
             ch12.SampleRate = cutChannelBuffer.SampleRate;
 
@@ -845,7 +844,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 
             DataloggerChannel ch13 = new DataloggerChannel();
 
-            ch13.ChannelType = FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.CUT_GEARCHANGEOUT_CTRL;
+            ch13.ChannelType = FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.CUT_GEARCHANGEOUT_CTRL;
 
             ch13.SampleRate = cutChannelBuffer.SampleRate;
 
@@ -863,7 +862,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 
             DataloggerChannel ch14 = new DataloggerChannel();
 
-            ch14.ChannelType = FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.CUT_GEARCHANGE_CTRL;
+            ch14.ChannelType = FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.CUT_GEARCHANGE_CTRL;
 
             ch14.SampleRate = cutChannelBuffer.SampleRate;
 
@@ -881,7 +880,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 
             DataloggerChannel ch15 = new DataloggerChannel();
 
-            ch15.ChannelType = FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.CUT_PITLIMIT_CTRL;
+            ch15.ChannelType = FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.CUT_PITLIMIT_CTRL;
 
             ch15.SampleRate = cutChannelBuffer.SampleRate;
 
@@ -899,7 +898,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 
             DataloggerChannel ch16 = new DataloggerChannel();
 
-            ch16.ChannelType = FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.CUT_TRACTION_CTRL;
+            ch16.ChannelType = FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.CUT_TRACTION_CTRL;
 
             ch16.SampleRate = cutChannelBuffer.SampleRate;
 
@@ -917,7 +916,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 
             DataloggerChannel ch17 = new DataloggerChannel();
 
-            ch17.ChannelType = FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.CUT_ALS_CTRL;
+            ch17.ChannelType = FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.CUT_ALS_CTRL;
 
             ch17.SampleRate = cutChannelBuffer.SampleRate;
 
@@ -935,7 +934,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 
             DataloggerChannel ch18 = new DataloggerChannel();
 
-            ch18.ChannelType = FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.CUT_GEARCHGMNGR_CTRL;
+            ch18.ChannelType = FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.CUT_GEARCHGMNGR_CTRL;
 
             ch18.SampleRate = cutChannelBuffer.SampleRate;
 

@@ -42,7 +42,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             return -1;
         }
 
-        public void UpdateData(List<short> buffer, List<VelnoTorChannelConfig> settings)
+        public void UpdateData(List<short> buffer, List<FTManagerChannelConfig> settings)
         {
             int index = 0;
 
@@ -375,7 +375,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
         /// Adds the calculated channels chosen in settings. Nothing is added when the log has no
         /// Adjust.
         /// </summary>
-        private void InsertMathChannels(List<VelnoTorChannelConfig> settings)
+        private void InsertMathChannels(List<FTManagerChannelConfig> settings)
         {
             if (this.LogFile.Adjust == null)
                 return;

@@ -63,7 +63,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
         /// then one type/rate pair per remaining channel. Sample words follow the header. Each step
         /// below depends on the one before it, so keep the order.
         /// </summary>
-        public void UpdateData(List<short> buffer, List<VelnoTorChannelConfig> settings)
+        public void UpdateData(List<short> buffer, List<FTManagerChannelConfig> settings)
         {
             int index = 0;
             // The first word must be the start marker. index moves past it even when the check
@@ -359,7 +359,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
         /// Adds a math channel for each math type present in settings. When Adjust is null, the
         /// method returns before removing the old math channels.
         /// </summary>
-        private void InsertMathChannels(List<VelnoTorChannelConfig> settings)
+        private void InsertMathChannels(List<FTManagerChannelConfig> settings)
         {
             if (LogFile.Adjust == null)
                 return;

@@ -38,7 +38,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
         /// Decodes the whole buffer into LogFile.Channels, replacing any existing channels; it
         /// throws if the marker is wrong or an analog channel has a zero sample rate.
         /// </summary>
-        public void UpdateData(List<short> buffer, List<VelnoTorChannelConfig> settings)
+        public void UpdateData(List<short> buffer, List<FTManagerChannelConfig> settings)
         {
             int bufferIndex = 0;
 
@@ -364,7 +364,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
         /// Rebuilds the calculated channels requested in settings; without an Adjust, nothing is
         /// removed or added.
         /// </summary>
-        private void InsertMathChannels(List<VelnoTorChannelConfig> settings)
+        private void InsertMathChannels(List<FTManagerChannelConfig> settings)
         {
 
 			if (LogFile.Adjust == null)

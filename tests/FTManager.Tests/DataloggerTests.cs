@@ -1,0 +1,78 @@
+using System;
+using System.IO;
+using System.Linq;
+using FTManager_Bll.CalbeTro;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.IOSensors.IN;
+using Xunit;
+
+namespace FTManager.Tests
+{
+    public class DataloggerTests
+    {
+        internal static DataloggerChannel Channel(InSensor.MeasureTypeEnum type, int sampleRate, bool enable, params double[] values)
+        {
+            var ch = new DataloggerChannel { ChannelType = type, SampleRate = sampleRate, Enable = enable };
+            ch.Values.AddRange(values);
+            return ch;
+        }
+
+        /// <summary>A log saved with the library's own DataloggerFile.Save: RPM and TPS with values,
+        /// a disabled wheel speed, an empty MAP channel.</summary>
+        internal static string SaveSampleLog(string dir)
+        {
+            var log = new DataloggerFile { Adjust = new Adjust(), FileVersion = DataloggerFile.FILE_VERSION };
+            log.Channels.Add(Channel(InSensor.MeasureTypeEnum.RPMIndex, 100, true, 1000, 2000, 3500));
+            log.Channels.Add(Channel(InSensor.MeasureTypeEnum.TPSIndex, 200, true, 10, 55.5));
+            log.Channels.Add(Channel(InSensor.MeasureTypeEnum.WheelSpeed1Index, 100, false, 36, 36, 36, 36));
+            log.Channels.Add(Channel(InSensor.MeasureTypeEnum.MAPIndex, 100, true));
+            log.Times.Driver = "Ana";
+
+            var path = Path.Combine(dir, "log.ftml");
+            Assert.True(DataloggerFile.Save(log, path, out Exception err), err?.ToString());
+            return path;
+        }
+
+        [Fact]
+        public void SaveLoadAndDistanceMathChannel()
+        {
+            var dir = Directory.CreateTempSubdirectory("dlog").FullName;
+            var path = SaveSampleLog(dir);
+
+            var log = DataloggerFile.Load(path, out Exception err);
+            Assert.Null(err);
+            Assert.Equal(DataloggerFile.FILE_VERSION, log.FileVersion);
+            Assert.Equal(4, log.Channels.Count);
+            Assert.Equal(new double[] { 1000, 2000, 3500 }, log.GetChannelByType(InSensor.MeasureTypeEnum.RPMIndex).Values);
+            Assert.False(log.GetChannelByType(InSensor.MeasureTypeEnum.WheelSpeed1Index).Enable);
+            Assert.Equal("Ana", log.Times.Driver);
+
+            // 36 km/h sampled every 100 ms: 1 m per sample.
+            var distance = log.Create_Distance_MathChannel();
+            Assert.Equal(InSensor.MeasureTypeEnum.Distance_Math, distance.ChannelType);
+            Assert.Equal(new double[] { 1, 2, 3 }, distance.Values.Select(v => Math.Round(v, 6)));
+            Assert.Equal(3, distance.MaxValue, 6);
+        }
+
+        [Fact]
+        public void MathChannelWithoutSourceThrows()
+        {
+            var log = new DataloggerFile { Adjust = new Adjust() };
+            log.Channels.Add(Channel(InSensor.MeasureTypeEnum.TPSIndex, 100, true, 1, 2));
+            Assert.Throws<Exception>(() => log.Create_Distance_MathChannel());
+            Assert.Throws<Exception>(() => new DataloggerFile().Create_Distance_MathChannel());
+        }
+
+        [Fact]
+        public void TimeAndInterpolation()
+        {
+            var ch = Channel(InSensor.MeasureTypeEnum.RPMIndex, 100, true, 1000, 2000, 3000);
+            Assert.Equal(0.2, ch.GetTime(1, 0), 9);
+            Assert.Equal(0.1, ch.GetTime(1, 0.1), 9);
+            Assert.True(ch.InterpolateValue(0.15, 0, out double v));
+            Assert.Equal(1500, v, 6);
+            Assert.False(ch.InterpolateValue(0.5, 0, out _));
+            Assert.Equal(3000, ch.GetValueByTime(9, 0));
+        }
+    }
+}
