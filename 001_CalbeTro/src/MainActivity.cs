@@ -9,7 +9,6 @@ using System;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
 using System.IO;
 using FTManager_Bll.CalbeTro;
-using FTManager_Bll.Collections;
 using CalbeTro.Utils;
 using Steema.TeeChart.Styles;
 using Steema.TeeChart;
@@ -22,7 +21,6 @@ using System.Threading.Tasks;
 using Xamarin.Essentials;
 using static Android.Views.View;
 using Android.Content.PM;
-using Steema.TeeChart.Gms;
 using System.Timers;
 
 namespace CalbeTro
@@ -231,7 +229,7 @@ namespace CalbeTro
                     break;
                 case Resource.Id.menuevent:
                     // Status events open only when the log has at least one StatusEvent channel.
-                    if (LogFile?.Channels.Where(x => x.ChannelType == InSensor.MeasureTypeEnum.StatusEvent).Count() > 0)
+                    if (LogFile?.Channels.Where(x => x.ChannelType == InSensor.MeasureTypeEnum.StatusEventIndex).Count() > 0)
                     {
                         this.StartActivity(typeof(StatusEventsActivity));
                     }
@@ -1022,7 +1020,7 @@ namespace CalbeTro
                     // the channel change.
                     case REQUEST_CHANNEL_MEASURE_1:
                         string s1 = data.GetStringExtra("measure");
-                        InSensor.MeasureTypeEnum mtype1 = InSensor.MeasureTypeEnum.NotDefined;
+                        InSensor.MeasureTypeEnum mtype1 = InSensor.MeasureTypeEnum.Nenhum;
                         System.Enum.TryParse(s1, out mtype1);
 
                         AppConfig.MeasureSerie_1 = mtype1;
@@ -1036,7 +1034,7 @@ namespace CalbeTro
 
                     case REQUEST_CHANNEL_MEASURE_2:
                         string s2 = data.GetStringExtra("measure");
-                        InSensor.MeasureTypeEnum mtype2 = InSensor.MeasureTypeEnum.NotDefined;
+                        InSensor.MeasureTypeEnum mtype2 = InSensor.MeasureTypeEnum.Nenhum;
                         System.Enum.TryParse(s2, out mtype2);
                         
                         AppConfig.MeasureSerie_2 = mtype2;
@@ -1050,7 +1048,7 @@ namespace CalbeTro
 
                     case REQUEST_CHANNEL_MEASURE_3:
                         string s3 = data.GetStringExtra("measure");
-                        InSensor.MeasureTypeEnum mtype3 = InSensor.MeasureTypeEnum.NotDefined;
+                        InSensor.MeasureTypeEnum mtype3 = InSensor.MeasureTypeEnum.Nenhum;
                         System.Enum.TryParse(s3, out mtype3);
 
                         AppConfig.MeasureSerie_3 = mtype3;
@@ -1064,7 +1062,7 @@ namespace CalbeTro
 
                     case REQUEST_CHANNEL_MEASURE_4:
                         string s4 = data.GetStringExtra("measure");
-                        InSensor.MeasureTypeEnum mtype4 = InSensor.MeasureTypeEnum.NotDefined;
+                        InSensor.MeasureTypeEnum mtype4 = InSensor.MeasureTypeEnum.Nenhum;
                         System.Enum.TryParse(s4, out mtype4);
 
                         AppConfig.MeasureSerie_4 = mtype4;
@@ -1089,7 +1087,7 @@ namespace CalbeTro
 
             dialog.SetButton("Yes", (s, e) =>
             {
-                DoDownloadAsync("http://support.example/downloads/LogSample.ftml");
+                DoDownloadAsync(AppConfig.SampleLogUrl);
             });
 
             dialog.SetButton2("No", (s, e) =>

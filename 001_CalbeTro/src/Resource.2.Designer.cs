@@ -5209,6 +5209,36 @@ namespace CalbeTro {
 			
 			// aapt resource value: 0x7f1106c7
 			public const int status_name = 2131297991;
+			
+			// aapt resource value: 0x7f1106c8
+			public const int drag_1320ft = 2131297992;
+			
+			// aapt resource value: 0x7f1106c9
+			public const int drag_60ft = 2131297993;
+			
+			// aapt resource value: 0x7f1106ca
+			public const int drag_660ft = 2131297994;
+			
+			// aapt resource value: 0x7f1106cb
+			public const int menu_download = 2131297995;
+			
+			// aapt resource value: 0x7f1106cc
+			public const int menu_ecu = 2131297996;
+			
+			// aapt resource value: 0x7f1106cd
+			public const int menu_events = 2131297997;
+			
+			// aapt resource value: 0x7f1106ce
+			public const int menu_open = 2131297998;
+			
+			// aapt resource value: 0x7f1106cf
+			public const int menu_series = 2131297999;
+			
+			// aapt resource value: 0x7f1106d0
+			public const int menu_units = 2131298000;
+			
+			// aapt resource value: 0x7f1106d1
+			public const int str_appname = 2131298001;
 		}
 	}
 }

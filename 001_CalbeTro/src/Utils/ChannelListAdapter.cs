@@ -6,7 +6,6 @@ using Android.Views;
 using Android.Widget;
 using Java.Lang;
 using Android.Runtime;
-using Java.Interop;
 
 namespace CalbeTro.Utils
 {

@@ -3,9 +3,9 @@ using Android.App;
 
 namespace CalbeTro.Utils
 {
-	public class Languages
+	public static class Languages
 	{
-		public static string Translate<T>(T resourceString)
+		public static string Translate<T>(this T resourceString)
 		{
 			string resName = resourceString.ToString();
 
