@@ -6,6 +6,7 @@ using FTManager_Bll.FTAdjust.Configuration.Injection;
 using FTManager_Bll.Util;
 using System;
 using System.Collections;
+using FlagsType = FTManager_Bll.FTAdjust.Configuration.FlagsType;
 
 namespace
     FTManager_Bll.Converters.FTAdjust.Converters
@@ -13,7 +14,6 @@ namespace
     public partial class Converter_140 : IConverter
     {
         #region Propriedades
-        public Adjust Ajuste { get; set; }
         #region EngineFlags
         /// <summary>
         /// Decodes the 64-bit engine flag block. The buffer is turned into bits with

@@ -14,8 +14,6 @@ namespace
     public partial class
         Converter_161 : IConverter
     {
-        public Adjust Ajuste { get; set; }
-
         private void Config_V2_SetData(ByteArray buffer)
         {
             try

@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 
 namespace FTManager_Bll.Util
 {
@@ -7,7 +8,38 @@ namespace FTManager_Bll.Util
         /// <summary>The member of currentValue's enum whose number is value; currentValue when none is.</summary>
         public static T TryParseEnum<T>(this int value, T currentValue) where T : struct, Enum
         {
-            return Enum.IsDefined(typeof(T), value) ? (T)Enum.ToObject(typeof(T), value) : currentValue;
+            // IsDefined wants the enum's own underlying type (some enums are byte based).
+            object member = Enum.ToObject(typeof(T), value);
+            return Enum.IsDefined(typeof(T), member) ? (T)member : currentValue;
         }
+
+        /// <summary>The member of T whose number is value; default(T) when none is.</summary>
+        public static T TryParseEnum<T>(this int value) where T : struct, Enum => value.TryParseEnum(default(T));
+
+        public static T TryParseEnum<T>(this byte value, T currentValue) where T : struct, Enum => ((int)value).TryParseEnum(currentValue);
+
+        public static T TryParseEnum<T>(this byte value) where T : struct, Enum => ((int)value).TryParseEnum(default(T));
+
+        /// <summary>bits[0] is the lowest bit of the number (as BitMisc.BitsToInt reads them).</summary>
+        public static T TryParseEnum<T>(this bool[] bits, T currentValue) where T : struct, Enum => BitMisc.BitsToInt(bits).TryParseEnum(currentValue);
+
+        public static T TryParseEnum<T>(this bool[] bits) where T : struct, Enum => BitMisc.BitsToInt(bits).TryParseEnum(default(T));
+
+        public static int BitsToInt(this bool[] bits) => BitMisc.BitsToInt(bits);
+
+        /// <summary>Bit idx of an enum's or number's value.</summary>
+        public static bool GetBit(this Enum value, int idx) => BitMisc.GetBit(value, idx);
+
+        public static bool GetBit(this int value, int idx) => BitMisc.GetBit(value, idx);
+
+        /// <summary>The bits packed into bytes, bits[0] as the lowest bit of the first byte.</summary>
+        public static byte[] ConvertToByteArray(this BitArray bits)
+        {
+            byte[] bytes = new byte[(bits.Length + 7) / 8];
+            bits.CopyTo(bytes, 0);
+            return bytes;
+        }
+
+        public static string Encrypt(this string plain) => AES256.Encrypt(plain);
     }
 }

@@ -10,7 +10,7 @@ namespace FTManager_Bll.Util
         public static string GetString(this byte[] bytes) => Encoding.Latin1.GetString(bytes);
 
         /// <summary>The text cut or padded with zero bytes to exactly size bytes.</summary>
-        public static byte[] ToFixedArrayBytes(string text, int size)
+        public static byte[] ToFixedArrayBytes(this string text, int size)
         {
             var fixedBytes = new byte[size];
             var bytes = GetBytes(text);

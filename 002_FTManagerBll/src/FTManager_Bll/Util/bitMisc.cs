@@ -5,7 +5,7 @@ using System.Collections;
 
 namespace FTManager_Bll.Util
 {
-	public class BitMisc
+	public static class BitMisc
 	{
 		/************************************************************
 
@@ -241,7 +241,7 @@ namespace FTManager_Bll.Util
 		/// </summary>
 		/// <param name="array">Array de bytes a convertir</param>
 		/// <returns>bitArray normal convertido</returns>
-		public static BitArray ToReverseBitArray(byte[] array) //Solo para bytes
+		public static BitArray ToReverseBitArray(this byte[] array) //Solo para bytes
 		{
 			Array.Reverse(array); //Se da vuelta el array para el bitArray
 
@@ -262,7 +262,7 @@ namespace FTManager_Bll.Util
 		/// </summary>
 		/// <param name="buffer">bitArray normal para convertir</param>
 		/// <returns>Array de bytes</returns>
-		public static byte[] FromReverseBitArray(BitArray buffer)
+		public static byte[] FromReverseBitArray(this BitArray buffer)
 		{
 			var bits2 = new Boolean[buffer.Count];
 			for (var i = 0; i < buffer.Count; i++)
@@ -282,7 +282,7 @@ namespace FTManager_Bll.Util
 		/// </summary>
 		/// <param name="bitArray"></param>
 		/// <returns></returns>
-		public static int BitsToInt(bool[] bitArray)
+		public static int BitsToInt(params bool[] bitArray)
 		{
 			byte[] bytes = new byte[4]; //Solo me manejo con int
 			BitArray bits = new BitArray(bitArray);

@@ -231,12 +231,12 @@ namespace FTManager_Bll.FTAdjust
             Inj_LambdaLimitsMap_Table = 0x1B8, // 440
             Inj_LambdaLimitsTps_Table = 0x1C4, // 452
             AlcoholO2_Calibration = 0x1C8, // 456
-            VelnoTor_DataloggerSettings = 0x1CC, // 460
+            FTManager_DataloggerSettings = 0x1CC, // 460
             /// <summary>
             /// The V2 datalogger settings use a separate identifier, 0x45C, rather than a revision
             /// of 0x1CC. Both remain addressable.
             /// </summary>
-            VelnoTor_DataloggerSettings_V2 = 0x45C, // 1116
+            FTManager_DataloggerSettings_V2 = 0x45C, // 1116
             Gear_Enrich_Table = 0x193, // 403
             Inj_ProN_TableA = 0x1E1, // 481
             Inj_ProN_Press_Tbl = 0x1E3, // 483

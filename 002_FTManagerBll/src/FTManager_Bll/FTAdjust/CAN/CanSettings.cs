@@ -14,7 +14,7 @@ namespace FTManager_Bll.FTAdjust.CAN
     [Serializable()]
     public partial class CanSettings
     {
-        public static readonly int CANDATAID_EN_SIZE;
+        public static readonly int CANDATAID_EN_SIZE = 1024; // one enable bit per CAN data ID: the ECU block is 128 bytes
         public static readonly List<CanMeasureConfigItem> DataID_ConfigTable;
         public static readonly List<CanMeasureConfigItem> DataID_OEM_MeasuresConfigTable;
 

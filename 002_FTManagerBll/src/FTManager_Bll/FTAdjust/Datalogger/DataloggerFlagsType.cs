@@ -19,6 +19,14 @@ namespace FTManager_Bll.FTAdjust.Datalogger
 		public bool SwitchInv { get; set; }
 		public bool AutoErase_EN { get; set; }
 
+		/// <summary>
+		/// Bit of each flag in the ECU flag word, named as the converters use it.
+		/// </summary>
+		public enum DataFlags { EN = 0, Auto_Start = 1, Dash_Button = 2, Auto_Finish = 3, Auto_Reference = 4, DataloggerButton_Settings_LowBit = 5, DataloggerButton_Settings_HighBit = 6, DataloggerMap_Export = 7, DataloggerSwitch_Inv = 8, DataloggerAutoErase = 9 }
+		/// <summary>
+		/// Bit of each flag in the ECU flag word, named as the converters use it.
+		/// </summary>
+		public enum Enum { Enable = 0, Auto_Start = 1, Dash_Button = 2, Auto_Reset = 3, Start_RPM_Speed = 4, AutoStart_Mode1 = 5, AutoStart_Mode0 = 6, ExportMap_EN = 7, SwitchInv = 8, AutoErase_EN = 9 }
 		public enum DataloggerStartModeEnum
 		{
 			Automatic,

@@ -15,6 +15,10 @@ namespace FTManager_Bll.FTAdjust.Datalogger
 	public class FTManagerChannelConfig
 	{
 		/// <summary>
+		/// Bit of each flag in the ECU flag word, named as the converters use it.
+		/// </summary>
+		public enum ConfigFlags { Enable = 0, Visible = 1, FixScale = 2, MinAuto = 3, MaxAuto = 4, TimeBased = 5 }
+		/// <summary>
 		/// Defaults: enabled and visible, colour 0,0,0, Smooth 1, both scale ends automatic, a 0 to
 		/// 1 scale, not fixed, not time based.
 		/// </summary>

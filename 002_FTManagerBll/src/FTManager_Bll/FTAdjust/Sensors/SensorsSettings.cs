@@ -9,6 +9,10 @@ namespace FTManager_Bll.FTAdjust.Sensors
     [Serializable()]
     public class SensorEgtFlagsType
     {
+        /// <summary>
+        /// Bit of each flag in the ECU flag word, named as the converters use it.
+        /// </summary>
+        public enum Enum { Cyl = 0, Side = 1, Exaust = 2 }
         public bool Cyl_Sensors { get; set; }
         public bool Side_Sensors { get; set; }
         public bool Exaust_Sensor { get; set; }
@@ -106,6 +110,10 @@ namespace FTManager_Bll.FTAdjust.Sensors
     [Serializable()]
     public class SensorLambdaFlagsType
     {
+        /// <summary>
+        /// Bit of each flag in the ECU flag word, named as the converters use it.
+        /// </summary>
+        public enum Enum { Cyl = 0, Side = 1, Exaust_Bank = 2 }
         public bool Cyl_Sensors { get; set; }
         public bool Side_Sensors { get; set; }
         public bool Exaust_Sensor { get; set; }

@@ -9,6 +9,10 @@ namespace FTManager_Bll.FTAdjust.CAN
     [Serializable]
     public class CanAlarmFlagsType
     {
+        /// <summary>
+        /// Bit of each flag in the ECU flag word, named as the converters use it.
+        /// </summary>
+        public enum Enum { BoostController2 = 0, GearController = 1, KnockMeter = 2, AlcoholO2 = 3, WBO2 = 4 }
         public bool BoostController2
         {
             get;

@@ -11,6 +11,10 @@ namespace FTManager_Bll.FTAdjust.CAN
     [Serializable]
     public class CanFlagsType
     {
+        /// <summary>
+        /// Bit of each flag in the ECU flag word, named as the converters use it.
+        /// </summary>
+        public enum Flags { Aux_Mode_Bit_0 = 0, Aux_Mode_Bit_1 = 1, CAN_B_Broadcast_Simple_EN = 2, CAN_B_Braodcast_EN = 3, CAN_B_EN = 4, CAN_B_Mode_Bit2 = 5, CAN_B_Mode_Bit1 = 6, CAN_B_Mode_Bit0 = 7, IN1_EN = 8, OUT1_EN = 9, CAN_A_Broadcast_Simple_EN = 10, CAN_A_Broadcast_EN = 11, CAN_A_EN = 12, CAN_A_Mode_Bit2 = 13, CAN_A_Mode_Bit1 = 14, CAN_A_Mode_Bit0 = 15 }
         public bool CAN_B_EV_Broadcast_EN
         {
             get;

@@ -12,6 +12,14 @@ namespace FTManager_Bll.FTAdjust.Leds
         // ************
         // ENUM VALUES
         // ************
+        /// <summary>
+        /// Bit of each flag in the ECU flag word, named as the converters use it.
+        /// </summary>
+        public enum LedFlags { EN = 0, Mode_LowBit = 1, Mode_HighBit = 2, Alert_Mode_LowBit = 3, Alert_Mode_HighBit = 4 }
+        /// <summary>
+        /// Bit of each flag in the ECU flag word, named as the converters use it.
+        /// </summary>
+        public enum Enum { LedBarRPM_EN = 0, LedBarRPM_Mode_1 = 1, LedBarRPM_Mode_0 = 2, LedBarRPM_Alert_Mode_1 = 3, LedBarRPM_Alert_Mode_0 = 4 }
         public enum LedBarRpmModeEnum
         {
             Unico = 0,

@@ -13,6 +13,14 @@ namespace FTManager_Bll.FTAdjust.Leds
         // ************
         // ENUM VALUES
         // ************
+        /// <summary>
+        /// Bit of each flag in the ECU flag word, named as the converters use it.
+        /// </summary>
+        public enum SideFlags { ColorMode_LowBit = 0, ColorMode_HighBit = 1, En = 2 }
+        /// <summary>
+        /// Bit of each flag in the ECU flag word, named as the converters use it.
+        /// </summary>
+        public enum Flags { Side_ColorMode_1 = 0, Side_ColorMode_0 = 1, EN = 2 }
         public enum ColorModeEnum
         {
             AlwaysON = 0,

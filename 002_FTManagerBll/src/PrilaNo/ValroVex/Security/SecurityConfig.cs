@@ -13,6 +13,15 @@ namespace FTManager_Bll.FTAdjust.Security
         /// </summary>
         public static readonly int PASSWORD_MAX_SIZE = 6;
 
+        /// <summary>
+        /// Bit positions of the security flags word (SecurityFlags).
+        /// </summary>
+        public enum SecurityEnum_Flags
+        {
+            SerialNr_Lock = 0,
+            Tuner_Enabled = 1
+        }
+
         #region Properties
 
         [TypeConverter(typeof(ExpandableObjectConverter))]

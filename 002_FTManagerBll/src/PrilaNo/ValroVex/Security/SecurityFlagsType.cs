@@ -9,6 +9,10 @@ namespace FTManager_Bll.FTAdjust.Security
     [Serializable()]
     public class SecurityFlagsType
     {
+        /// <summary>
+        /// Bit of each flag in the ECU flag word, named as the converters use it.
+        /// </summary>
+        public enum SecurityFlags { SerialNr_Lock = 0, Tuner_Enabled = 1 }
         public bool SerialNr_Lock { get; set; }
 
         public bool Tuner_Enabled { get; set; }

@@ -6,13 +6,13 @@ using System.Text;
 using FTManager_Bll.FTAdjust.Configuration;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.Util;
+using Alertas = FTManager_Bll.FTAdjust.Configuration.Alertas;
+using FlagsType = FTManager_Bll.FTAdjust.Configuration.FlagsType;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_126 : IConverter
     {
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
-
         /// <summary>
         /// Reads the configuration block field by field, in a fixed order. Every read advances the
         /// shared cursor ibuff, so the order of statements is the wire layout. Inserting, removing

@@ -7,8 +7,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_126 : IConverter
     {
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
-
         private void EngineFlags_SetData(ByteArray buffer)
         {
             // Bits are read from a reversed bit array, so index 0 here is the position

@@ -4,30 +4,14 @@ using FTManager_Bll.Util;
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.Configuration;
 using FTManager_Bll.FTAdjust.Configuration.Ignition;
-using FTManager_Bll.FTAdjust.Configuration.FuelInject;
 using FTManager_Bll.FTAdjust.Configuration.Gear;
-using FTManager_Bll.FTAdjust.Configuration.Voltemeter;
 using FTManager_Bll.FTAdjust.Configuration.Alertas;
-using FTManager_Bll.FTAdjust.Configuration.Idle;
-using FTManager_Bll.FTAdjust.Configuration.Launch;
-using FTManager_Bll.FTAdjust.Configuration.AuxOut;
-using FTManager_Bll.FTAdjust.Configuration.Boost;
-using FTManager_Bll.FTAdjust.Configuration.Nitro;
-using FTManager_Bll.FTAdjust.Configuration.MapOut;
-using FTManager_Bll.FTAdjust.Configuration.ShiftOut;
-using FTManager_Bll.FTAdjust.Configuration.Acelerador;
-using FTManager_Bll.FTAdjust.Configuration.WheelSpeed;
-using FTManager_Bll.FTAdjust.Configuration.Accessories;
-using FTManager_Bll.FTAdjust.Configuration.ProNitro;
-using FTManager_Bll.FTAdjust.Configuration.KnobSetLimit;
 using FTManager_Bll.FTAdjust.Configuration.FlagsType;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_126 : IConverter
     {
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
-
 
         private ByteArray IgnAngleTable_GetBuffer()
         {

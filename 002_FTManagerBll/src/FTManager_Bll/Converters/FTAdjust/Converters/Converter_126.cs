@@ -1,7 +1,5 @@
 using System;
-using FTManager_Bll.ControlUnit;
 using FTManager_Bll.FTAdjust;
-using Utils;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {

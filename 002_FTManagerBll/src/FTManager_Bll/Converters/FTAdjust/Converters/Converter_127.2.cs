@@ -6,8 +6,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_127 : IConverter
     {
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { set; get; }
-
         /// <summary>
         /// AuxOut Flags.
         /// </summary>

@@ -7,8 +7,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_127 : IConverter
     {
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
-
         #region Tabelas
 
         /// <summary>

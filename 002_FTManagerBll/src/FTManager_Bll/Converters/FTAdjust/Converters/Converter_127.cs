@@ -14,10 +14,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_127 : IConverter
     {
-        /// <summary>
-        /// Objeto contendo as informações de ajuste
-        /// </summary>
-        public Adjust Ajuste { get; set; }
 
         private void EngineFlags_SetData(ByteArray buffer)
         {

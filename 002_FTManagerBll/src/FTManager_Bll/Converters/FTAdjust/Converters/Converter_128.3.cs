@@ -7,11 +7,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_128 : IConverter
     {
-        /// <summary>
-        /// Profile being serialized; every buffer method reads from it, so it must be set before
-        /// ConfigGetBuffer runs or the first access throws inside the try block and is rewrapped.
-        /// </summary>
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
 
         //Utiliza o objeto Ajuste e gera um buffer de bytes

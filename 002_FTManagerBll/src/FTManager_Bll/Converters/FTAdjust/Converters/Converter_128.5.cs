@@ -1,24 +1,9 @@
 using FTManager_Bll.FTAdjust;
-using FTManager_Bll.FTAdjust.CanConfig;
 using FTManager_Bll.FTAdjust.Datalogger;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.FTAdjust.IOSensors.OUT;
 using FTManager_Bll.FTAdjust.Tables.Generic;
-using FTManager_Bll.FTAdjust.Tables.Map3e;
-using FTManager_Bll.FTAdjust.Tables.Ignition;
-using FTManager_Bll.FTAdjust.Tables.Injection;
-using FTManager_Bll.FTAdjust.Tables.KnockVVT;
-using FTManager_Bll.FTAdjust.Tables.RPMLimiter;
-using FTManager_Bll.FTAdjust.Tables.Tuning;
-using FTManager_Bll.FTAdjust.Tables.Turbo;
-using FTManager_Bll.FTAdjust.Tables.Nitro;
-using FTManager_Bll.FTAdjust.Tables.FuelFlow;
-using FTManager_Bll.FTAdjust.Tables.DragRace;
-using FTManager_Bll.FTAdjust.Tables.Injection2Div;
-using FTManager_Bll.FTAdjust.Tables.Wheelie;
 using FTManager_Bll.FTAdjust.Interface;
-using FTManager_Bll.FTAdjust.LaunchControl;
-using FTManager_Bll.FTAdjust.LaunchControl.Conf;
 using FTManager_Bll.Util;
 using System;
 using System.Diagnostics;
@@ -39,11 +24,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         #endregion
 
         #region .: Properties :.
-        /// <summary>
-        /// Tune being serialized. Every section reads from it, so it must be set before any
-        /// GetBuffer call.
-        /// </summary>
-        public Adjust Ajuste { get; set; }
         #endregion
 
         #region .: Functions :.

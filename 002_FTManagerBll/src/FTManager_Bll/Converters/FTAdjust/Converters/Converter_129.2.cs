@@ -1,15 +1,8 @@
 using System;
-using ALVIRIO.VM.Interfaces;
-using static ALVIRIO.VM.Interfaces.Util;
-using FTManager_Bll.DB.DBCal;
-using FTManager_Bll.FTAdjust.Events;
-using FTManager_Bll.Converters.ALVIRIOEcuTable;
-using FTManager_Bll.Utils;
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.Tables;
 using FTManager_Bll.FTAdjust.Tables.Generic;
 using FTManager_Bll.Util;
-using FTManager_Bll.Event;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {

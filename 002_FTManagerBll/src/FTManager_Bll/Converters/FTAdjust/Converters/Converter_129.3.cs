@@ -9,11 +9,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     public partial class Converter_129 : IConverter
     {
         /// <summary>
-        /// Every field is read from this adjustment when the buffer is built, so it must be
-        /// assigned before ConfigGetBuffer runs.
-        /// </summary>
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
-        /// <summary>
         /// Builds the configuration block as one flat run of values with no tags or length
         /// prefixes. The device finds each field only by its position, so the order of the Add
         /// calls is the layout. Inserting, removing or reordering a line shifts every field after

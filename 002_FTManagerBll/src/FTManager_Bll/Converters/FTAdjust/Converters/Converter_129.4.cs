@@ -4,8 +4,6 @@ using FTManager_Bll.FTAdjust.Configuration.FlagsType;
 using FTManager_Bll.FTAdjust.Configuration.Gear;
 using FTManager_Bll.FTAdjust.Configuration.Ignition;
 using FTManager_Bll.FTAdjust.Configuration.Injection;
-using FTManager_Bll.FTAdjust.Configuration.Temperature;
-using FTManager_Bll.FTAdjust.Configuration.Thermistor;
 using FTManager_Bll.Util;
 using System;
 using System.Collections;
@@ -14,8 +12,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_129 : IConverter
     {
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
-
         /// <summary>
         /// Each slot takes three 16-bit words: output, bank and angle in tenths of a degree. The
         /// table is always padded up to INJANGLETABLECAPACITY slots, so the block size does not

@@ -8,19 +8,11 @@ using FTManager_Bll.FTAdjust.IOSensors.OUT;
 using FTManager_Bll.FTAdjust.Tables.Generic;
 using FTManager_Bll.Util;
 using FTManager_Bll.FTAdjust.Interface;
-using FTManager_Bll.FTAdjust.GearController;
 using FTManager_Bll.FTAdjust.Datalogger;
-using FTManager_Bll.FTAdjust.WarmupCooldown;
-using FTManager_Bll.FTAdjust.CrankSettings;
 using FTManager_Bll.FTAdjust.Configuration;
 using FTManager_Bll.FTAdjust.Configuration.FlagsType;
-using FTManager_Bll.FTAdjust.FuelTable;
-using FTManager_Bll.FTAdjust.NemosMap;
 using FTManager_Bll.FTAdjust.Tables;
 using FTManager_Bll.FTAdjust.Injection;
-using FTManager_Bll.FTAdjust.Boost;
-using FTManager_Bll.FTAdjust.Exhaust;
-using FTManager_Bll.FTAdjust.Nitrous;
 using FTManager_Bll.FTAdjust.CAN;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
@@ -33,7 +25,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         /// </summary>
         private static readonly int VERSION = 129;
 
-        public Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Packs the second aux-output flag word into a 64-bit field. Bits 52 to 63 are never set

@@ -26,13 +26,8 @@ using System.Runtime.CompilerServices;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
-    public class Converter_129 : IConverter
+    public partial class Converter_129 : IConverter
     {
-        public FTManager_Bll.FTAdjust.Adjust Ajuste
-        {
-            get;
-            set;
-        }
 
         /// <summary>
         /// Unlike the other flag words, this one uses the plain BitArray order, so bit n is bit n%8
@@ -254,7 +249,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             ba.CopyTo(val, 0);
             Ajuste.Interface.InterfaceFlags.BuzzerMode = ((int)val[0]).TryParseEnum(Ajuste.Interface.InterfaceFlags.BuzzerMode);
             // A set bit 2 means automatic backlight; a clear bit means manual.
-            Ajuste.Interface.InterfaceFlags.BackLightMode = bitArray[2] ? InterfaceFlagsType.BackLightModeEnum.Auto : InterfaceFlagsType.BackLightModeEnum.Manual;
+            Ajuste.Interface.InterfaceFlags.BackLightMode = bitArray[2] ? InterfaceFlagsType.BackLightModeEnum.Night : InterfaceFlagsType.BackLightModeEnum.Day;
             Ajuste.Interface.InterfaceFlags.WizardExec = bitArray[4];
             Ajuste.Interface.InterfaceFlags.TpsCalExec = bitArray[5];
             Ajuste.Interface.InterfaceFlags.Demo_EN = bitArray[6];
@@ -431,7 +426,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Datalogger.DataloggerFlags.Dash_Button = bitArray[2];
             Ajuste.Datalogger.DataloggerFlags.Auto_Finish = bitArray[3];
             // A set bit 4 selects the dyno reference; a clear bit selects start.
-            Ajuste.Datalogger.DataloggerFlags.Auto_Reference = bitArray[4] ? DataloggerFlagsType.DataloggerStartRefEnum.Dyno : DataloggerFlagsType.DataloggerStartRefEnum.Start;
+            Ajuste.Datalogger.DataloggerFlags.Auto_Reference = bitArray[4] ? DataloggerFlagsType.DataloggerStartRefEnum.Speed : DataloggerFlagsType.DataloggerStartRefEnum.RPM;
             var val = new byte[1];
             // StartMode uses bits 6 (low) and 5 (high), so only bit 5 set gives 2.
             var ba = new BitArray(new bool[] { bitArray.Get(6), bitArray.Get(5) });

@@ -11,10 +11,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     public partial class Converter_130 : IConverter
     {
 
-        /// <summary>
-        /// Instancia do Ajuste
-        /// </summary>
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         // ConfigSetData
        /// <summary>

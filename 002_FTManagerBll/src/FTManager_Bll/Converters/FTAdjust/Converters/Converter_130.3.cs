@@ -1,4 +1,3 @@
-using FTManager_Bll.Exceptions;
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.Configuration.Alertas;
 using FTManager_Bll.FTAdjust.Configuration.FlagsType;
@@ -11,8 +10,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_130 : IConverter
     {
-        public Adjust Ajuste { get; set; }
-
         //64
         private void AuxOutFlags_SetData(ByteArray buffer)
         {

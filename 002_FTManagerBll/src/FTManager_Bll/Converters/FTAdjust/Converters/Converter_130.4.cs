@@ -15,9 +15,8 @@ using System.Text;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
-    public class Converter_130 : IConverter
+    public partial class Converter_130 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Reads the 19 per-cylinder, bank and exhaust lambda flags from a 32-bit field in
@@ -257,7 +256,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             var bAux = new BitArray(new bool[] { buf.Get(1), buf.Get(0) });
             bAux.CopyTo(retorno, 0);
             Ajuste.Interface.InterfaceFlags.BuzzerMode = ((int)retorno[0]).TryParseEnum<InterfaceFlagsType.BuzzerModeEnum>(Ajuste.Interface.InterfaceFlags.BuzzerMode);
-            Ajuste.Interface.InterfaceFlags.BackLightMode = buf[2] ? InterfaceFlagsType.BackLightModeEnum.Toggle_By_Dash_Button : InterfaceFlagsType.BackLightModeEnum.Toggle_By_Encoder;
+            Ajuste.Interface.InterfaceFlags.BackLightMode = buf[2] ? InterfaceFlagsType.BackLightModeEnum.Night : InterfaceFlagsType.BackLightModeEnum.Day;
             Ajuste.Interface.InterfaceFlags.WizardExec = buf[4];
             Ajuste.Interface.InterfaceFlags.TpsCalExec = buf[5];
             Ajuste.Interface.InterfaceFlags.Demo_EN = buf[6];
@@ -431,8 +430,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Datalogger.DataloggerFlags.Auto_Start = buf[1];
             Ajuste.Datalogger.DataloggerFlags.Dash_Button = buf[2];
             Ajuste.Datalogger.DataloggerFlags.Auto_Finish = buf[3];
-            // Bit 4 set selects RPM as the auto-start reference, and cleared selects speed.
-            Ajuste.Datalogger.DataloggerFlags.Auto_Reference = buf[4] ? DataloggerFlagsType.DataloggerStartRefEnum.RPM : DataloggerFlagsType.DataloggerStartRefEnum.Speed;
+            // Bit 4 set selects speed as the auto-start reference, and cleared selects RPM.
+            Ajuste.Datalogger.DataloggerFlags.Auto_Reference = buf[4] ? DataloggerFlagsType.DataloggerStartRefEnum.Speed : DataloggerFlagsType.DataloggerStartRefEnum.RPM;
 
             var retorno = new byte[1];
             var bAux = new BitArray(new bool[] { buf.Get(6), buf.Get(5) });

@@ -4,13 +4,13 @@ using FTManager_Bll.Util;
 using System;
 using System.Collections;
 using System.Linq;
+using Engine = FTManager_Bll.FTAdjust.Configuration.Engine;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
  {
     public partial class Converter_130 : IConverter
     {
         #region Propriedades
-        public Adjust Ajuste { get; set; }
         #endregion
 
         #region Buffer

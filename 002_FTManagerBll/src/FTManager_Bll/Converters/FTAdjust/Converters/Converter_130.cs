@@ -1,6 +1,3 @@
-using FTManager_Bll.CAN_iTool;
-using GlobalControl.Models;
-using GlobalControl.Models.FtAdjust;
 using System;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters

@@ -1,34 +1,19 @@
-using FTManager_Bll.Device;
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.Configuration;
 using System;
 using Validacoes = FTManager_Bll.Util.Extensions;
-using BitConverter = FTManager_Bll.Util.BitConverter;
-using Convert = FTManager_Bll.Util.Convert;
 using FTManager_Bll.Util;
-using FTManager_Bll.Util.CryptoImplementation;
 using ByteArray = FTManager_Bll.Util.ByteArray;
 using FTManager_Bll.Properties;
-using FTManager_Bll.FTManagerDevice.DBModel;
-using static FTManager_Bll.FTAdjust.DTC.Storage;
-using FTManager_Bll.FTAdjust.DTC;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.FTAdjust.IOSensors.OUT;
-using FTManager_Bll.FTAdjust.Calibrations;
-using FTManager_Bll.FTAdjust.Log;
-using FTManager_Bll.FileExchange.FT;
-using FTManager_Bll.FTAdjust.Diagnostic;
-using FTManager_Bll.Strategies;
+using Alertas = FTManager_Bll.FTAdjust.Configuration.Alertas;
+using FlagsType = FTManager_Bll.FTAdjust.Configuration.FlagsType;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_131 : IConverter
     {
-        /// <summary>
-        /// Must be set, with a Config, before ConfigSetData is called; every decoded value is
-        /// written into it.
-        /// </summary>
-        public Adjust Ajuste { get; set; }
 
         #region Eletrica
         /// <summary>

@@ -1,6 +1,3 @@
-using FTManager_Bll.Converters.DataTypes;
-using FTManager_Bll.Converters.FTAdjust.ICE;
-using FTManager_Bll.Converters.Generals;
 using FTManager_Bll.Util;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters

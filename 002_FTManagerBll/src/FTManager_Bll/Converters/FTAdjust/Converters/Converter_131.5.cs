@@ -6,11 +6,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_131 : IConverter
     {
-        /// <summary>
-        /// This must be set before a buffer is built, because every value is read from
-        /// Ajuste.Config.
-        /// </summary>
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         /// <summary>
         /// This builds the configuration block as a flat sequence in the exact slot order the ECU

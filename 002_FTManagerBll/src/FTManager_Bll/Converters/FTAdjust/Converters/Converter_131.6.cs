@@ -12,8 +12,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_131 : IConverter
     {
-        public global::FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
-
         #region Subfunctions
 
         /// <summary>

@@ -11,7 +11,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     {
         private static readonly int VERSION = 131;
 
-        public Adjust Ajuste { get; set; }
 
         private ByteArray CanEgt_B_Channels_GetBuffer()
         {

@@ -7,24 +7,16 @@ using FTManager_Bll.FTAdjust.Configuration.Gear;
 using FTManager_Bll.FTAdjust.Configuration.Alertas;
 using FTManager_Bll.Util;
 using FTManager_Bll.FTAdjust.Configuration.FlagsType;
-using FTManager_Bll.FTAdjust.ShiftLights;
-using FTManager_Bll.Util.CRC;
 using FTManager_Bll.FTAdjust.Interface;
-using FTManager_Bll.Util.File;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
-using FTManager_Bll.FTAdjust.Users;
 using FTManager_Bll.FTAdjust.IOSensors.OUT;
 
-using FTManager_Bll.FTAdjust.Memory;
-using FTManager_Bll.FTAdjust.Memory.Tables;
 
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_131 : IConverter
     {
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
-
         /// <summary>
         /// BUFFER(0) : Alert_Flags
         /// </summary>

@@ -12,8 +12,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_132 : IConverter
     {
-        public Adjust Ajuste { get; set; }
-
         /// <summary>
         /// Decodes the 64-bit engine flag block. Single bits map to two-state enums or bools.
         /// Multi-bit fields are packed into a byte and then converted to their enum.
@@ -26,10 +24,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             if (BA.Count < 64)
                 throw new InvalidOperationException("Buffer de tamanho inválido.");
 
-            Ajuste.Config.EngineFlags.EngineType = BA[0] ? EngineFlagsType.EngineTypeEnum.Enum_1 : EngineFlagsType.EngineTypeEnum.Enum_0;
-            Ajuste.Config.EngineFlags.MainMap = BA[1] ? EngineFlagsType.MainMapEnum.Enum_1 : EngineFlagsType.MainMapEnum.Enum_0;
-            Ajuste.Config.EngineFlags.TpsIdleMap = BA[2] ? EngineFlagsType.TpsIdleMapEnum.Enum_1 : EngineFlagsType.TpsIdleMapEnum.Enum_0;
-            Ajuste.Config.EngineFlags.FastMap = BA[3] ? EngineFlagsType.FastMapEnum.Enum_1 : EngineFlagsType.FastMapEnum.Enum_0;
+            Ajuste.Config.EngineFlags.EngineType = BA[0] ? EngineFlagsType.EngineTypeEnum.Rotativo : EngineFlagsType.EngineTypeEnum.Pistao;
+            Ajuste.Config.EngineFlags.MainMap = BA[1] ? EngineFlagsType.MainMapEnum.MAP : EngineFlagsType.MainMapEnum.TPS;
+            Ajuste.Config.EngineFlags.TpsIdleMap = BA[2] ? EngineFlagsType.TpsIdleMapEnum.Disabled : EngineFlagsType.TpsIdleMapEnum.Enabled;
+            Ajuste.Config.EngineFlags.FastMap = BA[3] ? EngineFlagsType.FastMapEnum.MAP : EngineFlagsType.FastMapEnum.TPS;
 
             // Multi-bit pattern, used the same way for every field below. BitArray.CopyTo puts the
             // first bool in the lowest bit of the byte, so the higher source index becomes the
@@ -44,7 +42,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // conversion.
             Ajuste.Config.EngineFlags.WheelSensor = ((int)WheelSensor_Array[0]).TryParseEnum(Ajuste.Config.EngineFlags.WheelSensor);
 
-            Ajuste.Config.EngineFlags.WheelSensorEdge = BA[6] ? EngineFlagsType.WheelSensorEdgeEnum.Falling : EngineFlagsType.WheelSensorEdgeEnum.Rising;
+            Ajuste.Config.EngineFlags.WheelSensorEdge = BA[6] ? EngineFlagsType.WheelSensorEdgeEnum.Descida : EngineFlagsType.WheelSensorEdgeEnum.Subida;
 
             // Three bits, read from index 9 (least significant) up to 7 (most significant), give
             // values 0 to 7. Example: BA[7] = true alone gives 4.
@@ -57,10 +55,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             CamSensor_Bits.CopyTo(CamSensor_Array, 0);
             Ajuste.Config.EngineFlags.CamSensor = ((int)CamSensor_Array[0]).TryParseEnum(Ajuste.Config.EngineFlags.CamSensor);
 
-            Ajuste.Config.EngineFlags.CamSensorEdge = BA[10] ? EngineFlagsType.CamSensorEdgeEnum.Falling : EngineFlagsType.CamSensorEdgeEnum.Rising;
+            Ajuste.Config.EngineFlags.CamSensorEdge = BA[10] ? EngineFlagsType.CamSensorEdgeEnum.Descida : EngineFlagsType.CamSensorEdgeEnum.Subida;
             Ajuste.Config.EngineFlags.Ignition_Enabled = BA[11];
-            Ajuste.Config.EngineFlags.WastedSpark = BA[12] ? EngineFlagsType.WastedSparkEnum.Enabled : EngineFlagsType.WastedSparkEnum.Enum_0;
-            Ajuste.Config.EngineFlags.Coil = BA[13] ? EngineFlagsType.CoilEnum.EnableOneCoil : EngineFlagsType.CoilEnum.Enum_0;
+            Ajuste.Config.EngineFlags.WastedSpark = BA[12] ? EngineFlagsType.WastedSparkEnum.Perdida : EngineFlagsType.WastedSparkEnum.Normal;
+            Ajuste.Config.EngineFlags.Coil = BA[13] ? EngineFlagsType.CoilEnum.Double : EngineFlagsType.CoilEnum.Single;
             Ajuste.Config.EngineFlags.Distributor = BA[14];
 
             // Same three-bit packing as CamSensor. Index 17 is the lowest bit and 15 is the
@@ -246,19 +244,19 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // InjTableMode and InjFastInject use the same pair of values (Durbyte or Percentual).
             // IgnTableMode uses Dwell instead of Durbyte.
-            Ajuste.Config.EditionModeFlags.InjTableMode = BA[0] ? EditionModeFlagsType.EditionModeEnum.Durbyte : EditionModeFlagsType.EditionModeEnum.Percentual;
-            Ajuste.Config.EditionModeFlags.IgnTableMode = BA[1] ? EditionModeFlagsType.EditionModeEnum.Dwell : EditionModeFlagsType.EditionModeEnum.Percentual;
-            Ajuste.Config.EditionModeFlags.InjFastInject = BA[2] ? EditionModeFlagsType.EditionModeEnum.Durbyte : EditionModeFlagsType.EditionModeEnum.Percentual;
-            Ajuste.Config.EditionModeFlags.InjAngleTableMode = BA[3] ? EditionModeFlagsType.EditionModeEnum.Angle : EditionModeFlagsType.EditionModeEnum.Enum_0;
-            Ajuste.Config.EditionModeFlags.IgnAngleTableMode = BA[4] ? EditionModeFlagsType.EditionModeEnum.Angle : EditionModeFlagsType.EditionModeEnum.Enum_0;
-            Ajuste.Config.EditionModeFlags.WheelTypeMode = BA[5] ? EditionModeFlagsType.EditionModeEnum.Name : EditionModeFlagsType.EditionModeEnum.Enum_0;
-            Ajuste.Config.EditionModeFlags.DataloggerMode = BA[6] ? EditionModeFlagsType.EditionModeEnum.WideBand : EditionModeFlagsType.EditionModeEnum.Na;
-            Ajuste.Config.EditionModeFlags.InjPinMode = BA[7] ? EditionModeFlagsType.PinModeEnum.Negative : EditionModeFlagsType.PinModeEnum.Position;
-            Ajuste.Config.EditionModeFlags.IgnPinMode = BA[8] ? EditionModeFlagsType.PinModeEnum.Negative : EditionModeFlagsType.PinModeEnum.Position;
-            Ajuste.Config.EditionModeFlags.IdleEditionMode = BA[9] ? EditionModeFlagsType.EditionModeEnum.Sensor : EditionModeFlagsType.EditionModeEnum.Position;
-            Ajuste.Config.EditionModeFlags.LambdaClosedLoopMode = BA[10] ? EditionModeFlagsType.EditionModeEnum.Table : EditionModeFlagsType.EditionModeEnum.Enum_0;
-            Ajuste.Config.EditionModeFlags.RpmSettingsMode = BA[11] ? EditionModeFlagsType.EditionModeEnum.WheelEdges : EditionModeFlagsType.EditionModeEnum.Enum_0;
-            Ajuste.Config.EditionModeFlags.WestgateControlMode = BA[12] ? EditionModeFlagsType.EditionModeEnum.Channel2 : EditionModeFlagsType.EditionModeEnum.Enum_0;
+            Ajuste.Config.EditionModeFlags.InjTableMode = BA[0] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            Ajuste.Config.EditionModeFlags.IgnTableMode = BA[1] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            Ajuste.Config.EditionModeFlags.InjFastInject = BA[2] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            Ajuste.Config.EditionModeFlags.InjAngleTableMode = BA[3] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            Ajuste.Config.EditionModeFlags.IgnAngleTableMode = BA[4] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            Ajuste.Config.EditionModeFlags.WheelTypeMode = BA[5] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            Ajuste.Config.EditionModeFlags.DataloggerMode = BA[6] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            Ajuste.Config.EditionModeFlags.InjPinMode = BA[7] ? EditionModeFlagsType.PinModeEnum.Manual : EditionModeFlagsType.PinModeEnum.Auto;
+            Ajuste.Config.EditionModeFlags.IgnPinMode = BA[8] ? EditionModeFlagsType.PinModeEnum.Manual : EditionModeFlagsType.PinModeEnum.Auto;
+            Ajuste.Config.EditionModeFlags.IdleEditionMode = BA[9] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            Ajuste.Config.EditionModeFlags.LambdaClosedLoopMode = BA[10] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            Ajuste.Config.EditionModeFlags.RpmSettingsMode = BA[11] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            Ajuste.Config.EditionModeFlags.WestgateControlMode = BA[12] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
         }
         /// <summary>
         /// Decodes the 16-bit launch control block. All 16 bits are used, and the two-bit input
@@ -278,13 +276,13 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.LaunchControlFlags.BurnoutEnabled = BA[3];
             Ajuste.Config.LaunchControlFlags.BurnoutRPMDisable = BA[4];
             Ajuste.Config.LaunchControlFlags.ThreeStepEnabled = BA[5];
-            Ajuste.Config.LaunchControlFlags.TwoStepRetardAdvancedMode = BA[6] ? LaunchControlFlagsType.LaunchAdvancedModeEnum.Advanced : LaunchControlFlagsType.LaunchAdvancedModeEnum.Enum_0;
-            Ajuste.Config.LaunchControlFlags.TwoSensorRef = BA[7] ? LaunchControlFlagsType.TwoSensorRefEnum.Sensor2 : LaunchControlFlagsType.TwoSensorRefEnum.Sensor1;
-            Ajuste.Config.LaunchControlFlags.TwoStepSpeedReference = BA[8] ? LaunchControlFlagsType.LaunchSpeedReferenceModeEnum.Both : LaunchControlFlagsType.LaunchSpeedReferenceModeEnum.Enum_0;
-            Ajuste.Config.LaunchControlFlags.ThreeStepRetardAdvancedMode = BA[9] ? LaunchControlFlagsType.LaunchAdvancedModeEnum.Advanced : LaunchControlFlagsType.LaunchAdvancedModeEnum.Enum_0;
-            Ajuste.Config.LaunchControlFlags.ThreeStepInputMode = BA[10] ? LaunchControlFlagsType.ThreeInputModeEnum.Input2 : LaunchControlFlagsType.ThreeInputModeEnum.Input1;
+            Ajuste.Config.LaunchControlFlags.TwoStepRetardAdvancedMode = BA[6] ? LaunchControlFlagsType.LaunchAdvancedModeEnum.Avancado : LaunchControlFlagsType.LaunchAdvancedModeEnum.Simples;
+            Ajuste.Config.LaunchControlFlags.TwoSensorRef = BA[7] ? LaunchControlFlagsType.TwoSensorRefEnum.AcimaCal : LaunchControlFlagsType.TwoSensorRefEnum.AbaixoCal;
+            Ajuste.Config.LaunchControlFlags.TwoStepSpeedReference = BA[8] ? LaunchControlFlagsType.LaunchSpeedReferenceModeEnum.Roda_Traseira : LaunchControlFlagsType.LaunchSpeedReferenceModeEnum.Roda_Dianteira;
+            Ajuste.Config.LaunchControlFlags.ThreeStepRetardAdvancedMode = BA[9] ? LaunchControlFlagsType.LaunchAdvancedModeEnum.Avancado : LaunchControlFlagsType.LaunchAdvancedModeEnum.Simples;
+            Ajuste.Config.LaunchControlFlags.ThreeStepInputMode = BA[10] ? LaunchControlFlagsType.ThreeInputModeEnum.Automatico : LaunchControlFlagsType.ThreeInputModeEnum.Botao;
             Ajuste.Config.LaunchControlFlags.ThreeStepUseTPS = BA[11];
-            Ajuste.Config.LaunchControlFlags.BurnoutRetardAdvancedMode = BA[12] ? LaunchControlFlagsType.LaunchAdvancedModeEnum.Advanced : LaunchControlFlagsType.LaunchAdvancedModeEnum.Enum_0;
+            Ajuste.Config.LaunchControlFlags.BurnoutRetardAdvancedMode = BA[12] ? LaunchControlFlagsType.LaunchAdvancedModeEnum.Avancado : LaunchControlFlagsType.LaunchAdvancedModeEnum.Simples;
 
             // Index 14 is the low bit and 13 is the high bit, giving 0 to 3.
             byte[] TwoStepInputMode_Array = new byte[1];

@@ -15,8 +15,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_132 : IConverter
     {
-        public Adjust Ajuste { get; set; }
-
         /*
          * Lambda O2
          */

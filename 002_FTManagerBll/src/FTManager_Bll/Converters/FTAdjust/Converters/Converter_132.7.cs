@@ -7,10 +7,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_132 : IConverter
     {
-        public FTManager_Bll.FTAdjust.Adjust Ajuste
-        {
-            get; set;
-        }
 
         private ByteArray ConfigGetBuffer()
         {

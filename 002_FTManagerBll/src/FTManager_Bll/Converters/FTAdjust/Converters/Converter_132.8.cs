@@ -16,7 +16,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     {
         #region Fields
 
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         #endregion
 

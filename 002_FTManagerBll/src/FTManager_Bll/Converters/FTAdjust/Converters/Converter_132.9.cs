@@ -4,10 +4,8 @@ using System.Linq;
 using FTManager_Bll.Converters.FTAdjust;
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
-using FTManager_Bll.FTAdjust.Protections;
 using FTManager_Bll.FTAdjust.Tables;
 using FTManager_Bll.FTAdjust.Tables.Generic;
-using FTManager_Bll.FTAdjust.Turbos;
 using FTManager_Bll.Util;
 using FTManager_Bll.FTAdjust.Datalogger;
 
@@ -15,11 +13,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_132 : IConverter
     {
-        public Adjust Ajuste
-        {
-            get;
-            set;
-        }
 
         /// <summary>
         /// Passed to the measure scaling, so factors follow this firmware version.

@@ -1,7 +1,5 @@
 using System;
 using FTManager_Bll.FTAdjust;
-using FTManager_Bll.Nodes;
-using FTManager_Bll.Nodes.Bases;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {

@@ -1,16 +1,7 @@
 using System;
-using FTManager_Bll.FTAdjust.Adjust;
-using FTManager_Bll.FTAdjust.Elements.SensorIO.SensorSettings;
+using static FTManager_Bll.FTAdjust.Adjust;
 using FTManager_Bll.FTAdjust.IOSensors;
-using FTManager_Bll.FTAdjust.MisceallaneousItems;
-using FTManager_Bll.FTAdjust.Tables.Functions;
-using FTManager_Bll.FTAdjust.Tables.Ignition;
-using FTManager_Bll.FTAdjust.Tables.Injection;
 using FTManager_Bll.FTAdjust.Tables.Generic;
-using FTManager_Bll.SensorIO.FTSensors;
-using FTSensors = FTManager_Bll.SensorIO.FTSensors.FTSensors;
-using FTManager_Bll.FTAdjust.Elements.SensorIO;
-using FTManager_Bll.FTAdjust.Interfaces;
 using FTManager_Bll.Util;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters

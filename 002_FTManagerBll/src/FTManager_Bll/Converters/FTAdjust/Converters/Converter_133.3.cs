@@ -1,5 +1,5 @@
 using FTManager_Bll.FTAdjust;
-using FTManager_Bll.FTAdjust.Configuration.FlagsType.WstgtFlagsType;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.WstgtFlagsType;
 using FTManager_Bll.FTAdjust.CAN;
 using FTManager_Bll.FTAdjust.Datalogger;
 using FTManager_Bll.FTAdjust.Interface;
@@ -17,9 +17,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// every later field depend on the size of every earlier one. Ajuste must be set before any
     /// SetData method runs.
     /// </summary>
-    public class Converter_133 : IConverter
+    public partial class Converter_133 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         #region Config
         private void InjLambdaSensorsFlags_SetData(ByteArray buffer)
@@ -128,7 +127,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.WstgtFlags.ControlReaction = controlReaction[0];
 
             // 20__________________________________________________________________12
-            Ajuste.Config.WstgtFlags.ControlType = receicedBitArray.Get(20) ? ControlTypeEnum.MAP : ControlTypeEnum.TPS;
+            Ajuste.Config.WstgtFlags.ControlType = receicedBitArray.Get(20) ? ControlTypeEnum.PID : ControlTypeEnum.Aproximacao;
 
             // 21__________________________________________________________________13
             Ajuste.Config.WstgtFlags.Max_MapPressure_En = receicedBitArray.Get(21);
@@ -584,7 +583,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Datalogger.DataloggerFlags.Auto_Finish = receicedBitArray[3];
 
             //4___________________________________________________________________4
-            Ajuste.Datalogger.DataloggerFlags.Auto_Reference = receicedBitArray[4] ? DataloggerFlagsType.DataloggerStartRefEnum.MAP : DataloggerFlagsType.DataloggerStartRefEnum.TPS;
+            Ajuste.Datalogger.DataloggerFlags.Auto_Reference = receicedBitArray[4] ? DataloggerFlagsType.DataloggerStartRefEnum.Speed : DataloggerFlagsType.DataloggerStartRefEnum.RPM;
 
             //6_____________5_______________________________________________________5
             byte[] _startMode = new byte[1];

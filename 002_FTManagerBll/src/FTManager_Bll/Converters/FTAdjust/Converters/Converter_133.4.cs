@@ -2,17 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using FTManager_Bll.FTAdjust;
-using FTManager_Bll.FTAdjust.Converters;
-using FTManager_Bll.FTAdjust.Converters.Constants;
 using FTManager_Bll.FTAdjust.Datalogger;
-using FTManager_Bll.FTAdjust.ECU_Types;
-using FTManager_Bll.FTAdjust.ECU_Types.FT1;
-using FTManager_Bll.FTAdjust.Enums;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.FTAdjust.Tables.Generic;
-using FTManager_Bll.FTAdjust.Tables.Setups;
-using FTManager_Bll.FTAdjust.Utils;
-using FTManager_Bll.ManagersBll.Datalogger;
 using FTManager_Bll.Util;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
@@ -20,7 +12,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     public partial class Converter_133:IConverter
 
     {
-        public Adjust Ajuste { get; set; }
         protected void EcuTableSetData(EcuTable ecuTable, string name, ByteArray buffer,
             EcuTable.ValueTypeEnum rowType, EcuTable.ValueTypeEnum colType, EcuTable.ValueTypeEnum valType)
 
@@ -118,7 +109,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // produces more channels than that.
             var cap = buffer.ToUShort(ref i);
             if (cap > DataloggerSettings.FTMANAGER_SETTINGS_CAPACITY_V1)
-                cap = DataloggerSettings.FTMANAGER_SETTINGS_CAPACITY_V1;
+                cap = (ushort)DataloggerSettings.FTMANAGER_SETTINGS_CAPACITY_V1;
 
             for (var x = 0; x < cap; x++)
             {

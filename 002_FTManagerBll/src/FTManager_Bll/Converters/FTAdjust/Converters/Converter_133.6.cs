@@ -13,11 +13,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_133 : IConverter
     {
-        /// <summary>
-        /// Configuration the buffer builders read from. It must be assigned before any *_GetBuffer
-        /// method runs, because every builder dereferences Ajuste.Config.
-        /// </summary>
-        public Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Packs the engine flags into a 64-bit mask. Each setting owns a fixed bit position, so

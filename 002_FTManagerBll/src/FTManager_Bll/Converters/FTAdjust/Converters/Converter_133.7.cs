@@ -1,16 +1,12 @@
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.CAN;
-using FTManager_Bll.FTAdjust.Communication;
 using FTManager_Bll.FTAdjust.Configuration;
 using FTManager_Bll.FTAdjust.Configuration.Alertas;
 using FTManager_Bll.FTAdjust.Configuration.Gear;
-using FTManager_Bll.FTAdjust.ECU;
 using FTManager_Bll.FTAdjust.Interface;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.FTAdjust.IOSensors.OUT;
 using FTManager_Bll.FTAdjust.Tables;
-using FTManager_Bll.FTAdjust.TLD;
-using FTManager_Bll.FTAdjust.WizardWindow.Steps;
 
 using FTManager_Bll.Util;
 using System;
@@ -27,8 +23,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// </summary>
     public partial class Converter_133 : IConverter
     {
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
-
         #region Funções Privadas
 
         private ByteArray AlertActionsFlags_GetBuffer()

@@ -12,11 +12,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// <summary>
     /// Conversor para o FTManager
     /// </summary>
-    public class Converter_133 : IConverter
+    public partial class Converter_133 : IConverter
     {
         private static readonly int VERSION = 133;
 
-        public Adjust Ajuste { get; set; }
 
 
         //########################################################################################

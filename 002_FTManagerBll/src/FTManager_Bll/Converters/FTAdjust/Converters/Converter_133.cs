@@ -1,5 +1,4 @@
 using FTManager_Bll.FTAdjust;
-using FTManager_Bll.Sync;
 using System;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters

@@ -4,11 +4,7 @@ using FTManager_Bll.FTAdjust.Configuration.Engine;
 using FTManager_Bll.FTAdjust.Configuration.FlagsType;
 using FTManager_Bll.FTAdjust.Configuration.Injection;
 using FTManager_Bll.FTAdjust.Configuration.Ignition;
-using FTManager_Bll.FTAdjust.Configuration.UserInputs;
-using FTManager_Bll.FTAdjust.Configuration.WheelCamSensor;
-using FTManager_Bll.FTAdjust.Configuration.WheelCalibration;
 using FTManager_Bll.Util;
-using FTManager_Bll.Util.Logger;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -20,7 +16,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     {
         #region Propriedades
 
-        public Adjust Ajuste { get; set; }
 
         #endregion
 

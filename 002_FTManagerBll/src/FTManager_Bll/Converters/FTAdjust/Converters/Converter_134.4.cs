@@ -7,11 +7,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_134 : IConverter
     {
-        /// <summary>
-        /// Model that every *_SetData method writes into. It must be assigned before any of them
-        /// runs, because they all dereference it without a check.
-        /// </summary>
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
         #region Auxiliares
         #region "AuxOutFlags"
         /// <summary>

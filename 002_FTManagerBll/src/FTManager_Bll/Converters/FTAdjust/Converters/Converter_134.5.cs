@@ -4,18 +4,6 @@ using FTManager_Bll.FTAdjust.Configuration.FlagsType;
 using FTManager_Bll.FTAdjust.Interface;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.FTAdjust.IOSensors.OUT;
-using FTManager_Bll.FTAdjust.LaunchControl.LCNoLim;
-using FTManager_Bll.FTAdjust.LaunchControl.LCPrcDep;
-using FTManager_Bll.FTAdjust.LaunchControl.LCRPMdep;
-using FTManager_Bll.FTAdjust.LinearTables._2D;
-using FTManager_Bll.FTAdjust.LinearTables._3D;
-using FTManager_Bll.FTAdjust.Mixture.LambdaClosedLoop;
-using FTManager_Bll.FTAdjust.Mixture.Settings;
-using FTManager_Bll.FTAdjust.Mixture.VE;
-using FTManager_Bll.FTAdjust.Nitrous.HpTorque;
-using FTManager_Bll.FTAdjust.Nitrous.PrcDep;
-using FTManager_Bll.FTAdjust.Nitrous.RpmDep;
-using FTManager_Bll.FTAdjust.TimeBasedOut;
 using FTManager_Bll.Util;
 using System;
 using System.Collections;
@@ -27,8 +15,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_134 : IConverter
     {
-        public Adjust Ajuste { get; set; }
-       
         /// <summary>
         /// Flag fields use the bit order given by ToReverseBitArray. Each multi-bit field is
         /// rebuilt by listing its highest-numbered bit first, so that bit becomes the least

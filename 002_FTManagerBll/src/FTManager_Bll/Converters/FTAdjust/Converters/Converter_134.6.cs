@@ -1,10 +1,9 @@
-using FTManager_Bll.FTAdjust.Adjust;
+using static FTManager_Bll.FTAdjust.Adjust;
 using FTManager_Bll.FTAdjust.Functions;
 using FTManager_Bll.FTAdjust.Sensors;
 using FTManager_Bll.FTAdjust.Tables.Generic;
 using FTManager_Bll.Util;
 using System;
-using static FTManager_Bll.FTAdjust.Functions.AuxFunctions;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {

@@ -12,11 +12,10 @@ using FTManager_Bll.Util;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
-    public class Converter_134 : IConverter
+    public partial class Converter_134 : IConverter
     {
         private static readonly int VERSION = 134;
 
-        public Adjust Ajuste { get; set; }
 
         #region CAN SETTINGS
 

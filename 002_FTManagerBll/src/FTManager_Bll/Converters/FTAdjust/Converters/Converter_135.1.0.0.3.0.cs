@@ -1,6 +1,4 @@
-using FTManager_Bll.Converters.FTAdjust.Util;
 using FTManager_Bll.FTAdjust;
-using FTManager_Bll.Repository;
 using System;
 using System.Security.Cryptography;
 

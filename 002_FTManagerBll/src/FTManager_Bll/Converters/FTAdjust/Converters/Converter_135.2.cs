@@ -12,11 +12,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_135 : IConverter
     {
-        /// <summary>
-        /// Every SetData method writes into Ajuste.Config, so this must be assigned before any of
-        /// them runs.
-        /// </summary>
-        public Adjust Ajuste { get; set; }
 
         private void EngineFlags_SetData(ByteArray buffer)
         {

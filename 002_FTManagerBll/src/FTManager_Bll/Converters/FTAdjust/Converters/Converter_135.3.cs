@@ -1,33 +1,17 @@
 using System;
 using System.Collections;
 using FTManager_Bll.FTAdjust;
-using FTManager_Bll.FTAdjust.Can;
 using FTManager_Bll.FTAdjust.Configuration.FlagsType;
-using FTManager_Bll.FTAdjust.Converters;
-using FTManager_Bll.FTAdjust.Converters.Configuration.FlagsType;
-using FTManager_Bll.FTAdjust.Converters.IOSensors.IN;
-using FTManager_Bll.FTAdjust.Converters.IOSensors.OUT;
-using FTManager_Bll.FTAdjust.Dlc;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.FTAdjust.IOSensors.OUT;
-using FTManager_Bll.FTAdjust.Mapas;
-using FTManager_Bll.FTAdjust.Mapas.Enleanment;
-using FTManager_Bll.FTAdjust.Signal;
-using FTManager_Bll.FTAdjust.Transponder;
-using FTManager_Bll.FTAdjust.VVT;
 using FTManager_Bll.Util;
+using Interface = FTManager_Bll.FTAdjust.Interface;
 
-using FTManager_Bll.FTAdjust.Converters.Interface;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_135 : IConverter
     {
-        /// <summary>
-        /// Every SetData method writes through Ajuste, so it must be assigned before any of them
-        /// runs.
-        /// </summary>
-        public Adjust Ajuste { get; set; }
 
         
 

@@ -15,8 +15,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
     public partial class Converter_135 : IConverter
     {
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
-
         #region CAN SETTINGS
         private void CanFlags_SetData(ByteArray buffer)
         {

@@ -8,7 +8,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     {
         #region "Propriedades"
 
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         #endregion
 

@@ -14,8 +14,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_135 : IConverter
     {
-        public Adjust Ajuste { get; set; }
-
         #region Sensors
         /// <summary>
         /// Builds one input sensor's block. The order of the Add calls is the byte layout, so

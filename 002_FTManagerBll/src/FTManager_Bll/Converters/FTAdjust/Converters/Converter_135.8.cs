@@ -12,7 +12,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_135 : IConverter
     {
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
         private static readonly int VERSION = 135;
 
 

@@ -4,11 +4,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using FTManager_Bll.FTAdjust.Configuration.Warning;
-using FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags2Type;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags2Type;
 using FTManager_Bll.FTAdjust.Configuration.FlagsType;
-using FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags3Type;
-using FTManager_Bll.FTAdjust.Configuration.FlagsType.WstgtFlagsType;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags3Type;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.WstgtFlagsType;
 using FTManager_Bll.FTAdjust.Interface;
 using FTManager_Bll.FTAdjust.IOSensors.OUT;
 using FTManager_Bll.FTAdjust.Tables;
@@ -17,8 +16,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_136 : IConverter
     {
-        public Adjust Ajuste { get; set; }
-
         /// <summary>
         /// Decodes 64 flag bits, from bit 0 to bit 63, so the buffer carries at least 8 bytes. The
         /// bits come in reversed order, so the numbering follows the helper's ordering and not raw
@@ -102,7 +99,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             new System.Collections.BitArray(new[] { f0.Get(49), f0.Get(48) }).CopyTo(iValT112, 0);
             Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode = (GearChangeMultiOutModeEnum)((int)iValT112[0]).TryParseEnum<GearChangeMultiOutModeEnum>(Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode);
             // A set bit means Time and a clear bit means TPSBased.
-            Ajuste.Config.AuxOutFlags2.GearChangeOut_DurationMode = f0.Get(50) ? GearChangeOutDurationModeEnum.Time : GearChangeOutDurationModeEnum.TPSBased;
+            Ajuste.Config.AuxOutFlags2.GearChangeOut_DurationMode = f0.Get(50) ? GearChangeOutDurationModeEnum.KeepActive : GearChangeOutDurationModeEnum.Pulse;
             Ajuste.Config.AuxOutFlags2.GearChangeOut_OutSignal_12V = f0.Get(51);
             Ajuste.Config.AuxOutFlags2.GearController_EN = f0.Get(52);
             Ajuste.Config.AuxOutFlags2.GearController_MinTPS_EN = f0.Get(53);
@@ -184,7 +181,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             new System.Collections.BitArray(new[] { flags.Get(19), flags.Get(18), flags.Get(17), flags.Get(16) }).CopyTo(valT6, 0);
             Ajuste.Config.WstgtFlags.ControlReaction = valT6[0];
             // A set bit means Pressure and a clear bit means DutyCycle.
-            Ajuste.Config.WstgtFlags.ControlType = flags.Get(20) ? ControlTypeEnum.Pressure : ControlTypeEnum.DutyCycle;
+            Ajuste.Config.WstgtFlags.ControlType = flags.Get(20) ? ControlTypeEnum.PID : ControlTypeEnum.Aproximacao;
             Ajuste.Config.WstgtFlags.Max_MapPressure_En = flags.Get(21);
             Ajuste.Config.WstgtFlags.Max_MapPressure_TwoStep_En = flags.Get(22);
         }

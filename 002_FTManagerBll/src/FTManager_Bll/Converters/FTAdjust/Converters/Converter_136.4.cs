@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.CAN;
 using FTManager_Bll.FTAdjust.Datalogger;
-using FTManager_Bll.FTAdjust.Engine;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.FTAdjust.Leds;
 using FTManager_Bll.FTAdjust.Tables.Generic;
@@ -14,8 +13,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_136 : IConverter
     {
-		public Adjust Ajuste { get; set; }
-
 		private void CanFlags_SetData(ByteArray buffer)
         {
             // The reversed bit array lets index 0 name the first flag of the word. Both CAN
@@ -176,7 +173,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Datalogger.DataloggerFlags.Dash_Button = l_bitArray[2];
             Ajuste.Datalogger.DataloggerFlags.Auto_Finish = l_bitArray[3];
             // A set bit 4 means EndLap; a clear one means StartLap.
-            Ajuste.Datalogger.DataloggerFlags.Auto_Reference = l_bitArray[4] ? DataloggerFlagsType.DataloggerStartRefEnum.EndLap : DataloggerFlagsType.DataloggerStartRefEnum.StartLap;
+            Ajuste.Datalogger.DataloggerFlags.Auto_Reference = l_bitArray[4] ? DataloggerFlagsType.DataloggerStartRefEnum.Speed : DataloggerFlagsType.DataloggerStartRefEnum.RPM;
             byte[] l_DL_Mode = new byte[1];
             // Bit 6 is the low bit of the two-bit start mode; bits 5,6 = 1,0 give mode 2.
             BitArray l_DL_Mode_BitArray = new BitArray(new bool[] { l_bitArray.Get(6), l_bitArray.Get(5) });

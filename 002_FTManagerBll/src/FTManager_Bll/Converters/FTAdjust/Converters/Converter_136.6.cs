@@ -13,7 +13,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     public partial class Converter_136 : IConverter
     {
         private static readonly int VERSION = 136;
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         /// <summary>
         /// One dashboard item is eleven 16-bit values (22 bytes). Order and signedness must match

@@ -4,24 +4,16 @@ using System.Collections.Generic;
 using System.Linq;
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.Configuration.Alertas;
-using FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlagsType;
-using FTManager_Bll.FTAdjust.Configuration.FlagsType.FlagsGroup;
-using FTManager_Bll.FTAdjust.Configuration.FlagsType.ProNitroFlagsType;
-using FTManager_Bll.FTAdjust.Configuration.FlagsType.WheelFlagsType;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlagsType;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.ProNitroFlagsType;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.WheelFlagsType;
 using FTManager_Bll.FTAdjust.Configuration.Gear;
-using FTManager_Bll.FTAdjust.Configuration.ProNitro;
-using FTManager_Bll.FTAdjust.Converters;
-using FTManager_Bll.FTAdjust.Parameters;
-using FTManager_Bll.FTAdjust.Parameters.VE;
-using FTManager_Bll.FTTuner;
 using FTManager_Bll.Util;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_137 : IConverter
     {
-        public Adjust Ajuste { get; set; }
-
         /// <summary>
         /// Unpacks the 64 auxiliary output flag bits into Ajuste.Config.AuxOutFlags. Flags are
         /// single bits, and modes are groups of 2 or 3 adjacent bits, all indexed as returned by
@@ -87,15 +79,15 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags.BOOST_SaidaProgressiva = flagsBitArray[21];
             // A set bit selects PULL_UP and a clear bit selects PULL_DOWN. The NITRO output signal
             // at bit 29 uses the same convention.
-            Ajuste.Config.AuxOutFlags.BOOST_SinalSaida = flagsBitArray[22] ? BOOST_NITRO_SinalSaidaEnum.PULL_UP : BOOST_NITRO_SinalSaidaEnum.PULL_DOWN;
+            Ajuste.Config.AuxOutFlags.BOOST_SinalSaida = flagsBitArray[22] ? BOOST_NITRO_SinalSaidaEnum.Invertida : BOOST_NITRO_SinalSaidaEnum.Normal;
 
             // Launch Rev. Limit
             Ajuste.Config.AuxOutFlags.LaunchRevLimiter_EN = flagsBitArray[23];
             // A set bit means the limiter applies on every launch. A clear bit means it applies
             // only on the first launch.
             Ajuste.Config.AuxOutFlags.LaunchRevLimiter_Mode = flagsBitArray[24]
-                ? LaunchRevLimiterModeEnum.ALWAYS
-                : LaunchRevLimiterModeEnum.FIRST_LAUNCH_ONLY;
+                ? LaunchRevLimiterModeEnum.Speed
+                : LaunchRevLimiterModeEnum.Time;
 
             // NITRO
             intVal = new byte[1];
@@ -105,8 +97,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             
             Ajuste.Config.AuxOutFlags.NITRO_SaidaProgressiva = flagsBitArray[28];
             Ajuste.Config.AuxOutFlags.NITRO_SinalSaida = flagsBitArray[29]
-                ? BOOST_NITRO_SinalSaidaEnum.PULL_UP
-                : BOOST_NITRO_SinalSaidaEnum.PULL_DOWN;
+                ? BOOST_NITRO_SinalSaidaEnum.Invertida
+                : BOOST_NITRO_SinalSaidaEnum.Normal;
             
             Ajuste.Config.AuxOutFlags.NITRO_TempEN = flagsBitArray[30];
             
@@ -161,8 +153,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // Gear change output and shift alert share ShiftAlertModeEnum, and for both a set bit
             // means PULSE.
             Ajuste.Config.AuxOutFlags.GearChangeOutMode = flagsBitArray[52]
-                ? ShiftAlertModeEnum.PULSE
-                : ShiftAlertModeEnum.LEVEL;
+                ? ShiftAlertModeEnum.PorMarcha
+                : ShiftAlertModeEnum.Unico;
             
             Ajuste.Config.AuxOutFlags.GearChangeOutFirstChangeTime_EN = flagsBitArray[53];
             Ajuste.Config.AuxOutFlags.GearChangeRetardUseTPS_EN = flagsBitArray[54];
@@ -175,8 +167,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // Shift Alert
             Ajuste.Config.AuxOutFlags.ShiftAlert_EN = flagsBitArray[58];
             Ajuste.Config.AuxOutFlags.ShiftAlertMode = flagsBitArray[59]
-                ? ShiftAlertModeEnum.PULSE
-                : ShiftAlertModeEnum.LEVEL;
+                ? ShiftAlertModeEnum.PorMarcha
+                : ShiftAlertModeEnum.Unico;
 
             Ajuste.Config.AuxOutFlags.ShiftAlertDisp_EN = flagsBitArray[60];
             Ajuste.Config.AuxOutFlags.ShiftAlertOut_EN = flagsBitArray[61];
@@ -186,8 +178,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // Gear Detection Pulse Mode
             Ajuste.Config.AuxOutFlags.GearDetectionPulseMode = flagsBitArray[63]
-                ? GearDetectionPulseModeEnum.DOWN_2_UP
-                : GearDetectionPulseModeEnum.UP_2_UP;   
+                ? GearDetectionPulseModeEnum.Subida
+                : GearDetectionPulseModeEnum.Descida;   
         }
         
         /// <summary>
@@ -275,8 +267,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             byte[] intVal = new byte[1];
             // A set bit maps to NOT_AN_OPTION and a clear bit maps to DISABLED. The rear wheel and
             // driveshaft wheel flags use the same mapping.
-            Ajuste.Config.WheelFlags.FrontWheelType = flagsBitArray[0] ? WheelTireTypeEnum.NOT_AN_OPTION : WheelTireTypeEnum.DISABLED;
-            Ajuste.Config.WheelFlags.RearWheelType = flagsBitArray[1] ? WheelTireTypeEnum.NOT_AN_OPTION : WheelTireTypeEnum.DISABLED;
+            Ajuste.Config.WheelFlags.FrontWheelType = flagsBitArray[0] ? WheelTireTypeEnum.Slick : WheelTireTypeEnum.Radial;
+            Ajuste.Config.WheelFlags.RearWheelType = flagsBitArray[1] ? WheelTireTypeEnum.Slick : WheelTireTypeEnum.Radial;
 
             // The traction type is a 2-bit field in which bit 2 is the most significant, so bit 2
             // = 1 and bit 3 = 1 give 3.
@@ -284,10 +276,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bAux.CopyTo(intVal, 0);
             Ajuste.Config.WheelFlags.TractionType = Extensions.TryParseEnum<TractionTypeEnum>(intVal[0], Ajuste.Config.WheelFlags.TractionType);
             Ajuste.Config.WheelFlags.DriveshaftCalcSpeed_EN = flagsBitArray[4];
-            Ajuste.Config.WheelFlags.DriveshaftWheelType = flagsBitArray[5] ? WheelTireTypeEnum.NOT_AN_OPTION : WheelTireTypeEnum.DISABLED;
+            Ajuste.Config.WheelFlags.DriveshaftWheelType = flagsBitArray[5] ? WheelTireTypeEnum.Slick : WheelTireTypeEnum.Radial;
             // A set bit selects GPS as the speed source, and a clear bit selects FT_Signal.
-            Ajuste.Config.WheelFlags.FrontDataSource = flagsBitArray[6] ? SpeedSourceTypeEnum.GPS : SpeedSourceTypeEnum.FT_Signal;
-            Ajuste.Config.WheelFlags.RearDataSource = flagsBitArray[7] ? SpeedSourceTypeEnum.GPS : SpeedSourceTypeEnum.FT_Signal;
+            Ajuste.Config.WheelFlags.FrontDataSource = flagsBitArray[6] ? SpeedSourceTypeEnum.CAN : SpeedSourceTypeEnum.WhiteWire;
+            Ajuste.Config.WheelFlags.RearDataSource = flagsBitArray[7] ? SpeedSourceTypeEnum.CAN : SpeedSourceTypeEnum.WhiteWire;
         }
 
         /// <summary>
@@ -329,7 +321,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bAux.CopyTo(intVal, 0);
             Ajuste.Config.ProNitroFlags.StartMode = Extensions.TryParseEnum<ProNitroStartModeEnum>(intVal[0], Ajuste.Config.ProNitroFlags.StartMode);
             // A set bit selects BOOST output, and a clear bit selects NITRO.
-            Ajuste.Config.ProNitroFlags.OutputMode = flagsBitArray.Get(3) ? ProNitroOutputModeEnum.BOOST : ProNitroOutputModeEnum.NITRO;
+            Ajuste.Config.ProNitroFlags.OutputMode = flagsBitArray.Get(3) ? ProNitroOutputModeEnum.Invertida : ProNitroOutputModeEnum.Normal;
         }
     }
 }

@@ -5,18 +5,12 @@ using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.FTAdjust.IOSensors.OUT;
 using FTManager_Bll.FTAdjust.Configuration.FlagsType;
-using FTManager_Bll.FTAdjust.TimedOuts;
 using FTManager_Bll.Util;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_137 : IConverter
     {
-        /// <summary>
-        /// Model that every SetData method here writes into; it must be assigned before any of them
-        /// runs.
-        /// </summary>
-        public Adjust Ajuste { get; set; }
 
         #region Auxiliar
         /// <summary>
@@ -138,7 +132,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // A set bit selects the output-time duration; a clear bit selects the button-pressed
             // duration.
-            Ajuste.Config.AuxOutFlags2.GearChangeOut_DurationMode = bitsAux.Get(50) ? AuxOutFlags2Type.GearChangeOutDurationModeEnum.GearChangeOut_Duration_OutTime : AuxOutFlags2Type.GearChangeOutDurationModeEnum.GearChangeOut_Duration_ButtonPressed;
+            Ajuste.Config.AuxOutFlags2.GearChangeOut_DurationMode = bitsAux.Get(50) ? AuxOutFlags2Type.GearChangeOutDurationModeEnum.KeepActive : AuxOutFlags2Type.GearChangeOutDurationModeEnum.Pulse;
             Ajuste.Config.AuxOutFlags2.GearChangeOut_OutSignal_12V = bitsAux.Get(51);
             Ajuste.Config.AuxOutFlags2.GearController_EN = bitsAux.Get(52);
             Ajuste.Config.AuxOutFlags2.GearController_MinTPS_EN = bitsAux.Get(53);
@@ -249,7 +243,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.WstgtFlags.ControlReaction = bytes4[0];
 
             // A set bit selects TargetMap; a clear bit selects MapVsTps.
-            Ajuste.Config.WstgtFlags.ControlType = bits.Get(20) ? WstgtFlagsType.ControlTypeEnum.TargetMap : WstgtFlagsType.ControlTypeEnum.MapVsTps;
+            Ajuste.Config.WstgtFlags.ControlType = bits.Get(20) ? WstgtFlagsType.ControlTypeEnum.PID : WstgtFlagsType.ControlTypeEnum.Aproximacao;
 
             Ajuste.Config.WstgtFlags.Max_MapPressure_En = bits.Get(21);
             Ajuste.Config.WstgtFlags.Max_MapPressure_TwoStep_En = bits.Get(22);

@@ -1,12 +1,9 @@
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.CAN;
-using FTManager_Bll.FTAdjust.Devices;
 using FTManager_Bll.FTAdjust.Interface;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.FTAdjust.Tables;
 using FTManager_Bll.FTAdjust.Datalogger;
-using FTManager_Bll.FTAdjust.OutputSensors;
-using FTManager_Bll.FTAdjust.RPMLimiter;
 using FTManager_Bll.Util;
 using FTManager_Bll.FTAdjust.Leds;
 using System;
@@ -14,15 +11,11 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using FTManager_Bll.FTAdjust.Tables.Generic;
-using FTManager_Bll.FTAdjust.Programs;
-using FTManager_Bll.ECUWrapper;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_137 : IConverter
     {
-        public Adjust Ajuste { get; set; }
-
         private void CanFlags_SetData(ByteArray buffer)
         {
             // Bits are read in reversed order within the buffer; at least 16 bits (2 bytes) are

@@ -8,7 +8,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     {
         #region Properties
 
-        public Adjust Ajuste { get; set; }
 
         #endregion 
 

@@ -17,11 +17,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         public partial class Converter_138 : IConverter
         {
 
-            /// <summary>
-            /// Target of every decoder below. It must be set before any *_SetData call, because
-            /// each one writes straight into its Config sections.
-            /// </summary>
-            public Adjust Ajuste { get; set; }
 
             /// <summary>
             /// Unpacks the engine flag block into Config.EngineFlags. Each region name gives the
@@ -43,26 +38,26 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 #region EngineType_0_1
 
                 // A set bit means four-stroke and a clear bit means two-stroke.
-                Ajuste.Config.EngineFlags.EngineType = bits.Get(0) ? EngineFlagsType.EngineTypeEnum.Engine4Strokes : EngineFlagsType.EngineTypeEnum.Engine2Strokes;
+                Ajuste.Config.EngineFlags.EngineType = bits.Get(0) ? EngineFlagsType.EngineTypeEnum.Rotativo : EngineFlagsType.EngineTypeEnum.Pistao;
 
                 #endregion
 
                 #region MainMap_1_1
 
                 // A set bit selects the 2D main map and a clear bit the 3D map.
-                Ajuste.Config.EngineFlags.MainMap = bits.Get(1) ? EngineFlagsType.MainMapEnum.Map2D : EngineFlagsType.MainMapEnum.Map3D;
+                Ajuste.Config.EngineFlags.MainMap = bits.Get(1) ? EngineFlagsType.MainMapEnum.MAP : EngineFlagsType.MainMapEnum.TPS;
 
                 #endregion
 
                 #region TpsIdleMap_2_1
 
-                Ajuste.Config.EngineFlags.TpsIdleMap = bits.Get(2) ? EngineFlagsType.TpsIdleMapEnum.TpsIdleEnabled : EngineFlagsType.TpsIdleMapEnum.TpsIdleDisabled;
+                Ajuste.Config.EngineFlags.TpsIdleMap = bits.Get(2) ? EngineFlagsType.TpsIdleMapEnum.Disabled : EngineFlagsType.TpsIdleMapEnum.Enabled;
 
                 #endregion
 
                 #region FastMap_3_1
 
-                Ajuste.Config.EngineFlags.FastMap = bits.Get(3) ? EngineFlagsType.FastMapEnum.FastMapEnabled : EngineFlagsType.FastMapEnum.FastMapDisabled;
+                Ajuste.Config.EngineFlags.FastMap = bits.Get(3) ? EngineFlagsType.FastMapEnum.MAP : EngineFlagsType.FastMapEnum.TPS;
 
                 #endregion
 
@@ -83,7 +78,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
                 #region WheelSensorEdge_6_1
 
-                Ajuste.Config.EngineFlags.WheelSensorEdge = bits.Get(6) ? EngineFlagsType.WheelSensorEdgeEnum.TriggerEdgeRising : EngineFlagsType.WheelSensorEdgeEnum.TriggerEdgeFalling;
+                Ajuste.Config.EngineFlags.WheelSensorEdge = bits.Get(6) ? EngineFlagsType.WheelSensorEdgeEnum.Descida : EngineFlagsType.WheelSensorEdgeEnum.Subida;
 
                 #endregion
 
@@ -100,7 +95,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
                 #region CamSensorEdge_10_1
 
-                Ajuste.Config.EngineFlags.CamSensorEdge = bits.Get(10) ? EngineFlagsType.CamSensorEdgeEnum.TriggerEdgeRising : EngineFlagsType.CamSensorEdgeEnum.TriggerEdgeFalling;
+                Ajuste.Config.EngineFlags.CamSensorEdge = bits.Get(10) ? EngineFlagsType.CamSensorEdgeEnum.Descida : EngineFlagsType.CamSensorEdgeEnum.Subida;
 
                 #endregion
 
@@ -112,13 +107,13 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
                 #region WastedSpark_12_1
 
-                Ajuste.Config.EngineFlags.WastedSpark = bits.Get(12) ? EngineFlagsType.WastedSparkEnum.WastedSparkEnabled : EngineFlagsType.WastedSparkEnum.WastedSparkDisabled;
+                Ajuste.Config.EngineFlags.WastedSpark = bits.Get(12) ? EngineFlagsType.WastedSparkEnum.Perdida : EngineFlagsType.WastedSparkEnum.Normal;
 
                 #endregion
 
                 #region Coil_13_1
 
-                Ajuste.Config.EngineFlags.Coil = bits.Get(13) ? EngineFlagsType.CoilEnum.CoilEnable : EngineFlagsType.CoilEnum.CoilDisable;
+                Ajuste.Config.EngineFlags.Coil = bits.Get(13) ? EngineFlagsType.CoilEnum.Double : EngineFlagsType.CoilEnum.Single;
 
                 #endregion
 
@@ -433,81 +428,81 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
                 #region InjectionTable_0_1
 
-                Ajuste.Config.EditionModeFlags.InjTableMode = bits[0] ? EditionModeFlagsType.EditionModeEnum.OnlineEditionMode : EditionModeFlagsType.EditionModeEnum.OfflineEditionMode;
+                Ajuste.Config.EditionModeFlags.InjTableMode = bits[0] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
 
                 #endregion
 
                 #region IgnitionTable_1_1
 
-                Ajuste.Config.EditionModeFlags.IgnTableMode = bits[1] ? EditionModeFlagsType.EditionModeEnum.OnlineEditionMode : EditionModeFlagsType.EditionModeEnum.OfflineEditionMode;
+                Ajuste.Config.EditionModeFlags.IgnTableMode = bits[1] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
 
                 #endregion
 
                 #region FastInject_2_1
 
-                Ajuste.Config.EditionModeFlags.InjFastInject = bits[2] ? EditionModeFlagsType.EditionModeEnum.OnlineEditionMode : EditionModeFlagsType.EditionModeEnum.OfflineEditionMode;
+                Ajuste.Config.EditionModeFlags.InjFastInject = bits[2] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
 
                 #endregion
 
                 #region InjectionAngleTable_3_1
 
-                Ajuste.Config.EditionModeFlags.InjAngleTableMode = bits[3] ? EditionModeFlagsType.EditionModeEnum.OnlineEditionMode : EditionModeFlagsType.EditionModeEnum.OfflineEditionMode;
+                Ajuste.Config.EditionModeFlags.InjAngleTableMode = bits[3] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
 
                 #endregion
 
                 #region IgnitionAngleTable_4_1
 
-                Ajuste.Config.EditionModeFlags.IgnAngleTableMode = bits[4] ? EditionModeFlagsType.EditionModeEnum.OnlineEditionMode : EditionModeFlagsType.EditionModeEnum.OfflineEditionMode;
+                Ajuste.Config.EditionModeFlags.IgnAngleTableMode = bits[4] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
 
                 #endregion
 
                 #region WheelType_5_1
 
-                Ajuste.Config.EditionModeFlags.WheelTypeMode = bits[5] ? EditionModeFlagsType.EditionModeEnum.OnlineEditionMode : EditionModeFlagsType.EditionModeEnum.OfflineEditionMode;
+                Ajuste.Config.EditionModeFlags.WheelTypeMode = bits[5] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
 
                 #endregion
 
                 #region Datalogger_6_1
 
-                Ajuste.Config.EditionModeFlags.DataloggerMode = bits[6] ? EditionModeFlagsType.EditionModeEnum.OnlineEditionMode : EditionModeFlagsType.EditionModeEnum.OfflineEditionMode;
+                Ajuste.Config.EditionModeFlags.DataloggerMode = bits[6] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
 
                 #endregion
 
                 #region InjectionPinMode_7_1
 
                 // A set bit forces the injection pin and a clear bit forces bypass.
-                Ajuste.Config.EditionModeFlags.InjPinMode = bits[7] ? EditionModeFlagsType.PinModeEnum.ForceInjPin : EditionModeFlagsType.PinModeEnum.ForceBypass;
+                Ajuste.Config.EditionModeFlags.InjPinMode = bits[7] ? EditionModeFlagsType.PinModeEnum.Manual : EditionModeFlagsType.PinModeEnum.Auto;
 
                 #endregion
 
                 #region IgnitionPinMode_8_1
 
                 // A set bit forces the ignition pin and a clear bit forces bypass.
-                Ajuste.Config.EditionModeFlags.IgnPinMode = bits[8] ? EditionModeFlagsType.PinModeEnum.ForceIgnPin : EditionModeFlagsType.PinModeEnum.ForceBypass;
+                Ajuste.Config.EditionModeFlags.IgnPinMode = bits[8] ? EditionModeFlagsType.PinModeEnum.Manual : EditionModeFlagsType.PinModeEnum.Auto;
 
                 #endregion
 
                 #region IdleEditionMode_9_1
 
-                Ajuste.Config.EditionModeFlags.IdleEditionMode = bits[9] ? EditionModeFlagsType.EditionModeEnum.OnlineEditionMode : EditionModeFlagsType.EditionModeEnum.OfflineEditionMode;
+                Ajuste.Config.EditionModeFlags.IdleEditionMode = bits[9] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
 
                 #endregion
 
                 #region LambdaClosedLoopMode_10_1
 
-                Ajuste.Config.EditionModeFlags.LambdaClosedLoopMode = bits[10] ? EditionModeFlagsType.EditionModeEnum.OnlineEditionMode : EditionModeFlagsType.EditionModeEnum.OfflineEditionMode;
+                Ajuste.Config.EditionModeFlags.LambdaClosedLoopMode = bits[10] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
 
                 #endregion
 
                 #region RpmSettingsMode_11_1
 
-                Ajuste.Config.EditionModeFlags.RpmSettingsMode = bits[11] ? EditionModeFlagsType.EditionModeEnum.OnlineEditionMode : EditionModeFlagsType.EditionModeEnum.OfflineEditionMode;
+                Ajuste.Config.EditionModeFlags.RpmSettingsMode = bits[11] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
 
                 #endregion
 
                 #region WestgateControlMode_12_1
 
-                Ajuste.Config.EditionModeFlags.WestgateControlMode = bits[12] ? EditionModeFlagsType.EditionModeEnum.OnlineEditionMode : EditionModeFlagsType.EditionModeEnum.OfflineEditionMode;
+                Ajuste.Config.EditionModeFlags.WestgateControlMode = bits[12] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
 
                 #endregion
 
@@ -564,33 +559,33 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
                 // The three retard/advance bits at 6, 9 and 12 share LaunchAdvancedModeEnum: a set
                 // bit means Advanced and a clear bit means Retard.
-                Ajuste.Config.LaunchControlFlags.TwoStepRetardAdvancedMode = bits[6] ? LaunchControlFlagsType.LaunchAdvancedModeEnum.Advanced : LaunchControlFlagsType.LaunchAdvancedModeEnum.Retard;
+                Ajuste.Config.LaunchControlFlags.TwoStepRetardAdvancedMode = bits[6] ? LaunchControlFlagsType.LaunchAdvancedModeEnum.Avancado : LaunchControlFlagsType.LaunchAdvancedModeEnum.Simples;
 
                 #endregion
 
                 #region TwoSensorRef_7_1
 
-                Ajuste.Config.LaunchControlFlags.TwoSensorRef = bits[7] ? LaunchControlFlagsType.TwoSensorRefEnum.TwoSensorRefEnabled : LaunchControlFlagsType.TwoSensorRefEnum.TwoSensorRefDisabled;
+                Ajuste.Config.LaunchControlFlags.TwoSensorRef = bits[7] ? LaunchControlFlagsType.TwoSensorRefEnum.AcimaCal : LaunchControlFlagsType.TwoSensorRefEnum.AbaixoCal;
 
                 #endregion
 
                 #region TwoStepSpeedReference_8_1
 
                 // A set bit selects car speed and a clear bit selects wheel speed.
-                Ajuste.Config.LaunchControlFlags.TwoStepSpeedReference = bits[8] ? LaunchControlFlagsType.LaunchSpeedReferenceModeEnum.CarSpeed : LaunchControlFlagsType.LaunchSpeedReferenceModeEnum.WheelSpeed;
+                Ajuste.Config.LaunchControlFlags.TwoStepSpeedReference = bits[8] ? LaunchControlFlagsType.LaunchSpeedReferenceModeEnum.Roda_Traseira : LaunchControlFlagsType.LaunchSpeedReferenceModeEnum.Roda_Dianteira;
 
                 #endregion
 
                 #region ThreeStepRetardAdvancedMode_9_1
 
-                Ajuste.Config.LaunchControlFlags.ThreeStepRetardAdvancedMode = bits[9] ? LaunchControlFlagsType.LaunchAdvancedModeEnum.Advanced : LaunchControlFlagsType.LaunchAdvancedModeEnum.Retard;
+                Ajuste.Config.LaunchControlFlags.ThreeStepRetardAdvancedMode = bits[9] ? LaunchControlFlagsType.LaunchAdvancedModeEnum.Avancado : LaunchControlFlagsType.LaunchAdvancedModeEnum.Simples;
 
                 #endregion
 
                 #region ThreeStepInputMode_10_1
 
                 // A set bit means both inputs and a clear bit means one input.
-                Ajuste.Config.LaunchControlFlags.ThreeStepInputMode = bits[10] ? LaunchControlFlagsType.ThreeInputModeEnum.Both : LaunchControlFlagsType.ThreeInputModeEnum.One;
+                Ajuste.Config.LaunchControlFlags.ThreeStepInputMode = bits[10] ? LaunchControlFlagsType.ThreeInputModeEnum.Automatico : LaunchControlFlagsType.ThreeInputModeEnum.Botao;
 
                 #endregion
 
@@ -602,7 +597,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
                 #region BurnoutRetardAdvancedMode_12_1
 
-                Ajuste.Config.LaunchControlFlags.BurnoutRetardAdvancedMode = bits[12] ? LaunchControlFlagsType.LaunchAdvancedModeEnum.Advanced : LaunchControlFlagsType.LaunchAdvancedModeEnum.Retard;
+                Ajuste.Config.LaunchControlFlags.BurnoutRetardAdvancedMode = bits[12] ? LaunchControlFlagsType.LaunchAdvancedModeEnum.Avancado : LaunchControlFlagsType.LaunchAdvancedModeEnum.Simples;
 
                 #endregion
 

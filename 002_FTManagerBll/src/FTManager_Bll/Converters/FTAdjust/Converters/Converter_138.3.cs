@@ -1,17 +1,11 @@
 using System;
 using System.Collections;
-using FTManager_Bll.Entities._Common;
 using FTManager_Bll.Util;
 using Extensions = FTManager_Bll.Util.Extensions;
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_138 : IConverter
     {
-        /// <summary>
-        /// Every decoder below writes into this object, so it must be set before any *_SetData
-        /// method is called.
-        /// </summary>
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
         /// <summary>
         /// Decodes 64 flag bits into the auxiliary output settings. Indexes are positions in the
         /// array returned by BitMisc.ToReverseBitArray, not raw byte bits.

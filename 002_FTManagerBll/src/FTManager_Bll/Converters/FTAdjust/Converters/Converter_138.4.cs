@@ -1,7 +1,6 @@
 using FTManager_Bll.FTAdjust.CAN;
 using FTManager_Bll.FTAdjust.Datalogger;
 using FTManager_Bll.FTAdjust.Tables.Generic;
-using FTManager_Bll.Interfaces;
 using FTManager_Bll.Util;
 using System;
 using System.Collections;
@@ -12,8 +11,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_138 : IConverter
     {
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
-
         /// <summary>
         /// Each slot on this screen takes SIZE_BYTES bytes in array order, so the buffer must hold
         /// at least Length * SIZE_BYTES bytes.

@@ -1,12 +1,7 @@
-using FTManager_Bll.FTAdjust.Adjust;
+using static FTManager_Bll.FTAdjust.Adjust;
 using FTManager_Bll.FTAdjust.Tables.Generic;
-using FTManager_Bll.FTAdjust.Tables.UITable;
 using FTManager_Bll.Util;
 using System;
-using Func = FTManager_Bll.FTAdjust.Tables.Func;
-using Ign = FTManager_Bll.FTAdjust.Tables.Ign;
-using Inj = FTManager_Bll.FTAdjust.Tables.Inj;
-using V1 = FTManager_Bll.FTAdjust.Ecu.V1;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {

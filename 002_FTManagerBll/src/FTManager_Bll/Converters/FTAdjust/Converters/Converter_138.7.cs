@@ -1,8 +1,4 @@
 using FTManager_Bll.FTAdjust.Configuration;
-using FTManager_Bll.FTAdjust.Configuration.Accessories;
-using FTManager_Bll.FTAdjust.Configuration.Calculation;
-using FTManager_Bll.FTAdjust.Configuration.Communications;
-using FTManager_Bll.FTAdjust.Configuration.CondSensors;
 using FTManager_Bll.FTAdjust.Configuration.FlagsType;
 using FTManager_Bll.FTAdjust.Configuration.Gear;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
@@ -16,8 +12,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_138 : IConverter
     {
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
-
         private ByteArray AlertEnabledFlags_GetBuffer()
         {
             ByteArray buffer = new ByteArray();

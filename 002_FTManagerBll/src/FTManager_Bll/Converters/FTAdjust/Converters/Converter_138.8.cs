@@ -12,11 +12,10 @@ using FTManager_Bll.Util;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
-    public class Converter_138 : IConverter
+    public partial class Converter_138 : IConverter
     {
         private static readonly int VERSION = 138;
 
-        public Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Dashboard block. The field order is fixed by the firmware layout, so inserting or

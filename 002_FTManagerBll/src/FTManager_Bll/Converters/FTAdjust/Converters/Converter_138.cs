@@ -1,5 +1,4 @@
 using System;
-using FTManager_Bll.EcuDriver;
 using FTManager_Bll.FTAdjust;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters

@@ -1,16 +1,11 @@
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.CAN;
 using FTManager_Bll.FTAdjust.Datalogger;
-using FTManager_Bll.FTAdjust.Datalogger.Enums;
 using FTManager_Bll.FTAdjust.Interface;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.FTAdjust.Leds;
-using FTManager_Bll.FTAdjust.Limiters;
 using FTManager_Bll.FTAdjust.Sensors;
 using FTManager_Bll.FTAdjust.Tables.Generic;
-using FTManager_Bll.FTAdjust.Tables.TableConfig;
-using FTManager_Bll.FTAdjust.Turbo;
-using FTManager_Bll.FTAdjust.Turbo.Enums;
 using FTManager_Bll.Util;
 using System;
 using System.Collections;
@@ -20,8 +15,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_139 : IConverter
     {
-        public Adjust Ajuste { get; set; }
-
         /// <summary>
         /// Each dash item takes InterfaceDashItem.SIZE_BYTES in turn. The number of items read
         /// comes from the array length, not from the buffer.

@@ -8,8 +8,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_139 : IConverter
     {
-        public Adjust Ajuste { get; set; }
-
         /// <summary>
         /// Builds the whole configuration block by appending every field in the exact order the
         /// controller reads it. There are no tags or offsets, so adding, removing or moving any

@@ -2,11 +2,10 @@ using System;
 using System.Collections;
 using System.Xml.Serialization;
 
-using FTManager_Bll.Converters.FTManagerIO;
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.Configuration;
 using FTManager_Bll.Util;
-using System.Drawing.Design;
+using FlagsType = FTManager_Bll.FTAdjust.Configuration.FlagsType;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
@@ -15,11 +14,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
 		#region Propriedades
 
-		/// <summary>
-		/// Every buffer method reads its settings from this adjust, so it must be assigned before
-		/// any of them is called.
-		/// </summary>
-		public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 		#endregion
 
 		/// <summary>

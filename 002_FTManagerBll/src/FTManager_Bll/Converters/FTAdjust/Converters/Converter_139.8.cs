@@ -7,7 +7,6 @@ using FTManager_Bll.Util;
 using FTManager_Bll.FTAdjust.Interface;
 using FTManager_Bll.FTAdjust.CAN;
 using FTManager_Bll.FTAdjust.IOSensors.OUT;
-using FTManager_Bll.FTAdjust.SensorsConfig;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.FTAdjust.Datalogger;
 using FTManager_Bll.FTAdjust.Leds;
@@ -18,7 +17,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     {
         private static readonly int VERSION = 139;
 
-        public Adjust Ajuste { get; set; }
 
         private ByteArray InterfaceGetBuffer()
         {

@@ -7,7 +7,6 @@ using FTManager_Bll.FTAdjust;
 using FTManager_Bll.Util;
 using FTManager_Bll.FTAdjust.IOSensors.OUT;
 using FTManager_Bll.FTAdjust.Configuration.FlagsType;
-using FTManager_Bll.FTAdjust.Spreadsheet;
 using FTManager_Bll.FTAdjust.Configuration;
 using FTManager_Bll.FTAdjust.Configuration.Gear;
 
@@ -16,11 +15,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     public partial class Converter_140 : IConverter
     {
         #region [IBuffer]
-        /// <summary>
-        /// Adjustment whose settings every buffer method below reads; it must be set before any of
-        /// them is called.
-        /// </summary>
-        public Adjust Ajuste { get; set; }
 
         private ByteArray AlertEnabledFlags_GetBuffer()
         {

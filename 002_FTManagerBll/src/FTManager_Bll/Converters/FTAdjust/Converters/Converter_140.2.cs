@@ -1,7 +1,4 @@
-using FTManager_Bll.FTAdjust.Adjust;
-using FTManager_Bll.FTAdjust.Constants;
-using FTManager_Bll.FTAdjust.ECU.Generic;
-using FTManager_Bll.FTAdjust.FTPro;
+using static FTManager_Bll.FTAdjust.Adjust;
 using FTManager_Bll.FTAdjust.IOSensors;
 using FTManager_Bll.FTAdjust.Tables.Generic;
 using FTManager_Bll.Util;

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Linq;
+using FTManager_Bll.FTAdjust.Configuration;
 using static FTManager_Bll.FTAdjust.Configuration.Config;
 
 using static FTManager_Bll.FTAdjust.IOSensors.IN.InSensor;
@@ -240,13 +241,13 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 Ajuste.Config.LambdaClosedLoop_RpmInf = Convert.ToDouble(buffer.ToShort(ref bIdx));
                 Ajuste.Config.LambdaClosedLoop_RpmSup = Convert.ToDouble(buffer.ToShort(ref bIdx));
                 // The current FuelType is passed as the second argument to TryParseEnum.
-                Ajuste.Config.FuelType = TryParseEnum<FuelTypeEnum>(Convert.ToInt32(buffer.ToShort(ref bIdx)), Ajuste.Config.FuelType);
+                Ajuste.Config.FuelType = Util.Extensions.TryParseEnum<FuelTypeEnum>(Convert.ToInt32(buffer.ToShort(ref bIdx)), Ajuste.Config.FuelType);
                 Ajuste.Config.ShiftAlertRPM = buffer.ToShort(ref bIdx);
                 for (int idx = 0; idx < Ajuste.Config.ShiftAlertRpmGear.Length; idx++)
                     Ajuste.Config.ShiftAlertRpmGear[idx] = Convert.ToDouble(buffer.ToShort(ref bIdx));
                 Ajuste.Config.LambdaClosedLoop_RangeDivider = Convert.ToDouble(buffer.ToShort(ref bIdx));
                 Ajuste.Config.LambdaClosedLoop_TpsIdleTarget = Convert.ToDouble(buffer.ToShort(ref bIdx)) * 0.001;
-                Ajuste.Config.TwoStepSensor = TryParseEnum<MeasureTypeEnum>(Convert.ToInt32(buffer.ToShort(ref bIdx)), Ajuste.Config.TwoStepSensor);
+                Ajuste.Config.TwoStepSensor = Util.Extensions.TryParseEnum<MeasureTypeEnum>(Convert.ToInt32(buffer.ToShort(ref bIdx)), Ajuste.Config.TwoStepSensor);
                 Ajuste.Config.TwoStepSensorValue = Convert.ToDouble(buffer.ToShort(ref bIdx));
                 ProNitroFlags_SetData(buffer.SubArrayFromRefIdx(ref bIdx, 2));
                 Ajuste.Config.ProNitroTpsOnAbove = Convert.ToDouble(buffer.ToShort(ref bIdx)) * 0.1;
@@ -361,7 +362,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 Ajuste.Config.FuelPump_Pulse_Time = Convert.ToDouble(buffer.ToShort(ref bIdx)) * 0.01;
                 Ajuste.Config.RPMBasedOut_RPM_Value = Convert.ToDouble(buffer.ToShort(ref bIdx));
                 Ajuste.Config.WSTGT_Target_PreLaunch = Convert.ToDouble(buffer.ToShort(ref bIdx)) * 0.001;
-                Ajuste.Config.Accel_Filter_Level = TryParseEnum<AccelFilterEnum>(Convert.ToInt32(buffer.ToShort(ref bIdx)), Ajuste.Config.Accel_Filter_Level);
+                Ajuste.Config.Accel_Filter_Level = Util.Extensions.TryParseEnum<AccelFilterEnum>(Convert.ToInt32(buffer.ToShort(ref bIdx)), Ajuste.Config.Accel_Filter_Level);
                 Ajuste.Config.DiffCtrl_Speed_Max = Convert.ToDouble(buffer.ToShort(ref bIdx));
                 Ajuste.Config.LineLock_FREQ = Convert.ToDouble(buffer.ToShort(ref bIdx));
 

@@ -2,9 +2,9 @@ using System;
 using System.Collections;
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.Configuration.Alertas;
-using FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlagsType;
-using FTManager_Bll.FTAdjust.Configuration.FlagsType.ProNitroFlagsType;
-using FTManager_Bll.FTAdjust.Configuration.FlagsType.WheelFlagsType;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlagsType;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.ProNitroFlagsType;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.WheelFlagsType;
 using FTManager_Bll.FTAdjust.Configuration.Gear;
 using FTManager_Bll.Util;
 
@@ -12,8 +12,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_140 : IConverter
     {
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
-
         #region Métodos Privados
 
         /// <summary>
@@ -72,17 +70,17 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags.BOOST_Mode = Extensions.TryParseEnum( ebytes[0], Ajuste.Config.AuxOutFlags.BOOST_Mode );
             Ajuste.Config.AuxOutFlags.BOOST_SaidaProgressiva = bits[21];
             // A set bit selects rising-edge output. A clear bit selects level output.
-            Ajuste.Config.AuxOutFlags.BOOST_SinalSaida = ( bits[22] )? BOOST_NITRO_SinalSaidaEnum.Borda_de_Subida : BOOST_NITRO_SinalSaidaEnum.Nivel;
+            Ajuste.Config.AuxOutFlags.BOOST_SinalSaida = ( bits[22] )? BOOST_NITRO_SinalSaidaEnum.Invertida : BOOST_NITRO_SinalSaidaEnum.Normal;
             Ajuste.Config.AuxOutFlags.LaunchRevLimiter_EN = bits[23];
             // A set bit selects the impulse mode. A clear bit selects the continuing mode.
-            Ajuste.Config.AuxOutFlags.LaunchRevLimiter_Mode = ( bits[24] ) ? LaunchRevLimiterModeEnum.Por_Impulsos : LaunchRevLimiterModeEnum.Continuar_Impulso;
+            Ajuste.Config.AuxOutFlags.LaunchRevLimiter_Mode = ( bits[24] ) ? LaunchRevLimiterModeEnum.Speed : LaunchRevLimiterModeEnum.Time;
 
             ebytes = new byte[1];
             ebits = new BitArray(new bool[] { bits.Get(27), bits.Get(26), bits.Get(25) });
             ebits.CopyTo(ebytes, 0);
             Ajuste.Config.AuxOutFlags.NITRO_Mode = Extensions.TryParseEnum( ebytes[0], Ajuste.Config.AuxOutFlags.NITRO_Mode );
             Ajuste.Config.AuxOutFlags.NITRO_SaidaProgressiva = bits[28];
-            Ajuste.Config.AuxOutFlags.NITRO_SinalSaida = ( bits[29] ) ? BOOST_NITRO_SinalSaidaEnum.Borda_de_Subida : BOOST_NITRO_SinalSaidaEnum.Nivel;
+            Ajuste.Config.AuxOutFlags.NITRO_SinalSaida = ( bits[29] ) ? BOOST_NITRO_SinalSaidaEnum.Invertida : BOOST_NITRO_SinalSaidaEnum.Normal;
             Ajuste.Config.AuxOutFlags.NITRO_TempEN = bits[30];
 
             Ajuste.Config.AuxOutFlags.MapOut_EN = bits[31];
@@ -116,7 +114,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRevLimiterMode = Extensions.TryParseEnum( ebytes[0], Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRevLimiterMode );
             Ajuste.Config.AuxOutFlags.GearBasedEnrich_EN = bits[50];
             Ajuste.Config.AuxOutFlags.GearDetection_EN = bits[51];
-            Ajuste.Config.AuxOutFlags.GearChangeOutMode = ( bits[52] ) ? ShiftAlertModeEnum.Pulso : ShiftAlertModeEnum.Nivel;
+            Ajuste.Config.AuxOutFlags.GearChangeOutMode = ( bits[52] ) ? ShiftAlertModeEnum.PorMarcha : ShiftAlertModeEnum.Unico;
             Ajuste.Config.AuxOutFlags.GearChangeOutFirstChangeTime_EN = bits[53];
             Ajuste.Config.AuxOutFlags.GearChangeRetardUseTPS_EN = bits[54];
             Ajuste.Config.AuxOutFlags.LambdaClosedLoop_EN = bits[55];
@@ -124,12 +122,12 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags.LambdaClosedLoopRpmSup_EN = bits[57];
 
             Ajuste.Config.AuxOutFlags.ShiftAlert_EN = bits[58];
-            Ajuste.Config.AuxOutFlags.ShiftAlertMode = ( bits[59] ) ? ShiftAlertModeEnum.Pulso : ShiftAlertModeEnum.Nivel;
+            Ajuste.Config.AuxOutFlags.ShiftAlertMode = ( bits[59] ) ? ShiftAlertModeEnum.PorMarcha : ShiftAlertModeEnum.Unico;
             Ajuste.Config.AuxOutFlags.ShiftAlertDisp_EN = bits[60];
             Ajuste.Config.AuxOutFlags.ShiftAlertOut_EN = bits[61];
             Ajuste.Config.AuxOutFlags.LambdaClosedLoopOnCut_EN = bits[62];
             // This is the last bit covered by the 64-bit size check.
-            Ajuste.Config.AuxOutFlags.GearDetectionPulseMode = ( bits[63] ) ? GearDetectionPulseModeEnum.Subida : GearDetectionPulseModeEnum.Todas;
+            Ajuste.Config.AuxOutFlags.GearDetectionPulseMode = ( bits[63] ) ? GearDetectionPulseModeEnum.Subida : GearDetectionPulseModeEnum.Descida;
         }
 
         /// <summary>
@@ -205,8 +203,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             if (bits.Count < 16) throw new InvalidOperationException("Buffer de tamanho inválido.");
 
             // A set bit selects Tração. A clear bit selects PNEU.
-            Ajuste.Config.WheelFlags.FrontWheelType = (bits[0]) ? WheelTireTypeEnum.Tração : WheelTireTypeEnum.PNEU;
-            Ajuste.Config.WheelFlags.RearWheelType = (bits[1]) ? WheelTireTypeEnum.Tração : WheelTireTypeEnum.PNEU;
+            Ajuste.Config.WheelFlags.FrontWheelType = (bits[0]) ? WheelTireTypeEnum.Slick : WheelTireTypeEnum.Radial;
+            Ajuste.Config.WheelFlags.RearWheelType = (bits[1]) ? WheelTireTypeEnum.Slick : WheelTireTypeEnum.Radial;
 
             var bytes = new byte[1];
             // This is a two-bit field. bits[3] is the low bit and bits[2] the high bit.
@@ -215,10 +213,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.WheelFlags.TractionType = Extensions.TryParseEnum( bytes[0], Ajuste.Config.WheelFlags.TractionType );
 
             Ajuste.Config.WheelFlags.DriveshaftCalcSpeed_EN = bits[4];
-            Ajuste.Config.WheelFlags.DriveshaftWheelType = (bits[5]) ? WheelTireTypeEnum.Tração : WheelTireTypeEnum.PNEU;
+            Ajuste.Config.WheelFlags.DriveshaftWheelType = (bits[5]) ? WheelTireTypeEnum.Slick : WheelTireTypeEnum.Radial;
             // A set bit selects the drive axle as the speed source. A clear bit selects CAN.
-            Ajuste.Config.WheelFlags.FrontDataSource = (bits[6]) ? SpeedSourceTypeEnum.Eixo_de_Tração : SpeedSourceTypeEnum.CAN;
-            Ajuste.Config.WheelFlags.RearDataSource = (bits[7]) ? SpeedSourceTypeEnum.Eixo_de_Tração : SpeedSourceTypeEnum.CAN;
+            Ajuste.Config.WheelFlags.FrontDataSource = (bits[6]) ? SpeedSourceTypeEnum.CAN : SpeedSourceTypeEnum.WhiteWire;
+            Ajuste.Config.WheelFlags.RearDataSource = (bits[7]) ? SpeedSourceTypeEnum.CAN : SpeedSourceTypeEnum.WhiteWire;
         }
 
         /// <summary>
@@ -261,7 +259,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.ProNitroFlags.StartMode = Extensions.TryParseEnum( bytes[0], Ajuste.Config.ProNitroFlags.StartMode );
 
             // A set bit selects PWM256. A clear bit selects PWM1024.
-            Ajuste.Config.ProNitroFlags.OutputMode = bits.Get(3) ? ProNitroOutputModeEnum.PWM256 : ProNitroOutputModeEnum.PWM1024;
+            Ajuste.Config.ProNitroFlags.OutputMode = bits.Get(3) ? ProNitroOutputModeEnum.Invertida : ProNitroOutputModeEnum.Normal;
         }
 
         #endregion

@@ -1,16 +1,11 @@
-using FTManager_Bll.Converters.FTAdjust.Converters.Structs;
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.Configuration;
-using FTManager_Bll.FTAdjust.Configuration.AirCond;
 using FTManager_Bll.FTAdjust.Configuration.FlagsType;
-using FTManager_Bll.FTAdjust.Configuration.Shifter.StGear;
-using FTManager_Bll.FTAdjust.Configuration.Shifter.TwoStep;
 using FTManager_Bll.FTAdjust.Interface;
 using FTManager_Bll.FTAdjust.IOSensors;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.FTAdjust.IOSensors.OUT;
 using FTManager_Bll.Util;
-using FTManager_Bll.Util.Diff;
 using System;
 using System.Linq;
 using System.Collections;
@@ -21,14 +16,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_140 : IConverter
     {
-        /// <summary>
-        /// The adjust model that every SetData method fills. It must be assigned before any of them
-        /// runs, because they write straight into its Config and Interface parts.
-        /// </summary>
-        public Adjust Ajuste
-        {
-            get; set;
-        }
 
         #region bitsFlagsConfig
 
@@ -201,7 +188,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode = Extensions.TryParseEnum(gearChangeOut_MultiOutModeValue[0], Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode);
 
             //bit50
-            Ajuste.Config.AuxOutFlags2.GearChangeOut_DurationMode = bits[50] ? AuxOutFlags2Type.GearChangeOutDurationModeEnum.LONG : AuxOutFlags2Type.GearChangeOutDurationModeEnum.SHORT;
+            Ajuste.Config.AuxOutFlags2.GearChangeOut_DurationMode = bits[50] ? AuxOutFlags2Type.GearChangeOutDurationModeEnum.KeepActive : AuxOutFlags2Type.GearChangeOutDurationModeEnum.Pulse;
 
             //bit51
             Ajuste.Config.AuxOutFlags2.GearChangeOut_OutSignal_12V = bits.Get(51);
@@ -331,7 +318,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.WstgtFlags.ValveSpeed = Extensions.TryParseEnum(valveSpeedValue[0], Ajuste.Config.WstgtFlags.ValveSpeed);
 
             //bit20
-            Ajuste.Config.WstgtFlags.ControlType = bits[20] ? WstgtFlagsType.ControlTypeEnum.MAP : WstgtFlagsType.ControlTypeEnum.DUTY;
+            Ajuste.Config.WstgtFlags.ControlType = bits[20] ? WstgtFlagsType.ControlTypeEnum.PID : WstgtFlagsType.ControlTypeEnum.Aproximacao;
 
             //bit21
             Ajuste.Config.WstgtFlags.Max_MapPressure_En = bits[21];

@@ -13,10 +13,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_140 : IConverter
     {
-        /// <summary>
-        /// Ajuste do veículo.
-        /// </summary>
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         #region[ Métodos ]
 

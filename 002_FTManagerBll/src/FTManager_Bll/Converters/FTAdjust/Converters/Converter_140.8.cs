@@ -7,8 +7,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_140 : IConverter
     {
-        public Adjust Ajuste { get; set; }
-
         /// <summary>
         /// Builds the configuration block field by field. The unit reads it by position only, so
         /// the order of every Add below is the layout. Inserting, removing or reordering a field,

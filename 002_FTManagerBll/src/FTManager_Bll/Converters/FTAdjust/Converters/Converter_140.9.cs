@@ -15,12 +15,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// </summary>
     public partial class Converter_140 : IConverter
     {
-        /// <summary>
-        /// Every buffer method reads its settings through this property, so it must be assigned
-        /// before any of them is called; a null value makes each method throw
-        /// NullReferenceException.
-        /// </summary>
-        public Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Retorna o Buffer com as flags da Engine.

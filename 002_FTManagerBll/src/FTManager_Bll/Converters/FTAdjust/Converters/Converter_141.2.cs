@@ -5,15 +5,11 @@ using FTManager_Bll.Util;
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using Configuration = FTManager_Bll.FTAdjust.Configuration;
 
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters {
 	public partial class Converter_141 : IConverter {
-		/// <summary>
-		/// This must be set before any SetData method runs. Every decoder writes into Ajuste.Config
-		/// in place.
-		/// </summary>
-		public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 		/// <summary>
 		/// Decodes a 64-bit block of auxiliary output flags. The buffer is read as one bit array,
 		/// so each field's position is fixed. The same layout has to be kept when adding or moving

@@ -16,7 +16,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_141 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         private void InterfaceFlags_SetData(ByteArray buffer)
         {
@@ -300,7 +299,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Datalogger.DataloggerFlags.Auto_Finish = bitArray[3];
             // A set bit 4 selects Start_Trigger, and a clear bit selects Send_Start_Log.
             Ajuste.Datalogger.DataloggerFlags.Auto_Reference = 
-                (bitArray[4] ? DataloggerFlagsType.DataloggerStartRefEnum.Start_Trigger : DataloggerFlagsType.DataloggerStartRefEnum.Send_Start_Log);
+                (bitArray[4] ? DataloggerFlagsType.DataloggerStartRefEnum.Speed : DataloggerFlagsType.DataloggerStartRefEnum.RPM);
 
             byte[] bytes = new byte[1];
             // Two-bit start mode with bit 6 as the least significant bit and bit 5 as the most

@@ -6,14 +6,12 @@ using FTManager_Bll.FTAdjust.Configuration.FlagsType;
 using FTManager_Bll.FTAdjust.Configuration.Injection;
 using FTManager_Bll.FTAdjust.Configuration.Ignition;
 using FTManager_Bll.FTAdjust.Configuration;
-using FTManager_Bll.Transmissao;
 using FTManager_Bll.Util;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_141 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         #region EngineFlags
 

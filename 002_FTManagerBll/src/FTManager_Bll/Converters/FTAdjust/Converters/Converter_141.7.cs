@@ -11,7 +11,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_141 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         #region Flags
 

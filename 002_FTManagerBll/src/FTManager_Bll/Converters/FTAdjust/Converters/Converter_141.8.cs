@@ -16,10 +16,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     public partial class Converter_141 : IConverter
     {
         #region Properties
-        /// <summary>
-        /// Work object, used to prepare to get the settings buffer data
-        /// </summary>
-        public Adjust Ajuste { get; set; }
         #endregion
         #region Methods
         #region LineaTable

@@ -17,12 +17,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     {
 
         /// <summary>
-        /// Every *_SetData method writes into this instance's Config, so Ajuste must be set before
-        /// any of them runs.
-        /// </summary>
-        public Adjust Ajuste { get; set; }
-
-        /// <summary>
         /// Unpacks the 64-bit engine flag block into EngineFlags. Each setting is overwritten in
         /// place, except where a multi-bit code has no matching enum value, as described below.
         /// </summary>

@@ -1,6 +1,4 @@
-using FTManager_Bll.FTAdjust.Adjust;
-using FTManager_Bll.FTAdjust.Tables.FuncTables;
-using FTManager_Bll.NewYaml;
+using static FTManager_Bll.FTAdjust.Adjust;
 using FTManager_Bll.Util;
 using System;
 using static FTManager_Bll.FTAdjust.IOSensors.InOutSensors;

@@ -11,7 +11,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_142 : IConverter
     {
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Unpacks the engine flag block into Ajuste.Config.EngineFlags, changing the existing
@@ -30,10 +29,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             }
 
             EngineFlagsType f = Ajuste.Config.EngineFlags;
-            f.EngineType = bits[0] ? EngineFlagsType.EngineTypeEnum.Rotative : EngineFlagsType.EngineTypeEnum.Alternative;
-            f.MainMap = bits[1] ? EngineFlagsType.MainMapEnum.Map : EngineFlagsType.MainMapEnum.TpsIdle;
-            f.TpsIdleMap = bits[2] ? EngineFlagsType.TpsIdleMapEnum.Idle : EngineFlagsType.TpsIdleMapEnum.Tps;
-            f.FastMap = bits[3] ? EngineFlagsType.FastMapEnum.Idle : EngineFlagsType.FastMapEnum.Map;
+            f.EngineType = bits[0] ? EngineFlagsType.EngineTypeEnum.Rotativo : EngineFlagsType.EngineTypeEnum.Pistao;
+            f.MainMap = bits[1] ? EngineFlagsType.MainMapEnum.MAP : EngineFlagsType.MainMapEnum.TPS;
+            f.TpsIdleMap = bits[2] ? EngineFlagsType.TpsIdleMapEnum.Disabled : EngineFlagsType.TpsIdleMapEnum.Enabled;
+            f.FastMap = bits[3] ? EngineFlagsType.FastMapEnum.MAP : EngineFlagsType.FastMapEnum.TPS;
             // Multi-bit fields are rebuilt by listing the source bits in reverse, because element
             // 0 of a BitArray becomes the lowest bit of the copied byte. The lower-numbered source
             // bit therefore ends up most significant. For example, bits[4]=1 and bits[5]=0 give 2,
@@ -42,15 +41,15 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // The current value is passed as the second argument to TryParseEnum alongside the
             // decoded number. Every multi-bit field below follows this same pattern.
             f.WheelSensor = ((int)wheelSensor[0]).TryParseEnum(f.WheelSensor);
-            f.WheelSensorEdge = bits[6] ? EngineFlagsType.WheelSensorEdgeEnum.Fall : EngineFlagsType.WheelSensorEdgeEnum.Rise;
+            f.WheelSensorEdge = bits[6] ? EngineFlagsType.WheelSensorEdgeEnum.Descida : EngineFlagsType.WheelSensorEdgeEnum.Subida;
             // Three source bits give a value from 0 to 7. Here bits[7] is the most significant bit
             // and bits[9] the least.
             byte[] camSensor = new byte[1]; new BitArray(new[] { bits.Get(9), bits.Get(8), bits.Get(7) }).CopyTo(camSensor, 0);
             f.CamSensor = ((int)camSensor[0]).TryParseEnum(f.CamSensor);
-            f.CamSensorEdge = bits[10] ? EngineFlagsType.CamSensorEdgeEnum.Fall : EngineFlagsType.CamSensorEdgeEnum.Rise;
+            f.CamSensorEdge = bits[10] ? EngineFlagsType.CamSensorEdgeEnum.Descida : EngineFlagsType.CamSensorEdgeEnum.Subida;
             f.Ignition_Enabled = bits[11];
-            f.WastedSpark = bits[12] ? EngineFlagsType.WastedSparkEnum.Waste : EngineFlagsType.WastedSparkEnum.Sequential;
-            f.Coil = bits[13] ? EngineFlagsType.CoilEnum.WholeValue : EngineFlagsType.CoilEnum.HalfValue;
+            f.WastedSpark = bits[12] ? EngineFlagsType.WastedSparkEnum.Perdida : EngineFlagsType.WastedSparkEnum.Normal;
+            f.Coil = bits[13] ? EngineFlagsType.CoilEnum.Double : EngineFlagsType.CoilEnum.Single;
             f.Distributor = bits[14];
             // This three-bit field uses the same order, with bits[15] as the most significant bit.
             byte[] ignOutputEdge = new byte[1]; new BitArray(new[] { bits.Get(17), bits.Get(16), bits.Get(15) }).CopyTo(ignOutputEdge, 0);
@@ -174,19 +173,19 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             }
 
             EditionModeFlagsType e = Ajuste.Config.EditionModeFlags;
-            e.InjTableMode = bits[0] ? EditionModeFlagsType.EditionModeEnum.Advanced : EditionModeFlagsType.EditionModeEnum.Simple;
-            e.IgnTableMode = bits[1] ? EditionModeFlagsType.EditionModeEnum.Advanced : EditionModeFlagsType.EditionModeEnum.Simple;
-            e.InjFastInject = bits[2] ? EditionModeFlagsType.EditionModeEnum.Advanced : EditionModeFlagsType.EditionModeEnum.Simple;
-            e.InjAngleTableMode = bits[3] ? EditionModeFlagsType.EditionModeEnum.Advanced : EditionModeFlagsType.EditionModeEnum.Simple;
-            e.IgnAngleTableMode = bits[4] ? EditionModeFlagsType.EditionModeEnum.Advanced : EditionModeFlagsType.EditionModeEnum.Simple;
-            e.WheelTypeMode = bits[5] ? EditionModeFlagsType.EditionModeEnum.Advanced : EditionModeFlagsType.EditionModeEnum.Simple;
-            e.DataloggerMode = bits[6] ? EditionModeFlagsType.EditionModeEnum.Advanced : EditionModeFlagsType.EditionModeEnum.Simple;
-            e.InjPinMode = bits[7] ? EditionModeFlagsType.PinModeEnum.Individual : EditionModeFlagsType.PinModeEnum.Group;
-            e.IgnPinMode = bits[8] ? EditionModeFlagsType.PinModeEnum.Individual : EditionModeFlagsType.PinModeEnum.Group;
-            e.IdleEditionMode = bits[9] ? EditionModeFlagsType.EditionModeEnum.Advanced : EditionModeFlagsType.EditionModeEnum.Simple;
-            e.LambdaClosedLoopMode = bits[10] ? EditionModeFlagsType.EditionModeEnum.Advanced : EditionModeFlagsType.EditionModeEnum.Simple;
-            e.RpmSettingsMode = bits[11] ? EditionModeFlagsType.EditionModeEnum.Advanced : EditionModeFlagsType.EditionModeEnum.Simple;
-            e.WestgateControlMode = bits[12] ? EditionModeFlagsType.EditionModeEnum.Advanced : EditionModeFlagsType.EditionModeEnum.Simple;
+            e.InjTableMode = bits[0] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            e.IgnTableMode = bits[1] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            e.InjFastInject = bits[2] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            e.InjAngleTableMode = bits[3] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            e.IgnAngleTableMode = bits[4] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            e.WheelTypeMode = bits[5] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            e.DataloggerMode = bits[6] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            e.InjPinMode = bits[7] ? EditionModeFlagsType.PinModeEnum.Manual : EditionModeFlagsType.PinModeEnum.Auto;
+            e.IgnPinMode = bits[8] ? EditionModeFlagsType.PinModeEnum.Manual : EditionModeFlagsType.PinModeEnum.Auto;
+            e.IdleEditionMode = bits[9] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            e.LambdaClosedLoopMode = bits[10] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            e.RpmSettingsMode = bits[11] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            e.WestgateControlMode = bits[12] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
         }
 
         /// <summary>
@@ -208,13 +207,13 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             l.BurnoutEnabled = bits[3];
             l.BurnoutRPMDisable = bits[4];
             l.ThreeStepEnabled = bits[5];
-            l.TwoStepRetardAdvancedMode = bits[6] ? LaunchControlFlagsType.LaunchAdvancedModeEnum.Advanced : LaunchControlFlagsType.LaunchAdvancedModeEnum.Simple;
-            l.TwoSensorRef = bits[7] ? LaunchControlFlagsType.TwoSensorRefEnum.Sensor2 : LaunchControlFlagsType.TwoSensorRefEnum.Sensor1;
-            l.TwoStepSpeedReference = bits[8] ? LaunchControlFlagsType.LaunchSpeedReferenceModeEnum.Gps : LaunchControlFlagsType.LaunchSpeedReferenceModeEnum.Sensor;
-            l.ThreeStepRetardAdvancedMode = bits[9] ? LaunchControlFlagsType.LaunchAdvancedModeEnum.Advanced : LaunchControlFlagsType.LaunchAdvancedModeEnum.Simple;
-            l.ThreeStepInputMode = bits[10] ? LaunchControlFlagsType.ThreeInputModeEnum.Gps : LaunchControlFlagsType.ThreeInputModeEnum.Button;
+            l.TwoStepRetardAdvancedMode = bits[6] ? LaunchControlFlagsType.LaunchAdvancedModeEnum.Avancado : LaunchControlFlagsType.LaunchAdvancedModeEnum.Simples;
+            l.TwoSensorRef = bits[7] ? LaunchControlFlagsType.TwoSensorRefEnum.AcimaCal : LaunchControlFlagsType.TwoSensorRefEnum.AbaixoCal;
+            l.TwoStepSpeedReference = bits[8] ? LaunchControlFlagsType.LaunchSpeedReferenceModeEnum.Roda_Traseira : LaunchControlFlagsType.LaunchSpeedReferenceModeEnum.Roda_Dianteira;
+            l.ThreeStepRetardAdvancedMode = bits[9] ? LaunchControlFlagsType.LaunchAdvancedModeEnum.Avancado : LaunchControlFlagsType.LaunchAdvancedModeEnum.Simples;
+            l.ThreeStepInputMode = bits[10] ? LaunchControlFlagsType.ThreeInputModeEnum.Automatico : LaunchControlFlagsType.ThreeInputModeEnum.Botao;
             l.ThreeStepUseTPS = bits[11];
-            l.BurnoutRetardAdvancedMode = bits[12] ? LaunchControlFlagsType.LaunchAdvancedModeEnum.Advanced : LaunchControlFlagsType.LaunchAdvancedModeEnum.Simple;
+            l.BurnoutRetardAdvancedMode = bits[12] ? LaunchControlFlagsType.LaunchAdvancedModeEnum.Avancado : LaunchControlFlagsType.LaunchAdvancedModeEnum.Simples;
             // This is a two-bit field: bits[13] is the most significant bit, giving a value from 0
             // to 3.
             byte[] twoStepInputMode = new byte[1]; new BitArray(new[] { bits.Get(14), bits.Get(13) }).CopyTo(twoStepInputMode, 0);

@@ -1,11 +1,10 @@
 using System;
 using System.Collections;
-using FTManager_Bll.Converters.FTAdjust.Configuration;
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.Configuration;
 using FTManager_Bll.FTAdjust.Configuration.Alertas;
 using FTManager_Bll.FTAdjust.Configuration.FlagsType;
-using FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlagsType;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlagsType;
 using FTManager_Bll.FTAdjust.Configuration.Gear;
 using FTManager_Bll.Util;
 
@@ -13,7 +12,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_142 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         private void AuxOutFlags_SetData(ByteArray buffer)
         {

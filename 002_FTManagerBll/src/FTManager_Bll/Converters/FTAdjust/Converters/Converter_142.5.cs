@@ -19,8 +19,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// </summary>
     public partial class Converter_142 : IConverter
     {
-        //Propriedade com conteudo do <Ajuste>
-        public Adjust Ajuste { get; set; }
 
         #region Interface
         private void InterfaceFlags_SetData(ByteArray buffer)
@@ -292,8 +290,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Datalogger.DataloggerFlags.Dash_Button = ba[2];
             Ajuste.Datalogger.DataloggerFlags.Auto_Finish = ba[3];
             // A set bit maps to RPM_Speed and a clear bit maps to Speed_RPM.
-            Ajuste.Datalogger.DataloggerFlags.Auto_Reference = ba[4] ? DataloggerFlagsType.DataloggerStartRefEnum.RPM_Speed 
-                                                                     : DataloggerFlagsType.DataloggerStartRefEnum.Speed_RPM;
+            Ajuste.Datalogger.DataloggerFlags.Auto_Reference = ba[4] ? DataloggerFlagsType.DataloggerStartRefEnum.Speed 
+                                                                     : DataloggerFlagsType.DataloggerStartRefEnum.RPM;
 
             byte[] b_ba = new byte[1];
             BitArray b_tmp = new BitArray(new[] { ba.Get(6), ba.Get(5) });

@@ -9,7 +9,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_142 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Builds the configuration block field by field. The order of the Add calls is the byte

@@ -2,7 +2,6 @@ using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.Configuration.Injection;
 using FTManager_Bll.FTAdjust.Configuration.Ignition;
 using FTManager_Bll.FTAdjust.Configuration;
-using FTManager_Bll.Interfaces;
 using FTManager_Bll.Util;
 using System;
 using System.Collections;
@@ -13,7 +12,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_142 : IConverter
     {
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Packs the engine setup into a 64-bit field. Each position is fixed by the controller's

@@ -1,4 +1,3 @@
-using EcuParsifal.Model;
 using FTManager_Bll.FTAdjust;
 using System;
 

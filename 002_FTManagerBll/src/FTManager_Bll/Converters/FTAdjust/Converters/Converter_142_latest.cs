@@ -1,14 +1,11 @@
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.CAN;
 using FTManager_Bll.FTAdjust.Datalogger;
-using FTManager_Bll.FTAdjust.Import;
 using FTManager_Bll.FTAdjust.Interface;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.FTAdjust.Leds;
 using FTManager_Bll.FTAdjust.Security;
 using FTManager_Bll.FTAdjust.Tables.Generic;
-using FTManager_Bll.FTAdjust.Tables.Main;
-using FTManager_Bll.FTAdjust.Tables.TableItems;
 using FTManager_Bll.Util;
 using System;
 using System.Collections;
@@ -20,7 +17,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_142 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Serialises a sensor's linearisation table as a fixed-size block, whatever the number of

@@ -13,7 +13,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_143 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         private void InterfaceSetData(ByteArray buffer)
         {

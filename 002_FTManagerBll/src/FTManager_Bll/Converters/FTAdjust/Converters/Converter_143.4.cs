@@ -15,12 +15,10 @@ using static FTManager_Bll.FTAdjust.Tables.Generic.EcuTable;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
-    public class Converter_143 : IConverter
+    public partial class Converter_143 : IConverter
     {
 
         #region Public Properties
-
-        public Adjust Ajuste { get; set; }
         #endregion
 
         #region Public Methods

@@ -1,13 +1,18 @@
 using System;
-using FTManager_Bll.FTAdjust.Adjust;
+using static FTManager_Bll.FTAdjust.Adjust;
 using FTManager_Bll.FTAdjust.Tables.Generic;
 using FTManager_Bll.Util;
-using static FTManager_Bll.FTAdjust.Adjust.Ajuste;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_143: IConverter
     {
+        // The sections of Ajuste that GetBuffer reads by their short names.
+        private FTManager_Bll.FTAdjust.IOSensors.InOutSensors IOSensors => Ajuste.IOSensors;
+        private FTManager_Bll.FTAdjust.Functions.FunctionTables FuncTables => Ajuste.FuncTables;
+        private FTManager_Bll.FTAdjust.Injection.InjectionTables InjTables => Ajuste.InjTables;
+        private FTManager_Bll.FTAdjust.Ignition.IgnitionTables IgnTables => Ajuste.IgnTables;
+
         /// <summary>
         /// Builds the bytes for one RAM parameter of the unit. Each case appends only the block for
         /// that parameter. An unknown parameter returns null rather than an empty buffer, so

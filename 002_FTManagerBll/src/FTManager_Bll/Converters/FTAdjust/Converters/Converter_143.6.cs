@@ -9,11 +9,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     public partial class Converter_143 : IConverter
     {
         /// <summary>
-        /// Must be set, with its Config filled in, before ConfigGetBuffer runs. Every field is read
-        /// from Ajuste.Config, so a null there throws NullReferenceException on the first access.
-        /// </summary>
-        public Adjust Ajuste { get; set; }
-        /// <summary>
         /// Builds the whole configuration block in one fixed field order, and the controller reads
         /// it by position. Inserting, removing, reordering or resizing any field shifts every field
         /// after it. Each Convert.ToInt16 adds one 16-bit word. Each Convert.ToByte adds one byte.

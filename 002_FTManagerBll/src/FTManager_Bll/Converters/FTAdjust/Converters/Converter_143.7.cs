@@ -2,10 +2,7 @@ using FTManager_Bll.Util;
 using FTManager_Bll.FTAdjust.Configuration.Alertas;
 using FTManager_Bll.FTAdjust.Configuration.FlagsType;
 using FTManager_Bll.FTAdjust.Configuration.Gear;
-using FTManager_Bll.FTAdjust.IOSensors.Can;
-using FTManager_Bll.FTAdjust.IOSensors.EGT;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
-using FTManager_Bll.FTAdjust.IOSensors.IN.Frequency;
 using FTManager_Bll.FTAdjust.IOSensors.OUT;
 using System;
 using System.Collections;
@@ -14,7 +11,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_143 : IConverter
     {
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         /// <summary>
         /// This packs the alert enable switches, one bit each, in the fixed order the firmware

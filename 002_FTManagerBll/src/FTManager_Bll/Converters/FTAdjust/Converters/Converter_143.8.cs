@@ -14,7 +14,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_143 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         #region InSensor
 

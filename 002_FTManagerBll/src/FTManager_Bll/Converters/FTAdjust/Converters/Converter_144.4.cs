@@ -14,10 +14,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
    public partial class Converter_144 : IConverter
    {
-      /// <summary>
-      /// Model that every *_SetData method writes into. It must be set before any decode call.
-      /// </summary>
-      public Adjust Ajuste { get; set; }
 
       /// <summary>
       /// Decodes the auxiliary output flags block. Bits are read from the ToReverseBitArray view of

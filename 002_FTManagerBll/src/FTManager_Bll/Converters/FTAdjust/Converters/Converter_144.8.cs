@@ -7,7 +7,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_144 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Builds the configuration image field by field. The device reads it by position, so every

@@ -4,7 +4,6 @@ using FTManager_Bll.FTAdjust.Datalogger;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.FTAdjust.Interface;
 using FTManager_Bll.FTAdjust.Leds;
-using FTManager_Bll.FTAdjust.Leds.Enums;
 using FTManager_Bll.Util;
 using System;
 using System.Collections;
@@ -14,7 +13,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_144 : IConverter
     {
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         #region InSensor
         /// <summary>

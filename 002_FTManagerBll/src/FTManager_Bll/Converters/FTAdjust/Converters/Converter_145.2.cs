@@ -1,20 +1,8 @@
 using System;
-using FTManager_Bll.FTAdjust.Adjust;
-using FTManager_Bll.FTAdjust.Config;
-using FTManager_Bll.FTAdjust.AssistanceFunctions;
-using FTManager_Bll.FTAdjust.CanProtocol;
-using FTManager_Bll.FTAdjust.Dashboard;
+using static FTManager_Bll.FTAdjust.Adjust;
 using FTManager_Bll.FTAdjust.IOSensors;
-using FTManager_Bll.FTAdjust.MultipleCallValues;
-using FTManager_Bll.FTAdjust.Settings;
 using FTManager_Bll.FTAdjust.Tables.Generic;
-using FTManager_Bll.FTAdjust.Logging;
-using FTManager_Bll.FTAdjust.Setpoints;
 using FTManager_Bll.Util;
-using FTManager_Bll.FTAdjust.Txt;
-using FTManager_Bll.FTAdjust.BoardInfo;
-using FTManager_Bll.FTAdjust.SecurityConfTable;
-using FTManager_Bll.FTAdjust.Bls;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters {
 	public partial class Converter_145 : IConverter

@@ -5,26 +5,15 @@ using System.Linq;
 using FTManager_Bll.Util;
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.Configuration.Engine;
-using FTManager_Bll.FTAdjust.Configuration.Speed;
 using FTManager_Bll.FTAdjust.Configuration.Ignition;
 using FTManager_Bll.FTAdjust.Configuration.Injection;
-using FTManager_Bll.FTAdjust.Configuration.Idle;
 using FTManager_Bll.FTAdjust.Configuration.FlagsType;
-using FTManager_Bll.FTAdjust.Configuration.Throttle;
 using FTManager_Bll.FTAdjust.Configuration;
-using FTManager_Bll.FTAdjust.Configuration.FanMus;
-using FTManager_Bll.FTAdjust.Configuration.Datalogger;
-using FTManager_Bll.FTAdjust.Configuration.Temperature;
-using FTManager_Bll.FTAdjust.Configuration.IOAssignment;
-using FTManager_Bll.FTAdjust.Configuration.Transmission;
-using FTManager_Bll.FTAdjust.Configuration.LaunchControl;
-using FTManager_Bll.FTAdjust.Configuration.WestgateControl;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_145 : IConverter
     {
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         private void EngineFlags_SetData(ByteArray buffer)
         {

@@ -10,7 +10,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_145 : IConverter
     {
-        public Adjust Ajuste { get; set; }
       
         private void AuxOutFlags2_SetData(ByteArray buffer)
         {

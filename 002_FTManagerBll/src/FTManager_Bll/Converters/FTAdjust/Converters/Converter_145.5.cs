@@ -1,11 +1,6 @@
-using FTManager_Bll.Exceptions;
 using FTManager_Bll.FTAdjust;
-using FTManager_Bll.FTAdjust.Converters.Custom;
-using FTManager_Bll.FTAdjust.Features;
 using FTManager_Bll.FTAdjust.Interface;
 using FTManager_Bll.FTAdjust.Leds;
-using FTManager_Bll.FTAdjust.Limiters;
-using FTManager_Bll.FTAdjust.PID;
 using FTManager_Bll.FTAdjust.Security;
 using FTManager_Bll.FTAdjust.Tables.Generic;
 using FTManager_Bll.Util;
@@ -19,8 +14,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     public partial class Converter_145 : IConverter
     {
         #region Propriedades
-
-        public Adjust Ajuste { get; set; }
 
         #endregion
         #region Leds Configuration

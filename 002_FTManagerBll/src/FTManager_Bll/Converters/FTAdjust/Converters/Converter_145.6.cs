@@ -1,12 +1,7 @@
-using FTManager_Bll.Converters.FTAdjust.Ecu.EcuTables;
-using FTManager_Bll.Converters.FTAdjust.Ecu.EcuVariables;
-using FTManager_Bll.Converters.FTAdjust.Tables.Generic;
-using FTManager_Bll.FTAdjust.Adjust;
-using FTManager_Bll.FTAdjust.Settings;
+using static FTManager_Bll.FTAdjust.Adjust;
 using FTManager_Bll.Util;
 using System;
 using static FTManager_Bll.FTAdjust.Tables.Generic.EcuTable;
-using static FTManager_Bll.Util.Enums;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {

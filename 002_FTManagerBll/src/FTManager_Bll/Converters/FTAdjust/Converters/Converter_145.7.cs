@@ -3,7 +3,6 @@ using System.Linq;
 using System.Collections;
 using System.Collections.Generic;
 using FTManager_Bll.Util;
-using FTManager_Bll.Models.DataModels.FTAdjust;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {

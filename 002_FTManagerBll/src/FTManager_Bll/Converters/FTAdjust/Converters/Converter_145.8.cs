@@ -4,7 +4,6 @@ using FTManager_Bll.FTAdjust.Configuration.Engine;
 using FTManager_Bll.FTAdjust.Configuration.FlagsType;
 using FTManager_Bll.FTAdjust.Configuration.Ignition;
 using FTManager_Bll.FTAdjust.Configuration.Injection;
-using FTManager_Bll.FTAdjust.Strings;
 using FTManager_Bll.Util;
 using System;
 using System.Collections;
@@ -14,11 +13,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_145 : IConverter
     {
-        /// <summary>
-        /// Every buffer method below reads through this property, so it must be set before any of
-        /// them is called.
-        /// </summary>
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Packs the engine options into a 64-bit field. Each bit index below is a fixed position

@@ -1,7 +1,6 @@
 #region Namespaces
 using System;
 using FTManager_Bll.FTAdjust;
-using FTManager_Bll.FTAdjust.Records;
 #endregion
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters

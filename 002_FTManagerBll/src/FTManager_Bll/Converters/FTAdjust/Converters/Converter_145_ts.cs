@@ -3,17 +3,20 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO.Ports;
 using System.Linq;
-using FTManager_Bll.FTComm;
 using FTManager_Bll.FTAdjust;
 using System.Xml.Serialization;
 using FTManager_Bll.Util;
 using System.Drawing;
+using IOSensors = FTManager_Bll.FTAdjust.IOSensors;
+using Interface = FTManager_Bll.FTAdjust.Interface;
+using Leds = FTManager_Bll.FTAdjust.Leds;
+using CAN = FTManager_Bll.FTAdjust.CAN;
+using Datalogger = FTManager_Bll.FTAdjust.Datalogger;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_145 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Reads all keys first and then all values, so the buffer holds IN_SENSOR_SIZE unsigned
@@ -422,7 +425,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             this.Ajuste.Datalogger.DataloggerFlags.Dash_Button = bitBuffer[2];
             this.Ajuste.Datalogger.DataloggerFlags.Auto_Finish = bitBuffer[3];
             // A set bit 4 selects RPM and a clear bit selects SPEED.
-            this.Ajuste.Datalogger.DataloggerFlags.Auto_Reference = bitBuffer[4] ? Datalogger.DataloggerFlagsType.DataloggerStartRefEnum.RPM : Datalogger.DataloggerFlagsType.DataloggerStartRefEnum.SPEED;
+            this.Ajuste.Datalogger.DataloggerFlags.Auto_Reference = bitBuffer[4] ? Datalogger.DataloggerFlagsType.DataloggerStartRefEnum.Speed : Datalogger.DataloggerFlagsType.DataloggerStartRefEnum.RPM;
 
             byte[] StartModeBinary = new byte[1];
             // This 2-bit start mode has bit 5 as its high bit and bit 6 as its low bit.

@@ -13,12 +13,8 @@ using FTManager_Bll.FTAdjust.Datalogger;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
-    public class Converter_146 : IConverter
+    public partial class Converter_146 : IConverter
     {
-        /// <summary>
-        /// Contém os dados que serão convertidos.
-        /// </summary>
-        public Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Método que converte o TractionCtrlFlags em um buffer.

@@ -12,14 +12,9 @@ using System.Linq;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
-    public class Converter_146 : IConverter
+    public partial class Converter_146 : IConverter
     {
         private static readonly int VERSION = 146;
-
-        /// <summary>
-        /// Ajuste com o ECUFT que será convertido
-        /// </summary>
-        public Adjust Ajuste { get; set; }
 
         private ByteArray DataloggerFTManagerSettingsGetBuffer()
         {

@@ -1,15 +1,9 @@
 using System;
 using FTManager_Bll.Util;
 using FTManager_Bll.FTAdjust.Tables;
-using FTManager_Bll.FTAdjust.Definitions;
-using FTManager_Bll.FTDevice.Engine;
-using FTManager_Bll.FTDevice;
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.IOSensors;
-using FTManager_Bll.FTAdjust.Tables.LedTable;
-using FTManager_Bll.FTAdjust.Tables.DataLoggerTable;
 using FTManager_Bll.FTAdjust.Tables.Generic;
-using FTManager_Bll.FTAdjust.Tables.EcuTable;
 using RamParameterType = FTManager_Bll.FTAdjust.Adjust.RamParameterType;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters

@@ -3,7 +3,6 @@ using FTManager_Bll.FTAdjust.Configuration;
 using FTManager_Bll.FTAdjust.Configuration.Alertas;
 using FTManager_Bll.FTAdjust.Configuration.FlagsType;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
-using FTManager_Bll.Hex;
 using FTManager_Bll.Util;
 using System;
 using System.Collections;

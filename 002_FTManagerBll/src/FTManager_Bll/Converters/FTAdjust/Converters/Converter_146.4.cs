@@ -13,8 +13,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     {
         #region Properties
 
-        public Adjust Ajuste { get; set; }
-
         #endregion
 
         #region Private methods
@@ -36,10 +34,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // A set bit selects the first enum member and a clear bit the second. The polarity
             // differs per flag; for WastedSpark, for example, a set bit means Disable.
-            this.Ajuste.Config.EngineFlags.EngineType = ByteArr[0] ? EngineTypeEnum.Diesel : EngineTypeEnum.Gasoline;
-            this.Ajuste.Config.EngineFlags.MainMap = ByteArr[1] ? MainMapEnum.Manifold : MainMapEnum.Throttle;
-            this.Ajuste.Config.EngineFlags.TpsIdleMap = ByteArr[2] ? TpsIdleMapEnum.Differential : TpsIdleMapEnum.Normal;
-            this.Ajuste.Config.EngineFlags.FastMap = ByteArr[3] ? FastMapEnum.Differential : FastMapEnum.Normal;
+            this.Ajuste.Config.EngineFlags.EngineType = ByteArr[0] ? EngineTypeEnum.Rotativo : EngineTypeEnum.Pistao;
+            this.Ajuste.Config.EngineFlags.MainMap = ByteArr[1] ? MainMapEnum.MAP : MainMapEnum.TPS;
+            this.Ajuste.Config.EngineFlags.TpsIdleMap = ByteArr[2] ? TpsIdleMapEnum.Disabled : TpsIdleMapEnum.Enabled;
+            this.Ajuste.Config.EngineFlags.FastMap = ByteArr[3] ? FastMapEnum.MAP : FastMapEnum.TPS;
 
             byte[] byteArr = new byte[1];
 
@@ -53,8 +51,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             this.Ajuste.Config.EngineFlags.WheelSensor = ((int)byteArr[0]).TryParseEnum<WheelSensorHallEnum>(this.Ajuste.Config.EngineFlags.WheelSensor);
 
             this.Ajuste.Config.EngineFlags.WheelSensorEdge = ByteArr[6]
-                ? WheelSensorEdgeEnum.RisingEdge
-                : WheelSensorEdgeEnum.FallingEdge;
+                ? WheelSensorEdgeEnum.Descida
+                : WheelSensorEdgeEnum.Subida;
 
             byte[] byteArr1 = new byte[1];
 
@@ -65,13 +63,13 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             this.Ajuste.Config.EngineFlags.CamSensor = ((int)byteArr1[0]).TryParseEnum<CamSensorEnum>(this.Ajuste.Config.EngineFlags.CamSensor);
 
             this.Ajuste.Config.EngineFlags.CamSensorEdge =
-                ByteArr[10] ? CamSensorEdgeEnum.RisingEdge : CamSensorEdgeEnum.FallingEdge;
+                ByteArr[10] ? CamSensorEdgeEnum.Descida : CamSensorEdgeEnum.Subida;
 
             this.Ajuste.Config.EngineFlags.Ignition_Enabled = ByteArr[11];
 
-            this.Ajuste.Config.EngineFlags.WastedSpark = ByteArr[12] ? WastedSparkEnum.Disable : WastedSparkEnum.Enable;
+            this.Ajuste.Config.EngineFlags.WastedSpark = ByteArr[12] ? WastedSparkEnum.Perdida : WastedSparkEnum.Normal;
 
-            this.Ajuste.Config.EngineFlags.Coil = ByteArr[13] ? CoilEnum.ActiveLow : CoilEnum.ActiveHigh;
+            this.Ajuste.Config.EngineFlags.Coil = ByteArr[13] ? CoilEnum.Double : CoilEnum.Single;
 
             this.Ajuste.Config.EngineFlags.Distributor = ByteArr[14];
 
@@ -289,32 +287,32 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 throw new InvalidOperationException("Buffer de tamanho inválido.");
             }
 
-            this.Ajuste.Config.EditionModeFlags.InjTableMode = ByteArr[0] ? Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.KPA : Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.RPM;
+            this.Ajuste.Config.EditionModeFlags.InjTableMode = ByteArr[0] ? Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Avancado : Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples;
 
-            this.Ajuste.Config.EditionModeFlags.IgnTableMode = ByteArr[1] ? Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.KPA : Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.RPM;
+            this.Ajuste.Config.EditionModeFlags.IgnTableMode = ByteArr[1] ? Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Avancado : Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples;
 
-            this.Ajuste.Config.EditionModeFlags.InjFastInject = ByteArr[2] ? Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.KPA : Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.RPM;
+            this.Ajuste.Config.EditionModeFlags.InjFastInject = ByteArr[2] ? Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Avancado : Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples;
 
-            this.Ajuste.Config.EditionModeFlags.InjAngleTableMode = ByteArr[3] ? Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.KPA : Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.RPM;
+            this.Ajuste.Config.EditionModeFlags.InjAngleTableMode = ByteArr[3] ? Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Avancado : Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples;
 
-            this.Ajuste.Config.EditionModeFlags.IgnAngleTableMode = ByteArr[4] ? Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.KPA : Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.RPM;
+            this.Ajuste.Config.EditionModeFlags.IgnAngleTableMode = ByteArr[4] ? Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Avancado : Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples;
 
-            this.Ajuste.Config.EditionModeFlags.WheelTypeMode = ByteArr[5] ? Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.KPA : Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.RPM;
+            this.Ajuste.Config.EditionModeFlags.WheelTypeMode = ByteArr[5] ? Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Avancado : Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples;
 
-            this.Ajuste.Config.EditionModeFlags.DataloggerMode = ByteArr[6] ? Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.KPA : Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.RPM;
+            this.Ajuste.Config.EditionModeFlags.DataloggerMode = ByteArr[6] ? Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Avancado : Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples;
 
             // A set bit selects Pin_10_11_12 and a clear bit selects Pin_1_2_3_4.
-            this.Ajuste.Config.EditionModeFlags.InjPinMode = ByteArr[7] ? Configuration.FlagsType.EditionModeFlagsType.PinModeEnum.Pin_10_11_12 : Configuration.FlagsType.EditionModeFlagsType.PinModeEnum.Pin_1_2_3_4;
+            this.Ajuste.Config.EditionModeFlags.InjPinMode = ByteArr[7] ? Configuration.FlagsType.EditionModeFlagsType.PinModeEnum.Manual : Configuration.FlagsType.EditionModeFlagsType.PinModeEnum.Auto;
 
-            this.Ajuste.Config.EditionModeFlags.IgnPinMode = ByteArr[8] ? Configuration.FlagsType.EditionModeFlagsType.PinModeEnum.Pin_10_11_12 : Configuration.FlagsType.EditionModeFlagsType.PinModeEnum.Pin_1_2_3_4;
+            this.Ajuste.Config.EditionModeFlags.IgnPinMode = ByteArr[8] ? Configuration.FlagsType.EditionModeFlagsType.PinModeEnum.Manual : Configuration.FlagsType.EditionModeFlagsType.PinModeEnum.Auto;
 
-            this.Ajuste.Config.EditionModeFlags.IdleEditionMode = ByteArr[9] ? Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.KPA : Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.RPM;
+            this.Ajuste.Config.EditionModeFlags.IdleEditionMode = ByteArr[9] ? Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Avancado : Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples;
 
-            this.Ajuste.Config.EditionModeFlags.LambdaClosedLoopMode = ByteArr[10] ? Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.KPA : Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.RPM;
+            this.Ajuste.Config.EditionModeFlags.LambdaClosedLoopMode = ByteArr[10] ? Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Avancado : Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples;
 
-            this.Ajuste.Config.EditionModeFlags.RpmSettingsMode = ByteArr[11] ? Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.KPA : Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.RPM;
+            this.Ajuste.Config.EditionModeFlags.RpmSettingsMode = ByteArr[11] ? Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Avancado : Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples;
 
-            this.Ajuste.Config.EditionModeFlags.WestgateControlMode = ByteArr[12] ? Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.KPA : Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.RPM;
+            this.Ajuste.Config.EditionModeFlags.WestgateControlMode = ByteArr[12] ? Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Avancado : Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples;
         }
 
         /// <summary>
@@ -342,19 +340,19 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             this.Ajuste.Config.LaunchControlFlags.ThreeStepEnabled = ByteArr[5];
 
-            this.Ajuste.Config.LaunchControlFlags.TwoStepRetardAdvancedMode = ByteArr[6] ? LaunchAdvancedModeEnum.ADV : LaunchAdvancedModeEnum.PF;
+            this.Ajuste.Config.LaunchControlFlags.TwoStepRetardAdvancedMode = ByteArr[6] ? LaunchAdvancedModeEnum.Avancado : LaunchAdvancedModeEnum.Simples;
 
-            this.Ajuste.Config.LaunchControlFlags.TwoSensorRef = ByteArr[7] ? TwoSensorRefEnum.TPS_A : TwoSensorRefEnum.TPS_Pedal;
+            this.Ajuste.Config.LaunchControlFlags.TwoSensorRef = ByteArr[7] ? TwoSensorRefEnum.AcimaCal : TwoSensorRefEnum.AbaixoCal;
 
-            this.Ajuste.Config.LaunchControlFlags.TwoStepSpeedReference = ByteArr[8] ? LaunchSpeedReferenceModeEnum.Ground : LaunchSpeedReferenceModeEnum.Wheel;
+            this.Ajuste.Config.LaunchControlFlags.TwoStepSpeedReference = ByteArr[8] ? LaunchSpeedReferenceModeEnum.Roda_Traseira : LaunchSpeedReferenceModeEnum.Roda_Dianteira;
 
-            this.Ajuste.Config.LaunchControlFlags.ThreeStepRetardAdvancedMode = ByteArr[9] ? LaunchAdvancedModeEnum.ADV : LaunchAdvancedModeEnum.PF;
+            this.Ajuste.Config.LaunchControlFlags.ThreeStepRetardAdvancedMode = ByteArr[9] ? LaunchAdvancedModeEnum.Avancado : LaunchAdvancedModeEnum.Simples;
 
-            this.Ajuste.Config.LaunchControlFlags.ThreeStepInputMode = ByteArr[10] ? ThreeInputModeEnum.AnalogInput : ThreeInputModeEnum.Button;
+            this.Ajuste.Config.LaunchControlFlags.ThreeStepInputMode = ByteArr[10] ? ThreeInputModeEnum.Automatico : ThreeInputModeEnum.Botao;
 
             this.Ajuste.Config.LaunchControlFlags.ThreeStepUseTPS = ByteArr[11];
 
-            this.Ajuste.Config.LaunchControlFlags.BurnoutRetardAdvancedMode = ByteArr[12] ? LaunchAdvancedModeEnum.ADV : LaunchAdvancedModeEnum.PF;
+            this.Ajuste.Config.LaunchControlFlags.BurnoutRetardAdvancedMode = ByteArr[12] ? LaunchAdvancedModeEnum.Avancado : LaunchAdvancedModeEnum.Simples;
 
             byte[] byteArr = new byte[1];
 

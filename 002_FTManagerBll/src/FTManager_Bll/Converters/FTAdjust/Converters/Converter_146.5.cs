@@ -8,7 +8,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
     public partial class Converter_146 : IConverter
     {
-        public FTAdjust.Adjust Ajuste { get; set; }
 
 
 

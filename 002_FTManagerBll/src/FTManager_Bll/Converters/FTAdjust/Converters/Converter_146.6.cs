@@ -4,20 +4,13 @@ using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using FTManager_Bll.Converters.FTAdjust.Converters;
 using FTManager_Bll.FTAdjust;
-using FTManager_Bll.FTAdjust.Custom;
 using FTManager_Bll.FTAdjust.Datalogger;
-using FTManager_Bll.FTAdjust.Input;
 using FTManager_Bll.FTAdjust.Interface;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.FTAdjust.IOSensors.OUT;
 using FTManager_Bll.FTAdjust.Leds;
-using FTManager_Bll.FTAdjust.RealTime;
 using FTManager_Bll.FTAdjust.Security;
 using FTManager_Bll.FTAdjust.Tables.Generic;
-using FTManager_Bll.FTAdjust.Torque;
-using FTManager_Bll.FTAdjust.TorqueRef;
-using FTManager_Bll.FTAdjust.Tuning;
-using FTManager_Bll.FTAdjust.USB;
 using FTManager_Bll.Util;
 
 
@@ -32,7 +25,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
     public partial class Converter_146 : IConverter
     {
-        public Adjust Ajuste { get; set; }        
 
         #region Datalogger
 

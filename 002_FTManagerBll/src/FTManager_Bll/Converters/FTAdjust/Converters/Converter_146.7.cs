@@ -1,14 +1,4 @@
-using FTManager_Bll.FTAdjust.Adjust;
-using FTManager_Bll.FTAdjust.Configs.Datalogger;
-using FTManager_Bll.FTAdjust.Configs.General;
-using FTManager_Bll.FTAdjust.Configs.General.Engine;
-using FTManager_Bll.FTAdjust.Configs.Input;
-using FTManager_Bll.FTAdjust.Configs.Output;
-using FTManager_Bll.FTAdjust.Configs.Input.SensorCalibration;
-using FTManager_Bll.FTAdjust.Converters;
-using FTManager_Bll.FTAdjust.Tables.Functions;
-using FTManager_Bll.FTAdjust.Tables.Ign;
-using FTManager_Bll.FTAdjust.Tables.Inj;
+using static FTManager_Bll.FTAdjust.Adjust;
 using FTManager_Bll.Util;
 using System;
 using FTManager_Bll.FTAdjust.Tables.Generic;

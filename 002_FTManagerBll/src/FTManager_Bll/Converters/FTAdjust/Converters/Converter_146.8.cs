@@ -2,16 +2,15 @@ using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.Configuration;
 using FTManager_Bll.FTAdjust.Configuration.Ignition;
 using FTManager_Bll.FTAdjust.Configuration.Injection;
-using FTManager_Bll.FTAdjust.Configuration.WarmUpTimeTable;
 using FTManager_Bll.Util;
 using System;
 using System.Collections;
+using FlagsType = FTManager_Bll.FTAdjust.Configuration.FlagsType;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_146 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Builds the 64-bit engine flag block. Bit positions and field widths form a fixed layout,

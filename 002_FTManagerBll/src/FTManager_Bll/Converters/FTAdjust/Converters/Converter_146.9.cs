@@ -8,34 +8,15 @@ using static FTManager_Bll.FTAdjust.Configuration.Alertas.AlertEnabledFlagsType;
 using static FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags2Type;
 using static FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags3Type;
 using static FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags4Type;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType.DataLogFlagsType;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType.DigitalInputFlagsType;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType.DigitalOutputFlagsType;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType.InputMiscFlagsType;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType.proLogLiteFlagsType;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType.proLogPROFlagsType;
 using static FTManager_Bll.FTAdjust.Configuration.FlagsType.ProNitroFlagsType;
 using static FTManager_Bll.FTAdjust.Configuration.FlagsType.WheelFlagsType;
 using static FTManager_Bll.FTAdjust.Configuration.FlagsType.WstgtFlagsType;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags1Type;
 using static FTManager_Bll.FTAdjust.Configuration.Gear.GearRampTable;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType.PowerAdderFlagsType;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType.FlatShiftFlagsType;
-using static FTManager_Bll.FTAdjust.Configuration.Input;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType.InputMiscFlags2Type;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType.proPCIFlagsType;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType.proTimeBasedFlagsType;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType.MallteFlagsType;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_146 : IConverter
     {
-        /// <summary>
-        /// The tune being packed. It must be set before any *_GetBuffer method runs, since each one
-        /// reads Ajuste.Config directly.
-        /// </summary>
-        public Adjust Ajuste { get; set; }
 
         private ByteArray AlertEnabledFlags_GetBuffer()
         {

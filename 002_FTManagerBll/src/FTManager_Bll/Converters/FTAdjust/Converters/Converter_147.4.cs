@@ -16,7 +16,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// </summary>
     public partial class Converter_147 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         private void EngineFlags_SetData(ByteArray buffer)
         {

@@ -11,10 +11,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_147 : IConverter
     {
-        /// <summary>
-        /// Ajuste do software.
-        /// </summary>
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Seta os dados da associação conforme o buffer passado.

@@ -1,27 +1,17 @@
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.Datalogger;
-using FTManager_Bll.FTAdjust.Datalogger.Map;
 using FTManager_Bll.FTAdjust.Interface;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
-using FTManager_Bll.FTAdjust.IOSensors.IN.Channels;
-using FTManager_Bll.FTAdjust.IOSensors.IN.Channels.Main;
 using FTManager_Bll.FTAdjust.IOSensors.OUT;
-using FTManager_Bll.FTAdjust.Lang;
 using FTManager_Bll.FTAdjust.Leds;
 using FTManager_Bll.FTAdjust.Security;
-using FTManager_Bll.FTAdjust.Security.SecurityFlagsType;
-using FTManager_Bll.FTAdjust.SystemProtection;
-using FTManager_Bll.FTAdjust.SystemProtection.ECU_Protection;
-using FTManager_Bll.FTAdjust.SystemProtection.ECU_Protection.Generic;
+using static FTManager_Bll.FTAdjust.Security.SecurityFlagsType;
 using FTManager_Bll.FTAdjust.Tables.Generic;
-using FTManager_Bll.FTAdjust.Timing;
 using FTManager_Bll.Util;
-using FTManager_Bll.MapParser;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using FTManager_Bll.Comm;
 using System.Drawing;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
@@ -31,7 +21,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// </summary>
     public partial class Converter_147 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         #region Functions
 

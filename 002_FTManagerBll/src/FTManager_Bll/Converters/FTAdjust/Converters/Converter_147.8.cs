@@ -15,8 +15,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     {
         #region P r o p r i e d a d e s
 
-        public Adjust Ajuste { get; set; }
-
         #endregion
 
         #region M é t o d o s

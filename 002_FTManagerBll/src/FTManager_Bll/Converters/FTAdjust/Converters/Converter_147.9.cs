@@ -14,8 +14,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     {
         private static readonly int VERSION = 147;
 
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
-
         private ByteArray DataloggerFTManagerSettingsGetBuffer()
         {
             ByteArray buffer = new ByteArray();

@@ -1,8 +1,4 @@
-using BitConverter;
-using BitConverter.Little_Endian;
-using FTManager_Bll.Converters.FTAdjust.TempFiles;
 using FTManager_Bll.FTAdjust;
-using FTManager_Bll.Utils;
 using System;
 using System.Resources;
 

@@ -16,11 +16,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     {
 
         /// <summary>
-        /// Every builder below reads from this settings object, so it must be assigned before any
-        /// buffer is built.
-        /// </summary>
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
-        /// <summary>
         /// Packs the fourth auxiliary-output flag word. Bit indexes 14 to 63 stay false. The 64-bit
         /// array gives this word a fixed width whatever the flags hold.
         /// </summary>

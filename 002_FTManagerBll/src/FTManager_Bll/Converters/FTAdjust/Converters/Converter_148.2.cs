@@ -1,11 +1,8 @@
 #pragma warning disable IDE1006
 #pragma warning disable CA2211
 #pragma warning disable CA1303
-using FTManager_Bll.FTAdjust.Adjust;
-using FTManager_Bll.FTAdjust.Converters;
+using static FTManager_Bll.FTAdjust.Adjust;
 using FTManager_Bll.FTAdjust.IOSensors;
-using FTManager_Bll.FTAdjust.Measurements;
-using FTManager_Bll.FTAdjust.Parsers;
 using FTManager_Bll.FTAdjust.Tables.Generic;
 using FTManager_Bll.Util;
 using System;

@@ -1,7 +1,5 @@
 using FTManager_Bll.FTAdjust.Configuration;
 using FTManager_Bll.FTAdjust.Configuration.FlagsType;
-using FTManager_Bll.FTAdjust.Configuration.XValues;
-using FTManager_Bll.FTAdjust.Floor;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.Util;
 using System;

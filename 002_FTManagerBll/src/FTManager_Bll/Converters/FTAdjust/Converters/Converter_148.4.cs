@@ -12,12 +12,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_148 : IConverter
     {
-        private Adjust _ajuste;
-        public Adjust Ajuste
-        {
-            get { return _ajuste; }
-            set { _ajuste = value; }
-        }
         #region EngineFlags
         private void EngineFlags_SetData(FTManager_Bll.Util.ByteArray buffer)
         {
@@ -32,9 +26,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             #region Set Configuration                       
             // Single-bit fields map straight to the two enum values. Some, like CamSensorEdge,
             // give the true case to the value listed second, so check each mapping before editing.
-            Ajuste.Config.EngineFlags.EngineType = bits[00] ? EngineFlagsType.EngineTypeEnum.V_6_8_12_Cilinder_Mode : EngineFlagsType.EngineTypeEnum.V_Normal;
+            Ajuste.Config.EngineFlags.EngineType = bits[00] ? EngineFlagsType.EngineTypeEnum.Rotativo : EngineFlagsType.EngineTypeEnum.Pistao;
             Ajuste.Config.EngineFlags.MainMap = bits[01] ? EngineFlagsType.MainMapEnum.MAP : EngineFlagsType.MainMapEnum.TPS;
-            Ajuste.Config.EngineFlags.TpsIdleMap = bits[02] ? EngineFlagsType.TpsIdleMapEnum.MAP : EngineFlagsType.TpsIdleMapEnum.TPS;
+            Ajuste.Config.EngineFlags.TpsIdleMap = bits[02] ? EngineFlagsType.TpsIdleMapEnum.Disabled : EngineFlagsType.TpsIdleMapEnum.Enabled;
             Ajuste.Config.EngineFlags.FastMap = bits[03] ? EngineFlagsType.FastMapEnum.MAP : EngineFlagsType.FastMapEnum.TPS;
             byte[] wheelSensorValue = new byte[1];
             // When a BitArray is copied into a byte, its element 0 becomes the least significant
@@ -44,16 +38,16 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // The parsed byte is passed together with the property's current value. The second
             // argument of TryParseEnum is always the property being assigned.
             Ajuste.Config.EngineFlags.WheelSensor = Extensions.TryParseEnum(wheelSensorValue[0], Ajuste.Config.EngineFlags.WheelSensor);
-            Ajuste.Config.EngineFlags.WheelSensorEdge = bits[06] ? EngineFlagsType.WheelSensorEdgeEnum.Descending : EngineFlagsType.WheelSensorEdgeEnum.Ascending;
+            Ajuste.Config.EngineFlags.WheelSensorEdge = bits[06] ? EngineFlagsType.WheelSensorEdgeEnum.Descida : EngineFlagsType.WheelSensorEdgeEnum.Subida;
             byte[] camSensorValue = new byte[1];
             // In three-bit fields the last listed bit is the most significant: bits[07]=1,
             // bits[08]=0, bits[09]=1 give 0b101 = 5.
             new BitArray(new bool[] { bits[09], bits[08], bits[07] }).CopyTo(camSensorValue, 0);
             Ajuste.Config.EngineFlags.CamSensor = Extensions.TryParseEnum(camSensorValue[0], Ajuste.Config.EngineFlags.CamSensor);
-            Ajuste.Config.EngineFlags.CamSensorEdge = bits[10] ? EngineFlagsType.CamSensorEdgeEnum.Ascending : EngineFlagsType.CamSensorEdgeEnum.Descending;
+            Ajuste.Config.EngineFlags.CamSensorEdge = bits[10] ? EngineFlagsType.CamSensorEdgeEnum.Descida : EngineFlagsType.CamSensorEdgeEnum.Subida;
             Ajuste.Config.EngineFlags.Ignition_Enabled = bits[11];
-            Ajuste.Config.EngineFlags.WastedSpark = bits[12] ? EngineFlagsType.WastedSparkEnum.Yes : EngineFlagsType.WastedSparkEnum.No;
-            Ajuste.Config.EngineFlags.Coil = bits[13] ? EngineFlagsType.CoilEnum.Dual : EngineFlagsType.CoilEnum.Single;
+            Ajuste.Config.EngineFlags.WastedSpark = bits[12] ? EngineFlagsType.WastedSparkEnum.Perdida : EngineFlagsType.WastedSparkEnum.Normal;
+            Ajuste.Config.EngineFlags.Coil = bits[13] ? EngineFlagsType.CoilEnum.Double : EngineFlagsType.CoilEnum.Single;
             Ajuste.Config.EngineFlags.Distributor = bits[14];
             byte[] ignOutputEdgeValue = new byte[1];
             new BitArray(new bool[] { bits[17], bits[16], bits[15] }).CopyTo(ignOutputEdgeValue, 0);
@@ -206,21 +200,21 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             #region Set Configuration                       
             // A set bit selects NEW and a clear bit selects OLD for every edition-mode field
             // except the two pin modes.
-            Ajuste.Config.EditionModeFlags.InjTableMode = bits[00] ? EditionModeFlagsType.EditionModeEnum.NEW : EditionModeFlagsType.EditionModeEnum.OLD;
-            Ajuste.Config.EditionModeFlags.IgnTableMode = bits[01] ? EditionModeFlagsType.EditionModeEnum.NEW : EditionModeFlagsType.EditionModeEnum.OLD;
-            Ajuste.Config.EditionModeFlags.InjFastInject = bits[02] ? EditionModeFlagsType.EditionModeEnum.NEW : EditionModeFlagsType.EditionModeEnum.OLD;
-            Ajuste.Config.EditionModeFlags.InjAngleTableMode = bits[03] ? EditionModeFlagsType.EditionModeEnum.NEW : EditionModeFlagsType.EditionModeEnum.OLD;
-            Ajuste.Config.EditionModeFlags.IgnAngleTableMode = bits[04] ? EditionModeFlagsType.EditionModeEnum.NEW : EditionModeFlagsType.EditionModeEnum.OLD;
-            Ajuste.Config.EditionModeFlags.WheelTypeMode = bits[05] ? EditionModeFlagsType.EditionModeEnum.NEW : EditionModeFlagsType.EditionModeEnum.OLD;
-            Ajuste.Config.EditionModeFlags.DataloggerMode = bits[06] ? EditionModeFlagsType.EditionModeEnum.NEW : EditionModeFlagsType.EditionModeEnum.OLD;
+            Ajuste.Config.EditionModeFlags.InjTableMode = bits[00] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            Ajuste.Config.EditionModeFlags.IgnTableMode = bits[01] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            Ajuste.Config.EditionModeFlags.InjFastInject = bits[02] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            Ajuste.Config.EditionModeFlags.InjAngleTableMode = bits[03] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            Ajuste.Config.EditionModeFlags.IgnAngleTableMode = bits[04] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            Ajuste.Config.EditionModeFlags.WheelTypeMode = bits[05] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            Ajuste.Config.EditionModeFlags.DataloggerMode = bits[06] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
             // For pin modes a set bit means Individualy and a clear bit means Grouped.
-            Ajuste.Config.EditionModeFlags.InjPinMode = bits[07] ? EditionModeFlagsType.PinModeEnum.Individualy : EditionModeFlagsType.PinModeEnum.Grouped;
-            Ajuste.Config.EditionModeFlags.IgnPinMode = bits[08] ? EditionModeFlagsType.PinModeEnum.Individualy : EditionModeFlagsType.PinModeEnum.Grouped;
-            Ajuste.Config.EditionModeFlags.IdleEditionMode = bits[09] ? EditionModeFlagsType.EditionModeEnum.NEW : EditionModeFlagsType.EditionModeEnum.OLD;
-            Ajuste.Config.EditionModeFlags.LambdaClosedLoopMode = bits[10] ? EditionModeFlagsType.EditionModeEnum.NEW : EditionModeFlagsType.EditionModeEnum.OLD;
-            Ajuste.Config.EditionModeFlags.RpmSettingsMode = bits[11] ? EditionModeFlagsType.EditionModeEnum.NEW : EditionModeFlagsType.EditionModeEnum.OLD;
-            Ajuste.Config.EditionModeFlags.WestgateControlMode = bits[12] ? EditionModeFlagsType.EditionModeEnum.NEW : EditionModeFlagsType.EditionModeEnum.OLD;
-            Ajuste.Config.EditionModeFlags.TractionControlMode = bits[13] ? EditionModeFlagsType.EditionModeEnum.NEW : EditionModeFlagsType.EditionModeEnum.OLD;
+            Ajuste.Config.EditionModeFlags.InjPinMode = bits[07] ? EditionModeFlagsType.PinModeEnum.Manual : EditionModeFlagsType.PinModeEnum.Auto;
+            Ajuste.Config.EditionModeFlags.IgnPinMode = bits[08] ? EditionModeFlagsType.PinModeEnum.Manual : EditionModeFlagsType.PinModeEnum.Auto;
+            Ajuste.Config.EditionModeFlags.IdleEditionMode = bits[09] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            Ajuste.Config.EditionModeFlags.LambdaClosedLoopMode = bits[10] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            Ajuste.Config.EditionModeFlags.RpmSettingsMode = bits[11] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            Ajuste.Config.EditionModeFlags.WestgateControlMode = bits[12] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            Ajuste.Config.EditionModeFlags.TractionControlMode = bits[13] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
             #endregion
         }
         #endregion
@@ -243,14 +237,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // A set bit selects RPM and a clear bit selects MPH. The same mapping is used for the
             // three-step and burnout modes.
-            Ajuste.Config.LaunchControlFlags.TwoStepRetardAdvancedMode = bits[06] ? LaunchControlFlagsType.LaunchAdvancedModeEnum.RPM : LaunchControlFlagsType.LaunchAdvancedModeEnum.MPH;
-            Ajuste.Config.LaunchControlFlags.TwoSensorRef = bits[07] ? LaunchControlFlagsType.TwoSensorRefEnum.SecondarySensor : LaunchControlFlagsType.TwoSensorRefEnum.ALLSensors;
-            Ajuste.Config.LaunchControlFlags.TwoStepSpeedReference = bits[08] ? LaunchControlFlagsType.LaunchSpeedReferenceModeEnum.GPS : LaunchControlFlagsType.LaunchSpeedReferenceModeEnum.Wheel;
-            Ajuste.Config.LaunchControlFlags.ThreeStepRetardAdvancedMode = bits[09] ? LaunchControlFlagsType.LaunchAdvancedModeEnum.RPM : LaunchControlFlagsType.LaunchAdvancedModeEnum.MPH;
-            Ajuste.Config.LaunchControlFlags.ThreeStepInputMode = bits[10] ? LaunchControlFlagsType.ThreeInputModeEnum.InputModeB : LaunchControlFlagsType.ThreeInputModeEnum.InputModeA;
+            Ajuste.Config.LaunchControlFlags.TwoStepRetardAdvancedMode = bits[06] ? LaunchControlFlagsType.LaunchAdvancedModeEnum.Avancado : LaunchControlFlagsType.LaunchAdvancedModeEnum.Simples;
+            Ajuste.Config.LaunchControlFlags.TwoSensorRef = bits[07] ? LaunchControlFlagsType.TwoSensorRefEnum.AcimaCal : LaunchControlFlagsType.TwoSensorRefEnum.AbaixoCal;
+            Ajuste.Config.LaunchControlFlags.TwoStepSpeedReference = bits[08] ? LaunchControlFlagsType.LaunchSpeedReferenceModeEnum.Roda_Traseira : LaunchControlFlagsType.LaunchSpeedReferenceModeEnum.Roda_Dianteira;
+            Ajuste.Config.LaunchControlFlags.ThreeStepRetardAdvancedMode = bits[09] ? LaunchControlFlagsType.LaunchAdvancedModeEnum.Avancado : LaunchControlFlagsType.LaunchAdvancedModeEnum.Simples;
+            Ajuste.Config.LaunchControlFlags.ThreeStepInputMode = bits[10] ? LaunchControlFlagsType.ThreeInputModeEnum.Automatico : LaunchControlFlagsType.ThreeInputModeEnum.Botao;
             Ajuste.Config.LaunchControlFlags.ThreeStepUseTPS = bits[11];
 
-            Ajuste.Config.LaunchControlFlags.BurnoutRetardAdvancedMode = bits[12] ? LaunchControlFlagsType.LaunchAdvancedModeEnum.RPM : LaunchControlFlagsType.LaunchAdvancedModeEnum.MPH;
+            Ajuste.Config.LaunchControlFlags.BurnoutRetardAdvancedMode = bits[12] ? LaunchControlFlagsType.LaunchAdvancedModeEnum.Avancado : LaunchControlFlagsType.LaunchAdvancedModeEnum.Simples;
 
 
             byte[] twoStepInputModeValue = new byte[1];

@@ -9,7 +9,6 @@ using Configuration = global::FTManager_Bll.FTAdjust.Configuration;
 
 public partial class Converter_148 : IConverter
 {
-    public FTAdjust.Adjust Ajuste { get; set; }
 
     private void GenericOutput_SetData(Configuration.FlagsType.GenericOutputFlagsType genericOutput, Util.ByteArray buffer)
     {

@@ -13,12 +13,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     {
 
         /// <summary>
-        /// Every buffer method reads from this object's Config, so it must be set before any of
-        /// them is called.
-        /// </summary>
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
-
-        /// <summary>
         /// Packs the engine setup into a 64-bit field. Each setting has a fixed bit position, so
         /// inserting or reordering a Set call moves every later field that the unit reads. Bit 63
         /// is never set and stays false.

@@ -1,7 +1,4 @@
-using FTManager_Bll.ECU_Identification;
-using FTManager_Bll.FileTools.ROMTools;
 using FTManager_Bll.FTAdjust;
-using FTManager_Bll.FTAdjust.Conversions;
 using System;
 using System.CodeDom.Compiler;
 

@@ -1,13 +1,8 @@
 using System;
 using FTManager_Bll.Util;
-using FTManager_Bll.FTAdjust.Adjust;
+using static FTManager_Bll.FTAdjust.Adjust;
 using FTManager_Bll.FTAdjust.Security;
-using FTManager_Bll.Otx;
-using FTManager_Bll.FTAdjust.Tables.Ign;
-using FTManager_Bll.FTAdjust.Tables.Inj;
 using FTManager_Bll.FTAdjust.Tables.Generic;
-using FTManager_Bll.FTAdjust.Tables.Func;
-using FTManager_Bll.Log;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {

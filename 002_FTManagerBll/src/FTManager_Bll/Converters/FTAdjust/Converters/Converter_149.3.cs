@@ -1,11 +1,12 @@
 using System;
 using System.Linq;
 using System.Collections;
-using FTManager_Bll.Util.INIparser;
 using System.Collections.Generic;
 
 using FTManager_Bll.Util;
 using FTManager_Bll.FTAdjust;
+using Configuration = FTManager_Bll.FTAdjust.Configuration;
+using IOSensors = FTManager_Bll.FTAdjust.IOSensors;
 using Bytedata = System.Collections.Generic.List<byte>;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters

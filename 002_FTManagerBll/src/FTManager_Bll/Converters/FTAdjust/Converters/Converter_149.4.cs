@@ -1,8 +1,8 @@
-using FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags2Type;
-using FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags3Type;
-using FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags4Type;
-using FTManager_Bll.FTAdjust.Configuration.FlagsType.WstgtFlagsType;
-using FTManager_Bll.FTAdjust.Configuration.FlagsType.TractionCtrlFlagsType;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags2Type;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags3Type;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags4Type;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.WstgtFlagsType;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.TractionCtrlFlagsType;
 using FTManager_Bll.Util;
 using System;
 using System.Collections;
@@ -12,7 +12,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_149 : IConverter
     {
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Unpacks one 64-bit flag word into AuxOutFlags2. Each multi-bit field is rebuilt by
@@ -149,7 +148,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // Bit 50 selects between two fixed modes, so no enum parsing is needed. Set means
             // TimeValue and clear means Duration25ms.
-            Ajuste.Config.AuxOutFlags2.GearChangeOut_DurationMode = bitArray.Get(50) ? GearChangeOutDurationModeEnum.TimeValue : GearChangeOutDurationModeEnum.Duration25ms;
+            Ajuste.Config.AuxOutFlags2.GearChangeOut_DurationMode = bitArray.Get(50) ? GearChangeOutDurationModeEnum.KeepActive : GearChangeOutDurationModeEnum.Pulse;
             Ajuste.Config.AuxOutFlags2.GearChangeOut_OutSignal_12V = bitArray.Get(51);
             Ajuste.Config.AuxOutFlags2.GearController_EN = bitArray.Get(52);
             Ajuste.Config.AuxOutFlags2.GearController_MinTPS_EN = bitArray.Get(53);
@@ -257,7 +256,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.WstgtFlags.ValveSpeed = ((int)valveSpeed[0]).TryParseEnum(Ajuste.Config.WstgtFlags.ValveSpeed);
 
             // A single bit picks the control type: set means ClosedLoop and clear means OpenLoop.
-            Ajuste.Config.WstgtFlags.ControlType = bitArray.Get(20) ? ControlTypeEnum.ClosedLoop : ControlTypeEnum.OpenLoop;
+            Ajuste.Config.WstgtFlags.ControlType = bitArray.Get(20) ? ControlTypeEnum.PID : ControlTypeEnum.Aproximacao;
 
             Ajuste.Config.WstgtFlags.Max_MapPressure_En = bitArray.Get(21);
             Ajuste.Config.WstgtFlags.Max_MapPressure_TwoStep_En = bitArray.Get(22);
@@ -375,7 +374,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags4.TransbreakPulse_3Step_En = bitArray.Get(15);
             Ajuste.Config.AuxOutFlags4.ThreeStepLockTimeEN = bitArray.Get(16);
             // A single bit picks the burnout start: set means TimeOut and clear means PressBtn.
-            Ajuste.Config.AuxOutFlags4.Burnout_Initialization_Mode = bitArray.Get(17) ? Burnout_Initialization_ModeEnum.TimeOut : Burnout_Initialization_ModeEnum.PressBtn;
+            Ajuste.Config.AuxOutFlags4.Burnout_Initialization_Mode = bitArray.Get(17) ? Burnout_Initialization_ModeEnum.ON : Burnout_Initialization_ModeEnum.OFF;
         }
         /// <summary>
         /// Unpacks the traction control word with the same reversed ordering as the auxiliary

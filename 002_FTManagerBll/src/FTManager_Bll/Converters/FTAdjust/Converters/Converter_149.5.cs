@@ -11,7 +11,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_149 : IConverter
     {
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }  
 
         #region Configuration
         #region GenericOutput

@@ -5,7 +5,7 @@ using System.Linq;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
-    public class Converter_149 : IConverter
+    public partial class Converter_149 : IConverter
     {
         /// <summary>
         /// Builds the configuration block in the exact order the unit reads it. No field carries a

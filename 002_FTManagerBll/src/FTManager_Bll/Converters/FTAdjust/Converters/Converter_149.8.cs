@@ -8,12 +8,13 @@ using FTManager_Bll.FTAdjust.Configuration.FlagsType;
 using FTManager_Bll.Util;
 using System;
 using System.Collections;
+using IN = FTManager_Bll.FTAdjust.IOSensors.IN;
+using OUT = FTManager_Bll.FTAdjust.IOSensors.OUT;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_149 : IConverter
     {
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Packs the fourth auxiliary output flag group into one bit field. Slot positions are the

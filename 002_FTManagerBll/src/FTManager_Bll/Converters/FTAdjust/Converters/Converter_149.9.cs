@@ -9,7 +9,6 @@ using System.Collections;
 using System.Collections.Generic;
 using FTManager_Bll.FTAdjust.Security;
 using FTManager_Bll.FTAdjust.Leds;
-using FTManager_Bll.FTAdjust.IO;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
@@ -20,8 +19,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         /// version.
         /// </summary>
         private static readonly int VERSION = 149;
-
-        public Adjust Ajuste { get; set; }
 
         #region ConfigFields Methods
         private ByteArray DataloggerFTManagerSettingsGetBuffer()

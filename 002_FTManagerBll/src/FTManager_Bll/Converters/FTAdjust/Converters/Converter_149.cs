@@ -1,8 +1,5 @@
 using System;
 using FTManager_Bll.FTAdjust;
-using FTManager_Bll.FileSystem;
-using FTManager_Bll.FileSystem.Uds;
-using FTManager_Bll.FileSystem.Uds.Requests;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {

@@ -6,13 +6,9 @@ using System.Collections.Generic;
 using System.Linq;
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.Datalogger;
-using FTManager_Bll.FTAdjust.EcuParam;
 using FTManager_Bll.FTAdjust.Leds;
-using FTManager_Bll.FTAdjust.Outputs;
-using FTManager_Bll.FTAdjust.Outputs.Comparator;
-using FTManager_Bll.FTAdjust.Outputs.PulseWidthModulation;
 using FTManager_Bll.FTAdjust.Security;
-using FTManager_Bll.FTAdjust.Security.SecurityItemMenu;
+using static FTManager_Bll.FTAdjust.Security.SecurityItemMenu;
 using FTManager_Bll.FTAdjust.Tables.Generic;
 using FTManager_Bll.Util;
 
@@ -23,11 +19,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
      * Historico:
      * FTManager - Datalogger
      * */
-    public class Converter_150 : IConverter
+    public partial class Converter_150 : IConverter
     {
         private static readonly int VERSION = 150;
         #region IConverter Members
-        public Adjust Ajuste { get; set; }
         #region FTManager - Datalogger
         private ByteArray DataloggerFTManagerSettingsGetBuffer()
         {

@@ -12,11 +12,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_150 : IConverter
     {
-        /// <summary>
-        /// Target model that every *_SetData method writes into; it must be assigned before any of
-        /// them runs.
-        /// </summary>
-        public Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Unpacks the 64-bit engine flag block. Positions in the code are 1-based ("n - 1" gives

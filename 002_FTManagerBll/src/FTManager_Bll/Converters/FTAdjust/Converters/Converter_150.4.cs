@@ -9,7 +9,6 @@ using System.Collections;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters {
     public partial class Converter_150 : IConverter {
-        public Adjust Ajuste { get; set; }
 
         #region AuxOutFlags
         private void AuxOutFlags_SetData(ByteArray buffer) {

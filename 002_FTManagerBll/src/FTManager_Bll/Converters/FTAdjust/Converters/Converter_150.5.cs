@@ -9,11 +9,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_150 : IConverter
     {
-        /// <summary>
-        /// Must be set before any *_SetData method runs, since every method writes straight into
-        /// Ajuste.Config.
-        /// </summary>
-        public Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Decodes the 64-bit AuxOutFlags2 block. Multi-bit fields are packed with the lowest bit

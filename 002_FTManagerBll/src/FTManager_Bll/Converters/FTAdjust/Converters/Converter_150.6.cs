@@ -1,37 +1,25 @@
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.CAN;
 using FTManager_Bll.FTAdjust.Configuration;
-using FTManager_Bll.FTAdjust.CDN;
 using FTManager_Bll.FTAdjust.Datalogger;
-using FTManager_Bll.FTAdjust.Engine;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.FTAdjust.IOSensors.OUT;
-using FTManager_Bll.FTAdjust.Limiters;
-using FTManager_Bll.FTAdjust.Telemetry;
-using FTManager_Bll.FTAdjust.Tracks;
-using FTManager_Bll.Records_Bll.FTViewData;
 using FTManager_Bll.Util;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Text;
-using static FTManager_Bll.FTAdjust.BoostControl.BoostControl2;
 using static FTManager_Bll.FTAdjust.Configuration.FlagsType.GenericOutputFlagsType;
 using static FTManager_Bll.FTAdjust.Datalogger.DataloggerSettings;
-using static FTManager_Bll.FTAdjust.Engine.EngineCrankFlags;
-using static FTManager_Bll.FTAdjust.Engine.EnginePedalFlags;
-using static FTManager_Bll.FTAdjust.Engine.EngineTLmtFlags;
 using static FTManager_Bll.FTAdjust.IOSensors.IN.ChConfigFlagsType;
 using static FTManager_Bll.FTAdjust.IOSensors.IN.InSensor;
 using static FTManager_Bll.FTAdjust.IOSensors.OUT.OutSensor;
-using static FTManager_Bll.FTAdjust.Limiters.EngLmts;
-using static FTManager_Bll.FTAdjust.Tracks.StartFlags;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_150 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
 
 

@@ -5,15 +5,13 @@ using FTManager_Bll.Util;
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using Leds = FTManager_Bll.FTAdjust.Leds;
+using Datalogger = FTManager_Bll.FTAdjust.Datalogger;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_150 : IConverter
     {
-        /// <summary>
-        /// Propriedade de escrita/leitura para a classe Ajuste.
-        /// </summary>
-        public Adjust Ajuste { get; set; }
         /// <summary>
         /// Carrega e inicializa as variáveis da flags de configuração do datalogger.
         /// </summary>
@@ -31,9 +29,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Datalogger.DataloggerFlags.Auto_Finish = bitArray[3];
             // This resets to Timestamp first, so a clear bit 4 always yields Timestamp and no
             // earlier value carries over.
-            Ajuste.Datalogger.DataloggerFlags.Auto_Reference = Datalogger.DataloggerFlagsType.DataloggerStartRefEnum.Timestamp;
+            Ajuste.Datalogger.DataloggerFlags.Auto_Reference = Datalogger.DataloggerFlagsType.DataloggerStartRefEnum.RPM;
             if (bitArray[4])
-                Ajuste.Datalogger.DataloggerFlags.Auto_Reference = Datalogger.DataloggerFlagsType.DataloggerStartRefEnum.Stint;
+                Ajuste.Datalogger.DataloggerFlags.Auto_Reference = Datalogger.DataloggerFlagsType.DataloggerStartRefEnum.Speed;
             byte[] startMode = new byte[1];
             // A BitArray copied to a byte puts element 0 in the low bit. So bit 6 becomes the low
             // bit and bit 5 the high bit. For example, bit 5 set and bit 6 clear gives 2.

@@ -1,13 +1,17 @@
-using FTManager_Bll.FTAdjust.Adjust;
+using static FTManager_Bll.FTAdjust.Adjust;
 using FTManager_Bll.FTAdjust.Tables.Generic;
 using FTManager_Bll.Util;
 using System;
-using static FTManager_Bll.FTAdjust.Adjust.Ajuste;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_150 : IConverter
     {
+        // The sections of Ajuste that GetBuffer reads by their short names.
+        private FTManager_Bll.FTAdjust.IOSensors.InOutSensors IOSensors => Ajuste.IOSensors;
+        private FTManager_Bll.FTAdjust.Injection.InjectionTables InjTables => Ajuste.InjTables;
+        private FTManager_Bll.FTAdjust.Ignition.IgnitionTables IgnTables => Ajuste.IgnTables;
+
         /// <summary>
         /// Builds the byte buffer for one parameter group and returns it. An unrecognised group
         /// yields null rather than an empty buffer, so callers must check for null before sending.

@@ -1,8 +1,5 @@
 using System;
-using FTManager_Bll.DatLog_SD;
 using FTManager_Bll.FTAdjust;
-using FTManager_Bll.FTAdjust.Sensores;
-using FTManager_Bll.FTAdjust.Sensores.SensorCalc;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {

@@ -1,14 +1,9 @@
 using System;
 using System.Collections;
 using FTManager_Bll.FTAdjust;
-using FTManager_Bll.FTAdjust.Configuration.Vehicle;
 using FTManager_Bll.FTAdjust.Configuration.Alertas;
 using FTManager_Bll.FTAdjust.Configuration.FlagsType;
-using FTManager_Bll.FTAdjust.Configuration.Fuel;
 using FTManager_Bll.FTAdjust.Configuration.Gear;
-using FTManager_Bll.FTAdjust.Configuration.ReferenceCurve;
-using FTManager_Bll.FTAdjust.Configuration.RotationSensorType;
-using FTManager_Bll.FTAdjust.Configuration.SensorRaw2Var;
 using FTManager_Bll.Util;
 
 
@@ -17,13 +12,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// <summary>
     /// Conversor para o ajuste no formato 151
     /// </summary>
-    public class Converter_151 : IConverter
+    public partial class Converter_151 : IConverter
     {
-
-        /// <summary>
-        /// Ajuste FT a ser convertido.
-        /// </summary>
-        public Adjust Ajuste { get; set; }
 
         //~~~~~ Byte 6537-6538 - Alerts_EnabledFlags - Habilitação de Alertas ~~~~~
         private ByteArray AlertEnabledFlags_GetBuffer()

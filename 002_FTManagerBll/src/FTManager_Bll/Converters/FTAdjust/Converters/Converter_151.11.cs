@@ -1,13 +1,9 @@
 using FTManager_Bll.FTAdjust;
-using FTManager_Bll.FTAdjust.Converters.Adjust;
 using FTManager_Bll.FTAdjust.Datalogger;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.FTAdjust.Leds;
 using FTManager_Bll.FTAdjust.Security;
-using FTManager_Bll.FTAdjust.Stages;
 using FTManager_Bll.FTAdjust.Tables.Generic;
-using FTManager_Bll.FTAdjust.Tables.SettingsCommon;
-using FTManager_Bll.FTAdjust.Windows;
 using FTManager_Bll.Util;
 using System;
 using System.Collections;
@@ -18,8 +14,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     public partial class Converter_151 : IConverter
     {
         private static readonly int VERSION = 151;
-
-        public Adjust Ajuste { get; set; }
 
         private ByteArray DataloggerFTManagerSettingsGetBuffer()
         {

@@ -1,16 +1,12 @@
 using FTManager_Bll.FTAdjust.Configuration;
-using FTManager_Bll.FTAdjust.Configuration.Globais;
-using FTManager_Bll.FTAdjust.Configuration.Inputs;
-using FTManager_Bll.FTAdjust.Configuration.Outputs;
-using FTManager_Bll.FTAdjust.Configuration.Tables;
-using FTManager_Bll.FTAdjust.Engine;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.FTAdjust.IOSensors.OUT;
-using FTManager_Bll.FTAdjust.IOSensors.OUT.GenPwmOuput;
 using FTManager_Bll.Util;
 using System;
 using System.Linq;
 using static FTManager_Bll.FTAdjust.Configuration.Config;
+using FlagsType = FTManager_Bll.FTAdjust.Configuration.FlagsType;
+using Alertas = FTManager_Bll.FTAdjust.Configuration.Alertas;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {

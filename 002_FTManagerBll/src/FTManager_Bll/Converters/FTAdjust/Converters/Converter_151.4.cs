@@ -12,7 +12,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_151 : IConverter
     {
-        public Adjust Ajuste { get; set; }
         #region Engine
         private void EngineFlags_SetData(ByteArray buffer)
         {

@@ -10,11 +10,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_151 : IConverter
     {
-        /// <summary>
-        /// The tuning settings object that every SetData method writes into. It must be assigned
-        /// before any of them runs.
-        /// </summary>
-        public Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Decodes 64 flag bits of auxiliary output options. Bit numbers below refer to positions
@@ -111,7 +106,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             //22
             Ajuste.Config.AuxOutFlags.BOOST_SinalSaida = bits[22] ?
-                AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.SinalInvertido : AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.SinalNormal;
+                AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Invertida : AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Normal;
 
 
             //23
@@ -119,7 +114,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             //24 -> 1 bit LaunchRevLimiter Mode (0 Velocidade, 1 RPM)
             Ajuste.Config.AuxOutFlags.LaunchRevLimiter_Mode = bits[24] ?
-                AuxOutFlagsType.LaunchRevLimiterModeEnum.RPM : AuxOutFlagsType.LaunchRevLimiterModeEnum.Velocidade;
+                AuxOutFlagsType.LaunchRevLimiterModeEnum.Speed : AuxOutFlagsType.LaunchRevLimiterModeEnum.Time;
 
 
             //25,26,27 -> 3bits NITROS_Mode (0 ON/OFF, 1 MAP*Speed, 2 MAP*RPM, 3 MAP,  4 RPM 5 By AUX IN1)
@@ -135,7 +130,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             //29
             Ajuste.Config.AuxOutFlags.NITRO_SinalSaida = bits[29] ?
-                AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.SinalInvertido : AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.SinalNormal;
+                AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Invertida : AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Normal;
 
 
             //30
@@ -213,7 +208,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             //52
             Ajuste.Config.AuxOutFlags.GearChangeOutMode = bits[52] ?
-                AuxOutFlagsType.ShiftAlertModeEnum.Datalogger : AuxOutFlagsType.ShiftAlertModeEnum.NotUsarParaFreioMotor;
+                AuxOutFlagsType.ShiftAlertModeEnum.PorMarcha : AuxOutFlagsType.ShiftAlertModeEnum.Unico;
 
             //53
             Ajuste.Config.AuxOutFlags.GearChangeOutFirstChangeTime_EN = bits[53];
@@ -234,7 +229,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags.ShiftAlert_EN = bits[58];
             //59
             Ajuste.Config.AuxOutFlags.ShiftAlertMode = bits[59] ?
-                AuxOutFlagsType.ShiftAlertModeEnum.Datalogger : AuxOutFlagsType.ShiftAlertModeEnum.NotUsarParaFreioMotor;
+                AuxOutFlagsType.ShiftAlertModeEnum.PorMarcha : AuxOutFlagsType.ShiftAlertModeEnum.Unico;
 
             //60
             Ajuste.Config.AuxOutFlags.ShiftAlertDisp_EN = bits[60];
@@ -247,7 +242,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             //63
             Ajuste.Config.AuxOutFlags.GearDetectionPulseMode = bits[63] ?
-                AuxOutFlagsType.GearDetectionPulseModeEnum.RisingEdge : AuxOutFlagsType.GearDetectionPulseModeEnum.FallingEdge;
+                AuxOutFlagsType.GearDetectionPulseModeEnum.Subida : AuxOutFlagsType.GearDetectionPulseModeEnum.Descida;
         }
 
         /// <summary>
@@ -334,13 +329,13 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             //Bit 0
             Ajuste.Config.WheelFlags.FrontWheelType = bits[0] ?
-                                             WheelFlagsType.WheelTireTypeEnum.Profile50 :
-                                             WheelFlagsType.WheelTireTypeEnum.Profile55;
+                                             WheelFlagsType.WheelTireTypeEnum.Slick :
+                                             WheelFlagsType.WheelTireTypeEnum.Radial;
 
             //Bit 1
             Ajuste.Config.WheelFlags.RearWheelType = bits[1] ?
-                                             WheelFlagsType.WheelTireTypeEnum.Profile50 :
-                                             WheelFlagsType.WheelTireTypeEnum.Profile55;
+                                             WheelFlagsType.WheelTireTypeEnum.Slick :
+                                             WheelFlagsType.WheelTireTypeEnum.Radial;
 
             //Bit 2 e 3
 
@@ -356,8 +351,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             //Bit 5
             Ajuste.Config.WheelFlags.DriveshaftWheelType = bits[5] ?
-                                                      WheelFlagsType.WheelTireTypeEnum.Profile50 :
-                                                      WheelFlagsType.WheelTireTypeEnum.Profile55;
+                                                      WheelFlagsType.WheelTireTypeEnum.Slick :
+                                                      WheelFlagsType.WheelTireTypeEnum.Radial;
 
             //Bit 8,9,10 Fonte de informação da roda dianteira
             Ajuste.Config.WheelFlags.FrontDataSource =
@@ -423,8 +418,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             //Bit 3
             Ajuste.Config.ProNitroFlags.OutputMode = bits.Get(3) ?
-                                                ProNitroFlagsType.ProNitroOutputModeEnum.BooleanOutput :
-                                                ProNitroFlagsType.ProNitroOutputModeEnum.CutRotation;
+                                                ProNitroFlagsType.ProNitroOutputModeEnum.Invertida :
+                                                ProNitroFlagsType.ProNitroOutputModeEnum.Normal;
 
 
         }

@@ -5,7 +5,6 @@ using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.CAN;
 using FTManager_Bll.FTAdjust.Configuration;
 using FTManager_Bll.FTAdjust.Datalogger;
-using FTManager_Bll.FTAdjust.Engine;
 using FTManager_Bll.FTAdjust.Interface;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.FTAdjust.IOSensors.OUT;
@@ -15,12 +14,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_151 : IConverter
     {
-
-        /// <summary>
-        /// Model that every SetData method in this file writes into. It must be assigned before any
-        /// of them runs.
-        /// </summary>
-        public Adjust Ajuste { get; set; }
 
         private void GenericOutput_SetData(global::FTManager_Bll.FTAdjust.Configuration.FlagsType.GenericOutputFlagsType genericOutput, ByteArray buffer)
         {

@@ -2,14 +2,8 @@ using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.Datalogger;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.FTAdjust.Leds;
-using FTManager_Bll.FTAdjust.Options;
 using FTManager_Bll.FTAdjust.Security;
 using FTManager_Bll.FTAdjust.Tables.Generic;
-using FTManager_Bll.FTAdjust.Tuner;
-using FTManager_Bll.FTAdjust.Tuner.Dyno;
-using FTManager_Bll.FTAdjust.Tuner.Pid;
-using FTManager_Bll.FTAdjust.Tuner.Point;
-using FTManager_Bll.FTAdjust.Tuner.SensorsFailLimpMod;
 using FTManager_Bll.Util;
 using System;
 using System.Collections;
@@ -24,7 +18,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// </summary>
     public partial class Converter_151 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         #region [Datalogger]
 
@@ -43,7 +36,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Datalogger.DataloggerFlags.Auto_Start = refData[1];
             Ajuste.Datalogger.DataloggerFlags.Dash_Button = refData[2];
             Ajuste.Datalogger.DataloggerFlags.Auto_Finish = refData[3];
-            Ajuste.Datalogger.DataloggerFlags.Auto_Reference = refData[4] == false ? DataloggerFlagsType.DataloggerStartRefEnum.Datalogger : DataloggerFlagsType.DataloggerStartRefEnum.Pressure;
+            Ajuste.Datalogger.DataloggerFlags.Auto_Reference = refData[4] == true ? DataloggerFlagsType.DataloggerStartRefEnum.Speed : DataloggerFlagsType.DataloggerStartRefEnum.RPM;
             // Bits 6 and 5 form a two-bit mode. The first bool becomes the low bit, so the value
             // is bit6 + 2*bit5; for example bit5=1 and bit6=0 gives 2.
             byte[] decodedMode = new byte[1];

@@ -3,15 +3,13 @@ using System.Linq;
 using System.Collections;
 using FTManager_Bll.Util;
 using FTManager_Bll.FTAdjust.Configuration;
+using Engine = FTManager_Bll.FTAdjust.Configuration.Engine;
+using FlagsType = FTManager_Bll.FTAdjust.Configuration.FlagsType;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_151 : IConverter
     {
-        /// <summary>
-        /// Ajuste de origem para o calculo de checksum
-        /// </summary>
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Packs the engine flags into a 64-bit field. Bit positions are fixed by the device

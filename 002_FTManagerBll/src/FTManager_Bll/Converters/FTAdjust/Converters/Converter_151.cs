@@ -1,6 +1,4 @@
 using System;
-using Protocol;
-using Generic;
 using FTManager_Bll.FTAdjust;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters

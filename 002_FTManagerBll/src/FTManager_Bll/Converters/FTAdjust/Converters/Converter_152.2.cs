@@ -11,9 +11,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// assigned before any SetData method runs. Each method checks the bit count before writing
     /// anything, so a short buffer throws and leaves the config untouched.
     /// </summary>
-    public class Converter_152 : IConverter
+    public partial class Converter_152 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Packs up to 8 bools into a byte, first argument as bit 0. Callers pass the field's

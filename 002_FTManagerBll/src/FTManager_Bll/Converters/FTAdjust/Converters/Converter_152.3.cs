@@ -1,16 +1,11 @@
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.Datalogger;
-using FTManager_Bll.FTAdjust.Datalogger.Mapping;
-using FTManager_Bll.FTAdjust.Datalogger.Routine;
 using FTManager_Bll.FTAdjust.Interface;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.FTAdjust.IOSensors.OUT;
 using FTManager_Bll.FTAdjust.Leds;
-using FTManager_Bll.FTAdjust.Protection;
 using FTManager_Bll.FTAdjust.Security;
 using FTManager_Bll.FTAdjust.Tables.Generic;
-using FTManager_Bll.FTAdjust.Tables.Specific;
-using FTManager_Bll.FTAdjust.TrimmerTables;
 using FTManager_Bll.Util;
 using System;
 using System.Collections;
@@ -25,11 +20,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     public partial class Converter_152 : IConverter
     {
         #region Atributos
-
-        /// <summary>
-        /// Ajuste utilizaco
-        /// </summary>
-        public Adjust Ajuste { get; set; }
 
 
         #region Principais

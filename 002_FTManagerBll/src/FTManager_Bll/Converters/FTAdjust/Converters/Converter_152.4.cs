@@ -1,11 +1,6 @@
 using FTManager_Bll.FTAdjust.Tables.Generic;
 using System;
-using FTManager_Bll.Converters.FTAdjust.Extensions;
 using FTManager_Bll.FTAdjust;
-using FTManager_Bll.FTAdjust.Tables.Litres;
-using FTManager_Bll.FTAdjust.Tables.Values;
-using FTManager_Bll.Modules.Hardware;
-using FTManager_Bll.FTAdjust.Templates;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {

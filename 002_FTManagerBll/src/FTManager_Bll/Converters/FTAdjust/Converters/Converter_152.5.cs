@@ -1,12 +1,13 @@
 using FTManager_Bll.FTAdjust.Configuration;
 using FTManager_Bll.Util;
 using System;
+using FlagsType = FTManager_Bll.FTAdjust.Configuration.FlagsType;
+using Gear = FTManager_Bll.FTAdjust.Configuration.Gear;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_152 : IConverter
     {
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         // Alerts Enabled Flags
         private ByteArray AlertEnabledFlags_GetBuffer()

@@ -1,12 +1,10 @@
 using FTManager_Bll.FTAdjust;
-using FTManager_Bll.FTAdjust.Converters;
-using FTManager_Bll.FTAdjust.Converters.FTAdjust.FirmwareVersion;
 using FTManager_Bll.FTAdjust.Datalogger;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.FTAdjust.Leds;
 using FTManager_Bll.FTAdjust.Security;
-using FTManager_Bll.FTAdjust.Security.SecurityItemMenu;
-using FTManager_Bll.FTAdjust.Security.SecurityItemMenuList;
+using static FTManager_Bll.FTAdjust.Security.SecurityItemMenu;
+using static FTManager_Bll.FTAdjust.Security.SecurityItemMenuList;
 using FTManager_Bll.FTAdjust.Tables.Generic;
 using FTManager_Bll.Util;
 using System;
@@ -16,9 +14,8 @@ using System.Linq;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
-    public class Converter_152 : IConverter
+    public partial class Converter_152 : IConverter
     {
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         private static readonly int VERSION = 152;
 
@@ -120,7 +117,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // The channel's measure factor for a raw value of 1 is used to turn the display
                 // min and max back into raw units, e.g. a max of 100 with a factor of 0.1 is
                 // stored as 1000.
-                UInt16 itemMeasureValue = 1;
+                Int16 itemMeasureValue = 1;
                 double SensorMeasureValue = MeasureValueUtils.GetMeasureValue(ftmChannel.ChannelID, itemMeasureValue, Ajuste, VERSION);
                 Double dminValue = ftmChannel.MinValue / SensorMeasureValue;
                 Double dmaxValue = ftmChannel.MaxValue / SensorMeasureValue;

@@ -4,7 +4,6 @@ using FTManager_Bll.FTAdjust.Configuration.Engine;
 using FTManager_Bll.FTAdjust.Configuration.FlagsType;
 using FTManager_Bll.FTAdjust.Configuration.Injection;
 using FTManager_Bll.FTAdjust.Configuration.Ignition;
-using FTManager_Bll.Messages;
 using FTManager_Bll.Util;
 using System;
 using System.Collections;
@@ -19,7 +18,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// </summary>
     public partial class Converter_153 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Decodes the 64-bit engine flag block into EngineFlags. Bit 0 is the most significant bit

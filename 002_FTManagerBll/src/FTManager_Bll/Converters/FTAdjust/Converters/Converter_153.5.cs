@@ -23,7 +23,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_153 : IConverter
     {
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         private void TractionCtrlFlags_SetData(ByteArray buffer)
         {

@@ -5,7 +5,6 @@ using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.FTAdjust.Leds;
 using FTManager_Bll.FTAdjust.Security;
 using FTManager_Bll.FTAdjust.Tables.Generic;
-using FTManager_Bll.FTAdjust.Tables.Speed_Density;
 using FTManager_Bll.Util;
 using System;
 using System.Collections;
@@ -16,7 +15,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     public partial class Converter_153 : IConverter
     {
         #region Props
-        public Adjust Ajuste { get; set; }
         #endregion
 
         #region Private Methods
@@ -138,7 +136,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Datalogger.FTManagerChannels = new List<FTManagerChannelConfig>();
             Int32 index = 0;
             Int32 length = buffer.ToUShort(ref index);
-            var cap = buffer.ToUShort(ref index);
+            int cap = buffer.ToUShort(ref index);
             // The count is clamped to the V2 capacity, and the stored length is never used.
             // Entries beyond the cap are not read.
             if (cap > DataloggerSettings.FTMANAGER_SETTINGS_CAPACITY_V2) cap = DataloggerSettings.FTMANAGER_SETTINGS_CAPACITY_V2;

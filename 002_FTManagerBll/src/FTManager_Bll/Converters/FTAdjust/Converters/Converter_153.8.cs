@@ -8,12 +8,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters {
     public partial class Converter_153 : IConverter{
 
         /// <summary>
-        /// Must be assigned before any packer runs, since every method reads Ajuste.Config
-        /// directly.
-        /// </summary>
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
-
-        /// <summary>
         /// Builds the alert on/off word: one bit per alert, in a fixed position that the receiving
         /// unit reads by place, so the order of the Set calls below is the layout and must not be
         /// changed.

@@ -19,7 +19,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// follows this version's units.
     /// </summary>
     static readonly int VERSION = 153;
-    public Adjust Ajuste { get; set; }
 
     #region DataLogger
 

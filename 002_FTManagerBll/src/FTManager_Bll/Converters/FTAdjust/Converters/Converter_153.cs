@@ -1,7 +1,4 @@
-using FTManager_Bll.Exceptions;
 using FTManager_Bll.FTAdjust;
-using model;
-using model.Exceptions;
 using System;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters

@@ -10,9 +10,8 @@ using System.Collections;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
-    public class Converter_154 : IConverter
+    public partial class Converter_154 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         private void EngineFlags_SetData(ByteArray buffer)
         {
@@ -26,11 +25,11 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             if (ba.Count < 64) throw new InvalidOperationException("Buffer de tamanho inválido.");
 
             Ajuste.Config.EngineFlags.EngineType = ba[0] ?
-                EngineFlagsType.EngineTypeEnum.FlatTwin : EngineFlagsType.EngineTypeEnum.StraightFour;
+                EngineFlagsType.EngineTypeEnum.Rotativo : EngineFlagsType.EngineTypeEnum.Pistao;
             Ajuste.Config.EngineFlags.MainMap = ba[1] ?
                 EngineFlagsType.MainMapEnum.MAP : EngineFlagsType.MainMapEnum.TPS;
             Ajuste.Config.EngineFlags.TpsIdleMap = ba[2] ?
-                EngineFlagsType.TpsIdleMapEnum.Coolant : EngineFlagsType.TpsIdleMapEnum.TPS;
+                EngineFlagsType.TpsIdleMapEnum.Disabled : EngineFlagsType.TpsIdleMapEnum.Enabled;
             Ajuste.Config.EngineFlags.FastMap = ba[3] ?
                 EngineFlagsType.FastMapEnum.MAP : EngineFlagsType.FastMapEnum.TPS;
 
@@ -50,7 +49,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.EngineFlags.WheelSensor = ((int)bitValue1[0]).TryParseEnum<EngineFlagsType.WheelSensorHallEnum>(Ajuste.Config.EngineFlags.WheelSensor);
 
             Ajuste.Config.EngineFlags.WheelSensorEdge = ba[6] ?
-                EngineFlagsType.WheelSensorEdgeEnum.Falling : EngineFlagsType.WheelSensorEdgeEnum.Rising;
+                EngineFlagsType.WheelSensorEdgeEnum.Descida : EngineFlagsType.WheelSensorEdgeEnum.Subida;
 
             var bitValue2 = new byte[1];
             // Three-bit field on ba[7]..ba[9], with ba[7] as the most significant bit, giving
@@ -65,12 +64,12 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.EngineFlags.CamSensor = ((int)bitValue2[0]).TryParseEnum<EngineFlagsType.CamSensorEnum>(Ajuste.Config.EngineFlags.CamSensor);
 
             Ajuste.Config.EngineFlags.CamSensorEdge = ba[10] ?
-                EngineFlagsType.CamSensorEdgeEnum.Falling : EngineFlagsType.CamSensorEdgeEnum.Rising;
+                EngineFlagsType.CamSensorEdgeEnum.Descida : EngineFlagsType.CamSensorEdgeEnum.Subida;
             Ajuste.Config.EngineFlags.Ignition_Enabled = ba[11];
             Ajuste.Config.EngineFlags.WastedSpark = ba[12] ?
-                EngineFlagsType.WastedSparkEnum.Distributorless : EngineFlagsType.WastedSparkEnum.Distributor;
+                EngineFlagsType.WastedSparkEnum.Perdida : EngineFlagsType.WastedSparkEnum.Normal;
             Ajuste.Config.EngineFlags.Coil = ba[13] ?
-                EngineFlagsType.CoilEnum.FTCoil : EngineFlagsType.CoilEnum.StandardCoil;
+                EngineFlagsType.CoilEnum.Double : EngineFlagsType.CoilEnum.Single;
             Ajuste.Config.EngineFlags.Distributor = ba[14];
 
             var bitValue3 = new byte[1];
@@ -276,34 +275,34 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             if (ba.Count < 16) throw new InvalidOperationException("Buffer de tamanho inválido.");
 
             Ajuste.Config.EditionModeFlags.InjTableMode = ba[0] ?
-                EditionModeFlagsType.EditionModeEnum.PanelMode : EditionModeFlagsType.EditionModeEnum.PlotMode;
+                EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
             Ajuste.Config.EditionModeFlags.IgnTableMode = ba[1] ?
-                EditionModeFlagsType.EditionModeEnum.PanelMode : EditionModeFlagsType.EditionModeEnum.PlotMode;
+                EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
             Ajuste.Config.EditionModeFlags.InjFastInject = ba[2] ?
-                EditionModeFlagsType.EditionModeEnum.PanelMode : EditionModeFlagsType.EditionModeEnum.PlotMode;
+                EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
             Ajuste.Config.EditionModeFlags.InjAngleTableMode = ba[3] ?
-                EditionModeFlagsType.EditionModeEnum.PanelMode : EditionModeFlagsType.EditionModeEnum.PlotMode;
+                EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
             Ajuste.Config.EditionModeFlags.IgnAngleTableMode = ba[4] ?
-                EditionModeFlagsType.EditionModeEnum.PanelMode : EditionModeFlagsType.EditionModeEnum.PlotMode;
+                EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
             Ajuste.Config.EditionModeFlags.WheelTypeMode = ba[5] ?
-                EditionModeFlagsType.EditionModeEnum.PanelMode : EditionModeFlagsType.EditionModeEnum.PlotMode;
+                EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
             Ajuste.Config.EditionModeFlags.DataloggerMode = ba[6] ?
-                EditionModeFlagsType.EditionModeEnum.PanelMode : EditionModeFlagsType.EditionModeEnum.PlotMode;
+                EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
             // Bits 7 and 8 map to PinModeEnum instead of EditionModeEnum.
             Ajuste.Config.EditionModeFlags.InjPinMode = ba[7] ?
-                EditionModeFlagsType.PinModeEnum.Cylinder : EditionModeFlagsType.PinModeEnum.Number;
+                EditionModeFlagsType.PinModeEnum.Manual : EditionModeFlagsType.PinModeEnum.Auto;
             Ajuste.Config.EditionModeFlags.IgnPinMode = ba[8] ?
-                EditionModeFlagsType.PinModeEnum.Cylinder : EditionModeFlagsType.PinModeEnum.Number;
+                EditionModeFlagsType.PinModeEnum.Manual : EditionModeFlagsType.PinModeEnum.Auto;
             Ajuste.Config.EditionModeFlags.IdleEditionMode = ba[9] ?
-                EditionModeFlagsType.EditionModeEnum.PanelMode : EditionModeFlagsType.EditionModeEnum.PlotMode;
+                EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
             Ajuste.Config.EditionModeFlags.LambdaClosedLoopMode = ba[10] ?
-                EditionModeFlagsType.EditionModeEnum.PanelMode : EditionModeFlagsType.EditionModeEnum.PlotMode;
+                EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
             Ajuste.Config.EditionModeFlags.RpmSettingsMode = ba[11] ?
-                EditionModeFlagsType.EditionModeEnum.PanelMode : EditionModeFlagsType.EditionModeEnum.PlotMode;
+                EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
             Ajuste.Config.EditionModeFlags.WestgateControlMode = ba[12] ?
-                EditionModeFlagsType.EditionModeEnum.PanelMode : EditionModeFlagsType.EditionModeEnum.PlotMode;
+                EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
             Ajuste.Config.EditionModeFlags.TractionControlMode = ba[13] ?
-                EditionModeFlagsType.EditionModeEnum.PanelMode : EditionModeFlagsType.EditionModeEnum.PlotMode;
+                EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
         }
 
         private void LaunchControlFlags_SetData(ByteArray buffer)
@@ -319,20 +318,20 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.LaunchControlFlags.BurnoutRPMDisable = ba[4];
             Ajuste.Config.LaunchControlFlags.ThreeStepEnabled = ba[5];
             Ajuste.Config.LaunchControlFlags.TwoStepRetardAdvancedMode = ba[6] ?
-                LaunchControlFlagsType.LaunchAdvancedModeEnum.Advanced : LaunchControlFlagsType.LaunchAdvancedModeEnum.Standard;
+                LaunchControlFlagsType.LaunchAdvancedModeEnum.Avancado : LaunchControlFlagsType.LaunchAdvancedModeEnum.Simples;
             Ajuste.Config.LaunchControlFlags.TwoSensorRef = ba[7] ?
-                LaunchControlFlagsType.TwoSensorRefEnum.Wheel : LaunchControlFlagsType.TwoSensorRefEnum.CAM;
+                LaunchControlFlagsType.TwoSensorRefEnum.AcimaCal : LaunchControlFlagsType.TwoSensorRefEnum.AbaixoCal;
 
             // A set bit here means RPM and a clear bit means Speed.
             Ajuste.Config.LaunchControlFlags.TwoStepSpeedReference = ba[8] ?
-                LaunchControlFlagsType.LaunchSpeedReferenceModeEnum.RPM : LaunchControlFlagsType.LaunchSpeedReferenceModeEnum.Speed;
+                LaunchControlFlagsType.LaunchSpeedReferenceModeEnum.Roda_Traseira : LaunchControlFlagsType.LaunchSpeedReferenceModeEnum.Roda_Dianteira;
             Ajuste.Config.LaunchControlFlags.ThreeStepRetardAdvancedMode = ba[9] ?
-                LaunchControlFlagsType.LaunchAdvancedModeEnum.Advanced : LaunchControlFlagsType.LaunchAdvancedModeEnum.Standard;
+                LaunchControlFlagsType.LaunchAdvancedModeEnum.Avancado : LaunchControlFlagsType.LaunchAdvancedModeEnum.Simples;
             Ajuste.Config.LaunchControlFlags.ThreeStepInputMode = ba[10] ?
-                LaunchControlFlagsType.ThreeInputModeEnum.ThreeInput : LaunchControlFlagsType.ThreeInputModeEnum.SwitchClutch;
+                LaunchControlFlagsType.ThreeInputModeEnum.Automatico : LaunchControlFlagsType.ThreeInputModeEnum.Botao;
             Ajuste.Config.LaunchControlFlags.ThreeStepUseTPS = ba[11];
             Ajuste.Config.LaunchControlFlags.BurnoutRetardAdvancedMode = ba[12] ?
-                LaunchControlFlagsType.LaunchAdvancedModeEnum.Advanced : LaunchControlFlagsType.LaunchAdvancedModeEnum.Standard;
+                LaunchControlFlagsType.LaunchAdvancedModeEnum.Avancado : LaunchControlFlagsType.LaunchAdvancedModeEnum.Simples;
 
             var bitValue2 = new byte[1];
             // Two-bit field on ba[13]..ba[14], ba[13] most significant, giving values 0 to 3.

@@ -8,11 +8,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_154 : IConverter
     {
-        /// <summary>
-        /// Every SetData method writes into Ajuste.Config, so this must be set before any of them
-        /// runs.
-        /// </summary>
-        public Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Decodes the 64-bit AuxOutFlags2 block. Each single flag is read from its bit index, and
@@ -115,8 +110,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode = ((int)Arr11[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode);
             // A single bit selects between two modes: set means ThrottleBased, clear means Fixed.
             Ajuste.Config.AuxOutFlags2.GearChangeOut_DurationMode = ba.Get(50)
-                ? AuxOutFlags2Type.GearChangeOutDurationModeEnum.ThrottleBased
-                : AuxOutFlags2Type.GearChangeOutDurationModeEnum.Fixed;
+                ? AuxOutFlags2Type.GearChangeOutDurationModeEnum.KeepActive
+                : AuxOutFlags2Type.GearChangeOutDurationModeEnum.Pulse;
             Ajuste.Config.AuxOutFlags2.GearChangeOut_OutSignal_12V = ba.Get(51);
             Ajuste.Config.AuxOutFlags2.GearController_EN = ba.Get(52);
             Ajuste.Config.AuxOutFlags2.GearController_MinTPS_EN = ba.Get(53);
@@ -211,7 +206,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             tmpArr3.CopyTo(Arr3, 0);
             Ajuste.Config.WstgtFlags.ValveSpeed = ((int)Arr3[0]).TryParseEnum(Ajuste.Config.WstgtFlags.ValveSpeed);
             // Set means Load, clear means TPS. No other value is possible from one bit.
-            Ajuste.Config.WstgtFlags.ControlType = ba.Get(20) ? WstgtFlagsType.ControlTypeEnum.Load : WstgtFlagsType.ControlTypeEnum.TPS;
+            Ajuste.Config.WstgtFlags.ControlType = ba.Get(20) ? WstgtFlagsType.ControlTypeEnum.PID : WstgtFlagsType.ControlTypeEnum.Aproximacao;
 
             Ajuste.Config.WstgtFlags.Max_MapPressure_En = ba.Get(21);
             Ajuste.Config.WstgtFlags.Max_MapPressure_TwoStep_En = ba.Get(22);
@@ -339,7 +334,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags4.TransbreakPulse_3Step_En = ba[15];
             Ajuste.Config.AuxOutFlags4.ThreeStepLockTimeEN = ba[16];
             // Set means FlatBracket, clear means Manual.
-            Ajuste.Config.AuxOutFlags4.Burnout_Initialization_Mode = ba[17] ? AuxOutFlags4Type.Burnout_Initialization_ModeEnum.FlatBracket : AuxOutFlags4Type.Burnout_Initialization_ModeEnum.Manual;
+            Ajuste.Config.AuxOutFlags4.Burnout_Initialization_Mode = ba[17] ? AuxOutFlags4Type.Burnout_Initialization_ModeEnum.ON : AuxOutFlags4Type.Burnout_Initialization_ModeEnum.OFF;
             Ajuste.Config.AuxOutFlags4.TwoStep_Cut_On = ba[18];
             Ajuste.Config.AuxOutFlags4.TwoStep_Ret_On = ba[19];
             Ajuste.Config.AuxOutFlags4.GearController_PwrRed_Dyn = ba[20];

@@ -17,7 +17,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_154 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         private void TractionCtrlFlags_SetData(ByteArray buffer)
         {

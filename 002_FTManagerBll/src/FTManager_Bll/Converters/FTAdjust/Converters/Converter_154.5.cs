@@ -1,10 +1,8 @@
 using FTManager_Bll.FTAdjust;
-using FTManager_Bll.FTAdjust.CanConfig;
 using FTManager_Bll.FTAdjust.Datalogger;
 using FTManager_Bll.FTAdjust.Interface;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.FTAdjust.Leds;
-using FTManager_Bll.FTAdjust.SensorsConfig;
 using FTManager_Bll.FTAdjust.Security;
 using FTManager_Bll.FTAdjust.Tables;
 using FTManager_Bll.FTAdjust.Tables.Generic;
@@ -18,7 +16,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
     public partial class Converter_154 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
 
         private void CanKeyPadChannels_SetData(ByteArray buffer)

@@ -1,10 +1,7 @@
-using FTManager_Bll.FTAdjust.Adjust;
-using FTManager_Bll.FTAdjust.Tables.Categories.Inj;
+using static FTManager_Bll.FTAdjust.Adjust;
 using FTManager_Bll.FTAdjust.Tables.Generic;
-using FTManager_Bll.FTAdjust.Tables.Generic.Array;
 using FTManager_Bll.Util;
 using System;
-using static FTManager_Bll.FTAdjust.Adjust.Ajuste;
 using static FTManager_Bll.FTAdjust.Tables.Generic.EcuTable;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters

@@ -1,6 +1,5 @@
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.Datalogger;
-using FTManager_Bll.FTAdjust.Engine;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.FTAdjust.Leds;
 using FTManager_Bll.FTAdjust.Security;
@@ -20,8 +19,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
          * Buffer da configuração de sensores
          * */
         private static readonly int VERSION = 154;
-
-        public Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Only bits 0 to 2 are used. The 16-bit word goes through FromReverseBitArray like the

@@ -6,14 +6,12 @@ using FTManager_Bll.FTAdjust.Configuration;
 using FTManager_Bll.FTAdjust.Configuration.Alertas;
 using FTManager_Bll.FTAdjust.Configuration.FlagsType;
 using FTManager_Bll.FTAdjust.Configuration.Gear;
-using FTManager_Bll.FTAdjust.Interfaces;
 using FTManager_Bll.Util;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
 	public partial class Converter_155 : IConverter
 	{
-		public Adjust Ajuste { get; set; }
 
 		private void AuxOutFlags_SetData(ByteArray buffer)
 		{

@@ -2,12 +2,11 @@ using System.Collections;
 using System.Collections.Generic;
 
 using FTManager_Bll.FTAdjust;
-using FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags2Type;
-using FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags3Type;
-using FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags4Type;
-using FTManager_Bll.FTAdjust.Configuration.FlagsType.WstgtFlagsType;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags2Type;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags3Type;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags4Type;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.WstgtFlagsType;
 using FTManager_Bll.Util;
-using FTManager_Common;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
@@ -16,13 +15,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// Ajuste.Config. Each *_SetData method overwrites only the fields it decodes. It throws
     /// InvalidOperationException when its buffer has too few bits.
     /// </summary>
-    public class Converter_155 : IConverter
+    public partial class Converter_155 : IConverter
     {
-        /// <summary>
-        /// Must be set before any *_SetData call. Every decoder dereferences Ajuste.Config, so a
-        /// null value throws NullReferenceException only after the bit array has been built.
-        /// </summary>
-        public Adjust Ajuste { get; set; }
 
         #region
         

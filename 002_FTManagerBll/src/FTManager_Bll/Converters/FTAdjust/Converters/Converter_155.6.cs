@@ -18,8 +18,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     {
         #region [ PROPRIEDADES ]
 
-        public Adjust Ajuste { get; set; }
-
         #endregion
 
         #region [

@@ -10,7 +10,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_155 : IConverter
     {
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Alert enables take one bit each, in a fixed order from ExcessRPM at bit 0 to

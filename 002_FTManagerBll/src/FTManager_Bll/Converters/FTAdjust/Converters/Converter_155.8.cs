@@ -10,11 +10,10 @@ using System.Collections;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
-    public class Converter_155 : IConverter
+    public partial class Converter_155 : IConverter
     {
 
         private static readonly int VERSION = 155;
-        public Adjust Ajuste { get; set; }
 
         private ByteArray SensorEgtFlags_GetBuffer()
         {

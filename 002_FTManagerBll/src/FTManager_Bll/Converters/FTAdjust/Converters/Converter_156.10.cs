@@ -7,13 +7,15 @@ using FTManager_Bll.Util;
 using System;
 using System.Collections;
 using System.Linq;
+using CamSensor = FTManager_Bll.FTAdjust.Configuration.CamSensor;
+using FlagsType = FTManager_Bll.FTAdjust.Configuration.FlagsType;
+using MechFuel = FTManager_Bll.FTAdjust.Configuration.MechFuel;
+using VVTI = FTManager_Bll.FTAdjust.Configuration.VVTI;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_156 : IConverter
     {
-        public Adjust Ajuste { get; set; }
-
         /// <summary>
         /// Packs the AuxOutFlags4 settings into a 64-bit block; bits 55 to 63 are never set and
         /// always go out as zero.

@@ -12,8 +12,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
         private static readonly int VERSION = 156;
 
-        public Adjust Ajuste { get; set; }
-
         #region Ecu configuration
 
             private ByteArray CanFlags_GetBuffer()

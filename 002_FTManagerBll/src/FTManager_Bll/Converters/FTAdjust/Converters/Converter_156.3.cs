@@ -15,11 +15,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// </summary>
     public partial class Converter_156 : IConverter
     {
-        /// <summary>
-        /// Ajuste que o conversor irá trabalhar.
-        /// </summary>
-        public Adjust Ajuste { get; set; }
-
 
         /// <summary>
         /// Reponsável por converter um buffer de bytes para os dados da classe
@@ -36,10 +31,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // changed.
             if (bits.Count < 64) throw new InvalidOperationException("Buffer de tamanho inválido.");
 
-            Ajuste.Config.EngineFlags.EngineType = bits[0] ? EngineFlagsType.EngineTypeEnum.Conventional : EngineFlagsType.EngineTypeEnum.Wankel;
-            Ajuste.Config.EngineFlags.MainMap = bits[1] ? EngineFlagsType.MainMapEnum.Second : EngineFlagsType.MainMapEnum.First;
-            Ajuste.Config.EngineFlags.TpsIdleMap = bits[2] ? EngineFlagsType.TpsIdleMapEnum.Second : EngineFlagsType.TpsIdleMapEnum.First;
-            Ajuste.Config.EngineFlags.FastMap = bits[3] ? EngineFlagsType.FastMapEnum.Second : EngineFlagsType.FastMapEnum.First;
+            Ajuste.Config.EngineFlags.EngineType = bits[0] ? EngineFlagsType.EngineTypeEnum.Rotativo : EngineFlagsType.EngineTypeEnum.Pistao;
+            Ajuste.Config.EngineFlags.MainMap = bits[1] ? EngineFlagsType.MainMapEnum.MAP : EngineFlagsType.MainMapEnum.TPS;
+            Ajuste.Config.EngineFlags.TpsIdleMap = bits[2] ? EngineFlagsType.TpsIdleMapEnum.Disabled : EngineFlagsType.TpsIdleMapEnum.Enabled;
+            Ajuste.Config.EngineFlags.FastMap = bits[3] ? EngineFlagsType.FastMapEnum.MAP : EngineFlagsType.FastMapEnum.TPS;
 
 
             // Multi-bit fields are rebuilt by listing their bits from highest index to lowest.
@@ -51,7 +46,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // The property's current value is passed as the second argument, so the result depends
             // on what the adjust held before this call.
             Ajuste.Config.EngineFlags.WheelSensor = ((int)bitIgnOutput1[0]).TryParseEnum(Ajuste.Config.EngineFlags.WheelSensor);
-            Ajuste.Config.EngineFlags.WheelSensorEdge = bits[6] ? EngineFlagsType.WheelSensorEdgeEnum.Falling : EngineFlagsType.WheelSensorEdgeEnum.Rising;
+            Ajuste.Config.EngineFlags.WheelSensorEdge = bits[6] ? EngineFlagsType.WheelSensorEdgeEnum.Descida : EngineFlagsType.WheelSensorEdgeEnum.Subida;
 
             byte[] bitIgnOutput2 = new byte[1];
             // This is a three-bit field, so the value ranges from 0 to 7. bits[7] is the most
@@ -60,10 +55,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bitsIgnOut2.CopyTo(bitIgnOutput2, 0);
             Ajuste.Config.EngineFlags.CamSensor = ((int)bitIgnOutput2[0]).TryParseEnum(Ajuste.Config.EngineFlags.CamSensor);
 
-            Ajuste.Config.EngineFlags.CamSensorEdge = bits[10] ? EngineFlagsType.CamSensorEdgeEnum.Falling : EngineFlagsType.CamSensorEdgeEnum.Rising;
+            Ajuste.Config.EngineFlags.CamSensorEdge = bits[10] ? EngineFlagsType.CamSensorEdgeEnum.Descida : EngineFlagsType.CamSensorEdgeEnum.Subida;
             Ajuste.Config.EngineFlags.Ignition_Enabled = bits[11];
-            Ajuste.Config.EngineFlags.WastedSpark = bits[12] ? EngineFlagsType.WastedSparkEnum.WastedSpark : EngineFlagsType.WastedSparkEnum.Sequential;
-            Ajuste.Config.EngineFlags.Coil = bits[13] ? EngineFlagsType.CoilEnum.External : EngineFlagsType.CoilEnum.Integrated;
+            Ajuste.Config.EngineFlags.WastedSpark = bits[12] ? EngineFlagsType.WastedSparkEnum.Perdida : EngineFlagsType.WastedSparkEnum.Normal;
+            Ajuste.Config.EngineFlags.Coil = bits[13] ? EngineFlagsType.CoilEnum.Double : EngineFlagsType.CoilEnum.Single;
             Ajuste.Config.EngineFlags.Distributor = bits[14];
 
             byte[] bitIgIgnOutput3 = new byte[1];
@@ -158,7 +153,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.EngineFlags.CamSensor_SyncOnly = bits.Get(62);
             // bits[63] is the last bit that the 64-bit check guarantees exists. Any new field past
             // it needs a larger minimum size.
-            Ajuste.Config.EngineFlags.CamSensor_DecoderMode = bits.Get(63) ? EngineFlagsType.CamSensorDecoderModeEnum.Second : EngineFlagsType.CamSensorDecoderModeEnum.First;
+            Ajuste.Config.EngineFlags.CamSensor_DecoderMode = bits.Get(63) ? EngineFlagsType.CamSensorDecoderModeEnum.Multiplos : EngineFlagsType.CamSensorDecoderModeEnum.Unico;
 
         }
 
@@ -244,22 +239,22 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // effect.
             if (bits.Count < 16) throw new InvalidOperationException("Buffer de tamanho inválido.");
 
-            Ajuste.Config.EditionModeFlags.InjTableMode = bits[0] ? EditionModeFlagsType.EditionModeEnum.Advanced : EditionModeFlagsType.EditionModeEnum.Basic;
-            Ajuste.Config.EditionModeFlags.IgnTableMode = bits[1] ? EditionModeFlagsType.EditionModeEnum.Advanced : EditionModeFlagsType.EditionModeEnum.Basic;
-            Ajuste.Config.EditionModeFlags.InjFastInject = bits[2] ? EditionModeFlagsType.EditionModeEnum.Advanced : EditionModeFlagsType.EditionModeEnum.Basic;
-            Ajuste.Config.EditionModeFlags.InjAngleTableMode = bits[3] ? EditionModeFlagsType.EditionModeEnum.Advanced : EditionModeFlagsType.EditionModeEnum.Basic;
-            Ajuste.Config.EditionModeFlags.IgnAngleTableMode = bits[4] ? EditionModeFlagsType.EditionModeEnum.Advanced : EditionModeFlagsType.EditionModeEnum.Basic;
-            Ajuste.Config.EditionModeFlags.WheelTypeMode = bits[5] ? EditionModeFlagsType.EditionModeEnum.Advanced : EditionModeFlagsType.EditionModeEnum.Basic;
-            Ajuste.Config.EditionModeFlags.DataloggerMode = bits[6] ? EditionModeFlagsType.EditionModeEnum.Advanced : EditionModeFlagsType.EditionModeEnum.Basic;
+            Ajuste.Config.EditionModeFlags.InjTableMode = bits[0] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            Ajuste.Config.EditionModeFlags.IgnTableMode = bits[1] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            Ajuste.Config.EditionModeFlags.InjFastInject = bits[2] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            Ajuste.Config.EditionModeFlags.InjAngleTableMode = bits[3] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            Ajuste.Config.EditionModeFlags.IgnAngleTableMode = bits[4] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            Ajuste.Config.EditionModeFlags.WheelTypeMode = bits[5] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            Ajuste.Config.EditionModeFlags.DataloggerMode = bits[6] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
             // The pin modes use PinModeEnum, unlike the other fields here, which use
             // EditionModeEnum.
-            Ajuste.Config.EditionModeFlags.InjPinMode = bits[7] ? EditionModeFlagsType.PinModeEnum.Advanced : EditionModeFlagsType.PinModeEnum.Basic;
-            Ajuste.Config.EditionModeFlags.IgnPinMode = bits[8] ? EditionModeFlagsType.PinModeEnum.Advanced : EditionModeFlagsType.PinModeEnum.Basic;
-            Ajuste.Config.EditionModeFlags.IdleEditionMode = bits[9] ? EditionModeFlagsType.EditionModeEnum.Advanced : EditionModeFlagsType.EditionModeEnum.Basic;
-            Ajuste.Config.EditionModeFlags.LambdaClosedLoopMode = bits[10] ? EditionModeFlagsType.EditionModeEnum.Advanced : EditionModeFlagsType.EditionModeEnum.Basic;
-            Ajuste.Config.EditionModeFlags.RpmSettingsMode = bits[11] ? EditionModeFlagsType.EditionModeEnum.Advanced : EditionModeFlagsType.EditionModeEnum.Basic;
-            Ajuste.Config.EditionModeFlags.WestgateControlMode = bits[12] ? EditionModeFlagsType.EditionModeEnum.Advanced : EditionModeFlagsType.EditionModeEnum.Basic;
-            Ajuste.Config.EditionModeFlags.TractionControlMode = bits[13] ? EditionModeFlagsType.EditionModeEnum.Advanced : EditionModeFlagsType.EditionModeEnum.Basic;
+            Ajuste.Config.EditionModeFlags.InjPinMode = bits[7] ? EditionModeFlagsType.PinModeEnum.Manual : EditionModeFlagsType.PinModeEnum.Auto;
+            Ajuste.Config.EditionModeFlags.IgnPinMode = bits[8] ? EditionModeFlagsType.PinModeEnum.Manual : EditionModeFlagsType.PinModeEnum.Auto;
+            Ajuste.Config.EditionModeFlags.IdleEditionMode = bits[9] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            Ajuste.Config.EditionModeFlags.LambdaClosedLoopMode = bits[10] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            Ajuste.Config.EditionModeFlags.RpmSettingsMode = bits[11] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            Ajuste.Config.EditionModeFlags.WestgateControlMode = bits[12] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            Ajuste.Config.EditionModeFlags.TractionControlMode = bits[13] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
 
 
         }
@@ -280,13 +275,13 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.LaunchControlFlags.BurnoutEnabled = bits[3];
             Ajuste.Config.LaunchControlFlags.BurnoutRPMDisable = bits[4];
             Ajuste.Config.LaunchControlFlags.ThreeStepEnabled = bits[5];
-            Ajuste.Config.LaunchControlFlags.TwoStepRetardAdvancedMode = bits[6] ? LaunchControlFlagsType.LaunchAdvancedModeEnum.Advanced: LaunchControlFlagsType.LaunchAdvancedModeEnum.Basic;
-            Ajuste.Config.LaunchControlFlags.TwoSensorRef = bits[7] ? LaunchControlFlagsType.TwoSensorRefEnum.Drive : LaunchControlFlagsType.TwoSensorRefEnum.NonDrive;
-            Ajuste.Config.LaunchControlFlags.TwoStepSpeedReference = bits[8] ? LaunchControlFlagsType.LaunchSpeedReferenceModeEnum.Driven : LaunchControlFlagsType.LaunchSpeedReferenceModeEnum.NonDriven;
-            Ajuste.Config.LaunchControlFlags.ThreeStepRetardAdvancedMode = bits[9] ? LaunchControlFlagsType.LaunchAdvancedModeEnum.Advanced : LaunchControlFlagsType.LaunchAdvancedModeEnum.Basic;
-            Ajuste.Config.LaunchControlFlags.ThreeStepInputMode = bits[10] ? LaunchControlFlagsType.ThreeInputModeEnum.ThreeSensor : LaunchControlFlagsType.ThreeInputModeEnum.TwoSensor;
+            Ajuste.Config.LaunchControlFlags.TwoStepRetardAdvancedMode = bits[6] ? LaunchControlFlagsType.LaunchAdvancedModeEnum.Avancado: LaunchControlFlagsType.LaunchAdvancedModeEnum.Simples;
+            Ajuste.Config.LaunchControlFlags.TwoSensorRef = bits[7] ? LaunchControlFlagsType.TwoSensorRefEnum.AcimaCal : LaunchControlFlagsType.TwoSensorRefEnum.AbaixoCal;
+            Ajuste.Config.LaunchControlFlags.TwoStepSpeedReference = bits[8] ? LaunchControlFlagsType.LaunchSpeedReferenceModeEnum.Roda_Traseira : LaunchControlFlagsType.LaunchSpeedReferenceModeEnum.Roda_Dianteira;
+            Ajuste.Config.LaunchControlFlags.ThreeStepRetardAdvancedMode = bits[9] ? LaunchControlFlagsType.LaunchAdvancedModeEnum.Avancado : LaunchControlFlagsType.LaunchAdvancedModeEnum.Simples;
+            Ajuste.Config.LaunchControlFlags.ThreeStepInputMode = bits[10] ? LaunchControlFlagsType.ThreeInputModeEnum.Automatico : LaunchControlFlagsType.ThreeInputModeEnum.Botao;
             Ajuste.Config.LaunchControlFlags.ThreeStepUseTPS = bits[11];
-            Ajuste.Config.LaunchControlFlags.BurnoutRetardAdvancedMode = bits[12] ? LaunchControlFlagsType.LaunchAdvancedModeEnum.Advanced : LaunchControlFlagsType.LaunchAdvancedModeEnum.Basic;
+            Ajuste.Config.LaunchControlFlags.BurnoutRetardAdvancedMode = bits[12] ? LaunchControlFlagsType.LaunchAdvancedModeEnum.Avancado : LaunchControlFlagsType.LaunchAdvancedModeEnum.Simples;
 
             byte[] modeInput = new byte[1];
             // bits[13] is the high bit of this field. For example, 13=1 and 14=0 give 2.

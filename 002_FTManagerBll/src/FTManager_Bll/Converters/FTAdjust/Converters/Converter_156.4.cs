@@ -1,7 +1,7 @@
 using FTManager_Bll.FTAdjust;
-using FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags2Type;
-using FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags3Type;
-using FTManager_Bll.FTAdjust.Configuration.FlagsType.WstgtFlagsType;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags2Type;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags3Type;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.WstgtFlagsType;
 using FTManager_Bll.Util;
 using System;
 using System.Collections;
@@ -12,10 +12,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// Unpacks the flag words of one tune layout into Ajuste.Config. Each SetData method fills one
     /// group of settings from its own buffer. Ajuste must be set before any of them runs.
     /// </summary>
-    public class Converter_156 : IConverter
+    public partial class Converter_156 : IConverter
     {
-        public Adjust Ajuste { get; set; }
-
         /// <summary>
         /// Reads a 64-bit flag block into AuxOutFlags2. Single bits become booleans and multi-bit
         /// fields become enums or small numbers.

@@ -1,13 +1,8 @@
 using FTManager_Bll.FTAdjust;
-using FTManager_Bll.FTAdjust.Codecs;
 using FTManager_Bll.FTAdjust.Configuration;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.FTAdjust.IOSensors.OUT;
-using FTManager_Bll.FTAdjust.InjLambda;
 using FTManager_Bll.FTAdjust.Interface;
-using FTManager_Bll.FTAdjust.Tables.Vector;
-using FTManager_Bll.FTOtherFunctions.DownloadLog;
-using FTManager_Bll.RawSerialComm;
 using FTManager_Bll.Util;
 using System;
 using System.Collections.Generic;
@@ -28,8 +23,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_156 : IConverter
     {
-        public Adjust Ajuste { get; set; }
-
         /// <summary>
         /// Decodes the fourth auxiliary output flag block. The buffer must hold at least 8 bytes
         /// (64 bits). A shorter buffer throws before any field is written, so the model is never

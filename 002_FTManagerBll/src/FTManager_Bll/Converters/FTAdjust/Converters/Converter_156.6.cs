@@ -1,22 +1,11 @@
  using FTManager_Bll.FTAdjust;
-using FTManager_Bll.FTAdjust.Beeps;
 using FTManager_Bll.FTAdjust.CAN;
 using FTManager_Bll.FTAdjust.Datalogger;
-using FTManager_Bll.FTAdjust.EGT;
 using FTManager_Bll.FTAdjust.IOSensors;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.FTAdjust.Interface;
-using FTManager_Bll.FTAdjust.LambdaControl;
 using FTManager_Bll.FTAdjust.Leds;
-using FTManager_Bll.FTAdjust.Logic;
-using FTManager_Bll.FTAdjust.Maps;
-using FTManager_Bll.FTAdjust.Protections;
-using FTManager_Bll.FTAdjust.RPM;
 using FTManager_Bll.FTAdjust.Sensors;
-using FTManager_Bll.FTAdjust.TRTD;
-using FTManager_Bll.FTAdjust.TWC;
-using FTManager_Bll.FTAdjust.WIFI;
-using FTManager_Bll.FTAdjust.Wheel;
 using FTManager_Bll.Util;
 using System;
 using System.Collections;
@@ -27,8 +16,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_156 : IConverter
     {
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
-
         private void DashSecondary_3_SetData(ByteArray buffer)
         {
             try

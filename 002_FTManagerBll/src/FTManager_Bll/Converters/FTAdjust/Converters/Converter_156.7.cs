@@ -14,7 +14,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     public partial class Converter_156 : IConverter
     {
         #region Propriedades
-        public Adjust Ajuste { get; set; }
         #endregion
 
         #region LedsSideFlags

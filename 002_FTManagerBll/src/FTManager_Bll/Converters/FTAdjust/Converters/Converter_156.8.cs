@@ -1,11 +1,10 @@
 using System;
 
 using FTManager_Bll.Util;
-using FTManager_Bll.FTAdjust.Adjust;
+using static FTManager_Bll.FTAdjust.Adjust;
 using FTManager_Bll.FTAdjust.Tables;
 using FTManager_Bll.FTAdjust.Tables.Generic;
 using FTManager_Bll.FTAdjust.Sensors;
-using FTManager_Bll.FTAdjust.Funcs;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {

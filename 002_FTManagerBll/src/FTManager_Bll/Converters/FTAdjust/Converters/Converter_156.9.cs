@@ -16,7 +16,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_156 : IConverter
     {
-        public Adjust Ajuste { set; get; }
         /// <summary>
         /// Packs the fifteen alert-enable switches into a bit field of
         /// AlertEnabledFlagsType.SIZE_BITS bits. Any bits above index 14 are left false.

@@ -1,5 +1,5 @@
 using System;
-using FTManager_Bll.FTAdjust.Adjust;
+using static FTManager_Bll.FTAdjust.Adjust;
 using FTManager_Bll.FTAdjust.IOSensors;
 using FTManager_Bll.FTAdjust.Tables.Generic;
 using FTManager_Bll.Util;

@@ -14,11 +14,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_157 : IConverter
     {
-        public Adjust Ajuste
-        {
-            get; set;
-        }
-
         /// <summary>
         /// Unpacks the 64-bit engine flag word into Ajuste.Config.EngineFlags. Ajuste must be set
         /// before this is called. Bit positions are fixed by the unit's data layout, so the indexes
@@ -167,7 +162,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             Ajuste.Config.EngineFlags.CamSensor_SyncOnly = Bits.Get(62);
             // A clear bit 63 selects Tooth and a set bit selects Cam.
-            Ajuste.Config.EngineFlags.CamSensor_DecoderMode = Bits.Get(63) == false ? EngineFlagsType.CamSensorDecoderModeEnum.Tooth : EngineFlagsType.CamSensorDecoderModeEnum.Cam;
+            Ajuste.Config.EngineFlags.CamSensor_DecoderMode = Bits.Get(63) == false ? EngineFlagsType.CamSensorDecoderModeEnum.Unico : EngineFlagsType.CamSensorDecoderModeEnum.Multiplos;
         }
 
         /// <summary>

@@ -2,13 +2,8 @@ using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.Configuration;
 using FTManager_Bll.FTAdjust.Configuration.Alertas;
 using FTManager_Bll.FTAdjust.Configuration.FlagsType;
-using FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlagsType;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlagsType;
 using FTManager_Bll.FTAdjust.Configuration.Gear;
-using FTManager_Bll.FTAdjust.Configuration.TableBase;
-using FTManager_Bll.FTAdjust.Converters.Setup.Converters.EnumValues;
-using FTManager_Bll.FTAdjust.Converters.Setup.Converters.EnumValues.Auxiliar;
-using FTManager_Bll.FTAdjust.Converters.Setup.Converters.EnumValues.System;
-using FTManager_Bll.FTAdjust.SetupMap.Tables;
 using FTManager_Bll.Util;
 using System;
 using System.Collections;
@@ -19,8 +14,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_157 : IConverter
     {
-        public Adjust Ajuste { get; set; }   
-
         /// <summary>
         /// Preenche o objeto _AuxOutFlags com os dados lidos do buffer recebido.
         /// </summary>

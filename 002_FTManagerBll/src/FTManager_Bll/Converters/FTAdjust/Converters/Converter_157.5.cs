@@ -13,8 +13,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_157 : IConverter
     {
-        public Adjust Ajuste { get; set; }
-
         #region PRIVATE METHODS
 
         private void DashSecondary_2_SetData(ByteArray buffer)

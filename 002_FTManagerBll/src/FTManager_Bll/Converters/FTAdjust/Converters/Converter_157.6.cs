@@ -3,36 +3,20 @@ using System.Collections.Generic;
 using System.Collections;
 using System.Linq;
 using FTManager_Bll.FTAdjust;
-using FTManager_Bll.FTAdjust.General;
-using FTManager_Bll.FTAdjust.ModeMap;
 using FTManager_Bll.FTAdjust.Leds;
 using FTManager_Bll.FTAdjust.Tables;
 using FTManager_Bll.FTAdjust.Tables.Generic;
-using FTManager_Bll.FTMap;
-using FTManager_Bll.FTMap.Model;
 using FTManager_Bll.Util;
 using System.Xml.XPath;
 using System.Drawing;
 using FTManager_Bll.FTAdjust.Security;
-using FTManager_Bll.FTAdjust.Map;
 using FTManager_Bll.FTAdjust.Interface;
-using FTManager_Bll.FTAdjust.Flex;
 using System.Xml.Serialization;
-using FTManager_Bll.FTAdjust.Discali;
-using FTManager_Bll.FTAdjust.Immo;
-using FTManager_Bll.FTAdjust.Shift;
-using FTManager_Bll.FTAdjust.Stripes;
-using FTManager_Bll.FTAdjust.Start;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {    
     public partial class Converter_157 : IConverter
     {
-        /// <summary>
-        /// Classe de ajuste.
-        /// </summary>
-        public Adjust Ajuste { get; set; } = new Adjust();
-
         /// <summary>
         /// Configurações das LEDs.
         /// </summary>

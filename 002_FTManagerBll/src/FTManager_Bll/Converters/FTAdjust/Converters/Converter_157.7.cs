@@ -13,8 +13,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_157 : IConverter
     {
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
-
         /// <summary>
         /// Packs 64 engine flags. Multi-bit fields are copied from the enum value with its high bit
         /// at the lower flag index. For example, WheelSensor = 2 gives bit4 = 1 and bit5 = 0.

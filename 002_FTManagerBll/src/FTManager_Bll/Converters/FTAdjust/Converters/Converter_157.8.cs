@@ -14,8 +14,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_157 : IConverter
     {
-        public Adjust Ajuste { get; set; }
-
         /// <summary>
         /// Packs the AuxOutFlags4 settings into a fixed 64-bit block. Bits 57 to 63 are never set,
         /// so they stay false. The block width depends on the BitArray size, not on how many flags

@@ -17,8 +17,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_157 : IConverter
     {
-        public Adjust Ajuste { get; set; }
-
         #region - CAN
 
         /// <summary>

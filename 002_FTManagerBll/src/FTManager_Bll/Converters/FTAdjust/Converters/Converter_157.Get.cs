@@ -1,7 +1,6 @@
 using System;
 
-using FTManager_Bll.FTAdjust.Base;
-using FTManager_Bll.FTAdjust.Adjust;
+using static FTManager_Bll.FTAdjust.Adjust;
 using FTManager_Bll.Util;
 using FTManager_Bll.FTAdjust.Tables.Generic;
 

@@ -12,8 +12,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_158 : IConverter
     {
-        public Adjust Ajuste { get; set; }
-
         #region Alertas Flags
         /// <summary>
         /// Packs the sixteen alert enable switches into a 16-bit field, one bit per alert, in the

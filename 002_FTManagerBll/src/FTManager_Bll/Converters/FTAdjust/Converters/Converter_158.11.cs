@@ -10,13 +10,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     public partial class Converter_158 : IConverter
     {
         /// <summary>
-        /// Every builder in this class reads its settings through this property. It starts null and
-        /// must be assigned before any GetBuffer method runs, or the first access throws
-        /// NullReferenceException.
-        /// </summary>
-        public Adjust Ajuste { get; set; } = null;
-
-        /// <summary>
         /// Packs the fourth auxiliary-output option set into one 64-bit flags word. Each position
         /// is fixed by the unit's layout, so moving a Set call to another index changes which
         /// option the unit sees.

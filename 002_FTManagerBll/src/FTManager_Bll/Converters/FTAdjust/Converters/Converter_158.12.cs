@@ -13,10 +13,8 @@ using FTManager_Bll.FTAdjust.IOSensors.OUT;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
-    public class Converter_158 : IConverter
+    public partial class Converter_158 : IConverter
     {
-        public Adjust Ajuste { get; set; }
-
         #region CANKEYPAD_8M_CHANNELS
 
         /// <summary>

@@ -3,6 +3,8 @@ using FTManager_Bll.Util;
 using System;
 using System.Linq;
 using static FTManager_Bll.FTAdjust.Configuration.Config;
+using Alertas = FTManager_Bll.FTAdjust.Configuration.Alertas;
+using FlagsType = FTManager_Bll.FTAdjust.Configuration.FlagsType;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {

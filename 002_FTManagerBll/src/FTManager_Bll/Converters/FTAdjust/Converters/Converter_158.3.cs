@@ -10,12 +10,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     public partial class Converter_158 : IConverter
     {
         /// <summary>
-        /// Target that every *_SetData method fills; it must be set before any of them runs,
-        /// because each one writes straight into Ajuste.Config.
-        /// </summary>
-        public Adjust Ajuste { get; set; }
-
-        /// <summary>
         /// Decodes the 64 engine option bits. Single bits map to two-state enums or bools.
         /// Multi-bit fields are rebuilt into a byte and validated through TryParseEnum, with the
         /// current value passed as the fallback.
@@ -142,7 +136,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // A set bit selects TFI and a clear bit selects COP. This is an explicit mapping
             // rather than the 0/1 cast used elsewhere, so it does not depend on the enum's numeric
             // values.
-            Ajuste.Config.EngineFlags.CamSensor_DecoderMode = Flag[63] ? Configuration.Engine.EngineFlagsType.CamSensorDecoderModeEnum.TFI : Configuration.Engine.EngineFlagsType.CamSensorDecoderModeEnum.COP;
+            Ajuste.Config.EngineFlags.CamSensor_DecoderMode = Flag[63] ? Configuration.Engine.EngineFlagsType.CamSensorDecoderModeEnum.Multiplos : Configuration.Engine.EngineFlagsType.CamSensorDecoderModeEnum.Unico;
         }
 
         /// <summary>

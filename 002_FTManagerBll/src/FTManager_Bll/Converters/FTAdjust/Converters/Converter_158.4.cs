@@ -12,10 +12,8 @@ using static FTManager_Bll.FTAdjust.Adjust;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
-    public class Converter_158 : IConverter
+    public partial class Converter_158 : IConverter
     {
-        public Adjust Ajuste { get; set; }
-
         /// <summary>
         /// Unpacks the 64 auxiliary-output flag bits. Multi-bit fields list their highest-indexed
         /// bit first. BitArray.CopyTo puts element 0 in the least significant bit, so the
@@ -67,15 +65,15 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             this.Ajuste.Config.AuxOutFlags.BOOST_SaidaProgressiva = bitarray[21];
             // A set bit selects PositivoQuandoAtivada and a clear bit selects
             // NegativoQuandoAtivada. Bit 29 uses the same mapping for NITRO_SinalSaida.
-            this.Ajuste.Config.AuxOutFlags.BOOST_SinalSaida = bitarray[22] == true ? AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.PositivoQuandoAtivada : AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.NegativoQuandoAtivada;
+            this.Ajuste.Config.AuxOutFlags.BOOST_SinalSaida = bitarray[22] == true ? AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Invertida : AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Normal;
             this.Ajuste.Config.AuxOutFlags.LaunchRevLimiter_EN = bitarray[23];
-            this.Ajuste.Config.AuxOutFlags.LaunchRevLimiter_Mode = bitarray[24] == true ? AuxOutFlagsType.LaunchRevLimiterModeEnum.PositivoQuandoAtivada : AuxOutFlagsType.LaunchRevLimiterModeEnum.NegativoQuandoAtivada;
+            this.Ajuste.Config.AuxOutFlags.LaunchRevLimiter_Mode = bitarray[24] == true ? AuxOutFlagsType.LaunchRevLimiterModeEnum.Speed : AuxOutFlagsType.LaunchRevLimiterModeEnum.Time;
 
             res = new byte[1];
             new BitArray(new bool[] { bitarray.Get(27), bitarray.Get(26), bitarray.Get(25) }).CopyTo(res, 0);
             this.Ajuste.Config.AuxOutFlags.NITRO_Mode = Extensions.TryParseEnum<AuxOutFlagsType.BOOST_NITRO_ModeEnum>(res[0], this.Ajuste.Config.AuxOutFlags.NITRO_Mode);
             this.Ajuste.Config.AuxOutFlags.NITRO_SaidaProgressiva = bitarray[28];
-            this.Ajuste.Config.AuxOutFlags.NITRO_SinalSaida = bitarray[29] == true ? AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.PositivoQuandoAtivada : AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.NegativoQuandoAtivada;
+            this.Ajuste.Config.AuxOutFlags.NITRO_SinalSaida = bitarray[29] == true ? AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Invertida : AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Normal;
             this.Ajuste.Config.AuxOutFlags.NITRO_TempEN = bitarray[30];
 
             this.Ajuste.Config.AuxOutFlags.MapOut_EN = bitarray[31];
@@ -105,20 +103,20 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             this.Ajuste.Config.AuxOutFlags.GearDetection_EN = bitarray[51];
             // A set bit selects ActiveIfGearChanged. Bit 59 uses the same mapping for
             // ShiftAlertMode.
-            this.Ajuste.Config.AuxOutFlags.GearChangeOutMode = bitarray[52] == true ? AuxOutFlagsType.ShiftAlertModeEnum.ActiveIfGearChanged : AuxOutFlagsType.ShiftAlertModeEnum.ActiveIfGearNotChanged;
+            this.Ajuste.Config.AuxOutFlags.GearChangeOutMode = bitarray[52] == true ? AuxOutFlagsType.ShiftAlertModeEnum.PorMarcha : AuxOutFlagsType.ShiftAlertModeEnum.Unico;
             this.Ajuste.Config.AuxOutFlags.GearChangeOutFirstChangeTime_EN = bitarray[53];
             this.Ajuste.Config.AuxOutFlags.GearChangeRetardUseTPS_EN = bitarray[54];
             this.Ajuste.Config.AuxOutFlags.LambdaClosedLoop_EN = bitarray[55];
             this.Ajuste.Config.AuxOutFlags.LambdaClosedLoopRpmInf_EN = bitarray[56];
             this.Ajuste.Config.AuxOutFlags.LambdaClosedLoopRpmSup_EN = bitarray[57];
             this.Ajuste.Config.AuxOutFlags.ShiftAlert_EN = bitarray[58];
-            this.Ajuste.Config.AuxOutFlags.ShiftAlertMode = bitarray[59] == true ? AuxOutFlagsType.ShiftAlertModeEnum.ActiveIfGearChanged : AuxOutFlagsType.ShiftAlertModeEnum.ActiveIfGearNotChanged; ;
+            this.Ajuste.Config.AuxOutFlags.ShiftAlertMode = bitarray[59] == true ? AuxOutFlagsType.ShiftAlertModeEnum.PorMarcha : AuxOutFlagsType.ShiftAlertModeEnum.Unico; ;
 
             this.Ajuste.Config.AuxOutFlags.ShiftAlertDisp_EN = bitarray[60];
             this.Ajuste.Config.AuxOutFlags.ShiftAlertOut_EN = bitarray[61];
             this.Ajuste.Config.AuxOutFlags.LambdaClosedLoopOnCut_EN = bitarray[62];
             // A set bit selects OnTransition and a clear bit selects OnReaching70Percent.
-            this.Ajuste.Config.AuxOutFlags.GearDetectionPulseMode = bitarray[63] == true ? AuxOutFlagsType.GearDetectionPulseModeEnum.OnTransition : AuxOutFlagsType.GearDetectionPulseModeEnum.OnReaching70Percent;
+            this.Ajuste.Config.AuxOutFlags.GearDetectionPulseMode = bitarray[63] == true ? AuxOutFlagsType.GearDetectionPulseModeEnum.Subida : AuxOutFlagsType.GearDetectionPulseModeEnum.Descida;
         }
 
         /// <summary>
@@ -205,14 +203,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // A set bit means Radial and a clear bit means Diagonal. The same mapping is used for
             // the rear wheel and the driveshaft wheel.
-            this.Ajuste.Config.WheelFlags.FrontWheelType = bitarray[0] == true ? WheelFlagsType.WheelTireTypeEnum.Radial : WheelFlagsType.WheelTireTypeEnum.Diagonal;
-            this.Ajuste.Config.WheelFlags.RearWheelType = bitarray[1] == true ? WheelFlagsType.WheelTireTypeEnum.Radial : WheelFlagsType.WheelTireTypeEnum.Diagonal;
+            this.Ajuste.Config.WheelFlags.FrontWheelType = bitarray[0] == true ? WheelFlagsType.WheelTireTypeEnum.Slick : WheelFlagsType.WheelTireTypeEnum.Radial;
+            this.Ajuste.Config.WheelFlags.RearWheelType = bitarray[1] == true ? WheelFlagsType.WheelTireTypeEnum.Slick : WheelFlagsType.WheelTireTypeEnum.Radial;
             res = new byte[1];
             // A 2-bit traction type with bit 2 as the most significant bit.
             new BitArray(new bool[] { bitarray.Get(3), bitarray.Get(2) }).CopyTo(res, 0);
             this.Ajuste.Config.WheelFlags.TractionType = Extensions.TryParseEnum<WheelFlagsType.TractionTypeEnum>(res[0], this.Ajuste.Config.WheelFlags.TractionType);
             this.Ajuste.Config.WheelFlags.DriveshaftCalcSpeed_EN = bitarray[4];
-            this.Ajuste.Config.WheelFlags.DriveshaftWheelType = bitarray[5] == true ? WheelFlagsType.WheelTireTypeEnum.Radial : WheelFlagsType.WheelTireTypeEnum.Diagonal;
+            this.Ajuste.Config.WheelFlags.DriveshaftWheelType = bitarray[5] == true ? WheelFlagsType.WheelTireTypeEnum.Slick : WheelFlagsType.WheelTireTypeEnum.Radial;
             // Three-bit source fields in bits 8 to 10 (front) and 11 to 13 (rear). The result of
             // BitsToInt is passed to TryParseEnum along with the current value.
             this.Ajuste.Config.WheelFlags.FrontDataSource = Extensions.TryParseEnum<WheelFlagsType.SpeedSourceTypeEnum>(new bool[] { bitarray.Get(10), bitarray.Get(9), bitarray.Get(8) }.BitsToInt(), this.Ajuste.Config.WheelFlags.FrontDataSource);
@@ -261,7 +259,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             this.Ajuste.Config.ProNitroFlags.StartMode = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.Configuration.FlagsType.ProNitroFlagsType.ProNitroStartModeEnum>(res[0], this.Ajuste.Config.ProNitroFlags.StartMode);
             // A set bit selects PositiveSignalForActuationSignal and a clear bit selects
             // NegativeSignalForActuationSignal.
-            this.Ajuste.Config.ProNitroFlags.OutputMode = bitarray[3] == true ? FTManager_Bll.FTAdjust.Configuration.FlagsType.ProNitroFlagsType.ProNitroOutputModeEnum.PositiveSignalForActuationSignal : FTManager_Bll.FTAdjust.Configuration.FlagsType.ProNitroFlagsType.ProNitroOutputModeEnum.NegativeSignalForActuationSignal;
+            this.Ajuste.Config.ProNitroFlags.OutputMode = bitarray[3] == true ? FTManager_Bll.FTAdjust.Configuration.FlagsType.ProNitroFlagsType.ProNitroOutputModeEnum.Invertida : FTManager_Bll.FTAdjust.Configuration.FlagsType.ProNitroFlagsType.ProNitroOutputModeEnum.Normal;
         }
     }
 }

@@ -1,13 +1,6 @@
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.Configuration.FlagsType;
-using FTManager_Bll.FTAdjust.Configuration.FuelingMap;
-using FTManager_Bll.FTAdjust.Configuration.InjFunctions;
-using FTManager_Bll.FTAdjust.Configuration.InjFunctions.Ramp;
-using FTManager_Bll.FTAdjust.Configuration.InjFunctions.Ramp.Items;
-using FTManager_Bll.FTAdjust.Configuration.InjFunctions.Start;
-using FTManager_Bll.FTAdjust.Configuration.InjFunctions.Start.Profiles;
 using FTManager_Bll.Util;
-using FTManager_Bll.Util.OpenData;
 using System;
 using System.Linq;
 
@@ -15,8 +8,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_158 : IConverter
     {
-        public Adjust Ajuste { get; set; }
-
         // AuxOutFlags4 (8 Bytes)
         private void AuxOutFlags4_SetData(ByteArray buffer)
         {
@@ -48,7 +39,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags4.ThreeStepLockTimeEN = bitarray[16];                                                                                                                                                    // Bit 16
             // A single bit chooses between the two enum members directly: set means Launch_Mode,
             // clear means System.
-            Ajuste.Config.AuxOutFlags4.Burnout_Initialization_Mode = bitarray[17] ? AuxOutFlags4Type.Burnout_Initialization_ModeEnum.Launch_Mode : AuxOutFlags4Type.Burnout_Initialization_ModeEnum.System;                         // Bit 17
+            Ajuste.Config.AuxOutFlags4.Burnout_Initialization_Mode = bitarray[17] ? AuxOutFlags4Type.Burnout_Initialization_ModeEnum.ON : AuxOutFlags4Type.Burnout_Initialization_ModeEnum.OFF;                         // Bit 17
             Ajuste.Config.AuxOutFlags4.TwoStep_Cut_On = bitarray[18];                                                                                                                                                         // Bit 18
             Ajuste.Config.AuxOutFlags4.TwoStep_Ret_On = bitarray[19];                                                                                                                                                         // Bit 19
             Ajuste.Config.AuxOutFlags4.GearController_PwrRed_Dyn = bitarray[20];                                                                                                                                              // Bit 20
@@ -70,7 +61,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // the first auxiliary flags block rather than an AuxOutFlags4 type.
             Ajuste.Config.AuxOutFlags4.Nitro2_Mode_OLD = BitMisc.BitsToInt(new bool[] { bitarray.Get(39), bitarray.Get(38), bitarray.Get(37) }).TryParseEnum<AuxOutFlagsType.BOOST_NITRO_ModeEnum>();               // Bit 37 a 39
             Ajuste.Config.AuxOutFlags4.Nitro2_SaidaProgressivaEN = bitarray[40];                                                                                                                                              // Bit 40 
-            Ajuste.Config.AuxOutFlags4.Nitro2_SinalSaida = bitarray[41] ? AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.AberturaGradual : AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.AcionamentoGradual;                // Bit 41 
+            Ajuste.Config.AuxOutFlags4.Nitro2_SinalSaida = bitarray[41] ? AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Invertida : AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Normal;                // Bit 41 
             Ajuste.Config.AuxOutFlags4.Nitro2_TempEN = bitarray[42];                                                                                                                                                          // Bit 42 
             // The switch mode reuses the enum type from the second auxiliary flags block.
             Ajuste.Config.AuxOutFlags4.Nitro2_SwitchMode = BitMisc.BitsToInt(new bool[] { bitarray.Get(44), bitarray.Get(43) }).TryParseEnum<AuxOutFlags2Type.NitroSwitchModeEnum>();                            // Bit 43 a 44 
@@ -82,7 +73,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags4.Blip_Button_Inv = bitarray[50];                                                                                                                                                        // Bit 50
             Ajuste.Config.AuxOutFlags4.GearChangeOut_DurationMode = BitMisc.BitsToInt(new bool[] { bitarray.Get(52), bitarray.Get(51) }).TryParseEnum<AuxOutFlags2Type.GearChangeOutDurationModeEnum>();           // Bit 51 a 52
             Ajuste.Config.AuxOutFlags4.CamSensorDecoderEdge = BitMisc.BitsToInt(new bool[] { bitarray.Get(54), bitarray.Get(53) }).TryParseEnum<AuxOutFlags4Type.CamSensorDecoderEdgeEnum>();                  // Bit 53 a 54
-            Ajuste.Config.AuxOutFlags4.Driveshaft_Resolution = bitarray.Get(55) ? AuxOutFlags4Type.DriveshaftResolutionEnum.High : AuxOutFlags4Type.DriveshaftResolutionEnum.Normal;                          // Bit 55 
+            Ajuste.Config.AuxOutFlags4.Driveshaft_Resolution = bitarray.Get(55) ? AuxOutFlags4Type.DriveshaftResolutionEnum.High : AuxOutFlags4Type.DriveshaftResolutionEnum.Low;                          // Bit 55 
             Ajuste.Config.AuxOutFlags4.RPMRead_Filter_En = bitarray.Get(56);                                                                                                                                                  // Bit 56 
             Ajuste.Config.AuxOutFlags4.DtLog_AdvancedDiag_En = bitarray.Get(57);                                                                                                                                              // Bit 57
             Ajuste.Config.AuxOutFlags4.DownShift_Button_Inv = bitarray.Get(58);                                                                                                                                               // Bit 58
@@ -272,7 +263,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             if (bitarray.Count < 16) throw new InvalidOperationException("Buffer de tamanho inválido.");
 
             // A set bit 0 means EdgeOf1 and a clear bit means EdgeOf2.
-            camSensorFlags.CamSensor_Border = bitarray.Get(0) ? FTManager_Bll.FTAdjust.Configuration.CamSensor.CamSensorFlagsType.CamSensorBorderEnum.EdgeOf1 : FTManager_Bll.FTAdjust.Configuration.CamSensor.CamSensorFlagsType.CamSensorBorderEnum.EdgeOf2;
+            camSensorFlags.CamSensor_Border = bitarray.Get(0) ? FTManager_Bll.FTAdjust.Configuration.CamSensor.CamSensorFlagsType.CamSensorBorderEnum.Descida : FTManager_Bll.FTAdjust.Configuration.CamSensor.CamSensorFlagsType.CamSensorBorderEnum.Subida;
             // This is a two-bit mode field, listed from bit 2 down to bit 1.
             camSensorFlags.CamSensor_Mode = BitMisc.BitsToInt(new bool[] { bitarray.Get(2), bitarray.Get(1) }).TryParseEnum<FTManager_Bll.FTAdjust.Configuration.CamSensor.CamSensorFlagsType.CamSensorModeEnum>();
         }

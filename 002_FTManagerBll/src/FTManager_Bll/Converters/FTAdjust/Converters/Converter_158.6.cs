@@ -7,13 +7,12 @@ using FTManager_Bll.Util;
 using System;
 using System.Collections;
 using System.Linq;
+using AutoGearbox = FTManager_Bll.FTAdjust.Configuration.AutoGearbox;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_158 : IConverter
     {
-        public Adjust Ajuste { get; set; }
-
         /// <summary>
         /// The block is read strictly in sequence, so field order here is the wire layout. The
         /// length of each model array sets how many values are consumed, so changing any array

@@ -13,15 +13,11 @@ using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.IOSensors.OUT;
 using static FTManager_Bll.FTAdjust.CAN.CanSettings;
 using static FTManager_Bll.FTAdjust.CAN.CanSettings.CanOemVehicleEnum;
-using static FTManager_Bll.FTAdjust.SensorsConfig;
-using static FTManager_Bll.FTAdjust.IOSensors.OUT.OutValve;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_158 : IConverter
     {
-        public Adjust Ajuste { get; set; }
-
         private void ChConfig_SetData(InSensor inSensor, ByteArray buffer)
         {
             // Bits are indexed from the reversed array, so index 0 is the first bit of that

@@ -11,8 +11,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_158 : IConverter
     {
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
-
         private ByteArray EngineFlags_GetBuffer()
         {
             ByteArray array = new ByteArray();

@@ -1,10 +1,6 @@
-using FTManager_Bll.FTAdjust.Adjust;
-using FTManager_Bll.FTAdjust.File;
+using static FTManager_Bll.FTAdjust.Adjust;
 using FTManager_Bll.FTAdjust.IOSensors;
-using FTManager_Bll.FTAdjust.Structs;
 using FTManager_Bll.FTAdjust.Tables.Generic;
-using FTManager_Bll.FTAdjust.Tables.Injection;
-using FTManager_Bll.FTAdjust.Tables.Ignition;
 using FTManager_Bll.FTAdjust.Tables;
 using FTManager_Bll.Util;
 using System;

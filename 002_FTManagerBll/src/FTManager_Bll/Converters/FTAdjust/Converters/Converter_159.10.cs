@@ -1,25 +1,9 @@
-using FTManager_Bll.FTAdjust.BoostControl2;
-using FTManager_Bll.FTAdjust.CanConfig;
-using FTManager_Bll.FTAdjust.CanConfig.CanKeyPads;
-using FTManager_Bll.FTAdjust.CanConfig.CanLambdas;
-using FTManager_Bll.FTAdjust.ControlSets;
 using FTManager_Bll.FTAdjust.Datalogger;
-using FTManager_Bll.FTAdjust.DTCs;
-using FTManager_Bll.FTAdjust.EngineIgnition.CriticalMotorTemperature;
-using FTManager_Bll.FTAdjust.GearController;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.FTAdjust.Leds;
 using FTManager_Bll.FTAdjust.Security;
-using FTManager_Bll.FTAdjust.SensorsConfig;
 using FTManager_Bll.FTAdjust.Tables;
 using FTManager_Bll.FTAdjust.Tables.Generic;
-using FTManager_Bll.FTAdjust.Tables.Maps;
-using FTManager_Bll.FTAdjust.Tables.Regulations;
-using FTManager_Bll.FTAdjust.Tables.Regulations.Adjust;
-using FTManager_Bll.FTAdjust.Tables.Regulations.Adjust.PairCurves;
-using FTManager_Bll.FTAdjust.Tables.Regulations.ThrottleStops;
-using FTManager_Bll.FTAdjust.Tables.Scalars;
-using FTManager_Bll.FTAdjust.VVT;
 using FTManager_Bll.Util;
 using System;
 using System.Collections;
@@ -31,8 +15,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     public partial class Converter_159 : IConverter
     {
         private static readonly int VERSION = 159;
-
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
 
         #region CAN KeyPad Channels

@@ -1,22 +1,14 @@
 using System;
 using System.Collections;
 using FTManager_Bll.FTAdjust;
-using FTManager_Bll.FTAdjust.Base;
 using FTManager_Bll.FTAdjust.Configuration;
 using FTManager_Bll.FTAdjust.Configuration.FlagsType;
-using FTManager_Bll.GenericHelpers;
 using FTManager_Bll.Util;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_159 : IConverter
     {
-        /// <summary>
-        /// Target model that every SetData method writes into; it must be set before any of them
-        /// runs.
-        /// </summary>
-        public Adjust Ajuste { get; set; }
-
         /// <summary>
         /// Sets output flags data
         /// </summary>

@@ -12,12 +12,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     public partial class Converter_159 : IConverter
     {
         /// <summary>
-        /// Target model that every *_SetData method writes into. It must be set before any of them
-        /// runs, because each one dereferences Ajuste.Config or a settings object taken from it.
-        /// </summary>
-        public Adjust Ajuste { get; set; }
-
-        /// <summary>
         /// Decodes the 8-byte AuxOutFlags4 block. Multi-bit fields pass their highest bit first to
         /// BitsToInt. For example, bits 1 and 0 set to 1 and 0 give mode value 2.
         /// </summary>
@@ -48,7 +42,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags4.ThreeStepLockTimeEN = bits[16];
             // A set bit selects WheelSpeed and a cleared bit selects LaunchSpeed. This single bit
             // is mapped by hand instead of going through TryParseEnum.
-            Ajuste.Config.AuxOutFlags4.Burnout_Initialization_Mode = bits[17] ? AuxOutFlags4Type.Burnout_Initialization_ModeEnum.WheelSpeed : AuxOutFlags4Type.Burnout_Initialization_ModeEnum.LaunchSpeed;
+            Ajuste.Config.AuxOutFlags4.Burnout_Initialization_Mode = bits[17] ? AuxOutFlags4Type.Burnout_Initialization_ModeEnum.ON : AuxOutFlags4Type.Burnout_Initialization_ModeEnum.OFF;
             Ajuste.Config.AuxOutFlags4.TwoStep_Cut_On = bits[18];
             Ajuste.Config.AuxOutFlags4.TwoStep_Ret_On = bits[19];
             Ajuste.Config.AuxOutFlags4.GearController_PwrRed_Dyn = bits[20];
@@ -77,7 +71,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags4.Nitro2_Mode_OLD = BitMisc.BitsToInt(bits.Get(39), bits.Get(38), bits.Get(37)).TryParseEnum<AuxOutFlagsType.BOOST_NITRO_ModeEnum>();
 
             Ajuste.Config.AuxOutFlags4.Nitro2_SaidaProgressivaEN = bits[40];
-            Ajuste.Config.AuxOutFlags4.Nitro2_SinalSaida = bits[41] ? AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.InjSpeed : AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.SpeedOnly;
+            Ajuste.Config.AuxOutFlags4.Nitro2_SinalSaida = bits[41] ? AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Invertida : AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Normal;
             Ajuste.Config.AuxOutFlags4.Nitro2_TempEN = bits[42];
 
             Ajuste.Config.AuxOutFlags4.Nitro2_SwitchMode = BitMisc.BitsToInt(bits.Get(44), bits.Get(43)).TryParseEnum<AuxOutFlags2Type.NitroSwitchModeEnum>();
@@ -94,7 +88,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // From here on the code uses bits.Get(n) where earlier lines index with bits[n]. Both
             // read the same position.
-            Ajuste.Config.AuxOutFlags4.Driveshaft_Resolution = bits.Get(55) ? AuxOutFlags4Type.DriveshaftResolutionEnum._2PPR : AuxOutFlags4Type.DriveshaftResolutionEnum._1PPR;
+            Ajuste.Config.AuxOutFlags4.Driveshaft_Resolution = bits.Get(55) ? AuxOutFlags4Type.DriveshaftResolutionEnum.High : AuxOutFlags4Type.DriveshaftResolutionEnum.Low;
             Ajuste.Config.AuxOutFlags4.RPMRead_Filter_En = bits.Get(56);
             Ajuste.Config.AuxOutFlags4.DtLog_AdvancedDiag_En = bits.Get(57);
             Ajuste.Config.AuxOutFlags4.DownShift_Button_Inv = bits.Get(58);
@@ -282,7 +276,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 throw new InvalidOperationException("Buffer de tamanho inválido.");
 
             // A set bit 0 means Falling and a cleared bit means Rising.
-            camSensorFlags.CamSensor_Border = bits.Get(0) ? CamSensorFlagsType.CamSensorBorderEnum.Falling : CamSensorFlagsType.CamSensorBorderEnum.Rising;
+            camSensorFlags.CamSensor_Border = bits.Get(0) ? CamSensorFlagsType.CamSensorBorderEnum.Descida : CamSensorFlagsType.CamSensorBorderEnum.Subida;
             camSensorFlags.CamSensor_Mode = BitMisc.BitsToInt(bits.Get(2), bits.Get(1)).TryParseEnum<CamSensorFlagsType.CamSensorModeEnum>();
             camSensorFlags.CamSensor_DecoderBorder = BitMisc.BitsToInt(bits.Get(4), bits.Get(3)).TryParseEnum<CamSensorFlagsType.CamSensorDecoderBorderEnum>();
         }

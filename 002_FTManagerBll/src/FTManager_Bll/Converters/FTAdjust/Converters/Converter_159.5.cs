@@ -1,10 +1,5 @@
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.CAN;
-using FTManager_Bll.FTAdjust.Configs;
-using FTManager_Bll.FTAdjust.Functionalities;
-using FTManager_Bll.FTAdjust.Functionalities.Protection;
-using FTManager_Bll.FTAdjust.Functionalities.ShiftCut;
-using FTManager_Bll.FTAdjust.Functionalities.SpeedLimit;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.FTAdjust.IOSensors.OUT;
 using FTManager_Bll.FTAdjust.Interface;
@@ -20,8 +15,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_159 : IConverter
     {
-        public Adjust Ajuste { get; set; }
-
         private void ChConfig_SetData(InSensor inSensor, ByteArray buffer)
         {
             // Only bits 0 to 10 are read, but a full 16-bit (2-byte) block is required. A shorter

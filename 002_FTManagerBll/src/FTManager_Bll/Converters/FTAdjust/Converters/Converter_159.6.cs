@@ -16,7 +16,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     public partial class Converter_159 : IConverter
     {
         #region Public Properties
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
         #endregion
 
         #region Protected Methods
@@ -77,7 +76,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Datalogger.DataloggerFlags.Dash_Button = bits[2];
             Ajuste.Datalogger.DataloggerFlags.Auto_Finish = bits[3];
 
-            Ajuste.Datalogger.DataloggerFlags.Auto_Reference = bits[4] == true ? DataloggerFlagsType.DataloggerStartRefEnum.Dash : DataloggerFlagsType.DataloggerStartRefEnum.Speed;
+            Ajuste.Datalogger.DataloggerFlags.Auto_Reference = bits[4] == true ? DataloggerFlagsType.DataloggerStartRefEnum.Speed : DataloggerFlagsType.DataloggerStartRefEnum.RPM;
             byte[] bytes = new byte[1];
             (new BitArray(new[] { bits.Get(6), bits.Get(5) })).CopyTo(bytes, 0);
             // The current value is passed as the fallback for codes that do not parse into the

@@ -11,12 +11,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// </summary>
     public partial class Converter_159 : IConverter
     {
-        /// <summary>
-        /// Settings source for every buffer below. It must be assigned before any *_GetBuffer
-        /// method runs, because each one reads Ajuste.Config without a null check.
-        /// </summary>
-        public Adjust Ajuste { get; set; }
-
         #region EngineFlags
         /// <summary>
         /// Obtém o buffer das flags do motor.

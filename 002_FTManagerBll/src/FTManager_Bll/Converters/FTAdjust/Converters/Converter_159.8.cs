@@ -2,18 +2,17 @@ using FTManager_Bll.FTAdjust;
 using FTManager_Bll.Util;
 using System;
 using System.Collections;
-using static FTManager_Bll.FTAdjust.Configuration;
-using static FTManager_Bll.FTAdjust.Configuration.CamSensor;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType;
-using static FTManager_Bll.FTAdjust.Configuration.MechFuel;
-using static FTManager_Bll.FTAdjust.Configuration.VVTI;
+using FTManager_Bll.FTAdjust.Configuration;
+using FTManager_Bll.FTAdjust.Configuration.CamSensor;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType;
+using FTManager_Bll.FTAdjust.Configuration.MechFuel;
+using FTManager_Bll.FTAdjust.Configuration.VVTI;
+using Configuration = FTManager_Bll.FTAdjust.Configuration;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_159 : IConverter
     {
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
-
         #region Blocos I2C - Shared
 
         /////////////////////////////////////////////

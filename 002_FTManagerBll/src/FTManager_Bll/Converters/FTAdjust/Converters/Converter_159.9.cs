@@ -14,11 +14,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     public partial class Converter_159 : IConverter
     {
         /// <summary>
-        /// Ajuste alvo
-        /// </summary>
-        public Adjust Ajuste { get; set; } = null;
-
-        /// <summary>
         /// Monta o buffer do mapeamento dos puleiros
         /// </summary>
         private ByteArray Shifter_Position_Map_GetBuffer()

@@ -6,7 +6,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// <summary>
     /// Implements IConverter for variant 159; holds the adjustment and exposes a data-error event.
     /// </summary>
-    public class Converter_159 : IConverter
+    public partial class Converter_159 : IConverter
     {
         public event EventHandler<EcuTableSetDataErrorEventArgs> OnEcuTableSetDataError;
         public Adjust Ajuste { get; set; }

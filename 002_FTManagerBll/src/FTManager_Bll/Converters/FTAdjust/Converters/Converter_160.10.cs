@@ -5,7 +5,6 @@ using System.Linq;
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.Util;
 using FTManager_Bll.FTAdjust.Configuration.AutoGearbox;
-using FTManager_Bll.FTAdjust.Controls.Shifter;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.FTAdjust.IOSensors.OUT;
 using FTManager_Bll.FTAdjust.CAN;
@@ -16,8 +15,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
     public partial class Converter_160 : IConverter
     {
-        public Adjust Ajuste { get; set; }
-
         /// <summary>
         /// Builds one flag word per shifter position, with sensors A..D in flags 0..3.
         /// </summary>

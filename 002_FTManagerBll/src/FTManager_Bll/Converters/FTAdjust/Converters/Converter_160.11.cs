@@ -9,11 +9,9 @@ using FTManager_Bll.Util;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
-    public class Converter_160 : IConverter
+    public partial class Converter_160 : IConverter
     {
         private static readonly int VERSION = 160;
-
-        public Adjust Ajuste { get; set; }
 
         private ByteArray CanKeyPad_8M_Channels_GetBuffer()
         {

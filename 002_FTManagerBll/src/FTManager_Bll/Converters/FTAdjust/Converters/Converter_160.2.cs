@@ -13,7 +13,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters {
   /// Classe conversora implementando a interface IConverter para a versão 1.6.0.
   /// </summary>
   public partial class Converter_160 : IConverter {
-    public Adjust Ajuste { get; set; }
 
     // 6.2 - Configurações do Engine
     #region 6.2 - Engine.Config
@@ -30,10 +29,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters {
 
       // ToReverseBitArray gives the index order this method relies on; every index below assumes
       // that order, so changing it would shift every flag.
-      Ajuste.Config.EngineFlags.EngineType = itensConf[0] ? EngineFlagsType.EngineTypeEnum.TwoStrokes : EngineFlagsType.EngineTypeEnum.FourStrokes;
-      Ajuste.Config.EngineFlags.MainMap = itensConf[1] ? EngineFlagsType.MainMapEnum.Speed_n_Density : EngineFlagsType.MainMapEnum.Speed_n_TPS;
-      Ajuste.Config.EngineFlags.TpsIdleMap = itensConf[2] ? EngineFlagsType.TpsIdleMapEnum.Speed_n_TPS : EngineFlagsType.TpsIdleMapEnum.Density;
-      Ajuste.Config.EngineFlags.FastMap = itensConf[3] ? EngineFlagsType.FastMapEnum.Speed_n_TPS : EngineFlagsType.FastMapEnum.Density;
+      Ajuste.Config.EngineFlags.EngineType = itensConf[0] ? EngineFlagsType.EngineTypeEnum.Rotativo : EngineFlagsType.EngineTypeEnum.Pistao;
+      Ajuste.Config.EngineFlags.MainMap = itensConf[1] ? EngineFlagsType.MainMapEnum.MAP : EngineFlagsType.MainMapEnum.TPS;
+      Ajuste.Config.EngineFlags.TpsIdleMap = itensConf[2] ? EngineFlagsType.TpsIdleMapEnum.Disabled : EngineFlagsType.TpsIdleMapEnum.Enabled;
+      Ajuste.Config.EngineFlags.FastMap = itensConf[3] ? EngineFlagsType.FastMapEnum.MAP : EngineFlagsType.FastMapEnum.TPS;
       byte[] bytesWheelSensor = new byte[1];
       // BitArray.CopyTo packs element 0 into the lowest bit of the byte, so listing bit 5 before
       // bit 4 makes bit 5 the low bit and bit 4 the high bit. Example: bit 4 set and bit 5 clear
@@ -42,16 +41,16 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters {
       // A value with no matching enum member keeps the property's current value as the fallback,
       // so an unknown code leaves the previous setting in place instead of throwing.
       Ajuste.Config.EngineFlags.WheelSensor = Extensions.TryParseEnum((int)bytesWheelSensor[0], Ajuste.Config.EngineFlags.WheelSensor);
-      Ajuste.Config.EngineFlags.WheelSensorEdge = itensConf[6] ? EngineFlagsType.WheelSensorEdgeEnum.Down : EngineFlagsType.WheelSensorEdgeEnum.Up;
+      Ajuste.Config.EngineFlags.WheelSensorEdge = itensConf[6] ? EngineFlagsType.WheelSensorEdgeEnum.Descida : EngineFlagsType.WheelSensorEdgeEnum.Subida;
       byte[] bytesCamSensor = new byte[1];
       // Three flags packed low-first from bit 9 down to bit 7, giving 0 to 7. Example: only bit 7
       // set gives 4. Swapping the order in this array changes every decoded value.
       new BitArray(new[] { itensConf.Get(9), itensConf.Get(8), itensConf.Get(7) }).CopyTo(bytesCamSensor, 0);
       Ajuste.Config.EngineFlags.CamSensor = Extensions.TryParseEnum((int)bytesCamSensor[0], Ajuste.Config.EngineFlags.CamSensor);
-      Ajuste.Config.EngineFlags.CamSensorEdge = itensConf[10] ? EngineFlagsType.CamSensorEdgeEnum.Down : EngineFlagsType.CamSensorEdgeEnum.Up;
+      Ajuste.Config.EngineFlags.CamSensorEdge = itensConf[10] ? EngineFlagsType.CamSensorEdgeEnum.Descida : EngineFlagsType.CamSensorEdgeEnum.Subida;
       Ajuste.Config.EngineFlags.Ignition_Enabled = itensConf[11];
-      Ajuste.Config.EngineFlags.WastedSpark = itensConf[12] ? EngineFlagsType.WastedSparkEnum.Multi : EngineFlagsType.WastedSparkEnum.Single;
-      Ajuste.Config.EngineFlags.Coil = itensConf[13] ? EngineFlagsType.CoilEnum.Dual : EngineFlagsType.CoilEnum.Single;
+      Ajuste.Config.EngineFlags.WastedSpark = itensConf[12] ? EngineFlagsType.WastedSparkEnum.Perdida : EngineFlagsType.WastedSparkEnum.Normal;
+      Ajuste.Config.EngineFlags.Coil = itensConf[13] ? EngineFlagsType.CoilEnum.Double : EngineFlagsType.CoilEnum.Single;
       Ajuste.Config.EngineFlags.Distributor = itensConf[14];
       byte[] bytesIgnOutputEdge = new byte[1];
       new BitArray(new[] { itensConf.Get(17), itensConf.Get(16), itensConf.Get(15) }).CopyTo(bytesIgnOutputEdge, 0);
@@ -106,7 +105,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters {
       new BitArray(new[] { itensConf.Get(61), itensConf.Get(60) }).CopyTo(bytesHardCutValueMode, 0);
       Ajuste.Config.EngineFlags.HardCut_ValueMode = Extensions.TryParseEnum((int)bytesHardCutValueMode[0], Ajuste.Config.EngineFlags.HardCut_ValueMode);
       Ajuste.Config.EngineFlags.CamSensor_SyncOnly = itensConf.Get(62);
-      Ajuste.Config.EngineFlags.CamSensor_DecoderMode = itensConf.Get(63) ? EngineFlagsType.CamSensorDecoderModeEnum.DoubleWheel : EngineFlagsType.CamSensorDecoderModeEnum.Offset;
+      Ajuste.Config.EngineFlags.CamSensor_DecoderMode = itensConf.Get(63) ? EngineFlagsType.CamSensorDecoderModeEnum.Multiplos : EngineFlagsType.CamSensorDecoderModeEnum.Unico;
 
     }
 
@@ -183,22 +182,22 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters {
       if (itensConf.Count < 16)
         throw new InvalidOperationException("Buffer de tamanho inválido.");
 
-      Ajuste.Config.EditionModeFlags.InjTableMode = itensConf[0] ? EditionModeFlagsType.EditionModeEnum.Expert : EditionModeFlagsType.EditionModeEnum.Basic;
-      Ajuste.Config.EditionModeFlags.IgnTableMode = itensConf[1] ? EditionModeFlagsType.EditionModeEnum.Expert : EditionModeFlagsType.EditionModeEnum.Basic;
-      Ajuste.Config.EditionModeFlags.InjFastInject = itensConf[2] ? EditionModeFlagsType.EditionModeEnum.Expert : EditionModeFlagsType.EditionModeEnum.Basic;
-      Ajuste.Config.EditionModeFlags.InjAngleTableMode = itensConf[3] ? EditionModeFlagsType.EditionModeEnum.Expert : EditionModeFlagsType.EditionModeEnum.Basic;
-      Ajuste.Config.EditionModeFlags.IgnAngleTableMode = itensConf[4] ? EditionModeFlagsType.EditionModeEnum.Expert : EditionModeFlagsType.EditionModeEnum.Basic;
-      Ajuste.Config.EditionModeFlags.WheelTypeMode = itensConf[5] ? EditionModeFlagsType.EditionModeEnum.Expert : EditionModeFlagsType.EditionModeEnum.Basic;
-      Ajuste.Config.EditionModeFlags.DataloggerMode = itensConf[6] ? EditionModeFlagsType.EditionModeEnum.Expert : EditionModeFlagsType.EditionModeEnum.Basic;
+      Ajuste.Config.EditionModeFlags.InjTableMode = itensConf[0] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+      Ajuste.Config.EditionModeFlags.IgnTableMode = itensConf[1] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+      Ajuste.Config.EditionModeFlags.InjFastInject = itensConf[2] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+      Ajuste.Config.EditionModeFlags.InjAngleTableMode = itensConf[3] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+      Ajuste.Config.EditionModeFlags.IgnAngleTableMode = itensConf[4] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+      Ajuste.Config.EditionModeFlags.WheelTypeMode = itensConf[5] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+      Ajuste.Config.EditionModeFlags.DataloggerMode = itensConf[6] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
       // The two pin-mode flags map to Single or Multi, not to the Basic or Expert values used by
       // the other flags.
-      Ajuste.Config.EditionModeFlags.InjPinMode = itensConf[7] ? EditionModeFlagsType.PinModeEnum.Multi : EditionModeFlagsType.PinModeEnum.Single;
-      Ajuste.Config.EditionModeFlags.IgnPinMode = itensConf[8] ? EditionModeFlagsType.PinModeEnum.Multi : EditionModeFlagsType.PinModeEnum.Single;
-      Ajuste.Config.EditionModeFlags.IdleEditionMode = itensConf[9] ? EditionModeFlagsType.EditionModeEnum.Expert : EditionModeFlagsType.EditionModeEnum.Basic;
-      Ajuste.Config.EditionModeFlags.LambdaClosedLoopMode = itensConf[10] ? EditionModeFlagsType.EditionModeEnum.Expert : EditionModeFlagsType.EditionModeEnum.Basic;
-      Ajuste.Config.EditionModeFlags.RpmSettingsMode = itensConf[11] ? EditionModeFlagsType.EditionModeEnum.Expert : EditionModeFlagsType.EditionModeEnum.Basic;
-      Ajuste.Config.EditionModeFlags.WestgateControlMode = itensConf[12] ? EditionModeFlagsType.EditionModeEnum.Expert : EditionModeFlagsType.EditionModeEnum.Basic;
-      Ajuste.Config.EditionModeFlags.TractionControlMode = itensConf[13] ? EditionModeFlagsType.EditionModeEnum.Expert : EditionModeFlagsType.EditionModeEnum.Basic;
+      Ajuste.Config.EditionModeFlags.InjPinMode = itensConf[7] ? EditionModeFlagsType.PinModeEnum.Manual : EditionModeFlagsType.PinModeEnum.Auto;
+      Ajuste.Config.EditionModeFlags.IgnPinMode = itensConf[8] ? EditionModeFlagsType.PinModeEnum.Manual : EditionModeFlagsType.PinModeEnum.Auto;
+      Ajuste.Config.EditionModeFlags.IdleEditionMode = itensConf[9] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+      Ajuste.Config.EditionModeFlags.LambdaClosedLoopMode = itensConf[10] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+      Ajuste.Config.EditionModeFlags.RpmSettingsMode = itensConf[11] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+      Ajuste.Config.EditionModeFlags.WestgateControlMode = itensConf[12] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+      Ajuste.Config.EditionModeFlags.TractionControlMode = itensConf[13] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
     }
 
     #endregion
@@ -223,13 +222,13 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters {
       Ajuste.Config.LaunchControlFlags.ThreeStepEnabled = itensConf[5];
       // A set bit selects TwoStep and a clear bit selects Range; the same rule applies to the
       // three-step and burnout modes below.
-      Ajuste.Config.LaunchControlFlags.TwoStepRetardAdvancedMode = itensConf[6] ? LaunchControlFlagsType.LaunchAdvancedModeEnum.TwoStep : LaunchControlFlagsType.LaunchAdvancedModeEnum.Range;
-      Ajuste.Config.LaunchControlFlags.TwoSensorRef = itensConf[7] ? LaunchControlFlagsType.TwoSensorRefEnum.RearSensor : LaunchControlFlagsType.TwoSensorRefEnum.FrontSensor;
-      Ajuste.Config.LaunchControlFlags.TwoStepSpeedReference = itensConf[8] ? LaunchControlFlagsType.LaunchSpeedReferenceModeEnum.EngineSpeed : LaunchControlFlagsType.LaunchSpeedReferenceModeEnum.KM_H;
-      Ajuste.Config.LaunchControlFlags.ThreeStepRetardAdvancedMode = itensConf[9] ? LaunchControlFlagsType.LaunchAdvancedModeEnum.TwoStep : LaunchControlFlagsType.LaunchAdvancedModeEnum.Range;
-      Ajuste.Config.LaunchControlFlags.ThreeStepInputMode = itensConf[10] ? LaunchControlFlagsType.ThreeInputModeEnum.Plus3 : LaunchControlFlagsType.ThreeInputModeEnum.Normal;
+      Ajuste.Config.LaunchControlFlags.TwoStepRetardAdvancedMode = itensConf[6] ? LaunchControlFlagsType.LaunchAdvancedModeEnum.Avancado : LaunchControlFlagsType.LaunchAdvancedModeEnum.Simples;
+      Ajuste.Config.LaunchControlFlags.TwoSensorRef = itensConf[7] ? LaunchControlFlagsType.TwoSensorRefEnum.AcimaCal : LaunchControlFlagsType.TwoSensorRefEnum.AbaixoCal;
+      Ajuste.Config.LaunchControlFlags.TwoStepSpeedReference = itensConf[8] ? LaunchControlFlagsType.LaunchSpeedReferenceModeEnum.Roda_Traseira : LaunchControlFlagsType.LaunchSpeedReferenceModeEnum.Roda_Dianteira;
+      Ajuste.Config.LaunchControlFlags.ThreeStepRetardAdvancedMode = itensConf[9] ? LaunchControlFlagsType.LaunchAdvancedModeEnum.Avancado : LaunchControlFlagsType.LaunchAdvancedModeEnum.Simples;
+      Ajuste.Config.LaunchControlFlags.ThreeStepInputMode = itensConf[10] ? LaunchControlFlagsType.ThreeInputModeEnum.Automatico : LaunchControlFlagsType.ThreeInputModeEnum.Botao;
       Ajuste.Config.LaunchControlFlags.ThreeStepUseTPS = itensConf[11];
-      Ajuste.Config.LaunchControlFlags.BurnoutRetardAdvancedMode = itensConf[12] ? LaunchControlFlagsType.LaunchAdvancedModeEnum.TwoStep : LaunchControlFlagsType.LaunchAdvancedModeEnum.Range;
+      Ajuste.Config.LaunchControlFlags.BurnoutRetardAdvancedMode = itensConf[12] ? LaunchControlFlagsType.LaunchAdvancedModeEnum.Avancado : LaunchControlFlagsType.LaunchAdvancedModeEnum.Simples;
       byte[] bytesTwoStepInputMode = new byte[1];
       // Two flags packed with bit 14 as the low bit and bit 13 as the high bit. Example: only bit
       // 13 set gives 2.

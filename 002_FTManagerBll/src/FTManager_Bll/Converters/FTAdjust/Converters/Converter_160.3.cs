@@ -12,8 +12,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     {
         #region propertys
 
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
-
         #endregion
 
         #region methods

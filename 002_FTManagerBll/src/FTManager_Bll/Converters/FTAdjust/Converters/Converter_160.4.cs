@@ -1,7 +1,4 @@
 using FTManager_Bll.FTAdjust;
-using FTManager_Bll.FTAdjust.Configuration.BlockGroups;
-using FTManager_Bll.FTAdjust.Configuration.ConfigFlags;
-using FTManager_Bll.FTAdjust.ECUInfo;
 using FTManager_Bll.Util;
 using System;
 using System.Collections;
@@ -16,8 +13,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_160 : IConverter
     {
-        public Adjust Ajuste { get; set; }
-
         private void AuxOutFlags2_SetData(ByteArray buffer)
         {
             // Every multi-bit field below is packed with its lowest index as the most significant

@@ -1,25 +1,18 @@
 using FTManager_Bll.FTAdjust;
-using FTManager_Bll.FTAdjust.Commom;
 using FTManager_Bll.FTAdjust.Configuration;
-using FTManager_Bll.FTAdjust.Configuration.AFCalib;
 using FTManager_Bll.FTAdjust.Configuration.CamSensor;
 using FTManager_Bll.FTAdjust.Configuration.MechFuel;
-using FTManager_Bll.FTAdjust.Configuration.TableInfo;
 using FTManager_Bll.FTAdjust.Configuration.VVTI;
 using FTManager_Bll.Util;
 using System;
 using System.Collections;
 using System.Linq;
+using FlagsType = FTManager_Bll.FTAdjust.Configuration.FlagsType;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_160 : IConverter
     {
-        /// <summary>
-        /// Ajuste que está operando na conversão.
-        /// </summary>
-        public Adjust Ajuste { get; set; }
-
 
         /// <summary>
         /// Método auxiliar que converte um array de bytes da ECU em uma estrutura de flags.

@@ -1,11 +1,9 @@
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.CAN;
-using FTManager_Bll.FTAdjust.Enums;
 using FTManager_Bll.FTAdjust.Interface;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.FTAdjust.IOSensors.OUT;
 using FTManager_Bll.Util;
-using FTManager_Bll.Util.Exceptions;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -14,8 +12,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_160 : IConverter
     {
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
-
         private void ChConfig_SetData(InSensor inSensor, ByteArray buffer)
         {
             // Bits are taken after BitMisc.ToReverseBitArray, so every index below is a position

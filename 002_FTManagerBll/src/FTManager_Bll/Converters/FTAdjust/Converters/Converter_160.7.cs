@@ -15,11 +15,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_160 : IConverter
     {
-        /// <summary>
-        /// FTAdjust que está sendo utilizado na conversão bytes->objeto
-        /// </summary>
-        public Adjust Ajuste { get; set; }
-
         #region [ SensorsConfig ]
         private void SensorEgtFlags_SetData(ByteArray buffer)
         {

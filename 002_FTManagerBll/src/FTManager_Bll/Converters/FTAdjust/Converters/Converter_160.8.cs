@@ -16,11 +16,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// </summary>
     public partial class Converter_160 : IConverter
     {
-        /// <summary>
-        /// A classe de armazenamento do ajuste
-        /// </summary>
-        public Adjust Ajuste { get; set; }
-
         #region EngineFlags
 
         /// <summary>

@@ -1,21 +1,14 @@
-using FTManager_Bll.DataManager;
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.Configuration;
 using FTManager_Bll.FTAdjust.Configuration.CamSensor;
-using FTManager_Bll.FTAdjust.Configuration.FlagsReadOnly;
 using FTManager_Bll.FTAdjust.Configuration.FlagsType;
-using FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags2;
-using FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags3;
-using FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags4;
-using FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags5;
 using FTManager_Bll.FTAdjust.Configuration.MechFuel;
 using FTManager_Bll.FTAdjust.Configuration.VVTI;
-using FTManager_Bll.FTAdjust.Interfaces;
-using FTManager_Bll.ServerManager;
 using FTManager_Bll.Util;
 using System;
 using System.Collections;
 using System.IO.Ports;
+using FlagsType = FTManager_Bll.FTAdjust.Configuration.FlagsType;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
@@ -24,7 +17,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     public partial class Converter_160 : IConverter
     {
         #region Props
-        public Adjust Ajuste { get; set; }
         #endregion
 
         #region MÉTODOS

@@ -1,14 +1,9 @@
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.Configuration.FlagsType;
-using FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags2Type;
-using FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags3Type;
-using FTManager_Bll.FTAdjust.Configuration.FlagsType.ComunicationFlagsType;
-using FTManager_Bll.FTAdjust.Configuration.FlagsType.EngineFlagsType;
-using FTManager_Bll.FTAdjust.Configuration.FlagsType.InjFlagsType;
-using FTManager_Bll.FTAdjust.Configuration.FlagsType.InjLambdaSensorsFlagsType;
-using FTManager_Bll.FTAdjust.Configuration.FlagsType.InjSensorsFlagsType;
-using FTManager_Bll.FTAdjust.Configuration.FlagsType.InjSensorsFlagsType.CalibType;
-using FTManager_Bll.FTAdjust.Configuration.FlagsType.WstgtFlagsType;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags2Type;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags3Type;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.InjLambdaSensorsFlagsType;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.WstgtFlagsType;
 using FTManager_Bll.Util;
 using System;
 using System.Collections;
@@ -18,10 +13,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters {
   /// Conversor para estrutura de ajuste ID 161
   /// </summary>
   public partial class Converter_161 : IConverter {
-    /// <summary>
-    /// Controlador de ajuste usado pelo conversor
-    /// </summary>
-    public Adjust Ajuste { get; set; }
 
     #region Flags Protected Methods
     /// <summary>
@@ -269,7 +260,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters {
 
       #region GearChangeOut_DurationMode
       // 050
-      Ajuste.Config.AuxOutFlags2.GearChangeOut_DurationMode = bits.Get(50) ? AuxOutFlags2Type.GearChangeOutDurationModeEnum.OnlyOnEngagement : AuxOutFlags2Type.GearChangeOutDurationModeEnum.OnEngagegementAndRelease;
+      Ajuste.Config.AuxOutFlags2.GearChangeOut_DurationMode = bits.Get(50) ? AuxOutFlags2Type.GearChangeOutDurationModeEnum.KeepActive : AuxOutFlags2Type.GearChangeOutDurationModeEnum.Pulse;
       #endregion GearChangeOut_DurationMode
 
       #region GearChangeOut_OutSignal_12V
@@ -507,7 +498,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters {
 
       #region ControlType
       // 020
-      Ajuste.Config.WstgtFlags.ControlType = (bits.Get(20)) ? WstgtFlagsType.ControlTypeEnum.OLCLmatpps : WstgtFlagsType.ControlTypeEnum.TableMapMvQtty;
+      Ajuste.Config.WstgtFlags.ControlType = (bits.Get(20)) ? WstgtFlagsType.ControlTypeEnum.PID : WstgtFlagsType.ControlTypeEnum.Aproximacao;
       #endregion ControlType
 
       #region Max_MapPressure_En

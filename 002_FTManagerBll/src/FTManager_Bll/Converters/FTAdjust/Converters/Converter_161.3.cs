@@ -2,18 +2,13 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using FTManager_Bll.Exceptions;
 using FTManager_Bll.FTAdjust;
-using FTManager_Bll.FTAdjust.CanBus.CanKeyPad;
 using FTManager_Bll.FTAdjust.Datalogger;
 using FTManager_Bll.FTAdjust.Interface;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.FTAdjust.Leds;
-using FTManager_Bll.FTAdjust.MeasureValuesConverter;
-using FTManager_Bll.FTAdjust.Quickshifter;
 using FTManager_Bll.FTAdjust.Security;
 using FTManager_Bll.FTAdjust.Tables.Generic;
-using FTManager_Bll.FTAdjust.Tables.TableMap;
 using FTManager_Bll.Util;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
@@ -21,12 +16,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     public partial class Converter_161 : IConverter
     {
         #region Propriedades
-
-        /// <summary>
-        /// This is the settings model that every SetData method writes into. It must be assigned
-        /// before any buffer is read.
-        /// </summary>
-        public Adjust Ajuste { get; set; }
 
         #endregion
 
@@ -103,6 +92,11 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 throw ex;
             }
         }
+
+        /// <summary>
+        /// Bit of each sensor group in the lambda and EGT sensor flag words.
+        /// </summary>
+        private enum SensorsType { Cyl_Sensors = 0, Side_Sensors = 1, Exaust_Sensor = 2 }
 
         private void SensorLambdaFlags_SetData(ByteArray buffer)
         {

@@ -1,6 +1,4 @@
 using FTManager_Bll.FTAdjust;
-using FTManager_Bll.FTAdjust.Enums;
-using FTManager_Bll.FTAdjust.Generic;
 using FTManager_Bll.FTAdjust.Tables.Generic;
 using FTManager_Bll.Util;
 using System;

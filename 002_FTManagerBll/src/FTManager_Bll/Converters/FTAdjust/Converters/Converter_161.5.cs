@@ -12,8 +12,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     {
         // Properties:
 
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
-
         // Methods:
         private ByteArray EngineFlags_GetBuffer()
         {

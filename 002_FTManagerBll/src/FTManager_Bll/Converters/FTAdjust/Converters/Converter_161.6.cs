@@ -13,11 +13,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 	//**********************************************************************************************
 	public partial class Converter_161 : IConverter
 	{
-		/// <summary>
-		/// The tune whose settings every GetBuffer method reads. It must be assigned before any of
-		/// them runs, since each one dereferences Ajuste.Config directly.
-		/// </summary>
-		public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 		//******************************************************************************************
 		//* Converte el objeto AlertasFlagsType en un buffer de bits para su envio.
 		//******************************************************************************************

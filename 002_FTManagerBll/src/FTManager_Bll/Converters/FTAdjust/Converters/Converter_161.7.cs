@@ -7,14 +7,13 @@ using FTManager_Bll.FTAdjust.Configuration.CamSensor;
 using FTManager_Bll.FTAdjust.Configuration.MechFuel;
 using FTManager_Bll.FTAdjust.Configuration.VVTI;
 using FTManager_Bll.Util;
+using FlagsType = FTManager_Bll.FTAdjust.Configuration.FlagsType;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     /* Binary File Converter FW 1.61 */
     public partial class Converter_161 : IConverter
     {
-        public Adjust Ajuste { get; set; }
-
         private ByteArray AuxOutFlags4_GetBuffer()
         {
             var buf = new ByteArray();

@@ -10,11 +10,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     public partial class Converter_161 : IConverter
     {
         /// <summary>
-        /// This must be set before any buffer method runs, because every method reads it directly.
-        /// </summary>
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
-
-        /// <summary>
         /// These channel writers emit one UInt16 per channel in channel-number order, and the count
         /// is fixed for each device type. Convert.ToUInt16 throws for values that do not fit.
         /// </summary>

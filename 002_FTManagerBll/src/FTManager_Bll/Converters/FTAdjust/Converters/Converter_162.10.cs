@@ -6,13 +6,12 @@ using FTManager_Bll.FTAdjust.Configuration.CamSensor;
 using FTManager_Bll.FTAdjust.Configuration.MechFuel;
 using FTManager_Bll.FTAdjust.Configuration.VVTI;
 using FTManager_Bll.Util;
+using FlagsType = FTManager_Bll.FTAdjust.Configuration.FlagsType;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_162 : IConverter
     {
-        public Adjust Ajuste { get; set; }
-
         /// <summary>
         /// Packs 64 flag positions. Each multi-bit mode is copied most significant bit first, so
         /// its high bit lands on the lower position. For example, a fast-protection mode of 2 sets

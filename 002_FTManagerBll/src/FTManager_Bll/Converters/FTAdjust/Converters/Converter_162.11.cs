@@ -1,48 +1,9 @@
 using FTManager_Bll.FTAdjust;
-using FTManager_Bll.FTAdjust.Assist;
-using FTManager_Bll.FTAdjust.Calculations;
-using FTManager_Bll.FTAdjust.Cans;
-using FTManager_Bll.FTAdjust.Cluster;
-using FTManager_Bll.FTAdjust.Communications;
 using FTManager_Bll.FTAdjust.Datalogger;
-using FTManager_Bll.FTAdjust.Dbc;
-using FTManager_Bll.FTAdjust.FuelMap;
-using FTManager_Bll.FTAdjust.Global;
-using FTManager_Bll.FTAdjust.Help;
-using FTManager_Bll.FTAdjust.Identification;
-using FTManager_Bll.FTAdjust.Immobilizer;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.FTAdjust.IOSensors.OUT;
-using FTManager_Bll.FTAdjust.IOSensors.OUT.Domain.IOSensors.OUT;
-using FTManager_Bll.FTAdjust.Knock;
-using FTManager_Bll.FTAdjust.Langs;
-using FTManager_Bll.FTAdjust.Libs;
-using FTManager_Bll.FTAdjust.Lib_g4_4_4;
-using FTManager_Bll.FTAdjust.Manual;
-using FTManager_Bll.FTAdjust.Manual.Books;
-using FTManager_Bll.FTAdjust.Manual.Page;
-using FTManager_Bll.FTAdjust.Manufacturer;
-using FTManager_Bll.FTAdjust.Methods;
-using FTManager_Bll.FTAdjust.Methods.FuelMapper.Manipulations;
-using FTManager_Bll.FTAdjust.Methods.HistoryManipulations;
-using FTManager_Bll.FTAdjust.Network;
-using FTManager_Bll.FTAdjust.RemoteDevKit;
-using FTManager_Bll.FTAdjust.Sensors.EGT;
-using FTManager_Bll.FTAdjust.Sensors.WBO2;
-using FTManager_Bll.FTAdjust.States;
 using FTManager_Bll.FTAdjust.Tables;
-using FTManager_Bll.FTAdjust.Tables.Engines;
 using FTManager_Bll.FTAdjust.Tables.Generic;
-using FTManager_Bll.FTAdjust.Tables.Vanos;
-using FTManager_Bll.FTAdjust.Theme;
-using FTManager_Bll.FTAdjust.Timing;
-using FTManager_Bll.FTAdjust.Timing.VVT;
-using FTManager_Bll.FTAdjust.Timing.VVT.BmwOilApp;
-using FTManager_Bll.FTAdjust.Utils.FuelMapper;
-using FTManager_Bll.FTAdjust.Vehicle;
-using FTManager_Bll.FTManager.Config;
-using FTManager_Bll.FTManager.Dash;
-using FTManager_Bll.FTManager.RealTime;
 using FTManager_Bll.Util;
 using FTManager_Bll.FTAdjust.Leds;
 using FTManager_Bll.FTAdjust.Security;
@@ -54,8 +15,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_162 : IConverter
     {
-        public Adjust Ajuste { get; set; }
-
         //################################# CAN ####################################
 
         //// CAN EGT 8 B Channels

@@ -4,7 +4,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters {
     using System;
     using System.Linq;
     
-    public class Converter_162 : IConverter {
+    public partial class Converter_162 : IConverter {
         protected ByteArray EcuTableGetBuffer(EcuTable ecuTable, string name, EcuTable.ValueTypeEnum rowType, EcuTable.ValueTypeEnum colType,
             EcuTable.ValueTypeEnum valType, int rows, int cols) {
 

@@ -1,9 +1,8 @@
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     using System;
-    using FTManager_Bll.FTAdjust.Adjust;
+    using static FTManager_Bll.FTAdjust.Adjust;
     using FTManager_Bll.FTAdjust.IOSensors;
-    using FTManager_Bll.FTAdjust.Tables.Abstract;
     using FTManager_Bll.FTAdjust.Tables.Generic;
     using FTManager_Bll.Util;
     public partial class Converter_162 : IConverter

@@ -14,10 +14,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// This converter copies raw controller blocks into Ajuste.Config. Ajuste must be assigned
     /// before any SetData method runs, because every method writes through it.
     /// </summary>
-    public class Converter_162 : IConverter
+    public partial class Converter_162 : IConverter
     {
-        public Adjust Ajuste { get; set; }
-
         /// <summary>
         /// The flag block must unpack to at least 64 bits, which is 8 bytes. A three-bit field here
         /// can take values 0 to 7, and a two-bit field 0 to 3. Flag positions are fixed by the

@@ -12,8 +12,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     {
 
 
-        public Adjust Ajuste { get; set; }
-
         private void AuxOutFlags_SetData(ByteArray buffer)
         {
             // convert to flags.

@@ -6,17 +6,13 @@ using static FTManager_Bll.Util.Extensions;
 using FTManager_Bll.FTAdjust.Configuration.AutoGearbox;
 using FTManager_Bll.FTAdjust.Configuration.FlagsType;
 using System.Collections;
-using FTManager_Bll.FTAdjust.Constants;
 using FTManager_Bll.FTAdjust.IOSensors.OUT;
-using FTManager_Bll.Util.StringMisc;
 using FTManager_Bll.FTAdjust.IOSensors;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_162 : IConverter
     {
-        public Adjust Ajuste { get; set; }
-
         /// <summary>
         /// Decodes the configuration block as one flat sequence with no tags or lengths. The single
         /// cursor startIdx is advanced by every read, so the order of the statements below is the

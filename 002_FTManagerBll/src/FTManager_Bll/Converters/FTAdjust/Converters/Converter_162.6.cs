@@ -13,8 +13,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_162 : IConverter
     {
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
-
 
         #region CanKeyPad
 
@@ -184,7 +182,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             //Porem, é necessário manter a compatibilidade com versões anteriores.
             //Com isso, a leitura é limitada com a última capacidade válida da lista.
             //No entanto, a escrita da lista pelo firmware é checada caso a caso por cada versão, e sempre escreve no shared a lista com a sua capacidade mais recente e ajustada aos novos parametros de escrita e leitura.
-            if (count > DataloggerSettings.FTMANAGER_SETTINGS_CAPACITY_V2) count = DataloggerSettings.FTMANAGER_SETTINGS_CAPACITY_V2;
+            if (count > DataloggerSettings.FTMANAGER_SETTINGS_CAPACITY_V2) count = (ushort)DataloggerSettings.FTMANAGER_SETTINGS_CAPACITY_V2;
             // Each entry is 13 bytes: a 2-byte id, 1 flag byte, six single bytes, and two signed
             // 16-bit limits.
             for (int i = 0; i < count; i++)

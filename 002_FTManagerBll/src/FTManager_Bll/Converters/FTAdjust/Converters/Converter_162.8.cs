@@ -12,8 +12,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_162 : IConverter
     {
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
-
         private ByteArray EngineFlags_GetBuffer()
         {
             // Montagem das flags

@@ -14,12 +14,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     public partial class Converter_162 : IConverter
     {
         /// <summary>
-        /// The tune whose settings are packed. Every method below reads it without a null check, so
-        /// it must be set before any buffer is built.
-        /// </summary>
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
-
-        /// <summary>
         /// Packs the sixteen alert enable switches, one bit each, into a single 16-bit field. The
         /// bit index is the position the firmware expects, so reordering these lines moves the
         /// switches.

@@ -12,8 +12,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
     public partial class Converter_163 : IConverter
     {
-        public Adjust Ajuste { get; set; }
-
         #region Config
 
         /// <summary>

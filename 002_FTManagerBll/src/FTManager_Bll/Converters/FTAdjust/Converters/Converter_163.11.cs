@@ -3,36 +3,20 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using FTManager_Bll.FTAdjust;
-using FTManager_Bll.FTAdjust.Ast;
 using FTManager_Bll.FTAdjust.Tables;
 using FTManager_Bll.FTAdjust.Tables.Generic;
 using FTManager_Bll.Util;
-using FTManager_Bll.FTAdjust.Ast.Conditions;
-using FTManager_Bll.FTAdjust.Ast.Controllers;
 using FTManager_Bll.FTAdjust.CAN;
 using FTManager_Bll.FTAdjust.Datalogger;
 using FTManager_Bll.FTAdjust.Ignition;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.FTAdjust.Leds;
-using FTManager_Bll.FTAdjust.MotorSettings;
-using FTManager_Bll.FTAdjust.MotorSettings.Globals;
-using FTManager_Bll.FTAdjust.MotorSettings.Limiters;
-using FTManager_Bll.FTAdjust.Nitro;
-using FTManager_Bll.FTAdjust.Protection;
 using FTManager_Bll.FTAdjust.Security;
-using FTManager_Bll.FTAdjust.PWM;
-using FTManager_Bll.Util.Intel_Hex_File_Format;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_163 : IConverter
     {
-        /// <summary>
-        /// This is the source model for every buffer in this class.
-        /// DataloggerFTManagerSettingsGetBuffer also removes channels from it.
-        /// </summary>
-        public Adjust Ajuste { get; set; }
-
         #region Buffer's
 
         /// <summary>

@@ -4,8 +4,6 @@ using FTManager_Bll.FTAdjust.Configuration.Engine;
 using FTManager_Bll.FTAdjust.Configuration.FlagsType;
 using FTManager_Bll.FTAdjust.Configuration.Ignition;
 using FTManager_Bll.FTAdjust.Configuration.Injection;
-using FTManager_Bll.FTAdjust.DataSource.FlagsParams;
-using FTManager_Bll.FTAdjust.DataSource.TablesParams;
 using FTManager_Bll.Util;
 using System;
 using System.Collections;
@@ -14,14 +12,8 @@ using System.Linq;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
-    public partial class Converter_163 : Converters.IConverter
+    public partial class Converter_163 : IConverter
     {
-        /// <summary>
-        /// Project settings that every *_SetData method below writes into. It must be set before
-        /// any of them runs.
-        /// </summary>
-        public Adjust Ajuste { get; set; }
-
         /// <summary>
         /// Decodes the 64-bit engine flag word into EngineFlags. Bit positions are fixed by the
         /// unit's layout, so a change here must match it. Bits 19, 30 and 31 are not read.

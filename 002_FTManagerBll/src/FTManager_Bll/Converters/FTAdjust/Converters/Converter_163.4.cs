@@ -20,11 +20,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     public partial class Converter_163 : IConverter
     {
         /// <summary>
-        /// Define ou obtém o ajuste (mapa) sobre o qual a conversão é aplicada.
-        /// </summary>
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
-
-        /// <summary>
         /// Unpacks the AuxOutFlags2 word into Ajuste.Config.AuxOutFlags2. Bit positions below index
         /// the array returned by BitMisc.ToReverseBitArray, not raw byte bits. Every position from
         /// 0 to 63 is read, so the buffer must hold at least 8 bytes; bits past 63 are ignored.

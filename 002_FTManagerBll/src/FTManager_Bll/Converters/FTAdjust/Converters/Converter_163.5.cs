@@ -5,13 +5,12 @@ using FTManager_Bll.FTAdjust.Configuration.MechFuel;
 using FTManager_Bll.FTAdjust.Configuration.VVTI;
 using FTManager_Bll.Util;
 using System;
+using FlagsType = FTManager_Bll.FTAdjust.Configuration.FlagsType;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_163 : IConverter
     {
-        public Adjust Ajuste { get; set; }
-
         private void AuxOutFlags4_SetData(ByteArray buffer)
         {
             // The bit array comes from BitMisc.ToReverseBitArray, and every index below counts

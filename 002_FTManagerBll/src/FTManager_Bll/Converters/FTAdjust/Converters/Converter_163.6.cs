@@ -14,10 +14,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     public partial class Converter_163 : IConverter
     {
         #region Properties
-        /// <summary>
-        /// Ajuste
-        /// </summary>
-        public Adjust Ajuste { get; set; }
         #endregion
         #region Config data
         /// <summary>

@@ -8,12 +8,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_163 : IConverter
     {
-        /// <summary>
-        /// The configuration model that every SetData method in this part writes into. It must be
-        /// set before any decoder runs.
-        /// </summary>
-        public Adjust Ajuste { get; set; }
-
         private void InterfaceFlags_SetData(Util.ByteArray buffer)
         {
             // Flag positions below are indexes into this reordered bit array, not raw byte bits.

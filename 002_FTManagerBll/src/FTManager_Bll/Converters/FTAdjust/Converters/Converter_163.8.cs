@@ -1,23 +1,11 @@
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.Datalogger;
-using FTManager_Bll.FTAdjust.Diagnostic;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.FTAdjust.Interface;
 using FTManager_Bll.FTAdjust.Leds;
-using FTManager_Bll.FTAdjust.Maps;
-using FTManager_Bll.FTAdjust.Ornaments;
 using FTManager_Bll.FTAdjust.Security;
-using FTManager_Bll.FTAdjust.SerialPort;
 using FTManager_Bll.FTAdjust.Tables;
-using FTManager_Bll.FTAdjust.Tables.EGO;
 using FTManager_Bll.FTAdjust.Tables.Generic;
-using FTManager_Bll.FTAdjust.Tables.Ignition;
-using FTManager_Bll.FTAdjust.Time;
-using FTManager_Bll.FTAdjust.Torque;
-using FTManager_Bll.FTAdjust.TraceAlert;
-using FTManager_Bll.FTAdjust.TracePoint;
-using FTManager_Bll.FTAdjust.Translations;
-using FTManager_Bll.FTAdjust.WideBand;
 using FTManager_Bll.Util;
 using System;
 using System.Collections;
@@ -30,8 +18,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     {
         private static readonly int VERSION = 163;
 
-
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
 
         #region "Sensor Lambda Flags Methods"
@@ -120,7 +106,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             this.Ajuste.Datalogger.DataloggerFlags.Auto_Start = bitsFlags[1];
             this.Ajuste.Datalogger.DataloggerFlags.Dash_Button = bitsFlags[2];
             this.Ajuste.Datalogger.DataloggerFlags.Auto_Finish = bitsFlags[3];
-            this.Ajuste.Datalogger.DataloggerFlags.Auto_Reference = bitsFlags[4] ? DataloggerFlagsType.DataloggerStartRefEnum.EGT : DataloggerFlagsType.DataloggerStartRefEnum.RPM;
+            this.Ajuste.Datalogger.DataloggerFlags.Auto_Reference = bitsFlags[4] ? DataloggerFlagsType.DataloggerStartRefEnum.Speed : DataloggerFlagsType.DataloggerStartRefEnum.RPM;
             byte[] dataLoggerStartMode = new byte[1];
             // Two flag bits are packed into a small number: BitArray puts its first element in the
             // lowest bit, so bit 6 becomes bit 0 and bit 5 becomes bit 1. Example: bit5=1 and

@@ -1,5 +1,4 @@
 using System;
-using FTManager_Bll.FTAdjust.AdjustConsole.Controls;
 using FTManager_Bll.FTAdjust.Tables.Generic;
 using FTManager_Bll.Util;
 

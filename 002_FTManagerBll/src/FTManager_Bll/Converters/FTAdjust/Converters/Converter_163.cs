@@ -1,8 +1,5 @@
 using System;
 using FTManager_Bll.FTAdjust;
-using FTManager_BllTools.TextLogger.Interfaces;
-using FTManager_Dal.Models.Repository.ProductsRepository;
-using FTManager_Dal.Models.Repository.ProductsRepository.Enums;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {

@@ -3,7 +3,6 @@ using FTManager_Bll.FTAdjust.CAN;
 using FTManager_Bll.FTAdjust.Datalogger;
 using FTManager_Bll.FTAdjust.IOSensors;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
-using FTManager_Bll.FTAdjust.IOSensors.Out;
 using FTManager_Bll.FTAdjust.Leds;
 using FTManager_Bll.FTAdjust.Security;
 using FTManager_Bll.Util;
@@ -18,8 +17,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// </summary>
     public partial class Converter_164 : IConverter
     {
-        public Adjust Ajuste { get; set; }
-
         /// <summary>
         /// Bit i of the list lands in byte i/8 at bit i%8, least significant bit first, so channel
         /// 10 becomes bit 2 of byte 1. The size must be a multiple of 8, or CopyTo throws because

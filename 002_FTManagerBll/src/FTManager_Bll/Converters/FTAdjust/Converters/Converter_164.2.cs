@@ -5,6 +5,7 @@ using System.Linq;
 using System.Collections;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.FTAdjust.IOSensors.OUT;
+using Alertas = FTManager_Bll.FTAdjust.Configuration.Alertas;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {

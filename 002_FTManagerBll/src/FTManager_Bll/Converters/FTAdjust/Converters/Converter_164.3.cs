@@ -11,9 +11,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_164 : IConverter
     {
-        // Propriedades
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
-
         // Métodos
         private void EngineFlags_SetData(ByteArray buffer)
         {

@@ -12,8 +12,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_164 : IConverter
     {
-        public Adjust Ajuste { get; set; }
-
         private void AuxOutFlags4_SetData(ByteArray buffer)
         {
             // Each flag sits at a fixed bit index in the 8-byte block, and the checks below expect

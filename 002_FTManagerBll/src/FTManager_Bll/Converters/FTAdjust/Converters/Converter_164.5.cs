@@ -17,8 +17,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_164 : IConverter
     {
-        public Adjust Ajuste { get; set; }
-
         // Flags 5
         private void AuxOutFlags5_SetData(ByteArray buffer)
         {

@@ -6,30 +6,16 @@ using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.CAN;
 using FTManager_Bll.FTAdjust.Interface;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
-using FTManager_Bll.FTAdjust.MapSensors;
-using FTManager_Bll.FTAdjust.Vehicle.Hitch;
 using FTManager_Bll.Util;
 using static FTManager_Bll.FTAdjust.Adjust;
-using static FTManager_Bll.FTAdjust.MapSensors.MapSensorMetrix;
 using static FTManager_Bll.FTAdjust.CAN.CanSettings;
-using static FTManager_Bll.FTAdjust.Vehicle.Hitch.HitchConfig;
-using static FTManager_Bll.FTAdjust.Vehicle.Hitch.HitchSettingsType;
 using static FTManager_Bll.FTAdjust.IOSensors.IN.InSensor;
 using static FTManager_Bll.FTAdjust.IOSensors.OUT.OutSensor;
-using static FTManager_Bll.FTAdjust.TBlade.TBladeSetting;
-using static FTManager_Bll.FTAdjust.Vehicle.VehicleMisc;
-using static FTManager_Bll.FTAdjust.Vehicle.VehicleMisc.WizardTrim;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_164 : IConverter
     {
-        //=====================================================================
-        public Adjust Ajuste
-        {
-            get;
-            set;
-        }
         //=====================================================================
         private void InterfaceFlags_SetData(ByteArray buffer)
         {

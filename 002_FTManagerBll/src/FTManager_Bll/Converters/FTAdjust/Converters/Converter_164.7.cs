@@ -15,7 +15,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     public partial class Converter_164 : IConverter
     {
         #region Properties
-        public Adjust Ajuste { get; set; }
         #endregion
 
         #region Methods

@@ -16,11 +16,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// </summary>
     public partial class Converter_164 : IConverter
     {
-        /// <summary>
-        /// Ajuste a ser convertido.
-        /// </summary>
-        public Adjust Ajuste { get; set; }
-
         #region Private Methods
 
         /// <summary>

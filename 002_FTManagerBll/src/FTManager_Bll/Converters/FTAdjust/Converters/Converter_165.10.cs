@@ -10,7 +10,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_165 : IConverter
     {
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
         ByteArray EngineFlags_GetBuffer()
         {
             ByteArray lRetorno = new ByteArray();

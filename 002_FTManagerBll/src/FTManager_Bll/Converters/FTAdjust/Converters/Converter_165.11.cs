@@ -4,18 +4,13 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using Configuration = FTManager_Bll.FTAdjust.Configuration;
 
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_165 : IConverter
     {
-        /// <summary>
-        /// The configuration being packed; every buffer method reads from it, so it must be set
-        /// before any of them is called.
-        /// </summary>
-        public Adjust Ajuste { get; set; }
-
         /// <summary>
         /// Packs one enable bit per alert, in a fixed order from ExcessRPM at index 0 to
         /// EGateOvertemperature at index 19. Indices above 19, up to SIZE_BITS, stay false. The

@@ -4,25 +4,13 @@ using FTManager_Bll.FTAdjust.Configuration;
 using FTManager_Bll.FTAdjust.Configuration.FlagsType;
 using FTManager_Bll.Util;
 using FTManager_Bll.FTAdjust.Configuration.CamSensor;
-using FTManager_Bll.FTAdjust.Configuration.CamSyncSetup;
-using FTManager_Bll.FTAdjust.Configuration.DriteLogDataList;
-using FTManager_Bll.FTAdjust.Configuration.EGateCtrl;
 using FTManager_Bll.FTAdjust.Configuration.MechFuel;
-using FTManager_Bll.FTAdjust.Configuration.Nitro;
-using FTManager_Bll.FTAdjust.Configuration.Wheelie;
 using FTManager_Bll.FTAdjust.Configuration.VVTI;
-using FTManager_Bll.FTAdjust.Adjust_Changer;
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
   public partial class Converter_165 : IConverter
   {
     #region Propriedades
-
-    /// <summary>
-    /// Configuration source for every packer here; each method reads Ajuste.Config directly or
-    /// takes a piece of it, so it must be set before any buffer is built.
-    /// </summary>
-    public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
     #endregion
 

@@ -4,7 +4,6 @@ using FTManager_Bll.FTAdjust.Datalogger;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.FTAdjust.IOSensors.OUT;
 using FTManager_Bll.FTAdjust.Leds;
-using FTManager_Bll.FTAdjust.SensorsOff;
 using FTManager_Bll.FTAdjust.Security;
 using FTManager_Bll.Util;
 using System;
@@ -17,8 +16,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     public partial class Converter_165 : IConverter
     {
         #region Public Properties
-
-        public Adjust Ajuste { get; set; }
 
         private ByteArray CanDataID_EN_GetBuffer()
         {

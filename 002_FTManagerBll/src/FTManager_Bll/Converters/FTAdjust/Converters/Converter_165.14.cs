@@ -1,14 +1,12 @@
 using System;
 using System.Linq;
-using FTManager_Bll.Crypto;
-using FTManager_Bll.Data;
 using FTManager_Bll.FTAdjust.Tables;
 using FTManager_Bll.FTAdjust.Tables.Generic;
 using FTManager_Bll.Util;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
-    public class Converter_165 : IConverter
+    public partial class Converter_165 : IConverter
     {
         private static readonly int VERSION = 165;
         //*************************************************************

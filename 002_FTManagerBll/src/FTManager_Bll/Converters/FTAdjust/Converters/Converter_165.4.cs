@@ -9,7 +9,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_165 : IConverter
     {
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
         private void AuxOutFlags_SetData(ByteArray buffer)
         {
             // The decoded bit array, not the raw byte count, is checked below; every index read in

@@ -12,8 +12,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_165 : IConverter
     {
-        public Adjust Ajuste { get; set; }
-
         void AuxOutFlags4_SetData(ByteArray buffer)
         {
             // Bits come from a reversed bit array, so the index order follows

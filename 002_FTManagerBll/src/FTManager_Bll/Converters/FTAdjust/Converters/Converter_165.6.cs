@@ -6,7 +6,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_165 : IConverter
     {
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
         /// <summary>
         /// Decodes the settings block as one flat sequence of 16-bit fields, so every read's
         /// position depends on all reads before it. Inserting, removing or reordering any step

@@ -1,8 +1,7 @@
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
-    public class Converter_165 : IConverter
+    public partial class Converter_165 : IConverter
     {
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
         private void AutoGearboxFlags_SetData(FTManager_Bll.Util.ByteArray buffer)
         {
             // Needs at least 2 bytes (16 bits). Only bits 0 to 4 are read and the rest are

@@ -1,9 +1,5 @@
 using System;
-using FTManager_Bll.EcuSupported;
 using FTManager_Bll.FTAdjust;
-using FTManager_Bll.FTAdjust.Tools;
-using FTManager_Bll.FTAdjust.Tools.Encrypt;
-using static FTManager_Bll.FTAdjust.Tools.Encrypt.Encrypt;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {

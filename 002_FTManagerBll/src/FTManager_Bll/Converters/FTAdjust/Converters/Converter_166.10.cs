@@ -1,8 +1,5 @@
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.CAN;
-using FTManager_Bll.FTAdjust.CAN.Canbus;
-using FTManager_Bll.FTAdjust.CAN.EGT;
-using FTManager_Bll.FTAdjust.CAN.Keypad;
 using FTManager_Bll.FTAdjust.Datalogger;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.FTAdjust.Leds;
@@ -20,8 +17,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// </summary>
     public partial class Converter_166 : IConverter
     {
-        public Adjust Ajuste { get; set; }
-
         #region CAN
         /// <summary>
         /// This packs one enable flag per CAN data ID into a bit field of CANDATAID_EN_SIZE bits.

@@ -12,8 +12,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_166 : IConverter
     {
-        public Adjust Ajuste { get; set; }
-
 
 
 
@@ -32,10 +30,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             if(bytes.Count < 64)
                 throw new InvalidOperationException( "Buffer de tamanho inválido." );
 
-            Ajuste.Config.EngineFlags.EngineType = bytes[ 0 ] ? EngineFlagsType.EngineTypeEnum.FourStrokes : EngineFlagsType.EngineTypeEnum.TwoStrokes;
-            Ajuste.Config.EngineFlags.MainMap = bytes[ 1 ] ? EngineFlagsType.MainMapEnum.HighSensor : EngineFlagsType.MainMapEnum.LowSensor;
-            Ajuste.Config.EngineFlags.TpsIdleMap = bytes[ 2 ] ? EngineFlagsType.TpsIdleMapEnum.CalculatedIdle : EngineFlagsType.TpsIdleMapEnum.FixedIdle;
-            Ajuste.Config.EngineFlags.FastMap = bytes[ 3 ] ? EngineFlagsType.FastMapEnum.HighSensor : EngineFlagsType.FastMapEnum.LowSensor;
+            Ajuste.Config.EngineFlags.EngineType = bytes[ 0 ] ? EngineFlagsType.EngineTypeEnum.Rotativo : EngineFlagsType.EngineTypeEnum.Pistao;
+            Ajuste.Config.EngineFlags.MainMap = bytes[ 1 ] ? EngineFlagsType.MainMapEnum.MAP : EngineFlagsType.MainMapEnum.TPS;
+            Ajuste.Config.EngineFlags.TpsIdleMap = bytes[ 2 ] ? EngineFlagsType.TpsIdleMapEnum.Disabled : EngineFlagsType.TpsIdleMapEnum.Enabled;
+            Ajuste.Config.EngineFlags.FastMap = bytes[ 3 ] ? EngineFlagsType.FastMapEnum.MAP : EngineFlagsType.FastMapEnum.TPS;
             var WheelCamSensor = new byte[1];
             // The higher index goes first because a BitArray element 0 becomes the least
             // significant bit in CopyTo. Bit 4 is therefore the high bit. Example: bit4=1, bit5=0
@@ -45,7 +43,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // The current WheelSensor value is passed as TryParseEnum's second argument alongside
             // the decoded byte.
             Ajuste.Config.EngineFlags.WheelSensor = Extensions.TryParseEnum( WheelCamSensor[ 0 ], Ajuste.Config.EngineFlags.WheelSensor );
-            Ajuste.Config.EngineFlags.WheelSensorEdge = bytes[ 6 ] ? EngineFlagsType.WheelSensorEdgeEnum.Falling : EngineFlagsType.WheelSensorEdgeEnum.Rising;
+            Ajuste.Config.EngineFlags.WheelSensorEdge = bytes[ 6 ] ? EngineFlagsType.WheelSensorEdgeEnum.Descida : EngineFlagsType.WheelSensorEdgeEnum.Subida;
             var CamSensor = new byte[1];
             // This field has three bits with bit 7 as the most significant. Example: bit7=1,
             // bit8=0, bit9=1 gives 4+1=5.
@@ -53,10 +51,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             CamSensorBit.CopyTo( CamSensor, 0 );
 
             Ajuste.Config.EngineFlags.CamSensor = Extensions.TryParseEnum( CamSensor[ 0 ], Ajuste.Config.EngineFlags.CamSensor );
-            Ajuste.Config.EngineFlags.CamSensorEdge = bytes[ 10 ] ? EngineFlagsType.CamSensorEdgeEnum.Falling : EngineFlagsType.CamSensorEdgeEnum.Rising;
+            Ajuste.Config.EngineFlags.CamSensorEdge = bytes[ 10 ] ? EngineFlagsType.CamSensorEdgeEnum.Descida : EngineFlagsType.CamSensorEdgeEnum.Subida;
             Ajuste.Config.EngineFlags.Ignition_Enabled = bytes[ 11 ];
-            Ajuste.Config.EngineFlags.WastedSpark = bytes[ 12 ] ? EngineFlagsType.WastedSparkEnum.Enabled : EngineFlagsType.WastedSparkEnum.Disabled;
-            Ajuste.Config.EngineFlags.Coil = bytes[ 13 ] ? EngineFlagsType.CoilEnum.WithIntegrator : EngineFlagsType.CoilEnum.Simple;
+            Ajuste.Config.EngineFlags.WastedSpark = bytes[ 12 ] ? EngineFlagsType.WastedSparkEnum.Perdida : EngineFlagsType.WastedSparkEnum.Normal;
+            Ajuste.Config.EngineFlags.Coil = bytes[ 13 ] ? EngineFlagsType.CoilEnum.Double : EngineFlagsType.CoilEnum.Single;
             Ajuste.Config.EngineFlags.Distributor = bytes[ 14 ];
             var IgnOutputEdge = new byte[1];
             // The same high-to-low packing applies to bits 15..17, with bit 15 worth 4.
@@ -130,7 +128,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             HardCut_ValueModeBit.CopyTo( HardCut_ValueMode, 0 );
             Ajuste.Config.EngineFlags.HardCut_ValueMode = Extensions.TryParseEnum( HardCut_ValueMode[ 0 ], Ajuste.Config.EngineFlags.HardCut_ValueMode );
             Ajuste.Config.EngineFlags.CamSensor_SyncOnly = bytes.Get( 62 );
-            Ajuste.Config.EngineFlags.CamSensor_DecoderMode = bytes.Get(63 ) ? EngineFlagsType.CamSensorDecoderModeEnum.TwoTimes : EngineFlagsType.CamSensorDecoderModeEnum.OneTime;
+            Ajuste.Config.EngineFlags.CamSensor_DecoderMode = bytes.Get(63 ) ? EngineFlagsType.CamSensorDecoderModeEnum.Multiplos : EngineFlagsType.CamSensorDecoderModeEnum.Unico;
         }
 
         /// <summary>
@@ -209,25 +207,25 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             if(bytes.Count < 16)
                 throw new InvalidOperationException( "Buffer de tamanho inválido." );
 
-            Ajuste.Config.EditionModeFlags.InjTableMode = bytes[ 0 ] ? EditionModeFlagsType.EditionModeEnum.Auto : EditionModeFlagsType.EditionModeEnum.Manual;
-            Ajuste.Config.EditionModeFlags.IgnTableMode = bytes[ 1 ] ? EditionModeFlagsType.EditionModeEnum.Auto : EditionModeFlagsType.EditionModeEnum.Manual;
-            Ajuste.Config.EditionModeFlags.InjFastInject = bytes[ 2 ] ? EditionModeFlagsType.EditionModeEnum.Auto : EditionModeFlagsType.EditionModeEnum.Manual;
-            Ajuste.Config.EditionModeFlags.InjAngleTableMode = bytes[ 3 ] ? EditionModeFlagsType.EditionModeEnum.Auto : EditionModeFlagsType.EditionModeEnum.Manual;
-            Ajuste.Config.EditionModeFlags.IgnAngleTableMode = bytes[ 4 ] ? EditionModeFlagsType.EditionModeEnum.Auto : EditionModeFlagsType.EditionModeEnum.Manual;
-            Ajuste.Config.EditionModeFlags.WheelTypeMode = bytes[ 5 ] ? EditionModeFlagsType.EditionModeEnum.Auto : EditionModeFlagsType.EditionModeEnum.Manual;
-            Ajuste.Config.EditionModeFlags.DataloggerMode = bytes[ 6 ] ? EditionModeFlagsType.EditionModeEnum.Auto : EditionModeFlagsType.EditionModeEnum.Manual;
+            Ajuste.Config.EditionModeFlags.InjTableMode = bytes[ 0 ] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            Ajuste.Config.EditionModeFlags.IgnTableMode = bytes[ 1 ] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            Ajuste.Config.EditionModeFlags.InjFastInject = bytes[ 2 ] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            Ajuste.Config.EditionModeFlags.InjAngleTableMode = bytes[ 3 ] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            Ajuste.Config.EditionModeFlags.IgnAngleTableMode = bytes[ 4 ] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            Ajuste.Config.EditionModeFlags.WheelTypeMode = bytes[ 5 ] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            Ajuste.Config.EditionModeFlags.DataloggerMode = bytes[ 6 ] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
             // Bits 7 and 8 use PinModeEnum rather than EditionModeEnum, so a set bit here means
             // Dynamic.
-            Ajuste.Config.EditionModeFlags.InjPinMode = bytes[ 7 ] ? EditionModeFlagsType.PinModeEnum.Dynamic : EditionModeFlagsType.PinModeEnum.Static;
-            Ajuste.Config.EditionModeFlags.IgnPinMode = bytes[ 8 ] ? EditionModeFlagsType.PinModeEnum.Dynamic : EditionModeFlagsType.PinModeEnum.Static;
+            Ajuste.Config.EditionModeFlags.InjPinMode = bytes[ 7 ] ? EditionModeFlagsType.PinModeEnum.Manual : EditionModeFlagsType.PinModeEnum.Auto;
+            Ajuste.Config.EditionModeFlags.IgnPinMode = bytes[ 8 ] ? EditionModeFlagsType.PinModeEnum.Manual : EditionModeFlagsType.PinModeEnum.Auto;
 
-            Ajuste.Config.EditionModeFlags.IdleEditionMode = bytes[9] ? EditionModeFlagsType.EditionModeEnum.Auto : EditionModeFlagsType.EditionModeEnum.Manual;
-            Ajuste.Config.EditionModeFlags.LambdaClosedLoopMode = bytes[10] ? EditionModeFlagsType.EditionModeEnum.Auto : EditionModeFlagsType.EditionModeEnum.Manual;
-            Ajuste.Config.EditionModeFlags.RpmSettingsMode = bytes[11] ? EditionModeFlagsType.EditionModeEnum.Auto : EditionModeFlagsType.EditionModeEnum.Manual;
-            Ajuste.Config.EditionModeFlags.WestgateControlMode = bytes[12] ? EditionModeFlagsType.EditionModeEnum.Auto : EditionModeFlagsType.EditionModeEnum.Manual;
-            Ajuste.Config.EditionModeFlags.TractionControlMode = bytes[13] ? EditionModeFlagsType.EditionModeEnum.Auto : EditionModeFlagsType.EditionModeEnum.Manual;
-            Ajuste.Config.EditionModeFlags.WestgateControl2Mode = bytes[14] ? EditionModeFlagsType.EditionModeEnum.Auto : EditionModeFlagsType.EditionModeEnum.Manual;
-            Ajuste.Config.EditionModeFlags.EGate_ControlMode = bytes[15] ? EditionModeFlagsType.EditionModeEnum.Auto : EditionModeFlagsType.EditionModeEnum.Manual;
+            Ajuste.Config.EditionModeFlags.IdleEditionMode = bytes[9] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            Ajuste.Config.EditionModeFlags.LambdaClosedLoopMode = bytes[10] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            Ajuste.Config.EditionModeFlags.RpmSettingsMode = bytes[11] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            Ajuste.Config.EditionModeFlags.WestgateControlMode = bytes[12] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            Ajuste.Config.EditionModeFlags.TractionControlMode = bytes[13] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            Ajuste.Config.EditionModeFlags.WestgateControl2Mode = bytes[14] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            Ajuste.Config.EditionModeFlags.EGate_ControlMode = bytes[15] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
         }
         /// <summary>
         /// Decodes the 16-bit launch control block. Bits 0..12 are single flags, bits 13..14 form
@@ -246,16 +244,16 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.LaunchControlFlags.BurnoutEnabled = bytes[ 3 ];
             Ajuste.Config.LaunchControlFlags.BurnoutRPMDisable = bytes[ 4 ];
             Ajuste.Config.LaunchControlFlags.ThreeStepEnabled = bytes[ 5 ];
-            Ajuste.Config.LaunchControlFlags.TwoStepRetardAdvancedMode = bytes[ 6 ] ? LaunchControlFlagsType.LaunchAdvancedModeEnum.On : LaunchControlFlagsType.LaunchAdvancedModeEnum.Off;
+            Ajuste.Config.LaunchControlFlags.TwoStepRetardAdvancedMode = bytes[ 6 ] ? LaunchControlFlagsType.LaunchAdvancedModeEnum.Avancado : LaunchControlFlagsType.LaunchAdvancedModeEnum.Simples;
             // Here a set bit selects Wheel and a clear bit selects Cam. The next line uses the
             // same polarity.
-            Ajuste.Config.LaunchControlFlags.TwoSensorRef = bytes[ 7 ] ? LaunchControlFlagsType.TwoSensorRefEnum.Wheel : LaunchControlFlagsType.TwoSensorRefEnum.Cam;
-            Ajuste.Config.LaunchControlFlags.TwoStepSpeedReference = bytes[ 8 ] ? LaunchControlFlagsType.LaunchSpeedReferenceModeEnum.Wheel : LaunchControlFlagsType.LaunchSpeedReferenceModeEnum.Cam;
-            Ajuste.Config.LaunchControlFlags.ThreeStepRetardAdvancedMode = bytes[ 9 ] ? LaunchControlFlagsType.LaunchAdvancedModeEnum.On : LaunchControlFlagsType.LaunchAdvancedModeEnum.Off;
+            Ajuste.Config.LaunchControlFlags.TwoSensorRef = bytes[ 7 ] ? LaunchControlFlagsType.TwoSensorRefEnum.AcimaCal : LaunchControlFlagsType.TwoSensorRefEnum.AbaixoCal;
+            Ajuste.Config.LaunchControlFlags.TwoStepSpeedReference = bytes[ 8 ] ? LaunchControlFlagsType.LaunchSpeedReferenceModeEnum.Roda_Traseira : LaunchControlFlagsType.LaunchSpeedReferenceModeEnum.Roda_Dianteira;
+            Ajuste.Config.LaunchControlFlags.ThreeStepRetardAdvancedMode = bytes[ 9 ] ? LaunchControlFlagsType.LaunchAdvancedModeEnum.Avancado : LaunchControlFlagsType.LaunchAdvancedModeEnum.Simples;
             // A set bit selects input mode Two and a clear bit selects One.
-            Ajuste.Config.LaunchControlFlags.ThreeStepInputMode = bytes[ 10 ] ? LaunchControlFlagsType.ThreeInputModeEnum.Two : LaunchControlFlagsType.ThreeInputModeEnum.One;
+            Ajuste.Config.LaunchControlFlags.ThreeStepInputMode = bytes[ 10 ] ? LaunchControlFlagsType.ThreeInputModeEnum.Automatico : LaunchControlFlagsType.ThreeInputModeEnum.Botao;
             Ajuste.Config.LaunchControlFlags.ThreeStepUseTPS = bytes[ 11 ];
-            Ajuste.Config.LaunchControlFlags.BurnoutRetardAdvancedMode = bytes[ 12 ] ? LaunchControlFlagsType.LaunchAdvancedModeEnum.On : LaunchControlFlagsType.LaunchAdvancedModeEnum.Off;
+            Ajuste.Config.LaunchControlFlags.BurnoutRetardAdvancedMode = bytes[ 12 ] ? LaunchControlFlagsType.LaunchAdvancedModeEnum.Avancado : LaunchControlFlagsType.LaunchAdvancedModeEnum.Simples;
 
             var TwoStepInputMode = new byte[1];
             // Bit 13 is the high bit of the two-step input mode. Example: bit13=1, bit14=0 gives

@@ -10,10 +10,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// Decodes the packed configuration blocks into the Config sections of Ajuste. Each *_SetData
     /// method reads one block and overwrites only the fields it decodes.
     /// </summary>
-    public class Converter_166 : IConverter
+    public partial class Converter_166 : IConverter
     {
-        public Adjust Ajuste { get; set; }
-
         /// <summary>
         /// Reads 64 flag bits (8 bytes). Multi-bit fields are rebuilt with their lower-indexed bit
         /// as the most significant bit. For example, bits[0]=1 and bits[1]=0 give mode 2.
@@ -63,15 +61,15 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags.BOOST_SaidaProgressiva = bits[21];
             // A set bit means the inverted signal; a clear bit means the non-inverted one.
             // NITRO_SinalSaida at bits[29] uses the same rule.
-            Ajuste.Config.AuxOutFlags.BOOST_SinalSaida = bits[22] ? FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.InverterDesligaSaida : FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.NaoInverterDesligaSaida;
+            Ajuste.Config.AuxOutFlags.BOOST_SinalSaida = bits[22] ? FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Invertida : FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Normal;
             Ajuste.Config.AuxOutFlags.LaunchRevLimiter_EN = bits[23];
-            Ajuste.Config.AuxOutFlags.LaunchRevLimiter_Mode = bits[24] ? FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlagsType.LaunchRevLimiterModeEnum.Progressivo : FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlagsType.LaunchRevLimiterModeEnum.Instantaneo;
+            Ajuste.Config.AuxOutFlags.LaunchRevLimiter_Mode = bits[24] ? FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlagsType.LaunchRevLimiterModeEnum.Speed : FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlagsType.LaunchRevLimiterModeEnum.Time;
 
             result = new byte[1] { 0 };
             new BitArray(new bool[] { bits.Get(27), bits.Get(26), bits.Get(25) }).CopyTo(result, 0);
             Ajuste.Config.AuxOutFlags.NITRO_Mode = ((int)result[0]).TryParseEnum(Ajuste.Config.AuxOutFlags.NITRO_Mode);
             Ajuste.Config.AuxOutFlags.NITRO_SaidaProgressiva = bits[28];
-            Ajuste.Config.AuxOutFlags.NITRO_SinalSaida = bits[29] ? FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.InverterDesligaSaida : FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.NaoInverterDesligaSaida;
+            Ajuste.Config.AuxOutFlags.NITRO_SinalSaida = bits[29] ? FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Invertida : FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Normal;
             Ajuste.Config.AuxOutFlags.NITRO_TempEN = bits[30];
 
             Ajuste.Config.AuxOutFlags.MapOut_EN = bits[31];
@@ -105,18 +103,18 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags.GearDetection_EN = bits[51];
             // Uses the same enum and polarity as ShiftAlertMode at bits[59]: a set bit selects
             // ConstDesligarSaida.
-            Ajuste.Config.AuxOutFlags.GearChangeOutMode = bits[52] ? FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlagsType.ShiftAlertModeEnum.ConstDesligarSaida : FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlagsType.ShiftAlertModeEnum.ConstLigarSaida;
+            Ajuste.Config.AuxOutFlags.GearChangeOutMode = bits[52] ? FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlagsType.ShiftAlertModeEnum.PorMarcha : FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlagsType.ShiftAlertModeEnum.Unico;
             Ajuste.Config.AuxOutFlags.GearChangeOutFirstChangeTime_EN = bits[53];
             Ajuste.Config.AuxOutFlags.GearChangeRetardUseTPS_EN = bits[54];
             Ajuste.Config.AuxOutFlags.LambdaClosedLoop_EN = bits[55];
             Ajuste.Config.AuxOutFlags.LambdaClosedLoopRpmInf_EN = bits[56];
             Ajuste.Config.AuxOutFlags.LambdaClosedLoopRpmSup_EN = bits[57];
             Ajuste.Config.AuxOutFlags.ShiftAlert_EN = bits[58];
-            Ajuste.Config.AuxOutFlags.ShiftAlertMode = bits[59] ? FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlagsType.ShiftAlertModeEnum.ConstDesligarSaida : FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlagsType.ShiftAlertModeEnum.ConstLigarSaida;
+            Ajuste.Config.AuxOutFlags.ShiftAlertMode = bits[59] ? FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlagsType.ShiftAlertModeEnum.PorMarcha : FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlagsType.ShiftAlertModeEnum.Unico;
             Ajuste.Config.AuxOutFlags.ShiftAlertDisp_EN = bits[60];
             Ajuste.Config.AuxOutFlags.ShiftAlertOut_EN = bits[61];
             Ajuste.Config.AuxOutFlags.LambdaClosedLoopOnCut_EN = bits[62];
-            Ajuste.Config.AuxOutFlags.GearDetectionPulseMode = bits[63] ? FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlagsType.GearDetectionPulseModeEnum.FromEdge : FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlagsType.GearDetectionPulseModeEnum.None;
+            Ajuste.Config.AuxOutFlags.GearDetectionPulseMode = bits[63] ? FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlagsType.GearDetectionPulseModeEnum.Subida : FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlagsType.GearDetectionPulseModeEnum.Descida;
         }
 
         /// <summary>
@@ -216,8 +214,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // A set bit selects Radial and a clear bit selects Diagonal. DriveshaftWheelType at
             // bits[5] uses the same rule.
-            Ajuste.Config.WheelFlags.FrontWheelType = bits[0] ? FTManager_Bll.FTAdjust.Configuration.FlagsType.WheelFlagsType.WheelTireTypeEnum.Radial : FTManager_Bll.FTAdjust.Configuration.FlagsType.WheelFlagsType.WheelTireTypeEnum.Diagonal;
-            Ajuste.Config.WheelFlags.RearWheelType = bits[1] ? FTManager_Bll.FTAdjust.Configuration.FlagsType.WheelFlagsType.WheelTireTypeEnum.Radial : FTManager_Bll.FTAdjust.Configuration.FlagsType.WheelFlagsType.WheelTireTypeEnum.Diagonal;
+            Ajuste.Config.WheelFlags.FrontWheelType = bits[0] ? FTManager_Bll.FTAdjust.Configuration.FlagsType.WheelFlagsType.WheelTireTypeEnum.Slick : FTManager_Bll.FTAdjust.Configuration.FlagsType.WheelFlagsType.WheelTireTypeEnum.Radial;
+            Ajuste.Config.WheelFlags.RearWheelType = bits[1] ? FTManager_Bll.FTAdjust.Configuration.FlagsType.WheelFlagsType.WheelTireTypeEnum.Slick : FTManager_Bll.FTAdjust.Configuration.FlagsType.WheelFlagsType.WheelTireTypeEnum.Radial;
 
             result = new byte[1] { 0 };
             // Traction type is a two-bit field: bits[2] is the high bit and bits[3] is the low
@@ -225,7 +223,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             new BitArray(new bool[] { bits.Get(3), bits.Get(2) }).CopyTo(result, 0);
             Ajuste.Config.WheelFlags.TractionType = ((int)result[0]).TryParseEnum(Ajuste.Config.WheelFlags.TractionType);
             Ajuste.Config.WheelFlags.DriveshaftCalcSpeed_EN = bits[4];
-            Ajuste.Config.WheelFlags.DriveshaftWheelType = bits[5] ? FTManager_Bll.FTAdjust.Configuration.FlagsType.WheelFlagsType.WheelTireTypeEnum.Radial : FTManager_Bll.FTAdjust.Configuration.FlagsType.WheelFlagsType.WheelTireTypeEnum.Diagonal;
+            Ajuste.Config.WheelFlags.DriveshaftWheelType = bits[5] ? FTManager_Bll.FTAdjust.Configuration.FlagsType.WheelFlagsType.WheelTireTypeEnum.Slick : FTManager_Bll.FTAdjust.Configuration.FlagsType.WheelFlagsType.WheelTireTypeEnum.Radial;
             // Data source is a three-bit field, listed with the high bit first (bits[8]). This
             // follows the same ordering as the BitArray fields, assuming BitsToInt treats the
             // first element as most significant.
@@ -272,7 +270,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.ProNitroFlags.StartMode = ((int)result[0]).TryParseEnum(Ajuste.Config.ProNitroFlags.StartMode);
 
             // A set bit selects MomentaryGround and a clear bit selects OutputHigh.
-            Ajuste.Config.ProNitroFlags.OutputMode = bits[3] ? FTManager_Bll.FTAdjust.Configuration.FlagsType.ProNitroFlagsType.ProNitroOutputModeEnum.MomentaryGround : FTManager_Bll.FTAdjust.Configuration.FlagsType.ProNitroFlagsType.ProNitroOutputModeEnum.OutputHigh;
+            Ajuste.Config.ProNitroFlags.OutputMode = bits[3] ? FTManager_Bll.FTAdjust.Configuration.FlagsType.ProNitroFlagsType.ProNitroOutputModeEnum.Invertida : FTManager_Bll.FTAdjust.Configuration.FlagsType.ProNitroFlagsType.ProNitroOutputModeEnum.Normal;
         }
     }
 }

@@ -1,17 +1,12 @@
 using System;
 using FTManager_Bll.FTAdjust.Configuration;
 using FTManager_Bll.Util;
+using FlagsType = FTManager_Bll.FTAdjust.Configuration.FlagsType;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_166 : IConverter
     {
-        /// <summary>
-        /// Must be set, with Config and all its arrays already allocated, before any SetData method
-        /// runs. The array lengths decide how many values are read from the buffer.
-        /// </summary>
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
-
         #region SetData
 
         /// <summary>

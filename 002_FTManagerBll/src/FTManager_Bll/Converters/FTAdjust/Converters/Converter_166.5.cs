@@ -16,8 +16,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
   public partial class Converter_166 : IConverter
   {
-        public Adjust Ajuste { get; set; }
-
         #region Entradas
         private void InSensorSetData(InSensor inSensor, String name, ByteArray buffer)
         {

@@ -13,12 +13,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
   public partial class Converter_166 : IConverter
   {
     /// <summary>
-    /// Setup being packed. Every GetBuffer method reads it, so it must be set, with Config filled
-    /// in, before any buffer is built.
-    /// </summary>
-    public Adjust Ajuste { get; set; }
-
-    /// <summary>
     /// Packs 64 engine flags into one bit block. Bit positions are fixed by the firmware layout, so
     /// reordering or renumbering any Set call shifts every field that follows it.
     /// </summary>

@@ -1,29 +1,18 @@
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.Configuration;
 using FTManager_Bll.FTAdjust.Configuration.Alertas;
-using FTManager_Bll.FTAdjust.Configuration.Button;
 using FTManager_Bll.FTAdjust.Configuration.Engine;
 using FTManager_Bll.FTAdjust.Configuration.FlagsType;
-using FTManager_Bll.FTAdjust.Configuration.FuelInjec;
 using FTManager_Bll.FTAdjust.Configuration.Gear;
-using FTManager_Bll.FTAdjust.Configuration.ProNitro2;
-using FTManager_Bll.FTAdjust.Configuration.Turbo;
-using FTManager_Bll.FTAdjust.Converters;
 using FTManager_Bll.Util;
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using FlagsType = FTManager_Bll.FTAdjust.Configuration.FlagsType;
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_166 : IConverter
     {        
-        /// <summary>
-        /// Every buffer method reads its settings through this property, so it must be set before
-        /// any of them is called. Otherwise the first access to Config throws
-        /// NullReferenceException.
-        /// </summary>
-        public Adjust Ajuste { get; set; }
-
         private ByteArray AlertEnabledFlags_GetBuffer()
         {
             ByteArray retVal = new ByteArray();

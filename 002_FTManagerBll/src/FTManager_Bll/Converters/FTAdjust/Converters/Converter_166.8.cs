@@ -3,13 +3,12 @@ using System.Collections;
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.Configuration;
 using FTManager_Bll.Util;
+using FlagsType = FTManager_Bll.FTAdjust.Configuration.FlagsType;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
-    public class Converter_166 : IConverter
+    public partial class Converter_166 : IConverter
     {
-        public Adjust Ajuste { get; set; }
-
         private ByteArray AuxOutFlags3_GetBuffer()
         {
             ByteArray retorno = new ByteArray();

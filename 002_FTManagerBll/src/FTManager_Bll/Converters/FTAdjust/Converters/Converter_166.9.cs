@@ -4,13 +4,10 @@ using System;
 using System.Collections;
 using FTManager_Bll.FTAdjust.CAN;
 using FTManager_Bll.FTAdjust.IOSensors;
-using FTManager_Bll.FTAdjust.CAN.Alarm;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
-using FTManager_Bll.FTAdjust.CAN.ID;
 using FTManager_Bll.FTAdjust.IOSensors.OUT;
 using FTManager_Bll.FTAdjust.Interface;
 using System.Linq;
-using FTManager_Bll.FTAdjust.CPU;
 using System.ComponentModel;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
@@ -21,12 +18,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// <seealso cref="FTManager_Bll.Converters.FTAdjust.IConverter" />
     public partial class Converter_166 : IConverter
     {
-        /// <summary>
-        /// Dados de ajuste para atualização da placa
-        /// </summary>
-        [Browsable(false)]
-        public Adjust Ajuste { get; set; }
-
         /// <summary>
         ///  Retorna o Buffer de programacao para EcuParameters, referente ao OutFlags5
         /// </summary>

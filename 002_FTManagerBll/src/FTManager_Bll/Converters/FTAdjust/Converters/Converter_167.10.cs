@@ -570,10 +570,5 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
         #endregion
 
-        /// <summary>
-        /// Every builder reads its settings from this adjustment. It must be assigned before any
-        /// buffer is built.
-        /// </summary>
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }    
     }
 }

@@ -15,11 +15,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     public partial class Converter_167 : IConverter
     {
         /// <summary>
-        /// Every buffer method reads its settings from this property, so it must be set, with
-        /// Config filled in, before any of them runs.
-        /// </summary>
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
-        /// <summary>
         /// Recupera o array de bytes a partir do objeto AuxOutFlags3
         /// e retorna.
         /// </summary>

@@ -3,32 +3,25 @@ using System.Collections;
 using System.Xml.Serialization;
 
 using FTManager_Bll.Util;
-using FTManager.Enums;
 using FTManager_Bll.FTAdjust;
-using FTManager_Bll.FTAdjust.EcmEmmInfo;
-using FTManager_Bll.FTAdjust.Reports;
-using FTManager_Bll.Functions;
 
-using FTManager_Bll.FTAdjust.Can;
 using FTManager_Bll.FTAdjust.Security;
 
 using System.Collections.Generic;
-using FTManager_Bll.FTAdjust.SignalSettings;
 using FTManager_Bll.FTAdjust.Tables.Generic;
-using FTManager_Bll.FTAdjust.Tables.Ignition;
-using FTManager_Bll.FTAdjust.Tables.Injector;
-using FTManager_Bll.FTAdjust.Tables.Can;
-using FTManager_Bll.FTAdjust.Tables.Tracao;
-using FTManager_Bll.FTAdjust.Tables.Turbo;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_167 : IConverter
     {
         private static readonly int VERSION = 167;
-        public Adjust Ajuste { get; set; }
 
         #region SecurityFlags
+
+        /// <summary>
+        /// Bit of each security flag in the flag word.
+        /// </summary>
+        private enum Flags { SerialNr_Lock = 0, Tuner_Enabled = 1 }
 
         private ByteArray SecurityFlags_GetBuffer()
         {

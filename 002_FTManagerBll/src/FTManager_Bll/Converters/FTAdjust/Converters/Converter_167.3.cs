@@ -1,10 +1,7 @@
 using FTManager_Bll.FTAdjust.Configuration;
 using FTManager_Bll.FTAdjust.Configuration.Alertas;
-using FTManager_Bll.FTAdjust.Configuration.Eletros;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
-using FTManager_Bll.FTAdjust.IOSensors.IN.Sensors;
 using FTManager_Bll.FTAdjust.IOSensors.OUT;
-using FTManager_Bll.FTAdjust.IOSensors.OUT.Config;
 using FTManager_Bll.Util;
 using System;
 using System.Collections;

@@ -15,7 +15,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     public partial class Converter_167 : IConverter
     {
         #region "Properties"
-        public Adjust Ajuste { get; set; }
         #endregion
         #region "From BYTE ARRAY to Ajuste Config"
         #region "Engine Flags - Converter"

@@ -3,13 +3,11 @@ using System.Collections;
 using System.Linq;
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.Configuration;
-using FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags2Type;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags2Type;
 using FTManager_Bll.FTAdjust.Configuration.FlagsType;
-using FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags3Type;
-using FTManager_Bll.FTAdjust.Configuration.FlagsType.WstgtFlagsType;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags3Type;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.WstgtFlagsType;
 using FTManager_Bll.FTAdjust.Configuration.Injection;
-using FTManager_Bll.FTUpdate.Models.Read.ParamsConv;
-using FTManager_Bll.FTUpdate.Models.Write.ParamsConv;
 using FTManager_Bll.Util;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
@@ -19,14 +17,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// Ajuste.Config. Each method checks the bit count before it writes anything, so input that is
     /// too short throws without leaving a section half-filled.
     /// </summary>
-    public class Converter_167 : IConverter
+    public partial class Converter_167 : IConverter
     {        
-        /// <summary>
-        /// Must be set before any SetData method runs, because every method writes straight into
-        /// Ajuste.Config.
-        /// </summary>
-        public Adjust Ajuste { get; set; }
-        
         private void AuxOutFlags2_SetData(ByteArray buffer)
         {
             // Bit indices below refer to the array returned by BitMisc.ToReverseBitArray, not to a
@@ -157,7 +149,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // A single bit picks one of two enum values. Set means TwoPeriods, clear means
             // SinglePeriod.
-            Ajuste.Config.AuxOutFlags2.GearChangeOut_DurationMode = ba.Get(50) ? FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags2Type.GearChangeOutDurationModeEnum.TwoPeriods : FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags2Type.GearChangeOutDurationModeEnum.SinglePeriod;
+            Ajuste.Config.AuxOutFlags2.GearChangeOut_DurationMode = ba.Get(50) ? FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags2Type.GearChangeOutDurationModeEnum.KeepActive : FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags2Type.GearChangeOutDurationModeEnum.Pulse;
 
             Ajuste.Config.AuxOutFlags2.GearChangeOut_OutSignal_12V = ba.Get(51);
 
@@ -267,7 +259,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.WstgtFlags.ValveSpeed = (((int)data5[0]).TryParseEnum(Ajuste.Config.WstgtFlags.ValveSpeed)); // ValveSpeedEnum
 
             // Set means TwoStep, clear means Default.
-            Ajuste.Config.WstgtFlags.ControlType = ba.Get(20) ? FTManager_Bll.FTAdjust.Configuration.FlagsType.WstgtFlagsType.ControlTypeEnum.TwoStep : FTManager_Bll.FTAdjust.Configuration.FlagsType.WstgtFlagsType.ControlTypeEnum.Default;
+            Ajuste.Config.WstgtFlags.ControlType = ba.Get(20) ? FTManager_Bll.FTAdjust.Configuration.FlagsType.WstgtFlagsType.ControlTypeEnum.PID : FTManager_Bll.FTAdjust.Configuration.FlagsType.WstgtFlagsType.ControlTypeEnum.Aproximacao;
 
             Ajuste.Config.WstgtFlags.Max_MapPressure_En = ba.Get(21);
 
@@ -329,7 +321,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.Wstgt2Flags.ValveSpeed = (((int)data5[0]).TryParseEnum(Ajuste.Config.Wstgt2Flags.ValveSpeed)); // ValveSpeedEnum
 
             // Set means TwoStep, clear means Default, as in the first channel.
-            Ajuste.Config.Wstgt2Flags.ControlType = ba.Get(20) ? FTManager_Bll.FTAdjust.Configuration.FlagsType.WstgtFlagsType.ControlTypeEnum.TwoStep : FTManager_Bll.FTAdjust.Configuration.FlagsType.WstgtFlagsType.ControlTypeEnum.Default;
+            Ajuste.Config.Wstgt2Flags.ControlType = ba.Get(20) ? FTManager_Bll.FTAdjust.Configuration.FlagsType.WstgtFlagsType.ControlTypeEnum.PID : FTManager_Bll.FTAdjust.Configuration.FlagsType.WstgtFlagsType.ControlTypeEnum.Aproximacao;
 
             Ajuste.Config.Wstgt2Flags.Max_MapPressure_En = ba.Get(21);
 

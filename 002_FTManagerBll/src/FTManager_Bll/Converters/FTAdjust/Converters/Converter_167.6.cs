@@ -3,7 +3,6 @@ using FTManager_Bll.FTAdjust.Configuration.CamSensor;
 using FTManager_Bll.FTAdjust.Configuration.FlagsType;
 using FTManager_Bll.FTAdjust.Configuration.MechFuel;
 using FTManager_Bll.FTAdjust.Configuration.VVTI;
-using FTManager_Bll.FTAdjust.Converters;
 using FTManager_Bll.Util;
 using System;
 using System.Collections;
@@ -12,12 +11,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_167 : IConverter
     {
-        /// <summary>
-        /// Adjustment whose Config sections every SetData method below overwrites in place; it must
-        /// be set before any of them runs.
-        /// </summary>
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
-
         private void AuxOutFlags4_SetData(ByteArray buffer)
         {            
             // Every flag block is indexed through the reversed bit array, and each multi-bit field
@@ -46,7 +39,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags4.TransbreakPulse_2Step_En = b[14];
             Ajuste.Config.AuxOutFlags4.TransbreakPulse_3Step_En = b[15];
             Ajuste.Config.AuxOutFlags4.ThreeStepLockTimeEN = b[16];
-            Ajuste.Config.AuxOutFlags4.Burnout_Initialization_Mode = b[17] ? AuxOutFlags4Type.Burnout_Initialization_ModeEnum.ON_Start : AuxOutFlags4Type.Burnout_Initialization_ModeEnum.ON_Pedal;
+            Ajuste.Config.AuxOutFlags4.Burnout_Initialization_Mode = b[17] ? AuxOutFlags4Type.Burnout_Initialization_ModeEnum.ON : AuxOutFlags4Type.Burnout_Initialization_ModeEnum.OFF;
             Ajuste.Config.AuxOutFlags4.TwoStep_Cut_On = b[18];
             Ajuste.Config.AuxOutFlags4.TwoStep_Ret_On = b[19];
             Ajuste.Config.AuxOutFlags4.GearController_PwrRed_Dyn = b[20];
@@ -68,7 +61,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // rather than an AuxOutFlags4 enum.
             Ajuste.Config.AuxOutFlags4.Nitro2_Mode_OLD = BitMisc.BitsToInt(new[] { b.Get(39), b.Get(38), b.Get(37) }).TryParseEnum<AuxOutFlagsType.BOOST_NITRO_ModeEnum>();
             Ajuste.Config.AuxOutFlags4.Nitro2_SaidaProgressivaEN = b[40];
-            Ajuste.Config.AuxOutFlags4.Nitro2_SinalSaida = b[41] ? AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Delayed : AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Soft;
+            Ajuste.Config.AuxOutFlags4.Nitro2_SinalSaida = b[41] ? AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Invertida : AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Normal;
             Ajuste.Config.AuxOutFlags4.Nitro2_TempEN = b[42];
             Ajuste.Config.AuxOutFlags4.Nitro2_SwitchMode = BitMisc.BitsToInt(new[] { b.Get(44), b.Get(43) }).TryParseEnum<AuxOutFlags2Type.NitroSwitchModeEnum>();
             Ajuste.Config.AuxOutFlags4.Nitro2_InvertInput = b[45];
@@ -79,7 +72,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags4.Blip_Button_Inv = b[50];
             Ajuste.Config.AuxOutFlags4.GearChangeOut_DurationMode = BitMisc.BitsToInt(new[] { b.Get(52), b.Get(51) }).TryParseEnum<AuxOutFlags2Type.GearChangeOutDurationModeEnum>();
             Ajuste.Config.AuxOutFlags4.CamSensorDecoderEdge = BitMisc.BitsToInt(new[] { b.Get(54), b.Get(53) }).TryParseEnum<AuxOutFlags4Type.CamSensorDecoderEdgeEnum>();
-            Ajuste.Config.AuxOutFlags4.Driveshaft_Resolution = b.Get(55) ? AuxOutFlags4Type.DriveshaftResolutionEnum.Hz2000 : AuxOutFlags4Type.DriveshaftResolutionEnum.Hz250;
+            Ajuste.Config.AuxOutFlags4.Driveshaft_Resolution = b.Get(55) ? AuxOutFlags4Type.DriveshaftResolutionEnum.High : AuxOutFlags4Type.DriveshaftResolutionEnum.Low;
             Ajuste.Config.AuxOutFlags4.RPMRead_Filter_En = b.Get(56);
             Ajuste.Config.AuxOutFlags4.DtLog_AdvancedDiag_En = b.Get(57);
             Ajuste.Config.AuxOutFlags4.DownShift_Button_Inv = b.Get(58);
@@ -241,7 +234,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             if (b.Count < 16)
                 throw new InvalidOperationException("Buffer de tamanho inválido.");
             // A set bit 0 selects BothEdges and a clear bit selects RisingEdges.
-            camSensorFlags.CamSensor_Border = b.Get(0) ? CamSensorFlagsType.CamSensorBorderEnum.BothEdges : CamSensorFlagsType.CamSensorBorderEnum.RisingEdges;
+            camSensorFlags.CamSensor_Border = b.Get(0) ? CamSensorFlagsType.CamSensorBorderEnum.Descida : CamSensorFlagsType.CamSensorBorderEnum.Subida;
             camSensorFlags.CamSensor_Mode = BitMisc.BitsToInt(new[] { b.Get(2), b.Get(1) }).TryParseEnum<CamSensorFlagsType.CamSensorModeEnum>();
             camSensorFlags.CamSensor_DecoderBorder = BitMisc.BitsToInt(new[] { b.Get(4), b.Get(3) }).TryParseEnum<CamSensorFlagsType.CamSensorDecoderBorderEnum>();
         }

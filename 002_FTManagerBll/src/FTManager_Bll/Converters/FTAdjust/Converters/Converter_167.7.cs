@@ -8,8 +8,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_167 : IConverter
     {
-        public Adjust Ajuste { get; set; }
-
         /// <summary>
         /// Reads the configuration block strictly in sequence. idx is a single cursor that every
         /// ToUShort, ToShort and SubArrayFromRefIdx call moves forward, so the order of these

@@ -9,10 +9,8 @@ using System.Collections.Generic;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
-    public class Converter_168 : IConverter
+    public partial class Converter_168 : IConverter
     {
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
-
         private void AuxOutFlags_SetData(ByteArray buffer)
         {
             // Every index up to 63 is read below, so a block shorter than 64 bits throws here,

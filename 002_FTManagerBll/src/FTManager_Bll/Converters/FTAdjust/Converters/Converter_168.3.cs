@@ -2,20 +2,15 @@ using System;
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.Configuration;
 using FTManager_Bll.FTAdjust.Configuration.CamSensor;
-using FTManager_Bll.FTAdjust.Configuration.CamSyncSetup;
 using FTManager_Bll.FTAdjust.Configuration.MechFuel;
-using FTManager_Bll.FTAdjust.Configuration.S_CT;
-using FTManager_Bll.FTAdjust.Configuration.S_RT;
-using FTManager_Bll.FTAdjust.Configuration.SRT_MATConfig;
 using FTManager_Bll.FTAdjust.Configuration.VVTI;
 using FTManager_Bll.Util;
+using FlagsType = FTManager_Bll.FTAdjust.Configuration.FlagsType;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_168 : IConverter
     {
-        public Adjust Ajuste { get; set; }
-
         private void AuxOutFlags4_SetData(ByteArray buffer)
         {
             // The bit array is indexed in reverse of the raw bytes, so index 0 is the first flag

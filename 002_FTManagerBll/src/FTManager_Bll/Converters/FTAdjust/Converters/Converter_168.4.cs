@@ -9,8 +9,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_168 : IConverter
     {
-        public Adjust Ajuste { get; set; }
-
         /// <summary>
         /// Builds the whole settings block. The order of the Add calls is the byte layout the
         /// device reads, so moving, inserting or dropping any line shifts every field after it.

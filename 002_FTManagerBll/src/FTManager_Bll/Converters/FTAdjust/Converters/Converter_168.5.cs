@@ -2,18 +2,16 @@ using System;
 using System.Collections;
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.CAN;
-using FTManager_Bll.FTAdjust.Can.Gmlan;
 using FTManager_Bll.FTAdjust.Datalogger;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.FTAdjust.Leds;
+using FTManager_Bll.FTAdjust.Sensors;
 using FTManager_Bll.Util;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_168 : IConverter
     {
-
-        public Adjust Ajuste { get; set; }
 
 
         /// <summary>
@@ -485,7 +483,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 position.Add(Convert.ToByte(item.Group));
                 position.Add(Convert.ToByte(item.Order));
 
-                double scale = MeasureValueUtils.GetMeasureValue(item.ChannelID, Graphics.GraphicsType.TypeEnum.ALL,
+                double scale = MeasureValueUtils.GetMeasureValue(item.ChannelID, 1,
                     Ajuste,
                     VERSION);
 

@@ -4,29 +4,20 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using FTManager_Bll.FTAdjust.Browser.Global;
 using FTManager_Bll.FTAdjust.Security;
 
 using static FTManager_Bll.FTAdjust.Adjust;
 using FTManager_Bll.FTAdjust;
-using FTManager_Bll.FTAdjust.Adjust_Persistence;
-using FTManager_Bll.FTAdjust.Shift;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     /// <summary>
     /// Writes the setup blocks in the layout for format version 168.
     /// </summary>
-    public class Converter_168 : IConverter
+    public partial class Converter_168 : IConverter
     {
         private static readonly int VERSION = 168;
 
-
-        public Adjust Ajuste
-        {
-            get;
-            set;
-        }
 
         private ByteArray SecurityFlags_GetBuffer()
         {

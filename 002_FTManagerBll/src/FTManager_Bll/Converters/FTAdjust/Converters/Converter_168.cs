@@ -11,7 +11,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     public partial class Converter_168 : IConverter
     {
         #region [Declarations]
-        public Adjust Ajuste { get; set; }
         #endregion
 
         #region [Funcs]
@@ -23,25 +22,25 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             if (b.Count < 64) throw new System.InvalidOperationException("Buffer de tamanho inválido.");
             // The bit index is the position after BitMisc.ToReverseBitArray, not necessarily the
             // raw byte and bit order of the buffer.
-            Ajuste.Config.EngineFlags.EngineType = b[0] ? EngineFlagsType.EngineTypeEnum.FourCylinders : EngineFlagsType.EngineTypeEnum.TwoCylinders;
-            Ajuste.Config.EngineFlags.MainMap = b[1] ? EngineFlagsType.MainMapEnum.MAP : EngineFlagsType.MainMapEnum.Boost;
-            Ajuste.Config.EngineFlags.TpsIdleMap = b[2] ? EngineFlagsType.TpsIdleMapEnum.TPS : EngineFlagsType.TpsIdleMapEnum.MAP;
-            Ajuste.Config.EngineFlags.FastMap = b[3] ? EngineFlagsType.FastMapEnum.MAP : EngineFlagsType.FastMapEnum.Boost;
+            Ajuste.Config.EngineFlags.EngineType = b[0] ? EngineFlagsType.EngineTypeEnum.Rotativo : EngineFlagsType.EngineTypeEnum.Pistao;
+            Ajuste.Config.EngineFlags.MainMap = b[1] ? EngineFlagsType.MainMapEnum.MAP : EngineFlagsType.MainMapEnum.TPS;
+            Ajuste.Config.EngineFlags.TpsIdleMap = b[2] ? EngineFlagsType.TpsIdleMapEnum.Disabled : EngineFlagsType.TpsIdleMapEnum.Enabled;
+            Ajuste.Config.EngineFlags.FastMap = b[3] ? EngineFlagsType.FastMapEnum.MAP : EngineFlagsType.FastMapEnum.TPS;
             // BitArray.CopyTo packs element 0 into the lowest bit, so listing b[5] before b[4]
             // makes b[4] the high bit. For example, b[4]=1 and b[5]=0 gives 2, and both set gives
             // 3. Every multi-bit field below uses this highest-index-first ordering.
             byte[] array1 = new byte[1]; new System.Collections.BitArray(new[] { b.Get(5), b.Get(4) }).CopyTo(array1, 0);
             Ajuste.Config.EngineFlags.WheelSensor = ((int)array1[0]).TryParseEnum(Ajuste.Config.EngineFlags.WheelSensor);
-            Ajuste.Config.EngineFlags.WheelSensorEdge = b[6] ? EngineFlagsType.WheelSensorEdgeEnum.Falling : EngineFlagsType.WheelSensorEdgeEnum.Rising;
+            Ajuste.Config.EngineFlags.WheelSensorEdge = b[6] ? EngineFlagsType.WheelSensorEdgeEnum.Descida : EngineFlagsType.WheelSensorEdgeEnum.Subida;
             // With three bits the lowest-numbered flag carries weight 4. For example, b[7]=1,
             // b[8]=0 and b[9]=1 gives 4 + 1 = 5. The byte can only range from 0 to 7, and the
             // current CamSensor value is passed to TryParseEnum together with it.
             byte[] array2 = new byte[1]; new System.Collections.BitArray(new[] { b.Get(9), b.Get(8), b.Get(7) }).CopyTo(array2, 0);
             Ajuste.Config.EngineFlags.CamSensor = ((int)array2[0]).TryParseEnum(Ajuste.Config.EngineFlags.CamSensor);
-            Ajuste.Config.EngineFlags.CamSensorEdge = b[10] ? EngineFlagsType.CamSensorEdgeEnum.Falling : EngineFlagsType.CamSensorEdgeEnum.Rising;
+            Ajuste.Config.EngineFlags.CamSensorEdge = b[10] ? EngineFlagsType.CamSensorEdgeEnum.Descida : EngineFlagsType.CamSensorEdgeEnum.Subida;
             Ajuste.Config.EngineFlags.Ignition_Enabled = b[11];
-            Ajuste.Config.EngineFlags.WastedSpark = b[12] ? EngineFlagsType.WastedSparkEnum.Both : EngineFlagsType.WastedSparkEnum.SingleSide;
-            Ajuste.Config.EngineFlags.Coil = b[13] ? EngineFlagsType.CoilEnum.Coil1_3 : EngineFlagsType.CoilEnum.Coil1_2;
+            Ajuste.Config.EngineFlags.WastedSpark = b[12] ? EngineFlagsType.WastedSparkEnum.Perdida : EngineFlagsType.WastedSparkEnum.Normal;
+            Ajuste.Config.EngineFlags.Coil = b[13] ? EngineFlagsType.CoilEnum.Double : EngineFlagsType.CoilEnum.Single;
             Ajuste.Config.EngineFlags.Distributor = b[14];
             byte[] array3 = new byte[1]; new System.Collections.BitArray(new[] { b.Get(17), b.Get(16), b.Get(15) }).CopyTo(array3, 0);
             Ajuste.Config.EngineFlags.IgnOutputEdge = ((int)array3[0]).TryParseEnum(Ajuste.Config.EngineFlags.IgnOutputEdge);
@@ -86,7 +85,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             byte[] array12 = new byte[1]; new System.Collections.BitArray(new[] { b.Get(61), b.Get(60) }).CopyTo(array12, 0);
             Ajuste.Config.EngineFlags.HardCut_ValueMode = ((int)array12[0]).TryParseEnum(Ajuste.Config.EngineFlags.HardCut_ValueMode);
             Ajuste.Config.EngineFlags.CamSensor_SyncOnly = b.Get(62);
-            Ajuste.Config.EngineFlags.CamSensor_DecoderMode = b.Get(63) ? EngineFlagsType.CamSensorDecoderModeEnum.Oficial : EngineFlagsType.CamSensorDecoderModeEnum.Custom;
+            Ajuste.Config.EngineFlags.CamSensor_DecoderMode = b.Get(63) ? EngineFlagsType.CamSensorDecoderModeEnum.Multiplos : EngineFlagsType.CamSensorDecoderModeEnum.Unico;
         }
 
         private void InjAngleTable_SetData(ByteArray buffer)
@@ -155,27 +154,27 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             System.Collections.BitArray b = BitMisc.ToReverseBitArray(buffer.ToArray());
             // The 16-bit minimum covers indexes 0 to 15.
             if (b.Count < 16) throw new System.InvalidOperationException("Buffer de tamanho inválido.");
-            Ajuste.Config.EditionModeFlags.InjTableMode = b[0] ? EditionModeFlagsType.EditionModeEnum.Percent : EditionModeFlagsType.EditionModeEnum.ms;
-            Ajuste.Config.EditionModeFlags.IgnTableMode = b[1] ? EditionModeFlagsType.EditionModeEnum.Percent : EditionModeFlagsType.EditionModeEnum.Degree;
+            Ajuste.Config.EditionModeFlags.InjTableMode = b[0] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            Ajuste.Config.EditionModeFlags.IgnTableMode = b[1] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
             // The EditionModeEnum members chosen differ from flag to flag, for example ms, Degree,
             // Easy, Manual and HZ. A set bit therefore means something different for each field.
-            Ajuste.Config.EditionModeFlags.InjFastInject = b[2] ? EditionModeFlagsType.EditionModeEnum.Percent : EditionModeFlagsType.EditionModeEnum.ms;
+            Ajuste.Config.EditionModeFlags.InjFastInject = b[2] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
             // Casting 1 or 0 depends on the numeric values of EditionModeEnum members rather than
             // on a named pair. Renumbering the enum changes what these bits mean. The same applies
             // to bits 10, 12 and 14.
             Ajuste.Config.EditionModeFlags.InjAngleTableMode = (EditionModeFlagsType.EditionModeEnum)(b[3] ? 1 : 0);
-            Ajuste.Config.EditionModeFlags.IgnAngleTableMode = b[4] ? EditionModeFlagsType.EditionModeEnum.Percent : EditionModeFlagsType.EditionModeEnum.Degree;
-            Ajuste.Config.EditionModeFlags.WheelTypeMode = b[5] ? EditionModeFlagsType.EditionModeEnum.Advanced : EditionModeFlagsType.EditionModeEnum.Easy;
-            Ajuste.Config.EditionModeFlags.DataloggerMode = b[6] ? EditionModeFlagsType.EditionModeEnum.Percent : EditionModeFlagsType.EditionModeEnum.Degree;
-            Ajuste.Config.EditionModeFlags.InjPinMode = b[7] ? EditionModeFlagsType.PinModeEnum.Stack : EditionModeFlagsType.PinModeEnum.Free;
-            Ajuste.Config.EditionModeFlags.IgnPinMode = b[8] ? EditionModeFlagsType.PinModeEnum.Stack : EditionModeFlagsType.PinModeEnum.Free;
-            Ajuste.Config.EditionModeFlags.IdleEditionMode = b[9] ? EditionModeFlagsType.EditionModeEnum.Automatic : EditionModeFlagsType.EditionModeEnum.Manual;
+            Ajuste.Config.EditionModeFlags.IgnAngleTableMode = b[4] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            Ajuste.Config.EditionModeFlags.WheelTypeMode = b[5] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            Ajuste.Config.EditionModeFlags.DataloggerMode = b[6] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            Ajuste.Config.EditionModeFlags.InjPinMode = b[7] ? EditionModeFlagsType.PinModeEnum.Manual : EditionModeFlagsType.PinModeEnum.Auto;
+            Ajuste.Config.EditionModeFlags.IgnPinMode = b[8] ? EditionModeFlagsType.PinModeEnum.Manual : EditionModeFlagsType.PinModeEnum.Auto;
+            Ajuste.Config.EditionModeFlags.IdleEditionMode = b[9] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
             Ajuste.Config.EditionModeFlags.LambdaClosedLoopMode = (EditionModeFlagsType.EditionModeEnum)(b[10] ? 1 : 0);
-            Ajuste.Config.EditionModeFlags.RpmSettingsMode = b[11] ? EditionModeFlagsType.EditionModeEnum.Advanced : EditionModeFlagsType.EditionModeEnum.Easy;
+            Ajuste.Config.EditionModeFlags.RpmSettingsMode = b[11] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
             Ajuste.Config.EditionModeFlags.WestgateControlMode = (EditionModeFlagsType.EditionModeEnum)(b[12] ? 1 : 0);
-            Ajuste.Config.EditionModeFlags.TractionControlMode = b[13] ? EditionModeFlagsType.EditionModeEnum.Percent : EditionModeFlagsType.EditionModeEnum.Degree;
+            Ajuste.Config.EditionModeFlags.TractionControlMode = b[13] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
             Ajuste.Config.EditionModeFlags.WestgateControl2Mode = (EditionModeFlagsType.EditionModeEnum)(b[14] ? 1 : 0);
-            Ajuste.Config.EditionModeFlags.EGate_ControlMode = b[15] ? EditionModeFlagsType.EditionModeEnum.Percent : EditionModeFlagsType.EditionModeEnum.HZ;
+            Ajuste.Config.EditionModeFlags.EGate_ControlMode = b[15] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
         }
 
         private void LaunchControlFlags_SetData(ByteArray buffer)
@@ -189,13 +188,13 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.LaunchControlFlags.BurnoutEnabled = b[3];
             Ajuste.Config.LaunchControlFlags.BurnoutRPMDisable = b[4];
             Ajuste.Config.LaunchControlFlags.ThreeStepEnabled = b[5];
-            Ajuste.Config.LaunchControlFlags.TwoStepRetardAdvancedMode = b[6] ? LaunchControlFlagsType.LaunchAdvancedModeEnum.Enabled : LaunchControlFlagsType.LaunchAdvancedModeEnum.Disabled;
-            Ajuste.Config.LaunchControlFlags.TwoSensorRef = b[7] ? LaunchControlFlagsType.TwoSensorRefEnum.ExternalSpeedSensor : LaunchControlFlagsType.TwoSensorRefEnum.InternalSpeedSensor;
-            Ajuste.Config.LaunchControlFlags.TwoStepSpeedReference = b[8] ? LaunchControlFlagsType.LaunchSpeedReferenceModeEnum.Ground : LaunchControlFlagsType.LaunchSpeedReferenceModeEnum.CarWheel;
-            Ajuste.Config.LaunchControlFlags.ThreeStepRetardAdvancedMode = b[9] ? LaunchControlFlagsType.LaunchAdvancedModeEnum.Enabled : LaunchControlFlagsType.LaunchAdvancedModeEnum.Disabled;
-            Ajuste.Config.LaunchControlFlags.ThreeStepInputMode = b[10] ? LaunchControlFlagsType.ThreeInputModeEnum.Row2Row4InputMode : LaunchControlFlagsType.ThreeInputModeEnum.Row3Row5InputMode;
+            Ajuste.Config.LaunchControlFlags.TwoStepRetardAdvancedMode = b[6] ? LaunchControlFlagsType.LaunchAdvancedModeEnum.Avancado : LaunchControlFlagsType.LaunchAdvancedModeEnum.Simples;
+            Ajuste.Config.LaunchControlFlags.TwoSensorRef = b[7] ? LaunchControlFlagsType.TwoSensorRefEnum.AcimaCal : LaunchControlFlagsType.TwoSensorRefEnum.AbaixoCal;
+            Ajuste.Config.LaunchControlFlags.TwoStepSpeedReference = b[8] ? LaunchControlFlagsType.LaunchSpeedReferenceModeEnum.Roda_Traseira : LaunchControlFlagsType.LaunchSpeedReferenceModeEnum.Roda_Dianteira;
+            Ajuste.Config.LaunchControlFlags.ThreeStepRetardAdvancedMode = b[9] ? LaunchControlFlagsType.LaunchAdvancedModeEnum.Avancado : LaunchControlFlagsType.LaunchAdvancedModeEnum.Simples;
+            Ajuste.Config.LaunchControlFlags.ThreeStepInputMode = b[10] ? LaunchControlFlagsType.ThreeInputModeEnum.Automatico : LaunchControlFlagsType.ThreeInputModeEnum.Botao;
             Ajuste.Config.LaunchControlFlags.ThreeStepUseTPS = b[11];
-            Ajuste.Config.LaunchControlFlags.BurnoutRetardAdvancedMode = b[12] ? LaunchControlFlagsType.LaunchAdvancedModeEnum.Enabled : LaunchControlFlagsType.LaunchAdvancedModeEnum.Disabled;
+            Ajuste.Config.LaunchControlFlags.BurnoutRetardAdvancedMode = b[12] ? LaunchControlFlagsType.LaunchAdvancedModeEnum.Avancado : LaunchControlFlagsType.LaunchAdvancedModeEnum.Simples;
             // b[13] is the high bit, so b[13]=1 and b[14]=0 gives 2.
             byte[] array1 = new byte[1]; new System.Collections.BitArray(new[] { b.Get(14), b.Get(13) }).CopyTo(array1, 0);
             Ajuste.Config.LaunchControlFlags.TwoStepInputMode = ((int)array1[0]).TryParseEnum(Ajuste.Config.LaunchControlFlags.TwoStepInputMode);

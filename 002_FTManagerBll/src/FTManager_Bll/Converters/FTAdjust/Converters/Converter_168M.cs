@@ -1,8 +1,5 @@
 using FTManager_Bll.FTAdjust;
-using FTManager_Bll.FTAdjust.Can;
 using FTManager_Bll.FTAdjust.Datalogger;
-using FTManager_Bll.FTAdjust.Datalogger.FormaPressaoInjetor;
-using FTManager_Bll.FTAdjust.Input;
 using FTManager_Bll.FTAdjust.Interface;
 using FTManager_Bll.FTAdjust.IOSensors;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
@@ -23,9 +20,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     ///</summary>
     public partial class Converter_168 : IConverter
     {
-        ///<summary>Ajuste carregado no conversor</summary>
-        public Adjust Ajuste { get; set; }
-
         #region "CanConfig"
 
         private void CanKeyPad_8_Channels_SetData(ByteArray buffer)
@@ -161,7 +155,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             this.Ajuste.Datalogger.DataloggerFlags.Auto_Start = bits[1];
             this.Ajuste.Datalogger.DataloggerFlags.Dash_Button = bits[2];
             this.Ajuste.Datalogger.DataloggerFlags.Auto_Finish = bits[3];
-            this.Ajuste.Datalogger.DataloggerFlags.Auto_Reference = (bits[4] ? DataloggerFlagsType.DataloggerStartRefEnum.IgnitionON : DataloggerFlagsType.DataloggerStartRefEnum.EngineRUN);
+            this.Ajuste.Datalogger.DataloggerFlags.Auto_Reference = (bits[4] ? DataloggerFlagsType.DataloggerStartRefEnum.Speed : DataloggerFlagsType.DataloggerStartRefEnum.RPM);
             byte[] old_b = new byte[1];
             // BitArray.CopyTo puts element 0 in the low bit, so StartMode = bit6 + 2*bit5. For
             // example, bit5 set and bit6 clear gives 2.

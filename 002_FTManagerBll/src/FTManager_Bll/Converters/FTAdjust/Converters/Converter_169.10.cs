@@ -12,12 +12,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
   public partial class Converter_169 : IConverter
   {
-    /// <summary>
-    /// This must be set before any buffer method that reads it is called. Each of those methods
-    /// reads Config or Interface from it directly.
-    /// </summary>
-    public Adjust Ajuste { get; set; }
-
     //Atenção: A FLEXTUNER utiliza inicialização DWORD alinhada para faclitar processamento, então, atente se na hora de colocar valores BYTE e WORD na estrutura ajuste RAM. 
 
     #region Auto Gearbox

@@ -12,16 +12,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_169 : IConverter
     {
-        /// <summary>
-        /// The setup that every buffer is read from. The FTManager channel buffer also removes
-        /// entries from it.
-        /// </summary>
-        public Adjust Ajuste
-        {
-            get;
-            set;
-        }
-
         private ByteArray DashSecondary_3_GetBuffer()
         {
             ByteArray byteArray = new ByteArray();

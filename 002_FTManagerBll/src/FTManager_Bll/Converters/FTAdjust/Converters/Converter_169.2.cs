@@ -1,9 +1,8 @@
 using FTManager_Bll.FTAdjust;
-using FTManager_Bll.FTAdjust.Adjust;
+using static FTManager_Bll.FTAdjust.Adjust;
 using FTManager_Bll.FTAdjust.Tables.Generic;
 using FTManager_Bll.Util;
 using System;
-using static FTManager_Bll.FTAdjust.Adjust.Adjust;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.Util;
+using Configuration = FTManager_Bll.FTAdjust.Configuration;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
@@ -11,11 +12,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// Each SetData method writes decoded values straight into Ajuste, so Ajuste and its Config
     /// must be assigned before any of them is called.
     /// </summary>
-    public class Converter_169 : IConverter
+    public partial class Converter_169 : IConverter
     {
         #region Propriedades
-
-        public Adjust Ajuste { get; set; }
 
         #endregion Propriedades
 

@@ -10,10 +10,8 @@ using FTManager_Bll.Util;
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     // ReSharper disable once InconsistentNaming
-    public class Converter_169 : IConverter
+    public partial class Converter_169 : IConverter
     {
-        public Adjust Ajuste { get; set; }
-
 
         #region AuxOutFlags class
         /// <summary>
@@ -78,11 +76,11 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bAArr.CopyTo(bArr, 0);
             Ajuste.Config.AuxOutFlags.BOOST_Mode = Extensions.TryParseEnum(bArr[0], Ajuste.Config.AuxOutFlags.BOOST_Mode);
             Ajuste.Config.AuxOutFlags.BOOST_SaidaProgressiva = allbits[21];
-            Ajuste.Config.AuxOutFlags.BOOST_SinalSaida = allbits.Get(22) ? AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.PULSACAO : AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.NIVEL;
+            Ajuste.Config.AuxOutFlags.BOOST_SinalSaida = allbits.Get(22) ? AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Invertida : AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Normal;
 
             // Corte de Boost (Launch Rev Limiter)
             Ajuste.Config.AuxOutFlags.LaunchRevLimiter_EN = allbits[23];
-            Ajuste.Config.AuxOutFlags.LaunchRevLimiter_Mode = allbits.Get(24) ? AuxOutFlagsType.LaunchRevLimiterModeEnum.PULSACAO : AuxOutFlagsType.LaunchRevLimiterModeEnum.NIVEL; ;
+            Ajuste.Config.AuxOutFlags.LaunchRevLimiter_Mode = allbits.Get(24) ? AuxOutFlagsType.LaunchRevLimiterModeEnum.Speed : AuxOutFlagsType.LaunchRevLimiterModeEnum.Time; ;
 
             // Nitro
             bArr = new byte[1];
@@ -92,7 +90,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bAArr.CopyTo(bArr, 0);
             Ajuste.Config.AuxOutFlags.NITRO_Mode = Extensions.TryParseEnum(bArr[0], Ajuste.Config.AuxOutFlags.NITRO_Mode);
             Ajuste.Config.AuxOutFlags.NITRO_SaidaProgressiva = allbits[28];
-            Ajuste.Config.AuxOutFlags.NITRO_SinalSaida = allbits.Get(29) ? AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.PULSACAO : AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.NIVEL; ;
+            Ajuste.Config.AuxOutFlags.NITRO_SinalSaida = allbits.Get(29) ? AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Invertida : AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Normal; ;
             Ajuste.Config.AuxOutFlags.NITRO_TempEN = allbits[30];
 
             // MapOut
@@ -135,7 +133,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags.GearDetection_EN = allbits[51];
 
             // A set bit selects the 4 s pulse mode. A clear bit selects level output.
-            Ajuste.Config.AuxOutFlags.GearChangeOutMode = allbits[52] ? AuxOutFlagsType.ShiftAlertModeEnum.PULSACAO_4S : AuxOutFlagsType.ShiftAlertModeEnum.NIVEL;
+            Ajuste.Config.AuxOutFlags.GearChangeOutMode = allbits[52] ? AuxOutFlagsType.ShiftAlertModeEnum.PorMarcha : AuxOutFlagsType.ShiftAlertModeEnum.Unico;
 
             Ajuste.Config.AuxOutFlags.GearChangeOutFirstChangeTime_EN = allbits[53];
             Ajuste.Config.AuxOutFlags.GearChangeRetardUseTPS_EN = allbits[54];
@@ -144,7 +142,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags.LambdaClosedLoopRpmSup_EN = allbits[57];
 
             Ajuste.Config.AuxOutFlags.ShiftAlert_EN = allbits[58];
-            Ajuste.Config.AuxOutFlags.ShiftAlertMode = allbits[59] ? AuxOutFlagsType.ShiftAlertModeEnum.PULSACAO_4S : AuxOutFlagsType.ShiftAlertModeEnum.NIVEL;
+            Ajuste.Config.AuxOutFlags.ShiftAlertMode = allbits[59] ? AuxOutFlagsType.ShiftAlertModeEnum.PorMarcha : AuxOutFlagsType.ShiftAlertModeEnum.Unico;
 
             Ajuste.Config.AuxOutFlags.ShiftAlertDisp_EN = allbits[60];
             Ajuste.Config.AuxOutFlags.ShiftAlertOut_EN = allbits[61];
@@ -152,7 +150,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags.LambdaClosedLoopOnCut_EN = allbits[62];
 
             // A set bit selects the 60-2 pulse mode. A clear bit selects the 24 pulse mode.
-            Ajuste.Config.AuxOutFlags.GearDetectionPulseMode = allbits[63] ? AuxOutFlagsType.GearDetectionPulseModeEnum.PULSACAO_60_2 : AuxOutFlagsType.GearDetectionPulseModeEnum.PULSACAO_24;
+            Ajuste.Config.AuxOutFlags.GearDetectionPulseMode = allbits[63] ? AuxOutFlagsType.GearDetectionPulseModeEnum.Subida : AuxOutFlagsType.GearDetectionPulseModeEnum.Descida;
         }
         #endregion //AuxOutFlags class
         
@@ -257,8 +255,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             if (allbits.Count < 16) throw new InvalidOperationException("Buffer de tamanho inválido.");
 
             // Config Front
-            Ajuste.Config.WheelFlags.FrontWheelType = allbits[0] ? WheelFlagsType.WheelTireTypeEnum.OFF_ROAD : WheelFlagsType.WheelTireTypeEnum.ROAD;
-            Ajuste.Config.WheelFlags.RearWheelType = allbits[1] ? WheelFlagsType.WheelTireTypeEnum.OFF_ROAD : WheelFlagsType.WheelTireTypeEnum.ROAD;
+            Ajuste.Config.WheelFlags.FrontWheelType = allbits[0] ? WheelFlagsType.WheelTireTypeEnum.Slick : WheelFlagsType.WheelTireTypeEnum.Radial;
+            Ajuste.Config.WheelFlags.RearWheelType = allbits[1] ? WheelFlagsType.WheelTireTypeEnum.Slick : WheelFlagsType.WheelTireTypeEnum.Radial;
 
             var bArr = new byte[1];
             // allbits[3] is the low bit and allbits[2] the high bit of the traction type.
@@ -268,7 +266,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // Config Drive
             Ajuste.Config.WheelFlags.DriveshaftCalcSpeed_EN = allbits[4];
-            Ajuste.Config.WheelFlags.DriveshaftWheelType = allbits[5] ? WheelFlagsType.WheelTireTypeEnum.OFF_ROAD : WheelFlagsType.WheelTireTypeEnum.ROAD;
+            Ajuste.Config.WheelFlags.DriveshaftWheelType = allbits[5] ? WheelFlagsType.WheelTireTypeEnum.Slick : WheelFlagsType.WheelTireTypeEnum.Radial;
 
             // The data sources are three-bit fields read through BitMisc.BitsToInt, with the
             // highest index listed first, as in the other fields.
@@ -325,7 +323,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.ProNitroFlags.StartMode = Extensions.TryParseEnum(bArr[0], Ajuste.Config.ProNitroFlags.StartMode);
 
             // A set bit selects alternating output. A clear bit selects the standard mode.
-            Ajuste.Config.ProNitroFlags.OutputMode = allbits.Get(3) ? ProNitroFlagsType.ProNitroOutputModeEnum.ALTERNANCIA : ProNitroFlagsType.ProNitroOutputModeEnum.PADRAO;
+            Ajuste.Config.ProNitroFlags.OutputMode = allbits.Get(3) ? ProNitroFlagsType.ProNitroOutputModeEnum.Invertida : ProNitroFlagsType.ProNitroOutputModeEnum.Normal;
         }
         #endregion //ProNitroFlags class
     }

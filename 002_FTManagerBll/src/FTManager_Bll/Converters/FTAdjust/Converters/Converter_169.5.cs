@@ -8,8 +8,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_169 : IConverter
     {
-        public Adjust Ajuste { get; set; }
-
         /// <summary>
         /// Decodes one fixed-layout settings block field by field. The cursor i is shared by every
         /// read, so the byte order here is the wire layout: inserting, removing or reordering any

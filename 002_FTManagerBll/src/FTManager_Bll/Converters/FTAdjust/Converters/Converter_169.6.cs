@@ -14,8 +14,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     public partial class Converter_169 : IConverter
     {
 
-        public Adjust Ajuste { get; set; }
-
         #region ECU => Ajuste
 
 

@@ -11,8 +11,6 @@ using FTManager_Bll.Util;
 namespace FTManager_Bll.Converters.FTAdjust.Converters {
 	public partial class Converter_169 : IConverter {
 
-		public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
-
 
 		#region AuxOutFlags3
 		private ByteArray AuxOutFlags3_GetBuffer() {

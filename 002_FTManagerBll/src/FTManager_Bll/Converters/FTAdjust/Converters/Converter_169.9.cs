@@ -2,14 +2,10 @@ using System;
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.Util;
 using System.Collections;
-using FTManager_Bll.Local;
-using FTManager_Bll.FTAdjust.Values;
 using FTManager_Bll.FTAdjust.Configuration.AutoGearbox;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters {
     public partial class Converter_169 : IConverter {
-
-        public Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Builds the configuration block in the exact field order the firmware reads. Every entry

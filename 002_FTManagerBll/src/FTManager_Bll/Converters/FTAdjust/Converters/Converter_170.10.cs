@@ -7,12 +7,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     public partial class Converter_170 : IConverter
     {
         /// <summary>
-        /// Calibration being converted. Every buffer method reads it, so it must be set before any
-        /// of them is called.
-        /// </summary>
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
-
-        /// <summary>
         /// Packs one 16-bit word per gearbox item, with solenoids 1 to 8 in bit positions 0 to 7
         /// and positions 8 to 15 always false. The output has Items.Length words, so an empty Items
         /// array gives an empty buffer.

@@ -4,8 +4,8 @@ using System.Collections.Generic;
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.Configuration.Alertas;
 using FTManager_Bll.FTAdjust.Configuration.FlagsType;
-using FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlagsType;
-using FTManager_Bll.FTAdjust.Configuration.FlagsType.WheelFlagsType;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlagsType;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.WheelFlagsType;
 using FTManager_Bll.FTAdjust.Configuration.Gear;
 using FTManager_Bll.Util;
 
@@ -15,14 +15,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// Decodes settings blocks into Ajuste.Config, one block per SetData method. Multi-bit fields
     /// are rebuilt from single bits, and fixed point values are scaled to doubles.
     /// </summary>
-    public class Converter_170 : IConverter
+    public partial class Converter_170 : IConverter
     {
-        /// <summary>
-        /// Must be set before any SetData method runs, since every method writes straight into
-        /// Ajuste.Config.
-        /// </summary>
-        public Adjust Ajuste { get; set; }
-
         #region AuxOutFlags
 
         private void AuxOutFlags_SetData(ByteArray buffer)

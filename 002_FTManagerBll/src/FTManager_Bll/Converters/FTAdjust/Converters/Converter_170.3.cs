@@ -7,8 +7,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
     public partial class Converter_170 : IConverter
     {
-        public FTAdjust.Adjust Ajuste { get; set; }
-
         private void AuxOutFlags4_SetData(Util.ByteArray buffer)
         {
             // The buffer must yield at least 64 bits, that is 8 bytes, because fields are read up

@@ -11,8 +11,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_170 : IConverter
     {
-        public Adjust Ajuste { get; set; }
-
         /// <summary>
         /// Each map item takes its own two bytes, so the buffer needs at least 2 × Items.Length
         /// bytes. Only the first four bits of each pair are read; the rest are ignored.

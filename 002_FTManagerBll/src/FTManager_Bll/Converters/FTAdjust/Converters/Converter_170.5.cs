@@ -1,5 +1,4 @@
 using FTManager_Bll.FTAdjust.Configuration;
-using FTManager_Bll.Resources;
 using FTManager_Bll.Util;
 using System;
 using System.Collections.Generic;

@@ -2,9 +2,7 @@ using System;
 using System.Collections;
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.Configuration;
-using FTManager_Bll.FTAdjust.Configuration.Flags;
 using FTManager_Bll.Util;
-using FTManager_Bll.FTAdjust.Model;
 using FTManager_Bll.FTAdjust.Configuration.Engine;
 using FTManager_Bll.FTAdjust.Configuration.Injection;
 using FTManager_Bll.FTAdjust.Configuration.Ignition;
@@ -14,8 +12,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_170 : IConverter
     {
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
-
         #region Write
         /// <summary>
         /// Packs 64 engine settings into one bit set, in the position order the byte layout

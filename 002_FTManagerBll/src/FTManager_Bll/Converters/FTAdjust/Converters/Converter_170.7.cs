@@ -10,11 +10,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     public partial class Converter_170 : IConverter
     {
         #region Propriedades
-        /// <summary>
-        /// Every GetBuffer method reads through Ajuste.Config, so it must be set, with its
-        /// sub-configurations populated, before any of them runs.
-        /// </summary>
-        public Adjust Ajuste { get; set; }
         #endregion Propriedades
 
 

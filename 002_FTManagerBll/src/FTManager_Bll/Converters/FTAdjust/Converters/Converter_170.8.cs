@@ -6,6 +6,7 @@ using FTManager_Bll.FTAdjust.Configuration.VVTI;
 using FTManager_Bll.FTAdjust.Configuration.MechFuel;
 using FTManager_Bll.FTAdjust.Configuration.CamSensor;
 using FTManager_Bll.Util;
+using FlagsType = FTManager_Bll.FTAdjust.Configuration.FlagsType;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
@@ -15,14 +16,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// Set. Never renumber an index or insert a flag in the middle. Adding a new flag belongs in a
     /// free slot only.
     /// </summary>
-    public class Converter_170 : IConverter
+    public partial class Converter_170 : IConverter
     {
-        /// <summary>
-        /// Must be assigned before any GetBuffer method runs. Every flag method reads Ajuste.Config
-        /// directly, so a null here throws on the first access.
-        /// </summary>
-        public Adjust Ajuste { get; set; }
-
 
         /// <summary>
         /// Fills all 64 bits, so there is no spare slot left in this block. The BitArray goes to

@@ -8,9 +8,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_170 : IConverter
     {
-        //Propriedades
-        public Adjust Ajuste { get; set; }
-
         //Encapsulamento
         private ByteArray Config_V2_GetBuffer()
         {

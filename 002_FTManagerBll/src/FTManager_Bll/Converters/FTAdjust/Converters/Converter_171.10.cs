@@ -2,21 +2,15 @@ using System;
 using System.Collections;
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.Configuration;
-using FTManager_Bll.FTAdjust.Configuration.Controle;
-using FTManager_Bll.FTAdjust.Configuration.Datalog;
 using FTManager_Bll.FTAdjust.Configuration.Engine;
 using FTManager_Bll.FTAdjust.Configuration.FlagsType;
-using FTManager_Bll.FTAdjust.Configuration.Idle;
 using FTManager_Bll.FTAdjust.Configuration.Ignition;
 using FTManager_Bll.FTAdjust.Configuration.Injection;
-using FTManager_Bll.FTAdjust.Configuration.Maps;
-using FTManager_Bll.FTAdjust.Configuration.Tables;
 using FTManager_Bll.Util;
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_171 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         private ByteArray EngineFlags_GetBuffer()
         {
@@ -309,7 +303,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                     buffer.Set(63, true);
                     break;
 
-                case EngineFlagsType.CamSensorDecoderModeEnum.Simples:
+                case EngineFlagsType.CamSensorDecoderModeEnum.Unico:
                     buffer.Set(63, false);
                     break;
             }

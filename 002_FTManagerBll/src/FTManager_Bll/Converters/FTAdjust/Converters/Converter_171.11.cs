@@ -2,6 +2,7 @@ using FTManager_Bll.FTAdjust;
 using FTManager_Bll.Util;
 using System;
 using System.Collections;
+using Configuration = FTManager_Bll.FTAdjust.Configuration;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
@@ -11,15 +12,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// change to an index or to a field's width changes the layout the unit reads, so it must match
     /// the unit exactly.
     /// </summary>
-    public class Converter_171 : IConverter
+    public partial class Converter_171 : IConverter
     {
         #region [ Propriedades ]
-
-        /// <summary>
-        /// Must be set before any buffer method runs. Every method reads Ajuste.Config directly, so
-        /// a null Ajuste or Config throws a NullReferenceException.
-        /// </summary>
-        public Adjust Ajuste { get; set; }
 
         #endregion
 

@@ -2,12 +2,8 @@ using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.Configuration;
 using FTManager_Bll.FTAdjust.Configuration.CamSensor;
 using FTManager_Bll.FTAdjust.Configuration.FlagsType;
-using FTManager_Bll.FTAdjust.Configuration.Limiter;
 using FTManager_Bll.FTAdjust.Configuration.MechFuel;
-using FTManager_Bll.FTAdjust.Configuration.Misc;
 using FTManager_Bll.FTAdjust.Configuration.VVTI;
-using FTManager_Bll.FTAdjust.Configuration.WarmUp;
-using FTManager_Bll.FTAdjust.Generic_Classes;
 using FTManager_Bll.Util;
 using System;
 using System.Collections;
@@ -17,7 +13,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_171 : IConverter
     {
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
         /// <summary>
         /// Packs the traction control flags into a 64-bit field. Only bits 0 to 27 are assigned;
         /// the rest stay zero and still take space in the buffer, so the buffer length stays fixed.

@@ -9,7 +9,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
 	public partial class Converter_171 : IConverter
 	{
-		public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
 		/// <summary>
 		/// Writes one gearbox output config as a 16-bit flag word, then the frequency, then the

@@ -1,23 +1,21 @@
 using FTManager_Bll.FTAdjust.Configuration.FlagsType;
-using FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags7Type;
-using FTManager_Bll.FTAdjust.Configuration.FlagsType.GearChangeManagerFlagsType;
-using FTManager_Bll.FTAdjust.Configuration.FlagsType.EGateFlagsType;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags7Type;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.GearChangeManagerFlagsType;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using FTManager_Bll.FTAdjust.IOSensors.OUT;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
-using FTManager_Bll.FTAdjust.IOSensors.IN.ChConfigFlagsType;
+using static FTManager_Bll.FTAdjust.IOSensors.IN.ChConfigFlagsType;
 using FTManager_Bll.FTAdjust.Interface;
-using FTManager_Bll.FTAdjust.Interface.InterfaceFlagsType;
+using static FTManager_Bll.FTAdjust.Interface.InterfaceFlagsType;
 using FTManager_Bll.FTAdjust.CAN;
-using FTManager_Bll.FTAdjust.CAN.CanSettings;
+using static FTManager_Bll.FTAdjust.CAN.CanSettings;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_171 : IConverter
     {
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         void AuxOutFlags7_SetData(Util.ByteArray buffer)
         {

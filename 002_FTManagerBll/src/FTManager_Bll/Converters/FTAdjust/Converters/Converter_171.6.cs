@@ -6,7 +6,6 @@ using FTManager_Bll.FTAdjust.CAN;
 using FTManager_Bll.FTAdjust.IOSensors;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.FTAdjust.IOSensors.OUT;
-using FTManager_Bll.FTAdjust.OBD;
 using FTManager_Bll.FTAdjust.Datalogger;
 using FTManager_Bll.Util;
 
@@ -14,7 +13,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_171 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         private void CanDataID_EN_SetData(ByteArray buffer)
         {
@@ -270,7 +268,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Datalogger.DataloggerFlags.Dash_Button = bits[2];
             Ajuste.Datalogger.DataloggerFlags.Auto_Finish = bits[3];
             // A clear bit 4 selects RPM as the start reference and a set bit 4 selects speed.
-            Ajuste.Datalogger.DataloggerFlags.Auto_Reference = bits[4] ? DataloggerFlagsType.DataloggerStartRefEnum.stSPEED : DataloggerFlagsType.DataloggerStartRefEnum.stRPM;
+            Ajuste.Datalogger.DataloggerFlags.Auto_Reference = bits[4] ? DataloggerFlagsType.DataloggerStartRefEnum.Speed : DataloggerFlagsType.DataloggerStartRefEnum.RPM;
             var tmpBitField = new byte[1];
             // Bits 5 and 6 form a two-bit start mode, with bit 5 as the high bit. BitArray.CopyTo
             // puts element 0 in the lowest bit, so bit 6 must come first. Example: bit 6 set and

@@ -14,8 +14,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     {
         #region functions
 
-        public Adjust Ajuste { get; set; }
-
         ////==============================================================================
         //// Leds
         ////==============================================================================

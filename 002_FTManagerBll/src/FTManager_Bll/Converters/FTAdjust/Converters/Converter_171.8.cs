@@ -1,29 +1,9 @@
 using System;
-using FTManager_Bll.FTAdjust.Adjust;
+using static FTManager_Bll.FTAdjust.Adjust;
 using FTManager_Bll.FTAdjust.Tables.Generic;
 using FTManager_Bll.FTAdjust.Tables;
-using FTManager_Bll.FTAdjust.Settings;
-using FTManager_Bll.FTAdjust.PWM;
-using FTManager_Bll.FTAdjust.PWM.AssertiveTiming;
-using FTManager_Bll.FTAdjust.Nissan;
-using FTManager_Bll.FTAdjust._2JZ_GTE;
-using FTManager_Bll.FTAdjust.NissanADPSettings;
-using FTManager_Bll.FTManager;
-using FTManager_Bll.Diagnostic;
-using FTManager_Bll.Diagnostic.Device;
-using FTManager_Bll.Diagnostic.Diagnostics;
-using FTManager_Bll.Diagnostic.ADP;
 using FTManager_Bll.Util;
-using FTManager_Bll.FileFormats.FTF_FTC;
-using FTManager_Bll.FTAdjust._2JZ_GTE_3_4;
 using static FTManager_Bll.FTAdjust.Tables.Generic.EcuTable;
-using static FTManager_Bll.FTAdjust.Adjust.RamParameters;
-using FTManager_Bll.FTAdjust.SuzukiSX4;
-using FTManager_Bll.FTAdjust.Suzuki;
-using FTManager_Bll.FTAdjust.PWM.AssertiveTiming.v2;
-using FTManager_Bll.FTAdjust.Nissan.Adjust25;
-using FTManager_Bll.FTAdjust.ProNitro;
-using FTManager_Bll.FTAdjust.TD;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {

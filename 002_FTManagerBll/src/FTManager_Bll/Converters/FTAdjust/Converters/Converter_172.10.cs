@@ -10,9 +10,8 @@ using System.Collections;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
-    public class Converter_172 : IConverter
+    public partial class Converter_172 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Packs the engine options into 64 bits, which is 8 bytes. The bit positions are the

@@ -3,13 +3,12 @@ using System.Collections;
 using FTManager_Bll.Util;
 using FTManager_Bll.FTAdjust.Configuration;
 using FTManager_Bll.FTAdjust.Configuration.Gear;
-using FTManager_Bll.Database.EE;
+using FlagsType = FTManager_Bll.FTAdjust.Configuration.FlagsType;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_172 : IConverter
     {
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         private ByteArray AuxOutFlags_GetBuffer()
         {

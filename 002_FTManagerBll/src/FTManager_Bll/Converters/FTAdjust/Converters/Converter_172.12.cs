@@ -1,13 +1,14 @@
 using System;
 using FTManager_Bll.FTAdjust.Configuration;
 using FTManager_Bll.Util;
+using CamSensor = FTManager_Bll.FTAdjust.Configuration.CamSensor;
+using MechFuel = FTManager_Bll.FTAdjust.Configuration.MechFuel;
+using VVTI = FTManager_Bll.FTAdjust.Configuration.VVTI;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_172 : IConverter
     {
-        // Entidade de Ajuste / Configuração a ser convertida
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Obtém o buffer de envio das Flags do Traction Control

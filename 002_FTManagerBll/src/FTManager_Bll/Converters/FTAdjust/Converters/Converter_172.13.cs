@@ -1,5 +1,4 @@
 using FTManager_Bll.FTAdjust;
-using FTManager_Bll.FTAdjust.Items;
 using FTManager_Bll.Util;
 using System;
 using System.Collections;
@@ -9,7 +8,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_172 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Builds the whole configuration block as one buffer. The controller reads it by position,

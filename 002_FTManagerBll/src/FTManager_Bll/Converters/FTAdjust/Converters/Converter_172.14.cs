@@ -13,9 +13,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// <summary>
     /// Versão 1.72.
     /// </summary>
-    public class Converter_172 : IConverter
+    public partial class Converter_172 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         private static readonly int VERSION = 172;
 

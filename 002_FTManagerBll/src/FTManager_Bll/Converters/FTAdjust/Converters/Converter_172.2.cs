@@ -1,9 +1,6 @@
 using System;
-using FTManager_Bll.Converters.FTAdjust.DataBlocks;
-using FTManager_Bll.FTAdjust.Adjust;
-using FTManager_Bll.FTAdjust.DataloggerSettings;
+using static FTManager_Bll.FTAdjust.Adjust;
 using FTManager_Bll.FTAdjust.IOSensors;
-using FTManager_Bll.FTAdjust.SecurityConfig;
 using FTManager_Bll.FTAdjust.Tables.Generic;
 using FTManager_Bll.Util;
 
@@ -1071,6 +1068,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters {
                         break;
                     case RamParameterType.EGate_I_Var_Tbl:
                         EcuTableSetData(Ajuste.FuncTables.EGate_I_Var_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1);
+                        break;
+                    case RamParameterType.EGate_D_Var_Tbl:
+                        EcuTableSetData(Ajuste.FuncTables.EGate_D_Var_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1);
                         break;
 
                     case RamParameterType.Nitro2_MAP_Ctrl_Table:

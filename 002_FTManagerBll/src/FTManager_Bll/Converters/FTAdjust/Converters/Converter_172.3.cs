@@ -2,7 +2,6 @@ using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.Configuration.FlagsType;
 using FTManager_Bll.Util;
 using System.Collections;
-using File = FTManager_Bll.FTFiles.File;
 using Configuration = FTManager_Bll.FTAdjust.Configuration;
 using Alertas = FTManager_Bll.FTAdjust.Configuration.Alertas;
 
@@ -13,7 +12,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 	/// </summary>
 	public partial class Converter_172 : IConverter
 	{
-		public Adjust Ajuste { get; set; }
 
 		// PRIVATE METHODS
 

@@ -2,7 +2,6 @@ using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.Configuration;
 using FTManager_Bll.FTAdjust.Configuration.AutoGearbox;
 using FTManager_Bll.FTAdjust.Configuration.FlagsType;
-using FTManager_Bll.FTAdjust.Configuration.Various;
 using FTManager_Bll.Util;
 using System;
 using System.Collections;
@@ -12,7 +11,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_172 : IConverter   // CONVERTE O AJUSTE 172 PARA O TIPO Adjust.cs
     {
-        public Adjust Ajuste { get; set; }
 
         private void ShifterFlags_SetData(ByteArray buffer)
         {

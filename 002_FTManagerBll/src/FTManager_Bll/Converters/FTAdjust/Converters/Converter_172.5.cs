@@ -9,15 +9,13 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using Interface = FTManager_Bll.FTAdjust.Interface;
+using FlagsType = FTManager_Bll.FTAdjust.Configuration.FlagsType;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_172 : IConverter
     {
-        /// <summary>
-        /// Objeto de ajuste.
-        /// </summary>
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         private void AuxOutFlags7_SetData(ByteArray buffer)
         {

@@ -12,10 +12,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// </summary>
     public partial class Converter_172 : IConverter
     {
-        /// <summary>
-        /// Gets and sets the object Adjust to be converted.
-        /// </summary>
-        public Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Sets the CAN Data Enable settings data with the given byte buffer.

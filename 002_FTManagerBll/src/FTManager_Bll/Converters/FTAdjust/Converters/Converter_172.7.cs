@@ -3,7 +3,6 @@ using FTManager_Bll.FTAdjust.Interface;
 using FTManager_Bll.FTAdjust.Leds;
 using FTManager_Bll.FTAdjust.Security;
 using FTManager_Bll.FTAdjust.Tables.Generic;
-using FTManager_Bll.FTAdjust.Tables.RichPro.Engine;
 using FTManager_Bll.Util;
 using System;
 using System.Collections;
@@ -13,7 +12,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_172 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         #region "Leds"
         private void LedsFlags_SetData(ByteArray buffer)

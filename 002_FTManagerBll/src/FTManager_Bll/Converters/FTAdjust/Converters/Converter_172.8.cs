@@ -1,8 +1,6 @@
 using System;
-using FTManager_Bll.FTAdjust.Adjust;
+using static FTManager_Bll.FTAdjust.Adjust;
 using FTManager_Bll.Util;
-using FTManager_Bll.FTAdjust.Settings;
-using FTManager_Bll.FTAdjust.Parameters.Generic;
 using FTManager_Bll.FTAdjust.Tables.Generic;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters

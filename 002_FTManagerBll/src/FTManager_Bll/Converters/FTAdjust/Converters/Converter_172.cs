@@ -1,7 +1,3 @@
-using FTManager_Bll.ECU;
-using FTManager_Bll.ECU.DTCS;
-using FTManager_Bll.Exceptions;
-using FTManager_Bll.FlashTool;
 using FTManager_Bll.FTAdjust;
 using System;
 

@@ -4,20 +4,13 @@ using System.Collections.Generic;
 using FTManager_Bll.Util;
 using FTManager_Bll.FTAdjust.Configuration;
 using FTManager_Bll.FTAdjust.Tables;
-using FTManager_Bll.FTAdjust.Curves;
-using FTManager_Bll.FTAdjust.GPS;
 using FTManager_Bll.FTAdjust;
-using FTManager_Bll.FTAdjust.Action;
+using FlagsType = FTManager_Bll.FTAdjust.Configuration.FlagsType;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_173 : IConverter
     {
-        /// <summary>
-        /// The configuration whose flag groups are packed into device buffers. Every GetBuffer
-        /// method reads it without a null check, so it must be set before any of them is called.
-        /// </summary>
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Builds the 64-bit AuxOutFlags2 block. Bit positions are fixed by the device layout.

@@ -5,9 +5,8 @@ using FTManager_Bll.Util;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
-	public partial class Converter_173 : Converters.IConverter
+	public partial class Converter_173 : IConverter
 	{
-		public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
 		/// <summary>
 		/// Builds the block field by field in a fixed order; the receiving unit reads by position,

@@ -13,10 +13,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// </summary>
     public partial class Converter_173 : IConverter
     {
-        /// <summary>
-        /// Classe Ajuste
-        /// </summary>
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Preenche o Buffer de dados com a config AutoGearboxFlags

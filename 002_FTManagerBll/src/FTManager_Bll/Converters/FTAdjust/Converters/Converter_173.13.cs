@@ -1,11 +1,8 @@
-using FTManager_Bll.FTAdjust.Converters;
 using FTManager_Bll.FTAdjust.CAN;
 using FTManager_Bll.FTAdjust.Datalogger;
 using FTManager_Bll.FTAdjust.Interface;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
-using FTManager_Bll.Helpers;
 using FTManager_Bll.Util;
-using FTManager_Bll.Util.Extensions;
 using System;
 using System.Collections;
 using System.Linq;
@@ -17,9 +14,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// fixed order with fixed-width fields, so adding, removing or reordering any Add call shifts
     /// every later offset that the device reads.
     /// </summary>
-    public class Converter_173 : IConverter
+    public partial class Converter_173 : IConverter
     {
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Convert InSensor.LineaTable in ByteArray

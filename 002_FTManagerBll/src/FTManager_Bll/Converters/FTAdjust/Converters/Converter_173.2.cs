@@ -2,7 +2,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     using System;
 
-    using FTManager_Bll.FTAdjust.Adjust;
+    using static FTManager_Bll.FTAdjust.Adjust;
     using FTManager_Bll.FTAdjust.Tables.Generic;
     using FTManager_Bll.Util;
 
@@ -1116,6 +1116,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                         break;
                     case RamParameterType.EGate_I_Var_Tbl:
                         EcuTableSetData(Ajuste.FuncTables.EGate_I_Var_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1);
+                        break;
+                    case RamParameterType.EGate_D_Var_Tbl:
+                        EcuTableSetData(Ajuste.FuncTables.EGate_D_Var_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1);
                         break;
                     case RamParameterType.Nitro2_MAP_Ctrl_Table:
                         // The two nitro MAP control tables share M_1, M_1000, M_10.

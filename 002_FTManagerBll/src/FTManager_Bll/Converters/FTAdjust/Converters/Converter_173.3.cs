@@ -8,7 +8,7 @@ using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.Util;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters {
-    public class Converter_173 : IConverter {
+    public partial class Converter_173 : IConverter {
         /// <summary>
         /// Decodes the configuration block strictly in sequence from offset 0. Every read advances
         /// index, so field order and widths here are the block layout. Adding, removing or

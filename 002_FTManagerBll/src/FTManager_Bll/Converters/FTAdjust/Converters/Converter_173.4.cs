@@ -12,13 +12,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// Ajuste.Config. Each method expects a minimum bit count and throws if the buffer is shorter.
     /// Bits are read by position only, so the layout must stay in step with the writer of the file.
     /// </summary>
-    public class Converter_173 : IConverter
+    public partial class Converter_173 : IConverter
     {
-        /// <summary>
-        /// Must be set before any decode method runs, because every method writes into
-        /// Ajuste.Config.
-        /// </summary>
-        public Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Reads 64 bits in the order given by BitMisc.ToReverseBitArray, so every index below

@@ -12,9 +12,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// Decodes packed settings blocks into the model held by Ajuste; every method writes into
     /// existing objects, so Ajuste and its Config must be set before any call.
     /// </summary>
-    public class Converter_173 : IConverter
+    public partial class Converter_173 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
 
         private void AuxOutFlags4_SetData(ByteArray buffer)
@@ -47,7 +46,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags4.TransbreakPulse_3Step_En = bitsData[15];
             Ajuste.Config.AuxOutFlags4.ThreeStepLockTimeEN = bitsData[16];
             // A set bit selects Input, a clear bit selects Computer.
-            Ajuste.Config.AuxOutFlags4.Burnout_Initialization_Mode = bitsData[17] ? AuxOutFlags4Type.Burnout_Initialization_ModeEnum.Input : AuxOutFlags4Type.Burnout_Initialization_ModeEnum.Computer;
+            Ajuste.Config.AuxOutFlags4.Burnout_Initialization_Mode = bitsData[17] ? AuxOutFlags4Type.Burnout_Initialization_ModeEnum.ON : AuxOutFlags4Type.Burnout_Initialization_ModeEnum.OFF;
             Ajuste.Config.AuxOutFlags4.TwoStep_Cut_On = bitsData[18];
             Ajuste.Config.AuxOutFlags4.TwoStep_Ret_On = bitsData[19];
             Ajuste.Config.AuxOutFlags4.GearController_PwrRed_Dyn = bitsData[20];
@@ -69,7 +68,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // is the AuxOutFlagsType enum, not an AuxOutFlags4Type one.
             Ajuste.Config.AuxOutFlags4.Nitro2_Mode_OLD = BitMisc.BitsToInt(new bool[] { bitsData.Get(39), bitsData.Get(38), bitsData.Get(37) }).TryParseEnum<AuxOutFlagsType.BOOST_NITRO_ModeEnum>();
             Ajuste.Config.AuxOutFlags4.Nitro2_SaidaProgressivaEN = bitsData[40];
-            Ajuste.Config.AuxOutFlags4.Nitro2_SinalSaida = bitsData[41] ? AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Positivo : AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Negativo;
+            Ajuste.Config.AuxOutFlags4.Nitro2_SinalSaida = bitsData[41] ? AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Invertida : AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Normal;
             Ajuste.Config.AuxOutFlags4.Nitro2_TempEN = bitsData[42];
             Ajuste.Config.AuxOutFlags4.Nitro2_SwitchMode = BitMisc.BitsToInt(new bool[] { bitsData.Get(44), bitsData.Get(43) }).TryParseEnum<AuxOutFlags2Type.NitroSwitchModeEnum>();
             Ajuste.Config.AuxOutFlags4.Nitro2_InvertInput = bitsData[45];
@@ -82,7 +81,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags4.CamSensorDecoderEdge = BitMisc.BitsToInt(new bool[] { bitsData.Get(54), bitsData.Get(53) }).TryParseEnum<AuxOutFlags4Type.CamSensorDecoderEdgeEnum>();
             // A set bit means Normal and a clear bit means High, the reverse of the order the enum
             // names might suggest.
-            Ajuste.Config.AuxOutFlags4.Driveshaft_Resolution = bitsData.Get(55) ? AuxOutFlags4Type.DriveshaftResolutionEnum.Normal : AuxOutFlags4Type.DriveshaftResolutionEnum.High;
+            Ajuste.Config.AuxOutFlags4.Driveshaft_Resolution = bitsData.Get(55) ? AuxOutFlags4Type.DriveshaftResolutionEnum.High : AuxOutFlags4Type.DriveshaftResolutionEnum.Low;
             Ajuste.Config.AuxOutFlags4.RPMRead_Filter_En = bitsData.Get(56);
             Ajuste.Config.AuxOutFlags4.DtLog_AdvancedDiag_En = bitsData.Get(57);
             Ajuste.Config.AuxOutFlags4.DownShift_Button_Inv = bitsData.Get(58);
@@ -267,7 +266,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 throw new System.InvalidOperationException("Buffer de tamanho inválido.");
 
             // A set bit means Rising and a clear bit means Falling.
-            camSensorFlags.CamSensor_Border = bitsData.Get(0) ? CamSensorFlagsType.CamSensorBorderEnum.Rising : CamSensorFlagsType.CamSensorBorderEnum.Falling;
+            camSensorFlags.CamSensor_Border = bitsData.Get(0) ? CamSensorFlagsType.CamSensorBorderEnum.Descida : CamSensorFlagsType.CamSensorBorderEnum.Subida;
             camSensorFlags.CamSensor_Mode = BitMisc.BitsToInt(new bool[] { bitsData.Get(2), bitsData.Get(1) }).TryParseEnum<CamSensorFlagsType.CamSensorModeEnum>();
             camSensorFlags.CamSensor_DecoderBorder =  BitMisc.BitsToInt(new bool[] { bitsData.Get(4), bitsData.Get(3) }).TryParseEnum<CamSensorFlagsType.CamSensorDecoderBorderEnum>();
         }

@@ -1,21 +1,9 @@
-using FTManager_Bll.Converters.FTAdjust.Constansts;
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.CAN;
 using FTManager_Bll.FTAdjust.Configuration;
-using FTManager_Bll.FTAdjust.Datalog;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.FTAdjust.IOSensors.OUT;
 using FTManager_Bll.FTAdjust.Interface;
-using FTManager_Bll.FTAdjust.ModelAdjustFiles;
-using FTManager_Bll.FTAdjust.TableAngles;
-using FTManager_Bll.FTAdjust.TableAngles.CylinderIgnitionTable;
-using FTManager_Bll.FTAdjust.TableAngles.LambdaCorrection;
-using FTManager_Bll.FTAdjust.TableAngles.SetPointTable;
-using FTManager_Bll.FTAdjust.TableAngles.VeTable;
-using FTManager_Bll.FTAdjust.TableAngles.VeTable.LambdaFuelTrim;
-using FTManager_Bll.FTAdjust.TableAngles.VeTable.PressureFuelTrim;
-using FTManager_Bll.FTAdjust.Wizard;
-using FTManager_Bll.lic;
 using FTManager_Bll.Util;
 using System;
 using System.Collections;
@@ -26,7 +14,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_173 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Unpacks the eighth auxiliary output flag block, at least 8 bytes (64 bits), into

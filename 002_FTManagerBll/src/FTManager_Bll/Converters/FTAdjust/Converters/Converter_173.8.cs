@@ -20,7 +20,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_173 : IConverter
     {
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         private void LedsFlags_SetData(ByteArray buffer)
         {
@@ -124,7 +123,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             {
                 // Only positions that map to a defined SecurityItemEnum value produce a menu item;
                 // other bits are skipped.
-                if (Enum.IsDefined(typeof(SecurityItemEnum), i))
+                if (System.Enum.IsDefined(typeof(SecurityItemEnum), i))
                 {
                     var item = (SecurityItemEnum)i;
                     var type = SecurityItemMenuList.GetSecurityType(item);

@@ -1,33 +1,4 @@
-using FTManager_Bll.Constants;
 using FTManager_Bll.FTAdjust;
-using FTManager_Bll.FTAdjust.Misc;
-using FTManager_Bll.FTAdjust.Nodes;
-using FTManager_Bll.FTAdjust.Nodes.Base;
-using FTManager_Bll.FTAdjust.Nodes.Ecu;
-using FTManager_Bll.FTAdjust.Nodes.Function;
-using FTManager_Bll.FTAdjust.Nodes.Functions.Base;
-using FTManager_Bll.FTAdjust.Nodes.Functions.Settings;
-using FTManager_Bll.FTAdjust.Nodes.InjectionParameters;
-using FTManager_Bll.FTAdjust.Nodes.VariableFuelInjection;
-using FTManager_Bll.FTAdjust.Nodes.RegulatorType;
-using FTManager_Bll.FTAdjust.Nodes.RegulatorType.Tables;
-using FTManager_Bll.FTAdjust.Nodes.RegulatorType.Tables.Base;
-using FTManager_Bll.FTAdjust.Nodes.RegulatorType.Tables.Decoding;
-using FTManager_Bll.FTAdjust.Nodes.RegulatorType.Tables.Decoding.Base;
-using FTManager_Bll.FTAdjust.Nodes.RegulatorType.Tables.Ecu;
-using FTManager_Bll.FTAdjust.Nodes.RegulatorType.Tables.FilteringLpfLimit;
-using FTManager_Bll.FTAdjust.Nodes.RegulatorType.Tables.FilteringLpfLimit.Base;
-using FTManager_Bll.FTAdjust.Nodes.RegulatorType.Tables.Scalable.Base;
-using FTManager_Bll.FTAdjust.Nodes.RegulatorType.Tables.Scalable.Base.Function;
-using FTManager_Bll.FTAdjust.Nodes.RegulatorType.Tables.Scalable.Decoding;
-using FTManager_Bll.FTAdjust.Nodes.RegulatorType.Tables.Scalable.Decoding.Base;
-using FTManager_Bll.FTAdjust.Nodes.RegulatorType.Tables.Scalable.FilteringLpfLimit;
-using FTManager_Bll.FTAdjust.Nodes.RegulatorType.Tables.Scalable.FilteringLpfLimit.Base;
-using FTManager_Bll.FTAdjust.Nodes.TransitionFuelInjection;
-using FTManager_Bll.FTAdjust.Tables.VariableFuelInjection;
-using FTManager_Bll.FTAdjust.Tables.VariableFuelInjection.SmoothingTable;
-using FTManager_Bll.FTAdjust.Tables.VariableFuelInjection.SmoothingTable.Config;
-using FTManager_Bll.Interfaces;
 using System;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
@@ -42,12 +13,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         public event EventHandler<EcuTableSetDataErrorEventArgs> OnEcuTableSetDataError;
 
         #region Properties
-
-        /// <summary>
-        /// The adjustment being converted. It has a public setter, so callers can replace it after
-        /// construction.
-        /// </summary>
-        public Adjust Ajuste { get; set; }
 
         #endregion
 

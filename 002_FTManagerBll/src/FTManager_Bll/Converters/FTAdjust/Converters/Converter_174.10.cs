@@ -1,12 +1,9 @@
 using System;
 using System.Collections;
 using FTManager_Bll.FTAdjust;
-using FTManager_Bll.FTAdjust.Analyzer;
 using FTManager_Bll.Util;
 using System.Linq;
-using FTManager_Bll.FTAdjust.Connection;
 using FTManager_Bll.FTAdjust.CAN;
-using FTManager_Bll.FTAdjust.Analyzer.DiagTest;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
@@ -15,10 +12,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// </summary>
     public partial class Converter_174 : IConverter
     {
-        /// <summary>
-        /// Ajuste
-        /// </summary>
-        public Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Busca buffer associado ao sensor

@@ -1,66 +1,11 @@
 using FTManager_Bll.FTAdjust;
-using FTManager_Bll.FTAdjust.Bikes.BenelliBn899;
-using FTManager_Bll.FTAdjust.Bikes.BenelliBn959;
-using FTManager_Bll.FTAdjust.Bikes.ComandoDll;
-using FTManager_Bll.FTAdjust.Bikes.DucatiPanf;
-using FTManager_Bll.FTAdjust.Bikes.DucatiPanv4;
-using FTManager_Bll.FTAdjust.Bikes.GasGasEc250;
-using FTManager_Bll.FTAdjust.Bikes.GasGasEc450;
-using FTManager_Bll.FTAdjust.Bikes.GasGasEc450Base;
-using FTManager_Bll.FTAdjust.Bikes.KtmBase2025;
-using FTManager_Bll.FTAdjust.Bikes.KtmNew;
-using FTManager_Bll.FTAdjust.Bikes.KtmOld;
-using FTManager_Bll.FTAdjust.Bikes.KtmOld2021;
-using FTManager_Bll.FTAdjust.Bikes.KtmOld2022;
-using FTManager_Bll.FTAdjust.Bikes.KtmOld2024;
-using FTManager_Bll.FTAdjust.Bikes.KtmOld2025;
-using FTManager_Bll.FTAdjust.Bikes.KymcoPrev;
-using FTManager_Bll.FTAdjust.Bikes.KymcoSimp;
-using FTManager_Bll.FTAdjust.Bikes.KymcoTwin;
-using FTManager_Bll.FTAdjust.Bikes.ManualLegacy;
-using FTManager_Bll.FTAdjust.Bikes.ManualNew;
-using FTManager_Bll.FTAdjust.Bikes.ManualOld;
-using FTManager_Bll.FTAdjust.Bikes.ManualOldKymco;
-using FTManager_Bll.FTAdjust.Bikes.ManualOldLc4;
-using FTManager_Bll.FTAdjust.Bikes.ManualOldSh;
-using FTManager_Bll.FTAdjust.Bikes.ManualOldZx13;
-using FTManager_Bll.FTAdjust.Bikes.Norton;
-using FTManager_Bll.FTAdjust.Bikes.OldCom;
-using FTManager_Bll.FTAdjust.Bikes.Riva2025;
-using FTManager_Bll.FTAdjust.Bikes.Suzuki;
-using FTManager_Bll.FTAdjust.Bikes.SuzukiSimp;
-using FTManager_Bll.FTAdjust.Bikes.SuzukiV2;
-using FTManager_Bll.FTAdjust.Bikes.SuzukiV3;
-using FTManager_Bll.FTAdjust.Bikes.SuzukiV4;
-using FTManager_Bll.FTAdjust.Bikes.Twen_M850;
-using FTManager_Bll.FTAdjust.Bikes.Twen_M850_1k6;
-using FTManager_Bll.FTAdjust.Bikes.Twen_M850_STD;
-using FTManager_Bll.FTAdjust.Bikes.VoxanDespi;
-using FTManager_Bll.FTAdjust.Bikes.Voxanv54;
-using FTManager_Bll.FTAdjust.Bikes.Yamaha;
 using FTManager_Bll.FTAdjust.Datalogger;
 using FTManager_Bll.FTAdjust.Leds;
-using FTManager_Bll.FTAdjust.Menus.General;
-using FTManager_Bll.FTAdjust.Menus.Generic;
-using FTManager_Bll.FTAdjust.Menus.LinearGaugeFW;
-using FTManager_Bll.FTAdjust.Menus.Normal;
-using FTManager_Bll.FTAdjust.Menus.NormalV2;
-using FTManager_Bll.FTAdjust.Menus.RoundFW;
-using FTManager_Bll.FTAdjust.Menus.SemRound;
-using FTManager_Bll.FTAdjust.Menus.V2;
-using FTManager_Bll.FTAdjust.Menus.V25;
-using FTManager_Bll.FTAdjust.Rpm.QuickShifter.En;
-using FTManager_Bll.FTAdjust.Rpm.QuickShifterV3.En;
 using FTManager_Bll.FTAdjust.Security;
 using FTManager_Bll.FTAdjust.Tables.Generic;
-using FTManager_Bll.FTAdjust.Tables.Version75;
-using FTManager_Bll.FTAdjust.Tables.Version80;
-using FTManager_Bll.Putty;
 using FTManager_Bll.Util;
 using System;
 using System.Collections;
-using FTManager_Bll.FTAdjust.Previews;
-using FTManager_Bll.FTAdjust.GPSWidget;
 using IOSensors = FTManager_Bll.FTAdjust.IOSensors;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
@@ -69,8 +14,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 	{
 		// 174
 		private static readonly int VERSION = 174;
-
-		public Adjust Ajuste { get; set; }
 
 		private ByteArray DataloggerFTManagerSettingsGetBuffer()
 		{

@@ -4,6 +4,10 @@ using FTManager_Bll.FTAdjust;
 using System.Collections;
 using FTManager_Bll.Util;
 using FTManager_Bll.FTAdjust.Configuration;
+using CamSensor = FTManager_Bll.FTAdjust.Configuration.CamSensor;
+using FlagsType = FTManager_Bll.FTAdjust.Configuration.FlagsType;
+using MechFuel = FTManager_Bll.FTAdjust.Configuration.MechFuel;
+using VVTI = FTManager_Bll.FTAdjust.Configuration.VVTI;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
@@ -12,10 +16,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// </summary>
     public partial class Converter_174 : IConverter
     {
-        /// <summary>
-        /// Ajuste carregado
-        /// </summary>
-        public Adjust Ajuste { get; set; }        
 
         private void AuxOutFlags4_SetData(ByteArray buffer)
         {

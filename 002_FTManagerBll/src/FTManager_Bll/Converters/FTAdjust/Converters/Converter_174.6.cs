@@ -4,7 +4,6 @@ using FTManager_Bll.Converters.FTAdjust;
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.Tables;
 using FTManager_Bll.FTAdjust.Tables.Generic;
-using Ajuste = FTManager_Bll.FTAdjust.AdjustTables;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {

@@ -10,11 +10,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     public partial class Converter_174 : IConverter
     {
         #region Implementação da Interface IConverter
-        /// <summary>
-        /// The adjustment whose settings are read by every method below. It must be set before any
-        /// of them is called.
-        /// </summary>
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
         #endregion
 
         #region Métodos de conveção dos valores em configurações para buffer

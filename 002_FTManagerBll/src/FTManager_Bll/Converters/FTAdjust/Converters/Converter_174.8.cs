@@ -2,16 +2,12 @@ using FTManager_Bll.FTAdjust;
 using FTManager_Bll.Util;
 using System;
 using System.Collections;
+using Configuration = FTManager_Bll.FTAdjust.Configuration;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_174 : IConverter
     {
-        /// <summary>
-        /// Every GetBuffer method reads its flags from this adjust, so it must be set before any of
-        /// them runs. A null Config or null flag group throws NullReferenceException.
-        /// </summary>
-        public Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Packs 64 flag positions into one buffer. Multi-bit settings are written most significant

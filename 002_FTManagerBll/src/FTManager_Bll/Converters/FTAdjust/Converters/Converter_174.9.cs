@@ -4,18 +4,11 @@ using FTManager_Bll.Util;
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.Configuration;
 using FTManager_Bll.FTAdjust.Configuration.AutoGearbox;
-using FTManager_Bll.FTAdjust.Configuration.Gearchgmngr;
-using FTManager_Bll.FTAdjust.Enums.Configuration;
-using FTManager_Bll.FTAdjust.Enums.Configuration.AirCompressor;
-using FTManager_Bll.FTAdjust.Enums.IOSensors.OUTConfig;
-using FTManager_Bll.FTAdjust.Enums.IOSensors.INConfig;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.FTAdjust.IOSensors.OUT;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters {
   public partial class Converter_174 : IConverter {
-
-    public Adjust Ajuste { get; set; }
 
   private ByteArray AutoGearboxFlags_GetBuffer() {
       ByteArray buffer = new ByteArray();

@@ -16,8 +16,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters {
     {
         #region [Properties]
 
-        public Adjust Ajuste { get; set; }
-
         #endregion // Properties
 
         #region [Private Methods]

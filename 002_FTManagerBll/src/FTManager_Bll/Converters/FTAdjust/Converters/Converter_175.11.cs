@@ -9,11 +9,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
 	public partial class Converter_175 : IConverter
 	{
-		/// <summary>
-		/// The settings object every buffer reads from. It must be assigned before any method that
-		/// reads from it is called, or a NullReferenceException is thrown.
-		/// </summary>
-		public Adjust Ajuste { get; set; }
 
 		/// <summary>
 		/// Packs the shifter mode, the enabled shifter positions and the input inversion flags into

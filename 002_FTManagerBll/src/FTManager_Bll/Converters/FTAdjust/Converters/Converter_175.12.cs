@@ -8,8 +8,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     {
         #region "Property"
 
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
-        
         #endregion
         
         /// <summary>

@@ -1,7 +1,6 @@
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.Configuration;
 using FTManager_Bll.FTAdjust.Configuration.Alertas;
-using FTManager_Bll.FTAdjust.Converters;
 using FTManager_Bll.FTAdjust.CAN;
 using FTManager_Bll.FTAdjust.Interface;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
@@ -16,7 +15,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_175 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         private ByteArray EV_AlertActionsFlags_GetBuffer()
         {

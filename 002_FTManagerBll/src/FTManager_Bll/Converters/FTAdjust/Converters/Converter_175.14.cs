@@ -12,11 +12,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_175 : IConverter
     {
-        /// <summary>
-        /// The adjust being serialized; every buffer method reads from it, and the datalogger
-        /// chart-channel buffer also removes entries from it.
-        /// </summary>
-        public Adjust Ajuste { get; set; }
 
         /// <summary>
         /// The version passed to MeasureValueUtils when chart-channel limits are converted to raw

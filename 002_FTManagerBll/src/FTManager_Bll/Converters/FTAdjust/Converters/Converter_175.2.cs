@@ -12,11 +12,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_175 : IConverter
     {
-        public Adjust Ajuste
-        {
-            get;
-            set;
-        }
 
         #region DATA
 

@@ -17,10 +17,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// </summary>
     public partial class Converter_175 : IConverter
     {
-        /// <summary>
-        /// Referência do ajuste atual
-        /// </summary>
-        public Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Unpacks the 64-bit fourth auxiliary-output flag block into Ajuste.Config.AuxOutFlags4;
@@ -53,7 +49,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags4.TransbreakPulse_2Step_En = b[14];
             Ajuste.Config.AuxOutFlags4.TransbreakPulse_3Step_En = b[15];
             Ajuste.Config.AuxOutFlags4.ThreeStepLockTimeEN = b[16];
-            Ajuste.Config.AuxOutFlags4.Burnout_Initialization_Mode = b[17] ? Burnout_Initialization_ModeEnum.RELATIVE_RPM : Burnout_Initialization_ModeEnum.ABSOLUTE_RPM;
+            Ajuste.Config.AuxOutFlags4.Burnout_Initialization_Mode = b[17] ? Burnout_Initialization_ModeEnum.ON : Burnout_Initialization_ModeEnum.OFF;
             Ajuste.Config.AuxOutFlags4.TwoStep_Cut_On = b[18];
             Ajuste.Config.AuxOutFlags4.TwoStep_Ret_On = b[19];
             Ajuste.Config.AuxOutFlags4.GearController_PwrRed_Dyn = b[20];
@@ -75,7 +71,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // significant.
             Ajuste.Config.AuxOutFlags4.Nitro2_Mode_OLD = Extensions.TryParseEnum<BOOST_NITRO_ModeEnum>(BitMisc.BitsToInt(new bool[] { b.Get(39), b.Get(38), b.Get(37) }));
             Ajuste.Config.AuxOutFlags4.Nitro2_SaidaProgressivaEN = b[40];
-            Ajuste.Config.AuxOutFlags4.Nitro2_SinalSaida = b[41] ? BOOST_NITRO_SinalSaidaEnum.Analogico : BOOST_NITRO_SinalSaidaEnum.Digital;
+            Ajuste.Config.AuxOutFlags4.Nitro2_SinalSaida = b[41] ? BOOST_NITRO_SinalSaidaEnum.Invertida : BOOST_NITRO_SinalSaidaEnum.Normal;
             Ajuste.Config.AuxOutFlags4.Nitro2_TempEN = b[42];
             Ajuste.Config.AuxOutFlags4.Nitro2_SwitchMode = Extensions.TryParseEnum<NitroSwitchModeEnum>(BitMisc.BitsToInt(new bool[] { b.Get(44), b.Get(43) }));
             Ajuste.Config.AuxOutFlags4.Nitro2_InvertInput = b[45];
@@ -87,7 +83,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags4.GearChangeOut_DurationMode = Extensions.TryParseEnum<GearChangeOutDurationModeEnum>(BitMisc.BitsToInt(new bool[] { b.Get(52), b.Get(51) }));
             Ajuste.Config.AuxOutFlags4.CamSensorDecoderEdge = Extensions.TryParseEnum<CamSensorDecoderEdgeEnum>(BitMisc.BitsToInt(new bool[] { b.Get(54), b.Get(53) }));
             // Bit 55 set selects 180 pulses per revolution, clear selects 90.
-            Ajuste.Config.AuxOutFlags4.Driveshaft_Resolution = b.Get(55) ? DriveshaftResolutionEnum._180_PPR : DriveshaftResolutionEnum._90_PPR;
+            Ajuste.Config.AuxOutFlags4.Driveshaft_Resolution = b.Get(55) ? DriveshaftResolutionEnum.High : DriveshaftResolutionEnum.Low;
             Ajuste.Config.AuxOutFlags4.RPMRead_Filter_En = b.Get(56);
             Ajuste.Config.AuxOutFlags4.DtLog_AdvancedDiag_En = b.Get(57);
             Ajuste.Config.AuxOutFlags4.DownShift_Button_Inv = b.Get(58);
@@ -276,7 +272,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             if (b.Count < 16) throw new InvalidOperationException("Buffer de tamanho inválido.");
 
             // Bit 0 set selects the falling edge, clear selects the rising edge.
-            camSensorFlags.CamSensor_Border = b.Get(0) ? CamSensorFlagsType.CamSensorBorderEnum.Falling : CamSensorFlagsType.CamSensorBorderEnum.Rising;
+            camSensorFlags.CamSensor_Border = b.Get(0) ? CamSensorFlagsType.CamSensorBorderEnum.Descida : CamSensorFlagsType.CamSensorBorderEnum.Subida;
             camSensorFlags.CamSensor_Mode = Extensions.TryParseEnum<CamSensorFlagsType.CamSensorModeEnum>(BitMisc.BitsToInt(new bool[] { b.Get(2), b.Get(1) }));
             camSensorFlags.CamSensor_DecoderBorder = Extensions.TryParseEnum<CamSensorFlagsType.CamSensorDecoderBorderEnum>(BitMisc.BitsToInt(new bool[] { b.Get(4), b.Get(3) }));
         }

@@ -1,9 +1,5 @@
 using System;
-using FTManager_Bll.FTAdjust.Models;
-using FTManager_Bll.Models;
-using FTManager_Bll.Configuration;
 using FTManager_Bll.Util;
-using FTManager_Bll.fkUploadUI.Models;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {

@@ -3,20 +3,10 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using FTManager_Bll.FTAdjust;
-using FTManager_Bll.FTAdjust.Accelerometer;
 using FTManager_Bll.FTAdjust.CAN;
-using FTManager_Bll.FTAdjust.Setups_Switch;
 using FTManager_Bll.FTAdjust.Interface;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.FTAdjust.IOSensors.OUT;
-using FTManager_Bll.FTAdjust.Map;
-using FTManager_Bll.FTAdjust.Boost;
-using FTManager_Bll.FTAdjust.Shift;
-using FTManager_Bll.FTAdjust.Idle;
-using FTManager_Bll.FTAdjust.Gear;
-using FTManager_Bll.FTAdjust.An;
-using FTManager_Bll.FTAdjust.Factory;
-using FTManager_Bll.FTAdjust.Drag;
 using FTManager_Bll.Util;
 
 
@@ -25,11 +15,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     public partial class Converter_175 : IConverter
     {
         #region Properties ----------------------------------------------
-
-        /// <summary>
-        /// Objeto de ajustes.
-        /// </summary>
-        public Adjust Ajuste { get; set; }
 
         #endregion  Properties ------------------------------------------
 

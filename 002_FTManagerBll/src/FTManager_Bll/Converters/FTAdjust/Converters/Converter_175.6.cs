@@ -14,7 +14,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_175 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         private void CanKeyPad_4_Channels_SetData(ByteArray buffer)
         {
@@ -115,7 +114,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Datalogger.DataloggerFlags.Auto_Finish = bits[3];
             // When the bit is set the reference is SensorRpm; when it is clear the reference is
             // HallGpio.
-            Ajuste.Datalogger.DataloggerFlags.Auto_Reference = (bits[4] ? DataloggerFlagsType.DataloggerStartRefEnum.SensorRpm : DataloggerFlagsType.DataloggerStartRefEnum.HallGpio);
+            Ajuste.Datalogger.DataloggerFlags.Auto_Reference = (bits[4] ? DataloggerFlagsType.DataloggerStartRefEnum.Speed : DataloggerFlagsType.DataloggerStartRefEnum.RPM);
             // Bits 5 and 6 form a two-bit field with bit 5 as the high bit. BitArray.CopyTo puts
             // element 0 in the lowest bit, so bits[6] is passed first. For example, bit 5 set and
             // bit 6 clear gives 2.

@@ -8,11 +8,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_175 : IConverter
     {
-        /// <summary>
-        /// Settings source for every *_GetBuffer method here. It must be assigned before any of
-        /// them runs, since each one reads Ajuste.Config directly.
-        /// </summary>
-        public Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Packs the engine options into a 64-bit field. Each position holds one option, so moving

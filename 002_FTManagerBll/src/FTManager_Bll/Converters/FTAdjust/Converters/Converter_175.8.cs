@@ -14,9 +14,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// order here is a fixed position, so moving, inserting or reordering any Set or Add shifts
     /// everything after it.
     /// </summary>
-    public class Converter_175 : IConverter
+    public partial class Converter_175 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         private ByteArray AuxOutFlags_GetBuffer()
         {

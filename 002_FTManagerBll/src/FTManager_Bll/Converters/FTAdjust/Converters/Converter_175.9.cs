@@ -7,11 +7,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_175 : IConverter
     {
-        /// <summary>
-        /// Source of every flag packed below; it must be set, with its Config groups filled in,
-        /// before any of the buffer methods is called.
-        /// </summary>
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Packs the AuxOutFlags2 group into 64 bits, so the result is 8 bytes. Each bit index is

@@ -1,8 +1,5 @@
-using FTManager_Bll.FTAdjust.Adjust;
-using FTManager_Bll.FTAdjust.CommunicationProtocol;
-using FTManager_Bll.FTAdjust.ControlDefinitions;
+using static FTManager_Bll.FTAdjust.Adjust;
 using FTManager_Bll.FTAdjust.IOSensors;
-using FTManager_Bll.FTAdjust.PWM;
 using FTManager_Bll.FTAdjust.Tables.Generic;
 using FTManager_Bll.Util;
 using System;

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Linq;
 
 using FTManager_Bll.Converters.FTAdjust;
-using FTManager_Bll.Converters.FTAdjust.Computers;
 using FTManager_Bll.FTAdjust.Configuration;
 using FTManager_Bll.Util;
 

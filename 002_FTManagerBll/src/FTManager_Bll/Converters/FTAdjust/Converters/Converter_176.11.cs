@@ -12,7 +12,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     public partial class Converter_176 : IConverter
     {
         #region Propreties
-        public Adjust Ajuste { get; set; }
         #endregion
         #region Buffer
 

@@ -4,7 +4,6 @@ using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.Configuration;
 using FTManager_Bll.Util;
 using FTManager_Bll.FTAdjust.Configuration.Gear;
-using FTManager_Bll.FTAdjust.Configuration.Sensores;
 
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
@@ -14,9 +13,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// widths and the order of Add calls are the contract with the unit, so moving a single Set or
     /// Add shifts every field after it.
     /// </summary>
-    public class Converter_176 : IConverter
+    public partial class Converter_176 : IConverter
     {
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         #region Flag Converters
         /// <summary>

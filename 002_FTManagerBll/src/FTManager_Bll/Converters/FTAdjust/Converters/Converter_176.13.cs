@@ -3,14 +3,12 @@ using System.Collections;
 using FTManager_Bll.Util;
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.Configuration;
-using FTManager_Bll.FTAdjust.Configuration.WideBoost;
 
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_176 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
 
 

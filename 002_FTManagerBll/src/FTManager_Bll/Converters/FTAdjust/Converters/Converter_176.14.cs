@@ -11,12 +11,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// Builds device buffers from the settings held in Ajuste. Each method packs flags into fixed
     /// bit positions or scales numbers into integer units.
     /// </summary>
-    public class Converter_176 : IConverter
+    public partial class Converter_176 : IConverter
     {
-        /// <summary>
-        /// Must be set before any buffer method runs; every method reads its Config directly.
-        /// </summary>
-        public Adjust Ajuste { get; set; }
 
         #region Get_ADJUST_ByteArray
 

@@ -14,7 +14,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_176 : IConverter
     {
-        public Adjust Ajuste { get; set; }
         private static readonly int VERSION = 176;
 
         /// <summary>

@@ -5,7 +5,6 @@ using FTManager_Bll.FTAdjust.Configuration.Alertas;
 using FTManager_Bll.FTAdjust.Configuration.FlagsType;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.Util;
-using FTManager_Bll.Util.CheckSumStreamLib;
 using System.Collections;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters

@@ -4,10 +4,9 @@ using System;
 using System.Collections;
 using System.Linq;
 using FTManager_Bll.FTAdjust;
-using FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlagsType;
-using FTManager_Bll.FTAdjust.Configuration.FlagsType.WheelFlagsType;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlagsType;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.WheelFlagsType;
 using FTManager_Bll.FTAdjust.Configuration.Gear;
-using FTManager_Bll.FTAdjust.Misc;
 using FTManager_Bll.Util;
 using Configuration = FTManager_Bll.FTAdjust.Configuration;
 using ProNitroFlagsType = FTManager_Bll.FTAdjust.Configuration.FlagsType.ProNitroFlagsType;
@@ -18,7 +17,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_176 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         private void AuxOutFlags_SetData(ByteArray buffer)
         {

@@ -3,12 +3,12 @@ using FTManager_Bll.Util;
 using System;
 using System.Collections;
 using System.Linq;
+using FlagsType = FTManager_Bll.FTAdjust.Configuration.FlagsType;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_176 : IConverter
     {
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         // 8 byte (176) AuxOutFlags2
         private void AuxOutFlags2_SetData(ByteArray buffer)
@@ -107,7 +107,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode = ((int)GearChangeOut_MultiOutMode[0]).TryParseEnum<FlagsType.AuxOutFlags2Type.GearChangeMultiOutModeEnum>(Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode);
             // This is a single bit, so it maps straight to one of two values: set means
             // Millisecond and clear means Percent.
-            Ajuste.Config.AuxOutFlags2.GearChangeOut_DurationMode = bits[50] ? FlagsType.AuxOutFlags2Type.GearChangeOutDurationModeEnum.Millisecond : FlagsType.AuxOutFlags2Type.GearChangeOutDurationModeEnum.Percent;
+            Ajuste.Config.AuxOutFlags2.GearChangeOut_DurationMode = bits[50] ? FlagsType.AuxOutFlags2Type.GearChangeOutDurationModeEnum.KeepActive : FlagsType.AuxOutFlags2Type.GearChangeOutDurationModeEnum.Pulse;
             Ajuste.Config.AuxOutFlags2.GearChangeOut_OutSignal_12V = bits[51];
             Ajuste.Config.AuxOutFlags2.GearController_EN = bits[52];
             Ajuste.Config.AuxOutFlags2.GearController_MinTPS_EN = bits[53];
@@ -197,7 +197,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.WstgtFlags.ValveSpeed = ((int)ValveSpeed[0]).TryParseEnum<FlagsType.WstgtFlagsType.ValveSpeedEnum>(Ajuste.Config.WstgtFlags.ValveSpeed);
             // Set means PID and clear means Bang_Bang. The next field used after the valve speed
             // pair, bits 14 and 15, is at index 20.
-            Ajuste.Config.WstgtFlags.ControlType = bits[20] ? FlagsType.WstgtFlagsType.ControlTypeEnum.PID : FlagsType.WstgtFlagsType.ControlTypeEnum.Bang_Bang;
+            Ajuste.Config.WstgtFlags.ControlType = bits[20] ? FlagsType.WstgtFlagsType.ControlTypeEnum.PID : FlagsType.WstgtFlagsType.ControlTypeEnum.Aproximacao;
             Ajuste.Config.WstgtFlags.Max_MapPressure_En = bits[21];
             Ajuste.Config.WstgtFlags.Max_MapPressure_TwoStep_En = bits[22];
             byte[] ControlReaction = new byte[1];
@@ -243,7 +243,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             ValveSpeedBits.CopyTo(ValveSpeed, 0);
             Ajuste.Config.Wstgt2Flags.ValveSpeed = ((int)ValveSpeed[0]).TryParseEnum<FlagsType.WstgtFlagsType.ValveSpeedEnum>(Ajuste.Config.Wstgt2Flags.ValveSpeed);
             // Set means PID and clear means Bang_Bang, the same as for the first controller.
-            Ajuste.Config.Wstgt2Flags.ControlType = bits[20] ? FlagsType.WstgtFlagsType.ControlTypeEnum.PID : FlagsType.WstgtFlagsType.ControlTypeEnum.Bang_Bang;
+            Ajuste.Config.Wstgt2Flags.ControlType = bits[20] ? FlagsType.WstgtFlagsType.ControlTypeEnum.PID : FlagsType.WstgtFlagsType.ControlTypeEnum.Aproximacao;
             Ajuste.Config.Wstgt2Flags.Max_MapPressure_En = bits[21];
             Ajuste.Config.Wstgt2Flags.Max_MapPressure_TwoStep_En = bits[22];
             byte[] ControlReaction = new byte[1];

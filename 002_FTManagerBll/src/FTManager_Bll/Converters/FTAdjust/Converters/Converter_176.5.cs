@@ -6,7 +6,6 @@ using FTManager_Bll.Util;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters {
 	public partial class Converter_176 : IConverter {
-		public Adjust Ajuste { get; set; }
 
 		/// <summary>
 		/// Decodes the shifter flags word into the mode and the per-position enables and input

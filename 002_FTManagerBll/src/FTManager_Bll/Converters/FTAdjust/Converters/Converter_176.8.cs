@@ -1,14 +1,10 @@
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.CAN;
-using FTManager_Bll.FTAdjust.CAN.CANData;
 using FTManager_Bll.FTAdjust.Interface;
 using FTManager_Bll.FTAdjust.IOSensors;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.FTAdjust.IOSensors.OUT;
-using FTManager_Bll.FTAdjust.IOSensors.OUT.ConditionedOutput;
 using FTManager_Bll.FTAdjust.Sensors;
-using FTManager_Bll.FTAdjust.TPS_CAL;
-using FTManager_Bll.FTAdjust.Wizard;
 using FTManager_Bll.Util;
 using System;
 
@@ -16,7 +12,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_176 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         private void InterfaceFlags_SetData(ByteArray buffer)
         {

@@ -12,7 +12,6 @@ using System.Collections.Generic;
 namespace FTManager_Bll.Converters.FTAdjust.Converters {
 
     public partial class Converter_176 : IConverter {
-        public Adjust Ajuste { get; set; }
 
         #region Private Ajuste CanConfig Methods
 

@@ -1,12 +1,9 @@
 using System;
 using System.Collections;
 using FTManager_Bll.FTAdjust;
-using FTManager_Bll.FTExt;
-using FTManager_Bll.FTExt.Filters;
-using FTManager_Bll.FTExt.IO;
-using FTManager_Bll.FTLog;
 using FTManager_Bll.Util;
 using FTManager_Bll.FTAdjust.Configuration;
+using FlagsType = FTManager_Bll.FTAdjust.Configuration.FlagsType;
 
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
@@ -16,9 +13,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// Ajuste.Config. Each method packs one flag group into its own ByteArray, and the bit index in
     /// each Set call fixes where that setting sits in the word.
     /// </summary>
-    public class Converter_177 : IConverter
+    public partial class Converter_177 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Packs the AuxOutFlags2 group into one 64-bit word. All 64 positions are assigned, so

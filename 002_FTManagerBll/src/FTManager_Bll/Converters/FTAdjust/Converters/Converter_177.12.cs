@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 
 using Utils       = FTManager_Bll.Util;
-using Constantes  = FTManager_Bll.Constantes;
 using Config      = FTManager_Bll.FTAdjust.Configuration;
 using Functions   = FTManager_Bll.FTAdjust.Functions;
 using FTAdjust    = FTManager_Bll.FTAdjust;
@@ -11,7 +10,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_177 : IConverter
     {
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Packs the shifter mode, the enabled lever positions and the input inversions into one

@@ -1,37 +1,20 @@
-using FTManager_Bll.FTAdjust.Settings;
-using FTManager_Bll.FTAdjust.Tables.Amfr;
-using FTManager_Bll.FTAdjust.Tables.Fuel;
 using FTManager_Bll.FTAdjust.Tables.Generic;
-using FTManager_Bll.FTAdjust.Tables.GForce;
-using FTManager_Bll.FTAdjust.Tables.Ignition;
-using FTManager_Bll.FTAdjust.Tables.Rev;
-using FTManager_Bll.FTAdjust.Tables.Security;
-using FTManager_Bll.FTAdjust.Tables.Speed;
 using FTManager_Bll.Util;
 using FTManager_Bll.FTAdjust;
-using FTManager_Bll.FTAdjust.Common;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.FTAdjust.IOSensors.OUT;
-using FTManager_Bll.FTAdjust.Boost;
 using FTManager_Bll.FTAdjust.Security;
-using FTManager_Bll.FTAdjust.DataCalc;
 using FTManager_Bll.FTAdjust.Leds;
-using FTManager_Bll.FTAdjust.Ignition.Gen2;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using FTManager_Bll.FTAdjust.Datalogger;
-using FTManager_Bll.FTAdjust.LocalJobs;
-using FTManager_Bll.FTAdjust.Gear;
-using FTManager_Bll.FTAdjust.Ignition.Gen2.ExtIgn_Logic1;
 using FTManager_Bll.FTAdjust.Tables;
-using FTManager_Bll.FTAdjust.Tables.AirCON;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_177 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         #region Funcões Auxiliares
 

@@ -2,12 +2,11 @@ using System;
 using FTManager_Bll.Util;
 using FTManager_Bll.FTAdjust.Tables;
 using FTManager_Bll.FTAdjust.Tables.Generic;
-using FTManager_Bll.FTAdjust.Tables.Interfaces;
 using ECUGeneric = FTManager_Bll.FTAdjust.Tables.Generic;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
-    public class Converter_177 : IConverter
+    public partial class Converter_177 : IConverter
     {
         private static readonly int VERSION = 177;
 

@@ -15,9 +15,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// Unpacks raw configuration blocks into the settings model held by Ajuste. Ajuste must be set
     /// before any of these methods run, because every field is written through it.
     /// </summary>
-    public class Converter_177 : IConverter
+    public partial class Converter_177 : IConverter
     {
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Reads a flag block of at least 8 bytes (64 bits) into AuxOutFlags4. The array comes from

@@ -8,7 +8,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
     public partial class Converter_177 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Decodes the shifter flag word into the mode and the per-position enable and

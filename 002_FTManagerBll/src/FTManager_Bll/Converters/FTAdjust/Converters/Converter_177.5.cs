@@ -2,14 +2,11 @@ using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.Configuration;
 using FTManager_Bll.FTAdjust.Configuration.AutoGearbox;
 using FTManager_Bll.FTAdjust.Configuration.FlagsType;
-using FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags5Type;
-using FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags7Type;
-using FTManager_Bll.FTAdjust.Configuration.FlagsType.EGateFlagsType;
-using FTManager_Bll.FTAdjust.Configuration.FlagsType.GearChangeManagerFlagsType;
-using FTManager_Bll.FTAdjust.Configuration.FlagsType.IdleFlagsType;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags5Type;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags7Type;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.GearChangeManagerFlagsType;
 using FTManager_Bll.FTAdjust.Functions;
 using FTManager_Bll.Util;
-using FTManager_Bll.Util.Net;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -18,7 +15,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_177 : IConverter
     {
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         private void AuxOutFlags7_SetData(ByteArray buffer)
         {

@@ -3,7 +3,6 @@ using FTManager_Bll.FTAdjust.Configuration.Alertas;
 using FTManager_Bll.FTAdjust.IOSensors;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.FTAdjust.IOSensors.OUT;
-using FTManager_Bll.FTAdjust.IOSensors.ZOUT;
 using FTManager_Bll.FTAdjust.Sensors;
 using FTManager_Bll.Util;
 using System;
@@ -14,11 +13,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_177 : IConverter
     {
-        /// <summary>
-        /// The target that every *_SetData method writes into. It must be set, with its Config,
-        /// before any of them runs.
-        /// </summary>
-        public Adjust Ajuste { get; set; }
 
         /// <summary>
         /// All *_SetData methods read bits from the reversed array that BitMisc.ToReverseBitArray
@@ -193,7 +187,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.EV_Flags.EV_CalcMetrics = bits[1];
             Ajuste.Config.EV_Flags.EV_CVW500_TorqueMode_En = bits[2];
             Ajuste.Config.EV_Flags.EV_TorqueReverseSignal = bits[3];
-            Ajuste.Config.EV_Flags.EV_Broadcast_Minetia_En = bits[4];
+            Ajuste.Config.EV_Flags.EV_Broadcast_Stellantis_En = bits[4];
             Ajuste.Config.EV_Flags.EV_ChargeOffDashBT_En = bits[5];
             Ajuste.Config.EV_Flags.EV_ChargeOffInput_En = bits[6];
             Ajuste.Config.EV_Flags.EV_ChargeOffInput_Inv = bits[7];

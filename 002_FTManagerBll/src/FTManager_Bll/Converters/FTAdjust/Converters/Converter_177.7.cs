@@ -2,7 +2,6 @@ using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.CAN;
 using FTManager_Bll.FTAdjust.Interface;
 using FTManager_Bll.FTAdjust.IOSensors;
-using FTManager_Bll.FTAdjust.IOSensors.AN;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.Util;
 using System;
@@ -16,8 +15,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// </summary>
     public partial class Converter_177 : IConverter
     {
-        public Adjust Ajuste
-        { get; set; }
 
         private void ChConfig_SetData(InSensor inSensor, ByteArray buffer)
         {

@@ -15,8 +15,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     {
         #region Propriedades
 
-        public Adjust Ajuste { get; set; }
-
         #endregion
 
         #region Métodos

@@ -1,6 +1,4 @@
-using FTManager_Bll.Converters.FTAdjust.Utility;
 using FTManager_Bll.FTAdjust;
-using FTManager_Bll.FTAdjust.Configuration.AuxOut2;
 using FTManager_Bll.FTAdjust.Configuration.Engine;
 using FTManager_Bll.FTAdjust.Configuration.Ignition;
 using FTManager_Bll.FTAdjust.Configuration.Injection;
@@ -13,7 +11,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_177 : IConverter
     {
-        public Adjust Ajuste { get; set; }
       
         /// <summary>
         /// Packs EngineFlags into a 64-bit block. Multi-bit enum fields are written most

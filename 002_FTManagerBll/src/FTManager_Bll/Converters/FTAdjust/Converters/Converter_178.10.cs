@@ -3,16 +3,12 @@ using System.Collections;
 using System.Collections.Generic;
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.Util;
+using Configuration = FTManager_Bll.FTAdjust.Configuration;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_178 : IConverter
     {
-        /// <summary>
-        /// Tune whose Config fields every *_GetBuffer method reads. It must be set before any
-        /// buffer is built.
-        /// </summary>
-        public Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Packs AuxOutFlags2 into 64 bits (8 bytes). Every index 0 to 63 is written, so nothing is

@@ -1,5 +1,4 @@
 using FTManager_Bll.FTAdjust;
-using FTManager_Bll.FTAdjust.Converters;
 using FTManager_Bll.FTAdjust.Datalogger;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.FTAdjust.Leds;
@@ -13,7 +12,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_178 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         // CANBUS CONFIG
         private ByteArray CanEgt8_B_Channels_GetBuffer ()

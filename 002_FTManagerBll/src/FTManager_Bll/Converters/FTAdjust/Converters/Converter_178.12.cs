@@ -1,6 +1,4 @@
 using System;
-using Org.BouncyCastle.Crypto.Engines;
-using Org.BouncyCastle.Crypto.Parameters;
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.Tables;
 using FTManager_Bll.FTAdjust.Tables.Generic;
@@ -8,7 +6,7 @@ using FTManager_Bll.Util;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
-    public class Converter_178 : IConverter
+    public partial class Converter_178 : IConverter
     {
 
         private static readonly int VERSION = 178;

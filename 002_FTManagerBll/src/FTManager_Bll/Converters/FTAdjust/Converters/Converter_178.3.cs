@@ -2,11 +2,8 @@ using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.Configuration;
 using FTManager_Bll.FTAdjust.Configuration.Alertas;
 using FTManager_Bll.FTAdjust.Configuration.FlagsType;
-using FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlagsType;
-using FTManager_Bll.FTAdjust.Configuration.FlagsType.MapFlagsType;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlagsType;
 using FTManager_Bll.FTAdjust.Configuration.Gear;
-using FTManager_Bll.FTAdjust.Configuration.PARA;
-using FTManager_Bll.FTAdjust.Configuration.Reality;
 using FTManager_Bll.Util;
 using System;
 using System.Collections;
@@ -19,11 +16,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     public partial class Converter_178 : IConverter
     {
 
-        /// <summary>
-        /// Ajuste a ser convertido. Este será inicialmente dado como entrada e terá o resultado como saída!
-        /// </summary>
-        public Adjust Ajuste { get; set; }
-        
         /// <summary>
         /// Decodes the 64-bit auxiliary output flag block into Ajuste.Config.AuxOutFlags. Each flag
         /// sits at a fixed bit position, so moving or inserting a read shifts every later field.

@@ -10,9 +10,8 @@ using System.Linq;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
-    public class Converter_178 : IConverter
+    public partial class Converter_178 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         private void AuxOutFlags4_SetData(ByteArray buffer)
         {
@@ -44,7 +43,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags4.TransbreakPulse_2Step_En = bits[14];
             Ajuste.Config.AuxOutFlags4.TransbreakPulse_3Step_En = bits[15];
             Ajuste.Config.AuxOutFlags4.ThreeStepLockTimeEN = bits[16];
-            Ajuste.Config.AuxOutFlags4.Burnout_Initialization_Mode = bits[17] ? AuxOutFlags4Type.Burnout_Initialization_ModeEnum.UsingTrigger : AuxOutFlags4Type.Burnout_Initialization_ModeEnum.Disabled;
+            Ajuste.Config.AuxOutFlags4.Burnout_Initialization_Mode = bits[17] ? AuxOutFlags4Type.Burnout_Initialization_ModeEnum.ON : AuxOutFlags4Type.Burnout_Initialization_ModeEnum.OFF;
             Ajuste.Config.AuxOutFlags4.TwoStep_Cut_On = bits[18];
             Ajuste.Config.AuxOutFlags4.TwoStep_Ret_On = bits[19];
             Ajuste.Config.AuxOutFlags4.GearController_PwrRed_Dyn = bits[20];
@@ -66,7 +65,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // bits 39 and 37 give 0b101 = 5.
             Ajuste.Config.AuxOutFlags4.Nitro2_Mode_OLD = BitMisc.BitsToInt(new[] { bits.Get(39), bits.Get(38), bits.Get(37) }).TryParseEnum<AuxOutFlagsType.BOOST_NITRO_ModeEnum>();
             Ajuste.Config.AuxOutFlags4.Nitro2_SaidaProgressivaEN = bits[40];
-            Ajuste.Config.AuxOutFlags4.Nitro2_SinalSaida = bits[41] ? AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Eletrovalvula : AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Injetor;
+            Ajuste.Config.AuxOutFlags4.Nitro2_SinalSaida = bits[41] ? AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Invertida : AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Normal;
             Ajuste.Config.AuxOutFlags4.Nitro2_TempEN = bits[42];
             Ajuste.Config.AuxOutFlags4.Nitro2_SwitchMode = BitMisc.BitsToInt(new[] { bits.Get(44), bits.Get(43) }).TryParseEnum<AuxOutFlags2Type.NitroSwitchModeEnum>();
             Ajuste.Config.AuxOutFlags4.Nitro2_InvertInput = bits[45];
@@ -77,7 +76,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags4.Blip_Button_Inv = bits[50];
             Ajuste.Config.AuxOutFlags4.GearChangeOut_DurationMode = BitMisc.BitsToInt(new[] { bits.Get(52), bits.Get(51) }).TryParseEnum<AuxOutFlags2Type.GearChangeOutDurationModeEnum>();
             Ajuste.Config.AuxOutFlags4.CamSensorDecoderEdge = BitMisc.BitsToInt(new[] { bits.Get(54), bits.Get(53) }).TryParseEnum<AuxOutFlags4Type.CamSensorDecoderEdgeEnum>();
-            Ajuste.Config.AuxOutFlags4.Driveshaft_Resolution = bits.Get(55) ? AuxOutFlags4Type.DriveshaftResolutionEnum.Medium : AuxOutFlags4Type.DriveshaftResolutionEnum.Low;
+            Ajuste.Config.AuxOutFlags4.Driveshaft_Resolution = bits.Get(55) ? AuxOutFlags4Type.DriveshaftResolutionEnum.High : AuxOutFlags4Type.DriveshaftResolutionEnum.Low;
             Ajuste.Config.AuxOutFlags4.RPMRead_Filter_En = bits.Get(56);
             Ajuste.Config.AuxOutFlags4.DtLog_AdvancedDiag_En = bits.Get(57);
             Ajuste.Config.AuxOutFlags4.DownShift_Button_Inv = bits.Get(58);
@@ -270,7 +269,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // When bit 0 is clear the border is RisingEdge; when it is set the border is
             // BothEdges.
-            camSensorFlags.CamSensor_Border = bits.Get(0) ? CamSensorFlagsType.CamSensorBorderEnum.BothEdges : CamSensorFlagsType.CamSensorBorderEnum.RisingEdge;
+            camSensorFlags.CamSensor_Border = bits.Get(0) ? CamSensorFlagsType.CamSensorBorderEnum.Descida : CamSensorFlagsType.CamSensorBorderEnum.Subida;
             camSensorFlags.CamSensor_Mode = BitMisc.BitsToInt(new[] { bits.Get(2), bits.Get(1) }).TryParseEnum<CamSensorFlagsType.CamSensorModeEnum>();
             camSensorFlags.CamSensor_DecoderBorder = BitMisc.BitsToInt(new[] { bits.Get(4), bits.Get(3) }).TryParseEnum<CamSensorFlagsType.CamSensorDecoderBorderEnum>();
         }

@@ -3,54 +3,20 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using static FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlagsType;
-using static FTManager_Bll.FTAdjust.FTConstants;
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.Util;
 using FTManager_Bll.FTAdjust.Configuration;
 using static FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags7Type;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType.AxorFlagsType;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType.CommunicationFlagsType;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType.ConfigurationFlagsType;
 using static FTManager_Bll.FTAdjust.Configuration.FlagsType.EGateFlagsType;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType.MafFlagsType;
 using static FTManager_Bll.FTAdjust.Configuration.FlagsType.IdleFlagsType;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType.MobileMappingFlagsType;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType.NOTFULetMaxPressFlagsType;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType.NOTHiFlagsType;
 using static FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags5Type;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType.RevLimiterFlagsType;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType.StagingFlagsType;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType.DualClutchAccelFlagsType;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType.RefuelFlagsType;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType.DashboardFlagsType;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType.TractionControlFlagsType;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType.StarterFlagsType;
 using static FTManager_Bll.FTAdjust.Configuration.FlagsType.GearChangeManagerFlagsType;
 using static FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags3Type;
 using static FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags4Type;
 using static FTManager_Bll.FTAdjust.Configuration.FlagsType.AutoGearboxFlagsType;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType.IgnCutConfigFlagsType;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType.InhibitFlagsType;
 using static FTManager_Bll.FTAdjust.Configuration.FlagsType.LaunchControlFlagsType;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType.PowerMonitorFlagsType;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType.WaterInjectionFlagsType;
 using static FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags6Type;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType.ShiftToEGateFlagsType;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType.BoostBySpeedFlagsType;
 using FTManager_Bll.FTAdjust.Functions;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType.SequentialShiftFlagsType;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType.BoostBySpeedFlags2Type;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType.EV_CreepingFlagsType;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType.EV_ReverseFlagsType;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType.ServoBrakeFlagsType;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType.BrakeLightFlagsType;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType.TailLightFlagsType;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType.DashboardEvScreenFlagsType;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType.EV_Flags1Type;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType.DragFlags2Type;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType.WaterPumpFlagsType;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType.EV_AuxOutFlags1Type;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType.EV_DCDCForceStatesType;
 using FTManager_Bll.FTAdjust.Configuration.Alertas;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
@@ -60,15 +26,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// </summary>
     public partial class Converter_178 : IConverter
     {
-        /// <summary>
-        /// Target that every SetData method writes into. It must be set before any of them runs, or
-        /// the first Ajuste.Config access fails.
-        /// </summary>
-        public FTManager_Bll.FTAdjust.Adjust Ajuste
-        {
-            get;
-            set;
-        }
 
         /// <summary>
         /// Método para popular a flag do config em binario

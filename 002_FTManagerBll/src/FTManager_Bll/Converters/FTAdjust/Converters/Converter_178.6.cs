@@ -2,23 +2,15 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using FTManager_Bll.Bridge;
-using FTManager_Bll.Data;
 using FTManager_Bll.FTAdjust;
-using FTManager_Bll.FTAdjust.BoardHAL;
 using FTManager_Bll.FTAdjust.Datalogger;
-using FTManager_Bll.FTAdjust.Datalogger.BaseMapsV1;
-using FTManager_Bll.FTAdjust.Datalogger.ChannelList;
-using FTManager_Bll.FTAdjust.Datalogger.DataloggerChannel;
 using FTManager_Bll.FTAdjust.Injection;
 using FTManager_Bll.FTAdjust.Interface;
 using FTManager_Bll.FTAdjust.IOSensors;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.FTAdjust.IOSensors.OUT;
 using FTManager_Bll.FTAdjust.Leds;
-using FTManager_Bll.FTAdjust.OnBoard;
 using FTManager_Bll.FTAdjust.Security;
-using FTManager_Bll.FTAdjust.Special;
 using FTManager_Bll.FTAdjust.Tables.Generic;
 using FTManager_Bll.Util;
 using static FTManager_Bll.FTAdjust.Datalogger.DataloggerFlagsType;
@@ -28,7 +20,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_178 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         private void CanKeyPad_8_Channels_SetData(ByteArray buffer)
         {
@@ -432,7 +423,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // scratch on every load.
             for (int i = 0; i < bits.Count; i++)
             {
-                if (Enum.IsDefined(typeof(SecurityItemMenu.SecurityItemEnum), i))
+                if (System.Enum.IsDefined(typeof(SecurityItemMenu.SecurityItemEnum), i))
                 {
                     SecurityItemMenu.SecurityItemEnum tmp_item = (SecurityItemMenu.SecurityItemEnum)i;
                     SecurityItemMenu.SecurityTypeEnum tmp_item_type = SecurityItemMenuList.GetSecurityType(tmp_item);

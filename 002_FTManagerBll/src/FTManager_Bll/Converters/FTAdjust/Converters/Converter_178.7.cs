@@ -1,6 +1,7 @@
 using System;
 using FTManager_Bll.Util;
-using FTManager_Bll.FTAdjust.Adjust;
+using static FTManager_Bll.FTAdjust.Adjust;
+using Tables = FTManager_Bll.FTAdjust.Tables;
 
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters

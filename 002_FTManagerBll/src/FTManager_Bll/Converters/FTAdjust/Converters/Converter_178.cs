@@ -1,7 +1,6 @@
 using System;
 
 using FTManager_Bll.FTAdjust;
-using FTManager_Bll.Utils;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {

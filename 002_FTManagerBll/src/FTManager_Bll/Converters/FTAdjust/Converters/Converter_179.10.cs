@@ -1,5 +1,5 @@
 using FTManager_Bll.FTAdjust.Tables.Generic;
-using FTManager_Bll.FTAdjust.Adjust;
+using static FTManager_Bll.FTAdjust.Adjust;
 using FTManager_Bll.Util;
 using System;
 
@@ -10,7 +10,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// covers every kind listed here, so adding a kind means adding a case, or it falls through to
     /// the null result below.
     /// </summary>
-    public class Converter_179 : IConverter
+    public partial class Converter_179 : IConverter
     {
         /// <summary>
         /// Returns null, not an empty buffer, for any kind without a case. Callers must tell
@@ -1123,7 +1123,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                         buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro2_Gear2_RPM_Table, "Nitro2_Gear2_RPM_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10));
                         break;
                     case RamParameterType.Nitro2_Gear3_RPM_Table:
-                        buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro2_Gear2_RPM_Table, "Nitro2_Gear3_RPM_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10));
+                        buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro2_Gear3_RPM_Table, "Nitro2_Gear3_RPM_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10));
                         break;
                     case RamParameterType.Nitro2_Gear4_RPM_Table:
                         buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.Nitro2_Gear4_RPM_Table, "Nitro2_Gear4_RPM_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10));
@@ -1291,7 +1291,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                         buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.ETC_SlewRate_Close_Table, "ETC_SlewRate_Close_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10));
                         break;
                     case RamParameterType.WMI_Enrichement_MAP_Tbl:
-                        buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.WMI_Enrichement_Map_Table, "WMI_Enrichement_Map_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10));
+                        buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.WMI_Enrichement_Map_Table, "WMI_Enrichement_Map_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_10));
                         break;
                     case RamParameterType.WMI_Enrichement_TPS_Tbl:
                         buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.WMI_Enrichement_TPS_Table, "WMI_Enrichement_TPS_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10));

@@ -12,11 +12,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_179: IConverter
     {
-        /// <summary>
-        /// Every buffer method reads Ajuste.Config, so this must be set before any of them runs; a
-        /// null value throws NullReferenceException on the first flag read.
-        /// </summary>
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Retorna o buffer da flag de configurações do motor

@@ -11,7 +11,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_179 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         //-------------------------------------------------------------//
         //--> Configurações: LaunchControlFlags <--------------------//

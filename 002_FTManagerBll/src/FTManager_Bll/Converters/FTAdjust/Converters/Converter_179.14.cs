@@ -1,4 +1,3 @@
-using FTManager_Bll.Converters.FTAdjust.Data;
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.Configuration.FlagsType;
 using FTManager_Bll.Util;
@@ -9,7 +8,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_179 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Builds the two-byte wheel flag word. Slick and non-slick tyre choices each take a single

@@ -3,7 +3,6 @@ using FTManager_Bll.FTAdjust.CAN;
 using FTManager_Bll.FTAdjust.Datalogger;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.FTAdjust.Leds;
-using FTManager_Bll.IO;
 using FTManager_Bll.Util;
 using System;
 using System.Collections;
@@ -16,7 +15,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 	/// </summary>
 	public partial class Converter_179 : IConverter
 	{
-		public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
 		/// <summary>
 		/// Each dash item's buffer is appended in array order, so the array length sets the section

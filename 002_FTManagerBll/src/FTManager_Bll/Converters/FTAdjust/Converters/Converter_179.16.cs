@@ -6,9 +6,8 @@ using System.Collections;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
-    public class Converter_179 : IConverter
+    public partial class Converter_179 : IConverter
     {
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
         private static readonly int VERSION = 179;
 
         private ByteArray LedsSideCondition_GetBuffer(FTManager_Bll.FTAdjust.Leds.LedsSideCondition ledCondition)

@@ -4,15 +4,8 @@ using FTManager_Bll.FTAdjust.Configuration;
 using FTManager_Bll.FTAdjust.Configuration.Alertas;
 using FTManager_Bll.FTAdjust.Configuration.FlagsType;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
-using FTManager_Bll.FTAdjust.IOSensors.OUT.GenPwm;
 using FTManager_Bll.Util;
-using FTManager_Bll.Util.DataManegement;
 using System.Collections;
-using FTManager_Bll.FTAdjust.Configuration.InjSensors;
-using FTManager_Bll.FTAdjust.Configuration.Wstgt;
-using FTManager_Bll.FTAdjust.Configuration.TractionCtrl;
-using FTManager_Bll.FTAdjust.IOSensors.OUT.VVTI;
-using FTManager_Bll.FTAdjust.IOSensors.IN.CamSensor;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {

@@ -1,5 +1,3 @@
-using FTManager_Bll.IO.Interfaces;
-using FTManager_Bll.PMemory;
 using FTManager_Bll.Util;
 using System;
 using System.Collections.Generic;
@@ -14,11 +12,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_179 : IConverter
     {
-        /// <summary>
-        /// The converter writes every decoded setting into this object's Config, so it must be set
-        /// before any of the _SetData methods run.
-        /// </summary>
-        public Adjust Ajuste { get; set; }
         /// <summary>
         /// Decodes the 64-bit auxiliary output block into Config.AuxOutFlags2. Each field has a
         /// fixed bit position and the whole block is always read, so a change to one field's width

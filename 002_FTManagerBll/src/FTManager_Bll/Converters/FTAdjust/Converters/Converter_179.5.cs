@@ -1,5 +1,4 @@
 using FTManager_Bll.FTAdjust;
-using FTManager_Bll.FTAdjust.Communication;
 using FTManager_Bll.FTAdjust.Configuration;
 using FTManager_Bll.FTAdjust.Configuration.AutoGearbox;
 using FTManager_Bll.FTAdjust.Configuration.FlagsType;
@@ -14,9 +13,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// Decodes raw configuration blocks into the settings held by Ajuste. Each method overwrites
     /// only the fields it reads, and the field order must match the byte layout of its block.
     /// </summary>
-    public class Converter_179 : IConverter
+    public partial class Converter_179 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         #region AuxOutFlags7
         /// <summary>

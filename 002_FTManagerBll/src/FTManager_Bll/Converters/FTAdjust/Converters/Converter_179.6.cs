@@ -3,10 +3,7 @@ using System.Collections;
 using System.Linq;
 using FTManager_Bll.FTAdjust.Configuration;
 using FTManager_Bll.FTAdjust.Configuration.Alertas;
-using FTManager_Bll.FTAdjust.Converters;
-using FTManager_Bll.FTAdjust.Converters.Helpers;
 using FTManager_Bll.FTAdjust.Functions;
-using FTManager_Bll.FTCommPort2;
 using FTManager_Bll.Util;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
@@ -15,10 +12,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         : IConverter
     {
 
-        /// <summary>
-        /// Referencia ao objeto Ajuste
-        /// </summary>
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
         #region rotinas
 
         private void Config_V3_SetData(ByteArray buffer)

@@ -13,11 +13,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_179 : IConverter
     {
-        /// <summary>
-        /// This must be set before any SetData method runs, because each one writes straight into
-        /// it.
-        /// </summary>
-        public Adjust Ajuste { get; set; }
 
         #region Config
         /// <summary>

@@ -10,7 +10,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_179 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         #region Set Data Methods
 

@@ -4,37 +4,18 @@ using System.Collections;
 using FTManager_Bll.Util;
 using FTManager_Bll.FTAdjust.Leds;
 using FTManager_Bll.FTAdjust.Datalogger;
-using FTManager_Bll.Bluetooth;
 using FTManager_Bll.FTAdjust.Tables.Generic;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.FTAdjust.IOSensors.OUT;
-using FTManager_Bll.FTAdjust.Syncthrottle;
-using FTManager_Bll.FTAdjust.Clutch;
-using FTManager_Bll.FTAdjust.Canbus;
-using FTManager_Bll.FTAdjust.RotationCutLimiter;
-using FTManager_Bll.FTAdjust.Nitro;
-using FTManager_Bll.FTAdjust.Launch;
 using FTManager_Bll.FTAdjust.Security;
 using FTManager_Bll.FTAdjust.Interface;
 using FTManager_Bll.FTAdjust.Sensors;
-using FTManager_Bll.FTAdjust.Search;
-using FTManager_Bll.FTAdjust.Backup;
-using FTManager_Bll.FTAdjust.RotationCutLimiter.CutLimits;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_179 : IConverter
     {
         #region Propriedades
-
-        /// <summary>
-        /// Carrega / Grava os dados da ECU em um objeto
-        /// </summary>
-        public FTManager_Bll.FTAdjust.Adjust Ajuste
-        {
-            get;
-            set;
-        }
 
         #endregion
 

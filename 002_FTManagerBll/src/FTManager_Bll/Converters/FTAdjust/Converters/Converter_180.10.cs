@@ -10,11 +10,9 @@ using FTManager_Bll.Util;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
-    public class Converter_180 : IConverter
+    public partial class Converter_180 : IConverter
     {
         #region [ Propriedades ]
-
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         #endregion [ Propriedades ]
 

@@ -7,9 +7,7 @@ using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.CAN;
 using FTManager_Bll.FTAdjust.Datalogger;
 using FTManager_Bll.FTAdjust.Leds;
-using FTManager_Bll.FTAdjust.Vehicles;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
-using FTManager_Bll.FTAdjust.Util;
 using FTManager_Bll.Util;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
@@ -18,8 +16,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     {
 
         #region ATTRIBUTES
-
-        public Adjust Ajuste { get; set; }
 
         #endregion
 

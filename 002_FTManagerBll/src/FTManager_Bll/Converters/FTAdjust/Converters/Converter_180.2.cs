@@ -8,9 +8,8 @@ using Configuration = FTManager_Bll.FTAdjust.Configuration;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
-    public class Converter_180 : IConverter
+    public partial class Converter_180 : IConverter
     {
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Decodes the auxiliary output flags from a buffer of at least 8 bytes (64 bits). Each bit

@@ -3,8 +3,6 @@ using FTManager_Bll.FTAdjust.Configuration;
 using FTManager_Bll.FTAdjust.Configuration.AutoGearbox;
 using FTManager_Bll.FTAdjust.Configuration.FlagsType;
 using FTManager_Bll.FTAdjust.Configuration.Ignition;
-using FTManager_Bll.FTAdjust.Configuration.Settings;
-using FTManager_Bll.FTAdjust.Description;
 using FTManager_Bll.Util;
 using System;
 
@@ -13,12 +11,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// <summary>
     /// Conversor do Mapa de Adjust, para leitura e gravação.
     /// </summary>
-    public class Converter_180 : IConverter
+    public partial class Converter_180 : IConverter
     {
-        /// <summary>
-        /// Obtém ou define os dados de Ajuste.
-        /// </summary>
-        public Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Unpacks the shifter flag word. Index 0 is the first bit that ToReverseBitArray yields,

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.Configuration;
 using FTManager_Bll.FTAdjust.Configuration.Alertas;
-using FTManager_Bll.FTAdjust.Configuration.Switches;
 using FTManager_Bll.FTAdjust.Interface;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.FTAdjust.IOSensors.OUT;
@@ -14,7 +13,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
 	public partial class Converter_180 : IConverter
 	{
-		public Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Only bits 0 to 27 are used, yet 64 bits are required, so a shorter block is rejected

@@ -4,8 +4,6 @@ using FTManager_Bll.Util;
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.CAN;
 using FTManager_Bll.FTAdjust.Interface;
-using FTManager_Bll.FTAdjust.FreqMultiplier;
-using FTManager_Bll.FTAdjust.Adjustables;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters {
   /// <summary>
@@ -14,12 +12,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters {
   public partial class Converter_180 : IConverter {
 
     #region - Properties -
-
-    /// <summary>
-    /// Each SetData method writes into this model, so it must be set before any buffer is
-    /// converted.
-    /// </summary>
-    public Adjust Ajuste { get; set; }
 
     #endregion - Properties -
 

@@ -6,12 +6,12 @@ using FTManager_Bll.FTAdjust.Configuration.Injection;
 using FTManager_Bll.Util;
 using System;
 using System.Collections;
+using FlagsType = FTManager_Bll.FTAdjust.Configuration.FlagsType;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_180 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         #region EngineFlags
 

@@ -7,11 +7,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     public partial class Converter_180 : IConverter
     {
         #region Public Properties
-        /// <summary>
-        /// The configuration model read by the buffer builder; it must be set, with Config filled,
-        /// before a buffer is built.
-        /// </summary>
-        public Adjust Ajuste { get; set; }
         #endregion Public Properties
 
         #region Private Methods

@@ -6,11 +6,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_180 : IConverter
     {
-        /// <summary>
-        /// This must be set before any GetBuffer method runs. Every method reads Ajuste.Config
-        /// directly, so a null value fails with NullReferenceException on the first field.
-        /// </summary>
-        public Adjust Ajuste { get; set; }
 
 
         #region Local

@@ -1,22 +1,11 @@
 using System;
-using DAL.Storage.UsbStorage;
-using DAL.ViewModels.UsbHid;
 using FTManager_Bll.FTAdjust;
-using FTManager_Bll.FTAdjust.Storage;
 using FTManager_Bll.Util;
-using Shared.Helpers;
-using static FTManager_Bll.FTAdjust.Bank;
-using static FTManager_Bll.FTAdjust.DataHandling;
-using static FTManager_Bll.FTAdjust.FTAdjust;
-using static FTManager_Bll.Tuning.Processes;
-using static FTManager_Bll.Tuning.Processes_HID;
-using static FTManager_Bll.Tuning.Processes_HID.PDUCommands;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_181 : IConverter
     {
-        public Adjust Ajuste { get; set; }
         /// <summary>
         /// Builds the configuration block by appending each setting in a fixed order, and the
         /// device reads it by position. Inserting, removing or reordering any line shifts every

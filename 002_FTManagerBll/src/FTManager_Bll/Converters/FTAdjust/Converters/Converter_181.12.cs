@@ -11,10 +11,9 @@ using FTManager_Bll.FTAdjust.Security;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
-    public class Converter_181 : IConverter
+    public partial class Converter_181 : IConverter
     {
         private static readonly int VERSION = 181;
-        public Adjust Ajuste { get; set; }
         private ByteArray LedsSideCondition_GetBuffer(LedsSideCondition ledCondition)
         {
             ByteArray bBuffer = new ByteArray();

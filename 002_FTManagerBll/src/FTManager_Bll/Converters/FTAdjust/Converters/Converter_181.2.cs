@@ -6,10 +6,10 @@ using FTManager_Bll.FTAdjust.Configuration.Alertas;
 using FTManager_Bll.FTAdjust.Configuration.FlagsType;
 using FTManager_Bll.FTAdjust.Configuration.Gear;
 using FTManager_Bll.Util;
+using Alertas = FTManager_Bll.FTAdjust.Configuration.Alertas;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters {
     public partial class Converter_181 : IConverter {
-        public Adjust Ajuste { get; set; }
 
         private void AuxOutFlags_SetData(ByteArray buffer)
         {

@@ -14,8 +14,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
         #region . Properties .
 
-        public Adjust Ajuste { get; set; }
-
         #endregion
 
         #region . AuxOutFlags4 .

@@ -8,12 +8,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_181 : IConverter
     {
-        /// <summary>
-        /// Every decoder here writes into this model in place. It must be set, with its nested
-        /// configuration objects created, before any SetData method runs. Fields that are not
-        /// decoded keep their earlier values.
-        /// </summary>
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         #region "Set Interface Data"
 

@@ -1,5 +1,4 @@
 using FTManager_Bll.FTAdjust;
-using FTManager_Bll.Mapping;
 using FTManager_Bll.Util;
 using System;
 using System.Collections;
@@ -10,19 +9,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     {
         #region IConverter Members
 
-        /// <summary>
-        /// The model every SetData method writes into. It must be assigned before any block is
-        /// decoded.
-        /// </summary>
-        public Adjust Ajuste { get; set; }
-
         #endregion
-
-        /// <summary>
-        /// Set at the start of each table decode, so after a failure it names the table that was
-        /// being read.
-        /// </summary>
-        public string lastTable { get; set; }
 
         #region CanKeyPad_4_Channels
 
@@ -162,7 +149,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // never creates more entries than that.
             if (datalogger_count > FTManager_Bll.FTAdjust.Datalogger.DataloggerSettings.FTMANAGER_SETTINGS_CAPACITY_V2)
             {
-                datalogger_count = FTManager_Bll.FTAdjust.Datalogger.DataloggerSettings.FTMANAGER_SETTINGS_CAPACITY_V2;
+                datalogger_count = (ushort)FTManager_Bll.FTAdjust.Datalogger.DataloggerSettings.FTMANAGER_SETTINGS_CAPACITY_V2;
             }
 
             for (int i = 0; i < datalogger_count; i++)

@@ -1,5 +1,4 @@
 using FTManager_Bll.FTAdjust.Configuration;
-using FTManager_Bll.FTAdjust.Adjust;
 using System;
 using System.Collections.Generic;
 using System.Linq;

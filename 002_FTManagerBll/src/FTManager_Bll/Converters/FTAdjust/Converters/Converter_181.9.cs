@@ -5,8 +5,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 	using FTManager_Bll.Converters.FTAdjust;
 	using FTManager_Bll.FTAdjust.Configuration;
 	using FTManager_Bll.FTAdjust.Configuration.Engine;
-	using FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType;
-	using FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType;
+	using static FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType;
+	using static FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType;
 	using FTManager_Bll.FTAdjust.Configuration.Injection;
 	using FTManager_Bll.FTAdjust.Configuration.Ignition;
 	using FTManager_Bll.Util;
@@ -16,8 +16,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
 		#region Buffer Conversions
 
-		public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
-		 
 		/// <summary>
 		/// Builds the 64-bit engine flag block. Each option has a fixed bit position, so moving or
 		/// reordering a Set call changes what the device reads. Bits not set stay false because the

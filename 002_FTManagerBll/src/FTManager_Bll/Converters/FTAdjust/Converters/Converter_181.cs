@@ -1,9 +1,8 @@
-using FTManager_Bll.FTAdjust.Adjust;
+using static FTManager_Bll.FTAdjust.Adjust;
 using FTManager_Bll.FTAdjust.IOSensors;
 using FTManager_Bll.FTAdjust.Tables.Generic;
 using FTManager_Bll.Util;
 using System;
-using static FTManager_Bll.FTAdjust.FTAdjust;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
@@ -1365,9 +1364,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                         Ajuste.Config.IdleLoadRPMComp = Convert.ToDouble(buffer.ToShort(ref index));
                         break;
                     case RamParameterType.IdleACLoadPERCComp:
-                        // This case uses a factor of 0.11 rather than the 0.1 used elsewhere, so
-                        // raw 100 gives 11.0.
-                        Ajuste.Config.IdleLoadPosComp = Convert.ToDouble(buffer.ToShort(ref index)) * 0.11;
+                        // Same 0.1 factor as GetBuffer (/ 0.1), so the value reads back unchanged.
+                        Ajuste.Config.IdleLoadPosComp = Convert.ToDouble(buffer.ToShort(ref index)) * 0.1;
                         break;
                     case RamParameterType.IgnitionMinTiming:
                         Ajuste.Config.IgnMinTiming = Convert.ToDouble(buffer.ToShort(ref index)) * 0.1;

@@ -15,8 +15,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters {
   public partial class Converter_182 : IConverter {
 
     #region PROPERTIES
-    public Adjust Ajuste { get; set; }
-    public string lastTable { get; set; }
     #endregion PROPERTIES
 
     #region FUNCTIONS PRIVATES

@@ -14,7 +14,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     public partial class Converter_182 : IConverter
     {
         #region Ajuste
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
         #endregion
 
         #region EngineFlags_GetBuffer

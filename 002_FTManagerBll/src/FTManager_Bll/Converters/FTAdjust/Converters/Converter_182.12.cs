@@ -4,20 +4,14 @@ using FTManager_Bll.Util;
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.Configuration;
 using FTManager_Bll.Converters;
-using FTManager_Bll.FTAdjust.MapTables;
 using System.Media;
-using FTManager_Bll.FTAdjust.DataReaders;
+using Alertas = FTManager_Bll.FTAdjust.Configuration.Alertas;
+using FlagsType = FTManager_Bll.FTAdjust.Configuration.FlagsType;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_182 : IConverter
     {
-        /// <summary>
-        /// This must be assigned, with Config and its flag groups populated, before any GetBuffer
-        /// method runs. Each method dereferences it without a null check, so a missing part throws
-        /// NullReferenceException.
-        /// </summary>
-        public Adjust Ajuste { get; set; } 
 
         #region Configuração Geral
 

@@ -10,11 +10,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// Positions that are never set stay false, so the buffer length and layout are the same
     /// whatever the configuration holds.
     /// </summary>
-    public class Converter_182 : IConverter
+    public partial class Converter_182 : IConverter
     {
         #region Propriedades
-
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         #endregion
 

@@ -10,9 +10,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     using System;
     using System.Collections;
 
-    public class Converter_182 : FTManager_Bll.Converters.FTAdjust.IConverter
+    public partial class Converter_182 : FTManager_Bll.Converters.FTAdjust.IConverter
     {
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         private FTManager_Bll.Util.ByteArray AuxOutFlags4_GetBuffer()
         {

@@ -1,6 +1,5 @@
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.Util;
-using FTManager_Bll.FTAdjust.Config;
 using System;
 
 // ReSharper disable All
@@ -9,8 +8,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters {
     /// Conversor para a versão 182 do ajuste.
     /// </summary>
     public partial class Converter_182 : IConverter {
-
-        public Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Builds the configuration block as a flat sequence of 16-bit values. The firmware reads

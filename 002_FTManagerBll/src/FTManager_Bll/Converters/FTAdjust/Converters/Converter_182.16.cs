@@ -1,20 +1,12 @@
 using System;
-using FTManager_Bll.Util.CSEasyDebug;
 using FTManager_Bll.FTAdjust;
 using System.Collections;
-using FTManager_Bll.FTAdjust.Enums;
 using FTManager_Bll.FTAdjust.Functions;
-using FTManager_Bll.Util.System.Extensions;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_182 : IConverter
     {
-        /// <summary>
-        /// Source of every value packed by this converter; it must be set before any GetBuffer
-        /// method runs, since each one reads Ajuste.Config directly.
-        /// </summary>
-        public Adjust Ajuste { get; set; }
 
 
         // Mapas
@@ -522,5 +514,97 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             return buffer;
         }
 
+        // Bit positions of the EV flag words above; SetData reads the same positions.
+        private enum MapsEv
+        {
+            Torque_PedalPos = 0,
+            Torque_RPM = 1,
+            Torque_Speed = 2,
+            Torque_OpenBatteryVoltage = 3,
+            Torque_BatterySOC = 4,
+            Torque_OpenCellVoltage = 5,
+            Torque_TempBattery = 6,
+            Torque_TempInv = 7,
+            Torque_TempMotor = 8,
+            Regen_PedalPos = 9,
+            Regen_RPM = 10,
+            Regen_Speed = 11,
+            Regen_OpenBatteryVoltage = 12,
+            Regen_BatterySOC = 13,
+            Regen_OpenCellVoltage = 14,
+            Regen_TempBattery = 15,
+            Regen_TempInv = 16,
+            Regen_TempMotor = 17,
+            Regen_BrakePress = 18,
+            Torque_Regen = 19
+        }
+
+        private enum EnumDCDCSettings
+        {
+            EV_AlwaysOnChargingState = 0,
+            EV_AlwaysOnReadyState = 1,
+            DCDC_Ctrl_EN = 2,
+            DCDC_DCL_Lock = 3,
+            DCDC_VoltageControlOnReady = 4
+        }
+
+        private enum WaterPumpFlags
+        {
+            EV_WaterPumpUseInverterTemp = 0,
+            EV_WaterPumpUseMotorTemp = 1,
+            EV_WaterPumpUseHVBatTemp = 2,
+            EV_WaterPumpForceOnInverter = 3
+        }
+
+        private enum ServoBrakeFlags
+        {
+            ServoBrakeInputType = 0,
+            ServoBrakeForceActiveWhenPedalPress = 1
+        }
+
+        private enum BreaklightFlags
+        {
+            BreaklightControlByPedal = 0,
+            BreaklightControlByEvRegen = 1
+        }
+
+        private enum TailLightFlags
+        {
+            TailLightControl = 0
+        }
+
+        private enum EnableFlags
+        {
+            EV_PowerShift_Enable = 0,
+            EV_CalcMetrics = 1,
+            EV_CVW500_TorqueMode_En = 2,
+            EV_TorqueReverseSignal = 3,
+            EV_Broadcast_Stellantis_En = 4,
+            EV_ChargeOffDashBT_En = 5,
+            EV_ChargeOffInput_En = 6,
+            EV_ChargeOffInput_Inv = 7
+        }
+
+        private enum EnableDisplayFlags
+        {
+            EV_EnableScreenOnIdleState = 0,
+            EV_EnableScreenOnReadyState = 1,
+            EV_EnableScreenOnChargingState = 2,
+            EV_EnableScreenOnInterlockState = 3
+        }
+
+        private enum CreepingFlags
+        {
+            EV_EnableCreepingMode = 0,
+            EV_CreepingSourceRef = 1,
+            EV_CreepingRampupMode = 2
+        }
+
+        private enum EnumReverseSetup
+        {
+            EV_EnableReverseCtrl = 0,
+            EV_ReverseSourceRef = 1,
+            EV_EnableSpeedToAllowDirectionChange = 2
+        }
     }
 }

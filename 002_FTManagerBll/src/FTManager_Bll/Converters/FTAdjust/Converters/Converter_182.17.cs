@@ -9,9 +9,8 @@ using FTManager_Bll.Util;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
-    public class Converter_182 : IConverter
+    public partial class Converter_182 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         #region Aux_Outputs!
 

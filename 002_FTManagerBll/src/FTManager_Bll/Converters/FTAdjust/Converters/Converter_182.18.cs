@@ -3,17 +3,10 @@ using System.Collections;
 using System.Collections.Generic;
 
 using FTManager_Bll.FTAdjust;
-using FTManager_Bll.FTAdjust.Boost.Boost_Controller;
-using FTManager_Bll.FTAdjust.Boost.Boost_Controller.SignalMap;
 using FTManager_Bll.FTAdjust.CAN;
 using FTManager_Bll.FTAdjust.Datalogger;
-using FTManager_Bll.FTAdjust.EngineSettings.EngineSettings_Ignition;
-using FTManager_Bll.FTAdjust.EngineSettings.EngineSettings_Ignition.Table;
-using FTManager_Bll.FTAdjust.Event;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.FTAdjust.Leds;
-using FTManager_Bll.FTAdjust.Wideband_AFR.Table_2D;
-using FTManager_Bll.FTAdjust.Wideband_AFR.Table_3D;
 using FTManager_Bll.Util;
 
 
@@ -25,12 +18,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
 
         #region"Variaveis"
-
-        /// <summary>
-        /// Every buffer method reads from this adjustment, so it must be set before any of them
-        /// runs.
-        /// </summary>
-        public Adjust Ajuste { get; set; }
 
         #endregion
 

@@ -14,8 +14,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     {
         private static readonly int VERSION = 182;
 
-        public Adjust Ajuste { get; set; }
-
         private ByteArray LedsSideCondition_GetBuffer(FTManager_Bll.FTAdjust.Leds.LedsSideCondition ledCondition)
         {
             ByteArray buffer = new ByteArray();

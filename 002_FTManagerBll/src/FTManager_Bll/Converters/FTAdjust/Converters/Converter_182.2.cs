@@ -12,7 +12,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_182 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         private void EngineFlags_SetData(ByteArray buffer)
         {
@@ -193,7 +192,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.EngineFlags.CamSensor_SyncOnly = bits.Get(62);
             // bits: 63
             Ajuste.Config.EngineFlags.CamSensor_DecoderMode = bits.Get(63) ?
-                EngineFlagsType.CamSensorDecoderModeEnum.Decoder2 : EngineFlagsType.CamSensorDecoderModeEnum.Decoder1;
+                EngineFlagsType.CamSensorDecoderModeEnum.Multiplos : EngineFlagsType.CamSensorDecoderModeEnum.Unico;
         }
 
         private void EngineFlags2_SetData(ByteArray buffer)

@@ -5,6 +5,7 @@ using FTManager_Bll.FTAdjust.Configuration.Gear;
 using FTManager_Bll.Util;
 using System;
 using System.Collections;
+using FlagsType = FTManager_Bll.FTAdjust.Configuration.FlagsType;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
@@ -13,9 +14,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// writes only its own part of the configuration, and Ajuste must be set before any of them
     /// runs.
     /// </summary>
-    public class Converter_182 : IConverter
+    public partial class Converter_182 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Decodes the 64 auxiliary-output flag bits. Field positions are bit indexes into the
@@ -72,10 +72,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             this.Ajuste.Config.AuxOutFlags.BOOST_SaidaProgressiva = ba[21];
             // A set bit means Positivo and a clear bit means Negativo. The NITRO field at bit 29
             // uses the same mapping.
-            this.Ajuste.Config.AuxOutFlags.BOOST_SinalSaida = ba[22] ? FlagsType.AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Positivo : FlagsType.AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Negativo;
+            this.Ajuste.Config.AuxOutFlags.BOOST_SinalSaida = ba[22] ? FlagsType.AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Invertida : FlagsType.AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Normal;
 
             this.Ajuste.Config.AuxOutFlags.LaunchRevLimiter_EN = ba[23];
-            this.Ajuste.Config.AuxOutFlags.LaunchRevLimiter_Mode = ba[24] ? FlagsType.AuxOutFlagsType.LaunchRevLimiterModeEnum.RPM : FlagsType.AuxOutFlagsType.LaunchRevLimiterModeEnum.Triggered;
+            this.Ajuste.Config.AuxOutFlags.LaunchRevLimiter_Mode = ba[24] ? FlagsType.AuxOutFlagsType.LaunchRevLimiterModeEnum.Speed : FlagsType.AuxOutFlagsType.LaunchRevLimiterModeEnum.Time;
 
             ba_out = new byte[1];
             // NITRO_Mode uses the same three-bit layout as BOOST_Mode, with bit 25 as the most
@@ -83,7 +83,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             new BitArray(new bool[] { ba.Get(27), ba.Get(26), ba.Get(25) }).CopyTo(ba_out, 0);
             this.Ajuste.Config.AuxOutFlags.NITRO_Mode = ((int)ba_out[0]).TryParseEnum(this.Ajuste.Config.AuxOutFlags.NITRO_Mode);
             this.Ajuste.Config.AuxOutFlags.NITRO_SaidaProgressiva = ba[28];
-            this.Ajuste.Config.AuxOutFlags.NITRO_SinalSaida = ba[29] ? FlagsType.AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Positivo : FlagsType.AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Negativo;
+            this.Ajuste.Config.AuxOutFlags.NITRO_SinalSaida = ba[29] ? FlagsType.AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Invertida : FlagsType.AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Normal;
             this.Ajuste.Config.AuxOutFlags.NITRO_TempEN = ba[30];
             this.Ajuste.Config.AuxOutFlags.MapOut_EN = ba[31];
 
@@ -120,7 +120,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             this.Ajuste.Config.AuxOutFlags.GearBasedEnrich_EN = ba[50];
             this.Ajuste.Config.AuxOutFlags.GearDetection_EN = ba[51];
             // GearChangeOutMode reuses the ShiftAlertModeEnum type, and a set bit means ON.
-            this.Ajuste.Config.AuxOutFlags.GearChangeOutMode = ba[52] ? FlagsType.AuxOutFlagsType.ShiftAlertModeEnum.ON : FlagsType.AuxOutFlagsType.ShiftAlertModeEnum.OFF;
+            this.Ajuste.Config.AuxOutFlags.GearChangeOutMode = ba[52] ? FlagsType.AuxOutFlagsType.ShiftAlertModeEnum.PorMarcha : FlagsType.AuxOutFlagsType.ShiftAlertModeEnum.Unico;
             this.Ajuste.Config.AuxOutFlags.GearChangeOutFirstChangeTime_EN = ba[53];
             this.Ajuste.Config.AuxOutFlags.GearChangeRetardUseTPS_EN = ba[54];
 
@@ -129,13 +129,13 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             this.Ajuste.Config.AuxOutFlags.LambdaClosedLoopRpmSup_EN = ba[57];
 
             this.Ajuste.Config.AuxOutFlags.ShiftAlert_EN = ba[58];
-            this.Ajuste.Config.AuxOutFlags.ShiftAlertMode = ba[59] ? FlagsType.AuxOutFlagsType.ShiftAlertModeEnum.ON : FlagsType.AuxOutFlagsType.ShiftAlertModeEnum.OFF;
+            this.Ajuste.Config.AuxOutFlags.ShiftAlertMode = ba[59] ? FlagsType.AuxOutFlagsType.ShiftAlertModeEnum.PorMarcha : FlagsType.AuxOutFlagsType.ShiftAlertModeEnum.Unico;
             this.Ajuste.Config.AuxOutFlags.ShiftAlertDisp_EN = ba[60];
             this.Ajuste.Config.AuxOutFlags.ShiftAlertOut_EN = ba[61];
 
             this.Ajuste.Config.AuxOutFlags.LambdaClosedLoopOnCut_EN = ba[62];
             // A set bit selects Scale100 and a clear bit selects Scale36.
-            this.Ajuste.Config.AuxOutFlags.GearDetectionPulseMode = ba[63] ? FlagsType.AuxOutFlagsType.GearDetectionPulseModeEnum.Scale100 : FlagsType.AuxOutFlagsType.GearDetectionPulseModeEnum.Scale36;
+            this.Ajuste.Config.AuxOutFlags.GearDetectionPulseMode = ba[63] ? FlagsType.AuxOutFlagsType.GearDetectionPulseModeEnum.Subida : FlagsType.AuxOutFlagsType.GearDetectionPulseModeEnum.Descida;
         }
 
         /// <summary>
@@ -274,15 +274,15 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // A set bit selects Multitire and a clear bit selects OriginalW. Bit 5 for the
             // driveshaft uses the same mapping.
-            this.Ajuste.Config.WheelFlags.FrontWheelType = ba_flags[0] ? FlagsType.WheelFlagsType.WheelTireTypeEnum.Multitire : FlagsType.WheelFlagsType.WheelTireTypeEnum.OriginalW;
-            this.Ajuste.Config.WheelFlags.RearWheelType = ba_flags[1] ? FlagsType.WheelFlagsType.WheelTireTypeEnum.Multitire : FlagsType.WheelFlagsType.WheelTireTypeEnum.OriginalW;
+            this.Ajuste.Config.WheelFlags.FrontWheelType = ba_flags[0] ? FlagsType.WheelFlagsType.WheelTireTypeEnum.Slick : FlagsType.WheelFlagsType.WheelTireTypeEnum.Radial;
+            this.Ajuste.Config.WheelFlags.RearWheelType = ba_flags[1] ? FlagsType.WheelFlagsType.WheelTireTypeEnum.Slick : FlagsType.WheelFlagsType.WheelTireTypeEnum.Radial;
 
             ba_out = new byte[1];
             // TractionType is a two-bit field with bit 2 as the most significant bit.
             new BitArray(new bool[] { ba_flags.Get(3), ba_flags.Get(2) }).CopyTo(ba_out, 0);
             this.Ajuste.Config.WheelFlags.TractionType = ((int)ba_out[0]).TryParseEnum(this.Ajuste.Config.WheelFlags.TractionType);
             this.Ajuste.Config.WheelFlags.DriveshaftCalcSpeed_EN = ba_flags[4];
-            this.Ajuste.Config.WheelFlags.DriveshaftWheelType = ba_flags[5] ? FlagsType.WheelFlagsType.WheelTireTypeEnum.Multitire : FlagsType.WheelFlagsType.WheelTireTypeEnum.OriginalW;
+            this.Ajuste.Config.WheelFlags.DriveshaftWheelType = ba_flags[5] ? FlagsType.WheelFlagsType.WheelTireTypeEnum.Slick : FlagsType.WheelFlagsType.WheelTireTypeEnum.Radial;
 
             // The data-source fields are three bits wide, with the lowest index as the most
             // significant bit. For example, bits 8..10 = 0,1,0 give 2. The rear source uses bits
@@ -332,7 +332,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             this.Ajuste.Config.ProNitroFlags.StartMode = ((int)ba_out[0]).TryParseEnum(this.Ajuste.Config.ProNitroFlags.StartMode);
 
             // A set bit selects Digital output and a clear bit selects Analog.
-            this.Ajuste.Config.ProNitroFlags.OutputMode = ba_flags.Get(3) ? FlagsType.ProNitroFlagsType.ProNitroOutputModeEnum.Digital : FlagsType.ProNitroFlagsType.ProNitroOutputModeEnum.Analog;
+            this.Ajuste.Config.ProNitroFlags.OutputMode = ba_flags.Get(3) ? FlagsType.ProNitroFlagsType.ProNitroOutputModeEnum.Invertida : FlagsType.ProNitroFlagsType.ProNitroOutputModeEnum.Normal;
         }
     }
 }

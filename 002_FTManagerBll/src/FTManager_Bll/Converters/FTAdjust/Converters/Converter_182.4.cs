@@ -1,14 +1,13 @@
 using System;
 using System.Collections;
-using FTManager_Bll.FTAdjust.Bases;
 using FTManager_Bll.FTAdjust.Configuration;
 using FTManager_Bll.Util;
+using FlagsType = FTManager_Bll.FTAdjust.Configuration.FlagsType;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_182 : IConverter
     {
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         #region Flags
 

@@ -10,7 +10,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_182 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Unpacks the shifter flag block, which must hold at least 4 bytes; bits above 19 are not

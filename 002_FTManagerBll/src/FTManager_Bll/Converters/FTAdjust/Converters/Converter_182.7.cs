@@ -1,14 +1,8 @@
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.Configuration.AutoGearbox;
 using FTManager_Bll.FTAdjust.Configuration.FlagsType;
-using FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags7Type;
-using FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags8Type;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags7Type;
 using FTManager_Bll.FTAdjust.Functions;
-using FTManager_Bll.FTAdjust.Functions.MatrixChannel;
-using FTManager_Bll.FTAdjust.Functions.MatrixChannel.Object;
-using FTManager_Bll.FTAdjust.Functions.MatrixChannel.Object.Base;
-using FTManager_Bll.FTAdjust.Protocol.FlexTuner.Enum;
-using FTManager_Bll.FTAdjust.Protocol.FlexTuner.Util;
 using FTManager_Bll.Util;
 using System;
 using System.Collections;
@@ -17,7 +11,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_182 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
 
 

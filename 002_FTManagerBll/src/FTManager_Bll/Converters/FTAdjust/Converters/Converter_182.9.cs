@@ -6,24 +6,9 @@ using System.Runtime.CompilerServices;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.FTAdjust.IOSensors.OUT;
 using FTManager_Bll.FTAdjust.Interface;
-using FTManager_Bll.FTAdjust.Track;
-using FTManager_Bll.FTAdjust.Engine;
 using FTManager_Bll.FTAdjust.Sensors;
 using FTManager_Bll.Util;
-using FTManager_Bll.FTAdjust.Engine.Enums;
-using FTManager_Bll.FTAdjust.Engine.Fan;
-using FTManager_Bll.FTAdjust.IOSensors.IN.Hardware;
-using FTManager_Bll.FTAdjust.IOSensors.OUT.Hardware;
-using FTManager_Bll.FTAdjust.Algoritms;
-using FTManager_Bll.FTAdjust.MultiMap;
-using FTManager_Bll.FTAdjust.Algoritms.HardCuts.Supressions;
-using FTManager_Bll.FTAdjust.Boost.Closed_Loop_Control.Hardware;
 using FTManager_Bll.FTAdjust.CAN;
-using FTManager_Bll.FTAdjust.Algoritms.HardCuts;
-using FTManager_Bll.FTAdjust.Algoritms.HardCuts.Supressions.Dynamic;
-using FTManager_Bll.FTAdjust.Util;
-using FTManager_Bll.Enums;
-using FTManager_Bll.FTAdjust.Algoritms.HardCuts.Primary;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
@@ -32,11 +17,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// </summary>
     public partial class Converter_182 : IConverter
     {
-        /// <summary>
-        /// The model every SetData method writes into. It must be assigned before any block is
-        /// read.
-        /// </summary>
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
    
 

@@ -1,6 +1,4 @@
 using System;
-using FTAdjust.Edc15p8;
-using FTManager_Bll.FlashMemory;
 using FTManager_Bll.FTAdjust;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters

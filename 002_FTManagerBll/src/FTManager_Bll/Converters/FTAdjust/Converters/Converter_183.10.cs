@@ -8,9 +8,8 @@ using System.Collections.Generic;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
-    public class Converter_183 : IConverter
+    public partial class Converter_183 : IConverter
     {
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         private ByteArray WheelFlags_GetBuffer()
         {

@@ -6,7 +6,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_183 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Serializes the whole configuration into one buffer whose layout is fixed by position

@@ -1,5 +1,3 @@
-using FTManager_Bll.FTAdjust.Configuration.Inputs;
-using FTManager_Bll.FTAdjust.Converters;
 using FTManager_Bll.Util;
 using System;
 using System.Collections;
@@ -473,10 +471,5 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             return result;
         }
 
-        /// <summary>
-        /// Source of every value in the flag methods. It has to be set, with its Config filled,
-        /// before any buffer method runs.
-        /// </summary>
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
     }
 }

@@ -1,4 +1,3 @@
-using FTManager_Bll.FTAdjust.DataType;
 using FTManager_Bll.FTAdjust.Functions;
 using FTManager_Bll.Util;
 using System;
@@ -8,7 +7,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_183 : IConverter
     {
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
         /// <summary>
         /// Writes one row per table key, each as 20 unsigned 16-bit words: a hold and an actuate
         /// PWM for each of solenoids A to H, LP and ACC. Values are stored in tenths, so 35.5

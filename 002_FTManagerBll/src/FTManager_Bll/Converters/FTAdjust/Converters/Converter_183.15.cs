@@ -11,7 +11,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_183 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Writes each secondary-2 dash item in array order; an empty array adds nothing. The catch

@@ -11,7 +11,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
 	public partial class Converter_183 : IConverter
 	{
-		public Adjust Ajuste { get; set; }
 		
 		/// <summary>
 		/// Decodes a 64-bit block of auxiliary output flags. Every bit position from 0 to 63 is

@@ -10,7 +10,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_183 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         #region "Changed SetData methods"
 

@@ -1,26 +1,7 @@
-using FTManager.Main.Connector;
 using FTManager_Bll.FTAdjust;
-using FTManager_Bll.FTAdjust.Comm;
 using FTManager_Bll.FTAdjust.Configuration;
 using FTManager_Bll.FTAdjust.Configuration.AutoGearbox;
-using FTManager_Bll.FTAdjust.Configuration.GearChangeManagerConfig;
-using FTManager_Bll.FTAdjust.Configuration.PrincipalTable;
-using FTManager_Bll.FTAdjust.Configuration.TCS;
 using FTManager_Bll.FTAdjust.Functions;
-using FTManager_Bll.FTAdjust.Functions.AutoGearbox;
-using FTManager_Bll.FTAdjust.Functions.FuelControl;
-using FTManager_Bll.FTAdjust.Functions.GearChangeManager;
-using FTManager_Bll.FTAdjust.Functions.GearChangeManager.GearChangeRate;
-using FTManager_Bll.FTAdjust.Functions.HardCutRev;
-using FTManager_Bll.FTAdjust.Functions.ProtectRev;
-using FTManager_Bll.FTAdjust.Functions.ShiftLight;
-using FTManager_Bll.FTAdjust.Functions.StepMotorControl;
-using FTManager_Bll.FTAdjust.Functions.TCS;
-using FTManager_Bll.FTAdjust.Functions.TorqueCtrl;
-using FTManager_Bll.FTAdjust.FunctionTables._2d;
-using FTManager_Bll.FTAdjust.FunctionTables._3d;
-using FTManager_Bll.Native;
-using FTManager_Bll.Native.Object;
 using FTManager_Bll.Util;
 using System;
 
@@ -28,7 +9,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_183 : IConverter
     {
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Unpacks the 64-bit auxiliary output flag block. Each flag sits at a fixed bit index, and

@@ -10,8 +10,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     {
         #region "Propriedades"
 
-        public Adjust Ajuste { get; set; }
-
         #endregion
         #region "Formata dados para Enviar"
 

@@ -1,7 +1,5 @@
 using FTManager_Bll.FTAdjust;
-using FTManager_Bll.FTAdjust.CanBus;
 using FTManager_Bll.FTAdjust.Datalogger;
-using FTManager_Bll.FTAdjust.Datalogger.Metadata;
 using FTManager_Bll.FTAdjust.Interface;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.FTAdjust.Leds;
@@ -17,11 +15,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_183 : IConverter
     {
-        /// <summary>
-        /// Classe Ajuste
-        /// </summary>
-        public Adjust Ajuste { get; set; }
-        public string lastTable { get; set; }
         #region #### SET DATA ####
 
         /// <summary>
@@ -126,7 +119,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Datalogger.DataloggerFlags.Auto_Start = bit[1];
             Ajuste.Datalogger.DataloggerFlags.Dash_Button = bit[2];
             Ajuste.Datalogger.DataloggerFlags.Auto_Finish = bit[3];
-            Ajuste.Datalogger.DataloggerFlags.Auto_Reference = bit[4] ? DataloggerFlagsType.DataloggerStartRefEnum.TimeClimb : DataloggerFlagsType.DataloggerStartRefEnum.Throttle;
+            Ajuste.Datalogger.DataloggerFlags.Auto_Reference = bit[4] ? DataloggerFlagsType.DataloggerStartRefEnum.Speed : DataloggerFlagsType.DataloggerStartRefEnum.RPM;
             var modeBin = new byte[1];
             // Builds a 2-bit number in which bit 6 is the low bit and bit 5 is the high bit. For
             // example, bit5 = 1 and bit6 = 0 give 2.

@@ -1,4 +1,4 @@
-using FTManager_Bll.FTAdjust.Adjust;
+using static FTManager_Bll.FTAdjust.Adjust;
 using FTManager_Bll.Util;
 using System;
 using static FTManager_Bll.FTAdjust.Tables.Generic.EcuTable;
@@ -502,7 +502,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                         // The table passed and the name passed come from different properties in
                         // this case. Only the name is used for reporting, so the table sent is
                         // still Lockup_Table.
-                        retVal.Add(EcuTableGetBuffer(Ajuste.FuncTables.Lockup_Table, nameof(Ajuste.FuncTables.AutoGearbox_Lockup_Table)
+                        retVal.Add(EcuTableGetBuffer(Ajuste.FuncTables.Lockup_Table, "AutoGearbox_Lockup_Table"
                             , ValueTypeEnum.M_1, ValueTypeEnum.M_10, ValueTypeEnum.M_1));
                         break;
 
@@ -1335,129 +1335,129 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                         break;
 
                     case RamParameterType.Alerts_MinOilPress_RPM_Table:
-                        retVal.Add(EcuTableGetBuffer(Ajuste.FuncTables.Alerts_MinOilPress_RPM_Table, nameof(Ajuste.FuncTables.Alert_MinOilPress_RPM_Table)
+                        retVal.Add(EcuTableGetBuffer(Ajuste.FuncTables.Alerts_MinOilPress_RPM_Table, "Alert_MinOilPress_RPM_Table"
                               , ValueTypeEnum.M_1, ValueTypeEnum.M_1, ValueTypeEnum.M_1000));
                         break;
 
                     case RamParameterType.Egate_Tar_RPM_Table:
                         // For the E-gate tables the name passed comes from a different property
                         // than the table sent. The table argument alone decides the bytes.
-                        retVal.Add(EcuTableGetBuffer(Ajuste.FuncTables.Egate_Target_RPM_Table, nameof(Ajuste.FuncTables.Func_EGate_RPM_Table)
+                        retVal.Add(EcuTableGetBuffer(Ajuste.FuncTables.Egate_Target_RPM_Table, "Func_EGate_RPM_Table"
                             , ValueTypeEnum.M_1, ValueTypeEnum.M_1, ValueTypeEnum.M_1000));
                         break;
 
                     case RamParameterType.Egate_Tar_Time_Table:
-                        retVal.Add(EcuTableGetBuffer(Ajuste.FuncTables.Egate_Target_Time_Table, nameof(Ajuste.FuncTables.Func_EGate_Target_Time_Table)
+                        retVal.Add(EcuTableGetBuffer(Ajuste.FuncTables.Egate_Target_Time_Table, "Func_EGate_Target_Time_Table"
                               , ValueTypeEnum.M_1, ValueTypeEnum.M_100, ValueTypeEnum.M_1000));
                         break;
 
                     case RamParameterType.Egate_Tar_Speed_Tbl:
-                        retVal.Add(EcuTableGetBuffer(Ajuste.FuncTables.Egate_Target_Speed_Table, nameof(Ajuste.FuncTables.Func_EGate_Target_Speed_Table)
+                        retVal.Add(EcuTableGetBuffer(Ajuste.FuncTables.Egate_Target_Speed_Table, "Func_EGate_Target_Speed_Table"
                               , ValueTypeEnum.M_1, ValueTypeEnum.M_1, ValueTypeEnum.M_1000));
                         break;
 
                     case RamParameterType.Egate_Corr_TPS_Tbl:
-                        retVal.Add(EcuTableGetBuffer(Ajuste.FuncTables.Egate_Correction_TPS_Table, nameof(Ajuste.FuncTables.Func_Egate_Correction_TPS_Table)
+                        retVal.Add(EcuTableGetBuffer(Ajuste.FuncTables.Egate_Correction_TPS_Table, "Func_Egate_Correction_TPS_Table"
                               , ValueTypeEnum.M_1, ValueTypeEnum.M_10, ValueTypeEnum.M_10));
                         break;
 
                     case RamParameterType.Egate_Tar_G1_Time_Table:
-                        retVal.Add(EcuTableGetBuffer(Ajuste.FuncTables.Egate_Target_Gear_1_Time_Table, nameof(Ajuste.FuncTables.Func_EGate_Target_Gear_1_Time_Table)
+                        retVal.Add(EcuTableGetBuffer(Ajuste.FuncTables.Egate_Target_Gear_1_Time_Table, "Func_EGate_Target_Gear_1_Time_Table"
                               , ValueTypeEnum.M_1, ValueTypeEnum.M_100, ValueTypeEnum.M_1000));
                         break;
 
                     case RamParameterType.Egate_Tar_G2_Time_Table:
-                        retVal.Add(EcuTableGetBuffer(Ajuste.FuncTables.Egate_Target_Gear_2_Time_Table, nameof(Ajuste.FuncTables.Func_EGate_Target_Gear_2_Time_Table)
+                        retVal.Add(EcuTableGetBuffer(Ajuste.FuncTables.Egate_Target_Gear_2_Time_Table, "Func_EGate_Target_Gear_2_Time_Table"
                               , ValueTypeEnum.M_1, ValueTypeEnum.M_100, ValueTypeEnum.M_1000));
                         break;
 
                     case RamParameterType.Egate_Tar_G3_Time_Table:
-                        retVal.Add(EcuTableGetBuffer(Ajuste.FuncTables.Egate_Target_Gear_3_Time_Table, nameof(Ajuste.FuncTables.Func_EGate_Target_Gear_3_Time_Table)
+                        retVal.Add(EcuTableGetBuffer(Ajuste.FuncTables.Egate_Target_Gear_3_Time_Table, "Func_EGate_Target_Gear_3_Time_Table"
                               , ValueTypeEnum.M_1, ValueTypeEnum.M_100, ValueTypeEnum.M_1000));
                         break;
 
                     case RamParameterType.Egate_Tar_G4_Time_Table:
-                        retVal.Add(EcuTableGetBuffer(Ajuste.FuncTables.Egate_Target_Gear_4_Time_Table, nameof(Ajuste.FuncTables.Func_EGate_Target_Gear_4_Time_Table)
+                        retVal.Add(EcuTableGetBuffer(Ajuste.FuncTables.Egate_Target_Gear_4_Time_Table, "Func_EGate_Target_Gear_4_Time_Table"
                               , ValueTypeEnum.M_1, ValueTypeEnum.M_100, ValueTypeEnum.M_1000));
                         break;
 
                     case RamParameterType.Egate_Tar_G5_Time_Table:
-                        retVal.Add(EcuTableGetBuffer(Ajuste.FuncTables.Egate_Target_Gear_5_Time_Table, nameof(Ajuste.FuncTables.Func_EGate_Target_Gear_5_Time_Table)
+                        retVal.Add(EcuTableGetBuffer(Ajuste.FuncTables.Egate_Target_Gear_5_Time_Table, "Func_EGate_Target_Gear_5_Time_Table"
                               , ValueTypeEnum.M_1, ValueTypeEnum.M_100, ValueTypeEnum.M_1000));
                         break;
 
                     case RamParameterType.Egate_Tar_G6_Time_Table:
-                        retVal.Add(EcuTableGetBuffer(Ajuste.FuncTables.Egate_Target_Gear_6_Time_Table, nameof(Ajuste.FuncTables.Func_EGate_Target_Gear_6_Time_Table)
+                        retVal.Add(EcuTableGetBuffer(Ajuste.FuncTables.Egate_Target_Gear_6_Time_Table, "Func_EGate_Target_Gear_6_Time_Table"
                               , ValueTypeEnum.M_1, ValueTypeEnum.M_100, ValueTypeEnum.M_1000));
                         break;
 
                     case RamParameterType.Egate_Tar_G7_Time_Table:
-                        retVal.Add(EcuTableGetBuffer(Ajuste.FuncTables.Egate_Target_Gear_7_Time_Table, nameof(Ajuste.FuncTables.Func_EGate_Target_Gear_7_Time_Table)
+                        retVal.Add(EcuTableGetBuffer(Ajuste.FuncTables.Egate_Target_Gear_7_Time_Table, "Func_EGate_Target_Gear_7_Time_Table"
                               , ValueTypeEnum.M_1, ValueTypeEnum.M_100, ValueTypeEnum.M_1000));
                         break;
 
                     case RamParameterType.Egate_Tar_G8_Time_Table:
-                        retVal.Add(EcuTableGetBuffer(Ajuste.FuncTables.Egate_Target_Gear_8_Time_Table, nameof(Ajuste.FuncTables.Func_EGate_Target_Gear_8_Time_Table)
+                        retVal.Add(EcuTableGetBuffer(Ajuste.FuncTables.Egate_Target_Gear_8_Time_Table, "Func_EGate_Target_Gear_8_Time_Table"
                               , ValueTypeEnum.M_1, ValueTypeEnum.M_100, ValueTypeEnum.M_1000));
                         break;
 
                     case RamParameterType.Egate_Tar_G9_Time_Table:
-                        retVal.Add(EcuTableGetBuffer(Ajuste.FuncTables.Egate_Target_Gear_9_Time_Table, nameof(Ajuste.FuncTables.Func_EGate_Target_Gear_9_Time_Table)
+                        retVal.Add(EcuTableGetBuffer(Ajuste.FuncTables.Egate_Target_Gear_9_Time_Table, "Func_EGate_Target_Gear_9_Time_Table"
                               , ValueTypeEnum.M_1, ValueTypeEnum.M_100, ValueTypeEnum.M_1000));
                         break;
 
                     case RamParameterType.Egate_Tar_G10_Time_Table:
-                        retVal.Add(EcuTableGetBuffer(Ajuste.FuncTables.Egate_Target_Gear_10_Time_Table, nameof(Ajuste.FuncTables.Func_EGate_Target_Gear_10_Time_Table)
+                        retVal.Add(EcuTableGetBuffer(Ajuste.FuncTables.Egate_Target_Gear_10_Time_Table, "Func_EGate_Target_Gear_10_Time_Table"
                               , ValueTypeEnum.M_1, ValueTypeEnum.M_100, ValueTypeEnum.M_1000));
                         break;
 
                     case RamParameterType.Egate_Tar_G1_RPM_Table:
-                        retVal.Add(EcuTableGetBuffer(Ajuste.FuncTables.Egate_Target_Gear_1_RPM_Table, nameof(Ajuste.FuncTables.Func_EGate_Target_Gear_1_RPM_Table)
+                        retVal.Add(EcuTableGetBuffer(Ajuste.FuncTables.Egate_Target_Gear_1_RPM_Table, "Func_EGate_Target_Gear_1_RPM_Table"
                               , ValueTypeEnum.M_1, ValueTypeEnum.M_1, ValueTypeEnum.M_1000));
                         break;
 
                     case RamParameterType.Egate_Tar_G2_RPM_Table:
-                        retVal.Add(EcuTableGetBuffer(Ajuste.FuncTables.Egate_Target_Gear_2_RPM_Table, nameof(Ajuste.FuncTables.Func_EGate_Target_Gear_2_RPM_Table)
+                        retVal.Add(EcuTableGetBuffer(Ajuste.FuncTables.Egate_Target_Gear_2_RPM_Table, "Func_EGate_Target_Gear_2_RPM_Table"
                               , ValueTypeEnum.M_1, ValueTypeEnum.M_1, ValueTypeEnum.M_1000));
                         break;
 
                     case RamParameterType.Egate_Tar_G3_RPM_Table:
-                        retVal.Add(EcuTableGetBuffer(Ajuste.FuncTables.Egate_Target_Gear_3_RPM_Table, nameof(Ajuste.FuncTables.Func_EGate_Target_Gear_3_RPM_Table)
+                        retVal.Add(EcuTableGetBuffer(Ajuste.FuncTables.Egate_Target_Gear_3_RPM_Table, "Func_EGate_Target_Gear_3_RPM_Table"
                               , ValueTypeEnum.M_1, ValueTypeEnum.M_1, ValueTypeEnum.M_1000));
                         break;
 
                     case RamParameterType.Egate_Tar_G4_RPM_Table:
-                        retVal.Add(EcuTableGetBuffer(Ajuste.FuncTables.Egate_Target_Gear_4_RPM_Table, nameof(Ajuste.FuncTables.Func_EGate_Target_Gear_4_RPM_Table)
+                        retVal.Add(EcuTableGetBuffer(Ajuste.FuncTables.Egate_Target_Gear_4_RPM_Table, "Func_EGate_Target_Gear_4_RPM_Table"
                               , ValueTypeEnum.M_1, ValueTypeEnum.M_1, ValueTypeEnum.M_1000));
                         break;
 
                     case RamParameterType.Egate_Tar_G5_RPM_Table:
-                        retVal.Add(EcuTableGetBuffer(Ajuste.FuncTables.Egate_Target_Gear_5_RPM_Table, nameof(Ajuste.FuncTables.Func_EGate_Target_Gear_5_RPM_Table)
+                        retVal.Add(EcuTableGetBuffer(Ajuste.FuncTables.Egate_Target_Gear_5_RPM_Table, "Func_EGate_Target_Gear_5_RPM_Table"
                               , ValueTypeEnum.M_1, ValueTypeEnum.M_1, ValueTypeEnum.M_1000));
                         break;
 
                     case RamParameterType.Egate_Tar_G6_RPM_Table:
-                        retVal.Add(EcuTableGetBuffer(Ajuste.FuncTables.Egate_Target_Gear_6_RPM_Table, nameof(Ajuste.FuncTables.Func_EGate_Target_Gear_6_RPM_Table)
+                        retVal.Add(EcuTableGetBuffer(Ajuste.FuncTables.Egate_Target_Gear_6_RPM_Table, "Func_EGate_Target_Gear_6_RPM_Table"
                               , ValueTypeEnum.M_1, ValueTypeEnum.M_1, ValueTypeEnum.M_1000));
                         break;
 
                     case RamParameterType.Egate_Tar_G7_RPM_Table:
-                        retVal.Add(EcuTableGetBuffer(Ajuste.FuncTables.Egate_Target_Gear_7_RPM_Table, nameof(Ajuste.FuncTables.Func_EGate_Target_Gear_7_RPM_Table)
+                        retVal.Add(EcuTableGetBuffer(Ajuste.FuncTables.Egate_Target_Gear_7_RPM_Table, "Func_EGate_Target_Gear_7_RPM_Table"
                               , ValueTypeEnum.M_1, ValueTypeEnum.M_1, ValueTypeEnum.M_1000));
                         break;
 
                     case RamParameterType.Egate_Tar_G8_RPM_Table:
-                        retVal.Add(EcuTableGetBuffer(Ajuste.FuncTables.Egate_Target_Gear_8_RPM_Table, nameof(Ajuste.FuncTables.Func_EGate_Target_Gear_8_RPM_Table)
+                        retVal.Add(EcuTableGetBuffer(Ajuste.FuncTables.Egate_Target_Gear_8_RPM_Table, "Func_EGate_Target_Gear_8_RPM_Table"
                               , ValueTypeEnum.M_1, ValueTypeEnum.M_1, ValueTypeEnum.M_1000));
                         break;
 
                     case RamParameterType.Egate_Tar_G9_RPM_Table:
-                        retVal.Add(EcuTableGetBuffer(Ajuste.FuncTables.Egate_Target_Gear_9_RPM_Table, nameof(Ajuste.FuncTables.Func_EGate_Target_Gear_9_RPM_Table)
+                        retVal.Add(EcuTableGetBuffer(Ajuste.FuncTables.Egate_Target_Gear_9_RPM_Table, "Func_EGate_Target_Gear_9_RPM_Table"
                               , ValueTypeEnum.M_1, ValueTypeEnum.M_1, ValueTypeEnum.M_1000));
                         break;
 
                     case RamParameterType.Egate_Tar_G10_RPM_Table:
-                        retVal.Add(EcuTableGetBuffer(Ajuste.FuncTables.Egate_Target_Gear_10_RPM_Table, nameof(Ajuste.FuncTables.Func_EGate_Target_Gear_10_RPM_Table)
+                        retVal.Add(EcuTableGetBuffer(Ajuste.FuncTables.Egate_Target_Gear_10_RPM_Table, "Func_EGate_Target_Gear_10_RPM_Table"
                               , ValueTypeEnum.M_1, ValueTypeEnum.M_1, ValueTypeEnum.M_1000));
                         break;
 
@@ -1534,22 +1534,22 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                         break;
 
                     case RamParameterType.EGate_PosInit_Tar_Tbl:
-                        retVal.Add(EcuTableGetBuffer(Ajuste.FuncTables.EGate_PosInit_Target_Table, nameof(Ajuste.FuncTables.EGate_PosInit_Target_Tbl)
+                        retVal.Add(EcuTableGetBuffer(Ajuste.FuncTables.EGate_PosInit_Target_Table, "EGate_PosInit_Target_Tbl"
                               , ValueTypeEnum.M_1, ValueTypeEnum.M_1000, ValueTypeEnum.M_100));
                         break;
 
                     case RamParameterType.EGate_P_Var_Tbl:
-                        retVal.Add(EcuTableGetBuffer(Ajuste.FuncTables.EGate_P_Var_Table, nameof(Ajuste.FuncTables.EGate_P_Var_Tbl)
+                        retVal.Add(EcuTableGetBuffer(Ajuste.FuncTables.EGate_P_Var_Table, "EGate_P_Var_Tbl"
                               , ValueTypeEnum.M_1000, ValueTypeEnum.M_10, ValueTypeEnum.M_1));
                         break;
 
                     case RamParameterType.EGate_I_Var_Tbl:
-                        retVal.Add(EcuTableGetBuffer(Ajuste.FuncTables.EGate_I_Var_Table, nameof(Ajuste.FuncTables.EGate_I_Var_Tbl)
+                        retVal.Add(EcuTableGetBuffer(Ajuste.FuncTables.EGate_I_Var_Table, "EGate_I_Var_Tbl"
                               , ValueTypeEnum.M_1000, ValueTypeEnum.M_10, ValueTypeEnum.M_1));
                         break;
 
                     case RamParameterType.EGate_D_Var_Tbl:
-                        retVal.Add(EcuTableGetBuffer(Ajuste.FuncTables.EGate_D_Var_Table, nameof(Ajuste.FuncTables.EGate_D_Var_Tbl)
+                        retVal.Add(EcuTableGetBuffer(Ajuste.FuncTables.EGate_D_Var_Table, "EGate_D_Var_Tbl"
                               , ValueTypeEnum.M_1000, ValueTypeEnum.M_10, ValueTypeEnum.M_100));
                         break;
 

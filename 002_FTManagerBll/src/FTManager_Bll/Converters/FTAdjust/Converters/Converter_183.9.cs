@@ -13,9 +13,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// the layout the engine control unit expects, so moving, inserting or dropping an index shifts
     /// every field after it.
     /// </summary>
-    public class Converter_183 : IConverter
+    public partial class Converter_183 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         private ByteArray LaunchControlFlags_GetBuffer()
         {

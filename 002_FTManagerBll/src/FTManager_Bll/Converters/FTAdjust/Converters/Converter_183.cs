@@ -200,7 +200,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // Unlike the other single-bit enums, this maps bit 63 by name, so a set bit means
             // Double whatever the numeric values of the enum are.
-            Ajuste.Config.EngineFlags.CamSensor_DecoderMode = b.Get(63) ? Configuration.Engine.EngineFlagsType.CamSensorDecoderModeEnum.Double : Configuration.Engine.EngineFlagsType.CamSensorDecoderModeEnum.Single;
+            Ajuste.Config.EngineFlags.CamSensor_DecoderMode = b.Get(63) ? Configuration.Engine.EngineFlagsType.CamSensorDecoderModeEnum.Multiplos : Configuration.Engine.EngineFlagsType.CamSensorDecoderModeEnum.Unico;
 
         }
         

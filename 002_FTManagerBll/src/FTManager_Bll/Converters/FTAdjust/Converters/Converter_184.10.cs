@@ -7,16 +7,12 @@ using FTManager_Bll.FTAdjust.Configuration.CamSensor;
 using FTManager_Bll.FTAdjust.Configuration.MechFuel;
 using FTManager_Bll.FTAdjust.Configuration.VVTI;
 using FTManager_Bll.Util;
+using FlagsType = FTManager_Bll.FTAdjust.Configuration.FlagsType;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_184 : IConverter
     {
-        /// <summary>
-        /// Each GetBuffer method here reads its data from Ajuste.Config or from an argument, so
-        /// Ajuste must be set before any of them is called.
-        /// </summary>
-        public Adjust Ajuste { get; set; }
 
         private ByteArray AuxOutFlags4_GetBuffer()
         {

@@ -6,7 +6,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_184 : IConverter
     {
-        public Adjust Ajuste { get; set; }
         /// <summary>
         /// Builds the configuration block as a flat sequence with no field tags or length prefixes,
         /// so the receiver can only locate a value by its position. Adding, removing or reordering

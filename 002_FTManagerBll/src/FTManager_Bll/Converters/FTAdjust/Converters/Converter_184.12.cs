@@ -8,11 +8,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_184 : IConverter
     {
-        /// <summary>
-        /// Must be set before any GetBuffer method runs. Every method reads its settings through
-        /// Ajuste.Config, so a null value throws NullReferenceException.
-        /// </summary>
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Builds one 32-bit word. The old shifter mode sits in positions 0 to 1, the position

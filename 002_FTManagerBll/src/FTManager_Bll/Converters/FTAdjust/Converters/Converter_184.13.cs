@@ -1,5 +1,4 @@
 using FTManager_Bll.FTAdjust;
-using FTManager_Bll.FTAdjust.Configuration.Models;
 using FTManager_Bll.Util;
 using System;
 using System.Collections;
@@ -8,7 +7,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_184 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Writes 20 unsigned values per PWM table row, alternating hold and active duty for

@@ -1,17 +1,14 @@
 using System;
 using System.Collections;
 using FTManager_Bll.FTAdjust;
-using FTManager_Bll.FTAdjust.Configuration.Can;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.FTAdjust.IOSensors.OUT;
-using FTManager_Bll.FTAdjust.Map;
 using FTManager_Bll.Util;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_184 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Packs the torque and regen map enable flags into one 32-bit field.

@@ -15,7 +15,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_184 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         #region Conversion
 

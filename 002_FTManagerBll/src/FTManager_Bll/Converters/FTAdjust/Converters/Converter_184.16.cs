@@ -3,9 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 
-using FTManager_Bll.FTAdjust.Sports.Definitions;
-using FTManager_Bll.FTAdjust.Sports.Functions;
-using FTManager_Bll.FTAdjust.Sports.Widgets;
 using FTManager_Bll.FTAdjust.Security;
 using FTManager_Bll.FTAdjust.Datalogger;
 
@@ -15,7 +12,6 @@ using FTManager_Bll.FTAdjust.Leds;
 using FTManager_Bll.FTAdjust.Tables.Generic;
 using FTManager_Bll.FTAdjust.IOSensors.OUT;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
-using FTManager_Bll.FTAdjust.LimitsProtections;
 using FTManager_Bll.Converters;
 
 
@@ -24,8 +20,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     public partial class Converter_184:IConverter
     {        
         private static readonly int VERSION = 184;      
-
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
 
 

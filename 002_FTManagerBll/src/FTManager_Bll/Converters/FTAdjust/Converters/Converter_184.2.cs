@@ -1,4 +1,4 @@
-using FTManager_Bll.FTAdjust.Adjust;
+using static FTManager_Bll.FTAdjust.Adjust;
 using FTManager_Bll.FTAdjust.IOSensors;
 using FTManager_Bll.FTAdjust.Tables.Generic;
 using FTManager_Bll.Util;
@@ -1744,8 +1744,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                         break;
 
                     case RamParameterType.IdleACLoadPERCComp:
-                        // Scaled by 0.11 rather than 0.1. For example, 100 gives 11.0.
-                        Ajuste.Config.IdleLoadPosComp = Convert.ToDouble(buffer.ToShort(ref offset)) * 0.11;
+                        // Same 0.1 factor as GetBuffer (/ 0.1), so the value reads back unchanged.
+                        Ajuste.Config.IdleLoadPosComp = Convert.ToDouble(buffer.ToShort(ref offset)) * 0.1;
                         break;
 
                     case RamParameterType.IgnitionMinTiming:

@@ -12,9 +12,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// block and overwrites the matching section of the model, so Ajuste must be set before any of
     /// them is called.
     /// </summary>
-    public class Converter_184 : IConverter
+    public partial class Converter_184 : IConverter
     {
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         private void AuxOutFlags_SetData(ByteArray buffer)
         {

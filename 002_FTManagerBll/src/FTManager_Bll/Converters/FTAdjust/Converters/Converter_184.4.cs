@@ -1,9 +1,6 @@
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.Configuration;
 using FTManager_Bll.FTAdjust.Configuration.Alertas;
-using FTManager_Bll.FTAdjust.Configuration.AuxOut.Flags;
-using FTManager_Bll.FTAdjust.Configuration.InOut;
-using FTManager_Bll.FTAdjust.Configuration.WSTGT;
 using FTManager_Bll.Util;
 using System;
 

@@ -13,17 +13,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// Fills sections of the Ajuste tuning profile from raw buffers read from the unit. Each
     /// SetData method reads one buffer and writes into the matching part of Ajuste.Config.
     /// </summary>
-    public class Converter_184 : IConverter
+    public partial class Converter_184 : IConverter
     {
-        /// <summary>
-        /// Must be assigned before any SetData method runs, because every one of them writes
-        /// through Ajuste.Config.
-        /// </summary>
-        public Adjust Ajuste
-        {
-            get;
-            set;
-        }
         
         /// <summary>
         /// Needs at least 4 bytes, which is 32 bits. Only bits 0 to 19 are read; the remaining bits

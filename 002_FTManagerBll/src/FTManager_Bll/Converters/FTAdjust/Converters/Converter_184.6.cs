@@ -11,7 +11,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_184 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
 
         /// <summary>
@@ -152,7 +151,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.EV_Flags.EV_CalcMetrics = bitBuffer[1];
             Ajuste.Config.EV_Flags.EV_CVW500_TorqueMode_En = bitBuffer[2];
             Ajuste.Config.EV_Flags.EV_TorqueReverseSignal = bitBuffer[3];
-            Ajuste.Config.EV_Flags.EV_Broadcast_Minetia_En = bitBuffer[4];
+            Ajuste.Config.EV_Flags.EV_Broadcast_Stellantis_En = bitBuffer[4];
             Ajuste.Config.EV_Flags.EV_ChargeOffDashBT_En = bitBuffer[5];
             Ajuste.Config.EV_Flags.EV_ChargeOffInput_En = bitBuffer[6];
             Ajuste.Config.EV_Flags.EV_ChargeOffInput_Inv = bitBuffer[7];

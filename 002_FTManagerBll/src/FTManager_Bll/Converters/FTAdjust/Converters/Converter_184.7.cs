@@ -13,8 +13,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_184 : IConverter
     {
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
-        public string lastTable { get; set; }
 
         #region CAN
         private void CanKeyPad_8_Channels_SetData(ByteArray buffer)

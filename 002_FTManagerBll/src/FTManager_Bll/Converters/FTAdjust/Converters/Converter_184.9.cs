@@ -11,13 +11,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// Ajuste.Config into a bit field or a run of scaled values. Bit positions and field widths
     /// define the wire layout, so moving or resizing any field shifts every field after it.
     /// </summary>
-    public class Converter_184 : IConverter
+    public partial class Converter_184 : IConverter
     {
-        /// <summary>
-        /// Must be set before any *_GetBuffer method runs. Every method dereferences Ajuste.Config
-        /// without a null check.
-        /// </summary>
-        public FTAdjust.Adjust Ajuste { set; get; }
 
         /// <summary>
         /// Packs the launch control options into a 16-bit field. Bits 0 to 12 and bit 15 are single

@@ -1,5 +1,4 @@
 using FTManager_Bll.FTAdjust;
-using FTManager_Bll.Models;
 using FTManager_Bll.Util;
 using System;
 
@@ -7,11 +6,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_185 : IConverter
     {
-        /// <summary>
-        /// Settings source for every value written below. It must be set before any buffer method
-        /// runs, because each field is read through it with no null check.
-        /// </summary>
-        public FTAdjust.Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Builds the configuration block as a flat run of 16-bit values in the exact order the

@@ -10,8 +10,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     public partial class Converter_185 : IConverter
     {
 
-        public Adjust Ajuste { get; set; }
-
 
         private ByteArray AutoGearBox_PWM_GetBuffer()
         {

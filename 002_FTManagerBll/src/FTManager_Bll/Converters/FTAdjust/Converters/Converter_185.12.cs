@@ -11,11 +11,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_185 : IConverter //converter simple
     {
-        /// <summary>
-        /// Every *_GetBuffer method reads its settings from Ajuste.Config. Ajuste must be assigned
-        /// before any of them is called, or they throw NullReferenceException.
-        /// </summary>
-        public Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Each flag has a fixed bit index that the unit reads. Reordering or renumbering these

@@ -14,10 +14,8 @@ using FTManager_Bll.Util;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
-    public class Converter_185 : IConverter
+    public partial class Converter_185 : IConverter
     {
-
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
 
         #region IO SENSORS

@@ -16,7 +16,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     public partial class Converter_185 : IConverter
         {
         private static readonly int VERSION = 185;
-        public Adjust Ajuste { get; set; }
 
 		#region METODOS PRIVADOS (GetBuffer)
 

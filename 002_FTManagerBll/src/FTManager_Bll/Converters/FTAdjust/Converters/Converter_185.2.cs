@@ -10,13 +10,11 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using static FTManager_Bll.Util.ByteArray;
-using FTManager_Bll.Converters.FTApp.Converters;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_185 : IConverter
     {
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         #region Primitive Converters
          
@@ -35,13 +33,13 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // buffer cannot leave EngineFlags half updated.
             if (flags.Count < 64) throw new InvalidOperationException("Buffer de tamanho inválido.");
 
-            Ajuste.Config.EngineFlags.EngineType = flags[0] ? EngineFlagsType.EngineTypeEnum.V1 : EngineFlagsType.EngineTypeEnum.V8;
+            Ajuste.Config.EngineFlags.EngineType = flags[0] ? EngineFlagsType.EngineTypeEnum.Rotativo : EngineFlagsType.EngineTypeEnum.Pistao;
 
-            Ajuste.Config.EngineFlags.MainMap = flags[1] ? EngineFlagsType.MainMapEnum.Speed_Density : EngineFlagsType.MainMapEnum.Alpha_N;
+            Ajuste.Config.EngineFlags.MainMap = flags[1] ? EngineFlagsType.MainMapEnum.MAP : EngineFlagsType.MainMapEnum.TPS;
 
-            Ajuste.Config.EngineFlags.TpsIdleMap = flags[2] ? EngineFlagsType.TpsIdleMapEnum.CLOSED : EngineFlagsType.TpsIdleMapEnum.OPEN;
+            Ajuste.Config.EngineFlags.TpsIdleMap = flags[2] ? EngineFlagsType.TpsIdleMapEnum.Disabled : EngineFlagsType.TpsIdleMapEnum.Enabled;
 
-            Ajuste.Config.EngineFlags.FastMap = flags[3] ? EngineFlagsType.FastMapEnum.Alpha_N : EngineFlagsType.FastMapEnum.Speed_Density;
+            Ajuste.Config.EngineFlags.FastMap = flags[3] ? EngineFlagsType.FastMapEnum.MAP : EngineFlagsType.FastMapEnum.TPS;
 
             var tborder = new byte[1];
             // BitArray.CopyTo places element 0 in the lowest bit of the byte, so the higher flag
@@ -54,7 +52,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // alongside the decoded number.
             Ajuste.Config.EngineFlags.WheelSensor = ((int)tborder[0]).TryParseEnum<EngineFlagsType.WheelSensorHallEnum>(Ajuste.Config.EngineFlags.WheelSensor);
 
-            Ajuste.Config.EngineFlags.WheelSensorEdge = flags[6] ? EngineFlagsType.WheelSensorEdgeEnum.RISING : EngineFlagsType.WheelSensorEdgeEnum.FALLING;
+            Ajuste.Config.EngineFlags.WheelSensorEdge = flags[6] ? EngineFlagsType.WheelSensorEdgeEnum.Descida : EngineFlagsType.WheelSensorEdgeEnum.Subida;
 
             var order = new byte[1];
             // A three-bit field where bit 9 is the LSB and bit 7 is the MSB. Bits 7 and 9 set give
@@ -64,13 +62,13 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bitOrder.CopyTo(order, 0);
             Ajuste.Config.EngineFlags.CamSensor = ((int)order[0]).TryParseEnum<EngineFlagsType.CamSensorEnum>(Ajuste.Config.EngineFlags.CamSensor);
 
-            Ajuste.Config.EngineFlags.CamSensorEdge = flags[10] ? EngineFlagsType.CamSensorEdgeEnum.RISING : EngineFlagsType.CamSensorEdgeEnum.FALLING;
+            Ajuste.Config.EngineFlags.CamSensorEdge = flags[10] ? EngineFlagsType.CamSensorEdgeEnum.Descida : EngineFlagsType.CamSensorEdgeEnum.Subida;
 
             Ajuste.Config.EngineFlags.Ignition_Enabled = flags[11];
 
-            Ajuste.Config.EngineFlags.WastedSpark = flags[12] ? EngineFlagsType.WastedSparkEnum.ON : EngineFlagsType.WastedSparkEnum.OFF;
+            Ajuste.Config.EngineFlags.WastedSpark = flags[12] ? EngineFlagsType.WastedSparkEnum.Perdida : EngineFlagsType.WastedSparkEnum.Normal;
 
-            Ajuste.Config.EngineFlags.Coil = flags[13] ? EngineFlagsType.CoilEnum.DOUBLE : EngineFlagsType.CoilEnum.SINGLE;
+            Ajuste.Config.EngineFlags.Coil = flags[13] ? EngineFlagsType.CoilEnum.Double : EngineFlagsType.CoilEnum.Single;
 
             Ajuste.Config.EngineFlags.Distributor = flags[14];
 
@@ -181,7 +179,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.EngineFlags.HardCut_ValueMode = ((int)hardcut_mode[0]).TryParseEnum<EngineFlagsType.HardCutValueModeEnum>(Ajuste.Config.EngineFlags.HardCut_ValueMode);
 
             Ajuste.Config.EngineFlags.CamSensor_SyncOnly = flags.Get(62);
-            Ajuste.Config.EngineFlags.CamSensor_DecoderMode = flags.Get(63) ? EngineFlagsType.CamSensorDecoderModeEnum.TFI : EngineFlagsType.CamSensorDecoderModeEnum.NORMAL;
+            Ajuste.Config.EngineFlags.CamSensor_DecoderMode = flags.Get(63) ? EngineFlagsType.CamSensorDecoderModeEnum.Multiplos : EngineFlagsType.CamSensorDecoderModeEnum.Unico;
         }
         
         /// <summary>
@@ -303,31 +301,31 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             if (flags.Count < 16) throw new InvalidOperationException("Buffer de tamanho inválido.");
 
-            Ajuste.Config.EditionModeFlags.InjTableMode = flags[0] ? EditionModeFlagsType.EditionModeEnum.RPM : EditionModeFlagsType.EditionModeEnum.LOAD;
-            Ajuste.Config.EditionModeFlags.IgnTableMode = flags[1] ? EditionModeFlagsType.EditionModeEnum.RPM : EditionModeFlagsType.EditionModeEnum.LOAD;
+            Ajuste.Config.EditionModeFlags.InjTableMode = flags[0] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            Ajuste.Config.EditionModeFlags.IgnTableMode = flags[1] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
             
-            Ajuste.Config.EditionModeFlags.InjFastInject = flags[2] ? EditionModeFlagsType.EditionModeEnum.RPM : EditionModeFlagsType.EditionModeEnum.LOAD;
-            Ajuste.Config.EditionModeFlags.InjAngleTableMode = flags[3] ? EditionModeFlagsType.EditionModeEnum.RPM : EditionModeFlagsType.EditionModeEnum.LOAD;
-            Ajuste.Config.EditionModeFlags.IgnAngleTableMode = flags[4] ? EditionModeFlagsType.EditionModeEnum.RPM : EditionModeFlagsType.EditionModeEnum.LOAD;
+            Ajuste.Config.EditionModeFlags.InjFastInject = flags[2] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            Ajuste.Config.EditionModeFlags.InjAngleTableMode = flags[3] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            Ajuste.Config.EditionModeFlags.IgnAngleTableMode = flags[4] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
             
-            Ajuste.Config.EditionModeFlags.WheelTypeMode = flags[5] ? EditionModeFlagsType.EditionModeEnum.RPM : EditionModeFlagsType.EditionModeEnum.LOAD;
-            Ajuste.Config.EditionModeFlags.DataloggerMode = flags[6] ? EditionModeFlagsType.EditionModeEnum.RPM : EditionModeFlagsType.EditionModeEnum.LOAD;
+            Ajuste.Config.EditionModeFlags.WheelTypeMode = flags[5] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            Ajuste.Config.EditionModeFlags.DataloggerMode = flags[6] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
             
             // Bits 7 and 8 use a different enum: a set bit means Step and a clear bit means
             // Channel.
-            Ajuste.Config.EditionModeFlags.InjPinMode = flags[7] ? EditionModeFlagsType.PinModeEnum.Step : EditionModeFlagsType.PinModeEnum.Channel;
-            Ajuste.Config.EditionModeFlags.IgnPinMode = flags[8] ? EditionModeFlagsType.PinModeEnum.Step : EditionModeFlagsType.PinModeEnum.Channel;
+            Ajuste.Config.EditionModeFlags.InjPinMode = flags[7] ? EditionModeFlagsType.PinModeEnum.Manual : EditionModeFlagsType.PinModeEnum.Auto;
+            Ajuste.Config.EditionModeFlags.IgnPinMode = flags[8] ? EditionModeFlagsType.PinModeEnum.Manual : EditionModeFlagsType.PinModeEnum.Auto;
 
-            Ajuste.Config.EditionModeFlags.IdleEditionMode = flags[9] ? EditionModeFlagsType.EditionModeEnum.RPM : EditionModeFlagsType.EditionModeEnum.LOAD;
-            Ajuste.Config.EditionModeFlags.LambdaClosedLoopMode = flags[10] ? EditionModeFlagsType.EditionModeEnum.RPM : EditionModeFlagsType.EditionModeEnum.LOAD;
-            Ajuste.Config.EditionModeFlags.RpmSettingsMode = flags[11] ? EditionModeFlagsType.EditionModeEnum.RPM : EditionModeFlagsType.EditionModeEnum.LOAD;
+            Ajuste.Config.EditionModeFlags.IdleEditionMode = flags[9] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            Ajuste.Config.EditionModeFlags.LambdaClosedLoopMode = flags[10] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            Ajuste.Config.EditionModeFlags.RpmSettingsMode = flags[11] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
 
-            Ajuste.Config.EditionModeFlags.WestgateControlMode = flags[12] ? EditionModeFlagsType.EditionModeEnum.RPM : EditionModeFlagsType.EditionModeEnum.LOAD;
+            Ajuste.Config.EditionModeFlags.WestgateControlMode = flags[12] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
 
-            Ajuste.Config.EditionModeFlags.TractionControlMode = flags[13] ? EditionModeFlagsType.EditionModeEnum.RPM : EditionModeFlagsType.EditionModeEnum.LOAD;
+            Ajuste.Config.EditionModeFlags.TractionControlMode = flags[13] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
 
-            Ajuste.Config.EditionModeFlags.WestgateControl2Mode = flags[14] ? EditionModeFlagsType.EditionModeEnum.RPM : EditionModeFlagsType.EditionModeEnum.LOAD;
-            Ajuste.Config.EditionModeFlags.EGate_ControlMode = flags[15] ? EditionModeFlagsType.EditionModeEnum.RPM : EditionModeFlagsType.EditionModeEnum.LOAD;
+            Ajuste.Config.EditionModeFlags.WestgateControl2Mode = flags[14] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            Ajuste.Config.EditionModeFlags.EGate_ControlMode = flags[15] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
         }
 
         /// <summary>
@@ -349,17 +347,17 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             Ajuste.Config.LaunchControlFlags.ThreeStepEnabled = flags[5];
 
-            Ajuste.Config.LaunchControlFlags.TwoStepRetardAdvancedMode = flags[6] ? LaunchControlFlagsType.LaunchAdvancedModeEnum.Advanced : LaunchControlFlagsType.LaunchAdvancedModeEnum.Retarded;
+            Ajuste.Config.LaunchControlFlags.TwoStepRetardAdvancedMode = flags[6] ? LaunchControlFlagsType.LaunchAdvancedModeEnum.Avancado : LaunchControlFlagsType.LaunchAdvancedModeEnum.Simples;
 
-            Ajuste.Config.LaunchControlFlags.TwoSensorRef = flags[7] ? LaunchControlFlagsType.TwoSensorRefEnum.TransSpeed : LaunchControlFlagsType.TwoSensorRefEnum.WheelSpeed;
+            Ajuste.Config.LaunchControlFlags.TwoSensorRef = flags[7] ? LaunchControlFlagsType.TwoSensorRefEnum.AcimaCal : LaunchControlFlagsType.TwoSensorRefEnum.AbaixoCal;
 
-            Ajuste.Config.LaunchControlFlags.TwoStepSpeedReference = flags[8] ? LaunchControlFlagsType.LaunchSpeedReferenceModeEnum.Shaft_Speed : LaunchControlFlagsType.LaunchSpeedReferenceModeEnum.Vehicle_Speed;
+            Ajuste.Config.LaunchControlFlags.TwoStepSpeedReference = flags[8] ? LaunchControlFlagsType.LaunchSpeedReferenceModeEnum.Roda_Traseira : LaunchControlFlagsType.LaunchSpeedReferenceModeEnum.Roda_Dianteira;
 
-            Ajuste.Config.LaunchControlFlags.ThreeStepRetardAdvancedMode = flags[9] ? LaunchControlFlagsType.LaunchAdvancedModeEnum.Advanced : LaunchControlFlagsType.LaunchAdvancedModeEnum.Retarded;
-            Ajuste.Config.LaunchControlFlags.ThreeStepInputMode = flags[10] ? LaunchControlFlagsType.ThreeInputModeEnum.Paddles : LaunchControlFlagsType.ThreeInputModeEnum.Switch;
+            Ajuste.Config.LaunchControlFlags.ThreeStepRetardAdvancedMode = flags[9] ? LaunchControlFlagsType.LaunchAdvancedModeEnum.Avancado : LaunchControlFlagsType.LaunchAdvancedModeEnum.Simples;
+            Ajuste.Config.LaunchControlFlags.ThreeStepInputMode = flags[10] ? LaunchControlFlagsType.ThreeInputModeEnum.Automatico : LaunchControlFlagsType.ThreeInputModeEnum.Botao;
             Ajuste.Config.LaunchControlFlags.ThreeStepUseTPS = flags[11];
 
-            Ajuste.Config.LaunchControlFlags.BurnoutRetardAdvancedMode = flags[12] ? LaunchControlFlagsType.LaunchAdvancedModeEnum.Advanced : LaunchControlFlagsType.LaunchAdvancedModeEnum.Retarded;
+            Ajuste.Config.LaunchControlFlags.BurnoutRetardAdvancedMode = flags[12] ? LaunchControlFlagsType.LaunchAdvancedModeEnum.Avancado : LaunchControlFlagsType.LaunchAdvancedModeEnum.Simples;
 
             var launchInputMode = new byte[1];
             // TwoStepInputMode is two bits: bit 13 is the high bit and bit 14 the low bit. Bit 13

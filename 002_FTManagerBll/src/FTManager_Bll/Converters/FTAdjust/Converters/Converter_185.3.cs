@@ -9,9 +9,8 @@ using FTManager_Bll.Util;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
-  public class Converter_185 : IConverter
+  public partial class Converter_185 : IConverter
   {
-    public Adjust Ajuste { get; set; }
 
     private void AuxOutFlags_SetData(ByteArray buffer)
     {
@@ -58,15 +57,15 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
       Ajuste.Config.AuxOutFlags.BOOST_SaidaProgressiva = _BitsReverse[21];
       // Single-bit choices map true to the first enum member named and false to the second.
       // Swapping them would invert the setting without any error.
-      Ajuste.Config.AuxOutFlags.BOOST_SinalSaida = (_BitsReverse[22]) ? AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.SUPLIDA_POSITIVO : AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.SUPLIDA_NEGATIVO;
+      Ajuste.Config.AuxOutFlags.BOOST_SinalSaida = (_BitsReverse[22]) ? AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Invertida : AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Normal;
       Ajuste.Config.AuxOutFlags.LaunchRevLimiter_EN = _BitsReverse[23];
       // Set selects RPM mode and clear selects time mode.
-      Ajuste.Config.AuxOutFlags.LaunchRevLimiter_Mode = (_BitsReverse[24]) ? AuxOutFlagsType.LaunchRevLimiterModeEnum.RPM : AuxOutFlagsType.LaunchRevLimiterModeEnum.TIME;
+      Ajuste.Config.AuxOutFlags.LaunchRevLimiter_Mode = (_BitsReverse[24]) ? AuxOutFlagsType.LaunchRevLimiterModeEnum.Speed : AuxOutFlagsType.LaunchRevLimiterModeEnum.Time;
 
       new BitArray(new bool[3] { _BitsReverse[27], _BitsReverse[26], _BitsReverse[25] }).CopyTo(_Byte, 0);
       Ajuste.Config.AuxOutFlags.NITRO_Mode = ((int)_Byte[0]).TryParseEnum<AuxOutFlagsType.BOOST_NITRO_ModeEnum>(Ajuste.Config.AuxOutFlags.NITRO_Mode);
       Ajuste.Config.AuxOutFlags.NITRO_SaidaProgressiva = _BitsReverse[28];
-      Ajuste.Config.AuxOutFlags.NITRO_SinalSaida = (_BitsReverse[29]) ? AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.SUPLIDA_POSITIVO : AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.SUPLIDA_NEGATIVO;
+      Ajuste.Config.AuxOutFlags.NITRO_SinalSaida = (_BitsReverse[29]) ? AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Invertida : AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Normal;
       Ajuste.Config.AuxOutFlags.NITRO_TempEN = _BitsReverse[30];
       Ajuste.Config.AuxOutFlags.MapOut_EN = _BitsReverse[31];
       Ajuste.Config.AuxOutFlags.AuxOutIdleStartUp_ON = _BitsReverse[32];
@@ -91,19 +90,19 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
       Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRevLimiterMode = ((int)_Byte[0]).TryParseEnum<AuxOutFlagsType.SpeedDetectionMondeEnum>(Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRevLimiterMode);
       Ajuste.Config.AuxOutFlags.GearBasedEnrich_EN = _BitsReverse[50];
       Ajuste.Config.AuxOutFlags.GearDetection_EN = _BitsReverse[51];
-      Ajuste.Config.AuxOutFlags.GearChangeOutMode = (_BitsReverse[52]) ? AuxOutFlagsType.ShiftAlertModeEnum.RPM : AuxOutFlagsType.ShiftAlertModeEnum.TMR;
+      Ajuste.Config.AuxOutFlags.GearChangeOutMode = (_BitsReverse[52]) ? AuxOutFlagsType.ShiftAlertModeEnum.PorMarcha : AuxOutFlagsType.ShiftAlertModeEnum.Unico;
       Ajuste.Config.AuxOutFlags.GearChangeOutFirstChangeTime_EN = _BitsReverse[53];
       Ajuste.Config.AuxOutFlags.GearChangeRetardUseTPS_EN = _BitsReverse[54];
       Ajuste.Config.AuxOutFlags.LambdaClosedLoop_EN = _BitsReverse[55];
       Ajuste.Config.AuxOutFlags.LambdaClosedLoopRpmInf_EN = _BitsReverse[56];
       Ajuste.Config.AuxOutFlags.LambdaClosedLoopRpmSup_EN = _BitsReverse[57];
       Ajuste.Config.AuxOutFlags.ShiftAlert_EN = _BitsReverse[58];
-      Ajuste.Config.AuxOutFlags.ShiftAlertMode = (_BitsReverse[59]) ? AuxOutFlagsType.ShiftAlertModeEnum.RPM : AuxOutFlagsType.ShiftAlertModeEnum.TMR;
+      Ajuste.Config.AuxOutFlags.ShiftAlertMode = (_BitsReverse[59]) ? AuxOutFlagsType.ShiftAlertModeEnum.PorMarcha : AuxOutFlagsType.ShiftAlertModeEnum.Unico;
       Ajuste.Config.AuxOutFlags.ShiftAlertDisp_EN = _BitsReverse[60];
       Ajuste.Config.AuxOutFlags.ShiftAlertOut_EN = _BitsReverse[61];
       Ajuste.Config.AuxOutFlags.LambdaClosedLoopOnCut_EN = _BitsReverse[62];
       // Set selects pulse detection and clear selects level detection.
-      Ajuste.Config.AuxOutFlags.GearDetectionPulseMode = (_BitsReverse[63]) ? AuxOutFlagsType.GearDetectionPulseModeEnum.PULSE : AuxOutFlagsType.GearDetectionPulseModeEnum.LEVEL;
+      Ajuste.Config.AuxOutFlags.GearDetectionPulseMode = (_BitsReverse[63]) ? AuxOutFlagsType.GearDetectionPulseModeEnum.Subida : AuxOutFlagsType.GearDetectionPulseModeEnum.Descida;
 
     }
 
@@ -237,15 +236,15 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
       // Set means half circumference and clear means full circumference. The same rule applies to
       // the rear and driveshaft wheel types.
-      Ajuste.Config.WheelFlags.FrontWheelType = (_BitsReverse[0]) ? WheelFlagsType.WheelTireTypeEnum.MEIA_CIRCUNFERENCIA : WheelFlagsType.WheelTireTypeEnum.CIRCUNFERENCIA_COMPLETA;
-      Ajuste.Config.WheelFlags.RearWheelType = (_BitsReverse[1]) ? WheelFlagsType.WheelTireTypeEnum.MEIA_CIRCUNFERENCIA : WheelFlagsType.WheelTireTypeEnum.CIRCUNFERENCIA_COMPLETA;
+      Ajuste.Config.WheelFlags.FrontWheelType = (_BitsReverse[0]) ? WheelFlagsType.WheelTireTypeEnum.Slick : WheelFlagsType.WheelTireTypeEnum.Radial;
+      Ajuste.Config.WheelFlags.RearWheelType = (_BitsReverse[1]) ? WheelFlagsType.WheelTireTypeEnum.Slick : WheelFlagsType.WheelTireTypeEnum.Radial;
 
       byte[] _Byte = new byte[1];
       // [3] is the low bit and [2] is the high bit. For example, [2]=1 and [3]=0 give 2.
       new BitArray(new bool[2] { _BitsReverse[3], _BitsReverse[2] }).CopyTo(_Byte, 0);
       Ajuste.Config.WheelFlags.TractionType = ((int)_Byte[0]).TryParseEnum<WheelFlagsType.TractionTypeEnum>(Ajuste.Config.WheelFlags.TractionType);
       Ajuste.Config.WheelFlags.DriveshaftCalcSpeed_EN = _BitsReverse[4];
-      Ajuste.Config.WheelFlags.DriveshaftWheelType = (_BitsReverse[5]) ? WheelFlagsType.WheelTireTypeEnum.MEIA_CIRCUNFERENCIA : WheelFlagsType.WheelTireTypeEnum.CIRCUNFERENCIA_COMPLETA;
+      Ajuste.Config.WheelFlags.DriveshaftWheelType = (_BitsReverse[5]) ? WheelFlagsType.WheelTireTypeEnum.Slick : WheelFlagsType.WheelTireTypeEnum.Radial;
       // Here the three bits are combined with BitsToInt rather than a BitArray copy. The element
       // order is the same, highest reversed index first.
       Ajuste.Config.WheelFlags.FrontDataSource = BitMisc.BitsToInt(new bool[3] { _BitsReverse[10], _BitsReverse[9], _BitsReverse[8] })
@@ -294,7 +293,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
       Ajuste.Config.ProNitroFlags.StartMode = ((int)_Byte[0]).TryParseEnum<ProNitroFlagsType.ProNitroStartModeEnum>(Ajuste.Config.ProNitroFlags.StartMode);
 
       // Set selects progressive output and clear selects direct output.
-      Ajuste.Config.ProNitroFlags.OutputMode = (_BitsReverse[3]) ? ProNitroFlagsType.ProNitroOutputModeEnum.PROGRESSIVE : ProNitroFlagsType.ProNitroOutputModeEnum.DIRECT;
+      Ajuste.Config.ProNitroFlags.OutputMode = (_BitsReverse[3]) ? ProNitroFlagsType.ProNitroOutputModeEnum.Invertida : ProNitroFlagsType.ProNitroOutputModeEnum.Normal;
     }
 
   }

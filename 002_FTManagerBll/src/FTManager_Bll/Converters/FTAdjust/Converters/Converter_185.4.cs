@@ -1,10 +1,4 @@
 using FTManager_Bll.FTAdjust.Configuration;
-using FTManager_Bll.FTAdjust.Configuration.Communication;
-using FTManager_Bll.FTAdjust.Configuration.Control;
-using FTManager_Bll.FTAdjust.Configuration.Gearbox;
-using FTManager_Bll.FTAdjust.Configuration.Gearchgmngr;
-using FTManager_Bll.FTAdjust.Configuration.Wstgt2;
-using FTManager_Bll.FTAdjust.DataLogSettings;
 using FTManager_Bll.Util;
 using System;
 

@@ -13,7 +13,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_185 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Decodes the calibration block field by field through one running cursor j. The read

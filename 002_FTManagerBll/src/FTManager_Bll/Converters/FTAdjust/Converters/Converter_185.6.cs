@@ -1,40 +1,20 @@
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.Configuration.EV;
-using FTManager_Bll.FTAdjust.Configuration.EV.UTVMaps;
-using FTManager_Bll.FTAdjust.Configuration.EV.State;
 using FTManager_Bll.Util;
 using System;
 using System.Collections;
 using System.Linq;
 using System.Text;
-using FTManager_Bll.Diagnostics.DTCDefinitions;
-using FTManager_Bll.FTAdjust.Motion.CANbus;
-using FTManager_Bll.FTAdjust.Motion.Accelerator;
-using FTManager_Bll.FTAdjust.Motion.Brake;
-using FTManager_Bll.FTAdjust.Motion.ManualShift;
-using FTManager_Bll.FTAdjust.Motion.MotorControl;
-using FTManager_Bll.FTAdjust.DeviceControl.MotionSensor;
 using FTManager_Bll.FTAdjust.IOSensors;
-using FTManager_Bll.FTAdjust.Converters;
 using FTManager_Bll.FTAdjust.Configuration;
-using FTManager_Bll.FTAdjust.DeviceControl.TelemetrySystem;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.FTAdjust.IOSensors.OUT;
-using static FTManager_Bll.FTAdjust.Motion.CANbus.RxMessageFilter;
-using FTManager_Bll.FTAdjust.DeviceControl.External_Charging;
-using FTManager_Bll.Informations;
-using FTManager_Bll.FTAdjust.Configuration.EV.Power;
 using FTManager_Bll.FTAdjust.Configuration.Alertas;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_185 : IConverter
     {
-        /// <summary>
-        /// Every SetData method writes into Ajuste.Config, so Ajuste must be assigned before any
-        /// block is decoded.
-        /// </summary>
-        public Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Bit positions are fixed by the controller's block layout, so each index here must match

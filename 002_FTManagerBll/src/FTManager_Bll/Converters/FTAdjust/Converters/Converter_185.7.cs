@@ -1,5 +1,4 @@
 using FTManager_Bll.FTAdjust;
-using FTManager_Bll.FTAdjust.Converters.IAdjustConverter;
 using FTManager_Bll.FTAdjust.Datalogger;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.FTAdjust.Interface;
@@ -16,8 +15,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_185 : IConverter
     {
-        public Adjust Ajuste { get; set; }
-        public string lastTable { get; set; }
 
         #region CanSettings
 

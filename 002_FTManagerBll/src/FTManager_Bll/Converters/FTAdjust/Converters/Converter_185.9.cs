@@ -1,5 +1,5 @@
-using FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlagsType;
-using FTManager_Bll.FTAdjust.Configuration.FlagsType.LaunchControlFlagsType;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlagsType;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.LaunchControlFlagsType;
 using FTManager_Bll.Util;
 using System;
 using System.Collections;
@@ -8,11 +8,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_185 : IConverter
     {
-        /// <summary>
-        /// Every buffer method reads from Ajuste.Config, so Ajuste must be assigned before any of
-        /// them runs.
-        /// </summary>
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         private ByteArray LaunchControlFlags_GetBuffer()
         {

@@ -1,6 +1,5 @@
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.Configuration.Alertas;
-using FTManager_Bll.FTAdjust.Converters;
 using FTManager_Bll.FTAdjust.Functions;
 using FTManager_Bll.Util;
 using System;
@@ -10,7 +9,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_182 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Fields are read strictly in wire order through one shared cursor, refIdx. Inserting,

@@ -9,6 +9,14 @@ namespace FTManager_Bll.FTAdjust.Configuration.FlagsType {
 	/// </summary>
 	[Serializable]
 	public class AuxOutFlagsType {
+		/// <summary>
+		/// Number of decimals of the bank A fuel flow (Inj_BankA_FuelFlow_DecQtty).
+		/// </summary>
+		public enum Inj_BankA_FuelFlow_DecQttyEnum { OneDec = 1, TwoDec = 2 }
+		/// <summary>
+		/// Number of decimals of the bank B fuel flow (Inj_BankB_FuelFlow_DecQtty).
+		/// </summary>
+		public enum Inj_BankB_FuelFlow_DecQttyEnum { OneDec = 1, TwoDec = 2 }
 		#region Eletro 1
 		/// <summary>
 		/// The _1 and _2 groups mirror each other. Keep both groups in step in the constructor,

@@ -1,10 +1,10 @@
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.Configuration.Alertas;
 using FTManager_Bll.FTAdjust.Configuration.FlagsType;
-using FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags2Type;
-using FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlagsType;
-using FTManager_Bll.FTAdjust.Configuration.FlagsType.ProNitroFlagsType;
-using FTManager_Bll.FTAdjust.Configuration.FlagsType.WheelFlagsType;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags2Type;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlagsType;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.ProNitroFlagsType;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.WheelFlagsType;
 using FTManager_Bll.FTAdjust.Configuration.Gear;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.FTAdjust.IOSensors.OUT;
@@ -18,7 +18,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_126 : IConverter
     {
-        public Adjust Ajuste { get; set; }
         private void AuxOutFlags_SetData(ByteArray buffer)
         {
             // Bits come back reversed, so bits[0] is the first flag of the packed word. The record

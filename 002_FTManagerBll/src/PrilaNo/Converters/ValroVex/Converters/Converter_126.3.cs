@@ -8,12 +8,6 @@ using System.Collections;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.FTAdjust.Tables;
 using FTManager_Bll.FTAdjust.Tables.Generic;
-using FTManager_Bll.FTAdjust.Tables.Base;
-using FTManager_Bll.FTAdjust.Tables.MAP;
-using FTManager_Bll.FTAdjust.Tables.TPS;
-using FTManager_Bll.FTAdjust.Tables.KnockSensors;
-using FTManager_Bll.FTAdjust.Tables.Injection;
-using FTManager_Bll.FTAdjust.Limiters;
 using FTManager_Bll.FTAdjust.Interface;
 using FTManager_Bll.FTAdjust.Datalogger;
 
@@ -21,7 +15,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_126 : IConverter
     {
-        public Adjust Ajuste { get; set; }
         #region Sensor Setup
         private void ChConfig_SetData(InSensor inSensor, ByteArray buffer)
         {
@@ -143,7 +136,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             BitArray bitArray = new BitArray(new bool[] { bits.Get(1), bits.Get(0) });
             bitArray.CopyTo(data, 0);
             Ajuste.Interface.InterfaceFlags.BuzzerMode = Extensions.TryParseEnum<InterfaceFlagsType.BuzzerModeEnum>(data[0], Ajuste.Interface.InterfaceFlags.BuzzerMode);
-            Ajuste.Interface.InterfaceFlags.BackLightMode = bits[2] ? InterfaceFlagsType.BackLightModeEnum.DayNight : InterfaceFlagsType.BackLightModeEnum.DayOnly;
+            Ajuste.Interface.InterfaceFlags.BackLightMode = bits[2] ? InterfaceFlagsType.BackLightModeEnum.Night : InterfaceFlagsType.BackLightModeEnum.Day;
             Ajuste.Interface.InterfaceFlags.WizardExec = bits[4];
             Ajuste.Interface.InterfaceFlags.TpsCalExec = bits[5];
             Ajuste.Interface.InterfaceFlags.Demo_EN = bits[6];
@@ -208,7 +201,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Datalogger.DataloggerFlags.Auto_Start = bits[1];
             Ajuste.Datalogger.DataloggerFlags.Dash_Button = bits[2];
             Ajuste.Datalogger.DataloggerFlags.Auto_Finish = bits[3];
-            Ajuste.Datalogger.DataloggerFlags.Auto_Reference = bits[4] ? DataloggerFlagsType.DataloggerStartRefEnum.Picture : DataloggerFlagsType.DataloggerStartRefEnum.Enable;
+            Ajuste.Datalogger.DataloggerFlags.Auto_Reference = bits[4] ? DataloggerFlagsType.DataloggerStartRefEnum.Speed : DataloggerFlagsType.DataloggerStartRefEnum.RPM;
         }
         #endregion
 

@@ -11,8 +11,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_126 : IConverter
     {
-        public Adjust Ajuste { get; set; }
-
         // Classe de Configuração
         private ByteArray ConfigGetBuffer()
         {

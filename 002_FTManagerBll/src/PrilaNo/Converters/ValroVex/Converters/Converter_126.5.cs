@@ -14,7 +14,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     {
         #region IConverter Members
 
-        public Adjust Ajuste { get; set; }
 
         #endregion IConverter Members
 

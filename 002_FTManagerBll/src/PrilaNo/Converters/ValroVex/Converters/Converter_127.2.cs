@@ -1,4 +1,4 @@
-using FTManager_Bll.FTAdjust.Adjust;
+using static FTManager_Bll.FTAdjust.Adjust;
 using FTManager_Bll.FTAdjust.IOSensors;
 using FTManager_Bll.Util;
 using System;

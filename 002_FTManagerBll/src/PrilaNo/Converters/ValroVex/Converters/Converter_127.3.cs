@@ -1,5 +1,4 @@
 using FTManager_Bll.FTAdjust;
-using FTManager_Bll.Protocol;
 using FTManager_Bll.Util;
 using System;
 using System.Diagnostics;
@@ -9,8 +8,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_127 : IConverter
     {
-        public Adjust Ajuste { get; set; }
-
         /// <summary>
         /// Decodes one configuration block into Ajuste.Config. Every field is read in a fixed order
         /// through the shared cursor aux_idx, so the read order is the wire layout itself.

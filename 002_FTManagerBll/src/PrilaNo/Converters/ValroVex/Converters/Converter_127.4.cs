@@ -1,10 +1,8 @@
-using FTManager_Bll.Converters.FTAdjust.Tables._127;
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.CAN;
 using FTManager_Bll.FTAdjust.Datalogger;
 using FTManager_Bll.FTAdjust.Interface;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
-using FTManager_Bll.FTAdjust.Settings;
 using FTManager_Bll.FTAdjust.Tables.Generic;
 using FTManager_Bll.Util;
 using System;
@@ -17,8 +15,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_127 : IConverter
     {
-        public Adjust Ajuste { get; set; }
-
 #region
         #region ChConfig
         private void ChConfig_SetData(InSensor inSensor, ByteArray buffer)
@@ -221,7 +217,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             catch (Exception innerException)
             {
                 StringBuilder sb = new StringBuilder();
-                StackTrace stackTrace = new StackTrace(new StackFrame(fNeedFileInfo: true));
+                StackTrace stackTrace = new StackTrace(new StackFrame(needFileInfo: true));
                 sb.Append($" Stack trace with frame: {"Datalogger"}{Environment.NewLine}");
                 for (int i = 0; i < stackTrace.FrameCount; i++)
                 {
@@ -306,7 +302,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // Any parse error is rethrown with the table name and the current stack frames.
                 // The original exception is kept as the inner exception.
                 StringBuilder sb = new StringBuilder();
-                StackTrace stackTrace = new StackTrace(new StackFrame(fNeedFileInfo: true));
+                StackTrace stackTrace = new StackTrace(new StackFrame(needFileInfo: true));
                 sb.AppendLine($" Stack trace with frame: {name}");
                 for (int i = 0; i < stackTrace.FrameCount; i++)
                 {

@@ -3,18 +3,12 @@ using System.Collections;
 using System.Diagnostics;
 using System.Text;
 using FTManager_Bll.FTAdjust;
-using FTManager_Bll.FTAdjust.Converters;
 using FTManager_Bll.Util;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_127 : IConverter
     {
-        /// <summary>
-        /// The setup being serialised. It must be set before any buffer is built, because every
-        /// field below is read from its Config.
-        /// </summary>
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Builds the configuration block by appending each setting in a fixed order. The position

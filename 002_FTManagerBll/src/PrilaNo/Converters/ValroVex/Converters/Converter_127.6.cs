@@ -7,11 +7,7 @@ using System.Text;
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.Datalogger;
 using FTManager_Bll.FTAdjust.Interface;
-using FTManager_Bll.FTAdjust.Lambda;
-using FTManager_Bll.FTAdjust.RPM;
 using FTManager_Bll.FTAdjust.Tables.Generic;
-using FTManager_Bll.FTAdjust.Tables.Standard;
-using FTManager_Bll.FTAdjust.Ige;
 using FTManager_Bll.Util;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
@@ -19,7 +15,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     public partial class Converter_127 : IConverter
     {
         private static readonly int VERSION = 127;
-        public Adjust Ajuste { get; set; }
 
         private ByteArray AuxOutFlags2_GetBuffer()
         {

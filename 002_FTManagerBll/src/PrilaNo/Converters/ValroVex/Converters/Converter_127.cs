@@ -1,12 +1,7 @@
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
-    using Translator;
     using System;
     using System.IO.Compression;
-    using Tables;
-    using Tables.BaseModel;
-    using Tables.TableModels;
-    using Utils;
     using FTManager_Bll.FTAdjust;
 
     public partial class Converter_127 : IConverter

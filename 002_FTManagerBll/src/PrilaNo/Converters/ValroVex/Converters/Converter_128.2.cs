@@ -11,8 +11,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_128 : IConverter
     {
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
-
         /// <summary>
         /// Decodes the configuration block into Ajuste.Config, which must be set before the call.
         /// Fields are written in place as they are read, so a failure partway leaves the earlier

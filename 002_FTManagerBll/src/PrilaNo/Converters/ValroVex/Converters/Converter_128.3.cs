@@ -3,15 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.Configuration;
-using FTManager_Bll.FTAdjust.Configuration.Datalogger;
-using FTManager_Bll.FTAdjust.Configuration.Diagnostics;
 using FTManager_Bll.FTAdjust.Configuration.Engine;
 using FTManager_Bll.FTAdjust.Configuration.FlagsType;
 using FTManager_Bll.FTAdjust.Configuration.Injection;
 using FTManager_Bll.FTAdjust.Configuration.Ignition;
-using FTManager_Bll.FTAdjust.Configuration.InputSensors;
-using FTManager_Bll.FTAdjust.Configuration.OutputDevices;
-using FTManager_Bll.FTAdjust.Configuration.WorkingTable;
 using FTManager_Bll.Util;
 using FTManager_Bll.Properties;
 
@@ -19,8 +14,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_128 : IConverter
     {
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
-
         /// <summary>
         /// Decodes the 64-bit engine flags block into Ajuste.Config.EngineFlags. Ajuste must be set
         /// before this runs. The bit positions are fixed, and the gaps at 19, 30-31 and 54-63 are

@@ -8,11 +8,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
     public partial class Converter_128 : IConverter
     {
-        /// <summary>
-        /// This is the settings object that every SetData method writes into. It must be assigned
-        /// before any of them runs.
-        /// </summary>
-        public FTAdjust.Adjust Ajuste { get; set; }
 
         private void AuxOutFlags_SetData(ByteArray buffer)
         {

@@ -15,7 +15,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_128 : IConverter
     {
-        public Adjust Ajuste { get; set; }
         private void ChConfig_SetData(InSensor inSensor, ByteArray buffer)
         {
             // Bit positions below refer to the order produced by ToReverseBitArray, not to raw

@@ -1,7 +1,7 @@
 #region
 
 using System;
-using FTManager_Bll.FTAdjust.Adjust;
+using static FTManager_Bll.FTAdjust.Adjust;
 using FTManager_Bll.FTAdjust.Tables.Generic;
 using FTManager_Bll.Util;
 using IOSensors = FTManager_Bll.FTAdjust.IOSensors;

@@ -4,14 +4,12 @@ using FTManager_Bll.FTAdjust.Configuration;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.Util;
 using FTManager_Bll.FTAdjust.Configuration.Alertas;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_129 : IConverter
     {
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
-
         /// <summary>
         /// Parses the configuration block strictly in sequence: every read advances refIdx, so each
         /// field's position depends on the exact size of everything read before it. Inserting,

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.Util;
+using Configuration = FTManager_Bll.FTAdjust.Configuration;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
@@ -11,7 +12,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
         #region Propriedades
 
-        public Adjust Ajuste { get; set; }
 
         #endregion
 
@@ -32,14 +32,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // bytes of buffer. Every index read below, up to 53, then stays in range.
             if (ba.Count < 64) throw new InvalidOperationException("Buffer de tamanho inválido.");
             Ajuste.Config.EngineFlags.EngineType = ba[0]
-                ? Configuration.Engine.EngineFlagsType.EngineTypeEnum.Diesel
-                : Configuration.Engine.EngineFlagsType.EngineTypeEnum.Gasoline;
+                ? Configuration.Engine.EngineFlagsType.EngineTypeEnum.Rotativo
+                : Configuration.Engine.EngineFlagsType.EngineTypeEnum.Pistao;
             Ajuste.Config.EngineFlags.MainMap = ba[1]
                 ? Configuration.Engine.EngineFlagsType.MainMapEnum.MAP
                 : Configuration.Engine.EngineFlagsType.MainMapEnum.TPS;
             Ajuste.Config.EngineFlags.TpsIdleMap = ba[2]
-                ? Configuration.Engine.EngineFlagsType.TpsIdleMapEnum.MAP
-                : Configuration.Engine.EngineFlagsType.TpsIdleMapEnum.TPS;
+                ? Configuration.Engine.EngineFlagsType.TpsIdleMapEnum.Disabled
+                : Configuration.Engine.EngineFlagsType.TpsIdleMapEnum.Enabled;
             Ajuste.Config.EngineFlags.FastMap = ba[3]
                 ? Configuration.Engine.EngineFlagsType.FastMapEnum.MAP
                 : Configuration.Engine.EngineFlagsType.FastMapEnum.TPS;
@@ -52,8 +52,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 ((int)buffer4[0]).TryParseEnum<Configuration.Engine.EngineFlagsType.WheelSensorHallEnum>(
                     Ajuste.Config.EngineFlags.WheelSensor);
             Ajuste.Config.EngineFlags.WheelSensorEdge = ba[6]
-                ? Configuration.Engine.EngineFlagsType.WheelSensorEdgeEnum.Descending
-                : Configuration.Engine.EngineFlagsType.WheelSensorEdgeEnum.Ascending;
+                ? Configuration.Engine.EngineFlagsType.WheelSensorEdgeEnum.Descida
+                : Configuration.Engine.EngineFlagsType.WheelSensorEdgeEnum.Subida;
             // Three-bit field from bits 7 to 9, with bit 7 weighted 4, bit 8 weighted 2 and bit 9
             // weighted 1. For example, ba[7]=1, ba[8]=0, ba[9]=1 gives 5.
             byte[] buffer8 = new byte[1];
@@ -63,15 +63,15 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 ((int)buffer8[0]).TryParseEnum<Configuration.Engine.EngineFlagsType.CamSensorEnum>(
                     Ajuste.Config.EngineFlags.CamSensor);
             Ajuste.Config.EngineFlags.CamSensorEdge = ba[10]
-                ? Configuration.Engine.EngineFlagsType.CamSensorEdgeEnum.Descending
-                : Configuration.Engine.EngineFlagsType.CamSensorEdgeEnum.Ascending;
+                ? Configuration.Engine.EngineFlagsType.CamSensorEdgeEnum.Descida
+                : Configuration.Engine.EngineFlagsType.CamSensorEdgeEnum.Subida;
             Ajuste.Config.EngineFlags.Ignition_Enabled = ba[11];
             Ajuste.Config.EngineFlags.WastedSpark = ba[12]
-                ? Configuration.Engine.EngineFlagsType.WastedSparkEnum.Active
-                : Configuration.Engine.EngineFlagsType.WastedSparkEnum.Inactive;
+                ? Configuration.Engine.EngineFlagsType.WastedSparkEnum.Perdida
+                : Configuration.Engine.EngineFlagsType.WastedSparkEnum.Normal;
             Ajuste.Config.EngineFlags.Coil = ba[13]
-                ? Configuration.Engine.EngineFlagsType.CoilEnum.Ind
-                : Configuration.Engine.EngineFlagsType.CoilEnum.Link;
+                ? Configuration.Engine.EngineFlagsType.CoilEnum.Double
+                : Configuration.Engine.EngineFlagsType.CoilEnum.Single;
             Ajuste.Config.EngineFlags.Distributor = ba[14];
             byte[] buffer16 = new byte[1];
             BitArray ba16 = new BitArray(new[] { ba.Get(17), ba.Get(16), ba.Get(15) });
@@ -234,44 +234,44 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             BitArray ba = BitMisc.ToReverseBitArray(buffer.ToArray());
             if (ba.Count < 16) throw new InvalidOperationException("Buffer de tamanho inválido.");
             Ajuste.Config.EditionModeFlags.InjTableMode = ba[0]
-                ? Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Advanced
-                : Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Basic;
+                ? Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Avancado
+                : Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples;
             Ajuste.Config.EditionModeFlags.IgnTableMode = ba[1]
-                ? Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Advanced
-                : Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Basic;
+                ? Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Avancado
+                : Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples;
             Ajuste.Config.EditionModeFlags.InjFastInject = ba[2]
-                ? Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Advanced
-                : Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Basic;
+                ? Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Avancado
+                : Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples;
             Ajuste.Config.EditionModeFlags.InjAngleTableMode = ba[3]
-                ? Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Advanced
-                : Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Basic;
+                ? Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Avancado
+                : Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples;
             Ajuste.Config.EditionModeFlags.IgnAngleTableMode = ba[4]
-                ? Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Advanced
-                : Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Basic;
+                ? Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Avancado
+                : Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples;
             Ajuste.Config.EditionModeFlags.WheelTypeMode = ba[5]
-                ? Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Advanced
-                : Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Basic;
+                ? Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Avancado
+                : Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples;
             Ajuste.Config.EditionModeFlags.DataloggerMode = ba[6]
-                ? Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Advanced
-                : Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Basic;
+                ? Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Avancado
+                : Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples;
             // Polarity is inverted for the two pin modes. A set bit means Basic here, while a set
             // bit means Advanced for every other flag in this block.
             Ajuste.Config.EditionModeFlags.InjPinMode = ba[7]
-                ? Configuration.FlagsType.EditionModeFlagsType.PinModeEnum.Basic
-                : Configuration.FlagsType.EditionModeFlagsType.PinModeEnum.Advanced;
+                ? Configuration.FlagsType.EditionModeFlagsType.PinModeEnum.Manual
+                : Configuration.FlagsType.EditionModeFlagsType.PinModeEnum.Auto;
             // Same inverted polarity as InjPinMode: a set bit means Basic.
             Ajuste.Config.EditionModeFlags.IgnPinMode = ba[8]
-                ? Configuration.FlagsType.EditionModeFlagsType.PinModeEnum.Basic
-                : Configuration.FlagsType.EditionModeFlagsType.PinModeEnum.Advanced;
+                ? Configuration.FlagsType.EditionModeFlagsType.PinModeEnum.Manual
+                : Configuration.FlagsType.EditionModeFlagsType.PinModeEnum.Auto;
             Ajuste.Config.EditionModeFlags.IdleEditionMode = ba[9]
-                ? Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Advanced
-                : Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Basic;
+                ? Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Avancado
+                : Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples;
             Ajuste.Config.EditionModeFlags.LambdaClosedLoopMode = ba[10]
-                ? Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Advanced
-                : Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Basic;
+                ? Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Avancado
+                : Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples;
             Ajuste.Config.EditionModeFlags.RpmSettingsMode = ba[11]
-                ? Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Advanced
-                : Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Basic;
+                ? Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Avancado
+                : Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples;
         }
 
         #endregion
@@ -295,27 +295,27 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.LaunchControlFlags.ThreeStepEnabled = ba[5];
 
             Ajuste.Config.LaunchControlFlags.TwoStepRetardAdvancedMode = ba[6]
-                ? Configuration.FlagsType.LaunchControlFlagsType.LaunchAdvancedModeEnum.Advanced
-                : Configuration.FlagsType.LaunchControlFlagsType.LaunchAdvancedModeEnum.Basic;
+                ? Configuration.FlagsType.LaunchControlFlagsType.LaunchAdvancedModeEnum.Avancado
+                : Configuration.FlagsType.LaunchControlFlagsType.LaunchAdvancedModeEnum.Simples;
             // A set bit selects MAP and a clear bit selects MAF.
             Ajuste.Config.LaunchControlFlags.TwoSensorRef = ba[7]
-                ? Configuration.FlagsType.LaunchControlFlagsType.TwoSensorRefEnum.MAP
-                : Configuration.FlagsType.LaunchControlFlagsType.TwoSensorRefEnum.MAF;
+                ? Configuration.FlagsType.LaunchControlFlagsType.TwoSensorRefEnum.AcimaCal
+                : Configuration.FlagsType.LaunchControlFlagsType.TwoSensorRefEnum.AbaixoCal;
             // A set bit selects the wheel speed reference and a clear bit selects cam.
             Ajuste.Config.LaunchControlFlags.TwoStepSpeedReference = ba[8]
-                ? Configuration.FlagsType.LaunchControlFlagsType.LaunchSpeedReferenceModeEnum.Wheel
-                : Configuration.FlagsType.LaunchControlFlagsType.LaunchSpeedReferenceModeEnum.Cam;
+                ? Configuration.FlagsType.LaunchControlFlagsType.LaunchSpeedReferenceModeEnum.Roda_Traseira
+                : Configuration.FlagsType.LaunchControlFlagsType.LaunchSpeedReferenceModeEnum.Roda_Dianteira;
             Ajuste.Config.LaunchControlFlags.ThreeStepRetardAdvancedMode = ba[9]
-                ? Configuration.FlagsType.LaunchControlFlagsType.LaunchAdvancedModeEnum.Advanced
-                : Configuration.FlagsType.LaunchControlFlagsType.LaunchAdvancedModeEnum.Basic;
+                ? Configuration.FlagsType.LaunchControlFlagsType.LaunchAdvancedModeEnum.Avancado
+                : Configuration.FlagsType.LaunchControlFlagsType.LaunchAdvancedModeEnum.Simples;
             // A set bit selects Digital and a clear bit selects Analog.
             Ajuste.Config.LaunchControlFlags.ThreeStepInputMode = ba[10]
-                ? Configuration.FlagsType.LaunchControlFlagsType.ThreeInputModeEnum.Digital
-                : Configuration.FlagsType.LaunchControlFlagsType.ThreeInputModeEnum.Analog;
+                ? Configuration.FlagsType.LaunchControlFlagsType.ThreeInputModeEnum.Automatico
+                : Configuration.FlagsType.LaunchControlFlagsType.ThreeInputModeEnum.Botao;
             Ajuste.Config.LaunchControlFlags.ThreeStepUseTPS = ba[11];
             Ajuste.Config.LaunchControlFlags.BurnoutRetardAdvancedMode = ba[12]
-                ? Configuration.FlagsType.LaunchControlFlagsType.LaunchAdvancedModeEnum.Advanced
-                : Configuration.FlagsType.LaunchControlFlagsType.LaunchAdvancedModeEnum.Basic;
+                ? Configuration.FlagsType.LaunchControlFlagsType.LaunchAdvancedModeEnum.Avancado
+                : Configuration.FlagsType.LaunchControlFlagsType.LaunchAdvancedModeEnum.Simples;
             // Two-bit field from bits 13 and 14, with bit 13 as the high bit. For example,
             // ba[13]=0 and ba[14]=1 gives 1.
             byte[] buffer14 = new byte[1];

@@ -10,9 +10,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// Converts the raw configuration blocks of one tune into the settings held by Ajuste. Each
     /// *_SetData method reads one block, and Ajuste must be set before any of them is called.
     /// </summary>
-    public class Converter_129 : IConverter
+    public partial class Converter_129 : IConverter
     {
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Decodes 64 flag bits, so the buffer must give at least 64 bits or the method throws

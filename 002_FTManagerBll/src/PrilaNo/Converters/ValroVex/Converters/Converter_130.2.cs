@@ -1,25 +1,9 @@
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.Configuration;
-using FTManager_Bll.FTAdjust.Configuration.CanBus;
-using FTManager_Bll.FTAdjust.Configuration.Correction;
 using FTManager_Bll.FTAdjust.Configuration.Engine;
 using FTManager_Bll.FTAdjust.Configuration.FlagsType;
 using FTManager_Bll.FTAdjust.Configuration.Ignition;
-using FTManager_Bll.FTAdjust.Configuration.Informations;
 using FTManager_Bll.FTAdjust.Configuration.Injection;
-using FTManager_Bll.FTAdjust.Configuration.Limiters;
-using FTManager_Bll.FTAdjust.Configuration.Others;
-using FTManager_Bll.FTAdjust.Configuration.Overboost;
-using FTManager_Bll.FTAdjust.Configuration.Sensors;
-using FTManager_Bll.FTAdjust.Configuration.SilencioAlantar;
-using FTManager_Bll.FTAdjust.Configuration.Starter;
-using FTManager_Bll.FTAdjust.Configuration.Temperature;
-using FTManager_Bll.FTAdjust.Configuration.Temperature.CoolingFan;
-using FTManager_Bll.FTAdjust.Configuration.Throttle;
-using FTManager_Bll.FTAdjust.Configuration.VariableInput;
-using FTManager_Bll.FTAdjust.Configuration.WarmUp;
-using FTManager_Bll.FTAdjust.Configuration.WheelSensor;
-using FTManager_Bll.FTAdjust.Configuration.WheelSize;
 using FTManager_Bll.Util;
 using System;
 using System.Collections;
@@ -29,7 +13,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     public partial class Converter_130 : IConverter
     {
         #region Property
-        public Adjust Ajuste { get; set; }
         #endregion
 
         #region Buffer Methods

@@ -1,6 +1,6 @@
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
-    using FTManager_Bll.FTAdjust.Adjust;
+    using static FTManager_Bll.FTAdjust.Adjust;
     using FTManager_Bll.FTAdjust.Tables.Generic;
     using FTManager_Bll.Util;
     using System;

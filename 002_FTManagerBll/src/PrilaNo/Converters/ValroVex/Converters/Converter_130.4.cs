@@ -11,7 +11,6 @@ using System;
 using System.Collections;
 namespace FTManager_Bll.Converters.FTAdjust.Converters {
     public partial class Converter_130 : IConverter {
-        public Adjust Ajuste { get; set; }
 
         #region Get InjAngleTable
 

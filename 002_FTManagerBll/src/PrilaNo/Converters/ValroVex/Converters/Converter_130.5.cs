@@ -1,5 +1,4 @@
 using FTManager_Bll.FTAdjust;
-using FTManager_Bll.FTAdjust.Converters;
 using FTManager_Bll.FTAdjust.Interface;
 using FTManager_Bll.FTAdjust.Tables.Generic;
 using FTManager_Bll.Util;
@@ -20,10 +19,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         /// </summary>
         private static readonly int VERSION = 130;
 
-        /// <summary>
-        /// Objeto ajuste.
-        /// </summary>
-        public Adjust Ajuste { get; set; }
 
         #region Adjust Config
 

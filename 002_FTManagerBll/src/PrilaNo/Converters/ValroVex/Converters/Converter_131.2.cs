@@ -13,8 +13,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_131 : IConverter
     {
-        public Adjust Ajuste { get; set; }
-
         /// <summary>
         /// Reads the 64-bit engine flag block into EngineFlags. Bits 19, 30, 31 and 56 to 63 are
         /// not read here. Multi-bit fields are rebuilt with the highest-numbered bit as the least

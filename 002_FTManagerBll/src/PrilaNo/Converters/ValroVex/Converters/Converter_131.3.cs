@@ -14,10 +14,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// </summary>
     public partial class Converter_131 : IConverter
     {
-        /// <summary>
-        /// Ajuste atual do FT.
-        /// </summary>
-        public Adjust Ajuste { get; set; }
 
         #region Auxiliares
 

@@ -8,7 +8,6 @@ using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.FTAdjust.IOSensors.OUT;
 using FTManager_Bll.FTAdjust.Interface;
 using FTManager_Bll.FTAdjust.Tables.Generic;
-using FTManager_Bll.FTAdjust.Tables.Ign;
 using FTManager_Bll.Util;
 using System;
 using System.Collections;
@@ -21,8 +20,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_131 : IConverter
     {
-        public Adjust Ajuste { get; set; }
-
         private void InjLambdaSensorsFlags_SetData(ByteArray buffer)
         {
             // Plain BitArray order: bit 0 is the lowest bit of the first byte, and index 16 is the
@@ -137,7 +134,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // LineaTable_SetData reads them in that order.
                 LineaTable_SetData(inSensor, buffer.SubArrayFromRefIdx(ref idx, 128));
 
-                inSensor.LineaTableSize = (double)buffer.ToShort(ref idx);
+                inSensor.LineaTableSize = buffer.ToShort(ref idx);
 
                 inSensor.AvrgPoints = buffer[idx++];
                 inSensor.DeltaPercentSamples = buffer[idx++];
@@ -285,7 +282,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Interface.InterfaceFlags.BuzzerMode = ((int)Flags_0_to_1[0]).TryParseEnum(Ajuste.Interface.InterfaceFlags.BuzzerMode);
 
             // Bit 3 is skipped. Only bits 0 to 8 of the 32 checked are used.
-            Ajuste.Interface.InterfaceFlags.BackLightMode = bitVetor[2] ? InterfaceFlagsType.BackLightModeEnum.NightMode : InterfaceFlagsType.BackLightModeEnum.DayMode;
+            Ajuste.Interface.InterfaceFlags.BackLightMode = bitVetor[2] ? InterfaceFlagsType.BackLightModeEnum.Night : InterfaceFlagsType.BackLightModeEnum.Day;
             Ajuste.Interface.InterfaceFlags.WizardExec = bitVetor[4];
             Ajuste.Interface.InterfaceFlags.TpsCalExec = bitVetor[5];
             Ajuste.Interface.InterfaceFlags.Demo_EN = bitVetor[6];
@@ -448,7 +445,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // Bits 5 and 6 make a 2-bit start mode with bit 6 as the low bit, even though the
             // local names say 10 to 11.
-            Ajuste.Datalogger.DataloggerFlags.Auto_Reference = bitVetor[4] ? DataloggerFlagsType.DataloggerStartRefEnum.HighRef : DataloggerFlagsType.DataloggerStartRefEnum.LowRef;
+            Ajuste.Datalogger.DataloggerFlags.Auto_Reference = bitVetor[4] ? DataloggerFlagsType.DataloggerStartRefEnum.Speed : DataloggerFlagsType.DataloggerStartRefEnum.RPM;
 
             var Flags_10_to_11 = new byte[1];
             var Flags_10_to_11_Arr = new BitArray(new[] { bitVetor.Get(6), bitVetor.Get(5) });

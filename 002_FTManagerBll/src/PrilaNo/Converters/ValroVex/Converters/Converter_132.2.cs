@@ -5,12 +5,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 	/// <summary>
 	/// Carrega os dados do buffer e grava em um objeto de Ajuste.
 	/// </summary>
-	public class Converter_132 : IConverter
+	public partial class Converter_132 : IConverter
 	{
-		/// <summary>
-		/// Ajuste que terá seus atributos preenchidos com o buffer.
-		/// </summary>
-		public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
 		#region AuxOutFlags
 

@@ -14,7 +14,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     public partial class Converter_132 : IConverter
     {
         // Public Propeties ---------------------------------------------------
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Packs the engine options into a 64-bit field. Positions are fixed, so moving or

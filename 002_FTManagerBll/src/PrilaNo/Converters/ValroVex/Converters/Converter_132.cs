@@ -2,12 +2,7 @@ using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.Configuration;
 using FTManager_Bll.FTAdjust.Configuration.Alertas;
 using FTManager_Bll.FTAdjust.Configuration.FlagsType;
-using FTManager_Bll.FTAdjust.Converters;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
-using FTManager_Bll.FTAdjust.NitroStageStruct;
-using FTManager_Bll.FTAdjust.Protocol;
-using FTManager_Bll.FTAdjust.Protocol.Commands;
-using FTManager_Bll.FTAdjust.TwoStepStruct;
 using FTManager_Bll.Util;
 using System;
 using FTManager_Bll.FTAdjust.IOSensors.OUT;
@@ -16,11 +11,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_132 : IConverter
     {
-        /// <summary>
-        /// This must be assigned, with a Config, before ConfigSetData runs, because every field is
-        /// written through it.
-        /// </summary>
-        public Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Fills Ajuste.Config from one configuration block by reading fields one after another

@@ -13,8 +13,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_133 : IConverter
     {
-        public Adjust Ajuste { get; set; }
-
         /// <summary>
         /// Unpacks the engine flag word into Ajuste.Config.EngineFlags. Single bits map to booleans
         /// or two-way enums, and runs of two or three bits map to enum values. The buffer must
@@ -28,10 +26,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // byte count. Any of the bit reads below would fail on a shorter array.
             if (bit.Count < 64) throw new InvalidOperationException("Buffer de tamanho inválido.");
 
-            Ajuste.Config.EngineFlags.EngineType = bit[0] ? EngineFlagsType.EngineTypeEnum.TwoStroke : EngineFlagsType.EngineTypeEnum.FourStroke;
-            Ajuste.Config.EngineFlags.MainMap = bit[1] ? EngineFlagsType.MainMapEnum._3D : EngineFlagsType.MainMapEnum._2D;
-            Ajuste.Config.EngineFlags.TpsIdleMap = bit[2] ? EngineFlagsType.TpsIdleMapEnum.Map02 : EngineFlagsType.TpsIdleMapEnum.Map01;
-            Ajuste.Config.EngineFlags.FastMap = bit[3] ? EngineFlagsType.FastMapEnum.Map02 : EngineFlagsType.FastMapEnum.Map01;
+            Ajuste.Config.EngineFlags.EngineType = bit[0] ? EngineFlagsType.EngineTypeEnum.Rotativo : EngineFlagsType.EngineTypeEnum.Pistao;
+            Ajuste.Config.EngineFlags.MainMap = bit[1] ? EngineFlagsType.MainMapEnum.MAP : EngineFlagsType.MainMapEnum.TPS;
+            Ajuste.Config.EngineFlags.TpsIdleMap = bit[2] ? EngineFlagsType.TpsIdleMapEnum.Disabled : EngineFlagsType.TpsIdleMapEnum.Enabled;
+            Ajuste.Config.EngineFlags.FastMap = bit[3] ? EngineFlagsType.FastMapEnum.MAP : EngineFlagsType.FastMapEnum.TPS;
 
             // Builds a small number from a run of bits. The new BitArray puts the higher source
             // index first, and CopyTo writes element 0 into the lowest bit of the byte. So bit 5
@@ -43,7 +41,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             b0.CopyTo(value0, 0);
             Ajuste.Config.EngineFlags.WheelSensor = Extensions.TryParseEnum(value0[0], Ajuste.Config.EngineFlags.WheelSensor);
 
-            Ajuste.Config.EngineFlags.WheelSensorEdge = bit[6] ? EngineFlagsType.WheelSensorEdgeEnum.Rising : EngineFlagsType.WheelSensorEdgeEnum.Falling;
+            Ajuste.Config.EngineFlags.WheelSensorEdge = bit[6] ? EngineFlagsType.WheelSensorEdgeEnum.Descida : EngineFlagsType.WheelSensorEdgeEnum.Subida;
 
             // Three-bit field with the same ordering. Bit 9 is the least significant bit and bit 7
             // the most, giving values 0 to 7.
@@ -52,10 +50,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             b1.CopyTo(value1, 0);
             Ajuste.Config.EngineFlags.CamSensor = Extensions.TryParseEnum(value1[0], Ajuste.Config.EngineFlags.CamSensor);
 
-            Ajuste.Config.EngineFlags.CamSensorEdge = bit[10] ? EngineFlagsType.CamSensorEdgeEnum.Rising : EngineFlagsType.CamSensorEdgeEnum.Falling;
+            Ajuste.Config.EngineFlags.CamSensorEdge = bit[10] ? EngineFlagsType.CamSensorEdgeEnum.Descida : EngineFlagsType.CamSensorEdgeEnum.Subida;
             Ajuste.Config.EngineFlags.Ignition_Enabled = bit[11];
-            Ajuste.Config.EngineFlags.WastedSpark = bit[12] ? EngineFlagsType.WastedSparkEnum.TwoOutput : EngineFlagsType.WastedSparkEnum.Single;
-            Ajuste.Config.EngineFlags.Coil = bit[13] ? EngineFlagsType.CoilEnum.Internal : EngineFlagsType.CoilEnum.External;
+            Ajuste.Config.EngineFlags.WastedSpark = bit[12] ? EngineFlagsType.WastedSparkEnum.Perdida : EngineFlagsType.WastedSparkEnum.Normal;
+            Ajuste.Config.EngineFlags.Coil = bit[13] ? EngineFlagsType.CoilEnum.Double : EngineFlagsType.CoilEnum.Single;
             Ajuste.Config.EngineFlags.Distributor = bit[14];
 
             byte[] value2 = new byte[1];
@@ -212,20 +210,20 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             if (bit.Count < 16) throw new InvalidOperationException("Buffer de tamanho inválido.");
 
-            Ajuste.Config.EditionModeFlags.InjTableMode = bit[0] ? EditionModeFlagsType.EditionModeEnum.User : EditionModeFlagsType.EditionModeEnum.Factory;
-            Ajuste.Config.EditionModeFlags.IgnTableMode = bit[1] ? EditionModeFlagsType.EditionModeEnum.User : EditionModeFlagsType.EditionModeEnum.Factory;
-            Ajuste.Config.EditionModeFlags.InjFastInject = bit[2] ? EditionModeFlagsType.EditionModeEnum.User : EditionModeFlagsType.EditionModeEnum.Factory;
-            Ajuste.Config.EditionModeFlags.InjAngleTableMode = bit[3] ? EditionModeFlagsType.EditionModeEnum.User : EditionModeFlagsType.EditionModeEnum.Factory;
-            Ajuste.Config.EditionModeFlags.IgnAngleTableMode = bit[4] ? EditionModeFlagsType.EditionModeEnum.User : EditionModeFlagsType.EditionModeEnum.Factory;
-            Ajuste.Config.EditionModeFlags.WheelTypeMode = bit[5] ? EditionModeFlagsType.EditionModeEnum.User : EditionModeFlagsType.EditionModeEnum.Factory;
-            Ajuste.Config.EditionModeFlags.DataloggerMode = bit[6] ? EditionModeFlagsType.EditionModeEnum.User : EditionModeFlagsType.EditionModeEnum.Factory;
+            Ajuste.Config.EditionModeFlags.InjTableMode = bit[0] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            Ajuste.Config.EditionModeFlags.IgnTableMode = bit[1] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            Ajuste.Config.EditionModeFlags.InjFastInject = bit[2] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            Ajuste.Config.EditionModeFlags.InjAngleTableMode = bit[3] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            Ajuste.Config.EditionModeFlags.IgnAngleTableMode = bit[4] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            Ajuste.Config.EditionModeFlags.WheelTypeMode = bit[5] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            Ajuste.Config.EditionModeFlags.DataloggerMode = bit[6] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
             // Set selects D5gp208 and clear selects V562.
-            Ajuste.Config.EditionModeFlags.InjPinMode = bit[7] ? EditionModeFlagsType.PinModeEnum.D5gp208 : EditionModeFlagsType.PinModeEnum.V562;
-            Ajuste.Config.EditionModeFlags.IgnPinMode = bit[8] ? EditionModeFlagsType.PinModeEnum.D5gp208 : EditionModeFlagsType.PinModeEnum.V562;
-            Ajuste.Config.EditionModeFlags.IdleEditionMode = bit[9] ? EditionModeFlagsType.EditionModeEnum.User : EditionModeFlagsType.EditionModeEnum.Factory;
-            Ajuste.Config.EditionModeFlags.LambdaClosedLoopMode  = bit[10] ? EditionModeFlagsType.EditionModeEnum.User : EditionModeFlagsType.EditionModeEnum.Factory;
-            Ajuste.Config.EditionModeFlags.RpmSettingsMode = bit[11] ? EditionModeFlagsType.EditionModeEnum.User : EditionModeFlagsType.EditionModeEnum.Factory;
-            Ajuste.Config.EditionModeFlags.WestgateControlMode = bit[12] ? EditionModeFlagsType.EditionModeEnum.User : EditionModeFlagsType.EditionModeEnum.Factory;
+            Ajuste.Config.EditionModeFlags.InjPinMode = bit[7] ? EditionModeFlagsType.PinModeEnum.Manual : EditionModeFlagsType.PinModeEnum.Auto;
+            Ajuste.Config.EditionModeFlags.IgnPinMode = bit[8] ? EditionModeFlagsType.PinModeEnum.Manual : EditionModeFlagsType.PinModeEnum.Auto;
+            Ajuste.Config.EditionModeFlags.IdleEditionMode = bit[9] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            Ajuste.Config.EditionModeFlags.LambdaClosedLoopMode  = bit[10] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            Ajuste.Config.EditionModeFlags.RpmSettingsMode = bit[11] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            Ajuste.Config.EditionModeFlags.WestgateControlMode = bit[12] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
         }
 
         /// <summary>
@@ -246,14 +244,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.LaunchControlFlags.ThreeStepEnabled = bit[5];
             // The polarity here is the reverse of the User/Factory flags. A set bit means Basic
             // and a clear bit means Advanced. Bits 9 and 12 follow the same rule.
-            Ajuste.Config.LaunchControlFlags.TwoStepRetardAdvancedMode = bit[6] ? LaunchControlFlagsType.LaunchAdvancedModeEnum.Basic : LaunchControlFlagsType.LaunchAdvancedModeEnum.Advanced;
-            Ajuste.Config.LaunchControlFlags.TwoSensorRef = bit[7] ? LaunchControlFlagsType.TwoSensorRefEnum.TRSSecondary : LaunchControlFlagsType.TwoSensorRefEnum.TRSPrimary;
+            Ajuste.Config.LaunchControlFlags.TwoStepRetardAdvancedMode = bit[6] ? LaunchControlFlagsType.LaunchAdvancedModeEnum.Avancado : LaunchControlFlagsType.LaunchAdvancedModeEnum.Simples;
+            Ajuste.Config.LaunchControlFlags.TwoSensorRef = bit[7] ? LaunchControlFlagsType.TwoSensorRefEnum.AcimaCal : LaunchControlFlagsType.TwoSensorRefEnum.AbaixoCal;
             // Set selects FF and clear selects GPS.
-            Ajuste.Config.LaunchControlFlags.TwoStepSpeedReference = bit[8] ? LaunchControlFlagsType.LaunchSpeedReferenceModeEnum.FF : LaunchControlFlagsType.LaunchSpeedReferenceModeEnum.GPS;
-            Ajuste.Config.LaunchControlFlags.ThreeStepRetardAdvancedMode = bit[9] ? LaunchControlFlagsType.LaunchAdvancedModeEnum.Basic : LaunchControlFlagsType.LaunchAdvancedModeEnum.Advanced;
-            Ajuste.Config.LaunchControlFlags.ThreeStepInputMode = bit[10] ? LaunchControlFlagsType.ThreeInputModeEnum.Offset : LaunchControlFlagsType.ThreeInputModeEnum.Axis;
+            Ajuste.Config.LaunchControlFlags.TwoStepSpeedReference = bit[8] ? LaunchControlFlagsType.LaunchSpeedReferenceModeEnum.Roda_Traseira : LaunchControlFlagsType.LaunchSpeedReferenceModeEnum.Roda_Dianteira;
+            Ajuste.Config.LaunchControlFlags.ThreeStepRetardAdvancedMode = bit[9] ? LaunchControlFlagsType.LaunchAdvancedModeEnum.Avancado : LaunchControlFlagsType.LaunchAdvancedModeEnum.Simples;
+            Ajuste.Config.LaunchControlFlags.ThreeStepInputMode = bit[10] ? LaunchControlFlagsType.ThreeInputModeEnum.Automatico : LaunchControlFlagsType.ThreeInputModeEnum.Botao;
             Ajuste.Config.LaunchControlFlags.ThreeStepUseTPS = bit[11];
-            Ajuste.Config.LaunchControlFlags.BurnoutRetardAdvancedMode = bit[12] ? LaunchControlFlagsType.LaunchAdvancedModeEnum.Basic : LaunchControlFlagsType.LaunchAdvancedModeEnum.Advanced;
+            Ajuste.Config.LaunchControlFlags.BurnoutRetardAdvancedMode = bit[12] ? LaunchControlFlagsType.LaunchAdvancedModeEnum.Avancado : LaunchControlFlagsType.LaunchAdvancedModeEnum.Simples;
 
             // Two-bit field with bit 14 as the low bit and bit 13 as the high bit.
             byte[] value16 = new byte[1];

@@ -7,9 +7,6 @@ using FTManager_Bll.FTAdjust.Configuration;
 using FTManager_Bll.FTAdjust.Configuration.Alertas;
 using FTManager_Bll.FTAdjust.Configuration.FlagsType;
 using FTManager_Bll.FTAdjust.Configuration.Gear;
-using FTManager_Bll.FTAdjust.Configuration.Lambda;
-using FTManager_Bll.FTAdjust.Configuration.Motor;
-using FTManager_Bll.FTAdjust.Configuration.Outputs;
 using FTManager_Bll.Util;
 using static FTManager_Bll.FTAdjust.Configuration.Gear.GearRampTable;
 
@@ -17,8 +14,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_133 : IConverter
     {
-        public Adjust Ajuste { get; set; }
-
         /// <summary>
         /// Decodes the first auxiliary output flag block. Each setting has a fixed bit position, so
         /// reordering these reads changes which setting a bit feeds.
@@ -75,17 +70,17 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags.BOOST_SaidaProgressiva = bitArray[21];
             // A set bit means 12 V and a clear bit means 5 V. The same rule applies to the nitro
             // signal at position 29.
-            Ajuste.Config.AuxOutFlags.BOOST_SinalSaida = bitArray[22] ? AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.sinal12V : AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.sinal5V;
+            Ajuste.Config.AuxOutFlags.BOOST_SinalSaida = bitArray[22] ? AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Invertida : AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Normal;
 
             Ajuste.Config.AuxOutFlags.LaunchRevLimiter_EN = bitArray[23];
-            Ajuste.Config.AuxOutFlags.LaunchRevLimiter_Mode = bitArray[24] ? AuxOutFlagsType.LaunchRevLimiterModeEnum.gatilho : AuxOutFlagsType.LaunchRevLimiterModeEnum.level;
+            Ajuste.Config.AuxOutFlags.LaunchRevLimiter_Mode = bitArray[24] ? AuxOutFlagsType.LaunchRevLimiterModeEnum.Speed : AuxOutFlagsType.LaunchRevLimiterModeEnum.Time;
 
             tempValue = new byte[1];
             _tempValue = new BitArray(new bool[] { bitArray.Get(27), bitArray.Get(26), bitArray.Get(25) });
             _tempValue.CopyTo(tempValue, 0);
             Ajuste.Config.AuxOutFlags.NITRO_Mode = ((int)tempValue[0]).TryParseEnum<AuxOutFlagsType.BOOST_NITRO_ModeEnum>(Ajuste.Config.AuxOutFlags.NITRO_Mode);
             Ajuste.Config.AuxOutFlags.NITRO_SaidaProgressiva = bitArray[28];
-            Ajuste.Config.AuxOutFlags.NITRO_SinalSaida = bitArray[29] ? AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.sinal12V : AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.sinal5V;
+            Ajuste.Config.AuxOutFlags.NITRO_SinalSaida = bitArray[29] ? AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Invertida : AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Normal;
             Ajuste.Config.AuxOutFlags.NITRO_TempEN = bitArray[30];
 
             Ajuste.Config.AuxOutFlags.MapOut_EN = bitArray[31];
@@ -120,7 +115,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags.GearDetection_EN = bitArray[51];
             // A set bit maps to level and a clear bit to gatilho, the same polarity as
             // ShiftAlertMode at position 59.
-            Ajuste.Config.AuxOutFlags.GearChangeOutMode = bitArray[52] ? AuxOutFlagsType.ShiftAlertModeEnum.level : AuxOutFlagsType.ShiftAlertModeEnum.gatilho;
+            Ajuste.Config.AuxOutFlags.GearChangeOutMode = bitArray[52] ? AuxOutFlagsType.ShiftAlertModeEnum.PorMarcha : AuxOutFlagsType.ShiftAlertModeEnum.Unico;
             Ajuste.Config.AuxOutFlags.GearChangeOutFirstChangeTime_EN = bitArray[53];
             Ajuste.Config.AuxOutFlags.GearChangeRetardUseTPS_EN = bitArray[54];
 
@@ -128,11 +123,11 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags.LambdaClosedLoopRpmInf_EN = bitArray[56];
             Ajuste.Config.AuxOutFlags.LambdaClosedLoopRpmSup_EN = bitArray[57];
             Ajuste.Config.AuxOutFlags.ShiftAlert_EN = bitArray[58];
-            Ajuste.Config.AuxOutFlags.ShiftAlertMode = bitArray[59] ? AuxOutFlagsType.ShiftAlertModeEnum.level : AuxOutFlagsType.ShiftAlertModeEnum.gatilho;
+            Ajuste.Config.AuxOutFlags.ShiftAlertMode = bitArray[59] ? AuxOutFlagsType.ShiftAlertModeEnum.PorMarcha : AuxOutFlagsType.ShiftAlertModeEnum.Unico;
             Ajuste.Config.AuxOutFlags.ShiftAlertDisp_EN = bitArray[60];
             Ajuste.Config.AuxOutFlags.ShiftAlertOut_EN = bitArray[61];
             Ajuste.Config.AuxOutFlags.LambdaClosedLoopOnCut_EN = bitArray[62];
-            Ajuste.Config.AuxOutFlags.GearDetectionPulseMode = bitArray[63] ? AuxOutFlagsType.GearDetectionPulseModeEnum.curto : AuxOutFlagsType.GearDetectionPulseModeEnum.generico;
+            Ajuste.Config.AuxOutFlags.GearDetectionPulseMode = bitArray[63] ? AuxOutFlagsType.GearDetectionPulseModeEnum.Subida : AuxOutFlagsType.GearDetectionPulseModeEnum.Descida;
         }
 
         /// <summary>
@@ -208,8 +203,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // A set bit means Aro and a clear bit means Pneu. The same rule applies to the rear
             // and driveshaft types.
-            Ajuste.Config.WheelFlags.FrontWheelType = bitArray[0] ? WheelFlagsType.WheelTireTypeEnum.Aro : WheelFlagsType.WheelTireTypeEnum.Pneu;
-            Ajuste.Config.WheelFlags.RearWheelType = bitArray[1] ? WheelFlagsType.WheelTireTypeEnum.Aro : WheelFlagsType.WheelTireTypeEnum.Pneu;
+            Ajuste.Config.WheelFlags.FrontWheelType = bitArray[0] ? WheelFlagsType.WheelTireTypeEnum.Slick : WheelFlagsType.WheelTireTypeEnum.Radial;
+            Ajuste.Config.WheelFlags.RearWheelType = bitArray[1] ? WheelFlagsType.WheelTireTypeEnum.Slick : WheelFlagsType.WheelTireTypeEnum.Radial;
 
             byte[] tempValue;
             tempValue = new byte[1];
@@ -218,10 +213,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.WheelFlags.TractionType = ((int)tempValue[0]).TryParseEnum<WheelFlagsType.TractionTypeEnum>(Ajuste.Config.WheelFlags.TractionType);
 
             Ajuste.Config.WheelFlags.DriveshaftCalcSpeed_EN = bitArray[4];
-            Ajuste.Config.WheelFlags.DriveshaftWheelType = bitArray[5] ? WheelFlagsType.WheelTireTypeEnum.Aro : WheelFlagsType.WheelTireTypeEnum.Pneu;
+            Ajuste.Config.WheelFlags.DriveshaftWheelType = bitArray[5] ? WheelFlagsType.WheelTireTypeEnum.Slick : WheelFlagsType.WheelTireTypeEnum.Radial;
             // A set bit selects SpeedDigital and a clear bit selects Seletiva.
-            Ajuste.Config.WheelFlags.FrontDataSource = bitArray[6] ? WheelFlagsType.SpeedSourceTypeEnum.SpeedDigital : WheelFlagsType.SpeedSourceTypeEnum.Seletiva;
-            Ajuste.Config.WheelFlags.RearDataSource = bitArray[7] ? WheelFlagsType.SpeedSourceTypeEnum.SpeedDigital : WheelFlagsType.SpeedSourceTypeEnum.Seletiva;
+            Ajuste.Config.WheelFlags.FrontDataSource = bitArray[6] ? WheelFlagsType.SpeedSourceTypeEnum.CAN : WheelFlagsType.SpeedSourceTypeEnum.WhiteWire;
+            Ajuste.Config.WheelFlags.RearDataSource = bitArray[7] ? WheelFlagsType.SpeedSourceTypeEnum.CAN : WheelFlagsType.SpeedSourceTypeEnum.WhiteWire;
         }
 
         /// <summary>
@@ -265,7 +260,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.ProNitroFlags.StartMode = ((int)tempValue[0]).TryParseEnum<ProNitroFlagsType.ProNitroStartModeEnum>(Ajuste.Config.ProNitroFlags.StartMode);
 
             // A set bit selects multiple outputs and a clear bit selects a single output.
-            Ajuste.Config.ProNitroFlags.OutputMode = bitArray.Get(3) ? ProNitroFlagsType.ProNitroOutputModeEnum.outMultiple : ProNitroFlagsType.ProNitroOutputModeEnum.outSingle;
+            Ajuste.Config.ProNitroFlags.OutputMode = bitArray.Get(3) ? ProNitroFlagsType.ProNitroOutputModeEnum.Invertida : ProNitroFlagsType.ProNitroOutputModeEnum.Normal;
         }
 
         /// <summary>
@@ -378,7 +373,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode = ((int)tempValue[0]).TryParseEnum<AuxOutFlags2Type.GearChangeMultiOutModeEnum>(Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode);
 
             // A set bit selects CC and a clear bit selects Sec.
-            Ajuste.Config.AuxOutFlags2.GearChangeOut_DurationMode = bitArray.Get(50) ? AuxOutFlags2Type.GearChangeOutDurationModeEnum.CC : AuxOutFlags2Type.GearChangeOutDurationModeEnum.Sec;
+            Ajuste.Config.AuxOutFlags2.GearChangeOut_DurationMode = bitArray.Get(50) ? AuxOutFlags2Type.GearChangeOutDurationModeEnum.KeepActive : AuxOutFlags2Type.GearChangeOutDurationModeEnum.Pulse;
             Ajuste.Config.AuxOutFlags2.GearChangeOut_OutSignal_12V = bitArray.Get(51);
         }
     }

@@ -6,7 +6,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     {
         #region Properties
 
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         #endregion
 

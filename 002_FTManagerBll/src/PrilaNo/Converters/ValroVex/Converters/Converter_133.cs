@@ -5,8 +5,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_133 : IConverter
     {
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
-
         /// <summary>
         /// Decodes the configuration block into Ajuste.Config in one pass. The single cursor n
         /// advances with every read, so each field's position depends on everything read before it.

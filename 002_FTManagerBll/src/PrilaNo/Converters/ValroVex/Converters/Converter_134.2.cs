@@ -16,7 +16,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     public partial class Converter_134 : IConverter
     {
       
-        public Adjust Ajuste { get; set; }
 
         private void CanEgt_A_Channels_SetData(ByteArray buffer)
         {
@@ -140,7 +139,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Datalogger.DataloggerFlags.Auto_Start = flags[1];
             Ajuste.Datalogger.DataloggerFlags.Dash_Button = flags[2];
             Ajuste.Datalogger.DataloggerFlags.Auto_Finish = flags[3];
-            Ajuste.Datalogger.DataloggerFlags.Auto_Reference = flags[4] ? DataloggerStartRefEnum.LambdaSideA : DataloggerStartRefEnum.Rpm;
+            Ajuste.Datalogger.DataloggerFlags.Auto_Reference = flags[4] ? DataloggerStartRefEnum.Speed : DataloggerStartRefEnum.RPM;
 
             //DataloggerStartModes
             byte[] b = new byte[1];
@@ -154,22 +153,22 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Datalogger.DataloggerFlags.ExportMap_EN = flags[7];
         }
 
-        private void DataloggerVelnoTorSettingsSetData(ByteArray buffer)
+        private void DataloggerFTManagerSettingsSetData(ByteArray buffer)
         {
-            Ajuste.Datalogger.VelnoTorChannels = new List<VelnoTorChannelConfig>();
+            Ajuste.Datalogger.FTManagerChannels = new List<FTManagerChannelConfig>();
 
             int refIndex = 0;
             int channelCount = buffer.ToUShort(ref refIndex);
             // Counts above the capacity are clamped, so any records past the capacity are not
             // read.
-            if (channelCount > VELNOTOR_SETTINGS_CAPACITY_V1)
-                channelCount = VELNOTOR_SETTINGS_CAPACITY_V1;
+            if (channelCount > FTMANAGER_SETTINGS_CAPACITY_V1)
+                channelCount = FTMANAGER_SETTINGS_CAPACITY_V1;
 
             for (int i = 0; i < channelCount; i++)
             {
                 // Each record is 13 bytes: a 2-byte ID, 1 flag byte, 3 color bytes, smooth, group,
                 // order, and two 2-byte limits.
-                var tmp = new VelnoTorChannelConfig();
+                var tmp = new FTManagerChannelConfig();
 
                 tmp.ChannelID = ((int)buffer.ToUShort(ref refIndex)).TryParseEnum(tmp.ChannelID);
 
@@ -201,7 +200,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 tmp.MinValue = MeasureValueUtils.GetMeasureValue(tmp.ChannelID, buffer.ToShort(ref refIndex), Ajuste, VERSION);
                 tmp.MaxValue = MeasureValueUtils.GetMeasureValue(tmp.ChannelID, buffer.ToShort(ref refIndex), Ajuste, VERSION);
 
-                Ajuste.Datalogger.VelnoTorChannels.Add(tmp);
+                Ajuste.Datalogger.FTManagerChannels.Add(tmp);
             }
         }
 

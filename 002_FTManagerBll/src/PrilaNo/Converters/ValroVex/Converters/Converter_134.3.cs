@@ -3,7 +3,6 @@ using FTManager_Bll.Util;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters {
     public partial class Converter_134 : IConverter {
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         #region ConfigGetBuffer
         /// <summary>

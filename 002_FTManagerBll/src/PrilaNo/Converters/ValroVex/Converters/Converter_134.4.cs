@@ -1,12 +1,5 @@
 using FTManager_Bll.FTAdjust;
-using FTManager_Bll.FTAdjust.Cache;
 using FTManager_Bll.FTAdjust.Configuration;
-using FTManager_Bll.FTAdjust.Graficos;
-using FTManager_Bll.FTAdjust.Monitoring;
-using FTManager_Bll.FTTune;
-using FTManager_Bll.FTTune.Cache;
-using FTManager_Bll.FTTune.Configuration;
-using FTManager_Bll.FTTune.Graficos;
 using FTManager_Bll.Util;
 using System;
 using System.Collections;
@@ -18,10 +11,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     {
         #region PROPERTIES
 
-        /// <summary>
-        /// Contem todos os dados do ajuste atual aberto no programa. 
-        /// </summary>
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         #endregion
 

@@ -8,13 +8,10 @@ using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.FTAdjust.IOSensors.OUT;
 using FTManager_Bll.FTAdjust.Configuration.FlagsType;
 using FTManager_Bll.FTAdjust.Configuration.Gear;
-using FTManager_Bll.FTAdjust.Configuration.CDI;
 using FTManager_Bll.FTAdjust.Configuration.Alertas;
-using FTManager_Bll.FTAdjust.Alert;
 using FTManager_Bll.FTAdjust.Interface;
 
 using FTManager_Bll.Util;
-using FTManager_Bll.Resources;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
@@ -25,10 +22,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// </summary>
     public partial class Converter_134 : IConverter
     {
-        /// <summary>
-        /// Referência para o objeto Ajuste
-        /// </summary>
-        public Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Packs each alert's action code as a 3-bit field, most significant bit first, into

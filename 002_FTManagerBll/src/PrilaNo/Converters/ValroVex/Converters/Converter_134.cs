@@ -1,5 +1,4 @@
-using FTManager_Bll.FTAdjust.Adjust;
-using FTManager_Bll.FTAdjust.IOSensors.InputSensors;
+using static FTManager_Bll.FTAdjust.Adjust;
 using FTManager_Bll.FTAdjust.Tables.Generic;
 using FTManager_Bll.Util;
 using System;
@@ -517,8 +516,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                     break;
                 // This is a separate datalogger settings block with its own parser, distinct from
                 // LogConfig above.
-                case RamParameterType.VelnoTor_DataloggerSettings:
-                    this.DataloggerVelnoTorSettingsSetData(buffer);
+                case RamParameterType.FTManager_DataloggerSettings:
+                    this.DataloggerFTManagerSettingsSetData(buffer);
                     break;
             }
         }

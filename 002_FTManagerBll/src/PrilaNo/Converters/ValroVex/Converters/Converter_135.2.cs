@@ -2,16 +2,9 @@ using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.Configuration;
 using FTManager_Bll.FTAdjust.Configuration.Alertas;
 using FTManager_Bll.FTAdjust.Configuration.FlagsType;
-using FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlagsType;
-using FTManager_Bll.FTAdjust.Configuration.FlagsType.ProNitroFlagsType;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlagsType;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.ProNitroFlagsType;
 using FTManager_Bll.FTAdjust.Configuration.Gear;
-using FTManager_Bll.FTAdjust.Configuration.Map.MAT;
-using FTManager_Bll.FTAdjust.Configuration.Map.MAP;
-using FTManager_Bll.FTAdjust.Configuration.Map.Tables.Axis;
-using FTManager_Bll.FTAdjust.Configuration.Map.Tables;
-using FTManager_Bll.FTAdjust.Configuration.OutputTest;
-using FTManager_Bll.FTAdjust.Configuration.TableContainers;
-using FTManager_Bll.FTAdjust.Configuration.Factories;
 
 #region "NameSpaces"
 using System;
@@ -19,7 +12,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using FTManager_Bll.Util;
-using FTManager_Bll.Util.Debugger;
 #endregion
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
@@ -27,11 +19,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     public partial class Converter_135 : IConverter
     {
         #region "Properties"
-        /// <summary>
-        /// Target model that every SetData method writes into. It must be set before any of them
-        /// runs, since each one dereferences Ajuste.Config directly.
-        /// </summary>
-        public Adjust Ajuste { get; set; }
         #endregion
 
         #region "Metodos"

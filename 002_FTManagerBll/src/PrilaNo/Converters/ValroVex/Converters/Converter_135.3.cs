@@ -6,8 +6,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_135 : IConverter
     {
-        public Adjust Ajuste { get; set; }
-
         /// <summary>
         /// Builds the general-settings block as one flat sequence with no field tags, so the
         /// controller finds each value only by its position. Every Add here must stay in this

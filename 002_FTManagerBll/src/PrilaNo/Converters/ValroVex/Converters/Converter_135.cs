@@ -1,10 +1,7 @@
 using FTManager_Bll.FTAdjust.Configuration;
 using FTManager_Bll.FTAdjust.Configuration.Alertas;
 using FTManager_Bll.FTAdjust.Configuration.FlagsType;
-using FTManager_Bll.FTAdjust.Configuration.Mappings;
-using FTManager_Bll.FTAdjust.GeneralObjects;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
-using FTManager_Bll.FTAdjust.TargetLambdas;
 using FTManager_Bll.Util;
 using System;
 

@@ -1,12 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using FTManager_Bll.Converters.FTAdjust.Converters.Interfaces;
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.Configuration;
 using FTManager_Bll.FTAdjust.Configuration.Ignition;
-using FTManager_Bll.FTAdjust.Converters;
-using FTManager_Bll.FTAdjust.Crypto;
 using FTManager_Bll.Util;
 using Configuration = FTManager_Bll.FTAdjust.Configuration;
 
@@ -16,8 +13,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_136 : IConverter
     {
-        public Adjust Ajuste { get; set; }
-
         /// <summary>
         /// Unpacks the 64-bit engine flag block into EngineFlags. The length check comes before any
         /// assignment, so a short buffer throws and leaves the model untouched instead of half
@@ -34,13 +29,13 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 throw new System.InvalidOperationException("Buffer de tamanho inválido.");
 
             //EngineType
-            Ajuste.Config.EngineFlags.EngineType = bits[0] ? Configuration.Engine.EngineFlagsType.EngineTypeEnum.Carburated : Configuration.Engine.EngineFlagsType.EngineTypeEnum.Injected;
+            Ajuste.Config.EngineFlags.EngineType = bits[0] ? Configuration.Engine.EngineFlagsType.EngineTypeEnum.Rotativo : Configuration.Engine.EngineFlagsType.EngineTypeEnum.Pistao;
             //MainMap
-            Ajuste.Config.EngineFlags.MainMap = bits[1] ? Configuration.Engine.EngineFlagsType.MainMapEnum.MapSensor : Configuration.Engine.EngineFlagsType.MainMapEnum.MassFlow;
+            Ajuste.Config.EngineFlags.MainMap = bits[1] ? Configuration.Engine.EngineFlagsType.MainMapEnum.MAP : Configuration.Engine.EngineFlagsType.MainMapEnum.TPS;
             //TpsIdleMap
-            Ajuste.Config.EngineFlags.TpsIdleMap = bits[2] ? Configuration.Engine.EngineFlagsType.TpsIdleMapEnum.TpsIdleMaxMap : Configuration.Engine.EngineFlagsType.TpsIdleMapEnum.TpsIdleEnrichment;
+            Ajuste.Config.EngineFlags.TpsIdleMap = bits[2] ? Configuration.Engine.EngineFlagsType.TpsIdleMapEnum.Disabled : Configuration.Engine.EngineFlagsType.TpsIdleMapEnum.Enabled;
             //FastMap
-            Ajuste.Config.EngineFlags.FastMap = bits[3] ? Configuration.Engine.EngineFlagsType.FastMapEnum.FastMap : Configuration.Engine.EngineFlagsType.FastMapEnum.None;
+            Ajuste.Config.EngineFlags.FastMap = bits[3] ? Configuration.Engine.EngineFlagsType.FastMapEnum.MAP : Configuration.Engine.EngineFlagsType.FastMapEnum.TPS;
             //WheelSensor
             byte[] intWheelSensor = new byte[1];
             // BitArray.CopyTo into a byte puts element 0 in the least significant bit. Listing bit
@@ -51,7 +46,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // The current WheelSensor value is passed to TryParseEnum along with the raw number.
             Ajuste.Config.EngineFlags.WheelSensor = (Configuration.Engine.EngineFlagsType.WheelSensorHallEnum)((int)intWheelSensor[0]).TryParseEnum(Ajuste.Config.EngineFlags.WheelSensor);
             //WheelSensorEdge
-            Ajuste.Config.EngineFlags.WheelSensorEdge = bits[6] ? Configuration.Engine.EngineFlagsType.WheelSensorEdgeEnum.EdgeFall : Configuration.Engine.EngineFlagsType.WheelSensorEdgeEnum.EdgeRise;
+            Ajuste.Config.EngineFlags.WheelSensorEdge = bits[6] ? Configuration.Engine.EngineFlagsType.WheelSensorEdgeEnum.Descida : Configuration.Engine.EngineFlagsType.WheelSensorEdgeEnum.Subida;
             //CamSensor
             byte[] intCamSensor = new byte[1];
             // The first element is the lowest bit, so bit 7 is the most significant bit of the
@@ -60,13 +55,13 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bitCamSensor.CopyTo(intCamSensor, 0);
             Ajuste.Config.EngineFlags.CamSensor = (Configuration.Engine.EngineFlagsType.CamSensorEnum)((int)intCamSensor[0]).TryParseEnum(Ajuste.Config.EngineFlags.CamSensor);
             //CamSensorEdge
-            Ajuste.Config.EngineFlags.CamSensorEdge = bits[10] ? Configuration.Engine.EngineFlagsType.CamSensorEdgeEnum.EdgeFall : Configuration.Engine.EngineFlagsType.CamSensorEdgeEnum.EdgeRise;
+            Ajuste.Config.EngineFlags.CamSensorEdge = bits[10] ? Configuration.Engine.EngineFlagsType.CamSensorEdgeEnum.Descida : Configuration.Engine.EngineFlagsType.CamSensorEdgeEnum.Subida;
             //Ignition_Enabled
             Ajuste.Config.EngineFlags.Ignition_Enabled = bits[11];
             //WastedSpark
-            Ajuste.Config.EngineFlags.WastedSpark = bits[12] ? Configuration.Engine.EngineFlagsType.WastedSparkEnum.Enable : Configuration.Engine.EngineFlagsType.WastedSparkEnum.Disable;
+            Ajuste.Config.EngineFlags.WastedSpark = bits[12] ? Configuration.Engine.EngineFlagsType.WastedSparkEnum.Perdida : Configuration.Engine.EngineFlagsType.WastedSparkEnum.Normal;
             //Coil
-            Ajuste.Config.EngineFlags.Coil = bits[13] ? Configuration.Engine.EngineFlagsType.CoilEnum.DoubleCoil : Configuration.Engine.EngineFlagsType.CoilEnum.Single;
+            Ajuste.Config.EngineFlags.Coil = bits[13] ? Configuration.Engine.EngineFlagsType.CoilEnum.Double : Configuration.Engine.EngineFlagsType.CoilEnum.Single;
             //Distributor
             Ajuste.Config.EngineFlags.Distributor = bits[14];
             //IgnOutputEdge
@@ -235,31 +230,31 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 throw new System.InvalidOperationException("Buffer de tamanho inválido.");
 
             //InjectionMode
-            Ajuste.Config.EditionModeFlags.InjTableMode = bits[0] ? Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Manual : Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Auto;
+            Ajuste.Config.EditionModeFlags.InjTableMode = bits[0] ? Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Avancado : Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples;
             //IgnitionMode
-            Ajuste.Config.EditionModeFlags.IgnTableMode = bits[1] ? Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Manual : Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Auto;
+            Ajuste.Config.EditionModeFlags.IgnTableMode = bits[1] ? Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Avancado : Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples;
             //FastInjectionMode
-            Ajuste.Config.EditionModeFlags.InjFastInject = bits[2] ? Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Manual : Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Auto;
+            Ajuste.Config.EditionModeFlags.InjFastInject = bits[2] ? Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Avancado : Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples;
             //InjAngleMode
-            Ajuste.Config.EditionModeFlags.InjAngleTableMode = bits[3] ? Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Manual : Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Auto;
+            Ajuste.Config.EditionModeFlags.InjAngleTableMode = bits[3] ? Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Avancado : Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples;
             //IgnAngleMode
-            Ajuste.Config.EditionModeFlags.IgnAngleTableMode = bits[4] ? Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Manual : Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Auto;
+            Ajuste.Config.EditionModeFlags.IgnAngleTableMode = bits[4] ? Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Avancado : Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples;
             //WheelTypeMode
-            Ajuste.Config.EditionModeFlags.WheelTypeMode = bits[5] ? Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Manual : Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Auto;
+            Ajuste.Config.EditionModeFlags.WheelTypeMode = bits[5] ? Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Avancado : Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples;
             //DataloggerMode
-            Ajuste.Config.EditionModeFlags.DataloggerMode = bits[6] ? Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Manual : Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Auto;
+            Ajuste.Config.EditionModeFlags.DataloggerMode = bits[6] ? Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Avancado : Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples;
             //InjPinMode
             Ajuste.Config.EditionModeFlags.InjPinMode = bits[7] ? Configuration.FlagsType.EditionModeFlagsType.PinModeEnum.Manual : Configuration.FlagsType.EditionModeFlagsType.PinModeEnum.Auto;
             //IgnPinMode
             Ajuste.Config.EditionModeFlags.IgnPinMode = bits[8] ? Configuration.FlagsType.EditionModeFlagsType.PinModeEnum.Manual : Configuration.FlagsType.EditionModeFlagsType.PinModeEnum.Auto;
             //IdleEditionMode
-            Ajuste.Config.EditionModeFlags.IdleEditionMode = bits[9] ? Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Manual : Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Auto;
+            Ajuste.Config.EditionModeFlags.IdleEditionMode = bits[9] ? Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Avancado : Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples;
             //LambdaClosedLoopMode
-            Ajuste.Config.EditionModeFlags.LambdaClosedLoopMode = bits[10] ? Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Manual : Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Auto;
+            Ajuste.Config.EditionModeFlags.LambdaClosedLoopMode = bits[10] ? Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Avancado : Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples;
             //RpmSettingsMode
-            Ajuste.Config.EditionModeFlags.RpmSettingsMode = bits[11] ? Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Manual : Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Auto;
+            Ajuste.Config.EditionModeFlags.RpmSettingsMode = bits[11] ? Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Avancado : Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples;
             //WestgateControlMode
-            Ajuste.Config.EditionModeFlags.WestgateControlMode = bits[12] ? Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Manual : Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Auto;
+            Ajuste.Config.EditionModeFlags.WestgateControlMode = bits[12] ? Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Avancado : Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples;
         }
 
         /// <summary>
@@ -285,19 +280,19 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             //ThreeStepEnabled
             Ajuste.Config.LaunchControlFlags.ThreeStepEnabled = bits[5];
             //TwoStepRetardAdvancedMode
-            Ajuste.Config.LaunchControlFlags.TwoStepRetardAdvancedMode = bits[6] ? Configuration.FlagsType.LaunchControlFlagsType.LaunchAdvancedModeEnum.Advanced : Configuration.FlagsType.LaunchControlFlagsType.LaunchAdvancedModeEnum.Normal;
+            Ajuste.Config.LaunchControlFlags.TwoStepRetardAdvancedMode = bits[6] ? Configuration.FlagsType.LaunchControlFlagsType.LaunchAdvancedModeEnum.Avancado : Configuration.FlagsType.LaunchControlFlagsType.LaunchAdvancedModeEnum.Simples;
             //TwoSensorRef
-            Ajuste.Config.LaunchControlFlags.TwoSensorRef = bits[7] ? Configuration.FlagsType.LaunchControlFlagsType.TwoSensorRefEnum.Speed : Configuration.FlagsType.LaunchControlFlagsType.TwoSensorRefEnum.Vref;
+            Ajuste.Config.LaunchControlFlags.TwoSensorRef = bits[7] ? Configuration.FlagsType.LaunchControlFlagsType.TwoSensorRefEnum.AcimaCal : Configuration.FlagsType.LaunchControlFlagsType.TwoSensorRefEnum.AbaixoCal;
             //TwoStepSpeedReference
-            Ajuste.Config.LaunchControlFlags.TwoStepSpeedReference = bits[8] ? Configuration.FlagsType.LaunchControlFlagsType.LaunchSpeedReferenceModeEnum.GPS : Configuration.FlagsType.LaunchControlFlagsType.LaunchSpeedReferenceModeEnum.Wheel;
+            Ajuste.Config.LaunchControlFlags.TwoStepSpeedReference = bits[8] ? Configuration.FlagsType.LaunchControlFlagsType.LaunchSpeedReferenceModeEnum.Roda_Traseira : Configuration.FlagsType.LaunchControlFlagsType.LaunchSpeedReferenceModeEnum.Roda_Dianteira;
             //ThreeStepRetardAdvancedMode
-            Ajuste.Config.LaunchControlFlags.ThreeStepRetardAdvancedMode = bits[9] ? Configuration.FlagsType.LaunchControlFlagsType.LaunchAdvancedModeEnum.Advanced : Configuration.FlagsType.LaunchControlFlagsType.LaunchAdvancedModeEnum.Normal;
+            Ajuste.Config.LaunchControlFlags.ThreeStepRetardAdvancedMode = bits[9] ? Configuration.FlagsType.LaunchControlFlagsType.LaunchAdvancedModeEnum.Avancado : Configuration.FlagsType.LaunchControlFlagsType.LaunchAdvancedModeEnum.Simples;
             //ThreeStepInputMode
-            Ajuste.Config.LaunchControlFlags.ThreeStepInputMode = bits[10] ? Configuration.FlagsType.LaunchControlFlagsType.ThreeInputModeEnum.Button : Configuration.FlagsType.LaunchControlFlagsType.ThreeInputModeEnum.Sinalization;
+            Ajuste.Config.LaunchControlFlags.ThreeStepInputMode = bits[10] ? Configuration.FlagsType.LaunchControlFlagsType.ThreeInputModeEnum.Automatico : Configuration.FlagsType.LaunchControlFlagsType.ThreeInputModeEnum.Botao;
             //ThreeStepUseTPS
             Ajuste.Config.LaunchControlFlags.ThreeStepUseTPS = bits[11];
             //BurnoutRetardAdvancedMode
-            Ajuste.Config.LaunchControlFlags.BurnoutRetardAdvancedMode = bits[12] ? Configuration.FlagsType.LaunchControlFlagsType.LaunchAdvancedModeEnum.Advanced : Configuration.FlagsType.LaunchControlFlagsType.LaunchAdvancedModeEnum.Normal;
+            Ajuste.Config.LaunchControlFlags.BurnoutRetardAdvancedMode = bits[12] ? Configuration.FlagsType.LaunchControlFlagsType.LaunchAdvancedModeEnum.Avancado : Configuration.FlagsType.LaunchControlFlagsType.LaunchAdvancedModeEnum.Simples;
 
             //TwoStepInputMode
             byte[] intEdge = new byte[1];

@@ -11,9 +11,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// <summary>
     /// Codifica/descodifica tabela "fisica" do HRTune 
     /// </summary>
-    public partial class Converter_136:Converters.IConverter
+    public partial class Converter_136:IConverter
     {
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { set; get; }
         
         private void AuxOutFlags_SetData(ByteArray buffer)
         {

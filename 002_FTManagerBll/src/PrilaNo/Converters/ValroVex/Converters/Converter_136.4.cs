@@ -6,11 +6,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_136 : IConverter
     {
-        /// <summary>
-        /// Every field below is read from Ajuste.Config, so Ajuste must be set before a buffer is
-        /// requested.
-        /// </summary>
-        public Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Builds the configuration block as one flat sequence of fields with no tags or lengths,

@@ -14,10 +14,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters {
     /// Configuration Converter
     /// </summary>
     public partial class Converter_136 : IConverter {
-        /// <summary>
-        /// Configuration reference
-        /// </summary>
-        public Adjust Ajuste { get; set; }
 
 
         #region Methods

@@ -15,11 +15,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_136 : IConverter
     {
-        /// <summary>
-        /// Settings source for every buffer below. It must be assigned before any GetBuffer method
-        /// runs, because each one reads it without a null check.
-        /// </summary>
-        public Adjust Ajuste { get; set; }
 
         #region Private
 

@@ -10,11 +10,6 @@ using System.Collections;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters {
     public partial class Converter_137 : IConverter {
-        /// <summary>
-        /// The model that every SetData method below writes into. It must be set before any of them
-        /// runs.
-        /// </summary>
-        public Adjust Ajuste { get; set; }
 
         private void EngineFlags_SetData(ByteArray buffer) {
             // BitMisc.ToReverseBitArray reorders the bits, so btArray indices follow that reversed

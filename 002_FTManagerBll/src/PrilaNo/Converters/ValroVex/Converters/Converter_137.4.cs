@@ -1,6 +1,5 @@
 using System;
-using FTManager_Bll.FTAdjust.Adjust;
-using FTManager_Bll.FTAdjust.BasicTypes;
+using static FTManager_Bll.FTAdjust.Adjust;
 using FTManager_Bll.FTAdjust.Tables.Generic;
 using FTManager_Bll.Util;
 
@@ -570,8 +569,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                     break;
                 // The VelnoTor datalogger settings come from a helper separate from the LogConfig
                 // case, so the two parameter types produce different buffers.
-                case RamParameterType.VelnoTor_DataloggerSettings:
-                    buffer.Add(DataloggerVelnoTorSettingsGetBuffer());
+                case RamParameterType.FTManager_DataloggerSettings:
+                    buffer.Add(DataloggerFTManagerSettingsGetBuffer());
                     break;
                 // Any parameter type without a case, including values added to the enum later,
                 // returns null rather than an empty buffer. A caller that writes without checking

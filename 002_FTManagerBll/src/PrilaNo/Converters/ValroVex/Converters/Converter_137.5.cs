@@ -1,16 +1,10 @@
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.Configuration;
 using FTManager_Bll.FTAdjust.Configuration.Alertas;
-using FTManager_Bll.FTAdjust.Configuration.Auxiliary;
 using FTManager_Bll.FTAdjust.Configuration.Engine;
-using FTManager_Bll.FTAdjust.Configuration.ExtraOutput;
 using FTManager_Bll.FTAdjust.Configuration.FlagsType;
-using FTManager_Bll.FTAdjust.Configuration.Idle;
 using FTManager_Bll.FTAdjust.Configuration.Injection;
 using FTManager_Bll.FTAdjust.Configuration.Ignition;
-using FTManager_Bll.FTAdjust.Configuration.LaunchControl;
-using FTManager_Bll.FTAdjust.Configuration.Serial;
-using FTManager_Bll.FTAdjust.Configuration.ThrottleEtc;
 using FTManager_Bll.Util;
 using System;
 using System.Collections;
@@ -20,8 +14,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_137 : IConverter
     {
-        public Adjust Ajuste { get; set; }
-
         /// <summary>
         /// Builds the 64-bit engine flag block. Bit indices are positions in the BitArray handed to
         /// BitMisc.FromReverseBitArray, so moving or reusing an index changes the layout the

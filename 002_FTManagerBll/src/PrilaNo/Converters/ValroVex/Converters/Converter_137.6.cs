@@ -2,7 +2,6 @@ using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.Configuration;
 using FTManager_Bll.FTAdjust.Configuration.Alertas;
 using FTManager_Bll.FTAdjust.Configuration.FlagsType;
-using FTManager_Bll.FTAdjust.Configuration.Frequency;
 using FTManager_Bll.FTAdjust.Configuration.Gear;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.FTAdjust.IOSensors.OUT;
@@ -15,8 +14,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_137 : FTManager_Bll.Converters.FTAdjust.IConverter
     {
-        public Adjust Ajuste { get; set; }
-
         #region WriteGetBuffers
 
         #region Alertas

@@ -12,9 +12,8 @@ using FTManager_Bll.Util;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
-    public class Converter_137 : IConverter
+    public partial class Converter_137 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         private static readonly int VERSION = 137;
 
@@ -283,26 +282,26 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             return result;
         }
 
-        private ByteArray DataloggerVelnoTorSettingsGetBuffer()
+        private ByteArray DataloggerFTManagerSettingsGetBuffer()
         {
             ByteArray dataleggerBuffer = new ByteArray();
 
             // remove itens não compatíveis
-            Ajuste.Datalogger.VelnoTorChannels.RemoveAll(x => x.ChannelID == InSensor.MeasureTypeEnum.IgnCutIndex);
-            Ajuste.Datalogger.VelnoTorChannels.RemoveAll(x => x.ChannelID == InSensor.MeasureTypeEnum.DigitalChannelIndex);
-            Ajuste.Datalogger.VelnoTorChannels.RemoveAll(x => x.ChannelID == InSensor.MeasureTypeEnum.DigitalChannel2Index);
-            Ajuste.Datalogger.VelnoTorChannels.RemoveAll(x => x.ChannelID == InSensor.MeasureTypeEnum.DigitalChannel3Index);
+            Ajuste.Datalogger.FTManagerChannels.RemoveAll(x => x.ChannelID == InSensor.MeasureTypeEnum.IgnCutIndex);
+            Ajuste.Datalogger.FTManagerChannels.RemoveAll(x => x.ChannelID == InSensor.MeasureTypeEnum.DigitalChannelIndex);
+            Ajuste.Datalogger.FTManagerChannels.RemoveAll(x => x.ChannelID == InSensor.MeasureTypeEnum.DigitalChannel2Index);
+            Ajuste.Datalogger.FTManagerChannels.RemoveAll(x => x.ChannelID == InSensor.MeasureTypeEnum.DigitalChannel3Index);
 
-            // Extra channels beyond VELNOTOR_SETTINGS_CAPACITY_V1 are cut from the list itself, so
+            // Extra channels beyond FTMANAGER_SETTINGS_CAPACITY_V1 are cut from the list itself, so
             // the count never exceeds the capacity.
-            if (Ajuste.Datalogger.VelnoTorChannels.Count > DataloggerSettings.VELNOTOR_SETTINGS_CAPACITY_V1)
-                Ajuste.Datalogger.VelnoTorChannels.RemoveRange(DataloggerSettings.VELNOTOR_SETTINGS_CAPACITY_V1, Ajuste.Datalogger.VelnoTorChannels.Count - DataloggerSettings.VELNOTOR_SETTINGS_CAPACITY_V1);
+            if (Ajuste.Datalogger.FTManagerChannels.Count > DataloggerSettings.FTMANAGER_SETTINGS_CAPACITY_V1)
+                Ajuste.Datalogger.FTManagerChannels.RemoveRange(DataloggerSettings.FTMANAGER_SETTINGS_CAPACITY_V1, Ajuste.Datalogger.FTManagerChannels.Count - DataloggerSettings.FTMANAGER_SETTINGS_CAPACITY_V1);
 
-            dataleggerBuffer.Add(Convert.ToUInt16(Ajuste.Datalogger.VelnoTorChannels.Count));
+            dataleggerBuffer.Add(Convert.ToUInt16(Ajuste.Datalogger.FTManagerChannels.Count));
 
-            for (int i = 0; i < Ajuste.Datalogger.VelnoTorChannels.Count; i++)
+            for (int i = 0; i < Ajuste.Datalogger.FTManagerChannels.Count; i++)
             {
-                VelnoTorChannelConfig channelConfig = Ajuste.Datalogger.VelnoTorChannels[i];
+                FTManagerChannelConfig channelConfig = Ajuste.Datalogger.FTManagerChannels[i];
 
                 dataleggerBuffer.Add(Convert.ToUInt16(channelConfig.ChannelID));
 
@@ -349,7 +348,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             }
 
             // corrige o tamanho do buffer se for menor ou maior que o previsto
-            ByteArray result = new ByteArray(new byte[DataloggerSettings.VELNOTOR_SETTINGS_BUFFER_SIZE_V1]);
+            ByteArray result = new ByteArray(new byte[DataloggerSettings.FTMANAGER_SETTINGS_BUFFER_SIZE_V1]);
             for (int i = 0; i < dataleggerBuffer.Count; i++)
             {
                 if (i < result.Count) result[i] = dataleggerBuffer[i];

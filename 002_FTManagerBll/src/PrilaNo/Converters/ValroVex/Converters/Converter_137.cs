@@ -1,16 +1,5 @@
-using FTManager_Bll.FTAdjust.Adjust;
+using static FTManager_Bll.FTAdjust.Adjust;
 using FTManager_Bll.FTAdjust.Tables.Generic;
-using FTManager_Bll.FTAdjust.Workbench.Dataloggers;
-using FTManager_Bll.FTAdjust.Workbench.FuelInjection;
-using FTManager_Bll.FTAdjust.Workbench.Functions;
-using FTManager_Bll.FTAdjust.Workbench.FuelInjection.Config;
-using FTManager_Bll.FTAdjust.Workbench.FuelInjection.Tables;
-using FTManager_Bll.FTAdjust.Workbench.Functions.Tables;
-using FTManager_Bll.FTAdjust.Workbench.Ignition;
-using FTManager_Bll.FTAdjust.Workbench.Ignition.Config;
-using FTManager_Bll.FTAdjust.Workbench.Ignition.Tables;
-using FTManager_Bll.FTAdjust.Workbench.IO;
-using FTManager_Bll.FTAdjust.Workbench.IO.Config;
 using FTManager_Bll.Util;
 using InOutSensors = FTManager_Bll.FTAdjust.IOSensors.InOutSensors;
 using ValueType = FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum;
@@ -668,8 +657,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
                 // This newer datalogger settings block is handled separately from LogConfig, and
                 // each of the two goes only to its own setter.
-                case RamParameterType.VelnoTor_DataloggerSettings:
-                    DataloggerVelnoTorSettingsSetData(buffer);
+                case RamParameterType.FTManager_DataloggerSettings:
+                    DataloggerFTManagerSettingsSetData(buffer);
                     break;
 
                     #endregion new version dataloggerSettings

@@ -12,8 +12,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_138 : IConverter
     {
-        public Adjust Ajuste { get; set; }
-
         /// <summary>
         /// Unpacks the 64-bit auxiliary-output flag word into Ajuste.Config.AuxOutFlags2. Bits are
         /// read up to index 63, so the buffer must supply at least 8 bytes even though the guard
@@ -122,7 +120,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode = (AuxOutFlags2Type.GearChangeMultiOutModeEnum)((int)tmpByte11[0]).TryParseEnum<AuxOutFlags2Type.GearChangeMultiOutModeEnum>(Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode);
 
             // A single bit selects between two members: set gives Dur2, clear gives Dur1.
-            Ajuste.Config.AuxOutFlags2.GearChangeOut_DurationMode = tmpBuffer.Get(50) ? AuxOutFlags2Type.GearChangeOutDurationModeEnum.Dur2 : AuxOutFlags2Type.GearChangeOutDurationModeEnum.Dur1;
+            Ajuste.Config.AuxOutFlags2.GearChangeOut_DurationMode = tmpBuffer.Get(50) ? AuxOutFlags2Type.GearChangeOutDurationModeEnum.KeepActive : AuxOutFlags2Type.GearChangeOutDurationModeEnum.Pulse;
             Ajuste.Config.AuxOutFlags2.GearChangeOut_OutSignal_12V = tmpBuffer.Get(51);
             Ajuste.Config.AuxOutFlags2.GearController_EN = tmpBuffer.Get(52);
             Ajuste.Config.AuxOutFlags2.GearController_MinTPS_EN = tmpBuffer.Get(53);
@@ -220,7 +218,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.WstgtFlags.ControlReaction = tmpByte4[0];
 
             // Set selects RPM-based control; clear selects TPS.
-            Ajuste.Config.WstgtFlags.ControlType = tmpBuffer.Get(20) ? WstgtFlagsType.ControlTypeEnum.RPM : WstgtFlagsType.ControlTypeEnum.TPS;
+            Ajuste.Config.WstgtFlags.ControlType = tmpBuffer.Get(20) ? WstgtFlagsType.ControlTypeEnum.PID : WstgtFlagsType.ControlTypeEnum.Aproximacao;
             Ajuste.Config.WstgtFlags.Max_MapPressure_En = tmpBuffer.Get(21);
             Ajuste.Config.WstgtFlags.Max_MapPressure_TwoStep_En = tmpBuffer.Get(22);
         }

@@ -5,18 +5,11 @@ using System.Collections.Generic;
 
 using FTManager_Bll.Util;
 using FTManager_Bll.FTAdjust;
-using FTManager_Bll.FTAdjust.Adjust_FT3500;
-using FTManager_Bll.FTAdjust.Adjust_FT2200;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_138 : IConverter
     {
-        /// <summary>
-        /// Source of every value written below. It must be set, with Config filled in, before the
-        /// buffer is built, or the first access throws.
-        /// </summary>
-        public Adjust Ajuste { get; set; }
         
         /// <summary>
         /// Builds the configuration block in the exact field order the firmware reads it. Each

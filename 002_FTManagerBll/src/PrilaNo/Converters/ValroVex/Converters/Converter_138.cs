@@ -1,4 +1,4 @@
-using FTManager_Bll.FTAdjust.Adjust;
+using static FTManager_Bll.FTAdjust.Adjust;
 using FTManager_Bll.FTAdjust.IOSensors;
 using FTManager_Bll.FTAdjust.Tables.Generic;
 using FTManager_Bll.Util;
@@ -526,8 +526,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 case RamParameterType.LedBar_RPM_Tbl:
                     EcuTableSetData(Ajuste.FuncTables.LedBar_RPM_Table, "LedBar_RPM_Table", buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1);
                     break;
-                case RamParameterType.VelnoTor_DataloggerSettings:
-                    DataloggerVelnoTorSettingsSetData(buffer);
+                case RamParameterType.FTManager_DataloggerSettings:
+                    DataloggerFTManagerSettingsSetData(buffer);
                     break;
             }
         }

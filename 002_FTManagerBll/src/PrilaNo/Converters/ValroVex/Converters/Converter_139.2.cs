@@ -11,8 +11,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
     public partial class Converter_139 : IConverter
     {
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
-
         /// <summary>
         /// Unpacks a 64-bit flags block into the auxiliary output settings. Each position in arr is
         /// a fixed slot in the block, so moving any index changes which option it feeds.
@@ -70,16 +68,16 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags.BOOST_SaidaProgressiva = arr[21];
             // A set bit selects Ground and a clear bit selects Positive. The same bit-to-enum
             // convention is used for NITRO_SinalSaida below.
-            Ajuste.Config.AuxOutFlags.BOOST_SinalSaida = arr[22] ? AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Ground : AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Positive;
+            Ajuste.Config.AuxOutFlags.BOOST_SinalSaida = arr[22] ? AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Invertida : AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Normal;
             Ajuste.Config.AuxOutFlags.LaunchRevLimiter_EN = arr[23];
-            Ajuste.Config.AuxOutFlags.LaunchRevLimiter_Mode = arr[24] ? AuxOutFlagsType.LaunchRevLimiterModeEnum.WhileNeutral : AuxOutFlagsType.LaunchRevLimiterModeEnum.WhileClutch;
+            Ajuste.Config.AuxOutFlags.LaunchRevLimiter_Mode = arr[24] ? AuxOutFlagsType.LaunchRevLimiterModeEnum.Speed : AuxOutFlagsType.LaunchRevLimiterModeEnum.Time;
 
             b = new byte[1];
             tmp = new BitArray(new bool[] { arr.Get(27), arr.Get(26), arr.Get(25) });
             tmp.CopyTo(b, 0);
             Ajuste.Config.AuxOutFlags.NITRO_Mode = Extensions.TryParseEnum(b[0], Ajuste.Config.AuxOutFlags.NITRO_Mode);
             Ajuste.Config.AuxOutFlags.NITRO_SaidaProgressiva = arr[28];
-            Ajuste.Config.AuxOutFlags.NITRO_SinalSaida = arr[29] ? AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Ground : AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Positive;
+            Ajuste.Config.AuxOutFlags.NITRO_SinalSaida = arr[29] ? AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Invertida : AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Normal;
             Ajuste.Config.AuxOutFlags.NITRO_TempEN = arr[30];
             Ajuste.Config.AuxOutFlags.MapOut_EN = arr[31];
             Ajuste.Config.AuxOutFlags.AuxOutIdleStartUp_ON = arr[32];
@@ -114,18 +112,18 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags.GearDetection_EN = arr[51];
             // GearChangeOutMode reuses the shift alert enum. A set bit means the long pulse, the
             // same as ShiftAlertMode at bit 59.
-            Ajuste.Config.AuxOutFlags.GearChangeOutMode = arr[52] ? AuxOutFlagsType.ShiftAlertModeEnum.PositivePulseLong : AuxOutFlagsType.ShiftAlertModeEnum.PositivePulseShort;
+            Ajuste.Config.AuxOutFlags.GearChangeOutMode = arr[52] ? AuxOutFlagsType.ShiftAlertModeEnum.PorMarcha : AuxOutFlagsType.ShiftAlertModeEnum.Unico;
             Ajuste.Config.AuxOutFlags.GearChangeOutFirstChangeTime_EN = arr[53];
             Ajuste.Config.AuxOutFlags.GearChangeRetardUseTPS_EN = arr[54];
             Ajuste.Config.AuxOutFlags.LambdaClosedLoop_EN = arr[55];
             Ajuste.Config.AuxOutFlags.LambdaClosedLoopRpmInf_EN = arr[56];
             Ajuste.Config.AuxOutFlags.LambdaClosedLoopRpmSup_EN = arr[57];
             Ajuste.Config.AuxOutFlags.ShiftAlert_EN = arr[58];
-            Ajuste.Config.AuxOutFlags.ShiftAlertMode = arr[59] ? AuxOutFlagsType.ShiftAlertModeEnum.PositivePulseLong : AuxOutFlagsType.ShiftAlertModeEnum.PositivePulseShort;
+            Ajuste.Config.AuxOutFlags.ShiftAlertMode = arr[59] ? AuxOutFlagsType.ShiftAlertModeEnum.PorMarcha : AuxOutFlagsType.ShiftAlertModeEnum.Unico;
             Ajuste.Config.AuxOutFlags.ShiftAlertDisp_EN = arr[60];
             Ajuste.Config.AuxOutFlags.ShiftAlertOut_EN = arr[61];
             Ajuste.Config.AuxOutFlags.LambdaClosedLoopOnCut_EN = arr[62];
-            Ajuste.Config.AuxOutFlags.GearDetectionPulseMode = arr[63] ? AuxOutFlagsType.GearDetectionPulseModeEnum.PositiveGearDetection : AuxOutFlagsType.GearDetectionPulseModeEnum.GroundedGearDetection;
+            Ajuste.Config.AuxOutFlags.GearDetectionPulseMode = arr[63] ? AuxOutFlagsType.GearDetectionPulseModeEnum.Subida : AuxOutFlagsType.GearDetectionPulseModeEnum.Descida;
         }
 
         /// <summary>
@@ -208,8 +206,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             if (arr.Count < 16)
                 throw new InvalidOperationException("Buffer de tamanho inválido.");
 
-            Ajuste.Config.WheelFlags.FrontWheelType = arr[0] ? WheelFlagsType.WheelTireTypeEnum.Wheel : WheelFlagsType.WheelTireTypeEnum.Tire;
-            Ajuste.Config.WheelFlags.RearWheelType = arr[1] ? WheelFlagsType.WheelTireTypeEnum.Wheel : WheelFlagsType.WheelTireTypeEnum.Tire;
+            Ajuste.Config.WheelFlags.FrontWheelType = arr[0] ? WheelFlagsType.WheelTireTypeEnum.Slick : WheelFlagsType.WheelTireTypeEnum.Radial;
+            Ajuste.Config.WheelFlags.RearWheelType = arr[1] ? WheelFlagsType.WheelTireTypeEnum.Slick : WheelFlagsType.WheelTireTypeEnum.Radial;
             byte[] b = new byte[1];
             // Traction type is a two-bit field with arr[2] as the high bit. For example, bits 2..3
             // = 1,0 give 2.
@@ -217,11 +215,11 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             tmp.CopyTo(b, 0);
             Ajuste.Config.WheelFlags.TractionType = Extensions.TryParseEnum(b[0], Ajuste.Config.WheelFlags.TractionType);
             Ajuste.Config.WheelFlags.DriveshaftCalcSpeed_EN = arr[4];
-            Ajuste.Config.WheelFlags.DriveshaftWheelType = arr[5] ? WheelFlagsType.WheelTireTypeEnum.Wheel : WheelFlagsType.WheelTireTypeEnum.Tire;
+            Ajuste.Config.WheelFlags.DriveshaftWheelType = arr[5] ? WheelFlagsType.WheelTireTypeEnum.Slick : WheelFlagsType.WheelTireTypeEnum.Radial;
             // For both axles, a set bit means the speed comes from the sensor pin and a clear bit
             // means it comes from the ECU.
-            Ajuste.Config.WheelFlags.FrontDataSource = arr[6] ? WheelFlagsType.SpeedSourceTypeEnum.SensorPin : WheelFlagsType.SpeedSourceTypeEnum.ECU;
-            Ajuste.Config.WheelFlags.RearDataSource = arr[7] ? WheelFlagsType.SpeedSourceTypeEnum.SensorPin : WheelFlagsType.SpeedSourceTypeEnum.ECU;
+            Ajuste.Config.WheelFlags.FrontDataSource = arr[6] ? WheelFlagsType.SpeedSourceTypeEnum.CAN : WheelFlagsType.SpeedSourceTypeEnum.WhiteWire;
+            Ajuste.Config.WheelFlags.RearDataSource = arr[7] ? WheelFlagsType.SpeedSourceTypeEnum.CAN : WheelFlagsType.SpeedSourceTypeEnum.WhiteWire;
         }
 
         /// <summary>
@@ -262,7 +260,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             tmp.CopyTo(b, 0);
             Ajuste.Config.ProNitroFlags.StartMode = Extensions.TryParseEnum(b[0], Ajuste.Config.ProNitroFlags.StartMode);
             // A set bit 3 selects Nitro output and a clear bit selects Voltage.
-            Ajuste.Config.ProNitroFlags.OutputMode = arr.Get(3) ? ProNitroFlagsType.ProNitroOutputModeEnum.Nitro : ProNitroFlagsType.ProNitroOutputModeEnum.Voltage;
+            Ajuste.Config.ProNitroFlags.OutputMode = arr.Get(3) ? ProNitroFlagsType.ProNitroOutputModeEnum.Invertida : ProNitroFlagsType.ProNitroOutputModeEnum.Normal;
         }
 
     }

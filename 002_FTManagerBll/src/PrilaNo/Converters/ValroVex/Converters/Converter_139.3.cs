@@ -1,11 +1,11 @@
 using FTManager_Bll.FTAdjust;
-using FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags2Type;
-using FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags3Type;
-using FTManager_Bll.FTAdjust.Configuration.FlagsType.WstgtFlagsType;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags2Type;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags3Type;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.WstgtFlagsType;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.FTAdjust.IOSensors.OUT;
 using FTManager_Bll.FTAdjust.Interface;
-using FTManager_Bll.FTAdjust.Interface.InterfaceFlagsType;
+using static FTManager_Bll.FTAdjust.Interface.InterfaceFlagsType;
 using FTManager_Bll.Util;
 using System;
 using System.Collections;
@@ -15,8 +15,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_139 : IConverter
     {
-        public Adjust Ajuste { get; set; }
-
         /// <summary>
         /// The block is read as bits after BitMisc.ToReverseBitArray, and every index below refers
         /// to that reordered array. Positions up to 63 are read, so the buffer must supply at least
@@ -108,7 +106,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode = ((int)m[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode);
             // A single bit chooses between two enum values: set selects PerSecWithPulseTime and
             // clear selects BasedOnRPMInput.
-            Ajuste.Config.AuxOutFlags2.GearChangeOut_DurationMode = ba.Get(50) ? GearChangeOutDurationModeEnum.PerSecWithPulseTime : GearChangeOutDurationModeEnum.BasedOnRPMInput;
+            Ajuste.Config.AuxOutFlags2.GearChangeOut_DurationMode = ba.Get(50) ? GearChangeOutDurationModeEnum.KeepActive : GearChangeOutDurationModeEnum.Pulse;
             Ajuste.Config.AuxOutFlags2.GearChangeOut_OutSignal_12V = ba.Get(51);
             Ajuste.Config.AuxOutFlags2.GearController_EN = ba.Get(52);
             Ajuste.Config.AuxOutFlags2.GearController_MinTPS_EN = ba.Get(53);
@@ -194,7 +192,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
               .CopyTo(f, 0);
             Ajuste.Config.WstgtFlags.ControlReaction = f[0];
             // A set bit selects PwmBased and a clear bit selects MapPressureBased.
-            Ajuste.Config.WstgtFlags.ControlType = ba.Get(20) ? ControlTypeEnum.PwmBased : ControlTypeEnum.MapPressureBased;
+            Ajuste.Config.WstgtFlags.ControlType = ba.Get(20) ? ControlTypeEnum.PID : ControlTypeEnum.Aproximacao;
             Ajuste.Config.WstgtFlags.Max_MapPressure_En = ba.Get(21);
             Ajuste.Config.WstgtFlags.Max_MapPressure_TwoStep_En = ba.Get(22);
         }

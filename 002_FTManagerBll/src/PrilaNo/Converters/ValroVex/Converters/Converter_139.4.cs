@@ -14,11 +14,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     {
         #region Core
 
-        /// <summary>
-        /// Every buffer method reads from this property, so it must be set before any of them is
-        /// called.
-        /// </summary>
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
             
         #region Flags
 

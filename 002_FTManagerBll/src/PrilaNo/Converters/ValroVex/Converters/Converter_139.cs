@@ -9,8 +9,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_139 : IConverter
     {
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
-
         private void EngineFlags_SetData(ByteArray buffer)
         {
             System.Collections.BitArray BitFlags = BitMisc.ToReverseBitArray(buffer.ToArray());

@@ -10,8 +10,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_140 : IConverter
     {
-        public Adjust Ajuste { get; set; }
-
         #region InSensor
 
         private ByteArray LineaTable_GetBuffer(InSensor inSensor)
@@ -377,25 +375,25 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             return buffer;
         }
 
-        private ByteArray DataloggerVelnoTorSettingsGetBuffer()
+        private ByteArray DataloggerFTManagerSettingsGetBuffer()
         {
             ByteArray buffer = new ByteArray();
 
-            // These RemoveAll and RemoveRange calls change Ajuste.Datalogger.VelnoTorChannels
+            // These RemoveAll and RemoveRange calls change Ajuste.Datalogger.FTManagerChannels
             // itself, not a copy. The channels stay removed after this method returns.
-            Ajuste.Datalogger.VelnoTorChannels.RemoveAll(x => x.ChannelID == InSensor.MeasureTypeEnum.IgnCutIndex);
-            Ajuste.Datalogger.VelnoTorChannels.RemoveAll(x => x.ChannelID == InSensor.MeasureTypeEnum.DigitalChannelIndex);
-            Ajuste.Datalogger.VelnoTorChannels.RemoveAll(x => x.ChannelID == InSensor.MeasureTypeEnum.DigitalChannel2Index);
-            Ajuste.Datalogger.VelnoTorChannels.RemoveAll(x => x.ChannelID == InSensor.MeasureTypeEnum.DigitalChannel3Index);
-            if (Ajuste.Datalogger.VelnoTorChannels.Count > FTManager_Bll.FTAdjust.Datalogger.DataloggerSettings.VELNOTOR_SETTINGS_CAPACITY_V1)
-                Ajuste.Datalogger.VelnoTorChannels.RemoveRange(FTManager_Bll.FTAdjust.Datalogger.DataloggerSettings.VELNOTOR_SETTINGS_CAPACITY_V1 - 1, Ajuste.Datalogger.VelnoTorChannels.Count - FTManager_Bll.FTAdjust.Datalogger.DataloggerSettings.VELNOTOR_SETTINGS_CAPACITY_V1);
+            Ajuste.Datalogger.FTManagerChannels.RemoveAll(x => x.ChannelID == InSensor.MeasureTypeEnum.IgnCutIndex);
+            Ajuste.Datalogger.FTManagerChannels.RemoveAll(x => x.ChannelID == InSensor.MeasureTypeEnum.DigitalChannelIndex);
+            Ajuste.Datalogger.FTManagerChannels.RemoveAll(x => x.ChannelID == InSensor.MeasureTypeEnum.DigitalChannel2Index);
+            Ajuste.Datalogger.FTManagerChannels.RemoveAll(x => x.ChannelID == InSensor.MeasureTypeEnum.DigitalChannel3Index);
+            if (Ajuste.Datalogger.FTManagerChannels.Count > FTManager_Bll.FTAdjust.Datalogger.DataloggerSettings.FTMANAGER_SETTINGS_CAPACITY_V1)
+                Ajuste.Datalogger.FTManagerChannels.RemoveRange(FTManager_Bll.FTAdjust.Datalogger.DataloggerSettings.FTMANAGER_SETTINGS_CAPACITY_V1 - 1, Ajuste.Datalogger.FTManagerChannels.Count - FTManager_Bll.FTAdjust.Datalogger.DataloggerSettings.FTMANAGER_SETTINGS_CAPACITY_V1);
 
             // The count is written after the filtering, so it matches the number of records that
             // follow.
-            buffer.Add(Convert.ToUInt16(Ajuste.Datalogger.VelnoTorChannels.Count));
-            for (int i = 0; i < Ajuste.Datalogger.VelnoTorChannels.Count; i++)
+            buffer.Add(Convert.ToUInt16(Ajuste.Datalogger.FTManagerChannels.Count));
+            for (int i = 0; i < Ajuste.Datalogger.FTManagerChannels.Count; i++)
             {
-                FTManager_Bll.FTAdjust.Datalogger.VelnoTorChannelConfig ch = Ajuste.Datalogger.VelnoTorChannels[i];
+                FTManager_Bll.FTAdjust.Datalogger.FTManagerChannelConfig ch = Ajuste.Datalogger.FTManagerChannels[i];
                 buffer.Add(Convert.ToUInt16(ch.ChannelID));
                 BitArray bitArray = new BitArray(8, false);
                 bitArray.Set(0, ch.Enable);
@@ -431,9 +429,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 buffer.Add(Convert.ToInt16(maxValue));
             }
 
-            // The block always has the fixed length VELNOTOR_SETTINGS_BUFFER_SIZE_V1. Bytes past
+            // The block always has the fixed length FTMANAGER_SETTINGS_BUFFER_SIZE_V1. Bytes past
             // that length are dropped, and unused bytes stay zero.
-            var result = new ByteArray(new byte[FTManager_Bll.FTAdjust.Datalogger.DataloggerSettings.VELNOTOR_SETTINGS_BUFFER_SIZE_V1]);
+            var result = new ByteArray(new byte[FTManager_Bll.FTAdjust.Datalogger.DataloggerSettings.FTMANAGER_SETTINGS_BUFFER_SIZE_V1]);
             for (int i = 0; i < buffer.Count; i++)
             {
                 if (i < result.Count)

@@ -751,10 +751,10 @@ public partial class Converter_141 : IConverter
                     SecurityConfigSetData(buffer);
                     break;
 
-                case Adjust.RamParameterType.VelnoTor_DataloggerSettings:
+                case Adjust.RamParameterType.FTManager_DataloggerSettings:
                     // This settings block has a separate loader from the LogConfig case handled by
                     // DataloggerSetData.
-                    DataloggerVelnoTorSettingsSetData(buffer);
+                    DataloggerFTManagerSettingsSetData(buffer);
                     break;
             }
         }

@@ -8,8 +8,6 @@ using System.Collections;
 using System.Linq;
 using static FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags2Type;
 using static FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags3Type;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType.TimingFlagsType;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType.TractionControlFlagsType;
 using static FTManager_Bll.FTAdjust.Configuration.FlagsType.WstgtFlagsType;
 using static FTManager_Bll.FTAdjust.IOSensors.IN.InSensor;
 using static FTManager_Bll.FTAdjust.IOSensors.OUT.OutSensor;
@@ -25,11 +23,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
 	public partial class Converter_141 : IConverter
 	{
-		/// <summary>
-		/// All the SetData methods write into this model, so it must be assigned before any of them
-		/// runs.
-		/// </summary>
-		public Adjust Ajuste { get; set; }
 
 		private void AuxOutFlags2_SetData(ByteArray buffer)
 		{

@@ -1,7 +1,5 @@
 using System;
 using FTManager_Bll.FTAdjust;
-using FTManager_Bll.Ft_Base.Base_Types;
-using FTManager_Bll.Ft_Base.Ft_Adjust;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {

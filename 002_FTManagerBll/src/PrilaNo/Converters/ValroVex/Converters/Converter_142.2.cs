@@ -1,11 +1,9 @@
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.Configuration;
 using FTManager_Bll.FTAdjust.Configuration.FlagsType;
-using FTManager_Bll.FTAdjust.IOSensors.GEN;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.FTAdjust.IOSensors.OUT;
 using FTManager_Bll.FTAdjust.Interface;
-using FTManager_Bll.FTAdjust.SelvaRix;
 using FTManager_Bll.FTAdjust.Tables;
 using FTManager_Bll.Util;
 using System;
@@ -17,11 +15,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     public partial class Converter_142 : IConverter
     {
         #region Converter Properties
-        /// <summary>
-        /// Model that every SetData method below writes into. It must be assigned before any of
-        /// them runs.
-        /// </summary>
-        public Adjust Ajuste { get; set; }
         #endregion
         #region Converter Methods
         /// <summary>
@@ -79,7 +72,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags2.GearChangeOut_UpShiftBtnAct_12V = bitArray.Get(47);
             byte[] ba10 = new byte[1]; BitArray bar10 = new BitArray(new bool[] { bitArray.Get(49), bitArray.Get(48) }); bar10.CopyTo(ba10, 0); Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode = ((int)ba10[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode);
             // A set bit means ConstantDuration and a clear bit means PressureExhaust.
-            Ajuste.Config.AuxOutFlags2.GearChangeOut_DurationMode = bitArray.Get(50) ? AuxOutFlags2Type.GearChangeOutDurationModeEnum.ConstantDuration : AuxOutFlags2Type.GearChangeOutDurationModeEnum.PressureExhaust;
+            Ajuste.Config.AuxOutFlags2.GearChangeOut_DurationMode = bitArray.Get(50) ? AuxOutFlags2Type.GearChangeOutDurationModeEnum.KeepActive : AuxOutFlags2Type.GearChangeOutDurationModeEnum.Pulse;
             Ajuste.Config.AuxOutFlags2.GearChangeOut_OutSignal_12V = bitArray.Get(51);
             Ajuste.Config.AuxOutFlags2.GearController_EN = bitArray.Get(52);
             Ajuste.Config.AuxOutFlags2.GearController_MinTPS_EN = bitArray.Get(53);
@@ -144,7 +137,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             byte[] valveType = new byte[1]; BitArray valveTypeBits = new BitArray(new bool[] { bitArray.Get(13), bitArray.Get(12) }); valveTypeBits.CopyTo(valveType, 0); Ajuste.Config.WstgtFlags.ValveType = ((int)valveType[0]).TryParseEnum(Ajuste.Config.WstgtFlags.ValveType);
             byte[] valveSpeed = new byte[1]; BitArray valveSpeedBits = new BitArray(new bool[] { bitArray.Get(15), bitArray.Get(14) }); valveSpeedBits.CopyTo(valveSpeed, 0); Ajuste.Config.WstgtFlags.ValveSpeed = ((int)valveSpeed[0]).TryParseEnum(Ajuste.Config.WstgtFlags.ValveSpeed);
             // A set bit means Continuous and a clear bit means Pulsetime.
-            Ajuste.Config.WstgtFlags.ControlType = bitArray.Get(20) ? WstgtFlagsType.ControlTypeEnum.Continuous : WstgtFlagsType.ControlTypeEnum.Pulsetime;
+            Ajuste.Config.WstgtFlags.ControlType = bitArray.Get(20) ? WstgtFlagsType.ControlTypeEnum.PID : WstgtFlagsType.ControlTypeEnum.Aproximacao;
             Ajuste.Config.WstgtFlags.Max_MapPressure_En = bitArray.Get(21);
             Ajuste.Config.WstgtFlags.Max_MapPressure_TwoStep_En = bitArray.Get(22);
             // Six-bit raw value with bit 28 as the low bit and bit 23 as the high bit, so the

@@ -3,15 +3,11 @@ using System.Collections;
 using System.Linq;
 using FTManager_Bll.FTAdjust.Configuration;
 using FTManager_Bll.FTAdjust.Configuration.Alertas;
-using FTManager_Bll.FTAdjust.Configuration.Comms;
-using FTManager_Bll.FTAdjust.Configuration.Config;
+using static FTManager_Bll.FTAdjust.Configuration.Config;
 using FTManager_Bll.FTAdjust.Configuration.FlagsType;
-using FTManager_Bll.FTAdjust.Files;
-using FTManager_Bll.FTAdjust.General;
-using FTManager_Bll.FTAdjust.TabAjuste;
-using FTManager_Bll.FTAdjust.VehicleData;
 using FTManager_Bll.Util;
-using FTManager_Bll.Util.ByteArayExtensions;
+using FlagsType = FTManager_Bll.FTAdjust.Configuration.FlagsType;
+using Alertas = FTManager_Bll.FTAdjust.Configuration.Alertas;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {

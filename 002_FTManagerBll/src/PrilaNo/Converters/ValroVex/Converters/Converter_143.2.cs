@@ -14,9 +14,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// Fills Ajuste.Config from raw configuration blocks, one block per method. Ajuste must be set
     /// before any method runs.
     /// </summary>
-    public class Converter_143 : IConverter
+    public partial class Converter_143 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Decodes the 64-bit engine flag block. Bit n is read from the array returned by

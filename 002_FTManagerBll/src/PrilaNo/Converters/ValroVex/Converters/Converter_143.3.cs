@@ -11,7 +11,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     public partial class Converter_143 : IConverter
     {
         #region "Properties"
-        public Adjust Ajuste { get; set; }
         #endregion
 
         #region "Private Methods"

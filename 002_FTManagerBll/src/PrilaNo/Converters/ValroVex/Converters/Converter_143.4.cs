@@ -133,7 +133,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // A single bit selects between two values. Both codes are defined, so the current
             // value is never kept here.
-            Ajuste.Config.AuxOutFlags2.GearChangeOut_DurationMode = (ba.Get(50)) ? AuxOutFlags2Type.GearChangeOutDurationModeEnum.PulseEnabled : AuxOutFlags2Type.GearChangeOutDurationModeEnum.PulseDisabled;
+            Ajuste.Config.AuxOutFlags2.GearChangeOut_DurationMode = (ba.Get(50)) ? AuxOutFlags2Type.GearChangeOutDurationModeEnum.KeepActive : AuxOutFlags2Type.GearChangeOutDurationModeEnum.Pulse;
 
             Ajuste.Config.AuxOutFlags2.GearChangeOut_OutSignal_12V = ba.Get(51);
 
@@ -240,7 +240,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.WstgtFlags.ValveSpeed = Extensions.TryParseEnum<WstgtFlagsType.ValveSpeedEnum>((int)bitConv[0], Ajuste.Config.WstgtFlags.ValveSpeed);
 
             // A set bit means open loop, and a clear bit means closed loop.
-            Ajuste.Config.WstgtFlags.ControlType = (ba.Get(20)) ? WstgtFlagsType.ControlTypeEnum.OpenLoop : WstgtFlagsType.ControlTypeEnum.ClosedLoop;
+            Ajuste.Config.WstgtFlags.ControlType = (ba.Get(20)) ? WstgtFlagsType.ControlTypeEnum.PID : WstgtFlagsType.ControlTypeEnum.Aproximacao;
 
             Ajuste.Config.WstgtFlags.Max_MapPressure_En = ba.Get(21);
 
@@ -501,11 +501,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         }
 
         #endregion
-
         #region Public Methods
-
-        public Adjust Ajuste { get; set; }
-
         #endregion
     }
 }

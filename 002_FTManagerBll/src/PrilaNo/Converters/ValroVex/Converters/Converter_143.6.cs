@@ -1,23 +1,7 @@
 using FTManager_Bll.FTAdjust;
-using FTManager_Bll.FTAdjust.CAN_Configs;
-using FTManager_Bll.FTAdjust.Dashboard;
-using FTManager_Bll.FTAdjust.Digital_Input_Menu;
-using FTManager_Bll.FTAdjust.Digital_Output_Menu;
-using FTManager_Bll.FTAdjust.Fatores;
-using FTManager_Bll.FTAdjust.Gear_Analysis;
-using FTManager_Bll.FTAdjust.General.EcuGeneralTunerPath;
-using FTManager_Bll.FTAdjust.General.EcuGeneralTunerPath.GeneticPathTuner;
-using FTManager_Bll.FTAdjust.Info;
-using FTManager_Bll.FTAdjust.Fatores.Limiters;
 using FTManager_Bll.FTAdjust.Leds;
-using FTManager_Bll.FTAdjust.Misc;
-using FTManager_Bll.FTAdjust.Prots;
-using FTManager_Bll.FTAdjust.Rotinas;
 using FTManager_Bll.FTAdjust.Security;
 using FTManager_Bll.FTAdjust.Tables.Generic;
-using FTManager_Bll.FTAdjust.Tables.Tunning;
-using FTManager_Bll.FTAdjust.Tipo_Usuario;
-using FTManager_Bll.FTAdjust.Transmission;
 using FTManager_Bll.Util;
 using System;
 using System.Collections;
@@ -28,8 +12,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// <summary>Class to convert adjust to buffer</summary>
     public partial class Converter_143 : IConverter
     {
-        /// <summary>Property to get or set the model</summary>
-        public Adjust Ajuste { get; set; }
 
         #region Leds
 

@@ -2,23 +2,10 @@ using System;
 using System.Linq;
 using System.Collections;
 using FTManager_Bll.FTAdjust.Configuration;
-using FTManager_Bll.FTAdjust.EngineMaps;
 using FTManager_Bll.Util;
-using static FTManager_Bll.FTAdjust.Configuration.Alertas;
+using FTManager_Bll.FTAdjust.Configuration.Alertas;
 using static FTManager_Bll.FTAdjust.Configuration.Config;
-using static FTManager_Bll.FTAdjust.Configuration.EngineFlagsDef;
-using static FTManager_Bll.FTAdjust.Configuration.EditionModeFlags;
-using static FTManager_Bll.FTAdjust.Configuration.LaunchControl;
-using static FTManager_Bll.FTAdjust.Configuration.ThrottleEtc;
-using static FTManager_Bll.FTAdjust.Configuration.Idle;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType;
-using static FTManager_Bll.FTAdjust.Configuration.GearRampsFlags;
-using static FTManager_Bll.FTAdjust.Configuration.ProNitroFlags;
-using static FTManager_Bll.FTAdjust.Configuration.AuxOutFlags2;
-using FTManager_Bll.FTAdjust.StreamDataTypes;
-using static FTManager_Bll.FTAdjust.Configuration.InjLambdaSensorsFlags;
-using static FTManager_Bll.FTAdjust.Configuration.WstgtFlags;
-using static FTManager_Bll.FTAdjust.Configuration.AuxOutFlags3;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters

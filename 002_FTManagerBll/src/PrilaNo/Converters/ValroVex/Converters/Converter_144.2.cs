@@ -10,7 +10,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
     public partial class Converter_144 : IConverter
     {
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Decodes the 64-bit auxiliary output flag block. Each single bit maps to one option. Each
@@ -57,16 +56,16 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags.BOOST_Mode = ((int)b_5[0]).TryParseEnum<Configuration.FlagsType.AuxOutFlagsType.BOOST_NITRO_ModeEnum>(Ajuste.Config.AuxOutFlags.BOOST_Mode);
             Ajuste.Config.AuxOutFlags.BOOST_SaidaProgressiva = ba[21];
             // A set bit selects low-level output and a clear bit selects high-level output.
-            Ajuste.Config.AuxOutFlags.BOOST_SinalSaida = ba[22] ? Configuration.FlagsType.AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.LowLevelOutput : Configuration.FlagsType.AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.HighLevelOutput;
+            Ajuste.Config.AuxOutFlags.BOOST_SinalSaida = ba[22] ? Configuration.FlagsType.AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Invertida : Configuration.FlagsType.AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Normal;
             Ajuste.Config.AuxOutFlags.LaunchRevLimiter_EN = ba[23];
-            Ajuste.Config.AuxOutFlags.LaunchRevLimiter_Mode = ba[24] ? Configuration.FlagsType.AuxOutFlagsType.LaunchRevLimiterModeEnum.When_Clutch_Is_Pressed : Configuration.FlagsType.AuxOutFlagsType.LaunchRevLimiterModeEnum.When_Gap_Change_Is_Less_Than_70;
+            Ajuste.Config.AuxOutFlags.LaunchRevLimiter_Mode = ba[24] ? Configuration.FlagsType.AuxOutFlagsType.LaunchRevLimiterModeEnum.Speed : Configuration.FlagsType.AuxOutFlagsType.LaunchRevLimiterModeEnum.Time;
             byte[] b_6 = new byte[1];
             // The NITRO mode uses the same three-bit layout and enum as BOOST_Mode, shifted to
             // bits 25 to 27.
             new BitArray(new bool[] { ba.Get(27), ba.Get(26), ba.Get(25) }).CopyTo(b_6, 0);
             Ajuste.Config.AuxOutFlags.NITRO_Mode = ((int)b_6[0]).TryParseEnum<Configuration.FlagsType.AuxOutFlagsType.BOOST_NITRO_ModeEnum>(Ajuste.Config.AuxOutFlags.NITRO_Mode);
             Ajuste.Config.AuxOutFlags.NITRO_SaidaProgressiva = ba[28];
-            Ajuste.Config.AuxOutFlags.NITRO_SinalSaida = ba[29] ? Configuration.FlagsType.AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.LowLevelOutput : Configuration.FlagsType.AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.HighLevelOutput;
+            Ajuste.Config.AuxOutFlags.NITRO_SinalSaida = ba[29] ? Configuration.FlagsType.AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Invertida : Configuration.FlagsType.AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Normal;
             Ajuste.Config.AuxOutFlags.NITRO_TempEN = ba[30];
             Ajuste.Config.AuxOutFlags.MapOut_EN = ba[31];
             Ajuste.Config.AuxOutFlags.AuxOutIdleStartUp_ON = ba[32];
@@ -95,18 +94,18 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags.GearDetection_EN = ba[51];
             // A set bit adds the full-throttle condition. A clear bit uses only the gap-change
             // condition.
-            Ajuste.Config.AuxOutFlags.GearChangeOutMode = ba[52] ? Configuration.FlagsType.AuxOutFlagsType.ShiftAlertModeEnum.When_Gap_Change_Is_Less_Than_70_And_Throttle_Is_100_Percent : Configuration.FlagsType.AuxOutFlagsType.ShiftAlertModeEnum.When_Gap_Change_Is_Less_Than_70;
+            Ajuste.Config.AuxOutFlags.GearChangeOutMode = ba[52] ? Configuration.FlagsType.AuxOutFlagsType.ShiftAlertModeEnum.PorMarcha : Configuration.FlagsType.AuxOutFlagsType.ShiftAlertModeEnum.Unico;
             Ajuste.Config.AuxOutFlags.GearChangeOutFirstChangeTime_EN = ba[53];
             Ajuste.Config.AuxOutFlags.GearChangeRetardUseTPS_EN = ba[54];
             Ajuste.Config.AuxOutFlags.LambdaClosedLoop_EN = ba[55];
             Ajuste.Config.AuxOutFlags.LambdaClosedLoopRpmInf_EN = ba[56];
             Ajuste.Config.AuxOutFlags.LambdaClosedLoopRpmSup_EN = ba[57];
             Ajuste.Config.AuxOutFlags.ShiftAlert_EN = ba[58];
-            Ajuste.Config.AuxOutFlags.ShiftAlertMode = ba[59] ? Configuration.FlagsType.AuxOutFlagsType.ShiftAlertModeEnum.When_Gap_Change_Is_Less_Than_70_And_Throttle_Is_100_Percent : Configuration.FlagsType.AuxOutFlagsType.ShiftAlertModeEnum.When_Gap_Change_Is_Less_Than_70;
+            Ajuste.Config.AuxOutFlags.ShiftAlertMode = ba[59] ? Configuration.FlagsType.AuxOutFlagsType.ShiftAlertModeEnum.PorMarcha : Configuration.FlagsType.AuxOutFlagsType.ShiftAlertModeEnum.Unico;
             Ajuste.Config.AuxOutFlags.ShiftAlertDisp_EN = ba[60];
             Ajuste.Config.AuxOutFlags.ShiftAlertOut_EN = ba[61];
             Ajuste.Config.AuxOutFlags.LambdaClosedLoopOnCut_EN = ba[62];
-            Ajuste.Config.AuxOutFlags.GearDetectionPulseMode = ba[63] ? Configuration.FlagsType.AuxOutFlagsType.GearDetectionPulseModeEnum.One_Pause_For_Each_Gear_Plus_Three : Configuration.FlagsType.AuxOutFlagsType.GearDetectionPulseModeEnum.Series_Of_Gear_Plus_Three_Pulses;
+            Ajuste.Config.AuxOutFlags.GearDetectionPulseMode = ba[63] ? Configuration.FlagsType.AuxOutFlagsType.GearDetectionPulseModeEnum.Subida : Configuration.FlagsType.AuxOutFlagsType.GearDetectionPulseModeEnum.Descida;
         }
         /// <summary>
         /// Reads the alert enable bits, then the alert action fields, then the thresholds, in that
@@ -181,14 +180,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             var ba = Util.BitMisc.ToReverseBitArray(buffer.ToArray());
             if (ba.Count < 16) throw new InvalidOperationException("Buffer de tamanho inválido.");
 
-            Ajuste.Config.WheelFlags.FrontWheelType = ba[0] ? Configuration.FlagsType.WheelFlagsType.WheelTireTypeEnum.Wheel : Configuration.FlagsType.WheelFlagsType.WheelTireTypeEnum.Tire;
-            Ajuste.Config.WheelFlags.RearWheelType = ba[1] ? Configuration.FlagsType.WheelFlagsType.WheelTireTypeEnum.Wheel : Configuration.FlagsType.WheelFlagsType.WheelTireTypeEnum.Tire;
+            Ajuste.Config.WheelFlags.FrontWheelType = ba[0] ? Configuration.FlagsType.WheelFlagsType.WheelTireTypeEnum.Slick : Configuration.FlagsType.WheelFlagsType.WheelTireTypeEnum.Radial;
+            Ajuste.Config.WheelFlags.RearWheelType = ba[1] ? Configuration.FlagsType.WheelFlagsType.WheelTireTypeEnum.Slick : Configuration.FlagsType.WheelFlagsType.WheelTireTypeEnum.Radial;
             byte[] b_1 = new byte[1];
             // The traction type is two bits. ba[3] is the low bit and ba[2] the high bit.
             new BitArray(new bool[] { ba.Get(3), ba.Get(2) }).CopyTo(b_1, 0);
             Ajuste.Config.WheelFlags.TractionType = ((int)b_1[0]).TryParseEnum<Configuration.FlagsType.WheelFlagsType.TractionTypeEnum>(Ajuste.Config.WheelFlags.TractionType);
             Ajuste.Config.WheelFlags.DriveshaftCalcSpeed_EN = ba[4];
-            Ajuste.Config.WheelFlags.DriveshaftWheelType = ba[5] ? Configuration.FlagsType.WheelFlagsType.WheelTireTypeEnum.Wheel : Configuration.FlagsType.WheelFlagsType.WheelTireTypeEnum.Tire;
+            Ajuste.Config.WheelFlags.DriveshaftWheelType = ba[5] ? Configuration.FlagsType.WheelFlagsType.WheelTireTypeEnum.Slick : Configuration.FlagsType.WheelFlagsType.WheelTireTypeEnum.Radial;
             // The front speed source is three bits, highest index first. Bits 6 and 7 are skipped
             // before it.
             Ajuste.Config.WheelFlags.FrontDataSource = Util.BitMisc.BitsToInt(new[] { ba.Get(10), ba.Get(9), ba.Get(8) }).TryParseEnum<Configuration.FlagsType.WheelFlagsType.SpeedSourceTypeEnum>(Ajuste.Config.WheelFlags.FrontDataSource);
@@ -228,7 +227,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             new BitArray(new bool[] { ba.Get(2), ba.Get(1) }).CopyTo(b_1, 0);
             Ajuste.Config.ProNitroFlags.StartMode = ((int)b_1[0]).TryParseEnum<Configuration.FlagsType.ProNitroFlagsType.ProNitroStartModeEnum>(Ajuste.Config.ProNitroFlags.StartMode);
             // A set bit selects output 1 only. A clear bit selects outputs 1 and 2 combined.
-            Ajuste.Config.ProNitroFlags.OutputMode = ba.Get(3) ? Configuration.FlagsType.ProNitroFlagsType.ProNitroOutputModeEnum.Output_1_Only : Configuration.FlagsType.ProNitroFlagsType.ProNitroOutputModeEnum.Output_1_and_2_Combined;
+            Ajuste.Config.ProNitroFlags.OutputMode = ba.Get(3) ? Configuration.FlagsType.ProNitroFlagsType.ProNitroOutputModeEnum.Invertida : Configuration.FlagsType.ProNitroFlagsType.ProNitroOutputModeEnum.Normal;
         }
     }
 }

@@ -7,18 +7,12 @@ using FTManager_Bll.FTAdjust.Configuration.Engine;
 using FTManager_Bll.FTAdjust.Configuration.FlagsType;
 using FTManager_Bll.FTAdjust.Configuration.Injection;
 using FTManager_Bll.FTAdjust.Configuration.Ignition;
-using FTManager_Bll.FTAdjust.Configuration.Idle;
 using FTManager_Bll.Util;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_144 : IConverter
     {
-        /// <summary>
-        /// Every GetBuffer method reads through this property, so it must be set before any of them
-        /// runs.
-        /// </summary>
-        public Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Packs 64 engine flags into one 8-byte block. Each position is a fixed slot in the

@@ -14,9 +14,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// positions and field widths are fixed by the layout, and every method reads Ajuste.Config, so
     /// Ajuste must be set before any of them is called.
     /// </summary>
-    public class Converter_144 : IConverter
+    public partial class Converter_144 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         #region Flags, Enabled e outros
 

@@ -1,4 +1,3 @@
-using FTManager_Bll.FTAdjust.EcuParam;
 using System;
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.Util;
@@ -10,10 +9,9 @@ using System.Collections.Generic;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
-    public class Converter_144 : IConverter
+    public partial class Converter_144 : IConverter
     {
         private static readonly int VERSION = 144;
-        public Adjust Ajuste { get; set; }
 
         private ByteArray LedsSideFlags_GetBuffer(FTManager_Bll.FTAdjust.Leds.LedsSideFlagsType ledSideFlags)
         {

@@ -378,7 +378,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                     // The security block is decoded entirely in SecurityConfigSetData.
                     case Adjust.RamParameterType.SecurityConfig: SecurityConfigSetData(buffer); break;
 
-                    case Adjust.RamParameterType.VelnoTor_DataloggerSettings: DataloggerVelnoTorSettingsSetData(buffer); break;
+                    case Adjust.RamParameterType.FTManager_DataloggerSettings: DataloggerFTManagerSettingsSetData(buffer); break;
 
                 }
             }

@@ -14,10 +14,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// </summary>
     public partial class Converter_145 : IConverter
     {
-        /// <summary>
-        /// Ajuste sendo decodificado
-        /// </summary>
-        public Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Retorna um buffer para o método Alert Enabled Flags

@@ -10,8 +10,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     {
         private static readonly int VERSION = 145;
 
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
-
         private ByteArray LedsSideFlags_GetBuffer(LedsSideFlagsType ledSideFlags)
         {
             ByteArray buf = new ByteArray();

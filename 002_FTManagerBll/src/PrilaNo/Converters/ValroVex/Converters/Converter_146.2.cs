@@ -13,7 +13,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
 	public partial class Converter_146 : IConverter
 	{
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         /*************************************/
         // Configurações dos Out's e In's

@@ -1,5 +1,5 @@
 using FTManager_Bll.FTAdjust;
-using FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags2Type;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags2Type;
 using FTManager_Bll.Util;
 using System;
 using System.Collections;
@@ -8,7 +8,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters;
 
 public partial class Converter_146 : IConverter
 {
-    public Adjust Ajuste { get; set; }
 
 
     /// <summary>

@@ -1,4 +1,3 @@
-using FTManager_Bll.SCC;
 using System;
 using System.Linq;
 

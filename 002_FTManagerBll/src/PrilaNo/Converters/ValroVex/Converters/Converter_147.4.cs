@@ -11,7 +11,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_147 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Packs the engine setup into a 64-bit flag block. For each two-state enum, the named

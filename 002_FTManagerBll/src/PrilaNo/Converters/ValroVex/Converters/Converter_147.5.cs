@@ -16,7 +16,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_147 : IConverter
     {
-        public Adjust Ajuste { get; set; }
         /// <summary>
         /// Packs the traction control options into a 64-bit flag block. Positions 28 to 63 stay
         /// false, so the block keeps its full size whatever options are set.

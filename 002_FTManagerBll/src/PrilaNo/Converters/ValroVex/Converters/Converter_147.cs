@@ -12,7 +12,6 @@ using FTManager_Bll.FTAdjust.Configuration.FlagsType;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters {
     public partial class Converter_147 : IConverter {
-        public Adjust Ajuste { get; set; }
 
 
         private void AuxOutFlags_SetData(ByteArray buffer) {
@@ -61,16 +60,16 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters {
             Ajuste.Config.AuxOutFlags.BOOST_Mode = ((int)aux[0]).TryParseEnum<AuxOutFlagsType.BOOST_NITRO_ModeEnum>(Ajuste.Config.AuxOutFlags.BOOST_Mode);
             Ajuste.Config.AuxOutFlags.BOOST_SaidaProgressiva = bits[21];
             // A set bit means the output is active low, and a clear bit means active high.
-            Ajuste.Config.AuxOutFlags.BOOST_SinalSaida = bits[22] ? AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.AtivoEmBaixo : AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.AtivoEmAlto;
+            Ajuste.Config.AuxOutFlags.BOOST_SinalSaida = bits[22] ? AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Invertida : AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Normal;
             Ajuste.Config.AuxOutFlags.LaunchRevLimiter_EN = bits[23];
             // A set bit selects the pulse output, and a clear bit selects the max-RPM output.
-            Ajuste.Config.AuxOutFlags.LaunchRevLimiter_Mode = bits[24] ? AuxOutFlagsType.LaunchRevLimiterModeEnum.SaidaPulso : AuxOutFlagsType.LaunchRevLimiterModeEnum.SaidaRevMax;
+            Ajuste.Config.AuxOutFlags.LaunchRevLimiter_Mode = bits[24] ? AuxOutFlagsType.LaunchRevLimiterModeEnum.Speed : AuxOutFlagsType.LaunchRevLimiterModeEnum.Time;
 
             aux = new byte[1];
             new BitArray(new bool[] { bits[27], bits[26], bits[25] }).CopyTo(aux, 0);
             Ajuste.Config.AuxOutFlags.NITRO_Mode = ((int)aux[0]).TryParseEnum<AuxOutFlagsType.BOOST_NITRO_ModeEnum>(Ajuste.Config.AuxOutFlags.NITRO_Mode);
             Ajuste.Config.AuxOutFlags.NITRO_SaidaProgressiva = bits[28];
-            Ajuste.Config.AuxOutFlags.NITRO_SinalSaida = bits[29] ? AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.AtivoEmBaixo : AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.AtivoEmAlto;
+            Ajuste.Config.AuxOutFlags.NITRO_SinalSaida = bits[29] ? AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Invertida : AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Normal;
             Ajuste.Config.AuxOutFlags.NITRO_TempEN = bits[30];
             Ajuste.Config.AuxOutFlags.MapOut_EN = bits[31];
             Ajuste.Config.AuxOutFlags.AuxOutIdleStartUp_ON = bits[32];
@@ -103,19 +102,19 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters {
             Ajuste.Config.AuxOutFlags.GearBasedEnrich_EN = bits[50];
             Ajuste.Config.AuxOutFlags.GearDetection_EN = bits[51];
             // A set bit selects toggled output, and a clear bit selects a steady logic one.
-            Ajuste.Config.AuxOutFlags.GearChangeOutMode = bits[52] ? AuxOutFlagsType.ShiftAlertModeEnum.OutputToggel : AuxOutFlagsType.ShiftAlertModeEnum.LogicOne;
+            Ajuste.Config.AuxOutFlags.GearChangeOutMode = bits[52] ? AuxOutFlagsType.ShiftAlertModeEnum.PorMarcha : AuxOutFlagsType.ShiftAlertModeEnum.Unico;
             Ajuste.Config.AuxOutFlags.GearChangeOutFirstChangeTime_EN = bits[53];
             Ajuste.Config.AuxOutFlags.GearChangeRetardUseTPS_EN = bits[54];
             Ajuste.Config.AuxOutFlags.LambdaClosedLoop_EN = bits[55];
             Ajuste.Config.AuxOutFlags.LambdaClosedLoopRpmInf_EN = bits[56];
             Ajuste.Config.AuxOutFlags.LambdaClosedLoopRpmSup_EN = bits[57];
             Ajuste.Config.AuxOutFlags.ShiftAlert_EN = bits[58];
-            Ajuste.Config.AuxOutFlags.ShiftAlertMode = bits[59] ? AuxOutFlagsType.ShiftAlertModeEnum.OutputToggel : AuxOutFlagsType.ShiftAlertModeEnum.LogicOne;
+            Ajuste.Config.AuxOutFlags.ShiftAlertMode = bits[59] ? AuxOutFlagsType.ShiftAlertModeEnum.PorMarcha : AuxOutFlagsType.ShiftAlertModeEnum.Unico;
             Ajuste.Config.AuxOutFlags.ShiftAlertDisp_EN = bits[60];
             Ajuste.Config.AuxOutFlags.ShiftAlertOut_EN = bits[61];
             Ajuste.Config.AuxOutFlags.LambdaClosedLoopOnCut_EN = bits[62];
             // A set bit selects continuous mode, and a clear bit selects pulse mode.
-            Ajuste.Config.AuxOutFlags.GearDetectionPulseMode = bits[63] ? AuxOutFlagsType.GearDetectionPulseModeEnum.Continuo : AuxOutFlagsType.GearDetectionPulseModeEnum.Pulso;
+            Ajuste.Config.AuxOutFlags.GearDetectionPulseMode = bits[63] ? AuxOutFlagsType.GearDetectionPulseModeEnum.Subida : AuxOutFlagsType.GearDetectionPulseModeEnum.Descida;
         }
 
         /// <summary>
@@ -190,8 +189,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters {
             if(bits.Count < 16) {  throw new InvalidOperationException("Buffer de tamanho inválido."); }
 
             // A set bit means the tire type is Trelissado, and a clear bit means Slick.
-            Ajuste.Config.WheelFlags.FrontWheelType = bits[0] ? WheelFlagsType.WheelTireTypeEnum.Trelissado : WheelFlagsType.WheelTireTypeEnum.Slick;
-            Ajuste.Config.WheelFlags.RearWheelType = bits[1] ? WheelFlagsType.WheelTireTypeEnum.Trelissado : WheelFlagsType.WheelTireTypeEnum.Slick;
+            Ajuste.Config.WheelFlags.FrontWheelType = bits[0] ? WheelFlagsType.WheelTireTypeEnum.Slick : WheelFlagsType.WheelTireTypeEnum.Radial;
+            Ajuste.Config.WheelFlags.RearWheelType = bits[1] ? WheelFlagsType.WheelTireTypeEnum.Slick : WheelFlagsType.WheelTireTypeEnum.Radial;
 
             aux = new byte[1];
             // Two-bit traction type with bits[2] as the most significant bit. For example, bits
@@ -200,7 +199,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters {
             Ajuste.Config.WheelFlags.TractionType = ((int)aux[0]).TryParseEnum<WheelFlagsType.TractionTypeEnum>(Ajuste.Config.WheelFlags.TractionType);
 
             Ajuste.Config.WheelFlags.DriveshaftCalcSpeed_EN = bits[4];
-            Ajuste.Config.WheelFlags.DriveshaftWheelType = bits[5] ? WheelFlagsType.WheelTireTypeEnum.Trelissado : WheelFlagsType.WheelTireTypeEnum.Slick;
+            Ajuste.Config.WheelFlags.DriveshaftWheelType = bits[5] ? WheelFlagsType.WheelTireTypeEnum.Slick : WheelFlagsType.WheelTireTypeEnum.Radial;
             // Front and rear sources are three-bit fields at bits 8..10 and 11..13, passed to
             // BitsToInt in the same reversed order.
             Ajuste.Config.WheelFlags.FrontDataSource = BitMisc.BitsToInt(new bool[] { bits[10], bits[9], bits[8] }).TryParseEnum<WheelFlagsType.SpeedSourceTypeEnum>(Ajuste.Config.WheelFlags.FrontDataSource);
@@ -241,7 +240,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters {
             Ajuste.Config.ProNitroFlags.StartMode = ((int)aux[0]).TryParseEnum<ProNitroFlagsType.ProNitroStartModeEnum>(Ajuste.Config.ProNitroFlags.StartMode);
 
             // A set bit selects analog output, and a clear bit selects digital output.
-            Ajuste.Config.ProNitroFlags.OutputMode = bits[3] ? ProNitroFlagsType.ProNitroOutputModeEnum.Analogico : ProNitroFlagsType.ProNitroOutputModeEnum.Digital;
+            Ajuste.Config.ProNitroFlags.OutputMode = bits[3] ? ProNitroFlagsType.ProNitroOutputModeEnum.Invertida : ProNitroFlagsType.ProNitroOutputModeEnum.Normal;
         }
     }
 }

@@ -9,11 +9,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_148 : IConverter
     {
-        /// <summary>
-        /// Every method below writes straight into Ajuste.Config, so Ajuste must be set before any
-        /// of them runs.
-        /// </summary>
-        public Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Unpacks a 64-bit flag block into AuxOutFlags2. Positions index the BitArray that
@@ -234,8 +229,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // This single bit selects between two enum members directly, with no TryParseEnum
             // call: set means continuous and clear means fixed time.
             Ajuste.Config.AuxOutFlags2.GearChangeOut_DurationMode = boolBuffer.Get(50)
-                ? AuxOutFlags2Type.GearChangeOutDurationModeEnum.ContinuousMode
-                : AuxOutFlags2Type.GearChangeOutDurationModeEnum.FixedTimeMode;
+                ? AuxOutFlags2Type.GearChangeOutDurationModeEnum.KeepActive
+                : AuxOutFlags2Type.GearChangeOutDurationModeEnum.Pulse;
 
             Ajuste.Config.AuxOutFlags2.GearChangeOut_OutSignal_12V = boolBuffer.Get(51);
 
@@ -391,8 +386,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // The single bit picks the control type directly: set means closed loop and clear
             // means open loop.
             Ajuste.Config.WstgtFlags.ControlType = boolBuffer.Get(20)
-                ? WstgtFlagsType.ControlTypeEnum.CloseLoop
-                : WstgtFlagsType.ControlTypeEnum.OpenLoop;
+                ? WstgtFlagsType.ControlTypeEnum.PID
+                : WstgtFlagsType.ControlTypeEnum.Aproximacao;
 
             Ajuste.Config.WstgtFlags.Max_MapPressure_En = boolBuffer.Get(21);
 

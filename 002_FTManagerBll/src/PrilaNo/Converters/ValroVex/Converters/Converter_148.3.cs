@@ -6,51 +6,12 @@ using FTManager_Bll.FTAdjust.Configuration;
 using FTManager_Bll.FTAdjust.Configuration.Alertas;
 using FTManager_Bll.FTAdjust.Configuration.FlagsType;
 using FTManager_Bll.FTAdjust.Configuration.Gear;
-using FTManager_Bll.FTAdjust.Configuration.Battery;
-using FTManager_Bll.FTAdjust.Configuration.Dword_Buffer;
-using FTManager_Bll.FTAdjust.Configuration.Cranking;
-using FTManager_Bll.FTAdjust.Fuel.TunePerCyl;
-using FTManager_Bll.FTAdjust.Fuel.InjectorInputs;
-using FTManager_Bll.FTAdjust.Ignition.HardCut;
-using FTManager_Bll.FTAdjust.Fuel.FuelPump;
-using FTManager_Bll.FTAdjust.Ignition.Dwell;
-using FTManager_Bll.FTAdjust.Ignition.IgnInputs;
-using FTManager_Bll.FTAdjust.Ignition.Ign_Per_Cyl;
-using FTManager_Bll.FTAdjust.Fuel.Open_Loop;
-using FTManager_Bll.FTAdjust.Wheel.Brakes;
-using FTManager_Bll.FTAdjust.Wheel.PatternAdj;
-using FTManager_Bll.FTAdjust.Fuel.ClosedLoop;
-using FTManager_Bll.FTAdjust.Ignition.TimingTable;
-using FTManager_Bll.FTAdjust.Ignition.PreStageRpm;
-using FTManager_Bll.FTAdjust.Ignition.Flags;
-using FTManager_Bll.FTAdjust.Ignition.TimingOffset;
-using FTManager_Bll.FTAdjust.Wheel.Flags;
-using FTManager_Bll.FTAdjust.AuxOutputs.ComVar;
-using FTManager_Bll.FTAdjust.AuxOutputs.MultStaging;
-using FTManager_Bll.FTAdjust.Ignition.LaunchControl;
-using FTManager_Bll.FTAdjust.AuxOutputs.FuelControl;
-using FTManager_Bll.FTAdjust.AuxOutputs.PWMControls;
-using FTManager_Bll.FTAdjust.Neutral.NeutralCut;
-using FTManager_Bll.FTAdjust.AuxOutputs.Lambda;
-using FTManager_Bll.FTAdjust.Ignition.ShiftingTiming;
-using FTManager_Bll.FTAdjust.AuxOutputs.FailSafe;
-using FTManager_Bll.FTAdjust.AutoBoost;
-using FTManager_Bll.FTAdjust.AuxOutputs.BoostControl.TimingRedtable;
-using FTManager_Bll.FTAdjust.AuxOutputs.MAPBasedWheelie;
-using FTManager_Bll.FTAdjust.AuxOutputs.BoostControl.EnrichTable;
-using FTManager_Bll.FTAdjust.AuxOutputs.TimeBasedOut;
-using FTManager_Bll.FTAdjust.AuxOutputs.ReturnValueBased_Output;
-using FTManager_Bll.FTAdjust.Ignition.FlatShift;
-using FTManager_Bll.FTAdjust.Ignition.GearRetard;
-using FTManager_Bll.FTAdjust.Ignition.StageOut;
-using FTManager_Bll.FTAdjust.AuxOutputs.AutoBlip;
 using FTManager_Bll.Util;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_148 : FTManager_Bll.Converters.FTAdjust.IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         /// <summary>
         /// The thirteen alert enables go one bit each, in the fixed order the device expects. Bits

@@ -6,16 +6,15 @@ using FTManager_Bll.FTAdjust.Configuration;
 using FTManager_Bll.FTAdjust.Configuration.Alertas;
 
 using FTManager_Bll.FTAdjust.Configuration;
-using FTManager_Bll.FTAdjust.Configuration.Flags;
 using FTManager_Bll.FTAdjust.Configuration.FlagsType;
 using System.Linq;
 
 using FTManager_Bll.Util;
 using FTManager_Bll.FTAdjust.Configuration.Gear;
+using FlagsType = FTManager_Bll.FTAdjust.Configuration.FlagsType;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters {
 	public partial class Converter_149 : IConverter {
-		public Adjust Ajuste { get; set; }
 
 
 
@@ -102,19 +101,19 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters {
 			nitro.CopyTo(aux5, 0); //just one byte array (of element 0) is filled with this bits (pos0 is the less significant)
 			Ajuste.Config.AuxOutFlags.BOOST_Mode = ((int)aux5[0]).TryParseEnum<AuxOutFlagsType.BOOST_NITRO_ModeEnum>(Ajuste.Config.AuxOutFlags.BOOST_Mode);
 			Ajuste.Config.AuxOutFlags.BOOST_SaidaProgressiva = outFlags[21]; //5
-			Ajuste.Config.AuxOutFlags.BOOST_SinalSaida = outFlags[22] ? AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.HighLevel : AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.LowLevel; //6
+			Ajuste.Config.AuxOutFlags.BOOST_SinalSaida = outFlags[22] ? AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Invertida : AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Normal; //6
 
 			Ajuste.Config.AuxOutFlags.LaunchRevLimiter_EN = outFlags[23]; //7
 			// A single bit chooses between the two launch limiter modes, so a set bit always means
 			// RevLimiterAfterStepFinish.
-			Ajuste.Config.AuxOutFlags.LaunchRevLimiter_Mode = outFlags[24] ? AuxOutFlagsType.LaunchRevLimiterModeEnum.RevLimiterAfterStepFinish : AuxOutFlagsType.LaunchRevLimiterModeEnum.RevLimiterAfterTime; //0
+			Ajuste.Config.AuxOutFlags.LaunchRevLimiter_Mode = outFlags[24] ? AuxOutFlagsType.LaunchRevLimiterModeEnum.Speed : AuxOutFlagsType.LaunchRevLimiterModeEnum.Time; //0
 
 			aux6 = new byte[1];
 			nitro2 = new BitArray(new bool[] { outFlags.Get(27), outFlags.Get(26), outFlags.Get(25) }); //pos4 to pos2
 			nitro2.CopyTo(aux6, 0); //just one byte array (of element 0) is filled with this bits (pos0 is the less significant)
 			Ajuste.Config.AuxOutFlags.NITRO_Mode = ((int)aux6[0]).TryParseEnum<AuxOutFlagsType.BOOST_NITRO_ModeEnum>(Ajuste.Config.AuxOutFlags.NITRO_Mode);
 			Ajuste.Config.AuxOutFlags.NITRO_SaidaProgressiva = outFlags[28]; //5
-			Ajuste.Config.AuxOutFlags.NITRO_SinalSaida = outFlags[29] ? AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.HighLevel : AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.LowLevel; //6
+			Ajuste.Config.AuxOutFlags.NITRO_SinalSaida = outFlags[29] ? AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Invertida : AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Normal; //6
 			Ajuste.Config.AuxOutFlags.NITRO_TempEN = outFlags[30]; //7
 
 			Ajuste.Config.AuxOutFlags.MapOut_EN = outFlags[31]; //0
@@ -154,18 +153,18 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters {
 			Ajuste.Config.AuxOutFlags.GearDetection_EN = outFlags[51]; //1
 			// This field and ShiftAlertMode at index 59 share ShiftAlertModeEnum and the same
 			// mapping: a set bit means TimeForChangeExcessiveAndNOTDroppingRPM.
-			Ajuste.Config.AuxOutFlags.GearChangeOutMode = outFlags[52] ? AuxOutFlagsType.ShiftAlertModeEnum.TimeForChangeExcessiveAndNOTDroppingRPM : AuxOutFlagsType.ShiftAlertModeEnum.TimeForChangeExcessive; //2
+			Ajuste.Config.AuxOutFlags.GearChangeOutMode = outFlags[52] ? AuxOutFlagsType.ShiftAlertModeEnum.PorMarcha : AuxOutFlagsType.ShiftAlertModeEnum.Unico; //2
 			Ajuste.Config.AuxOutFlags.GearChangeOutFirstChangeTime_EN = outFlags[53]; //3
 			Ajuste.Config.AuxOutFlags.GearChangeRetardUseTPS_EN = outFlags[54]; //4
 			Ajuste.Config.AuxOutFlags.LambdaClosedLoop_EN = outFlags[55]; //5
 			Ajuste.Config.AuxOutFlags.LambdaClosedLoopRpmInf_EN = outFlags[56]; //6
 			Ajuste.Config.AuxOutFlags.LambdaClosedLoopRpmSup_EN = outFlags[57]; //7
 			Ajuste.Config.AuxOutFlags.ShiftAlert_EN = outFlags[58]; //0
-			Ajuste.Config.AuxOutFlags.ShiftAlertMode = outFlags[59] ? AuxOutFlagsType.ShiftAlertModeEnum.TimeForChangeExcessiveAndNOTDroppingRPM : AuxOutFlagsType.ShiftAlertModeEnum.TimeForChangeExcessive; //1
+			Ajuste.Config.AuxOutFlags.ShiftAlertMode = outFlags[59] ? AuxOutFlagsType.ShiftAlertModeEnum.PorMarcha : AuxOutFlagsType.ShiftAlertModeEnum.Unico; //1
 			Ajuste.Config.AuxOutFlags.ShiftAlertDisp_EN = outFlags[60]; //2
 			Ajuste.Config.AuxOutFlags.ShiftAlertOut_EN = outFlags[61]; //3
 			Ajuste.Config.AuxOutFlags.LambdaClosedLoopOnCut_EN = outFlags[62]; //4
-			Ajuste.Config.AuxOutFlags.GearDetectionPulseMode = outFlags[63] ? AuxOutFlagsType.GearDetectionPulseModeEnum.PulseModeBefore : AuxOutFlagsType.GearDetectionPulseModeEnum.PulseMode; //5
+			Ajuste.Config.AuxOutFlags.GearDetectionPulseMode = outFlags[63] ? AuxOutFlagsType.GearDetectionPulseModeEnum.Subida : AuxOutFlagsType.GearDetectionPulseModeEnum.Descida; //5
 		}
 
 		/// <summary>
@@ -245,8 +244,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters {
 				throw new InvalidOperationException("Buffer de tamanho inválido.");
 			}
 
-			Ajuste.Config.WheelFlags.FrontWheelType = bitflags[0] ? FlagsType.WheelFlagsType.WheelTireTypeEnum.Wheel : FlagsType.WheelFlagsType.WheelTireTypeEnum.Tire;
-			Ajuste.Config.WheelFlags.RearWheelType = bitflags[1] ? FlagsType.WheelFlagsType.WheelTireTypeEnum.Wheel : FlagsType.WheelFlagsType.WheelTireTypeEnum.Tire;
+			Ajuste.Config.WheelFlags.FrontWheelType = bitflags[0] ? FlagsType.WheelFlagsType.WheelTireTypeEnum.Slick : FlagsType.WheelFlagsType.WheelTireTypeEnum.Radial;
+			Ajuste.Config.WheelFlags.RearWheelType = bitflags[1] ? FlagsType.WheelFlagsType.WheelTireTypeEnum.Slick : FlagsType.WheelFlagsType.WheelTireTypeEnum.Radial;
 
 			byte[] aux1 = new byte[1];
 			// With index 3 as the low bit and index 2 as the high bit, bits 2=true and 3=true give
@@ -255,7 +254,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters {
 			traction.CopyTo(aux1, 0);
 			Ajuste.Config.WheelFlags.TractionType = ((int)aux1[0]).TryParseEnum<FlagsType.WheelFlagsType.TractionTypeEnum>(Ajuste.Config.WheelFlags.TractionType);
 			Ajuste.Config.WheelFlags.DriveshaftCalcSpeed_EN = bitflags[4];
-			Ajuste.Config.WheelFlags.DriveshaftWheelType = bitflags[5] ? FlagsType.WheelFlagsType.WheelTireTypeEnum.Wheel : FlagsType.WheelFlagsType.WheelTireTypeEnum.Tire;
+			Ajuste.Config.WheelFlags.DriveshaftWheelType = bitflags[5] ? FlagsType.WheelFlagsType.WheelTireTypeEnum.Slick : FlagsType.WheelFlagsType.WheelTireTypeEnum.Radial;
 
 			// BitsToInt is given the highest index first, in the same order the CopyTo decodes
 			// use, so bits 8 to 10 form a code from 0 to 7.
@@ -305,7 +304,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters {
 
 			Ajuste.Config.ProNitroFlags.StartMode = ((int)aux1[0]).TryParseEnum<FlagsType.ProNitroFlagsType.ProNitroStartModeEnum>(Ajuste.Config.ProNitroFlags.StartMode);
 			// A set bit 3 selects HighSingal, and a clear bit selects ProgressSignal.
-			Ajuste.Config.ProNitroFlags.OutputMode = bitflags.Get(3) ? FlagsType.ProNitroFlagsType.ProNitroOutputModeEnum.HighSingal : FlagsType.ProNitroFlagsType.ProNitroOutputModeEnum.ProgressSignal;
+			Ajuste.Config.ProNitroFlags.OutputMode = bitflags.Get(3) ? FlagsType.ProNitroFlagsType.ProNitroOutputModeEnum.Invertida : FlagsType.ProNitroFlagsType.ProNitroOutputModeEnum.Normal;
 		}
 	}
 }

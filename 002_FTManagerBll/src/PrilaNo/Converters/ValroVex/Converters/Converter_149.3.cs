@@ -15,8 +15,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     {
         #region Propriedades
 
-        public Adjust Ajuste { get; set; }
-
         #endregion Propriedades
 
         #region Metodos Privados
@@ -34,7 +32,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Datalogger.DataloggerFlags.Auto_Finish = bitArray[3]; // 3
             // A set bit means the lower value is the reference, and a clear bit means the higher
             // value.
-            Ajuste.Datalogger.DataloggerFlags.Auto_Reference = bitArray[4] ? DataloggerFlagsType.DataloggerStartRefEnum.LOWER_VALUE : DataloggerFlagsType.DataloggerStartRefEnum.HIGHER_VALUE; // 4
+            Ajuste.Datalogger.DataloggerFlags.Auto_Reference = bitArray[4] ? DataloggerFlagsType.DataloggerStartRefEnum.Speed : DataloggerFlagsType.DataloggerStartRefEnum.RPM; // 4
             // Bits 5 and 6 form StartMode, with bit 6 placed first. If the value is not a defined
             // enum value, TryParseEnum keeps the current StartMode.
             byte[] convertToArray = new BitArray(new bool[] { bitArray.Get(6), bitArray.Get(5) }).ConvertToByteArray();
@@ -44,21 +42,21 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Datalogger.DataloggerFlags.AutoErase_EN = bitArray[9]; // 9 
         }
 
-        private void DataloggerVelnoTorSettingsSetData(ByteArray buffer)
+        private void DataloggerFTManagerSettingsSetData(ByteArray buffer)
         {
-            Ajuste.Datalogger.VelnoTorChannels = new List<VelnoTorChannelConfig>();
+            Ajuste.Datalogger.FTManagerChannels = new List<FTManagerChannelConfig>();
             int idx = 0;
             // The channel count comes from the block itself and is capped at the V1 capacity.
             // Anything past the cap is not read.
             int qtd_channels = buffer.ToUShort(ref idx);
-            if (qtd_channels > DataloggerSettings.VELNOTOR_SETTINGS_CAPACITY_V1)
-                qtd_channels = DataloggerSettings.VELNOTOR_SETTINGS_CAPACITY_V1;
+            if (qtd_channels > DataloggerSettings.FTMANAGER_SETTINGS_CAPACITY_V1)
+                qtd_channels = DataloggerSettings.FTMANAGER_SETTINGS_CAPACITY_V1;
 
             // Each channel takes 13 bytes: a 2-byte ID, 1 flag byte, 6 single bytes, and 2-byte
             // minimum and maximum values.
             for (int i = 0; i < qtd_channels; i++)
             {
-                VelnoTorChannelConfig config = new VelnoTorChannelConfig();
+                FTManagerChannelConfig config = new FTManagerChannelConfig();
                 config.ChannelID = Extensions.TryParseEnum<InSensor.MeasureTypeEnum>(buffer.ToUShort(ref idx), config.ChannelID);
                 BitArray bitArray = BitMisc.ToReverseBitArray(buffer.SubArrayFromRefIdx(ref idx, 1).ToArray());
                 config.Enable = bitArray[0];
@@ -77,7 +75,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // so ChannelID must be parsed before them.
                 config.MinValue = MeasureValueUtils.GetMeasureValue(config.ChannelID, buffer.ToShort(ref idx), Ajuste, VERSION);
                 config.MaxValue = MeasureValueUtils.GetMeasureValue(config.ChannelID, buffer.ToShort(ref idx), Ajuste, VERSION);
-                Ajuste.Datalogger.VelnoTorChannels.Add(config);
+                Ajuste.Datalogger.FTManagerChannels.Add(config);
             }
         }
 

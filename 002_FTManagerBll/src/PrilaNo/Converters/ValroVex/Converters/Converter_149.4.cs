@@ -1,4 +1,4 @@
-using FTManager_Bll.FTAdjust.Adjust;
+using static FTManager_Bll.FTAdjust.Adjust;
 using FTManager_Bll.FTAdjust.Tables.Generic;
 using FTManager_Bll.Util;
 
@@ -1559,9 +1559,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                         break;
 
                     // This parameter has a builder separate from the one used for LogConfig.
-                    case RamParameterType.VelnoTor_DataloggerSettings:
+                    case RamParameterType.FTManager_DataloggerSettings:
 
-                        buffer.Add(DataloggerVelnoTorSettingsGetBuffer());
+                        buffer.Add(DataloggerFTManagerSettingsGetBuffer());
                         break;
                     
                     default:

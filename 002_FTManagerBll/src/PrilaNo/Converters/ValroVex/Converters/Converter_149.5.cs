@@ -2,18 +2,16 @@ using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.Configuration;
 using FTManager_Bll.FTAdjust.Configuration.Alertas;
 using FTManager_Bll.FTAdjust.Configuration.FlagsType;
-using FTManager_Bll.FTAdjust.Limitadores;
-using FTManager_Bll.Resources;
 using FTManager_Bll.Util;
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using Configuration = FTManager_Bll.FTAdjust.Configuration;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_149 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         #region SET CONFIG FLAGS
 

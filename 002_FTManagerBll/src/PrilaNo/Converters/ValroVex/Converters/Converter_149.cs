@@ -2,14 +2,8 @@ using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.Configuration;
 using FTManager_Bll.FTAdjust.Configuration.Engine;
 using FTManager_Bll.FTAdjust.Configuration.FlagsType;
-using FTManager_Bll.FTAdjust.Configuration.Idle;
 using FTManager_Bll.FTAdjust.Configuration.Injection;
 using FTManager_Bll.FTAdjust.Configuration.Ignition;
-using FTManager_Bll.FTAdjust.Configuration.Input;
-using FTManager_Bll.FTAdjust.Configuration.LaunchControl;
-using FTManager_Bll.FTAdjust.Configuration.Temperature;
-using FTManager_Bll.FTAdjust.Configuration.Output;
-using FTManager_Bll.FTAdjust.Configuration.Software;
 using FTManager_Bll.Util;
 using System;
 using System.Collections;
@@ -20,11 +14,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_149 : IConverter
     {
-
-        /// <summary>
-        /// FTIAdjust.
-        /// </summary>
-        public Adjust Ajuste { get; set; }
 
 
         #region Processa Mapeamento de Configuração parceladas
@@ -42,10 +31,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // A single-bit flag maps set to the first enum member named and clear to the second,
             // for example set means Four and clear means Three.
-            this.Ajuste.Config.EngineFlags.EngineType = reBitsFlags.Get(0) ? EngineFlagsType.EngineTypeEnum.Four : EngineFlagsType.EngineTypeEnum.Three;
-            this.Ajuste.Config.EngineFlags.MainMap = reBitsFlags.Get(1) ? EngineFlagsType.MainMapEnum.MapTps : EngineFlagsType.MainMapEnum.RpmLoad;
-            this.Ajuste.Config.EngineFlags.TpsIdleMap = reBitsFlags.Get(2) ? EngineFlagsType.TpsIdleMapEnum.Closed : EngineFlagsType.TpsIdleMapEnum.RPM;
-            this.Ajuste.Config.EngineFlags.FastMap = reBitsFlags.Get(3) ? EngineFlagsType.FastMapEnum.Closed : EngineFlagsType.FastMapEnum.TPS;
+            this.Ajuste.Config.EngineFlags.EngineType = reBitsFlags.Get(0) ? EngineFlagsType.EngineTypeEnum.Rotativo : EngineFlagsType.EngineTypeEnum.Pistao;
+            this.Ajuste.Config.EngineFlags.MainMap = reBitsFlags.Get(1) ? EngineFlagsType.MainMapEnum.MAP : EngineFlagsType.MainMapEnum.TPS;
+            this.Ajuste.Config.EngineFlags.TpsIdleMap = reBitsFlags.Get(2) ? EngineFlagsType.TpsIdleMapEnum.Disabled : EngineFlagsType.TpsIdleMapEnum.Enabled;
+            this.Ajuste.Config.EngineFlags.FastMap = reBitsFlags.Get(3) ? EngineFlagsType.FastMapEnum.MAP : EngineFlagsType.FastMapEnum.TPS;
 
             // Multi-bit fields are rebuilt into a byte. The first bool in the array becomes the
             // least significant bit, so the higher-numbered source bit is the low bit of the
@@ -57,7 +46,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // alongside the raw number to TryParseEnum.
             this.Ajuste.Config.EngineFlags.WheelSensor = Extensions.TryParseEnum((int)aux1[0], this.Ajuste.Config.EngineFlags.WheelSensor);
 
-            this.Ajuste.Config.EngineFlags.WheelSensorEdge = reBitsFlags.Get(6) ? EngineFlagsType.WheelSensorEdgeEnum.Falling : EngineFlagsType.WheelSensorEdgeEnum.Rising;
+            this.Ajuste.Config.EngineFlags.WheelSensorEdge = reBitsFlags.Get(6) ? EngineFlagsType.WheelSensorEdgeEnum.Descida : EngineFlagsType.WheelSensorEdgeEnum.Subida;
 
 
             byte[] aux2 = new byte[1];
@@ -67,10 +56,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             auxBit2.CopyTo(aux2, 0);
             this.Ajuste.Config.EngineFlags.CamSensor = Extensions.TryParseEnum((int)aux2[0], this.Ajuste.Config.EngineFlags.CamSensor);
 
-            this.Ajuste.Config.EngineFlags.CamSensorEdge = reBitsFlags.Get(10) ? EngineFlagsType.CamSensorEdgeEnum.Falling : EngineFlagsType.CamSensorEdgeEnum.Rising;
+            this.Ajuste.Config.EngineFlags.CamSensorEdge = reBitsFlags.Get(10) ? EngineFlagsType.CamSensorEdgeEnum.Descida : EngineFlagsType.CamSensorEdgeEnum.Subida;
             this.Ajuste.Config.EngineFlags.Ignition_Enabled = reBitsFlags.Get(11);
-            this.Ajuste.Config.EngineFlags.WastedSpark = reBitsFlags.Get(12) ? EngineFlagsType.WastedSparkEnum.Sequential : EngineFlagsType.WastedSparkEnum.Wasted;
-            this.Ajuste.Config.EngineFlags.Coil = reBitsFlags.Get(13) ? EngineFlagsType.CoilEnum.AdhocPins : EngineFlagsType.CoilEnum.StandartPins;
+            this.Ajuste.Config.EngineFlags.WastedSpark = reBitsFlags.Get(12) ? EngineFlagsType.WastedSparkEnum.Perdida : EngineFlagsType.WastedSparkEnum.Normal;
+            this.Ajuste.Config.EngineFlags.Coil = reBitsFlags.Get(13) ? EngineFlagsType.CoilEnum.Double : EngineFlagsType.CoilEnum.Single;
             this.Ajuste.Config.EngineFlags.Distributor = reBitsFlags.Get(14);
 
             byte[] aux3 = new byte[1];
@@ -235,22 +224,22 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 throw new InvalidOperationException("Buffer de tamanho inválido.");
 
             // For the edition-mode fields, a set bit means DataLog and a clear bit means Edit.
-            this.Ajuste.Config.EditionModeFlags.InjTableMode = reBitsFlags.Get(0) ? EditionModeFlagsType.EditionModeEnum.DataLog : EditionModeFlagsType.EditionModeEnum.Edit;
-            this.Ajuste.Config.EditionModeFlags.IgnTableMode = reBitsFlags.Get(1) ? EditionModeFlagsType.EditionModeEnum.DataLog : EditionModeFlagsType.EditionModeEnum.Edit;
-            this.Ajuste.Config.EditionModeFlags.InjFastInject = reBitsFlags.Get(2) ? EditionModeFlagsType.EditionModeEnum.DataLog : EditionModeFlagsType.EditionModeEnum.Edit;
-            this.Ajuste.Config.EditionModeFlags.InjAngleTableMode = reBitsFlags.Get(3) ? EditionModeFlagsType.EditionModeEnum.DataLog : EditionModeFlagsType.EditionModeEnum.Edit;
-            this.Ajuste.Config.EditionModeFlags.IgnAngleTableMode = reBitsFlags.Get(4) ? EditionModeFlagsType.EditionModeEnum.DataLog : EditionModeFlagsType.EditionModeEnum.Edit;
-            this.Ajuste.Config.EditionModeFlags.WheelTypeMode = reBitsFlags.Get(5) ? EditionModeFlagsType.EditionModeEnum.DataLog : EditionModeFlagsType.EditionModeEnum.Edit;
-            this.Ajuste.Config.EditionModeFlags.DataloggerMode = reBitsFlags.Get(6) ? EditionModeFlagsType.EditionModeEnum.DataLog : EditionModeFlagsType.EditionModeEnum.Edit;
+            this.Ajuste.Config.EditionModeFlags.InjTableMode = reBitsFlags.Get(0) ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            this.Ajuste.Config.EditionModeFlags.IgnTableMode = reBitsFlags.Get(1) ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            this.Ajuste.Config.EditionModeFlags.InjFastInject = reBitsFlags.Get(2) ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            this.Ajuste.Config.EditionModeFlags.InjAngleTableMode = reBitsFlags.Get(3) ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            this.Ajuste.Config.EditionModeFlags.IgnAngleTableMode = reBitsFlags.Get(4) ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            this.Ajuste.Config.EditionModeFlags.WheelTypeMode = reBitsFlags.Get(5) ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            this.Ajuste.Config.EditionModeFlags.DataloggerMode = reBitsFlags.Get(6) ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
             // Bits 7 and 8 use pin-mode enums rather than Edit/DataLog. A set bit selects InjPins
             // or IgnPins, and a clear bit selects EtcPins or AuxPins.
-            this.Ajuste.Config.EditionModeFlags.InjPinMode = reBitsFlags.Get(7) ? EditionModeFlagsType.PinModeEnum.InjPins : EditionModeFlagsType.PinModeEnum.EtcPins;
-            this.Ajuste.Config.EditionModeFlags.IgnPinMode = reBitsFlags.Get(8) ? EditionModeFlagsType.PinModeEnum.IgnPins : EditionModeFlagsType.PinModeEnum.AuxPins;
-            this.Ajuste.Config.EditionModeFlags.IdleEditionMode = reBitsFlags.Get(9) ? EditionModeFlagsType.EditionModeEnum.DataLog : EditionModeFlagsType.EditionModeEnum.Edit;
-            this.Ajuste.Config.EditionModeFlags.LambdaClosedLoopMode = reBitsFlags.Get(10) ? EditionModeFlagsType.EditionModeEnum.DataLog : EditionModeFlagsType.EditionModeEnum.Edit;
-            this.Ajuste.Config.EditionModeFlags.RpmSettingsMode = reBitsFlags.Get(11) ? EditionModeFlagsType.EditionModeEnum.DataLog : EditionModeFlagsType.EditionModeEnum.Edit;
-            this.Ajuste.Config.EditionModeFlags.WestgateControlMode = reBitsFlags.Get(12) ? EditionModeFlagsType.EditionModeEnum.DataLog : EditionModeFlagsType.EditionModeEnum.Edit;
-            this.Ajuste.Config.EditionModeFlags.TractionControlMode = reBitsFlags.Get(13) ? EditionModeFlagsType.EditionModeEnum.DataLog : EditionModeFlagsType.EditionModeEnum.Edit;
+            this.Ajuste.Config.EditionModeFlags.InjPinMode = reBitsFlags.Get(7) ? EditionModeFlagsType.PinModeEnum.Manual : EditionModeFlagsType.PinModeEnum.Auto;
+            this.Ajuste.Config.EditionModeFlags.IgnPinMode = reBitsFlags.Get(8) ? EditionModeFlagsType.PinModeEnum.Manual : EditionModeFlagsType.PinModeEnum.Auto;
+            this.Ajuste.Config.EditionModeFlags.IdleEditionMode = reBitsFlags.Get(9) ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            this.Ajuste.Config.EditionModeFlags.LambdaClosedLoopMode = reBitsFlags.Get(10) ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            this.Ajuste.Config.EditionModeFlags.RpmSettingsMode = reBitsFlags.Get(11) ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            this.Ajuste.Config.EditionModeFlags.WestgateControlMode = reBitsFlags.Get(12) ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            this.Ajuste.Config.EditionModeFlags.TractionControlMode = reBitsFlags.Get(13) ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
         }
 
 
@@ -268,15 +257,15 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             this.Ajuste.Config.LaunchControlFlags.BurnoutEnabled = reBitsFlags.Get(3);
             this.Ajuste.Config.LaunchControlFlags.BurnoutRPMDisable = reBitsFlags.Get(4);
             this.Ajuste.Config.LaunchControlFlags.ThreeStepEnabled = reBitsFlags.Get(5);
-            this.Ajuste.Config.LaunchControlFlags.TwoStepRetardAdvancedMode = reBitsFlags.Get(6) ? LaunchControlFlagsType.LaunchAdvancedModeEnum.Enabled : LaunchControlFlagsType.LaunchAdvancedModeEnum.Disabled;
-            this.Ajuste.Config.LaunchControlFlags.TwoSensorRef = reBitsFlags.Get(7) ? LaunchControlFlagsType.TwoSensorRefEnum.Rear : LaunchControlFlagsType.TwoSensorRefEnum.Front;
+            this.Ajuste.Config.LaunchControlFlags.TwoStepRetardAdvancedMode = reBitsFlags.Get(6) ? LaunchControlFlagsType.LaunchAdvancedModeEnum.Avancado : LaunchControlFlagsType.LaunchAdvancedModeEnum.Simples;
+            this.Ajuste.Config.LaunchControlFlags.TwoSensorRef = reBitsFlags.Get(7) ? LaunchControlFlagsType.TwoSensorRefEnum.AcimaCal : LaunchControlFlagsType.TwoSensorRefEnum.AbaixoCal;
 
-            this.Ajuste.Config.LaunchControlFlags.TwoStepSpeedReference = reBitsFlags.Get(8) ? LaunchControlFlagsType.LaunchSpeedReferenceModeEnum.Linear : LaunchControlFlagsType.LaunchSpeedReferenceModeEnum.Table;
-            this.Ajuste.Config.LaunchControlFlags.ThreeStepRetardAdvancedMode = reBitsFlags.Get(9) ? LaunchControlFlagsType.LaunchAdvancedModeEnum.Enabled : LaunchControlFlagsType.LaunchAdvancedModeEnum.Disabled;
+            this.Ajuste.Config.LaunchControlFlags.TwoStepSpeedReference = reBitsFlags.Get(8) ? LaunchControlFlagsType.LaunchSpeedReferenceModeEnum.Roda_Traseira : LaunchControlFlagsType.LaunchSpeedReferenceModeEnum.Roda_Dianteira;
+            this.Ajuste.Config.LaunchControlFlags.ThreeStepRetardAdvancedMode = reBitsFlags.Get(9) ? LaunchControlFlagsType.LaunchAdvancedModeEnum.Avancado : LaunchControlFlagsType.LaunchAdvancedModeEnum.Simples;
 
-            this.Ajuste.Config.LaunchControlFlags.ThreeStepInputMode = reBitsFlags.Get(10) ? LaunchControlFlagsType.ThreeInputModeEnum.CutType : LaunchControlFlagsType.ThreeInputModeEnum.SparkType;
+            this.Ajuste.Config.LaunchControlFlags.ThreeStepInputMode = reBitsFlags.Get(10) ? LaunchControlFlagsType.ThreeInputModeEnum.Automatico : LaunchControlFlagsType.ThreeInputModeEnum.Botao;
             this.Ajuste.Config.LaunchControlFlags.ThreeStepUseTPS = reBitsFlags.Get(11);
-            this.Ajuste.Config.LaunchControlFlags.BurnoutRetardAdvancedMode = reBitsFlags.Get(12) ? LaunchControlFlagsType.LaunchAdvancedModeEnum.Enabled : LaunchControlFlagsType.LaunchAdvancedModeEnum.Disabled;
+            this.Ajuste.Config.LaunchControlFlags.BurnoutRetardAdvancedMode = reBitsFlags.Get(12) ? LaunchControlFlagsType.LaunchAdvancedModeEnum.Avancado : LaunchControlFlagsType.LaunchAdvancedModeEnum.Simples;
 
             byte[] aux14 = new byte[1];
             // Bit 14 is the LSB and bit 13 is the MSB. For example, bit 13 = 1 and bit 14 = 1

@@ -12,7 +12,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_150 : IConverter
     {       
-        public Adjust Ajuste { get; set; }
 
         private ByteArray EngineFlags_GetBuffer()
         {

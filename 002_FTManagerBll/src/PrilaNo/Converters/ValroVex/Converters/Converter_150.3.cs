@@ -16,9 +16,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// method runs, or member access throws NullReferenceException. Bit positions and field widths
     /// are fixed by the layout, so reordering any Set call changes what the controller reads.
     /// </summary>
-    public class Converter_150 : IConverter
+    public partial class Converter_150 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Packs one enable bit per alert, in the same alert order that AlertActionsFlags_GetBuffer

@@ -18,11 +18,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// </summary>
     public partial class Converter_150 : IConverter
     {
-        /// <summary>
-        /// The adjustment being serialised. Every buffer method reads from it, so it must be set
-        /// before any of them is called.
-        /// </summary>
-        public Adjust Ajuste { get; set; }
 
         private ByteArray AuxOutFlags4_GetBuffer()
         {

@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 
 using FTManager_Bll.Util;
-using FTManager_Bll.FTAdjust.Adjust;
+using static FTManager_Bll.FTAdjust.Adjust;
 using static FTManager_Bll.FTAdjust.Tables.Generic.EcuTable;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
@@ -873,8 +873,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                         byteArray.Add(SecurityConfigGetBuffer());
                         break;
 
-                    case RamParameterType.VelnoTor_DataloggerSettings:
-                        byteArray.Add(DataloggerVelnoTorSettingsGetBuffer());
+                    case RamParameterType.FTManager_DataloggerSettings:
+                        byteArray.Add(DataloggerFTManagerSettingsGetBuffer());
                         break;
 
                     default:

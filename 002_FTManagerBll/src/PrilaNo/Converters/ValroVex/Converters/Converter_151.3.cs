@@ -352,11 +352,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             buffer.Add(Convert.ToInt16(interfaceDashItem.CautionValue));
             return buffer;
         }
-        /// <summary>
-        /// Every buffer method reads this property, so it must be assigned before any of them is
-        /// called.
-        /// </summary>
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         private ByteArray DashSecondary_1_GetBuffer()
         {

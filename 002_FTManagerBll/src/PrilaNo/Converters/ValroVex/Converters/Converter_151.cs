@@ -13,7 +13,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_151 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Reads 64 packed bits of AuxOutFlags2 into Ajuste.Config.AuxOutFlags2. Fields are taken

@@ -2,25 +2,17 @@ using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.Configuration;
 using FTManager_Bll.FTAdjust.Configuration.Alertas;
 using FTManager_Bll.FTAdjust.Configuration.Gear;
-using FTManager_Bll.FTAdjust.Configuration.WheelTire;
 using FTManager_Bll.FTAdjust.Configuration.FlagsType;
-using FTManager_Bll.FTAdjust.Configuration.Map;
 using FTManager_Bll.Util;
-using FTManager_Bll.Ride.FlipPot.LOG;
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using FTManager_Bll.Util.Exceptions;
 
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_152 : IConverter
     {
-        /// <summary>
-        ///  Armazena os dados do ajuste
-        /// </summary>
-        public Adjust Ajuste { get; set; }
 
         private void AuxOutFlags_SetData(ByteArray buffer)
         {

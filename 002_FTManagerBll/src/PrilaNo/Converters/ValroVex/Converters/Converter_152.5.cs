@@ -1,7 +1,6 @@
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.CAN;
 using FTManager_Bll.FTAdjust.Configuration.FlagsType;
-using FTManager_Bll.FTAdjust.Configuration.Modes.Traction;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.FTAdjust.Interface;
 using FTManager_Bll.Util;
@@ -19,10 +18,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// </summary>
     public partial class Converter_152 : IConverter
     {
-        /// <summary>
-        /// Ajuste no qual implementar propriedades.
-        /// </summary>
-        public Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Converte os dados e os armazena em <see cref="TractionCtrlFlagsType"/>.

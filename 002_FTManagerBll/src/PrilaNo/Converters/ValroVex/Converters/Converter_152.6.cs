@@ -3,7 +3,6 @@ using System.Collections;
 using System.Linq;
 using FTManager_Bll.FTAdjust.Configuration;
 using FTManager_Bll.Util;
-using FTManager_Bll.Webservice.Models;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {

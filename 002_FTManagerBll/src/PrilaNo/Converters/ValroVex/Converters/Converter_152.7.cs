@@ -4,24 +4,15 @@ using FTManager_Bll.FTAdjust.Configuration.Engine;
 using FTManager_Bll.FTAdjust.Configuration.FlagsType;
 using FTManager_Bll.FTAdjust.Configuration.Injection;
 using FTManager_Bll.FTAdjust.Configuration.Ignition;
-using FTManager_Bll.FTAdjust.EEPROM.Converter;
-using FTManager_Bll.FTAdjust.Tuning.TunningTable;
 using FTManager_Bll.Util;
 using System;
 using System.Collections;
 using System.Linq;
-using FTManager_Bll.FTAdjust.Tuning.TablesData;
-using FTManager_Bll.FTAdjust.Tuning;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_152: IConverter
     {
-        /// <summary>
-        /// Source of every value written. All the GetBuffer methods read Ajuste.Config, so this
-        /// must be set first.
-        /// </summary>
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
 
         /// <summary>

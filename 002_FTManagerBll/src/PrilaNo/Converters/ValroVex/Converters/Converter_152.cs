@@ -1,5 +1,7 @@
 using System;
 using FTManager_Bll.FTAdjust;
+using IOSensors = FTManager_Bll.FTAdjust.IOSensors;
+using Tables = FTManager_Bll.FTAdjust.Tables;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters {
     public partial class Converter_152 : IConverter {
@@ -1851,9 +1853,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters {
 
                         break;
 
-                    case Adjust.RamParameterType.VelnoTor_DataloggerSettings:
+                    case Adjust.RamParameterType.FTManager_DataloggerSettings:
 
-                        DataloggerVelnoTorSettingsSetData(buffer);
+                        DataloggerFTManagerSettingsSetData(buffer);
 
                         break;
                 }

@@ -13,7 +13,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_153 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Assumes ToReverseBitArray numbers the flags in the device's packed order, so flags[0] is
@@ -162,7 +161,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             }
             // The duration mode has only one bit, so it is mapped directly and no enum parse is
             // needed.
-            Ajuste.Config.AuxOutFlags2.GearChangeOut_DurationMode = flags.Get(50) ? AuxOutFlags2Type.GearChangeOutDurationModeEnum.Torque : AuxOutFlags2Type.GearChangeOutDurationModeEnum.Timeout;
+            Ajuste.Config.AuxOutFlags2.GearChangeOut_DurationMode = flags.Get(50) ? AuxOutFlags2Type.GearChangeOutDurationModeEnum.KeepActive : AuxOutFlags2Type.GearChangeOutDurationModeEnum.Pulse;
             Ajuste.Config.AuxOutFlags2.GearChangeOut_OutSignal_12V = flags.Get(51);
             Ajuste.Config.AuxOutFlags2.GearController_EN = flags.Get(52);
             Ajuste.Config.AuxOutFlags2.GearController_MinTPS_EN = flags.Get(53);
@@ -271,7 +270,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             }
 
             // The control type is one bit: set selects Pressure, clear selects PWM.
-            Ajuste.Config.WstgtFlags.ControlType = flags.Get(20) ? WstgtFlagsType.ControlTypeEnum.Pressure : WstgtFlagsType.ControlTypeEnum.PWM;
+            Ajuste.Config.WstgtFlags.ControlType = flags.Get(20) ? WstgtFlagsType.ControlTypeEnum.PID : WstgtFlagsType.ControlTypeEnum.Aproximacao;
 
             Ajuste.Config.WstgtFlags.Max_MapPressure_En = flags.Get(21);
             Ajuste.Config.WstgtFlags.Max_MapPressure_TwoStep_En = flags.Get(22);
@@ -394,7 +393,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags4.ThreeStepLockTimeEN = flags[16];
             // One bit selects the burnout initialization mode: set selects Long, clear selects
             // Short.
-            Ajuste.Config.AuxOutFlags4.Burnout_Initialization_Mode = flags[17] ? AuxOutFlags4Type.Burnout_Initialization_ModeEnum.Long : AuxOutFlags4Type.Burnout_Initialization_ModeEnum.Short;
+            Ajuste.Config.AuxOutFlags4.Burnout_Initialization_Mode = flags[17] ? AuxOutFlags4Type.Burnout_Initialization_ModeEnum.ON : AuxOutFlags4Type.Burnout_Initialization_ModeEnum.OFF;
             Ajuste.Config.AuxOutFlags4.TwoStep_Cut_On = flags[18];
             Ajuste.Config.AuxOutFlags4.TwoStep_Ret_On = flags[19];
             Ajuste.Config.AuxOutFlags4.GearController_PwrRed_Dyn = flags[20];

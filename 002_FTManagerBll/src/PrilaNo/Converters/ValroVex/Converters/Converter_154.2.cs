@@ -3,9 +3,7 @@ using System.Collections;
 using System.Linq;
 using FTManager_Bll.FTAdjust.Configuration.Alertas;
 using FTManager_Bll.FTAdjust.Configuration.FlagsType;
-using FTManager_Bll.FTAdjust.Configuration.FormatUi;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
-using FTManager_Bll.FTDefs;
 using FTManager_Bll.Util;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters

@@ -16,13 +16,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     public partial class Converter_154 : IConverter
     {
         #region Properties
-        /// <summary>
-        /// <see cref="Adjust"/>.
-        /// </summary>
-        public Adjust Ajuste
-        {
-            get; set;
-        }
 
         #endregion
 
@@ -93,9 +86,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 Ajuste.Config.AuxOutFlags.BOOST_Mode = Extensions.TryParseEnum(testB5[0], Ajuste.Config.AuxOutFlags.BOOST_Mode);
                 Ajuste.Config.AuxOutFlags.BOOST_SaidaProgressiva = bitarray[21];
                 // A set bit selects BYTrigger, and a clear bit selects PulseTtoZero.
-                Ajuste.Config.AuxOutFlags.BOOST_SinalSaida = (bitarray[22] ? AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.BYTrigger : AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.PulseTtoZero);
+                Ajuste.Config.AuxOutFlags.BOOST_SinalSaida = (bitarray[22] ? AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Invertida : AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Normal);
                 Ajuste.Config.AuxOutFlags.LaunchRevLimiter_EN = bitarray[23];
-                Ajuste.Config.AuxOutFlags.LaunchRevLimiter_Mode = (bitarray[24] ? AuxOutFlagsType.LaunchRevLimiterModeEnum.BYRPM_TPS : AuxOutFlagsType.LaunchRevLimiterModeEnum.BYRPM);
+                Ajuste.Config.AuxOutFlags.LaunchRevLimiter_Mode = (bitarray[24] ? AuxOutFlagsType.LaunchRevLimiterModeEnum.Speed : AuxOutFlagsType.LaunchRevLimiterModeEnum.Time);
 
                 var testB6 = new byte[1];
                 // NITRO_Mode uses the same three-bit ordering as BOOST_Mode, with bit 27 as the
@@ -104,7 +97,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                     .CopyTo(testB6, 0);
                 Ajuste.Config.AuxOutFlags.NITRO_Mode = Extensions.TryParseEnum(testB6[0], Ajuste.Config.AuxOutFlags.NITRO_Mode);
                 Ajuste.Config.AuxOutFlags.NITRO_SaidaProgressiva = bitarray[28];
-                Ajuste.Config.AuxOutFlags.NITRO_SinalSaida = (bitarray[29] ? AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.BYTrigger : AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.PulseTtoZero);
+                Ajuste.Config.AuxOutFlags.NITRO_SinalSaida = (bitarray[29] ? AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Invertida : AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Normal);
                 Ajuste.Config.AuxOutFlags.NITRO_TempEN = bitarray[30];
                 Ajuste.Config.AuxOutFlags.MapOut_EN = bitarray[31];
                 Ajuste.Config.AuxOutFlags.AuxOutIdleStartUp_ON = bitarray[32];
@@ -137,19 +130,19 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRevLimiterMode = Extensions.TryParseEnum(testB9[0], Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRevLimiterMode);
                 Ajuste.Config.AuxOutFlags.GearBasedEnrich_EN = bitarray[50];
                 Ajuste.Config.AuxOutFlags.GearDetection_EN = bitarray[51];
-                Ajuste.Config.AuxOutFlags.GearChangeOutMode = (bitarray[52] ? AuxOutFlagsType.ShiftAlertModeEnum.Continuous : AuxOutFlagsType.ShiftAlertModeEnum.Pulse);
+                Ajuste.Config.AuxOutFlags.GearChangeOutMode = (bitarray[52] ? AuxOutFlagsType.ShiftAlertModeEnum.PorMarcha : AuxOutFlagsType.ShiftAlertModeEnum.Unico);
                 Ajuste.Config.AuxOutFlags.GearChangeOutFirstChangeTime_EN = bitarray[53];
                 Ajuste.Config.AuxOutFlags.GearChangeRetardUseTPS_EN = bitarray[54];
                 Ajuste.Config.AuxOutFlags.LambdaClosedLoop_EN = bitarray[55];
                 Ajuste.Config.AuxOutFlags.LambdaClosedLoopRpmInf_EN = bitarray[56];
                 Ajuste.Config.AuxOutFlags.LambdaClosedLoopRpmSup_EN = bitarray[57];
                 Ajuste.Config.AuxOutFlags.ShiftAlert_EN = bitarray[58];
-                Ajuste.Config.AuxOutFlags.ShiftAlertMode = (bitarray[59] ? AuxOutFlagsType.ShiftAlertModeEnum.Continuous : AuxOutFlagsType.ShiftAlertModeEnum.Pulse);
+                Ajuste.Config.AuxOutFlags.ShiftAlertMode = (bitarray[59] ? AuxOutFlagsType.ShiftAlertModeEnum.PorMarcha : AuxOutFlagsType.ShiftAlertModeEnum.Unico);
                 Ajuste.Config.AuxOutFlags.ShiftAlertDisp_EN = bitarray[60];
                 Ajuste.Config.AuxOutFlags.ShiftAlertOut_EN = bitarray[61];
                 Ajuste.Config.AuxOutFlags.LambdaClosedLoopOnCut_EN = bitarray[62];
                 // Bit 63 is the last flag, which is why 64 bits are required.
-                Ajuste.Config.AuxOutFlags.GearDetectionPulseMode = (bitarray[63] ? AuxOutFlagsType.GearDetectionPulseModeEnum.TwoPulsesPerRotation : AuxOutFlagsType.GearDetectionPulseModeEnum.OnePulsePerRotation);
+                Ajuste.Config.AuxOutFlags.GearDetectionPulseMode = (bitarray[63] ? AuxOutFlagsType.GearDetectionPulseModeEnum.Subida : AuxOutFlagsType.GearDetectionPulseModeEnum.Descida);
             }
         }
 
@@ -237,8 +230,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             }
             else
             {
-                Ajuste.Config.WheelFlags.FrontWheelType = (bitarray[0] ? WheelFlagsType.WheelTireTypeEnum.Alternative : WheelFlagsType.WheelTireTypeEnum.Main);
-                Ajuste.Config.WheelFlags.RearWheelType = (bitarray[1] ? WheelFlagsType.WheelTireTypeEnum.Alternative : WheelFlagsType.WheelTireTypeEnum.Main);
+                Ajuste.Config.WheelFlags.FrontWheelType = (bitarray[0] ? WheelFlagsType.WheelTireTypeEnum.Slick : WheelFlagsType.WheelTireTypeEnum.Radial);
+                Ajuste.Config.WheelFlags.RearWheelType = (bitarray[1] ? WheelFlagsType.WheelTireTypeEnum.Slick : WheelFlagsType.WheelTireTypeEnum.Radial);
 
                 // Bit 3 is the least significant bit of TractionType and bit 2 the most
                 // significant.
@@ -247,7 +240,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                     .CopyTo(testB0, 0);
                 Ajuste.Config.WheelFlags.TractionType = Extensions.TryParseEnum(testB0[0], Ajuste.Config.WheelFlags.TractionType);
                 Ajuste.Config.WheelFlags.DriveshaftCalcSpeed_EN = bitarray[4];
-                Ajuste.Config.WheelFlags.DriveshaftWheelType = (bitarray[5] ? WheelFlagsType.WheelTireTypeEnum.Alternative : WheelFlagsType.WheelTireTypeEnum.Main);
+                Ajuste.Config.WheelFlags.DriveshaftWheelType = (bitarray[5] ? WheelFlagsType.WheelTireTypeEnum.Slick : WheelFlagsType.WheelTireTypeEnum.Radial);
 
                 // Bits 6 and 7 are not read. FrontDataSource takes bits 8 to 10, with bit 10 as
                 // the least significant, as in the other packed fields.
@@ -309,7 +302,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                     .CopyTo(testB0, 0);
                 Ajuste.Config.ProNitroFlags.StartMode = Extensions.TryParseEnum(testB0[0], Ajuste.Config.ProNitroFlags.StartMode);
                 // A set bit selects LowToHigh, and a clear bit selects HighToLow.
-                Ajuste.Config.ProNitroFlags.OutputMode = (bitarray[3] ? ProNitroFlagsType.ProNitroOutputModeEnum.LowToHigh : ProNitroFlagsType.ProNitroOutputModeEnum.HighToLow);
+                Ajuste.Config.ProNitroFlags.OutputMode = (bitarray[3] ? ProNitroFlagsType.ProNitroOutputModeEnum.Invertida : ProNitroFlagsType.ProNitroOutputModeEnum.Normal);
             }
         }
         #endregion

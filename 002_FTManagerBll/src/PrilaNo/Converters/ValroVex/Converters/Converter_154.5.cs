@@ -6,7 +6,6 @@ using FTManager_Bll.FTAdjust.Configuration.MechFuel;
 using FTManager_Bll.FTAdjust.Interface;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.FTAdjust.IOSensors.OUT;
-using FTManager_Bll.FTAdjust.SensorsConfig;
 using FTManager_Bll.Util;
 using System;
 using System.Collections;
@@ -16,7 +15,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_154 : IConverter
     {
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         private ByteArray AuxOutFlags4_GetBuffer()
         {

@@ -7,7 +7,6 @@ using FTManager_Bll.FTAdjust.Configuration.MechFuel;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.FTAdjust.IOSensors.OUT;
 using FTManager_Bll.FTAdjust.Interface;
-using FTManager_Bll.LogProcess;
 using FTManager_Bll.Util;
 using System.Collections;
 using System.Collections.Generic;
@@ -17,9 +16,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     public partial class Converter_155 : IConverter
     {
         #region Atributos
-
-        //Propriedades
-        public Adjust Ajuste { get; set; }
 
         #endregion Atributos
 

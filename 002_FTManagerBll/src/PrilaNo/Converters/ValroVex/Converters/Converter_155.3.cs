@@ -2,7 +2,7 @@
 
 using System;
 
-using FTManager_Bll.FTAdjust.Adjust;
+using static FTManager_Bll.FTAdjust.Adjust;
 using FTManager_Bll.FTAdjust.Tables.Generic;
 using FTManager_Bll.Util;
 
@@ -896,8 +896,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters {
                         buffer.Add(SecurityConfigGetBuffer());
                         break;
 
-                    case RamParameterType.VelnoTor_DataloggerSettings:
-                        buffer.Add(DataloggerVelnoTorSettingsGetBuffer());
+                    case RamParameterType.FTManager_DataloggerSettings:
+                        buffer.Add(DataloggerFTManagerSettingsGetBuffer());
                         break;
 
                     // Unknown parameters deliberately produce null, not an empty buffer. Callers

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Collections;
 using System.Linq;
 
-using FTManager_Bll.Exceptions;
-using FTManager_Bll.FileClasses.AdjustManager.Adjust;
 using FTManager_Bll.FTAdjust.Configuration;
 
 using FTManager_Bll.Util;

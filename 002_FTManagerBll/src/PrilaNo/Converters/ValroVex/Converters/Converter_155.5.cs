@@ -1,11 +1,7 @@
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.Configuration;
-using FTManager_Bll.FTAdjust.Configuration.Actuators;
-using FTManager_Bll.FTAdjust.Configuration.Alert;
 using FTManager_Bll.FTAdjust.Configuration.Ignition;
 using FTManager_Bll.FTAdjust.Configuration.Injection;
-using FTManager_Bll.FTAdjust.Internal;
-using FTManager_Bll.FTAdjust.Internal.Interface;
 using FTManager_Bll.Util;
 using System;
 using System.Collections;
@@ -19,10 +15,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     //
     public partial class Converter_155 : IConverter
     {
-        //
-        // Ajuste que será atualizado
-        //
-        public Adjust Ajuste { get; set; }
 
         //
         // Engine flags

@@ -12,7 +12,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_155 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Update values of configuration class according to the corresponding byteArray

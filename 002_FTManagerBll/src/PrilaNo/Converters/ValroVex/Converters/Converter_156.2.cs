@@ -13,8 +13,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_156 : IConverter
     {
-        public Adjust Ajuste { get; set; }
-
         private void AuxOutFlags_SetData(ByteArray buffer)
         {
             // Bit indices below refer to the reversed array, not to raw byte bit positions. The

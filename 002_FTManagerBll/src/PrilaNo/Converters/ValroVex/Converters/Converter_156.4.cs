@@ -3,7 +3,6 @@ using System.Linq;
 using FTManager_Bll.Converters.FTAdjust;
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.Util;
-using FTManager_Bll.FTAdjust.Excepcions;
 using System.Collections;
 using FTManager_Bll.FTAdjust.Configuration.Injection;
 using FTManager_Bll.FTAdjust.Configuration.Ignition;
@@ -16,8 +15,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     public partial class Converter_156 : IConverter
     {
 
-
-        public Adjust Ajuste { get; set; }
 
 
         #region Get flags

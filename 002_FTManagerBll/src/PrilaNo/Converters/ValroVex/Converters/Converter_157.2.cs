@@ -294,6 +294,5 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags3.Eletro1_InvertOutput = bits.Get(63);
         }
 
-        public Adjust Ajuste { get; set; }
     }
 }

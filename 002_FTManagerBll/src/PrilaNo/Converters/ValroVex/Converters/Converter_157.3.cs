@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using System.Collections;
 using FTManager_Bll.FTAdjust;
-using FTManager_Bll.Exceptions;
 using FTManager_Bll.Util;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.FTAdjust.IOSensors.OUT;
@@ -15,13 +14,12 @@ using static FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags2Type;
 using FTManager_Bll.FTAdjust.Configuration.MechFuel;
 using FTManager_Bll.FTAdjust.Configuration.VVTI;
 using FTManager_Bll.FTAdjust.Configuration.CamSensor;
+using FlagsType = FTManager_Bll.FTAdjust.Configuration.FlagsType;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_157 : IConverter
     {
-        public Adjust Ajuste {get; set;} 
-
     /// <summary>
     /// Unpacks the 64-bit AuxOutFlags4 word into Ajuste.Config.AuxOutFlags4; the bit order comes
     /// from ToReverseBitArray, and multi-bit fields list their bits in the order BitsToInt expects.

@@ -7,7 +7,6 @@ using System.IO.Ports;
 #region FTManager_Bll
 
 using FTManager_Bll.Util;
-using FTManager_Bll.Exceptions;
 using FTManager_Bll.FTAdjust.Configuration;
 
 #endregion using FTManager_Bll

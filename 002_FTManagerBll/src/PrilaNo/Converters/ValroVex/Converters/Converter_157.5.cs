@@ -8,8 +8,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_157:IConverter
 	{
-		public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
-
 		private ByteArray AlertEnabledFlags_GetBuffer()
 		{
 			ByteArray baRes = new ByteArray();

@@ -8,8 +8,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_158 : IConverter
     {
-        public Adjust Ajuste { get; set; }
-
         private void AuxOutFlags2_SetData(ByteArray buffer)
         {
             // All reads below index into RawData by position, so the bit order produced here fixes

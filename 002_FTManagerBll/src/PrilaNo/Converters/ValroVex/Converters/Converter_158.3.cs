@@ -16,7 +16,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     {
         #region Propriedades
 
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
         #endregion
 
         #region Util
@@ -121,9 +120,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         /// Lê a configuração dos canais do logger qye serão enviados ao dash
         /// </summary>
         /// <param name="buffer"></param>
-        private void DataloggerVelnoTorSettingsSetData(ByteArray buffer)
+        private void DataloggerFTManagerSettingsSetData(ByteArray buffer)
         {
-            Ajuste.Datalogger.VelnoTorChannels = new List<VelnoTorChannelConfig>();
+            Ajuste.Datalogger.FTManagerChannels = new List<FTManagerChannelConfig>();
             int idx = 0;
 
             int reserved = buffer.ToUShort(ref idx);
@@ -131,12 +130,12 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             int capacity = buffer.ToUShort(ref idx);
 
             // Entries above the V2 capacity are not read. Any bytes left over are ignored.
-            if (capacity > DataloggerSettings.VELNOTOR_SETTINGS_CAPACITY_V2)
-                capacity = DataloggerSettings.VELNOTOR_SETTINGS_CAPACITY_V2;
+            if (capacity > DataloggerSettings.FTMANAGER_SETTINGS_CAPACITY_V2)
+                capacity = DataloggerSettings.FTMANAGER_SETTINGS_CAPACITY_V2;
 
             for (int i = 0; i < capacity; i++)
             {
-                VelnoTorChannelConfig VelnoTorChannel = new VelnoTorChannelConfig();
+                FTManagerChannelConfig VelnoTorChannel = new FTManagerChannelConfig();
 
                 VelnoTorChannel.ChannelID = ((int)buffer.ToUShort(ref idx)).TryParseEnum<InSensor.MeasureTypeEnum>(VelnoTorChannel.ChannelID);
 
@@ -163,7 +162,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 VelnoTorChannel.MinValue = MeasureValueUtils.GetMeasureValue(VelnoTorChannel.ChannelID, buffer.ToShort(ref idx), Ajuste, VERSION);
                 VelnoTorChannel.MaxValue = MeasureValueUtils.GetMeasureValue(VelnoTorChannel.ChannelID, buffer.ToShort(ref idx), Ajuste, VERSION);
 
-                Ajuste.Datalogger.VelnoTorChannels.Add(VelnoTorChannel);
+                Ajuste.Datalogger.FTManagerChannels.Add(VelnoTorChannel);
             }
         }
 

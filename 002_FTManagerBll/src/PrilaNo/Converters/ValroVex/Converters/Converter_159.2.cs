@@ -14,8 +14,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_159 : IConverter
     {
-        public Adjust Ajuste { get; set; }
-
         /// <summary>
         /// Decodes the 64-bit engine flag block. Bit positions are fixed by the unit's layout, so
         /// the indexes below must not be renumbered. Bits 19, 30 and 31 are never read.

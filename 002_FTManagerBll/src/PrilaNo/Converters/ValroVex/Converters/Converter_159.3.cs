@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using FTManager_Bll.Communication;
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.Configuration.Alertas;
 using FTManager_Bll.FTAdjust.Configuration.FlagsType;
@@ -13,10 +12,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// Fills the tuning settings in Ajuste from raw configuration blocks. Each SetData method
     /// decodes one block, and bit indexes refer to the order produced by ToReverseBitArray.
     /// </summary>
-    public class Converter_159 : IConverter
+    public partial class Converter_159 : IConverter
     {
-        public Adjust Ajuste { get; set; }
-
         private void AuxOutFlags_SetData(ByteArray buffer)
         {
             var flags = buffer.ToArray().ToReverseBitArray();
@@ -77,9 +74,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags.BOOST_Mode = ((int)byteArr[0]).TryParseEnum(Ajuste.Config.AuxOutFlags.BOOST_Mode);
 
             Ajuste.Config.AuxOutFlags.BOOST_SaidaProgressiva = flags[21];
-            Ajuste.Config.AuxOutFlags.BOOST_SinalSaida = flags[22] ? AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Negativa : AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Positiva;
+            Ajuste.Config.AuxOutFlags.BOOST_SinalSaida = flags[22] ? AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Invertida : AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Normal;
             Ajuste.Config.AuxOutFlags.LaunchRevLimiter_EN = flags[23];
-            Ajuste.Config.AuxOutFlags.LaunchRevLimiter_Mode = flags[24] ? AuxOutFlagsType.LaunchRevLimiterModeEnum.Antilag : AuxOutFlagsType.LaunchRevLimiterModeEnum.Full;
+            Ajuste.Config.AuxOutFlags.LaunchRevLimiter_Mode = flags[24] ? AuxOutFlagsType.LaunchRevLimiterModeEnum.Speed : AuxOutFlagsType.LaunchRevLimiterModeEnum.Time;
 
             byteArr = new byte[1];
             bitArray = new BitArray(new[] { flags.Get(27), flags.Get(26), flags.Get(25) });
@@ -88,7 +85,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags.NITRO_Mode = ((int)byteArr[0]).TryParseEnum(Ajuste.Config.AuxOutFlags.NITRO_Mode);
             Ajuste.Config.AuxOutFlags.NITRO_SaidaProgressiva = flags[28];
 
-            Ajuste.Config.AuxOutFlags.NITRO_SinalSaida = flags[29] ? AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Negativa : AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Positiva;
+            Ajuste.Config.AuxOutFlags.NITRO_SinalSaida = flags[29] ? AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Invertida : AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Normal;
             Ajuste.Config.AuxOutFlags.NITRO_TempEN = flags[30];
             Ajuste.Config.AuxOutFlags.MapOut_EN = flags[31];
             Ajuste.Config.AuxOutFlags.AuxOutIdleStartUp_ON = flags[32];
@@ -124,14 +121,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             Ajuste.Config.AuxOutFlags.GearBasedEnrich_EN = flags[50];
             Ajuste.Config.AuxOutFlags.GearDetection_EN = flags[51];
-            Ajuste.Config.AuxOutFlags.GearChangeOutMode = flags[52] ? AuxOutFlagsType.ShiftAlertModeEnum.Negativo : AuxOutFlagsType.ShiftAlertModeEnum.Positivo;
+            Ajuste.Config.AuxOutFlags.GearChangeOutMode = flags[52] ? AuxOutFlagsType.ShiftAlertModeEnum.PorMarcha : AuxOutFlagsType.ShiftAlertModeEnum.Unico;
             Ajuste.Config.AuxOutFlags.GearChangeOutFirstChangeTime_EN = flags[53];
             Ajuste.Config.AuxOutFlags.GearChangeRetardUseTPS_EN = flags[54];
             Ajuste.Config.AuxOutFlags.LambdaClosedLoop_EN = flags[55];
             Ajuste.Config.AuxOutFlags.LambdaClosedLoopRpmInf_EN = flags[56];
             Ajuste.Config.AuxOutFlags.LambdaClosedLoopRpmSup_EN = flags[57];
             Ajuste.Config.AuxOutFlags.ShiftAlert_EN = flags[58];
-            Ajuste.Config.AuxOutFlags.ShiftAlertMode = flags[59] ? AuxOutFlagsType.ShiftAlertModeEnum.Negativo : AuxOutFlagsType.ShiftAlertModeEnum.Positivo;
+            Ajuste.Config.AuxOutFlags.ShiftAlertMode = flags[59] ? AuxOutFlagsType.ShiftAlertModeEnum.PorMarcha : AuxOutFlagsType.ShiftAlertModeEnum.Unico;
             Ajuste.Config.AuxOutFlags.ShiftAlertDisp_EN = flags[60];
             Ajuste.Config.AuxOutFlags.ShiftAlertOut_EN = flags[61];
             Ajuste.Config.AuxOutFlags.LambdaClosedLoopOnCut_EN = flags[62];
@@ -219,8 +216,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // A set bit selects Custom and a clear bit selects Quote. Bit 5 follows the same rule
             // for the driveshaft wheel.
-            Ajuste.Config.WheelFlags.FrontWheelType = flags[0] ? WheelFlagsType.WheelTireTypeEnum.Custom : WheelFlagsType.WheelTireTypeEnum.Quote;
-            Ajuste.Config.WheelFlags.RearWheelType = flags[1] ? WheelFlagsType.WheelTireTypeEnum.Custom : WheelFlagsType.WheelTireTypeEnum.Quote;
+            Ajuste.Config.WheelFlags.FrontWheelType = flags[0] ? WheelFlagsType.WheelTireTypeEnum.Slick : WheelFlagsType.WheelTireTypeEnum.Radial;
+            Ajuste.Config.WheelFlags.RearWheelType = flags[1] ? WheelFlagsType.WheelTireTypeEnum.Slick : WheelFlagsType.WheelTireTypeEnum.Radial;
 
             var byteArr = new byte[1];
             var bitArray = new BitArray(new[] { flags.Get(3), flags.Get(2) });
@@ -230,7 +227,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.WheelFlags.TractionType = ((int)byteArr[0]).TryParseEnum(Ajuste.Config.WheelFlags.TractionType);
 
             Ajuste.Config.WheelFlags.DriveshaftCalcSpeed_EN = flags[4];
-            Ajuste.Config.WheelFlags.DriveshaftWheelType = flags[5] ? WheelFlagsType.WheelTireTypeEnum.Custom : WheelFlagsType.WheelTireTypeEnum.Quote;
+            Ajuste.Config.WheelFlags.DriveshaftWheelType = flags[5] ? WheelFlagsType.WheelTireTypeEnum.Slick : WheelFlagsType.WheelTireTypeEnum.Radial;
             // The three flags are passed highest index first, the same order used for the BitArray
             // fields.
             Ajuste.Config.WheelFlags.FrontDataSource = BitMisc.BitsToInt(flags.Get(10), flags.Get(9), flags.Get(8)).TryParseEnum(Ajuste.Config.WheelFlags.FrontDataSource);
@@ -278,7 +275,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // A set bit 3 selects the forty-percent output and a clear bit selects one hundred
             // percent.
-            Ajuste.Config.ProNitroFlags.OutputMode = flags.Get(3) ? ProNitroFlagsType.ProNitroOutputModeEnum.Quarenta_por_Cento : ProNitroFlagsType.ProNitroOutputModeEnum.Cem_por_Cento;
+            Ajuste.Config.ProNitroFlags.OutputMode = flags.Get(3) ? ProNitroFlagsType.ProNitroOutputModeEnum.Invertida : ProNitroFlagsType.ProNitroOutputModeEnum.Normal;
         }
     }
 }

@@ -9,7 +9,6 @@ using System.Linq;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters {
     public partial class Converter_159 : IConverter {
-        public Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Fields are read strictly in sequence from one shared cursor, so the order of statements

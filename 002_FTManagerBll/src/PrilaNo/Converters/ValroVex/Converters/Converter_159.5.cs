@@ -526,7 +526,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                     case FTAdjust.Adjust.RamParameterType.Lockup_Tbl:
                         {
                             buffer.Add(EcuTableGetBuffer(Ajuste.FuncTables.Lockup_Table,
-                                nameof(Ajuste.FuncTables.AutoGearbox_Lockup_Table), EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1));
+                                "AutoGearbox_Lockup_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1));
                             break;
                         }
                     case FTAdjust.Adjust.RamParameterType.Inj_ProN_TableA:
@@ -1357,9 +1357,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                             buffer.Add(SecurityConfigGetBuffer());
                             break;
                         }
-                    case FTAdjust.Adjust.RamParameterType.VelnoTor_DataloggerSettings:
+                    case FTAdjust.Adjust.RamParameterType.FTManager_DataloggerSettings:
                         {
-                            buffer.Add(DataloggerVelnoTorSettingsGetBuffer());
+                            buffer.Add(DataloggerFTManagerSettingsGetBuffer());
                             break;
                         }
                     // Unknown kinds produce null rather than an empty buffer, so a caller can tell

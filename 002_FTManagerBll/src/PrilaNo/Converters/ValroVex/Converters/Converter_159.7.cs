@@ -2,7 +2,6 @@
 
 using FTManager_Bll.FTAdjust.Configuration.Alertas;
 using FTManager_Bll.FTAdjust.Configuration.FlagsType;
-using FTManager_Bll.FTAdjust.Configuration.Flex_Fuel;
 using FTManager_Bll.FTAdjust.Configuration.Gear;
 using FTManager_Bll.Util;
 using System;
@@ -15,16 +14,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     public partial class Converter_159 : IConverter
     {
 		#region Attributes   
-		private FTManager_Bll.FTAdjust.Adjust _ajuste;
         #endregion
 
         #region Properties                                                    
 
-        public FTManager_Bll.FTAdjust.Adjust Ajuste
-		{
-			get { return _ajuste; }
-			set { _ajuste = value; }
-		}
         #endregion
 
         #region Methods

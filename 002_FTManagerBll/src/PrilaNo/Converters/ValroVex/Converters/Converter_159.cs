@@ -4,6 +4,8 @@ using FTManager_Bll.Util;
 using System;
 using System.Collections;
 using System.Linq;
+using Alertas = FTManager_Bll.FTAdjust.Configuration.Alertas;
+using FlagsType = FTManager_Bll.FTAdjust.Configuration.FlagsType;
 
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters

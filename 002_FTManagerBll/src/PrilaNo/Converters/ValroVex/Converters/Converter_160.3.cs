@@ -15,12 +15,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_160 : IConverter
     {
-        /// <summary>
-        /// Target that every SetData method writes into; it must be assigned before any conversion
-        /// runs.
-        /// </summary>
-        public Adjust Ajuste { get; set; }
-
         #region Métodos privados
 
         /// <summary>

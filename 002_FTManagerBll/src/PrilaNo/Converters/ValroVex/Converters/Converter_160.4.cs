@@ -1,4 +1,4 @@
-using FTManager_Bll.FTAdjust.Adjust;
+using static FTManager_Bll.FTAdjust.Adjust;
 using FTManager_Bll.Util;
 using System;
 using Tables = FTManager_Bll.FTAdjust.Tables;
@@ -988,8 +988,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                     case RamParameterType.SecurityConfig:
                         output.Add(SecurityConfigGetBuffer());
                         break;
-                    case RamParameterType.VelnoTor_DataloggerSettings:
-                        output.Add(DataloggerVelnoTorSettingsGetBuffer());
+                    case RamParameterType.FTManager_DataloggerSettings:
+                        output.Add(DataloggerFTManagerSettingsGetBuffer());
                         break;
 
                     default:

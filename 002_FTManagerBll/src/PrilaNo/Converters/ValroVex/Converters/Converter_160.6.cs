@@ -17,11 +17,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     public partial class Converter_160 : IConverter
     {
         /// <summary>
-        /// Adjust informations
-        /// </summary>
-        public Adjust Ajuste { get; set; }
-
-        /// <summary>
         /// Formats whole Alerts flags in a byte sequency.
         /// </summary>
         /// <returns>Returns whole formated alerts as byte array.</returns>

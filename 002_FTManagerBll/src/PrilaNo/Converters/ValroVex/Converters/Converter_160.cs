@@ -1,4 +1,4 @@
-using FTManager_Bll.FTAdjust.Adjust;
+using static FTManager_Bll.FTAdjust.Adjust;
 using FTManager_Bll.FTAdjust.IOSensors;
 using FTManager_Bll.Util;
 using System;
@@ -778,8 +778,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 				case RamParameterType.SecurityConfig:
 					SecurityConfigSetData(buffer);
 					break;
-				case RamParameterType.VelnoTor_DataloggerSettings:
-					DataloggerVelnoTorSettingsSetData(buffer);
+				case RamParameterType.FTManager_DataloggerSettings:
+					DataloggerFTManagerSettingsSetData(buffer);
 					break;
 				}
 			}

@@ -13,12 +13,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     public partial class Converter_161 : IConverter
     {
         /// <summary>
-        /// The project settings that every SetData method below writes into. They must be assigned
-        /// before any of them runs, because each one dereferences Ajuste.Config directly.
-        /// </summary>
-        public Adjust Ajuste { get; set; }
-
-        /// <summary>
         /// Configura os datos das flags do motor
         /// </summary>
         /// <param name="buffer">Dados</param>
@@ -141,7 +135,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.EngineFlags.CamSensor_SyncOnly = Provider.Get(62);
             // Bit 63 is the last bit covered by the 64-bit length check. A set bit selects Pick3
             // and a clear bit selects Pick2.
-            Ajuste.Config.EngineFlags.CamSensor_DecoderMode = Provider.Get(63) ? EngineFlagsType.CamSensorDecoderModeEnum.Pick3 : EngineFlagsType.CamSensorDecoderModeEnum.Pick2;
+            Ajuste.Config.EngineFlags.CamSensor_DecoderMode = Provider.Get(63) ? EngineFlagsType.CamSensorDecoderModeEnum.Multiplos : EngineFlagsType.CamSensorDecoderModeEnum.Unico;
         }
 
         /// <summary>

@@ -1,18 +1,14 @@
 using FTManager_Bll.FTAdjust;
-using FTManager_Bll.FTAdjust.Converters;
-using FTManager_Bll.FTAdjust.Converters.Interfaces;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.FTAdjust.Interface;
 using FTManager_Bll.FTAdjust.CAN;
 using System;
 using FTManager_Bll.Util;
-using FTManager_Bll.FTAdjust.CAN.ServerCommunication;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_161 : IConverter
     {
-        public Adjust Ajuste { get; set; } = new Adjust();
         #region IN SENSOR
 
         /// <summary>

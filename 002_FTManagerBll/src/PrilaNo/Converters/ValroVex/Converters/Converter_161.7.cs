@@ -13,8 +13,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_161 : IConverter
     {
-        public Adjust Ajuste { get; set; }
-
         #region OUTPUT Buffer
 
         /// <summary>

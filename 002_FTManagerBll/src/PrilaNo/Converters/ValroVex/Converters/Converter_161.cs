@@ -1,22 +1,11 @@
 #define DEBUG
 #define TRACE
 
-using FTManager_Bll.Com.Enums;
-using FTManager_Bll.Com.ListProviders;
-using FTManager_Bll.Com.Services.Session;
-using FTManager_Bll.Converters.FTAdjust.DataProvider;
 using FTManager_Bll.FTAdjust;
-using FTManager_Bll.FTAdjust.Lib.Bsl.Lib;
-using FTManager_Bll.FTAdjust.Lib.CommonUtilities;
-using FTManager_Bll.FTAdjust.Lib.enums;
-using FTManager_Bll.ListProviderAbstractClasses;
-using FTManager_Bll.ListProviderClasses;
-using FTManager_Bll.ListProviderInterfaces;
 using FTManager_Bll.Properties;
 using System;
 using System.IO.Ports;
 using static System.String;
-using static FTManager_Bll.FTAdjust.Lib.Bsl.Lib.ErrorReporting;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {

@@ -8,8 +8,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
     public partial class Converter_161 : IConverter
     {
-        public FTAdjust.Adjust Ajuste { get; set; }
-
 
         #region FlagsType
 

@@ -13,8 +13,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_162 : IConverter
     {
-        public Adjust Ajuste { get; set; }
-
         /// <summary>
         /// Decodes eight bytes (64 bits) of packed AuxOutFlags2 fields into
         /// Ajuste.Config.AuxOutFlags2. Multi-bit fields are rebuilt from bits listed highest index
@@ -173,8 +171,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // ProgressiveOut.
             Ajuste.Config.AuxOutFlags2.GearChangeOut_DurationMode =
                 bits.Get(50)
-                    ? GearChangeOutDurationModeEnum.ProgressiveOut
-                    : GearChangeOutDurationModeEnum.FixedTime;
+                    ? GearChangeOutDurationModeEnum.KeepActive
+                    : GearChangeOutDurationModeEnum.Pulse;
 
             Ajuste.Config.AuxOutFlags2.GearChangeOut_OutSignal_12V = bits.Get(51);
 
@@ -316,7 +314,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             }
 
             // Bit 20 selects between the two control types. A clear bit gives SeqEngOutputsCut.
-            Ajuste.Config.WstgtFlags.ControlType = bits.Get(20) ? ControlTypeEnum.OutputsEnabled_12V_EngCut : ControlTypeEnum.SeqEngOutputsCut;
+            Ajuste.Config.WstgtFlags.ControlType = bits.Get(20) ? ControlTypeEnum.PID : ControlTypeEnum.Aproximacao;
 
             Ajuste.Config.WstgtFlags.Max_MapPressure_En = bits.Get(21);
             Ajuste.Config.WstgtFlags.Max_MapPressure_TwoStep_En = bits.Get(22);

@@ -1,35 +1,17 @@
 using FTManager_Bll.FTAdjust.Configuration;
-using FTManager_Bll.FTAdjust.Configuration.Boost_Nitro;
 using FTManager_Bll.FTAdjust.Configuration.CamSensor;
-using FTManager_Bll.FTAdjust.Configuration.CutOff;
-using FTManager_Bll.FTAdjust.Configuration.Diag;
-using FTManager_Bll.FTAdjust.Configuration.DragStrip;
-using FTManager_Bll.FTAdjust.Configuration.DTLog;
-using FTManager_Bll.FTAdjust.Configuration.FixedTiming;
 using FTManager_Bll.FTAdjust.Configuration.MechFuel;
-using FTManager_Bll.FTAdjust.Configuration.RockingCap;
-using FTManager_Bll.FTAdjust.Configuration.StepController;
-using FTManager_Bll.FTAdjust.Configuration.StepController.AutoStep;
-using FTManager_Bll.FTAdjust.Configuration.StepController.Intervals;
-using FTManager_Bll.FTAdjust.Configuration.StepController.Switches;
-using FTManager_Bll.FTAdjust.Configuration.StepController.TimerMode;
-using FTManager_Bll.FTAdjust.Configuration.StepController.Values;
-using FTManager_Bll.FTAdjust.Configuration.SwitchPanel;
-using FTManager_Bll.FTAdjust.Configuration.SwitchPanel.Mem;
-using FTManager_Bll.FTAdjust.Configuration.TCU;
-using FTManager_Bll.FTAdjust.Configuration.Vacuum;
 using FTManager_Bll.FTAdjust.Configuration.VVTI;
 using FTManager_Bll.Util;
 using System;
 using System.Collections;
 using System.Linq;
+using FlagsType = FTManager_Bll.FTAdjust.Configuration.FlagsType;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_162 : IConverter
     {
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
-
         /// <summary>
         /// Unpacks the 64 flag bits of AuxOutFlags4. The length is checked before any property is
         /// written, so a short buffer leaves the settings unchanged rather than half-updated.

@@ -13,12 +13,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     public partial class Converter_162 : IConverter
     {
 
-        public Adjust Ajuste
-        {
-            get;
-            set;
-        }
-
         /// <summary>
         /// Reads one 196-byte input-sensor block in fixed order: 4 bytes of type fields, offset 2,
         /// channel config 2, max/min 4, table 128, table size 2, two single bytes, four

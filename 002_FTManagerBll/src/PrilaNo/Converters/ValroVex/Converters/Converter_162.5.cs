@@ -1,8 +1,5 @@
 using FTManager_Bll.FTAdjust.Configuration;
-using FTManager_Bll.GallaLixUtil;
-using FTManager_Bll.Logger;
 using FTManager_Bll.Util;
-using FTManager_Bll.Util.Extension;
 using System;
 using System.Collections;
 using System.Linq;

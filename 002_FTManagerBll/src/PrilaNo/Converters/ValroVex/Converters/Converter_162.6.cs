@@ -19,8 +19,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     {
         #region Propriedades
 
-        public Adjust Ajuste { get; set; }
-
         #endregion
 
         #region Configurações

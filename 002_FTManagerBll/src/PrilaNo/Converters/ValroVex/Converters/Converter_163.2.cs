@@ -1,5 +1,4 @@
 using FTManager_Bll.FTAdjust;
-using FTManager_Bll.FTAdjust.Configuration.Knock;
 using FTManager_Bll.Util;
 using System;
 using System.Collections;
@@ -16,8 +15,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// </summary>
     public partial class Converter_163: IConverter
     {
-        public Adjust Ajuste { get; set; }
-
         #region Auxiliary Out
 
         /// <summary>

@@ -8,8 +8,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_163 : IConverter
     {
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
-
         /// <summary>
         /// This fills AuxOutFlags5 from one flag block. Each bit position is fixed by the stored
         /// layout, so the index of an existing field must not change.

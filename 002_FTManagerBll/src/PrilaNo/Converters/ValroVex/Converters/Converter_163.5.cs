@@ -8,11 +8,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_163 : IConverter
     {
-        /// <summary>
-        /// Each GetBuffer method reads its settings from this property, so it must be assigned
-        /// before any of them run.
-        /// </summary>
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
         //FLAGS CONFIGURATIONS
         //------------------------
 

@@ -9,10 +9,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// Ajuste.Config, so Ajuste must be set before any of them run. Bit positions are fixed by the
     /// controller layout and must not be renumbered.
     /// </summary>
-    public class Converter_163 : IConverter
+    public partial class Converter_163 : IConverter
     {
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
-
         /// <summary>
         /// One enable bit per alert. The index order here must match the slot order used in
         /// AlertActionsFlags_GetBuffer.

@@ -6,13 +6,12 @@ using FTManager_Bll.FTAdjust.Configuration.VVTI;
 using FTManager_Bll.Util;
 using System;
 using System.Collections;
+using FlagsType = FTManager_Bll.FTAdjust.Configuration.FlagsType;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_163 : IConverter
     {
-        public Adjust Ajuste { get; set; }
-
         /// <summary>
         /// Packs 64 flag bits into the fixed-order block the unit reads. Each position is part of
         /// the layout, so moving or inserting a flag shifts every later bit. Multi-bit modes take

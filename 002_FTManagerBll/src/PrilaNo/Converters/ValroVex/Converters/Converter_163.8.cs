@@ -8,11 +8,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_163 : IConverter
     {
-        /// <summary>
-        /// Configurações do ajuste
-        /// </summary>
-        public Adjust Ajuste { get; set; }
-
         #region Flags
 
         /// <summary>

@@ -1,13 +1,11 @@
 using System;
 using FTManager_Bll.Util;
-using FTManager_Bll.FTAdjust.Enums.Generic;
 using FTManager_Bll.FTAdjust.Tables.Generic;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_163 : IConverter
     {
-        private static readonly int VERSION = 163;
         protected ByteArray EcuTableGetBuffer(EcuTable ecuTable, string name, EcuTable.ValueTypeEnum rowType, EcuTable.ValueTypeEnum colType, EcuTable.ValueTypeEnum valType, int rows, int cols)
         {
             ByteArray bArr = new ByteArray();

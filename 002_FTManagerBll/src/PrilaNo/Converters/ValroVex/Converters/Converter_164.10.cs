@@ -1,4 +1,3 @@
-using FTManager_Bll.FTAdjust.Converters;
 using FTManager_Bll.Util;
 using System;
 using FTManager_Bll.FTAdjust.Tables.Generic;

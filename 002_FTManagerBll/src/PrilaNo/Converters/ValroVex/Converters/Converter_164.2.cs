@@ -10,15 +10,9 @@ using FTManager_Bll.FTAdjust.Configuration.FlagsType;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
-    public class Converter_164 : IConverter
+    public partial class Converter_164 : IConverter
     {
         #region Implementation of Converter
-
-        /// <summary>
-        /// Every SetData method writes straight into this object's Config, so it must be assigned
-        /// before any block is decoded.
-        /// </summary>
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         #region Auxiliares
 
@@ -81,9 +75,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             BitAux.CopyTo(ByteAux, 0);
             Ajuste.Config.AuxOutFlags.BOOST_Mode = ((int)ByteAux[0]).TryParseEnum(Ajuste.Config.AuxOutFlags.BOOST_Mode);
             Ajuste.Config.AuxOutFlags.BOOST_SaidaProgressiva = RispDesBi[21];
-            Ajuste.Config.AuxOutFlags.BOOST_SinalSaida = (RispDesBi[22] ? AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.SinalInvertido : AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.SinalPadrao);
+            Ajuste.Config.AuxOutFlags.BOOST_SinalSaida = (RispDesBi[22] ? AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Invertida : AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Normal);
             Ajuste.Config.AuxOutFlags.LaunchRevLimiter_EN = RispDesBi[23];
-            Ajuste.Config.AuxOutFlags.LaunchRevLimiter_Mode = (RispDesBi[24] ? AuxOutFlagsType.LaunchRevLimiterModeEnum.Virtual : AuxOutFlagsType.LaunchRevLimiterModeEnum.Soft);
+            Ajuste.Config.AuxOutFlags.LaunchRevLimiter_Mode = (RispDesBi[24] ? AuxOutFlagsType.LaunchRevLimiterModeEnum.Speed : AuxOutFlagsType.LaunchRevLimiterModeEnum.Time);
 
             // Grupo 2 (4o byte)
             ByteAux = new byte[1];
@@ -91,7 +85,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             BitAux.CopyTo(ByteAux, 0);
             Ajuste.Config.AuxOutFlags.NITRO_Mode = ((int)ByteAux[0]).TryParseEnum(Ajuste.Config.AuxOutFlags.NITRO_Mode);
             Ajuste.Config.AuxOutFlags.NITRO_SaidaProgressiva = RispDesBi[28];
-            Ajuste.Config.AuxOutFlags.NITRO_SinalSaida = (RispDesBi[29] ? AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.SinalInvertido : AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.SinalPadrao);
+            Ajuste.Config.AuxOutFlags.NITRO_SinalSaida = (RispDesBi[29] ? AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Invertida : AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Normal);
             Ajuste.Config.AuxOutFlags.NITRO_TempEN = RispDesBi[30];
             Ajuste.Config.AuxOutFlags.MapOut_EN = RispDesBi[31];
 
@@ -124,7 +118,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags.GearBasedEnrich_EN = RispDesBi[50];
             Ajuste.Config.AuxOutFlags.GearDetection_EN = RispDesBi[51];
 
-            Ajuste.Config.AuxOutFlags.GearChangeOutMode = (RispDesBi[52] ? AuxOutFlagsType.ShiftAlertModeEnum.Virtual : AuxOutFlagsType.ShiftAlertModeEnum.Soft);
+            Ajuste.Config.AuxOutFlags.GearChangeOutMode = (RispDesBi[52] ? AuxOutFlagsType.ShiftAlertModeEnum.PorMarcha : AuxOutFlagsType.ShiftAlertModeEnum.Unico);
             Ajuste.Config.AuxOutFlags.GearChangeOutFirstChangeTime_EN = RispDesBi[53];
             Ajuste.Config.AuxOutFlags.GearChangeRetardUseTPS_EN = RispDesBi[54];
 
@@ -133,7 +127,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags.LambdaClosedLoopRpmSup_EN = RispDesBi[57];
 
             Ajuste.Config.AuxOutFlags.ShiftAlert_EN = RispDesBi[58];
-            Ajuste.Config.AuxOutFlags.ShiftAlertMode = (RispDesBi[59] ? AuxOutFlagsType.ShiftAlertModeEnum.Virtual : AuxOutFlagsType.ShiftAlertModeEnum.Soft);
+            Ajuste.Config.AuxOutFlags.ShiftAlertMode = (RispDesBi[59] ? AuxOutFlagsType.ShiftAlertModeEnum.PorMarcha : AuxOutFlagsType.ShiftAlertModeEnum.Unico);
 
             Ajuste.Config.AuxOutFlags.ShiftAlertDisp_EN = RispDesBi[60];
 
@@ -142,7 +136,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags.LambdaClosedLoopOnCut_EN = RispDesBi[62];
             // The last bit of the 64-bit block; this is why the length check demands the full 64
             // bits.
-            Ajuste.Config.AuxOutFlags.GearDetectionPulseMode = (RispDesBi[63] ? AuxOutFlagsType.GearDetectionPulseModeEnum.Pulse2D : AuxOutFlagsType.GearDetectionPulseModeEnum.Pulse1D);
+            Ajuste.Config.AuxOutFlags.GearDetectionPulseMode = (RispDesBi[63] ? AuxOutFlagsType.GearDetectionPulseModeEnum.Subida : AuxOutFlagsType.GearDetectionPulseModeEnum.Descida);
         }
 
         #endregion Auxiliares
@@ -245,14 +239,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             byte[] ByteAux;
             BitArray BitAux;
 
-            Ajuste.Config.WheelFlags.FrontWheelType = (RispDesBi[0] ? WheelFlagsType.WheelTireTypeEnum.TUBELESS : WheelFlagsType.WheelTireTypeEnum.TUBE_TYPE);
-            Ajuste.Config.WheelFlags.RearWheelType = (RispDesBi[1] ? WheelFlagsType.WheelTireTypeEnum.TUBELESS : WheelFlagsType.WheelTireTypeEnum.TUBE_TYPE);
+            Ajuste.Config.WheelFlags.FrontWheelType = (RispDesBi[0] ? WheelFlagsType.WheelTireTypeEnum.Slick : WheelFlagsType.WheelTireTypeEnum.Radial);
+            Ajuste.Config.WheelFlags.RearWheelType = (RispDesBi[1] ? WheelFlagsType.WheelTireTypeEnum.Slick : WheelFlagsType.WheelTireTypeEnum.Radial);
             ByteAux = new byte[1];
             BitAux = new BitArray(new bool[] { RispDesBi.Get(3), RispDesBi.Get(2) });
             BitAux.CopyTo(ByteAux, 0);
             Ajuste.Config.WheelFlags.TractionType = ((int)ByteAux[0]).TryParseEnum(Ajuste.Config.WheelFlags.TractionType);
             Ajuste.Config.WheelFlags.DriveshaftCalcSpeed_EN = RispDesBi[4];
-            Ajuste.Config.WheelFlags.DriveshaftWheelType = (RispDesBi[5] ? WheelFlagsType.WheelTireTypeEnum.TUBELESS : WheelFlagsType.WheelTireTypeEnum.TUBE_TYPE);
+            Ajuste.Config.WheelFlags.DriveshaftWheelType = (RispDesBi[5] ? WheelFlagsType.WheelTireTypeEnum.Slick : WheelFlagsType.WheelTireTypeEnum.Radial);
             // BitsToInt receives the bits with the highest stream index first, matching the order
             // used by the BitArray path above, so stream bits 8,9,10 = 0,1,1 give 3 if BitsToInt
             // keeps the same convention.
@@ -312,7 +306,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             BitAux = new BitArray(new bool[] { RispDesBi.Get(2), RispDesBi.Get(1) });
             BitAux.CopyTo(ByteAux, 0);
             Ajuste.Config.ProNitroFlags.StartMode = ((int)ByteAux[0]).TryParseEnum(Ajuste.Config.ProNitroFlags.StartMode);
-            Ajuste.Config.ProNitroFlags.OutputMode = (RispDesBi[3] ? ProNitroFlagsType.ProNitroOutputModeEnum.KeepOutputActivated : ProNitroFlagsType.ProNitroOutputModeEnum.KeepOutputActivatedUntilRedline);
+            Ajuste.Config.ProNitroFlags.OutputMode = (RispDesBi[3] ? ProNitroFlagsType.ProNitroOutputModeEnum.Invertida : ProNitroFlagsType.ProNitroOutputModeEnum.Normal);
         }
 
         #endregion ProNitro

@@ -1,4 +1,4 @@
-using FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags2Type;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags2Type;
 using FTManager_Bll.Util;
 using System;
 using System.Collections;
@@ -7,11 +7,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_164 : IConverter
     {
-        /// <summary>
-        /// Objeto raiz.
-        /// </summary>
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
-
         private void AuxOutFlags2_SetData(ByteArray buffer)
         {
             // Every field below is read by index in this bit order, so the indices here must match

@@ -10,8 +10,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_164 : IConverter
     {
-        public Adjust Ajuste { get; set; }
-
         /// <summary>
         /// Walks one packed block from start to end with a single cursor, i. Each read advances the
         /// cursor, so the order of the statements below is the byte layout of the block. Moving,

@@ -1,5 +1,5 @@
 using System;
-using FTManager_Bll.FTAdjust.Adjust;
+using static FTManager_Bll.FTAdjust.Adjust;
 using FTManager_Bll.Util;
 using Tables = FTManager_Bll.FTAdjust.Tables;
 
@@ -889,8 +889,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 					case RamParameterType.SecurityConfig:
 						byteArray.Add(SecurityConfigGetBuffer());
 						break;
-					case RamParameterType.VelnoTor_DataloggerSettings:
-						byteArray.Add(DataloggerVelnoTorSettingsGetBuffer());
+					case RamParameterType.FTManager_DataloggerSettings:
+						byteArray.Add(DataloggerFTManagerSettingsGetBuffer());
 						break;
 					// Setting types that are not listed here give null rather than an empty block,
 					// so callers must check for null before using the result.

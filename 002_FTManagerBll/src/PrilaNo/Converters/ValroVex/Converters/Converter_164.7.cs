@@ -13,8 +13,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
   public partial class Converter_164 : IConverter
   {
 
-    public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
-
     #region getBufferMethods
 
     /// <summary>

@@ -8,11 +8,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 	public partial class Converter_164 : IConverter
 	{
 		/// <summary>
-		/// Ajuste.
-		/// </summary>
-		public Adjust Ajuste { get; set; }
-
-		/// <summary>
 		/// Config_V2_GetBuffer.
 		/// </summary>
 		/// <returns>ByteArray.</returns>

@@ -1,5 +1,4 @@
 using FTManager_Bll.FTAdjust;
-using FTManager_Bll.FTAdjust.Converters;
 using FTManager_Bll.FTAdjust.Interface;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.FTAdjust.IOSensors.OUT;
@@ -13,8 +12,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     public partial class Converter_164 : IConverter
     {
 
-
-        public Adjust Ajuste { get; set; }
 
 
         private ByteArray AuxOutFlags5_GetBuffer()

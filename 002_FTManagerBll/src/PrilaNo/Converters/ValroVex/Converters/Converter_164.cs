@@ -1,5 +1,5 @@
 using FTManager_Bll.FTAdjust;
-using FTManager_Bll.FTAdjust.Adjust;
+using static FTManager_Bll.FTAdjust.Adjust;
 using FTManager_Bll.FTAdjust.IOSensors;
 using FTManager_Bll.FTAdjust.Tables.Generic;
 using FTManager_Bll.Util;
@@ -1104,9 +1104,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                         SecurityConfigSetData(buffer);
                         break;
 
-                    case RamParameterType.VelnoTor_DataloggerSettings:
+                    case RamParameterType.FTManager_DataloggerSettings:
                         // This settings block goes to its own parser, apart from LogConfig above.
-                        DataloggerVelnoTorSettingsSetData(buffer);
+                        DataloggerFTManagerSettingsSetData(buffer);
                         break;
                 }
             }

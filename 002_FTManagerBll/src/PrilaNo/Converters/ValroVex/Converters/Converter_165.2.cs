@@ -6,8 +6,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_165 : IConverter
     {
-        public global::FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
-
         /// <summary>
         /// Unpacks a 64-bit flag word into Ajuste.Config.AuxOutFlags2. Every field is read from the
         /// bit array returned by ToReverseBitArray, so each index here is a position in that array,

@@ -11,8 +11,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_165 : IConverter
     {
-        public Adjust Ajuste { get; set; }
-
         /// <summary>
         /// Layout read in this order, with short and ushort taking two bytes each: 12 bytes of
         /// header (type, measure, offset, flags, max, min), a 128-byte table, then counts, triggers

@@ -5,7 +5,6 @@ using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.FTAdjust.IOSensors.OUT;
 using FTManager_Bll.FTAdjust.Leds;
 using FTManager_Bll.FTAdjust.Security;
-using FTManager_Bll.FTAdjust.System;
 using FTManager_Bll.FTAdjust.Tables;
 using FTManager_Bll.FTAdjust.Tables.Generic;
 using FTManager_Bll.Util;
@@ -22,11 +21,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     public partial class Converter_165 : IConverter
     {
         #region Propriedades
-
-        /// <summary>
-        /// Objeto principal, contem o ajuste completo que está associado a está classe de conversão.
-        /// </summary>
-        public Adjust Ajuste { get; set; }
 
         #endregion
 
@@ -209,18 +203,18 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         /// Each item takes 13 bytes: a ushort id, one flag byte, six single bytes and two signed
         /// limits.
         /// </summary>
-        private void DataloggerVelnoTorSettingsSetData(ByteArray buffer)
+        private void DataloggerFTManagerSettingsSetData(ByteArray buffer)
         {
-            Ajuste.Datalogger.VelnoTorChannels = new List<VelnoTorChannelConfig>();
+            Ajuste.Datalogger.FTManagerChannels = new List<FTManagerChannelConfig>();
             int idx = 0;
             int emptySpace = buffer.ToUShort(ref idx);
             int itemsCount = buffer.ToUShort(ref idx);
             // The count is clamped to the capacity, so items beyond it are never read.
-            if (itemsCount > DataloggerSettings.VELNOTOR_SETTINGS_CAPACITY_V2)
-                itemsCount = DataloggerSettings.VELNOTOR_SETTINGS_CAPACITY_V2;
+            if (itemsCount > DataloggerSettings.FTMANAGER_SETTINGS_CAPACITY_V2)
+                itemsCount = DataloggerSettings.FTMANAGER_SETTINGS_CAPACITY_V2;
             for (int i = 0; i < itemsCount; i++)
             {
-                var ch = new VelnoTorChannelConfig();
+                var ch = new FTManagerChannelConfig();
                 ch.ChannelID = ((int)(buffer.ToUShort(ref idx))).TryParseEnum(ch.ChannelID);
                 var flags = BitMisc.ToReverseBitArray(buffer.SubArrayFromRefIdx(ref idx, 1).ToArray());
                 ch.Enable = flags[0];
@@ -239,7 +233,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // assigned before they are read.
                 ch.MinValue = MeasureValueUtils.GetMeasureValue(ch.ChannelID, buffer.ToShort(ref idx), this.Ajuste, VERSION);
                 ch.MaxValue = MeasureValueUtils.GetMeasureValue(ch.ChannelID, buffer.ToShort(ref idx), this.Ajuste, VERSION);
-                Ajuste.Datalogger.VelnoTorChannels.Add(ch);
+                Ajuste.Datalogger.FTManagerChannels.Add(ch);
             }
         }
 

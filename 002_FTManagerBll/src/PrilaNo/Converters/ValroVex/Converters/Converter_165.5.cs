@@ -8,12 +8,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_165 : IConverter
     {
-        /// <summary>
-        /// Settings source read by every method here. It must be set before any buffer method runs,
-        /// because each one reads Ajuste.Config directly.
-        /// </summary>
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
-
         #region PRIVATE METHODS
         /// <summary>
         /// Builds the whole block by appending values one after another, so the order of Add calls

@@ -1,23 +1,15 @@
 using System;
 using System.Collections;
 using System.Linq;
-using FTManager_Bll.Devices.AlnoLor.Serial.Messages.GetValroVex;
-using FTManager_Bll.FTAdjust.Converters;
 using FTManager_Bll.FTAdjust.Interface;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.FTAdjust.IOSensors.OUT;
-using FTManager_Bll.FTAdjust.Nitrous.Nitrous_1;
-using FTManager_Bll.FTAdjust.Nitrous.Nitrous_2;
-using FTManager_Bll.FTAdjust.RemoteController;
-using FTManager_Bll.FTAdjust.SystemConfig;
 using FTManager_Bll.Util;
-using FTManager_Bll.FTAdjust.DataLogSettings;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_165 : IConverter
     {
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
         #region Buffer Process
 
         #region Aux Out

@@ -15,8 +15,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_165 : IConverter
     {
-        public Adjust Ajuste { get; set; }
-
         /// <summary>
         /// Decodes the 8-byte engine flag block. Bit indexes below refer to positions in the
         /// BitArray returned by ToReverseBitArray, not to raw byte offsets.

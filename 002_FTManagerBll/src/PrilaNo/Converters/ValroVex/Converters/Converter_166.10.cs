@@ -2,13 +2,6 @@ using System;
 using System.Linq;
 using FTManager_Bll.FTAdjust.Tables.Generic;
 using FTManager_Bll.Util;
-using FTManager_Bll.Managers;
-using FTManager_Bll.FTAdjust.Converters;
-using FTManager_Bll.FTAdjust.Checksum;
-using Org.BouncyCastle.Security;
-using FTManager_Bll.Tuning.Converter.Files;
-using FTManager_Bll.Tuning.Converter.Files.CAN.Send;
-using FTManager_Bll.Tuning.Converter.Files.CAN.Receive;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {

@@ -15,8 +15,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     public partial class Converter_166 : IConverter
     {
 
-        public Adjust Ajuste { get; set; }
-
         /// <summary>
         /// Unpacks the 64-bit auxiliary output flag block into Ajuste.Config.AuxOutFlags2.
         /// Multi-bit fields are rebuilt by listing their bits in reverse, so the lowest-numbered

@@ -21,11 +21,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     public partial class Converter_166 : IConverter
     {
         /// <summary>
-        /// Objeto de ajuste
-        /// </summary>
-        public Adjust Ajuste { get; set; }
-        
-        /// <summary>
         /// Writes into Ajuste.Config, so Ajuste must be set before this is called. The block is 64
         /// bits, and every index from 0 to 63 is read.
         /// </summary>

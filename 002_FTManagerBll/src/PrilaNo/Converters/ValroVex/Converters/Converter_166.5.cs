@@ -16,10 +16,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// into bits with BitMisc.ToReverseBitArray, and every index below is taken from that reversed
     /// order, not from the raw byte order.
     /// </summary>
-    public class Converter_166 : IConverter
+    public partial class Converter_166 : IConverter
     {
-        public Adjust Ajuste { get; set; }
-
         /// <summary>
         /// Auto Gearbox -> Flags
         /// </summary>

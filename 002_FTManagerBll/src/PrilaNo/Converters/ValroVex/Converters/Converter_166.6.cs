@@ -15,8 +15,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_166 : IConverter
     {
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
-
         #region CanConfig
 
         /// <summary>
@@ -179,7 +177,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Datalogger.DataloggerFlags.Dash_Button = flag1[2];
             Ajuste.Datalogger.DataloggerFlags.Auto_Finish = flag1[3];
             // Bit 4 chooses between the two start-reference values.
-            Ajuste.Datalogger.DataloggerFlags.Auto_Reference = flag1[4] ? DataloggerFlagsType.DataloggerStartRefEnum.Sensor_On : DataloggerFlagsType.DataloggerStartRefEnum.Sensor_Off;
+            Ajuste.Datalogger.DataloggerFlags.Auto_Reference = flag1[4] ? DataloggerFlagsType.DataloggerStartRefEnum.Speed : DataloggerFlagsType.DataloggerStartRefEnum.RPM;
             byte[] b = new byte[1];
             // The first element becomes bit 0, so flag bit 6 is the low bit and flag bit 5 the
             // high bit. With bit 5 set and bit 6 clear the mode code is 2.
@@ -195,9 +193,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         /// Each entry takes 13 bytes: the id word, one config byte, six single bytes (color,
         /// smooth, group, order), then min and max as signed words.
         /// </summary>
-        private void DataloggerVelnoTorSettingsSetData(ByteArray buffer)
+        private void DataloggerFTManagerSettingsSetData(ByteArray buffer)
         {
-            Ajuste.Datalogger.VelnoTorChannels = new List<VelnoTorChannelConfig>();
+            Ajuste.Datalogger.FTManagerChannels = new List<FTManagerChannelConfig>();
 
             int buffIndex = 0;
 
@@ -211,11 +209,11 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // The count from the block is capped at the capacity constant, so entries past it are
             // never read.
-            if (count > DataloggerSettings.VELNOTOR_SETTINGS_CAPACITY_V2) { count = DataloggerSettings.VELNOTOR_SETTINGS_CAPACITY_V2; }
+            if (count > DataloggerSettings.FTMANAGER_SETTINGS_CAPACITY_V2) { count = DataloggerSettings.FTMANAGER_SETTINGS_CAPACITY_V2; }
 
             for (int i = 0; i < count; i++)
             {
-                VelnoTorChannelConfig item = new VelnoTorChannelConfig();
+                FTManagerChannelConfig item = new FTManagerChannelConfig();
 
                 item.ChannelID = Extensions.TryParseEnum<InSensor.MeasureTypeEnum>(buffer.ToUShort(ref buffIndex), item.ChannelID);
 
@@ -240,7 +238,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 item.MinValue = MeasureValueUtils.GetMeasureValue(item.ChannelID, buffer.ToShort(ref buffIndex), Ajuste, VERSION);
                 item.MaxValue = MeasureValueUtils.GetMeasureValue(item.ChannelID, buffer.ToShort(ref buffIndex), Ajuste, VERSION);
 
-                Ajuste.Datalogger.VelnoTorChannels.Add(item);
+                Ajuste.Datalogger.FTManagerChannels.Add(item);
             }
         }
 

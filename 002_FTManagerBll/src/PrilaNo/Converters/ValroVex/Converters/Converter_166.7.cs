@@ -1,6 +1,5 @@
 using System;
 using FTManager_Bll.FTAdjust;
-using FTManager_Bll.FTAdjust.Structures.FtEcu_Struct_166;
 using FTManager_Bll.Util;
 using Tables = FTManager_Bll.FTAdjust.Tables;
 
@@ -11,7 +10,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// switch returns null for kinds it does not know and wraps any failure with the name of the
     /// kind.
     /// </summary>
-    public class Converter_166 : IConverter
+    public partial class Converter_166 : IConverter
     {
         /// <summary>
         /// Returns a new buffer on each call. Callers must handle a null result, which they get for
@@ -943,8 +942,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                     case Adjust.RamParameterType.SecurityConfig:
                         bytes.Add(SecurityConfigGetBuffer());
                         break;
-                    case Adjust.RamParameterType.VelnoTor_DataloggerSettings:
-                        bytes.Add(DataloggerVelnoTorSettingsGetBuffer());
+                    case Adjust.RamParameterType.FTManager_DataloggerSettings:
+                        bytes.Add(DataloggerFTManagerSettingsGetBuffer());
                         break;
                     // An unlisted kind produces a null result rather than an empty buffer or an
                     // exception. Adding a new kind without a case here therefore yields null at

@@ -8,8 +8,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
 	public partial class Converter_166 : IConverter
 	{
-		public Adjust Ajuste { get; set; }
-
 		/// <summary>
 		/// Builds the whole block in one fixed sequence. The controller reads fields by position,
 		/// so the order of the Add calls is the layout. Inserting, removing or reordering any field

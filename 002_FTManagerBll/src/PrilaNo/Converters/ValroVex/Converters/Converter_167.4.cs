@@ -4,14 +4,13 @@ using System.Linq;
 using System.Collections;
 using FTManager_Bll.Util;
 using FTManager_Bll.FTAdjust;
+using Configuration = FTManager_Bll.FTAdjust.Configuration;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     // Estrutura igual ao Ajuste B550
     public partial class Converter_167 : IConverter
     {
-        public Adjust Ajuste { get; set; }
-
         #region AlertEnabledFlags
         /// <summary>
         /// Copiar os flags de alertas habilitadas do ajuste para a esftrutura de memaŕia do ECU

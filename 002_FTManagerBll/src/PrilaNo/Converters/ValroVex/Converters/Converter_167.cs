@@ -3,11 +3,10 @@ using System.Collections;
 using System.Collections.Generic;
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.Configuration.Alertas;
-using FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlagsType;
-using FTManager_Bll.FTAdjust.Configuration.FlagsType.ProNitroFlagsType;
-using FTManager_Bll.FTAdjust.Configuration.FlagsType.WheelFlagsType;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlagsType;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.ProNitroFlagsType;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.WheelFlagsType;
 using FTManager_Bll.FTAdjust.Configuration.Gear;
-using FTManager_Bll.Interfaces.Adjusts;
 using FTManager_Bll.Util;
 using System.Linq;
 
@@ -15,8 +14,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_167 : IConverter
     {
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
-
         /// <summary>
         /// Access_AuxOutFlags_Out() - Carrega os dados dos AuxOutFlags do buffer enviado
         /// </summary>

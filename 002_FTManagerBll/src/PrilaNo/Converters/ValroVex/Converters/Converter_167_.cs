@@ -13,12 +13,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_167 : IConverter
     {
-        /// <summary>
-        /// The tune that every SetData method writes into; it must be set before any block is
-        /// loaded.
-        /// </summary>
-        public Adjust Ajuste { get; set; }
-
         #region StartCAN
 
         /// <summary>
@@ -197,19 +191,19 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         /// channel count come first, then 13 bytes per channel: ID (2), flag byte (1), six single
         /// bytes, then min and max as signed 16-bit values.
         /// </summary>
-        private void DataloggerVelnoTorSettingsSetData(ByteArray buffer)
+        private void DataloggerFTManagerSettingsSetData(ByteArray buffer)
         {
-            Ajuste.Datalogger.VelnoTorChannels = new System.Collections.Generic.List<Datalogger.VelnoTorChannelConfig>();
+            Ajuste.Datalogger.FTManagerChannels = new System.Collections.Generic.List<Datalogger.FTManagerChannelConfig>();
             int refIdx = 0;
             var tmp = buffer.ToUShort(ref refIdx);//Reserved
             var qtdChannels = buffer.ToUShort(ref refIdx);
             // A count above the capacity is cut to the capacity. Bytes past the last channel read
             // are not touched.
-            if (qtdChannels > Datalogger.DataloggerSettings.VELNOTOR_SETTINGS_CAPACITY_V2) qtdChannels = Datalogger.DataloggerSettings.VELNOTOR_SETTINGS_CAPACITY_V2; //garante que no máximo a quantidade prevista será lida.
+            if (qtdChannels > Datalogger.DataloggerSettings.FTMANAGER_SETTINGS_CAPACITY_V2) qtdChannels = (ushort)Datalogger.DataloggerSettings.FTMANAGER_SETTINGS_CAPACITY_V2; //garante que no máximo a quantidade prevista será lida.
 
             for (int i = 0; i < qtdChannels; i++)
             {
-                Datalogger.VelnoTorChannelConfig channelTemp = new Datalogger.VelnoTorChannelConfig();
+                Datalogger.FTManagerChannelConfig channelTemp = new Datalogger.FTManagerChannelConfig();
                 channelTemp.ChannelID = ((int)buffer.ToUShort(ref refIdx)).TryParseEnum(channelTemp.ChannelID);
                 // Only the low six flag positions of this one byte are used.
                 BitArray bits = BitMisc.ToReverseBitArray(buffer.SubArrayFromRefIdx(ref refIdx, 1).ToArray());
@@ -229,7 +223,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // according to that channel and the tune.
                 channelTemp.MinValue = MeasureValueUtils.GetMeasureValue(channelTemp.ChannelID, buffer.ToShort(ref refIdx), Ajuste, VERSION);
                 channelTemp.MaxValue = MeasureValueUtils.GetMeasureValue(channelTemp.ChannelID, buffer.ToShort(ref refIdx), Ajuste, VERSION);
-                Ajuste.Datalogger.VelnoTorChannels.Add(channelTemp);
+                Ajuste.Datalogger.FTManagerChannels.Add(channelTemp);
             }
         }
 

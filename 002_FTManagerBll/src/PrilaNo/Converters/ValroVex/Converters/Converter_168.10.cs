@@ -18,8 +18,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     public partial class Converter_168 : IConverter
     {
 
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
-
 
         private ByteArray EngineFlags_GetBuffer()
         {

@@ -15,11 +15,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// </summary>
     public partial class Converter_168 : IConverter
     {
-        /// <summary>
-        /// Objeto do ajuste.
-        /// </summary>
-        public Adjust Ajuste { get; set; }
-
         #region Métodos privados
 
         /// <summary>

@@ -9,14 +9,8 @@ using FTManager_Bll.FTAdjust.Configuration.FlagsType;
 using FTManager_Bll.Util;
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {    
-    public class Converter_168 : IConverter
+    public partial class Converter_168 : IConverter
     {
-        /// <summary>
-        /// Every flag method reads its settings through this property, so it must be set before any
-        /// buffer is built.
-        /// </summary>
-        public Adjust Ajuste { get; set; }
-
         private ByteArray AuxOutFlags3_GetBuffer()
         {
             var buf = new ByteArray();

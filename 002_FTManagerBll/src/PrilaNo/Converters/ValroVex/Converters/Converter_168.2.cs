@@ -1,8 +1,7 @@
 using System;
-using FTManager_Bll.FTAdjust.Adjust;
+using static FTManager_Bll.FTAdjust.Adjust;
 using FTManager_Bll.FTAdjust.IOSensors;
 using FTManager_Bll.FTAdjust.Tables.Generic;
-using FTManager_Bll.FTAdjust.Utils;
 using FTManager_Bll.Util;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
@@ -1597,8 +1596,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 			            SecurityConfigSetData(buffer);
 			            break;
 
-			        case RamParameterType.VelnoTor_DataloggerSettings:
-			            DataloggerVelnoTorSettingsSetData(buffer);
+			        case RamParameterType.FTManager_DataloggerSettings:
+			            DataloggerFTManagerSettingsSetData(buffer);
 			            break;
 			    }
 			}

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Linq;
-using FTManager_Bll.FTAdjust.Boot;
 using FTManager_Bll.FTAdjust.Configuration;
 using FTManager_Bll.Util;
 using System.Linq;

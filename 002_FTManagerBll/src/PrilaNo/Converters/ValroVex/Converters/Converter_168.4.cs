@@ -5,14 +5,11 @@ using System.Linq;
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.Configuration;
 using FTManager_Bll.Util;
-using FTManager_Bll.Util.Logger;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_168 : IConverter
     {
-        public Adjust Ajuste { get; set; }
-
         /// <summary>
         /// Unpacks a 64-bit flag block into AuxOutFlags2. Field positions are indices into the bit
         /// array produced by BitMisc.ToReverseBitArray, so they follow that helper's ordering and
@@ -194,8 +191,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode = ((int)buff_GearChangeOut_MultiOutMode[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode);
 
             //-------------------------------
-            Ajuste.Config.AuxOutFlags2.GearChangeOut_DurationMode = (bits.Get(50) == true ? FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags2Type.GearChangeOutDurationModeEnum.Pulse :
-                FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags2Type.GearChangeOutDurationModeEnum.Timeout);
+            Ajuste.Config.AuxOutFlags2.GearChangeOut_DurationMode = (bits.Get(50) == true ? FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags2Type.GearChangeOutDurationModeEnum.KeepActive :
+                FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags2Type.GearChangeOutDurationModeEnum.Pulse);
 
             //-------------------------------
             Ajuste.Config.AuxOutFlags2.GearChangeOut_OutSignal_12V = (bits.Get(51));
@@ -313,7 +310,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             barrc4.CopyTo(buff4, 0);
             Ajuste.Config.WstgtFlags.ValveSpeed = ((int)buff4[0]).TryParseEnum(Ajuste.Config.WstgtFlags.ValveSpeed);
             // A set bit selects MAP-based control and a clear bit selects Pressure.
-            Ajuste.Config.WstgtFlags.ControlType = (bits.Get(20) == true ? FTManager_Bll.FTAdjust.Configuration.FlagsType.WstgtFlagsType.ControlTypeEnum.MAP : FTManager_Bll.FTAdjust.Configuration.FlagsType.WstgtFlagsType.ControlTypeEnum.Pressure);
+            Ajuste.Config.WstgtFlags.ControlType = (bits.Get(20) == true ? FTManager_Bll.FTAdjust.Configuration.FlagsType.WstgtFlagsType.ControlTypeEnum.PID : FTManager_Bll.FTAdjust.Configuration.FlagsType.WstgtFlagsType.ControlTypeEnum.Aproximacao);
             Ajuste.Config.WstgtFlags.Max_MapPressure_En = (bits.Get(21));
             Ajuste.Config.WstgtFlags.Max_MapPressure_TwoStep_En = (bits.Get(22));
 
@@ -368,7 +365,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.Wstgt2Flags.ValveSpeed = ((int)buff4[0]).TryParseEnum(Ajuste.Config.Wstgt2Flags.ValveSpeed);
             // A set bit selects MAP-based control and a clear bit selects Pressure, matching the
             // first wastegate.
-            Ajuste.Config.Wstgt2Flags.ControlType = (bits.Get(20) == true ? FTManager_Bll.FTAdjust.Configuration.FlagsType.WstgtFlagsType.ControlTypeEnum.MAP : FTManager_Bll.FTAdjust.Configuration.FlagsType.WstgtFlagsType.ControlTypeEnum.Pressure);
+            Ajuste.Config.Wstgt2Flags.ControlType = (bits.Get(20) == true ? FTManager_Bll.FTAdjust.Configuration.FlagsType.WstgtFlagsType.ControlTypeEnum.PID : FTManager_Bll.FTAdjust.Configuration.FlagsType.WstgtFlagsType.ControlTypeEnum.Aproximacao);
             Ajuste.Config.Wstgt2Flags.Max_MapPressure_En = (bits.Get(21));
             Ajuste.Config.Wstgt2Flags.Max_MapPressure_TwoStep_En = (bits.Get(22));
 

@@ -6,8 +6,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_168 : IConverter
     {
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
-
         /// <summary>
         /// Reads one settings block strictly in sequence: every field consumes its bytes at the
         /// running offset refIdx, so the order of reads here is the wire layout. Inserting,

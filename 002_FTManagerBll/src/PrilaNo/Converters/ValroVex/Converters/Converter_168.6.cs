@@ -13,15 +13,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// data. Every setter writes into the object it is given and returns nothing. A setter that
     /// throws part way has already changed the fields before that point.
     /// </summary>
-    public class Converter_168 : IConverter
+    public partial class Converter_168 : IConverter
     {
         #region Properties
-
-        /// <summary>
-        /// Every flag setter reads through this property, so it must be assigned before any of them
-        /// runs.
-        /// </summary>
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         #endregion
 

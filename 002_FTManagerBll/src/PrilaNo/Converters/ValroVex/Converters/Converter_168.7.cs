@@ -1,26 +1,9 @@
-using ExtendedBinaryReader;
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.CAN;
-using FTManager_Bll.FTAdjust.CAN.Lib_CanBroadcast.CanProtocolBroadCast.OutputToECU;
-using FTManager_Bll.FTAdjust.EGO;
-using FTManager_Bll.FTAdjust.EGO.EGOWizardFolder;
-using FTManager_Bll.FTAdjust.EvtKeyboard;
 using FTManager_Bll.FTAdjust.Interface;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.FTAdjust.IOSensors.OUT;
-using FTManager_Bll.FTAdjust.IOSensors.OUT.LambdaCut;
-using FTManager_Bll.FTAdjust.IOSensors.OUT.Radiator;
-using FTManager_Bll.FTAdjust.IOSensors.OUT.Save2PIN;
-using FTManager_Bll.FTAdjust.IOSensors.OUT.Save2PIN.Save2PinLib;
-using FTManager_Bll.FTAdjust.KnockFolder;
-using FTManager_Bll.FTAdjust.Map3D;
-using FTManager_Bll.FTAdjust.Map3D.MapRef;
-using FTManager_Bll.FTAdjust.PowerControl;
-using FTManager_Bll.FTAdjust.ProtocolCommands.Binary;
-using FTManager_Bll.FTAdjust.ProtocolCommands.CTL;
-using FTManager_Bll.FTAdjust.ProtocolCommands.Text;
 using FTManager_Bll.Util;
-using FTManager_Bll.Util.CRC;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -30,8 +13,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_168 : IConverter
     {
-
-        public Adjust Ajuste { get; set; }
 
         private void InSensorSetData(InSensor inSensor, string name, ByteArray buffer)
         {

@@ -1,21 +1,8 @@
-using FTManager_Bll.FTAdjust.Adjust;
-using FTManager_Bll.FTAdjust.Log;
+using static FTManager_Bll.FTAdjust.Adjust;
 using FTManager_Bll.FTAdjust.Sensors;
 using FTManager_Bll.FTAdjust.Tables.Generic;
-using FTManager_Bll.FTAdjust.Tables.Models.v3_4_x.Torvefen;
-using FTManager_Bll.FTAdjust.Tables.Models.v4_2_x;
-using FTManager_Bll.FTAdjust.Tables.Models.v4_3_x;
-using FTManager_Bll.FTAdjust.Tables.Models.v4_4x;
-using FTManager_Bll.FTAdjust.Tables.Models.v4_4x.Torvefen;
-using FTManager_Bll.FTAdjust.Tables.Models.v5_2x;
-using FTManager_Bll.FTAdjust.Tables.Models.v5_3x;
-using FTManager_Bll.FTAdjust.Tables.Models.v5_5x;
-using FTManager_Bll.FTAdjust.Tables.Models.v5_6x;
-using FTManager_Bll.FTAdjust.Tables.Models_v2;
 using FTManager_Bll.Util;
 using System;
-using static FTManager_Bll.FTAdjust.Adjust.Torvefen;
-using static FTManager_Bll.FTAdjust.Adjust.Torvefen.Ajuste;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
@@ -25,7 +12,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// of three scalings. A change to the order of Add calls or to a scaling changes the bytes sent
     /// for that parameter.
     /// </summary>
-    public class Converter_168 : IConverter
+    public partial class Converter_168 : IConverter
     {
         /// <summary>
         /// Devolve blocagem para enviar parametro em RAM
@@ -1582,8 +1569,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                         buffer.Add(SecurityConfigGetBuffer());
                         break;
 
-                    case RamParameterType.VelnoTor_DataloggerSettings:
-                        buffer.Add(DataloggerVelnoTorSettingsGetBuffer());
+                    case RamParameterType.FTManager_DataloggerSettings:
+                        buffer.Add(DataloggerFTManagerSettingsGetBuffer());
                         break;
 
                     default:

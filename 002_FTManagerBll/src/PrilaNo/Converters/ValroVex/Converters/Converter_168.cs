@@ -1,9 +1,7 @@
 #region
 
 using System;
-using FTManager_Bll.Converters.FTAdjust.Converters.HondaEcus;
 using FTManager_Bll.FTAdjust;
-using FTManager_Bll.FTAdjust.Converters.HondaEcus;
 
 #endregion
 

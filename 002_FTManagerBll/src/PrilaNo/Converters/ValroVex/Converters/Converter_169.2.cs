@@ -10,12 +10,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// </summary>
     public partial class Converter_169 : IConverter
     {
-        /// <summary>
-        /// Must be assigned, with its Config, before any SetData method runs; it defaults to null,
-        /// so calling one earlier throws NullReferenceException.
-        /// </summary>
-        public Adjust Ajuste { get; set; } = null;
-        
 
         /// <summary>
         /// Decodes an 8-byte block into AuxOutFlags2. Indexes are positions in the array from

@@ -1,20 +1,17 @@
 using FTManager_Bll.FTAdjust;
-using FTManager_Bll.FTAdjust.Calibration;
 using FTManager_Bll.FTAdjust.Configuration;
 using FTManager_Bll.FTAdjust.Configuration.CamSensor;
 using FTManager_Bll.FTAdjust.Configuration.MechFuel;
 using FTManager_Bll.FTAdjust.Configuration.VVTI;
-using FTManager_Bll.FTAdjust.Map;
 using FTManager_Bll.FTAdjust.Sensors;
 using FTManager_Bll.Util;
 using System;
+using FlagsType = FTManager_Bll.FTAdjust.Configuration.FlagsType;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
-    public class Converter_169 : IConverter
+    public partial class Converter_169 : IConverter
     {
-        public global::FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
-
         private void AuxOutFlags4_SetData(ByteArray buffer)
         {
             var bits = BitMisc.ToReverseBitArray(buffer.ToArray());

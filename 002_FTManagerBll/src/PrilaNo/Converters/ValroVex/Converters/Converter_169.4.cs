@@ -10,8 +10,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_169 : IConverter
     {
-        public Adjust Ajuste { get; set; }
-
         #region Funcoes de Conversao GetData
 
         #region Shifter_Position_Map

@@ -12,7 +12,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_169 : IConverter
     {
-        public Adjust Ajuste { get; set; }
         /// <summary>
         /// Builds the 64-bit engine configuration word. The bit positions and field widths are a
         /// layout shared with the unit, so each index must stay where it is.

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.Configuration;
-using FTManager_Bll.FTAdjust.Converters.Util;
 using FTManager_Bll.Util;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
@@ -11,8 +10,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     public partial class Converter_169 : IConverter
     {
         #region Propriedades
-
-        public Adjust Ajuste { get; set; }
 
         #endregion
 

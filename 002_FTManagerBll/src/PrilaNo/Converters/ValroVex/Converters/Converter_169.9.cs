@@ -1,17 +1,14 @@
-using FTManager_Bll.FTAdjust.Encapsulator;
 using FTManager_Bll.FTAdjust.Security;
 using FTManager_Bll.FTAdjust.Tables.Generic;
-using FTManager_Bll.Strings;
 using FTManager_Bll.Util;
 using System;
 using System.Collections;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
-   public class Converter_169 : IConverter
+   public partial class Converter_169 : IConverter
    {
       private static readonly int VERSION = 169;
-      public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
       #region Get Buffers
       // Busca os campos e transforma para buffer para uso nos outros Get

@@ -9,7 +9,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 	/// Converter for one settings layout. It walks a stored tune byte by byte and copies each field
 	/// into Ajuste.Config, scaling raw integers into the units the model holds.
 	/// </summary>
-	public class Converter_169 : IConverter
+	public partial class Converter_169 : IConverter
 	{
 
 		//

@@ -3,9 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using FTManager_Bll.FTAdjust;
-using FTManager_Bll.FTAdjust.ECU_Maps;
-using FTManager_Bll.FTAdjust.HWData;
-using FTManager_Bll.FTAdjust.Tables.Fields;
 using FTManager_Bll.FTAdjust.Tables.Generic;
 using FTManager_Bll.Util;
 using static FTManager_Bll.FTAdjust.Tables.Generic.EcuTable;
@@ -16,7 +13,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// <summary>
     /// Adjust file converter
     /// </summary>
-    public class Converter_170 : IConverter
+    public partial class Converter_170 : IConverter
     {
         #region Static Stuff
 
@@ -28,11 +25,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         #endregion
 
         #region Public Properties
-
-        /// <summary>
-        /// Current map
-        /// </summary>
-        public Adjust Ajuste { get; set; }
 
         #endregion
 

@@ -1,13 +1,7 @@
-using FTManager_Bll.FTAdjust.Sensors.Interface;
-using FTManager_Bll.LedColors.Interface;
 using FTManager_Bll.Util;
-using FTManager_Bll.Util.BitHelpers;
 using FTManager_Bll.FTAdjust.Sensors;
 using System;
-using FTManager_Bll.FTAdjust.Enums;
-using FTManager_Bll.FTAdjust.LedColors;
-using FTManager_Bll.FTAdjust.Tables.Generic.Controls;
-using FTManager_Bll.FTAdjust.Adjust;
+using static FTManager_Bll.FTAdjust.Adjust;
 using FTManager_Bll.FTAdjust.IOSensors;
 using Adjust = FTManager_Bll.FTAdjust.Adjust;
 using Tables = FTManager_Bll.FTAdjust.Tables;
@@ -1006,8 +1000,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                         break;
 
                     /*VelnoTor Datalogger*/
-                    case RamParameterType.VelnoTor_DataloggerSettings:
-                        this.DataloggerVelnoTorSettingsSetData(buffer);
+                    case RamParameterType.FTManager_DataloggerSettings:
+                        this.DataloggerFTManagerSettingsSetData(buffer);
                         break;
 
                 }

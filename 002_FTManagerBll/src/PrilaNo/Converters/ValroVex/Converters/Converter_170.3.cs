@@ -6,6 +6,7 @@ using System.Threading.Tasks;
 
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.Util;
+using Configuration = FTManager_Bll.FTAdjust.Configuration;
 
 #pragma warning disable CS0162
 
@@ -13,11 +14,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_170 : IConverter
     {
-        public Adjust Ajuste
-        {
-            get; set;
-        }
-
         private void EngineFlags_SetData(ByteArray buffer)
         {
             // The buffer is expanded into bits, eight per byte, so each index below is a bit

@@ -11,8 +11,6 @@ using FTManager_Bll.FTAdjust;
 
 public partial class Converter_170 : IConverter
 {
-    public Adjust Ajuste { get; set; }
-
     private void AuxOutFlags2_SetData(ByteArray buffer)
     {
         // Offsets below are indexes into the array returned by ToReverseBitArray, not into a plain

@@ -10,8 +10,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
     public partial class Converter_170 : IConverter
     {
-        public Adjust Ajuste { get; set; }
-
         /// <summary>
         /// Decodes one fixed-layout record into Ajuste.Config by walking a single cursor i through
         /// the buffer; every read advances i, so the order of the statements below is the file

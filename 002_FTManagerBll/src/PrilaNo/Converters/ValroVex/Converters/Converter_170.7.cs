@@ -21,8 +21,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     {
         #region IConverter Members
 
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
-
         #endregion
 
         #region CAN Decode
@@ -212,20 +210,20 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
         }
 
-        private void DataloggerVelnoTorSettingsSetData(ByteArray buffer)
+        private void DataloggerFTManagerSettingsSetData(ByteArray buffer)
         {
             // A new list replaces any previous one on each call.
-            Ajuste.Datalogger.VelnoTorChannels = new List<VelnoTorChannelConfig>();
+            Ajuste.Datalogger.FTManagerChannels = new List<FTManagerChannelConfig>();
             var idx = 0;
 
             int totalLenghtBytes = buffer.ToUShort(ref idx);
             int itemCount = buffer.ToUShort(ref idx);
             // Counts above the capacity are clamped, and the bytes of the extra items are left
             // unread.
-            if (itemCount > DataloggerSettings.VELNOTOR_SETTINGS_CAPACITY_V2) itemCount = DataloggerSettings.VELNOTOR_SETTINGS_CAPACITY_V2;
+            if (itemCount > DataloggerSettings.FTMANAGER_SETTINGS_CAPACITY_V2) itemCount = DataloggerSettings.FTMANAGER_SETTINGS_CAPACITY_V2;
             for (int i = 0; i < itemCount; i++)
             {
-                VelnoTorChannelConfig channelConfig = new VelnoTorChannelConfig();
+                FTManagerChannelConfig channelConfig = new FTManagerChannelConfig();
 
                 channelConfig.ChannelID =
                     ((int) buffer.ToUShort(ref idx)).TryParseEnum(channelConfig.ChannelID);
@@ -248,7 +246,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 channelConfig.MinValue = MeasureValueUtils.GetMeasureValue(channelConfig.ChannelID, buffer.ToShort(ref idx), Ajuste, VERSION);
                 channelConfig.MaxValue = MeasureValueUtils.GetMeasureValue(channelConfig.ChannelID, buffer.ToShort(ref idx), Ajuste, VERSION);
 
-                Ajuste.Datalogger.VelnoTorChannels.Add(channelConfig);
+                Ajuste.Datalogger.FTManagerChannels.Add(channelConfig);
             }
         }
 

@@ -1,6 +1,7 @@
 using System;
-using FTManager_Bll.FTAdjust.Adjust;
+using static FTManager_Bll.FTAdjust.Adjust;
 using FTManager_Bll.Util;
+using Tables = FTManager_Bll.FTAdjust.Tables;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
@@ -1013,10 +1014,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                         retVal.Add(SecurityConfigGetBuffer());
                         break;
 
-                    case RamParameterType.VelnoTor_DataloggerSettings:
+                    case RamParameterType.FTManager_DataloggerSettings:
                         // The VelnoTor datalogger settings are separate from LogConfig and have
                         // their own builder.
-                        retVal.Add(DataloggerVelnoTorSettingsGetBuffer());
+                        retVal.Add(DataloggerFTManagerSettingsGetBuffer());
                         break;
 
                     default:

@@ -15,8 +15,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_170 : IConverter
     {
-        public Adjust Ajuste { get; set; }
-
         /// <summary>
         /// Concatenates the buffers of every item in DashItems_Secondary_3 in array order, so the
         /// item order in that array is the order the device reads them.
@@ -459,53 +457,53 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         /// Builds the chart channel settings into a buffer of exactly
         /// VELNOTOR_SETTINGS_BUFFER_SIZE_TOTAL bytes.
         /// </summary>
-        private ByteArray DataloggerVelnoTorSettingsGetBuffer()
+        private ByteArray DataloggerFTManagerSettingsGetBuffer()
         {
             var ret = new ByteArray();
 
             // Remove Channels not configured
-            Ajuste.Datalogger.VelnoTorChannels.RemoveAll(
+            Ajuste.Datalogger.FTManagerChannels.RemoveAll(
                 x => x.ChannelID == IOSensors.IN.InSensor.MeasureTypeEnum.IgnCutIndex);
             // RemoveAll modifies the list held by Ajuste, so these channels are also gone from the
             // configuration after this call, not only from the output.
-            Ajuste.Datalogger.VelnoTorChannels.RemoveAll(
+            Ajuste.Datalogger.FTManagerChannels.RemoveAll(
                 x => x.ChannelID == IOSensors.IN.InSensor.MeasureTypeEnum.DigitalChannelIndex);
-            Ajuste.Datalogger.VelnoTorChannels.RemoveAll(
+            Ajuste.Datalogger.FTManagerChannels.RemoveAll(
                 x => x.ChannelID == IOSensors.IN.InSensor.MeasureTypeEnum.DigitalChannel2Index);
-            Ajuste.Datalogger.VelnoTorChannels.RemoveAll(
+            Ajuste.Datalogger.FTManagerChannels.RemoveAll(
                 x => x.ChannelID == IOSensors.IN.InSensor.MeasureTypeEnum.DigitalChannel3Index);
-            Ajuste.Datalogger.VelnoTorChannels.RemoveAll(
+            Ajuste.Datalogger.FTManagerChannels.RemoveAll(
                 x => x.ChannelID == IOSensors.IN.InSensor.MeasureTypeEnum.DigitalChannel4Index);
-            Ajuste.Datalogger.VelnoTorChannels.RemoveAll(
+            Ajuste.Datalogger.FTManagerChannels.RemoveAll(
                 x => x.ChannelID == IOSensors.IN.InSensor.MeasureTypeEnum.DigitalChannel5Index);
-            Ajuste.Datalogger.VelnoTorChannels.RemoveAll(
+            Ajuste.Datalogger.FTManagerChannels.RemoveAll(
                 x => x.ChannelID == IOSensors.IN.InSensor.MeasureTypeEnum.DigitalChannel6Index);
-            Ajuste.Datalogger.VelnoTorChannels.RemoveAll(
+            Ajuste.Datalogger.FTManagerChannels.RemoveAll(
                 x => x.ChannelID == IOSensors.IN.InSensor.MeasureTypeEnum.DigitalChannel7Index);
-            Ajuste.Datalogger.VelnoTorChannels.RemoveAll(
+            Ajuste.Datalogger.FTManagerChannels.RemoveAll(
                 x => x.ChannelID == IOSensors.IN.InSensor.MeasureTypeEnum.DigitalChannel8Index);
-            Ajuste.Datalogger.VelnoTorChannels.RemoveAll(
+            Ajuste.Datalogger.FTManagerChannels.RemoveAll(
                 x => x.ChannelID == IOSensors.IN.InSensor.MeasureTypeEnum.AdvancedDiagChannelIndex);
-            Ajuste.Datalogger.VelnoTorChannels.RemoveAll(
+            Ajuste.Datalogger.FTManagerChannels.RemoveAll(
                 x => x.ChannelID == IOSensors.IN.InSensor.MeasureTypeEnum.ExtIgn_FlagsIndex);
-            Ajuste.Datalogger.VelnoTorChannels.RemoveAll(
+            Ajuste.Datalogger.FTManagerChannels.RemoveAll(
                 x => x.ChannelID == IOSensors.IN.InSensor.MeasureTypeEnum.ExtIgnB_FlagsIndex);
 
             // Uppdate Channels Count value
-            var channelCount = Ajuste.Datalogger.VelnoTorChannels.Count;
+            var channelCount = Ajuste.Datalogger.FTManagerChannels.Count;
             // Only the first VELNOTOR_SETTINGS_CAPACITY_V2 channels are written. The count field
             // matches the number of entries written, not the list size.
-            if (channelCount > DataloggerSettings.VELNOTOR_SETTINGS_CAPACITY_V2)
+            if (channelCount > DataloggerSettings.FTMANAGER_SETTINGS_CAPACITY_V2)
             {
-                channelCount = DataloggerSettings.VELNOTOR_SETTINGS_CAPACITY_V2;
+                channelCount = DataloggerSettings.FTMANAGER_SETTINGS_CAPACITY_V2;
             }
 
             // Add settings version
-            ret.Add(DataloggerSettings.VELNOTOR_SETTINGS_VERSION);
+            ret.Add(DataloggerSettings.FTMANAGER_SETTINGS_VERSION);
             ret.Add(Convert.ToUInt16(channelCount));
             for (var index = 0; index < channelCount; index++)
             {
-                var config = Ajuste.Datalogger.VelnoTorChannels[index];
+                var config = Ajuste.Datalogger.FTManagerChannels[index];
                 ret.Add(Convert.ToUInt16(config.ChannelID));
                 // The flag byte uses bits 0-5. Bits 6 and 7 are always false.
                 var flags = new BitArray(8);
@@ -549,7 +547,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // Copies into a zero-filled buffer of fixed size. Shorter output is padded with zeros,
             // and any bytes past the total size are cut off.
-            var retAux = new ByteArray(new byte[DataloggerSettings.VELNOTOR_SETTINGS_BUFFER_SIZE_TOTAL]);
+            var retAux = new ByteArray(new byte[DataloggerSettings.FTMANAGER_SETTINGS_BUFFER_SIZE_TOTAL]);
             for (var index = 0; index < ret.Count; index++)
             {
                 if (index < retAux.Count)

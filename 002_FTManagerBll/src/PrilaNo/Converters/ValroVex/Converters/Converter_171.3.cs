@@ -2,9 +2,8 @@ using System;
 using System.Collections;
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.Configuration.FlagsType;
-using FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags2Type;
-using FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags3Type;
-using FTManager_Bll.FTAdjust.Configuration.FlagsType.WstgtFlagsType;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags2Type;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.WstgtFlagsType;
 using FTManager_Bll.Util;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
@@ -14,9 +13,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// must be assigned before any SetData method runs, or the first write throws
     /// NullReferenceException.
     /// </summary>
-    public class Converter_171 : IConverter
+    public partial class Converter_171 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         private void AuxOutFlags2_SetData(ByteArray buffer)
         {

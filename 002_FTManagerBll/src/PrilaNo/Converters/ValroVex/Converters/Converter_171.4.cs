@@ -8,11 +8,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_171 : IConverter
     {
-        /// <summary>
-        /// Config_V2_SetData writes into this adjustment's Config; it must be assigned before any
-        /// data is parsed.
-        /// </summary>
-        public Adjust Ajuste { get; set; }        
 
         /// <summary>
         /// Reads one fixed-layout block into Ajuste.Config. The order of the reads below is the

@@ -2,20 +2,11 @@ using System;
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.Configuration.AutoGearbox;
 using FTManager_Bll.FTAdjust.Configuration.FlagsType;
-using FTManager_Bll.FTAdjust.Configuration.Sensors.Gauges.Common;
-using FTManager_Bll.FTAdjust.Configuration.Stimulations;
-using FTManager_Bll.FTAdjust.Configuration.Stimulations.StimulationProtocols;
-using FTManager_Bll.FTAdjust.Configuration.Stimulations.StimulationProtocols.AvailabilityConditions;
-using FTManager_Bll.FTAdjust.Configuration.Stimulations.StimulationProtocols.FormulaMappings;
-using FTManager_Bll.FTAdjust.Configuration.Stimulations.StimulationProtocols.MeasurementUnits;
-using FTManager_Bll.FTAdjust.Troubleshoot;
 using FTManager_Bll.Util;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters {
     public partial class Converter_171 : IConverter {
         #region Properties 
-
-        public Adjust Ajuste { get; set; }
 
 
         #endregion

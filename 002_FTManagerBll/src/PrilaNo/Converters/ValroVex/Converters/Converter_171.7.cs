@@ -7,7 +7,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_171 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Each Add appends straight after the previous one and nothing records offsets or lengths,

@@ -1,7 +1,6 @@
-using FTManager_Bll.FTAdjust.Adjust;
+using static FTManager_Bll.FTAdjust.Adjust;
 using FTManager_Bll.FTAdjust.IOSensors;
 using FTManager_Bll.FTAdjust.Tables.Generic;
-using FTManager_Bll.FTAdjust.Tables.Mas2;
 using FTManager_Bll.Util;
 using System;
 
@@ -1368,6 +1367,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                     case RamParameterType.EGate_I_Var_Tbl:
                         this.EcuTableSetData(Ajuste.FuncTables.EGate_I_Var_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1);
                         break;
+                    case RamParameterType.EGate_D_Var_Tbl:
+                        this.EcuTableSetData(Ajuste.FuncTables.EGate_D_Var_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1);
+                        break;
 
                     // The MAP control tables for both nitrous stages use the usual MAP triple.
                     case RamParameterType.Nitro2_MAP_Ctrl_Table:
@@ -1640,8 +1642,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                         this.SecurityConfigSetData(buffer);
                         break;
 
-                    case RamParameterType.VelnoTor_DataloggerSettings:
-                        this.DataloggerVelnoTorSettingsSetData(buffer);
+                    case RamParameterType.FTManager_DataloggerSettings:
+                        this.DataloggerFTManagerSettingsSetData(buffer);
                         break;
                         
                 }

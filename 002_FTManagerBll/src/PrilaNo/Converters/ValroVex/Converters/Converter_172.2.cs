@@ -4,9 +4,6 @@ using FTManager_Bll.FTAdjust.Configuration.FlagsType;
 using FTManager_Bll.FTAdjust.Configuration.Injection;
 using FTManager_Bll.FTAdjust.Configuration.Ignition;
 using FTManager_Bll.FTAdjust.Configuration;
-using FTManager_Bll.FTAdjust.Data;
-using FTManager_Bll.FTAdjust.Diagnostic;
-using FTManager_Bll.Logger;
 using FTManager_Bll.Util;
 using System;
 using System.Collections;
@@ -17,7 +14,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_172 : IConverter
     {
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         #region ConfigData
         /// <summary>
@@ -180,7 +176,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.EngineFlags.CamSensor_SyncOnly = _bits.Get(62);
             // Set gives Silent and clear gives Old. This is stated explicitly instead of cast from
             // 0 or 1.
-            Ajuste.Config.EngineFlags.CamSensor_DecoderMode = (_bits.Get(63)) ? EngineFlagsType.CamSensorDecoderModeEnum.Silent : EngineFlagsType.CamSensorDecoderModeEnum.Old;
+            Ajuste.Config.EngineFlags.CamSensor_DecoderMode = (_bits.Get(63)) ? EngineFlagsType.CamSensorDecoderModeEnum.Multiplos : EngineFlagsType.CamSensorDecoderModeEnum.Unico;
         }
 
         /// <summary>

@@ -6,9 +6,8 @@ using System.Collections;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
-    public class Converter_172 : IConverter
+    public partial class Converter_172 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Reads a 64-bit flag block through BitMisc.ToReverseBitArray. Each index below is a fixed

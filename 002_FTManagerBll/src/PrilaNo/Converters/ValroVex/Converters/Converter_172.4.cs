@@ -18,7 +18,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_172 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         private void AuxOutFlags4_SetData(ByteArray buffer)
         {

@@ -10,13 +10,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// size, and every bit keeps a fixed position. A setting must never move to a different index,
     /// because the receiving side reads each flag by where it sits.
     /// </summary>
-    public class Converter_172 : IConverter
+    public partial class Converter_172 : IConverter
     {
-        /// <summary>
-        /// Must be assigned before any buffer method runs. Every method reads Ajuste.Config
-        /// directly and does not check it for null.
-        /// </summary>
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Builds the 64-bit AuxOutFlags2 block. All 64 positions are used, so a new flag cannot go

@@ -10,9 +10,8 @@ using System.Linq;
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
    
-    public class Converter_172 : IConverter
+    public partial class Converter_172 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Flags word first, then frequency and ramp time as 16-bit values, giving three words in

@@ -1,5 +1,4 @@
 using FTManager_Bll.FTAdjust.CAN;
-using FTManager_Bll.FTAdjust.Converters;
 using FTManager_Bll.FTAdjust.Datalogger;
 using FTManager_Bll.FTAdjust.Interface;
 using FTManager_Bll.Util;
@@ -10,9 +9,8 @@ using static FTManager_Bll.FTAdjust.Datalogger.DataloggerFlagsType;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
-    public class Converter_172 : IConverter
+    public partial class Converter_172 : IConverter
     {
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         #region Interface Settings        
         private ByteArray InterfaceGetBuffer()

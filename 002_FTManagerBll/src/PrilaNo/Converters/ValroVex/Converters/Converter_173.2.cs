@@ -15,7 +15,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// </summary>
     public partial class Converter_173 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         #region Métodos Privados
 

@@ -10,19 +10,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
     public partial class Converter_173 : IConverter
     {
-        Adjust _ajuste;
-        public Adjust Ajuste
-        {
-            get
-            {
-                return _ajuste;
-            }
-            set
-            {
-                _ajuste = value;
-            }
-        }
-
         #region Shifter
 
         void ShifterFlags_SetData(ByteArray buffer)

@@ -3,33 +3,17 @@ using FTManager_Bll.FTAdjust.Datalogger;
 using FTManager_Bll.FTAdjust.IOSensors.OUT;
 using FTManager_Bll.FTAdjust.Leds;
 using FTManager_Bll.FTAdjust.Sensors;
-using FTManager_Bll.FTAdjust.SE1;
-using FTManager_Bll.FTAdjust.SE2;
-using FTManager_Bll.FTAdjust.Throttle;
-using FTManager_Bll.FTAdjust.Turbo;
-using FTManager_Bll.FTAdjust.Turbo.FSB2;
-using FTManager_Bll.FTAdjust.Turbo.FSG1;
-using FTManager_Bll.FTAdjust.Turbo.FSG2;
-using FTManager_Bll.FTAdjust.Turbo.FSG2M;
-using FTManager_Bll.FTAdjust.Turbo.FSR1;
-using FTManager_Bll.FTAdjust.Turbo.FST1;
-using FTManager_Bll.FTAdjust.Turbo.FST2;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using FTManager_Bll.Util;
 using static FTManager_Bll.FTAdjust.IOSensors.OUT.OutSensor;
-using FTManager_Bll.FTAdjust.Other;
-using FTManager_Bll.FTAdjust.Turbo.FSB;
-using FTManager_Bll.FTAdjust.Turbo.FSR1.FSR12;
-using FTManager_Bll.FTAdjust.Turbo.FSG2.FSG2r2;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_173 : IConverter
     {
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
         private void CanDataID_EN_SetData(ByteArray buffer)
         {
             // A plain BitArray takes each byte least-significant bit first, so bit 0 of the first
@@ -261,7 +245,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Datalogger.DataloggerFlags.Auto_Finish = b[3];
             // A set bit 4 selects RPM as the automatic start reference and a clear bit selects
             // speed. Bit 4 is not read as a boolean like the flags around it.
-            Ajuste.Datalogger.DataloggerFlags.Auto_Reference = b[4] ? DataloggerFlagsType.DataloggerStartRefEnum.RefRpm : DataloggerFlagsType.DataloggerStartRefEnum.RefSpeed;
+            Ajuste.Datalogger.DataloggerFlags.Auto_Reference = b[4] ? DataloggerFlagsType.DataloggerStartRefEnum.Speed : DataloggerFlagsType.DataloggerStartRefEnum.RPM;
             // StartMode is a two-bit field made from b[6] and b[5]. BitArray.CopyTo puts the first
             // element in the low bit, so b[6] becomes bit 0 and b[5] becomes bit 1. For example,
             // b[5]=true and b[6]=false gives 2, and both set gives 3.
@@ -275,27 +259,27 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Datalogger.DataloggerFlags.SwitchInv = b[8];
             Ajuste.Datalogger.DataloggerFlags.AutoErase_EN = b[9];
         }
-        private void DataloggerVelnoTorSettingsSetData(ByteArray buffer)
+        private void DataloggerFTManagerSettingsSetData(ByteArray buffer)
         {
             // A new list replaces the old one, so channel layouts from a previous load do not
             // carry over.
-            Ajuste.Datalogger.VelnoTorChannels = new List<VelnoTorChannelConfig>();
+            Ajuste.Datalogger.FTManagerChannels = new List<FTManagerChannelConfig>();
             int at = 0;
             // The channel count is read only to move the offset forward. The number of records
-            // comes from the next field and is capped at VELNOTOR_SETTINGS_CAPACITY_V2, so a
+            // comes from the next field and is capped at FTMANAGER_SETTINGS_CAPACITY_V2, so a
             // larger value in the file never reads more entries than that capacity.
             int channelsCount = buffer.ToUShort(ref at);
             int channelRecords = buffer.ToUShort(ref at);
 
-            if (channelRecords > DataloggerSettings.VELNOTOR_SETTINGS_CAPACITY_V2)
-                channelRecords = DataloggerSettings.VELNOTOR_SETTINGS_CAPACITY_V2;
+            if (channelRecords > DataloggerSettings.FTMANAGER_SETTINGS_CAPACITY_V2)
+                channelRecords = DataloggerSettings.FTMANAGER_SETTINGS_CAPACITY_V2;
 
             // Each record is 14 bytes: a 2-byte channel id, 1 flag byte, 6 single bytes and two
             // 2-byte signed limits. If a field is added or removed, every record after this one
             // goes out of alignment.
             for (int i = 0; i < channelRecords; i++)
             {
-                var item = new VelnoTorChannelConfig();
+                var item = new FTManagerChannelConfig();
                 item.ChannelID = Extensions.TryParseEnum((int)buffer.ToUShort(ref at), item.ChannelID);
                 // Only six of the eight bits in the flag byte are used, and they are indexed
                 // through BitMisc.ToReverseBitArray's order.
@@ -316,7 +300,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // the tune, and VERSION, so ChannelID must already be parsed before this line.
                 item.MinValue = MeasureValueUtils.GetMeasureValue(item.ChannelID, buffer.ToShort(ref at), Ajuste, VERSION);
                 item.MaxValue = MeasureValueUtils.GetMeasureValue(item.ChannelID, buffer.ToShort(ref at), Ajuste, VERSION);
-                Ajuste.Datalogger.VelnoTorChannels.Add(item);
+                Ajuste.Datalogger.FTManagerChannels.Add(item);
             }
         }
         private void LedsConfigSetData(ByteArray buffer)

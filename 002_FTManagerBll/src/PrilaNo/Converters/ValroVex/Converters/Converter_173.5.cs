@@ -1511,8 +1511,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
 
 
-                    case FTAdjust.Adjust.RamParameterType.VelnoTor_DataloggerSettings:
-                        buffer.Add(DataloggerVelnoTorSettingsGetBuffer());
+                    case FTAdjust.Adjust.RamParameterType.FTManager_DataloggerSettings:
+                        buffer.Add(DataloggerFTManagerSettingsGetBuffer());
                         break;
                     // An unknown request type returns null rather than an empty buffer, so callers
                     // must check for null before sending.

@@ -1,4 +1,3 @@
-using FTManager_Bll.FTAdjust.Stream;
 using FTManager_Bll.Util;
 using System;
 using System.Collections.Generic;

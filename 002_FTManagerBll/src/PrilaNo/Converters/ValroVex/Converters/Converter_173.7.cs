@@ -3,12 +3,14 @@ using FTManager_Bll.FTAdjust.Configuration;
 using FTManager_Bll.Util;
 using System;
 using System.Collections;
+using Alertas = FTManager_Bll.FTAdjust.Configuration.Alertas;
+using FlagsType = FTManager_Bll.FTAdjust.Configuration.FlagsType;
+using Gear = FTManager_Bll.FTAdjust.Configuration.Gear;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
   public partial class Converter_173 : IConverter
   {
-    public Adjust Ajuste { get; set; }
 
     #region AuxOutFlags
     /// <summary>

@@ -7,9 +7,8 @@ using System.Collections;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
-	public class Converter_173 : IConverter
+	public partial class Converter_173 : IConverter
 	{
-		public Adjust Ajuste { get; set; }
 
 		private ByteArray TractionCtrlFlags_GetBuffer()
 		{

@@ -17,48 +17,46 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// Builds the byte blocks for firmware version 173. Field order and sizes in each method form
     /// the layout the firmware reads, so reordering any Add changes the format.
     /// </summary>
-    public class Converter_173 : IConverter
+    public partial class Converter_173 : IConverter
     {
         /// <summary>
         /// Passed to the measure scale lookup, so scales follow this firmware version.
         /// </summary>
         private static readonly int VERSION = 173;
 
-        public Adjust Ajuste { get; set; }
-
-        private ByteArray DataloggerVelnoTorSettingsGetBuffer()
+        private ByteArray DataloggerFTManagerSettingsGetBuffer()
         {
             ByteArray resultado = new ByteArray();
 
             //sensores que nao aceitam configuracao no firmware, quando vieram pelo o arquivo precisa remover pois dara pau no firmware
-            Ajuste.Datalogger.VelnoTorChannels.RemoveAll(x => x.ChannelID == InSensor.MeasureTypeEnum.IgnCutIndex);
-            Ajuste.Datalogger.VelnoTorChannels.RemoveAll(x => x.ChannelID == InSensor.MeasureTypeEnum.DigitalChannelIndex);
-            Ajuste.Datalogger.VelnoTorChannels.RemoveAll(x => x.ChannelID == InSensor.MeasureTypeEnum.DigitalChannel2Index);
-            Ajuste.Datalogger.VelnoTorChannels.RemoveAll(x => x.ChannelID == InSensor.MeasureTypeEnum.DigitalChannel3Index);
-            Ajuste.Datalogger.VelnoTorChannels.RemoveAll(x => x.ChannelID == InSensor.MeasureTypeEnum.DigitalChannel4Index);
-            Ajuste.Datalogger.VelnoTorChannels.RemoveAll(x => x.ChannelID == InSensor.MeasureTypeEnum.DigitalChannel5Index);
-            Ajuste.Datalogger.VelnoTorChannels.RemoveAll(x => x.ChannelID == InSensor.MeasureTypeEnum.DigitalChannel6Index);
-            Ajuste.Datalogger.VelnoTorChannels.RemoveAll(x => x.ChannelID == InSensor.MeasureTypeEnum.DigitalChannel7Index);
-            Ajuste.Datalogger.VelnoTorChannels.RemoveAll(x => x.ChannelID == InSensor.MeasureTypeEnum.DigitalChannel8Index);
-            Ajuste.Datalogger.VelnoTorChannels.RemoveAll(x => x.ChannelID == InSensor.MeasureTypeEnum.AdvancedDiagChannelIndex);
-            Ajuste.Datalogger.VelnoTorChannels.RemoveAll(x => x.ChannelID == InSensor.MeasureTypeEnum.ExtIgn_FlagsIndex);
-            Ajuste.Datalogger.VelnoTorChannels.RemoveAll(x => x.ChannelID == InSensor.MeasureTypeEnum.ExtIgnB_FlagsIndex);
+            Ajuste.Datalogger.FTManagerChannels.RemoveAll(x => x.ChannelID == InSensor.MeasureTypeEnum.IgnCutIndex);
+            Ajuste.Datalogger.FTManagerChannels.RemoveAll(x => x.ChannelID == InSensor.MeasureTypeEnum.DigitalChannelIndex);
+            Ajuste.Datalogger.FTManagerChannels.RemoveAll(x => x.ChannelID == InSensor.MeasureTypeEnum.DigitalChannel2Index);
+            Ajuste.Datalogger.FTManagerChannels.RemoveAll(x => x.ChannelID == InSensor.MeasureTypeEnum.DigitalChannel3Index);
+            Ajuste.Datalogger.FTManagerChannels.RemoveAll(x => x.ChannelID == InSensor.MeasureTypeEnum.DigitalChannel4Index);
+            Ajuste.Datalogger.FTManagerChannels.RemoveAll(x => x.ChannelID == InSensor.MeasureTypeEnum.DigitalChannel5Index);
+            Ajuste.Datalogger.FTManagerChannels.RemoveAll(x => x.ChannelID == InSensor.MeasureTypeEnum.DigitalChannel6Index);
+            Ajuste.Datalogger.FTManagerChannels.RemoveAll(x => x.ChannelID == InSensor.MeasureTypeEnum.DigitalChannel7Index);
+            Ajuste.Datalogger.FTManagerChannels.RemoveAll(x => x.ChannelID == InSensor.MeasureTypeEnum.DigitalChannel8Index);
+            Ajuste.Datalogger.FTManagerChannels.RemoveAll(x => x.ChannelID == InSensor.MeasureTypeEnum.AdvancedDiagChannelIndex);
+            Ajuste.Datalogger.FTManagerChannels.RemoveAll(x => x.ChannelID == InSensor.MeasureTypeEnum.ExtIgn_FlagsIndex);
+            Ajuste.Datalogger.FTManagerChannels.RemoveAll(x => x.ChannelID == InSensor.MeasureTypeEnum.ExtIgnB_FlagsIndex);
 
             //quantidades de canais configurados
-            int count_channels = Ajuste.Datalogger.VelnoTorChannels.Count;
+            int count_channels = Ajuste.Datalogger.FTManagerChannels.Count;
             // Channels beyond the firmware capacity are dropped without error, and only the first
             // ones in list order are written.
-            if (count_channels > DataloggerSettings.VELNOTOR_SETTINGS_CAPACITY_V2)
+            if (count_channels > DataloggerSettings.FTMANAGER_SETTINGS_CAPACITY_V2)
             {
-                count_channels = DataloggerSettings.VELNOTOR_SETTINGS_CAPACITY_V2;
+                count_channels = DataloggerSettings.FTMANAGER_SETTINGS_CAPACITY_V2;
             }
-            resultado.Add(DataloggerSettings.VELNOTOR_SETTINGS_VERSION);
+            resultado.Add(DataloggerSettings.FTMANAGER_SETTINGS_VERSION);
             resultado.Add(Convert.ToUInt16(count_channels));
 
             //os canais de fato
             for (int index = 0; index < count_channels; index++)
             {
-                VelnoTorChannelConfig channel = Ajuste.Datalogger.VelnoTorChannels[index];
+                FTManagerChannelConfig channel = Ajuste.Datalogger.FTManagerChannels[index];
 
                 //set do channel id no buffer
                 resultado.Add(Convert.ToUInt16(channel.ChannelID));
@@ -108,7 +106,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             }
 
             //adicionado padding em bytes nulos para completar o buffer
-            ByteArray resultadoPrencheido = new ByteArray(new byte[DataloggerSettings.VELNOTOR_SETTINGS_BUFFER_SIZE_TOTAL]);
+            ByteArray resultadoPrencheido = new ByteArray(new byte[DataloggerSettings.FTMANAGER_SETTINGS_BUFFER_SIZE_TOTAL]);
             for (int index = 0; index < resultado.Count; index++)
             {
                 if (index < resultadoPrencheido.Count)

@@ -2,39 +2,17 @@ using FTManager_Bll.FTAdjust;
 using System;
 using System.Collections;
 using FTManager_Bll.FTAdjust.Configuration;
-using FTManager_Bll.FTAdjust.Configuration.Aux;
 using FTManager_Bll.FTAdjust.Configuration.Engine;
 using FTManager_Bll.FTAdjust.Configuration.FlagsType;
 using FTManager_Bll.FTAdjust.Configuration.Injection;
 using FTManager_Bll.FTAdjust.Configuration.Ignition;
-using FTManager_Bll.FTAdjust.Configuration.MAP;
-using FTManager_Bll.FTAdjust.Configuration.Options;
-using FTManager_Bll.FTAdjust.Configuration.Actuators;
-using FTManager_Bll.FTAdjust.Configuration.FlexFuel;
-using FTManager_Bll.FTAdjust.Configuration.SpeedControl;
-using FTManager_Bll.FTAdjust.Configuration.Antilag;
-using FTManager_Bll.FTAdjust.Configuration.Datalog;
-using FTManager_Bll.FTAdjust.Configuration.DBWCalibration;
-using FTManager_Bll.FTAdjust.Configuration.Traction;
-using FTManager_Bll.FTAdjust.Configuration.Lambda;
-using FTManager_Bll.FTAdjust.Configuration.PulseExt;
-using FTManager_Bll.FTAdjust.Configuration.LowPressureFuelPump;
-using FTManager_Bll.FTAdjust.Configuration.Westtale;
-using FTManager_Bll.EcuInfo;
-using FTManager_Bll.Hardware;
 using FTManager_Bll.Util;
-using FTManager_Bll.FTAdjust.Converters;
-using FTManager_Bll.FTAdjust.Configuration.Lambda.Lambda1Type;
-using FTManager_Bll.FTAdjust.Configuration.Lambda.Lambda2Type;
-using FTManager_Bll.FTAdjust.Configuration.NitrousSystem;
-using FTManager_Bll.FTAdjust.Configuration.AdvancedControls;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_173 : IConverter
     {
         #region Atributs
-        public Adjust Ajuste { get; set; }
         #endregion
 
         #region Setter classes
@@ -51,19 +29,19 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // Engine Type mode
             Ajuste.Config.EngineFlags.EngineType = bBuf[0] ?
-                EngineFlagsType.EngineTypeEnum.V_BOAT : EngineFlagsType.EngineTypeEnum.STDCAR;
+                EngineFlagsType.EngineTypeEnum.Rotativo : EngineFlagsType.EngineTypeEnum.Pistao;
 
             // Main Map mode
             Ajuste.Config.EngineFlags.MainMap = bBuf[1] ?
-                EngineFlagsType.MainMapEnum.MAF : EngineFlagsType.MainMapEnum.MAP;
+                EngineFlagsType.MainMapEnum.MAP : EngineFlagsType.MainMapEnum.TPS;
 
             // TPS Idle Map mode
             Ajuste.Config.EngineFlags.TpsIdleMap = bBuf[2] ?
-                EngineFlagsType.TpsIdleMapEnum.ALTERNATIVE : EngineFlagsType.TpsIdleMapEnum.STANDARD;
+                EngineFlagsType.TpsIdleMapEnum.Disabled : EngineFlagsType.TpsIdleMapEnum.Enabled;
 
             // Fast Map mode
             Ajuste.Config.EngineFlags.FastMap = bBuf[3] ?
-                EngineFlagsType.FastMapEnum.PERFORMANCE : EngineFlagsType.FastMapEnum.ECONOMY;
+                EngineFlagsType.FastMapEnum.MAP : EngineFlagsType.FastMapEnum.TPS;
 
             // Wheel Sensor type
             var _tmp = new BitArray(new bool[] { bBuf.Get(5),
@@ -80,7 +58,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // Wheel Sensor Edge
             Ajuste.Config.EngineFlags.WheelSensorEdge = bBuf[6] ?
-                EngineFlagsType.WheelSensorEdgeEnum.RISE : EngineFlagsType.WheelSensorEdgeEnum.FALL;
+                EngineFlagsType.WheelSensorEdgeEnum.Descida : EngineFlagsType.WheelSensorEdgeEnum.Subida;
 
             // Cam Sensor type
             _tmp = new BitArray(new bool[] { bBuf.Get(9)
@@ -96,18 +74,18 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // Cam Sensor Edge
             Ajuste.Config.EngineFlags.CamSensorEdge = bBuf[10] ?
-                EngineFlagsType.CamSensorEdgeEnum.RISE : EngineFlagsType.CamSensorEdgeEnum.FALL;
+                EngineFlagsType.CamSensorEdgeEnum.Descida : EngineFlagsType.CamSensorEdgeEnum.Subida;
 
             // Ignition Enabled
             Ajuste.Config.EngineFlags.Ignition_Enabled = bBuf[11];
 
             // Wasted Spark
             Ajuste.Config.EngineFlags.WastedSpark = bBuf[12] ?
-                EngineFlagsType.WastedSparkEnum.WASTED_SPARK : EngineFlagsType.WastedSparkEnum.SEQUENTIAL;
+                EngineFlagsType.WastedSparkEnum.Perdida : EngineFlagsType.WastedSparkEnum.Normal;
 
             // Coil
             Ajuste.Config.EngineFlags.Coil = bBuf[13] ?
-                EngineFlagsType.CoilEnum.INDIVIDUAL : EngineFlagsType.CoilEnum.COMMON;
+                EngineFlagsType.CoilEnum.Double : EngineFlagsType.CoilEnum.Single;
 
             // Distributor
             Ajuste.Config.EngineFlags.Distributor = bBuf[14];
@@ -253,7 +231,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // CamSensor2
             Ajuste.Config.EngineFlags.CamSensor_DecoderMode = bBuf.Get(63) ?
-                EngineFlagsType.CamSensorDecoderModeEnum.SINGLE : EngineFlagsType.CamSensorDecoderModeEnum.DUAL;
+                EngineFlagsType.CamSensorDecoderModeEnum.Multiplos : EngineFlagsType.CamSensorDecoderModeEnum.Unico;
         }
 
         /// <summary>
@@ -362,85 +340,85 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             Ajuste.Config.EditionModeFlags.InjTableMode =
                 bBuf.Get(0) ?
-                    EditionModeFlagsType.EditionModeEnum.ADVANCED :
-                    EditionModeFlagsType.EditionModeEnum.NORMAL;
+                    EditionModeFlagsType.EditionModeEnum.Avancado :
+                    EditionModeFlagsType.EditionModeEnum.Simples;
 
             Ajuste.Config.EditionModeFlags.IgnTableMode =
                 bBuf.Get(1) ?
-                    EditionModeFlagsType.EditionModeEnum.ADVANCED :
-                    EditionModeFlagsType.EditionModeEnum.NORMAL;
+                    EditionModeFlagsType.EditionModeEnum.Avancado :
+                    EditionModeFlagsType.EditionModeEnum.Simples;
 
             Ajuste.Config.EditionModeFlags.InjFastInject =
                 bBuf.Get(2) ?
-                    EditionModeFlagsType.EditionModeEnum.ADVANCED :
-                    EditionModeFlagsType.EditionModeEnum.NORMAL;
+                    EditionModeFlagsType.EditionModeEnum.Avancado :
+                    EditionModeFlagsType.EditionModeEnum.Simples;
 
             Ajuste.Config.EditionModeFlags.InjAngleTableMode =
                 bBuf.Get(3) ?
-                    EditionModeFlagsType.EditionModeEnum.ADVANCED :
-                    EditionModeFlagsType.EditionModeEnum.NORMAL;
+                    EditionModeFlagsType.EditionModeEnum.Avancado :
+                    EditionModeFlagsType.EditionModeEnum.Simples;
 
             Ajuste.Config.EditionModeFlags.IgnAngleTableMode =
                 bBuf.Get(4) ?
-                    EditionModeFlagsType.EditionModeEnum.ADVANCED :
-                    EditionModeFlagsType.EditionModeEnum.NORMAL;
+                    EditionModeFlagsType.EditionModeEnum.Avancado :
+                    EditionModeFlagsType.EditionModeEnum.Simples;
 
             Ajuste.Config.EditionModeFlags.WheelTypeMode =
                 bBuf.Get(5) ?
-                    EditionModeFlagsType.EditionModeEnum.ADVANCED :
-                    EditionModeFlagsType.EditionModeEnum.NORMAL;
+                    EditionModeFlagsType.EditionModeEnum.Avancado :
+                    EditionModeFlagsType.EditionModeEnum.Simples;
 
             Ajuste.Config.EditionModeFlags.DataloggerMode =
                 bBuf.Get(6) ?
-                    EditionModeFlagsType.EditionModeEnum.ADVANCED :
-                    EditionModeFlagsType.EditionModeEnum.NORMAL;
+                    EditionModeFlagsType.EditionModeEnum.Avancado :
+                    EditionModeFlagsType.EditionModeEnum.Simples;
 
             // For the pin modes the bit's meaning flips to a different enum: a set bit means
             // DIRECT and a clear bit means LOGICAL.
             Ajuste.Config.EditionModeFlags.InjPinMode =
                 bBuf.Get(7) ?
-                    EditionModeFlagsType.PinModeEnum.DIRECT :
-                    EditionModeFlagsType.PinModeEnum.LOGICAL;
+                    EditionModeFlagsType.PinModeEnum.Manual :
+                    EditionModeFlagsType.PinModeEnum.Auto;
 
             Ajuste.Config.EditionModeFlags.IgnPinMode =
                 bBuf.Get(8) ?
-                    EditionModeFlagsType.PinModeEnum.DIRECT :
-                    EditionModeFlagsType.PinModeEnum.LOGICAL;
+                    EditionModeFlagsType.PinModeEnum.Manual :
+                    EditionModeFlagsType.PinModeEnum.Auto;
 
             Ajuste.Config.EditionModeFlags.IdleEditionMode =
                 bBuf.Get(9) ?
-                    EditionModeFlagsType.EditionModeEnum.ADVANCED :
-                    EditionModeFlagsType.EditionModeEnum.NORMAL;
+                    EditionModeFlagsType.EditionModeEnum.Avancado :
+                    EditionModeFlagsType.EditionModeEnum.Simples;
 
             Ajuste.Config.EditionModeFlags.LambdaClosedLoopMode =
                 bBuf.Get(10) ?
-                    EditionModeFlagsType.EditionModeEnum.ADVANCED :
-                    EditionModeFlagsType.EditionModeEnum.NORMAL;
+                    EditionModeFlagsType.EditionModeEnum.Avancado :
+                    EditionModeFlagsType.EditionModeEnum.Simples;
 
             Ajuste.Config.EditionModeFlags.RpmSettingsMode =
                 bBuf.Get(11) ?
-                    EditionModeFlagsType.EditionModeEnum.ADVANCED :
-                    EditionModeFlagsType.EditionModeEnum.NORMAL;
+                    EditionModeFlagsType.EditionModeEnum.Avancado :
+                    EditionModeFlagsType.EditionModeEnum.Simples;
 
             Ajuste.Config.EditionModeFlags.WestgateControlMode =
                 bBuf.Get(12) ?
-                    EditionModeFlagsType.EditionModeEnum.ADVANCED :
-                    EditionModeFlagsType.EditionModeEnum.NORMAL;
+                    EditionModeFlagsType.EditionModeEnum.Avancado :
+                    EditionModeFlagsType.EditionModeEnum.Simples;
 
             Ajuste.Config.EditionModeFlags.TractionControlMode =
                 bBuf.Get(13) ?
-                    EditionModeFlagsType.EditionModeEnum.ADVANCED :
-                    EditionModeFlagsType.EditionModeEnum.NORMAL;
+                    EditionModeFlagsType.EditionModeEnum.Avancado :
+                    EditionModeFlagsType.EditionModeEnum.Simples;
 
             Ajuste.Config.EditionModeFlags.WestgateControl2Mode =
                 bBuf.Get(14) ?
-                    EditionModeFlagsType.EditionModeEnum.ADVANCED :
-                    EditionModeFlagsType.EditionModeEnum.NORMAL;
+                    EditionModeFlagsType.EditionModeEnum.Avancado :
+                    EditionModeFlagsType.EditionModeEnum.Simples;
 
             Ajuste.Config.EditionModeFlags.EGate_ControlMode =
                 bBuf.Get(15) ?
-                    EditionModeFlagsType.EditionModeEnum.ADVANCED :
-                    EditionModeFlagsType.EditionModeEnum.NORMAL;
+                    EditionModeFlagsType.EditionModeEnum.Avancado :
+                    EditionModeFlagsType.EditionModeEnum.Simples;
         }
 
         // Guarda apenas os flags de Launch e Antilag
@@ -466,35 +444,35 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             Ajuste.Config.LaunchControlFlags.TwoStepRetardAdvancedMode =
                 buf[6] ?
-                LaunchControlFlagsType.LaunchAdvancedModeEnum.ADV :
-                LaunchControlFlagsType.LaunchAdvancedModeEnum.RETARD;
+                LaunchControlFlagsType.LaunchAdvancedModeEnum.Avancado :
+                LaunchControlFlagsType.LaunchAdvancedModeEnum.Simples;
 
             Ajuste.Config.LaunchControlFlags.TwoSensorRef =
                 buf[7] ?
-                LaunchControlFlagsType.TwoSensorRefEnum.FRONT :
-                LaunchControlFlagsType.TwoSensorRefEnum.DRIVE;
+                LaunchControlFlagsType.TwoSensorRefEnum.AcimaCal :
+                LaunchControlFlagsType.TwoSensorRefEnum.AbaixoCal;
 
             Ajuste.Config.LaunchControlFlags.TwoStepSpeedReference =
                 buf[8] ?
-                LaunchControlFlagsType.LaunchSpeedReferenceModeEnum.DISTANCE :
-                LaunchControlFlagsType.LaunchSpeedReferenceModeEnum.SPEED;
+                LaunchControlFlagsType.LaunchSpeedReferenceModeEnum.Roda_Traseira :
+                LaunchControlFlagsType.LaunchSpeedReferenceModeEnum.Roda_Dianteira;
 
             Ajuste.Config.LaunchControlFlags.ThreeStepRetardAdvancedMode =
                 buf[9] ?
-                LaunchControlFlagsType.LaunchAdvancedModeEnum.ADV :
-                LaunchControlFlagsType.LaunchAdvancedModeEnum.RETARD;
+                LaunchControlFlagsType.LaunchAdvancedModeEnum.Avancado :
+                LaunchControlFlagsType.LaunchAdvancedModeEnum.Simples;
 
             Ajuste.Config.LaunchControlFlags.ThreeStepInputMode =
                 buf[10] ?
-                LaunchControlFlagsType.ThreeInputModeEnum.TRIPLE :
-                LaunchControlFlagsType.ThreeInputModeEnum.SERIAL;
+                LaunchControlFlagsType.ThreeInputModeEnum.Automatico :
+                LaunchControlFlagsType.ThreeInputModeEnum.Botao;
 
             Ajuste.Config.LaunchControlFlags.ThreeStepUseTPS = buf[11];
 
             Ajuste.Config.LaunchControlFlags.BurnoutRetardAdvancedMode =
                 buf[12] ?
-                LaunchControlFlagsType.LaunchAdvancedModeEnum.ADV :
-                LaunchControlFlagsType.LaunchAdvancedModeEnum.RETARD;
+                LaunchControlFlagsType.LaunchAdvancedModeEnum.Avancado :
+                LaunchControlFlagsType.LaunchAdvancedModeEnum.Simples;
 
 
             // The two-step input mode is a 2-bit field made from bits 13 and 14, with bit 14 as

@@ -9,13 +9,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     {
 
         /// <summary>
-        /// Every value written below is read through this property, so it must be set, along with
-        /// its Config and nested flag objects, before the buffer is built. A null here surfaces as
-        /// a NullReferenceException partway through the build.
-        /// </summary>
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
-
-        /// <summary>
         /// Builds the whole configuration block as one positional stream of 16-bit values and
         /// packed flag words. There are no tags or lengths in it, so the device can only read it
         /// correctly if this exact order and these exact field counts are kept. Adding, removing or

@@ -6,11 +6,10 @@ using System.Collections;
 using System.Linq;
 using static FTManager_Bll.FTAdjust.Configuration.Config;
 using static FTManager_Bll.Util.Extensions;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType;
-using static FTManager_Bll.FTAdjust.Configuration.Modes;
-using static FTManager_Bll.FTAdjust.IOSensors.IN;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType;
+using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.Util;
-using static FTManager_Bll.FTAdjust.IOSensors.OUT;
+using FTManager_Bll.FTAdjust.IOSensors.OUT;
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_174 : IConverter

@@ -15,8 +15,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     {
         #region Propriedades        
 
-        public Adjust Ajuste { get; set; }
-
         #endregion Propriedades
 
 
@@ -34,10 +32,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             if (b.Count < 64)
                 throw new InvalidOperationException("Buffer de tamanho inválido.");
 
-            Ajuste.Config.EngineFlags.EngineType = b[0] ? EngineFlagsType.EngineTypeEnum.FourCylinder : EngineFlagsType.EngineTypeEnum.TwoCylinder;
+            Ajuste.Config.EngineFlags.EngineType = b[0] ? EngineFlagsType.EngineTypeEnum.Rotativo : EngineFlagsType.EngineTypeEnum.Pistao;
             Ajuste.Config.EngineFlags.MainMap = b[1] ? EngineFlagsType.MainMapEnum.MAP : EngineFlagsType.MainMapEnum.TPS;
-            Ajuste.Config.EngineFlags.TpsIdleMap = b[2] ? EngineFlagsType.TpsIdleMapEnum.Load : EngineFlagsType.TpsIdleMapEnum.TPS;
-            Ajuste.Config.EngineFlags.FastMap = b[3] ? EngineFlagsType.FastMapEnum.TPS : EngineFlagsType.FastMapEnum.MAP;
+            Ajuste.Config.EngineFlags.TpsIdleMap = b[2] ? EngineFlagsType.TpsIdleMapEnum.Disabled : EngineFlagsType.TpsIdleMapEnum.Enabled;
+            Ajuste.Config.EngineFlags.FastMap = b[3] ? EngineFlagsType.FastMapEnum.MAP : EngineFlagsType.FastMapEnum.TPS;
             byte[] wheelSensor = new byte[1];
             // Multi-bit fields are rebuilt by listing their bits highest-position first, because
             // BitArray.CopyTo puts element 0 into the lowest bit of the byte. For bits 4 and 5 set
@@ -47,16 +45,16 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // Parsing falls back to the current WheelSensor value, so a bit pattern that matches
             // no enum member leaves the setting as it was instead of failing.
             Ajuste.Config.EngineFlags.WheelSensor = Extensions.TryParseEnum<EngineFlagsType.WheelSensorHallEnum>((int)wheelSensor[0], Ajuste.Config.EngineFlags.WheelSensor);
-            Ajuste.Config.EngineFlags.WheelSensorEdge = b[6] ? EngineFlagsType.WheelSensorEdgeEnum.Rising : EngineFlagsType.WheelSensorEdgeEnum.Falling;
+            Ajuste.Config.EngineFlags.WheelSensorEdge = b[6] ? EngineFlagsType.WheelSensorEdgeEnum.Descida : EngineFlagsType.WheelSensorEdgeEnum.Subida;
             byte[] camSensor = new byte[1];
             // This is a three-bit field read from bits 7 to 9, with bit 7 as the most significant,
             // so the values run from 0 to 7 before the enum check.
             new BitArray(new[] { b.Get(9), b.Get(8), b.Get(7) }).CopyTo(camSensor, 0);
             Ajuste.Config.EngineFlags.CamSensor = Extensions.TryParseEnum<EngineFlagsType.CamSensorEnum>((int)camSensor[0], Ajuste.Config.EngineFlags.CamSensor);
-            Ajuste.Config.EngineFlags.CamSensorEdge = b[10] ? EngineFlagsType.CamSensorEdgeEnum.Rising : EngineFlagsType.CamSensorEdgeEnum.Falling;
+            Ajuste.Config.EngineFlags.CamSensorEdge = b[10] ? EngineFlagsType.CamSensorEdgeEnum.Descida : EngineFlagsType.CamSensorEdgeEnum.Subida;
             Ajuste.Config.EngineFlags.Ignition_Enabled = b[11];
-            Ajuste.Config.EngineFlags.WastedSpark = b[12] ? EngineFlagsType.WastedSparkEnum.Individual : EngineFlagsType.WastedSparkEnum.Dual;
-            Ajuste.Config.EngineFlags.Coil = b[13] ? EngineFlagsType.CoilEnum.Independent : EngineFlagsType.CoilEnum.MultipleDrain; ;
+            Ajuste.Config.EngineFlags.WastedSpark = b[12] ? EngineFlagsType.WastedSparkEnum.Perdida : EngineFlagsType.WastedSparkEnum.Normal;
+            Ajuste.Config.EngineFlags.Coil = b[13] ? EngineFlagsType.CoilEnum.Double : EngineFlagsType.CoilEnum.Single; ;
             Ajuste.Config.EngineFlags.Distributor = b[14];
             byte[] ignOutputEdge = new byte[1];
             // This three-bit field lies in bits 15 to 17. An undefined value keeps the current
@@ -113,7 +111,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             new BitArray(new[] { b.Get(61), b.Get(60) }).CopyTo(hardCutValueMode, 0);
             Ajuste.Config.EngineFlags.HardCut_ValueMode = Extensions.TryParseEnum<EngineFlagsType.HardCutValueModeEnum>((int)hardCutValueMode[0], Ajuste.Config.EngineFlags.HardCut_ValueMode);
             Ajuste.Config.EngineFlags.CamSensor_SyncOnly = b.Get(62);
-            Ajuste.Config.EngineFlags.CamSensor_DecoderMode = b.Get(63) ? EngineFlagsType.CamSensorDecoderModeEnum.Bosch : EngineFlagsType.CamSensorDecoderModeEnum.Honda;
+            Ajuste.Config.EngineFlags.CamSensor_DecoderMode = b.Get(63) ? EngineFlagsType.CamSensorDecoderModeEnum.Multiplos : EngineFlagsType.CamSensorDecoderModeEnum.Unico;
         }
 
         private void EngineFlags2_SetData(ByteArray buffer)
@@ -210,24 +208,24 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             if (b.Count < 16)
                 throw new InvalidOperationException("Buffer de tamanho inválido.");
 
-            Ajuste.Config.EditionModeFlags.InjTableMode = b[0] ? EditionModeFlagsType.EditionModeEnum.Table2D : EditionModeFlagsType.EditionModeEnum.Table3D;
-            Ajuste.Config.EditionModeFlags.IgnTableMode = b[1] ? EditionModeFlagsType.EditionModeEnum.Table2D : EditionModeFlagsType.EditionModeEnum.Table3D;
+            Ajuste.Config.EditionModeFlags.InjTableMode = b[0] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            Ajuste.Config.EditionModeFlags.IgnTableMode = b[1] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
             // InjFastInject uses the same 2D/3D encoding as the table modes, even though its name
             // refers to injection.
-            Ajuste.Config.EditionModeFlags.InjFastInject = b[2] ? EditionModeFlagsType.EditionModeEnum.Table2D : EditionModeFlagsType.EditionModeEnum.Table3D;
-            Ajuste.Config.EditionModeFlags.InjAngleTableMode = b[3] ? EditionModeFlagsType.EditionModeEnum.Table2D : EditionModeFlagsType.EditionModeEnum.Table3D;
-            Ajuste.Config.EditionModeFlags.IgnAngleTableMode = b[4] ? EditionModeFlagsType.EditionModeEnum.Table2D : EditionModeFlagsType.EditionModeEnum.Table3D;
-            Ajuste.Config.EditionModeFlags.WheelTypeMode = b[5] ? EditionModeFlagsType.EditionModeEnum.Table2D : EditionModeFlagsType.EditionModeEnum.Table3D;
-            Ajuste.Config.EditionModeFlags.DataloggerMode = b[6] ? EditionModeFlagsType.EditionModeEnum.Table2D : EditionModeFlagsType.EditionModeEnum.Table3D;
-            Ajuste.Config.EditionModeFlags.InjPinMode = b[7] ? EditionModeFlagsType.PinModeEnum.Percentage : EditionModeFlagsType.PinModeEnum.Milliseconds;
-            Ajuste.Config.EditionModeFlags.IgnPinMode = b[8] ? EditionModeFlagsType.PinModeEnum.Percentage : EditionModeFlagsType.PinModeEnum.Milliseconds;
-            Ajuste.Config.EditionModeFlags.IdleEditionMode = b[9] ? EditionModeFlagsType.EditionModeEnum.Table2D : EditionModeFlagsType.EditionModeEnum.Table3D;
-            Ajuste.Config.EditionModeFlags.LambdaClosedLoopMode = b[10] ? EditionModeFlagsType.EditionModeEnum.Table2D : EditionModeFlagsType.EditionModeEnum.Table3D;
-            Ajuste.Config.EditionModeFlags.RpmSettingsMode = b[11] ? EditionModeFlagsType.EditionModeEnum.Table2D : EditionModeFlagsType.EditionModeEnum.Table3D;
-            Ajuste.Config.EditionModeFlags.WestgateControlMode = b[12] ? EditionModeFlagsType.EditionModeEnum.Table2D : EditionModeFlagsType.EditionModeEnum.Table3D;
-            Ajuste.Config.EditionModeFlags.TractionControlMode = b[13] ? EditionModeFlagsType.EditionModeEnum.Table2D : EditionModeFlagsType.EditionModeEnum.Table3D;
-            Ajuste.Config.EditionModeFlags.WestgateControl2Mode = b[14] ? EditionModeFlagsType.EditionModeEnum.Table2D : EditionModeFlagsType.EditionModeEnum.Table3D;
-            Ajuste.Config.EditionModeFlags.EGate_ControlMode = b[15] ? EditionModeFlagsType.EditionModeEnum.Table2D : EditionModeFlagsType.EditionModeEnum.Table3D;
+            Ajuste.Config.EditionModeFlags.InjFastInject = b[2] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            Ajuste.Config.EditionModeFlags.InjAngleTableMode = b[3] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            Ajuste.Config.EditionModeFlags.IgnAngleTableMode = b[4] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            Ajuste.Config.EditionModeFlags.WheelTypeMode = b[5] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            Ajuste.Config.EditionModeFlags.DataloggerMode = b[6] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            Ajuste.Config.EditionModeFlags.InjPinMode = b[7] ? EditionModeFlagsType.PinModeEnum.Manual : EditionModeFlagsType.PinModeEnum.Auto;
+            Ajuste.Config.EditionModeFlags.IgnPinMode = b[8] ? EditionModeFlagsType.PinModeEnum.Manual : EditionModeFlagsType.PinModeEnum.Auto;
+            Ajuste.Config.EditionModeFlags.IdleEditionMode = b[9] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            Ajuste.Config.EditionModeFlags.LambdaClosedLoopMode = b[10] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            Ajuste.Config.EditionModeFlags.RpmSettingsMode = b[11] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            Ajuste.Config.EditionModeFlags.WestgateControlMode = b[12] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            Ajuste.Config.EditionModeFlags.TractionControlMode = b[13] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            Ajuste.Config.EditionModeFlags.WestgateControl2Mode = b[14] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
+            Ajuste.Config.EditionModeFlags.EGate_ControlMode = b[15] ? EditionModeFlagsType.EditionModeEnum.Avancado : EditionModeFlagsType.EditionModeEnum.Simples;
 
         }
 
@@ -246,13 +244,13 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.LaunchControlFlags.BurnoutEnabled = b[3];
             Ajuste.Config.LaunchControlFlags.BurnoutRPMDisable = b[4];
             Ajuste.Config.LaunchControlFlags.ThreeStepEnabled = b[5];
-            Ajuste.Config.LaunchControlFlags.TwoStepRetardAdvancedMode = b[6] ? LaunchControlFlagsType.LaunchAdvancedModeEnum.Adjustable : LaunchControlFlagsType.LaunchAdvancedModeEnum.Fixed;
-            Ajuste.Config.LaunchControlFlags.TwoSensorRef = b[7] ? LaunchControlFlagsType.TwoSensorRefEnum.Speed : LaunchControlFlagsType.TwoSensorRefEnum.RPM;
-            Ajuste.Config.LaunchControlFlags.TwoStepSpeedReference = b[8] ? LaunchControlFlagsType.LaunchSpeedReferenceModeEnum.TPS : LaunchControlFlagsType.LaunchSpeedReferenceModeEnum.MAPorLoad;
-            Ajuste.Config.LaunchControlFlags.ThreeStepRetardAdvancedMode = b[9] ? LaunchControlFlagsType.LaunchAdvancedModeEnum.Adjustable : LaunchControlFlagsType.LaunchAdvancedModeEnum.Fixed;
-            Ajuste.Config.LaunchControlFlags.ThreeStepInputMode = b[10] ? LaunchControlFlagsType.ThreeInputModeEnum.InputPin : LaunchControlFlagsType.ThreeInputModeEnum.TPS;
+            Ajuste.Config.LaunchControlFlags.TwoStepRetardAdvancedMode = b[6] ? LaunchControlFlagsType.LaunchAdvancedModeEnum.Avancado : LaunchControlFlagsType.LaunchAdvancedModeEnum.Simples;
+            Ajuste.Config.LaunchControlFlags.TwoSensorRef = b[7] ? LaunchControlFlagsType.TwoSensorRefEnum.AcimaCal : LaunchControlFlagsType.TwoSensorRefEnum.AbaixoCal;
+            Ajuste.Config.LaunchControlFlags.TwoStepSpeedReference = b[8] ? LaunchControlFlagsType.LaunchSpeedReferenceModeEnum.Roda_Traseira : LaunchControlFlagsType.LaunchSpeedReferenceModeEnum.Roda_Dianteira;
+            Ajuste.Config.LaunchControlFlags.ThreeStepRetardAdvancedMode = b[9] ? LaunchControlFlagsType.LaunchAdvancedModeEnum.Avancado : LaunchControlFlagsType.LaunchAdvancedModeEnum.Simples;
+            Ajuste.Config.LaunchControlFlags.ThreeStepInputMode = b[10] ? LaunchControlFlagsType.ThreeInputModeEnum.Automatico : LaunchControlFlagsType.ThreeInputModeEnum.Botao;
             Ajuste.Config.LaunchControlFlags.ThreeStepUseTPS = b[11];
-            Ajuste.Config.LaunchControlFlags.BurnoutRetardAdvancedMode = b[12] ? LaunchControlFlagsType.LaunchAdvancedModeEnum.Adjustable : LaunchControlFlagsType.LaunchAdvancedModeEnum.Fixed;
+            Ajuste.Config.LaunchControlFlags.BurnoutRetardAdvancedMode = b[12] ? LaunchControlFlagsType.LaunchAdvancedModeEnum.Avancado : LaunchControlFlagsType.LaunchAdvancedModeEnum.Simples;
             byte[] twoStepInputMode = new byte[1];
             // Bit 13 is the low bit and bit 14 is the high bit of TwoStepInputMode.
             new BitArray(new[] { b.Get(14), b.Get(13) }).CopyTo(twoStepInputMode, 0);

@@ -9,13 +9,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// overwrites only the fields it decodes. A mode code that is not a defined enum value keeps
     /// the field's current value.
     /// </summary>
-    public class Converter_174 : IConverter
+    public partial class Converter_174 : IConverter
     {
-        /// <summary>
-        /// Must be set before any SetData method runs, because every method writes straight into
-        /// Ajuste.Config.
-        /// </summary>
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Decodes the 64-bit AuxOutFlags2 word. The bits are reversed first so that index 0 is the

@@ -5,19 +5,12 @@ using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.Configuration;
 using FTManager_Bll.FTAdjust.Configuration.AutoGearbox;
 using FTManager_Bll.FTAdjust.Configuration.FlagsType;
-using FTManager_Bll.FTProdutos;
-using FTManager_Bll.FTProdutos.Interfaces;
 using FTManager_Bll.Util;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_174 : IConverter
     {
-        /// <summary>
-        /// Settings model that every SetData method writes into. It must be assigned before any of
-        /// them runs, because each one dereferences Ajuste.Config.
-        /// </summary>
-        public Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Decodes the shifter flag word. The size check requires at least 32 bits, although only

@@ -4,14 +4,11 @@ using System.Collections.Generic;
 using System.Linq;
 using FTManager_Bll.FTAdjust.CAN;
 using FTManager_Bll.FTAdjust.Configuration.FlagsType;
-using FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlagsType;
-using FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags7Type;
-using FTManager_Bll.FTAdjust.Configuration.FlagsType.EGateFlagsType;
-using FTManager_Bll.FTAdjust.Configuration.FlagsType.GearChangeManagerFlagsType;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlagsType;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags7Type;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.GearChangeManagerFlagsType;
 using FTManager_Bll.FTAdjust.Interface;
-using FTManager_Bll.FTAdjust.Interface.InterfaceFlagsType;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
-using FTManager_Bll.FTAdjust.IOSensors.IN.ChConfigFlagsType;
 using FTManager_Bll.FTAdjust.IOSensors.OUT;
 using FTManager_Bll.Util;
 
@@ -24,7 +21,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         /**
          * Mantém a instância do objeto corrente sendo post processado.
          */
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
         #endregion
         private void AuxOutFlags7_SetData(ByteArray buffer)
                 {

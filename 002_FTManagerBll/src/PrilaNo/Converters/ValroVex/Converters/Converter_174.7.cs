@@ -7,17 +7,7 @@ using FTManager_Bll.Util;
 using System;
 using System.Collections.Generic;
 using System.Collections;
-using FTManager_Bll.FTAdjust.Speedo;
 using System.Drawing;
-using FTManager_Bll.FTAdjust.Tables.Fordec;
-using FTManager_Bll.FTAdjust.Tables.Sensors;
-using FTManager_Bll.FTAdjust.Tables.Idle;
-using FTManager_Bll.FTAdjust.Tables.WastCut;
-using FTManager_Bll.FTAdjust.Tables.Injection;
-using FTManager_Bll.FTAdjust.Tables.Boost;
-using FTManager_Bll.FTAdjust.Tables.Frequency;
-using FTManager_Bll.FTAdjust.Tables.Pulse;
-using FTManager_Bll.FTAdjust.Tables.Anteecip;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
@@ -228,6 +218,5 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             }
             return mtrx;
         }
-        public Adjust Ajuste { get; set; }
     }
 }

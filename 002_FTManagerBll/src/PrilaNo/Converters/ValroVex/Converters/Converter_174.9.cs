@@ -18,8 +18,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 	public partial class Converter_174 : IConverter
 	{
 
-		public Adjust Ajuste { get; set; }
-
 		///<summary>
 		/// Recupera o buffer de AuxOutFlags
 		///</summary>

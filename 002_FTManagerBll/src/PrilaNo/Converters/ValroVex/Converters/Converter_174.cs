@@ -1,5 +1,5 @@
 using System;
-using FTManager_Bll.FTAdjust.Adjust;
+using static FTManager_Bll.FTAdjust.Adjust;
 using FTManager_Bll.FTAdjust.Tables.Generic;
 using FTManager_Bll.Util;
 
@@ -976,6 +976,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                     case RamParameterType.EGate_I_Var_Tbl:
                         EcuTableSetData(Ajuste.FuncTables.EGate_I_Var_Table, ramParameter, buffer,EcuTable.ValueTypeEnum.M_1000,EcuTable.ValueTypeEnum.M_10,EcuTable.ValueTypeEnum.M_1);
                         break;
+                    case RamParameterType.EGate_D_Var_Tbl:
+                        EcuTableSetData(Ajuste.FuncTables.EGate_D_Var_Table, ramParameter, buffer,EcuTable.ValueTypeEnum.M_1000,EcuTable.ValueTypeEnum.M_10,EcuTable.ValueTypeEnum.M_1);
+                        break;
                     case RamParameterType.Nitro2_MAP_Ctrl_Table:
                         EcuTableSetData(Ajuste.FuncTables.Nitro2_MAP_Ctrl_Table, ramParameter,buffer,EcuTable.ValueTypeEnum.M_1,EcuTable.ValueTypeEnum.M_1000,EcuTable.ValueTypeEnum.M_10);
                         break;
@@ -1180,8 +1183,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                         break;
                     // This goes to a decoder of its own rather than EcuTableSetData, so the whole
                     // buffer is handled there.
-                    case RamParameterType.VelnoTor_DataloggerSettings:
-                        DataloggerVelnoTorSettingsSetData(buffer);
+                    case RamParameterType.FTManager_DataloggerSettings:
+                        DataloggerFTManagerSettingsSetData(buffer);
                         break;
                 }
             }

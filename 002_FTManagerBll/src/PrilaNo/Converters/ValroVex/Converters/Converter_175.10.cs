@@ -1,8 +1,6 @@
 using System;
 
-using Environment = FTManager_Bll.Globals.Environment;
 
-using FTManager_Bll.Exceptions;
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.Util;
 
@@ -12,12 +10,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     {
         #region [ Propriedades ]
 
-        /// <summary>
-        /// The tune whose Config is serialized. It must be set before Config_V2_GetBuffer runs,
-        /// because every field read goes through Ajuste.Config, and a null Ajuste or Config throws
-        /// NullReferenceException on the first read.
-        /// </summary>
-        public Adjust Ajuste { get; set; }
         #endregion
 
         /// <summary>

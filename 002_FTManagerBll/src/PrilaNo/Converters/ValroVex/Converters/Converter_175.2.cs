@@ -1,4 +1,3 @@
-using FTManager_Bll.User;
 using FTManager_Bll.Util;
 using FTManager_Bll.FTAdjust.Configuration;
 using System;

@@ -4,22 +4,14 @@ using System.Collections.Generic;
 using System.Linq;
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.Configuration.FlagsType;
-using FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags2Type;
-using FTManager_Bll.FTAdjust.Configuration.FlagsType.WstgtFlagsType;
-using FTManager_Bll.FTAdjust.Connection;
-using FTManager_Bll.FTAdjust.Enums;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags2Type;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.WstgtFlagsType;
 using FTManager_Bll.Util;
-using FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags3Type;
 
 // ReSharper disable InconsistentNaming
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters {
     public partial class Converter_175: IConverter {
-        /// <summary>
-        /// Target of every SetData method here. Each method writes straight into Ajuste.Config, so
-        /// Ajuste must be set before any of them runs.
-        /// </summary>
-        public Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Decodes an 8-byte flag block into Config.AuxOutFlags2. The length check comes before any

@@ -14,9 +14,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// decodes one block and writes into Ajuste.Config, so Ajuste must be set before any of them
     /// runs.
     /// </summary>
-    public class Converter_175 : IConverter
+    public partial class Converter_175 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Shifter flags block. The length check needs at least 32 bits, but only bits 0 to 15 are

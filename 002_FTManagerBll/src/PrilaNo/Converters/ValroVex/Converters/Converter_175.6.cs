@@ -5,13 +5,10 @@ using System.Linq;
 using FTManager_Bll.FTAdjust.Configuration;
 using FTManager_Bll.FTAdjust.Configuration.AutoGearbox;
 using FTManager_Bll.FTAdjust.Configuration.FlagsType;
-using FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags7Type;
-using FTManager_Bll.FTAdjust.Configuration.FlagsType.EGateFlagsType;
-using FTManager_Bll.FTAdjust.Configuration.FlagsType.GearChangeManagerFlagsType;
-using FTManager_Bll.FTAdjust.Configuration.FlagsType.IdleFlagsType;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags7Type;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.GearChangeManagerFlagsType;
 using FTManager_Bll.FTAdjust.Configuration.Ignition;
 using FTManager_Bll.FTAdjust.Functions;
-using FTManager_Bll.FTAdjust.Functions.Ignition;
 using FTManager_Bll.FTAdjust.Configuration.Alertas;
 using FTManager_Bll.Util;
 
@@ -19,7 +16,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_175 : IConverter
     {
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         #region Metodos privados
         

@@ -9,11 +9,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     public partial class Converter_175 : IConverter
     {
 
-        public FTManager_Bll.FTAdjust.Adjust Ajuste
-        {
-            get; set;
-        }
-
         /// <summary>
         /// These flag readers all need at least 2 bytes (16 bits) even when fewer bits are used;
         /// shorter input throws before any field is written.

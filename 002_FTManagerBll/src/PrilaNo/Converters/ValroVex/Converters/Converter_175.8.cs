@@ -1,26 +1,16 @@
 using FTManager_Bll.FTAdjust;
-using FTManager_Bll.FTAdjust.Adjust;
-using FTManager_Bll.FTAdjust.Converters.FTAdjust.Converters.Base;
-using FTManager_Bll.FTAdjust.Tables.Dashboards;
-using FTManager_Bll.FTAdjust.Tables.Functions;
+using static FTManager_Bll.FTAdjust.Adjust;
 using FTManager_Bll.FTAdjust.Tables.Generic;
-using FTManager_Bll.FTAdjust.Tables.Ignition;
-using FTManager_Bll.FTAdjust.Tables.Injection;
-using FTManager_Bll.FTAdjust.Tables.Injection.ClosedLoop;
-using FTManager_Bll.FTAdjust.Tables.Injection.FlexFuel;
-using FTManager_Bll.FTAdjust.Tables.Injection.Lambda;
-using FTManager_Bll.HelperClasses;
 using FTManager_Bll.Util;
 using System;
 using static FTManager_Bll.FTAdjust.Tables.Generic.EcuTable;
-using EcuConfig = FTManager_Bll.FTAdjust.EcuConfig;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     /// <summary>
     /// Packs tuning data held in Ajuste into byte buffers, one RamParameterType per GetBuffer call.
     /// </summary>
-    public class Converter_175 : IConverter
+    public partial class Converter_175 : IConverter
     {
         #region Public
 
@@ -262,7 +252,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                         }
                     case RamParameterType.LogConfig:
                         {
-                            // LogConfig and VelnoTor_DataloggerSettings use different helpers, so
+                            // LogConfig and FTManager_DataloggerSettings use different helpers, so
                             // their buffers are built independently.
                             buffer.Add(DataloggerGetBuffer());
                             break;
@@ -3015,11 +3005,11 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
                     #region Datalogger VELNOTOR Parameters
 
-                    case RamParameterType.VelnoTor_DataloggerSettings:
+                    case RamParameterType.FTManager_DataloggerSettings:
                         {
                             // These datalogger settings come from a helper separate from
                             // DataloggerGetBuffer, which LogConfig uses.
-                            buffer.Add(DataloggerVelnoTorSettingsGetBuffer());
+                            buffer.Add(DataloggerFTManagerSettingsGetBuffer());
                             break;
                         }
 

@@ -1,6 +1,5 @@
 using FTManager_Bll.FTAdjust.Configuration;
 using FTManager_Bll.FTAdjust.Configuration.Engine;
-using FTManager_Bll.FTAdjust.Configuration.EntiryFrameMessage;
 using FTManager_Bll.FTAdjust.Configuration.FlagsType;
 using FTManager_Bll.FTAdjust.Configuration.Ignition;
 using FTManager_Bll.FTAdjust.Configuration.Injection;
@@ -17,7 +16,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     {
 
         #region Content Must Be Same
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
         #endregion
 
 

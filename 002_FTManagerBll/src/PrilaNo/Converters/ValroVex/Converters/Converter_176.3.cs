@@ -13,8 +13,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     {
         #region Public Properties
 
-        public Adjust Ajuste { get; set; }
-
         #endregion Public Properties
 
         #region Private Methods

@@ -1,8 +1,5 @@
 using FTManager_Bll.FTAdjust.Configuration.Alertas;
 using FTManager_Bll.FTAdjust.Configuration.Engine;
-using FTManager_Bll.FTAdjust.Configuration.Inputs;
-using FTManager_Bll.FTAdjust.Configuration.IO_Control;
-using FTManager_Bll.FTAdjust.Configuration.Status;
 
 
 

@@ -1,15 +1,9 @@
 using System;
-using FTManager_Bll.DB;
 using FTManager_Bll.FTAdjust;
 using System.Linq.Expressions;
 using FTManager_Bll.Util;
-using FTManager_Bll.SuperOptions;
 using FTManager_Bll.FTAdjust.Tables.Generic;
-using FTManager_Bll.FTAdjust.Adjust;
-using FTManager_Bll.FTAdjust.Tables.Improved;
-using FTManager_Bll.FTAdjust.Tables.Sampled90V6;
-using FTManager_Bll.FTAdjust.Tables.Sampled90V6.Rams;
-using static FTManager_Bll.SuperOptions.ResxReader;
+using static FTManager_Bll.FTAdjust.Adjust;
 using FTManager_Bll.FTAdjust.Tables;
 using ValueTypeEnum = FTManager_Bll.FTAdjust.Tables.Generic.EcuTable.ValueTypeEnum;
 
@@ -1918,8 +1912,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                         byteArray.Add(SecurityConfigGetBuffer());
                         break;
 
-                    case RamParameterType.VelnoTor_DataloggerSettings:
-                        byteArray.Add(DataloggerVelnoTorSettingsGetBuffer());
+                    case RamParameterType.FTManager_DataloggerSettings:
+                        byteArray.Add(DataloggerFTManagerSettingsGetBuffer());
                         break;
 
                     #region Default

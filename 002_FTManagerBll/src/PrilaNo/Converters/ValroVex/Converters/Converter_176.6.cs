@@ -12,9 +12,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// call shifts every later field the device reads. Ajuste and its Config sections must be set
     /// before any buffer is built, or the first property access throws.
     /// </summary>
-    public class Converter_176 : IConverter
+    public partial class Converter_176 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         private ByteArray AuxOutFlags2_GetBuffer()
         {

@@ -1,6 +1,5 @@
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.Functions;
-using FTManager_Bll.Parsers.Parsers;
 using FTManager_Bll.Util;
 using System;
 using System.Collections;
@@ -9,7 +8,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_176 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Writes one record per entry of the solenoid duty table, in the order Table.Keys

@@ -14,7 +14,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_176 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Packs every EV alert action into one bit field of EV_AlertActionsFlagsType.SIZE_BITS

@@ -1,6 +1,6 @@
 using System;
 using FTManager_Bll.FTAdjust;
-using FTManager_Bll.FTAdjust.Adjust;
+using static FTManager_Bll.FTAdjust.Adjust;
 using FTManager_Bll.Util;
 using static FTManager_Bll.FTAdjust.IOSensors.InOutSensors;
 
@@ -2121,9 +2121,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                             SecurityConfigSetData(buffer);
                         }
                         break;
-                    case FTAdjust.Adjust.RamParameterType.VelnoTor_DataloggerSettings:
+                    case FTAdjust.Adjust.RamParameterType.FTManager_DataloggerSettings:
                         {
-                            DataloggerVelnoTorSettingsSetData(buffer);
+                            DataloggerFTManagerSettingsSetData(buffer);
                         }
                         break;
 

@@ -3,12 +3,12 @@ using FTManager_Bll.Util;
 using System;
 using System.Collections;
 using static FTManager_Bll.FTAdjust.Adjust;
+using Functions = FTManager_Bll.FTAdjust.Functions;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_177:IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         ByteArray AutoGearBox_PWM_GetBuffer()
         {

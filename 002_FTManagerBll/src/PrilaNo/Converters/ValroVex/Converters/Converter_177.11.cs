@@ -9,17 +9,12 @@ using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.FTAdjust.IOSensors.OUT;
 using FTManager_Bll.Util;
 using System.Linq;
-using FTManager_Bll.Converters.Util;
-using FTManager_Bll.Scanner.Modules.L360M.Collections;
-using FTManager_Bll.Scanner.Modules.L360M.Enums;
-using FTManager_Bll.Scanner.Modules.L360M;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_177 : IConverter
     {
         #region Properties
-        public Adjust Ajuste { get; set; }
         #endregion
 
         #region Methods

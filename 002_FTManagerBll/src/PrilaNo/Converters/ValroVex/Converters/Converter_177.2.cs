@@ -223,7 +223,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                         SensorsSettingsSetData(buffer);
                         break;
 
-                    // LogConfig goes to DataloggerSetData. VelnoTor_DataloggerSettings has its own
+                    // LogConfig goes to DataloggerSetData. FTManager_DataloggerSettings has its own
                     // handler, at the end of the switch.
                     case Adjust.RamParameterType.LogConfig:
                         DataloggerSetData(buffer);
@@ -1750,8 +1750,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
                     // This datalogger block goes to its own handler and does not share
                     // DataloggerSetData with LogConfig.
-                    case Adjust.RamParameterType.VelnoTor_DataloggerSettings:
-                        DataloggerVelnoTorSettingsSetData(buffer);
+                    case Adjust.RamParameterType.FTManager_DataloggerSettings:
+                        DataloggerFTManagerSettingsSetData(buffer);
                         break;
                 }
             }

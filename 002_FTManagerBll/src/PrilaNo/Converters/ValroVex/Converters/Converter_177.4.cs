@@ -10,11 +10,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters {
 
     public partial class Converter_177 : IConverter
     {
-        /// <summary>
-        /// Model that every SetData method writes into; it must be assigned before any of them
-        /// runs.
-        /// </summary>
-        public Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Decodes the auxiliary output flags block. Each single bit maps to a bool or a two-valued

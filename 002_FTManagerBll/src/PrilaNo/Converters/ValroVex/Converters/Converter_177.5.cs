@@ -7,11 +7,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_177 : IConverter
     {
-        /// <summary>
-        /// Target that every SetData method here writes into. It must be set before any of them
-        /// runs.
-        /// </summary>
-        public Adjust Ajuste { get; set; }
 
 
         /// <summary>

@@ -1,5 +1,5 @@
 using System;
-using FTManager_Bll.FTAdjust.Adjust;
+using static FTManager_Bll.FTAdjust.Adjust;
 using FTManager_Bll.FTAdjust.Tables.Generic;
 using FTManager_Bll.Util;
 
@@ -1634,8 +1634,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                         _res.Add(SecurityConfigGetBuffer());
                         break;
 
-                    case RamParameterType.VelnoTor_DataloggerSettings:
-                        _res.Add(DataloggerVelnoTorSettingsGetBuffer());
+                    case RamParameterType.FTManager_DataloggerSettings:
+                        _res.Add(DataloggerFTManagerSettingsGetBuffer());
                         break;
 
                     // Any parameter not listed gets a null result instead of an empty buffer, so

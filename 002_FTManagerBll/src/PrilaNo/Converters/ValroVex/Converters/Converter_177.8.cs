@@ -12,11 +12,9 @@ using FTManager_Bll.Util;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
-    public class Converter_177 : IConverter
+    public partial class Converter_177 : IConverter
     {
         #region Properties
-
-        public Adjust Ajuste { get; set; }
 
         #endregion
 

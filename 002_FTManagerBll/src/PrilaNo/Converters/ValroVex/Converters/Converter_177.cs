@@ -8,7 +8,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         /// Raised with details when data cannot be written into an engine control unit table.
         /// </summary>
         public event EventHandler<EcuTableSetDataErrorEventArgs> OnEcuTableSetDataError;
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
         public Converter_177(FTManager_Bll.FTAdjust.Adjust ajuste)
         {
             // Stored as given, with no null check.

@@ -11,11 +11,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
         
 
-        /// <summary>
-        /// Retorna o ajuste do veículo completo para transmitir para a ECU
-        /// </summary>
-        public Adjust Ajuste { get; set; }
-
 
         /// <summary>
         /// Gerar um buffer para ser transmitido para ECU

@@ -9,9 +9,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// Packs the controller's tuning settings into binary blocks, one private method per block.
     /// Every method reads Ajuste, so Ajuste must be set before any of them is called.
     /// </summary>
-    public class Converter_178 : IConverter
+    public partial class Converter_178 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         private ByteArray ShifterFlags_GetBuffer()
         {

@@ -7,7 +7,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_178 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Writes one record per entry in the solenoid table, taken in the dictionary's key

@@ -9,7 +9,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_178 : IConverter
     {
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         private ByteArray EV_AlertActionsFlags_GetBuffer()
         {

@@ -11,7 +11,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_178 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         void EngineFlags_SetData(ByteArray buffer)
         {
@@ -24,10 +23,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             if (binary.Count < 64)
                 throw new InvalidOperationException("Buffer de tamanho inválido.");
             
-            this.Ajuste.Config.EngineFlags.EngineType = binary[0] ? EngineFlagsType.EngineTypeEnum.typeCAM : EngineFlagsType.EngineTypeEnum.typeWHEEL;
-            this.Ajuste.Config.EngineFlags.MainMap = binary[1] ? EngineFlagsType.MainMapEnum.MapBaro : EngineFlagsType.MainMapEnum.MapSens;
-            this.Ajuste.Config.EngineFlags.TpsIdleMap = binary[2] ? EngineFlagsType.TpsIdleMapEnum.MapVoltage : EngineFlagsType.TpsIdleMapEnum.MapPercent;
-            this.Ajuste.Config.EngineFlags.FastMap = binary[3] ? EngineFlagsType.FastMapEnum.mapMAP : EngineFlagsType.FastMapEnum.mapTPS;
+            this.Ajuste.Config.EngineFlags.EngineType = binary[0] ? EngineFlagsType.EngineTypeEnum.Rotativo : EngineFlagsType.EngineTypeEnum.Pistao;
+            this.Ajuste.Config.EngineFlags.MainMap = binary[1] ? EngineFlagsType.MainMapEnum.MAP : EngineFlagsType.MainMapEnum.TPS;
+            this.Ajuste.Config.EngineFlags.TpsIdleMap = binary[2] ? EngineFlagsType.TpsIdleMapEnum.Disabled : EngineFlagsType.TpsIdleMapEnum.Enabled;
+            this.Ajuste.Config.EngineFlags.FastMap = binary[3] ? EngineFlagsType.FastMapEnum.MAP : EngineFlagsType.FastMapEnum.TPS;
             // Multi-bit fields are rebuilt by listing the higher index first. BitArray.CopyTo puts
             // element 0 in the least significant bit, so the higher index becomes bit 0 and the
             // lower index becomes bit 1. For example, bit 4 set and bit 5 clear gives 2, and both
@@ -37,15 +36,15 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // The packed number goes to TryParseEnum together with the property's current value.
             // The helper alone decides what happens when the number has no matching member.
             this.Ajuste.Config.EngineFlags.WheelSensor = ((int)arr[0]).TryParseEnum(this.Ajuste.Config.EngineFlags.WheelSensor);
-            this.Ajuste.Config.EngineFlags.WheelSensorEdge = binary[6] ? EngineFlagsType.WheelSensorEdgeEnum.WheelFalling : EngineFlagsType.WheelSensorEdgeEnum.WheelRising;
+            this.Ajuste.Config.EngineFlags.WheelSensorEdge = binary[6] ? EngineFlagsType.WheelSensorEdgeEnum.Descida : EngineFlagsType.WheelSensorEdgeEnum.Subida;
             // Three-bit field. Index 9 lands in bit 0 and index 7 in bit 2, so the range is 0 to
             // 7. For example, only index 7 set gives 4.
             arr = new byte[1]; b = new BitArray(new bool[] { binary.Get(9), binary.Get(8), binary.Get(7) }); b.CopyTo(arr, 0);
             this.Ajuste.Config.EngineFlags.CamSensor = ((int)arr[0]).TryParseEnum(this.Ajuste.Config.EngineFlags.CamSensor);
-            this.Ajuste.Config.EngineFlags.CamSensorEdge = binary[10] ? EngineFlagsType.CamSensorEdgeEnum.CamFalling : EngineFlagsType.CamSensorEdgeEnum.CamRising;
+            this.Ajuste.Config.EngineFlags.CamSensorEdge = binary[10] ? EngineFlagsType.CamSensorEdgeEnum.Descida : EngineFlagsType.CamSensorEdgeEnum.Subida;
             this.Ajuste.Config.EngineFlags.Ignition_Enabled = binary[11];
-            this.Ajuste.Config.EngineFlags.WastedSpark = binary[12] ? EngineFlagsType.WastedSparkEnum.double_wasted_spark : EngineFlagsType.WastedSparkEnum.single_spark_system;
-            this.Ajuste.Config.EngineFlags.Coil = binary[13] ? EngineFlagsType.CoilEnum.coil_charger : EngineFlagsType.CoilEnum.conventional;
+            this.Ajuste.Config.EngineFlags.WastedSpark = binary[12] ? EngineFlagsType.WastedSparkEnum.Perdida : EngineFlagsType.WastedSparkEnum.Normal;
+            this.Ajuste.Config.EngineFlags.Coil = binary[13] ? EngineFlagsType.CoilEnum.Double : EngineFlagsType.CoilEnum.Single;
             this.Ajuste.Config.EngineFlags.Distributor = binary[14];
             // Same three-bit packing as CamSensor. The lowest index is the most significant bit.
             arr = new byte[1]; b = new BitArray(new bool[] { binary.Get(17), binary.Get(16), binary.Get(15) }); b.CopyTo(arr, 0);
@@ -90,7 +89,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             arr = new byte[1]; b = new BitArray(new bool[] { binary.Get(61), binary.Get(60) }); b.CopyTo(arr, 0);
             this.Ajuste.Config.EngineFlags.HardCut_ValueMode = ((int)arr[0]).TryParseEnum(this.Ajuste.Config.EngineFlags.HardCut_ValueMode);
             this.Ajuste.Config.EngineFlags.CamSensor_SyncOnly = binary.Get(62);
-            this.Ajuste.Config.EngineFlags.CamSensor_DecoderMode = binary.Get(63) ? EngineFlagsType.CamSensorDecoderModeEnum.cdCamOnlyType : EngineFlagsType.CamSensorDecoderModeEnum.cdDecoderType;
+            this.Ajuste.Config.EngineFlags.CamSensor_DecoderMode = binary.Get(63) ? EngineFlagsType.CamSensorDecoderModeEnum.Multiplos : EngineFlagsType.CamSensorDecoderModeEnum.Unico;
         }
 
         void EngineFlags2_SetData(ByteArray buffer)
@@ -187,24 +186,24 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // A set bit means GlobalMode and a clear bit means LimitedMode for every edition flag
             // below except the two pin-mode bits.
-            this.Ajuste.Config.EditionModeFlags.InjTableMode = binary[0] ? Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.GlobalMode : Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.LimitedMode;
-            this.Ajuste.Config.EditionModeFlags.IgnTableMode = binary[1] ? Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.GlobalMode : Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.LimitedMode;
-            this.Ajuste.Config.EditionModeFlags.InjFastInject = binary[2] ? Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.GlobalMode : Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.LimitedMode;
-            this.Ajuste.Config.EditionModeFlags.InjAngleTableMode = binary[3] ? Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.GlobalMode : Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.LimitedMode;
-            this.Ajuste.Config.EditionModeFlags.IgnAngleTableMode = binary[4] ? Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.GlobalMode : Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.LimitedMode;
-            this.Ajuste.Config.EditionModeFlags.WheelTypeMode = binary[5] ? Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.GlobalMode : Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.LimitedMode;
-            this.Ajuste.Config.EditionModeFlags.DataloggerMode = binary[6] ? Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.GlobalMode : Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.LimitedMode;
+            this.Ajuste.Config.EditionModeFlags.InjTableMode = binary[0] ? Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Avancado : Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples;
+            this.Ajuste.Config.EditionModeFlags.IgnTableMode = binary[1] ? Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Avancado : Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples;
+            this.Ajuste.Config.EditionModeFlags.InjFastInject = binary[2] ? Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Avancado : Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples;
+            this.Ajuste.Config.EditionModeFlags.InjAngleTableMode = binary[3] ? Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Avancado : Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples;
+            this.Ajuste.Config.EditionModeFlags.IgnAngleTableMode = binary[4] ? Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Avancado : Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples;
+            this.Ajuste.Config.EditionModeFlags.WheelTypeMode = binary[5] ? Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Avancado : Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples;
+            this.Ajuste.Config.EditionModeFlags.DataloggerMode = binary[6] ? Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Avancado : Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples;
             // Bits 7 and 8 map to pin-mode values instead of edition modes. A set bit selects the
             // 4_8_N layout.
-            this.Ajuste.Config.EditionModeFlags.InjPinMode = binary[7] ? Configuration.FlagsType.EditionModeFlagsType.PinModeEnum.fuel_4_8_N : Configuration.FlagsType.EditionModeFlagsType.PinModeEnum.fuel_1_8;
-            this.Ajuste.Config.EditionModeFlags.IgnPinMode = binary[8] ? Configuration.FlagsType.EditionModeFlagsType.PinModeEnum.ign_4_8_N : Configuration.FlagsType.EditionModeFlagsType.PinModeEnum.ign_1_8;
-            this.Ajuste.Config.EditionModeFlags.IdleEditionMode = binary[9] ? Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.GlobalMode : Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.LimitedMode;
-            this.Ajuste.Config.EditionModeFlags.LambdaClosedLoopMode = binary[10] ? Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.GlobalMode : Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.LimitedMode;
-            this.Ajuste.Config.EditionModeFlags.RpmSettingsMode = binary[11] ? Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.GlobalMode : Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.LimitedMode;
-            this.Ajuste.Config.EditionModeFlags.WestgateControlMode = binary[12] ? Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.GlobalMode : Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.LimitedMode;
-            this.Ajuste.Config.EditionModeFlags.TractionControlMode = binary[13] ? Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.GlobalMode : Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.LimitedMode;
-            this.Ajuste.Config.EditionModeFlags.WestgateControl2Mode = binary[14] ? Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.GlobalMode : Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.LimitedMode;
-            this.Ajuste.Config.EditionModeFlags.EGate_ControlMode = binary[15] ? Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.GlobalMode : Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.LimitedMode;
+            this.Ajuste.Config.EditionModeFlags.InjPinMode = binary[7] ? Configuration.FlagsType.EditionModeFlagsType.PinModeEnum.Manual : Configuration.FlagsType.EditionModeFlagsType.PinModeEnum.Auto;
+            this.Ajuste.Config.EditionModeFlags.IgnPinMode = binary[8] ? Configuration.FlagsType.EditionModeFlagsType.PinModeEnum.Manual : Configuration.FlagsType.EditionModeFlagsType.PinModeEnum.Auto;
+            this.Ajuste.Config.EditionModeFlags.IdleEditionMode = binary[9] ? Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Avancado : Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples;
+            this.Ajuste.Config.EditionModeFlags.LambdaClosedLoopMode = binary[10] ? Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Avancado : Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples;
+            this.Ajuste.Config.EditionModeFlags.RpmSettingsMode = binary[11] ? Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Avancado : Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples;
+            this.Ajuste.Config.EditionModeFlags.WestgateControlMode = binary[12] ? Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Avancado : Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples;
+            this.Ajuste.Config.EditionModeFlags.TractionControlMode = binary[13] ? Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Avancado : Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples;
+            this.Ajuste.Config.EditionModeFlags.WestgateControl2Mode = binary[14] ? Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Avancado : Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples;
+            this.Ajuste.Config.EditionModeFlags.EGate_ControlMode = binary[15] ? Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Avancado : Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples;
         }
 
         void LaunchControlFlags_SetData(ByteArray buffer)
@@ -222,13 +221,13 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             this.Ajuste.Config.LaunchControlFlags.ThreeStepEnabled = binary[5];
             // In all three RetardAdvancedMode flags, a set bit means Trim and a clear bit means
             // Delta.
-            this.Ajuste.Config.LaunchControlFlags.TwoStepRetardAdvancedMode = binary[6] ? Configuration.FlagsType.LaunchControlFlagsType.LaunchAdvancedModeEnum.Trim : Configuration.FlagsType.LaunchControlFlagsType.LaunchAdvancedModeEnum.Delta;
-            this.Ajuste.Config.LaunchControlFlags.TwoSensorRef = binary[7] ? Configuration.FlagsType.LaunchControlFlagsType.TwoSensorRefEnum.Sensor2Only : Configuration.FlagsType.LaunchControlFlagsType.TwoSensorRefEnum.Sensor1Only;
-            this.Ajuste.Config.LaunchControlFlags.TwoStepSpeedReference = binary[8] ? Configuration.FlagsType.LaunchControlFlagsType.LaunchSpeedReferenceModeEnum.TPS : Configuration.FlagsType.LaunchControlFlagsType.LaunchSpeedReferenceModeEnum.WheelSpeed;
-            this.Ajuste.Config.LaunchControlFlags.ThreeStepRetardAdvancedMode = binary[9] ? Configuration.FlagsType.LaunchControlFlagsType.LaunchAdvancedModeEnum.Trim : Configuration.FlagsType.LaunchControlFlagsType.LaunchAdvancedModeEnum.Delta;
-            this.Ajuste.Config.LaunchControlFlags.ThreeStepInputMode = binary[10] ? Configuration.FlagsType.LaunchControlFlagsType.ThreeInputModeEnum.IndepANDTimer : Configuration.FlagsType.LaunchControlFlagsType.ThreeInputModeEnum.IndepORTimer;
+            this.Ajuste.Config.LaunchControlFlags.TwoStepRetardAdvancedMode = binary[6] ? Configuration.FlagsType.LaunchControlFlagsType.LaunchAdvancedModeEnum.Avancado : Configuration.FlagsType.LaunchControlFlagsType.LaunchAdvancedModeEnum.Simples;
+            this.Ajuste.Config.LaunchControlFlags.TwoSensorRef = binary[7] ? Configuration.FlagsType.LaunchControlFlagsType.TwoSensorRefEnum.AcimaCal : Configuration.FlagsType.LaunchControlFlagsType.TwoSensorRefEnum.AbaixoCal;
+            this.Ajuste.Config.LaunchControlFlags.TwoStepSpeedReference = binary[8] ? Configuration.FlagsType.LaunchControlFlagsType.LaunchSpeedReferenceModeEnum.Roda_Traseira : Configuration.FlagsType.LaunchControlFlagsType.LaunchSpeedReferenceModeEnum.Roda_Dianteira;
+            this.Ajuste.Config.LaunchControlFlags.ThreeStepRetardAdvancedMode = binary[9] ? Configuration.FlagsType.LaunchControlFlagsType.LaunchAdvancedModeEnum.Avancado : Configuration.FlagsType.LaunchControlFlagsType.LaunchAdvancedModeEnum.Simples;
+            this.Ajuste.Config.LaunchControlFlags.ThreeStepInputMode = binary[10] ? Configuration.FlagsType.LaunchControlFlagsType.ThreeInputModeEnum.Automatico : Configuration.FlagsType.LaunchControlFlagsType.ThreeInputModeEnum.Botao;
             this.Ajuste.Config.LaunchControlFlags.ThreeStepUseTPS = binary[11];
-            this.Ajuste.Config.LaunchControlFlags.BurnoutRetardAdvancedMode = binary[12] ? Configuration.FlagsType.LaunchControlFlagsType.LaunchAdvancedModeEnum.Trim : Configuration.FlagsType.LaunchControlFlagsType.LaunchAdvancedModeEnum.Delta;
+            this.Ajuste.Config.LaunchControlFlags.BurnoutRetardAdvancedMode = binary[12] ? Configuration.FlagsType.LaunchControlFlagsType.LaunchAdvancedModeEnum.Avancado : Configuration.FlagsType.LaunchControlFlagsType.LaunchAdvancedModeEnum.Simples;
             // The two-bit input mode takes index 13 as its high bit. For example, only index 13
             // set gives 2, and only index 14 set gives 1.
             byte[] arr = new byte[1]; BitArray b = new BitArray(new bool[] { binary.Get(14), binary.Get(13) }); b.CopyTo(arr, 0);

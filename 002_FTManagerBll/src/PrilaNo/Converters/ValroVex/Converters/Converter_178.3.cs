@@ -1,7 +1,5 @@
 using FTManager_Bll.FTAdjust.Configuration.FlagsType;
 using FTManager_Bll.Util;
-using PDCM;
-using PDCM.Converter;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -11,7 +9,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 	public partial class Converter_178 : IConverter
 	{
 		#region Propriedades
-		public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 		#endregion
 
 		#region Métodos Privados
@@ -114,8 +111,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 			// means GearChangeTime.
 			Ajuste.Config.AuxOutFlags2.GearChangeOut_DurationMode =
 				_auxOutFlags2.Get(50) == true
-				? AuxOutFlags2Type.GearChangeOutDurationModeEnum.Maximum
-				: AuxOutFlags2Type.GearChangeOutDurationModeEnum.GearChangeTime;
+				? AuxOutFlags2Type.GearChangeOutDurationModeEnum.KeepActive
+				: AuxOutFlags2Type.GearChangeOutDurationModeEnum.Pulse;
 			Ajuste.Config.AuxOutFlags2.GearChangeOut_OutSignal_12V = _auxOutFlags2.Get(51);
 			Ajuste.Config.AuxOutFlags2.GearController_EN = _auxOutFlags2.Get(52);
 			Ajuste.Config.AuxOutFlags2.GearController_MinTPS_EN = _auxOutFlags2.Get(53);
@@ -204,7 +201,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 			Ajuste.Config.WstgtFlags.ValveSpeed = ((int)valveSpeed[0]).TryParseEnum<WstgtFlagsType.ValveSpeedEnum>(Ajuste.Config.WstgtFlags.ValveSpeed);
 			// A set bit 20 means Fixed, and a clear bit means Variable. Bits 16..19 and 30..31 are
 			// not read here.
-			Ajuste.Config.WstgtFlags.ControlType = _wstgtFlags.Get(20) ? WstgtFlagsType.ControlTypeEnum.Fixed : WstgtFlagsType.ControlTypeEnum.Variable;
+			Ajuste.Config.WstgtFlags.ControlType = _wstgtFlags.Get(20) ? WstgtFlagsType.ControlTypeEnum.PID : WstgtFlagsType.ControlTypeEnum.Aproximacao;
 			Ajuste.Config.WstgtFlags.Max_MapPressure_En = _wstgtFlags.Get(21);
 			Ajuste.Config.WstgtFlags.Max_MapPressure_TwoStep_En = _wstgtFlags.Get(22);
 			byte[] controlReaction = new byte[1];
@@ -254,7 +251,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 			Ajuste.Config.Wstgt2Flags.ValveSpeed = ((int)valveSpeed[0]).TryParseEnum<WstgtFlagsType.ValveSpeedEnum>(Ajuste.Config.Wstgt2Flags.ValveSpeed);
 			// A set bit 20 means Fixed, and a clear bit means Variable. This matches the first
 			// channel.
-			Ajuste.Config.Wstgt2Flags.ControlType = _wstgt2Flags.Get(20) ? WstgtFlagsType.ControlTypeEnum.Fixed : WstgtFlagsType.ControlTypeEnum.Variable;
+			Ajuste.Config.Wstgt2Flags.ControlType = _wstgt2Flags.Get(20) ? WstgtFlagsType.ControlTypeEnum.PID : WstgtFlagsType.ControlTypeEnum.Aproximacao;
 			Ajuste.Config.Wstgt2Flags.Max_MapPressure_En = _wstgt2Flags.Get(21);
 			Ajuste.Config.Wstgt2Flags.Max_MapPressure_TwoStep_En = _wstgt2Flags.Get(22);
 			byte[] controlReaction = new byte[1];

@@ -1,16 +1,14 @@
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.Configuration.AutoGearbox;
 using FTManager_Bll.FTAdjust.Configuration.FlagsType;
-using FTManager_Bll.Interfaces;
 using FTManager_Bll.Util;
 using System;
 using System.Collections;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
-    public class Converter_178 : IConverter
+    public partial class Converter_178 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         private void ShifterFlags_SetData(ByteArray buffer)
         {

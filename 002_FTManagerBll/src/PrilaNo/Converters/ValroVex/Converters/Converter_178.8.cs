@@ -4,20 +4,12 @@ using System.Collections;
 using System.Linq;
 using FTManager_Bll.Converters.FTAdjust.Converters;
 using FTManager_Bll.Util;
+using Configuration = FTManager_Bll.FTAdjust.Configuration;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_178 : IConverter
     {
-        /// <summary>
-        /// Every _GetBuffer method reads through Ajuste.Config. Ajuste must be assigned before any
-        /// of them runs, or they throw NullReferenceException.
-        /// </summary>
-        public Adjust Ajuste
-        {
-            get;
-            set;
-        }
 
         // Montar buffer de flags auxiliares de saida
         private ByteArray AuxOutFlags_GetBuffer()

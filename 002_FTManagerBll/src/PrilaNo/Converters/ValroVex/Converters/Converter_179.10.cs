@@ -10,9 +10,8 @@ using FTManager_Bll.Util;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
-    public class Converter_179 : IConverter
+    public partial class Converter_179 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         private ByteArray EV_AuxOutFlags1_GetBuffer()
         {

@@ -6,11 +6,6 @@ using FTManager_Bll.FTAdjust.Configuration.Engine;
 using FTManager_Bll.FTAdjust.Configuration.Injection;
 using FTManager_Bll.FTAdjust.Configuration.Ignition;
 using FTManager_Bll.FTAdjust.Configuration.FlagsType;
-using FTManager_Bll.FTAdjust.Configuration.Dashboard;
-using FTManager_Bll.FTAdjust.Configuration.DashboardPIC;
-using FTManager_Bll.FTAdjust.Configuration.Protection;
-using FTManager_Bll.FTAdjust.Configuration.Rotacional;
-using FTManager_Bll.FTAdjust.Configuration.Datalogger;
 using FTManager_Bll.FTAdjust.Configuration;
 using FTManager_Bll.Util;
 
@@ -22,11 +17,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// writes into Ajuste.Config, so Ajuste must be set before any of them runs; otherwise a
     /// NullReferenceException is thrown.
     /// </summary>
-    public class Converter_179 : IConverter
+    public partial class Converter_179 : IConverter
     {
 
         #region · Propriedades ·
-        public Adjust Ajuste { get; set; }
         #endregion
 
         #region · Métodos ·

@@ -14,9 +14,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// into objects already held by Ajuste or passed in, so Ajuste must be set before any of them
     /// runs.
     /// </summary>
-    public class Converter_179 : IConverter
+    public partial class Converter_179 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         void AuxOutFlags4_SetData(ByteArray buffer)
         {

@@ -9,7 +9,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_179 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         private void ShifterFlags_SetData(ByteArray buffer)
         {

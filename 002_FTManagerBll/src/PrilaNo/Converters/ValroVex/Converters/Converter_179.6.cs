@@ -3,23 +3,16 @@ using FTManager_Bll.FTAdjust.Configuration;
 using FTManager_Bll.FTAdjust.Configuration.CamSensor;
 using FTManager_Bll.FTAdjust.Configuration.MechFuel;
 using FTManager_Bll.FTAdjust.Configuration.VVTI;
-using FTManager_Bll.FTAdjust.Converters;
-using FTManager_Bll.FTAdjust.Converters.Functions;
-using FTManager_Bll.FTAdjust.Converters.Trim;
-using FTManager_Bll.FTAdjust.TorveTec;
-using FTManager_Bll.FTAdjust.VehicleAdjust;
-using FTManager_Bll.FTAdjust.VehicleAdjust.LauchSettings;
-using FTManager_Bll.Module;
 using FTManager_Bll.Util;
 using System;
 using System.Collections;
 using System.Linq;
+using FlagsType = FTManager_Bll.FTAdjust.Configuration.FlagsType;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_179 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         ByteArray AuxOutFlags4_GetBuffer()
         {

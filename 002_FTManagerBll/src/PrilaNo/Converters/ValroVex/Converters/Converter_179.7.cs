@@ -1,5 +1,4 @@
 using System;
-using FTManager_Bll.Firmware;
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.Util;
 
@@ -7,7 +6,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_179 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Builds the settings block as a flat run of 16-bit values. Nothing in the buffer marks

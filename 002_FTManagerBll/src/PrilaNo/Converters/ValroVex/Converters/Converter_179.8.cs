@@ -3,6 +3,7 @@ using System.Collections;
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.Functions;
 using FTManager_Bll.Util;
+using Configuration = FTManager_Bll.FTAdjust.Configuration;
 
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
@@ -12,9 +13,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// widths must line up with what the device decodes, so moving or resizing any Set call shifts
     /// every later bit in that block.
     /// </summary>
-    public class Converter_179 : IConverter
+    public partial class Converter_179 : IConverter
     {
-        public Adjust Ajuste { get; set; }
         /// <summary>
         /// Packs a 32-bit block: the legacy 2-bit mode in bits 0-1, the position enables and input
         /// inversions in bits 2-15, the 4-bit mode in bits 16-19, and bits 20-31 left clear.

@@ -2,11 +2,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
   public partial class Converter_179 : IConverter
   {
-    /// <summary>
-    /// Source of every value serialized here; every buffer method reads Ajuste.Config, so it must
-    /// be set before any of them is called.
-    /// </summary>
-    public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
     /// <summary>
     /// Emits 20 uint16 words per table row, in the fixed solenoid order A..H, LP, ACC with each

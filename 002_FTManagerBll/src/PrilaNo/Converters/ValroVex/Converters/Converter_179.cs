@@ -1,10 +1,4 @@
 using System;
-using FTManager_Bll.Features.EcuCpuCode.Models;
-using FTManager_Bll.FTAdjust.Reader;
-using FTManager_Bll.Ppei.Reader;
-using FTManager_Bll.Programmer.Flasher;
-using FTManager_Bll.Security;
-using FTManager_Bll.Utils;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {

@@ -3,16 +3,11 @@ using System.Collections;
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.Configuration.FlagsType;
 using FTManager_Bll.Util;
+using Configuration = FTManager_Bll.FTAdjust.Configuration;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters {
   public partial class Converter_180 : IConverter {
     #region Variables
-
-    /// <summary>
-    /// Every buffer method reads through Ajuste.Config, so this must be set before any of them
-    /// runs.
-    /// </summary>
-    public Adjust Ajuste { get; set; }
 
     #endregion
 

@@ -2,8 +2,6 @@ using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.Configuration;
 using FTManager_Bll.FTAdjust.Configuration.FlagsType;
 using FTManager_Bll.FTAdjust.Configuration.Gear;
-using FTManager_Bll.FTAdjust.Configuration.Input;
-using FTManager_Bll.FTAdjust.Configuration.Output;
 using FTManager_Bll.Util;
 using System;
 using System.Collections;
@@ -12,7 +10,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_180 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         ByteArray WheelFlags_GetBuffer()
         {

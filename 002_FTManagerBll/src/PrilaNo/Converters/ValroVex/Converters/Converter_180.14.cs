@@ -11,7 +11,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_180 : IConverter
     {
-        public Adjust Ajuste { get; set; }
         /// <summary>
         /// Builds the 32-bit shifter flag word from Ajuste.Config.ShifterFlags. This method reads
         /// Ajuste without a null check, so Ajuste must be set before any GetBuffer call.

@@ -11,8 +11,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     {
         private static readonly int VERSION = 180;
 
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
-
         //LEDS CONDITIONS
         private ByteArray LedsSideCondition_GetBuffer(LedsSideCondition ledCondition)
         {

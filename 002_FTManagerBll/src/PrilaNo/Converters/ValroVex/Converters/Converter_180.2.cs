@@ -1,5 +1,5 @@
 using FTManager_Bll;
-using FTManager_Bll.FTAdjust.Adjust;
+using static FTManager_Bll.FTAdjust.Adjust;
 using FTManager_Bll.FTAdjust.IOSensors;
 using FTManager_Bll.FTAdjust.Tables.Generic;
 using FTManager_Bll.Util;
@@ -183,7 +183,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 						SensorsSettingsSetData(buffer);
 						break;
 					case RamParameterType.LogConfig:
-						// LogConfig and VelnoTor_DataloggerSettings are different parameter types
+						// LogConfig and FTManager_DataloggerSettings are different parameter types
 						// with different handlers, although both concern logging.
 						DataloggerSetData(buffer);
 						break;
@@ -1497,8 +1497,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 						// and any failure is wrapped the same way.
 						SecurityConfigSetData(buffer);
 						break;
-					case RamParameterType.VelnoTor_DataloggerSettings:
-						DataloggerVelnoTorSettingsSetData(buffer);
+					case RamParameterType.FTManager_DataloggerSettings:
+						DataloggerFTManagerSettingsSetData(buffer);
 						break;
 				}
 			}

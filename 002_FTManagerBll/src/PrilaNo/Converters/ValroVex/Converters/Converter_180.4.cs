@@ -6,9 +6,8 @@ using FTManager_Bll.Util;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
-    public class Converter_180 : IConverter
+    public partial class Converter_180 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Packs up to eight flags into one byte, with the first argument as bit 0 (BitArray copies

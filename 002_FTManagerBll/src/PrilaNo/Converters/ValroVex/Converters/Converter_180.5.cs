@@ -12,7 +12,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_180 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         // SetData
         private void AuxOutFlags4_SetData(ByteArray buffer)

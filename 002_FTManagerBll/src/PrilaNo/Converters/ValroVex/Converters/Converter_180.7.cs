@@ -8,7 +8,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Schema;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType;
 using static FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags5Type;
 using static FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags7Type;
 using static FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags8Type;
@@ -23,7 +23,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_180 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Unpacks the 64-bit AuxOutFlags7 block into individual settings. Single bits map straight

@@ -15,7 +15,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
 	public partial class Converter_180 : IConverter
 	{
-		public Adjust Ajuste { get; set; }
 
 
 
@@ -120,7 +119,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 			Ajuste.Datalogger.DataloggerFlags.Auto_Start = bits[1];
 			Ajuste.Datalogger.DataloggerFlags.Dash_Button = bits[2];
 			Ajuste.Datalogger.DataloggerFlags.Auto_Finish = bits[3];
-			Ajuste.Datalogger.DataloggerFlags.Auto_Reference = bits[4] ? DataloggerFlagsType.DataloggerStartRefEnum.On_Throttle : DataloggerFlagsType.DataloggerStartRefEnum.On_RPM;
+			Ajuste.Datalogger.DataloggerFlags.Auto_Reference = bits[4] ? DataloggerFlagsType.DataloggerStartRefEnum.Speed : DataloggerFlagsType.DataloggerStartRefEnum.RPM;
 
 			// The two-bit field is built with bit 6 as the low bit and bit 5 as the high bit. For
 			// example, bit5=1 and bit6=0 gives the value 2, which is then checked against
@@ -135,9 +134,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 		}
 
 
-		private void DataloggerVelnoTorSettingsSetData(ByteArray buffer)
+		private void DataloggerFTManagerSettingsSetData(ByteArray buffer)
 		{
-			Ajuste.Datalogger.VelnoTorChannels = new List<VelnoTorChannelConfig>();
+			Ajuste.Datalogger.FTManagerChannels = new List<FTManagerChannelConfig>();
 
 			int idx = 0;
 
@@ -145,14 +144,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 			// parsed, capped at the V2 capacity.
 			int num_items = buffer.ToUShort(ref idx);
 			int numItemsInRam = buffer.ToUShort(ref idx);
-			if (numItemsInRam > DataloggerSettings.VELNOTOR_SETTINGS_CAPACITY_V2)
-				numItemsInRam = DataloggerSettings.VELNOTOR_SETTINGS_CAPACITY_V2;
+			if (numItemsInRam > DataloggerSettings.FTMANAGER_SETTINGS_CAPACITY_V2)
+				numItemsInRam = DataloggerSettings.FTMANAGER_SETTINGS_CAPACITY_V2;
 
 			// Each entry is 14 bytes: ID(2), flags(1), RGB(3), Smooth, Group and Order (3), then
 			// Min and Max as shorts (4).
 			for (int i = 0; i < numItemsInRam; ++i)
 			{
-				VelnoTorChannelConfig item = new VelnoTorChannelConfig();
+				FTManagerChannelConfig item = new FTManagerChannelConfig();
 				item.ChannelID = (InSensor.MeasureTypeEnum)Extensions.TryParseEnum((int)buffer.ToUShort(ref idx), item.ChannelID);
 
 				BitArray bits = BitMisc.ToReverseBitArray(buffer.SubArrayFromRefIdx(ref idx, 1).ToArray());
@@ -174,7 +173,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 				item.MinValue = MeasureValueUtils.GetMeasureValue(item.ChannelID, buffer.ToShort(ref idx), Ajuste, VERSION);
 				item.MaxValue = MeasureValueUtils.GetMeasureValue(item.ChannelID, buffer.ToShort(ref idx), Ajuste, VERSION);
 
-				Ajuste.Datalogger.VelnoTorChannels.Add(item);
+				Ajuste.Datalogger.FTManagerChannels.Add(item);
 			}
 		}
 

@@ -9,7 +9,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         /// Raised when table data cannot be written to the unit.
         /// </summary>
         public event System.EventHandler<EcuTableSetDataErrorEventArgs> OnEcuTableSetDataError;
-        public Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Stores the adjustment as given; null is not rejected, so later conversion may fail on

@@ -6,10 +6,9 @@ using System;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
-    public class Converter_181 : IConverter
+    public partial class Converter_181 : IConverter
     {
         #region Properties
-        public Adjust Ajuste { get; set; }
         #endregion
 
         #region Private Methods

@@ -5,12 +5,12 @@ using FTManager_Bll.FTAdjust.Configuration.CamSensor;
 using FTManager_Bll.FTAdjust.Configuration.MechFuel;
 using FTManager_Bll.FTAdjust.Configuration.VVTI;
 using FTManager_Bll.Util;
+using FlagsType = FTManager_Bll.FTAdjust.Configuration.FlagsType;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
 	public partial class Converter_181 : IConverter
 	{
-		public Adjust Ajuste { get; set; }
 
 		/// <summary>
 		/// Packs the AuxOutFlags4 settings into exactly 64 bits. Every index from 0 to 63 is

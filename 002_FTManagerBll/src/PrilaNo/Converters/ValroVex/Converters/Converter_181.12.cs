@@ -1,6 +1,5 @@
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.Configuration.AutoGearbox;
-using FTManager_Bll.FTAdjust.Converters;
 using FTManager_Bll.FTAdjust.Functions;
 using FTManager_Bll.Util;
 using System;
@@ -10,7 +9,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_181 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         #region Structures
 

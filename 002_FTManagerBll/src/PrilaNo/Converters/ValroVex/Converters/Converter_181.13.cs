@@ -2,14 +2,13 @@ using System;
 using FTManager_Bll.Converters.FTAdjust;
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.Util;
+using Functions = FTManager_Bll.FTAdjust.Functions;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
 	public partial class Converter_181 : IConverter
 	{
 		#region IConverter Members
-
-		public Adjust Ajuste { get; set; }
 
 		#endregion
 

@@ -17,9 +17,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 	/// method runs, because every method reads it directly. Multi-bit fields always go into the bit
 	/// arrays high bit first.
 	/// </summary>
-	public class Converter_181 : IConverter
+	public partial class Converter_181 : IConverter
 	{
-		public Adjust Ajuste { get; set; }
 
 		private ByteArray EV_AuxOutFlags1_GetBuffer()
 		{

@@ -3,21 +3,11 @@ using System.Linq;
 using FTManager_Bll.Util;
 using FTManager_Bll.FTAdjust.Configuration;
 using static FTManager_Bll.FTAdjust.Configuration.Config;
-using static FTManager_Bll.FTAdjust.Configuration.Config.DigIgnOutType;
-using static FTManager_Bll.FTAdjust.Configuration.Config.DigInjOutType;
-using static FTManager_Bll.FTAdjust.Configuration.Config.VVTI_CorrType;
-using static FTManager_Bll.FTAdjust;
-using static FTManager_Bll.FTAdjust.Configuration.Flags;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType;
 using static FTManager_Bll.FTAdjust.IOSensors.IN.InSensor;
-using static FTManager_Bll.FTAdjust.Configuration.Config.UnusedIOAdj;
-using static FTManager_Bll.FTAdjust.Configuration.AuxOutFlagsType;
 using static FTManager_Bll.FTAdjust.Configuration.Alertas.AlertasFlagsType;
-using static FTManager_Bll.FTAdjust.Configuration.InjLambdaSensorsFlagsType;
-using static FTManager_Bll.FTAdjust.Configuration.Config.IdleLockType;
-using static FTManager_Bll.FTAdjust.Configuration.RpmGearOutType;
-using static FTManager_Bll.FTAdjust.Configuration.GenericOutputType;
-using static FTManager_Bll.FTAdjust.Configuration.Config.TableIso12;
+using FTManager_Bll.FTAdjust.Configuration.Alertas;
 
 using System.Collections;
 

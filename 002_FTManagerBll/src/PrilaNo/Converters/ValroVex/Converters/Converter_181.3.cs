@@ -18,16 +18,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// SetData method writes straight into that object, so Ajuste must be set before any of them
     /// runs.
     /// </summary>
-    public class Converter_181 : IConverter
+    public partial class Converter_181 : IConverter
     {
 
         #region Atributos
-
-        /// <summary>
-        /// This is the target of every decoder here. A null value will throw on the first field
-        /// write.
-        /// </summary>
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         #endregion
 
@@ -49,16 +43,16 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 throw new InvalidOperationException("Buffer de tamanho inválido.");
 
             //Bit 1 - Tipo do motor / 0 - Motor de 1 cilindro, 1 - Motor de 2 cilindros
-            Ajuste.Config.EngineFlags.EngineType = bitArray[0] ? FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.EngineTypeEnum.EngineTypeTwoCyl : FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.EngineTypeEnum.EngineTypeOneCyl;
+            Ajuste.Config.EngineFlags.EngineType = bitArray[0] ? FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.EngineTypeEnum.Rotativo : FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.EngineTypeEnum.Pistao;
 
             //Bit 2 - Mapa principal / 0 - MAP, 1 - MAF
-            Ajuste.Config.EngineFlags.MainMap = bitArray[1] ? FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.MainMapEnum.MainMapMAF : FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.MainMapEnum.MainMapMAP;
+            Ajuste.Config.EngineFlags.MainMap = bitArray[1] ? FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.MainMapEnum.MAP : FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.MainMapEnum.TPS;
 
             //Bit 3 - Atuação do mapa de marcha lenta combinada a TPS / 0 - Mapa de marcha lenta não responde a TPS, 1 - Mapa de marcha lenta se comporta como am mapa de TPS durante a aceleração
-            Ajuste.Config.EngineFlags.TpsIdleMap = bitArray[2] ? FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.TpsIdleMapEnum.TpsIdleMapTps : FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.TpsIdleMapEnum.TpsIdleMapIdle;
+            Ajuste.Config.EngineFlags.TpsIdleMap = bitArray[2] ? FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.TpsIdleMapEnum.Disabled : FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.TpsIdleMapEnum.Enabled;
 
             //Bit 4 - Mapa rápido / 0 - Disabilitado, 1 - Habilitado
-            Ajuste.Config.EngineFlags.FastMap = bitArray[3] ? FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.FastMapEnum.FastMapEnabled : FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.FastMapEnum.FastMapDisabled;
+            Ajuste.Config.EngineFlags.FastMap = bitArray[3] ? FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.FastMapEnum.MAP : FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.FastMapEnum.TPS;
 
             //Bit 5 e Bit 6 - Sensor da roda fônica / 00 - Sensor Hall, 01 - Sensor Indutivo (60-2), 10 - Sensor Indutivo (36-1), 11 - Sensor Indutivo (1 dente por cilindro)
             Byte[] bValue = new byte[1];
@@ -76,7 +70,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.EngineFlags.WheelSensor = ((int)bValue[0]).TryParseEnum<FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.WheelSensorHallEnum>(Ajuste.Config.EngineFlags.WheelSensor);
 
             //Bit 7 - Borda do sinal da roda fônica - 0 - Pull down, 1 - Pull up
-            Ajuste.Config.EngineFlags.WheelSensorEdge = bitArray[6] ? FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.WheelSensorEdgeEnum.WheelSensorEdgePullUp : FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.WheelSensorEdgeEnum.WheelSensorEdgePullDown;
+            Ajuste.Config.EngineFlags.WheelSensorEdge = bitArray[6] ? FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.WheelSensorEdgeEnum.Descida : FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.WheelSensorEdgeEnum.Subida;
 
             //Bits 8, 9 e 10 - Sensor de fase (Gerador Hall - Originalmente utilizado pelo sensor de roda fônica) / 000 - Disabilitado, 001 - Roda fonica 60-2, 010 - Roda fônica 36-1, 011 - Roda fonica 1 dente por cilindro, 100 - Sensor indutivo GM 24X
             Byte[] bValue1 = new byte[1];
@@ -87,16 +81,16 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.EngineFlags.CamSensor = ((int)bValue1[0]).TryParseEnum<FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.CamSensorEnum>(Ajuste.Config.EngineFlags.CamSensor);
 
             //Bit 11 - Borda do sinal do sinal de fase
-            Ajuste.Config.EngineFlags.CamSensorEdge = bitArray[10] ? FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.CamSensorEdgeEnum.CamSensorEdgePullUp : FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.CamSensorEdgeEnum.CamSensorEdgePullDown;
+            Ajuste.Config.EngineFlags.CamSensorEdge = bitArray[10] ? FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.CamSensorEdgeEnum.Descida : FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.CamSensorEdgeEnum.Subida;
 
             //Bit 12 - Ignição habilitada
             Ajuste.Config.EngineFlags.Ignition_Enabled = bitArray[11];
 
             //Bit 13 - Faísca Perdida no sistema de ignição
-            Ajuste.Config.EngineFlags.WastedSpark = bitArray[12] ? FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.WastedSparkEnum.WastedSparkOn : FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.WastedSparkEnum.WastedSparkOff;
+            Ajuste.Config.EngineFlags.WastedSpark = bitArray[12] ? FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.WastedSparkEnum.Perdida : FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.WastedSparkEnum.Normal;
 
             //Bit 14 - Bobinas (Somente para ignição estática) Origem - Bobinas geminadas. Faísca em duas velas simultaneamentes 0 - Uma bobina por cilindro, 1 - Uma bobina geminada em duas ignições. Mais de um motor pode usar o mesmo hardware das bobinas geminadas
-            Ajuste.Config.EngineFlags.Coil = bitArray[13] ? FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.CoilEnum.CoilDual : FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.CoilEnum.CoilSingle;
+            Ajuste.Config.EngineFlags.Coil = bitArray[13] ? FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.CoilEnum.Double : FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.CoilEnum.Single;
 
             //Bit 15 - Distribuidor no sistema de ignição
             Ajuste.Config.EngineFlags.Distributor = bitArray[14];
@@ -234,7 +228,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.EngineFlags.CamSensor_SyncOnly = bitArray.Get(62);
 
             //Bit 64
-            Ajuste.Config.EngineFlags.CamSensor_DecoderMode = bitArray.Get(63) ? FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.CamSensorDecoderModeEnum.CamSensorDecoderModeEnabled : FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.CamSensorDecoderModeEnum.CamSensorDecoderModeDisabled;
+            Ajuste.Config.EngineFlags.CamSensor_DecoderMode = bitArray.Get(63) ? FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.CamSensorDecoderModeEnum.Multiplos : FTManager_Bll.FTAdjust.Configuration.Engine.EngineFlagsType.CamSensorDecoderModeEnum.Unico;
 
         }
 
@@ -362,52 +356,52 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 throw new InvalidOperationException("Buffer de tamanho inválido.");
 
             //Bit 1 - Modo de edição do mapa de injeção
-            Ajuste.Config.EditionModeFlags.InjTableMode = bitArray[0] ? FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.EditionModeCyl : FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.EditionModeBank;
+            Ajuste.Config.EditionModeFlags.InjTableMode = bitArray[0] ? FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Avancado : FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples;
 
             //Bit 2 - Modo de edição do mapa de Ignição
-            Ajuste.Config.EditionModeFlags.IgnTableMode = bitArray[1] ? FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.EditionModeCyl : FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.EditionModeBank;
+            Ajuste.Config.EditionModeFlags.IgnTableMode = bitArray[1] ? FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Avancado : FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples;
 
             //Bit 3 - Modo de edição dos mapas "Injection Fast Inject"
-            Ajuste.Config.EditionModeFlags.InjFastInject = bitArray[2] ? FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.EditionModeCyl : FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.EditionModeBank;
+            Ajuste.Config.EditionModeFlags.InjFastInject = bitArray[2] ? FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Avancado : FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples;
 
             //Bit 4 - Modo de edição do mapa de saída de acionamento da injeção
-            Ajuste.Config.EditionModeFlags.InjAngleTableMode = bitArray[3] ? FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.EditionModeCyl : FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.EditionModeBank;
+            Ajuste.Config.EditionModeFlags.InjAngleTableMode = bitArray[3] ? FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Avancado : FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples;
 
             //Bit 5 - Modo de edição do mapa de saída de acionamento da ignição
-            Ajuste.Config.EditionModeFlags.IgnAngleTableMode = bitArray[4] ? FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.EditionModeCyl : FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.EditionModeBank;
+            Ajuste.Config.EditionModeFlags.IgnAngleTableMode = bitArray[4] ? FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Avancado : FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples;
 
             //Bit 6 - Modo de edição do mapa do tipo da roda
-            Ajuste.Config.EditionModeFlags.WheelTypeMode = bitArray[5] ? FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.EditionModeCyl : FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.EditionModeBank;
+            Ajuste.Config.EditionModeFlags.WheelTypeMode = bitArray[5] ? FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Avancado : FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples;
 
             //Bit 7 - Modo de edição do datalogger
-            Ajuste.Config.EditionModeFlags.DataloggerMode = bitArray[6] ? FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.EditionModeCyl : FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.EditionModeBank;
+            Ajuste.Config.EditionModeFlags.DataloggerMode = bitArray[6] ? FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Avancado : FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples;
 
             //Bit 8 - Modo de edição da Configuração dos pinos de injeção / 0 - Injetor, 1 - Injetor / Válvula Anti Detonação
-            Ajuste.Config.EditionModeFlags.InjPinMode = bitArray[7] ? FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.PinModeEnum.PinModeInjectorValve : FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.PinModeEnum.PinModeInjector;
+            Ajuste.Config.EditionModeFlags.InjPinMode = bitArray[7] ? FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.PinModeEnum.Manual : FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.PinModeEnum.Auto;
 
             //Bit 9 - Modo de edição da Configuração dos pinos da ignição / 0 - Igniçao, 1 - Ignição / Válvula Anti Detonação
-            Ajuste.Config.EditionModeFlags.IgnPinMode = bitArray[8] ? FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.PinModeEnum.PinModeIgnitionValve : FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.PinModeEnum.PinModeIgnition;
+            Ajuste.Config.EditionModeFlags.IgnPinMode = bitArray[8] ? FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.PinModeEnum.Manual : FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.PinModeEnum.Auto;
 
             //Bit 10 - Modo de edição da Configuração da marcha lenta / 0 - Desativado, 1 - Atuador
-            Ajuste.Config.EditionModeFlags.IdleEditionMode = bitArray[9] ? FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.EditionModeIdleActuator : FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.EditionModeDisabled;
+            Ajuste.Config.EditionModeFlags.IdleEditionMode = bitArray[9] ? FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Avancado : FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples;
 
             //Bit 11 - Modo de edição de Lambda Closed Loop
-            Ajuste.Config.EditionModeFlags.LambdaClosedLoopMode = bitArray[10] ? FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.EditionModeCyl : FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.EditionModeBank;
+            Ajuste.Config.EditionModeFlags.LambdaClosedLoopMode = bitArray[10] ? FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Avancado : FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples;
 
             //Bit 12 - Modo de edição de Ajustes de rotação máxima
-            Ajuste.Config.EditionModeFlags.RpmSettingsMode = bitArray[11] ? FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.EditionModeCyl : FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.EditionModeBank;
+            Ajuste.Config.EditionModeFlags.RpmSettingsMode = bitArray[11] ? FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Avancado : FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples;
 
             //Bit 13 - Modo de edição de Ajustes do controle do Westgate
-            Ajuste.Config.EditionModeFlags.WestgateControlMode = bitArray[12] ? FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.EditionModeCyl : FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.EditionModeBank;
+            Ajuste.Config.EditionModeFlags.WestgateControlMode = bitArray[12] ? FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Avancado : FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples;
 
             //Bit 14 - Modo de edição de Ajustes do controle do Traction Control
-            Ajuste.Config.EditionModeFlags.TractionControlMode = bitArray[13] ? FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.EditionModeCyl : FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.EditionModeBank;
+            Ajuste.Config.EditionModeFlags.TractionControlMode = bitArray[13] ? FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Avancado : FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples;
 
             //Bit 15 - Modo de edição de Ajustes do controle 2 do Westgate
-            Ajuste.Config.EditionModeFlags.WestgateControl2Mode = bitArray[14] ? FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.EditionModeCyl : FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.EditionModeBank;
+            Ajuste.Config.EditionModeFlags.WestgateControl2Mode = bitArray[14] ? FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Avancado : FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples;
 
             //Bit 16 - Modo de edição do Controle da Válvula de Escape
-            Ajuste.Config.EditionModeFlags.EGate_ControlMode = bitArray[15] ? FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.EditionModeCyl : FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.EditionModeBank;
+            Ajuste.Config.EditionModeFlags.EGate_ControlMode = bitArray[15] ? FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Avancado : FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples;
 
         }
 
@@ -441,25 +435,25 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.LaunchControlFlags.ThreeStepEnabled = bitArray[5];
 
             //Bit 7 - Tipo de atuação do retardo do avanço de ignição do Two Step / 0 - Reta, 1 - Curva
-            Ajuste.Config.LaunchControlFlags.TwoStepRetardAdvancedMode = bitArray[6] ? FTManager_Bll.FTAdjust.Configuration.FlagsType.LaunchControlFlagsType.LaunchAdvancedModeEnum.SinCurveMode : FTManager_Bll.FTAdjust.Configuration.FlagsType.LaunchControlFlagsType.LaunchAdvancedModeEnum.StraightMode;
+            Ajuste.Config.LaunchControlFlags.TwoStepRetardAdvancedMode = bitArray[6] ? FTManager_Bll.FTAdjust.Configuration.FlagsType.LaunchControlFlagsType.LaunchAdvancedModeEnum.Avancado : FTManager_Bll.FTAdjust.Configuration.FlagsType.LaunchControlFlagsType.LaunchAdvancedModeEnum.Simples;
 
             //Bit 8 - Referência dos sensores do Two Step / 0 - Saída de velocidade do volante automático(Sensor A), Velocidade da roda (Sensor B), 1 - Velocidade da roda (Sensor A), Velocidade da ponta de eixo ou Velocidade do balanceiro (Sensor B)
-            Ajuste.Config.LaunchControlFlags.TwoSensorRef = bitArray[7] ? FTManager_Bll.FTAdjust.Configuration.FlagsType.LaunchControlFlagsType.TwoSensorRefEnum.WheelWheel : FTManager_Bll.FTAdjust.Configuration.FlagsType.LaunchControlFlagsType.TwoSensorRefEnum.GearWheel;
+            Ajuste.Config.LaunchControlFlags.TwoSensorRef = bitArray[7] ? FTManager_Bll.FTAdjust.Configuration.FlagsType.LaunchControlFlagsType.TwoSensorRefEnum.AcimaCal : FTManager_Bll.FTAdjust.Configuration.FlagsType.LaunchControlFlagsType.TwoSensorRefEnum.AbaixoCal;
 
             //Bit 9 - Referência do Two Step Speed / 0 - Desabilitado, 1 - Habilitado
-            Ajuste.Config.LaunchControlFlags.TwoStepSpeedReference = bitArray[8] ? FTManager_Bll.FTAdjust.Configuration.FlagsType.LaunchControlFlagsType.LaunchSpeedReferenceModeEnum.TrackSpeed : FTManager_Bll.FTAdjust.Configuration.FlagsType.LaunchControlFlagsType.LaunchSpeedReferenceModeEnum.Disable;
+            Ajuste.Config.LaunchControlFlags.TwoStepSpeedReference = bitArray[8] ? FTManager_Bll.FTAdjust.Configuration.FlagsType.LaunchControlFlagsType.LaunchSpeedReferenceModeEnum.Roda_Traseira : FTManager_Bll.FTAdjust.Configuration.FlagsType.LaunchControlFlagsType.LaunchSpeedReferenceModeEnum.Roda_Dianteira;
 
             //Bit 10 - Tipo de atuação do retardo do avanço de ignição do Three Step / 0 - Reta, 1 - Curva
-            Ajuste.Config.LaunchControlFlags.ThreeStepRetardAdvancedMode = bitArray[9] ? FTManager_Bll.FTAdjust.Configuration.FlagsType.LaunchControlFlagsType.LaunchAdvancedModeEnum.SinCurveMode : FTManager_Bll.FTAdjust.Configuration.FlagsType.LaunchControlFlagsType.LaunchAdvancedModeEnum.StraightMode;
+            Ajuste.Config.LaunchControlFlags.ThreeStepRetardAdvancedMode = bitArray[9] ? FTManager_Bll.FTAdjust.Configuration.FlagsType.LaunchControlFlagsType.LaunchAdvancedModeEnum.Avancado : FTManager_Bll.FTAdjust.Configuration.FlagsType.LaunchControlFlagsType.LaunchAdvancedModeEnum.Simples;
 
             //Bit 11 - Modo de captura do sinal digital do Three Step / 0 - Três Entradas Digitais, 1 - Duas entradas digitais, O terceiro sinal utiliza a entrada principal de rotação do motor (P15)
-            Ajuste.Config.LaunchControlFlags.ThreeStepInputMode = bitArray[10] ? FTManager_Bll.FTAdjust.Configuration.FlagsType.LaunchControlFlagsType.ThreeInputModeEnum.TwoInputWithRpm : FTManager_Bll.FTAdjust.Configuration.FlagsType.LaunchControlFlagsType.ThreeInputModeEnum.ThreeInputFull;
+            Ajuste.Config.LaunchControlFlags.ThreeStepInputMode = bitArray[10] ? FTManager_Bll.FTAdjust.Configuration.FlagsType.LaunchControlFlagsType.ThreeInputModeEnum.Automatico : FTManager_Bll.FTAdjust.Configuration.FlagsType.LaunchControlFlagsType.ThreeInputModeEnum.Botao;
 
             //Bit 12 - Three Step habilitado através do TPS
             Ajuste.Config.LaunchControlFlags.ThreeStepUseTPS = bitArray[11];
 
             //Bit 13 - Tipo de atuação do retardo do avanço de ignição do Burnout / 0 - Reta, 1 - Curva
-            Ajuste.Config.LaunchControlFlags.BurnoutRetardAdvancedMode = bitArray[12] ? FTManager_Bll.FTAdjust.Configuration.FlagsType.LaunchControlFlagsType.LaunchAdvancedModeEnum.SinCurveMode : FTManager_Bll.FTAdjust.Configuration.FlagsType.LaunchControlFlagsType.LaunchAdvancedModeEnum.StraightMode;
+            Ajuste.Config.LaunchControlFlags.BurnoutRetardAdvancedMode = bitArray[12] ? FTManager_Bll.FTAdjust.Configuration.FlagsType.LaunchControlFlagsType.LaunchAdvancedModeEnum.Avancado : FTManager_Bll.FTAdjust.Configuration.FlagsType.LaunchControlFlagsType.LaunchAdvancedModeEnum.Simples;
 
             //Bits 14 e 15 - Modo de captura do sinal digital do two step / 00 - Duas entradas digitais desabilitadas, 01 - Duas entradas digitais, 10 - Duas entradas digitais, O segundo sinal - saída de velocidade do balanceiro
             Byte[] bValue = new byte[1];

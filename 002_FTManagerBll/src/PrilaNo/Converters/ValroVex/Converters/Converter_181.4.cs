@@ -14,9 +14,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// Fills the settings of Ajuste from packed flag buffers. Ajuste must be set before any SetData
     /// method runs, because each one writes straight into Ajuste.Config.
     /// </summary>
-    public class Converter_181 : IConverter
+    public partial class Converter_181 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         //Data
 

@@ -2,61 +2,19 @@ using System;
 using System.Collections;
 using FTManager_Bll.Util;
 using FTManager_Bll.FTAdjust;
-using FTManager_Bll.FTAdjust.Common;
 using FTManager_Bll.FTAdjust.Configuration;
 using FTManager_Bll.FTAdjust.Configuration.AutoGearbox;
 using System.Collections.Generic;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType.AirFuelFlagsType;
 using static FTManager_Bll.FTAdjust.Configuration.FlagsType.EGateFlagsType;
 using static FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags5Type;
 using static FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags7Type;
 using static FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags8Type;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType.DigitalOutFlagsType;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType.FiFlagsType;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType.FreqInFlagsType;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType.FuelCutFlagsType;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType.FuelPumpFlagsType;
 using static FTManager_Bll.FTAdjust.Configuration.FlagsType.GearChangeManagerFlagsType;
 using static FTManager_Bll.FTAdjust.Configuration.FlagsType.IdleFlagsType;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType.IgnFlagsType;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType.ImmoFlagsType;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType.InputFlagsType;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType.InputEventsFlagsType;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType.InputFreqFlagsType;
 using static FTManager_Bll.FTAdjust.Configuration.FlagsType.LaunchControlFlagsType;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType.LoggerFlagsType;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType.Locks125orTwo2Type;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType.LockRpmFlagsType;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType.LockSpdFlagsType;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType.MainEngineFlagsType;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType.N2OFlagsType;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType.OutFlags3Type;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType.OutFlags4Type;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType.OutFlags5Type;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType.OutFlags6Type;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType.RpmPwmFlagsType;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType.RpmTriggerFlagsType;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType.SpdPwmFlagsType;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType.SpdTriggerFlagsType;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType.TimerBasedOutFlagsType;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType.TimerBasedOutFlags5Type;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType.SpdLimiterFlagsType;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType.SpeedInFlagsType;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType.StarterFlagsFlagsType;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType.SuperBackFiresFlagsType;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType.SuperBackFiresFlags2Type;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType.TempInFlagsType;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType.TpsInFlagsType;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType.TurboFlagsType;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType.TwoStepFlagsType;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType.WbFlagsType;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType.ExtCtrlType;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType.VariableBoostCutFlagsType;
 using FTManager_Bll.FTAdjust.Functions;
 using System.Linq;
 using System.Security.Cryptography;
-using FTManager_Bll.DataManager;
-using FTManager_Bll.FTAdjust.Configuration.OemControl;
 using static FTManager_Bll.FTAdjust.Configuration.AutoGearbox.AutoGearboxOutTimeConfig;
 using GearChangeManagerFlagsType = FTManager_Bll.FTAdjust.Configuration.FlagsType.GearChangeManagerFlagsType;
 
@@ -64,7 +22,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_181 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         #region AUXOUTFLAGS7
         void AuxOutFlags7_SetData(ByteArray buffer)

@@ -1,5 +1,4 @@
-using FTManager_Bll.FTAdjust.Adjust;
-using FTManager_Bll.FTAdjust.Adjust.Generic;
+using static FTManager_Bll.FTAdjust.Adjust;
 
 using FTManager_Bll.FTAdjust.Tables.Generic;
 using FTManager_Bll.Util;
@@ -536,7 +535,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                     case RamParameterType.LedBar_Color_Tbl: b.Add(EcuTableGetBuffer(Ajuste.FuncTables.LedBar_Color_Table, "LedBar_Color_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1)); break;
                     case RamParameterType.LedBar_RPM_Tbl: b.Add(EcuTableGetBuffer(Ajuste.FuncTables.LedBar_RPM_NEW_Table, "LedBar_RPM_NEW_Table", EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1)); break;
                     case RamParameterType.SecurityConfig: b.Add(SecurityConfigGetBuffer()); break;
-                    case RamParameterType.VelnoTor_DataloggerSettings: b.Add(DataloggerVelnoTorSettingsGetBuffer()); break;
+                    case RamParameterType.FTManager_DataloggerSettings: b.Add(DataloggerFTManagerSettingsGetBuffer()); break;
                     // These scalar settings follow the same rule as the fast adjusts: the value /
                     // 0.1 is rounded to the nearest Int16, with halves going to even, and overflow
                     // throws.

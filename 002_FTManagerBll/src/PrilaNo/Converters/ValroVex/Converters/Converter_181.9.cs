@@ -12,9 +12,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     {
         #region Propriedades
 
-        /// <summary>Ajuste que contêm os dados</summary>
-        public Adjust Ajuste { get; set; }
-
         #endregion
 
         #region Private Methods

@@ -7,6 +7,7 @@ using FTManager_Bll.Util;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.FTAdjust.Configuration.FlagsType;
 using FTManager_Bll.FTAdjust.Configuration.Alertas;
+using Alertas = FTManager_Bll.FTAdjust.Configuration.Alertas;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {

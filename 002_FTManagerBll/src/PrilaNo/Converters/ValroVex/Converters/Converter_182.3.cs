@@ -14,9 +14,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// Converts packed configuration blocks into the settings held by Ajuste; each method fills one
     /// part of Ajuste.Config or the object passed to it.
     /// </summary>
-    public class Converter_182 : IConverter
+    public partial class Converter_182 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         #region Métodos Privados
 
@@ -55,7 +54,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags4.TransbreakPulse_3Step_En = bufferBits[15];
             Ajuste.Config.AuxOutFlags4.ThreeStepLockTimeEN = bufferBits[16];
             // A single bit picks between two enum values: set means ADaptive, clear means Input.
-            Ajuste.Config.AuxOutFlags4.Burnout_Initialization_Mode = bufferBits[17] ? AuxOutFlags4Type.Burnout_Initialization_ModeEnum.ADaptive : AuxOutFlags4Type.Burnout_Initialization_ModeEnum.Input;
+            Ajuste.Config.AuxOutFlags4.Burnout_Initialization_Mode = bufferBits[17] ? AuxOutFlags4Type.Burnout_Initialization_ModeEnum.ON : AuxOutFlags4Type.Burnout_Initialization_ModeEnum.OFF;
             Ajuste.Config.AuxOutFlags4.TwoStep_Cut_On = bufferBits[18];
             Ajuste.Config.AuxOutFlags4.TwoStep_Ret_On = bufferBits[19];
             Ajuste.Config.AuxOutFlags4.GearController_PwrRed_Dyn = bufferBits[20];
@@ -77,7 +76,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // AuxOutFlags4Type, so it shares its value set with the first nitro block.
             Ajuste.Config.AuxOutFlags4.Nitro2_Mode_OLD = BitMisc.BitsToInt(bufferBits.Get(39), bufferBits.Get(38), bufferBits.Get(37)).TryParseEnum<AuxOutFlagsType.BOOST_NITRO_ModeEnum>();
             Ajuste.Config.AuxOutFlags4.Nitro2_SaidaProgressivaEN = bufferBits[40];
-            Ajuste.Config.AuxOutFlags4.Nitro2_SinalSaida = bufferBits[41] ? AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Plus12V : AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.GND;
+            Ajuste.Config.AuxOutFlags4.Nitro2_SinalSaida = bufferBits[41] ? AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Invertida : AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Normal;
             Ajuste.Config.AuxOutFlags4.Nitro2_TempEN = bufferBits[42];
             Ajuste.Config.AuxOutFlags4.Nitro2_SwitchMode = BitMisc.BitsToInt(bufferBits.Get(44), bufferBits.Get(43)).TryParseEnum<AuxOutFlags2Type.NitroSwitchModeEnum>();
             Ajuste.Config.AuxOutFlags4.Nitro2_InvertInput = bufferBits[45];
@@ -89,7 +88,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags4.GearChangeOut_DurationMode = BitMisc.BitsToInt(bufferBits.Get(52), bufferBits.Get(51)).TryParseEnum<AuxOutFlags2Type.GearChangeOutDurationModeEnum>();
             Ajuste.Config.AuxOutFlags4.CamSensorDecoderEdge = BitMisc.BitsToInt(bufferBits.Get(54), bufferBits.Get(53)).TryParseEnum<AuxOutFlags4Type.CamSensorDecoderEdgeEnum>();
             // Set selects the 25 resolution and clear selects 8.
-            Ajuste.Config.AuxOutFlags4.Driveshaft_Resolution = bufferBits.Get(55) ? AuxOutFlags4Type.DriveshaftResolutionEnum._25 : AuxOutFlags4Type.DriveshaftResolutionEnum._8;
+            Ajuste.Config.AuxOutFlags4.Driveshaft_Resolution = bufferBits.Get(55) ? AuxOutFlags4Type.DriveshaftResolutionEnum.High : AuxOutFlags4Type.DriveshaftResolutionEnum.Low;
             Ajuste.Config.AuxOutFlags4.RPMRead_Filter_En = bufferBits.Get(56);
             Ajuste.Config.AuxOutFlags4.DtLog_AdvancedDiag_En = bufferBits.Get(57);
             Ajuste.Config.AuxOutFlags4.DownShift_Button_Inv = bufferBits.Get(58);
@@ -293,7 +292,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             if (bufferBits.Count < 16) throw new InvalidOperationException("Buffer de tamanho inválido.");
 
             // Set selects Rising and clear selects Falling.
-            camSensorFlags.CamSensor_Border = bufferBits.Get(0) ? CamSensorFlagsType.CamSensorBorderEnum.Rising : CamSensorFlagsType.CamSensorBorderEnum.Falling;
+            camSensorFlags.CamSensor_Border = bufferBits.Get(0) ? CamSensorFlagsType.CamSensorBorderEnum.Descida : CamSensorFlagsType.CamSensorBorderEnum.Subida;
             camSensorFlags.CamSensor_Mode = BitMisc.BitsToInt(bufferBits.Get(2), bufferBits.Get(1)).TryParseEnum<CamSensorFlagsType.CamSensorModeEnum>();
             camSensorFlags.CamSensor_DecoderBorder = BitMisc.BitsToInt(bufferBits.Get(4), bufferBits.Get(3)).TryParseEnum<CamSensorFlagsType.CamSensorDecoderBorderEnum>();
         }

@@ -14,7 +14,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
     public partial class Converter_182 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         private void EV_AuxOutFlags1_SetData(ByteArray buffer)
         {

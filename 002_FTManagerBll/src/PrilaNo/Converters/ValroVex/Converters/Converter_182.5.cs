@@ -1,5 +1,5 @@
 using System;
-using FTManager_Bll.FTAdjust.Adjust;
+using static FTManager_Bll.FTAdjust.Adjust;
 using FTManager_Bll.FTAdjust.Tables.Generic;
 using FTManager_Bll.Util;
 
@@ -2585,8 +2585,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters {
 
                   break;
 
-               case RamParameterType.VelnoTor_DataloggerSettings: {
-                  data.Add(DataloggerVelnoTorSettingsGetBuffer());
+               case RamParameterType.FTManager_DataloggerSettings: {
+                  data.Add(DataloggerFTManagerSettingsGetBuffer());
                }
 
                   break;

@@ -8,7 +8,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_182 : IConverter
     {
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get;set; }
 
         private Util.ByteArray ShifterFlags_GetBuffer()
         {

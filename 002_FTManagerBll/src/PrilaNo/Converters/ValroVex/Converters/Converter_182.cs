@@ -1,17 +1,12 @@
 using System;
 using FTManager_Bll.FTAdjust.Tables.Generic;
-using FTManager_Bll.FTAdjust.Adjust;
+using static FTManager_Bll.FTAdjust.Adjust;
 using FTManager_Bll.Util;
 using FTManager_Bll.FTAdjust;
-using FTManager_Bll.FTAdjust.Tables.VSeries;
 using FTManager_Bll.FTAdjust.Sensors;
 using FTManager_Bll.FTAdjust.Tables;
-using FTManager_Bll.FTAdjust.Logger;
-using FTManager_Bll.FTAdjust.Tables.M_Series;
-using FTManager_Bll.FTAdjust.Config;
 using FTManager_Bll.FTAdjust.Leds;
 using FTManager_Bll.FTAdjust.IOSensors;
-using FTManager_Bll.FTAdjust.Device_Config;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
@@ -1835,8 +1830,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                     case RamParameterType.SecurityConfig:
                         this.SecurityConfigSetData(buffer);
                         break;
-                    case RamParameterType.VelnoTor_DataloggerSettings:
-                        this.DataloggerVelnoTorSettingsSetData(buffer);
+                    case RamParameterType.FTManager_DataloggerSettings:
+                        this.DataloggerFTManagerSettingsSetData(buffer);
                         break;
                     #region FLASH COPY PARAMETERS
                     // From here on, each case reads one value at pos, which is 0 on every call.
@@ -1912,7 +1907,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                         break;
 
                     case RamParameterType.IdleACLoadPERCComp:
-                        Ajuste.Config.IdleLoadPosComp = Convert.ToDouble(buffer.ToShort(ref pos)) * 0.11d;
+                        Ajuste.Config.IdleLoadPosComp = Convert.ToDouble(buffer.ToShort(ref pos)) * 0.1;
                         break;
 
                     case RamParameterType.IgnitionMinTiming:

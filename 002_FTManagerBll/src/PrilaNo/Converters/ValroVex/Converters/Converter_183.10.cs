@@ -12,8 +12,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     public partial class Converter_183 : IConverter
     {
 
-        public Adjust Ajuste { get; set; }
-
         /// <summary>
         /// Builds the auxiliary output flag block, with one flag per bit index.
         /// </summary>

@@ -8,11 +8,9 @@ using FTManager_Bll.Util;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
-	public class Converter_183 : IConverter
+	public partial class Converter_183 : IConverter
 	{
 		private static readonly int VERSION = 183;
-
-		public Adjust Ajuste { get; set; }
 
 		private ByteArray LedsSideCondition_GetBuffer(LedsSideCondition ledCondition)
 		{

@@ -1,6 +1,6 @@
 using System;
 
-using FTManager_Bll.FTAdjust.Adjust;
+using static FTManager_Bll.FTAdjust.Adjust;
 using FTManager_Bll.FTAdjust.IOSensors;
 using FTManager_Bll.FTAdjust.Tables.Generic;
 
@@ -1809,8 +1809,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 					SecurityConfigSetData(buffer);
 					break;
 
-				case RamParameterType.VelnoTor_DataloggerSettings:
-					DataloggerVelnoTorSettingsSetData(buffer);
+				case RamParameterType.FTManager_DataloggerSettings:
+					DataloggerFTManagerSettingsSetData(buffer);
 					break;
 
 				case RamParameterType.FastInjColdPercent:
@@ -1883,7 +1883,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 					break;
 
 				case RamParameterType.IdleACLoadPERCComp:
-					Ajuste.Config.IdleLoadPosComp = Convert.ToDouble(buffer.ToShort(ref idx)) * 0.11;
+					Ajuste.Config.IdleLoadPosComp = Convert.ToDouble(buffer.ToShort(ref idx)) * 0.1;
 					break;
 
 				case RamParameterType.IgnitionMinTiming:

@@ -1,9 +1,7 @@
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.Configuration;
-using FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags2Type;
-using FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags3Type;
-using FTManager_Bll.FTAdjust.Configuration.FlagsType.InjLambdaSensorsFlagsType;
-using FTManager_Bll.FTAdjust.Configuration.FlagsType.WstgtFlagsType;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags2Type;
+using static FTManager_Bll.FTAdjust.Configuration.FlagsType.WstgtFlagsType;
 using FTManager_Bll.Util;
 using System;
 using System.Collections;
@@ -17,9 +15,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// writes only the section it reads, so Ajuste and its Config must be set before any of them
     /// runs.
     /// </summary>
-    public class Converter_183 : IConverter
+    public partial class Converter_183 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Reads a block of at least 64 flag bits. Single bits become booleans, and runs of two or

@@ -12,10 +12,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     public partial class Converter_183 : IConverter
     {
         #region properties
-        /// <summary>
-        /// Ajuste
-        /// </summary>
-        public Adjust Ajuste { get; set; }
         #endregion
         #region private functions
         private void AuxOutFlags4_SetData(ByteArray buffer)

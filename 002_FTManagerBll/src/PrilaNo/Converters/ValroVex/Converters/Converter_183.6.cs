@@ -1,14 +1,6 @@
-using FTManager_Bll.BLL.Formulario;
-using FTManager_Bll.Communication.FTAdjust.Stream.Parsing;
-using FTManager_Bll.Converters.FTAdjust.Converters.Ecu.RichterBL;
 using FTManager_Bll.FTAdjust.Configuration;
 using FTManager_Bll.FTAdjust.Configuration.Alertas;
-using FTManager_Bll.FTAdjust.ConfigurationFile;
-using FTManager_Bll.FTAdjust.Enums;
-using FTManager_Bll.FTAdjust.Interfaces;
-using FTManager_Bll.Graphs.EurodynoSB2;
 using FTManager_Bll.Util;
-using Org.BouncyCastle.Utilities.Encoders;
 using System;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters

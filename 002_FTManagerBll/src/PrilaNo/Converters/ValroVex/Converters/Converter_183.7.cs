@@ -3,23 +3,16 @@ using System.Linq;
 using System.Collections;
 using System.Drawing.Design;
 
-using FTManager_Bll.Connection;
-using FTManager_Bll.Connection.Service;
 using FTManager_Bll.Util;
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.Functions;
-using FTManager_Bll.FTAdjust.TypeConverters;
 
-using Ioc = FTManager_Bll.Connection.Ioc;
-using Mes = FTManager_Bll.ObvaRex.ObvaRex_Mes_PT;
-using FTManager_Bll.VelnoTorRespostaRequisicoes;
 using FTManager_Bll.FTAdjust.Configuration.Alertas;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_183 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Parses the fixed-layout configuration block in one pass. Every read moves the shared idx
@@ -508,7 +501,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.EV_Flags.EV_CalcMetrics = bits[1];
             Ajuste.Config.EV_Flags.EV_CVW500_TorqueMode_En = bits[2];
             Ajuste.Config.EV_Flags.EV_TorqueReverseSignal = bits[3];
-            Ajuste.Config.EV_Flags.EV_Broadcast_Minetia_En = bits[4];
+            Ajuste.Config.EV_Flags.EV_Broadcast_Stellantis_En = bits[4];
             Ajuste.Config.EV_Flags.EV_ChargeOffDashBT_En = bits[5];
             Ajuste.Config.EV_Flags.EV_ChargeOffInput_En = bits[6];
             Ajuste.Config.EV_Flags.EV_ChargeOffInput_Inv = bits[7];

@@ -10,9 +10,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// Converts the configuration held in Ajuste into the binary blocks the controller reads.
     /// Ajuste and its Config must be set before any buffer method is called.
     /// </summary>
-    public class Converter_183 : IConverter
+    public partial class Converter_183 : IConverter
     {
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Packs the engine options into a 64-bit flag word. Each multi-bit option is written most

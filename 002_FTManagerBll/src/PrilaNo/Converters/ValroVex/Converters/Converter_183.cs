@@ -10,7 +10,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         /// </summary>
         public event EventHandler<EcuTableSetDataErrorEventArgs> OnEcuTableSetDataError;
 
-        public Adjust Ajuste { get; set; }
         public string lastTable { get; set; }
 
         /// <summary>

@@ -11,9 +11,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// Each method packs one configuration group from Ajuste into its own ByteArray; Ajuste must be
     /// set before any of them is called, since every method reads through Ajuste.Config.
     /// </summary>
-    public class Converter_184 : IConverter
+    public partial class Converter_184 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         private ByteArray WheelFlags_GetBuffer()
         {

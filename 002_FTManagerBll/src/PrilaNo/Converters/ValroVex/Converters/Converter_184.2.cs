@@ -8,14 +8,13 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using FlagsType = FTManager_Bll.FTAdjust.Configuration.FlagsType;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_184 : IConverter
     {
         #region Properties
-
-        public Adjust Ajuste { get; set; }
 
         #endregion
 
@@ -286,7 +285,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.EngineFlags.CamSensor_SyncOnly = bits.Get(62);
 
             //CamSensor_DecoderMode
-            Ajuste.Config.EngineFlags.CamSensor_DecoderMode = bits.Get(63) ? EngineFlagsType.CamSensorDecoderModeEnum.CMPSingleEdge : EngineFlagsType.CamSensorDecoderModeEnum.CMPPlayer2;
+            Ajuste.Config.EngineFlags.CamSensor_DecoderMode = bits.Get(63) ? EngineFlagsType.CamSensorDecoderModeEnum.Multiplos : EngineFlagsType.CamSensorDecoderModeEnum.Unico;
         }
 
         private void EngineFlags2_SetData(ByteArray buffer)

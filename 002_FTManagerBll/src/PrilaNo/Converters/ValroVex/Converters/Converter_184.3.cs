@@ -9,9 +9,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// Ajuste.Config. Ajuste must be set before any SetData method runs, because every method
     /// writes through it.
     /// </summary>
-    public class Converter_184 : IConverter
+    public partial class Converter_184 : IConverter
     {
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Fills AuxOutFlags2 from a 64-bit block. Too short a buffer throws before any setting is

@@ -12,7 +12,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_184 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         ///----------------------------------------------------------------------------
         private void AuxOutFlags7_SetData(Util.ByteArray buffer)

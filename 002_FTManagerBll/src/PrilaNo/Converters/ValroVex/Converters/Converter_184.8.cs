@@ -494,7 +494,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters {
                     // Security and logger settings are built by dedicated methods, not by the
                     // table helper.
                     case Adjust.RamParameterType.SecurityConfig: buffer.Add(SecurityConfigGetBuffer()); break;
-                    case Adjust.RamParameterType.VelnoTor_DataloggerSettings: buffer.Add(DataloggerVelnoTorSettingsGetBuffer()); break;
+                    case Adjust.RamParameterType.FTManager_DataloggerSettings: buffer.Add(DataloggerFTManagerSettingsGetBuffer()); break;
                     // The Config scalars below follow the same 0.1-step encoding as the fast
                     // adjusts. For example, a 2.5 setting is sent as 25. The same ±3276.7 limit
                     // applies before Convert.ToInt16 throws.

@@ -15,9 +15,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 	/// Ajuste. Each flag method fills a fixed-size BitArray at fixed positions, so moving a field
 	/// changes the layout the device reads.
 	/// </summary>
-	public class Converter_184: IConverter
+	public partial class Converter_184: IConverter
 	{
-		public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
 		/// <summary>
 		/// Packs 64 engine option bits into one block, turned into bytes by

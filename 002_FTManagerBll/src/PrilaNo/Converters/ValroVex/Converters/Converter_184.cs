@@ -1,6 +1,3 @@
-using FTManager_Bll.Converters.FTAdjust.Base;
-using FTManager_Bll.Converters.FTAdjust.Converters.Structs;
-using FTManager_Bll.Converters.Utils;
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.Configuration;
 using FTManager_Bll.FTAdjust.IOSensors;
@@ -10,8 +7,7 @@ using System.Collections;
 using System.Linq;
 using static FTManager_Bll.FTAdjust.Configuration.Alertas.AlertasFlagsType;
 using static FTManager_Bll.FTAdjust.Configuration.Config;
-using static FTManager_Bll.FTAdjust.IOSensors.IN.INSensors;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {

@@ -1,13 +1,11 @@
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.Configuration;
 using FTManager_Bll.FTAdjust.Configuration.Gear;
-using FTManager_Bll.FTAdjust.Configuration.InjLambdaSensors;
-using FTManager_Bll.FTAdjust.Configuration.WSTGT;
-using FTManager_Bll.FTAdjust.Converters;
 using FTManager_Bll.Util;
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using FlagsType = FTManager_Bll.FTAdjust.Configuration.FlagsType;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
@@ -17,13 +15,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// <remarks></remarks>
     public partial class Converter_185 : IConverter
     {
-        /// <summary>
-        /// Contém o Ajuste convertido
-        /// </summary>
-        /// <value></value>
-        /// <returns></returns>
-        /// <remarks></remarks>
-        public Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Gera o buffer de WheelFlags

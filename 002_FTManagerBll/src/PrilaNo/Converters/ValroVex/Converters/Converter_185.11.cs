@@ -1,17 +1,17 @@
 using System;
 using System.Collections;
-using FTManager_Bll.BaseFile;
 using FTManager_Bll.FTAdjust.Configuration;
-using FTManager_Bll.FTAdjust.Configuration.Adjust_Include;
 using FTManager_Bll.FTAdjust;
-using FTManager_Bll.Management;
 using FTManager_Bll.Util;
+using CamSensor = FTManager_Bll.FTAdjust.Configuration.CamSensor;
+using FlagsType = FTManager_Bll.FTAdjust.Configuration.FlagsType;
+using MechFuel = FTManager_Bll.FTAdjust.Configuration.MechFuel;
+using VVTI = FTManager_Bll.FTAdjust.Configuration.VVTI;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_185 : IConverter
     {
-        public Adjust Ajuste { get; set; }
 
         #region "Get Configuration Buffer"
 

@@ -1,4 +1,3 @@
-using FTManager_Bll.Converters.FTAdjust.Configuration;
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.Configuration;
 using FTManager_Bll.FTAdjust.Configuration.AutoGearbox;
@@ -11,8 +10,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_185 : IConverter
     {
-        //********************************* ByteArray ShifterFlags *******************************************//        
-        public FTManager_Bll.FTAdjust.Adjust Ajuste { get; set; }
 
         /// <summary>
         /// Shifter Flags

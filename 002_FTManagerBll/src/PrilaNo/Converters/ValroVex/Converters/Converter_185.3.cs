@@ -9,11 +9,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_185 : IConverter
     {
-        /// <summary>
-        /// Every SetData method writes into Ajuste.Config, so Ajuste must be assigned before any of
-        /// them runs.
-        /// </summary>
-        public Adjust Ajuste { get; set; }
 
         #region 0xB661
         /// <summary>
@@ -133,7 +128,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // This is a single-bit choice: set means ThreeSecondsOrThrottleClose, clear means
             // ThreeSecondsOrRisingEdge.
-            Ajuste.Config.AuxOutFlags2.GearChangeOut_DurationMode = bitArray.Get(50) == true ? AuxOutFlags2Type.GearChangeOutDurationModeEnum.ThreeSecondsOrThrottleClose : AuxOutFlags2Type.GearChangeOutDurationModeEnum.ThreeSecondsOrRisingEdge;
+            Ajuste.Config.AuxOutFlags2.GearChangeOut_DurationMode = bitArray.Get(50) == true ? AuxOutFlags2Type.GearChangeOutDurationModeEnum.KeepActive : AuxOutFlags2Type.GearChangeOutDurationModeEnum.Pulse;
             Ajuste.Config.AuxOutFlags2.GearChangeOut_OutSignal_12V = bitArray.Get(51);
             Ajuste.Config.AuxOutFlags2.GearController_EN = bitArray.Get(52);
             Ajuste.Config.AuxOutFlags2.GearController_MinTPS_EN = bitArray.Get(53);
@@ -237,7 +232,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.WstgtFlags.ValveSpeed = ((int)tempArray3[0]).TryParseEnum<WstgtFlagsType.ValveSpeedEnum>(Ajuste.Config.WstgtFlags.ValveSpeed);
 
             // A set bit20 selects OpenLoop and a clear one selects ObjectivePressure.
-            Ajuste.Config.WstgtFlags.ControlType = bitArray.Get(20) == true ? WstgtFlagsType.ControlTypeEnum.OpenLoop : WstgtFlagsType.ControlTypeEnum.ObjectivePressure;
+            Ajuste.Config.WstgtFlags.ControlType = bitArray.Get(20) == true ? WstgtFlagsType.ControlTypeEnum.PID : WstgtFlagsType.ControlTypeEnum.Aproximacao;
             Ajuste.Config.WstgtFlags.Max_MapPressure_En = bitArray.Get(21);
             Ajuste.Config.WstgtFlags.Max_MapPressure_TwoStep_En = bitArray.Get(22);
 
@@ -297,7 +292,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // A set bit20 selects OpenLoop and a clear one selects ObjectivePressure, the same as
             // channel one.
-            Ajuste.Config.Wstgt2Flags.ControlType = bitArray.Get(20) == true ? WstgtFlagsType.ControlTypeEnum.OpenLoop : WstgtFlagsType.ControlTypeEnum.ObjectivePressure;
+            Ajuste.Config.Wstgt2Flags.ControlType = bitArray.Get(20) == true ? WstgtFlagsType.ControlTypeEnum.PID : WstgtFlagsType.ControlTypeEnum.Aproximacao;
             Ajuste.Config.Wstgt2Flags.Max_MapPressure_En = bitArray.Get(21);
             Ajuste.Config.Wstgt2Flags.Max_MapPressure_TwoStep_En = bitArray.Get(22);
 

@@ -5,18 +5,13 @@ using FTManager_Bll.FTAdjust;
 using FTManager_Bll.Util;
 using FTManager_Bll.FTAdjust.Configuration;
 using FTManager_Bll.FTAdjust.Configuration.VVTI;
-using FTManager_Bll.FTAdjust.Configuration.AFR;
 using FTManager_Bll.FTAdjust.Configuration.MechFuel;
 using FTManager_Bll.FTAdjust.Configuration.CamSensor;
-using FTManager_Bll.FTAdjust.Configuration.PreShift;
-using FTManager_Bll.FTAdjust.Configuration.SpeedLimiter;
-using static FTManager_Bll.FTAdjust.Configuration.FlagsType;
+using FTManager_Bll.FTAdjust.Configuration.FlagsType;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters {
     public partial class Converter_185 : IConverter {
         #region Properties
-
-        public Adjust Ajuste { get; set; }
 
         #endregion
 

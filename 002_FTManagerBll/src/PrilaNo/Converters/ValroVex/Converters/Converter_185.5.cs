@@ -5,6 +5,7 @@ using FTManager_Bll.Util;
 using System;
 using System.Collections;
 using System.Linq;
+using FlagsType = FTManager_Bll.FTAdjust.Configuration.FlagsType;
 
 namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
@@ -13,13 +14,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     /// Every block is read through BitMisc.ToReverseBitArray, so all bit indexes below refer to
     /// that reversed layout, not to raw byte positions.
     /// </summary>
-    public class Converter_185 : IConverter
+    public partial class Converter_185 : IConverter
     {
-        /// <summary>
-        /// Target of every SetData method. It must be set, with its Config sub-objects created,
-        /// before any block is decoded.
-        /// </summary>
-        public Adjust Ajuste { get; set; }
 
         #region Set data
 

@@ -1,7 +1,6 @@
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.CAN;
 using FTManager_Bll.FTAdjust.Interface;
-using FTManager_Bll.FTAdjust.IOSensors.ExternalOut;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
 using FTManager_Bll.Util;
 using System;
@@ -13,10 +12,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 {
     public partial class Converter_185 : IConverter
     {
-        //------------------------------------------------------------------------------------------
-        // Ajuste
-        //------------------------------------------------------------------------------------------
-        public Adjust Ajuste { get; set; }
 
         //--------------------------------------------------------------------
         // InSensors.ChConfig (Map of ECU)

@@ -1,5 +1,5 @@
 using System;
-using FTManager_Bll.FTAdjust.Adjust;
+using static FTManager_Bll.FTAdjust.Adjust;
 using FTManager_Bll.FTAdjust.Tables.Generic;
 using FTManager_Bll.Util;
 
@@ -1423,8 +1423,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                         buffer.Add(SecurityConfigGetBuffer());
                         break;
 
-                    case RamParameterType.VelnoTor_DataloggerSettings:
-                        buffer.Add(DataloggerVelnoTorSettingsGetBuffer());
+                    case RamParameterType.FTManager_DataloggerSettings:
+                        buffer.Add(DataloggerFTManagerSettingsGetBuffer());
                         break;
 
                     // Single config values below are each sent as one signed 16-bit word. Those

@@ -1,5 +1,5 @@
 using System;
-using FTManager_Bll.FTAdjust.Adjust;
+using static FTManager_Bll.FTAdjust.Adjust;
 using FTManager_Bll.FTAdjust.IOSensors;
 using FTManager_Bll.FTAdjust.Tables;
 using FTManager_Bll.FTAdjust.Tables.Generic;
@@ -1293,8 +1293,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                     case RamParameterType.SecurityConfig:
                         SecurityConfigSetData(buffer);
                         break;
-                    case RamParameterType.VelnoTor_DataloggerSettings:
-                        DataloggerVelnoTorSettingsSetData(buffer);
+                    case RamParameterType.FTManager_DataloggerSettings:
+                        DataloggerFTManagerSettingsSetData(buffer);
                         break;
                     // Single-value settings read one signed 16-bit value at the cursor, which is
                     // still 0 here.
@@ -1352,7 +1352,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                         Ajuste.Config.IdleLoadRPMComp = Convert.ToDouble(buffer.ToShort(ref refidx));
                         break;
                     case RamParameterType.IdleACLoadPERCComp:
-                        Ajuste.Config.IdleLoadPosComp = Convert.ToDouble(buffer.ToShort(ref refidx)) * 0.11;
+                        Ajuste.Config.IdleLoadPosComp = Convert.ToDouble(buffer.ToShort(ref refidx)) * 0.1;
                         break;
                     case RamParameterType.IgnitionMinTiming:
                         Ajuste.Config.IgnMinTiming = Convert.ToDouble(buffer.ToShort(ref refidx)) * 0.1;

@@ -11,11 +11,6 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters;
 
 public partial class Converter_178 : IConverter
 {
-    /// <summary>
-    /// Ajuste and its Config must be set before any SetData method runs, because each one writes
-    /// straight into it.
-    /// </summary>
-    public Adjust Ajuste { get; set; }
 
     /// <summary>
     /// Each flag is the bit at its position in the ToReverseBitArray result. The length check
