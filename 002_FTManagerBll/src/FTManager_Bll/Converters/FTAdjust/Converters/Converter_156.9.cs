@@ -538,7 +538,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bitArray.Set(61, Ajuste.Config.AuxOutFlags3.Transbreak_Timeout_En);
             bitArray.Set(62, Ajuste.Config.AuxOutFlags3.Transbreak_AddStaging_En);
             bitArray.Set(63, Ajuste.Config.AuxOutFlags3.Eletro1_InvertOutput);
-            var reverseArray = FromReverseBitArray(bitArray);
+            var reverseArray = BitMisc.FromReverseBitArray(bitArray);
             array.Add(reverseArray);
             return array;
         }

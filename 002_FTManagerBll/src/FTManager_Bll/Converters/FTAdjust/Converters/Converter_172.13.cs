@@ -351,7 +351,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             i.Set(14, Ajuste.Config.ShifterFlags.In_D_Inv);
             i.Set(15, Ajuste.Config.ShifterFlags.In_PWM_Inv);
 
-            byte[] wordBytes = FromReverseBitArray(i);
+            byte[] wordBytes = BitMisc.FromReverseBitArray(i);
 
             returnValue.Add(wordBytes);
 
@@ -375,7 +375,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 p.Set(2, Ajuste.Config.Shifter_Position_Map.Items[i].PosSensor_C);
                 p.Set(3, Ajuste.Config.Shifter_Position_Map.Items[i].PosSensor_D);
 
-                byte[] wordBytes = FromReverseBitArray(p);
+                byte[] wordBytes = BitMisc.FromReverseBitArray(p);
 
                 returnValue.Add(wordBytes);
             }
@@ -397,7 +397,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             p.Set(3, GetBit(Ajuste.Config.AutoGearboxFlags.Drive1to4_Mode, 0));
             p.Set(4, Ajuste.Config.AutoGearboxFlags.SustainOnTPS);
 
-            byte[] wordBytes = FromReverseBitArray(p);
+            byte[] wordBytes = BitMisc.FromReverseBitArray(p);
 
             returnValue.Add(wordBytes);
 
