@@ -54,6 +54,28 @@ namespace FTManager.Tests
             Assert.Equal(3, distance.MaxValue, 6);
         }
 
+        /// <summary>An old log (zipped XML) still loads: its enums are mended and it is saved again in binary.</summary>
+        [Fact]
+        public void OldXmlLogLoadsAndIsResavedAsBinary()
+        {
+            var adjust = new Adjust();
+            adjust.GenerateDefaultValues();
+            adjust.Config.HardCutRPM = 7345;
+            var old = new DataloggerFile { Adjust = adjust, FileVersion = 30 };
+            old.Channels.Add(Channel(InSensor.MeasureTypeEnum.DutyBankA, 100, true, 1, 2));
+            var xml = new StringWriter();
+            new System.Xml.Serialization.XmlSerializer(typeof(DataloggerFile)).Serialize(xml, old);
+            var path = Path.Combine(Directory.CreateTempSubdirectory("dlog").FullName, "old.ftml");
+            File.WriteAllBytes(path, FTManager_Bll.Util.ZipHelper.Zip(System.Text.Encoding.UTF8.GetBytes(xml.ToString())));
+
+            var log = DataloggerFile.Load(path, out _);
+            Assert.Equal(InSensor.MeasureTypeEnum.InjBankADutyIndex, log.Channels.Single().ChannelType);
+            Assert.Equal(new double[] { 1, 2 }, log.Channels[0].Values);
+            Assert.Equal(7345, log.Adjust.Config.HardCutRPM);
+            Assert.NotNull(DataloggerFile.Load(path, out Exception err));
+            Assert.Null(err);
+        }
+
         [Fact]
         public void MathChannelWithoutSourceThrows()
         {
