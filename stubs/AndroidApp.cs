@@ -24,8 +24,8 @@ namespace Android
 
 namespace Android.App
 {
-    public enum Result { Canceled = 0, Ok = -1, FirstUser = 1 }
-    public enum LaunchMode { Multiple = 0, SingleTop = 1, SingleTask = 2, SingleInstance = 3 }
+    public enum Result { Canceled = 0, Ok = -1 }
+    public enum LaunchMode { SingleTask = 2 }
 
     [AttributeUsage(AttributeTargets.Class)]
     public sealed class ActivityAttribute : Attribute
@@ -42,8 +42,7 @@ namespace Android.App
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
     public sealed class IntentFilterAttribute : Attribute
     {
-        public IntentFilterAttribute(string[] actions) { Actions = actions; }
-        public string[] Actions { get; }
+        public IntentFilterAttribute(string[] actions) { }
         public string[] Categories { get; set; }
         public string Icon { get; set; }
         public string DataHost { get; set; }
@@ -69,7 +68,6 @@ namespace Android.App
         public MenuInflater MenuInflater { get; } = new MenuInflater();
         public View ContentView { get; private set; }
         public Toolbar ActionBar { get; private set; }
-        public bool IsFinishing { get; private set; }
         public Result ResultCode { get; private set; } = Result.Canceled;
         public Intent ResultData { get; private set; }
         // Each StartActivity/StartActivityForResult call: the intent and its request code (-1 without).
@@ -85,8 +83,6 @@ namespace Android.App
         public virtual void OnRequestPermissionsResult(int requestCode, string[] permissions, Android.Content.PM.Permission[] grantResults) { }
 
         public void PerformCreate(Bundle savedInstanceState) => OnCreate(savedInstanceState);
-        public void PerformStart() => OnStart();
-        public void DispatchNewIntent(Intent intent) => OnNewIntent(intent);
         public void DispatchActivityResult(int requestCode, Result resultCode, Intent data) => OnActivityResult(requestCode, resultCode, data);
 
         public void SetContentView(int layoutResID) => ContentView = LayoutInflater.Inflate(layoutResID, null);
@@ -99,7 +95,7 @@ namespace Android.App
         public void StartActivityForResult(Intent intent, int requestCode) => Started.Add((intent, requestCode));
         public void SetResult(Result resultCode) => SetResult(resultCode, null);
         public void SetResult(Result resultCode, Intent data) { ResultCode = resultCode; ResultData = data; }
-        public void Finish() => IsFinishing = true;
+        public void Finish() { }
 
         public void RunOnUiThread(Action action)
         {
@@ -109,13 +105,9 @@ namespace Android.App
         }
     }
 
-    public class DialogClickEventArgs : EventArgs
-    {
-        public DialogClickEventArgs(int which) { Which = which; }
-        public int Which { get; }
-    }
+    public class DialogClickEventArgs : EventArgs { }
 
-    public enum DialogButtonType { Positive = -1, Negative = -2, Neutral = -3 }
+    public enum DialogButtonType { Positive = -1, Negative = -2 }
 
     public class AlertDialog : Java.Lang.Object
     {
@@ -128,14 +120,12 @@ namespace Android.App
 
         public string Title { get; private set; }
         public string Message { get; private set; }
-        public int IconId { get; private set; }
         public bool IsShowing { get; private set; }
-        public bool Cancelable { get; private set; } = true;
 
         public void SetTitle(string title) => Title = title;
         public void SetMessage(string message) => Message = message;
-        public void SetIcon(int resId) => IconId = resId;
-        public void SetCancelable(bool flag) => Cancelable = flag;
+        public void SetIcon(int resId) { }
+        public void SetCancelable(bool flag) { }
         public void SetCanceledOnTouchOutside(bool cancel) { }
         public void SetButton(string text, EventHandler<DialogClickEventArgs> handler) => AddButton(DialogButtonType.Positive, text, handler);
         public void SetButton2(string text, EventHandler<DialogClickEventArgs> handler) => AddButton(DialogButtonType.Negative, text, handler);
@@ -143,7 +133,7 @@ namespace Android.App
         void AddButton(DialogButtonType which, string text, EventHandler<DialogClickEventArgs> handler)
         {
             var b = new Button(context) { Text = text };
-            b.Click += (s, e) => { handler?.Invoke(this, new DialogClickEventArgs((int)which)); Dismiss(); };
+            b.Click += (s, e) => { handler?.Invoke(this, new DialogClickEventArgs()); Dismiss(); };
             buttons[(int)which] = b;
         }
 
@@ -164,10 +154,9 @@ namespace Android.App
     public class ProgressDialog : AlertDialog
     {
         public ProgressDialog(Context context) : base(context) { }
-        public ProgressDialogStyle Style { get; private set; }
         public bool Indeterminate { get; set; }
         public int Max { get; set; }
         public int Progress { get; set; }
-        public void SetProgressStyle(ProgressDialogStyle style) => Style = style;
+        public void SetProgressStyle(ProgressDialogStyle style) { }
     }
 }

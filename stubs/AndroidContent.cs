@@ -42,10 +42,8 @@ namespace Android.Content
 
     public interface ISharedPreferences
     {
-        bool Contains(string key);
         string GetString(string key, string defValue);
         bool GetBoolean(string key, bool defValue);
-        int GetInt(string key, int defValue);
         ISharedPreferencesEditor Edit();
     }
 
@@ -53,9 +51,7 @@ namespace Android.Content
     {
         ISharedPreferencesEditor PutString(string key, string value);
         ISharedPreferencesEditor PutBoolean(string key, bool value);
-        ISharedPreferencesEditor PutInt(string key, int value);
         bool Commit();
-        void Apply();
     }
 
     class SharedPreferences : ISharedPreferences, ISharedPreferencesEditor
@@ -69,10 +65,8 @@ namespace Android.Content
             map = File.Exists(path) ? XDocument.Load(path).Root.Elements().ToDictionary(e => (string)e.Attribute("name")) : new Dictionary<string, XElement>();
         }
 
-        public bool Contains(string key) => map.ContainsKey(key);
         public string GetString(string key, string defValue) => map.TryGetValue(key, out var e) ? e.Value : defValue;
         public bool GetBoolean(string key, bool defValue) => map.TryGetValue(key, out var e) ? (bool)e.Attribute("value") : defValue;
-        public int GetInt(string key, int defValue) => map.TryGetValue(key, out var e) ? (int)e.Attribute("value") : defValue;
         public ISharedPreferencesEditor Edit() => this;
 
         ISharedPreferencesEditor Put(string tag, string key, object value, bool asText)
@@ -84,14 +78,12 @@ namespace Android.Content
         }
         public ISharedPreferencesEditor PutString(string key, string value) => Put("string", key, value, true);
         public ISharedPreferencesEditor PutBoolean(string key, bool value) => Put("boolean", key, value, false);
-        public ISharedPreferencesEditor PutInt(string key, int value) => Put("int", key, value, false);
         public bool Commit()
         {
             Directory.CreateDirectory(Path.GetDirectoryName(path));
             new XDocument(new XElement("map", map.Values)).Save(path);
             return true;
         }
-        public void Apply() => Commit();
     }
 
     public class Intent : Java.Lang.Object
@@ -108,18 +100,16 @@ namespace Android.Content
 
         public Intent() { }
         public Intent(string action) { Action = action; }
-        public Intent(Context packageContext, Type type) { Component = type; }
+        public Intent(Context packageContext, Type type) { }
 
         public string Action { get; set; }
         public Android.Net.Uri Data { get; private set; }
         public string Type { get; private set; }
-        public Type Component { get; }
-        public List<string> Categories { get; } = new List<string>();
         public Android.OS.Bundle Extras { get; private set; }
 
         public Intent SetData(Android.Net.Uri data) { Data = data; return this; }
         public Intent SetType(string type) { Type = type; return this; }
-        public Intent AddCategory(string category) { Categories.Add(category); return this; }
+        public Intent AddCategory(string category) => this;
         public Intent PutExtra(string name, string value) { (Extras ??= new Android.OS.Bundle()).PutString(name, value); return this; }
         public string GetStringExtra(string name) => Extras?.GetString(name);
     }
@@ -127,12 +117,12 @@ namespace Android.Content
 
 namespace Android.Content.PM
 {
-    public enum ScreenOrientation { Unspecified = -1, Landscape = 0, Portrait = 1, SensorLandscape = 6 }
+    public enum ScreenOrientation { SensorLandscape = 6 }
 
     [Flags]
     public enum ConfigChanges { KeyboardHidden = 0x20, Orientation = 0x80, ScreenSize = 0x400 }
 
-    public enum Permission { Denied = -1, Granted = 0 }
+    public enum Permission { }
 }
 
 namespace Android.Net
@@ -141,9 +131,7 @@ namespace Android.Net
     {
         readonly System.Uri uri;
         Uri(System.Uri uri) { this.uri = uri; }
-        public static Uri Parse(string uriString) => new Uri(new System.Uri(uriString));
         public static Uri FromFile(Java.IO.File file) => new Uri(new System.Uri(file.AbsolutePath));
-        public string Scheme => uri.Scheme;
         public string Path => uri.LocalPath;
         public override string ToString() => uri.ToString();
     }
@@ -158,7 +146,6 @@ namespace Android.OS
         public void Remove(string key) => values.Remove(key);
         public void PutString(string key, string value) => values[key] = value;
         public string GetString(string key) => values.TryGetValue(key, out var v) ? v as string : null;
-        public void PutParcelable(string key, Java.Lang.Object value) => values[key] = value;
         public Java.Lang.Object GetParcelable(string key) => values.TryGetValue(key, out var v) ? v as Java.Lang.Object : null;
     }
 

@@ -26,9 +26,7 @@ namespace Android.Util
 
 namespace Android.Views
 {
-    public enum ViewStates { Visible = 0, Invisible = 4, Gone = 8 }
-
-    public enum MotionEventActions { Down = 0, Up = 1, Move = 2, Cancel = 3, PointerDown = 5, PointerUp = 6, Mask = 0xff }
+    public enum MotionEventActions { Down = 0, Up = 1, Move = 2, PointerDown = 5, PointerUp = 6, Mask = 0xff }
 
     public class MotionEvent
     {
@@ -36,9 +34,6 @@ namespace Android.Views
         float[] xs;
         public static MotionEvent Obtain(long downTime, long eventTime, MotionEventActions action, float x, float y, int metaState) =>
             new MotionEvent { action = action, xs = new[] { x } };
-        // A two-finger event; the action is applied to the last pointer, as Android does.
-        public static MotionEvent Obtain(MotionEventActions action, params float[] pointerXs) =>
-            new MotionEvent { action = action, xs = pointerXs };
         public MotionEventActions Action => action;
         public MotionEventActions ActionMasked => action & MotionEventActions.Mask;
         public int PointerCount => xs.Length;
@@ -57,10 +52,8 @@ namespace Android.Views
 
         public Context Context { get; }
         public int Id { get; set; } = -1;
-        public ViewStates Visibility { get; set; }
         public int Width { get; set; } = 1000;
         public int Height { get; set; } = 500;
-        public ViewGroup Parent { get; internal set; }
 
         public event EventHandler Click;
         public event EventHandler<TouchEventArgs> Touch;
@@ -93,7 +86,7 @@ namespace Android.Views
 
         public int ChildCount => children.Count;
         public View GetChildAt(int index) => children[index];
-        public void AddView(View child) { children.Add(child); child.Parent = this; }
+        public void AddView(View child) => children.Add(child);
         public void AddView(View child, LayoutParams @params) => AddView(child);
         public void RemoveAllViews() => children.Clear();
 
@@ -102,10 +95,7 @@ namespace Android.Views
         public class LayoutParams
         {
             public const int MatchParent = -1;
-            public const int WrapContent = -2;
-            public LayoutParams(int width, int height) { Width = width; Height = height; }
-            public int Width { get; }
-            public int Height { get; }
+            public LayoutParams(int width, int height) { }
         }
     }
 
@@ -184,7 +174,6 @@ namespace Android.Views
         public int ItemId { get; internal set; }
         public string Title { get; private set; }
         public bool IsChecked { get; private set; }
-        public bool IsCheckable { get; internal set; }
         public bool IsVisible { get; private set; } = true;
         public bool HasSubMenu => SubMenu != null;
         public IMenu SubMenu { get; internal set; }
@@ -219,7 +208,6 @@ namespace Android.Views
                 {
                     Owner = menu, Group = group, SingleChoice = single,
                     ItemId = ResourceTable.ParseId((string)child.Attribute(a + "id")),
-                    IsCheckable = single || (bool?)child.Attribute(a + "checkable") == true,
                 };
                 item.SetTitle(ResourceTable.Text((string)child.Attribute(a + "title")));
                 item.SetVisible((bool?)child.Attribute(a + "visible") ?? true);

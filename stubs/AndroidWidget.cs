@@ -11,19 +11,13 @@ namespace Android.Graphics
 {
     public struct Color
     {
-        public Color(int argb) { Argb = argb; }
-        public int Argb { get; }
-        public static Color White => new Color(unchecked((int)0xFFFFFFFF));
+        public static Color White => default;
     }
 }
 
 namespace Android.Text
 {
-    public class TextChangedEventArgs : EventArgs
-    {
-        public TextChangedEventArgs(string text) { Text = text; }
-        public System.Collections.Generic.IEnumerable<char> Text { get; }
-    }
+    public class TextChangedEventArgs : EventArgs { }
 }
 
 namespace Android.Widget
@@ -36,7 +30,7 @@ namespace Android.Widget
         public TextView(Context context, IAttributeSet attrs, int defStyleAttr, int defStyleRes) : base(context, attrs, defStyleAttr, defStyleRes) { }
         protected TextView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
         string text = "";
-        public string Text { get => text; set { text = value; TextChanged?.Invoke(this, new Android.Text.TextChangedEventArgs(value)); } }
+        public string Text { get => text; set { text = value; TextChanged?.Invoke(this, new Android.Text.TextChangedEventArgs()); } }
         public event EventHandler<Android.Text.TextChangedEventArgs> TextChanged;
     }
 
@@ -63,9 +57,8 @@ namespace Android.Widget
         public Toolbar(Context context) : base(context) { }
         public Toolbar(Context context, IAttributeSet attrs) : base(context, attrs) { }
         public string Title { get; set; }
-        public Android.Graphics.Color TitleTextColor { get; private set; }
         public void SetTitle(int resId) => Title = Context.GetString(resId);
-        public void SetTitleTextColor(Android.Graphics.Color color) => TitleTextColor = color;
+        public void SetTitleTextColor(Android.Graphics.Color color) { }
     }
 
     public abstract class BaseAdapter : Java.Lang.Object
@@ -140,7 +133,7 @@ namespace Android.Widget
         }
     }
 
-    public enum ToastLength { Short = 0, Long = 1 }
+    public enum ToastLength { Long = 1 }
 
     public class Toast
     {

@@ -12,7 +12,7 @@ using Steema.TeeChart.Tools;
 
 namespace Steema.TeeChart.Drawing
 {
-    public enum DashStyle { Solid = 0, Dash = 1, Dot = 2 }
+    public enum DashStyle { Solid = 0, Dot = 2 }
 
     public class ChartFont { public Color Color { get; set; } public double Size { get; set; } = 8; public bool Bold { get; set; } }
     public class ChartPen { public Color Color { get; set; } public int Transparency { get; set; } public bool Visible { get; set; } = true; public int Width { get; set; } = 1; public DashStyle Style { get; set; } public bool UseStyling { get; set; } }
@@ -24,11 +24,10 @@ namespace Steema.TeeChart.Drawing
         public ChartBrush Brush { get; } = new ChartBrush();
         public ChartPen Pen { get; } = new ChartPen();
         public ChartFont Font { get; } = new ChartFont();
-        // What was drawn in the last paint: the labels (with their position) and the vertical lines.
+        // The labels drawn in the last paint, with their position.
         public List<(int X, int Y, string Text)> Labels { get; } = new List<(int, int, string)>();
-        public List<int> VerticalLines { get; } = new List<int>();
 
-        public void VerticalLine(int x, int y0, int y1) => VerticalLines.Add(x);
+        public void VerticalLine(int x, int y0, int y1) { }
         public void Ellipse(Rectangle r) { }
         public void RotateLabel(int x, int y, string text, double angle) => Labels.Add((x, y, text));
         public SizeF MeasureString(ChartFont font, string text) => new SizeF((float)(text.Length * font.Size * 0.6), (float)font.Size);
@@ -37,10 +36,10 @@ namespace Steema.TeeChart.Drawing
 
 namespace Steema.TeeChart
 {
-    public enum ZoomStyles { Classic, InChart, FullChart }
-    public enum ZoomDirections { None, Horizontal, Vertical, Both }
-    public enum ScrollModes { None, Horizontal, Vertical, Both }
-    public enum PanelMarginUnits { Percent, Pixels }
+    public enum ZoomStyles { InChart }
+    public enum ZoomDirections { None }
+    public enum ScrollModes { Vertical }
+    public enum PanelMarginUnits { Pixels }
     public enum DateTimeSteps { OneSecond = 4 }
 
     public delegate void PaintChartEventHandler(object sender, Graphics3D g);
@@ -166,7 +165,6 @@ namespace Steema.TeeChart
         readonly TChart owner;
         internal Chart(TChart owner) { this.owner = owner; }
         public Title Title => owner.Header;
-        public int Paints { get; private set; }
         public Rectangle ChartRect
         {
             get
@@ -179,7 +177,6 @@ namespace Steema.TeeChart
         public void Invalidate()
         {
             if (!owner.AutoRepaint) return;
-            Paints++;
             owner.LastPaint = new Graphics3D();
             owner.RaiseAfterDraw(owner.LastPaint);
         }

@@ -7,12 +7,11 @@ using System.Threading.Tasks;
 
 namespace Xamarin.Essentials
 {
-    public enum PermissionStatus { Unknown = 0, Denied = 1, Disabled = 2, Granted = 3, Restricted = 4 }
+    public enum PermissionStatus { Denied = 1, Granted = 3 }
 
     public static class Platform
     {
-        public static Android.App.Activity CurrentActivity { get; private set; }
-        public static void Init(Android.App.Activity activity, Android.OS.Bundle bundle) => CurrentActivity = activity;
+        public static void Init(Android.App.Activity activity, Android.OS.Bundle bundle) { }
         public static void OnRequestPermissionsResult(int requestCode, string[] permissions, Android.Content.PM.Permission[] grantResults) { }
     }
 

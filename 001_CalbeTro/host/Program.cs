@@ -5,8 +5,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Threading;
 using Android.App;
 using Android.Content;
 using Android.OS;
@@ -15,13 +13,14 @@ using Android.Widget;
 using CalbeTro;
 using CalbeTro.Utils;
 using FTManager_Bll.CalbeTro;
-using FTManager_Bll.FTAdjust.IOSensors.IN;
 using Steema.TeeChart;
 
 static class Program
 {
     static MainActivity main;
     static MenuBuilder menu;
+    static readonly int[] SerieMenus = { Resource.Id.menuserie_1, Resource.Id.menuserie_2, Resource.Id.menuserie_3, Resource.Id.menuserie_4 };
+    static readonly int[] ValueBoxes = { Resource.Id.serie_1, Resource.Id.serie_2, Resource.Id.serie_3, Resource.Id.serie_4 };
 
     static int Main(string[] args)
     {
@@ -149,7 +148,7 @@ static class Program
     static void PickChannel(int serie, string channel)
     {
         int before = main.Started.Count;
-        Tap(Resource.Id.menuserie_1 + (serie - 1) * (Resource.Id.menuserie_2 - Resource.Id.menuserie_1));
+        Tap(SerieMenus[serie - 1]);
         if (main.Started.Count == before) { Console.WriteLine($"series {serie}: the app opened no channel list"); return; }
         var request = main.Started.Last();
         var list = new ChannelListActivity { Intent = request.Intent };
@@ -195,7 +194,7 @@ static class Program
     static void PrintValues()
     {
         for (int k = 0; k < 4; k++)
-            Console.WriteLine($"  value box {k + 1}: {main.FindViewById<CurrentValueCtrl>(Resource.Id.serie_1 + k * (Resource.Id.serie_2 - Resource.Id.serie_1)).Text}");
+            Console.WriteLine($"  value box {k + 1}: {main.FindViewById<CurrentValueCtrl>(ValueBoxes[k]).Text}");
         var labels = Chart.LastPaint?.Labels.Select(l => l.Text);
         if (labels != null) Console.WriteLine($"  drawn at the cursor: {string.Join(" | ", labels)}");
     }

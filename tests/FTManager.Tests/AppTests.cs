@@ -176,7 +176,10 @@ namespace FTManager.Tests
         {
             byte[] body = File.ReadAllBytes(MakeLog());
             var listener = new HttpListener();
-            int port = new Random().Next(20000, 60000);
+            var probe = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);   // a free port on this machine
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
             listener.Prefixes.Add($"http://127.0.0.1:{port}/");
             listener.Start();
             Task.Run(async () =>
