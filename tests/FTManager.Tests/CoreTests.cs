@@ -116,5 +116,15 @@ namespace FTManager.Tests
             Assert.Equal(3, BitMisc.BitsToInt(new[] { true, true }));
             Assert.Equal(16, bits.Count);
         }
+
+        /// <summary>A number read from the ECU becomes the enum member of that value, else the value stays.</summary>
+        [Fact]
+        public void TryParseEnum_KeepsTheCurrentValueForNoMember()
+        {
+            var current = FTManager_Bll.FTAdjust.CAN.CanSettings.CanEvBaudrateEnum.CAN_EV_125Kbps;
+            Assert.Equal(FTManager_Bll.FTAdjust.CAN.CanSettings.CanEvBaudrateEnum.CAN_EV_250Kbps, 250.TryParseEnum(current));
+            Assert.Equal(current, 7.TryParseEnum(current));
+            Assert.Equal(current, 256.TryParseEnum(current));
+        }
     }
 }

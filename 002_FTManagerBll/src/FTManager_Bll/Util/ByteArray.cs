@@ -16,16 +16,12 @@ namespace FTManager_Bll.Util
 
         public new void Add(byte value) => base.Add(value);
 
-        public void Add(sbyte value) => base.Add((byte)value);
-
         /// <summary>One byte per character (Latin-1): the password fields are read back a byte a character.</summary>
         public void Add(char value) => base.Add((byte)value);
 
         public void Add(IEnumerable<short> values) { foreach (var v in values) Add(v); }
 
         public void Add(IEnumerable<ushort> values) { foreach (var v in values) Add(v); }
-
-        public void Add(bool value) => base.Add(value ? (byte)1 : (byte)0);
 
         public void Add(short value) => Add((ushort)value);
 

@@ -8,9 +8,10 @@ namespace FTManager_Bll.Util
         /// <summary>The member of currentValue's enum whose number is value; currentValue when none is.</summary>
         public static T TryParseEnum<T>(this int value, T currentValue) where T : struct, Enum
         {
-            // IsDefined wants the enum's own underlying type (some enums are byte based).
+            // IsDefined wants the enum's own underlying type (some enums are byte based); a value
+            // that type cannot hold is no member.
             object member = Enum.ToObject(typeof(T), value);
-            return Enum.IsDefined(typeof(T), member) ? (T)member : currentValue;
+            return Convert.ToInt64(member) == value && Enum.IsDefined(typeof(T), member) ? (T)member : currentValue;
         }
 
         /// <summary>The member of T whose number is value; default(T) when none is.</summary>
@@ -18,11 +19,7 @@ namespace FTManager_Bll.Util
 
         public static T TryParseEnum<T>(this byte value, T currentValue) where T : struct, Enum => ((int)value).TryParseEnum(currentValue);
 
-        public static T TryParseEnum<T>(this byte value) where T : struct, Enum => ((int)value).TryParseEnum(default(T));
-
         /// <summary>bits[0] is the lowest bit of the number (as BitMisc.BitsToInt reads them).</summary>
-        public static T TryParseEnum<T>(this bool[] bits, T currentValue) where T : struct, Enum => BitMisc.BitsToInt(bits).TryParseEnum(currentValue);
-
         public static T TryParseEnum<T>(this bool[] bits) where T : struct, Enum => BitMisc.BitsToInt(bits).TryParseEnum(default(T));
 
         public static int BitsToInt(this bool[] bits) => BitMisc.BitsToInt(bits);

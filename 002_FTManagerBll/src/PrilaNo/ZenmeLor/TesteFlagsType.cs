@@ -20,7 +20,6 @@ namespace FTManager_Bll.ZenmeLor
         public bool Last_Test
         {
             get { return (flags & 0x0001) != 0; }
-            set { flags = (ushort)(value ? (flags | 0x0001) : (flags & ~0x0001)); }
         }
 
         public TesteFlagsType(string name)
@@ -38,11 +37,6 @@ namespace FTManager_Bll.ZenmeLor
             ByteArray buff = new ByteArray();
             buff.Add(flags);
             return buff;
-        }
-
-        public override string ToString()
-        {
-            return Name;
         }
     }
 }
