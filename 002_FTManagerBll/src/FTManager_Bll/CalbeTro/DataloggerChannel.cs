@@ -119,8 +119,7 @@ namespace FTManager_Bll.CalbeTro
 
             int i0 = (int)Math.Floor(pos);
             int i1 = Math.Min(i0 + 1, Values.Count - 1);
-            double frac = pos - i0;
-            value = Values[i0] + (Values[i1] - Values[i0]) * frac;
+            value = FTManager_Bll.Util.MathUtils.Interpolate(i0, Values[i0], i0 + 1, Values[i1], pos);
             return true;
         }
 
