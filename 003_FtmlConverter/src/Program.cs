@@ -380,8 +380,8 @@ namespace FtmlConverter
                 for (int i = 0; i < channel.Values.Count; i++)
                 {
                     // timestampMs = (sampleMs_decimal) * (index+1) * 1000
-                    // Converte segundos para milissegundos: multiplica por 1000
-                    uint timestampMs = (uint)(sampleMs * (i + 1) * 1000);
+                    // Converte segundos para milissegundos: multiplica por 1000 e arredonda ao ms mais próximo
+                    uint timestampMs = (uint)Math.Round(sampleMs * (i + 1) * 1000);
                     
                     // Sanitizar valores NaN/Infinity
                     float value = SanitizeValue((float)channel.Values[i], out bool wasSanitized);

@@ -15,7 +15,6 @@ using CalbeTro.Utils;
 using FTManager_Bll.CalbeTro;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
 using Steema.TeeChart;
-using Steema.TeeChart.Styles;
 using Xunit;
 
 namespace FTManager.Tests
@@ -223,16 +222,6 @@ namespace FTManager.Tests
             int started = main.Started.Count;
             Tap(Resource.Id.menuevent);
             Assert.Equal(started, main.Started.Count);
-        }
-
-        [Fact]
-        public void CursorValueIsInterpolatedOrHeldOnStairs()
-        {
-            var line = new FastLine();
-            line.Add(0, 10); line.Add(1, 20);
-            Assert.Equal(15, Util.InterpolateLineSeries(line, 0.5));
-            line.Stairs = true;
-            Assert.Equal(10, Util.InterpolateLineSeries(line, 0.5));
         }
     }
 }

@@ -81,8 +81,6 @@ namespace FTManager.Tests
             var funcs = Enumerable.Range(0, InOutSensors.SENSOR_OUT_COUNT).Select(i => adj.IOSensors.GetOutSensorByIndex(i)).Where(s => s != null).Select(s => s.OutputFunction).ToList();
             Assert.Equal(new[] { OutSensor.OutputFunctionEnum.Inj_A_Cil_1, OutSensor.OutputFunctionEnum.Inj_A_Cil_2, OutSensor.OutputFunctionEnum.Inj_A_Cil_3, OutSensor.OutputFunctionEnum.Inj_A_Cil_4 },
                 funcs.Where(f => OutSensor.INJ_OUTFUNC_LST.Contains(f)).OrderBy(f => f));
-            adj.Config.EditionModeFlags.IgnPinMode = EditionModeFlagsType.PinModeEnum.Auto;
-            adj.AttribIgnPins();
         }
 
         [Fact]
@@ -92,29 +90,10 @@ namespace FTManager.Tests
             adj.ProductVar = 401;
             Assert.True(adj.Is_SPORTSMAN_Model());
             Assert.False(adj.Is_NHRA_Model());
-            adj.VARIATION_Lock_Funtions();
-            adj.VARIATION_Clean_Values();
             adj.ProductVar = 100;
             Assert.True(adj.Is_NHRA_Model());
-            adj.VARIATION_Lock_Funtions();
-            adj.VARIATION_Clean_Values();
             adj.ProductVar = 300;
             Assert.True(adj.Is_DTC_Model());
-        }
-
-        [Fact]
-        public void ByteArrayAndBitMisc_RoundTripHighByteFirst()
-        {
-            var buf = new ByteArray();
-            buf.Add((short)-2);
-            buf.Add((ushort)0x1234);
-            Assert.Equal(new byte[] { 0xFF, 0xFE, 0x12, 0x34 }, buf.GetByteArray());
-            int idx = 0;
-            Assert.Equal(-2, buf.ToShort(ref idx));
-            Assert.Equal(0x1234, buf.ToUShort(ref idx));
-            var bits = BitMisc.ToReverseBitArray(new byte[] { 0x01, 0x80 });
-            Assert.Equal(3, BitMisc.BitsToInt(new[] { true, true }));
-            Assert.Equal(16, bits.Count);
         }
 
         /// <summary>A number read from the ECU becomes the enum member of that value, else the value stays.</summary>

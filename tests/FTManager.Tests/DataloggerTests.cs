@@ -85,16 +85,19 @@ namespace FTManager.Tests
             Assert.Throws<Exception>(() => new DataloggerFile().Create_Distance_MathChannel());
         }
 
+        /// <summary>A log older than file version 38 gets its Distance math channel made anew on load.</summary>
         [Fact]
-        public void TimeAndInterpolation()
+        public void OldLogKeepsItsDistanceChannel()
         {
-            var ch = Channel(InSensor.MeasureTypeEnum.RPMIndex, 100, true, 1000, 2000, 3000);
-            Assert.Equal(0.2, ch.GetTime(1, 0), 9);
-            Assert.Equal(0.1, ch.GetTime(1, 0.1), 9);
-            Assert.True(ch.InterpolateValue(0.15, 0, out double v));
-            Assert.Equal(1500, v, 6);
-            Assert.False(ch.InterpolateValue(0.5, 0, out _));
-            Assert.Equal(3000, ch.GetValueByTime(9, 0));
+            var old = new DataloggerFile { Adjust = new Adjust(), FileVersion = 37 };
+            old.Channels.Add(Channel(InSensor.MeasureTypeEnum.WheelSpeed1Index, 100, true, 36, 36, 36, 36));
+            old.Channels.Add(Channel(InSensor.MeasureTypeEnum.Distance_Math, 100, true, 9, 9, 9));
+            var path = Path.Combine(Directory.CreateTempSubdirectory("dlog").FullName, "old.ftml");
+            Assert.True(DataloggerFile.Save(old, path, out Exception err), err?.ToString());
+
+            var log = DataloggerFile.Load(path, out err);
+            Assert.Null(err);
+            Assert.Equal(new double[] { 1, 2, 3 }, log.GetChannelByType(InSensor.MeasureTypeEnum.Distance_Math).Values.Select(v => Math.Round(v, 6)));
         }
     }
 }

@@ -157,7 +157,7 @@ namespace FTManager.Tests
         [Fact]
         public void ZipHelper_RoundTrip()
         {
-            byte[] data = Encoding.ASCII.GetBytes(string.Concat(Enumerable.Repeat("FuelTech ", 50)));
+            byte[] data = Encoding.ASCII.GetBytes(string.Concat(Enumerable.Repeat("datalogger ", 50)));
             byte[] zipped = ZipHelper.Zip(data);
             Assert.True(zipped.Length < data.Length);
             Assert.Equal(data, ZipHelper.Unzip(zipped));

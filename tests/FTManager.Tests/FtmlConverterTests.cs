@@ -3,6 +3,9 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using FTManager_Bll.CalbeTro;
+using FTManager_Bll.FTAdjust;
+using FTManager_Bll.FTAdjust.IOSensors.IN;
 using Xunit;
 
 namespace FTManager.Tests
@@ -74,6 +77,22 @@ namespace FTManager.Tests
             Assert.Contains("log_1.ftlog", text);
             Assert.True(File.Exists(Path.Combine(folder, "log.ftlog")));
             Assert.Equal(samples.Keys, ReadFtlog(Path.Combine(folder, "log_1.ftlog")).samples.Keys);
+        }
+
+        /// <summary>A 10 ms channel's samples land on whole milliseconds: 8.030 s is written at 8030, one record an instant.</summary>
+        [Fact]
+        public void TenMillisecondChannelGivesWholeTimestamps()
+        {
+            var dir = Directory.CreateTempSubdirectory("ftml").FullName;
+            var log = new DataloggerFile { Adjust = new Adjust(), FileVersion = DataloggerFile.FILE_VERSION };
+            log.Channels.Add(DataloggerTests.Channel(InSensor.MeasureTypeEnum.RPMIndex, 10, true, Enumerable.Range(1, 2000).Select(i => (double)i).ToArray()));
+            string ftml = Path.Combine(dir, "fast.ftml"), outFile = Path.Combine(dir, "fast.ftlog");
+            Assert.True(DataloggerFile.Save(log, ftml, out Exception err), err?.ToString());
+
+            Assert.Equal(0, Run(ftml, outFile).code);
+            var samples = ReadFtlog(outFile).samples;
+            Assert.Equal(Enumerable.Range(1, 2000).Select(i => (uint)(i * 10)), samples.Keys);
+            Assert.Equal(803, samples[8030][1]);
         }
 
         [Fact]

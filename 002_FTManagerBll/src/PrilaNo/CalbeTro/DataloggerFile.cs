@@ -1632,7 +1632,7 @@ namespace FTManager_Bll.CalbeTro
                     dlfile.Channels.Remove(distanceChannel);
                     try
                     {
-                        dlfile.Create_Distance_MathChannel();
+                        dlfile.Channels.Add(dlfile.Create_Distance_MathChannel());
                     }
                     catch { }
                 }
