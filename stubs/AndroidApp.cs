@@ -82,7 +82,8 @@ namespace Android.App
         public virtual bool OnOptionsItemSelected(IMenuItem item) => false;
         public virtual void OnRequestPermissionsResult(int requestCode, string[] permissions, Android.Content.PM.Permission[] grantResults) { }
 
-        public void PerformCreate(Bundle savedInstanceState) => OnCreate(savedInstanceState);
+        // Starting the activity: OnCreate, then OnStart, as Android does.
+        public void PerformCreate(Bundle savedInstanceState) { OnCreate(savedInstanceState); OnStart(); }
         public void DispatchActivityResult(int requestCode, Result resultCode, Intent data) => OnActivityResult(requestCode, resultCode, data);
 
         public void SetContentView(int layoutResID) => ContentView = LayoutInflater.Inflate(layoutResID, null);

@@ -1,7 +1,8 @@
-// Host example: plays the Android OS's part for the CalbeTro app on this machine. It makes its
-// own logs, serves the sample log from 127.0.0.1, then starts MainActivity, builds its menu,
-// opens a log as the file picker would, picks the channel of each series, taps a unit, opens the
-// status events, downloads the sample log, and prints what the app shows after each step.
+// Host example: plays the Android OS's part for the CalbeTro app on this machine. In a new folder
+// of its own it makes its log and serves it from 127.0.0.1 as the sample log, then starts
+// MainActivity with an ACTION_VIEW intent for the .ftml given (or its own log), as "open with"
+// does, builds its menu, picks the channel of each series, taps a unit, opens the status events,
+// downloads the sample log, and prints what the app shows after each step.
 using System;
 using System.IO;
 using System.Linq;
@@ -24,27 +25,24 @@ static class Program
 
     static int Main(string[] args)
     {
-        string work = args.Length > 0 ? args[0] : Path.Combine(Path.GetTempPath(), "calbetro-host");
-        if (Directory.Exists(work)) Directory.Delete(work, true);
-        Directory.CreateDirectory(work);
+        string work = Directory.CreateTempSubdirectory("calbetro-host-").FullName;
         Application.DataDirectory = Path.Combine(work, "data");
         Looper.PrepareMainLooper();
 
-        string logPath = Path.Combine(work, "run_1.ftml");
-        string emptyPath = Path.Combine(work, "no_channels.ftml");
-        Save(SampleLogs.Make(), logPath);
-        Save(new DataloggerFile(), emptyPath);
+        string samplePath = Path.Combine(work, "run_1.ftml");
+        Save(SampleLogs.Make(), samplePath);
+        string logPath = args.Length > 0 ? Path.GetFullPath(args[0]) : samplePath;
 
-        using var server = SampleLogs.Serve(File.ReadAllBytes(logPath), out string url);
+        using var server = SampleLogs.Serve(File.ReadAllBytes(samplePath), out string url);
         // The app's download address setting, pointed at this machine's server.
         AppConfig.SampleLogUrl = url;
         AppConfig.SaveSettings(Application.Context);
 
-        Step("Start: MainActivity.OnCreate");
-        main = new MainActivity();
+        Step($"Start: MainActivity with ACTION_VIEW {logPath} (OnCreate, then OnStart)");
+        main = new MainActivity { Intent = new Intent(Intent.ActionView).SetData(Android.Net.Uri.FromFile(new Java.IO.File(logPath))) };
         main.PerformCreate(null);
         Console.WriteLine($"toolbar: {main.ActionBar.Title}");
-        var prompt = AlertDialog.Shown.Last();
+        var prompt = AlertDialog.Shown[0];
         Console.WriteLine($"dialog: {prompt.Title} - {prompt.Message} -> tap No");
         prompt.GetButton((int)DialogButtonType.Negative).PerformClick();
 
@@ -53,11 +51,7 @@ static class Program
         main.OnCreateOptionsMenu(menu);
         PrintMenu();
 
-        Step($"Open {Path.GetFileName(logPath)} from the file picker");
-        Tap(Resource.Id.menuopen);
-        var pick = main.Started.Last();
-        Console.WriteLine($"app asked for: {pick.Intent.Action} type {pick.Intent.Type} (request {pick.RequestCode})");
-        main.DispatchActivityResult(pick.RequestCode, Result.Ok, new Intent().SetData(Android.Net.Uri.FromFile(new Java.IO.File(logPath))));
+        Step($"{Path.GetFileName(logPath)} loaded by OnStart");
         WaitForProgress();
         PrintChart();
 
@@ -82,10 +76,15 @@ static class Program
         PrintValues();
 
         Step("Status events");
+        int started = main.Started.Count;
         Tap(Resource.Id.menuevent);
-        var events = new StatusEventsActivity { Intent = main.Started.Last().Intent };
-        events.PerformCreate(null);
-        PrintRows(events.FindViewById<ListView>(Resource.Id.status_list));
+        if (main.Started.Count == started) Console.WriteLine("nothing opened (the log has no status event channel)");
+        else
+        {
+            var events = new StatusEventsActivity { Intent = main.Started.Last().Intent };
+            events.PerformCreate(null);
+            PrintRows(events.FindViewById<ListView>(Resource.Id.status_list));
+        }
 
         Step($"Download the sample log from {url}");
         Tap(Resource.Id.menudownload);
@@ -95,30 +94,6 @@ static class Program
         Pump(() => AlertDialog.Shown.OfType<ProgressDialog>().Count() >= 3 && !AlertDialog.Shown.Last().IsShowing);
         Console.WriteLine($"saved to: {Path.Combine(Application.Context.GetExternalFilesDir("").AbsolutePath, "LogSample.ftml")}");
         PrintChart();
-
-        Step($"Open {Path.GetFileName(emptyPath)} (a log with no channels)");
-        Tap(Resource.Id.menuopen);
-        main.DispatchActivityResult(main.Started.Last().RequestCode, Result.Ok, new Intent().SetData(Android.Net.Uri.FromFile(new Java.IO.File(emptyPath))));
-        WaitForProgress();
-        PrintChart();
-        int started = main.Started.Count;
-        Tap(Resource.Id.menuevent);
-        Console.WriteLine($"status events menu: {(main.Started.Count == started ? "nothing opened (the log has no status event channel)" : "opened")}");
-        Tap(Resource.Id.menuserie_1);
-        var empty = new ChannelListActivity { Intent = main.Started.Last().Intent };
-        empty.PerformCreate(null);
-        Console.WriteLine($"channel list: {empty.FindViewById<ListView>(Resource.Id.channel_list).ChildCount} rows -> back ({empty.ResultCode})");
-        main.DispatchActivityResult(main.Started.Last().RequestCode, empty.ResultCode, empty.ResultData);
-        PrintChart();
-
-        string broken = Path.Combine(work, "broken.ftml");
-        File.WriteAllBytes(broken, File.ReadAllBytes(emptyPath)[..40]);
-        Step($"Open {Path.GetFileName(broken)} (cut short: not a readable log)");
-        Tap(Resource.Id.menuopen);
-        main.DispatchActivityResult(main.Started.Last().RequestCode, Result.Ok, new Intent().SetData(Android.Net.Uri.FromFile(new Java.IO.File(broken))));
-        WaitForProgress();
-        var error = AlertDialog.Shown.Last();
-        Console.WriteLine($"dialog: {error.Title} - {error.Message} (showing: {error.IsShowing})");
         Console.WriteLine($"\ntoasts: {string.Join(" | ", Toast.Shown)}");
         return 0;
     }
@@ -154,7 +129,8 @@ static class Program
         var list = new ChannelListActivity { Intent = request.Intent };
         list.PerformCreate(null);
         var view = list.FindViewById<ListView>(Resource.Id.channel_list);
-        int row = Enumerable.Range(0, view.ChildCount).First(i => view.GetChildAt(i).FindViewById<TextView>(Resource.Id.text_item1).Text == channel);
+        int row = Enumerable.Range(0, view.ChildCount).FirstOrDefault(i => view.GetChildAt(i).FindViewById<TextView>(Resource.Id.text_item1).Text == channel, -1);
+        if (row < 0) { Console.WriteLine($"series {serie}: the log has no '{channel}' channel -> back"); return; }
         view.PerformItemClick(view.GetChildAt(row), row, row);
         Console.WriteLine($"series {serie}: tapped '{channel}' -> measure {list.ResultData.GetStringExtra("measure")}");
         main.DispatchActivityResult(request.RequestCode, list.ResultCode, list.ResultData);

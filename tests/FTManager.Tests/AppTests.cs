@@ -64,11 +64,12 @@ namespace FTManager.Tests
             return c;
         }
 
-        void Start()
+        void Start(Intent intent = null)
         {
             // Inside the test: xunit sets its own context around the test method.
             Looper.PrepareMainLooper();
             main = new MainActivity();
+            if (intent != null) main.Intent = intent;
             main.PerformCreate(null);
             menu = new MenuBuilder();
             main.OnCreateOptionsMenu(menu);
@@ -102,6 +103,16 @@ namespace FTManager.Tests
             Assert.Equal(new[] { 1000.0, 1100.0 }, Serie(0).YValues.Take(2));
             Assert.Equal(0.1, Serie(0).XValues[0], 6);
             Assert.Equal("RPM", menu.FindItem(Resource.Id.menuserie_1).Title);
+        }
+
+        [Fact]
+        public void LogHandedInByAViewIntentIsLoadedThroughTheStart()
+        {
+            Start(new Intent(Intent.ActionView).SetData(Android.Net.Uri.FromFile(new Java.IO.File(MakeLog()))));
+            WaitLoaded();
+
+            Assert.Equal("RPM", Serie(0).Name);
+            Assert.Equal(new[] { 1000.0, 1100.0 }, Serie(0).YValues.Take(2));
         }
 
         [Fact]
