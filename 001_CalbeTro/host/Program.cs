@@ -52,7 +52,13 @@ static class Program
         PrintMenu();
 
         Step($"{Path.GetFileName(logPath)} loaded by OnStart");
-        WaitForProgress();
+        if (AlertDialog.Shown.OfType<ProgressDialog>().Any()) WaitForProgress();
+        var shown = AlertDialog.Shown.Last();
+        if (shown != prompt && shown is not ProgressDialog)
+        {
+            Console.WriteLine($"dialog: {shown.Title} - {shown.Message}");
+            return 1;
+        }
         PrintChart();
 
         Step("Pick a channel for each series");
