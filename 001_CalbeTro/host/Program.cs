@@ -52,7 +52,7 @@ static class Program
         PrintMenu();
 
         Step($"{Path.GetFileName(logPath)} loaded by OnStart");
-        if (AlertDialog.Shown.OfType<ProgressDialog>().Any()) WaitForProgress();
+        WaitForProgress();
         var shown = AlertDialog.Shown.Last();
         if (shown != prompt && shown is not ProgressDialog)
         {
@@ -119,8 +119,9 @@ static class Program
 
     static void WaitForProgress()
     {
-        var progress = AlertDialog.Shown.OfType<ProgressDialog>().Last();
-        Pump(() => !progress.IsShowing);
+        // The app shows no progress dialog when it cannot open the file at all.
+        var progress = AlertDialog.Shown.OfType<ProgressDialog>().LastOrDefault();
+        if (progress != null) Pump(() => !progress.IsShowing);
     }
 
     static void Tap(int itemId) => main.OnOptionsItemSelected(menu.FindItem(itemId));
