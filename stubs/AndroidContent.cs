@@ -112,6 +112,7 @@ namespace Android.Content
         public Intent AddCategory(string category) => this;
         public Intent PutExtra(string name, string value) { (Extras ??= new Android.OS.Bundle()).PutString(name, value); return this; }
         public string GetStringExtra(string name) => Extras?.GetString(name);
+        public void RemoveExtra(string name) => Extras?.Remove(name);
     }
 }
 

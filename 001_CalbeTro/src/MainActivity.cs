@@ -415,6 +415,13 @@ namespace CalbeTro
                 txt_serie_1.Valor = "";
                 fastLine_1.CurrentValue = txt_serie_1;
             }
+            else
+            {
+                fastLine_1 = null;
+                txt_serie_1.ChannelName = "";
+                txt_serie_1.Unidade = "";
+                txt_serie_1.Valor = "";
+            }
 
             DataloggerChannel channel2 = LogFile.Channels.Where(x => x.ChannelType == AppConfig.MeasureSerie_2).FirstOrDefault();
             if (channel2 != null)
@@ -430,6 +437,13 @@ namespace CalbeTro
                 txt_serie_2.Unidade = fastLine_2.Unidade;
                 txt_serie_2.Valor = "";
                 fastLine_2.CurrentValue = txt_serie_2;
+            }
+            else
+            {
+                fastLine_2 = null;
+                txt_serie_2.ChannelName = "";
+                txt_serie_2.Unidade = "";
+                txt_serie_2.Valor = "";
             }
 
             DataloggerChannel channel3 = LogFile.Channels.Where(x => x.ChannelType == AppConfig.MeasureSerie_3).FirstOrDefault();
@@ -447,6 +461,13 @@ namespace CalbeTro
                 txt_serie_3.Valor = "";
                 fastLine_3.CurrentValue = txt_serie_3;
             }
+            else
+            {
+                fastLine_3 = null;
+                txt_serie_3.ChannelName = "";
+                txt_serie_3.Unidade = "";
+                txt_serie_3.Valor = "";
+            }
 
             DataloggerChannel channel4 = LogFile.Channels.Where(x => x.ChannelType == AppConfig.MeasureSerie_4).FirstOrDefault();
             if (channel4 != null)
@@ -462,6 +483,13 @@ namespace CalbeTro
                 txt_serie_4.Unidade = fastLine_4.Unidade;
                 txt_serie_4.Valor = "";
                 fastLine_4.CurrentValue = txt_serie_4;
+            }
+            else
+            {
+                fastLine_4 = null;
+                txt_serie_4.ChannelName = "";
+                txt_serie_4.Unidade = "";
+                txt_serie_4.Valor = "";
             }
 
             this.colorBand1 = new ColorBand();
@@ -579,13 +607,13 @@ namespace CalbeTro
                 if (!channel.MinAuto)
                 {
                     axis.AutomaticMinimum = false;
-                    if (channel.Values.Min() < axis.Minimum) axis.Minimum = channel.Values.Min();
+                    if (fline.YValuesRaw.Min() < axis.Minimum) axis.Minimum = fline.YValuesRaw.Min();
                 }
 
                 if (!channel.MaxAuto)
                 {
                     axis.AutomaticMaximum = false;
-                    if (channel.Values.Max() > axis.Maximum) axis.Maximum = channel.Values.Max();
+                    if (fline.YValuesRaw.Max() > axis.Maximum) axis.Maximum = fline.YValuesRaw.Max();
                 }
             }
 
@@ -728,6 +756,8 @@ namespace CalbeTro
             double maxX = zoomEndTime - (interpEnd - zoomSEndTime);
 
             this.tChart.Axes.Bottom.SetMinMax(minX, maxX);
+            iniTime = minX;
+            endTime = maxX;
             ChartRefresh();
         }
 
@@ -739,8 +769,8 @@ namespace CalbeTro
             endTime = this.tChart.Axes.Bottom.Maximum;
         }
 
-        // While a pinch is active, the stored range is left alone so ApplyZoom keeps scaling from
-        // the PointerDown snapshot. Otherwise the new axis range becomes the remembered window.
+        // While a pinch is active, this handler leaves the stored range to ApplyZoom, which scales
+        // from the PointerDown snapshot. Otherwise the new axis range becomes the remembered window.
         private void TChart_Zoomed(object sender, EventArgs e)
         {
             if (!isZoom)
@@ -887,7 +917,7 @@ namespace CalbeTro
 
                         this.LoadFile(uri);
 
-                        Intent.Extras.Remove("android.intent.extra.STREAM");
+                        Intent.RemoveExtra("android.intent.extra.STREAM");
                     }
                 }
             }
