@@ -79,7 +79,11 @@ namespace CalbeTro.Utils
 					_adapter._originalData = _adapter._items;
 
 				if (constraint == null)
+				{
+					returnObj.Values = FromArray(_adapter._originalData.Select(r => r.ToJavaObject()).ToArray());
+					returnObj.Count = _adapter._originalData.Count;
 					return returnObj;
+				}
 
 				if (_adapter._originalData != null && _adapter._originalData.Any())
 				{
@@ -102,7 +106,7 @@ namespace CalbeTro.Utils
 				_adapter.NotifyDataSetChanged();
 
 				// Don't do this and see GREF counts rising
-				constraint.Dispose();
+				constraint?.Dispose();
 				results.Dispose();
 			}
 		}
