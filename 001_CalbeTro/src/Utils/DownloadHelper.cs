@@ -20,7 +20,7 @@ namespace CalbeTro.Utils
             {
                 byte[] buffer = new byte[BufferSize];
 
-                totalBytes = Int32.Parse(client.ResponseHeaders[HttpResponseHeader.ContentLength]);
+                Int32.TryParse(client.ResponseHeaders[HttpResponseHeader.ContentLength], out totalBytes);
 
                 while (true)
                 {
