@@ -92,7 +92,11 @@ namespace CalbeTro.Utils
                     _adapter._originalData = _adapter._items;
 
                 if (constraint == null)
-                    return returnObj; // returned an empty FilterResults object!!!
+                {
+                    returnObj.Values = FromArray(_adapter._originalData.Select(r => r.ToJavaObject()).ToArray());
+                    returnObj.Count = _adapter._originalData.Count;
+                    return returnObj; // returned the unfiltered data
+                }
 
                 if (_adapter._originalData != null && _adapter._originalData.Any())
                 {
@@ -115,7 +119,7 @@ namespace CalbeTro.Utils
                 _adapter.NotifyDataSetChanged();
 
                 // Don't do this and see GREF counts rising
-                constraint.Dispose();
+                constraint?.Dispose();
                 results.Dispose();
             }
         }
