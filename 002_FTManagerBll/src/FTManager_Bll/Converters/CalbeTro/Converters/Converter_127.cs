@@ -200,7 +200,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             double goodEndTime = LogFile.EndTime;
             DataloggerChannel engineTakeOff = LogFile.GetChannelByType(LogFile.TopChannel);
             if (engineTakeOff != null)
-                goodEndTime = engineTakeOff.GetTime(LogFile.Channels[0].Values.Count - 1, LogFile.OffSetTime);
+                goodEndTime = engineTakeOff.GetTime(engineTakeOff.Values.Count - 1, LogFile.OffSetTime);
 
             if (goodEndTime < LogFile.EndTime)
                 LogFile.EndTime = goodEndTime;
