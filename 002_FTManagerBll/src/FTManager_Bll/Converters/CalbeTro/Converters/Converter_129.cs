@@ -233,7 +233,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 
             var topChannel = LogFile.GetChannelByType(LogFile.TopChannel);
             if (topChannel != null)
-                endTime = topChannel.GetTime(LogFile.Channels[0].Values.Count - 1, LogFile.OffSetTime);
+                endTime = topChannel.GetTime(topChannel.Values.Count - 1, LogFile.OffSetTime);
 
             // End time can only move earlier, never later.
             if (endTime < LogFile.EndTime)
