@@ -223,7 +223,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 
             // pega o último ponto do canal com maior amostragem e armazena como novo ponto final
             if (topChannel != null)
-                newEndTime = topChannel.GetTime(LogFile.Channels[0].Values.Count - 1, LogFile.OffSetTime);
+                newEndTime = topChannel.GetTime(topChannel.Values.Count - 1, LogFile.OffSetTime);
 
             // atualiza o tempo final apenas se o novo tempo final for menor que o tempo final
             if (newEndTime < LogFile.EndTime)
