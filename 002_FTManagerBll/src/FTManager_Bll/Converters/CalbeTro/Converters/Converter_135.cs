@@ -131,8 +131,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                 }
             }
 
-            // This runs before the cut and digital channels exist, so Channels[0] is the
-            // lowest-rate analog or raw channel from the sort above.
+            // This runs before the cut and digital channels exist.
             LocateEndTime();
 
             InsertMathChannels();
@@ -185,7 +184,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             var locatedTime = LogFile.EndTime;
             var topPosChannel = LogFile.GetChannelByType(LogFile.TopChannel);
             if (topPosChannel != null)
-                locatedTime = topPosChannel.GetTime(LogFile.Channels[0].Values.Count - 1, LogFile.OffSetTime);
+                locatedTime = topPosChannel.GetTime(topPosChannel.Values.Count - 1, LogFile.OffSetTime);
             if (locatedTime < LogFile.EndTime)
                 LogFile.EndTime = locatedTime;
         }
