@@ -138,9 +138,8 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                     }
                 }
             }
-            // The end time is computed right after reading, while Channels[0] is still the channel
-            // with the smallest SampleRate. That channel has the most samples, so its last index
-            // marks the end of the log.
+            // The end time is computed right after reading, from the last sample of the top
+            // channel.
             LocateEndTime();
             InsertMathChannels();
             // This call must come before the raw cut buffer is removed below, because it reads
@@ -195,7 +194,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             double endTimeSelection = LogFile.EndTime;
             DataloggerChannel topChannel = LogFile.GetChannelByType(LogFile.TopChannel);
             if (topChannel != null)
-                endTimeSelection = topChannel.GetTime(LogFile.Channels[0].Values.Count - 1, LogFile.OffSetTime);
+                endTimeSelection = topChannel.GetTime(topChannel.Values.Count - 1, LogFile.OffSetTime);
 
             if (endTimeSelection < LogFile.EndTime)
                 LogFile.EndTime = endTimeSelection;
