@@ -101,7 +101,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             }
             // This sort sets the order in which channels take their words within each tick, so it
             // must match the order the unit wrote them. It also leaves the channel with the
-            // smallest rate (the most samples) first, which LocateEndTime relies on.
+            // smallest rate (the most samples) first.
             this.LogFile.Channels = this.LogFile.Channels.OrderBy<FTManager_Bll.CalbeTro.DataloggerChannel, int>((Func<FTManager_Bll.CalbeTro.DataloggerChannel, int>)(x => x.SampleRate)).ToList<FTManager_Bll.CalbeTro.DataloggerChannel>();
             while (index < buffer.Count)
             {
@@ -160,7 +160,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
         }
 
         /// <summary>
-        /// Only ever shortens EndTime, to the time of the last sample of the first channel, using
+        /// Only ever shortens EndTime, to the time of the last sample of the top channel, using
         /// the top channel's timing. If the top channel is not found, EndTime stays as it was.
         /// </summary>
         private void LocateEndTime()
@@ -168,7 +168,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             double val2 = this.LogFile.EndTime;
             FTManager_Bll.CalbeTro.DataloggerChannel channelByType = this.LogFile.GetChannelByType(this.LogFile.TopChannel);
             if (channelByType != null)
-                val2 = channelByType.GetTime(this.LogFile.Channels[0].Values.Count - 1, this.LogFile.OffSetTime);
+                val2 = channelByType.GetTime(channelByType.Values.Count - 1, this.LogFile.OffSetTime);
             if (val2 >= this.LogFile.EndTime)
                 return;
             this.LogFile.EndTime = val2;
