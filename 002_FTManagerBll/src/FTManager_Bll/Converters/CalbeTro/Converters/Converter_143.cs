@@ -193,7 +193,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 
             DataloggerChannel topChannel = LogFile.GetChannelByType(LogFile.TopChannel);
             if (topChannel != null)
-                value = topChannel.GetTime(LogFile.Channels[0].Values.Count-1, LogFile.OffSetTime);
+                value = topChannel.GetTime(topChannel.Values.Count-1, LogFile.OffSetTime);
 
             if (value < LogFile.EndTime)
                 LogFile.EndTime = value;
