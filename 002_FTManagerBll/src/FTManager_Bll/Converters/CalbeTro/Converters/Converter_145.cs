@@ -133,9 +133,8 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                 }
             }
 
-            // LocateEndTime runs here, while Channels[0] is still the lowest-rate channel left by
-            // the sort. At this point Channels[0] has the fewest samples, so the end time is set
-            // by the channel that runs out first.
+            // LocateEndTime runs here, once every channel has been filled from the buffer. The
+            // end time is set by the last sample of the top channel, on its own timebase.
             LocateEndTime();
             // The cut channel and the three packed digital channels have to be split up before
             // their carrier channels are removed below, because the split reads the carriers' raw
@@ -179,16 +178,15 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 
         /// <summary>
         /// EndTime can only go down here, never up. It is capped at the time of the last sample of
-        /// Channels[0], measured on the TopChannel's timebase.
+        /// the TopChannel, measured on the TopChannel's timebase.
         /// </summary>
         private void LocateEndTime()
         {
             double topTime = LogFile.EndTime;
             DataloggerChannel topChannel = LogFile.GetChannelByType(LogFile.TopChannel);
 
-            // The sample index comes from Channels[0], while the time is taken from topChannel.
-            // The two agree only while Channels[0] is the channel with the fewest samples.
-            if (topChannel != null) topTime = topChannel.GetTime(LogFile.Channels[0].Values.Count - 1, LogFile.OffSetTime);
+            // The sample index and the time are both taken from topChannel.
+            if (topChannel != null) topTime = topChannel.GetTime(topChannel.Values.Count - 1, LogFile.OffSetTime);
             if (topTime < LogFile.EndTime) LogFile.EndTime = topTime;
         }
 
