@@ -206,9 +206,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                 }
             }
 
-            // This must run before the placeholders are removed and the channels re-sorted,
-            // because LocateEndTime reads Channels[0] as a sample-count reference. Right now that
-            // is the channel with the lowest SampleRate.
+            // The end time is taken from the last sample of the top channel.
             LocateEndTime();
 
             /***************************************/
@@ -280,7 +278,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             var ch = LogFile.GetChannelByType(LogFile.TopChannel);
             
             if (ch != null)
-                spn = ch.GetTime((LogFile.Channels[0].Values.Count - 1),LogFile.OffSetTime);
+                spn = ch.GetTime((ch.Values.Count - 1),LogFile.OffSetTime);
             
             //Verifica se é menefr q EndTime se sim,atualiza
             if (spn < LogFile.EndTime)
