@@ -125,12 +125,12 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
     {
 
       var videoDuration = LogFile.EndTime;          //Valor inicial é o tempo do arquivo
-      // The TopChannel channel bounds the zoom; its time at the last index of Channels[0] becomes
+      // The TopChannel channel bounds the zoom; its time at its own last index becomes
       // the end when that is earlier than the file's end time.
       var bottom = LogFile.GetChannelByType(LogFile.TopChannel);   //Pega o canal mais rapido para ser o Bottom do zoom.
 
       if (bottom != null)                           //Caso exista, o zoom vai ser no máximo com o canal
-        videoDuration = bottom.GetTime(LogFile.Channels[0].Values.Count - 1, LogFile.OffSetTime);
+        videoDuration = bottom.GetTime(bottom.Values.Count - 1, LogFile.OffSetTime);
 
       // EndTime is only ever shortened here, never extended.
       if (videoDuration < LogFile.EndTime)          //caso seja um valor existente valido, seta como tempo de video
