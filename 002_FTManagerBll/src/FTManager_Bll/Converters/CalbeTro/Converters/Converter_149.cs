@@ -96,7 +96,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             DataloggerChannel cDataTY4 = new DataloggerChannel
             {
                 ChannelType = InSensor.MeasureTypeEnum.DigitalChannel4Index,
-                SampleRate = digitalChannels2.SampleRate
+                SampleRate = digitalChannels3.SampleRate
             };
             LogFile.Channels.Add(cDataTY4);
 
@@ -168,8 +168,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                     }
                 }
             }
-            // Runs before the channel list is reshaped, while Channels[0] is still the channel
-            // with the lowest sample rate.
+            // The end time is taken from the last sample of the top channel.
             LocateEndTime();
 
 
@@ -225,7 +224,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             double topChannelLogEndTime = LogFile.EndTime;
             DataloggerChannel channel = LogFile.GetChannelByType(LogFile.TopChannel);
             if (channel != null)
-                topChannelLogEndTime = channel.GetTime(LogFile.Channels[0].Values.Count - 1, LogFile.OffSetTime);
+                topChannelLogEndTime = channel.GetTime(channel.Values.Count - 1, LogFile.OffSetTime);
 
             if (topChannelLogEndTime < LogFile.EndTime)
                 LogFile.EndTime = topChannelLogEndTime;
