@@ -180,9 +180,8 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                 }
             }
 
-            // This runs before any channel is added or removed, while Channels[0] is a lowest-rate
-            // channel and so holds the most samples. EndTime is only ever lowered here, never
-            // raised.
+            // This runs before any channel is added or removed. EndTime is only ever lowered here,
+            // never raised.
             LocateEndTime();
 
             // The cut channels are built from the raw cut buffer, which must still hold its values
@@ -236,14 +235,14 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 
         #region PRIVATE METHODS
         /// <summary>
-        /// The end time comes from the last index of the first channel, converted with the current
+        /// The end time comes from the last index of the top channel, converted with the current
         /// OffSetTime. It is left unchanged when the top channel is absent.
         /// </summary>
         private void LocateEndTime()
         {
             double value = LogFile.EndTime;
             DataloggerChannel channel = LogFile.GetChannelByType(LogFile.TopChannel);
-            if (channel != null) value = channel.GetTime(LogFile.Channels[0].Values.Count - 1, LogFile.OffSetTime);
+            if (channel != null) value = channel.GetTime(channel.Values.Count - 1, LogFile.OffSetTime);
             if (value < LogFile.EndTime)
                 LogFile.EndTime = value;
         }
