@@ -165,8 +165,8 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                     }
                 }
             }
-            // End time is found before the helper channels are removed, so index 0 still points to
-            // the channel with the slowest rate after the sort above.
+            // End time is found from the top channel's own samples, so it does not depend on the
+            // channel order.
             LocateEndTime();
             // Cut splitting must run after the interleave has filled the raw cut channel's Values.
             InsertCutChannel(digitalChannelCutBuffer);
@@ -232,11 +232,10 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             Double endTime       = LogFile.EndTime;
             DataloggerChannel rpm = LogFile.GetChannelByType(LogFile.TopChannel);
 
-            // The sample index comes from the first channel's value count but is mapped to time
-            // with the top channel's rate. The two agree only when both channels log the same
-            // number of samples.
+            // The sample index comes from the top channel's own value count and is mapped to time
+            // with the same channel's rate, so the result does not depend on the list order.
             if (rpm != null)
-                endTime = rpm.GetTime(LogFile.Channels[0].Values.Count - 1, LogFile.OffSetTime);
+                endTime = rpm.GetTime(rpm.Values.Count - 1, LogFile.OffSetTime);
 
             if (endTime < LogFile.EndTime)
                 LogFile.EndTime = endTime;
