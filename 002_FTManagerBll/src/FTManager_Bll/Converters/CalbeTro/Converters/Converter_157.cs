@@ -190,8 +190,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                 }
             }
 
-            // This runs while the channel list still holds the raw sorted channels, so Channels[0]
-            // is the channel with the lowest rate value.
+            // This runs while the channel list still holds the raw sorted channels.
             LocateEndTime();
 
             // Must run before the cut source is removed below, because the new cut channels are
@@ -263,7 +262,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
         }
 
         /// <summary>
-        /// Moves EndTime earlier to the time of the last sample of the first channel, measured on
+        /// Moves EndTime earlier to the time of the last sample of the top channel, measured on
         /// the top channel's time base. It never moves EndTime later. If the top channel is absent,
         /// EndTime keeps its value.
         /// </summary>
@@ -273,10 +272,9 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 
             DataloggerChannel topRev_Channel = LogFile.GetChannelByType(LogFile.TopChannel);
 
-            // The sample index is taken from Channels[0], while the time is computed by the top
-            // channel.
+            // The sample index and the time are both taken from the top channel.
             if (topRev_Channel != null)
-                time = topRev_Channel.GetTime(LogFile.Channels[0].Values.Count - 1, LogFile.OffSetTime);
+                time = topRev_Channel.GetTime(topRev_Channel.Values.Count - 1, LogFile.OffSetTime);
 
             if (time < LogFile.EndTime)
                 LogFile.EndTime = time;
