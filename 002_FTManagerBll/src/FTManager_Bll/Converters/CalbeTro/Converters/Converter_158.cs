@@ -174,8 +174,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                 }
             }
 
-            // The end time is worked out while the channel list still holds only raw channels, so
-            // Channels[0] is the lowest-rate channel after the sort above.
+            // The end time is worked out while the channel list still holds only raw channels.
             LocateEndTime();
             // Cut and digital decoding must run after sampling, because they read the Values
             // filled in by the loop above.
@@ -253,8 +252,8 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
         }
 
         /// <summary>
-        /// Moves EndTime earlier only, never later. It uses the time of the last sample index of
-        /// the first channel, measured on the TopChannel's time base. If there is no TopChannel,
+        /// Moves EndTime earlier only, never later. It uses the time of the last sample of the
+        /// TopChannel, measured on its own time base. If there is no TopChannel,
         /// EndTime stays as it is.
         /// </summary>
         private void LocateEndTime()
@@ -264,7 +263,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             // Localiza o canal que serve de base para o final do log
             DataloggerChannel this_channel = this.LogFile.GetChannelByType(this.LogFile.TopChannel);
             if (this_channel != null)
-                interval = this_channel.GetTime(this.LogFile.Channels[0].Values.Count - 1, this.LogFile.OffSetTime);
+                interval = this_channel.GetTime(this_channel.Values.Count - 1, this.LogFile.OffSetTime);
 
             // Retorna o tempo correto do final
             if (interval < this.LogFile.EndTime)
