@@ -177,8 +177,8 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters {
             }
             #endregion
 
-            // This runs after the samples are distributed, so Channels[0] is the lowest-rate
-            // channel and its last index marks the end of recorded data. EndTime is only ever
+            // This runs after the samples are distributed, so the top channel's last index marks
+            // the end of its recorded data. EndTime is only ever
             // reduced here, never extended.
             this.LocateEndTime();
 
@@ -273,7 +273,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters {
             double offsetEndTime = this.LogFile.EndTime;
             var topChannel = this.LogFile.GetChannelByType(this.LogFile.TopChannel);
             if (topChannel != null)
-                offsetEndTime = topChannel.GetTime(this.LogFile.Channels[0].Values.Count - 1, this.LogFile.OffSetTime);
+                offsetEndTime = topChannel.GetTime(topChannel.Values.Count - 1, this.LogFile.OffSetTime);
 
             if (offsetEndTime < this.LogFile.EndTime)
                 this.LogFile.EndTime = offsetEndTime;
