@@ -287,10 +287,9 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 
             DataloggerChannel tChannel = LogFile.GetChannelByType(LogFile.TopChannel);
 
-            // The last index is taken from Channels[0]. When called right after reading, that is
-            // the channel with the lowest SampleRate value, which has the most samples.
+            // The last index is taken from the top channel itself.
             if (tChannel != null)
-                endTime = tChannel.GetTime(LogFile.Channels[0].Values.Count - 1, LogFile.OffSetTime);
+                endTime = tChannel.GetTime(tChannel.Values.Count - 1, LogFile.OffSetTime);
 
             // This can only pull EndTime earlier, never push it later.
             if (endTime < LogFile.EndTime)
@@ -339,8 +338,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                 if (firstTwoStepTime > 0)
                     LogFile.StartTime = -1;
 
-                // The end time is recomputed with the new offset. At this point Channels[0] is the
-                // first channel by group and order.
+                // The end time is recomputed with the new offset.
                 LocateEndTime();
             }
         }
