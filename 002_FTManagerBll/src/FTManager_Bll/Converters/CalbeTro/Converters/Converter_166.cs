@@ -191,8 +191,8 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             }
 
             // This runs while the list is still sorted by SampleRate, so Channels[0] is the
-            // channel with the smallest rate, meaning the most samples. It must run before the
-            // group sort further down.
+            // channel with the smallest rate, meaning the most samples. The end time itself is
+            // taken from the top channel's own sample count.
             LocateEndTime();
 
 
@@ -312,7 +312,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 
             var channel = LogFile.GetChannelByType(LogFile.TopChannel);
             if (channel != null) //Ref canal 
-                endTime = channel.GetTime(LogFile.Channels[0].Values.Count - 1, LogFile.OffSetTime);
+                endTime = channel.GetTime(channel.Values.Count - 1, LogFile.OffSetTime);
 
             if (endTime < LogFile.EndTime)
                 LogFile.EndTime = endTime;
