@@ -212,7 +212,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             }
 
             // Runs while the raw channels are still in the list. It uses the value count of the
-            // first channel after the sort by rate.
+            // top channel.
             LocateEndTime();
 
             // Must run after sampling has filled ch9 and before ch9 is removed below.
@@ -320,7 +320,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             DataloggerChannel ch = LogFile.GetChannelByType(LogFile.TopChannel);
 
             if (ch != null)
-                EndTime = ch.GetTime(LogFile.Channels[0].Values.Count - 1, LogFile.OffSetTime);
+                EndTime = ch.GetTime(ch.Values.Count - 1, LogFile.OffSetTime);
 
             if (EndTime < LogFile.EndTime)
                 LogFile.EndTime = EndTime;
