@@ -283,17 +283,17 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
         }
 
         /// <summary>
-        /// Only ever shortens EndTime. It uses the top channel's time at the last sample index of
-        /// the first channel and never lengthens the log.
+        /// Only ever shortens EndTime. It uses the top channel's time at its own last sample index
+        /// and never lengthens the log.
         /// </summary>
         private void LocateEndTime()
         {
             double endTimeBuffer = LogFile.EndTime; //SALVA O TEMPO FINAL DO LOG SE NÃO ENCONTRAR ALGO MELHOR
             var topChannel = LogFile.GetChannelByType(LogFile.TopChannel);
-            // The index comes from Channels[0], not from the top channel itself. That makes the
-            // result depend on the current channel order.
+            // The index comes from the top channel itself, so the result does not depend on the
+            // current channel order.
             if (topChannel != null)
-                endTimeBuffer = topChannel.GetTime(LogFile.Channels[0].Values.Count - 1, LogFile.OffSetTime);
+                endTimeBuffer = topChannel.GetTime(topChannel.Values.Count - 1, LogFile.OffSetTime);
 
             if (endTimeBuffer < LogFile.EndTime)
                 LogFile.EndTime = endTimeBuffer;
