@@ -227,8 +227,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                 }
             }
 
-            // This runs before digital expansion and the final sort, so Channels[0] is still the
-            // channel with the lowest rate value.
+            // This runs before digital expansion and the final sort.
             LocateEndTime();
 
             // This must run after the sample loop, because the split reads the packed cut values
@@ -343,10 +342,10 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 
             DataloggerChannel TopChannel = LogFile.GetChannelByType(LogFile.TopChannel);
 
-            // The sample index comes from the length of the first channel in the list, but the
-            // time is converted with the top channel's own rate.
+            // The sample index comes from the top channel's own length, and the time is converted
+            // with the top channel's own rate.
             if (TopChannel != null)
-                EndTime = TopChannel.GetTime(LogFile.Channels[0].Values.Count - 1, LogFile.OffSetTime);
+                EndTime = TopChannel.GetTime(TopChannel.Values.Count - 1, LogFile.OffSetTime);
 
             if (EndTime < LogFile.EndTime)
                 LogFile.EndTime = EndTime;
