@@ -341,7 +341,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             var EndTimeBuf = LogFile.EndTime;
             var TopTimeBuffer = LogFile.GetChannelByType(LogFile.TopChannel);
             if (TopTimeBuffer != null)
-                EndTimeBuf = TopTimeBuffer.GetTime(LogFile.Channels[0].Values.Count - 1, LogFile.OffSetTime);
+                EndTimeBuf = TopTimeBuffer.GetTime(TopTimeBuffer.Values.Count - 1, LogFile.OffSetTime);
 
             if (EndTimeBuf < LogFile.EndTime)
                 LogFile.EndTime = EndTimeBuf;
