@@ -214,9 +214,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                 }
             }
 
-            // End time is taken here, before the digital and cut channels are expanded. At this
-            // point Channels[0] is the channel with the lowest SampleRate after the sort, which is
-            // the one with the most values.
+            // End time is taken here, from the last sample of the top channel.
             LocateEndTime();
 
             // This must run while cutSecure still holds its raw words and before it is removed
@@ -327,10 +325,10 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             // was.
             var endT = LogFile.EndTime;
             var ch = LogFile.GetChannelByType(LogFile.TopChannel);
-            // The index comes from the value count of the first channel in the list, which is then
-            // turned into a time on the top channel.
+            // The index comes from the value count of the top channel, which is then turned into
+            // a time on that channel.
             if (ch != null)
-                endT = ch.GetTime(LogFile.Channels[0].Values.Count - 1, LogFile.OffSetTime);
+                endT = ch.GetTime(ch.Values.Count - 1, LogFile.OffSetTime);
 
             //OBTEM O DELTA DE TEMPO DA TOP CHANNEL
             if (endT < LogFile.EndTime)
