@@ -269,8 +269,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 
             }
             
-            // Runs while the temporary channels are still present and sorted by sample rate, so
-            // Channels[0] is the one with the smallest rate.
+            // Runs while the temporary channels are still present and sorted by sample rate.
             LocateEndTime();
 
 
@@ -431,7 +430,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 
         /// <summary>
         /// Can only lower EndTime, never raise it. The time is that of the last sample index of
-        /// Channels[0], measured on the TopChannel time base. If TopChannel is not found, EndTime
+        /// the TopChannel, measured on its own time base. If TopChannel is not found, EndTime
         /// is left unchanged.
         /// </summary>
         private void LocateEndTime()
@@ -443,7 +442,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 
             var channel = LogFile.GetChannelByType(LogFile.TopChannel);
             if (channel != null)
-                endtime = channel.GetTime(LogFile.Channels[0].Values.Count - 1, LogFile.OffSetTime);
+                endtime = channel.GetTime(channel.Values.Count - 1, LogFile.OffSetTime);
 
             if (endtime < LogFile.EndTime)
                 LogFile.EndTime = endtime;
