@@ -245,8 +245,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                 }
             }
 
-            // This must run before the cut and digital placeholders are expanded and removed,
-            // because it uses Channels[0], the lowest-rate channel after the sort.
+            // Runs before the cut and digital placeholders are expanded and removed.
             this.LocateEndTime();
 
             // Each expansion needs its placeholder's decoded Values, so these calls come after
@@ -363,7 +362,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             double endTime = LogFile.EndTime;
             DataloggerChannel topChannel = LogFile.GetChannelByType(LogFile.TopChannel);
             if (topChannel != null)
-                endTime = topChannel.GetTime(LogFile.Channels[0].Values.Count - 1, LogFile.OffSetTime);
+                endTime = topChannel.GetTime(topChannel.Values.Count - 1, LogFile.OffSetTime);
 
             if (endTime < LogFile.EndTime)
                 LogFile.EndTime = endTime;
