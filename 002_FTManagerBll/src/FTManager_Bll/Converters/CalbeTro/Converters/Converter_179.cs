@@ -208,8 +208,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                 }
             }
 
-            // This runs before any derived channels are added, while Channels[0] is still the
-            // lowest-rate channel after the sort.
+            // This runs before any derived channels are added.
             LocateEndTime();
             // The cut and digital expansions need the raw channels' values, so they must follow
             // the sample loop. Expansion adds new channels to LogFile.Channels.
@@ -306,8 +305,8 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
         }
 
         /// <summary>
-        /// Can only pull EndTime earlier, never push it later. The last index comes from
-        /// Channels[0], which is used as the time base for the top channel.
+        /// Can only pull EndTime earlier, never push it later. The last index comes from the top
+        /// channel itself, so it matches that channel's own time base.
         /// </summary>
         private void LocateEndTime()
         {
@@ -317,7 +316,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             // If no channel of the top type exists, endTime stays equal to EndTime and nothing
             // changes.
             if (channelTop != null)
-                endTime = channelTop.GetTime(LogFile.Channels[0].Values.Count - 1, LogFile.OffSetTime);
+                endTime = channelTop.GetTime(channelTop.Values.Count - 1, LogFile.OffSetTime);
 
             if (endTime < LogFile.EndTime)
                 LogFile.EndTime = endTime;
