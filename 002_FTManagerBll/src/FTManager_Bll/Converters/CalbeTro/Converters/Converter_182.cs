@@ -221,8 +221,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 
             #region LocateEndTime()
 
-            // Must run while Channels[0] is still the lowest-rate channel from the sort, and
-            // before the carriers are removed.
+            // Must run before the carriers are removed.
             LocateEndTime();
             // Needs the cut carrier's values, so it must run before channel17 is removed below.
             InsertCutChannel(channel17);
@@ -334,17 +333,17 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 
         /// <summary>
         /// EndTime is only ever lowered, never raised. The candidate is the time of the last sample
-        /// of Channels[0]. No change is made when the TopChannel type is not present.
+        /// of the TopChannel. No change is made when the TopChannel type is not present.
         /// </summary>
         private void LocateEndTime()
         {
             double EndTime = LogFile.EndTime;
 
             DataloggerChannel time = LogFile.GetChannelByType(LogFile.TopChannel);
-            // Values.Count - 1 is -1 when Channels[0] is empty. The result then depends on how
+            // Values.Count - 1 is -1 when the TopChannel is empty. The result then depends on how
             // GetTime treats that index.
             if (time != null)
-                EndTime = time.GetTime((LogFile.Channels[0].Values.Count - 1), LogFile.OffSetTime);
+                EndTime = time.GetTime((time.Values.Count - 1), LogFile.OffSetTime);
 
             if (EndTime < LogFile.EndTime)
                 LogFile.EndTime = EndTime;
