@@ -211,8 +211,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                 }
             }
 
-            // The end time is located before the channels are reshaped. It uses Channels[0], the
-            // first channel after the sort by SampleRate, to count the samples.
+            // The end time is located before the channels are reshaped.
             LocateEndTime();
 
             // The cut channel must already be filled by the decode loop, since its raw words are
@@ -319,10 +318,10 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             double lnEndTime = LogFile.EndTime;
 
             DataloggerChannel lTopChannel = LogFile.GetChannelByType(LogFile.TopChannel);
-            // The time is taken at the last index of the first channel, read on TopChannel's own
-            // time base. If Channels[0] is empty, the index is -1.
+            // The time is taken at the last index of TopChannel, read on its own time base. If
+            // TopChannel is empty, the index is -1.
             if (lTopChannel != null)
-                lnEndTime = lTopChannel.GetTime(LogFile.Channels[0].Values.Count - 1, LogFile.OffSetTime);
+                lnEndTime = lTopChannel.GetTime(lTopChannel.Values.Count - 1, LogFile.OffSetTime);
 
             if (lnEndTime < LogFile.EndTime)
                 LogFile.EndTime = lnEndTime;
