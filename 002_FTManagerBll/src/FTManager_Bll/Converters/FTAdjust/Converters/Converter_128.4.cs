@@ -34,9 +34,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             //completa os campos restantes se necessario
             for (int i = 0; i < FTManager_Bll.FTAdjust.Configuration.Injection.InjectionAngleTable.INJANGLETABLECAPACITY - Ajuste.Config.InjAngleTable.Table.Count; i++)
             {
-                IAVBufferBALength.Add(Convert.ToUInt16(item.Saida));
-                IAVBufferBALength.Add(Convert.ToUInt16(item.Bancada));
-                IAVBufferBALength.Add(Convert.ToUInt16(item.Angulo * 10));
+                IAVBufferBALength.Add(item != null ? Convert.ToUInt16(item.Saida) : (ushort)0);
+                IAVBufferBALength.Add(item != null ? Convert.ToUInt16(item.Bancada) : (ushort)0);
+                IAVBufferBALength.Add(item != null ? Convert.ToUInt16(item.Angulo * 10) : (ushort)0);
             }
 
             return IAVBufferBALength;
@@ -61,8 +61,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             //completa os campos restantes se necessario
             for (int i = 0; i < FTManager_Bll.FTAdjust.Configuration.Ignition.IgnitionAngleTable.IGNANGLETABLECAPACITY - Ajuste.Config.IgnAngleTable.Table.Count; i++)
             {
-                IGVBufferBALength.Add(Convert.ToUInt16(item.Saida));
-                IGVBufferBALength.Add(Convert.ToUInt16(item.Angulo * 10));
+                IGVBufferBALength.Add(item != null ? Convert.ToUInt16(item.Saida) : (ushort)0);
+                IGVBufferBALength.Add(item != null ? Convert.ToUInt16(item.Angulo * 10) : (ushort)0);
             }
 
             return IGVBufferBALength;
@@ -89,9 +89,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             //completa os campos restantes, se necessario
             for (int i = 0; i < FTManager_Bll.FTAdjust.Configuration.WheelGapSetupTable.WHEELGAPSETUPTABLECAPACITY - Ajuste.Config.WheelGapTable.Table.Count; i++)
             {
-                SGTabelaBufferBALength.Add(Convert.ToUInt16(item.GapTeeth));
-                SGTabelaBufferBALength.Add(Convert.ToUInt16(item.TeethNextGap));
-                SGTabelaBufferBALength.Add(Convert.ToUInt16(item.Threshold * 1000));
+                SGTabelaBufferBALength.Add(item != null ? Convert.ToUInt16(item.GapTeeth) : (ushort)0);
+                SGTabelaBufferBALength.Add(item != null ? Convert.ToUInt16(item.TeethNextGap) : (ushort)0);
+                SGTabelaBufferBALength.Add(item != null ? Convert.ToUInt16(item.Threshold * 1000) : (ushort)0);
             }
 
             return SGTabelaBufferBALength;
