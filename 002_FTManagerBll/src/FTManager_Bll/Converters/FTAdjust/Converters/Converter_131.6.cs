@@ -151,9 +151,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         {
             ByteArray buffer = new ByteArray();
             InjectionAngleItem k = null;
-            // Padding repeats the last real entry, so an empty table leaves k null and throws on
-            // the first pad entry when the capacity is above zero. A table larger than the
-            // capacity gives a negative count and no padding.
+            // Padding repeats the last real entry, or writes zeros when the table is empty. A
+            // table larger than the capacity gives a negative count and no padding.
             foreach (int key in Ajuste.Config.InjAngleTable.Table.Keys)
             {
                 k = Ajuste.Config.InjAngleTable.Table[key];
@@ -172,9 +171,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // and angle.
             for (int i = 0; i < d; i++)
             {
-                buffer.Add(Convert.ToUInt16(k.Saida));
-                buffer.Add(Convert.ToUInt16(k.Bancada));
-                buffer.Add(Convert.ToUInt16(k.Angulo * 10));
+                buffer.Add(Convert.ToUInt16(k != null ? k.Saida : 0));
+                buffer.Add(Convert.ToUInt16(k != null ? k.Bancada : 0));
+                buffer.Add(Convert.ToUInt16(k != null ? k.Angulo * 10 : 0));
             }
 
             return buffer;
@@ -183,8 +182,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         private ByteArray IgnAngleTable_GetBuffer()
         {
             ByteArray buffer = new ByteArray();
-            // As in the injection table, the padding copies the last entry, so an empty table
-            // fails on k when padding is needed.
+            // As in the injection table, the padding copies the last entry, or writes zeros when
+            // the table is empty.
             IgnitionAngleItem k = null;
             foreach (int key in Ajuste.Config.IgnAngleTable.Table.Keys)
             {
@@ -200,8 +199,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // the block keeps a fixed length.
             for(int i = 0; i < d; i++)
             {
-                buffer.Add(Convert.ToUInt16(k.Saida));
-                buffer.Add(Convert.ToUInt16(k.Angulo * 10));
+                buffer.Add(Convert.ToUInt16(k != null ? k.Saida : 0));
+                buffer.Add(Convert.ToUInt16(k != null ? k.Angulo * 10 : 0));
             }
 
 
