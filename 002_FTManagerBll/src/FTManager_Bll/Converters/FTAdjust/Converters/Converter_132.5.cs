@@ -64,15 +64,16 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                     SerializableDictionary<double, double> linha = new SerializableDictionary<double, double>();
                     for (int j = 1; j < matriz[i].Length; j++)
                     {
-                        // Values are keyed by position in the deduplicated column list, so the
-                        // count check stops a read past its end when duplicates made it shorter
-                        // than the row.
-                        if (((j - 1) < colunas.Count) && (!linha.ContainsKey(colunas[j - 1])))
-                            linha.Add(colunas[j - 1], matriz[i][j] / valFactor);
+                        // Values are keyed by their own column axis value; when two columns
+                        // share a value, only the first is kept.
+                        double col = matriz[0][j] / colFactor;
+                        if (!linha.ContainsKey(col))
+                            linha.Add(col, matriz[i][j] / valFactor);
                     }
                     // When two rows share an axis value, only the first row is kept.
-                    if (((i - 1) < linhas.Count) && (!tabela.ContainsKey(linhas[i - 1])))
-                        tabela.Add(linhas[i - 1], linha);
+                    double row = matriz[i][0] / rowFactor;
+                    if (!tabela.ContainsKey(row))
+                        tabela.Add(row, linha);
                 }
                 ecuTable.Tabela = tabela;
 
