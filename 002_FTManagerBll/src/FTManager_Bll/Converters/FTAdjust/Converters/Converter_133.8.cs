@@ -220,10 +220,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Datalogger.FTManagerChannels.RemoveAll(x => x.ChannelID == InSensor.MeasureTypeEnum.DigitalChannel3Index);
 
             // Keeps the list within FTMANAGER_SETTINGS_CAPACITY_V1 by removing Count - capacity
-            // entries starting at index capacity - 1. The last entry stays and the one just below
-            // the limit goes, so the list ends up holding exactly the capacity.
+            // entries starting at index capacity. The entries past the limit go, so the list ends
+            // up holding exactly the capacity.
             if (Ajuste.Datalogger.FTManagerChannels.Count > DataloggerSettings.FTMANAGER_SETTINGS_CAPACITY_V1)
-                Ajuste.Datalogger.FTManagerChannels.RemoveRange(DataloggerSettings.FTMANAGER_SETTINGS_CAPACITY_V1 - 1, Ajuste.Datalogger.FTManagerChannels.Count - DataloggerSettings.FTMANAGER_SETTINGS_CAPACITY_V1);
+                Ajuste.Datalogger.FTManagerChannels.RemoveRange(DataloggerSettings.FTMANAGER_SETTINGS_CAPACITY_V1, Ajuste.Datalogger.FTManagerChannels.Count - DataloggerSettings.FTMANAGER_SETTINGS_CAPACITY_V1);
 
             //Escrevendo o tamanho da lista
             buffer.Add(Convert.ToUInt16(Ajuste.Datalogger.FTManagerChannels.Count));
