@@ -194,13 +194,13 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 				buffer.Add(Convert.ToUInt16(item.Angulo * 10.0));
 			}
 
-			// The padding repeats the last entry read by the loop above, rather than writing
-			// zeros. With 3 entries and a capacity of 8, the last entry is written 5 more times.
+			// The padding repeats the last entry read by the loop above, and writes zeros only
+			// when the table is empty. With 3 entries and a capacity of 8, the last entry is written 5 more times.
 			for (int i = 0; i < FTManager_Bll.FTAdjust.Configuration.Injection.InjectionAngleTable.INJANGLETABLECAPACITY - Ajuste.Config.InjAngleTable.Table.Count; i++)
 			{
-				buffer.Add(Convert.ToUInt16(item.Saida));
-				buffer.Add(Convert.ToUInt16(item.Bancada));
-				buffer.Add(Convert.ToUInt16(item.Angulo * 10.0));
+				buffer.Add(item == null ? (ushort)0 : Convert.ToUInt16(item.Saida));
+				buffer.Add(item == null ? (ushort)0 : Convert.ToUInt16(item.Bancada));
+				buffer.Add(item == null ? (ushort)0 : Convert.ToUInt16(item.Angulo * 10.0));
 			}
 			return buffer;
 		}
@@ -224,19 +224,19 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 				buffer.Add(Convert.ToUInt16(item.Angulo * 10.0));
 			}
 
-			// The padding repeats the last item from the loop above so the block always has the
-			// capacity's number of entries.
+			// The padding repeats the last item from the loop above (zeros for an empty table) so
+			// the block always has the capacity's number of entries.
 			for (int i = 0; i < FTManager_Bll.FTAdjust.Configuration.Ignition.IgnitionAngleTable.IGNANGLETABLECAPACITY - Ajuste.Config.IgnAngleTable.Table.Count; i++)
 			{
-				buffer.Add(Convert.ToUInt16(item.Saida));
-				buffer.Add(Convert.ToUInt16(item.Angulo * 10.0));
+				buffer.Add(item == null ? (ushort)0 : Convert.ToUInt16(item.Saida));
+				buffer.Add(item == null ? (ushort)0 : Convert.ToUInt16(item.Angulo * 10.0));
 			}
 			return buffer;
 		}
 
 		/// <summary>
 		/// Writes three UInt16 words per wheel gap entry and pads the table to
-		/// WHEELGAPSETUPTABLECAPACITY entries, repeating the last item.
+		/// WHEELGAPSETUPTABLECAPACITY entries, repeating the last item (zeros for an empty table).
 		/// </summary>
 		private ByteArray WheelGapTable_GetBuffer()
 		{
@@ -256,9 +256,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
 			for (int i = 0; i < FTManager_Bll.FTAdjust.Configuration.WheelGapSetupTable.WHEELGAPSETUPTABLECAPACITY - Ajuste.Config.WheelGapTable.Table.Count; i++)
 			{
-				buffer.Add(Convert.ToUInt16(item.GapTeeth));
-				buffer.Add(Convert.ToUInt16(item.TeethNextGap));
-				buffer.Add(Convert.ToUInt16(item.Threshold * 1000.0));
+				buffer.Add(item == null ? (ushort)0 : Convert.ToUInt16(item.GapTeeth));
+				buffer.Add(item == null ? (ushort)0 : Convert.ToUInt16(item.TeethNextGap));
+				buffer.Add(item == null ? (ushort)0 : Convert.ToUInt16(item.Threshold * 1000.0));
 			}
 			return buffer;
 		}
