@@ -156,7 +156,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             ByteArray buffer = new ByteArray();
             // This holds the last entry read from the table and is reused to fill the padding
             // below. If the table is empty it is still null when the padding loop runs, and that
-            // loop throws NullReferenceException.
+            // loop then writes zeros.
             InjectionAngleItem temp = null;
             //Adiciona os registros da tabela
             foreach (int outputNumber in this.Ajuste.Config.InjAngleTable.Table.Keys)
@@ -174,9 +174,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             //Adiciona os registros que faltam para ficar na forma que o Flash necessita
             for (int i = 0; i < (InjectionAngleTable.INJANGLETABLECAPACITY - this.Ajuste.Config.InjAngleTable.Table.Count); i++)
             {
-                buffer.Add(Convert.ToUInt16(temp.Saida));
-                buffer.Add(Convert.ToUInt16(temp.Bancada));
-                buffer.Add(Convert.ToUInt16((temp.Angulo * 10)));
+                buffer.Add(Convert.ToUInt16(temp?.Saida));
+                buffer.Add(Convert.ToUInt16(temp?.Bancada));
+                buffer.Add(Convert.ToUInt16((temp?.Angulo * 10)));
             }
             return buffer;
         }
@@ -189,7 +189,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         {
             ByteArray buffer = new ByteArray();
             // Same padding scheme as the injection table. The last entry is repeated to fill the
-            // table, and an empty table throws when that padding begins.
+            // table, and an empty table is padded with zeros.
             IgnitionAngleItem temp = null;
             //Adiciona os registros da tabela
             foreach (int outputNumber in this.Ajuste.Config.IgnAngleTable.Table.Keys)
@@ -203,8 +203,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             //Adiciona os registros que faltam para ficar na forma que o Flash necessita
             for (int i = 0; i < (IgnitionAngleTable.IGNANGLETABLECAPACITY - this.Ajuste.Config.IgnAngleTable.Table.Count); i++)
             {
-                buffer.Add(Convert.ToUInt16(temp.Saida));
-                buffer.Add(Convert.ToUInt16((temp.Angulo * 10)));
+                buffer.Add(Convert.ToUInt16(temp?.Saida));
+                buffer.Add(Convert.ToUInt16((temp?.Angulo * 10)));
             }
             return buffer;
         }
@@ -216,8 +216,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         private ByteArray WheelGapTable_GetBuffer()
         {
             ByteArray buffer = new ByteArray();
-            // Holds the last gap entry read and is reused as padding, so an empty table throws
-            // once padding starts.
+            // Holds the last gap entry read and is reused as padding, so an empty table is
+            // padded with zeros.
             WheelGapSetupItem temp = null;
             foreach (int gapTeeth in this.Ajuste.Config.WheelGapTable.Table.Keys)
             {
@@ -233,9 +233,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // the block at the size flash expects.
             for (int i = 0; i < (WheelGapSetupTable.WHEELGAPSETUPTABLECAPACITY - this.Ajuste.Config.WheelGapTable.Table.Count); i++)
             {
-                buffer.Add(Convert.ToUInt16(temp.GapTeeth));
-                buffer.Add(Convert.ToUInt16(temp.TeethNextGap));
-                buffer.Add(Convert.ToUInt16((temp.Threshold * 1000)));//Convert to uSec
+                buffer.Add(Convert.ToUInt16(temp?.GapTeeth));
+                buffer.Add(Convert.ToUInt16(temp?.TeethNextGap));
+                buffer.Add(Convert.ToUInt16((temp?.Threshold * 1000)));//Convert to uSec
             }
             return buffer;
         }
