@@ -549,14 +549,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                     var colunaValores = new SerializableDictionary<double, double>();
                     for (int j = 1; j < matrix[i].Length; j++)
                     {
-                        // The index is checked against the axis length so that a shortened axis
-                        // never causes an out-of-range index.
-                        if (j - 1 < Colunas.Count)
-                            if (!colunaValores.ContainsKey(Colunas[j - 1])) colunaValores.Add(Colunas[j - 1], matrix[i][j] / fatorVal);
+                        // Each cell is keyed by the axis value read from the matrix itself, so a
+                        // shortened axis never shifts cells onto other keys.
+                        double col = matrix[0][j] / fatorCol;
+                        if (!colunaValores.ContainsKey(col)) colunaValores.Add(col, matrix[i][j] / fatorVal);
                     }
 
-                    if (i - 1 < Linhas.Count)
-                        if (!valores.ContainsKey(Linhas[i - 1])) valores.Add(Linhas[i - 1], colunaValores);
+                    double row = matrix[i][0] / fatorRow;
+                    if (!valores.ContainsKey(row)) valores.Add(row, colunaValores);
                 }
                 ecuTable.Tabela = valores;
             }
