@@ -176,6 +176,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // capacity, this loop adds nothing.
             for (int i = 0; i < InjectionAngleTable.INJANGLETABLECAPACITY - Ajuste.Config.InjAngleTable.Table.Count; i++)
             {
+                if (item == null) { rtnByte.Add(Convert.ToUInt16(0)); rtnByte.Add(Convert.ToUInt16(0)); rtnByte.Add(Convert.ToUInt16(0)); continue; }
                 rtnByte.Add(Convert.ToUInt16(item.Saida));
                 rtnByte.Add(Convert.ToUInt16(item.Bancada));
                 rtnByte.Add(Convert.ToUInt16(item.Angulo * 10));
@@ -209,6 +210,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // no padding.
             for (int i = 0; i < IgnitionAngleTable.IGNANGLETABLECAPACITY - Ajuste.Config.IgnAngleTable.Table.Count; i++)
             {
+                if (item == null) { rtnByte.Add(Convert.ToUInt16(0)); rtnByte.Add(Convert.ToUInt16(0)); continue; }
                 rtnByte.Add(Convert.ToUInt16(item.Saida));
                 rtnByte.Add(Convert.ToUInt16(item.Angulo * 10));
             }
@@ -243,6 +245,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             for (int i = 0; i < WheelGapSetupTable.WHEELGAPSETUPTABLECAPACITY - Ajuste.Config.WheelGapTable.Table.Count; i++)
             {
+                if (item == null) { rtnByte.Add(Convert.ToUInt16(0)); rtnByte.Add(Convert.ToUInt16(0)); rtnByte.Add(Convert.ToUInt16(0)); continue; }
                 rtnByte.Add(Convert.ToUInt16(item.GapTeeth));
                 rtnByte.Add(Convert.ToUInt16(item.TeethNextGap));
                 rtnByte.Add(Convert.ToUInt16(item.Threshold * 1000));
