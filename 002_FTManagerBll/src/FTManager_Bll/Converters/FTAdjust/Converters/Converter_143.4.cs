@@ -166,22 +166,21 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
                     for (int j = 1; j < matriz[i].Length; j++)
                     {
-                        // Duplicate column values were dropped above, so lstColumns can be shorter
-                        // than the row and a cell is then keyed by a shifted column; this check
-                        // only stops an index past the end.
-                        if (j - 1 < lstColumns.Count)
+                        // Each cell is keyed by its own column breakpoint, so duplicate column
+                        // values keep the first cell; this check only stops an index past the end.
+                        if (j < matriz[0].Length)
                         {
-                            if (!objDinamico.ContainsKey(lstColumns[j - 1]))
-                                objDinamico.Add(lstColumns[j - 1], matriz[i][j] / fVal);
+                            if (!objDinamico.ContainsKey(matriz[0][j] / fCol))
+                                objDinamico.Add(matriz[0][j] / fCol, matriz[i][j] / fVal);
                         }
                     }
 
-                    // Rows pair with lstRows by position in the same way, and a row whose key
-                    // already exists is dropped.
-                    if (i - 1 < lstRows.Count)
+                    // Rows are keyed by their own row breakpoint in the same way, and a row whose
+                    // key already exists is dropped.
+                    if (i < matriz.Length)
                     {
-                        if (!objTabela.ContainsKey(lstRows[i - 1]))
-                            objTabela.Add(lstRows[i - 1], objDinamico);
+                        if (!objTabela.ContainsKey(matriz[i][0] / fRow))
+                            objTabela.Add(matriz[i][0] / fRow, objDinamico);
 
                     }
                 }
