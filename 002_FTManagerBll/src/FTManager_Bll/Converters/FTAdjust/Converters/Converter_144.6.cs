@@ -149,11 +149,11 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                     {
                         // If a column key appeared twice, only the first cell under it is kept for
                         // this row.
-                        if (c - 1 < columns.Count && !listaValores.ContainsKey(columns[c - 1])) listaValores.Add(columns[c - 1], matriz[r][c] / factorVal);
+                        if (!listaValores.ContainsKey(matriz[0][c] / factorCol)) listaValores.Add(matriz[0][c] / factorCol, matriz[r][c] / factorVal);
                     }
 
                     // Likewise, a repeated row key keeps only the first row of values.
-                    if (r - 1 < rows.Count && !listaDosListaValores.ContainsKey(rows[r - 1])) listaDosListaValores.Add(rows[r - 1], listaValores);
+                    if (!listaDosListaValores.ContainsKey(matriz[r][0] / factorRow)) listaDosListaValores.Add(matriz[r][0] / factorRow, listaValores);
                 }
                 ecuTable.Tabela = listaDosListaValores;
             }
