@@ -174,9 +174,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             for (int x = 0; x < InjectionAngleTable.INJANGLETABLECAPACITY - Ajuste.Config.InjAngleTable.Table.Count; x++)
             {
                 //Adiciona item
-                buffer.Add(Convert.ToUInt16(itemAux.Saida));
-                buffer.Add(Convert.ToUInt16(itemAux.Bancada));
-                buffer.Add(Convert.ToUInt16((itemAux.Angulo * 10)));
+                buffer.Add(Convert.ToUInt16(itemAux != null ? (object)itemAux.Saida : 0));
+                buffer.Add(Convert.ToUInt16(itemAux != null ? (object)itemAux.Bancada : 0));
+                buffer.Add(Convert.ToUInt16(itemAux != null ? (object)(itemAux.Angulo * 10) : 0));
             }
 
             return buffer;
@@ -206,8 +206,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             for (int x = 0; x < IgnitionAngleTable.IGNANGLETABLECAPACITY - Ajuste.Config.IgnAngleTable.Table.Count; x++)
             {
                 //Adiciona item
-                buffer.Add(Convert.ToUInt16(itemAux.Saida));
-                buffer.Add(Convert.ToUInt16((itemAux.Angulo * 10)));
+                buffer.Add(Convert.ToUInt16(itemAux != null ? (object)itemAux.Saida : 0));
+                buffer.Add(Convert.ToUInt16(itemAux != null ? (object)(itemAux.Angulo * 10) : 0));
             }
 
             return buffer;
@@ -239,9 +239,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             for (int x = 0; x < WheelGapSetupTable.WHEELGAPSETUPTABLECAPACITY - Ajuste.Config.WheelGapTable.Table.Count; x++)
             {
                 //Adiciona item
-                buffer.Add(Convert.ToUInt16(itemAux.GapTeeth));
-                buffer.Add(Convert.ToUInt16(itemAux.TeethNextGap));
-                buffer.Add(Convert.ToUInt16((itemAux.Threshold * 1000)));
+                buffer.Add(Convert.ToUInt16(itemAux != null ? (object)itemAux.GapTeeth : 0));
+                buffer.Add(Convert.ToUInt16(itemAux != null ? (object)itemAux.TeethNextGap : 0));
+                buffer.Add(Convert.ToUInt16(itemAux != null ? (object)(itemAux.Threshold * 1000) : 0));
             }
 
             return buffer;
