@@ -27,7 +27,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // REMOVE CANAIS DE ACORDO COM A CAPACIDADE
             if (Ajuste.Datalogger.FTManagerChannels.Count > DataloggerSettings.FTMANAGER_SETTINGS_CAPACITY_V1)
-                Ajuste.Datalogger.FTManagerChannels.RemoveRange(DataloggerSettings.FTMANAGER_SETTINGS_CAPACITY_V1 - 1, Ajuste.Datalogger.FTManagerChannels.Count - DataloggerSettings.FTMANAGER_SETTINGS_CAPACITY_V1);
+                Ajuste.Datalogger.FTManagerChannels.RemoveRange(DataloggerSettings.FTMANAGER_SETTINGS_CAPACITY_V1, Ajuste.Datalogger.FTManagerChannels.Count - DataloggerSettings.FTMANAGER_SETTINGS_CAPACITY_V1);
 
             // numero de canais
             buffer.Add(Convert.ToUInt16(Ajuste.Datalogger.FTManagerChannels.Count));
