@@ -233,12 +233,12 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             }
 
             // The padding slots repeat the last real entry, so unused slots hold a copy of that
-            // entry and not zeros.
+            // entry and not zeros. An empty table is padded with zeros.
             for (int _i = 0; _i < InjectionAngleTable.INJANGLETABLECAPACITY - Ajuste.Config.InjAngleTable.Table.Count; _i++)
             {
-                _return.Add(Convert.ToUInt16(_item_ref.Saida));
-                _return.Add(Convert.ToUInt16(_item_ref.Bancada));
-                _return.Add(Convert.ToUInt16((Convert.ToDouble(_item_ref.Angulo) * 10)));
+                _return.Add(_item_ref == null ? (UInt16)0 : Convert.ToUInt16(_item_ref.Saida));
+                _return.Add(_item_ref == null ? (UInt16)0 : Convert.ToUInt16(_item_ref.Bancada));
+                _return.Add(_item_ref == null ? (UInt16)0 : Convert.ToUInt16((Convert.ToDouble(_item_ref.Angulo) * 10)));
             }
 
             return _return;
