@@ -248,11 +248,18 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 buffer.Add(Convert.ToUInt16(items.Angulo * 10d));
             }
 
-            // Padding reuses the last entry read in the loop. With an empty table that entry is
-            // null and the first padding write throws NullReferenceException. If Count exceeds the
+            // Padding reuses the last entry read in the loop. With an empty table there is no
+            // entry, so each padded entry is written as three zero words. If Count exceeds the
             // capacity the loop does not run and the block grows beyond the fixed size.
             for (int cont = 0; cont < InjectionAngleTable.INJANGLETABLECAPACITY - Ajuste.Config.InjAngleTable.Table.Count; cont++)
             {
+                if (items == null)
+                {
+                    buffer.Add(Convert.ToUInt16(0));
+                    buffer.Add(Convert.ToUInt16(0));
+                    buffer.Add(Convert.ToUInt16(0));
+                    continue;
+                }
                 buffer.Add(Convert.ToUInt16(items.Saida));
                 buffer.Add(Convert.ToUInt16(items.Bancada));
                 buffer.Add(Convert.ToUInt16(items.Angulo * 10d));
