@@ -216,13 +216,13 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             for (int i = 0; i < FTManager_Bll.FTAdjust.Configuration.Injection.InjectionAngleTable.INJANGLETABLECAPACITY - this.Ajuste.Config.InjAngleTable.Table.Count; i++)
             {
                 // Saida
-                ret.Add(Convert.ToUInt16(item.Saida));
+                ret.Add(item == null ? (ushort)0 : Convert.ToUInt16(item.Saida));
 
                 // Bancada
-                ret.Add(Convert.ToUInt16(item.Bancada));
+                ret.Add(item == null ? (ushort)0 : Convert.ToUInt16(item.Bancada));
 
                 // Angulo
-                ret.Add(Convert.ToUInt16(item.Angulo * 10));
+                ret.Add(item == null ? (ushort)0 : Convert.ToUInt16(item.Angulo * 10));
             }
 
             return ret;
