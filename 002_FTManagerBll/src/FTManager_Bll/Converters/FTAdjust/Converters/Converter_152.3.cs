@@ -475,23 +475,23 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 {
                     var rowData = new SerializableDictionary<double, double>();
 
-                    // Cells are matched to columns by position. When an axis value repeats, the
-                    // first cell for that key wins and later ones are dropped.
+                    // Cells are matched to columns by the axis value in the same matrix column. When
+                    // an axis value repeats, the first cell for that key wins and later ones are dropped.
                     for (int colIdx = 1; colIdx < matriz[rowIdx].Length; colIdx++)
                     {
-                        // This guard stops indexing past columnsList after duplicates shrink it.
-                        if (colIdx - 1 < columnsList.Count)
+                        // The key is read from the matrix, so duplicates do not shift later cells.
+                        var colKey = (double)matriz[0][colIdx] / columnFactor;
                         {
-                            if (!rowData.ContainsKey(columnsList[colIdx - 1]))
-                                rowData.Add(columnsList[colIdx - 1], (double)matriz[rowIdx][colIdx] / valuesFactor);
+                            if (!rowData.ContainsKey(colKey))
+                                rowData.Add(colKey, (double)matriz[rowIdx][colIdx] / valuesFactor);
                         }
                     }
-                    // The same guard applies to rows. A duplicate row key keeps the first row's
+                    // Rows are keyed the same way. A duplicate row key keeps the first row's
                     // data.
-                    if (rowIdx - 1 < rowsList.Count )
+                    var rowKey = (double)matriz[rowIdx][0] / rowFactor;
                     {
-                        if (!tableData.ContainsKey(rowsList[rowIdx - 1]))
-                            tableData.Add(rowsList[rowIdx - 1], rowData);
+                        if (!tableData.ContainsKey(rowKey))
+                            tableData.Add(rowKey, rowData);
                     }
                 }
 
