@@ -344,15 +344,15 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                     for (Int32 col = 1; col < matriz[row].Length; col++)//x
                     {
                         // Duplicate axis values were dropped above, so cols can be shorter than
-                        // the matrix width. A cell whose column index falls past the end of cols
-                        // is skipped, and for a repeated x only the first value is kept.
-                        if (col - 1 < cols.Count && !values.ContainsKey(cols[col - 1]))
-                            values.Add(cols[col - 1], matriz[row][col] / dValues);//Pega todos os valores do interior da Tabela
+                        // the matrix width. Each cell is keyed by its own axis value from row 0,
+                        // and for a repeated x only the first value is kept.
+                        if (!values.ContainsKey(matriz[0][col] / dCols))
+                            values.Add(matriz[0][col] / dCols, matriz[row][col] / dValues);//Pega todos os valores do interior da Tabela
                     }
                     // A row is added only if its axis value has not been seen yet. When an axis
                     // value repeats, the later row is dropped.
-                    if(row - 1 < rows.Count && !tabela.ContainsKey(rows[row - 1]))
-                        tabela.Add(rows[row - 1], values);
+                    if(!tabela.ContainsKey(matriz[row][0] / dRows))
+                        tabela.Add(matriz[row][0] / dRows, values);
                 }
                 ecuTable.Tabela = tabela;
             }
