@@ -380,19 +380,19 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
                     for (int ct = 1; ct < matriz[rt].Length; ct++)
                     {
-                        // Guards the index, because a column whose header was a duplicate leaves
-                        // colunas shorter than the grid row.
-                        if (ct - 1 < colunas.Count)
+                        // Each cell is keyed by its own column header, so a column whose header
+                        // was a duplicate is skipped.
+                        if (ct < matriz[0].Length)
 
-                            if (!row.ContainsKey(colunas[ct - 1]))
-                                row.Add(colunas[ct - 1], matriz[rt][ct] / fatorV);
+                            if (!row.ContainsKey(matriz[0][ct] / fatorC))
+                                row.Add(matriz[0][ct] / fatorC, matriz[rt][ct] / fatorV);
                     }
 
                     // The same guard for rows. A row whose header was a duplicate is built but not
                     // added.
-                    if (rt - 1 < linhas.Count)
-                        if (!table_sdata.ContainsKey(linhas[rt - 1]))
-                            table_sdata.Add(linhas[rt - 1], row);
+                    if (rt < matriz.Length)
+                        if (!table_sdata.ContainsKey(matriz[rt][0] / fatorL))
+                            table_sdata.Add(matriz[rt][0] / fatorL, row);
                 }
                 ecuTable.Tabela = table_sdata;
             }
