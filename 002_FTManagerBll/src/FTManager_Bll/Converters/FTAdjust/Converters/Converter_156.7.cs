@@ -171,19 +171,18 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                     SerializableDictionary<double, double> dict = new SerializableDictionary<double, double>();
                     for (int w = 1; w < matriz[h].Length; w++)
                     {
-                        // Cells are keyed by axis position, so a cell whose position lies beyond
-                        // the de-duplicated axis list is left out.
-                        if ((w - 1) < colunas.Count)
+                        // Cells are keyed by the column axis value read for their own position.
+                        double colKey = matriz[0][w] / colFator;
                         {
                             // If two cells get the same key, the first one is kept.
-                            if (!dict.ContainsKey(colunas[w - 1]))
-                                dict.Add(colunas[w - 1], matriz[h][w] / valFator);
+                            if (!dict.ContainsKey(colKey))
+                                dict.Add(colKey, matriz[h][w] / valFator);
                         }
                     }
-                    if ((h - 1) < linhas.Count)
+                    double rowKey = matriz[h][0] / rowFator;
                     {
-                        if (!tabela.ContainsKey(linhas[h - 1]))
-                            tabela.Add(linhas[h - 1], dict);
+                        if (!tabela.ContainsKey(rowKey))
+                            tabela.Add(rowKey, dict);
                     }
                 }
                 ecuTable.Tabela = tabela;
