@@ -191,12 +191,12 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // The table is padded to INJANGLETABLECAPACITY entries by repeating the last row, so
             // the buffer length does not depend on how many rows are configured. With an empty
-            // table, value is still null here, and padding dereferences it.
+            // table, value is still null here, and padding writes zero words instead.
             for (int i = 0; i < InjectionAngleTable.INJANGLETABLECAPACITY - Ajuste.Config.InjAngleTable.Table.Count; i++)
             {
-                array.Add(Convert.ToUInt16(value.Saida));
-                array.Add(Convert.ToUInt16(value.Bancada));
-                array.Add(Convert.ToUInt16(value.Angulo * 10));
+                array.Add(Convert.ToUInt16(value != null ? value.Saida : 0));
+                array.Add(Convert.ToUInt16(value != null ? value.Bancada : 0));
+                array.Add(Convert.ToUInt16(value != null ? value.Angulo * 10 : 0));
             }
 
             return array;
@@ -220,12 +220,12 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             }
 
             // Same padding rule as the injection table. The last real row is repeated until
-            // IGNANGLETABLECAPACITY rows are written, and an empty table leaves value null on the
-            // first padding pass.
+            // IGNANGLETABLECAPACITY rows are written, and an empty table leaves value null, so
+            // zero words are written instead.
             for (int i = 0; i < IgnitionAngleTable.IGNANGLETABLECAPACITY - Ajuste.Config.IgnAngleTable.Table.Count; i++)
             {
-                array.Add(Convert.ToUInt16(value.Saida));
-                array.Add(Convert.ToUInt16(value.Angulo * 10));
+                array.Add(Convert.ToUInt16(value != null ? value.Saida : 0));
+                array.Add(Convert.ToUInt16(value != null ? value.Angulo * 10 : 0));
             }
 
             return array;
@@ -253,9 +253,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // still written, so the buffer grows beyond the fixed size.
             for (int i = 0; i < WheelGapSetupTable.WHEELGAPSETUPTABLECAPACITY - Ajuste.Config.WheelGapTable.Table.Count; i++)
             {
-                array.Add(Convert.ToUInt16(value.GapTeeth));
-                array.Add(Convert.ToUInt16(value.TeethNextGap));
-                array.Add(Convert.ToUInt16(value.Threshold * 1000));
+                array.Add(Convert.ToUInt16(value != null ? value.GapTeeth : 0));
+                array.Add(Convert.ToUInt16(value != null ? value.TeethNextGap : 0));
+                array.Add(Convert.ToUInt16(value != null ? value.Threshold * 1000 : 0));
             }
 
             return array;
