@@ -155,8 +155,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // come from the second byte.
             var bits = new BitArray(buffer.ToArray());
 
-            // Two bytes give exactly 16 bits, one per cylinder flag.
-            if (bits.Count < 16)
+            // Two bytes give the 16 cylinder flags, and the bank and exhaust flags need a third
+            // byte, so fewer than 19 bits are rejected before any flag is assigned.
+            if (bits.Count < 19)
             {
                 throw new InvalidOperationException("Buffer de tamanho inválido.");
             }
