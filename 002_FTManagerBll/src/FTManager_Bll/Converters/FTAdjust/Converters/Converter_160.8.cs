@@ -151,10 +151,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // many entries exist. For example, 3 entries and a capacity of 8 give 5 extra triples.
             for (int i = 0; i < InjectionAngleTable.INJANGLETABLECAPACITY - Ajuste.Config.InjAngleTable.Table.Count; i++)
             {
-                // Padding repeats the last entry read by the loop above, not zeros.
-                ret.Add(Convert.ToUInt16(injItem.Saida));
-                ret.Add(Convert.ToUInt16(injItem.Bancada));
-                ret.Add(Convert.ToUInt16(injItem.Angulo * 10));
+                // Padding repeats the last entry read by the loop above, or zeros when the table is empty.
+                ret.Add(injItem == null ? (ushort)0 : Convert.ToUInt16(injItem.Saida));
+                ret.Add(injItem == null ? (ushort)0 : Convert.ToUInt16(injItem.Bancada));
+                ret.Add(injItem == null ? (ushort)0 : Convert.ToUInt16(injItem.Angulo * 10));
             }
 
             return ret;
@@ -184,12 +184,12 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 ret.Add(Convert.ToUInt16(ignItem.Angulo * 10));
             }
 
-            // Pads up to IGNANGLETABLECAPACITY by repeating the last entry, keeping a fixed-length
-            // block.
+            // Pads up to IGNANGLETABLECAPACITY by repeating the last entry (zeros when the table is
+            // empty), keeping a fixed-length block.
             for (int i = 0; i < IgnitionAngleTable.IGNANGLETABLECAPACITY - Ajuste.Config.IgnAngleTable.Table.Count; i++)
             {
-                ret.Add(Convert.ToUInt16(ignItem.Saida));
-                ret.Add(Convert.ToUInt16(ignItem.Angulo * 10));
+                ret.Add(ignItem == null ? (ushort)0 : Convert.ToUInt16(ignItem.Saida));
+                ret.Add(ignItem == null ? (ushort)0 : Convert.ToUInt16(ignItem.Angulo * 10));
             }
 
             return ret;
@@ -220,13 +220,13 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 ret.Add(Convert.ToUInt16(wheelItem.Threshold * 1000));
             }
 
-            // Pads up to WHEELGAPSETUPTABLECAPACITY with copies of the last entry, so the block
-            // length is constant.
+            // Pads up to WHEELGAPSETUPTABLECAPACITY with copies of the last entry (zeros when the
+            // table is empty), so the block length is constant.
             for (int i = 0; i < WheelGapSetupTable.WHEELGAPSETUPTABLECAPACITY - Ajuste.Config.WheelGapTable.Table.Count; i++)
             {
-                ret.Add(Convert.ToUInt16(wheelItem.GapTeeth));
-                ret.Add(Convert.ToUInt16(wheelItem.TeethNextGap));
-                ret.Add(Convert.ToUInt16(wheelItem.Threshold * 1000));
+                ret.Add(wheelItem == null ? (ushort)0 : Convert.ToUInt16(wheelItem.GapTeeth));
+                ret.Add(wheelItem == null ? (ushort)0 : Convert.ToUInt16(wheelItem.TeethNextGap));
+                ret.Add(wheelItem == null ? (ushort)0 : Convert.ToUInt16(wheelItem.Threshold * 1000));
             }
 
             return ret;
