@@ -403,7 +403,12 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
                 // Both limits are clamped to the Int16 range before conversion, because
                 // Convert.ToInt16 throws OverflowException outside -32768..32767. A scale of zero
-                // gives an infinity, which this clamping also catches.
+                // gives an infinity, which this clamping also catches, or NaN for a zero limit,
+                // which is written as zero.
+                if (double.IsNaN(minValue))
+                    minValue = 0;
+                if (double.IsNaN(maxValue))
+                    maxValue = 0;
                 if (minValue < short.MinValue)
                     minValue = short.MinValue;
                 if (minValue > short.MaxValue)
