@@ -76,7 +76,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                             // retries with the truncated value.
                             if (!ecuTable.Tabela.ContainsKey(r))
                                 r = MathUtils.TruncTo(rowValue, 2);
-                            if (!ecuTable.Tabela[r].ContainsKey(c))
+                            if (ecuTable.Tabela.ContainsKey(r) && !ecuTable.Tabela[r].ContainsKey(c))
                                 c = MathUtils.TruncTo(ecuTable.Colunas[col], 2);
                             if (ecuTable.Tabela.ContainsKey(r) && ecuTable.Tabela[r].ContainsKey(c))
                                 valor = ecuTable.Tabela[r][c];
