@@ -541,7 +541,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             for (var c = 0; c < extras; c++)
             {
-                // The padding entries repeat the last entry enumerated, not zeros.
+                // The padding entries repeat the last entry enumerated, or are zeros when the table is empty.
+                if (item == null) { lb.Add((UInt16)0); lb.Add((UInt16)0); lb.Add((UInt16)0); continue; }
                 lb.Add(Convert.ToUInt16(item.Saida));
                 lb.Add(Convert.ToUInt16(item.Bancada));
                 lb.Add(Convert.ToUInt16(item.Angulo * 10.0));
@@ -574,7 +575,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             for (var c = 0; c < extras; c++)
             {
-                // The padding repeats the last enumerated entry.
+                // The padding repeats the last enumerated entry, or is zeros when the table is empty.
+                if (item == null) { lb.Add((UInt16)0); lb.Add((UInt16)0); continue; }
                 lb.Add(Convert.ToUInt16(item.Saida));
                 lb.Add(Convert.ToUInt16(item.Angulo * 10.0));
             }
@@ -607,7 +609,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             for (var c = 0; c < extras; c++)
             {
-                // The padding repeats the last enumerated entry.
+                // The padding repeats the last enumerated entry, or is zeros when the table is empty.
+                if (item == null) { lb.Add((UInt16)0); lb.Add((UInt16)0); lb.Add((UInt16)0); continue; }
                 lb.Add(Convert.ToUInt16(item.GapTeeth));
                 lb.Add(Convert.ToUInt16(item.TeethNextGap));
                 lb.Add(Convert.ToUInt16(item.Threshold * 1000.0));
