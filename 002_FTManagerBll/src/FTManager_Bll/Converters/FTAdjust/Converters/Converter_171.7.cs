@@ -177,15 +177,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                     var coluna = new SerializableDictionary<double, double>();
                     for (var y = 1; y < matriz[x].Length; y++)
                     {
-                        // Because repeated axis values are dropped, colunas can be shorter than
-                        // the row. Cells past its end are skipped, and only the first cell for a
-                        // repeated key is kept.
-                        if (y - 1 >= colunas.Count) continue;
-                        if (!coluna.ContainsKey(colunas[y - 1])) coluna.Add(colunas[y - 1], matriz[x][y] / zConv);
+                        // Each cell is keyed by its own column header, and only the first cell
+                        // for a repeated key is kept.
+                        var chaveY = matriz[0][y] / yConv;
+                        if (!coluna.ContainsKey(chaveY)) coluna.Add(chaveY, matriz[x][y] / zConv);
                     }
                     // Repeated row axis values keep only the first row of cells.
-                    if (x - 1 >= linhas.Count) continue;
-                    if (!tabela.ContainsKey(linhas[x - 1])) tabela.Add(linhas[x - 1], coluna);
+                    var chaveX = matriz[x][0] / xConv;
+                    if (!tabela.ContainsKey(chaveX)) tabela.Add(chaveX, coluna);
                 }
                 ecuTable.Tabela = tabela;
             }
