@@ -305,12 +305,18 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             }
 
             // Pads the table to its fixed capacity by repeating the last real entry, so the buffer
-            // length never depends on how many rows are configured. On an empty table
-            // lastItemInjAngle is still null here, and the first pass through this loop throws a
-            // NullReferenceException. If the table holds more rows than the capacity, the loop
+            // length never depends on how many rows are configured. An empty table is padded with
+            // zero rows. If the table holds more rows than the capacity, the loop
             // body never runs and the buffer comes out longer than the fixed size.
             for (int i = 0; i < InjectionAngleTable.INJANGLETABLECAPACITY - Ajuste.Config.InjAngleTable.Table.Count; i++)
             {
+                if (lastItemInjAngle == null)
+                {
+                    buffer.Add(Convert.ToUInt16(0));
+                    buffer.Add(Convert.ToUInt16(0));
+                    buffer.Add(Convert.ToUInt16(0));
+                    continue;
+                }
                 buffer.Add(Convert.ToUInt16(lastItemInjAngle.Saida));
                 buffer.Add(Convert.ToUInt16(lastItemInjAngle.Bancada));
                 buffer.Add(Convert.ToUInt16(lastItemInjAngle.Angulo * 10));
@@ -334,10 +340,16 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             }
 
             // Same padding rule as the injection angle table: the last real row is repeated up to
-            // the fixed capacity. An empty table leaves lastItemIgnAngle null, so the padding
-            // throws. Rows beyond the capacity are written as they are, and nothing trims them.
+            // the fixed capacity. An empty table is padded with zero rows. Rows beyond the
+            // capacity are written as they are, and nothing trims them.
             for (int i = 0; i < IgnitionAngleTable.IGNANGLETABLECAPACITY - Ajuste.Config.IgnAngleTable.Table.Count; i++)
             {
+                if (lastItemIgnAngle == null)
+                {
+                    buffer.Add(Convert.ToUInt16(0));
+                    buffer.Add(Convert.ToUInt16(0));
+                    continue;
+                }
                 buffer.Add(Convert.ToUInt16(lastItemIgnAngle.Saida));
                 buffer.Add(Convert.ToUInt16(lastItemIgnAngle.Angulo * 10));
             }
@@ -363,10 +375,16 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             }
 
             // Pads up to the fixed capacity by repeating the last gap entry, so every write has
-            // the same length. An empty table throws at the first padding row because
-            // lastItemWheelGapSetup is null.
+            // the same length. An empty table is padded with zero rows.
             for (int i = 0; i < WheelGapSetupTable.WHEELGAPSETUPTABLECAPACITY - Ajuste.Config.WheelGapTable.Table.Count; i++)
             {
+                if (lastItemWheelGapSetup == null)
+                {
+                    buffer.Add(Convert.ToUInt16(0));
+                    buffer.Add(Convert.ToUInt16(0));
+                    buffer.Add(Convert.ToUInt16(0));
+                    continue;
+                }
                 buffer.Add(Convert.ToUInt16(lastItemWheelGapSetup.GapTeeth));
                 buffer.Add(Convert.ToUInt16(lastItemWheelGapSetup.TeethNextGap));
                 buffer.Add(Convert.ToUInt16(lastItemWheelGapSetup.Threshold * 1000));
