@@ -383,10 +383,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                             if (!ecuTable.Tabela.ContainsKey(TPS))
                                 TPS = MathUtils.TruncTo(row, 2);
 
-                            // This indexer runs before any check on the row key. If neither the
-                            // exact row nor its truncated form is a key, it throws instead of
-                            // falling back to zero.
-                            if (!ecuTable.Tabela[TPS].ContainsKey(RPM))
+                            // The column retry runs only when the row key exists. If neither the
+                            // exact row nor its truncated form is a key, the cell falls back to
+                            // zero below.
+                            if (ecuTable.Tabela.ContainsKey(TPS) && !ecuTable.Tabela[TPS].ContainsKey(RPM))
                                 RPM = MathUtils.TruncTo(ecuTable.Colunas[j], 2);
 
                             // A cell that is missing after both attempts is written as zero rather
