@@ -188,14 +188,16 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                     var sOnly = new SerializableDictionary<double, double>();
                     for (int col = 1; col < matriz[row].Length; col++)
                     {
-                        // The column is looked up by position in the de-duplicated axis, and only
+                        // The column key is taken from the axis value in row 0, and only
                         // the first cell per key is stored.
-                        if ((col - 1) < colunas.Count && !sOnly.ContainsKey(colunas[col - 1]))
-                            sOnly.Add(colunas[col - 1], matriz[row][col] / valConv);
+                        var colKey = matriz[0][col] / colConv;
+                        if (!sOnly.ContainsKey(colKey))
+                            sOnly.Add(colKey, matriz[row][col] / valConv);
                     }
 
-                    if ((row - 1) < linhas.Count && !tabela.ContainsKey(linhas[row - 1]))
-                        tabela.Add(linhas[row - 1], sOnly);
+                    var rowKey = matriz[row][0] / rowConv;
+                    if (!tabela.ContainsKey(rowKey))
+                        tabela.Add(rowKey, sOnly);
                 }
 
                 ecuTable.Tabela = tabela;
