@@ -436,12 +436,13 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             /* Loop para atender o tamanho especificado */
             for (int i = 0; i < FTManager_Bll.FTAdjust.Configuration.Injection.InjectionAngleTable.INJANGLETABLECAPACITY - Ajuste.Config.InjAngleTable.Table.Count; i++)
             {
-                // Each filler row is a copy of the last real row. For example, with capacity 8 and
+                // Each filler row is a copy of the last real row, or zeros when the table is empty.
+                // For example, with capacity 8 and
                 // 5 rows, row 5 is written three more times. If the count is already at or above
                 // capacity, the loop does not run and the buffer grows past the fixed size.
-                b.Add(Convert.ToUInt16(_itmInj.Saida));
-                b.Add(Convert.ToUInt16(_itmInj.Bancada));
-                b.Add(Convert.ToUInt16(_itmInj.Angulo * 10));
+                b.Add(Convert.ToUInt16(_itmInj == null ? 0 : _itmInj.Saida));
+                b.Add(Convert.ToUInt16(_itmInj == null ? 0 : _itmInj.Bancada));
+                b.Add(Convert.ToUInt16(_itmInj == null ? 0 : _itmInj.Angulo * 10));
             };
             /* Retorno do valor convertido para buffer */
             return b;
@@ -469,9 +470,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             /* Loop para atender o tamanho especificado */
             for (int i = 0; i < FTManager_Bll.FTAdjust.Configuration.Ignition.IgnitionAngleTable.IGNANGLETABLECAPACITY - Ajuste.Config.IgnAngleTable.Table.Count; i++)
             {
-                // Filler rows repeat the last real row so the buffer keeps its fixed length.
-                b.Add(Convert.ToUInt16(_itmIgn.Saida));
-                b.Add(Convert.ToUInt16(_itmIgn.Angulo * 10));
+                // Filler rows repeat the last real row, or are zeros when the table is empty, so the
+                // buffer keeps its fixed length.
+                b.Add(Convert.ToUInt16(_itmIgn == null ? 0 : _itmIgn.Saida));
+                b.Add(Convert.ToUInt16(_itmIgn == null ? 0 : _itmIgn.Angulo * 10));
             };
 
             /* Retorno do valor convertido para buffer */
@@ -501,10 +503,11 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             /* Loop para atender o tamanho especificado */
             for (int i = 0; i < FTManager_Bll.FTAdjust.Configuration.WheelGapSetupTable.WHEELGAPSETUPTABLECAPACITY - Ajuste.Config.WheelGapTable.Table.Count; i++)
             {
-                // Filler rows repeat the last real row so the buffer keeps its fixed length.
-                b.Add(Convert.ToUInt16(_wheelgapsetupItem.GapTeeth));
-                b.Add(Convert.ToUInt16(_wheelgapsetupItem.TeethNextGap));
-                b.Add(Convert.ToUInt16(_wheelgapsetupItem.Threshold * 1000));
+                // Filler rows repeat the last real row, or are zeros when the table is empty, so the
+                // buffer keeps its fixed length.
+                b.Add(Convert.ToUInt16(_wheelgapsetupItem == null ? 0 : _wheelgapsetupItem.GapTeeth));
+                b.Add(Convert.ToUInt16(_wheelgapsetupItem == null ? 0 : _wheelgapsetupItem.TeethNextGap));
+                b.Add(Convert.ToUInt16(_wheelgapsetupItem == null ? 0 : _wheelgapsetupItem.Threshold * 1000));
             };
 
             /* Retorno do valor convertido para buffer */
