@@ -462,7 +462,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                             // still match.
                             if (!ecuTable.Tabela.ContainsKey(_coluna))
                                 _coluna = MathUtils.TruncTo(coluna, 2);
-                            if (!ecuTable.Tabela[_coluna].ContainsKey(_coluna2))
+                            if (ecuTable.Tabela.ContainsKey(_coluna) && !ecuTable.Tabela[_coluna].ContainsKey(_coluna2))
                                 _coluna2 = MathUtils.TruncTo(ecuTable.Colunas[coluna2], 2);
                             // A cell whose keys are still missing is written as 0.
                             if (ecuTable.Tabela.ContainsKey(_coluna)
