@@ -320,12 +320,19 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             }
 
             // Each padding row repeats the last row read in the loop above, so the unit always
-            // gets INJANGLETABLECAPACITY rows. If the table is empty, item is still null here and
-            // the first padding row throws a NullReferenceException. If the table holds more rows
+            // gets INJANGLETABLECAPACITY rows. If the table is empty, the padding rows are written
+            // as zeros. If the table holds more rows
             // than the capacity, the loop runs zero times and the buffer is longer than the fixed
             // layout.
             for(int i = 0; i < InjectionAngleTable.INJANGLETABLECAPACITY - Ajuste.Config.InjAngleTable.Table.Count; i++)
             {
+                if(item == null)
+                {
+                    buffer.Add(Convert.ToUInt16(0));
+                    buffer.Add(Convert.ToUInt16(0));
+                    buffer.Add(Convert.ToUInt16(0));
+                    continue;
+                }
                 buffer.Add(Convert.ToUInt16(item.Saida));
                 buffer.Add(Convert.ToUInt16(item.Bancada));
                 buffer.Add(Convert.ToUInt16(item.Angulo * 10));
@@ -349,10 +356,16 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             }
 
             // The padding rule is the same as for the injection angle table: the last read row is
-            // copied until IGNANGLETABLECAPACITY rows are written. An empty table leaves item null
-            // and throws on the first padding row.
+            // copied until IGNANGLETABLECAPACITY rows are written. An empty table gets padding
+            // rows of zeros.
             for(int i = 0; i < IgnitionAngleTable.IGNANGLETABLECAPACITY - Ajuste.Config.IgnAngleTable.Table.Count; i++)
             {
+                if(item == null)
+                {
+                    buffer.Add(Convert.ToUInt16(0));
+                    buffer.Add(Convert.ToUInt16(0));
+                    continue;
+                }
                 buffer.Add(Convert.ToUInt16(item.Saida));
                 buffer.Add(Convert.ToUInt16(item.Angulo * 10));
             }
@@ -376,9 +389,16 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             }
 
             // The last gap row is repeated until WHEELGAPSETUPTABLECAPACITY rows are written. An
-            // empty table leaves item null and throws on the first padding row.
+            // empty table gets padding rows of zeros.
             for(int i = 0; i < WheelGapSetupTable.WHEELGAPSETUPTABLECAPACITY - Ajuste.Config.WheelGapTable.Table.Count; i++)
             {
+                if(item == null)
+                {
+                    buffer.Add(Convert.ToUInt16(0));
+                    buffer.Add(Convert.ToUInt16(0));
+                    buffer.Add(Convert.ToUInt16(0));
+                    continue;
+                }
                 buffer.Add(Convert.ToUInt16(item.GapTeeth));
                 buffer.Add(Convert.ToUInt16(item.TeethNextGap));
                 buffer.Add(Convert.ToUInt16(item.Threshold * 1000));
