@@ -553,7 +553,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                             // exact axis value is not a key, the lookup retries with the truncated
                             // value, so 1.2345 becomes 1.23.
                             if (!ecuTable.Tabela.ContainsKey(curY)) curY = MathUtils.TruncTo(curRowValue, 2);
-                            if (!ecuTable.Tabela[curY].ContainsKey(curX)) curX = MathUtils.TruncTo(ecuTable.Colunas[x], 2);
+                            if (ecuTable.Tabela.ContainsKey(curY) && !ecuTable.Tabela[curY].ContainsKey(curX)) curX = MathUtils.TruncTo(ecuTable.Colunas[x], 2);
 
                             // A cell that is still missing after the retry is written as 0.
                             if (ecuTable.Tabela.ContainsKey(curY) && ecuTable.Tabela[curY].ContainsKey(curX))
