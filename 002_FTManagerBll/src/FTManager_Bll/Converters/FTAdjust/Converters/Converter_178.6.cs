@@ -467,15 +467,16 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                     var mapLinha = new SerializableDictionary<double, double>();
                     for (int coluna = 1; coluna < maps[linha].Length; coluna++)
                     {
-                        // When duplicates shorten the axis list, cells past its end are skipped,
-                        // and only the first cell for each axis value is kept. Cells are therefore
-                        // matched to axis entries by position, not by value.
-                        if (coluna - 1 < colunas.Count && !mapLinha.ContainsKey(colunas[coluna - 1]))
-                            mapLinha.Add(colunas[coluna - 1], ((double)maps[linha][coluna] / valFactor));
+                        // Only the first cell for each axis value is kept. Cells are matched to
+                        // axis entries by value, not by position.
+                        double colValue = maps[0][coluna] / colFactor;
+                        if (!mapLinha.ContainsKey(colValue))
+                            mapLinha.Add(colValue, ((double)maps[linha][coluna] / valFactor));
                     }
                     // A repeated row axis value keeps only the first row read for it.
-                    if (linha - 1 < linhas.Count && !tabela.ContainsKey(linhas[linha - 1]))
-                        tabela.Add(linhas[linha - 1], mapLinha);
+                    double rowValue = maps[linha][0] / rowFactor;
+                    if (!tabela.ContainsKey(rowValue))
+                        tabela.Add(rowValue, mapLinha);
                 }
                 ecuTable.Tabela = tabela;
             }
