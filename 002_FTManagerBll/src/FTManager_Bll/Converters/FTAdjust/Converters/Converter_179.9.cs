@@ -471,17 +471,18 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                     SerializableDictionary<double, double> col = new SerializableDictionary<double, double>();
                     for (int c = 1; c < matriz[l].Length; c++)
                     {
-                        // Cells are matched to keys by position in the key list. The guard stops a
-                        // read beyond the list when repeated keys have shortened it, and a key
+                        // Each cell is stored under the key in its own column of row 0, and a key
                         // already present keeps its first value.
-                        if (c - 1 < colunas.Count && !col.ContainsKey(colunas[c - 1]))
-                            col.Add(colunas[c - 1], matriz[l][c] / fatorValor);
+                        double colKey = matriz[0][c] / fatorColuna;
+                        if (!col.ContainsKey(colKey))
+                            col.Add(colKey, matriz[l][c] / fatorValor);
                     }
 
-                    // A row is added only while a row key exists at its position and that key is
-                    // not already present.
-                    if (l - 1 < linhas.Count && !pontos.ContainsKey(linhas[l - 1]))
-                        pontos.Add(linhas[l - 1], col);
+                    // A row is stored under the key in its own column 0, and is added only when
+                    // that key is not already present.
+                    double linhaKey = matriz[l][0] / fatorLinha;
+                    if (!pontos.ContainsKey(linhaKey))
+                        pontos.Add(linhaKey, col);
                 }
 
                 ecuTable.Tabela = pontos;
