@@ -162,7 +162,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                             // a cell that is still missing is written as 0.
                             if (!ecuTable.Tabela.ContainsKey(rKey))
                                 rKey = MathUtils.TruncTo(r, 2);
-                            if (!ecuTable.Tabela[rKey].ContainsKey(cKey))
+                            if (ecuTable.Tabela.ContainsKey(rKey) && !ecuTable.Tabela[rKey].ContainsKey(cKey))
                                 cKey = MathUtils.TruncTo(ecuTable.Colunas[j], 2);
 
                             if (ecuTable.Tabela.ContainsKey(rKey) && ecuTable.Tabela[rKey].ContainsKey(cKey))
