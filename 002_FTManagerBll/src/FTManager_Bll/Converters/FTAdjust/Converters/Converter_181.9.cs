@@ -661,8 +661,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 			ByteArray arr = new ByteArray();
             
 			// After the loop, Item holds the last entry written, which is then reused for padding.
-			// With an empty table Item stays null, and the padding loop throws
-			// NullReferenceException.
+			// With an empty table Item stays null, and the padding loop writes zeros.
 			InjectionAngleItem Item = null;
 			foreach (int Indice in Ajuste.Config.InjAngleTable.Table.Keys) {
 				Item = Ajuste.Config.InjAngleTable.Table[Indice];
@@ -676,9 +675,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 			
 			//preenche vazios
 			for (int i = 0; i < InjectionAngleTable.INJANGLETABLECAPACITY - Ajuste.Config.InjAngleTable.Table.Count; i++) {
-				arr.Add(Convert.ToUInt16(Item.Saida));				
-				arr.Add(Convert.ToUInt16(Item.Bancada));				
-				arr.Add(Convert.ToUInt16(Item.Angulo * 10));				
+				arr.Add(Item == null ? (UInt16)0 : Convert.ToUInt16(Item.Saida));				
+				arr.Add(Item == null ? (UInt16)0 : Convert.ToUInt16(Item.Bancada));				
+				arr.Add(Item == null ? (UInt16)0 : Convert.ToUInt16(Item.Angulo * 10));				
 			}
 			return arr;
 		}
@@ -691,7 +690,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 			ByteArray arr = new ByteArray();
 
 			// Holds the last entry for padding. An empty table leaves it null, and the padding
-			// loop then throws.
+			// loop then writes zeros.
 			IgnitionAngleItem Item = null;
 			foreach (int Indice in Ajuste.Config.IgnAngleTable.Table.Keys) {
 				Item = Ajuste.Config.IgnAngleTable.Table[Indice];
@@ -703,8 +702,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 			
 			//preenche vazios
 			for (int i = 0; i < IgnitionAngleTable.IGNANGLETABLECAPACITY - Ajuste.Config.IgnAngleTable.Table.Count; i++) {
-				arr.Add(Convert.ToUInt16(Item.Saida));				
-				arr.Add(Convert.ToUInt16(Item.Angulo * 10));				
+				arr.Add(Item == null ? (UInt16)0 : Convert.ToUInt16(Item.Saida));				
+				arr.Add(Item == null ? (UInt16)0 : Convert.ToUInt16(Item.Angulo * 10));				
 			}
 			return arr;
 		}
@@ -719,7 +718,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 			ByteArray arr = new ByteArray();
 
 			// Holds the last entry for padding. An empty table leaves it null, and the padding
-			// loop then throws.
+			// loop then writes zeros.
 			WheelGapSetupItem Item = null;
 			foreach (int Indice in Ajuste.Config.WheelGapTable.Table.Keys) {
 				Item = Ajuste.Config.WheelGapTable.Table[Indice];
@@ -733,9 +732,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 			
 			//preenche vazios
 			for (int i = 0; i < WheelGapSetupTable.WHEELGAPSETUPTABLECAPACITY - Ajuste.Config.WheelGapTable.Table.Count; i++) {
-				arr.Add(Convert.ToUInt16(Item.GapTeeth));				
-				arr.Add(Convert.ToUInt16(Item.TeethNextGap));				
-				arr.Add(Convert.ToUInt16(Item.Threshold * 1000));				
+				arr.Add(Item == null ? (UInt16)0 : Convert.ToUInt16(Item.GapTeeth));				
+				arr.Add(Item == null ? (UInt16)0 : Convert.ToUInt16(Item.TeethNextGap));				
+				arr.Add(Item == null ? (UInt16)0 : Convert.ToUInt16(Item.Threshold * 1000));				
 			}						
 			
 			return arr;
