@@ -325,14 +325,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 b.Add(Convert.ToUInt16(e.Angulo * 10));
             }
 
-            // Padding repeats the last written entry, not zeros, until the capacity is reached.
+            // Padding repeats the last written entry, or zeros when there is none, until the capacity is reached.
             // The limit is computed from Count, so a table already at capacity adds nothing, and
             // one above capacity also adds nothing and writes more than the capacity.
             for (int i = 0; i < InjectionAngleTable.INJANGLETABLECAPACITY - Ajuste.Config.InjAngleTable.Table.Count; i++)
             {
-                b.Add(Convert.ToUInt16(e.Saida));
-                b.Add(Convert.ToUInt16(e.Bancada));
-                b.Add(Convert.ToUInt16(e.Angulo * 10));
+                b.Add(Convert.ToUInt16(e == null ? 0 : e.Saida));
+                b.Add(Convert.ToUInt16(e == null ? 0 : e.Bancada));
+                b.Add(Convert.ToUInt16(e == null ? 0 : e.Angulo * 10));
             }
 
             return b;
@@ -359,8 +359,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             for (int i = 0; i < IgnitionAngleTable.IGNANGLETABLECAPACITY - Ajuste.Config.IgnAngleTable.Table.Count; i++)
             {
-                b.Add(Convert.ToUInt16(e.Saida));
-                b.Add(Convert.ToUInt16(e.Angulo * 10));
+                b.Add(Convert.ToUInt16(e == null ? 0 : e.Saida));
+                b.Add(Convert.ToUInt16(e == null ? 0 : e.Angulo * 10));
             }
 
             return b;
@@ -389,9 +389,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             for (int i = 0; i < WheelGapSetupTable.WHEELGAPSETUPTABLECAPACITY - Ajuste.Config.WheelGapTable.Table.Count; i++)
             {
-                b.Add(Convert.ToUInt16(e.GapTeeth));
-                b.Add(Convert.ToUInt16(e.TeethNextGap));
-                b.Add(Convert.ToUInt16(e.Threshold * 1000));
+                b.Add(Convert.ToUInt16(e == null ? 0 : e.GapTeeth));
+                b.Add(Convert.ToUInt16(e == null ? 0 : e.TeethNextGap));
+                b.Add(Convert.ToUInt16(e == null ? 0 : e.Threshold * 1000));
             }
             return b;
         }
