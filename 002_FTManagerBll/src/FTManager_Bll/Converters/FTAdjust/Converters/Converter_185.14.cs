@@ -341,9 +341,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 								outrow = MathUtils.TruncTo(row, 2);
 
 							// If neither the row key nor its two-decimal truncation is in Tabela,
-							// this indexer throws KeyNotFoundException; the later ContainsKey
-							// check does not guard it.
-							if (!ecuTable.Tabela[outrow].ContainsKey(outcol))
+							// the column lookup is skipped and the cell is written as 0.
+							if (ecuTable.Tabela.ContainsKey(outrow) && !ecuTable.Tabela[outrow].ContainsKey(outcol))
 								outcol = MathUtils.TruncTo(ecuTable.Colunas[colIndex], 2);
 
 							if (ecuTable.Tabela.ContainsKey(outrow) && ecuTable.Tabela[outrow].ContainsKey(outcol))
