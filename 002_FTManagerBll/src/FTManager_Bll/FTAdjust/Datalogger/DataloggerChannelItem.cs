@@ -96,7 +96,10 @@ namespace FTManager_Bll.FTAdjust.Datalogger
 
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			unchecked
+			{
+				return (ChannelID.GetHashCode() * 397) ^ ChannelDivClock.GetHashCode();
+			}
 		}
 
 		public override string ToString()
