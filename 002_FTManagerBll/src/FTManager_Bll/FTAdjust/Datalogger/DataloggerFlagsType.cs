@@ -142,7 +142,20 @@ namespace FTManager_Bll.FTAdjust.Datalogger
 
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			unchecked
+			{
+				int hash = 17;
+				hash = hash * 31 + Enabled.GetHashCode();
+				hash = hash * 31 + Auto_Start.GetHashCode();
+				hash = hash * 31 + Dash_Button.GetHashCode();
+				hash = hash * 31 + Auto_Finish.GetHashCode();
+				hash = hash * 31 + (int)Auto_Reference;
+				hash = hash * 31 + (int)StartMode;
+				hash = hash * 31 + ExportMap_EN.GetHashCode();
+				hash = hash * 31 + SwitchInv.GetHashCode();
+				hash = hash * 31 + AutoErase_EN.GetHashCode();
+				return hash;
+			}
 		}
 	}
 }
