@@ -159,6 +159,7 @@ namespace FTManager_Bll.FTAdjust.Datalogger
             ds.RPM_Start = RPM_Start;
             ds.SampleRate = SampleRate;
             ds.Speed_Start = Speed_Start;
+            ds.TPS = TPS;
             ds.TimeOut_Finish = TimeOut_Finish;
             ds.ChannelCount = ChannelCount;
             // New list instances are made, so adding or removing entries on the clone leaves this
@@ -201,9 +202,9 @@ namespace FTManager_Bll.FTAdjust.Datalogger
             if (objeto1.SampleRate != objeto2.SampleRate) return false;
             if (objeto1.Speed_Start != objeto2.Speed_Start) return false;
             if (objeto1.TimeOut_Finish != objeto2.TimeOut_Finish) return false;
-            if (objeto1.Channels != objeto2.Channels) return false;
+            if (objeto1.Channels != objeto2.Channels && (objeto1.Channels == null || objeto2.Channels == null || !objeto1.Channels.SequenceEqual(objeto2.Channels))) return false;
             if (objeto1.ChannelCount != objeto2.ChannelCount) return false;
-            if (objeto1.FTManagerChannels != objeto2.FTManagerChannels) return false;
+            if (objeto1.FTManagerChannels != objeto2.FTManagerChannels && (objeto1.FTManagerChannels == null || objeto2.FTManagerChannels == null || !objeto1.FTManagerChannels.SequenceEqual(objeto2.FTManagerChannels))) return false;
             return true;
         }
 
