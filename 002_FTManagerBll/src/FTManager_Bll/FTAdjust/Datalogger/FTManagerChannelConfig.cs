@@ -155,6 +155,8 @@ namespace FTManager_Bll.FTAdjust.Datalogger
 			copia.ColorG = this.ColorG;
 			copia.ColorB = this.ColorB;
 			copia.Smooth = this.Smooth;
+			copia.MinAuto = this.MinAuto;
+			copia.MaxAuto = this.MaxAuto;
 			copia.Group = this.Group;
 			copia.Order = this.Order;
 			copia.MaxValue = this.MaxValue;
@@ -206,6 +208,9 @@ namespace FTManager_Bll.FTAdjust.Datalogger
 			if (objeto1.MinValue != objeto2.MinValue) return false;
 			if (objeto1.FixScale != objeto2.FixScale) return false;
 			if (objeto1.TimeBased != objeto2.TimeBased) return false;
+			if (objeto1.MinAuto != objeto2.MinAuto) return false;
+			if (objeto1.MaxAuto != objeto2.MaxAuto) return false;
+			if (objeto1.DecimalPlaces != objeto2.DecimalPlaces) return false;
 
 			return true;
 		}
@@ -240,6 +245,9 @@ namespace FTManager_Bll.FTAdjust.Datalogger
 			if (MinValue != tc.MinValue) return false;
 			if (FixScale != tc.FixScale) return false;
 			if (TimeBased != tc.TimeBased) return false;
+			if (MinAuto != tc.MinAuto) return false;
+			if (MaxAuto != tc.MaxAuto) return false;
+			if (DecimalPlaces != tc.DecimalPlaces) return false;
 			return true;
 		}
 
