@@ -470,7 +470,7 @@ namespace FTManager_Bll.FTAdjust.IOSensors.IN
     new MeasureTypeConfig(InSensor.MeasureTypeEnum.HbridgeFB3Index, false, false, 5, 13, 1, 3, true, 0, 5),
     new MeasureTypeConfig(InSensor.MeasureTypeEnum.HbridgeFB4Index, false, false, 5, 14, 1, 3, true, 0, 5),
     new MeasureTypeConfig(InSensor.MeasureTypeEnum.Borb1AIndex, true, false, 5, 15, 1, 1, true, 0, 100),
-    new MeasureTypeConfig(InSensor.MeasureTypeEnum.Borb1BIndex, true, false, 5, 18, 1, 1, true, 0, 100),
+    new MeasureTypeConfig(InSensor.MeasureTypeEnum.Borb1BIndex, true, false, 5, 16, 1, 1, true, 0, 100),
     new MeasureTypeConfig(InSensor.MeasureTypeEnum.Borb2AIndex, true, false, 5, 17, 1, 1, true, 0, 100),
     new MeasureTypeConfig(InSensor.MeasureTypeEnum.Borb2BIndex, true, false, 5, 18, 1, 1, true, 0, 100),
     new MeasureTypeConfig(InSensor.MeasureTypeEnum.Borb1APWMIndex, true, false, 5, 19, 1, 1, false, -32768, 32767),
