@@ -119,9 +119,8 @@ namespace FTManager_Bll.FTBootloader
                     break;
                 case BootloaderInfo.CiType.PIC32:
                     int len = 8 * GetLineSize(procType);
-                    // The UInt16 cast wraps any start above 65535, e.g. page 16 × 4096 = 65536
-                    // becomes 0.
-                    retVal = (UInt16)(page * len);
+                    // Start is page × 8 lines of 512 bytes, e.g. page 16 × 4096 = 65536.
+                    retVal = page * len;
                     break;
                 case BootloaderInfo.CiType.PIC18:
                 case BootloaderInfo.CiType.ARM:
