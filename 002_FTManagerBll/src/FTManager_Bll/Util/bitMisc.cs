@@ -15,7 +15,7 @@ namespace FTManager_Bll.Util
 		public static bool GetBit(object valor, int idx)
 		{
 
-			BitArray a = new BitArray(new int[] { Convert.ToInt16(valor) });
+			BitArray a = new BitArray(new int[] { unchecked((int)Convert.ToInt64(valor)) });
 			return a[idx];
 		}
 
