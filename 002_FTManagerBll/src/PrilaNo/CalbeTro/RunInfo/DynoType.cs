@@ -64,9 +64,9 @@ namespace FTManager_Bll.CalbeTro.RunInfo
         public Object Clone()
         {
             DynoType cp = new DynoType();
-            // Makes a new list but holds the same item objects, so editing an item changes both
-            // copies.
-            cp.DynoItems = new List<DynoTypeItem>(DynoItems);
+            // Makes a new list holding copies of the items, so editing an item changes only one
+            // copy.
+            cp.DynoItems = DynoItems.ConvertAll(i => i == null ? null : (DynoTypeItem)i.Clone());
             return cp;
         }
 
