@@ -144,8 +144,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                     idx = 0;
             }
 
-            // Runs while ch1 is still Channels[0], because LocateEndTime takes its sample count
-            // from the first channel.
+            // LocateEndTime takes the sample count of the top channel itself.
             this.LocateEndTime();
 
             // Math channels are derived from the raw analog channels before the cut and digital
@@ -193,11 +192,10 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             //Utiliza o canal mais rápido para encontrar o tempo total
             double time = this.LogFile.EndTime;
 
-            // The sample count comes from Channels[0] but is converted to time on the top
-            // channel's rate, so both are taken to cover the same span.
+            // The sample count and the rate both come from the top channel.
             DataloggerChannel topCh = this.LogFile.GetChannelByType(this.LogFile.TopChannel);
             if (topCh != null)
-                time = topCh.GetTime(this.LogFile.Channels[0].Values.Count - 1, this.LogFile.OffSetTime);
+                time = topCh.GetTime(topCh.Values.Count - 1, this.LogFile.OffSetTime);
             if (time < this.LogFile.EndTime)
                 this.LogFile.EndTime = time;
         }
