@@ -147,7 +147,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 
             // Realiza leitura dos valores
             int structIdx = 0;
-            while (channelBufferIdx < buffer.Count)
+            while (channelBufferIdx < buffer.Count && channelToLoadData.Count > 0)
             {
                 foreach (int idx in channelToLoadData)
                 {
