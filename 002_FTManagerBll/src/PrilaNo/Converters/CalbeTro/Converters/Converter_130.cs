@@ -193,8 +193,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 
         /// <summary>
         /// Shrinks EndTime to the time of the last sample of the TopChannel. It never moves EndTime
-        /// later. The index comes from Channels[0]'s count, so it only matches the TopChannel when
-        /// the two channels have the same number of values.
+        /// later. The index comes from the TopChannel's own count of values.
         /// </summary>
         private void LocateEndTime()
         {
@@ -202,7 +201,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 
             DataloggerChannel ch = LogFile.GetChannelByType(LogFile.TopChannel);
             if (ch != null)
-                time = ch.GetTime(LogFile.Channels[0].Values.Count - 1, LogFile.OffSetTime);
+                time = ch.GetTime(ch.Values.Count - 1, LogFile.OffSetTime);
 
             if (time < LogFile.EndTime)
                 LogFile.EndTime = time;
