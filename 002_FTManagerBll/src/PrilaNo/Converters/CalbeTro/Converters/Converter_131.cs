@@ -128,7 +128,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             int vetor = 0;
             // The buffer may end mid-frame. The inner break stops at the last word, so channels
             // later in that frame get one value fewer than earlier ones.
-            while (ptr < buffer.Count)
+            while (ptr < buffer.Count && cannelToLoad.Count > 0)
             {
                 // A channel takes one value from a frame only when its sample rate is at or below
                 // the frame's LOG_STRUCT rate. For example, in a frame of rate 20, channels at 5,
@@ -203,7 +203,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 
             DataloggerChannel top = LogFile.GetChannelByType(LogFile.TopChannel);
             if (top != null)
-                endTimeValue = top.GetTime(LogFile.Channels[0].Values.Count - 1, LogFile.OffSetTime);
+                endTimeValue = top.GetTime(top.Values.Count - 1, LogFile.OffSetTime);
 
             if (endTimeValue < LogFile.EndTime)
                 LogFile.EndTime = endTimeValue;
