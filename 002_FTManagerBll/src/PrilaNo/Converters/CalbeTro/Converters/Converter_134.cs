@@ -127,9 +127,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                     }
                 }
             }
-            // This must run while Channels[0] is still the fastest-sampled raw channel from the
-            // sort above. That channel holds the most values, so its last index gives the latest
-            // time.
+            // The end time is the time of the last sample of the top channel.
             LocateEndTime();
             InsertMathChannels();
             // The cut and digital buffers are expanded into their own channels before the buffers
@@ -172,7 +170,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             double value = LogFile.EndTime;
             DataloggerChannel bufferChannel = LogFile.GetChannelByType(LogFile.TopChannel);
             if (bufferChannel != null)
-                value = bufferChannel.GetTime((LogFile.Channels[0].Values.Count - 1), LogFile.OffSetTime);
+                value = bufferChannel.GetTime((bufferChannel.Values.Count - 1), LogFile.OffSetTime);
 
             if (value < LogFile.EndTime)
                 LogFile.EndTime = value;
