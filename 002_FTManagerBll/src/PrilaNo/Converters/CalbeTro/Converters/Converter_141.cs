@@ -128,8 +128,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 
             // The sample loop pulls words in the order of this list, so the order has to match the
             // one the device wrote. OrderBy is stable, so channels with equal rates keep their
-            // header order. Channels[0] ends up as the one with the smallest rate, which
-            // LocateEndTime relies on.
+            // header order.
             LogFile.Channels = LogFile.Channels.OrderBy(x => x.SampleRate).ToList();
 
             // Samples come in blocks of 1000 steps. A channel with rate r takes one word at every
@@ -157,8 +156,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             }
             #endregion
 
-            // This must run while the raw channels are still in the list, because the count comes
-            // from Channels[0].
+            // The count comes from the top channel's own samples.
             LocateEndTime();
 
             // The cut and digital channels are derived from the raw header channels. They have to
@@ -212,10 +210,9 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 
             DataloggerChannel topChannel = LogFile.GetChannelByType(LogFile.TopChannel);
 
-            // The time is taken at the last index of Channels[0] and evaluated on the top
-            // channel's time base.
+            // The time is taken at the last index of the top channel, on its own time base.
             if (topChannel != null)
-                endTime = topChannel.GetTime(LogFile.Channels[0].Values.Count - 1, LogFile.OffSetTime);
+                endTime = topChannel.GetTime(topChannel.Values.Count - 1, LogFile.OffSetTime);
 
             if (endTime < LogFile.EndTime)
                 LogFile.EndTime = endTime;
