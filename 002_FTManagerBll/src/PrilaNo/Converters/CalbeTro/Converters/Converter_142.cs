@@ -152,8 +152,8 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                 }
             }
 
-            // Runs before the fixed channels are removed. It relies on Channels[0], which after
-            // the sort is the channel with the smallest SampleRate and so the most samples.
+            // Runs before the fixed channels are removed. It uses the last sample of the top
+            // channel.
             LocateEndTime();
 
             // Must run while channel4 still holds its raw values and before the colour loop, so
@@ -200,7 +200,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 
         /// <summary>
         /// EndTime can only move earlier here, never later. It is clamped to the time of the last
-        /// sample of the first channel, using the current OffSetTime.
+        /// sample of the top channel, using the current OffSetTime.
         /// </summary>
         private void LocateEndTime()
         {
@@ -208,7 +208,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             double endTime = LogFile.EndTime;
             CalbeTro.DataloggerChannel ch = LogFile.GetChannelByType(LogFile.TopChannel);
             // Skipped when TopChannel is not present, in which case EndTime stays as it was.
-            if (ch != null) endTime = ch.GetTime(LogFile.Channels[0].Values.Count - 1, LogFile.OffSetTime);
+            if (ch != null) endTime = ch.GetTime(ch.Values.Count - 1, LogFile.OffSetTime);
             if (endTime < LogFile.EndTime) LogFile.EndTime = endTime;
         }
 
