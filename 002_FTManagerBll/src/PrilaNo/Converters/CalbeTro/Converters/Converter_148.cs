@@ -212,7 +212,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             DataloggerChannel topChannelConfig = LogFile.GetChannelByType(LogFile.TopChannel);
 
             if (topChannelConfig != null)
-                topTimeOfLog = topChannelConfig.GetTime(LogFile.Channels[0].Values.Count - 1, LogFile.OffSetTime);
+                topTimeOfLog = topChannelConfig.GetTime(topChannelConfig.Values.Count - 1, LogFile.OffSetTime);
             // EndTime is only ever shortened here, never extended.
             if (topTimeOfLog < LogFile.EndTime)
                 LogFile.EndTime = topTimeOfLog;
