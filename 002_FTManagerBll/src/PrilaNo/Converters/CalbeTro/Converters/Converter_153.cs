@@ -282,7 +282,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             var topChannel = LogFile.GetChannelByType(LogFile.TopChannel);
 
             if (topChannel != null)
-                endTime = topChannel.GetTime(LogFile.Channels[0].Values.Count - 1, LogFile.OffSetTime);
+                endTime = topChannel.GetTime(topChannel.Values.Count - 1, LogFile.OffSetTime);
 
             if (endTime < LogFile.EndTime)
                 LogFile.EndTime = endTime;
@@ -322,8 +322,8 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                     LogFile.StartTime = -1;
 
                 // The end time is recomputed because the offset it depends on has just changed. By
-                // now the list is sorted by group, so Channels[0] may be a different channel than
-                // in the first call.
+                // now the list is sorted by group, but the end time still follows the top
+                // channel's own samples.
                 LocateEndTime();
             }
         }
