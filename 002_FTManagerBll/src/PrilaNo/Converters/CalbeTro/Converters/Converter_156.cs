@@ -205,8 +205,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 
             #endregion
 
-            // Runs before the cut and flag channels are split, so Channels[0] is still the
-            // lowest-rate channel from the sort above.
+            // Runs before the cut and flag channels are split.
             LocateEndTime();
             // Must follow the sample distribution, because chCut only receives its values there.
             InsertCutChannel(chCut);
@@ -282,7 +281,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             double top = LogFile.EndTime;
             var channel = LogFile.GetChannelByType(LogFile.TopChannel);
             if (channel != null)
-                top = channel.GetTime(LogFile.Channels[0].Values.Count - 1, LogFile.OffSetTime);
+                top = channel.GetTime(channel.Values.Count - 1, LogFile.OffSetTime);
 
             if (top < this.LogFile.EndTime)
             {
