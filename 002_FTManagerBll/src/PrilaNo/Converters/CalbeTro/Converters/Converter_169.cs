@@ -311,7 +311,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             double newEndTime = LogFile.EndTime;
             var channelRpm = LogFile.GetChannelByType(LogFile.TopChannel);
             if (channelRpm != null)
-                newEndTime = channelRpm.GetTime(LogFile.Channels[0].Values.Count - 1, LogFile.OffSetTime);
+                newEndTime = channelRpm.GetTime(channelRpm.Values.Count - 1, LogFile.OffSetTime);
             if (newEndTime < LogFile.EndTime)
                 LogFile.EndTime = newEndTime;
         }
