@@ -205,8 +205,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                     }
                 }
             }
-            // Must run after the values are filled. It reads the value count of Channels[0], which
-            // after the sort is a channel with the lowest rate.
+            // Must run after the values are filled. It reads the value count of the top channel.
             LocateEndTime();
             // Runs while cutBuffer still holds the raw cut words. The raw channel is removed only
             // further down.
@@ -312,7 +311,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             double offsetByRev = LogFile.EndTime;
             DataloggerChannel chRpm = LogFile.GetChannelByType(LogFile.TopChannel);
             if(chRpm != null)
-                offsetByRev = chRpm.GetTime(LogFile.Channels[0].Values.Count - 1, LogFile.OffSetTime);
+                offsetByRev = chRpm.GetTime(chRpm.Values.Count - 1, LogFile.OffSetTime);
             if (offsetByRev < LogFile.EndTime)
                 LogFile.EndTime = offsetByRev;
         }
