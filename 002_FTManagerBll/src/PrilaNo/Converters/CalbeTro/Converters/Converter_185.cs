@@ -202,8 +202,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                 }
             }
 
-            // End time is located before the digital and cut channels are removed, while
-            // Channels[0] is still the lowest-rate channel after the sort.
+            // End time is located from the last sample of the top channel.
             LocateEndTime();
 
             // The cut channels are derived from the raw cut samples before cutChannelBuffer is
@@ -315,7 +314,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             DataloggerChannel channel = LogFile.GetChannelByType(LogFile.TopChannel);
 
             if (channel != null)
-                lastTime = channel.GetTime(LogFile.Channels[0].Values.Count - 1, LogFile.OffSetTime);
+                lastTime = channel.GetTime(channel.Values.Count - 1, LogFile.OffSetTime);
 
             if (lastTime < LogFile.EndTime)
                 LogFile.EndTime = lastTime;
