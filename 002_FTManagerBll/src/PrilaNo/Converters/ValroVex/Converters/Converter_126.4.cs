@@ -524,6 +524,13 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // Garantir x itens
             for (int i = 0; i < InjectionAngleTable.INJANGLETABLECAPACITY - Ajuste.Config.InjAngleTable.Table.Count; i++)
             {
+                if (oLast == null)
+                {
+                    bytebuffer.Add(Convert.ToUInt16(0));
+                    bytebuffer.Add(Convert.ToUInt16(0));
+                    bytebuffer.Add(Convert.ToUInt16(0));
+                    continue;
+                }
                 bytebuffer.Add(Convert.ToUInt16(oLast.Saida));
                 bytebuffer.Add(Convert.ToUInt16(oLast.Bancada));
                 bytebuffer.Add(Convert.ToUInt16(oLast.Angulo * 10));
