@@ -284,16 +284,17 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                     SerializableDictionary<double, double> serializableDictionary = new SerializableDictionary<double, double>();
                     for (int n = 1; n < matriz[m].Length; n++)
                     {
-                        // Because duplicate axis values were dropped, n - 1 can run past colunas.
-                        // This bound check stops an index error, and the ContainsKey check stops
-                        // Add from throwing on a repeated key.
-                        if (n - 1 < colunas.Count && !serializableDictionary.ContainsKey(colunas[n - 1]))
-                            serializableDictionary.Add(colunas[n - 1], matriz[m][n] / valueFactor);
+                        // Each cell is keyed by its own column axis value, and the ContainsKey
+                        // check stops Add from throwing on a repeated key.
+                        double colKey = (double)matriz[0][n] / columnFactor;
+                        if (!serializableDictionary.ContainsKey(colKey))
+                            serializableDictionary.Add(colKey, matriz[m][n] / valueFactor);
                     }
-                    // The same guard applies to rows: once linhas is shorter than the matrix,
-                    // further rows are not added.
-                    if (m - 1 < linhas.Count && !tabela.ContainsKey(linhas[m - 1]))
-                        tabela.Add(linhas[m - 1], serializableDictionary);
+                    // The same guard applies to rows: each row is keyed by its own row axis
+                    // value, and a repeated value is added only once.
+                    double rowKey = (double)matriz[m][0] / lineFator;
+                    if (!tabela.ContainsKey(rowKey))
+                        tabela.Add(rowKey, serializableDictionary);
                 }
                 ecuTable.Tabela = tabela;
             }
