@@ -285,14 +285,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                     {
                         // A value is added only when a column axis exists at that position. If a
                         // key already exists, the first value for it is kept.
-                        if (idxCol - 1 < colunas.Count && !itemLinha.ContainsKey(colunas[idxCol - 1]))
-                            itemLinha.Add(colunas[idxCol - 1], matriz[idxLin][idxCol] / valGain);
+                        if (idxCol < matriz[0].Length && !itemLinha.ContainsKey(matriz[0][idxCol] / colGain))
+                            itemLinha.Add(matriz[0][idxCol] / colGain, matriz[idxLin][idxCol] / valGain);
                     }
 
                     // Rows follow the same rule: the first row for a given axis value is the one
                     // that is kept.
-                    if (idxLin - 1 < linhas.Count && !tabela.ContainsKey(linhas[idxLin - 1]))
-                        tabela.Add(linhas[idxLin - 1], itemLinha);
+                    if (!tabela.ContainsKey(matriz[idxLin][0] / rowGain))
+                        tabela.Add(matriz[idxLin][0] / rowGain, itemLinha);
                 }
                 ecuTable.Tabela = tabela;
             }
