@@ -27,9 +27,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters {
                 Out.Add(Convert.ToUInt16(item.Angulo * 10d));
             }
             // The table is padded to its fixed capacity by repeating the last entry from the loop
-            // above. The firmware layout always receives INJANGLETABLECAPACITY records of three
-            // words each.
+            // above, or zeros when the table is empty. The firmware layout always receives
+            // INJANGLETABLECAPACITY records of three words each.
             for (int i = 0; i < InjectionAngleTable.INJANGLETABLECAPACITY - Ajuste.Config.InjAngleTable.Table.Count; i++) {
+                if (item == null) { Out.Add(Convert.ToUInt16(0)); Out.Add(Convert.ToUInt16(0)); Out.Add(Convert.ToUInt16(0)); continue; }
                 Out.Add(Convert.ToUInt16(item.Saida));
                 Out.Add(Convert.ToUInt16(item.Bancada));
                 Out.Add(Convert.ToUInt16(item.Angulo * 10d));
