@@ -161,6 +161,12 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters {
             // The pad count is capacity minus entry count. If the table already holds capacity
             // entries or more, this loop adds nothing and the block grows past the fixed size.
             for (int i = 0; i < InjectionAngleTable.INJANGLETABLECAPACITY - Ajuste.Config.InjAngleTable.Table.Count; i++) {
+                if (lastItem == null) {
+                    ret.Add(Convert.ToUInt16(0));
+                    ret.Add(Convert.ToUInt16(0));
+                    ret.Add(Convert.ToUInt16(0));
+                    continue;
+                }
                 ret.Add(Convert.ToUInt16(lastItem.Saida));
                 ret.Add(Convert.ToUInt16(lastItem.Bancada));
                 ret.Add(Convert.ToUInt16((lastItem.Angulo * 10)));
