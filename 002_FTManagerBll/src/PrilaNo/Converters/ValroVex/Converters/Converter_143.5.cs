@@ -217,9 +217,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // fifth entry is written three more times.
             for (int i = 0; i < Configuration.Injection.InjectionAngleTable.INJANGLETABLECAPACITY - Ajuste.Config.InjAngleTable.Table.Count; i++)
             {
-                bitBytes.Add(Convert.ToUInt16(tipInjectionAngleItem.Saida));
-                bitBytes.Add(Convert.ToUInt16(tipInjectionAngleItem.Bancada));
-                bitBytes.Add(Convert.ToUInt16(tipInjectionAngleItem.Angulo * 10));
+                bitBytes.Add(Convert.ToUInt16(tipInjectionAngleItem?.Saida ?? 0));
+                bitBytes.Add(Convert.ToUInt16(tipInjectionAngleItem?.Bancada ?? 0));
+                bitBytes.Add(Convert.ToUInt16((tipInjectionAngleItem?.Angulo ?? 0) * 10));
             }
 
             return bitBytes;
@@ -247,8 +247,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // Padding repeats the last entry until the buffer reaches the fixed capacity.
             for (int i = 0; i < Configuration.Ignition.IgnitionAngleTable.IGNANGLETABLECAPACITY - Ajuste.Config.IgnAngleTable.Table.Count; i++)
             {
-                bitBytes.Add(Convert.ToUInt16(tipIgnitionAngleItem.Saida));
-                bitBytes.Add(Convert.ToUInt16(tipIgnitionAngleItem.Angulo * 10));
+                bitBytes.Add(Convert.ToUInt16(tipIgnitionAngleItem?.Saida ?? 0));
+                bitBytes.Add(Convert.ToUInt16((tipIgnitionAngleItem?.Angulo ?? 0) * 10));
             }
 
             return bitBytes;
@@ -277,9 +277,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // Padding repeats the last entry so the entry count always matches the capacity.
             for (int i = 0; i < Configuration.WheelGapSetupTable.WHEELGAPSETUPTABLECAPACITY - Ajuste.Config.WheelGapTable.Table.Count; i++)
             {
-                bitBytes.Add(Convert.ToUInt16(tipWheelGapSetupItem.GapTeeth));
-                bitBytes.Add(Convert.ToUInt16(tipWheelGapSetupItem.TeethNextGap));
-                bitBytes.Add(Convert.ToUInt16(tipWheelGapSetupItem.Threshold * 1000));
+                bitBytes.Add(Convert.ToUInt16(tipWheelGapSetupItem?.GapTeeth ?? 0));
+                bitBytes.Add(Convert.ToUInt16(tipWheelGapSetupItem?.TeethNextGap ?? 0));
+                bitBytes.Add(Convert.ToUInt16((tipWheelGapSetupItem?.Threshold ?? 0) * 1000));
             }
 
             return bitBytes;
