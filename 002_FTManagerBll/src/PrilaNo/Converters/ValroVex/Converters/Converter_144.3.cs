@@ -201,14 +201,15 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 arrResult.Add(Convert.ToUInt16(itemTemp.Angulo * 10d));
             }
 
-            // Empty slots are filled with copies of the last entry written, not with zeros. If
+            // Empty slots are filled with copies of the last entry written, or with zeros when the
+            // table is empty. If
             // Count is above capacity the loop does not run, and the buffer comes out longer than
             // the fixed size.
             for (int nC = 0; nC < InjectionAngleTable.INJANGLETABLECAPACITY - Ajuste.Config.InjAngleTable.Table.Count; nC++)
             {
-                arrResult.Add(Convert.ToUInt16((object)itemTemp.Saida));
-                arrResult.Add(Convert.ToUInt16((object)itemTemp.Bancada));
-                arrResult.Add(Convert.ToUInt16(itemTemp.Angulo * 10d));
+                arrResult.Add(itemTemp == null ? (ushort)0 : Convert.ToUInt16((object)itemTemp.Saida));
+                arrResult.Add(itemTemp == null ? (ushort)0 : Convert.ToUInt16((object)itemTemp.Bancada));
+                arrResult.Add(itemTemp == null ? (ushort)0 : Convert.ToUInt16(itemTemp.Angulo * 10d));
             }
 
             return arrResult;
@@ -231,10 +232,11 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             }
 
             // Padding repeats the last entry written, so the unused slots carry real-looking data.
+            // An empty table is padded with zeros.
             for (int nC = 0; nC < IgnitionAngleTable.IGNANGLETABLECAPACITY - Ajuste.Config.IgnAngleTable.Table.Count; nC++)
             {
-                arrResult.Add(Convert.ToUInt16((object)itemTemp.Saida));
-                arrResult.Add(Convert.ToUInt16(itemTemp.Angulo * 10d));
+                arrResult.Add(itemTemp == null ? (ushort)0 : Convert.ToUInt16((object)itemTemp.Saida));
+                arrResult.Add(itemTemp == null ? (ushort)0 : Convert.ToUInt16(itemTemp.Angulo * 10d));
             }
 
             return arrResult;
@@ -258,12 +260,13 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 arrResult.Add(Convert.ToUInt16(itemTemp.Threshold * 1000d));
             }
 
-            // Unused slots repeat the last gap entry up to the fixed capacity.
+            // Unused slots repeat the last gap entry up to the fixed capacity, or hold zeros when
+            // the table is empty.
             for (int nC = 0; nC < WheelGapSetupTable.WHEELGAPSETUPTABLECAPACITY - Ajuste.Config.WheelGapTable.Table.Count; nC++)
             {
-                arrResult.Add(Convert.ToUInt16(itemTemp.GapTeeth));
-                arrResult.Add(Convert.ToUInt16(itemTemp.TeethNextGap));
-                arrResult.Add(Convert.ToUInt16(itemTemp.Threshold * 1000d));
+                arrResult.Add(itemTemp == null ? (ushort)0 : Convert.ToUInt16(itemTemp.GapTeeth));
+                arrResult.Add(itemTemp == null ? (ushort)0 : Convert.ToUInt16(itemTemp.TeethNextGap));
+                arrResult.Add(itemTemp == null ? (ushort)0 : Convert.ToUInt16(itemTemp.Threshold * 1000d));
             }
 
             return arrResult;
