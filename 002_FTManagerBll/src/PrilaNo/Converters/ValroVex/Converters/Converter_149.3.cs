@@ -258,13 +258,13 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                     SerializableDictionary<double, double> valores = new SerializableDictionary<double, double>();
                     for (int col = 1; col < matriz[row].Length; col++)
                     {
-                        if (((col - 1) < columns.Count) && (!valores.ContainsKey(columns[col - 1])))
-                            valores.Add(columns[col - 1], matriz[row][col] / factorVal);
+                        if (!valores.ContainsKey(matriz[0][col] / factorCol))
+                            valores.Add(matriz[0][col] / factorCol, matriz[row][col] / factorVal);
                     }
 
                     // When two rows share an axis value, only the first row's values are kept.
-                    if (((row - 1) < rows.Count) && (!linhas.ContainsKey(rows[row - 1])))
-                        linhas.Add(rows[row - 1], valores);
+                    if (!linhas.ContainsKey(matriz[row][0] / factorRow))
+                        linhas.Add(matriz[row][0] / factorRow, valores);
                 }
                 ecuTable.Tabela = linhas;
             }
