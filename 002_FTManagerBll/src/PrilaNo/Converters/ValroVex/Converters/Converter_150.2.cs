@@ -185,8 +185,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // ultimo ends up holding the last item in the table's key order, and that item is
             // repeated to fill the remaining slots up to the fixed capacity. If the table is
-            // empty, ultimo stays null and the padding loop throws NullReferenceException unless
-            // the capacity is also zero.
+            // empty, ultimo stays null and the remaining slots are filled with zeros.
             InjectionAngleItem ultimo = null; 
 
             foreach (var key in Ajuste.Config.InjAngleTable.Table.Keys)
@@ -204,9 +203,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // and the buffer is longer than the fixed layout.
             for (int i = 0; i < InjectionAngleTable.INJANGLETABLECAPACITY - Ajuste.Config.InjAngleTable.Table.Count; i++)
             {
-                Buffer.Add(Convert.ToUInt16(ultimo.Saida));
-                Buffer.Add(Convert.ToUInt16(ultimo.Bancada));
-                Buffer.Add(Convert.ToUInt16(ultimo.Angulo * 10));
+                Buffer.Add(Convert.ToUInt16(ultimo == null ? 0 : ultimo.Saida));
+                Buffer.Add(Convert.ToUInt16(ultimo == null ? 0 : ultimo.Bancada));
+                Buffer.Add(Convert.ToUInt16(ultimo == null ? 0 : ultimo.Angulo * 10));
             }
 
             return Buffer;
@@ -231,8 +230,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             for (int i = 0; i < IgnitionAngleTable.IGNANGLETABLECAPACITY - Ajuste.Config.IgnAngleTable.Table.Count; i++)
             {
-                Buffer.Add(Convert.ToUInt16(ultimo.Saida));
-                Buffer.Add(Convert.ToUInt16(ultimo.Angulo * 10));
+                Buffer.Add(Convert.ToUInt16(ultimo == null ? 0 : ultimo.Saida));
+                Buffer.Add(Convert.ToUInt16(ultimo == null ? 0 : ultimo.Angulo * 10));
             }
 
             return Buffer;
