@@ -218,9 +218,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // Completa os itens vazios
             for (int iCount = 0; iCount < InjectionAngleTable.INJANGLETABLECAPACITY - this.Ajuste.Config.InjAngleTable.Table.Count; iCount++)
             {
-                buffer.Add(Convert.ToUInt16(itemAngulo.Saida));
-                buffer.Add(Convert.ToUInt16(itemAngulo.Bancada));
-                buffer.Add(Convert.ToUInt16(itemAngulo.Angulo * 10));
+                buffer.Add(itemAngulo != null ? Convert.ToUInt16(itemAngulo.Saida) : (ushort)0);
+                buffer.Add(itemAngulo != null ? Convert.ToUInt16(itemAngulo.Bancada) : (ushort)0);
+                buffer.Add(itemAngulo != null ? Convert.ToUInt16(itemAngulo.Angulo * 10) : (ushort)0);
             }
 
             // Retorna os dados
@@ -249,8 +249,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // Completa os itens vazios
             for (int iCount = 0; iCount < IgnitionAngleTable.IGNANGLETABLECAPACITY - this.Ajuste.Config.IgnAngleTable.Table.Count; iCount++)
             {
-                buffer.Add(Convert.ToUInt16(itemAngulo.Saida));
-                buffer.Add(Convert.ToUInt16(itemAngulo.Angulo * 10));
+                buffer.Add(itemAngulo != null ? Convert.ToUInt16(itemAngulo.Saida) : (ushort)0);
+                buffer.Add(itemAngulo != null ? Convert.ToUInt16(itemAngulo.Angulo * 10) : (ushort)0);
             }
 
             // Retorna os dados
@@ -280,9 +280,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // Completa os itens vazios
             for (int iCount = 0; iCount < WheelGapSetupTable.WHEELGAPSETUPTABLECAPACITY - this.Ajuste.Config.WheelGapTable.Table.Count; iCount++)
             {
-                buffer.Add(Convert.ToUInt16(itemGap.GapTeeth));
-                buffer.Add(Convert.ToUInt16(itemGap.TeethNextGap));
-                buffer.Add(Convert.ToUInt16(itemGap.Threshold * 1000));
+                buffer.Add(itemGap != null ? Convert.ToUInt16(itemGap.GapTeeth) : (ushort)0);
+                buffer.Add(itemGap != null ? Convert.ToUInt16(itemGap.TeethNextGap) : (ushort)0);
+                buffer.Add(itemGap != null ? Convert.ToUInt16(itemGap.Threshold * 1000) : (ushort)0);
             }
 
             // Retorna os dados
