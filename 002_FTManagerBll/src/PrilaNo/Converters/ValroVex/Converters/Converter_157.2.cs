@@ -144,8 +144,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // This block uses the plain BitArray constructor, not ToReverseBitArray, so index 0 is
             // the lowest bit of the first byte and index 8 the lowest bit of the second.
             System.Collections.BitArray bits = new System.Collections.BitArray(buffer.ToArray());
-            // The 16-bit minimum covers two bytes, one flag per cylinder 1..16.
-            if (bits.Count < 16)
+            // The 24-bit minimum covers three bytes: one flag per cylinder 1..16, then the bank
+            // and exhaust flags in bits 16..18.
+            if (bits.Count < 24)
                 throw new System.InvalidOperationException("Buffer de tamanho inválido.");
 
             // Each cylinder flag is taken from the bit whose index is the cylinder number minus
