@@ -173,13 +173,13 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             }
 
             // Padding repeats the last real entry until the table reaches INJANGLETABLECAPACITY,
-            // so the unit always gets a fixed-length block. If the table is empty, TableItem is
-            // still null here and the first padding read throws.
+            // so the unit always gets a fixed-length block. If the table is empty, the padding
+            // entries are sent as zeros.
             for (int i = 0; i < InjectionAngleTable.INJANGLETABLECAPACITY - Ajuste.Config.InjAngleTable.Table.Count; i++)
             {
-                buffer.Add(Convert.ToUInt16(TableItem.Saida)); // Número da saída de injeção
-                buffer.Add(Convert.ToUInt16(TableItem.Bancada)); // Número da bancada de injeção
-                buffer.Add(Convert.ToUInt16(TableItem.Angulo * 10d));
+                buffer.Add(TableItem == null ? (ushort)0 : Convert.ToUInt16(TableItem.Saida)); // Número da saída de injeção
+                buffer.Add(TableItem == null ? (ushort)0 : Convert.ToUInt16(TableItem.Bancada)); // Número da bancada de injeção
+                buffer.Add(TableItem == null ? (ushort)0 : Convert.ToUInt16(TableItem.Angulo * 10d));
             }
             return buffer;
         }
@@ -199,11 +199,11 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             }
 
             // Pads up to IGNANGLETABLECAPACITY by repeating the last real entry. With an empty
-            // table TableItem stays null and this loop throws on its first pass.
+            // table the padding entries are sent as zeros.
             for (int i = 0; i < IgnitionAngleTable.IGNANGLETABLECAPACITY - Ajuste.Config.IgnAngleTable.Table.Count; i++)
             {
-                buffer.Add(Convert.ToUInt16(TableItem.Saida)); // Número da saída de ignição
-                buffer.Add(Convert.ToUInt16(TableItem.Angulo * 10d));
+                buffer.Add(TableItem == null ? (ushort)0 : Convert.ToUInt16(TableItem.Saida)); // Número da saída de ignição
+                buffer.Add(TableItem == null ? (ushort)0 : Convert.ToUInt16(TableItem.Angulo * 10d));
             }
             return buffer;
         }
@@ -225,12 +225,12 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             }
 
             // Pads up to WHEELGAPSETUPTABLECAPACITY by copying the last real gap entry. An empty
-            // table leaves TableItem null, so the padding throws.
+            // table is padded with zero entries.
             for (int i = 0; i < WheelGapSetupTable.WHEELGAPSETUPTABLECAPACITY - Ajuste.Config.WheelGapTable.Table.Count; i++)
             {
-                buffer.Add(Convert.ToUInt16(TableItem.GapTeeth));
-                buffer.Add(Convert.ToUInt16(TableItem.TeethNextGap));
-                buffer.Add(Convert.ToUInt16(TableItem.Threshold * 1000d));
+                buffer.Add(TableItem == null ? (ushort)0 : Convert.ToUInt16(TableItem.GapTeeth));
+                buffer.Add(TableItem == null ? (ushort)0 : Convert.ToUInt16(TableItem.TeethNextGap));
+                buffer.Add(TableItem == null ? (ushort)0 : Convert.ToUInt16(TableItem.Threshold * 1000d));
             }
             return buffer;
         }
