@@ -191,7 +191,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                             // two decimals.
                             if (!ecuTable.Tabela.ContainsKey(key1))
                                 key1 = MathUtils.TruncTo(rpm_value, 2);
-                            if (!ecuTable.Tabela[key1].ContainsKey(key2))
+                            if (ecuTable.Tabela.ContainsKey(key1) && !ecuTable.Tabela[key1].ContainsKey(key2))
                                 key2 = MathUtils.TruncTo(ecuTable.Colunas[c], 2);
 
                             // A cell still missing after the retry is written as 0 instead of
