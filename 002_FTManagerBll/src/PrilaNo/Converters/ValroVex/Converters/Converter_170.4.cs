@@ -181,8 +181,8 @@ public partial class Converter_170 : IConverter
     private void InjLambdaSensorsFlags_SetData(ByteArray buffer)
     {
         var bitArray = new BitArray(buffer.ToArray());
-        // Two bytes pass this size check.
-        if (bitArray.Count < 16)
+        // Three bytes are required because the highest index read is 18.
+        if (bitArray.Count < 24)
             throw new InvalidOperationException("Buffer de tamanho inválido.");
 
         // Cylinders 1 to 8 come from the first byte, lowest bit first.
