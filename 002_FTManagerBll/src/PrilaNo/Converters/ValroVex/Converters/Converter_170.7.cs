@@ -449,16 +449,17 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                     SerializableDictionary<double, double> row = new SerializableDictionary<double, double>();
                     for (int col = 1; col < matriz[lin].Length; col++)
                     {
-                        // Cells are matched to keys by position. When duplicate keys shrink the
-                        // axis list, cells past its length are not stored, and a key already in
-                        // the row is not added again.
-                        if ((col - 1 < colunas.Count) && !row.ContainsKey(colunas[col - 1]))
-                            row.Add(colunas[col - 1], matriz[lin][col]/valFator);
+                        // Each cell is stored under its own column key from row 0, and a key
+                        // already in the row is not added again.
+                        var chaveCol = matriz[0][col]/colFator;
+                        if (!row.ContainsKey(chaveCol))
+                            row.Add(chaveCol, matriz[lin][col]/valFator);
                     }
                     // A row whose key repeats an earlier one is discarded rather than overwriting
                     // it.
-                    if ((lin - 1 < linhas.Count) && !tabela.ContainsKey(linhas[lin - 1]))
-                        tabela.Add(linhas[lin - 1], row);
+                    var chaveLin = matriz[lin][0]/linFator;
+                    if (!tabela.ContainsKey(chaveLin))
+                        tabela.Add(chaveLin, row);
                 }
                 ecuTable.Tabela = tabela;
             }
