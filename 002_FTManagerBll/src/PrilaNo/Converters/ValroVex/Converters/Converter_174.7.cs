@@ -173,14 +173,15 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                     SerializableDictionary<double, double> aux = new SerializableDictionary<double, double>();
                     for (int j = 1; j < mtrx[i].Length; j++)
                     {
-                        // Cells are matched to axes by position. A row shorter than the axis
-                        // simply has fewer entries.
-                        if (((j - 1) < cols.Count) && (!aux.ContainsKey(cols[j - 1])))
-                            aux.Add(cols[j - 1], mtrx[i][j] / valConvFactor);
+                        // Cells are keyed by their own axis value.
+                        double colKey = mtrx[0][j] / colConvFactor;
+                        if (!aux.ContainsKey(colKey))
+                            aux.Add(colKey, mtrx[i][j] / valConvFactor);
                     }
 
-                    if ((i - 1 < rows.Count) && (!tbl.ContainsKey(rows[i - 1])))
-                        tbl.Add(rows[i - 1], aux);
+                    double rowKey = mtrx[i][0] / rowConvFactor;
+                    if (!tbl.ContainsKey(rowKey))
+                        tbl.Add(rowKey, aux);
                 }
                 ecuTable.Tabela = tbl;
                 #endregion
