@@ -127,7 +127,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // second byte. Bit numbering here therefore differs from the other methods.
             var bits = new BitArray(buffer.ToArray());
             // The count is always a multiple of 8, taken from buffer length × 8.
-            if (bits.Count < 16) throw new InvalidOperationException("Buffer de tamanho inválido.");
+            if (bits.Count < 24) throw new InvalidOperationException("Buffer de tamanho inválido.");
             // Cylinders 1 to 16 map to bits 0 to 15 in order. The first byte covers cylinders 1 to
             // 8.
             Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil1 = bits[0];
