@@ -417,14 +417,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 				result.Add(Convert.ToUInt16(currentOutput.Angulo * 10));
 			}
 
-			// Padding repeats the last row written, not zeros. With a capacity of 8 and 5 rows,
-			// row 5 is sent four times in a row. When the count is at or above the capacity, this
-			// loop does not run.
+			// Padding repeats the last row written, or zeros when the table is empty. With a
+			// capacity of 8 and 5 rows, row 5 is sent four times in a row. When the count is at
+			// or above the capacity, this loop does not run.
 			for (int i = 0; i < InjectionAngleTable.INJANGLETABLECAPACITY - Ajuste.Config.InjAngleTable.Table.Count; i++)
 			{
-				result.Add(Convert.ToUInt16(currentOutput.Saida));
-				result.Add(Convert.ToUInt16(currentOutput.Bancada));
-				result.Add(Convert.ToUInt16(currentOutput.Angulo * 10));
+				result.Add(currentOutput == null ? (ushort)0 : Convert.ToUInt16(currentOutput.Saida));
+				result.Add(currentOutput == null ? (ushort)0 : Convert.ToUInt16(currentOutput.Bancada));
+				result.Add(currentOutput == null ? (ushort)0 : Convert.ToUInt16(currentOutput.Angulo * 10));
 			}
 
 			return result;
@@ -452,8 +452,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
 			for (int i = 0; i < IgnitionAngleTable.IGNANGLETABLECAPACITY - Ajuste.Config.IgnAngleTable.Table.Count; i++)
 			{
-				result.Add(Convert.ToUInt16(currentOutput.Saida));
-				result.Add(Convert.ToUInt16(currentOutput.Angulo * 10));
+				result.Add(currentOutput == null ? (ushort)0 : Convert.ToUInt16(currentOutput.Saida));
+				result.Add(currentOutput == null ? (ushort)0 : Convert.ToUInt16(currentOutput.Angulo * 10));
 			}
 
 			return result;
@@ -482,9 +482,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
 			for (int i = 0; i < Config.WheelGapSetupTable.WHEELGAPSETUPTABLECAPACITY - Ajuste.Config.WheelGapTable.Table.Count; i++)
 			{
-                result.Add(Convert.ToUInt16(currentItem.GapTeeth));
-                result.Add(Convert.ToUInt16(currentItem.TeethNextGap));
-                result.Add(Convert.ToUInt16(currentItem.Threshold * 1000));
+                result.Add(currentItem == null ? (ushort)0 : Convert.ToUInt16(currentItem.GapTeeth));
+                result.Add(currentItem == null ? (ushort)0 : Convert.ToUInt16(currentItem.TeethNextGap));
+                result.Add(currentItem == null ? (ushort)0 : Convert.ToUInt16(currentItem.Threshold * 1000));
 			}
 
 			return result;
