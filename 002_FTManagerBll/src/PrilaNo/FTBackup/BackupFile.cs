@@ -194,7 +194,7 @@ namespace FTManager_Bll.FTBackup
                 fs = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.Read);
 
                 // Extract the contents of the DeflateStream and decompress it into a temp file.
-                using (FileStream memoryFile = File.Create(Path.GetTempFileName()))
+                using (FileStream memoryFile = File.Create(Path.GetTempFileName(), 4096, FileOptions.DeleteOnClose))
                 {
                     using (DeflateStream decompressStream = new DeflateStream(fs, CompressionMode.Decompress))
                     {
@@ -261,7 +261,7 @@ namespace FTManager_Bll.FTBackup
                 BinaryFormatter binFormatter = new BinaryFormatter();
 
                 // dados serializados serão direcionados para o arquivo temporário
-                using (FileStream memoryFile = new FileStream(tempFilePath, FileMode.Create, FileAccess.ReadWrite, FileShare.None))
+                using (FileStream memoryFile = new FileStream(tempFilePath, FileMode.Create, FileAccess.ReadWrite, FileShare.None, 4096, FileOptions.DeleteOnClose))
                 {
                     // Serialization needs no binder. Only loading restricts types.
                     binFormatter.Serialize(memoryFile, backup);
