@@ -81,7 +81,15 @@ namespace FTManager_Bll.Util
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + this.Index.GetHashCode();
+                hash = hash * 31 + this.Page.GetHashCode();
+                hash = hash * 31 + this.Value.GetHashCode();
+                hash = hash * 31 + this.PageHeader.GetHashCode();
+                return hash;
+            }
         }
 
         public override string ToString()
