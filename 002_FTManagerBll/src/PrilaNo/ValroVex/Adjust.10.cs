@@ -92,46 +92,36 @@ namespace FTManager_Bll.FTAdjust
             SEN_CLUTCHPRESS_INPUT = 0x1EF, // 495
             SEN_YAWRATE_INPUT = 0x232, // 562
             SEN_RIDEHEIGHT_INPUT = 0x233, // 563
-            /// <summary>
-            /// This value, 0x25D, is also assigned to CanSettings further down. C# allows this, but
-            /// the two names are then the same value. ToString or Enum.GetName may return either
-            /// name, a switch cannot hold a case for both, and Enum.GetValues lists the value
-            /// twice.
-            /// </summary>
-            SEN_Lambda_Cylinder1_Input = 0x25B, // 619
-            SEN_Lambda_Cylinder2_Input = 0x25C, // 620
-            SEN_Lambda_Cylinder3_Input = 0x25D, // 621
-            SEN_Lambda_Cylinder4_Input = 0x25E, // 622
-            SEN_Lambda_Cylinder5_Input = 0x25F, // 623
-            SEN_Lambda_Cylinder6_Input = 0x260, // 624
-            SEN_Lambda_Cylinder7_Input = 0x261, // 625
-            SEN_Lambda_Cylinder8_Input = 0x262, // 626
-            SEN_Lambda_Cylinder9_Input = 0x263, // 627
-            SEN_Lambda_Cylinder10_Input = 0x264, // 628
-            SEN_Lambda_Cylinder11_Input = 0x265, // 629
-            SEN_Lambda_Cylinder12_Input = 0x266, // 630
-            SEN_Lambda_Left_Input = 0x267, // 631
-            SEN_Lambda_Right_Input = 0x268, // 632
-            SEN_Lambda_Exaust_Input = 0x269, // 633
-            /// <summary>
-            /// This value, 0x26A, is shared with Inj_Lambda_Time_Limits_Tbl. Code that maps a
-            /// received number back to a name cannot tell these two apart.
-            /// </summary>
-            SEN_EGT_Cylinder1_Input = 0x26A, // 634
-            SEN_EGT_Cylinder2_Input = 0x26B, // 635
-            SEN_EGT_Cylinder3_Input = 0x26C, // 636
-            SEN_EGT_Cylinder4_Input = 0x26D, // 637
-            SEN_EGT_Cylinder5_Input = 0x26E, // 638
-            SEN_EGT_Cylinder6_Input = 0x26F, // 639
-            SEN_EGT_Cylinder7_Input = 0x270, // 640
-            SEN_EGT_Cylinder8_Input = 0x271, // 641
-            SEN_EGT_Cylinder9_Input = 0x272, // 642
-            SEN_EGT_Cylinder10_Input = 0x273, // 643
-            SEN_EGT_Cylinder11_Input = 0x274, // 644
-            SEN_EGT_Cylinder12_Input = 0x275, // 645
-            SEN_EGT_Left_Input = 0x276, // 646
-            SEN_EGT_Right_Input = 0x277, // 647
-            SEN_EGT_Exaust_Input = 0x278, // 648
+            SEN_Lambda_Cylinder1_Input = 0x26B, // 619
+            SEN_Lambda_Cylinder2_Input = 0x26C, // 620
+            SEN_Lambda_Cylinder3_Input = 0x26D, // 621
+            SEN_Lambda_Cylinder4_Input = 0x26E, // 622
+            SEN_Lambda_Cylinder5_Input = 0x26F, // 623
+            SEN_Lambda_Cylinder6_Input = 0x270, // 624
+            SEN_Lambda_Cylinder7_Input = 0x271, // 625
+            SEN_Lambda_Cylinder8_Input = 0x272, // 626
+            SEN_Lambda_Cylinder9_Input = 0x273, // 627
+            SEN_Lambda_Cylinder10_Input = 0x274, // 628
+            SEN_Lambda_Cylinder11_Input = 0x275, // 629
+            SEN_Lambda_Cylinder12_Input = 0x276, // 630
+            SEN_Lambda_Left_Input = 0x277, // 631
+            SEN_Lambda_Right_Input = 0x278, // 632
+            SEN_Lambda_Exaust_Input = 0x279, // 633
+            SEN_EGT_Cylinder1_Input = 0x27A, // 634
+            SEN_EGT_Cylinder2_Input = 0x27B, // 635
+            SEN_EGT_Cylinder3_Input = 0x27C, // 636
+            SEN_EGT_Cylinder4_Input = 0x27D, // 637
+            SEN_EGT_Cylinder5_Input = 0x27E, // 638
+            SEN_EGT_Cylinder6_Input = 0x27F, // 639
+            SEN_EGT_Cylinder7_Input = 0x280, // 640
+            SEN_EGT_Cylinder8_Input = 0x281, // 641
+            SEN_EGT_Cylinder9_Input = 0x282, // 642
+            SEN_EGT_Cylinder10_Input = 0x283, // 643
+            SEN_EGT_Cylinder11_Input = 0x284, // 644
+            SEN_EGT_Cylinder12_Input = 0x285, // 645
+            SEN_EGT_Left_Input = 0x286, // 646
+            SEN_EGT_Right_Input = 0x287, // 647
+            SEN_EGT_Exaust_Input = 0x288, // 648
             SEN_Lambda_Narrow_Input = 0x28F, // 655
             SEN_BRAKEPRESS_INPUT = 0x380, // 896
             /// <summary>
