@@ -105,7 +105,7 @@ namespace FTManager_Bll.FTAdjust.CAN
             if (System.Object.ReferenceEquals(this, obj))
                 return true;
 
-            CanAlarmFlagsType objeto = (CanAlarmFlagsType)obj;
+            CanAlarmFlagsType objeto = obj as CanAlarmFlagsType;
 
             if (((object)this == null) || ((object)objeto == null))
                 return false;
@@ -125,7 +125,8 @@ namespace FTManager_Bll.FTAdjust.CAN
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return (this.BoostController2 ? 1 : 0) | (this.GearController ? 2 : 0) | (this.KnockMeter ? 4 : 0)
+                | (this.AlcoholO2 ? 8 : 0) | (this.WBO2 ? 16 : 0);
         }
 
         #endregion
