@@ -707,6 +707,7 @@ namespace FTManager_Bll.FTAdjust.CAN
             VisibleGMLAN = visibleGMLAN;
             MeasureType = measure;
             ListModel = model;
+            ListCar = new List<CanSettings.CanOemVehicleEnum>();
         }
         /// <summary>
         /// This overload and the one above differ only in the element type of the last list.
@@ -720,6 +721,7 @@ namespace FTManager_Bll.FTAdjust.CAN
             VisibleGMLAN = visibleGMLAN;
             MeasureType = measureType;
             ListCar = listCar;
+            ListModel = new List<CanSettings.ProductTypeIdEnum>();
         }
         /// <summary>
         /// Builds new lists for the copy, so adding to or removing from the clone's lists never
