@@ -5,7 +5,7 @@ namespace FTManager_Bll.FTAdjust.Configuration.Alertas
 {
   /// <summary>
   /// Holds one on/off switch per engine alert, and a new instance has every alert off. A flag added
-  /// here must also be added to the constructor, Clone, operator == and Equals, or copies and
+  /// here must also be added to the constructor, Clone, operator ==, Equals and GetHashCode, or copies and
   /// comparisons will silently leave it out. The class is marked [Serializable], so renaming a
   /// property changes which stored data it matches.
   /// </summary>
@@ -261,7 +261,21 @@ namespace FTManager_Bll.FTAdjust.Configuration.Alertas
     }
     public override int GetHashCode()
     {
-      return base.GetHashCode();
+      bool[] flags =
+      {
+        ExcessRPM, InjectionOpen, MinOilPressRPM, ExcessMAP, LowFuelPress, HighOilPress,
+        LowOilPress, HighEngineTemp, DiferentialFuelPress, InjectorsFail, EGT_HI, EGT_LO,
+        MF_Limit, FlexFuelMaxPress, FlexFuelSensor, RPMReadError, TurboOverspeed,
+        PanVacuummPressLost, EGT_CylOverheat, EGateOvertemperature, InjectorDriver,
+        EngineTempSensor, AirTempSensor, MapSensor, TPSSensor, BatVSensor, RotationSensor,
+        FaseSensor, IgnitionError, InjectionError, MapError, WMI_LevelAlertEn, EGateOverload
+      };
+      int hash = 17;
+      foreach (bool flag in flags)
+      {
+        hash = unchecked(hash * 31 + (flag ? 1 : 0));
+      }
+      return hash;
     }
   }
 }
