@@ -109,6 +109,8 @@ namespace FTManager_Bll.FTAdjust.Configuration.Alertas
             ret.PanVacuummPressLost = PanVacuummPressLost;
             ret.EGT_CylOverheat = EGT_CylOverheat;
             ret.EGT_EGateOverheat = EGT_EGateOverheat;
+            ret.EGateOvertemperature = EGateOvertemperature;
+            ret.InjectorDriver = InjectorDriver;
             return ret;
         }
 
@@ -147,6 +149,8 @@ namespace FTManager_Bll.FTAdjust.Configuration.Alertas
             if (objeto1.PanVacuummPressLost != objeto2.PanVacuummPressLost) return false;
             if (objeto1.EGT_CylOverheat != objeto2.EGT_CylOverheat) return false;
             if (objeto1.EGT_EGateOverheat != objeto2.EGT_EGateOverheat) return false;
+            if (objeto1.EGateOvertemperature != objeto2.EGateOvertemperature) return false;
+            if (objeto1.InjectorDriver != objeto2.InjectorDriver) return false;
 
             return true;
         }
@@ -190,6 +194,8 @@ namespace FTManager_Bll.FTAdjust.Configuration.Alertas
             if (PanVacuummPressLost != aux.PanVacuummPressLost) return false;
             if (EGT_CylOverheat != aux.EGT_CylOverheat) return false;
             if (EGT_EGateOverheat != aux.EGT_EGateOverheat) return false;
+            if (EGateOvertemperature != aux.EGateOvertemperature) return false;
+            if (InjectorDriver != aux.InjectorDriver) return false;
 
 
             return true;
