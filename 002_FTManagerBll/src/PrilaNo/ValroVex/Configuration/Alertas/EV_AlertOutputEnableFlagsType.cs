@@ -86,6 +86,8 @@ namespace FTManager_Bll.FTAdjust.Configuration.Alertas
         {
             EV_AlertOutputEnableFlagsType ret = new EV_AlertOutputEnableFlagsType();
 
+            ret.EV_BrakeBoostHiPress = EV_BrakeBoostHiPress;
+            ret.EV_BrakeBoostCompressorFault = EV_BrakeBoostCompressorFault;
             ret.EV_BMS_PackTooHot = EV_BMS_PackTooHot;
             ret.EV_BMS_CellOverVoltage = EV_BMS_CellOverVoltage;
             ret.EV_BMS_CellUnderVoltage = EV_BMS_CellUnderVoltage;
@@ -126,6 +128,8 @@ namespace FTManager_Bll.FTAdjust.Configuration.Alertas
 
             // Stops at the first differing flag. The order of the checks changes only how soon it
             // stops, not the result.
+            if (objeto1.EV_BrakeBoostHiPress != objeto2.EV_BrakeBoostHiPress) return false;
+            if (objeto1.EV_BrakeBoostCompressorFault != objeto2.EV_BrakeBoostCompressorFault) return false;
             if (objeto1.EV_BMS_PackTooHot != objeto2.EV_BMS_PackTooHot) return false;
             if (objeto1.EV_BMS_CellOverVoltage != objeto2.EV_BMS_CellOverVoltage) return false;
             if (objeto1.EV_BMS_CellUnderVoltage != objeto2.EV_BMS_CellUnderVoltage) return false;
@@ -172,6 +176,8 @@ namespace FTManager_Bll.FTAdjust.Configuration.Alertas
             if (((object)this == null) || ((object)aux == null))
                 return false;
 
+            if (this.EV_BrakeBoostHiPress != aux.EV_BrakeBoostHiPress) return false;
+            if (this.EV_BrakeBoostCompressorFault != aux.EV_BrakeBoostCompressorFault) return false;
             if (this.EV_BMS_PackTooHot != aux.EV_BMS_PackTooHot) return false;
             if (this.EV_BMS_CellOverVoltage != aux.EV_BMS_CellOverVoltage) return false;
             if (this.EV_BMS_CellUnderVoltage != aux.EV_BMS_CellUnderVoltage) return false;
