@@ -1,10 +1,15 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
 
 namespace FTManager_Bll.Util
 {
     public static class Extensions
     {
+        /// <summary>Equal items in the same order; true when both are null or the same array.</summary>
+        public static bool ItemsEqual<T>(T[] items1, T[] items2) => ReferenceEquals(items1, items2) || (items1 != null && items2 != null && items1.SequenceEqual(items2));
+
         /// <summary>The member of currentValue's enum whose number is value; currentValue when none is.</summary>
         public static T TryParseEnum<T>(this int value, T currentValue) where T : struct, Enum
         {

@@ -1,6 +1,7 @@
 using System;
 
 using FTManager_Bll;
+using FTManager_Bll.Util;
 
 namespace FTManager_Bll.FTAdjust.Configuration.AutoGearbox
 {
@@ -41,14 +42,20 @@ namespace FTManager_Bll.FTAdjust.Configuration.AutoGearbox
         #region Métodos propios
 
         /// <summary>
-        /// Copies item references, so the clone shares its AutoGearboxInMapItem objects with this
-        /// map. Throws ArgumentException if Items holds fewer than 9 entries.
+        /// Copies sensor values into the clone's own AutoGearboxInMapItem objects, so the clone is
+        /// independent of this map. Throws IndexOutOfRangeException if Items holds fewer than 9 entries.
         /// </summary>
         public object Clone()
         {
             AutoGearboxInMap autoGearboxInMap = new AutoGearboxInMap();
 
-            Array.Copy(this.Items, autoGearboxInMap.Items, AUTOGEARBOXINMAPCAPACITY);
+            for (int i = 0; i < AUTOGEARBOXINMAPCAPACITY; i++)
+            {
+                autoGearboxInMap.Items[i].PosSensor_A = this.Items[i].PosSensor_A;
+                autoGearboxInMap.Items[i].PosSensor_B = this.Items[i].PosSensor_B;
+                autoGearboxInMap.Items[i].PosSensor_C = this.Items[i].PosSensor_C;
+                autoGearboxInMap.Items[i].PosSensor_D = this.Items[i].PosSensor_D;
+            }
 
             return autoGearboxInMap;
         }
@@ -59,8 +66,8 @@ namespace FTManager_Bll.FTAdjust.Configuration.AutoGearbox
         }
 
         /// <summary>
-        /// Compares the Items arrays by reference only. Item sensor values are not checked, even
-        /// though AutoGearboxInMapItem supports value comparison.
+        /// Compares the Items arrays item by item, using the value comparison of
+        /// AutoGearboxInMapItem.
         /// </summary>
         public static bool operator ==(AutoGearboxInMap objeto1, AutoGearboxInMap objeto2)
         {
@@ -74,7 +81,7 @@ namespace FTManager_Bll.FTAdjust.Configuration.AutoGearbox
             {
                 returnValue = false;
             }
-            else if (objeto1.Items != objeto2.Items)
+            else if (!Extensions.ItemsEqual(objeto1.Items, objeto2.Items))
                 returnValue = false;
             else
                 returnValue = true;
@@ -84,7 +91,7 @@ namespace FTManager_Bll.FTAdjust.Configuration.AutoGearbox
 
         /// <summary>
         /// The cast throws InvalidCastException for other types, and a null obj gives false. The
-        /// arrays are compared by reference.
+        /// arrays are compared item by item, as in operator ==.
         /// </summary>
         public override bool Equals(object obj)
         {
@@ -102,7 +109,7 @@ namespace FTManager_Bll.FTAdjust.Configuration.AutoGearbox
                 {
                     returnValue = false;
                 }
-                else if (!Object.Equals(this.Items, objeto.Items))
+                else if (!Extensions.ItemsEqual(this.Items, objeto.Items))
                     returnValue = false;
                 else
                     returnValue = true;
