@@ -54,15 +54,17 @@ namespace FTManager_Bll.FTAdjust.Configuration.AutoGearbox
         #region Métodos propios
 
         /// <summary>
-        /// The clone comes from the parameterless constructor, so it always has 23 items even when
-        /// this map has 25. Only the first 23 item references are copied, and those items are
+        /// The clone has 25 items when this map has 25, otherwise 23. Only that many item
+        /// references are copied, and those items are
         /// shared with this map. Throws ArgumentException if Items holds fewer than 23 entries.
         /// </summary>
         public object Clone()
         {
-            AutoGearboxOutIntermMap autoGearboxOutMap = new AutoGearboxOutIntermMap();
+            AutoGearboxOutIntermMap autoGearboxOutMap = this.Items.Length == AutoGearboxOutIntermMap.AUTOGEARBOXOUTMAPFULLCAPACITY
+                ? new AutoGearboxOutIntermMap(AutoGearboxOutIntermMap.AUTOGEARBOXOUTMAPFULLCAPACITY)
+                : new AutoGearboxOutIntermMap();
 
-            Array.Copy(this.Items, autoGearboxOutMap.Items, AutoGearboxOutIntermMap.AUTOGEARBOXOUTMAPCAPACITY);
+            Array.Copy(this.Items, autoGearboxOutMap.Items, autoGearboxOutMap.Items.Length);
 
             return autoGearboxOutMap;
         }
