@@ -145,6 +145,8 @@ namespace FTManager_Bll.FTAdjust.Configuration.Engine {
             if (!this.AutogearBox_Launch_Seq_En.Equals(objeto2.AutogearBox_Launch_Seq_En)) return false;
             if (!this.AutogearBox_StartGear.Equals(objeto2.AutogearBox_StartGear)) return false;
             if (!this.DriveShaftCalculated.Equals(objeto2.DriveShaftCalculated)) return false;
+            if (!this.IgnAngleMode.Equals(objeto2.IgnAngleMode)) return false;
+            if (!this.TimeBased_Engine_ShutOff_En.Equals(objeto2.TimeBased_Engine_ShutOff_En)) return false;
 
             return true;
         }
