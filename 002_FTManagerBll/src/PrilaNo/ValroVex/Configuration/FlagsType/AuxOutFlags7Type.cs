@@ -295,7 +295,7 @@ namespace FTManager_Bll.FTAdjust.Configuration.FlagsType
 
             // A null obj passes this cast as null and is then rejected by the null check, so
             // Equals(null) returns false.
-            AuxOutFlags7Type objeto2 = (AuxOutFlags7Type)obj;
+            AuxOutFlags7Type objeto2 = obj as AuxOutFlags7Type;
 
             //Se um deles ou os dois é nulo
             if (((object)this == null) || ((object)objeto2 == null)) { return false; }
