@@ -10,6 +10,10 @@ namespace FTManager_Bll.Util
         /// <summary>Equal items in the same order; true when both are null or the same array.</summary>
         public static bool ItemsEqual<T>(T[] items1, T[] items2) => ReferenceEquals(items1, items2) || (items1 != null && items2 != null && items1.SequenceEqual(items2));
 
+        /// <summary>The same keys, each with an equal item; true when both are null or the same table.</summary>
+        public static bool TablesEqual<TKey, TValue>(Dictionary<TKey, TValue> a, Dictionary<TKey, TValue> b) =>
+            ReferenceEquals(a, b) || (a != null && b != null && a.Count == b.Count && a.All(p => b.TryGetValue(p.Key, out TValue v) && Equals(p.Value, v)));
+
         /// <summary>The member of currentValue's enum whose number is value; currentValue when none is.</summary>
         public static T TryParseEnum<T>(this int value, T currentValue) where T : struct, Enum
         {
