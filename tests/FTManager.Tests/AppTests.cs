@@ -151,6 +151,25 @@ namespace FTManager.Tests
         }
 
         [Fact]
+        public void AxisWithoutAutoMaximumWidensToTheDataInTheShownUnits()
+        {
+            AppConfig.DefaultPress = Units.AppUnitsEnum.Press_PSI;
+            AppConfig.SaveSettings(Application.Context);
+            var log = new DataloggerFile { FileVersion = DataloggerFile.FILE_VERSION };
+            log.Channels.Add(Channel(InSensor.MeasureTypeEnum.RPMIndex, i => 1000 + 100 * i));
+            var map = Channel(InSensor.MeasureTypeEnum.MAPIndex, i => 0.3 * i);
+            map.MaxValue = 2;
+            map.MaxAuto = false;
+            log.Channels.Add(map);
+            string path = Path.Combine(dir, "boost.ftml");
+            Assert.True(DataloggerFile.Save(log, path, out _));
+            Start();
+            Open(path);
+
+            Assert.Equal(2.7 * Units.PSI_PER_BAR, Serie(1).CustomVertAxis.Maximum, 6);
+        }
+
+        [Fact]
         public void EcuUnitsKeepTheLoggedUnits()
         {
             AppConfig.DefaultTemp = Units.AppUnitsEnum.Temp_Fahrenheit;
