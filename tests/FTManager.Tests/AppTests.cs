@@ -170,6 +170,22 @@ namespace FTManager.Tests
         }
 
         [Fact]
+        public void SeriesWhoseChannelTheNextLogLacksIsCleared()
+        {
+            Start();
+            Open(MakeLog());
+            var log = new DataloggerFile();
+            log.Channels.Add(Channel(InSensor.MeasureTypeEnum.RPMIndex, i => 1000 + 100 * i));
+            string path = Path.Combine(dir, "rpm_only.ftml");
+            Assert.True(DataloggerFile.Save(log, path, out _));
+            Open(path);
+
+            Assert.Equal(1, Chart.Series.Count);
+            Assert.Equal("", main.FindViewById<CurrentValueCtrl>(Resource.Id.serie_2).Text.Trim());
+            Assert.True(menu.FindItem(Resource.Id.menuserie_2).IsVisible);
+        }
+
+        [Fact]
         public void EcuUnitsKeepTheLoggedUnits()
         {
             AppConfig.DefaultTemp = Units.AppUnitsEnum.Temp_Fahrenheit;
