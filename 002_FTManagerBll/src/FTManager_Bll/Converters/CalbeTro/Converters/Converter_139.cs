@@ -129,8 +129,8 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                 }
             }
 
-            // Runs while only the raw channels exist. Channels[0] is the lowest-rate channel after
-            // the sort, and its value count sets the last sample index.
+            // Runs while only the raw channels exist. The top channel's value count sets the last
+            // sample index.
             LocateEndTime();
             // Must run before ignCutVirtual is removed below, since it reads that channel's
             // values.
@@ -184,9 +184,9 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             double endTime = LogFile.EndTime;
 
             DataloggerChannel topChannel = LogFile.GetChannelByType(LogFile.TopChannel);
-            // The index comes from Channels[0], not from the top channel itself.
+            // The index comes from the top channel itself.
             if (topChannel != null)
-                endTime = topChannel.GetTime(LogFile.Channels[0].Values.Count - 1, LogFile.OffSetTime);
+                endTime = topChannel.GetTime(topChannel.Values.Count - 1, LogFile.OffSetTime);
 
             if (endTime < LogFile.EndTime)
                 LogFile.EndTime = endTime;
