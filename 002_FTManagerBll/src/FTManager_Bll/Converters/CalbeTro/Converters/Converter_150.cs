@@ -161,9 +161,8 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                 }
             }
 
-            // After the sort, Channels[0] has the lowest rate and therefore the most values. Its
-            // last index is turned into a time on the TopChannel channel. EndTime is only ever
-            // lowered here, never raised.
+            // The TopChannel channel's last index is turned into a time on that channel. EndTime
+            // is only ever lowered here, never raised.
             LocateEndTime();
 
             // This must run after sampling, because the cut values come from the words collected
@@ -221,7 +220,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             DataloggerChannel end = LogFile.GetChannelByType(LogFile.TopChannel);
 
             if (end != null)
-                endTime = end.GetTime(LogFile.Channels[0].Values.Count - 1, LogFile.OffSetTime);
+                endTime = end.GetTime(end.Values.Count - 1, LogFile.OffSetTime);
 
             if (endTime < LogFile.EndTime)
                 LogFile.EndTime = endTime;
