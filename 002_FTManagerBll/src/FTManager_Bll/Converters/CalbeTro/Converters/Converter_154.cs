@@ -166,8 +166,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 				}
 			}
 
-			// This runs before the cut and digital channels are inserted, so Channels[0] is still
-			// the lowest-rate sampled channel after the sort.
+			// This runs before the cut and digital channels are inserted.
 			LocateEndTime();
 
 			//Insere canal com os tipos de corte
@@ -230,7 +229,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 		}
 
 		/// <summary>
-		/// Lowers EndTime to the time of the last sample index of the first channel, measured on
+		/// Lowers EndTime to the time of the last sample index of the top channel, measured on
 		/// the top channel. It never raises EndTime. It does nothing when the top channel is
 		/// absent.
 		/// </summary>
@@ -239,7 +238,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 			double endTime = LogFile.EndTime;
 			var topChannel = LogFile.GetChannelByType(LogFile.TopChannel); 
 			if (topChannel != null)
-				endTime = topChannel.GetTime(LogFile.Channels[0].Values.Count - 1, LogFile.OffSetTime);
+				endTime = topChannel.GetTime(topChannel.Values.Count - 1, LogFile.OffSetTime);
 
 			if (endTime < LogFile.EndTime)
 				LogFile.EndTime = endTime;
