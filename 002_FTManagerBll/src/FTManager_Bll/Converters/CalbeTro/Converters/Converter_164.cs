@@ -204,9 +204,8 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                 }
             }
 
-            // This runs on the raw channels, before cut and digital expansion. Channels[0] is the
-            // lowest-rate channel after the sort. Its last sample index is turned into a time on
-            // the top channel.
+            // This runs on the raw channels, before cut and digital expansion. The top channel's
+            // last sample index is turned into a time on that channel.
             LocateEndTime();
             // This must run before the packed cut buffer is removed from Channels, since it reads
             // that buffer's values.
@@ -314,13 +313,11 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
         private void LocateEndTime()
         {
             double newEndTime = LogFile.EndTime;
-            // The sample index is taken from Channels[0] while the time comes from the top
-            // channel. Both must share the same sample rate for the index to map onto the top
-            // channel's time.
+            // The sample index and the time both come from the top channel.
             var topChannel = LogFile.GetChannelByType(LogFile.TopChannel);
 
             if (topChannel != null)
-                newEndTime = topChannel.GetTime(LogFile.Channels[0].Values.Count - 1, LogFile.OffSetTime);
+                newEndTime = topChannel.GetTime(topChannel.Values.Count - 1, LogFile.OffSetTime);
 
             if (newEndTime < LogFile.EndTime)
                 LogFile.EndTime = newEndTime;
