@@ -249,8 +249,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             }
 
 
-            // This runs while the digital and cut headers are still in the list. Channels[0] is
-            // the entry with the lowest SampleRate value after the sort above.
+            // This runs while the digital and cut headers are still in the list.
             LocateEndTime();
 
 
@@ -361,7 +360,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 
 
         /// <summary>
-        /// Takes the time of the last sample index of the first channel, measured on the top
+        /// Takes the time of the last sample index of the top channel, measured on the top
         /// channel's time base. EndTime only ever shrinks here, and if there is no top channel it
         /// is left unchanged.
         /// </summary>
@@ -372,7 +371,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             DataloggerChannel eTopChannel = LogFile.GetChannelByType(LogFile.TopChannel);
 
             if (eTopChannel != null)
-                eTime = eTopChannel.GetTime(LogFile.Channels[0].Values.Count - 1, LogFile.OffSetTime);
+                eTime = eTopChannel.GetTime(eTopChannel.Values.Count - 1, LogFile.OffSetTime);
 
             if (eTime < LogFile.EndTime)
                 LogFile.EndTime = eTime;
