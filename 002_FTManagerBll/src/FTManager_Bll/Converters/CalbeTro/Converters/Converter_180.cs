@@ -216,9 +216,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             }
 
 
-            // The end time is worked out while LogFile.Channels still has its rate-sorted order
-            // and still contains the placeholder channels, because LocateEndTime reads the value
-            // count of Channels[0].
+            // The end time is worked out from the value count of the top channel.
             LocateEndTime();
             // The cut channels must be split out before the placeholders are removed below,
             // because the split reads cutChannelBuffer.Values.
@@ -319,23 +317,21 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             LogFile.Channels = LogFile.Channels.OrderBy(x => x.Group).ThenBy(x => x.Order).ToList();
 
             // The start time must be found after the last sort, because it calls LocateEndTime
-            // again, which reads Channels[0].
+            // again.
             LocateStartTime();
         }
 
         /// <summary>
         /// This can only bring EndTime earlier, never later. The candidate is the time of the last
-        /// sample index of Channels[0], measured on TopChannel's time base.
+        /// sample index of TopChannel, measured on its own time base.
         /// </summary>
         private void LocateEndTime()
         {
 
             double end = LogFile.EndTime;
             var ctt = LogFile.GetChannelByType(LogFile.TopChannel);
-            // The index comes from Channels[0], but GetTime is called on TopChannel. When the two
-            // have different rates, the time reflects TopChannel's rate. If Channels is empty,
-            // this throws.
-            if (ctt != null) end = ctt.GetTime(LogFile.Channels[0].Values.Count - 1, LogFile.OffSetTime);
+            // The index and GetTime both come from TopChannel.
+            if (ctt != null) end = ctt.GetTime(ctt.Values.Count - 1, LogFile.OffSetTime);
 
             if (end < LogFile.EndTime)
             {
