@@ -211,7 +211,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             }
 
             // This runs while the digital placeholders and the raw cut channel are still in the
-            // list, so Channels[0] is the first channel after the sort by rate.
+            // list.
             this.LocateEndTime();
             // The cut channel must be split after sampling, because it reads the values gathered
             // into the raw cut channel.
@@ -319,8 +319,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 
         /// <summary>
         /// EndTime is only ever lowered here, never raised. Without a top channel the value is left
-        /// as it was. The sample index comes from Channels[0], so it assumes the top channel has at
-        /// least as many samples as that channel.
+        /// as it was. The sample index comes from the top channel itself.
         /// </summary>
         private void LocateEndTime()
         {
@@ -328,7 +327,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             DataloggerChannel topChannel = this.LogFile.GetChannelByType(this.LogFile.TopChannel);
 
             if (topChannel != null)
-                endTime = topChannel.GetTime(this.LogFile.Channels[0].Values.Count - 1, this.LogFile.OffSetTime);
+                endTime = topChannel.GetTime(topChannel.Values.Count - 1, this.LogFile.OffSetTime);
 
             if (endTime < this.LogFile.EndTime)
                 this.LogFile.EndTime = endTime;
