@@ -211,8 +211,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                 }
             }
 
-            // This runs while the channels are still sorted by rate. Channels[0] is the one with
-            // the smallest SampleRate and therefore the most values.
+            // This runs while the channels are still sorted by rate.
             LocateEndTime();
             // The cut channels are built from the raw cut placeholder before it is removed below.
             InsertCutChannel(cutChannelBuffer);
@@ -317,11 +316,10 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             double time = LogFile.EndTime;
 
             DataloggerChannel channel = LogFile.GetChannelByType(LogFile.TopChannel);
-            // The index of the last sample is taken from Channels[0], whichever channel is first
-            // at call time. It is converted to a time through the top channel with the current
-            // offset.
+            // The index of the last sample is taken from the top channel. It is converted to a
+            // time through the top channel with the current offset.
             if (channel != null)
-                time = channel.GetTime(LogFile.Channels[0].Values.Count - 1, LogFile.OffSetTime);
+                time = channel.GetTime(channel.Values.Count - 1, LogFile.OffSetTime);
 
             if (time < LogFile.EndTime)
                 LogFile.EndTime = time;
