@@ -171,8 +171,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                 if (structIdx >= LOG_STRUCT.Length) structIdx = 0;
             }
 
-            // This runs while Channels[0] is still the first digital placeholder, so its sample
-            // count sets the end time.
+            // The top channel's sample count sets the end time.
             LocateEndTime();
 
             // Insert math channels
@@ -214,8 +213,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
         }
 
         /// <summary>
-        /// Estimates the end time from the top channel, using the sample count of the first channel
-        /// in the list. EndTime is only ever lowered here, never raised.
+        /// Estimates the end time from the top channel, using its own sample count. EndTime is only ever lowered here, never raised.
         /// </summary>
         private void LocateEndTime()
         {
@@ -224,7 +222,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 
             DataloggerChannel topChannel = LogFile.GetChannelByType(LogFile.TopChannel);
             if (topChannel != null)
-                endTime = topChannel.GetTime(LogFile.Channels[0].Values.Count - 1, LogFile.OffSetTime);
+                endTime = topChannel.GetTime(topChannel.Values.Count - 1, LogFile.OffSetTime);
 
             if (endTime < LogFile.EndTime)
                 LogFile.EndTime = endTime;
