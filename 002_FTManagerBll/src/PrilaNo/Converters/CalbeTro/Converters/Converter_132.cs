@@ -149,8 +149,8 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                     k = 0;
             }
 
-            // Must run after the samples are split, since it reads the sample count of
-            // Channels[0], the first digital channel.
+            // Must run after the samples are split, since it reads the sample count of the top
+            // channel.
             LocateEndTime();
 
             // Inserção de canais de calculados
@@ -201,7 +201,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 
             var channel = LogFile.GetChannelByType(LogFile.TopChannel);
             if (channel != null)
-                endTime = channel.GetTime(LogFile.Channels[0].Values.Count - 1, LogFile.OffSetTime);
+                endTime = channel.GetTime(channel.Values.Count - 1, LogFile.OffSetTime);
 
             if (endTime < LogFile.EndTime)
                 LogFile.EndTime = endTime;
