@@ -174,8 +174,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                 LogFile.Channels[i].Group = DataloggerUtils.GetGroupChannels(LogFile.Channels[i].ChannelType);
                 LogFile.Channels[i].Order = DataloggerUtils.GetOrderChannels(LogFile.Channels[i].ChannelType);
             }
-            // The final display order is by group and then by order within the group. This also
-            // changes which channel sits at index 0 for LocateEndTime.
+            // The final display order is by group and then by order within the group.
             LogFile.Channels = LogFile.Channels.OrderBy(x => x.Group).ThenBy(x => x.Order).ToList();
             //---------------------------------------
 
@@ -183,7 +182,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
         }
 
         /// <summary>
-        /// Takes the time of the last sample of the first channel, as measured on the TopChannel
+        /// Takes the time of the last sample of the TopChannel, as measured on the TopChannel
         /// time base. EndTime only ever moves earlier; a later computed time leaves it unchanged.
         /// </summary>
         private void LocateEndTime()
@@ -193,7 +192,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             DataloggerChannel channel = LogFile.GetChannelByType(LogFile.TopChannel);
             // If there is no channel of TopChannel's type, endTime keeps the current EndTime and
             // nothing changes.
-            if (channel != null) endTime = channel.GetTime(LogFile.Channels[0].Values.Count - 1, LogFile.OffSetTime);
+            if (channel != null) endTime = channel.GetTime(channel.Values.Count - 1, LogFile.OffSetTime);
             if (endTime < LogFile.EndTime) LogFile.EndTime = endTime;
         }
 
