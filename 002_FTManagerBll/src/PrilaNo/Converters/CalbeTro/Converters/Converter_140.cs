@@ -139,10 +139,8 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                 }
             }
 
-            // LocateEndTime reads Channels[0], which after the sort is the channel with the lowest
-            // SampleRate. It runs before the cut and digital channels are split out, so the
-            // temporary raw channels are still in the list. This throws if the list were empty,
-            // but it always has the four fixed channels here.
+            // LocateEndTime reads the top channel's last sample. It runs before the cut and
+            // digital channels are split out, so the temporary raw channels are still in the list.
             LocateEndTime();
 
             InsertCutChannel(cutChannel);
@@ -195,10 +193,10 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 
             DataloggerChannel topChannel = LogFile.GetChannelByType(LogFile.TopChannel);
 
-            // The last sample index is taken from Channels[0], not from topChannel. The time is
-            // evaluated on topChannel using that index and the current OffSetTime.
+            // The last sample index is taken from topChannel. The time is evaluated on
+            // topChannel using that index and the current OffSetTime.
             if (topChannel != null)
-                endTime = topChannel.GetTime(LogFile.Channels[0].Values.Count - 1, LogFile.OffSetTime);
+                endTime = topChannel.GetTime(topChannel.Values.Count - 1, LogFile.OffSetTime);
 
             if (endTime < LogFile.EndTime)
                 LogFile.EndTime = endTime;
