@@ -169,8 +169,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                 }
             }
 
-            // End time is worked out before the cut and digital channels are added, while
-            // Channels[0] is still the channel with the lowest sample rate.
+            // End time is worked out before the cut and digital channels are added.
             LocateEndTime();
             // Must run before cutChannel is removed below, because it reads the cut channel's
             // decoded values.
@@ -233,7 +232,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 
         /// <summary>
         /// The end time can only shrink here. It is capped at the time of the last sample of
-        /// Channels[0], as measured on the top channel's timebase. If there is no top channel, the
+        /// the top channel, as measured on its own timebase. If there is no top channel, the
         /// end time stays as it was.
         /// </summary>
         private void LocateEndTime()
@@ -241,7 +240,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             var channelEndTime = LogFile.EndTime;
             var topChannel = LogFile.GetChannelByType(LogFile.TopChannel);
             if (topChannel != null)
-                channelEndTime = topChannel.GetTime(LogFile.Channels[0].Values.Count - 1, LogFile.OffSetTime);
+                channelEndTime = topChannel.GetTime(topChannel.Values.Count - 1, LogFile.OffSetTime);
 
             if (channelEndTime < LogFile.EndTime)
                 LogFile.EndTime = channelEndTime;
