@@ -175,9 +175,8 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                 }
             }
 
-            // Runs after the sort, so Channels[0] is the lowest-rate channel and holds the most
-            // values. It must run before cut and digital channels are added at the end of the
-            // list.
+            // Runs after the samples are read, before cut and digital channels are added at the
+            // end of the list.
             this.LocateEndTime();
             // Needs the cut channel's raw values, which only exist after the sampling loop.
             this.InsertCutChannel(cutChannelConfig);
@@ -261,14 +260,14 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 
         /// <summary>
         /// Only ever shrinks EndTime, and does nothing when the top channel is absent. The sample
-        /// count comes from Channels[0], so it assumes that channel has the most values.
+        /// count comes from the top channel itself.
         /// </summary>
         private void LocateEndTime()
         {
             var endTime = LogFile.EndTime;
             var topChannel = LogFile.GetChannelByType(LogFile.TopChannel);
             if (topChannel != null)
-                endTime = topChannel.GetTime(LogFile.Channels[0].Values.Count - 1, LogFile.OffSetTime);
+                endTime = topChannel.GetTime(topChannel.Values.Count - 1, LogFile.OffSetTime);
             if (endTime < LogFile.EndTime)
                 LogFile.EndTime = endTime;
         }
