@@ -256,7 +256,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters {
             DataloggerChannel buffer=LogFile.GetChannelByType(LogFile.TopChannel);
             if(buffer!=null) {
                 // If the top channel is absent, EndTime stays as it was.
-                minimumEndTime=buffer.GetTime(LogFile.Channels[0].Values.Count-1,LogFile.OffSetTime);
+                minimumEndTime=buffer.GetTime(buffer.Values.Count-1,LogFile.OffSetTime);
             }
             if(minimumEndTime<LogFile.EndTime) {
                 LogFile.EndTime=minimumEndTime;
