@@ -196,9 +196,8 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                 }
             }
 
-            // This runs before any channel is added or removed, while index 0 is the lowest-rate
-            // channel from the sort. That channel is the densest, so its last sample bounds the
-            // log's length.
+            // This runs before any channel is added or removed. The top channel's last sample
+            // bounds the log's length.
             LocateEndTime();
 
             // InsertCutChannel must run while cutChannelBuffer still holds its values. The Remove
@@ -307,7 +306,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             DataloggerChannel topChannel = LogFile.GetChannelByType(LogFile.TopChannel);
 
             if (topChannel != null)
-                max = topChannel.GetTime(LogFile.Channels[0].Values.Count - 1, LogFile.OffSetTime);
+                max = topChannel.GetTime(topChannel.Values.Count - 1, LogFile.OffSetTime);
 
             if (max < LogFile.EndTime)
                 LogFile.EndTime = max;
