@@ -240,9 +240,8 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 
             }
 
-            // This runs before the cut and digital expansions, so the sample count it uses comes
-            // from the first channel in rate order, which is the one with the smallest SampleRate
-            // value.
+            // This runs before the cut and digital expansions; the sample count it uses comes
+            // from the top channel.
             LocateEndTime();
 
             // This must run while cutSecure is still in Channels with its values loaded by the
@@ -362,7 +361,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             DataloggerChannel channelTopChannel = LogFile.GetChannelByType(LogFile.TopChannel);
 
             if (channelTopChannel != null)
-                dblEndTime =  channelTopChannel.GetTime((LogFile.Channels[0].Values.Count - 1), LogFile.OffSetTime);
+                dblEndTime =  channelTopChannel.GetTime((channelTopChannel.Values.Count - 1), LogFile.OffSetTime);
 
             // EndTime is only ever lowered here, never raised.
             if (dblEndTime < LogFile.EndTime)
