@@ -416,8 +416,8 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
         }
 
         /// <summary>
-        /// Computes the time of the last sample of the first channel, timed against the channel of
-        /// type TopChannel using the current OffSetTime. EndTime is only ever shortened. If no such
+        /// Computes the time of the last sample of the channel of type TopChannel, timed against
+        /// that channel using the current OffSetTime. EndTime is only ever shortened. If no such
         /// channel exists, EndTime stays unchanged.
         /// </summary>
         private void LocateEndTime()
@@ -427,7 +427,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             // channel is null when no channel of TopChannel's type is present.
             DataloggerChannel channel = LogFile.GetChannelByType(LogFile.TopChannel);
 
-            if (channel != null) endTime = channel.GetTime(LogFile.Channels[0].Values.Count - 1, LogFile.OffSetTime);
+            if (channel != null) endTime = channel.GetTime(channel.Values.Count - 1, LogFile.OffSetTime);
 
             if (endTime < LogFile.EndTime) LogFile.EndTime = endTime;
         }
