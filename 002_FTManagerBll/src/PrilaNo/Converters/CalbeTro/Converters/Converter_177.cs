@@ -213,7 +213,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                 }
             }
             // The end time can only be shortened here, never extended. It is taken from the top
-            // channel's time at the last sample index of the first channel.
+            // channel's time at its own last sample index.
             LocateEndTime();
             // Must run after sampling, because the cut channels are built from the values just
             // read into the cut descriptor channel.
@@ -325,7 +325,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             double endTime = LogFile.EndTime;
             DataloggerChannel topChannel = LogFile.GetChannelByType(LogFile.TopChannel);
             if (topChannel != null)
-                endTime = topChannel.GetTime(LogFile.Channels[0].Values.Count - 1, LogFile.OffSetTime);
+                endTime = topChannel.GetTime(topChannel.Values.Count - 1, LogFile.OffSetTime);
             if (endTime < LogFile.EndTime)
                 LogFile.EndTime = endTime;
         }
