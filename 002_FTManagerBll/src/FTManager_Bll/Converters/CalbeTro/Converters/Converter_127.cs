@@ -134,7 +134,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             // Walks the data words through the slot schedule until the buffer runs out. The last
             // cycle can therefore stop partway, leaving faster channels one sample longer than
             // slower ones.
-            while (buffer_idx < buffer.Count)
+            while (buffer_idx < buffer.Count && indexes.Count > 0)
             {
                 foreach (int tablecount in indexes)
                 {
