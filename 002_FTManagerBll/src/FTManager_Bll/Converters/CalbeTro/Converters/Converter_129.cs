@@ -154,7 +154,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             int logStructIdxStart = 0;
             // Every remaining word after the channel header is sample data; the loop can stop in
             // the middle of a slot, so channels may end with different sample counts.
-            while (cutHighIdx < buffer.Count)
+            while (cutHighIdx < buffer.Count && channelsPos.Count > 0)
             {
                 foreach (var item in channelsPos)
                 {
