@@ -133,7 +133,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 
             // Slots keep cycling until the buffer is used up, so a log cut mid-slot leaves the
             // channels read later in that slot one value shorter than the rest.
-            while (count < buffer.Count)
+            while (count < buffer.Count && dict.Count > 0)
             {
                 foreach (var indice in dict)
                 {
