@@ -126,7 +126,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             int idx = 0;
             // Walks the slot schedule repeatedly until the buffer runs out. The last cycle may
             // stop partway, so channels can end up with different value counts.
-            while (pos < buffer.Count)
+            while (pos < buffer.Count && guias.Count > 0)
             {
                 foreach (int i in guias)
                 {
