@@ -131,7 +131,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             // at or below the slot's number. For example, a rate-5 channel is read in every slot,
             // a rate-40 channel only in slots 40 and 200, and a rate-200 channel only in the last
             // slot.
-            while (bufferIdx < buffer.Count)
+            while (bufferIdx < buffer.Count && channelSampleIdx.Count > 0)
             {
                 foreach (int chDx in channelSampleIdx)
                 {
