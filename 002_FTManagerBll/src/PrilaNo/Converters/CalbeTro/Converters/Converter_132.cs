@@ -128,7 +128,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             int k = 0;
             // Data starts right after the header pairs, so idx must still point past the last
             // channel descriptor when this loop begins.
-            while (idx < buffer.Count)
+            while (idx < buffer.Count && samples.Count > 0)
             {
                 foreach (int i in samples)
                 {
