@@ -23,8 +23,8 @@ namespace FTManager_Bll.CalbeTro.RunInfo
         {
             CircuitType cp = new CircuitType();
             cp.TrackLenght = TrackLenght;
-            // New list of the same lap items; the items themselves are shared.
-            cp.LapTimes = new List<CircuitTypeItem>(LapTimes);
+            // New list holding copies of the lap items, so editing a lap changes only one copy.
+            cp.LapTimes = LapTimes.ConvertAll(i => i == null ? null : (CircuitTypeItem)i.Clone());
             return cp;
         }
 
