@@ -1,6 +1,7 @@
 using System;
 
 using FTManager_Bll;
+using FTManager_Bll.Util;
 
 namespace FTManager_Bll.FTAdjust.Configuration.AutoGearbox
 {
@@ -54,9 +55,9 @@ namespace FTManager_Bll.FTAdjust.Configuration.AutoGearbox
         #region Métodos propios
 
         /// <summary>
-        /// The clone has 25 items when this map has 25, otherwise 23. Only that many item
-        /// references are copied, and those items are
-        /// shared with this map. Throws ArgumentException if Items holds fewer than 23 entries.
+        /// The clone has 25 items when this map has 25, otherwise 23. That many items are cloned,
+        /// so the clone shares no item with this map. Throws IndexOutOfRangeException if Items
+        /// holds fewer than 23 entries.
         /// </summary>
         public object Clone()
         {
@@ -64,7 +65,8 @@ namespace FTManager_Bll.FTAdjust.Configuration.AutoGearbox
                 ? new AutoGearboxOutIntermMap(AutoGearboxOutIntermMap.AUTOGEARBOXOUTMAPFULLCAPACITY)
                 : new AutoGearboxOutIntermMap();
 
-            Array.Copy(this.Items, autoGearboxOutMap.Items, autoGearboxOutMap.Items.Length);
+            for (int i = 0; i < autoGearboxOutMap.Items.Length; i++)
+                autoGearboxOutMap.Items[i] = this.Items[i].Clone();
 
             return autoGearboxOutMap;
         }
@@ -75,8 +77,7 @@ namespace FTManager_Bll.FTAdjust.Configuration.AutoGearbox
         }
 
         /// <summary>
-        /// Compares the Items arrays by reference only. Item contents and array lengths are not
-        /// checked.
+        /// Compares the Items arrays item by item; arrays of different lengths are unequal.
         /// </summary>
         public static bool operator ==(AutoGearboxOutIntermMap objeto1, AutoGearboxOutIntermMap objeto2)
         {
@@ -90,7 +91,7 @@ namespace FTManager_Bll.FTAdjust.Configuration.AutoGearbox
             {
                 returnValue = false;
             }
-            else if (objeto1.Items != objeto2.Items)
+            else if (!Extensions.ItemsEqual(objeto1.Items, objeto2.Items))
                 returnValue = false;
             else
                 returnValue = true;
@@ -100,7 +101,7 @@ namespace FTManager_Bll.FTAdjust.Configuration.AutoGearbox
 
         /// <summary>
         /// The cast throws InvalidCastException for other types, and a null obj gives false.
-        /// Object.Equals on the arrays compares references, so the result agrees with operator ==.
+        /// The items are compared as in operator ==.
         /// </summary>
         public override bool Equals(object obj)
         {
@@ -118,7 +119,7 @@ namespace FTManager_Bll.FTAdjust.Configuration.AutoGearbox
                 {
                     returnValue = false;
                 }
-                else if (!Object.Equals(this.Items, objeto.Items))
+                else if (!Extensions.ItemsEqual(this.Items, objeto.Items))
                     returnValue = false;
                 else
                     returnValue = true;
