@@ -1,6 +1,7 @@
 using System;
 
 using FTManager_Bll;
+using FTManager_Bll.Util;
 
 namespace FTManager_Bll.FTAdjust.Configuration.AutoGearbox
 {
@@ -36,15 +37,15 @@ namespace FTManager_Bll.FTAdjust.Configuration.AutoGearbox
         #region Métodos propios
 
         /// <summary>
-        /// Array.Copy copies item references, so the clone shares its AutoGearboxOutMapItem objects
-        /// with this map, and an item edited through either map changes in both. Throws
-        /// ArgumentException if Items holds fewer than 25 entries.
+        /// Clones each AutoGearboxOutMapItem, so an item edited through either map leaves the other
+        /// untouched. Throws IndexOutOfRangeException if Items holds fewer than 25 entries.
         /// </summary>
         public object Clone()
         {
             AutoGearboxOutIntermMapFull autoGearboxOutMap = new AutoGearboxOutIntermMapFull();
 
-            Array.Copy(this.Items, autoGearboxOutMap.Items, AutoGearboxOutIntermMapFull.AUTOGEARBOXOUTMAPCAPACITY);
+            for (int i = 0; i < AutoGearboxOutIntermMapFull.AUTOGEARBOXOUTMAPCAPACITY; i++)
+                autoGearboxOutMap.Items[i] = this.Items[i].Clone();
 
             return autoGearboxOutMap;
         }
@@ -55,9 +56,8 @@ namespace FTManager_Bll.FTAdjust.Configuration.AutoGearbox
         }
 
         /// <summary>
-        /// Equal only when both are null, both are the same instance, or both hold the very same
-        /// Items array. Item contents are never compared, so two maps with identical solenoid
-        /// values in separate arrays are unequal.
+        /// Equal when both are null, both are the same instance, or both hold equal items in the
+        /// same order.
         /// </summary>
         public static bool operator ==(AutoGearboxOutIntermMapFull objeto1, AutoGearboxOutIntermMapFull objeto2)
         {
@@ -71,7 +71,7 @@ namespace FTManager_Bll.FTAdjust.Configuration.AutoGearbox
             {
                 returnValue = false;
             }
-            else if (objeto1.Items != objeto2.Items)
+            else if (!Extensions.ItemsEqual(objeto1.Items, objeto2.Items))
                 returnValue = false;
             else
                 returnValue = true;
@@ -81,8 +81,7 @@ namespace FTManager_Bll.FTAdjust.Configuration.AutoGearbox
 
         /// <summary>
         /// The cast throws InvalidCastException when obj is of another type, and a null obj gives
-        /// false. Object.Equals on two arrays compares references, so the result agrees with
-        /// operator ==.
+        /// false. The items are compared as in operator ==.
         /// </summary>
         public override bool Equals(object obj)
         {
@@ -100,7 +99,7 @@ namespace FTManager_Bll.FTAdjust.Configuration.AutoGearbox
                 {
                     returnValue = false;
                 }
-                else if (!Object.Equals(this.Items, objeto.Items))
+                else if (!Extensions.ItemsEqual(this.Items, objeto.Items))
                     returnValue = false;
                 else
                     returnValue = true;
