@@ -1,6 +1,7 @@
 using System;
 
 using FTManager_Bll;
+using FTManager_Bll.Util;
 
 namespace FTManager_Bll.FTAdjust.Configuration.AutoGearbox
 {
@@ -37,14 +38,15 @@ namespace FTManager_Bll.FTAdjust.Configuration.AutoGearbox
         #region Métodos propios
 
         /// <summary>
-        /// Copies item references, so the clone shares its items with this map and edits to an item
-        /// show in both. Throws ArgumentException if Items holds fewer than 13 entries.
+        /// Clones each item, so edits to an item of the clone leave this map untouched. Throws
+        /// IndexOutOfRangeException if Items holds fewer than 13 entries.
         /// </summary>
         public object Clone()
         {
             AutoGearboxOutMap autoGearboxOutMap = new AutoGearboxOutMap();
 
-            Array.Copy(this.Items, autoGearboxOutMap.Items, AutoGearboxOutMap.AUTOGEARBOXOUTMAPCAPACITY);
+            for (int i = 0; i < AutoGearboxOutMap.AUTOGEARBOXOUTMAPCAPACITY; i++)
+                autoGearboxOutMap.Items[i] = this.Items[i].Clone();
 
             return autoGearboxOutMap;
         }
@@ -55,8 +57,7 @@ namespace FTManager_Bll.FTAdjust.Configuration.AutoGearbox
         }
 
         /// <summary>
-        /// Equal only when null together, the same instance, or holding the same Items array. Item
-        /// values are never compared.
+        /// Equal when null together, the same instance, or holding equal items in the same order.
         /// </summary>
         public static bool operator ==(AutoGearboxOutMap objeto1, AutoGearboxOutMap objeto2)
         {
@@ -70,7 +71,7 @@ namespace FTManager_Bll.FTAdjust.Configuration.AutoGearbox
             {
                 returnValue = false;
             }
-            else if (objeto1.Items != objeto2.Items)
+            else if (!Extensions.ItemsEqual(objeto1.Items, objeto2.Items))
                 returnValue = false;
             else
                 returnValue = true;
@@ -97,7 +98,7 @@ namespace FTManager_Bll.FTAdjust.Configuration.AutoGearbox
                 {
                     returnValue = false;
                 }
-                else if (!Object.Equals(this.Items, objeto.Items))
+                else if (!Extensions.ItemsEqual(this.Items, objeto.Items))
                     returnValue = false;
                 else
                     returnValue = true;
