@@ -1,6 +1,7 @@
 using System;
 
 using FTManager_Bll;
+using FTManager_Bll.Util;
 
 namespace FTManager_Bll.FTAdjust.Configuration.AutoGearbox
 {
@@ -38,14 +39,15 @@ namespace FTManager_Bll.FTAdjust.Configuration.AutoGearbox
         #region Métodos propios
 
         /// <summary>
-        /// Both item references are copied, so the clone and this instance share the same two
-        /// items. Throws ArgumentException if Items holds fewer than 2 entries.
+        /// Both items are cloned, so the clone and this instance share no item. Throws
+        /// IndexOutOfRangeException if Items holds fewer than 2 entries.
         /// </summary>
         public object Clone()
         {
             AutoGearboxOutTransbreak autoGearboxOutMap = new AutoGearboxOutTransbreak();
 
-            Array.Copy(this.Items, autoGearboxOutMap.Items, AutoGearboxOutTransbreak.AUTOGEARBOXOUTTRANSBREAKCAPACITY);
+            for (int i = 0; i < AutoGearboxOutTransbreak.AUTOGEARBOXOUTTRANSBREAKCAPACITY; i++)
+                autoGearboxOutMap.Items[i] = this.Items[i].Clone();
 
             return autoGearboxOutMap;
         }
@@ -56,8 +58,7 @@ namespace FTManager_Bll.FTAdjust.Configuration.AutoGearbox
         }
 
         /// <summary>
-        /// Compares the Items arrays by reference. Two instances with matching solenoid values in
-        /// separate arrays are unequal.
+        /// Compares the Items arrays item by item.
         /// </summary>
         public static bool operator ==(AutoGearboxOutTransbreak objeto1, AutoGearboxOutTransbreak objeto2)
         {
@@ -71,7 +72,7 @@ namespace FTManager_Bll.FTAdjust.Configuration.AutoGearbox
             {
                 returnValue = false;
             }
-            else if (objeto1.Items != objeto2.Items)
+            else if (!Extensions.ItemsEqual(objeto1.Items, objeto2.Items))
                 returnValue = false;
             else
                 returnValue = true;
@@ -98,7 +99,7 @@ namespace FTManager_Bll.FTAdjust.Configuration.AutoGearbox
                 {
                     returnValue = false;
                 }
-                else if (!Object.Equals(this.Items, objeto.Items))
+                else if (!Extensions.ItemsEqual(this.Items, objeto.Items))
                     returnValue = false;
                 else
                     returnValue = true;
