@@ -1,6 +1,7 @@
 using System;
 
 using FTManager_Bll;
+using FTManager_Bll.Util;
 
 namespace FTManager_Bll.FTAdjust.Configuration.AutoGearbox
 {
@@ -42,14 +43,15 @@ namespace FTManager_Bll.FTAdjust.Configuration.AutoGearbox
         #region Métodos propios
 
         /// <summary>
-        /// Copies item references, so the clone shares its items with this config. Throws
-        /// ArgumentException if Items holds fewer than 13 entries.
+        /// Clones each item, so the clone shares no item with this config. Throws
+        /// IndexOutOfRangeException if Items holds fewer than 13 entries.
         /// </summary>
         public object Clone()
         {
             AutoGearboxOut_Generic_Config autoGearboxOutMap = new AutoGearboxOut_Generic_Config();
 
-            Array.Copy(this.Items, autoGearboxOutMap.Items, AutoGearboxOut_Generic_Config.CAPACITY);
+            for (int i = 0; i < AutoGearboxOut_Generic_Config.CAPACITY; i++)
+                autoGearboxOutMap.Items[i] = (AutoGearboxOutCompletMapItem)this.Items[i].Clone();
 
             return autoGearboxOutMap;
         }
@@ -60,8 +62,7 @@ namespace FTManager_Bll.FTAdjust.Configuration.AutoGearbox
         }
 
         /// <summary>
-        /// Equal only when null together, the same instance, or holding the same Items array. Item
-        /// contents are not compared.
+        /// Equal when null together, the same instance, or holding equal items in the same order.
         /// </summary>
         public static bool operator ==(AutoGearboxOut_Generic_Config objeto1, AutoGearboxOut_Generic_Config objeto2)
         {
@@ -75,7 +76,7 @@ namespace FTManager_Bll.FTAdjust.Configuration.AutoGearbox
             {
                 returnValue = false;
             }
-            else if (objeto1.Items != objeto2.Items)
+            else if (!Extensions.ItemsEqual(objeto1.Items, objeto2.Items))
                 returnValue = false;
             else
                 returnValue = true;
@@ -85,7 +86,7 @@ namespace FTManager_Bll.FTAdjust.Configuration.AutoGearbox
 
         /// <summary>
         /// The cast throws InvalidCastException for other types, and a null obj gives false.
-        /// Equality of the arrays is by reference, as in operator ==.
+        /// The items are compared as in operator ==.
         /// </summary>
         public override bool Equals(object obj)
         {
@@ -103,7 +104,7 @@ namespace FTManager_Bll.FTAdjust.Configuration.AutoGearbox
                 {
                     returnValue = false;
                 }
-                else if (!Object.Equals(this.Items, objeto.Items))
+                else if (!Extensions.ItemsEqual(this.Items, objeto.Items))
                     returnValue = false;
                 else
                     returnValue = true;
