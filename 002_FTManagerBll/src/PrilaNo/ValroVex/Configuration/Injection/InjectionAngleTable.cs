@@ -61,8 +61,8 @@ namespace FTManager_Bll.FTAdjust.Configuration.Injection
                 return false;
             }
 
-            // Delegates to the dictionary's own comparison rather than comparing items.
-            if (objeto1.Table != objeto2.Table) return false;
+            // Compares the tables item by item.
+            if (!Extensions.TablesEqual(objeto1.Table, objeto2.Table)) return false;
 
             return true;
         }
@@ -83,7 +83,7 @@ namespace FTManager_Bll.FTAdjust.Configuration.Injection
                 return false;
             }
 
-            if (!objeto1.Table.Equals(objeto2.Table)) return false;
+            if (!Extensions.TablesEqual(objeto1.Table, objeto2.Table)) return false;
 
             return true;
         }
