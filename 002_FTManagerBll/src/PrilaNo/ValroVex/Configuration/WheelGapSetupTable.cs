@@ -61,9 +61,8 @@ namespace FTManager_Bll.FTAdjust.Configuration
                 return false;
             }
 
-            // Delegates to the dictionary's own comparison; items are not compared one by one
-            // here.
-            if (objeto1.Table != objeto2.Table) return false;
+            // Compares the tables item by item.
+            if (!Extensions.TablesEqual(objeto1.Table, objeto2.Table)) return false;
 
             return true;
         }
@@ -84,7 +83,7 @@ namespace FTManager_Bll.FTAdjust.Configuration
                 return false;
             }
 
-            if (!objeto1.Table.Equals(objeto2.Table)) return false;
+            if (!Extensions.TablesEqual(objeto1.Table, objeto2.Table)) return false;
 
             return true;
         }
