@@ -270,7 +270,7 @@ namespace FTManager_Bll.FTAdjust.Functions
                 return true;
             if ((object)objeto1 == null || (object)objeto2 == null)
                 return false;
-            if (objeto1.Table != objeto2.Table)
+            if (!Extensions.TablesEqual(objeto1.Table, objeto2.Table))
                 return false;
             return true;
         }
@@ -282,7 +282,7 @@ namespace FTManager_Bll.FTAdjust.Functions
             AutoGearBox_Pwm_Table objeto2 = (AutoGearBox_Pwm_Table)obj;
             if ((object)this == null || (object)objeto2 == null)
                 return false;
-            if (!this.Table.Equals(objeto2.Table))
+            if (!Extensions.TablesEqual(this.Table, objeto2.Table))
                 return false;
             return true;
         }
@@ -291,6 +291,7 @@ namespace FTManager_Bll.FTAdjust.Functions
         {
             return base.GetHashCode();
         }
+
         /// <summary>
         /// Replaces all rows with clones of the source rows and keeps their keys. A null source, or
         /// a null row in it, throws NullReferenceException.
