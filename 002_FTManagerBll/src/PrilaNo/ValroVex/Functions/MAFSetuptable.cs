@@ -45,7 +45,7 @@ namespace FTManager_Bll.FTAdjust.Functions
                 return true;
             if ((object)objeto1 == null || (object)objeto2 == null)
                 return false;
-            if (objeto1.Table != objeto2.Table)
+            if (!Extensions.TablesEqual(objeto1.Table, objeto2.Table))
                 return false;
             return true;
         }
@@ -57,7 +57,7 @@ namespace FTManager_Bll.FTAdjust.Functions
             MAFSetupTable objeto2 = (MAFSetupTable)obj;
             if ((object)this == null || (object)objeto2 == null)
                 return false;
-            if (!this.Table.Equals(objeto2.Table))
+            if (!Extensions.TablesEqual(this.Table, objeto2.Table))
                 return false;
             return true;
         }
@@ -66,6 +66,7 @@ namespace FTManager_Bll.FTAdjust.Functions
         {
             return base.GetHashCode();
         }
+
         /// <summary>
         /// Replaces all rows with clones of the source rows under the same keys. A null source or a
         /// null row throws NullReferenceException.
