@@ -113,6 +113,14 @@ namespace FTManager.Tests
         }
 
         [Fact]
+        public void Pic32_PageStartIndex_IsTheStartOfThePageAboveThe16BitRange()
+        {
+            ushort page = BootloaderUtils.GetPage(BootloaderInfo.DeviceType.ECU, BootloaderInfo.CiType.PIC32, 0x9D010000);
+            Assert.Equal(16, page);
+            Assert.Equal(0x10000, BootloaderUtils.GetPageStartIndex(BootloaderInfo.CiType.PIC32, page));
+        }
+
+        [Fact]
         public void CanInfo_ParsesReply()
         {
             var b = new ByteArray();
