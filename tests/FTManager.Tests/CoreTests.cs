@@ -98,6 +98,14 @@ namespace FTManager.Tests
 
         /// <summary>A number read from the ECU becomes the enum member of that value, else the value stays.</summary>
         [Fact]
+        public void GetBit_ReadsTheTopBitOfAWord()
+        {
+            Assert.True(BitMisc.GetBit((ushort)0x8001, 15));
+            Assert.False(BitMisc.GetBit((ushort)0x8001, 14));
+            Assert.True(BitMisc.GetBit(0x10000u, 16));
+        }
+
+        [Fact]
         public void TryParseEnum_KeepsTheCurrentValueForNoMember()
         {
             var current = FTManager_Bll.FTAdjust.CAN.CanSettings.CanEvBaudrateEnum.CAN_EV_125Kbps;
