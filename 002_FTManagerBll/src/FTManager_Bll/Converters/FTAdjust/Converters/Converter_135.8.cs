@@ -290,11 +290,11 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Datalogger.FTManagerChannels.RemoveAll(x => x.ChannelID == InSensor.MeasureTypeEnum.DigitalChannel2Index);
             Ajuste.Datalogger.FTManagerChannels.RemoveAll(x => x.ChannelID == InSensor.MeasureTypeEnum.DigitalChannel3Index);
 
-            // Trims the list when it is longer than the capacity. RemoveRange starts one index
-            // below the capacity, so the list ends up holding capacity - 1 channels, and the count
+            // Trims the list when it is longer than the capacity. RemoveRange starts at the
+            // capacity, so the list ends up holding the first capacity channels, and the count
             // written next reflects that.
             if (Ajuste.Datalogger.FTManagerChannels.Count > DataloggerSettings.FTMANAGER_SETTINGS_CAPACITY_V1)
-                Ajuste.Datalogger.FTManagerChannels.RemoveRange(DataloggerSettings.FTMANAGER_SETTINGS_CAPACITY_V1 - 1, (Ajuste.Datalogger.FTManagerChannels.Count - DataloggerSettings.FTMANAGER_SETTINGS_CAPACITY_V1));
+                Ajuste.Datalogger.FTManagerChannels.RemoveRange(DataloggerSettings.FTMANAGER_SETTINGS_CAPACITY_V1, (Ajuste.Datalogger.FTManagerChannels.Count - DataloggerSettings.FTMANAGER_SETTINGS_CAPACITY_V1));
 
             stream.Add(Convert.ToUInt16(Ajuste.Datalogger.FTManagerChannels.Count));
 
