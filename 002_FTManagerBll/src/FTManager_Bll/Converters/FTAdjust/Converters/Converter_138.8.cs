@@ -447,7 +447,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Datalogger.FTManagerChannels.RemoveAll(x => x.ChannelID == (InSensor.MeasureTypeEnum.DigitalChannel2Index));
             Ajuste.Datalogger.FTManagerChannels.RemoveAll(x => x.ChannelID == (InSensor.MeasureTypeEnum.DigitalChannel3Index));
             if (Ajuste.Datalogger.FTManagerChannels.Count > DataloggerSettings.FTMANAGER_SETTINGS_CAPACITY_V1)
-                Ajuste.Datalogger.FTManagerChannels.RemoveRange(DataloggerSettings.FTMANAGER_SETTINGS_CAPACITY_V1 - 1, Ajuste.Datalogger.FTManagerChannels.Count - DataloggerSettings.FTMANAGER_SETTINGS_CAPACITY_V1);
+                Ajuste.Datalogger.FTManagerChannels.RemoveRange(DataloggerSettings.FTMANAGER_SETTINGS_CAPACITY_V1, Ajuste.Datalogger.FTManagerChannels.Count - DataloggerSettings.FTMANAGER_SETTINGS_CAPACITY_V1);
             // The count is written after the removals and shortening, so it matches the entries
             // that follow.
             ret.Add(Convert.ToUInt16(Ajuste.Datalogger.FTManagerChannels.Count));
