@@ -478,11 +478,11 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Datalogger.FTManagerChannels.RemoveAll(x => x.ChannelID == MeasureTypeEnum.DigitalChannel2Index);
             Ajuste.Datalogger.FTManagerChannels.RemoveAll(x => x.ChannelID == MeasureTypeEnum.DigitalChannel3Index);
 
-            // Trims the list to the channel capacity. RemoveRange starts at capacity - 1 but
-            // removes only Count - capacity items, so one extra entry survives. For example,
-            // capacity 10 and 13 channels: removal starts at index 9 and takes 3, leaving 10 + 1 =
-            // 11 entries before the count is written.
-            if (Ajuste.Datalogger.FTManagerChannels.Count > FTManager_Bll.FTAdjust.Datalogger.DataloggerSettings.FTMANAGER_SETTINGS_CAPACITY_V1) Ajuste.Datalogger.FTManagerChannels.RemoveRange(FTManager_Bll.FTAdjust.Datalogger.DataloggerSettings.FTMANAGER_SETTINGS_CAPACITY_V1 - 1, Ajuste.Datalogger.FTManagerChannels.Count - FTManager_Bll.FTAdjust.Datalogger.DataloggerSettings.FTMANAGER_SETTINGS_CAPACITY_V1);
+            // Trims the list to the channel capacity. RemoveRange starts at the capacity and
+            // removes Count - capacity items. For example, capacity 10 and 13 channels: removal
+            // starts at index 10 and takes 3, leaving the first 10 entries before the count is
+            // written.
+            if (Ajuste.Datalogger.FTManagerChannels.Count > FTManager_Bll.FTAdjust.Datalogger.DataloggerSettings.FTMANAGER_SETTINGS_CAPACITY_V1) Ajuste.Datalogger.FTManagerChannels.RemoveRange(FTManager_Bll.FTAdjust.Datalogger.DataloggerSettings.FTMANAGER_SETTINGS_CAPACITY_V1, Ajuste.Datalogger.FTManagerChannels.Count - FTManager_Bll.FTAdjust.Datalogger.DataloggerSettings.FTMANAGER_SETTINGS_CAPACITY_V1);
             
             buffer.Add(Convert.ToUInt16(Ajuste.Datalogger.FTManagerChannels.Count));
 
