@@ -29,7 +29,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // Once the internal channels are removed, the list is trimmed to the V1 capacity so
             // that the count written next and the records that follow fit the fixed block.
             if (Ajuste.Datalogger.FTManagerChannels.Count > DataloggerSettings.FTMANAGER_SETTINGS_CAPACITY_V1)
-                Ajuste.Datalogger.FTManagerChannels.RemoveRange(DataloggerSettings.FTMANAGER_SETTINGS_CAPACITY_V1 - 1, Ajuste.Datalogger.FTManagerChannels.Count - DataloggerSettings.FTMANAGER_SETTINGS_CAPACITY_V1);
+                Ajuste.Datalogger.FTManagerChannels.RemoveRange(DataloggerSettings.FTMANAGER_SETTINGS_CAPACITY_V1, Ajuste.Datalogger.FTManagerChannels.Count - DataloggerSettings.FTMANAGER_SETTINGS_CAPACITY_V1);
 
             // numero de canais
             xbuffer.Add(Convert.ToUInt16(Ajuste.Datalogger.FTManagerChannels.Count));
