@@ -471,21 +471,17 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 for (int cnt = 1; cnt < matriz.Length; cnt++)
                 {
                     var innerDict = new SerializableDictionary<double, double>();
-                    // A cell is keyed by the column at the same position in the deduplicated list.
-                    // The bounds check skips cells whose position is past the end of that list,
-                    // and a key already present keeps its first value.
+                    // A cell is keyed by its own column axis value, and a key already present
+                    // keeps its first value.
                     for (int cnt2 = 1; cnt2 < matriz[cnt].Length; cnt2++)
                     {
-                        if ((cnt2 - 1) < colunas.Count)
-                            if (!innerDict.ContainsKey(colunas[cnt2 - 1]))
-                                innerDict.Add(colunas[cnt2 - 1], matriz[cnt][cnt2] / fVal);
+                        if (!innerDict.ContainsKey(matriz[0][cnt2] / fCol))
+                            innerDict.Add(matriz[0][cnt2] / fCol, matriz[cnt][cnt2] / fVal);
 
                     }
-                    // Rows follow the same rule: an out-of-range position or a repeated row value
-                    // drops that whole row.
-                    if ((cnt - 1) < linhas.Count)
-                        if (!tabela.ContainsKey(linhas[cnt - 1]))
-                            tabela.Add(linhas[cnt - 1], innerDict);
+                    // Rows follow the same rule: a repeated row value drops that whole row.
+                    if (!tabela.ContainsKey(matriz[cnt][0] / fRow))
+                        tabela.Add(matriz[cnt][0] / fRow, innerDict);
                 }
                 ecuTable.Tabela = tabela;
             }
