@@ -481,22 +481,18 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                     var linha = new SerializableDictionary<double, double>();
                     for (int y = 1; y < matriz[x].Length; y++)
                     {
-                        // When duplicates were dropped, indexing by the grid position pairs later
-                        // cells with the wrong axis key. The bounds check keeps the lookup in
-                        // range, and a repeated key keeps only its first value.
-                        if ((y - 1) < linhas.Count)
+                        // Each cell is keyed by its own column axis value, and a repeated key
+                        // keeps only its first value.
                         {
-                            var key = linhas[y - 1];
+                            var key = matriz[0][y] / fatorConversaoColType;
                             if (!linha.ContainsKey(key))
                                 linha.Add(key, matriz[x][y] / fatorConversaoValType);
                         }
                     }
 
-                    // Rows past the de-duplicated row axis are dropped, as are rows whose key was
-                    // already added.
-                    if ((x - 1) < colunas.Count)
+                    // Rows whose key was already added are dropped.
                     {
-                        var key = colunas[x - 1];
+                        var key = matriz[x][0] / fatorConversaoRowType;
                         if (!tabela.ContainsKey(key))
                             tabela.Add(key, linha);
                     }
