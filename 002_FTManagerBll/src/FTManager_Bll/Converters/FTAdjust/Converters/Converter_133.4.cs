@@ -53,19 +53,16 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                     var colX = new SerializableDictionary<double, double>();
                     for (var j = 1; j < valores[i].Length; j++)
                     {
-                        // Because duplicates were removed from the axis, trailing cells beyond the
-                        // axis length are skipped. Cells that map to an already used axis value
-                        // keep the first value that was read.
-                        if (j - 1 < colunas.Count)
-                            if (!colX.ContainsKey(colunas[j - 1]))
-                                colX.Add(colunas[j - 1], valores[i][j] / vc);
+                        // Each cell is keyed by its own axis value. Cells that map to an already
+                        // used axis value keep the first value that was read.
+                        if (!colX.ContainsKey(valores[0][j] / cc))
+                            colX.Add(valores[0][j] / cc, valores[i][j] / vc);
                     }
 
                     // A row whose axis value repeats an earlier one is discarded, and the earlier
                     // row is kept.
-                    if (i - 1 < linhas.Count)
-                        if (!tabela.ContainsKey(linhas[i - 1]))
-                            tabela.Add(linhas[i - 1], colX);
+                    if (!tabela.ContainsKey(valores[i][0] / rc))
+                        tabela.Add(valores[i][0] / rc, colX);
                 }
 
                 ecuTable.Tabela = tabela;
