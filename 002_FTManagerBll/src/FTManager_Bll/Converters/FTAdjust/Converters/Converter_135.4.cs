@@ -410,8 +410,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
                 //Obtem eixo angulares:
                 var listaAngulares = new List<double>();
-                // Repeated column values are kept only once. Cells whose column position is past
-                // the length of this shortened list are skipped further down.
+                // Repeated column values are kept only once; further down each cell is keyed by
+                // its own column value.
                 for (int indexColumn = 1; indexColumn < matriz[0].Length; indexColumn++)
                 {
                     var baseVal = matriz[0][indexColumn] / fatorColType;
@@ -440,13 +440,11 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                     var dict = new SerializableDictionary<double, double>();
                     for (int indexColumn = 1; indexColumn < matriz[indexRow].Length; indexColumn++)
                     {
-                        if ((indexColumn - 1) >= listaAngulares.Count) continue;
-                        if (dict.ContainsKey(listaAngulares[indexColumn - 1])) continue;
-                        dict.Add(listaAngulares[indexColumn-1], matriz[indexRow][indexColumn] / fatorValType);
+                        if (dict.ContainsKey(matriz[0][indexColumn] / fatorColType)) continue;
+                        dict.Add(matriz[0][indexColumn] / fatorColType, matriz[indexRow][indexColumn] / fatorValType);
                     }
-                    if ((indexRow - 1) >= listaEixoY.Count) continue;
-                    if (dictionary.ContainsKey(listaEixoY[indexRow - 1])) continue;
-                    dictionary.Add(listaEixoY[indexRow - 1], dict);
+                    if (dictionary.ContainsKey(matriz[indexRow][0] / fatorRowType)) continue;
+                    dictionary.Add(matriz[indexRow][0] / fatorRowType, dict);
                 }
                 ecuTable.Tabela = dictionary;
 
