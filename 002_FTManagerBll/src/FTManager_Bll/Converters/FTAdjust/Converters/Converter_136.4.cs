@@ -307,8 +307,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 {
                     var l_col = l_Matriz[0][c] / l_fatorConversaoColumn;
                     // Repeated breakpoints are kept once, so l_Cols can be shorter than the matrix
-                    // width; the cell loop below then pairs cells to columns by position, not by
-                    // value.
+                    // width; the cell loop below pairs cells to columns by value.
                     if (!l_Cols.Contains(l_col)) l_Cols.Add(l_col);
                 }
                 ecuTable.Colunas = l_Cols;
@@ -327,19 +326,18 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                     var rowTable = new SerializableDictionary<double, double>();
                     for (int t = 1; t < l_Matriz[r].Length; t++)
                     {
-                        // Because duplicates were dropped, t - 1 can exceed the column count;
-                        // trailing cells past it are skipped, and a cell whose column key is
-                        // already present keeps the first value.
-                        if (t - 1 < l_Cols.Count && !rowTable.ContainsKey(l_Cols[t - 1]))
+                        // Each cell is keyed by its own column breakpoint; a cell whose column key
+                        // is already present keeps the first value.
+                        if (!rowTable.ContainsKey(l_Matriz[0][t] / l_fatorConversaoColumn))
                         {
-                            rowTable.Add(l_Cols[t - 1], l_Matriz[r][t] / l_fatorConversaoValue);
+                            rowTable.Add(l_Matriz[0][t] / l_fatorConversaoColumn, l_Matriz[r][t] / l_fatorConversaoValue);
                         }
                     }
-                    // The same rule applies to rows: a row whose breakpoint already exists, or
-                    // which has no matching entry in l_Rows, is dropped entirely.
-                    if ((r - 1) < l_Rows.Count && !l_Tabela.ContainsKey(l_Rows[r - 1]))
+                    // The same rule applies to rows: a row whose breakpoint already exists is
+                    // dropped entirely.
+                    if (!l_Tabela.ContainsKey(l_Matriz[r][0] / l_fatorConversaoRow))
                     {
-                        l_Tabela.Add(l_Rows[r - 1], rowTable);
+                        l_Tabela.Add(l_Matriz[r][0] / l_fatorConversaoRow, rowTable);
                     }
                 }
                 ecuTable.Tabela = l_Tabela;
