@@ -343,7 +343,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // Pegar as colunas
                 List<double> listaCol = new List<double>();
                 // A repeated axis value is kept once, so listaCol can end up shorter than the
-                // number of data columns; the bounds check further down drops the extra cells.
+                // number of data columns; further down each cell is keyed by its own axis value.
                 for (int i = 1; i < matriz[0].Length; i++)
                 {
                     // Raw values are divided by the type's factor, e.g. a raw 1500 with factor 10
@@ -375,18 +375,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                         // Por que os dados estão + 1, portanto 0 não e indice 0 em "listaCol"?
                         // O buffer vem com a primeira linha e coluna com índice.
 
-                        if (
-                            ((x - 1) < listaCol.Count) &&
-                            (!curRow.ContainsKey(listaCol[x - 1])))
+                        if (!curRow.ContainsKey(matriz[0][x] / fatorCol))
                         {
-                            curRow.Add(listaCol[x - 1], matriz[y][x] / fatorVal);
+                            curRow.Add(matriz[0][x] / fatorCol, matriz[y][x] / fatorVal);
                         }
                     }
-                    if (
-                            ((y - 1) < listaRow.Count) &&
-                            (!data.ContainsKey(listaRow[y - 1])))
+                    if (!data.ContainsKey(matriz[y][0] / fatorRow))
                     {
-                        data.Add(listaRow[y - 1], curRow);
+                        data.Add(matriz[y][0] / fatorRow, curRow);
                     }
                 }
                 ecuTable.Tabela = data;
