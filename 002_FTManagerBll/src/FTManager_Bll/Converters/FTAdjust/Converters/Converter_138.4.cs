@@ -482,17 +482,15 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
                     for (int y = 1; y < matriz[x].Length; y++)
                     {
-                        // Cells are keyed by the column axis value at the same position. A
-                        // position beyond the de-duplicated axis is skipped, and so is a key that
-                        // is already present.
-                        if ((y - 1) < coluna.Count && !val_x.ContainsKey(coluna[y - 1]))
-                            val_x.Add(coluna[(y - 1)], matriz[x][y] / fator3);
+                        // Cells are keyed by their own column axis value. A key that is already
+                        // present is skipped.
+                        if (!val_x.ContainsKey(matriz[0][y] / fator2))
+                            val_x.Add(matriz[0][y] / fator2, matriz[x][y] / fator3);
                     }
 
-                    // A row is added only while its position is inside the de-duplicated row axis
-                    // and its key is not already in the table.
-                    if ((x - 1) < linha.Count && !tabela.ContainsKey(linha[x - 1]))
-                        tabela.Add(linha[x - 1], val_x);
+                    // A row is added only while its key is not already in the table.
+                    if (!tabela.ContainsKey(matriz[x][0] / fator1))
+                        tabela.Add(matriz[x][0] / fator1, val_x);
                 }
                 ecuTable.Tabela = tabela;
             }
