@@ -511,16 +511,15 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                     var rows = new SerializableDictionary<double, double>();
                     for (int j = 1; j < matriz[i].Length; j++)
                     {
-                        // A cell is stored under the (j - 1)th distinct column value, and only
-                        // when that index exists and has not been filled yet. Cells past the
-                        // number of distinct columns are skipped.
-                        if (j - 1 < colunas.Count && !rows.ContainsKey(colunas[j - 1]))
-                            rows.Add(colunas[j - 1], matriz[i][j] / factVal);
+                        // A cell is stored under its own column value, only when that key has
+                        // not been filled yet.
+                        if (!rows.ContainsKey(matriz[0][j] / factCol))
+                            rows.Add(matriz[0][j] / factCol, matriz[i][j] / factVal);
                     }
-                    // A row is added only if its distinct row value exists and is not already a
-                    // key, so a repeated row value keeps the first row's data.
-                    if (i - 1 < linhas.Count && !tabela.ContainsKey(linhas[i - 1]))
-                        tabela.Add(linhas[i - 1], rows);
+                    // A row is added only if its row value is not already a key, so a repeated
+                    // row value keeps the first row's data.
+                    if (!tabela.ContainsKey(matriz[i][0] / factRow))
+                        tabela.Add(matriz[i][0] / factRow, rows);
                 }
                 ecuTable.Tabela = tabela;
             }
