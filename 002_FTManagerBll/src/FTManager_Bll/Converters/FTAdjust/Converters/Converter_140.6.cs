@@ -590,24 +590,20 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
                     for (int j = 1; j < matriz[i].Length; j++)
                     {
-                        // Because duplicate axis values were dropped, column j-1 may not match
-                        // matrix column j once a duplicate has appeared. Cells past the end of the
-                        // list are skipped, and the first value stored for a column key is the one
-                        // kept.
-                        if ((j - 1) < colunas.Count)
+                        // Each cell is keyed by its own column axis value, and the first value
+                        // stored for a column key is the one kept.
                         {
-                            if (!colDic.ContainsKey(colunas[j - 1]))
-                                colDic.Add(colunas[j - 1], matriz[i][j] / conversor_valor);
+                            if (!colDic.ContainsKey(matriz[0][j] / conversor_coluna))
+                                colDic.Add(matriz[0][j] / conversor_coluna, matriz[i][j] / conversor_valor);
                         }
                     }
 
                     // Rows follow the same rule as columns: a row whose axis value was already
                     // added keeps the first dictionary, and any later rows with that value are
                     // discarded.
-                    if ((i - 1) < linhas.Count)
                     {
-                        if (!auxDic.ContainsKey(linhas[i - 1]))
-                            auxDic.Add(linhas[i - 1], colDic);
+                        if (!auxDic.ContainsKey(matriz[i][0] / conversor_linha))
+                            auxDic.Add(matriz[i][0] / conversor_linha, colDic);
                     }
                 }
 
