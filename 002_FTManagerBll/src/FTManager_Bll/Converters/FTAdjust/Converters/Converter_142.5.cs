@@ -539,15 +539,12 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                     SerializableDictionary<double, double> tabela_temp = new SerializableDictionary<double, double>();
                     for (int col = 1; col < matriz[row].Length; col++)
                     {
-                        // Cells are matched to axis keys by position in the deduplicated lists. A
-                        // cell past the end of the list is skipped, and a key already present
-                        // keeps its first value.
-                        if (col - 1 < lstCol.Count)
-                            if (!tabela_temp.ContainsKey(lstCol[col - 1])) tabela_temp.Add(lstCol[col - 1], matriz[row][col] / vF);//conversor
+                        // Cells are matched to axis keys by their own axis value. A key already
+                        // present keeps its first value.
+                        if (!tabela_temp.ContainsKey(matriz[0][col] / cF)) tabela_temp.Add(matriz[0][col] / cF, matriz[row][col] / vF);//conversor
                     }
 
-                    if (row - 1 < lstRow.Count)
-                        if (!tabela.ContainsKey(lstRow[row - 1])) tabela.Add(lstRow[row - 1], tabela_temp);
+                    if (!tabela.ContainsKey(matriz[row][0] / rF)) tabela.Add(matriz[row][0] / rF, tabela_temp);
                 }
                 ecuTable.Tabela = tabela;
             }
