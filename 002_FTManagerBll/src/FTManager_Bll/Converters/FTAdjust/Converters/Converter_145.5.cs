@@ -163,16 +163,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
                     for (int col = 1; col < matriz[row].Length; col++)
                     {
-                        // Dropped duplicates or trailing data leave more raw columns than axis
-                        // entries. Extra cells are skipped rather than indexed past the list.
-                        if (col - 1 < colLst.Count && //This validation is necessary for ECU's that have an unnecessary trailing byte
-                            !colMatriz.ContainsKey(colLst[col - 1]))
-                            colMatriz.Add(colLst[col - 1], (matriz[row][col]) / valFactor);
+                        // Each cell is keyed by its own column axis value; a repeated value keeps
+                        // its first cell.
+                        if (!colMatriz.ContainsKey(matriz[0][col] / colFactor))
+                            colMatriz.Add(matriz[0][col] / colFactor, (matriz[row][col]) / valFactor);
                     }
 
-                    if (row - 1 < rowLst.Count && //Valida necessidade devido a possiveis bytes trailing
-                        !assistMatriz.ContainsKey(rowLst[row - 1]))
-                        assistMatriz.Add(rowLst[row - 1], colMatriz);
+                    if (!assistMatriz.ContainsKey(matriz[row][0] / rowFactor))
+                        assistMatriz.Add(matriz[row][0] / rowFactor, colMatriz);
                 }
 
                 ecuTable.Tabela = assistMatriz;
