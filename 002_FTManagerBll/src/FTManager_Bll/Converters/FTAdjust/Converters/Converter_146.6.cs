@@ -294,13 +294,12 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
                     for (int coluna = 1; coluna < tabela[linha].Length; coluna++)
                     {
-                        // A value goes to the axis entry at the same position, and only while that
-                        // position exists in the axis list. Any value whose position is past the
-                        // end is dropped, and so is one whose key is already present.
-                        if (coluna - 1 < colunas.Count && !aux.ContainsKey(colunas[coluna - 1])) aux.Add(colunas[coluna - 1], tabela[linha][coluna] / valConv);
+                        // A value goes to its own column axis value; one whose key is already
+                        // present is dropped.
+                        if (!aux.ContainsKey(tabela[0][coluna] / colConv)) aux.Add(tabela[0][coluna] / colConv, tabela[linha][coluna] / valConv);
                     }
 
-                    if (linha - 1 < linhas.Count && !tabelaValores.ContainsKey(linhas[linha - 1])) tabelaValores.Add(linhas[linha - 1], aux);
+                    if (!tabelaValores.ContainsKey(tabela[linha][0] / rowConv)) tabelaValores.Add(tabela[linha][0] / rowConv, aux);
                 }
 
                 ecuTable.Tabela = tabelaValores;
