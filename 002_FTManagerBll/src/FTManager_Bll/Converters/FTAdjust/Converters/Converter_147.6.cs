@@ -275,13 +275,11 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                     SerializableDictionary<double, double> colunasDic = new SerializableDictionary<double, double>();
                     for (int c = 1; c < auxMatriz[l].Length; c++)
                     {
-                        // Cells are matched to axis values by position. A duplicate key keeps the
-                        // first value read.
-                        if(c-1 < colunas.Count)
-                        if(!colunasDic.ContainsKey(colunas[c - 1]))  colunasDic.Add(colunas[c - 1], auxMatriz[l][c] / valFactor);
+                        // Cells are matched to axis values by their own axis value. A duplicate key
+                        // keeps the first value read.
+                        if(!colunasDic.ContainsKey(auxMatriz[0][c] / colFactor))  colunasDic.Add(auxMatriz[0][c] / colFactor, auxMatriz[l][c] / valFactor);
                     }
-                    if(l-1 < linhas.Count)
-                    if(!tabela.ContainsKey(linhas[l - 1]))           tabela.Add(linhas[l - 1], colunasDic);
+                    if(!tabela.ContainsKey(auxMatriz[l][0] / rowFactor))           tabela.Add(auxMatriz[l][0] / rowFactor, colunasDic);
                 }
                 ecuTable.Tabela = tabela;
             }
