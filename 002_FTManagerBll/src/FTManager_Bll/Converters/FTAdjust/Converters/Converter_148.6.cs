@@ -282,11 +282,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                     var Z = new FTManager_Bll.Util.SerializableDictionary<double, double>();
                     for (int j = 1; j < m[i].Length; j++)
                     {
-                        if (j - 1 < col.Count)
-                            if (!Z.ContainsKey(col[j - 1])) Z.Add(col[j - 1], m[i][j] / pfatorconversaoZ);
+                        if (!Z.ContainsKey(m[0][j] / pfatorconversaoColX)) Z.Add(m[0][j] / pfatorconversaoColX, m[i][j] / pfatorconversaoZ);
                     }
-                    if (i - 1 < row.Count)
-                        if (!tabela.ContainsKey(row[i - 1])) tabela.Add(row[i - 1], Z);
+                    if (!tabela.ContainsKey(m[i][0] / pfatorconversaoRowX)) tabela.Add(m[i][0] / pfatorconversaoRowX, Z);
                 }
                 ecuTable.Tabela = tabela;
             }
