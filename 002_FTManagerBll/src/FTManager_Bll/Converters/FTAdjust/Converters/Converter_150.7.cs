@@ -260,8 +260,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                     // Axis and cell values are divided by their type's conversion factor. With a
                     // factor of 10, a raw 250 becomes 25.
                     double dado = valores[0][i] / fatorConversaoCol;
-                    // Repeated axis values are kept only once. Later columns can then outnumber
-                    // the distinct axis list.
+                    // Repeated axis values are kept only once, so columns can outnumber the
+                    // distinct axis list.
                     if (!colunas.Contains(dado)) colunas.Add(dado);
                 }
                 ecuTable.Colunas = colunas;
@@ -278,15 +278,13 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                     SerializableDictionary<double, double> listaColunas = new SerializableDictionary<double, double>();
                     for (int j = 1; j < valores[i].Length; j++)
                     {
-                        // Cells beyond the distinct column count are dropped. A repeated column
-                        // value keeps its first cell.
-                        if ((j - 1) < (colunas.Count))
-                            if (!listaColunas.ContainsKey(colunas[j - 1])) listaColunas.Add(colunas[j - 1], valores[i][j] / fatorConversaoVal);
+                        // Each cell is keyed by its own column value. A repeated column value
+                        // keeps its first cell.
+                        if (!listaColunas.ContainsKey(valores[0][j] / fatorConversaoCol)) listaColunas.Add(valores[0][j] / fatorConversaoCol, valores[i][j] / fatorConversaoVal);
                     }
                     // A repeated row value keeps the first row's cells, and the later row is
                     // discarded.
-                    if ((i - 1) < (linhas.Count))
-                        if (!tabela.ContainsKey(linhas[i - 1])) tabela.Add(linhas[i - 1], listaColunas);
+                    if (!tabela.ContainsKey(valores[i][0] / fatorConversaoRow)) tabela.Add(valores[i][0] / fatorConversaoRow, listaColunas);
                 }
                 ecuTable.Tabela = tabela;
             }
