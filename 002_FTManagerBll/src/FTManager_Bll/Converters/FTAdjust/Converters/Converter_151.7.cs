@@ -296,15 +296,15 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
                     for (int j = 1; j < m[i].Length; ++j)
                     {
-                        // The guard keeps j-1 within the possibly shortened axis. For a repeated
-                        // key, the first value wins.
-                        if (((j - 1) < colunas.Count) && !dic.ContainsKey(colunas[j - 1]))
-                            dic.Add(colunas[j - 1], (double)(m[i][j] / valFactor));
+                        // Each cell is keyed by its own column value. For a repeated key, the
+                        // first value wins.
+                        if (!dic.ContainsKey(m[0][j] / colFactor))
+                            dic.Add(m[0][j] / colFactor, (double)(m[i][j] / valFactor));
                     }
 
                     // Rows are keyed the same way: a repeated row value keeps its first row only.
-                    if (((i - 1) < linhas.Count) && !tabela.ContainsKey(linhas[i - 1]))
-                        tabela.Add(linhas[i - 1], dic);
+                    if (!tabela.ContainsKey(m[i][0] / rowFactor))
+                        tabela.Add(m[i][0] / rowFactor, dic);
                 }
                 ecuTable.Tabela = tabela;
             }
