@@ -410,17 +410,12 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
                     for (int c = 1; c < matriz[r].Length; c++)
                     {
-                        // Cells are keyed by their position in the de-duplicated axis list. A cell
-                        // whose position is past the end of that list is dropped, and a repeated
-                        // key keeps its first value.
-                        int i = c - 1;
-                        if (i < columns.Count)
-                            if (!cols.ContainsKey(columns[i])) cols.Add(columns[i], matriz[r][c] / valFactor);
+                        // Cells are keyed by their own column axis value, and a repeated key keeps
+                        // its first value.
+                        if (!cols.ContainsKey(matriz[0][c] / colFactor)) cols.Add(matriz[0][c] / colFactor, matriz[r][c] / valFactor);
                     }
 
-                    int n = r - 1;
-                    if (n < rows.Count)
-                        if (!tabela.ContainsKey(rows[n])) tabela.Add(rows[n], cols);
+                    if (!tabela.ContainsKey(matriz[r][0] / rowFactor)) tabela.Add(matriz[r][0] / rowFactor, cols);
                 }
                 ecuTable.Tabela = tabela;
             }
