@@ -248,19 +248,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                     SerializableDictionary<double, double> cels = new SerializableDictionary<double, double>();
                     for (int col = 1; col < valueBuffer[row].Length; col++)
                     {
-                        // The guard stops a row from indexing past the column header list when
-                        // headers were dropped as duplicates.
-                        if (col - 1 >= cols.Count)
-                            break;
-                        if (!cels.ContainsKey(cols[col - 1]))
-                            cels.Add(cols[col - 1], valueBuffer[row][col] / fValType);
+                        // Each cell is keyed by its own column header.
+                        if (!cels.ContainsKey(valueBuffer[0][col] / fColType))
+                            cels.Add(valueBuffer[0][col] / fColType, valueBuffer[row][col] / fValType);
                     }
-                    // The same guard applies to rows. A repeated row header keeps the first row's
+                    // Rows are keyed the same way. A repeated row header keeps the first row's
                     // cells.
-                    if (row - 1 >= rows.Count)
-                        break;
-                    if (!tabela.ContainsKey(rows[row - 1]))
-                        tabela.Add(rows[row - 1], cels);
+                    if (!tabela.ContainsKey(valueBuffer[row][0] / fRowType))
+                        tabela.Add(valueBuffer[row][0] / fRowType, cels);
                 }
                 ecuTable.Tabela = tabela;
             }
