@@ -499,19 +499,16 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
                     for (int j = 1; j < matriz[i].Length; j++)
                     {
-                        // Cells are keyed by position in the de-duplicated axis lists. After a
-                        // duplicate axis value is dropped, later cells shift onto the wrong key,
-                        // and cells past the end of the list are skipped.
-                        if ((j - 1) < colunas.Count)
-                            if (!tempTab.ContainsKey(colunas[j - 1]))
-                                tempTab.Add(colunas[j - 1], (double)matriz[i][j] / fatorVal);
+                        // Cells are keyed by their own axis value, so a dropped duplicate does not
+                        // shift later cells.
+                        if (!tempTab.ContainsKey((double)matriz[0][j] / fatorCol))
+                            tempTab.Add((double)matriz[0][j] / fatorCol, (double)matriz[i][j] / fatorVal);
                     }
 
                     // A row whose axis value was already added keeps the first row's cells, and
                     // the later row is dropped.
-                    if ((i - 1) < linhas.Count)
-                        if (!tabela.ContainsKey(linhas[i - 1]))
-                            tabela.Add(linhas[i - 1], tempTab);
+                    if (!tabela.ContainsKey((double)matriz[i][0] / fatorRow))
+                        tabela.Add((double)matriz[i][0] / fatorRow, tempTab);
                 }
                 ecuTable.Tabela = tabela;
             }
