@@ -335,16 +335,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                     SerializableDictionary<double, double> linhas = new SerializableDictionary<double, double>();
                     for (int j = 1; j < matriz[i].Length; j++)
                     {
-                        // A cell is stored under the column key at the same position. It is
-                        // dropped if that position is beyond the deduplicated axis or the key is
+                        // A cell is stored under its own column key. It is dropped if the key is
                         // already present in this row.
-                        if (j - 1 < cols.Count && !linhas.ContainsKey(cols[j - 1]))
-                            linhas.Add(cols[j - 1], matriz[i][j] / fatorConversaoValores);
+                        if (!linhas.ContainsKey(matriz[0][j] / fatorConversaoColunas))
+                            linhas.Add(matriz[0][j] / fatorConversaoColunas, matriz[i][j] / fatorConversaoValores);
                     }
-                    // A row is added only if its position is within the deduplicated row axis and
-                    // its key is not already in the table.
-                    if (i - 1 < lins.Count && !valores.ContainsKey(lins[i - 1]))
-                        valores.Add(lins[i - 1], linhas);
+                    // A row is added only if its key is not already in the table.
+                    if (!valores.ContainsKey(matriz[i][0] / fatorConversaoLinhas))
+                        valores.Add(matriz[i][0] / fatorConversaoLinhas, linhas);
                 }
                 ecuTable.Tabela = valores;
             }
