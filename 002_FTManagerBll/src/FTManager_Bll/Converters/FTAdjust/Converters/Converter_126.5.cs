@@ -31,10 +31,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // Padding repeats the last table entry until the table holds IGNANGLETABLECAPACITY
             // entries, so the buffer length is fixed. Example: a capacity of 20 with 15 entries
-            // writes 5 more copies of entry 15. If the table is empty, item stays null and the
-            // first padding line throws a NullReferenceException.
+            // writes 5 more copies of entry 15. If the table is empty, the padding is zeros.
             for (int i = 0; i < IgnitionAngleTable.IGNANGLETABLECAPACITY - Ajuste.Config.IgnAngleTable.Table.Count; i++)
             {
+                if (item == null) { buffer.Add(Convert.ToUInt16(0)); buffer.Add(Convert.ToUInt16(0)); continue; }
                 buffer.Add(Convert.ToUInt16(item.Saida));
                 buffer.Add(Convert.ToUInt16(item.Angulo * 10));
             }
@@ -58,10 +58,11 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             }
 
             // Padding repeats the last gap entry until the table holds WHEELGAPSETUPTABLECAPACITY
-            // entries, so the block length stays fixed. If the table is empty, item is null and
-            // the first padding line throws.
+            // entries, so the block length stays fixed. If the table is empty, the padding is
+            // zeros.
             for (int i = 0; i < WheelGapSetupTable.WHEELGAPSETUPTABLECAPACITY - Ajuste.Config.WheelGapTable.Table.Count; i++)
             {
+                if (item == null) { buffer.Add(Convert.ToUInt16(0)); buffer.Add(Convert.ToUInt16(0)); buffer.Add(Convert.ToUInt16(0)); continue; }
                 buffer.Add(Convert.ToUInt16(item.GapTeeth));
                 buffer.Add(Convert.ToUInt16(item.TeethNextGap));
                 buffer.Add(Convert.ToUInt16(item.Threshold * 1000));
