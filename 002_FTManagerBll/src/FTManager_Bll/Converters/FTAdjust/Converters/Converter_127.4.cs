@@ -29,10 +29,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             }
             // Pads the table to INJANGLETABLECAPACITY entries so the block always has the same
             // size. Each pad repeats the last real entry, so a table of 5 entries with capacity 8
-            // writes that fifth entry 3 more times. An empty table leaves item null, so the pad
-            // loop needs at least one entry.
+            // writes that fifth entry 3 more times. An empty table is padded with zeros.
             for (var i = 0; i < (FTManager_Bll.FTAdjust.Configuration.Injection.InjectionAngleTable.INJANGLETABLECAPACITY - Ajuste.Config.InjAngleTable.Table.Count); i++)
             {
+                if (item == null) { arr.Add(Convert.ToUInt16(0)); arr.Add(Convert.ToUInt16(0)); arr.Add(Convert.ToUInt16(0)); continue; }
                 arr.Add(Convert.ToUInt16(item.Saida));
                 arr.Add(Convert.ToUInt16(item.Bancada));
                 arr.Add(Convert.ToUInt16(item.Angulo * 10));
@@ -55,10 +55,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 arr.Add(Convert.ToUInt16(item.Angulo * 10));
             }
             // Pads the ignition table to IGNANGLETABLECAPACITY by repeating the last real entry,
-            // two words each. An empty table leaves item null, so the pad loop needs at least one
-            // entry.
+            // two words each. An empty table is padded with zeros.
             for (var i = 0; i < (FTManager_Bll.FTAdjust.Configuration.Ignition.IgnitionAngleTable.IGNANGLETABLECAPACITY - Ajuste.Config.IgnAngleTable.Table.Count); i++)
             {
+                if (item == null) { arr.Add(Convert.ToUInt16(0)); arr.Add(Convert.ToUInt16(0)); continue; }
                 arr.Add(Convert.ToUInt16(item.Saida));
                 arr.Add(Convert.ToUInt16(item.Angulo * 10));
             }
@@ -82,9 +82,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 arr.Add(Convert.ToUInt16((item.Threshold) * 1000));
             }
             // Pads with copies of the last gap entry up to WHEELGAPSETUPTABLECAPACITY. An empty
-            // table leaves item null, so the pad loop needs at least one entry.
+            // table is padded with zeros.
             for (var i = 0; i < (FTManager_Bll.FTAdjust.Configuration.WheelGapSetupTable.WHEELGAPSETUPTABLECAPACITY - Ajuste.Config.WheelGapTable.Table.Count); i++)
             {
+                if (item == null) { arr.Add(Convert.ToUInt16(0)); arr.Add(Convert.ToUInt16(0)); arr.Add(Convert.ToUInt16(0)); continue; }
                 arr.Add(Convert.ToUInt16(item.GapTeeth));
                 arr.Add(Convert.ToUInt16(item.TeethNextGap));
                 arr.Add(Convert.ToUInt16((item.Threshold) * 1000));
