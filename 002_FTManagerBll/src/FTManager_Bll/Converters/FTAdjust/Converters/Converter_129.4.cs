@@ -37,8 +37,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // copies of the last entry are added.
             for (int i=0; i< InjectionAngleTable.INJANGLETABLECAPACITY - Ajuste.Config.InjAngleTable.Table.Count; i++)
             {
+                if (_lastItem == null) { buffer.Add(Convert.ToUInt16(0)); buffer.Add(Convert.ToUInt16(0)); buffer.Add(Convert.ToUInt16(0)); continue; }
                 // Padding repeats the last real entry. If the table is empty, _lastItem is still
-                // null and this line throws.
+                // null and zeros are written.
                 buffer.Add(Convert.ToUInt16(_lastItem.Saida));
                 buffer.Add(Convert.ToUInt16(_lastItem.Bancada));
                 buffer.Add(Convert.ToUInt16(_lastItem.Angulo* 10));
@@ -49,7 +50,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
         /// <summary>
         /// Each slot takes two 16-bit words: output, and angle in tenths of a degree. Padding works
-        /// as in the injection table and repeats the last entry, so an empty table throws.
+        /// as in the injection table and repeats the last entry, or zeros for an empty table.
         /// </summary>
         private ByteArray IgnAngleTable_GetBuffer()
         {
@@ -65,6 +66,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             for (int i = 0; i < IgnitionAngleTable.IGNANGLETABLECAPACITY - Ajuste.Config.IgnAngleTable.Table.Count; i++)
             {
+                if (_lastItem == null) { buffer.Add(Convert.ToUInt16(0)); buffer.Add(Convert.ToUInt16(0)); continue; }
                 buffer.Add(Convert.ToUInt16(_lastItem.Saida));
                 buffer.Add(Convert.ToUInt16(_lastItem.Angulo * 10));
             }
@@ -89,9 +91,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 buffer.Add(Convert.ToUInt16(_lastItem.Threshold * 1000));
             }
 
-            // Padding repeats the last gap entry, so the table must hold at least one entry.
+            // Padding repeats the last gap entry, or zeros for an empty table.
             for (int i = 0; i < WheelGapSetupTable.WHEELGAPSETUPTABLECAPACITY - Ajuste.Config.WheelGapTable.Table.Count; i++)
             {
+                if (_lastItem == null) { buffer.Add(Convert.ToUInt16(0)); buffer.Add(Convert.ToUInt16(0)); buffer.Add(Convert.ToUInt16(0)); continue; }
                 buffer.Add(Convert.ToUInt16(_lastItem.GapTeeth));
                 buffer.Add(Convert.ToUInt16(_lastItem.TeethNextGap));
                 buffer.Add(Convert.ToUInt16(_lastItem.Threshold * 1000));
