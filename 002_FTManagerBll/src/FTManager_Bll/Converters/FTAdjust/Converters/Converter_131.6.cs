@@ -210,8 +210,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         private ByteArray WheelGapTable_GetBuffer()
         {
             ByteArray buffer = new ByteArray();
-            // Padding reuses the last gap entry, so this needs at least one entry whenever the
-            // table is below capacity.
+            // Padding reuses the last gap entry, or writes zeros when the table is empty.
             WheelGapSetupItem k = null;
             foreach (int key in Ajuste.Config.WheelGapTable.Table.Keys)
             {
@@ -228,6 +227,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // fixed block size.
             for (int i = 0; i < d; i++)
             {
+                if (k == null) { buffer.Add(Convert.ToUInt16(0)); buffer.Add(Convert.ToUInt16(0)); buffer.Add(Convert.ToUInt16(0)); continue; }
                 buffer.Add(Convert.ToUInt16(k.GapTeeth));
                 buffer.Add(Convert.ToUInt16(k.TeethNextGap));
                 buffer.Add(Convert.ToUInt16(k.Threshold * 1000));
