@@ -197,6 +197,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // zeros.
             for (int i = 0; i < InjectionAngleTable.INJANGLETABLECAPACITY - Ajuste.Config.InjAngleTable.Table.Count; i++)
             {
+                if (injectionAngleItem == null) { buffer.Add(Convert.ToUInt16(0)); buffer.Add(Convert.ToUInt16(0)); buffer.Add(Convert.ToUInt16(0)); continue; }
                 buffer.Add(Convert.ToUInt16(injectionAngleItem.Saida));
                 buffer.Add(Convert.ToUInt16(injectionAngleItem.Bancada));
                 buffer.Add(Convert.ToUInt16(injectionAngleItem.Angulo * 10));
@@ -228,6 +229,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // capacity.
             for (int i = 0; i < IgnitionAngleTable.IGNANGLETABLECAPACITY - Ajuste.Config.IgnAngleTable.Table.Count; i++)
             {
+                if (ignitionAngleItem == null) { buffer.Add(Convert.ToUInt16(0)); buffer.Add(Convert.ToUInt16(0)); continue; }
                 buffer.Add(Convert.ToUInt16(ignitionAngleItem.Saida));
                 buffer.Add(Convert.ToUInt16(ignitionAngleItem.Angulo * 10));
             }
@@ -258,6 +260,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // Unused slots repeat the last configured entry, so the table length never changes.
             for (int i = 0; i < WheelGapSetupTable.WHEELGAPSETUPTABLECAPACITY - Ajuste.Config.WheelGapTable.Table.Count; i++)
             {
+                if (wheelGapSetupItem == null) { buffer.Add(Convert.ToUInt16(0)); buffer.Add(Convert.ToUInt16(0)); buffer.Add(Convert.ToUInt16(0)); continue; }
                 buffer.Add(Convert.ToUInt16(wheelGapSetupItem.GapTeeth));
                 buffer.Add(Convert.ToUInt16(wheelGapSetupItem.TeethNextGap));
                 buffer.Add(Convert.ToUInt16(wheelGapSetupItem.Threshold * 1000));
