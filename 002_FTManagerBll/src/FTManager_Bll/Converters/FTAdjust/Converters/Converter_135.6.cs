@@ -186,12 +186,13 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 resultado.Add(Convert.ToUInt16(item.Angulo * 10));
             }
 
-            // The padding repeats the last entry the loop above read. This means the table must
-            // hold at least one entry before this runs. When Count is at or above capacity the
+            // The padding repeats the last entry the loop above read, or zeros when the table is
+            // empty. When Count is at or above capacity the
             // loop does not run, and the block is longer than capacity records rather than being
             // cut.
             for (int i = 0; i < FTManager_Bll.FTAdjust.Configuration.Injection.InjectionAngleTable.INJANGLETABLECAPACITY - Ajuste.Config.InjAngleTable.Table.Count; i += 1)
             {
+                if (item == null) { resultado.Add(Convert.ToUInt16(0)); resultado.Add(Convert.ToUInt16(0)); resultado.Add(Convert.ToUInt16(0)); continue; }
                 resultado.Add(Convert.ToUInt16(item.Saida));
                 resultado.Add(Convert.ToUInt16(item.Bancada));
                 resultado.Add(Convert.ToUInt16(item.Angulo * 10));
@@ -220,9 +221,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 resultado.Add(Convert.ToUInt16(item.Angulo * 10));
             }
 
-            // Padding reuses the last item read, so an empty table cannot be padded here.
+            // Padding reuses the last item read, or zeros when the table is empty.
             for (int i = 0; i < FTManager_Bll.FTAdjust.Configuration.Ignition.IgnitionAngleTable.IGNANGLETABLECAPACITY - Ajuste.Config.IgnAngleTable.Table.Count; i += 1)
             {
+                if (item == null) { resultado.Add(Convert.ToUInt16(0)); resultado.Add(Convert.ToUInt16(0)); continue; }
                 resultado.Add(Convert.ToUInt16(item.Saida));
                 resultado.Add(Convert.ToUInt16(item.Angulo * 10));
             }
@@ -251,10 +253,11 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 resultado.Add(Convert.ToUInt16(item.Threshold * 1000));
             }
 
-            // As with the other tables, at least one gap entry must exist for the padding to have
-            // an item to copy.
+            // As with the other tables, the padding copies the last gap entry, or zeros when the
+            // table is empty.
             for (int i = 0; i < FTManager_Bll.FTAdjust.Configuration.WheelGapSetupTable.WHEELGAPSETUPTABLECAPACITY - Ajuste.Config.WheelGapTable.Table.Count; i += 1)
             {
+                if (item == null) { resultado.Add(Convert.ToUInt16(0)); resultado.Add(Convert.ToUInt16(0)); resultado.Add(Convert.ToUInt16(0)); continue; }
                 resultado.Add(Convert.ToUInt16(item.GapTeeth));
                 resultado.Add(Convert.ToUInt16(item.TeethNextGap));
                 resultado.Add(Convert.ToUInt16(item.Threshold * 1000));
