@@ -137,11 +137,12 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             }
 
             // The padding rows repeat the last entry read in the loop above, so the device always
-            // gets INJANGLETABLECAPACITY rows. If the table is empty, item is still null here and
-            // the first padding row throws; if the table holds more than the capacity, the count
+            // gets INJANGLETABLECAPACITY rows. If the table is empty, the padding rows are zeros;
+            // if the table holds more than the capacity, the count
             // goes negative and nothing is padded or trimmed.
             for (int i = 0; i < InjectionAngleTable.INJANGLETABLECAPACITY - Ajuste.Config.InjAngleTable.Table.Count; i++)
             {
+                if (item == null) { bytes.Add(Convert.ToUInt16(0)); bytes.Add(Convert.ToUInt16(0)); bytes.Add(Convert.ToUInt16(0)); continue; }
                 bytes.Add(Convert.ToUInt16(item.Saida));
                 bytes.Add(Convert.ToUInt16(item.Bancada));
                 bytes.Add(Convert.ToUInt16(item.Angulo * 10));
@@ -164,9 +165,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             }
 
             // Padding repeats the last ignition row until IGNANGLETABLECAPACITY rows are written.
-            // An empty table leaves item null, so this loop throws on its first pass.
+            // An empty table is padded with zeros.
             for (int i = 0; i < IgnitionAngleTable.IGNANGLETABLECAPACITY - Ajuste.Config.IgnAngleTable.Table.Count; i++)
             {
+                if (item == null) { bytes.Add(Convert.ToUInt16(0)); bytes.Add(Convert.ToUInt16(0)); continue; }
                 bytes.Add(Convert.ToUInt16(item.Saida));
                 bytes.Add(Convert.ToUInt16(item.Angulo * 10));
             }
@@ -190,9 +192,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             }
 
             // Padding copies the last gap row up to WHEELGAPSETUPTABLECAPACITY entries. An empty
-            // table leaves item null here, and the first padding row then throws.
+            // table is padded with zeros.
             for (int i = 0; i < WheelGapSetupTable.WHEELGAPSETUPTABLECAPACITY - Ajuste.Config.WheelGapTable.Table.Count; i++)
             {
+                if (item == null) { bytes.Add(Convert.ToUInt16(0)); bytes.Add(Convert.ToUInt16(0)); bytes.Add(Convert.ToUInt16(0)); continue; }
                 bytes.Add(Convert.ToUInt16(item.GapTeeth));
                 bytes.Add(Convert.ToUInt16(item.TeethNextGap));
                 bytes.Add(Convert.ToUInt16(item.Threshold * 1000));
