@@ -203,11 +203,12 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 buffer.Add(Convert.ToUInt16(item.Angulo * 10.0));
             }
 
-            // This needs at least one entry whenever Count is below capacity, because lastValue is
-            // still null when the table is empty. If Count is above capacity, the loop does not
+            // When the table is empty, lastValue is still null and the padding is zeros. If Count
+            // is above capacity, the loop does not
             // run and every entry is written.
             for (int i = 0; i < InjectionAngleTable.INJANGLETABLECAPACITY - Ajuste.Config.InjAngleTable.Table.Count; i++)
             {
+                if (lastValue == null) { buffer.Add(Convert.ToUInt16(0)); buffer.Add(Convert.ToUInt16(0)); buffer.Add(Convert.ToUInt16(0)); continue; }
                 buffer.Add(Convert.ToUInt16(lastValue.Saida));
                 buffer.Add(Convert.ToUInt16(lastValue.Bancada));
                 buffer.Add(Convert.ToUInt16(lastValue.Angulo * 10.0));
@@ -235,9 +236,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 buffer.Add(Convert.ToUInt16(item.Angulo * 10.0));
             }
 
-            // Same precondition as the injection table: an empty table leaves lastValue null.
+            // As in the injection table, an empty table is padded with zeros.
             for (int i = 0; i < IgnitionAngleTable.IGNANGLETABLECAPACITY - Ajuste.Config.IgnAngleTable.Table.Count; i++)
             {
+                if (lastValue == null) { buffer.Add(Convert.ToUInt16(0)); buffer.Add(Convert.ToUInt16(0)); continue; }
                 buffer.Add(Convert.ToUInt16(lastValue.Saida));
                 buffer.Add(Convert.ToUInt16(lastValue.Angulo * 10.0));
             }
@@ -266,9 +268,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 buffer.Add(Convert.ToUInt16(item.Threshold * 1000.0));
             }
 
-            // An empty table with spare capacity leaves lastValue null here.
+            // An empty table with spare capacity is padded with zeros.
             for (int i = 0; i < WheelGapSetupTable.WHEELGAPSETUPTABLECAPACITY - Ajuste.Config.WheelGapTable.Table.Count; i++)
             {
+                if (lastValue == null) { buffer.Add(Convert.ToUInt16(0)); buffer.Add(Convert.ToUInt16(0)); buffer.Add(Convert.ToUInt16(0)); continue; }
                 buffer.Add(Convert.ToUInt16(lastValue.GapTeeth));
                 buffer.Add(Convert.ToUInt16(lastValue.TeethNextGap));
                 buffer.Add(Convert.ToUInt16(lastValue.Threshold * 1000.0));
