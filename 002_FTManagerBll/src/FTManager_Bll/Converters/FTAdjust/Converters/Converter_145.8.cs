@@ -184,12 +184,12 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // above 6553.5 throws OverflowException.
                 Buffer.Add(Convert.ToUInt16(anInjAngle.Angulo * 10.0d));
             }
-            // Unused slots are filled with copies of the last entry written. If the table is
-            // empty, anInjAngle is still null and the first padding step throws
-            // NullReferenceException. If the table holds more than the capacity, this loop does
+            // Unused slots are filled with copies of the last entry written, or zeros if the table
+            // is empty. If the table holds more than the capacity, this loop does
             // not run and the buffer is longer than the fixed layout.
             for (int i = 0; i < InjectionAngleTable.INJANGLETABLECAPACITY - Ajuste.Config.InjAngleTable.Table.Count; i += 1)
             {
+                if (anInjAngle == null) { Buffer.Add(Convert.ToUInt16(0)); Buffer.Add(Convert.ToUInt16(0)); Buffer.Add(Convert.ToUInt16(0)); continue; }
                 Buffer.Add(Convert.ToUInt16(anInjAngle.Saida));
                 Buffer.Add(Convert.ToUInt16(anInjAngle.Bancada));
                 Buffer.Add(Convert.ToUInt16(anInjAngle.Angulo * 10.0d));
@@ -211,10 +211,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 Buffer.Add(Convert.ToUInt16(anIgnAngle.Saida));
                 Buffer.Add(Convert.ToUInt16(anIgnAngle.Angulo * 10.0d));
             }
-            // Padding repeats the last entry. An empty table throws NullReferenceException here
-            // because anIgnAngle is null.
+            // Padding repeats the last entry, or zeros for an empty table.
             for (int i = 0; i < IgnitionAngleTable.IGNANGLETABLECAPACITY - Ajuste.Config.IgnAngleTable.Table.Count; i += 1)
             {
+                if (anIgnAngle == null) { Buffer.Add(Convert.ToUInt16(0)); Buffer.Add(Convert.ToUInt16(0)); continue; }
                 Buffer.Add(Convert.ToUInt16(anIgnAngle.Saida));
                 Buffer.Add(Convert.ToUInt16(anIgnAngle.Angulo * 10.0d));
             }
@@ -238,10 +238,11 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // threshold or one above 65.5355 throws OverflowException.
                 Buffer.Add(Convert.ToUInt16(aWheelGapSetup.Threshold * 1000.0d));
             }
-            // Padding repeats the last gap entry up to WHEELGAPSETUPTABLECAPACITY. An empty table
-            // throws NullReferenceException here.
+            // Padding repeats the last gap entry up to WHEELGAPSETUPTABLECAPACITY, or zeros for an
+            // empty table.
             for (int i = 0; i < WheelGapSetupTable.WHEELGAPSETUPTABLECAPACITY - Ajuste.Config.WheelGapTable.Table.Count; i += 1)
             {
+                if (aWheelGapSetup == null) { Buffer.Add(Convert.ToUInt16(0)); Buffer.Add(Convert.ToUInt16(0)); Buffer.Add(Convert.ToUInt16(0)); continue; }
                 Buffer.Add(Convert.ToUInt16(aWheelGapSetup.GapTeeth));
                 Buffer.Add(Convert.ToUInt16(aWheelGapSetup.TeethNextGap));
                 Buffer.Add(Convert.ToUInt16(aWheelGapSetup.Threshold * 1000.0d));
