@@ -266,6 +266,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // already at capacity.
             for (int _i = 0; _i < IgnitionAngleTable.IGNANGLETABLECAPACITY - Ajuste.Config.IgnAngleTable.Table.Count; _i++)
             {
+                if (_item_ref == null) { _return.Add(Convert.ToUInt16(0)); _return.Add(Convert.ToUInt16(0)); continue; }
                 _return.Add(Convert.ToUInt16(_item_ref.Saida));
                 _return.Add(Convert.ToUInt16(_item_ref.Angulo * 10));
             }
@@ -296,6 +297,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // Padding repeats the last gap entry, so the record count the unit reads stays fixed.
             for (int _i = 0; _i < WheelGapSetupTable.WHEELGAPSETUPTABLECAPACITY - Ajuste.Config.WheelGapTable.Table.Count; _i++)
             {
+                if (_item_ref == null) { _return.Add(Convert.ToUInt16(0)); _return.Add(Convert.ToUInt16(0)); _return.Add(Convert.ToUInt16(0)); continue; }
                 _return.Add(Convert.ToUInt16(_item_ref.GapTeeth));
                 _return.Add(Convert.ToUInt16(_item_ref.TeethNextGap));
                 _return.Add(Convert.ToUInt16(_item_ref.Threshold * 1000));
