@@ -271,7 +271,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         /// <summary>
         /// Each entry is two unsigned 16-bit words, output and angle in tenths of a degree, for
         /// example 10.0 degrees becomes 100. Padding up to IGNANGLETABLECAPACITY repeats the last
-        /// entry, so an empty table throws here as well.
+        /// entry, or zeros for an empty table as well.
         /// </summary>
         private ByteArray IgnAngleTable_GetBuffer()
         {
@@ -289,6 +289,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             for (int cont = 0; cont < IgnitionAngleTable.IGNANGLETABLECAPACITY - Ajuste.Config.IgnAngleTable.Table.Count; cont++)
             {
+                if (items == null) { buffer.Add(Convert.ToUInt16(0)); buffer.Add(Convert.ToUInt16(0)); continue; }
                 buffer.Add(Convert.ToUInt16(items.Saida));
                 buffer.Add(Convert.ToUInt16(items.Angulo * 10d));
             }
@@ -299,8 +300,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         /// <summary>
         /// Each entry is three unsigned 16-bit words: gap teeth, teeth to the next gap, and
         /// threshold in thousandths, so 0.5 is sent as 500. Padding up to
-        /// WHEELGAPSETUPTABLECAPACITY repeats the last entry, and an empty table throws when the
-        /// padding runs.
+        /// WHEELGAPSETUPTABLECAPACITY repeats the last entry, or zeros for an empty table.
         /// </summary>
         private ByteArray WheelGapTable_GetBuffer()
         {
@@ -319,6 +319,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             for (int cont = 0; cont < WheelGapSetupTable.WHEELGAPSETUPTABLECAPACITY - Ajuste.Config.WheelGapTable.Table.Count; cont++)
             {
+                if (items == null) { buffer.Add(Convert.ToUInt16(0)); buffer.Add(Convert.ToUInt16(0)); buffer.Add(Convert.ToUInt16(0)); continue; }
                 buffer.Add(Convert.ToUInt16(items.GapTeeth));
                 buffer.Add(Convert.ToUInt16(items.TeethNextGap));
                 buffer.Add(Convert.ToUInt16(items.Threshold * 1000d));
