@@ -252,6 +252,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // Adiciono estes outros itens para completar a tabela            
             for (int i = 0; i < FTManager_Bll.FTAdjust.Configuration.Ignition.IgnitionAngleTable.IGNANGLETABLECAPACITY - this.Ajuste.Config.IgnAngleTable.Table.Count; i++)
             {
+                if (item == null) { ret.Add(Convert.ToUInt16(0)); ret.Add(Convert.ToUInt16(0)); continue; }
                 // Saida
                 ret.Add(Convert.ToUInt16(item.Saida));
 
@@ -289,6 +290,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // Adiciono estes outros itens para completar a tabela            
             for (int i = 0; i < FTManager_Bll.FTAdjust.Configuration.WheelGapSetupTable.WHEELGAPSETUPTABLECAPACITY - this.Ajuste.Config.WheelGapTable.Table.Count; i++)
             {
+                if (item == null) { ret.Add(Convert.ToUInt16(0)); ret.Add(Convert.ToUInt16(0)); ret.Add(Convert.ToUInt16(0)); continue; }
                 // GapTeeth RPM 01
                 ret.Add(Convert.ToUInt16(item.GapTeeth));
 
