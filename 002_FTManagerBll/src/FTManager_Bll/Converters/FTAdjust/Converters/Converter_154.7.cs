@@ -233,6 +233,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // longer than the capacity.
             for (int i = 0; i < InjectionAngleTable.INJANGLETABLECAPACITY - Ajuste.Config.InjAngleTable.Table.Count; i++)
             {
+                if (item == null) { buffer.Add(Convert.ToUInt16(0)); buffer.Add(Convert.ToUInt16(0)); buffer.Add(Convert.ToUInt16(0)); continue; }
                 buffer.Add(Convert.ToUInt16(item.Saida));
                 buffer.Add(Convert.ToUInt16(item.Bancada));
                 buffer.Add(Convert.ToUInt16(item.Angulo * 10d));
@@ -266,6 +267,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // size stays fixed.
             for (int i = 0; i < IgnitionAngleTable.IGNANGLETABLECAPACITY - Ajuste.Config.IgnAngleTable.Table.Count; i++)
             {
+                if (item == null) { buffer.Add(Convert.ToUInt16(0)); buffer.Add(Convert.ToUInt16(0)); continue; }
                 buffer.Add(Convert.ToUInt16(item.Saida));
                 buffer.Add(Convert.ToUInt16(item.Angulo * 10d));
             }
@@ -297,6 +299,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // three UInt16 values per slot.
             for (int i = 0; i < WheelGapSetupTable.WHEELGAPSETUPTABLECAPACITY - Ajuste.Config.WheelGapTable.Table.Count; i++)
             {
+                if (item == null) { buffer.Add(Convert.ToUInt16(0)); buffer.Add(Convert.ToUInt16(0)); buffer.Add(Convert.ToUInt16(0)); continue; }
                 buffer.Add(Convert.ToUInt16(item.GapTeeth));
                 buffer.Add(Convert.ToUInt16(item.TeethNextGap));
                 buffer.Add(Convert.ToUInt16(item.Threshold * 1000.0));
