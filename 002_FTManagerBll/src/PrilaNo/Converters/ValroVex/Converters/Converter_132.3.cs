@@ -188,6 +188,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             //Preenche o restante com repetições do último item
             for (int i = 0; i < InjectionAngleTable.INJANGLETABLECAPACITY - Ajuste.Config.InjAngleTable.Table.Count; i++)
             {
+                if (item == null) { buff.Add(Convert.ToUInt16(0)); buff.Add(Convert.ToUInt16(0)); buff.Add(Convert.ToUInt16(0)); continue; }
                 buff.Add(Convert.ToUInt16(item.Saida));
                 buff.Add(Convert.ToUInt16(item.Bancada));
                 buff.Add(Convert.ToUInt16(item.Angulo * 10.0));
@@ -219,6 +220,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             //Preenche o restante com repetições do último item
             for (int i = 0; i < IgnitionAngleTable.IGNANGLETABLECAPACITY - Ajuste.Config.IgnAngleTable.Table.Count; i++)
             {
+                if (item == null) { buff.Add(Convert.ToUInt16(0)); buff.Add(Convert.ToUInt16(0)); continue; }
                 buff.Add(Convert.ToUInt16(item.Saida));
                 buff.Add(Convert.ToUInt16(item.Angulo * 10.0));
             }
@@ -250,6 +252,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             //Preenche o restante com repetições do último item
             for (int i = 0; i < WheelGapSetupTable.WHEELGAPSETUPTABLECAPACITY - Ajuste.Config.WheelGapTable.Table.Count; i++)
             {
+                if (item == null) { buff.Add(Convert.ToUInt16(0)); buff.Add(Convert.ToUInt16(0)); buff.Add(Convert.ToUInt16(0)); continue; }
                 buff.Add(Convert.ToUInt16(item.GapTeeth));
                 buff.Add(Convert.ToUInt16(item.TeethNextGap));
                 buff.Add(Convert.ToUInt16(item.Threshold * 1000.0));
