@@ -269,8 +269,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             //FECHANDO BUFFER DEVIDO TAMANHO FIXO
             for (int i = Ajuste.Config.InjAngleTable.Table.Count; i < FTManager_Bll.FTAdjust.Configuration.Injection.InjectionAngleTable.INJANGLETABLECAPACITY; i++)
             {
-                // Padding slots repeat the last real entry, not zeros. The table must therefore
-                // hold at least one entry before this runs.
+                if (item == null) { buffer.Add(Convert.ToUInt16(0)); buffer.Add(Convert.ToUInt16(0)); buffer.Add(Convert.ToUInt16(0)); continue; }
+                // Padding slots repeat the last real entry, not zeros, unless the table is empty.
                 buffer.Add(Convert.ToUInt16(item.Saida));
                 buffer.Add(Convert.ToUInt16(item.Bancada));
                 buffer.Add(Convert.ToUInt16(item.Angulo * 10));
@@ -309,8 +309,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             //FECHANDO BUFFER DEVIDO TAMANHO FIXO
             for (int i = Ajuste.Config.IgnAngleTable.Table.Count; i < FTManager_Bll.FTAdjust.Configuration.Ignition.IgnitionAngleTable.IGNANGLETABLECAPACITY; i++)
             {
-                // Filler slots duplicate the final entry. An empty table leaves nothing to
-                // duplicate.
+                if (item == null) { buffer.Add(Convert.ToUInt16(0)); buffer.Add(Convert.ToUInt16(0)); continue; }
+                // Filler slots duplicate the final entry, or are zeros for an empty table.
                 buffer.Add(Convert.ToUInt16(item.Saida));
                 buffer.Add(Convert.ToUInt16(item.Angulo * 10));
             }
@@ -350,6 +350,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             //FECHANDO BUFFER DEVIDO TAMANHO FIXO
             for (int i = Ajuste.Config.WheelGapTable.Table.Count; i < FTManager_Bll.FTAdjust.Configuration.WheelGapSetupTable.WHEELGAPSETUPTABLECAPACITY; i++)
             {
+                if (item == null) { buffer.Add(Convert.ToUInt16(0)); buffer.Add(Convert.ToUInt16(0)); buffer.Add(Convert.ToUInt16(0)); continue; }
                 // The padding copies the last real gap entry.
                 buffer.Add(Convert.ToUInt16(item.GapTeeth));
                 buffer.Add(Convert.ToUInt16(item.TeethNextGap));
