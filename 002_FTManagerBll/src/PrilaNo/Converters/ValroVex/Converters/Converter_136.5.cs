@@ -192,6 +192,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters {
             }
 
             for (int i = 0; i < IgnitionAngleTable.IGNANGLETABLECAPACITY - Ajuste.Config.IgnAngleTable.Table.Count; i++) {
+                if (lastItem == null) { ret.Add(Convert.ToUInt16(0)); ret.Add(Convert.ToUInt16(0)); continue; }
                 ret.Add(Convert.ToUInt16(lastItem.Saida));
                 ret.Add(Convert.ToUInt16((lastItem.Angulo * 10)));
             }
@@ -219,6 +220,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters {
             }
 
             for (int i = 0; i < WheelGapSetupTable.WHEELGAPSETUPTABLECAPACITY - Ajuste.Config.WheelGapTable.Table.Count; i++) {
+                if (lastItem == null) { ret.Add(Convert.ToUInt16(0)); ret.Add(Convert.ToUInt16(0)); ret.Add(Convert.ToUInt16(0)); continue; }
                 ret.Add(Convert.ToUInt16(lastItem.GapTeeth));
                 ret.Add(Convert.ToUInt16(lastItem.TeethNextGap));
                 ret.Add(Convert.ToUInt16((lastItem.Threshold * 1000)));
