@@ -229,11 +229,12 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // one above 6553.5, throws OverflowException.
                 lRetorno.Add(Convert.ToUInt16(lItem.Angulo * 10));
             }
-            // The padding reuses lItem, so the table must hold at least one entry; otherwise lItem
-            // is still null here. If Count exceeds the capacity the loop does not run and the
+            // The padding reuses lItem, or writes zeros when the table is empty and lItem is still
+            // null. If Count exceeds the capacity the loop does not run and the
             // buffer is longer than the fixed size.
             for (int loop = 0; loop < InjectionAngleTable.INJANGLETABLECAPACITY - Ajuste.Config.InjAngleTable.Table.Count; loop++)
             {
+                if (lItem == null) { lRetorno.Add(Convert.ToUInt16(0)); lRetorno.Add(Convert.ToUInt16(0)); lRetorno.Add(Convert.ToUInt16(0)); continue; }
                 lRetorno.Add(Convert.ToUInt16(lItem.Saida));
                 lRetorno.Add(Convert.ToUInt16(lItem.Bancada));
                 lRetorno.Add(Convert.ToUInt16(lItem.Angulo * 10));
@@ -244,8 +245,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
         /// <summary>
         /// Two UInt16 words per entry (output, angle in tenths of a degree), padded to
-        /// IGNANGLETABLECAPACITY by repeating the last entry. At least one entry is needed, for the
-        /// same reason as in the injection angle table.
+        /// IGNANGLETABLECAPACITY by repeating the last entry, or zeros for an empty table, as in
+        /// the injection angle table.
         /// </summary>
         private ByteArray IgnAngleTable_GetBuffer()
         {
@@ -261,6 +262,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // than zeros.
             for (int loop = 0; loop < IgnitionAngleTable.IGNANGLETABLECAPACITY - Ajuste.Config.IgnAngleTable.Table.Count; loop++)
             {
+                if (lItem == null) { lRetorno.Add(Convert.ToUInt16(0)); lRetorno.Add(Convert.ToUInt16(0)); continue; }
                 lRetorno.Add(Convert.ToUInt16(lItem.Saida));
                 lRetorno.Add(Convert.ToUInt16(lItem.Angulo * 10));
             }
@@ -270,8 +272,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
         /// <summary>
         /// Three UInt16 words per gap: gap teeth, teeth to next gap, and threshold. The table is
-        /// padded to WHEELGAPSETUPTABLECAPACITY with copies of the last gap, so at least one gap
-        /// must exist.
+        /// padded to WHEELGAPSETUPTABLECAPACITY with copies of the last gap, or zeros for an empty
+        /// table.
         /// </summary>
         private ByteArray WheelGapTable_GetBuffer()
         {
@@ -288,6 +290,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             }
             for (int loop = 0; loop < WheelGapSetupTable.WHEELGAPSETUPTABLECAPACITY - Ajuste.Config.WheelGapTable.Table.Count; loop++)
             {
+                if (lItem == null) { lRetorno.Add(Convert.ToUInt16(0)); lRetorno.Add(Convert.ToUInt16(0)); lRetorno.Add(Convert.ToUInt16(0)); continue; }
                 lRetorno.Add(Convert.ToUInt16(lItem.GapTeeth));
                 lRetorno.Add(Convert.ToUInt16(lItem.TeethNextGap));
                 lRetorno.Add(Convert.ToUInt16(lItem.Threshold * 1000));
