@@ -135,10 +135,11 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             }
             // Padding repeats the last item read in the loop until INJANGLETABLECAPACITY entries
             // are written, so the buffer length stays fixed whatever the table holds. With an
-            // empty table p stays null and this loop throws, and if Count is above capacity the
+            // empty table p stays null and zeros are written, and if Count is above capacity the
             // loop body never runs and the buffer grows past the fixed size.
             for (int i = 0; i < InjectionAngleTable.INJANGLETABLECAPACITY - Ajuste.Config.InjAngleTable.Table.Count; i++)
             {
+                if (p == null) { retorno.Add(Convert.ToUInt16(0)); retorno.Add(Convert.ToUInt16(0)); retorno.Add(Convert.ToUInt16(0)); continue; }
                 retorno.Add(Convert.ToUInt16(p.Saida));
                 retorno.Add(Convert.ToUInt16(p.Bancada));
                 retorno.Add(Convert.ToUInt16(p.Angulo * 10));
@@ -161,10 +162,11 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 retorno.Add(Convert.ToUInt16(p.Angulo * 10));
             }
             // Pads to IGNANGLETABLECAPACITY by repeating the last item read, so the buffer length
-            // is fixed. An empty table leaves p null and this loop throws, and a table over
+            // is fixed. An empty table is padded with zeros, and a table over
             // capacity is written in full without truncation.
             for (int i = 0; i < IgnitionAngleTable.IGNANGLETABLECAPACITY - Ajuste.Config.IgnAngleTable.Table.Count; i++)
             {
+                if (p == null) { retorno.Add(Convert.ToUInt16(0)); retorno.Add(Convert.ToUInt16(0)); continue; }
                 retorno.Add(Convert.ToUInt16(p.Saida));
                 retorno.Add(Convert.ToUInt16(p.Angulo * 10));
             }
@@ -188,9 +190,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 retorno.Add(Convert.ToUInt16((w.Threshold * 1000)));
             }
             // Pads to WHEELGAPSETUPTABLECAPACITY by repeating the last gap entry, keeping the
-            // buffer a fixed size. An empty table leaves w null and this loop throws.
+            // buffer a fixed size. An empty table is padded with zeros.
             for (int i = 0; i < Configuration.WheelGapSetupTable.WHEELGAPSETUPTABLECAPACITY - Ajuste.Config.WheelGapTable.Table.Count; i++)
             {
+                if (w == null) { retorno.Add(Convert.ToUInt16(0)); retorno.Add(Convert.ToUInt16(0)); retorno.Add(Convert.ToUInt16(0)); continue; }
                 retorno.Add(Convert.ToUInt16(w.GapTeeth));
                 retorno.Add(Convert.ToUInt16(w.TeethNextGap));
                 retorno.Add(Convert.ToUInt16((w.Threshold * 1000)));
