@@ -216,7 +216,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             ByteArray Buffer = new ByteArray();
 
             // This padding works the same way as in the injection angle table: the last item
-            // repeats up to IGNANGLETABLECAPACITY, and an empty table leaves ultimo null.
+            // repeats up to IGNANGLETABLECAPACITY, and an empty table is padded with zeros.
             IgnitionAngleItem ultimo = null;
 
             foreach (var key in Ajuste.Config.IgnAngleTable.Table.Keys)
@@ -242,8 +242,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             ByteArray Buffer = new ByteArray();
 
             // As with the angle tables, the last gap entry repeats up to
-            // WHEELGAPSETUPTABLECAPACITY, and an empty table leaves ultimo null for the padding
-            // loop.
+            // WHEELGAPSETUPTABLECAPACITY, and an empty table is padded with zeros.
             WheelGapSetupItem ultimo = null;
 
             foreach (var key in Ajuste.Config.WheelGapTable.Table.Keys)
@@ -258,6 +257,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             for (int i = 0; i < WheelGapSetupTable.WHEELGAPSETUPTABLECAPACITY - Ajuste.Config.WheelGapTable.Table.Count; i++)
             {
+                if (ultimo == null) { Buffer.Add(Convert.ToUInt16(0)); Buffer.Add(Convert.ToUInt16(0)); Buffer.Add(Convert.ToUInt16(0)); continue; }
                 Buffer.Add(Convert.ToUInt16(ultimo.GapTeeth));
                 Buffer.Add(Convert.ToUInt16(ultimo.TeethNextGap));
                 Buffer.Add(Convert.ToUInt16(ultimo.Threshold * 1000));
