@@ -202,9 +202,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         private ByteArray InjAngleTable_GetBuffer()
         {
             ByteArray buffer = new ByteArray();
-            // lastItem stays null until the first entry is read. The padding loop below
-            // dereferences it, so the table needs at least one entry whenever it holds fewer than
-            // INJANGLETABLECAPACITY items.
+            // lastItem stays null until the first entry is read. The padding loop below repeats
+            // it, or writes zeros when the table is empty.
             InjectionAngleItem lastItem = null;
 
             // Entries go out in whatever order Table.Keys yields them. The key value itself is
@@ -227,6 +226,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // loop does not run and the block comes out longer than the capacity.
             for (int i = 0; i < InjectionAngleTable.INJANGLETABLECAPACITY - Ajuste.Config.InjAngleTable.Table.Count; i++)
             {
+                if (lastItem == null) { buffer.Add(Convert.ToUInt16(0)); buffer.Add(Convert.ToUInt16(0)); buffer.Add(Convert.ToUInt16(0)); continue; }
                 buffer.Add(Convert.ToUInt16(lastItem.Saida));
                 buffer.Add(Convert.ToUInt16(lastItem.Bancada));
                 buffer.Add(Convert.ToUInt16(lastItem.Angulo * 10));
@@ -237,8 +237,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         private ByteArray IgnAngleTable_GetBuffer()
         {
             ByteArray buffer = new ByteArray();
-            // As with the injection table, the padding loop reads lastItem, so the ignition table
-            // needs at least one entry unless it is already full.
+            // As with the injection table, the padding loop repeats lastItem, or writes zeros when
+            // the ignition table is empty.
             IgnitionAngleItem lastItem = null;
 
             foreach (int id in Ajuste.Config.IgnAngleTable.Table.Keys)
@@ -256,6 +256,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // one fewer than an injection record, because it carries no Bancada.
             for (int i = 0; i < IgnitionAngleTable.IGNANGLETABLECAPACITY - Ajuste.Config.IgnAngleTable.Table.Count; i++)
             {
+                if (lastItem == null) { buffer.Add(Convert.ToUInt16(0)); buffer.Add(Convert.ToUInt16(0)); continue; }
 
                 buffer.Add(Convert.ToUInt16(lastItem.Saida));
                 buffer.Add(Convert.ToUInt16(lastItem.Angulo * 10));
@@ -266,8 +267,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         private ByteArray WheelGapTable_GetBuffer()
         {
             ByteArray buffer = new ByteArray();
-            // The padding loop reads lastItem, so the gap table needs at least one entry unless it
-            // already holds WHEELGAPSETUPTABLECAPACITY items.
+            // The padding loop repeats lastItem, or writes zeros when the gap table is empty.
             WheelGapSetupItem lastItem = null;
 
             foreach (int id in Ajuste.Config.WheelGapTable.Table.Keys)
@@ -284,6 +284,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // Repeats the last gap record until the table reaches its fixed capacity.
             for (int i = 0; i < WheelGapSetupTable.WHEELGAPSETUPTABLECAPACITY - Ajuste.Config.WheelGapTable.Table.Count; i++)
             {
+                if (lastItem == null) { buffer.Add(Convert.ToUInt16(0)); buffer.Add(Convert.ToUInt16(0)); buffer.Add(Convert.ToUInt16(0)); continue; }
 
                 buffer.Add(Convert.ToUInt16(lastItem.GapTeeth));
                 buffer.Add(Convert.ToUInt16(lastItem.TeethNextGap));
