@@ -261,13 +261,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 lastItem = item;
             }
 
-            // Padding needs at least one entry. With an empty table, lastItem stays null and the
-            // first padding write throws. If Count exceeds the capacity, the loop does not run and
+            // With an empty table, lastItem stays null and the padding is zeros. If Count exceeds
+            // the capacity, the loop does not run and
             // the buffer comes out longer than the fixed size.
             for (var i = 0;
                  i < InjectionAngleTable.INJANGLETABLECAPACITY - Ajuste.Config.InjAngleTable.Table.Count;
                  i++)
             {
+                if (lastItem == null) { buffer.Add(Convert.ToUInt16(0)); buffer.Add(Convert.ToUInt16(0)); buffer.Add(Convert.ToUInt16(0)); continue; }
                 buffer.Add(Convert.ToUInt16(lastItem.Saida));
                 buffer.Add(Convert.ToUInt16(lastItem.Bancada));
                 buffer.Add(Convert.ToUInt16(lastItem.Angulo * 10));
@@ -278,8 +279,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
         /// <summary>
         /// Writes two UInt16 values per entry, output and angle in tenths. It pads to
-        /// IGNANGLETABLECAPACITY entries by repeating the last entry. The same preconditions as the
-        /// injection table apply: at least one entry, and no more than capacity.
+        /// IGNANGLETABLECAPACITY entries by repeating the last entry, or zeros for an empty table.
+        /// As in the injection table, the table must hold no more than capacity.
         /// </summary>
         private ByteArray IgnAngleTable_GetBuffer()
         {
@@ -300,12 +301,13 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 lastItem = item;
             }
 
-            // An empty table leaves lastItem null, so padding throws. A table above capacity is
+            // An empty table is padded with zeros. A table above capacity is
             // written in full with no padding.
             for (var i = 0;
                  i < IgnitionAngleTable.IGNANGLETABLECAPACITY - Ajuste.Config.IgnAngleTable.Table.Count;
                  i++)
             {
+                if (lastItem == null) { buffer.Add(Convert.ToUInt16(0)); buffer.Add(Convert.ToUInt16(0)); continue; }
                 buffer.Add(Convert.ToUInt16(lastItem.Saida));
                 buffer.Add(Convert.ToUInt16(lastItem.Angulo * 10));
             }
@@ -336,10 +338,11 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 lastItem = item;
             }
 
-            // Padding depends on lastItem, so the table must hold at least one entry. A count
+            // Padding repeats lastItem, or zeros for an empty table. A count
             // above capacity produces no padding.
             for (var i = 0; i < WheelGapSetupTable.WHEELGAPSETUPTABLECAPACITY - Ajuste.Config.WheelGapTable.Table.Count; i++)
             {
+                if (lastItem == null) { buffer.Add(Convert.ToUInt16(0)); buffer.Add(Convert.ToUInt16(0)); buffer.Add(Convert.ToUInt16(0)); continue; }
                 buffer.Add(Convert.ToUInt16(lastItem.GapTeeth));
                 buffer.Add(Convert.ToUInt16(lastItem.TeethNextGap));
                 buffer.Add(Convert.ToUInt16(lastItem.Threshold * 1000));
