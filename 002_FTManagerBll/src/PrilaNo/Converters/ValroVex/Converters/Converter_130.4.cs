@@ -52,6 +52,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters {
             // Padding repeats the last ignition entry until IGNANGLETABLECAPACITY records of two
             // words each are written.
             for (int i = 0; i < IgnitionAngleTable.IGNANGLETABLECAPACITY - Ajuste.Config.IgnAngleTable.Table.Count; i++) {
+                if (item == null) { Out.Add(Convert.ToUInt16(0)); Out.Add(Convert.ToUInt16(0)); continue; }
                 Out.Add(Convert.ToUInt16(item.Saida));
                 Out.Add(Convert.ToUInt16(item.Angulo * 10d));
             }
@@ -75,6 +76,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters {
             // Padding repeats the last wheel gap entry, so the block always has
             // WHEELGAPSETUPTABLECAPACITY records.
             for (int i = 0; i < WheelGapSetupTable.WHEELGAPSETUPTABLECAPACITY - Ajuste.Config.WheelGapTable.Table.Count; i++) {
+                if (item == null) { Out.Add(Convert.ToUInt16(0)); Out.Add(Convert.ToUInt16(0)); Out.Add(Convert.ToUInt16(0)); continue; }
                 Out.Add(Convert.ToUInt16(item.GapTeeth));
                 Out.Add(Convert.ToUInt16(item.TeethNextGap));
                 Out.Add(Convert.ToUInt16(item.Threshold * 1000d));
