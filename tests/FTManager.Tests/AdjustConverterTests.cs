@@ -181,5 +181,43 @@ namespace FTManager.Tests
             Assert.Equal(Adjust.RamParameterType.Ign_Main_MAP_Table, seen.Table);
             Assert.IsAssignableFrom<ArgumentOutOfRangeException>(seen.Error);
         }
+
+        // A repeated column breakpoint (two columns at 100, then 200): each cell stays under its own breakpoint.
+        [Theory, MemberData(nameof(Versions), 126, 185)]
+        public void ARepeatedBreakpointKeepsEachCellUnderItsOwnColumn(int v)
+        {
+            var bytes = new ByteArray();
+            bytes.Add((byte)2); bytes.Add((byte)3);                        // 2 rows, 3 columns; also the corner word
+            bytes.Add(new short[] { 100, 100, 200 });                      // column axis
+            bytes.Add(new short[] { 50, 1, 7, 3 });                        // row 50
+            bytes.Add(new short[] { 60, 2, 9, 6 });                        // row 60
+            var conv = new AdjustConverter(v);
+            conv.SetData(Adjust.RamParameterType.Inj_Main_MAP_TableA, bytes);
+            var table = conv.Ajuste.InjTables.Inj_MainMap_A_Table;
+            Assert.Equal(2, table.Colunas.Count);
+            foreach (var row in table.Tabela.Values)
+                Assert.Equal(3 * row[table.Colunas[0]], row[table.Colunas[1]], 9);   // 3 and 1, 6 and 2
+        }
+
+        // Empty angle and gap tables (FixEmptyTables leaves them so) are padded with zero rows, not a null item.
+        [Theory, MemberData(nameof(Versions), 126, 185)]
+        public void EmptyAngleTablesAreWrittenAsZeroRows(int v)
+        {
+            var a = new Adjust();
+            a.GenerateDefaultValues();
+            a.Config.InjAngleTable.Table.Clear();
+            a.Config.IgnAngleTable.Table.Clear();
+            a.Config.WheelGapTable.Table.Clear();
+            var source = new AdjustConverter(v, a);
+            var target = new AdjustConverter(v);
+            foreach (var p in Enum.GetValues(typeof(Adjust.RamParameterType)).Cast<Adjust.RamParameterType>().Distinct())
+            {
+                ByteArray bytes = source.GetBuffer(p);
+                if (bytes == null || bytes.Count == 0) continue;
+                target.SetData(p, bytes.Clone());
+                Assert.True(bytes.SequenceEqual(target.GetBuffer(p)), $"{v} {p}");
+            }
+            Assert.All(target.Ajuste.Config.WheelGapTable.Table.Values, item => Assert.Equal(0, item.GapTeeth));
+        }
     }
 }
