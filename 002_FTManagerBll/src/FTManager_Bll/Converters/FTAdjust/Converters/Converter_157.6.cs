@@ -252,17 +252,16 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                     SerializableDictionary<double, double> coluna = new SerializableDictionary<double, double>();
                     for (int j = 1; j < matriz[i].Length; j++)
                     {
-                        // Cells are matched to headers by position. Once duplicates have shortened
-                        // the header list, the cells past its end are dropped, and a repeated key
-                        // keeps its first value.
-                        if (j - 1 < colunas.Count && !coluna.ContainsKey(colunas[j - 1]))
-                            coluna.Add(colunas[j - 1], (matriz[i][j] / fatorValor));
+                        // Each cell is keyed by its own column header, and a repeated key keeps
+                        // its first value.
+                        if (!coluna.ContainsKey(matriz[0][j] / fatorColuna))
+                            coluna.Add(matriz[0][j] / fatorColuna, (matriz[i][j] / fatorValor));
                     }
 
                     // A row whose header was already added is skipped, so the first row with a
                     // given header wins.
-                    if (i - 1 < linhas.Count && !tabela.ContainsKey(linhas[i - 1]))
-                        tabela.Add(linhas[i - 1], coluna);
+                    if (!tabela.ContainsKey(matriz[i][0] / fatorLinha))
+                        tabela.Add(matriz[i][0] / fatorLinha, coluna);
                 }
 
                 ecuTable.Tabela = tabela;
