@@ -281,13 +281,13 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                     SerializableDictionary<double, double> tRowVal = new SerializableDictionary<double, double>();
                     for (int k = 1; k < buffMap[j].Length; k++)
                     {
-                        // The bounds check and ContainsKey keep Add from throwing when the axis
-                        // lost duplicates and is shorter than the data row.
-                        if (((k - 1) < tClmn.Count) && !tRowVal.ContainsKey(tClmn[k - 1]))
-                            tRowVal.Add(tClmn[k - 1], buffMap[j][k] / valConv);
+                        // Each cell is keyed by its own column header; ContainsKey keeps Add from
+                        // throwing on a repeated header.
+                        if (!tRowVal.ContainsKey(buffMap[0][k] / colConv))
+                            tRowVal.Add(buffMap[0][k] / colConv, buffMap[j][k] / valConv);
                     }
-                    if (((j - 1) < tRow.Count) && !tTabela.ContainsKey(tRow[j - 1]))
-                        tTabela.Add(tRow[j - 1], tRowVal);
+                    if (!tTabela.ContainsKey(buffMap[j][0] / rowConv))
+                        tTabela.Add(buffMap[j][0] / rowConv, tRowVal);
                 }
                 ecuTable.Tabela = tTabela;
             }
