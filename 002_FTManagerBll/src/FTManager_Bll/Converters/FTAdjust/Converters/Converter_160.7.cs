@@ -349,15 +349,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
                     for (int j = 1; j < matriz[i].Length; j++)
                     {
-                        // The count guard stops the index from running past a column list that was
-                        // shortened by duplicates; a repeated key in the row keeps the first
-                        // value.
-                        if (((j - 1) < colunas.Count) && !linha.ContainsKey(colunas[j - 1]))
-                            linha.Add(colunas[j - 1], (matriz[i][j] / fatorValType));
+                        // Each cell is keyed by its own column header; a repeated key in the row
+                        // keeps the first value.
+                        if (!linha.ContainsKey(matriz[0][j] / fatorColType))
+                            linha.Add(matriz[0][j] / fatorColType, (matriz[i][j] / fatorValType));
                     }
                     // A repeated row header keeps only its first row of values.
-                    if (((i - 1) < linhas.Count) && !tabela.ContainsKey(linhas[i - 1]))
-                        tabela.Add(linhas[i - 1], linha);
+                    if (!tabela.ContainsKey(matriz[i][0] / fatorRowType))
+                        tabela.Add(matriz[i][0] / fatorRowType, linha);
                 }
 
                 ecuTable.Tabela = tabela;
