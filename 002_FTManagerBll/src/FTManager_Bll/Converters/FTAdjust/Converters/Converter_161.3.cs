@@ -443,20 +443,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
                     for (int column = 1; column < tmpMatriz[line].Length; column++)
                     {
-                        // A cell is added only while its position has an axis entry, and a
-                        // repeated key keeps its first value.
-                        if (column - 1 < tmpColList.Count)
-                        {
-                            if (!tmpColDic.ContainsKey(tmpColList[column - 1]))
-                                tmpColDic.Add(tmpColList[column - 1], tmpMatriz[line][column] / valTypeFactor);
-                        }
+                        // A cell is keyed by its own column axis value, and a repeated key keeps
+                        // its first value.
+                        if (!tmpColDic.ContainsKey(tmpMatriz[0][column] / colTypeFactor))
+                            tmpColDic.Add(tmpMatriz[0][column] / colTypeFactor, tmpMatriz[line][column] / valTypeFactor);
                     }
 
-                    if (line - 1 < tmpLinhaList.Count)
-                    {
-                        if (!tmpTableDic.ContainsKey(tmpLinhaList[line - 1]))
-                            tmpTableDic.Add(tmpLinhaList[line - 1], tmpColDic);
-                    }
+                    if (!tmpTableDic.ContainsKey(tmpMatriz[line][0] / rowTypeFactor))
+                        tmpTableDic.Add(tmpMatriz[line][0] / rowTypeFactor, tmpColDic);
                 }
                 ecuTable.Tabela = tmpTableDic;
             }
