@@ -395,25 +395,17 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                     SerializableDictionary<double, double> linha = new SerializableDictionary<double, double>();
                     for (int col = 1; col < matriz[row].Length; col++)
                     {
-                        // This guard skips cells whose position lies past the end of the
-                        // de-duplicated column list. If a cell maps to a column value already in
-                        // the row, the first cell wins.
-                        if ((col - 1) < _colunas.Count)
+                        // Each cell is keyed by its own column value. If a cell maps to a column
+                        // value already in the row, the first cell wins.
+                        if (!linha.ContainsKey(matriz[0][col] / fatorConversaoCol))
                         {
-                            if (!linha.ContainsKey(_colunas[col - 1]))
-                            {
-                                double valor = matriz[row][col] / fatorConversaoVal;
-                                linha.Add(_colunas[col - 1], valor);
-                            }
+                            double valor = matriz[row][col] / fatorConversaoVal;
+                            linha.Add(matriz[0][col] / fatorConversaoCol, valor);
                         }
                     }
-                    // Rows past the de-duplicated row list are dropped, and a repeated row value
-                    // keeps the first row.
-                    if ((row - 1) < _linhas.Count)
-                    {
-                        if (!_tabela.ContainsKey(_linhas[row - 1]))
-                            _tabela.Add(_linhas[row - 1], linha);
-                    }
+                    // A repeated row value keeps the first row.
+                    if (!_tabela.ContainsKey(matriz[row][0] / fatorConversaoRow))
+                        _tabela.Add(matriz[row][0] / fatorConversaoRow, linha);
                 }
                 ecuTable.Tabela = _tabela;
             }
