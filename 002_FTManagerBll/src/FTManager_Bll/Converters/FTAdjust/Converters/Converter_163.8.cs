@@ -346,14 +346,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                     SerializableDictionary<double, double> dictionarioColuna = new SerializableDictionary<double, double>();
                     for (int j = 1; j < matriz[i].Length; j++)
                     {
-                        // When an axis was shortened, the index guard drops trailing cells, and
-                        // cells whose breakpoint is already a key are skipped, so only the first
-                        // value for a repeated breakpoint is kept.
-                        if ((j - 1) < list.Count && !dictionarioColuna.ContainsKey(list[j - 1]))
-                            dictionarioColuna.Add(list[j - 1], (double)matriz[i][j] / fVal);
+                        // Each cell is keyed by its own breakpoint, and cells whose breakpoint is
+                        // already a key are skipped, so only the first value for a repeated
+                        // breakpoint is kept.
+                        if (!dictionarioColuna.ContainsKey((double)matriz[0][j] / fCol))
+                            dictionarioColuna.Add((double)matriz[0][j] / fCol, (double)matriz[i][j] / fVal);
                     }
-                    if ((i - 1) < rowList.Count && !dictionarioDados.ContainsKey(rowList[i - 1]))
-                        dictionarioDados.Add(rowList[i - 1], dictionarioColuna);
+                    if (!dictionarioDados.ContainsKey((double)matriz[i][0] / fRow))
+                        dictionarioDados.Add((double)matriz[i][0] / fRow, dictionarioColuna);
                 }
                 ecuTable.Tabela = dictionarioDados;
             }
