@@ -415,13 +415,11 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                     var valores = new SerializableDictionary<Double, Double>();
                     for (int j = 1; j < temp[i].Length; j++)
                     {
-                        // Seguranca para os caso dos bytes excedentes a linhaHoriz e o vetor linhaVert (erro no dll ou no firmware)
-                        if (((j - 1) < linhaHor.Count) && (valores.ContainsKey(linhaHor[j - 1]) == false))
-                            valores.Add(linhaHor[j - 1], (temp[i][j] / my_valFactor));
+                        if (valores.ContainsKey(temp[0][j] / my_colFactor) == false)
+                            valores.Add(temp[0][j] / my_colFactor, (temp[i][j] / my_valFactor));
                     }
-                    // Seguranca para os caso dos bytes excedentes a linhaHoriz e o vetor linhaVert (erro no dll ou no firmware)
-                    if (((i - 1) < linhaVer.Count) && (tabela.ContainsKey(linhaVer[i - 1]) == false))
-                        tabela.Add(linhaVer[i - 1], valores);
+                    if (tabela.ContainsKey(temp[i][0] / my_rowFactor) == false)
+                        tabela.Add(temp[i][0] / my_rowFactor, valores);
                 }
 
                 ecuTable.Tabela = tabela;
