@@ -395,13 +395,13 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                     SerializableDictionary<double, double> dic_cols = new SerializableDictionary<double, double>();
                     for (int j = 1; j < buffer_int[i].Length; j++)
                     {
-                        // Values are placed by position against the deduplicated key list. Cells
-                        // past its end, or cells whose key is already present, are dropped.
-                        if (j - 1 < new_cols.Count && !dic_cols.ContainsKey(new_cols[j - 1]))
-                            dic_cols.Add(new_cols[j - 1], buffer_int[i][j] / valFactor);
+                        // Values are keyed by their own column value. Cells whose key is already
+                        // present are dropped.
+                        if (!dic_cols.ContainsKey(buffer_int[0][j] / colFactor))
+                            dic_cols.Add(buffer_int[0][j] / colFactor, buffer_int[i][j] / valFactor);
                     }
-                    if (i - 1 < new_rows.Count && !dic_rows.ContainsKey(new_rows[i - 1]))
-                        dic_rows.Add(new_rows[i - 1], dic_cols);
+                    if (!dic_rows.ContainsKey(buffer_int[i][0] / rowFactor))
+                        dic_rows.Add(buffer_int[i][0] / rowFactor, dic_cols);
                 }
                 ecuTable.Tabela = dic_rows;
             }
