@@ -455,15 +455,13 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                     {
                         // When two columns share the same axis value, the first cell wins and
                         // later cells with that key are dropped.
-                        if (j - 1 < lsColunas.Count)
-                            if (!linha.ContainsKey(lsColunas[j - 1]))
-                                linha.Add(lsColunas[j - 1], matriz[i][j] / valConv);
+                        if (!linha.ContainsKey(matriz[0][j] / colConv))
+                            linha.Add(matriz[0][j] / colConv, matriz[i][j] / valConv);
                     }
 
                     // When two rows share the same axis value, only the first row is stored.
-                    if (i - 1 < lsLinhas.Count)
-                        if (!lsTabela.ContainsKey(lsLinhas[i - 1]))
-                            lsTabela.Add(lsLinhas[i - 1], linha);
+                    if (!lsTabela.ContainsKey(matriz[i][0] / rowConv))
+                        lsTabela.Add(matriz[i][0] / rowConv, linha);
 
                 }
                 ecuTable.Tabela = lsTabela;
