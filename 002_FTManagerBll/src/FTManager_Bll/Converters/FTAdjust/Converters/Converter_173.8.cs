@@ -167,18 +167,15 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                     var array = new SerializableDictionary<double, double>();
                     for (int j = 1; j < data[i].Length; j++)
                     {
-                        // Duplicate axis values were skipped above, so a column index past the
-                        // distinct count has no key and its cell is ignored; the first cell for a
-                        // repeated axis value wins.
-                        if (j - 1 < colunas.Count)
-                            if (!array.ContainsKey(colunas[j - 1]))
-                                array.Add(colunas[j - 1], data[i][j] / valFator);
+                        // Each cell is keyed by its own axis value; the first cell for a repeated
+                        // axis value wins.
+                        if (!array.ContainsKey(data[0][j] / colFator))
+                            array.Add(data[0][j] / colFator, data[i][j] / valFator);
                     }
 
                     // A row whose axis value repeats an earlier one is dropped, keeping the first.
-                    if (i - 1 < linhas.Count)
-                        if (!map.ContainsKey(linhas[i - 1]))
-                            map.Add(linhas[i - 1], array);
+                    if (!map.ContainsKey(data[i][0] / rowFator))
+                        map.Add(data[i][0] / rowFator, array);
                 }
 
                 ecuTable.Tabela = map;
