@@ -350,17 +350,16 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 {
                     var lstInner = new SerializableDictionary<double, double>();
 
-                    // Cells are keyed by position in the de-duplicated axis. When axis values
-                    // repeat, later cells can land under an earlier axis value or be dropped, and
-                    // a key that is already present keeps its first value.
+                    // Cells are keyed by their own axis value, and a key that is already present
+                    // keeps its first value.
                     for (int x = 1; x < matriz[y].Length; x++)
                     {
-                        if ((x - 1 < s.Count) && !lstInner.ContainsKey(s[x - 1]))
-                            lstInner.Add(s[x - 1], matriz[y][x] / fatorValType);
+                        if (!lstInner.ContainsKey(matriz[0][x] / fatorColType))
+                            lstInner.Add(matriz[0][x] / fatorColType, matriz[y][x] / fatorValType);
                     }
 
-                    if ((y - 1 < rows.Count) && !lst.ContainsKey(rows[y - 1]))
-                        lst.Add(rows[y - 1], lstInner);
+                    if (!lst.ContainsKey(matriz[y][0] / fatorRowType))
+                        lst.Add(matriz[y][0] / fatorRowType, lstInner);
                 }
 
                 ecuTable.Tabela = lst;
