@@ -362,16 +362,13 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters {
                     SerializableDictionary<double, double> currTableRow = new SerializableDictionary<double, double>();
 
                     for (int col = 1; col < pontos[row].Length; col++) {
-                        // This guard stops an index past the end of the axis list when duplicates
-                        // made it shorter than the matrix.
-                        if (col - 1 < cols.Count)
-                            if (!currTableRow.ContainsKey(cols[col - 1]))
-                                currTableRow.Add(cols[col - 1], pontos[row][col] / fatorVal);
+                        // Each cell is keyed by its own axis value.
+                        if (!currTableRow.ContainsKey(pontos[0][col] / fatorCol))
+                            currTableRow.Add(pontos[0][col] / fatorCol, pontos[row][col] / fatorVal);
                     }
 
-                    if (row - 1 < rows.Count)
-                        if (!tabela.ContainsKey(rows[row - 1]))
-                            tabela.Add(rows[row - 1], currTableRow);
+                    if (!tabela.ContainsKey(pontos[row][0] / fatorRow))
+                        tabela.Add(pontos[row][0] / fatorRow, currTableRow);
                 }
                 ecuTable.Tabela = tabela;
             } catch (Exception ex) {
