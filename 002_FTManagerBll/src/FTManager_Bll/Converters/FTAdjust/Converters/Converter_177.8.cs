@@ -403,18 +403,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                     var _valCOL = new SerializableDictionary<double, double>();
                     for (var c = 1; c < matriz[r].Length; c++)
                     {
-                        // Values are keyed by their position in the de-duplicated axis list. The
-                        // bound check stops a cell whose position is past the end of that list
-                        // from being indexed.
-                        if ((c - 1) < _colLIST.Count)
-                            if (!_valCOL.ContainsKey(_colLIST[(c - 1)]))
-                                _valCOL.Add(_colLIST[(c - 1)], (matriz[r][c] / fatorConversaoVal));
+                        // Values are keyed by their own axis value.
+                        if (!_valCOL.ContainsKey(matriz[0][c] / fatorConversaoCol))
+                            _valCOL.Add(matriz[0][c] / fatorConversaoCol, (matriz[r][c] / fatorConversaoVal));
                     }
                     // A row is added only if its axis key is not already present, so the first
                     // occurrence of a repeated row key wins.
-                    if ((r - 1) < _rowLIST.Count)
-                        if (!_VAL.ContainsKey(_rowLIST[(r - 1)]))
-                            _VAL.Add(_rowLIST[(r - 1)], _valCOL);
+                    if (!_VAL.ContainsKey(matriz[r][0] / fatorconversaoRow))
+                        _VAL.Add(matriz[r][0] / fatorconversaoRow, _valCOL);
                 }
 
                 ecuTable.Tabela = _VAL;
