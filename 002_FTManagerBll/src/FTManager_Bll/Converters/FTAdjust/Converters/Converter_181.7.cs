@@ -398,19 +398,13 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                     var newColunaCelula = new SerializableDictionary<double, double>();
                     for (int c = 1; c < matriz[l].Length; c++)
                     {
-                        // The guards keep every key unique and keep the index inside the axis
-                        // lists.
-                        if ((c - 1) < colunas.Count)
-                        {
-                            if (!newColunaCelula.ContainsKey(colunas[c - 1]))
-                                newColunaCelula.Add(colunas[c - 1], matriz[l][c] / valfator);
-                        }
+                        // Each cell is keyed by its own axis value; the guard keeps every key
+                        // unique.
+                        if (!newColunaCelula.ContainsKey(matriz[0][c] / colfator))
+                            newColunaCelula.Add(matriz[0][c] / colfator, matriz[l][c] / valfator);
                     }
 
-                    if ((l - 1) < linhas.Count)
-                    {
-                        if (!newLinhaCelula.ContainsKey(linhas[l - 1])) newLinhaCelula.Add(linhas[l - 1], newColunaCelula);
-                    }
+                    if (!newLinhaCelula.ContainsKey(matriz[l][0] / rowfator)) newLinhaCelula.Add(matriz[l][0] / rowfator, newColunaCelula);
                 }
 
                 ecuTable.Tabela = newLinhaCelula;
