@@ -348,18 +348,15 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters {
         SerializableDictionary<double, SerializableDictionary<double, double>> temp_Tabela = new SerializableDictionary<double, SerializableDictionary<double, double>>();
         for (int i = 1; i < matriz.Length; i++) {
           SerializableDictionary<double, double> temp_subDictionary = new SerializableDictionary<double, double>();
-          // Once duplicates are dropped, the column index no longer lines up with the raw data. A
-          // cell is then keyed to the (c - 1)th distinct column, the index guard drops any cells
-          // past the end, and for a repeated key only the first value is kept.
+          // A cell is keyed by its own column value, and for a repeated key only the first value
+          // is kept.
           for (int c = 1; c < matriz[i].Length; c++) {
-            if ((c - 1) < temp_Colunas.Count)
-              if (!temp_subDictionary.ContainsKey(temp_Colunas[c - 1])) temp_subDictionary.Add(temp_Colunas[c - 1], (matriz[i][c] / FatorValor));
+            if (!temp_subDictionary.ContainsKey(matriz[0][c] / FatorColuna)) temp_subDictionary.Add(matriz[0][c] / FatorColuna, (matriz[i][c] / FatorValor));
           }
 
           // A row whose axis value repeats an earlier one is dropped, because the first key wins.
-          if ((i - 1) < temp_Linhas.Count)
-            if (!temp_Tabela.ContainsKey(temp_Linhas[i - 1]))
-              temp_Tabela.Add(temp_Linhas[i - 1], temp_subDictionary);
+          if (!temp_Tabela.ContainsKey(matriz[i][0] / FatorLinha))
+            temp_Tabela.Add(matriz[i][0] / FatorLinha, temp_subDictionary);
         }
         ecuTable.Tabela = temp_Tabela;
       } catch (Exception ex) {
