@@ -390,15 +390,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                     var col = new SerializableDictionary<double, double>();
                     for (int c = 1; c < matrix[i].Length; c++)
                     {
-                        // A cell is read only while c - 1 still indexes a stored column key. Cells
-                        // past the end of the key list are skipped, and if a key is already
+                        // A cell is keyed by its own column value, and if a key is already
                         // present its first value is kept.
-                        if (((c - 1) < cols.Count) && (!col.ContainsKey(cols[c - 1]))) col.Add(cols[c - 1], matrix[i][c] / factorVal);
+                        if (!col.ContainsKey(matrix[0][c] / factorCol)) col.Add(matrix[0][c] / factorCol, matrix[i][c] / factorVal);
                     }
                     // A row whose key is already in the table is not added again, so the first
                     // occurrence wins.
-                    if (((i - 1) < rows.Count) && (!tbl.ContainsKey(rows[i - 1])))
-                        tbl.Add(rows[i - 1], col);
+                    if (!tbl.ContainsKey(matrix[i][0] / factorRow))
+                        tbl.Add(matrix[i][0] / factorRow, col);
                 }
                 ecuTable.Tabela = tbl;
             }
