@@ -388,9 +388,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                     {
                         // Only the first value seen for a column key is kept; later cells that
                         // would land on the same key are ignored.
-                        if ((j - 1 < cols.Count) && !row.ContainsKey(cols[j - 1])) row.Add(cols[j - 1], buff[i][j] / valFator);
+                        if (!row.ContainsKey(buff[0][j] / colFator)) row.Add(buff[0][j] / colFator, buff[i][j] / valFator);
                     }
-                    if ((i - 1 < rows.Count) && !map.ContainsKey(rows[i - 1])) map.Add(rows[i - 1], row);
+                    if (!map.ContainsKey(buff[i][0] / rowFator)) map.Add(buff[i][0] / rowFator, row);
                 }
                 ecuTable.Tabela = map;
             }
