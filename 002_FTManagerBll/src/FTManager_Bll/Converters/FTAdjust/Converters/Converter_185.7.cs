@@ -449,15 +449,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                     SerializableDictionary<double, double> linhas = new SerializableDictionary<double, double>();
                     for (int coluna = 1; coluna < buffer_Para_Matriz[linha].Length; coluna++)
                     {
-                        // Cells are matched to axis values by position. The bound check stops the
-                        // lookup when duplicates made the axis list shorter than the row, and a
-                        // key already present keeps its first value.
-                        if ((coluna - 1) < listaColunas.Count && !linhas.ContainsKey(listaColunas[coluna - 1]))
-                            linhas.Add(listaColunas[coluna - 1], buffer_Para_Matriz[linha][coluna] / fatorValor);
+                        // Cells are matched to their own axis values, and a key already present
+                        // keeps its first value.
+                        if (!linhas.ContainsKey(buffer_Para_Matriz[0][coluna] / fatorColuna))
+                            linhas.Add(buffer_Para_Matriz[0][coluna] / fatorColuna, buffer_Para_Matriz[linha][coluna] / fatorValor);
                     }
 
-                    if (((linha - 1) < listaLinhas.Count) && !valores.ContainsKey(listaLinhas[linha - 1]))
-                        valores.Add(listaLinhas[linha - 1], linhas);
+                    if (!valores.ContainsKey(buffer_Para_Matriz[linha][0] / fatorLinha))
+                        valores.Add(buffer_Para_Matriz[linha][0] / fatorLinha, linhas);
                 }
                 ecuTable.Tabela = valores;
 
