@@ -406,26 +406,18 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                     SerializableDictionary<double, double> linha = new SerializableDictionary<double, double>();
                     for (int j = 1; j < arrayRecebido[i].Length; j++)
                     {
-                        // Columns are matched to axis entries by position. After a duplicate is
-                        // dropped, cells beyond the shortened axis are skipped, and the cells
-                        // after the duplicate go to the next axis value in the list.
-                        if (j - 1 < colunas.Count) //só adiciona se existir eixo
+                        // Each cell is keyed by its own column axis value.
+                        if (!linha.ContainsKey(arrayRecebido[0][j] / colFactor)) // não existe uma linha com esse valor então adiciona
                         {
-                            if (!linha.ContainsKey(colunas[j - 1])) // não existe uma linha com esse valor então adiciona
-                            {
-                                linha.Add(colunas[j - 1], arrayRecebido[i][j] / valFactor);
-                            }
+                            linha.Add(arrayRecebido[0][j] / colFactor, arrayRecebido[i][j] / valFactor);
                         }
                     }
 
-                    // This uses the same positional rule for rows: a repeated row axis value keeps
-                    // only the first row that has it.
-                    if (i - 1 < linhas.Count) //só adiciona se existir eixo
+                    // Rows are keyed the same way: a repeated row axis value keeps only the first
+                    // row that has it.
+                    if (!tabela.ContainsKey(arrayRecebido[i][0] / rowFactor)) // não existe uma linha com esse valor
                     {
-                        if (!tabela.ContainsKey(linhas[i - 1])) // não existe uma linha com esse valor
-                        {
-                            tabela.Add(linhas[i - 1], linha);
-                        }
+                        tabela.Add(arrayRecebido[i][0] / rowFactor, linha);
                     }
                 }
                 ecuTable.Tabela = tabela;
