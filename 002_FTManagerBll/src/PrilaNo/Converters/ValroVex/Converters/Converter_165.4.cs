@@ -442,15 +442,13 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                     var linha = new SerializableDictionary<double, double>();
                     for (int c = 1; c < matriz[i].Length; c++)
                     {
-                        // Cells are keyed by axis position, so a row or column beyond the kept
-                        // axis values is dropped. A repeated key keeps the first value.
-                        if ((c - 1) < colunas.Count)
-                            if (!linha.ContainsKey(colunas[c - 1]))
-                                linha.Add(colunas[c - 1], matriz[i][c] / fatorMatriz);
+                        // Cells are keyed by their own axis value. A repeated key keeps the first
+                        // value.
+                        if (!linha.ContainsKey(matriz[0][c] / fatorColuna))
+                            linha.Add(matriz[0][c] / fatorColuna, matriz[i][c] / fatorMatriz);
                     }
-                    if ((i - 1) < linhas.Count)
-                        if (!tabela.ContainsKey(linhas[i - 1]))
-                            tabela.Add(linhas[i - 1], linha);
+                    if (!tabela.ContainsKey(matriz[i][0] / fatorLinha))
+                        tabela.Add(matriz[i][0] / fatorLinha, linha);
                 }
                 ecuTable.Tabela = tabela;
             }
