@@ -449,13 +449,12 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                     SerializableDictionary<double, double> dic = new SerializableDictionary<double, double>();
                     for (int iCol = 1; iCol < matriz[iRow].Length; iCol++)
                     {
-                        // Dropping repeats can leave an axis shorter than the matrix. The index
-                        // guard skips cells with no matching axis entry, and the key check keeps
+                        // Each cell is keyed by its own column value, and the key check keeps
                         // only the first cell for a repeated column value.
-                        if (iCol - 1 < lCol.Count && !dic.ContainsKey(lCol[iCol - 1])) dic.Add(lCol[iCol - 1], matriz[iRow][iCol] / fatorVal);
+                        if (!dic.ContainsKey(matriz[0][iCol] / fatorCol)) dic.Add(matriz[0][iCol] / fatorCol, matriz[iRow][iCol] / fatorVal);
                     }
                     // A repeated row value keeps only the first row read for it.
-                    if (iRow - 1 < lRow.Count && !dicVal.ContainsKey(lRow[iRow - 1])) dicVal.Add(lRow[iRow - 1], dic);
+                    if (!dicVal.ContainsKey(matriz[iRow][0] / fatorRow)) dicVal.Add(matriz[iRow][0] / fatorRow, dic);
                 }
                 ecuTable.Tabela = dicVal;
             }
