@@ -428,14 +428,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                     var valores = new Util.SerializableDictionary<double, double>();
                     for (int col = 1; col < matriz[row].Length; col++)
                     {
-                        // Cells are matched to headers by position. A cell past the end of the
-                        // list, or one whose header is already present in the row, is dropped.
-                        if ((col - 1) < colunas.Count && !valores.ContainsKey(colunas.ElementAt(col - 1)))
-                            valores.Add(colunas.ElementAt(col - 1), matriz[row][col] / valConversao);
+                        // Cells are matched to their own headers. A cell whose header is already
+                        // present in the row is dropped.
+                        if (!valores.ContainsKey(matriz[0][col] / colConversao))
+                            valores.Add(matriz[0][col] / colConversao, matriz[row][col] / valConversao);
                     }
 
-                    if ((row - 1) < linhas.Count && !tabela.ContainsKey(linhas.ElementAt(row - 1)))
-                        tabela.Add(linhas.ElementAt(row - 1), valores);
+                    if (!tabela.ContainsKey(matriz[row][0] / rowConversao))
+                        tabela.Add(matriz[row][0] / rowConversao, valores);
                 }
                 ecuTable.Tabela = tabela;
             }
