@@ -367,24 +367,16 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 					SerializableDictionary<double, double> linha = new SerializableDictionary<double, double>();
 					for (int cont2 = 1; cont2 < matriz[cont].Length; cont2++)
 					{
-						// The bound guards against a shortened column list. Cells are matched to
-						// axis entries by position, so once a repeat is dropped the later cells
-						// fall under the wrong column.
-						if (cont2 - 1 < colunasLista.Count)
+						// Cells are matched to their own axis values.
+						if (!linha.ContainsKey(matriz[0][cont2] / colFactor))
 						{
-							if (!linha.ContainsKey(colunasLista[cont2 - 1]))
-							{
-								linha.Add(colunasLista[cont2 - 1], matriz[cont][cont2] / valFactor);
-							}
+							linha.Add(matriz[0][cont2] / colFactor, matriz[cont][cont2] / valFactor);
 						}
 					}
 
-					if (cont - 1 < linhasLista.Count)
+					if (!tabela.ContainsKey(matriz[cont][0] / rowFactor))
 					{
-						if (!tabela.ContainsKey(linhasLista[cont - 1]))
-						{
-							tabela.Add(linhasLista[cont - 1], linha);
-						}
+						tabela.Add(matriz[cont][0] / rowFactor, linha);
 					}
 				}
 				ecuTable.Tabela = tabela;
