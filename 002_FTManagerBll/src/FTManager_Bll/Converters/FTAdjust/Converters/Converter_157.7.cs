@@ -252,8 +252,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         {
             ByteArray ba = new ByteArray();
 
-            // eItem stays null when the table is empty. The padding loop then throws
-            // NullReferenceException, so the table needs at least one entry.
+            // eItem stays null when the table is empty. The padding loop then writes zeros.
             InjectionAngleItem eItem = null;
             foreach (int sel in Ajuste.Config.InjAngleTable.Table.Keys)
             {
@@ -268,9 +267,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             //precisa preencher a tabela completa - repete o ultimo elemento
             for (int i = 0; i < InjectionAngleTable.INJANGLETABLECAPACITY - Ajuste.Config.InjAngleTable.Table.Count; i++)
             {
-                ba.Add(Convert.ToUInt16(eItem.Saida));
-                ba.Add(Convert.ToUInt16(eItem.Bancada));
-                ba.Add(Convert.ToUInt16(eItem.Angulo * 10));
+                ba.Add(eItem == null ? (UInt16)0 : Convert.ToUInt16(eItem.Saida));
+                ba.Add(eItem == null ? (UInt16)0 : Convert.ToUInt16(eItem.Bancada));
+                ba.Add(eItem == null ? (UInt16)0 : Convert.ToUInt16(eItem.Angulo * 10));
             }
 
             return ba; 
@@ -284,7 +283,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         {
             ByteArray ba = new ByteArray();
 
-            // An empty table leaves eItem null, and the padding loop then throws.
+            // An empty table leaves eItem null, and the padding loop then writes zeros.
             IgnitionAngleItem eItem = null;
             foreach (int sel in Ajuste.Config.IgnAngleTable.Table.Keys)
             {
@@ -297,8 +296,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             //precisa preencher a tabela completa - repete o ultimo elemento
             for (int i = 0; i < IgnitionAngleTable.IGNANGLETABLECAPACITY - Ajuste.Config.IgnAngleTable.Table.Count; i++)
             {
-                ba.Add(Convert.ToUInt16(eItem.Saida));
-                ba.Add(Convert.ToUInt16(eItem.Angulo * 10));
+                ba.Add(eItem == null ? (UInt16)0 : Convert.ToUInt16(eItem.Saida));
+                ba.Add(eItem == null ? (UInt16)0 : Convert.ToUInt16(eItem.Angulo * 10));
             }
 
             return ba;
@@ -312,7 +311,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         {
             ByteArray ba = new ByteArray();
 
-            // An empty gap table leaves eItem null, and the padding then throws.
+            // An empty gap table leaves eItem null, and the padding then writes zeros.
             WheelGapSetupItem eItem = null;
             foreach (int sel in Ajuste.Config.WheelGapTable.Table.Keys)
             {
@@ -326,9 +325,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             //precisa preencher a tabela completa (WHEELGAPSETUPTABLECAPACITY) - repete o ultimo elemento
             for (int i = 0; i < WheelGapSetupTable.WHEELGAPSETUPTABLECAPACITY - Ajuste.Config.WheelGapTable.Table.Count; i++)
             {
-                ba.Add(Convert.ToUInt16(eItem.GapTeeth));
-                ba.Add(Convert.ToUInt16(eItem.TeethNextGap));
-                ba.Add(Convert.ToUInt16(eItem.Threshold * 1000));
+                ba.Add(eItem == null ? (UInt16)0 : Convert.ToUInt16(eItem.GapTeeth));
+                ba.Add(eItem == null ? (UInt16)0 : Convert.ToUInt16(eItem.TeethNextGap));
+                ba.Add(eItem == null ? (UInt16)0 : Convert.ToUInt16(eItem.Threshold * 1000));
             }
 
             return ba;
