@@ -311,9 +311,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // in total. This gives the block a fixed length whatever the table count.
             ByteArray buffer = new ByteArray();
 
-            // Keeps the last entry after the loop so it can be reused as padding. The table
-            // therefore needs at least one entry. With an empty table, item stays null when the
-            // padding loop reads it.
+            // Keeps the last entry after the loop so it can be reused as padding. With an empty
+            // table, item stays null and the padding loop writes zeros.
             Configuration.Injection.InjectionAngleItem item = null;
 
             //Salva os itens.
@@ -333,9 +332,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             for (int i = 0; i < Configuration.Injection.InjectionAngleTable.INJANGLETABLECAPACITY - Ajuste.Config.InjAngleTable.Table.Count; i++)
             {
                 // Padding slots repeat the last stored entry rather than zeros.
-                buffer.Add(Convert.ToUInt16(item.Saida));
-                buffer.Add(Convert.ToUInt16(item.Bancada));
-                buffer.Add(Convert.ToUInt16(item.Angulo * 10.0));
+                buffer.Add(item == null ? (UInt16)0 : Convert.ToUInt16(item.Saida));
+                buffer.Add(item == null ? (UInt16)0 : Convert.ToUInt16(item.Bancada));
+                buffer.Add(item == null ? (UInt16)0 : Convert.ToUInt16(item.Angulo * 10.0));
             }
 
             return buffer;
@@ -370,8 +369,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             //Completa os itens restantes.
             for (int i = 0; i < Configuration.Ignition.IgnitionAngleTable.IGNANGLETABLECAPACITY - Ajuste.Config.IgnAngleTable.Table.Count; i++)
             {
-                buffer.Add(Convert.ToUInt16(item.Saida));
-                buffer.Add(Convert.ToUInt16(item.Angulo * 10.0));
+                buffer.Add(item == null ? (UInt16)0 : Convert.ToUInt16(item.Saida));
+                buffer.Add(item == null ? (UInt16)0 : Convert.ToUInt16(item.Angulo * 10.0));
             }
 
             return buffer;
@@ -389,7 +388,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // repeating the last entry.
             ByteArray buffer = new ByteArray();
 
-            // The table needs at least one entry for the padding loop to have something to repeat.
+            // The padding loop repeats the last entry, or writes zeros when the table is empty.
             Configuration.WheelGapSetupItem item = null;
 
             //Salva os itens.
@@ -408,9 +407,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             for (int i = 0; i < Configuration.WheelGapSetupTable.WHEELGAPSETUPTABLECAPACITY - Ajuste.Config.WheelGapTable.Table.Count; i++)
             {
                 // Padding repeats the final entry's gap teeth, next-gap teeth and threshold.
-                buffer.Add(Convert.ToUInt16(item.GapTeeth));
-                buffer.Add(Convert.ToUInt16(item.TeethNextGap));
-                buffer.Add(Convert.ToUInt16(item.Threshold * 1000.0));
+                buffer.Add(item == null ? (UInt16)0 : Convert.ToUInt16(item.GapTeeth));
+                buffer.Add(item == null ? (UInt16)0 : Convert.ToUInt16(item.TeethNextGap));
+                buffer.Add(item == null ? (UInt16)0 : Convert.ToUInt16(item.Threshold * 1000.0));
             }
 
             return buffer;
