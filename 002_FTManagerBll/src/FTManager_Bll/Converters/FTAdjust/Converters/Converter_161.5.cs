@@ -130,8 +130,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         {
             var r_byteArray = new ByteArray();
             // dataitem holds the last enumerated row after the loop, and the padding loop repeats
-            // it. This means the table needs at least one row: with an empty table, the padding
-            // dereferences null.
+            // it. With an empty table dataitem stays null, and the padding writes
+            // zeros.
             FTManager_Bll.FTAdjust.Configuration.Injection.InjectionAngleItem dataitem = null;
             // Rows are written in the order the table enumerates its keys.
             foreach (var row in Ajuste.Config.InjAngleTable.Table.Keys)
@@ -150,9 +150,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             for (int counter = 0; counter < FTManager_Bll.FTAdjust.Configuration.Injection.InjectionAngleTable.INJANGLETABLECAPACITY - Ajuste.Config.InjAngleTable.Table.Count; counter++)
             {
                 // Padding rows are copies of the last real row, not zeros.
-                r_byteArray.Add(Convert.ToUInt16(dataitem.Saida));
-                r_byteArray.Add(Convert.ToUInt16(dataitem.Bancada));
-                r_byteArray.Add(Convert.ToUInt16(dataitem.Angulo * 10));
+                r_byteArray.Add(dataitem == null ? (UInt16)0 : Convert.ToUInt16(dataitem.Saida));
+                r_byteArray.Add(dataitem == null ? (UInt16)0 : Convert.ToUInt16(dataitem.Bancada));
+                r_byteArray.Add(dataitem == null ? (UInt16)0 : Convert.ToUInt16(dataitem.Angulo * 10));
             }
 
             return r_byteArray;
@@ -161,7 +161,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         /// <summary>
         /// Same layout rule as the injection table, with two UInt16 words per row: output, and
         /// angle in tenths of a degree. The table is padded to IGNANGLETABLECAPACITY rows by
-        /// repeating the last row, so at least one row is required.
+        /// repeating the last row, or with zero rows when the table is empty.
         /// </summary>
         private ByteArray IgnAngleTable_GetBuffer()
         {
@@ -178,8 +178,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             for (int counter = 0; counter < FTManager_Bll.FTAdjust.Configuration.Ignition.IgnitionAngleTable.IGNANGLETABLECAPACITY - Ajuste.Config.IgnAngleTable.Table.Count; counter++)
             {
-                r_byteArray.Add(Convert.ToUInt16(dataitem.Saida));
-                r_byteArray.Add(Convert.ToUInt16(dataitem.Angulo * 10));
+                r_byteArray.Add(dataitem == null ? (UInt16)0 : Convert.ToUInt16(dataitem.Saida));
+                r_byteArray.Add(dataitem == null ? (UInt16)0 : Convert.ToUInt16(dataitem.Angulo * 10));
             }
 
             return r_byteArray;
@@ -206,9 +206,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             for (int counter = 0; counter < FTManager_Bll.FTAdjust.Configuration.WheelGapSetupTable.WHEELGAPSETUPTABLECAPACITY - Ajuste.Config.WheelGapTable.Table.Count; counter++)
             {
-                r_byteArray.Add(Convert.ToUInt16(dataitem.GapTeeth));
-                r_byteArray.Add(Convert.ToUInt16(dataitem.TeethNextGap));
-                r_byteArray.Add(Convert.ToUInt16(dataitem.Threshold * 1000));
+                r_byteArray.Add(dataitem == null ? (UInt16)0 : Convert.ToUInt16(dataitem.GapTeeth));
+                r_byteArray.Add(dataitem == null ? (UInt16)0 : Convert.ToUInt16(dataitem.TeethNextGap));
+                r_byteArray.Add(dataitem == null ? (UInt16)0 : Convert.ToUInt16(dataitem.Threshold * 1000));
             }
 
             return r_byteArray;
