@@ -176,7 +176,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // Montagem da tabela de angulo de INJ
             var ByteArrayResult = new ByteArray();
             // This stays null until the loop runs. With an empty table the padding loop below
-            // dereferences it and throws, so the table must hold at least one entry.
+            // writes zeros.
             InjectionAngleItem LastItemInjAngle = null;
 
             // Entries are written in the order the Keys collection yields them. Each entry takes
@@ -198,9 +198,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // not run and the buffer is longer than the fixed size.
             for (int i = 0; i < (InjectionAngleTable.INJANGLETABLECAPACITY - this.Ajuste.Config.InjAngleTable.Table.Count); i++)
             {
-                ByteArrayResult.Add((UInt16)LastItemInjAngle.Saida);
-                ByteArrayResult.Add((UInt16)LastItemInjAngle.Bancada);
-                ByteArrayResult.Add(Convert.ToUInt16(LastItemInjAngle.Angulo * 10d));
+                ByteArrayResult.Add(LastItemInjAngle == null ? (UInt16)0 : (UInt16)LastItemInjAngle.Saida);
+                ByteArrayResult.Add(LastItemInjAngle == null ? (UInt16)0 : (UInt16)LastItemInjAngle.Bancada);
+                ByteArrayResult.Add(LastItemInjAngle == null ? (UInt16)0 : Convert.ToUInt16(LastItemInjAngle.Angulo * 10d));
             }
 
             return ByteArrayResult;
@@ -227,8 +227,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // written.
             for (int i = 0; i < (IgnitionAngleTable.IGNANGLETABLECAPACITY - this.Ajuste.Config.IgnAngleTable.Table.Count); i++)
             {
-                ByteArrayResult.Add((UInt16)LastItemIgnAngle.Saida);
-                ByteArrayResult.Add(Convert.ToUInt16(LastItemIgnAngle.Angulo * 10d));
+                ByteArrayResult.Add(LastItemIgnAngle == null ? (UInt16)0 : (UInt16)LastItemIgnAngle.Saida);
+                ByteArrayResult.Add(LastItemIgnAngle == null ? (UInt16)0 : Convert.ToUInt16(LastItemIgnAngle.Angulo * 10d));
             }
 
             return ByteArrayResult;
@@ -238,8 +238,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         {
             // Montagem da tabela de falhas da roda fonica
             var ByteArrayResult = new ByteArray();
-            // An empty gap table leaves this null, and padding then throws. At least one gap entry
-            // is required.
+            // An empty gap table leaves this null, and padding then writes zeros.
             WheelGapSetupItem LastWheelGapSetup = null;
 
             foreach (int Id in this.Ajuste.Config.WheelGapTable.Table.Keys)
@@ -257,9 +256,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // threshold.
             for (int i = 0; i < (WheelGapSetupTable.WHEELGAPSETUPTABLECAPACITY - this.Ajuste.Config.WheelGapTable.Table.Count); i++)
             {
-                ByteArrayResult.Add(Convert.ToUInt16(LastWheelGapSetup.GapTeeth));
-                ByteArrayResult.Add(Convert.ToUInt16(LastWheelGapSetup.TeethNextGap));
-                ByteArrayResult.Add(Convert.ToUInt16(LastWheelGapSetup.Threshold * 1000d));
+                ByteArrayResult.Add(LastWheelGapSetup == null ? (UInt16)0 : Convert.ToUInt16(LastWheelGapSetup.GapTeeth));
+                ByteArrayResult.Add(LastWheelGapSetup == null ? (UInt16)0 : Convert.ToUInt16(LastWheelGapSetup.TeethNextGap));
+                ByteArrayResult.Add(LastWheelGapSetup == null ? (UInt16)0 : Convert.ToUInt16(LastWheelGapSetup.Threshold * 1000d));
             }
 
             return ByteArrayResult;
