@@ -267,9 +267,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // copies. If the count is at or above capacity, nothing is added.
             for (int i = 0; i < (InjectionAngleTable.INJANGLETABLECAPACITY - Ajuste.Config.InjAngleTable.Table.Count); i++)
             {
-                buffer.Add(Convert.ToUInt16(item.Saida));
-                buffer.Add(Convert.ToUInt16(item.Bancada));
-                buffer.Add(Convert.ToUInt16(item.Angulo * 10));
+                buffer.Add(item == null ? (UInt16)0 : Convert.ToUInt16(item.Saida));
+                buffer.Add(item == null ? (UInt16)0 : Convert.ToUInt16(item.Bancada));
+                buffer.Add(item == null ? (UInt16)0 : Convert.ToUInt16(item.Angulo * 10));
             }
 
             return buffer;
@@ -301,8 +301,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // always receives the full table length.
             for (int i = 0; i < (IgnitionAngleTable.IGNANGLETABLECAPACITY - Ajuste.Config.IgnAngleTable.Table.Count); i++)
             {
-                buffer.Add(Convert.ToUInt16(item.Saida));
-                buffer.Add(Convert.ToUInt16(item.Angulo * 10));
+                buffer.Add(item == null ? (UInt16)0 : Convert.ToUInt16(item.Saida));
+                buffer.Add(item == null ? (UInt16)0 : Convert.ToUInt16(item.Angulo * 10));
             }
 
             return buffer;
@@ -335,9 +335,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // block length fixed.
             for (int i = 0; i < (WheelGapSetupTable.WHEELGAPSETUPTABLECAPACITY - Ajuste.Config.WheelGapTable.Table.Count); i++)
             {
-                buffer.Add(Convert.ToUInt16(item.GapTeeth));
-                buffer.Add(Convert.ToUInt16(item.TeethNextGap));
-                buffer.Add(Convert.ToUInt16(item.Threshold * 1000));
+                buffer.Add(item == null ? (UInt16)0 : Convert.ToUInt16(item.GapTeeth));
+                buffer.Add(item == null ? (UInt16)0 : Convert.ToUInt16(item.TeethNextGap));
+                buffer.Add(item == null ? (UInt16)0 : Convert.ToUInt16(item.Threshold * 1000));
             }
 
             return buffer;
