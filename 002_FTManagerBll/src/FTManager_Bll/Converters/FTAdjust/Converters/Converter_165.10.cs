@@ -176,8 +176,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         ByteArray InjAngleTable_GetBuffer()
         {
             ByteArray lRetorno = new ByteArray();
-            // lLastItem stays null if the table is empty. The padding loop would then throw
-            // NullReferenceException, so at least one entry is needed.
+            // lLastItem stays null if the table is empty. The padding loop then writes zeros.
             InjectionAngleItem lLastItem = null;
             // Entries go out in the order the dictionary enumerates its keys. That order is not
             // guaranteed to be sorted by key, and the last item enumerated is the one repeated as
@@ -195,16 +194,16 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             //Completa com os últimos ítens até a capacidade da tabela
             for (int i = 0; i < (InjectionAngleTable.INJANGLETABLECAPACITY - Ajuste.Config.InjAngleTable.Table.Count); i++)
             {
-                lRetorno.Add(Convert.ToUInt16(lLastItem.Saida));
-                lRetorno.Add(Convert.ToUInt16(lLastItem.Bancada));
-                lRetorno.Add(Convert.ToUInt16(lLastItem.Angulo * 10d));
+                lRetorno.Add(lLastItem == null ? (UInt16)0 : Convert.ToUInt16(lLastItem.Saida));
+                lRetorno.Add(lLastItem == null ? (UInt16)0 : Convert.ToUInt16(lLastItem.Bancada));
+                lRetorno.Add(lLastItem == null ? (UInt16)0 : Convert.ToUInt16(lLastItem.Angulo * 10d));
             }
 
             return lRetorno;
         }
         /// <summary>
-        /// Each entry is 4 bytes: output, then angle in tenths of a degree. The table must not be
-        /// empty, because the padding step dereferences the last item.
+        /// Each entry is 4 bytes: output, then angle in tenths of a degree. An empty table is
+        /// padded with zeros, as the padding step has no last item.
         /// </summary>
         ByteArray IgnAngleTable_GetBuffer()
         {
@@ -221,8 +220,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             //Completa com os últimos ítens até a capacidade da tabela
             for (int i = 0; i < (IgnitionAngleTable.IGNANGLETABLECAPACITY - Ajuste.Config.IgnAngleTable.Table.Count); i++)
             {
-                lRetorno.Add(Convert.ToUInt16(lLastItem.Saida));          //2
-                lRetorno.Add(Convert.ToUInt16(lLastItem.Angulo * 10d));   //2
+                lRetorno.Add(lLastItem == null ? (UInt16)0 : Convert.ToUInt16(lLastItem.Saida));          //2
+                lRetorno.Add(lLastItem == null ? (UInt16)0 : Convert.ToUInt16(lLastItem.Angulo * 10d));   //2
                 // TOTAL DE 4 BYTES
             }
 
@@ -230,8 +229,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         }
         /// <summary>
         /// Each entry is 6 bytes. The threshold is scaled by 1000, so 1.5 is sent as 1500. A
-        /// threshold above 65.535, or below zero, throws OverflowException. An empty table throws
-        /// NullReferenceException when padding.
+        /// threshold above 65.535, or below zero, throws OverflowException. An empty table is
+        /// padded with zeros.
         /// </summary>
         ByteArray WheelGapTable_GetBuffer()
         {
@@ -249,9 +248,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             //Completa com os últimos ítens até a capacidade da tabela
             for (int i = 0; i < (WheelGapSetupTable.WHEELGAPSETUPTABLECAPACITY - Ajuste.Config.WheelGapTable.Table.Count); i++)
             {
-                lRetorno.Add(Convert.ToUInt16(lLastItem.GapTeeth));     //2
-                lRetorno.Add(Convert.ToUInt16(lLastItem.TeethNextGap));   //2
-                lRetorno.Add(Convert.ToUInt16(lLastItem.Threshold * 1000d));   //2
+                lRetorno.Add(lLastItem == null ? (UInt16)0 : Convert.ToUInt16(lLastItem.GapTeeth));     //2
+                lRetorno.Add(lLastItem == null ? (UInt16)0 : Convert.ToUInt16(lLastItem.TeethNextGap));   //2
+                lRetorno.Add(lLastItem == null ? (UInt16)0 : Convert.ToUInt16(lLastItem.Threshold * 1000d));   //2
                 // TOTAL DE 6 BYTES
             }
 
