@@ -199,14 +199,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         // Keeps the last written entry so it can be reused as padding.
         injectionAngleItem1 = injectionAngleItem2;
       }
-      // Padding needs at least one entry. With an empty table the last-entry reference stays null,
-      // and the first padding write fails. A table already at or above capacity gets no padding
+      // Padding repeats the last entry. With an empty table the last-entry reference stays null,
+      // and zeros are written. A table already at or above capacity gets no padding
       // and is not truncated.
       for (int index = 0; index < InjectionAngleTable.INJANGLETABLECAPACITY - Ajuste.Config.InjAngleTable.Table.Count; ++index)
       {
-        byteArray.Add(Convert.ToUInt16((object) injectionAngleItem1.Saida));
-        byteArray.Add(Convert.ToUInt16((object) injectionAngleItem1.Bancada));
-        byteArray.Add(Convert.ToUInt16(injectionAngleItem1.Angulo * 10.0));
+        byteArray.Add(injectionAngleItem1 == null ? (UInt16)0 : Convert.ToUInt16((object) injectionAngleItem1.Saida));
+        byteArray.Add(injectionAngleItem1 == null ? (UInt16)0 : Convert.ToUInt16((object) injectionAngleItem1.Bancada));
+        byteArray.Add(injectionAngleItem1 == null ? (UInt16)0 : Convert.ToUInt16(injectionAngleItem1.Angulo * 10.0));
       }
       return byteArray;
     }
@@ -227,12 +227,12 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         byteArray.Add(Convert.ToUInt16(ignitionAngleItem2.Angulo * 10.0));
         ignitionAngleItem1 = ignitionAngleItem2;
       }
-      // Needs at least one entry, or the padding step has no item to copy. Over-capacity tables
+      // With no entry the padding step has no item to copy and writes zeros. Over-capacity tables
       // are sent whole.
       for (int index = 0; index < IgnitionAngleTable.IGNANGLETABLECAPACITY - Ajuste.Config.IgnAngleTable.Table.Count; ++index)
       {
-        byteArray.Add(Convert.ToUInt16((object) ignitionAngleItem1.Saida));
-        byteArray.Add(Convert.ToUInt16(ignitionAngleItem1.Angulo * 10.0));
+        byteArray.Add(ignitionAngleItem1 == null ? (UInt16)0 : Convert.ToUInt16((object) ignitionAngleItem1.Saida));
+        byteArray.Add(ignitionAngleItem1 == null ? (UInt16)0 : Convert.ToUInt16(ignitionAngleItem1.Angulo * 10.0));
       }
       return byteArray;
     }
@@ -259,9 +259,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
       // is not cut.
       for (int index = 0; index < WheelGapSetupTable.WHEELGAPSETUPTABLECAPACITY - Ajuste.Config.WheelGapTable.Table.Count; ++index)
       {
-        byteArray.Add(Convert.ToUInt16(wheelGapSetupItem1.GapTeeth));
-        byteArray.Add(Convert.ToUInt16(wheelGapSetupItem1.TeethNextGap));
-        byteArray.Add(Convert.ToUInt16(wheelGapSetupItem1.Threshold * 1000.0));
+        byteArray.Add(wheelGapSetupItem1 == null ? (UInt16)0 : Convert.ToUInt16(wheelGapSetupItem1.GapTeeth));
+        byteArray.Add(wheelGapSetupItem1 == null ? (UInt16)0 : Convert.ToUInt16(wheelGapSetupItem1.TeethNextGap));
+        byteArray.Add(wheelGapSetupItem1 == null ? (UInt16)0 : Convert.ToUInt16(wheelGapSetupItem1.Threshold * 1000.0));
       }
       return byteArray;
     }
