@@ -148,8 +148,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         {
             var buffer = new ByteArray();
             InjectionAngleItem item = null;
-            // The table must hold at least one entry. Padding copies the last item written, and
-            // with an empty table item stays null when the padding loop reads it.
+            // Padding copies the last item written; with an empty table item stays null and the
+            // padding loop writes zeros.
             foreach (var ind in Ajuste.Config.InjAngleTable.Table.Keys)
             {
                 item = Ajuste.Config.InjAngleTable.Table[ind];
@@ -165,9 +165,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // never runs, and every entry is still written.
             for (var i = 0; i < InjectionAngleTable.INJANGLETABLECAPACITY - Ajuste.Config.InjAngleTable.Table.Count; i++)
             {
-                buffer.Add(Convert.ToUInt16(item.Saida));
-                buffer.Add(Convert.ToUInt16(item.Bancada));
-                buffer.Add(Convert.ToUInt16(item.Angulo * 10d));
+                buffer.Add(item == null ? (UInt16)0 : Convert.ToUInt16(item.Saida));
+                buffer.Add(item == null ? (UInt16)0 : Convert.ToUInt16(item.Bancada));
+                buffer.Add(item == null ? (UInt16)0 : Convert.ToUInt16(item.Angulo * 10d));
             }
             return buffer;
         }
@@ -180,8 +180,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         {
             var buffer = new ByteArray();
             IgnitionAngleItem item = null;
-            // Needs at least one entry, for the same reason as the injection table: padding reuses
-            // the last item.
+            // As in the injection table, padding reuses the last item, or writes zeros when there
+            // is none.
             foreach (var ind in Ajuste.Config.IgnAngleTable.Table.Keys)
             {
                 item = Ajuste.Config.IgnAngleTable.Table[ind];
@@ -190,8 +190,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             }
             for (var i = 0; i < IgnitionAngleTable.IGNANGLETABLECAPACITY - Ajuste.Config.IgnAngleTable.Table.Count; i++)
             {
-                buffer.Add(Convert.ToUInt16(item.Saida));
-                buffer.Add(Convert.ToUInt16(item.Angulo * 10d));
+                buffer.Add(item == null ? (UInt16)0 : Convert.ToUInt16(item.Saida));
+                buffer.Add(item == null ? (UInt16)0 : Convert.ToUInt16(item.Angulo * 10d));
             }
             return buffer;
         }
@@ -215,9 +215,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             }
             for (var i = 0; i < FTManager_Bll.FTAdjust.Configuration.WheelGapSetupTable.WHEELGAPSETUPTABLECAPACITY - Ajuste.Config.WheelGapTable.Table.Count; i++)
             {
-                buffer.Add(Convert.ToUInt16(item.GapTeeth));
-                buffer.Add(Convert.ToUInt16(item.TeethNextGap));
-                buffer.Add(Convert.ToUInt16(item.Threshold * 1000d));
+                buffer.Add(item == null ? (UInt16)0 : Convert.ToUInt16(item.GapTeeth));
+                buffer.Add(item == null ? (UInt16)0 : Convert.ToUInt16(item.TeethNextGap));
+                buffer.Add(item == null ? (UInt16)0 : Convert.ToUInt16(item.Threshold * 1000d));
             }
             return buffer;
         }
