@@ -200,14 +200,13 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 buffer.Add(Convert.ToUInt16(ia.Angulo * 10));
             }
 
-            // Padding repeats the last written entry, so the table needs at least one entry
-            // whenever it is below capacity. When Count already meets or exceeds capacity, this
+            // Padding repeats the last written entry, or writes zeros when the table is empty. When Count already meets or exceeds capacity, this
             // loop adds nothing.
             for(int i = 0; i < InjectionAngleTable.INJANGLETABLECAPACITY - Ajuste.Config.InjAngleTable.Table.Count; i++)
             {
-                buffer.Add(Convert.ToUInt16(ia.Saida));
-                buffer.Add(Convert.ToUInt16(ia.Bancada));
-                buffer.Add(Convert.ToUInt16((ia.Angulo * 10)));
+                buffer.Add(ia == null ? (UInt16)0 : Convert.ToUInt16(ia.Saida));
+                buffer.Add(ia == null ? (UInt16)0 : Convert.ToUInt16(ia.Bancada));
+                buffer.Add(ia == null ? (UInt16)0 : Convert.ToUInt16((ia.Angulo * 10)));
             }
 
             return buffer;
@@ -235,8 +234,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // the injection table.
             for(int i = 0; i < IgnitionAngleTable.IGNANGLETABLECAPACITY - Ajuste.Config.IgnAngleTable.Table.Count; i++)
             {
-                buffer.Add(Convert.ToUInt16(ia.Saida));
-                buffer.Add(Convert.ToUInt16((ia.Angulo * 10)));
+                buffer.Add(ia == null ? (UInt16)0 : Convert.ToUInt16(ia.Saida));
+                buffer.Add(ia == null ? (UInt16)0 : Convert.ToUInt16((ia.Angulo * 10)));
             }
 
             return buffer;
@@ -267,9 +266,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // entry.
             for(int i = 0; i < WheelGapSetupTable.WHEELGAPSETUPTABLECAPACITY - Ajuste.Config.WheelGapTable.Table.Count; i++)
             {
-                buffer.Add(Convert.ToUInt16(wi.GapTeeth));
-                buffer.Add(Convert.ToUInt16(wi.TeethNextGap));
-                buffer.Add(Convert.ToUInt16((wi.Threshold * 1000)));
+                buffer.Add(wi == null ? (UInt16)0 : Convert.ToUInt16(wi.GapTeeth));
+                buffer.Add(wi == null ? (UInt16)0 : Convert.ToUInt16(wi.TeethNextGap));
+                buffer.Add(wi == null ? (UInt16)0 : Convert.ToUInt16((wi.Threshold * 1000)));
             }
 
             return buffer;
