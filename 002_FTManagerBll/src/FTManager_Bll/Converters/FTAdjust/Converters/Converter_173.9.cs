@@ -308,9 +308,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             }
             //Completa com a entrada anterior
             for(Int32 t = 0; t < InjectionAngleTable.INJANGLETABLECAPACITY - Ajuste.Config.InjAngleTable.Table.Count; t++){
-                result.Add(Convert.ToUInt16(curItem.Saida));
-                result.Add(Convert.ToUInt16(curItem.Bancada));
-                result.Add(Convert.ToUInt16(curItem.Angulo * 10));
+                result.Add(curItem == null ? (UInt16)0 : Convert.ToUInt16(curItem.Saida));
+                result.Add(curItem == null ? (UInt16)0 : Convert.ToUInt16(curItem.Bancada));
+                result.Add(curItem == null ? (UInt16)0 : Convert.ToUInt16(curItem.Angulo * 10));
             }
 
             return result;
@@ -330,11 +330,11 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             }
 
             // This pads to IGNANGLETABLECAPACITY with copies of the last entry. An empty table
-            // leaves curItem null, so the first padding row throws.
+            // leaves curItem null, so zeros are written.
             for (Int32 t = 0; t <  IgnitionAngleTable.IGNANGLETABLECAPACITY - Ajuste.Config.IgnAngleTable.Table.Count; t++)
             {
-                result.Add(Convert.ToUInt16(curItem.Saida));
-                result.Add(Convert.ToUInt16(curItem.Angulo * 10));
+                result.Add(curItem == null ? (UInt16)0 : Convert.ToUInt16(curItem.Saida));
+                result.Add(curItem == null ? (UInt16)0 : Convert.ToUInt16(curItem.Angulo * 10));
             }
 
             return result;
@@ -358,12 +358,12 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             }
 
             // The table is padded to WHEELGAPSETUPTABLECAPACITY by repeating the last entry. An
-            // empty table makes curItem null here and throws.
+            // empty table makes curItem null here, and zeros are written.
             for (Int32 t = 0; t < FTManager_Bll.FTAdjust.Configuration.WheelGapSetupTable.WHEELGAPSETUPTABLECAPACITY - Ajuste.Config.WheelGapTable.Table.Count; t++)
             {
-                result.Add(Convert.ToUInt16(curItem.GapTeeth));
-                result.Add(Convert.ToUInt16(curItem.TeethNextGap));
-                result.Add(Convert.ToUInt16(curItem.Threshold * 1000));
+                result.Add(curItem == null ? (UInt16)0 : Convert.ToUInt16(curItem.GapTeeth));
+                result.Add(curItem == null ? (UInt16)0 : Convert.ToUInt16(curItem.TeethNextGap));
+                result.Add(curItem == null ? (UInt16)0 : Convert.ToUInt16(curItem.Threshold * 1000));
             }
 
             return result;
