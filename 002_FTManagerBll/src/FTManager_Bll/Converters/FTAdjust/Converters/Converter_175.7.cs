@@ -298,7 +298,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         {
             ByteArray buffer = new ByteArray();
             // After the first loop, item holds the last entry read, and the padding loop reuses
-            // it. The table must hold at least one entry, since item starts out null.
+            // it. With an empty table item stays null, and zeros are written.
             FTManager_Bll.FTAdjust.Configuration.Injection.InjectionAngleItem item = null;
 
             // Entries are written in the order the table's Keys enumerate.
@@ -318,9 +318,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // exceeds the capacity, no padding is added.
             for (int i = 0; i < FTManager_Bll.FTAdjust.Configuration.Injection.InjectionAngleTable.INJANGLETABLECAPACITY - Ajuste.Config.InjAngleTable.Table.Count; i++)
             {
-                buffer.Add(Convert.ToUInt16(item.Saida));
-                buffer.Add(Convert.ToUInt16(item.Bancada));
-                buffer.Add(Convert.ToUInt16(item.Angulo * 10));
+                buffer.Add(item == null ? (UInt16)0 : Convert.ToUInt16(item.Saida));
+                buffer.Add(item == null ? (UInt16)0 : Convert.ToUInt16(item.Bancada));
+                buffer.Add(item == null ? (UInt16)0 : Convert.ToUInt16(item.Angulo * 10));
             }
 
             return buffer;
@@ -347,8 +347,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             for (int i = 0; i < FTManager_Bll.FTAdjust.Configuration.Ignition.IgnitionAngleTable.IGNANGLETABLECAPACITY - Ajuste.Config.IgnAngleTable.Table.Count; i++)
             {
-                buffer.Add(Convert.ToUInt16(item.Saida));
-                buffer.Add(Convert.ToUInt16(item.Angulo * 10));
+                buffer.Add(item == null ? (UInt16)0 : Convert.ToUInt16(item.Saida));
+                buffer.Add(item == null ? (UInt16)0 : Convert.ToUInt16(item.Angulo * 10));
             }
 
             return buffer;
@@ -360,7 +360,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         private ByteArray WheelGapTable_GetBuffer()
         {
             ByteArray buffer = new ByteArray();
-            // The padding below reuses the last entry read, so the table needs at least one entry.
+            // The padding below reuses the last entry read, or writes zeros when there is none.
             FTManager_Bll.FTAdjust.Configuration.WheelGapSetupItem item = null;
 
             foreach (int p in Ajuste.Config.WheelGapTable.Table.Keys)
@@ -376,9 +376,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             for (int i = 0; i < FTManager_Bll.FTAdjust.Configuration.WheelGapSetupTable.WHEELGAPSETUPTABLECAPACITY - Ajuste.Config.WheelGapTable.Table.Count; i++)
             {
-                buffer.Add(Convert.ToUInt16(item.GapTeeth));
-                buffer.Add(Convert.ToUInt16(item.TeethNextGap));
-                buffer.Add(Convert.ToUInt16(item.Threshold * 1000));
+                buffer.Add(item == null ? (UInt16)0 : Convert.ToUInt16(item.GapTeeth));
+                buffer.Add(item == null ? (UInt16)0 : Convert.ToUInt16(item.TeethNextGap));
+                buffer.Add(item == null ? (UInt16)0 : Convert.ToUInt16(item.Threshold * 1000));
             }
 
             return buffer;
