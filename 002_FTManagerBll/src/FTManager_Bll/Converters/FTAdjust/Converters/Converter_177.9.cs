@@ -372,12 +372,12 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             }
             // Pads the buffer to a fixed INJANGLETABLECAPACITY entries so the block length is
             // constant; each padding entry repeats the last real entry (output, bank, angle). With
-            // an empty table injAngle stays null and this loop throws a NullReferenceException.
+            // an empty table injAngle stays null and this loop writes zeros.
             for (int i = 0; i < (InjectionAngleTable.INJANGLETABLECAPACITY - Ajuste.Config.InjAngleTable.Table.Count); i++)
             {
-                b.Add(Convert.ToUInt16(injAngle.Saida));
-                b.Add(Convert.ToUInt16(injAngle.Bancada));
-                b.Add(Convert.ToUInt16((injAngle.Angulo * 10)));
+                b.Add(injAngle == null ? (UInt16)0 : Convert.ToUInt16(injAngle.Saida));
+                b.Add(injAngle == null ? (UInt16)0 : Convert.ToUInt16(injAngle.Bancada));
+                b.Add(injAngle == null ? (UInt16)0 : Convert.ToUInt16((injAngle.Angulo * 10)));
             }
             return b;
         }
@@ -396,12 +396,12 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 b.Add(Convert.ToUInt16((ignAngle.Angulo * 10)));
             }
             // Pads to IGNANGLETABLECAPACITY entries by repeating the last real entry; an empty
-            // table leaves ignAngle null and throws here. If Count exceeds the capacity the loop
+            // table leaves ignAngle null and zeros are written. If Count exceeds the capacity the loop
             // simply adds nothing and the block grows.
             for (int i = 0; i < (IgnitionAngleTable.IGNANGLETABLECAPACITY - Ajuste.Config.IgnAngleTable.Table.Count); i++)
             {
-                b.Add(Convert.ToUInt16(ignAngle.Saida));
-                b.Add(Convert.ToUInt16((ignAngle.Angulo * 10)));
+                b.Add(ignAngle == null ? (UInt16)0 : Convert.ToUInt16(ignAngle.Saida));
+                b.Add(ignAngle == null ? (UInt16)0 : Convert.ToUInt16((ignAngle.Angulo * 10)));
             }
             return b;
         }
@@ -422,12 +422,12 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 b.Add(Convert.ToUInt16((_whGapItem.Threshold * 1000)));
             }
             // Pads to WHEELGAPSETUPTABLECAPACITY entries with copies of the last real gap item; an
-            // empty table throws because _whGapItem is still null.
+            // empty table gets zeros because _whGapItem is still null.
             for (int i = 0; i < (FTManager_Bll.FTAdjust.Configuration.WheelGapSetupTable.WHEELGAPSETUPTABLECAPACITY - Ajuste.Config.WheelGapTable.Table.Count); i++)
             {
-                b.Add(Convert.ToUInt16(_whGapItem.GapTeeth));
-                b.Add(Convert.ToUInt16(_whGapItem.TeethNextGap));
-                b.Add(Convert.ToUInt16((_whGapItem.Threshold * 1000)));
+                b.Add(_whGapItem == null ? (UInt16)0 : Convert.ToUInt16(_whGapItem.GapTeeth));
+                b.Add(_whGapItem == null ? (UInt16)0 : Convert.ToUInt16(_whGapItem.TeethNextGap));
+                b.Add(_whGapItem == null ? (UInt16)0 : Convert.ToUInt16((_whGapItem.Threshold * 1000)));
             }
             return b;
         }
