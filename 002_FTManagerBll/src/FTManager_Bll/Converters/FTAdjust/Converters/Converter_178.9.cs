@@ -308,12 +308,12 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // Pads the table to its fixed capacity by repeating the last entry's values, so the
             // buffer always holds capacity x 3 words. If the table is empty, item is still null
-            // and this throws as soon as any padding is needed.
+            // and zeros are written.
             for (int i = 0; i < FTManager_Bll.FTAdjust.Configuration.Injection.InjectionAngleTable.INJANGLETABLECAPACITY - Ajuste.Config.InjAngleTable.Table.Count; i++)
             {
-                buffer.Add(Convert.ToUInt16(item.Saida));
-                buffer.Add(Convert.ToUInt16(item.Bancada));
-                buffer.Add(Convert.ToUInt16(item.Angulo * 10));
+                buffer.Add(item == null ? (UInt16)0 : Convert.ToUInt16(item.Saida));
+                buffer.Add(item == null ? (UInt16)0 : Convert.ToUInt16(item.Bancada));
+                buffer.Add(item == null ? (UInt16)0 : Convert.ToUInt16(item.Angulo * 10));
             }
              
             return buffer;
@@ -339,11 +339,11 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // Pads to the fixed capacity by repeating the last entry, so the buffer always holds
             // capacity x 2 words whatever the table size. An empty table leaves item null, and
-            // this loop then throws.
+            // this loop then writes zeros.
             for (int i = 0; i < FTManager_Bll.FTAdjust.Configuration.Ignition.IgnitionAngleTable.IGNANGLETABLECAPACITY - Ajuste.Config.IgnAngleTable.Table.Count; i++)
             {
-                buffer.Add(Convert.ToUInt16(item.Saida));
-                buffer.Add(Convert.ToUInt16(item.Angulo * 10));
+                buffer.Add(item == null ? (UInt16)0 : Convert.ToUInt16(item.Saida));
+                buffer.Add(item == null ? (UInt16)0 : Convert.ToUInt16(item.Angulo * 10));
             }
             
             return buffer;
@@ -368,12 +368,12 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             }
 
             // Pads to the fixed capacity by repeating the last entry, so the buffer length stays
-            // at capacity x 3 words. An empty table leaves item null, and the padding then throws.
+            // at capacity x 3 words. An empty table leaves item null, and the padding is zeros.
             for (int i = 0; i < FTManager_Bll.FTAdjust.Configuration.WheelGapSetupTable.WHEELGAPSETUPTABLECAPACITY - Ajuste.Config.WheelGapTable.Table.Count; i++)
             {
-                buffer.Add(Convert.ToUInt16(item.GapTeeth));
-                buffer.Add(Convert.ToUInt16(item.TeethNextGap));
-                buffer.Add(Convert.ToUInt16(item.Threshold * 1000));
+                buffer.Add(item == null ? (UInt16)0 : Convert.ToUInt16(item.GapTeeth));
+                buffer.Add(item == null ? (UInt16)0 : Convert.ToUInt16(item.TeethNextGap));
+                buffer.Add(item == null ? (UInt16)0 : Convert.ToUInt16(item.Threshold * 1000));
             }
                        
 
