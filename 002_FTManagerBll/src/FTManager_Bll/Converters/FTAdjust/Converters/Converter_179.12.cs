@@ -1052,12 +1052,11 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // When Count is at or above capacity, nothing is added.
             for (int i = 0; i < InjectionAngleTable.INJANGLETABLECAPACITY - Ajuste.Config.InjAngleTable.Table.Count; i++)
             {
-                // These lines read from the item left by the loop above, so they need at least one
-                // entry in the table. With an empty table and a capacity above 0, the item is
-                // still null here.
-                buffer.Add(Convert.ToUInt16(injAngleItem.Saida));
-                buffer.Add(Convert.ToUInt16(injAngleItem.Bancada));
-                buffer.Add(Convert.ToUInt16(injAngleItem.Angulo * 10));
+                // These lines read from the item left by the loop above. With an empty table the
+                // item is still null here, and zeros are written.
+                buffer.Add(injAngleItem == null ? (UInt16)0 : Convert.ToUInt16(injAngleItem.Saida));
+                buffer.Add(injAngleItem == null ? (UInt16)0 : Convert.ToUInt16(injAngleItem.Bancada));
+                buffer.Add(injAngleItem == null ? (UInt16)0 : Convert.ToUInt16(injAngleItem.Angulo * 10));
             }
             // Buffer length is 6 bytes per written entry, counting the padded ones.
             return buffer;
@@ -1087,10 +1086,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // IGNANGLETABLECAPACITY.
             for (int i = 0; i < IgnitionAngleTable.IGNANGLETABLECAPACITY - Ajuste.Config.IgnAngleTable.Table.Count; i++)
             {
-                // These lines depend on at least one entry having been read; otherwise the item is
-                // still null.
-                buffer.Add(Convert.ToUInt16(ignAngleItem.Saida));
-                buffer.Add(Convert.ToUInt16(ignAngleItem.Angulo * 10));
+                // These lines read the last entry; with none the item is still null and zeros are
+                // written.
+                buffer.Add(ignAngleItem == null ? (UInt16)0 : Convert.ToUInt16(ignAngleItem.Saida));
+                buffer.Add(ignAngleItem == null ? (UInt16)0 : Convert.ToUInt16(ignAngleItem.Angulo * 10));
             }
             return buffer;
         }
@@ -1121,11 +1120,11 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // already full or over capacity.
             for (int i = 0; i < WheelGapSetupTable.WHEELGAPSETUPTABLECAPACITY - Ajuste.Config.WheelGapTable.Table.Count; i++)
             {
-                // These lines need at least one entry in the table, since they read the item left
-                // by the loop above.
-                buffer.Add(Convert.ToUInt16(wheelGapItem.GapTeeth));
-                buffer.Add(Convert.ToUInt16(wheelGapItem.TeethNextGap));
-                buffer.Add(Convert.ToUInt16(wheelGapItem.Threshold * 1000));
+                // These lines read the item left by the loop above, or write zeros when the table
+                // is empty.
+                buffer.Add(wheelGapItem == null ? (UInt16)0 : Convert.ToUInt16(wheelGapItem.GapTeeth));
+                buffer.Add(wheelGapItem == null ? (UInt16)0 : Convert.ToUInt16(wheelGapItem.TeethNextGap));
+                buffer.Add(wheelGapItem == null ? (UInt16)0 : Convert.ToUInt16(wheelGapItem.Threshold * 1000));
             }
             // Buffer length is 6 bytes per written entry, counting the padded ones.
             return buffer;
