@@ -523,15 +523,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             }
 
             // Padding repeats the last entry read until INJANGLETABLECAPACITY entries are written,
-            // so the buffer length stays fixed no matter how many entries were configured. This
-            // needs at least one entry in the table, because item is only set inside the loop
-            // above. If Count is already at or above the capacity, this loop does not run and
+            // so the buffer length stays fixed no matter how many entries were configured. With an
+            // empty table item is never set inside the loop above, and zeros are written. If Count is already at or above the capacity, this loop does not run and
             // nothing is padded.
             for (Int32 i = 0; i < InjectionAngleTable.INJANGLETABLECAPACITY - Ajuste.Config.InjAngleTable.Table.Count; i++)
             {
-                buffer.Add(Convert.ToUInt16(item.Saida));
-                buffer.Add(Convert.ToUInt16(item.Bancada));
-                buffer.Add(Convert.ToUInt16(item.Angulo * 10));
+                buffer.Add(item == null ? (UInt16)0 : Convert.ToUInt16(item.Saida));
+                buffer.Add(item == null ? (UInt16)0 : Convert.ToUInt16(item.Bancada));
+                buffer.Add(item == null ? (UInt16)0 : Convert.ToUInt16(item.Angulo * 10));
             }
 
             return buffer;
@@ -559,13 +558,13 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 buffer.Add(Convert.ToUInt16(item.Angulo * 10));
             }
 
-            // The table is padded up to IGNANGLETABLECAPACITY by repeating the last entry. The
-            // table must hold at least one entry for item to be set. If Count is at or above the
+            // The table is padded up to IGNANGLETABLECAPACITY by repeating the last entry. An
+            // empty table leaves item unset, and zeros are written. If Count is at or above the
             // capacity, nothing is padded.
             for (Int32 i = 0; i < IgnitionAngleTable.IGNANGLETABLECAPACITY - Ajuste.Config.IgnAngleTable.Table.Count; i++)
             {
-                buffer.Add(Convert.ToUInt16(item.Saida));
-                buffer.Add(Convert.ToUInt16(item.Angulo * 10));
+                buffer.Add(item == null ? (UInt16)0 : Convert.ToUInt16(item.Saida));
+                buffer.Add(item == null ? (UInt16)0 : Convert.ToUInt16(item.Angulo * 10));
             }
 
             return buffer;
@@ -595,12 +594,12 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             }
 
             // The table is padded up to WHEELGAPSETUPTABLECAPACITY with copies of the last gap
-            // entry. This relies on the table having at least one entry.
+            // entry. An empty table gets zeros.
             for (Int32 i = 0; i < WheelGapSetupTable.WHEELGAPSETUPTABLECAPACITY - Ajuste.Config.WheelGapTable.Table.Count; i++)
             {
-                buffer.Add(Convert.ToUInt16(item.GapTeeth));
-                buffer.Add(Convert.ToUInt16(item.TeethNextGap));
-                buffer.Add(Convert.ToUInt16(item.Threshold * 1000));
+                buffer.Add(item == null ? (UInt16)0 : Convert.ToUInt16(item.GapTeeth));
+                buffer.Add(item == null ? (UInt16)0 : Convert.ToUInt16(item.TeethNextGap));
+                buffer.Add(item == null ? (UInt16)0 : Convert.ToUInt16(item.Threshold * 1000));
             }
 
             return buffer;
