@@ -460,15 +460,15 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 buffer.Add(Convert.ToUInt16(item.Angulo * 10));
             }
 
-            // When the table is empty, item is still null here, so this loop dereferences null
-            // unless capacity minus count is zero or less; with a full table it adds nothing.
+            // When the table is empty, item is still null here, so this loop writes zeros; with a
+            // full table it adds nothing.
             for (int left = 0; left < InjectionAngleTable.INJANGLETABLECAPACITY - Ajuste.Config.InjAngleTable.Table.Count; left++)
             {
                 // Padding repeats the last entry enumerated above, so unused slots carry a copy of
                 // the final real row rather than zeros.
-                buffer.Add(Convert.ToUInt16(item.Saida));
-                buffer.Add(Convert.ToUInt16(item.Bancada));
-                buffer.Add(Convert.ToUInt16(item.Angulo * 10));
+                buffer.Add(item == null ? (UInt16)0 : Convert.ToUInt16(item.Saida));
+                buffer.Add(item == null ? (UInt16)0 : Convert.ToUInt16(item.Bancada));
+                buffer.Add(item == null ? (UInt16)0 : Convert.ToUInt16(item.Angulo * 10));
             }
 
             return buffer;
@@ -492,14 +492,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 buffer.Add(Convert.ToUInt16(item.Angulo * 10));
             }
 
-            // As in the injection table, an empty table leaves item null, and padding then fails
-            // on its first pass.
+            // As in the injection table, an empty table leaves item null, and padding then writes
+            // zeros.
             for (int left = 0; left < IgnitionAngleTable.IGNANGLETABLECAPACITY - Ajuste.Config.IgnAngleTable.Table.Count; left++)
             {
                 // Padding slots copy the last enumerated entry, so the buffer always holds exactly
-                // IGNANGLETABLECAPACITY pairs when the table has at least one row.
-                buffer.Add(Convert.ToUInt16(item.Saida));
-                buffer.Add(Convert.ToUInt16(item.Angulo * 10));
+                // IGNANGLETABLECAPACITY pairs (zeros when the table is empty).
+                buffer.Add(item == null ? (UInt16)0 : Convert.ToUInt16(item.Saida));
+                buffer.Add(item == null ? (UInt16)0 : Convert.ToUInt16(item.Angulo * 10));
             }
 
             return buffer;
@@ -526,12 +526,12 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             }
 
             // The wheel gap table is padded to WHEELGAPSETUPTABLECAPACITY with copies of the last
-            // row; with no rows, itemDs is null here.
+            // row; with no rows, itemDs is null here and zeros are written.
             for (int left = 0; left < Configuration.WheelGapSetupTable.WHEELGAPSETUPTABLECAPACITY - Ajuste.Config.WheelGapTable.Table.Count; left++)
             {
-                buffer.Add(Convert.ToUInt16(itemDs.GapTeeth));
-                buffer.Add(Convert.ToUInt16(itemDs.TeethNextGap));
-                buffer.Add(Convert.ToUInt16(itemDs.Threshold * 1000));
+                buffer.Add(itemDs == null ? (UInt16)0 : Convert.ToUInt16(itemDs.GapTeeth));
+                buffer.Add(itemDs == null ? (UInt16)0 : Convert.ToUInt16(itemDs.TeethNextGap));
+                buffer.Add(itemDs == null ? (UInt16)0 : Convert.ToUInt16(itemDs.Threshold * 1000));
             }
 
             return buffer;
