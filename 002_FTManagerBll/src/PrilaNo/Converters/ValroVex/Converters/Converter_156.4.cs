@@ -176,14 +176,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // Pads the block up to INJANGLETABLECAPACITY entries by repeating the last real entry,
             // so the block has the same length whatever the table holds. If the table is empty,
-            // outItem stays null and the first padding write throws. If the table holds more
+            // outItem stays null and zeros are written. If the table holds more
             // entries than the capacity, the loop count is negative and nothing is added, so the
             // block grows past the fixed size.
             for (int i = 0; i < (InjectionAngleTable.INJANGLETABLECAPACITY - Ajuste.Config.InjAngleTable.Table.Count); i++)
             {
-                Buffer.Add(Convert.ToUInt16(outItem.Saida));
-                Buffer.Add(Convert.ToUInt16(outItem.Bancada));
-                Buffer.Add(Convert.ToUInt16(outItem.Angulo * 10));
+                Buffer.Add(outItem == null ? (UInt16)0 : Convert.ToUInt16(outItem.Saida));
+                Buffer.Add(outItem == null ? (UInt16)0 : Convert.ToUInt16(outItem.Bancada));
+                Buffer.Add(outItem == null ? (UInt16)0 : Convert.ToUInt16(outItem.Angulo * 10));
             }
 
 
@@ -207,12 +207,12 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             }
 
             // Pads up to IGNANGLETABLECAPACITY entries with copies of the last real entry. An
-            // empty table leaves outItem null and the padding throws. A table over capacity gets
+            // empty table leaves outItem null and the padding is zeros. A table over capacity gets
             // no padding, and the block comes out longer than the fixed size.
             for (int i = 0; i < (IgnitionAngleTable.IGNANGLETABLECAPACITY - Ajuste.Config.IgnAngleTable.Table.Count); i++)
             {
-                Buffer.Add(Convert.ToUInt16(outItem.Saida));
-                Buffer.Add(Convert.ToUInt16(outItem.Angulo * 10));
+                Buffer.Add(outItem == null ? (UInt16)0 : Convert.ToUInt16(outItem.Saida));
+                Buffer.Add(outItem == null ? (UInt16)0 : Convert.ToUInt16(outItem.Angulo * 10));
             }
 
             return Buffer;
@@ -235,13 +235,13 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             }
 
             // Pads up to WHEELGAPSETUPTABLECAPACITY entries with copies of the last entry. With an
-            // empty table, outItem is null here and the padding fails. A table over capacity makes
+            // empty table, outItem is null here and the padding is zeros. A table over capacity makes
             // the block longer than the fixed size.
             for (int i = 0; i < (WheelGapSetupTable.WHEELGAPSETUPTABLECAPACITY - Ajuste.Config.WheelGapTable.Table.Count); i++)
             {
-                Buffer.Add(Convert.ToUInt16(outItem.GapTeeth));
-                Buffer.Add(Convert.ToUInt16(outItem.TeethNextGap));
-                Buffer.Add(Convert.ToUInt16(outItem.Threshold * 1000));
+                Buffer.Add(outItem == null ? (UInt16)0 : Convert.ToUInt16(outItem.GapTeeth));
+                Buffer.Add(outItem == null ? (UInt16)0 : Convert.ToUInt16(outItem.TeethNextGap));
+                Buffer.Add(outItem == null ? (UInt16)0 : Convert.ToUInt16(outItem.Threshold * 1000));
             }
 
             return Buffer;
