@@ -202,13 +202,13 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             }
 
             // If the table is empty and padding is needed, lastItem is still null and this loop
-            // throws NullReferenceException. If Count exceeds the capacity, the loop does not run
+            // writes zeros. If Count exceeds the capacity, the loop does not run
             // and every row is sent, so the buffer grows past its usual size.
             for (int i = 0; i < (Configuration.Injection.InjectionAngleTable.INJANGLETABLECAPACITY - Ajuste.Config.InjAngleTable.Table.Count); i++)
             {
-                msg.Add(Convert.ToUInt16(lastItem.Saida));
-                msg.Add(Convert.ToUInt16(lastItem.Bancada));
-                msg.Add(Convert.ToUInt16(lastItem.Angulo * 10d));
+                msg.Add(lastItem == null ? (UInt16)0 : Convert.ToUInt16(lastItem.Saida));
+                msg.Add(lastItem == null ? (UInt16)0 : Convert.ToUInt16(lastItem.Bancada));
+                msg.Add(lastItem == null ? (UInt16)0 : Convert.ToUInt16(lastItem.Angulo * 10d));
             }
 
             return msg;
@@ -233,8 +233,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             for (int i = 0; i < (Configuration.Ignition.IgnitionAngleTable.IGNANGLETABLECAPACITY - Ajuste.Config.IgnAngleTable.Table.Count); i++)
             {
-                msg.Add(Convert.ToUInt16(lastItem.Saida));
-                msg.Add(Convert.ToUInt16(lastItem.Angulo * 10d));
+                msg.Add(lastItem == null ? (UInt16)0 : Convert.ToUInt16(lastItem.Saida));
+                msg.Add(lastItem == null ? (UInt16)0 : Convert.ToUInt16(lastItem.Angulo * 10d));
             }
 
             return msg;
@@ -261,9 +261,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             for (int i = 0; i < (Configuration.WheelGapSetupTable.WHEELGAPSETUPTABLECAPACITY - Ajuste.Config.WheelGapTable.Table.Count); i++)
             {
-                msg.Add(Convert.ToUInt16(lastItem.GapTeeth));
-                msg.Add(Convert.ToUInt16(lastItem.TeethNextGap));
-                msg.Add(Convert.ToUInt16(lastItem.Threshold * 1000d));
+                msg.Add(lastItem == null ? (UInt16)0 : Convert.ToUInt16(lastItem.GapTeeth));
+                msg.Add(lastItem == null ? (UInt16)0 : Convert.ToUInt16(lastItem.TeethNextGap));
+                msg.Add(lastItem == null ? (UInt16)0 : Convert.ToUInt16(lastItem.Threshold * 1000d));
             }
 
             return msg;
