@@ -218,14 +218,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // Padding copies the last entry written until the table reaches INJANGLETABLECAPACITY
             // rows, because the controller reads a fixed-size table. itemTemp is still null when
-            // the table is empty, so at least one entry must exist before this loop runs. If Count
+            // the table is empty, and zeros are written then. If Count
             // already equals or exceeds the capacity, the loop does not run and no rows are cut,
             // so the buffer is longer than the fixed size.
             for (int a = 0; a < INJANGLETABLECAPACITY - Ajuste.Config.InjAngleTable.Table.Count; a++)
             {
-                retVal.Add(Convert.ToUInt16(itemTemp.Saida));
-                retVal.Add(Convert.ToUInt16(itemTemp.Bancada));
-                retVal.Add(Convert.ToUInt16(itemTemp.Angulo * 10));
+                retVal.Add(itemTemp == null ? (UInt16)0 : Convert.ToUInt16(itemTemp.Saida));
+                retVal.Add(itemTemp == null ? (UInt16)0 : Convert.ToUInt16(itemTemp.Bancada));
+                retVal.Add(itemTemp == null ? (UInt16)0 : Convert.ToUInt16(itemTemp.Angulo * 10));
             }
 
             return retVal;
@@ -245,13 +245,13 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             }
 
             // Unused rows are filled with copies of the last angle entry, up to
-            // IGNANGLETABLECAPACITY. This needs at least one entry in the table, because itemTemp
-            // starts as null. A table larger than the capacity is written in full and is not
+            // IGNANGLETABLECAPACITY. An empty table leaves itemTemp null, and zeros are
+            // written. A table larger than the capacity is written in full and is not
             // trimmed.
             for (int a = 0; a < IGNANGLETABLECAPACITY - Ajuste.Config.IgnAngleTable.Table.Count; a++)
             {
-                retVal.Add(Convert.ToUInt16(itemTemp.Saida));
-                retVal.Add(Convert.ToUInt16(itemTemp.Angulo * 10));
+                retVal.Add(itemTemp == null ? (UInt16)0 : Convert.ToUInt16(itemTemp.Saida));
+                retVal.Add(itemTemp == null ? (UInt16)0 : Convert.ToUInt16(itemTemp.Angulo * 10));
             }
 
             return retVal;
@@ -275,13 +275,13 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             }
 
             // Unused slots are filled with copies of the last gap entry, up to
-            // WHEELGAPSETUPTABLECAPACITY. An empty table leaves itemTemp null here. An oversized
+            // WHEELGAPSETUPTABLECAPACITY. An empty table leaves itemTemp null here, and zeros are written. An oversized
             // table is written in full.
             for (int a = 0; a < WHEELGAPSETUPTABLECAPACITY - Ajuste.Config.WheelGapTable.Table.Count; a++)
             {
-                retVal.Add(Convert.ToUInt16(itemTemp.GapTeeth));
-                retVal.Add(Convert.ToUInt16(itemTemp.TeethNextGap));
-                retVal.Add(Convert.ToUInt16(itemTemp.Threshold * 1000));
+                retVal.Add(itemTemp == null ? (UInt16)0 : Convert.ToUInt16(itemTemp.GapTeeth));
+                retVal.Add(itemTemp == null ? (UInt16)0 : Convert.ToUInt16(itemTemp.TeethNextGap));
+                retVal.Add(itemTemp == null ? (UInt16)0 : Convert.ToUInt16(itemTemp.Threshold * 1000));
             }
 
             return retVal;
