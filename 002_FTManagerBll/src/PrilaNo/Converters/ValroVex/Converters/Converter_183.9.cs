@@ -390,9 +390,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // holds capacity rows or more, no padding is written.
             for (int i = 0; i < FTManager_Bll.FTAdjust.Configuration.Injection.InjectionAngleTable.INJANGLETABLECAPACITY - Ajuste.Config.InjAngleTable.Table.Count; i++)
             {
-                buffer.Add(Convert.ToUInt16(item.Saida));
-                buffer.Add(Convert.ToUInt16(item.Bancada));
-                buffer.Add(Convert.ToUInt16(item.Angulo * 10));
+                buffer.Add(item == null ? (UInt16)0 : Convert.ToUInt16(item.Saida));
+                buffer.Add(item == null ? (UInt16)0 : Convert.ToUInt16(item.Bancada));
+                buffer.Add(item == null ? (UInt16)0 : Convert.ToUInt16(item.Angulo * 10));
             }
             return buffer;
         }
@@ -405,7 +405,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         {
             ByteArray buffer = new ByteArray();
 
-            // The padding loop reuses this last row, so the table needs at least one entry.
+            // The padding loop reuses this last row, or writes zeros when there is none.
             FTManager_Bll.FTAdjust.Configuration.Ignition.IgnitionAngleItem item = null;
             foreach (int key in Ajuste.Config.IgnAngleTable.Table.Keys)
             {
@@ -416,8 +416,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             }
             for (int i = 0; i < FTManager_Bll.FTAdjust.Configuration.Ignition.IgnitionAngleTable.IGNANGLETABLECAPACITY - Ajuste.Config.IgnAngleTable.Table.Count; i++)
             {
-                buffer.Add(Convert.ToUInt16(item.Saida));
-                buffer.Add(Convert.ToUInt16(item.Angulo * 10));
+                buffer.Add(item == null ? (UInt16)0 : Convert.ToUInt16(item.Saida));
+                buffer.Add(item == null ? (UInt16)0 : Convert.ToUInt16(item.Angulo * 10));
             }
             return buffer;
         }
@@ -443,9 +443,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             }
             for (int i = 0; i < FTManager_Bll.FTAdjust.Configuration.WheelGapSetupTable.WHEELGAPSETUPTABLECAPACITY - Ajuste.Config.WheelGapTable.Table.Count; i++)
             {
-                buffer.Add(Convert.ToUInt16(item.GapTeeth));
-                buffer.Add(Convert.ToUInt16(item.TeethNextGap));
-                buffer.Add(Convert.ToUInt16(item.Threshold * 1000));
+                buffer.Add(item == null ? (UInt16)0 : Convert.ToUInt16(item.GapTeeth));
+                buffer.Add(item == null ? (UInt16)0 : Convert.ToUInt16(item.TeethNextGap));
+                buffer.Add(item == null ? (UInt16)0 : Convert.ToUInt16(item.Threshold * 1000));
             }
             return buffer;
         }
