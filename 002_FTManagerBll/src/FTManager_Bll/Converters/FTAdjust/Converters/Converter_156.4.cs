@@ -198,7 +198,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bitArray = new BitArray(buffer.ToArray());
 
             // Any shorter buffer is rejected here before a flag is written.
-            if (bitArray.Count < 16) throw new InvalidOperationException("Buffer de tamanho inválido.");
+            if (bitArray.Count < 24) throw new InvalidOperationException("Buffer de tamanho inválido.");
 
             // Cylinders 1..16 map to indexes 0..15 in order, which is the first two bytes.
             Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil1 = bitArray[0];
