@@ -335,7 +335,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters {
       // different order from the other flag blocks in this class.
       BitArray bits = new BitArray(buffer.ToArray());
 
-      if (bits.Count < 16) throw new InvalidOperationException("Buffer de tamanho inválido.");
+      if (bits.Count < 24) throw new InvalidOperationException("Buffer de tamanho inválido.");
 
       #region Inj_Lambda_O2_Cil1
       Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil1 = bits[0];
