@@ -188,7 +188,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             var bits = new BitArray(buffer.ToArray());
             // The check runs before any assignment, so a rejected buffer leaves
             // InjLambdaSensorsFlags unchanged.
-            if (bits.Count < 16)
+            if (bits.Count < 24)
                 throw new InvalidOperationException("Buffer de tamanho inválido.");
 
             Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil1 = bits[0];
