@@ -188,7 +188,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // Each index maps to one flag. Bits 0..15 are cylinders 1..16, and the next indices
             // are the bank and exhaust sensors.
-            if (ba.Count < 16) throw new InvalidOperationException("Buffer de tamanho inválido.");
+            if (ba.Count < 24) throw new InvalidOperationException("Buffer de tamanho inválido.");
 
             Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil1 = ba[0];
             Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil2 = ba[1];
