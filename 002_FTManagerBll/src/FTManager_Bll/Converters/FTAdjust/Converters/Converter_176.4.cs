@@ -134,7 +134,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // of the first byte, and bits[8] is the least significant bit of the second.
             BitArray bits = new BitArray(buffer.ToArray());
             // A failing check throws before any per-cylinder flag is assigned.
-            if (bits.Count < 16)
+            if (bits.Count < 24)
                 throw new InvalidOperationException("Buffer de tamanho inválido.");
 
             // Cylinders 1 to 16 map one to one onto bits 0 to 15 in ascending order.
