@@ -161,7 +161,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // BitArray puts bit 0 at the lowest bit of the first byte, so cylinder 1 is 0x01 of
             // byte 0 and cylinder 9 is 0x01 of byte 1.
             BitArray data = new BitArray(buffer.ToArray());
-            if (data.Count < 16) throw new InvalidOperationException("Buffer de tamanho inválido.");
+            if (data.Count < 24) throw new InvalidOperationException("Buffer de tamanho inválido.");
 
             Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil1 = data[0];
             Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil2 = data[1];
