@@ -187,7 +187,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         private void InjLambdaSensorsFlags_SetData(ByteArray buffer)
         {
             BitArray bits = new BitArray(buffer.ToArray());
-            if (bits.Count < 16) throw new InvalidOperationException("Buffer de tamanho inválido.");
+            if (bits.Count < 24) throw new InvalidOperationException("Buffer de tamanho inválido.");
 
             // Each cylinder flag is copied as-is. Cylinder N reads index N-1.
             Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil1 = bits[0];
