@@ -166,7 +166,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // byte, so positions are not comparable with the other methods.
             BitArray RawData = new BitArray(buffer.ToArray());
             // The check throws before any InjLambdaSensorsFlags field is written.
-            if (RawData.Count < 16)
+            if (RawData.Count < 24)
                 throw new InvalidOperationException("Buffer de tamanho inválido.");
 
             // Flags are assigned in cylinder order, one bit per cylinder, with index 0 for
