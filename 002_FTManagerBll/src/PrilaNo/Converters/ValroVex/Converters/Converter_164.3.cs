@@ -118,9 +118,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         {
             var bitBuffer = new BitArray(buffer.ToArray());
 
-            // Indices up to 18 are read below, so a buffer of only 16 bits fails at those reads
-            // instead of at this check.
-            if (bitBuffer.Count < 16) throw new InvalidOperationException("Buffer de tamanho inválido.");
+            // Indices up to 18 are read below, so a buffer of fewer than 3 bytes fails at this
+            // check.
+            if (bitBuffer.Count < 24) throw new InvalidOperationException("Buffer de tamanho inválido.");
 
             Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil1 = bitBuffer[0];
             Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil2 = bitBuffer[1];
