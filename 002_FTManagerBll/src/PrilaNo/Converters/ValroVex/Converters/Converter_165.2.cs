@@ -157,7 +157,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             var ba = new global::System.Collections.BitArray(buffer.ToArray());
             // Indexes 16..18 are read below, so they depend on the buffer holding at least three
             // bytes.
-            if (ba.Count < 16) throw new InvalidOperationException("Buffer de tamanho inválido.");
+            if (ba.Count < 24) throw new InvalidOperationException("Buffer de tamanho inválido.");
 
             Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil1 = ba[ 0];
             Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil2 = ba[ 1];
