@@ -243,7 +243,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         private void InjLambdaSensorsFlags_SetData(ByteArray buffer)
         {
             BitArray bits = new BitArray(buffer.ToArray());
-            if (bits.Count < 16)
+            if (bits.Count < 24)
                 throw new InvalidOperationException("Buffer de tamanho inválido.");
 
             // Cylinder N maps to bits[N-1]. Cylinders 1 to 8 come from the first byte and
