@@ -136,7 +136,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         private void InjLambdaSensorsFlags_SetData(ByteArray buffer)
         {
             var data = new System.Collections.BitArray(buffer.ToArray());
-            if (data.Count < 16) throw new InvalidOperationException("Buffer de tamanho inválido.");
+            if (data.Count < 24) throw new InvalidOperationException("Buffer de tamanho inválido.");
             Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil1 = data[0];
             Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil2 = data[1];
             Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil3 = data[2];
