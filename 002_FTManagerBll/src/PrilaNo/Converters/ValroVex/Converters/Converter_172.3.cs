@@ -153,10 +153,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         private void InjLambdaSensorsFlags_SetData(ByteArray buffer)
         {
             var array = new BitArray(buffer.ToArray());
-            // The length check requires 16 bits, while the reads below go up to index 18. A
-            // shorter BitArray makes the indexer throw ArgumentOutOfRangeException instead of the
-            // InvalidOperationException raised here.
-            if (array.Count < (sizeof(UInt16) * 8)) throw new InvalidOperationException("Buffer de tamanho inválido.");
+            // The reads below go up to index 18, so the length check requires three bytes.
+            if (array.Count < 24) throw new InvalidOperationException("Buffer de tamanho inválido.");
 
             Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil1 = array[0];
             Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil2 = array[1];
