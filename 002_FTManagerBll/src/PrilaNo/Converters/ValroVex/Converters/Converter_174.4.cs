@@ -124,7 +124,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // BitArray built from bytes is little-endian within each byte. The byte order of the
             // buffer therefore decides which cylinder each bit belongs to.
             BitArray buff = new BitArray(buffer.ToArray());
-            if (buff.Count < 16) throw new System.InvalidOperationException("Buffer de tamanho inválido.");
+            if (buff.Count < 24) throw new System.InvalidOperationException("Buffer de tamanho inválido.");
 
             Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil1 = buff[0];
             Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil2 = buff[1];
