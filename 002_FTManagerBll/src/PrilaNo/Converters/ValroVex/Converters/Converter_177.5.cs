@@ -236,7 +236,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // block.
             var bitArray = new BitArray(buffer.ToArray());
 
-            if (bitArray.Count < 16)
+            if (bitArray.Count < 24)
                 throw new InvalidOperationException("Buffer de tamanho inválido.");
 
             Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil1 = bitArray[0];
