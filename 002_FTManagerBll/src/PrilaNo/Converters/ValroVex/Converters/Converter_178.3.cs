@@ -140,7 +140,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 			// differs from the other flag words in this class.
 			BitArray _injLambdaSensorsFlags =
 				new BitArray(buffer.ToArray());
-			if (_injLambdaSensorsFlags.Count < 16)
+			if (_injLambdaSensorsFlags.Count < 24)
 				throw new InvalidOperationException("Buffer de tamanho inválido.");
 			Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil1 = _injLambdaSensorsFlags[0];
 			Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil2 = _injLambdaSensorsFlags[1];
