@@ -103,9 +103,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // indices follow the natural bit numbering of each byte.
             BitArray arr = new BitArray(buffer.ToArray());
 
-            // The check only guarantees 16 bits, yet indices 16 to 18 are read below, so a 2-byte
-            // buffer passes the check and then throws ArgumentOutOfRangeException at index 16.
-            if (arr.Count < 16)
+            // Indices 16 to 18 are read below, so the check requires three bytes.
+            if (arr.Count < 24)
                 throw new InvalidOperationException("Buffer de tamanho inválido.");
 
             Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil1 = (arr[0]);
