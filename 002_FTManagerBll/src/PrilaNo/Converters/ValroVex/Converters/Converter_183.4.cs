@@ -131,7 +131,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         {
             BitArray bits = new BitArray(buffer.ToArray());
 
-            if (bits.Count < 16) throw new InvalidOperationException("Buffer de tamanho inválido.");
+            if (bits.Count < 24) throw new InvalidOperationException("Buffer de tamanho inválido.");
 
             // Cylinders 1 to 16 map in order to bits 0 to 15, one flag each.
             Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil1 = bits[0];
