@@ -246,8 +246,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         private void InjLambdaSensorsFlags_SetData(ByteArray buffer)
         {
             var flags = new System.Collections.BitArray(buffer.ToArray());
-            // Each byte gives 8 bits, so this check needs at least 2 bytes.
-            if (flags.Count < (16))
+            // Each byte gives 8 bits, so this check needs at least 3 bytes.
+            if (flags.Count < (24))
                 throw new InvalidOperationException("Buffer de tamanho inválido.");
 
             // Cylinders 1–16 take indexes 0–15 in order. The bank and exhaust sensors follow at
