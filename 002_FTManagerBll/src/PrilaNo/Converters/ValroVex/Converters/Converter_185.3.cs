@@ -160,9 +160,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         {
             var bitArray = new BitArray(buffer.ToArray());
 
-            // The threshold counts bits, so 16 means two bytes. The cylinder, bank and exhaust
+            // The threshold counts bits, so 24 means three bytes. The cylinder, bank and exhaust
             // flags are read from indices 0 to 18.
-            if (bitArray.Count < 16)
+            if (bitArray.Count < 24)
                 throw new InvalidOperationException("Buffer de tamanho inválido.");
 
             // Each cylinder flag maps directly to one bit: cylinder n uses index n-1.
