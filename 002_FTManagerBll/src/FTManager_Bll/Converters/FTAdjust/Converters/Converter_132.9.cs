@@ -212,6 +212,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
                 // Clamping to the Int16 range keeps Convert.ToInt16 below from throwing on extreme
                 // limits.
+                if (Double.IsNaN(min)) min = 0.0;
+                if (Double.IsNaN(max)) max = 0.0;
                 if (min < -32768.0) min = -32768.0;
                 if (min > 32767.0) min = 32767.0;
                 if (max < -32768.0) max = -32768.0;
