@@ -267,6 +267,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 double maxval = channel.MaxValue / fatorconversao;
 
                 //Limitando a faixa do valor
+                if (double.IsNaN(minval)) minval = 0;
+                if (double.IsNaN(maxval)) maxval = 0;
                 if (minval < -32768) minval = -32768;
                 if (minval > 32767) minval = 32767;
                 if (maxval < -32768) maxval = -32768;
