@@ -311,6 +311,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // Clamping first keeps Convert.ToInt16 from throwing OverflowException on values
                 // outside the 16-bit range. Convert also rounds to the nearest even number, so 2.5
                 // is written as 2.
+                if (double.IsNaN(min)) min = 0;
+                if (double.IsNaN(max)) max = 0;
                 if (min < (double)Int16.MinValue) min = (double)Int16.MinValue;
                 if (min > (double)Int16.MaxValue) min = (double)Int16.MaxValue;
                 if (max < (double)Int16.MinValue) max = (double)Int16.MinValue;
