@@ -329,6 +329,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 double MinValue = FTManagerChannel.MinValue / FTMAnagerMultFactor;
                 double MaxValue = FTManagerChannel.MaxValue / FTMAnagerMultFactor;
 
+                if (double.IsNaN(MinValue)) MinValue = 0;
+                if (double.IsNaN(MaxValue)) MaxValue = 0;
                 if (MinValue < -32768) MinValue = -32768;
                 if (MinValue > 32767) MinValue = 32767;
                 if (MaxValue < -32768) MaxValue = -32768;
