@@ -368,6 +368,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // Clamp before converting, because Convert.ToInt16 throws on out-of-range values.
                 // For example, MinValue 5000 with a divisor of 0.1 gives 50000, which is stored as
                 // 32767.
+                if (double.IsNaN(minValue)) minValue = 0;
+                if (double.IsNaN(maxValue)) maxValue = 0;
                 if (minValue < Int16.MinValue) minValue = Int16.MinValue;
                 if (minValue > Int16.MaxValue) minValue = Int16.MaxValue;
                 if (maxValue < Int16.MinValue) maxValue = Int16.MinValue;
