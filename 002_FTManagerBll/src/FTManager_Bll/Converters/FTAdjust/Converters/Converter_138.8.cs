@@ -485,6 +485,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
                 // Clamping to the Int16 range keeps Convert.ToInt16 from throwing on very large or
                 // very small limits.
+                if (double.IsNaN(minValeu))
+                    minValeu = 0;
+                if (double.IsNaN(maxValeu))
+                    maxValeu = 0;
                 if (minValeu < (double)Int16.MinValue)
                     minValeu = (double)Int16.MinValue;
                 if (minValeu > (double)Int16.MaxValue)
