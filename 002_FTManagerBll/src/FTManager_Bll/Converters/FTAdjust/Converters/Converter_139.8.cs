@@ -462,6 +462,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 double max = (ftmainfo.MaxValue) / factor;
 
                 // Limites lógicos é de -32768 à 32767, não pode exceeder este range
+                if (double.IsNaN(min)) min = 0;
+                if (double.IsNaN(max)) max = 0;
                 if (min < Int16.MinValue) min = Int16.MinValue;
                 if (min > Int16.MaxValue) min = Int16.MaxValue;
                 if (max < Int16.MinValue) max = Int16.MinValue;
