@@ -564,6 +564,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // Clamping to the Int16 range is needed because Convert.ToInt16 throws
                 // OverflowException on values outside it. A limit that is too wide is saved as
                 // -32768 or 32767 instead of making the whole conversion fail.
+                if (double.IsNaN(minValue))
+                    minValue = 0;
+                if (double.IsNaN(maxValue))
+                    maxValue = 0;
                 if (minValue < (double)Int16.MinValue)
                     minValue = (double)Int16.MinValue;
 
