@@ -499,6 +499,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
                 // Clamping to the short range keeps Convert.ToInt16 from throwing when a limit,
                 // once scaled, falls outside what 16 bits can hold.
+                if (double.IsNaN(minValue)) minValue = 0;
+                if (double.IsNaN(maxValue)) maxValue = 0;
                 if (minValue < short.MinValue) minValue = short.MinValue;
                 if (minValue > short.MaxValue) minValue = short.MaxValue;
 
