@@ -613,6 +613,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // Clamping happens before Convert.ToInt16, which would otherwise throw
             // OverflowException on an out-of-range value. A 50000 becomes 32767 and does not abort
             // the whole buffer.
+            if (double.IsNaN(minValue)) minValue = 0;
+            if (double.IsNaN(maxValue)) maxValue = 0;
             if (minValue < short.MinValue) minValue = short.MinValue;
             if (minValue > short.MaxValue) minValue = short.MaxValue;
             if (maxValue < short.MinValue) maxValue = short.MinValue;
