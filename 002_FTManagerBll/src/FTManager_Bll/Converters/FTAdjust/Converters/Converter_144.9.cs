@@ -631,6 +631,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // The raw values are clamped to the Int16 range here. Without the clamp,
                 // Convert.ToInt16 would throw OverflowException when a small gain produces a large
                 // quotient.
+                if (double.IsNaN(min)) min = 0;
+                if (double.IsNaN(max)) max = 0;
                 if (min < -32768) min = -32768;
                 if (min > 32767) min = 32767;
                 if (max < -32768) max = -32768;
