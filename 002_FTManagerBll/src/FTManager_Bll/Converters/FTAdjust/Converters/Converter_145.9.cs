@@ -520,6 +520,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
                 // The limits are clamped to the Int16 range before conversion, because
                 // Convert.ToInt16 throws OverflowException on values outside it.
+                if (double.IsNaN(min)) min = 0;
+                if (double.IsNaN(max)) max = 0;
                 if (min < Int16.MinValue) min = Int16.MinValue;
                 if (min > Int16.MaxValue) min = Int16.MaxValue;
                 if (max < Int16.MinValue) max = Int16.MinValue;
