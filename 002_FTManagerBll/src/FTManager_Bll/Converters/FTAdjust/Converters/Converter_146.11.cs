@@ -67,8 +67,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 double fscale_sup = track.MaxValue / medidaCanal;
 
                 // Clamping keeps Convert.ToInt16 from throwing OverflowException on out-of-range
-                // values. A NaN from a zero factor is not caught by these comparisons and still
-                // throws.
+                // values. A NaN from a zero factor is not caught by these comparisons, so it is
+                // written as zero first.
+                if (double.IsNaN(fscale_inf)) fscale_inf = 0;
+                if (double.IsNaN(fscale_sup)) fscale_sup = 0;
                 if (fscale_inf < Int16.MinValue) fscale_inf = Int16.MinValue;
                 if (fscale_inf > Int16.MaxValue) fscale_inf = Int16.MaxValue;
                 if (fscale_sup < Int16.MinValue) fscale_sup = Int16.MinValue;
