@@ -78,6 +78,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
                 // The value is clamped to the Int16 range first, because Convert.ToInt16 throws
                 // OverflowException when given an out-of-range double.
+                if (double.IsNaN(minValue)) minValue = 0;
+                if (double.IsNaN(maxValue)) maxValue = 0;
                 if (minValue < short.MinValue) minValue = short.MinValue;
                 if (minValue > short.MaxValue) minValue = short.MaxValue;
 
