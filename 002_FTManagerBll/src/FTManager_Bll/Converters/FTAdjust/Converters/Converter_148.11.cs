@@ -72,6 +72,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // Clamp before converting, because Convert.ToInt16 would throw on out-of-range
                 // values. For example, with scale 0.1 and MaxValue 5000, max is 50000 and is sent
                 // as 32767.
+                if (double.IsNaN(min)) min = 0;
+                if (double.IsNaN(max)) max = 0;
                 if (min < -32768) min = -32768;
                 if (min > 32767) min = 32767;
                 if (max < -32768) max = -32768;
