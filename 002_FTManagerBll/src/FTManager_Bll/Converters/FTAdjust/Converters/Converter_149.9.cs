@@ -80,6 +80,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
                 // The limits are clamped first because Convert.ToInt16 throws on values out of
                 // range instead of saturating.
+                if (double.IsNaN(value1)) value1 = 0;
+                if (double.IsNaN(value2)) value2 = 0;
                 if (value1 < -32768) value1 = -32768;
                 if (value1 > 32767) value1 = 32767;
 
