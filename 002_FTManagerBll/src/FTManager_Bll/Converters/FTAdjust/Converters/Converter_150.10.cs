@@ -81,10 +81,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 double maxAuxLimit = (canal.MaxValue / fatorConversao);
 
                 // Limitar inf e sup a short16 caso haja overflow
+                if (double.IsNaN(minAuxLimit))
+                    minAuxLimit = 0;
+                if (double.IsNaN(maxAuxLimit))
+                    maxAuxLimit = 0;
                 if (minAuxLimit < -32768)
                     minAuxLimit = -32768;
                 // Clamping stops Convert.ToInt16 from throwing an OverflowException. An infinite
-                // quotient is also clamped here, but NaN passes through and still throws below.
+                // quotient is also clamped here, and NaN was already written as zero above.
                 if (minAuxLimit > 32767)
                     minAuxLimit = 32767;
                 if (maxAuxLimit < -32768)
