@@ -69,6 +69,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
                 // The clamp keeps Convert.ToInt16 from throwing OverflowException on scaled limits
                 // outside the Int16 range. Convert.ToInt16 rounds halves to even.
+                if (double.IsNaN(mind)) mind = 0;
+                if (double.IsNaN(maxd)) maxd = 0;
                 if (mind < -32768) mind = -32768;
                 if (mind > 32767) mind = 32767;
 
