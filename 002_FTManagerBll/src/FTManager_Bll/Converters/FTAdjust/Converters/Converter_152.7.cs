@@ -123,7 +123,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 Double dmaxValue = ftmChannel.MaxValue / SensorMeasureValue;
                 // Clamping keeps the raw limits inside Int16 so Convert.ToInt16 below cannot
                 // throw; a factor of zero gives an infinity that is clamped to an edge, while NaN
-                // passes the checks.
+                // passes the checks and is written as zero.
+                if (Double.IsNaN(dminValue)) dminValue = 0;
+                if (Double.IsNaN(dmaxValue)) dmaxValue = 0;
                 if (dminValue < -32768) dminValue = -32768;
                 if (dminValue > 32767) dminValue = 32767;
                 if (dmaxValue < -32768) dmaxValue = -32768;
