@@ -109,7 +109,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         tmp.Add(Convert.ToByte(item.Order));
         // Divider is the measure value of 1 for this channel, so Min/Max are stored in raw units.
         // Example: divider 0.1 and MinValue 12.5 gives 125. A divider of 0 would give an infinity
-        // that the clamps below turn into the range limit.
+        // that the clamps below turn into the range limit, or NaN for a zero limit, which is
+        // written as zero.
         double divider = MeasureValueUtils.GetMeasureValue(item.ChannelID, 1, this.Ajuste, VERSION);
 
         double minValue = item.MinValue / divider;
@@ -117,6 +118,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
         // Clamps to the Int16 range so Convert.ToInt16 cannot throw OverflowException on extreme
         // limits.
+        if (double.IsNaN(minValue))
+        {
+          minValue = 0;
+        }
+        if (double.IsNaN(maxValue))
+        {
+          maxValue = 0;
+        }
         if (minValue < -32768)
         {
           minValue = -32768;
