@@ -159,10 +159,12 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // to get raw units, then clamped to the Int16 range so that Convert.ToInt16 cannot
                 // throw. For example, with a scale of 0.1, a MaxValue of 5000 gives 50000, which
                 // is clamped to 32767. A scale of 0 gives infinity or NaN, and NaN passes the
-                // clamps, so ToInt16 throws.
+                // clamps, so it is written as zero first.
                 Double valueScaleRawData = MeasureValueUtils.GetMeasureValue(channel.ChannelID, 1, Ajuste, VERSION);
                 Double minValueRawData = channel.MinValue / valueScaleRawData;
                 Double maxValueRawData = channel.MaxValue / valueScaleRawData;
+                if (Double.IsNaN(minValueRawData)) { minValueRawData = 0; }
+                if (Double.IsNaN(maxValueRawData)) { maxValueRawData = 0; }
                 if (minValueRawData < Int16.MinValue) { minValueRawData = Int16.MinValue; }
                 if (minValueRawData > Int16.MaxValue) { minValueRawData = Int16.MaxValue; }
                 if (maxValueRawData < Int16.MinValue) { maxValueRawData = Int16.MinValue; }
