@@ -132,6 +132,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // Clamping to the Int16 range is needed because Convert.ToInt16 throws
                 // OverflowException rather than saturating; it also rounds to nearest even, not
                 // truncates.
+                if (double.IsNaN(datalogger_min))
+                    datalogger_min = 0d;
+                if (double.IsNaN(datalogger_max))
+                    datalogger_max = 0d;
                 if (datalogger_min < -32768d)
                     datalogger_min = -32768d;
                 if (datalogger_min > 32767d)
