@@ -324,9 +324,11 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                     double measureValue = FTManager_Bll.Util.MeasureValueUtils.GetMeasureValue(item.ChannelID, 1, Ajuste, VERSION);
                     double tempValue;
                     tempValue = item.MinValue / measureValue;
+                    if (double.IsNaN(tempValue)) tempValue = 0;
                     if (tempValue < -32768) tempValue = -32768; if (tempValue > 32767) tempValue = 32767;
                     ftmanager.Add(Convert.ToInt16(tempValue));
                     tempValue = item.MaxValue / measureValue;
+                    if (double.IsNaN(tempValue)) tempValue = 0;
                     if (tempValue < -32768) tempValue = -32768; if (tempValue > 32767) tempValue = 32767;
                     ftmanager.Add(Convert.ToInt16(tempValue));
                 }
