@@ -428,6 +428,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 double max = item.MaxValue / value;
 
                 //corrigi overflow - int16 vai de -32768 a 32767
+                if (double.IsNaN(min))
+                {
+                    min = 0;
+                }
+                if (double.IsNaN(max))
+                {
+                    max = 0;
+                }
                 if (min < (double)(-32768))
                 {
                     min = -32768; 
