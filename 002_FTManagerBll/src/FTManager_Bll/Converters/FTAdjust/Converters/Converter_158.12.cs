@@ -252,6 +252,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // range is wider than 16 bits.
                 double MinMeasured = channel.MinValue / measureVal;
                 double MaxMeasured = channel.MaxValue / measureVal;
+                if (double.IsNaN(MinMeasured)) MinMeasured = 0;
+                if (double.IsNaN(MaxMeasured)) MaxMeasured = 0;
                 if (MinMeasured < -32768) MinMeasured = -32768;
                 if (MinMeasured > 32767) MinMeasured = 32767;
                 if (MaxMeasured < -32768) MaxMeasured = -32768;
