@@ -234,6 +234,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 double tempMin = temp.MinValue / factor;
                 double tempMax = temp.MaxValue / factor;
                 // Clamping keeps Convert.ToInt16 from throwing on ranges the raw type cannot hold.
+                if (double.IsNaN(tempMin))
+                    tempMin = 0;
+                if (double.IsNaN(tempMax))
+                    tempMax = 0;
                 if (tempMin < Int16.MinValue)
                     tempMin = Int16.MinValue;
                 if (tempMin > Int16.MaxValue)
