@@ -245,6 +245,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 double Valor_Min = channel.MinValue / Valor_Multiplicacao;
                 double Valor_Max = channel.MaxValue / Valor_Multiplicacao;
                 // Limits are clamped to the Int16 range so the conversion below cannot overflow.
+                if (double.IsNaN(Valor_Min)) Valor_Min = 0; if (double.IsNaN(Valor_Max)) Valor_Max = 0;
                 if (Valor_Min < Int16.MinValue) Valor_Min = Int16.MinValue; if (Valor_Min > Int16.MaxValue) Valor_Min = Int16.MaxValue;
                 if (Valor_Max < Int16.MinValue) Valor_Max = Int16.MinValue; if (Valor_Max > Int16.MaxValue) Valor_Max = Int16.MaxValue;
                 buffer.Add(Convert.ToInt16(Valor_Min));
