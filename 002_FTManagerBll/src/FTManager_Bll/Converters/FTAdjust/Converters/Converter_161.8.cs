@@ -340,6 +340,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // The limits are clamped to the Int16 range first because Convert.ToInt16 throws
                 // OverflowException outside it. Convert.ToInt16 also rounds half to even, so 2.5
                 // becomes 2.
+                if (double.IsNaN(minVal)) minVal = 0;
+                if (double.IsNaN(maxVal)) maxVal = 0;
                 if (minVal < -32768) minVal = -32768;
                 if (minVal > 32767) minVal = 32767;
                 if (maxVal < -32768) maxVal = -32768;
