@@ -326,7 +326,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 double aux_max_value = auxFTManagerConfig.MaxValue / aux_Measure_Value;
                 // Convert.ToInt16 throws OverflowException outside the short range, so both limits
                 // are clamped first. A factor of zero gives ±Infinity, which clamps to the nearest
-                // end. NaN passes every test and still throws.
+                // end. NaN passes every test, so it is written as zero first.
+                if (double.IsNaN(aux_min_value)) aux_min_value = 0;
+                if (double.IsNaN(aux_max_value)) aux_max_value = 0;
                 if (aux_min_value < (double)short.MinValue) aux_min_value = (double)short.MinValue;
                 if (aux_min_value > (double)short.MaxValue) aux_min_value = (double)short.MaxValue;
                 if (aux_max_value < (double)short.MinValue) aux_max_value = (double)short.MinValue;
