@@ -378,6 +378,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // The limits are clamped to the Int16 range first, because Convert.ToInt16 would
                 // throw OverflowException on an out-of-range double. It rounds to the nearest
                 // whole number.
+                if (double.IsNaN(inf))
+                    inf = 0;
+                if (double.IsNaN(sup))
+                    sup = 0;
                 if (inf < Int16.MinValue)
                     inf = Int16.MinValue;
                 if (inf > Int16.MaxValue)
