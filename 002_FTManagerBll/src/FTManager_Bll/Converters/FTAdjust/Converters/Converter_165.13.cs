@@ -399,6 +399,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
                 // The value is clamped to the Int16 range first, so Convert.ToInt16 below cannot
                 // overflow on out-of-range scaled values.
+                if (double.IsNaN(minAux))
+                    minAux = 0;
+                if (double.IsNaN(maxAux))
+                    maxAux = 0;
                 if (minAux < short.MinValue)
                     minAux = short.MinValue;
                 if (minAux > short.MaxValue)
