@@ -440,8 +440,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 double max = item.MaxValue / multiplier;
 
                 // The limits are clamped to the Int16 range so that Convert.ToInt16 cannot
-                // overflow on large values. A NaN passes every comparison unchanged, and
-                // Convert.ToInt16 then throws.
+                // overflow on large values. A NaN passes every comparison unchanged, so it
+                // is written as zero first.
+                if (double.IsNaN(min)) { min = 0; }
+                if (double.IsNaN(max)) { max = 0; }
                 if (min < short.MinValue) { min = short.MinValue; }
                 if (min > short.MaxValue) { min = short.MaxValue; }
                 if (max < short.MinValue) { max = short.MinValue; }
