@@ -544,14 +544,19 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 				double Measure = MeasureValueUtils.GetMeasureValue(ChannelRef.ChannelID, 1, Ajuste, VERSION);
 				double auxRef = ChannelRef.MinValue / Measure;
 				// Clamping to the Int16 range keeps Convert.ToInt16 from throwing on large
-				// results, including the infinity from a zero step. Convert.ToInt16 rounds a
+				// results, including the infinity from a zero step, or NaN for a zero limit,
+				// which is written as zero. Convert.ToInt16 rounds a
 				// double to the nearest integer, with halves going to the even one.
+				if (double.IsNaN(auxRef))
+					auxRef = 0;
 				if (auxRef < short.MinValue)
 					auxRef = short.MinValue;
 				if (auxRef > short.MaxValue)
 					auxRef = short.MaxValue;
 				buffer.Add(Convert.ToInt16(auxRef));
 				auxRef = ChannelRef.MaxValue / Measure;
+				if (double.IsNaN(auxRef))
+					auxRef = 0;
 				if (auxRef < short.MinValue)
 					auxRef = short.MinValue;
 				if (auxRef > short.MaxValue)
