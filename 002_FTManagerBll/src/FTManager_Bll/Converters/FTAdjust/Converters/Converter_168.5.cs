@@ -494,6 +494,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
                 // Convert.ToInt16 throws OverflowException outside -32768..32767, so both bounds
                 // are clamped first. A scaled 40000 is stored as 32767.
+                if (double.IsNaN(minValue)) minValue = 0;
+                if (double.IsNaN(maxValue)) maxValue = 0;
                 if (minValue < -32768) minValue = -32768;
                 if (minValue > 32767) minValue = 32767;
                 if (maxValue < -32768) maxValue = -32768;
