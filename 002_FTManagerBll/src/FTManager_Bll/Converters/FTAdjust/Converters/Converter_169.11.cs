@@ -424,7 +424,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
                 // The limits are clamped to the Int16 range so Convert.ToInt16 cannot overflow on
                 // large values. A NaN limit, such as 0 divided by a scale of 0, passes every
-                // check, and Convert.ToInt16 throws on it.
+                // check, so it is written as zero first.
+                if (double.IsNaN(_lim_inf)) _lim_inf = 0;
+                if (double.IsNaN(_lim_sup)) _lim_sup = 0;
                 if (_lim_inf < -32768)  _lim_inf = -32768;
                 if (_lim_inf > 32767)   _lim_inf = 32767;
                 if (_lim_sup < -32768)  _lim_sup = -32768;
