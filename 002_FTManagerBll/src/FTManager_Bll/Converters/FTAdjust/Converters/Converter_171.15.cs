@@ -108,6 +108,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
                 // The clamp keeps Convert.ToInt16 from throwing. For example, MaxValue 5000 with
                 // factor 0.1 gives 50000, which is sent as 32767.
+                if (double.IsNaN(dMinValue)) dMinValue = 0;
+                if (double.IsNaN(dMaxValue)) dMaxValue = 0;
                 if (dMinValue < -32768) dMinValue = -32768;
                 if (dMinValue > 32767) dMinValue = 32767;
 
