@@ -103,6 +103,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
                 // Both limits are clamped to the short range before conversion, because
                 // Convert.ToInt16 would throw on a value out of range.
+                if (double.IsNaN(MinValue))
+                    MinValue = 0;
+                if (double.IsNaN(MaxValue))
+                    MaxValue = 0;
                 if (MinValue < short.MinValue)
                     MinValue = short.MinValue;
 
