@@ -93,6 +93,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 				var measMinValue = channel.MinValue / measureValue;
 				var measMaxValue = channel.MaxValue / measureValue;
 
+				if (double.IsNaN(measMinValue)) measMinValue = 0;
+				if (double.IsNaN(measMaxValue)) measMaxValue = 0;
 				if (measMinValue < Int16.MinValue) measMinValue = Int16.MinValue;
 				if (measMinValue > Int16.MaxValue) measMinValue = Int16.MaxValue;
 				if (measMaxValue < Int16.MinValue) measMaxValue = Int16.MinValue;
