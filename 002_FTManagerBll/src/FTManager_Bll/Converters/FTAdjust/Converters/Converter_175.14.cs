@@ -239,6 +239,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 double valMax = item.MaxValue / valDiv;
                 // Limits are clamped to the Int16 range because Convert.ToInt16 throws
                 // OverflowException outside it. A raw value of 40000 is written as 32767.
+                if (double.IsNaN(valMin)) valMin = 0;
+                if (double.IsNaN(valMax)) valMax = 0;
                 if (valMin < Int16.MinValue) valMin = Int16.MinValue;
                 if (valMin > Int16.MaxValue) valMin = Int16.MaxValue;
                 if (valMax < Int16.MinValue) valMax = Int16.MinValue;
