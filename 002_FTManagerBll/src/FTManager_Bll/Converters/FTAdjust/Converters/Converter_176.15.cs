@@ -292,6 +292,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
                 // The clamp keeps Convert.ToInt16 from throwing when a displayed range exceeds
                 // what a raw Int16 can hold.
+                if (double.IsNaN(MinRange)) MinRange = 0;
+                if (double.IsNaN(MaxRange)) MaxRange = 0;
                 if (MinRange < Int16.MinValue) MinRange = Int16.MinValue;
                 if (MinRange > Int16.MaxValue) MinRange = Int16.MaxValue;
                 if (MaxRange < Int16.MinValue) MaxRange = Int16.MinValue;
