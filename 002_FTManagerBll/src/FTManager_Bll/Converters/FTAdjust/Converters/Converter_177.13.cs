@@ -333,6 +333,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 double val2 = (item.MaxValue / value);
                 // Clamps to the Int16 range before converting, because Convert.ToInt16 throws
                 // OverflowException on values outside it.
+                if (double.IsNaN(val1)) val1 = 0;
+                if (double.IsNaN(val2)) val2 = 0;
                 if (val1 < -32768) val1 = -32768;
                 if (val1 > 32767) val1 = 32767;
                 if (val2 < -32768) val2 = -32768;
