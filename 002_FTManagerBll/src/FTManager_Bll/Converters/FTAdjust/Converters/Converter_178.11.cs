@@ -319,6 +319,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 var measureValue = MeasureValueUtils.GetMeasureValue(fTManagerChannelConfig.ChannelID, 1, Ajuste, VERSION);
                 var minValue = fTManagerChannelConfig.MinValue / measureValue;
                 var maxValue = fTManagerChannelConfig.MaxValue / measureValue;
+                if (double.IsNaN(minValue))
+                    minValue = 0;
+                if (double.IsNaN(maxValue))
+                    maxValue = 0;
                 if (minValue < -32768)
                     minValue = -32768;
                 if (minValue > 32767)
