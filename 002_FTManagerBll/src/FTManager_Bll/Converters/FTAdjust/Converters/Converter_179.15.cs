@@ -530,6 +530,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 				// The limits are clamped to the Int16 range first, because Convert.ToInt16 throws
 				// OverflowException outside that range. It rounds values inside the range to the
 				// nearest integer.
+				if (double.IsNaN(min)) min = 0;
+				if (double.IsNaN(max)) max = 0;
 				if (min < -32768) min = -32768;
 				if (min > 32767) min = 32767;
 				if (max < -32768) max = -32768;
