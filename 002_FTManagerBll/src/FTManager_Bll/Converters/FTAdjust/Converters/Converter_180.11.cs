@@ -556,6 +556,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // The raw values are clamped to the Int16 range before Convert.ToInt16, which
                 // would otherwise throw OverflowException on out-of-range values. For example,
                 // -40000 is stored as -32768.
+                if (double.IsNaN(minValue)) minValue = 0;
+                if (double.IsNaN(maxValue)) maxValue = 0;
                 if (minValue < Int16.MinValue) minValue = Int16.MinValue;
                 if (minValue > Int16.MaxValue) minValue = Int16.MaxValue;
 
