@@ -624,7 +624,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // mv is the scale for one raw unit, so min and max are stored as raw counts. For
                 // example, a max of 150 with mv 0.1 becomes 1500. If mv is 0, the division gives
                 // infinity, which the clamps below limit to the short range, or NaN for 0 / 0,
-                // which makes Convert.ToInt16 throw.
+                // which is written as zero.
                 var mv = MeasureValueUtils.GetMeasureValue(ch.ChannelID, 1, this.Ajuste, VERSION);
 
                 double d_min = ch.MinValue / mv;
@@ -633,6 +633,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // The values are clamped to the short range so that Convert.ToInt16 cannot
                 // overflow. It then rounds to the nearest integer, with halves going to the even
                 // value.
+                if (double.IsNaN(d_min))
+                    d_min = 0;
+                if (double.IsNaN(d_max))
+                    d_max = 0;
                 if (d_min < short.MinValue)
                     d_min = short.MinValue;
 
