@@ -548,6 +548,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
                 // Both limits are clamped to the Int16 range first, because Convert.ToInt16 throws
                 // OverflowException outside it. A raw maximum of 40000 is written as 32767.
+                if (double.IsNaN(min))
+                {
+                    min = 0;
+                }
+                if (double.IsNaN(max))
+                {
+                    max = 0;
+                }
                 if (min < Int16.MinValue)
                 {
                     min = Int16.MinValue;
