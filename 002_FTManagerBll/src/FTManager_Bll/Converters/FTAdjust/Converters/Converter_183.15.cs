@@ -493,6 +493,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // Clamp to the Int16 range before Convert.ToInt16, which would otherwise throw
                 // OverflowException on out-of-range doubles. Convert.ToInt16 also rounds to
                 // nearest even, not truncates.
+                if (double.IsNaN(MinValue)) MinValue = 0;
+                if (double.IsNaN(MaxValue)) MaxValue = 0;
                 if (MinValue < Int16.MinValue) MinValue = Int16.MinValue;
                 if (MinValue > Int16.MaxValue) MinValue = Int16.MaxValue;
                 if (MaxValue < Int16.MinValue) MaxValue = Int16.MinValue;
