@@ -91,6 +91,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // Clamp before converting, because Convert.ToInt16 throws OverflowException
                 // outside -32768..32767. With this clamp, a limit of 5000 and fmerge 0.1 is sent
                 // as 32767.
+                if (double.IsNaN(tmp_scale_max)) tmp_scale_max = 0;
+                if (double.IsNaN(tmp_scale_min)) tmp_scale_min = 0;
                 if (tmp_scale_max < (double)Int16.MinValue) tmp_scale_max = (double)Int16.MinValue;
                 if (tmp_scale_max > (double)Int16.MaxValue) tmp_scale_max = (double)Int16.MaxValue;
                 if (tmp_scale_min < (double)Int16.MinValue) tmp_scale_min = (double)Int16.MinValue;
