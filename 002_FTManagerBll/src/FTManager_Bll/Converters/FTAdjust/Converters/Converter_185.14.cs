@@ -75,6 +75,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 				double maxValue = channelConfig.MaxValue / indicatorMultiplier;
 				// Clamping to the Int16 range keeps Convert.ToInt16 from throwing
 				// OverflowException on out-of-range limits.
+				if (double.IsNaN(minValue))
+					minValue = 0;
+				if (double.IsNaN(maxValue))
+					maxValue = 0;
 				if (minValue < Int16.MinValue)
 					minValue = Int16.MinValue;
 				if (minValue > Int16.MaxValue)
