@@ -338,6 +338,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // Convert.ToInt16 throws OverflowException on out-of-range values; for example a
                 // MaxValue of 5000 with a measure factor of 0.1 gives 50000, which is written as
                 // 32767.
+                if(double.IsNaN(minValue)) minValue = 0;
+                if(double.IsNaN(maxValue)) maxValue = 0;
                 if(minValue < short.MinValue) minValue = short.MinValue; // fix overflow converting to int16
                 if(minValue > short.MaxValue) minValue = short.MaxValue; // fix overflow converting to int16
                 if(maxValue < short.MinValue) maxValue = short.MinValue; // fix overflow converting to int16
