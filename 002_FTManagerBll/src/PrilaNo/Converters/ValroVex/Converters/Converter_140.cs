@@ -420,6 +420,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // The raw values are clamped to the short range before conversion, because
                 // Convert.ToInt16 throws OverflowException outside -32768 to 32767.
                 // Convert.ToInt16 also rounds halves to even.
+                if (double.IsNaN(minValue)) minValue = 0;
+                if (double.IsNaN(maxValue)) maxValue = 0;
                 if (minValue < short.MinValue) minValue = short.MinValue;
                 if (minValue > short.MaxValue) minValue = short.MaxValue;
                 if (maxValue < short.MinValue) maxValue = short.MinValue;
