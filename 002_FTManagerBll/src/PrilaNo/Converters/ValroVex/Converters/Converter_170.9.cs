@@ -532,6 +532,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 var maxValue = config.MaxValue / measureValue;
                 // Clamping to the Int16 range keeps Convert.ToInt16 from throwing on scaled values
                 // that fall out of range. Out-of-range limits are saturated instead.
+                if (double.IsNaN(minValue))
+                    minValue = 0;
+                if (double.IsNaN(maxValue))
+                    maxValue = 0;
                 if (minValue < short.MinValue)
                     minValue = short.MinValue;
                 if (minValue > short.MaxValue)
