@@ -95,6 +95,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // Clamping is done before Convert.ToInt16, which would otherwise throw
                 // OverflowException. For example, MinValue 1000 with escala 0.1 gives 10000, which
                 // fits. 5000 with escala 0.1 gives 50000, which is written as 32767.
+                if (double.IsNaN(val_min)) val_min = 0;
+                if (double.IsNaN(val_max)) val_max = 0;
                 if (val_min < Int16.MinValue) val_min = Int16.MinValue;
                 if (val_min > Int16.MaxValue) val_min = Int16.MaxValue;
                 if (val_max < Int16.MinValue) val_max = Int16.MinValue;
