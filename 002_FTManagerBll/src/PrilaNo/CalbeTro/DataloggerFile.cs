@@ -1800,7 +1800,7 @@ namespace FTManager_Bll.CalbeTro
             {
                 fs = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.Read);
 
-                using (FileStream fsd = File.Create(Path.GetTempFileName()))
+                using (FileStream fsd = File.Create(Path.GetTempFileName(), 4096, FileOptions.DeleteOnClose))
                 {
                     using (DeflateStream decompressionStream = new DeflateStream(fs, CompressionMode.Decompress))
                     {
@@ -1844,7 +1844,7 @@ namespace FTManager_Bll.CalbeTro
                 BinaryFormatter formatter = new BinaryFormatter();
                 formatter.Binder = new DataloggerFileDeserializationBinder();
 
-                FileStream s = new FileStream(tmppath, FileMode.Create, FileAccess.ReadWrite, FileShare.None);
+                FileStream s = new FileStream(tmppath, FileMode.Create, FileAccess.ReadWrite, FileShare.None, 4096, FileOptions.DeleteOnClose);
                 formatter.Serialize(s, logfile);
                 s.Position = 0;
 
