@@ -167,22 +167,15 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                     for (int j = 1; j < matriz[i].Length; j++)
                     {
                         // Each cell is keyed by its own column breakpoint, so duplicate column
-                        // values keep the first cell; this check only stops an index past the end.
-                        if (j < matriz[0].Length)
-                        {
-                            if (!objDinamico.ContainsKey(matriz[0][j] / fCol))
-                                objDinamico.Add(matriz[0][j] / fCol, matriz[i][j] / fVal);
-                        }
+                        // values keep the first cell.
+                        if (!objDinamico.ContainsKey(matriz[0][j] / fCol))
+                            objDinamico.Add(matriz[0][j] / fCol, matriz[i][j] / fVal);
                     }
 
                     // Rows are keyed by their own row breakpoint in the same way, and a row whose
                     // key already exists is dropped.
-                    if (i < matriz.Length)
-                    {
-                        if (!objTabela.ContainsKey(matriz[i][0] / fRow))
-                            objTabela.Add(matriz[i][0] / fRow, objDinamico);
-
-                    }
+                    if (!objTabela.ContainsKey(matriz[i][0] / fRow))
+                        objTabela.Add(matriz[i][0] / fRow, objDinamico);
                 }
 
                 ecuTable.Tabela = objTabela;

@@ -382,17 +382,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                     {
                         // Each cell is keyed by its own column header, so a column whose header
                         // was a duplicate is skipped.
-                        if (ct < matriz[0].Length)
-
-                            if (!row.ContainsKey(matriz[0][ct] / fatorC))
-                                row.Add(matriz[0][ct] / fatorC, matriz[rt][ct] / fatorV);
+                        if (!row.ContainsKey(matriz[0][ct] / fatorC))
+                            row.Add(matriz[0][ct] / fatorC, matriz[rt][ct] / fatorV);
                     }
 
-                    // The same guard for rows. A row whose header was a duplicate is built but not
+                    // The same for rows. A row whose header was a duplicate is built but not
                     // added.
-                    if (rt < matriz.Length)
-                        if (!table_sdata.ContainsKey(matriz[rt][0] / fatorL))
-                            table_sdata.Add(matriz[rt][0] / fatorL, row);
+                    if (!table_sdata.ContainsKey(matriz[rt][0] / fatorL))
+                        table_sdata.Add(matriz[rt][0] / fatorL, row);
                 }
                 ecuTable.Tabela = table_sdata;
             }

@@ -173,17 +173,13 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                     {
                         // Cells are keyed by the column axis value read for their own position.
                         double colKey = matriz[0][w] / colFator;
-                        {
-                            // If two cells get the same key, the first one is kept.
-                            if (!dict.ContainsKey(colKey))
-                                dict.Add(colKey, matriz[h][w] / valFator);
-                        }
+                        // If two cells get the same key, the first one is kept.
+                        if (!dict.ContainsKey(colKey))
+                            dict.Add(colKey, matriz[h][w] / valFator);
                     }
                     double rowKey = matriz[h][0] / rowFator;
-                    {
-                        if (!tabela.ContainsKey(rowKey))
-                            tabela.Add(rowKey, dict);
-                    }
+                    if (!tabela.ContainsKey(rowKey))
+                        tabela.Add(rowKey, dict);
                 }
                 ecuTable.Tabela = tabela;
             }

@@ -283,9 +283,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                     // A table with only one axis has rows of length 2, so each row gets one value.
                     for (var idxCol = 1; idxCol < matriz[idxLin].Length; idxCol++)
                     {
-                        // A value is added only when a column axis exists at that position. If a
-                        // key already exists, the first value for it is kept.
-                        if (idxCol < matriz[0].Length && !itemLinha.ContainsKey(matriz[0][idxCol] / colGain))
+                        // Each value is keyed by its own column axis value. If a key already
+                        // exists, the first value for it is kept.
+                        if (!itemLinha.ContainsKey(matriz[0][idxCol] / colGain))
                             itemLinha.Add(matriz[0][idxCol] / colGain, matriz[idxLin][idxCol] / valGain);
                     }
 
