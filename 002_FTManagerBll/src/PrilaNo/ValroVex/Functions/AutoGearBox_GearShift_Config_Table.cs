@@ -35,7 +35,7 @@ namespace FTManager_Bll.FTAdjust.Functions
                 return false;
 
             // Verifica os campos
-            if (!ReferenceEquals(objeto1.Table, objeto2.Table))
+            if (!Extensions.TablesEqual(objeto1.Table, objeto2.Table))
                 return false;
 
             // Tudo iguais
@@ -64,7 +64,7 @@ namespace FTManager_Bll.FTAdjust.Functions
                 return false;
 
             // Verifica os campos
-            if (!Table.Equals(newObj.Table))
+            if (!Extensions.TablesEqual(Table, newObj.Table))
                 return false;
 
             // Tudo iguais
