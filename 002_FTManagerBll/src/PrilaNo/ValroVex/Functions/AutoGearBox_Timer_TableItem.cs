@@ -99,6 +99,15 @@ namespace FTManager_Bll.FTAdjust.Functions {
             }
         }
 
-        public override int GetHashCode() => base.GetHashCode();
+        public override int GetHashCode() {
+            unchecked {
+                int hash = 17;
+                hash = hash * 31 + this.TPS_1.GetHashCode();
+                hash = hash * 31 + this.TPS_2.GetHashCode();
+                hash = hash * 31 + this.TPS_3.GetHashCode();
+                hash = hash * 31 + this.TPS_4.GetHashCode();
+                return hash;
+            }
+        }
     }
 }
