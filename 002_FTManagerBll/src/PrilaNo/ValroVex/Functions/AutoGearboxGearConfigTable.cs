@@ -327,13 +327,13 @@ namespace FTManager_Bll.FTAdjust.Functions
 		/// <returns>A new copy of itself.</returns>
 		public object Clone()
 		{
-			// A new array is built, but each slot takes the same row object as the source.
-			// Changing a field on a row of the clone also changes that row in the source.
+			// A new array is built, and each slot takes a copy of the source row, so the clone
+			// shares no row object with the source.
 			AutoGearBox_Gear_Config_Table tbl = new AutoGearBox_Gear_Config_Table();
 			tbl.Tbl = new AutoGearBox_Gear_Config_TableItem[TABLECAPACITY];
 			for (int i = 0; i < TABLECAPACITY; i++)
 			{
-				tbl.Tbl[i] = Tbl[i];
+				tbl.Tbl[i] = (AutoGearBox_Gear_Config_TableItem)Tbl[i]?.Clone();
 			}
 			return tbl;
 		}
@@ -367,7 +367,7 @@ namespace FTManager_Bll.FTAdjust.Functions
 			{
 				return false;
 			}
-			if (objeto1.Tbl != objeto2.Tbl) return false;
+			if (!Extensions.ItemsEqual(objeto1.Tbl, objeto2.Tbl)) return false;
 			return true;
 		}
 		/// <summary>
@@ -388,7 +388,7 @@ namespace FTManager_Bll.FTAdjust.Functions
 			{
 				return false;
 			}
-			if (!this.Tbl.Equals(objeto2.Tbl))
+			if (!Extensions.ItemsEqual(this.Tbl, objeto2.Tbl))
 			{
 				return false;
 			}
@@ -411,13 +411,13 @@ namespace FTManager_Bll.FTAdjust.Functions
 		/// <param name="source">Tabela de origem.</param>
 		public void CopyFrom(AutoGearBox_Gear_Config_Table source)
 		{
-			// As in Clone, the rows are shared with the source rather than cloned. The source
+			// As in Clone, each row is copied, so no row object is shared with the source. The source
 			// needs at least TABLECAPACITY rows, or the loop throws IndexOutOfRangeException. A
 			// null source throws only after this table's array has already been replaced.
 			Tbl = new AutoGearBox_Gear_Config_TableItem[TABLECAPACITY];
 			for (int i = 0; i < TABLECAPACITY; i++)
 			{
-				Tbl[i] = source.Tbl[i];
+				Tbl[i] = (AutoGearBox_Gear_Config_TableItem)source.Tbl[i]?.Clone();
 			}
 		}
 		/// <summary>
@@ -439,9 +439,9 @@ namespace FTManager_Bll.FTAdjust.Functions
 		/// <param name="ajuste">Ajuste de onde as tabelas de tempos e PWM são lidas.</param>
 		public void GenerateDefaultValues_II(Adjust ajuste)
 		{
-			AutoGearboxOutMapItem tabelaUpShift = ajuste.Config.AutoGearboxOut_Interm_Map_Down.Items[0].Clone();
-			AutoGearboxOutMapItem tabelaIntermadiaria = ajuste.Config.AutoGearboxOut_Interm_Map_Down.Items[0].Clone();
-			AutoGearboxOutMapItem tabelaIntermadiariaAnterior = ajuste.Config.AutoGearboxOut_Interm_Map_Down.Items[0].Clone();
+			AutoGearboxOutMapItem tabelaUpShift = null;
+			AutoGearboxOutMapItem tabelaIntermadiaria = null;
+			AutoGearboxOutMapItem tabelaIntermadiariaAnterior = null;
 			// Every row is reset before the null checks below. When a source is missing, the
 			// method returns a table of defaults, not the previous contents.
 			Tbl = new AutoGearBox_Gear_Config_TableItem[TABLECAPACITY];
