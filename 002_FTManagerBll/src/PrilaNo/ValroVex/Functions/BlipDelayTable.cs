@@ -178,7 +178,7 @@ namespace FTManager_Bll.FTAdjust.Functions
         public object Clone()
         {
             Blip_Delay_Table obj = new Blip_Delay_Table();
-            obj.Tbl = new SerializableDictionary<double, Blip_Delay_TableItem>(Tbl);
+            obj.CopyFrom(this);
             return obj;
         }
         /// <summary>
@@ -211,7 +211,7 @@ namespace FTManager_Bll.FTAdjust.Functions
             {
                 return false;
             }
-            if ((object)objeto1.Tbl != (object)objeto2.Tbl) return false;
+            if (!Extensions.TablesEqual(objeto1.Tbl, objeto2.Tbl)) return false;
             return true;
         }
         /// <summary>
@@ -232,7 +232,7 @@ namespace FTManager_Bll.FTAdjust.Functions
             {
                 return false;
             }
-            if (!this.Tbl.Equals(objeto2.Tbl))
+            if (!Extensions.TablesEqual(this.Tbl, objeto2.Tbl))
             {
                 return false;
             }
