@@ -39,7 +39,7 @@ namespace FTManager_Bll.FTAdjust.Functions {
             else if (((object)objeto1 == null) || ((object)objeto2 == null)) {
                 return false;
             }
-            else if (!(objeto1.Tbl == objeto2.Tbl))
+            else if (!Extensions.TablesEqual(objeto1.Tbl, objeto2.Tbl))
 				return false;
 			return true;
 
@@ -59,7 +59,7 @@ namespace FTManager_Bll.FTAdjust.Functions {
                 else if (other == null) {
                     ret = false;
                 }
-                else if (!this.Tbl.Equals(other.Tbl))
+                else if (!Extensions.TablesEqual(this.Tbl, other.Tbl))
                     ret = false;
 				else ret = true;
 
