@@ -215,7 +215,19 @@ namespace FTManager_Bll.FTAdjust.Functions
         /// </returns>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + TPS_1.GetHashCode();
+                hash = hash * 31 + TPS_2.GetHashCode();
+                hash = hash * 31 + TPS_3.GetHashCode();
+                hash = hash * 31 + TPS_4.GetHashCode();
+                hash = hash * 31 + TIME_1.GetHashCode();
+                hash = hash * 31 + TIME_2.GetHashCode();
+                hash = hash * 31 + TIME_3.GetHashCode();
+                hash = hash * 31 + TIME_4.GetHashCode();
+                return hash;
+            }
         }
     }
 }
