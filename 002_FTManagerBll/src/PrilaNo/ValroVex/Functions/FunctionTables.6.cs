@@ -19,7 +19,7 @@ namespace FTManager_Bll.FTAdjust.Functions
             }
             // This cast runs after the identity check and before the null test below. An argument
             // that is not a FunctionTables never reaches the table comparisons as some other type.
-            var func = (FunctionTables)obj;
+            var func = obj as FunctionTables;
 
             // A null argument returns false here, before any table is read, so no table property
             // of a null argument is touched.
