@@ -18,6 +18,8 @@ namespace FTManager_Bll.FTAdjust.IOSensors.IN
             // MAPBoost never set DeltaPercentSamples, so it stays 0 for them. Every type except
             // StrainGauge and default keeps the 50 Hz, 0.6 filter setting.
             ChConfig.ChMode = ChConfigFlagsType.ChModeEnum.Disabled;
+            ChConfig.LineaTableEnabled = true;
+            ChConfig.MaxMinEnabled = true;
             ChConfig.PuSel = false;
             ChConfig.DigitalInverted = false;
             ChConfig.PercentMode = false;
@@ -30,11 +32,10 @@ namespace FTManager_Bll.FTAdjust.IOSensors.IN
 
             List<KeyValuePair<double, double>> aux_LT = new List<KeyValuePair<double, double>>();
 
-            // DigitalConfig, LineaTableEnabled, MaxMinEnabled, CalibrationConstant and the
-            // DigitalTriggerHi/Lo pair are not reset in the baseline above. A case that does not
-            // assign one of them keeps whatever value the sensor held before this call. Moving
-            // from a digital type to an analog type therefore leaves LineaTableEnabled and
-            // MaxMinEnabled as the digital case set them.
+            // DigitalConfig, CalibrationConstant and the DigitalTriggerHi/Lo pair are not reset
+            // in the baseline above. A case that does not assign one of them keeps whatever value
+            // the sensor held before this call. LineaTableEnabled and MaxMinEnabled start enabled
+            // in the baseline, and the digital cases switch them off.
             switch (SensorType)
             {
                 // This case repeats the baseline values on purpose. It pins the "no sensor" type
