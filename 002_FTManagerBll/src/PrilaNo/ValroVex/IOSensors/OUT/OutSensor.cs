@@ -354,7 +354,13 @@ namespace FTManager_Bll.FTAdjust.IOSensors.OUT
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = (int)OutputFunction;
+                hash = hash * 31 + (int)OutputMode;
+                hash = hash * 31 + PWMTimeBase;
+                return hash;
+            }
         }
 
         public void CopyFrom(OutSensor sensor)
