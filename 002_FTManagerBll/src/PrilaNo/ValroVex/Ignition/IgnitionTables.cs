@@ -469,7 +469,7 @@ namespace FTManager_Bll.FTAdjust.Ignition
                         new double[] { 600, 600, 600, 600, 600, 600, 600, 600 },
                    });
 
-            if (Ign_Startup_Temp_Table.Tabela.Count == 0) Ign_Startup_Temp_Table.GenerateDefaultValues(DefaultValues.DEFAULT_ROW, DefaultValues.TEMP_2, 6.0);
+            if (Ign_Startup_Temp_Table.Tabela.Count == 0) Ign_Startup_Temp_Table.GenerateDefaultValues(DefaultValues.DEFAULT_ROW, DefaultValues.TEMP_8, 6.0);
 
             // Four row-axis points and six column-axis points, again with 4 rows of 6 values.
             if (Ign_FlexFuel_MainMap_Table.Tabela.Count == 0)
