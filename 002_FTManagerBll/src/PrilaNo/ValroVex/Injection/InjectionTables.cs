@@ -140,6 +140,7 @@ namespace FTManager_Bll.FTAdjust.Injection
             Inj_FlexFuel_Fast_Table = new EcuTable();
             Inj_FlexFuel_LambdaMap_Table = new EcuTable();
             Inj_FlexFuel_LambdaTPS_Table = new EcuTable();
+            Inj_CylinderTrim_LoMap_Table = new EcuTable();
         }
 
         #region clone
@@ -209,6 +210,7 @@ namespace FTManager_Bll.FTAdjust.Injection
             injectionBase.Inj_FlexFuel_Fast_Table = this.Inj_FlexFuel_Fast_Table.Clone() as EcuTable;
             injectionBase.Inj_FlexFuel_LambdaMap_Table = this.Inj_FlexFuel_LambdaMap_Table.Clone() as EcuTable;
             injectionBase.Inj_FlexFuel_LambdaTPS_Table = this.Inj_FlexFuel_LambdaTPS_Table.Clone() as EcuTable;
+            injectionBase.Inj_CylinderTrim_LoMap_Table = this.Inj_CylinderTrim_LoMap_Table.Clone() as EcuTable;
 
             return injectionBase;
         }
@@ -295,6 +297,7 @@ namespace FTManager_Bll.FTAdjust.Injection
             if (objeto1.Inj_FlexFuel_Fast_Table != objeto2.Inj_FlexFuel_Fast_Table) return false;
             if (objeto1.Inj_FlexFuel_LambdaMap_Table != objeto2.Inj_FlexFuel_LambdaMap_Table) return false;
             if (objeto1.Inj_FlexFuel_LambdaTPS_Table != objeto2.Inj_FlexFuel_LambdaTPS_Table) return false;
+            if (objeto1.Inj_CylinderTrim_LoMap_Table != objeto2.Inj_CylinderTrim_LoMap_Table) return false;
             return true;
         }
 
@@ -371,6 +374,7 @@ namespace FTManager_Bll.FTAdjust.Injection
             if (!this.Inj_FlexFuel_Fast_Table.Equals(inj.Inj_FlexFuel_Fast_Table)) return false;
             if (!this.Inj_FlexFuel_LambdaMap_Table.Equals(inj.Inj_FlexFuel_LambdaMap_Table)) return false;
             if (!this.Inj_FlexFuel_LambdaTPS_Table.Equals(inj.Inj_FlexFuel_LambdaTPS_Table)) return false;
+            if (!this.Inj_CylinderTrim_LoMap_Table.Equals(inj.Inj_CylinderTrim_LoMap_Table)) return false;
 
 
             return true;
@@ -441,6 +445,7 @@ namespace FTManager_Bll.FTAdjust.Injection
             Inj_FlexFuel_Fast_Table.CleanValues();
             Inj_FlexFuel_LambdaMap_Table.CleanValues();
             Inj_FlexFuel_LambdaTPS_Table.CleanValues();
+            Inj_CylinderTrim_LoMap_Table.CleanValues();
         }
 
         /// <summary>
@@ -481,6 +486,7 @@ namespace FTManager_Bll.FTAdjust.Injection
             Inj_EnrichPostStart_Table.GenerateDefaultValues(DefaultValues.TEMP_4, DefaultValues.TEMPO_4);
             Inj_CylinderTrim_Rpm_Table.GenerateDefaultValues(DefaultValues.RPM_16, DefaultValues.CILINDROS_12);
             Inj_CylinderTrim_Map_Table.GenerateDefaultValues(DefaultValues.MAP_16, DefaultValues.CILINDROS_12);
+            Inj_CylinderTrim_LoMap_Table.GenerateDefaultValues(DefaultValues.MAP_16, DefaultValues.CILINDROS_12);
             Inj_CylinderTrim_Time_Table.GenerateDefaultValues(DefaultValues.TEMPO_S_16, DefaultValues.CILINDROS_12);
             Inj_FastPulse_Table.GenerateDefaultValues(DefaultValues.TEMP_2, DefaultValues.RPM_2);
             Inj_DecayPulse_Table.GenerateDefaultValues(DefaultValues.TEMP_2, DefaultValues.RPM_2);
@@ -657,6 +663,8 @@ namespace FTManager_Bll.FTAdjust.Injection
                 Inj_FlexFuel_LambdaMap_Table = new EcuTable();
             if (Inj_FlexFuel_LambdaTPS_Table == null || !Inj_FlexFuel_LambdaTPS_Table.IsOK())
                 Inj_FlexFuel_LambdaTPS_Table = new EcuTable();
+            if (Inj_CylinderTrim_LoMap_Table == null || !Inj_CylinderTrim_LoMap_Table.IsOK())
+                Inj_CylinderTrim_LoMap_Table = new EcuTable();
    
             //----------------------------------------------  Legacy
             if (Inj_MainMapTable_A_Legacy.Tabela.Count == 0)
@@ -733,6 +741,8 @@ namespace FTManager_Bll.FTAdjust.Injection
                 Inj_CylinderTrim_Rpm_Table.GenerateDefaultValues(DefaultValues.RPM_16, DefaultValues.CILINDROS_12);
             if (Inj_CylinderTrim_Map_Table.Tabela.Count == 0)
                 Inj_CylinderTrim_Map_Table.GenerateDefaultValues(DefaultValues.MAP_16, DefaultValues.CILINDROS_12);
+            if (Inj_CylinderTrim_LoMap_Table.Tabela.Count == 0)
+                Inj_CylinderTrim_LoMap_Table.GenerateDefaultValues(DefaultValues.MAP_16, DefaultValues.CILINDROS_12);
             if (Inj_CylinderTrim_Time_Table.Tabela.Count == 0)
                 Inj_CylinderTrim_Time_Table.GenerateDefaultValues(DefaultValues.TEMPO_S_16, DefaultValues.CILINDROS_12);
             if (Inj_FastPulse_Table.Tabela.Count == 0)
