@@ -759,11 +759,11 @@ DASH_ITEM_BUTTON_EV_STOPGO,  /* CONTROLE DE CELULAS/EV (Unidades: BOTAO)*/ /* Li
                 DashItem = DashItemsEnum.DASH_ITEM_OILPRESSURE;
 
                 ExibMin = 0;
-                ExibMax = 10000;
+                ExibMax = 2600;
                 AlarmType = AlarmTypeEnum.ALARM_OFF;
                 AlarmMin = 0;
-                AlarmMax = 10000;
-                CautionValue = 10000;
+                AlarmMax = 2600;
+                CautionValue = 2600;
             }
             else if (Row == 2 && Column == 3)
             {
