@@ -592,8 +592,8 @@ namespace FTManager_Bll.FTAdjust.Interface {
         public double Step { get; set; }
         public int Divisor { get; set; }
         /// <summary>
-        /// This is a separate property from ExibType; the two names differ only in case. Clone,
-        /// equality and ConfigureGauges touch neither of them.
+        /// This is a separate property from ExibType; the two names differ only in case.
+        /// Equality and ConfigureGauges touch neither of them.
         /// </summary>
         public ExibTypeEnum exibType { get; set; }
         public int IsDashItemCustom { get; set; }
@@ -623,10 +623,7 @@ namespace FTManager_Bll.FTAdjust.Interface {
         }
 
         public object Clone() {
-            // This copies only the layout, range and alarm fields plus TextColor. ExibType,
-            // exibType, MeasureTitle, Unit, MinValue, MaxValue, Step, Divisor, IsDashItemCustom,
-            // CustomDataID and DashItemExternal come back at the values the parameterless
-            // constructor leaves. The copy is returned as object, so callers must cast it.
+            // This copies every property. The copy is returned as object, so callers must cast it.
             return new InterfaceNanoDashItem {
                 Row = Row,
                 Column = Column,
@@ -638,6 +635,17 @@ namespace FTManager_Bll.FTAdjust.Interface {
                 AlarmMin = AlarmMin,
                 AlarmMax = AlarmMax,
                 CautionValue = CautionValue,
+                ExibType = ExibType,
+                MeasureTitle = MeasureTitle,
+                Unit = Unit,
+                MinValue = MinValue,
+                MaxValue = MaxValue,
+                Step = Step,
+                Divisor = Divisor,
+                exibType = exibType,
+                IsDashItemCustom = IsDashItemCustom,
+                CustomDataID = CustomDataID,
+                DashItemExternal = DashItemExternal,
                 TextColor = TextColor
             };
         }
