@@ -148,10 +148,10 @@ namespace FTManager_Bll.FTAdjust.Password
             ColValues.Set(3, this.PasswordECU_LockECU);
             ColValues.Set(4, this.PasswordECU_LockVelnoTor);
             BitArray reversed = new BitArray(new byte[] { Convert.ToByte(this.ValidatedCertificate) });
-            // Bit 5 takes the value's bit 1 and bit 6 takes its bit 0. Cert_NOK (2) writes bit 5
-            // set and bit 6 clear.
-            ColValues.Set(5, reversed[1]);
-            ColValues.Set(6, reversed[0]);
+            // Bit 5 takes the value's bit 0 and bit 6 takes its bit 1. Cert_NOK (2) writes bit 5
+            // clear and bit 6 set.
+            ColValues.Set(5, reversed[0]);
+            ColValues.Set(6, reversed[1]);
             // 64 bits / 8 = 8 bytes.
             byte[] aux = new byte[ColValues.Count/8];
             ColValues.CopyTo(aux, 0);
