@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Xml.Serialization;
 using FTManager_Bll.FTAdjust.Security;
 using FTManager_Bll.Util;
@@ -79,7 +80,10 @@ namespace FTManager_Bll.FTAdjust.Security
                 return false;
             }
 
-            return true;
+            return Equals(objeto1.SecurityItem, objeto2.SecurityItem)
+                && (ReferenceEquals(objeto1.RamParameterCriptoItemList, objeto2.RamParameterCriptoItemList)
+                    || (objeto1.RamParameterCriptoItemList != null && objeto2.RamParameterCriptoItemList != null
+                        && objeto1.RamParameterCriptoItemList.SequenceEqual(objeto2.RamParameterCriptoItemList)));
         }
 
         public override bool Equals(Object obj)
@@ -90,7 +94,7 @@ namespace FTManager_Bll.FTAdjust.Security
                 return true;
             }
 
-            AdjustCriptoItem objeto2 = (AdjustCriptoItem)obj;
+            AdjustCriptoItem objeto2 = obj as AdjustCriptoItem;
 
             // Se 1 dos 2 é nulo, então sao diferentes
             if (((object)this == null) || ((object)objeto2 == null))
@@ -98,7 +102,7 @@ namespace FTManager_Bll.FTAdjust.Security
                 return false;
             }
 
-            return true;
+            return this == objeto2;
         }
 
         public override int GetHashCode()
