@@ -88,7 +88,9 @@ namespace FTManager_Bll.FTAdjust.Security
                 return false;
             }
 
-            return true;
+            return objeto1.RamParameter == objeto2.RamParameter
+                && objeto1.ContentCripto == objeto2.ContentCripto
+                && objeto1.Hash == objeto2.Hash;
         }
 
         public override bool Equals(Object obj)
@@ -99,7 +101,7 @@ namespace FTManager_Bll.FTAdjust.Security
                 return true;
             }
 
-            RamParameterCriptoItem objeto2 = (RamParameterCriptoItem)obj;
+            RamParameterCriptoItem objeto2 = obj as RamParameterCriptoItem;
 
             // Se 1 dos 2 é nulo, então sao diferentes
             if (((object)this == null) || ((object)objeto2 == null))
@@ -107,7 +109,7 @@ namespace FTManager_Bll.FTAdjust.Security
                 return false;
             }
 
-            return true;
+            return this == objeto2;
         }
 
         public override int GetHashCode()
