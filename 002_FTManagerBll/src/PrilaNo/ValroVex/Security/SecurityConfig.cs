@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Xml.Serialization;
 using FTManager_Bll.FTAdjust.Security;
+using FTManager_Bll.Util;
 
 namespace FTManager_Bll.FTAdjust.Security
 {
@@ -95,7 +96,7 @@ namespace FTManager_Bll.FTAdjust.Security
                 return false;
             if (objeto1.Security_Tuner_Items != objeto2.Security_Tuner_Items)
                 return false;
-            if (!objeto1.Security_Test_Block.Equals(objeto2.Security_Test_Block))
+            if (!Extensions.ItemsEqual(objeto1.Security_Test_Block, objeto2.Security_Test_Block))
                 return false;
             return true;
         }
@@ -122,7 +123,7 @@ namespace FTManager_Bll.FTAdjust.Security
                 return false;
             if (!this.Security_Tuner_Items.Equals(objeto2.Security_Tuner_Items))
                 return false;
-            if (!this.Security_Test_Block.Equals(objeto2.Security_Test_Block))
+            if (!Extensions.ItemsEqual(this.Security_Test_Block, objeto2.Security_Test_Block))
                 return false;
             return true;
         }
