@@ -372,7 +372,7 @@ namespace FTManager_Bll.FTAdjust.Security
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return unchecked((((int)this.securityType * 397) ^ (int)this.securityItem) * 2 + (this.locked ? 1 : 0));
         }
     }
 }
