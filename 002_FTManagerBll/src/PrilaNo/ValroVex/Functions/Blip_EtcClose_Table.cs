@@ -18,7 +18,7 @@ namespace FTManager_Bll.FTAdjust.Functions {
 
         public object Clone() {
             Blip_EtcClose_Table item = new Blip_EtcClose_Table();
-            item.Tbl = new SerializableDictionary<int, Blip_EtcClose_TableItem>(this.Tbl);
+            item.CopyFrom(this);
             return item;
         }
 
