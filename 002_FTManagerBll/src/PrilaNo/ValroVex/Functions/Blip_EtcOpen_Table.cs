@@ -20,7 +20,7 @@ namespace FTManager_Bll.FTAdjust.Functions {
 
         public object Clone() {
             Blip_EtcOpen_Table item = new Blip_EtcOpen_Table();
-            item.Tbl = new SerializableDictionary<int, Blip_EtcOpen_TableItem>(this.Tbl);
+            item.CopyFrom(this);
             return item;
         }
 
