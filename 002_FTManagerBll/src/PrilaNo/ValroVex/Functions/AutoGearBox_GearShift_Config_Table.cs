@@ -47,7 +47,7 @@ namespace FTManager_Bll.FTAdjust.Functions
         {
             AutoGearBox_GearShift_Config_Table newItem = new AutoGearBox_GearShift_Config_Table();
 
-            newItem.Table = new SerializableDictionary<int, AutoGearBox_GearShift_Config_TableItem>(Table);
+            newItem.CopyFrom(this);
 
             return newItem;
         }
