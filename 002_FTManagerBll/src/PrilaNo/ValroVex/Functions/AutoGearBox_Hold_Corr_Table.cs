@@ -35,7 +35,7 @@ namespace FTManager_Bll.FTAdjust.Functions
                 return false;
 
             // Verifica os campos
-            if (!ReferenceEquals(objeto1.Tbl, objeto2.Tbl))
+            if (!Extensions.TablesEqual(objeto1.Tbl, objeto2.Tbl))
                 return false;
 
             // Tudo iguais
@@ -46,7 +46,7 @@ namespace FTManager_Bll.FTAdjust.Functions
         public object Clone()
         {
             AutoGearBox_Hold_Corr_Table newItem = new AutoGearBox_Hold_Corr_Table();
-            newItem.Tbl = new SerializableDictionary<int, AutoGearBox_Hold_Corr_TableItem>(Tbl);
+            newItem.CopyFrom(this);
 
             return newItem;
         }
@@ -63,7 +63,7 @@ namespace FTManager_Bll.FTAdjust.Functions
                 return false;
 
             // Verifica os campos
-            if (!Tbl.Equals(newObj.Tbl))
+            if (!Extensions.TablesEqual(Tbl, newObj.Tbl))
                 return false;
 
             // Tudo iguais
