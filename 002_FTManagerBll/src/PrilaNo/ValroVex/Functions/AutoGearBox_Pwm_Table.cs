@@ -248,13 +248,12 @@ namespace FTManager_Bll.FTAdjust.Functions
         }
 
         /// <summary>
-        /// Builds a new dictionary from this one without calling Clone on the items, unlike
-        /// CopyFrom.
+        /// Copies through CopyFrom, so each row is cloned and none is shared with this table.
         /// </summary>
         public object Clone()
         {
             AutoGearBox_Pwm_Table ret = new AutoGearBox_Pwm_Table();
-            ret.Table = new SerializableDictionary<int, AutoGearBox_Pwm_TableItem>(this.Table);
+            ret.CopyFrom(this);
 
             return ret;
         }
