@@ -24,12 +24,12 @@ namespace FTManager_Bll.FTAdjust.Functions
         }
 
         /// <summary>
-        /// The items are not cloned here. CopyFrom clones each row.
+        /// Copies through CopyFrom, which clones each row.
         /// </summary>
         public object Clone()
         {
             MAFSetupTable ret = new MAFSetupTable();
-            ret.Table = new SerializableDictionary<int, MAFSetupItem>(this.Table);
+            ret.CopyFrom(this);
 
             return ret;
         }
