@@ -36,7 +36,7 @@ namespace FTManager_Bll.FTAdjust.Configuration
         {
             WheelGapSetupTable newWGSTable = new WheelGapSetupTable();
 
-            newWGSTable.Table = new SerializableDictionary<int, WheelGapSetupItem>(this.Table);
+            newWGSTable.CopyFrom(this);
 
             return newWGSTable;
         }
