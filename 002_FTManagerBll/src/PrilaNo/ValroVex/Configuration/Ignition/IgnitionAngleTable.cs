@@ -37,7 +37,8 @@ namespace FTManager_Bll.FTAdjust.Configuration.Ignition
         {
             IgnitionAngleTable newIAngleTable = new IgnitionAngleTable();
 
-            newIAngleTable.Table = new SerializableDictionary<int, IgnitionAngleItem>(this.Table);
+            foreach (int index in this.Table.Keys)
+                newIAngleTable.Table.Add(index, (IgnitionAngleItem)this.Table[index]?.Clone());
 
             return newIAngleTable;
         }
