@@ -36,7 +36,8 @@ namespace FTManager_Bll.FTAdjust.Configuration.Injection
         {
             InjectionAngleTable newIAngleTable = new InjectionAngleTable();
 
-            newIAngleTable.Table = new SerializableDictionary<int, InjectionAngleItem>(this.Table);
+            foreach (int index in this.Table.Keys)
+                newIAngleTable.Table.Add(index, (InjectionAngleItem)this.Table[index]?.Clone());
 
             return newIAngleTable;
         }
