@@ -30,7 +30,8 @@ namespace FTManager_Bll.FTAdjust.Configuration.Gear
             // With a null Table, the copy keeps the empty dictionary from its constructor, so
             // Clone never returns a null Table.
             if (this.Table != null)
-                newFRampTable.Table = new SerializableDictionary<int, GearRampItem>(this.Table);
+                foreach (int index in this.Table.Keys)
+                    newFRampTable.Table.Add(index, (GearRampItem)this.Table[index]?.Clone());
             return newFRampTable;
         }
 
