@@ -1,6 +1,7 @@
 using System;
 using System.IO.Ports;
 using System.Xml.Serialization;
+using FTManager_Bll.Util;
 
 namespace FTManager_Bll.FTAdjust.Configuration
 {
@@ -12,10 +13,9 @@ namespace FTManager_Bll.FTAdjust.Configuration
         /// differs. The tool uses this to notice unsaved or pending changes. Any member added to
         /// the class must also get a check here; otherwise a change to that member alone leaves the
         /// two sets comparing equal and the change goes unnoticed. Each check uses whatever !=
-        /// means for that member's type. For a reference type with no operator of its own, that
-        /// means the same instance, so two tables holding equal contents in separate objects count
-        /// as different. If a floating-point member holds NaN, two separate objects always compare
-        /// unequal, because NaN != NaN is true. The order of the checks changes only how soon a
+        /// means for that member's type, except the arrays, which are compared item by item. If a
+        /// floating-point member holds NaN, two separate objects always compare unequal, because
+        /// NaN != NaN is true. The order of the checks changes only how soon a
         /// mismatch is found, not the result.
         /// </summary>
         public static bool operator ==(Config objeto1, Config objeto2)
@@ -103,7 +103,7 @@ namespace FTManager_Bll.FTAdjust.Configuration
                     if (objeto1.BankBOutNum != objeto2.BankBOutNum)
                 return false;
             else
-                    if (objeto1.FiringOrder != objeto2.FiringOrder)
+                    if (!Extensions.ItemsEqual(objeto1.FiringOrder, objeto2.FiringOrder))
                 return false;
             else
                     if (objeto1.ThrottleEtcFlags != objeto2.ThrottleEtcFlags)
@@ -457,7 +457,7 @@ namespace FTManager_Bll.FTAdjust.Configuration
                     if (objeto1.InputShaftTeeths != objeto2.InputShaftTeeths)
                 return false;
             else
-                    if (objeto1.GearRPMDrop != objeto2.GearRPMDrop)
+                    if (!Extensions.ItemsEqual(objeto1.GearRPMDrop, objeto2.GearRPMDrop))
                 return false;
             else
                     if (objeto1.GearChangeDelay != objeto2.GearChangeDelay)
@@ -466,7 +466,7 @@ namespace FTManager_Bll.FTAdjust.Configuration
                     if (objeto1.GearLaunchDelay != objeto2.GearLaunchDelay)
                 return false;
             else
-                    if (objeto1.GearSpeedRatio != objeto2.GearSpeedRatio)
+                    if (!Extensions.ItemsEqual(objeto1.GearSpeedRatio, objeto2.GearSpeedRatio))
                 return false;
             else
                     if (objeto1.GearChangeRetardTPS != objeto2.GearChangeRetardTPS)
@@ -505,7 +505,7 @@ namespace FTManager_Bll.FTAdjust.Configuration
                     if (objeto1.TwoStepStartVelocity != objeto2.TwoStepStartVelocity)
                 return false;
             else
-                    if (objeto1.GearAnalogLevels != objeto2.GearAnalogLevels)
+                    if (!Extensions.ItemsEqual(objeto1.GearAnalogLevels, objeto2.GearAnalogLevels))
                 return false;
             else
                     if (objeto1.WheelPeakLo != objeto2.WheelPeakLo)
@@ -514,7 +514,7 @@ namespace FTManager_Bll.FTAdjust.Configuration
                     if (objeto1.CamPeakLo != objeto2.CamPeakLo)
                 return false;
             else
-                    if (objeto1.ShiftAlertOutRpmGear != objeto2.ShiftAlertOutRpmGear)
+                    if (!Extensions.ItemsEqual(objeto1.ShiftAlertOutRpmGear, objeto2.ShiftAlertOutRpmGear))
                 return false;
             else
                     if (objeto1.ShiftAlertOutFirstGearTime != objeto2.ShiftAlertOutFirstGearTime)
@@ -559,7 +559,7 @@ namespace FTManager_Bll.FTAdjust.Configuration
                     if (objeto1.ShiftAlertRPM != objeto2.ShiftAlertRPM)
                 return false;
             else
-                    if (objeto1.ShiftAlertRpmGear != objeto2.ShiftAlertRpmGear)
+                    if (!Extensions.ItemsEqual(objeto1.ShiftAlertRpmGear, objeto2.ShiftAlertRpmGear))
                 return false;
             else
                     if (objeto1.LambdaClosedLoop_RangeDivider != objeto2.LambdaClosedLoop_RangeDivider)
@@ -583,10 +583,10 @@ namespace FTManager_Bll.FTAdjust.Configuration
                     if (objeto1.ProNitroTpsOffBelow != objeto2.ProNitroTpsOffBelow)
                 return false;
             else
-                    if (objeto1.ProNitroInjStagesDelay != objeto2.ProNitroInjStagesDelay)
+                    if (!Extensions.ItemsEqual(objeto1.ProNitroInjStagesDelay, objeto2.ProNitroInjStagesDelay))
                 return false;
             else
-                    if (objeto1.ProNitroIgnStagesDelay != objeto2.ProNitroIgnStagesDelay)
+                    if (!Extensions.ItemsEqual(objeto1.ProNitroIgnStagesDelay, objeto2.ProNitroIgnStagesDelay))
                 return false;
             else
                     if (objeto1.IdlePositionReferenceHot != objeto2.IdlePositionReferenceHot)
@@ -652,7 +652,7 @@ namespace FTManager_Bll.FTAdjust.Configuration
                     if (objeto1.GearChangeOut_Pulse != objeto2.GearChangeOut_Pulse)
                 return false;
             else
-                    if (objeto1.ProNitroReturnDelay != objeto2.ProNitroReturnDelay)
+                    if (!Extensions.ItemsEqual(objeto1.ProNitroReturnDelay, objeto2.ProNitroReturnDelay))
                 return false;
             else
                     if (objeto1.CamSyncPosition != objeto2.CamSyncPosition)
@@ -799,13 +799,13 @@ namespace FTManager_Bll.FTAdjust.Configuration
                     if (objeto1.GearCtrl_MinTps_Val != objeto2.GearCtrl_MinTps_Val)
                 return false;
             else
-                    if (objeto1.GearCtrl_Cut_Duration != objeto2.GearCtrl_Cut_Duration)
+                    if (!Extensions.ItemsEqual(objeto1.GearCtrl_Cut_Duration, objeto2.GearCtrl_Cut_Duration))
                 return false;
             else
-                    if (objeto1.GearCtrl_Cut_Ign != objeto2.GearCtrl_Cut_Ign)
+                    if (!Extensions.ItemsEqual(objeto1.GearCtrl_Cut_Ign, objeto2.GearCtrl_Cut_Ign))
                 return false;
             else
-                    if (objeto1.GearCtrl_Cut_Level != objeto2.GearCtrl_Cut_Level)
+                    if (!Extensions.ItemsEqual(objeto1.GearCtrl_Cut_Level, objeto2.GearCtrl_Cut_Level))
                 return false;
             else
                     if (objeto1.GearDetect_Stgage_Gain != objeto2.GearDetect_Stgage_Gain)
@@ -838,7 +838,7 @@ namespace FTManager_Bll.FTAdjust.Configuration
                     if (objeto1.ALERT_EGT_LO_VAL != objeto2.ALERT_EGT_LO_VAL)
                 return false;
             else
-                    if (objeto1.ProNitro_Stages_EN != objeto2.ProNitro_Stages_EN)
+                    if (!Extensions.ItemsEqual(objeto1.ProNitro_Stages_EN, objeto2.ProNitro_Stages_EN))
                 return false;
             else
                     if (objeto1.Accelerometer_Gain != objeto2.Accelerometer_Gain)
@@ -850,7 +850,7 @@ namespace FTManager_Bll.FTAdjust.Configuration
                     if (objeto1.WSTGT_Target_Fast_Single != objeto2.WSTGT_Target_Fast_Single)
                 return false;
             else
-                    if (objeto1.WSTGT_Target_Fast_Gear != objeto2.WSTGT_Target_Fast_Gear)
+                    if (!Extensions.ItemsEqual(objeto1.WSTGT_Target_Fast_Gear, objeto2.WSTGT_Target_Fast_Gear))
                 return false;
             else
                     if (objeto1.FuelPump_Pulse_Time != objeto2.FuelPump_Pulse_Time)
@@ -874,22 +874,22 @@ namespace FTManager_Bll.FTAdjust.Configuration
                     if (objeto1.CamSync_Teeth_Window != objeto2.CamSync_Teeth_Window)
                 return false;
             else
-                    if (objeto1.Adjust_Changer_EN != objeto2.Adjust_Changer_EN)
+                    if (!Extensions.ItemsEqual(objeto1.Adjust_Changer_EN, objeto2.Adjust_Changer_EN))
                 return false;
             else
                     if (objeto1.AuxOutFlags4 != objeto2.AuxOutFlags4)
                 return false;
             else
-                    if (objeto1.GearChangeOut_PowerRed_Dur != objeto2.GearChangeOut_PowerRed_Dur)
+                    if (!Extensions.ItemsEqual(objeto1.GearChangeOut_PowerRed_Dur, objeto2.GearChangeOut_PowerRed_Dur))
                 return false;
             else
-                    if (objeto1.GearChangeOut_PowerRed_Ign != objeto2.GearChangeOut_PowerRed_Ign)
+                    if (!Extensions.ItemsEqual(objeto1.GearChangeOut_PowerRed_Ign, objeto2.GearChangeOut_PowerRed_Ign))
                 return false;
             else
-                    if (objeto1.GearChangeOut_PowerRed_Cut != objeto2.GearChangeOut_PowerRed_Cut)
+                    if (!Extensions.ItemsEqual(objeto1.GearChangeOut_PowerRed_Cut, objeto2.GearChangeOut_PowerRed_Cut))
                 return false;
             else
-                    if (objeto1.GearDetect_Delay != objeto2.GearDetect_Delay)
+                    if (!Extensions.ItemsEqual(objeto1.GearDetect_Delay, objeto2.GearDetect_Delay))
                 return false;
             else
                     if (objeto1.PitLimit_Speed_Value != objeto2.PitLimit_Speed_Value)
@@ -955,7 +955,7 @@ namespace FTManager_Bll.FTAdjust.Configuration
                     if (objeto1.TractionCtrl_Tables_Qtty != objeto2.TractionCtrl_Tables_Qtty)
                 return false;
             else
-                    if (objeto1.TractionCtrl_Analog_Levels != objeto2.TractionCtrl_Analog_Levels)
+                    if (!Extensions.ItemsEqual(objeto1.TractionCtrl_Analog_Levels, objeto2.TractionCtrl_Analog_Levels))
                 return false;
             else
                     if (objeto1.TractionCtrl_Reaction_Level != objeto2.TractionCtrl_Reaction_Level)
@@ -1192,46 +1192,46 @@ namespace FTManager_Bll.FTAdjust.Configuration
                     if (objeto1.CamSensor_Exaust_2 != objeto2.CamSensor_Exaust_2)
                 return false;
             else
-                    if (objeto1.GearRPMDrop_NEW != objeto2.GearRPMDrop_NEW)
+                    if (!Extensions.ItemsEqual(objeto1.GearRPMDrop_NEW, objeto2.GearRPMDrop_NEW))
                 return false;
             else
-                    if (objeto1.GearSpeedRatio_NEW != objeto2.GearSpeedRatio_NEW)
+                    if (!Extensions.ItemsEqual(objeto1.GearSpeedRatio_NEW, objeto2.GearSpeedRatio_NEW))
                 return false;
             else
-                    if (objeto1.GearAnalogLevels_NEW != objeto2.GearAnalogLevels_NEW)
+                    if (!Extensions.ItemsEqual(objeto1.GearAnalogLevels_NEW, objeto2.GearAnalogLevels_NEW))
                 return false;
             else
-                    if (objeto1.GearChangeOutRpm_NEW != objeto2.GearChangeOutRpm_NEW)
+                    if (!Extensions.ItemsEqual(objeto1.GearChangeOutRpm_NEW, objeto2.GearChangeOutRpm_NEW))
                 return false;
             else
-                    if (objeto1.ShiftAlertRpmGear_NEW != objeto2.ShiftAlertRpmGear_NEW)
+                    if (!Extensions.ItemsEqual(objeto1.ShiftAlertRpmGear_NEW, objeto2.ShiftAlertRpmGear_NEW))
                 return false;
             else
-                    if (objeto1.GearCtrl_Cut_Duration_NEW != objeto2.GearCtrl_Cut_Duration_NEW)
+                    if (!Extensions.ItemsEqual(objeto1.GearCtrl_Cut_Duration_NEW, objeto2.GearCtrl_Cut_Duration_NEW))
                 return false;
             else
-                    if (objeto1.GearCtrl_Cut_Ign_NEW != objeto2.GearCtrl_Cut_Ign_NEW)
+                    if (!Extensions.ItemsEqual(objeto1.GearCtrl_Cut_Ign_NEW, objeto2.GearCtrl_Cut_Ign_NEW))
                 return false;
             else
-                    if (objeto1.GearCtrl_Cut_Level_NEW != objeto2.GearCtrl_Cut_Level_NEW)
+                    if (!Extensions.ItemsEqual(objeto1.GearCtrl_Cut_Level_NEW, objeto2.GearCtrl_Cut_Level_NEW))
                 return false;
             else
-                    if (objeto1.WSTGT_Target_Fast_Gear_NEW != objeto2.WSTGT_Target_Fast_Gear_NEW)
+                    if (!Extensions.ItemsEqual(objeto1.WSTGT_Target_Fast_Gear_NEW, objeto2.WSTGT_Target_Fast_Gear_NEW))
                 return false;
             else
-                    if (objeto1.GearChangeOut_PowerRed_Dur_NEW != objeto2.GearChangeOut_PowerRed_Dur_NEW)
+                    if (!Extensions.ItemsEqual(objeto1.GearChangeOut_PowerRed_Dur_NEW, objeto2.GearChangeOut_PowerRed_Dur_NEW))
                 return false;
             else
-                    if (objeto1.GearChangeOut_PowerRed_Ign_NEW != objeto2.GearChangeOut_PowerRed_Ign_NEW)
+                    if (!Extensions.ItemsEqual(objeto1.GearChangeOut_PowerRed_Ign_NEW, objeto2.GearChangeOut_PowerRed_Ign_NEW))
                 return false;
             else
-                    if (objeto1.GearChangeOut_PowerRed_Cut_NEW != objeto2.GearChangeOut_PowerRed_Cut_NEW)
+                    if (!Extensions.ItemsEqual(objeto1.GearChangeOut_PowerRed_Cut_NEW, objeto2.GearChangeOut_PowerRed_Cut_NEW))
                 return false;
             else
-                    if (objeto1.GearDetect_Delay_NEW != objeto2.GearDetect_Delay_NEW)
+                    if (!Extensions.ItemsEqual(objeto1.GearDetect_Delay_NEW, objeto2.GearDetect_Delay_NEW))
                 return false;
             else
-                    if (objeto1.TractionCtrl_Gear_Map != objeto2.TractionCtrl_Gear_Map)
+                    if (!Extensions.ItemsEqual(objeto1.TractionCtrl_Gear_Map, objeto2.TractionCtrl_Gear_Map))
                 return false;
             else
                     if (objeto1.BrakePressureOn != objeto2.BrakePressureOn)
@@ -1243,7 +1243,7 @@ namespace FTManager_Bll.FTAdjust.Configuration
                     if (objeto1.ShifterFlags != objeto2.ShifterFlags)
                 return false;
             else
-                    if (objeto1.Shifter_Analog_Volts != objeto2.Shifter_Analog_Volts)
+                    if (!Extensions.ItemsEqual(objeto1.Shifter_Analog_Volts, objeto2.Shifter_Analog_Volts))
                 return false;
             else
                     if (objeto1.Shifter_Position_Map != objeto2.Shifter_Position_Map)
@@ -1288,10 +1288,10 @@ namespace FTManager_Bll.FTAdjust.Configuration
                     if (objeto1.AutoGearboxOut_Map_Down != objeto2.AutoGearboxOut_Map_Down)
                 return false;
             else
-                    if (objeto1.AutoGearbox_RPM_Max != objeto2.AutoGearbox_RPM_Max)
+                    if (!Extensions.ItemsEqual(objeto1.AutoGearbox_RPM_Max, objeto2.AutoGearbox_RPM_Max))
                 return false;
             else
-                    if (objeto1.AutoGearbox_Speed_Min != objeto2.AutoGearbox_Speed_Min)
+                    if (!Extensions.ItemsEqual(objeto1.AutoGearbox_Speed_Min, objeto2.AutoGearbox_Speed_Min))
                 return false;
             else
                     if (objeto1.Lockup_DC_Min != objeto2.Lockup_DC_Min)
@@ -1384,7 +1384,7 @@ namespace FTManager_Bll.FTAdjust.Configuration
                     if (objeto1.Bracket_Opp_Time != objeto2.Bracket_Opp_Time)
                 return false;
             else
-                    if (objeto1.Shifter_PWM_Duty != objeto2.Shifter_PWM_Duty)
+                    if (!Extensions.ItemsEqual(objeto1.Shifter_PWM_Duty, objeto2.Shifter_PWM_Duty))
                 return false;
             else
                     if (objeto1.AutoGearboxOut_Map_Transb != objeto2.AutoGearboxOut_Map_Transb)
@@ -1396,7 +1396,7 @@ namespace FTManager_Bll.FTAdjust.Configuration
                     if (objeto1.Shifter_PWM_Window != objeto2.Shifter_PWM_Window)
                 return false;
             else
-                    if (objeto1.AutoGearbox_Downshift_Speed_Max != objeto2.AutoGearbox_Downshift_Speed_Max)
+                    if (!Extensions.ItemsEqual(objeto1.AutoGearbox_Downshift_Speed_Max, objeto2.AutoGearbox_Downshift_Speed_Max))
                 return false;
             else
                     if (objeto1.TwoStep_Cut_P_Gain != objeto2.TwoStep_Cut_P_Gain)
@@ -1507,7 +1507,7 @@ namespace FTManager_Bll.FTAdjust.Configuration
                     if (objeto1.Wstgt2_Target_PreLaunch != objeto2.Wstgt2_Target_PreLaunch)
                 return false;
             else
-                    if (objeto1.Wstgt2_Target_Fast_Gear_NEW != objeto2.Wstgt2_Target_Fast_Gear_NEW)
+                    if (!Extensions.ItemsEqual(objeto1.Wstgt2_Target_Fast_Gear_NEW, objeto2.Wstgt2_Target_Fast_Gear_NEW))
                 return false;
             else
                     if (objeto1.Wstgt2Flags != objeto2.Wstgt2Flags)
@@ -1561,16 +1561,16 @@ namespace FTManager_Bll.FTAdjust.Configuration
                     if (objeto1.Gearchgmngr_Flags != objeto2.Gearchgmngr_Flags)
                 return false;
             else
-                    if (objeto1.Gearchgmngr_UP_Auto_RPM_Gear != objeto2.Gearchgmngr_UP_Auto_RPM_Gear)
+                    if (!Extensions.ItemsEqual(objeto1.Gearchgmngr_UP_Auto_RPM_Gear, objeto2.Gearchgmngr_UP_Auto_RPM_Gear))
                 return false;
             else
-                    if (objeto1.Gearchgmngr_UP_PwrRed_Dur != objeto2.Gearchgmngr_UP_PwrRed_Dur)
+                    if (!Extensions.ItemsEqual(objeto1.Gearchgmngr_UP_PwrRed_Dur, objeto2.Gearchgmngr_UP_PwrRed_Dur))
                 return false;
             else
-                    if (objeto1.Gearchgmngr_UP_PwrRed_Ign != objeto2.Gearchgmngr_UP_PwrRed_Ign)
+                    if (!Extensions.ItemsEqual(objeto1.Gearchgmngr_UP_PwrRed_Ign, objeto2.Gearchgmngr_UP_PwrRed_Ign))
                 return false;
             else
-                    if (objeto1.Gearchgmngr_UP_PwrRed_Cut != objeto2.Gearchgmngr_UP_PwrRed_Cut)
+                    if (!Extensions.ItemsEqual(objeto1.Gearchgmngr_UP_PwrRed_Cut, objeto2.Gearchgmngr_UP_PwrRed_Cut))
                 return false;
             else
                     if (objeto1.Gearchgmngr_UP_PwrRed_Delay != objeto2.Gearchgmngr_UP_PwrRed_Delay)
@@ -1579,16 +1579,16 @@ namespace FTManager_Bll.FTAdjust.Configuration
                     if (objeto1.Gearchgmngr_UP_Out_Pulse != objeto2.Gearchgmngr_UP_Out_Pulse)
                 return false;
             else
-                    if (objeto1.Gearchgmngr_DN_Auto_RPM_Gear != objeto2.Gearchgmngr_DN_Auto_RPM_Gear)
+                    if (!Extensions.ItemsEqual(objeto1.Gearchgmngr_DN_Auto_RPM_Gear, objeto2.Gearchgmngr_DN_Auto_RPM_Gear))
                 return false;
             else
-                    if (objeto1.Gearchgmngr_DN_PwrRed_Dur != objeto2.Gearchgmngr_DN_PwrRed_Dur)
+                    if (!Extensions.ItemsEqual(objeto1.Gearchgmngr_DN_PwrRed_Dur, objeto2.Gearchgmngr_DN_PwrRed_Dur))
                 return false;
             else
-                    if (objeto1.Gearchgmngr_DN_PwrRed_Ign != objeto2.Gearchgmngr_DN_PwrRed_Ign)
+                    if (!Extensions.ItemsEqual(objeto1.Gearchgmngr_DN_PwrRed_Ign, objeto2.Gearchgmngr_DN_PwrRed_Ign))
                 return false;
             else
-                    if (objeto1.Gearchgmngr_DN_PwrRed_Cut != objeto2.Gearchgmngr_DN_PwrRed_Cut)
+                    if (!Extensions.ItemsEqual(objeto1.Gearchgmngr_DN_PwrRed_Cut, objeto2.Gearchgmngr_DN_PwrRed_Cut))
                 return false;
             else
                     if (objeto1.Gearchgmngr_DN_PwrRed_Delay != objeto2.Gearchgmngr_DN_PwrRed_Delay)
@@ -1714,7 +1714,7 @@ namespace FTManager_Bll.FTAdjust.Configuration
                     if (objeto1.EGateCtrl_Target_Fast_Single != objeto2.EGateCtrl_Target_Fast_Single)
                 return false;
             else
-                    if (objeto1.EGateCtrl_Target_Fast_Gear != objeto2.EGateCtrl_Target_Fast_Gear)
+                    if (!Extensions.ItemsEqual(objeto1.EGateCtrl_Target_Fast_Gear, objeto2.EGateCtrl_Target_Fast_Gear))
                 return false;
             else
                     if (objeto1.EGateCtrl_Offset_Value != objeto2.EGateCtrl_Offset_Value)
@@ -1741,7 +1741,7 @@ namespace FTManager_Bll.FTAdjust.Configuration
                     if (objeto1.TacoPwmPulses != objeto2.TacoPwmPulses)
                 return false;
             else
-                    if (objeto1.ExtIgn_Position != objeto2.ExtIgn_Position)
+                    if (!Extensions.ItemsEqual(objeto1.ExtIgn_Position, objeto2.ExtIgn_Position))
                 return false;
             else
                     if (objeto1.EgateControlReactionAdv_Value != objeto2.EgateControlReactionAdv_Value)
@@ -2251,13 +2251,13 @@ namespace FTManager_Bll.FTAdjust.Configuration
                     if (objeto1.Blip_EtcClose_Table != objeto2.Blip_EtcClose_Table)
                 return false;
             else
-                    if (objeto1.Blip_EtcCloseHeader != objeto2.Blip_EtcCloseHeader)
+                    if (!Extensions.ItemsEqual(objeto1.Blip_EtcCloseHeader, objeto2.Blip_EtcCloseHeader))
                 return false;
             else
                     if (objeto1.Blip_EtcOpen_Table != objeto2.Blip_EtcOpen_Table)
                 return false;
             else
-                    if (objeto1.Blip_EtcOpenHeader != objeto2.Blip_EtcOpenHeader)
+                    if (!Extensions.ItemsEqual(objeto1.Blip_EtcOpenHeader, objeto2.Blip_EtcOpenHeader))
                 return false;
             else
                     if (objeto1.FuelDiffPressureReference != objeto2.FuelDiffPressureReference)
@@ -2329,7 +2329,7 @@ namespace FTManager_Bll.FTAdjust.Configuration
                     if (objeto1.Intermed_InputShaft_2_Teeths != objeto2.Intermed_InputShaft_2_Teeths)
                 return false;
             else
-                    if (objeto1.AutoGearBox_Launch_Gear_Seq_Table != objeto2.AutoGearBox_Launch_Gear_Seq_Table)
+                    if (!Extensions.ItemsEqual(objeto1.AutoGearBox_Launch_Gear_Seq_Table, objeto2.AutoGearBox_Launch_Gear_Seq_Table))
                 return false;
             else
                     if (objeto1.TimeBased_Engine_Shut_Off != objeto2.TimeBased_Engine_Shut_Off)
