@@ -164,8 +164,8 @@ namespace FTManager_Bll.FTAdjust.Datalogger
             ds.ChannelCount = ChannelCount;
             // New list instances are made, so adding or removing entries on the clone leaves this
             // instance's lists untouched.
-            ds.Channels = new List<DataloggerChannelItem>(Channels);
-            ds.FTManagerChannels = new List<FTManagerChannelConfig>(FTManagerChannels);
+            ds.Channels = Channels.ConvertAll(c => (DataloggerChannelItem)c?.Clone());
+            ds.FTManagerChannels = FTManagerChannels.ConvertAll(c => (FTManagerChannelConfig)c?.Clone());
             return ds;
         }
 
