@@ -52,6 +52,8 @@ namespace FTManager_Bll.FTAdjust.Security
         public object Clone()
         {
             AdjustCriptoItem _item = new AdjustCriptoItem();
+            _item.SecurityItem = (SecurityItemMenu)SecurityItem?.Clone();
+            _item.RamParameterCriptoItemList = RamParameterCriptoItemList?.Select(_rp => (RamParameterCriptoItem)_rp?.Clone()).ToList();
 
             return _item;
         }
