@@ -60,6 +60,9 @@ namespace FTManager_Bll.FTAdjust.Security
         public object Clone()
         {
             RamParameterCriptoItem _item = new RamParameterCriptoItem();            
+            _item.RamParameter = RamParameter;
+            _item.ContentCripto = ContentCripto?.Clone();
+            _item.Hash = Hash?.Clone();
 
             return _item;
         }
