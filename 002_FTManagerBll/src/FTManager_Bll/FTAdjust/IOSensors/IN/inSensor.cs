@@ -136,6 +136,7 @@ namespace FTManager_Bll.FTAdjust.IOSensors.IN
             _insensor.DeltaPercentSamples = this.DeltaPercentSamples;
             _insensor.DigitalTriggerHi = this.DigitalTriggerHi;
             _insensor.DigitalTriggerLo = this.DigitalTriggerLo;
+            _insensor.DigitalFrequency = this.DigitalFrequency;
             _insensor.FreqMult = this.FreqMult;
             _insensor.FreqDiv = this.FreqDiv;
             _insensor.DigitalConfig = this.DigitalConfig;
@@ -146,6 +147,7 @@ namespace FTManager_Bll.FTAdjust.IOSensors.IN
             _insensor.DigFilterFc = this.DigFilterFc;
             _insensor.DigFilterQ = this.DigFilterQ;
             _insensor.CalibrationConstant = this.CalibrationConstant;
+            _insensor.Vago_01 = this.Vago_01;
 
             return _insensor;
         }
@@ -281,6 +283,7 @@ namespace FTManager_Bll.FTAdjust.IOSensors.IN
             this.DeltaPercentSamples = sensor.DeltaPercentSamples;
             this.DigitalTriggerHi = sensor.DigitalTriggerHi;
             this.DigitalTriggerLo = sensor.DigitalTriggerLo;
+            this.DigitalFrequency = sensor.DigitalFrequency;
             this.FreqMult = sensor.FreqMult;
             this.FreqDiv = sensor.FreqDiv;
             this.DigitalConfig = sensor.DigitalConfig;
@@ -291,6 +294,7 @@ namespace FTManager_Bll.FTAdjust.IOSensors.IN
             this.DigFilterFc = sensor.DigFilterFc;
             this.DigFilterQ = sensor.DigFilterQ;
             this.CalibrationConstant = sensor.CalibrationConstant;
+            this.Vago_01 = sensor.Vago_01;
         }
 
         /// <summary>
