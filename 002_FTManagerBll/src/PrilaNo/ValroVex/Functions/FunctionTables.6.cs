@@ -364,8 +364,7 @@ namespace FTManager_Bll.FTAdjust.Functions
                 if (!Boost_Gear9_RPM_Table.Equals(func.Boost_Gear9_RPM_Table)) return false;
                 if (!Boost_Gear10_RPM_Table.Equals(func.Boost_Gear10_RPM_Table)) return false;
 
-                // Nitrous RPM tables for both stages have ten gears each. Only stage 1 has
-                // per-gear time tables below.
+                // Nitrous RPM and time tables for both stages have ten gears each.
                 if (!Nitro1_Gear1_RPM_Table.Equals(func.Nitro1_Gear1_RPM_Table)) return false;
                 if (!Nitro1_Gear2_RPM_Table.Equals(func.Nitro1_Gear2_RPM_Table)) return false;
                 if (!Nitro1_Gear3_RPM_Table.Equals(func.Nitro1_Gear3_RPM_Table)) return false;
@@ -397,6 +396,16 @@ namespace FTManager_Bll.FTAdjust.Functions
                 if (!Nitro1_Gear8_TIME_Table.Equals(func.Nitro1_Gear8_TIME_Table)) return false;
                 if (!Nitro1_Gear9_TIME_Table.Equals(func.Nitro1_Gear9_TIME_Table)) return false;
                 if (!Nitro1_Gear10_TIME_Table.Equals(func.Nitro1_Gear10_TIME_Table)) return false;
+                if (!Nitro2_Gear1_TIME_Table.Equals(func.Nitro2_Gear1_TIME_Table)) return false;
+                if (!Nitro2_Gear2_TIME_Table.Equals(func.Nitro2_Gear2_TIME_Table)) return false;
+                if (!Nitro2_Gear3_TIME_Table.Equals(func.Nitro2_Gear3_TIME_Table)) return false;
+                if (!Nitro2_Gear4_TIME_Table.Equals(func.Nitro2_Gear4_TIME_Table)) return false;
+                if (!Nitro2_Gear5_TIME_Table.Equals(func.Nitro2_Gear5_TIME_Table)) return false;
+                if (!Nitro2_Gear6_TIME_Table.Equals(func.Nitro2_Gear6_TIME_Table)) return false;
+                if (!Nitro2_Gear7_TIME_Table.Equals(func.Nitro2_Gear7_TIME_Table)) return false;
+                if (!Nitro2_Gear8_TIME_Table.Equals(func.Nitro2_Gear8_TIME_Table)) return false;
+                if (!Nitro2_Gear9_TIME_Table.Equals(func.Nitro2_Gear9_TIME_Table)) return false;
+                if (!Nitro2_Gear10_TIME_Table.Equals(func.Nitro2_Gear10_TIME_Table)) return false;
 
                 // The electric-drive torque tables are compared by pedal position, RPM, speed,
                 // voltages, state of charge and temperatures.
