@@ -417,9 +417,9 @@ namespace FTManager_Bll.FTAdjust.Configuration
             if (AuxOutFlags8 == null)
                 AuxOutFlags8 = new AuxOutFlags8Type();
 
-            // These headers are the table axes. The close header defaults to 0, 25, 75 and 100,
+            // These headers are the table axes. The close header defaults to 0, 25, 70 and 100,
             // and the open header defaults to 1000, 3000, 5000 and 8000.
-            if (Blip_EtcCloseHeader == null || Blip_EtcCloseHeader.Length < 4) Blip_EtcCloseHeader = new double[4] { 0, 25, 75, 100 };
+            if (Blip_EtcCloseHeader == null || Blip_EtcCloseHeader.Length < 4) Blip_EtcCloseHeader = new double[4] { 0, 25, 70, 100 };
             if (Blip_EtcOpenHeader == null || Blip_EtcOpenHeader.Length < 4) Blip_EtcOpenHeader = new double[4] { 1000, 3000, 5000, 8000 };
 
 
