@@ -1801,6 +1801,18 @@ namespace FTManager_Bll.FTAdjust.Configuration
                     if (objeto1.ThrottleStop_TimerSuperBump != objeto2.ThrottleStop_TimerSuperBump)
                 return false;
             else
+                    if (objeto1.AutoGearboxOut_Interm_Map_Up != objeto2.AutoGearboxOut_Interm_Map_Up)
+                return false;
+            else
+                    if (objeto1.AutoGearboxOut_Interm_Map_Down != objeto2.AutoGearboxOut_Interm_Map_Down)
+                return false;
+            else
+                    if (!Extensions.ItemsEqual(objeto1.AutoGearBox_Gear_Comp_Timer, objeto2.AutoGearBox_Gear_Comp_Timer))
+                return false;
+            else
+                    if (!Extensions.ItemsEqual(objeto1.AutoGearBox_Gear_Detect_Timer, objeto2.AutoGearBox_Gear_Detect_Timer))
+                return false;
+            else
                     if (objeto1.HardCut_Ign_FixedValue != objeto2.HardCut_Ign_FixedValue)
                 return false;
             else
@@ -1829,6 +1841,9 @@ namespace FTManager_Bll.FTAdjust.Configuration
                 return false;
             else
                     if (objeto1.Alert_DTC_AirTemp_Max != objeto2.Alert_DTC_AirTemp_Max)
+                return false;
+            else
+                    if (objeto1.MAFSetupTable != objeto2.MAFSetupTable)
                 return false;
             else
                     if (objeto1.MAF_RowQtt != objeto2.MAF_RowQtt)
