@@ -32,15 +32,11 @@ namespace FTManager_Bll.FTAdjust.IOSensors.IN
 
         #region ICloneable
 
-        /// <summary>
-        /// The new list holds the same item objects as this one, so editing an item through either
-        /// table shows in both.
-        /// </summary>
         public object Clone()
         {
             InSensorLineaTable _item = new InSensorLineaTable();
 
-            _item.Tabela = new List<InSensorLineaItem>(Tabela);
+            _item.Tabela = Tabela.ConvertAll(x => (InSensorLineaItem)x?.Clone());
 
             return _item;
         }
