@@ -34,8 +34,7 @@ namespace FTManager_Bll.FTAdjust.Security
         {
             XAdjustCriptoList _item = new XAdjustCriptoList();
 
-            // The new list holds the same AdjustCriptoItem objects as this one.
-            _item.Lista = new List<AdjustCriptoItem>(Lista);
+            _item.CopyFrom(this);
 
             return _item;
         }
