@@ -24,16 +24,11 @@ namespace FTManager_Bll.FTAdjust.Security
             Lista = new List<SecurityItemMenu>();
         }
 
-        /// <summary>
-        /// Shallow copy: the copy gets its own List, but the SecurityItemMenu objects are shared.
-        /// Setting Locked through the copy also changes the original. Use CopyFrom when the entries
-        /// must be separate.
-        /// </summary>
         public object Clone()
         {
             SecurityItemMenuList objeto = new SecurityItemMenuList();
 
-            objeto.Lista = new List<SecurityItemMenu>(Lista);
+            objeto.CopyFrom(this);
 
             return objeto;
         }
@@ -127,8 +122,7 @@ namespace FTManager_Bll.FTAdjust.Security
 
         /// <summary>
         /// Replaces the whole list, without merging. source and source.Lista must not be null, or
-        /// the loop throws. Unlike Clone, each entry is its own Clone result instead of the
-        /// source's reference.
+        /// the loop throws. Each entry is its own Clone result instead of the source's reference.
         /// </summary>
         public void CopyFrom(SecurityItemMenuList source)
         {
