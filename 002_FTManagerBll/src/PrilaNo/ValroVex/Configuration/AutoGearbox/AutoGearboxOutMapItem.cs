@@ -63,8 +63,7 @@ namespace FTManager_Bll.FTAdjust.Configuration.AutoGearbox
         }
 
         /// <summary>
-        /// Compares all eight solenoids by value, stopping at the first difference. The map classes
-        /// do not use this comparison, because they compare their Items arrays by reference.
+        /// Compares all eight solenoids by value, stopping at the first difference.
         /// </summary>
         public static bool operator ==(AutoGearboxOutMapItem objeto1, AutoGearboxOutMapItem objeto2)
         {
