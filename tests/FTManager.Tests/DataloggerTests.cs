@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using CalbeTro.Utils;
 using FTManager_Bll.CalbeTro;
 using FTManager_Bll.FTAdjust;
 using FTManager_Bll.FTAdjust.IOSensors.IN;
@@ -98,6 +99,19 @@ namespace FTManager.Tests
             var log = DataloggerFile.Load(path, out err);
             Assert.Null(err);
             Assert.Equal(new double[] { 1, 2, 3 }, log.GetChannelByType(InSensor.MeasureTypeEnum.Distance_Math).Values.Select(v => Math.Round(v, 6)));
+        }
+
+        /// <summary>The app's loader fills the empty tables of a log's adjust as the defaults are made.</summary>
+        [Fact]
+        public void EmptyTablesOfALoadedAdjustAreFilledAsTheDefaults()
+        {
+            var log = DataloggerFileUtils.Load(File.OpenRead(SaveSampleLog(Directory.CreateTempSubdirectory("dlog").FullName)), out Exception err);
+            Assert.Null(err);
+            var defaults = new Adjust();
+            defaults.GenerateDefaultValues();
+            Assert.True(log.Adjust.IgnTables.Ign_Startup_Temp_Table == defaults.IgnTables.Ign_Startup_Temp_Table);
+            Assert.True(log.Adjust.InjTables.Inj_CylinderTrim_LoMap_Table == defaults.InjTables.Inj_CylinderTrim_LoMap_Table);
+            Assert.NotEmpty(log.Adjust.InjTables.Inj_CylinderTrim_LoMap_Table.Tabela);
         }
     }
 }
