@@ -7,8 +7,8 @@ namespace FTManager_Bll.Util
 {
     public static class Extensions
     {
-        /// <summary>Equal items in the same order; true when both are null or the same array.</summary>
-        public static bool ItemsEqual<T>(T[] items1, T[] items2) => ReferenceEquals(items1, items2) || (items1 != null && items2 != null && items1.SequenceEqual(items2));
+        /// <summary>Equal items in the same order; true when both are null or the same sequence.</summary>
+        public static bool ItemsEqual<T>(IEnumerable<T> items1, IEnumerable<T> items2) => ReferenceEquals(items1, items2) || (items1 != null && items2 != null && items1.SequenceEqual(items2));
 
         /// <summary>The same keys, each with an equal item; true when both are null or the same table.</summary>
         public static bool TablesEqual<TKey, TValue>(Dictionary<TKey, TValue> a, Dictionary<TKey, TValue> b) =>

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using System.Xml.Serialization;
 using FTManager_Bll.FTAdjust.Security;
 using FTManager_Bll.Util;
@@ -53,7 +52,7 @@ namespace FTManager_Bll.FTAdjust.Security
         {
             AdjustCriptoItem _item = new AdjustCriptoItem();
             _item.SecurityItem = (SecurityItemMenu)SecurityItem?.Clone();
-            _item.RamParameterCriptoItemList = RamParameterCriptoItemList?.Select(_rp => (RamParameterCriptoItem)_rp?.Clone()).ToList();
+            _item.RamParameterCriptoItemList = RamParameterCriptoItemList?.ConvertAll(_rp => (RamParameterCriptoItem)_rp?.Clone());
 
             return _item;
         }
@@ -83,9 +82,7 @@ namespace FTManager_Bll.FTAdjust.Security
             }
 
             return Equals(objeto1.SecurityItem, objeto2.SecurityItem)
-                && (ReferenceEquals(objeto1.RamParameterCriptoItemList, objeto2.RamParameterCriptoItemList)
-                    || (objeto1.RamParameterCriptoItemList != null && objeto2.RamParameterCriptoItemList != null
-                        && objeto1.RamParameterCriptoItemList.SequenceEqual(objeto2.RamParameterCriptoItemList)));
+                && Extensions.ItemsEqual(objeto1.RamParameterCriptoItemList, objeto2.RamParameterCriptoItemList);
         }
 
         public override bool Equals(Object obj)
