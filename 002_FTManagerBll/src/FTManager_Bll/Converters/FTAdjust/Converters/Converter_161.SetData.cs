@@ -1,0 +1,2136 @@
+using static FTManager_Bll.FTAdjust.Adjust;
+using FTManager_Bll.FTAdjust.IOSensors;
+using FTManager_Bll.FTAdjust.Tables.Generic;
+using FTManager_Bll.Util;
+using System;
+
+namespace FTManager_Bll.Converters.FTAdjust.Converters
+{
+    public partial class Converter_161 : IConverter
+    {
+
+        /// <summary>
+        /// Loads one raw parameter block into the matching part of Ajuste. The parameter type alone
+        /// decides which setter runs and how the bytes are scaled. A type with no case here is
+        /// ignored without error, and the setup stays as it was.
+        /// </summary>
+        public void SetData(RamParameterType ramParameter, ByteArray buffer)
+        {
+
+            // Every setter runs inside this try. A failure in any block is rethrown with the
+            // parameter type in its message, so the caller can tell which block could not be read.
+            try
+            {
+
+                // Each case only reads the buffer and writes one target in Ajuste, so cases do not
+                // depend on each other. Blocks can arrive in any order.
+                switch (ramParameter)
+                {
+                    case RamParameterType.EngineConfig:
+                        {
+
+                            ConfigSetData(buffer);
+
+
+                            break;
+                        }
+                    case RamParameterType.EngineConfig_v2:
+                        {
+
+                            Config_V2_SetData(buffer);
+
+
+                            break;
+                        }
+
+                    // The output block holds 32 fixed-size sensor records back to back. buidx is
+                    // passed by ref, so each slice starts where the previous one ended. The calls
+                    // must stay in this exact order (A1–A8, B1–B8, C1–C4, A9–A16, C5–C8), because
+                    // it follows the block layout and not the names. Moving, adding or removing a
+                    // line shifts every later record onto the wrong sensor.
+                    case RamParameterType.OutputConfig:
+                        {
+                            // Running offset into the output block. It starts at zero and grows by
+                            // SENSOR_OUT_SIZE after each slice. Example: the third call reads from
+                            // 2 * SENSOR_OUT_SIZE.
+                            int buidx = 0;
+                            // The string is the name handed to the setter along with the target
+                            // sensor object. It must match the field it is paired with.
+                            OutSensorSetData(Ajuste.IOSensors.Config_A1, "Config_A1", buffer.SubArrayFromRefIdx(ref buidx, InOutSensors.SENSOR_OUT_SIZE));
+                            OutSensorSetData(Ajuste.IOSensors.Config_A2, "Config_A2", buffer.SubArrayFromRefIdx(ref buidx, InOutSensors.SENSOR_OUT_SIZE));
+                            OutSensorSetData(Ajuste.IOSensors.Config_A3, "Config_A3", buffer.SubArrayFromRefIdx(ref buidx, InOutSensors.SENSOR_OUT_SIZE));
+                            OutSensorSetData(Ajuste.IOSensors.Config_A4, "Config_A4", buffer.SubArrayFromRefIdx(ref buidx, InOutSensors.SENSOR_OUT_SIZE));
+                            OutSensorSetData(Ajuste.IOSensors.Config_A5, "Config_A5", buffer.SubArrayFromRefIdx(ref buidx, InOutSensors.SENSOR_OUT_SIZE));
+                            OutSensorSetData(Ajuste.IOSensors.Config_A6, "Config_A6", buffer.SubArrayFromRefIdx(ref buidx, InOutSensors.SENSOR_OUT_SIZE));
+                            OutSensorSetData(Ajuste.IOSensors.Config_A7, "Config_A7", buffer.SubArrayFromRefIdx(ref buidx, InOutSensors.SENSOR_OUT_SIZE));
+                            OutSensorSetData(Ajuste.IOSensors.Config_A8, "Config_A8", buffer.SubArrayFromRefIdx(ref buidx, InOutSensors.SENSOR_OUT_SIZE));
+                            OutSensorSetData(Ajuste.IOSensors.Config_B1, "Config_B1", buffer.SubArrayFromRefIdx(ref buidx, InOutSensors.SENSOR_OUT_SIZE));
+                            OutSensorSetData(Ajuste.IOSensors.Config_B2, "Config_B2", buffer.SubArrayFromRefIdx(ref buidx, InOutSensors.SENSOR_OUT_SIZE));
+                            OutSensorSetData(Ajuste.IOSensors.Config_B3, "Config_B3", buffer.SubArrayFromRefIdx(ref buidx, InOutSensors.SENSOR_OUT_SIZE));
+                            OutSensorSetData(Ajuste.IOSensors.Config_B4, "Config_B4", buffer.SubArrayFromRefIdx(ref buidx, InOutSensors.SENSOR_OUT_SIZE));
+                            OutSensorSetData(Ajuste.IOSensors.Config_B5, "Config_B5", buffer.SubArrayFromRefIdx(ref buidx, InOutSensors.SENSOR_OUT_SIZE));
+                            OutSensorSetData(Ajuste.IOSensors.Config_B6, "Config_B6", buffer.SubArrayFromRefIdx(ref buidx, InOutSensors.SENSOR_OUT_SIZE));
+                            OutSensorSetData(Ajuste.IOSensors.Config_B7, "Config_B7", buffer.SubArrayFromRefIdx(ref buidx, InOutSensors.SENSOR_OUT_SIZE));
+                            OutSensorSetData(Ajuste.IOSensors.Config_B8, "Config_B8", buffer.SubArrayFromRefIdx(ref buidx, InOutSensors.SENSOR_OUT_SIZE));
+
+                            // The C1–C4 records sit between B8 and A9 in the block, so they are
+                            // read here and not after A16.
+                            OutSensorSetData(Ajuste.IOSensors.Config_C1, "Config_C1", buffer.SubArrayFromRefIdx(ref buidx, InOutSensors.SENSOR_OUT_SIZE));
+                            OutSensorSetData(Ajuste.IOSensors.Config_C2, "Config_C2", buffer.SubArrayFromRefIdx(ref buidx, InOutSensors.SENSOR_OUT_SIZE));
+                            OutSensorSetData(Ajuste.IOSensors.Config_C3, "Config_C3", buffer.SubArrayFromRefIdx(ref buidx, InOutSensors.SENSOR_OUT_SIZE));
+                            OutSensorSetData(Ajuste.IOSensors.Config_C4, "Config_C4", buffer.SubArrayFromRefIdx(ref buidx, InOutSensors.SENSOR_OUT_SIZE));
+
+                            // A9–A16 follow C4 in the block, not A8.
+                            OutSensorSetData(Ajuste.IOSensors.Config_A9, "Config_A9", buffer.SubArrayFromRefIdx(ref buidx, InOutSensors.SENSOR_OUT_SIZE));
+                            OutSensorSetData(Ajuste.IOSensors.Config_A10, "Config_A10", buffer.SubArrayFromRefIdx(ref buidx, InOutSensors.SENSOR_OUT_SIZE));
+                            OutSensorSetData(Ajuste.IOSensors.Config_A11, "Config_A11", buffer.SubArrayFromRefIdx(ref buidx, InOutSensors.SENSOR_OUT_SIZE));
+                            OutSensorSetData(Ajuste.IOSensors.Config_A12, "Config_A12", buffer.SubArrayFromRefIdx(ref buidx, InOutSensors.SENSOR_OUT_SIZE));
+                            OutSensorSetData(Ajuste.IOSensors.Config_A13, "Config_A13", buffer.SubArrayFromRefIdx(ref buidx, InOutSensors.SENSOR_OUT_SIZE));
+                            OutSensorSetData(Ajuste.IOSensors.Config_A14, "Config_A14", buffer.SubArrayFromRefIdx(ref buidx, InOutSensors.SENSOR_OUT_SIZE));
+                            OutSensorSetData(Ajuste.IOSensors.Config_A15, "Config_A15", buffer.SubArrayFromRefIdx(ref buidx, InOutSensors.SENSOR_OUT_SIZE));
+                            OutSensorSetData(Ajuste.IOSensors.Config_A16, "Config_A16", buffer.SubArrayFromRefIdx(ref buidx, InOutSensors.SENSOR_OUT_SIZE));
+
+                            // The last four records, C5–C8, close the block. The block must hold
+                            // at least 32 * SENSOR_OUT_SIZE bytes to reach this point.
+                            OutSensorSetData(Ajuste.IOSensors.Config_C5, "Config_C5", buffer.SubArrayFromRefIdx(ref buidx, InOutSensors.SENSOR_OUT_SIZE));
+                            OutSensorSetData(Ajuste.IOSensors.Config_C6, "Config_C6", buffer.SubArrayFromRefIdx(ref buidx, InOutSensors.SENSOR_OUT_SIZE));
+                            OutSensorSetData(Ajuste.IOSensors.Config_C7, "Config_C7", buffer.SubArrayFromRefIdx(ref buidx, InOutSensors.SENSOR_OUT_SIZE));
+                            OutSensorSetData(Ajuste.IOSensors.Config_C8, "Config_C8", buffer.SubArrayFromRefIdx(ref buidx, InOutSensors.SENSOR_OUT_SIZE));
+
+
+                            break;
+                        }
+
+                    // Each input sensor has its own parameter type, and its block is passed whole
+                    // rather than sliced. The sensor number in the type must match the Config_In
+                    // field and its name string.
+                    case RamParameterType.Sensor1Config:
+                        {
+
+                            InSensorSetData(Ajuste.IOSensors.Config_In_1, "Config_In_1", buffer);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Sensor2Config:
+                        {
+
+                            InSensorSetData(Ajuste.IOSensors.Config_In_2, "Config_In_2", buffer);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Sensor3Config:
+                        {
+
+                            InSensorSetData(Ajuste.IOSensors.Config_In_3, "Config_In_3", buffer);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Sensor4Config:
+                        {
+
+                            InSensorSetData(Ajuste.IOSensors.Config_In_4, "Config_In_4", buffer);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Sensor5Config:
+                        {
+
+                            InSensorSetData(Ajuste.IOSensors.Config_In_5, "Config_In_5", buffer);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Sensor6Config:
+                        {
+
+                            InSensorSetData(Ajuste.IOSensors.Config_In_6, "Config_In_6", buffer);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Sensor7Config:
+                        {
+
+                            InSensorSetData(Ajuste.IOSensors.Config_In_7, "Config_In_7", buffer);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Sensor8Config:
+                        {
+
+                            InSensorSetData(Ajuste.IOSensors.Config_In_8, "Config_In_8", buffer);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Sensor9Config:
+                        {
+
+                            InSensorSetData(Ajuste.IOSensors.Config_In_9, "Config_In_9", buffer);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Sensor10Config:
+                        {
+
+                            InSensorSetData(Ajuste.IOSensors.Config_In_10, "Config_In_10", buffer);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Sensor11Config:
+                        {
+
+                            InSensorSetData(Ajuste.IOSensors.Config_In_11, "Config_In_11", buffer);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Sensor12Config:
+                        {
+
+                            InSensorSetData(Ajuste.IOSensors.Config_In_12, "Config_In_12", buffer);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Sensor13Config:
+                        {
+
+                            InSensorSetData(Ajuste.IOSensors.Config_In_13, "Config_In_13", buffer);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Sensor14Config:
+                        {
+
+                            InSensorSetData(Ajuste.IOSensors.Config_In_14, "Config_In_14", buffer);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Sensor15Config:
+                        {
+
+                            InSensorSetData(Ajuste.IOSensors.Config_In_15, "Config_In_15", buffer);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Sensor16Config:
+                        {
+
+                            InSensorSetData(Ajuste.IOSensors.Config_In_16, "Config_In_16", buffer);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Sensor17Config:
+                        {
+
+                            InSensorSetData(Ajuste.IOSensors.Config_In_17, "Config_In_17", buffer);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Sensor18Config:
+                        {
+
+                            InSensorSetData(Ajuste.IOSensors.Config_In_18, "Config_In_18", buffer);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Sensor19Config:
+                        {
+
+                            InSensorSetData(Ajuste.IOSensors.Config_In_19, "Config_In_19", buffer);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Sensor20Config:
+                        {
+
+                            InSensorSetData(Ajuste.IOSensors.Config_In_20, "Config_In_20", buffer);
+
+
+                            break;
+                        }
+
+                    // The blocks from here down to the logger settings have their own layouts,
+                    // which are read by their dedicated setters.
+                    case RamParameterType.InterfaceConfig:
+                        {
+
+                            InterfaceSetData(buffer);
+
+
+                            break;
+                        }
+
+                    // The three secondary dashboard blocks are separate parameter types, each with
+                    // its own setter.
+                    case RamParameterType.Dashboard_Secondary_1:
+                        {
+
+                            DashSecondary_1_SetData(buffer);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Dashboard_Secondary_2:
+                        {
+
+                            DashSecondary_2_SetData(buffer);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Dashboard_Secondary_3:
+                        {
+
+                            DashSecondary_3_SetData(buffer);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.CanSettings:
+                        {
+
+                            CanSettingsSetData(buffer);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.SensorsSettings:
+                        {
+
+                            SensorsSettingsSetData(buffer);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.LogConfig:
+                        {
+
+                            DataloggerSetData(buffer);
+
+
+                            break;
+                        }
+
+                    // The fast adjust is one signed 16-bit value in tenths. Example: raw 125 gives
+                    // 12.5, and raw -50 gives -5.0. ToShort keeps the sign, so negative trims come
+                    // through.
+                    case RamParameterType.InjFastAdjustA:
+                        {
+
+                            Ajuste.InjTables.Inj_FastAdjust_A = Convert.ToDouble(buffer.ToShort()) * 0.1;
+
+
+                            break;
+                        }
+
+                    // Bank B uses the same tenths scaling as bank A.
+                    case RamParameterType.InjFastAdjustB:
+                        {
+
+                            Ajuste.InjTables.Inj_FastAdjust_B = Convert.ToDouble(buffer.ToShort()) * 0.1;
+
+
+                            break;
+                        }
+
+                    // The legacy and current main fuel tables use the same three scales (compare
+                    // the non-legacy cases below). Only the target table differs, so both layouts
+                    // load into separate objects.
+                    case RamParameterType.Inj_Main_MAP_TableA_Legacy:
+                        {
+
+                            // The three ValueTypeEnum arguments give the scaling for each part of
+                            // the table, in a fixed position order. Swapping two of them rescales
+                            // the wrong part even if the values still look plausible.
+                            EcuTableSetData(Ajuste.InjTables.Inj_MainMapTable_A_Legacy, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_1000);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Inj_Main_MAP_TableB_Legacy:
+                        {
+
+                            EcuTableSetData(Ajuste.InjTables.Inj_MainMapTable_B_Legacy, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_1000);
+
+
+                            break;
+                        }
+
+                    // TPS-based tables take M_10 in the second position, where MAP-based tables
+                    // take M_1000. Keep that pairing when adding a new TPS or MAP variant.
+                    case RamParameterType.Inj_Main_TPS_TableA_Legacy:
+                        {
+
+                            EcuTableSetData(Ajuste.InjTables.Inj_MainTpsTable_A_Legacy, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1000);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Inj_Main_TPS_TableB_Legacy:
+                        {
+
+                            EcuTableSetData(Ajuste.InjTables.Inj_MainTpsTable_B_Legacy, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1000);
+
+
+                            break;
+                        }
+
+                    // This legacy auxiliary RPM table has no current-layout counterpart among
+                    // these cases.
+                    case RamParameterType.Inj_Aux_RPM_Table_Legacy:
+                        {
+
+                            EcuTableSetData(Ajuste.InjTables.Inj_AuxRpmTable_Legacy, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    // The current MAP tables A and B share their scales with the legacy MAP
+                    // tables.
+                    case RamParameterType.Inj_Main_MAP_TableA:
+                        {
+
+                            EcuTableSetData(Ajuste.InjTables.Inj_MainMap_A_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_1000);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Inj_Main_MAP_TableB:
+                        {
+
+                            EcuTableSetData(Ajuste.InjTables.Inj_MainMap_B_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_1000);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Inj_Main_TPS_TableA:
+                        {
+
+                            EcuTableSetData(Ajuste.InjTables.Inj_MainTps_A_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1000);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Inj_Main_TPS_TableB:
+                        {
+
+                            EcuTableSetData(Ajuste.InjTables.Inj_MainTps_B_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1000);
+
+
+                            break;
+                        }
+
+                    // The idle TPS table uses M_1 in the second position, unlike the other TPS
+                    // tables, which use M_10.
+                    case RamParameterType.Inj_TPSIdle_Table:
+                        {
+
+                            EcuTableSetData(Ajuste.InjTables.Inj_TpsIdle_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Inj_Aux_MAP_Table:
+                        {
+
+                            EcuTableSetData(Ajuste.InjTables.Inj_AuxMap_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Inj_Aux_TPS_Table:
+                        {
+
+                            EcuTableSetData(Ajuste.InjTables.Inj_AuxTps_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Inj_Aux_EngineTemp_Table:
+                        {
+
+                            EcuTableSetData(Ajuste.InjTables.Inj_AuxEngTemp_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Inj_Aux_AirTemp_Table:
+                        {
+
+                            EcuTableSetData(Ajuste.InjTables.Inj_AuxAirTemp_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+
+                            break;
+                        }
+
+                    // The first-pulse table ends with M_1, unlike the neighbouring auxiliary
+                    // tables, which end with M_10.
+                    case RamParameterType.Inj_FirstPulse_Table:
+                        {
+
+                            EcuTableSetData(Ajuste.InjTables.Inj_FirtPulse_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Inj_EngineStart_Table:
+                        {
+
+                            EcuTableSetData(Ajuste.InjTables.Inj_EngineStart_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Inj_Enrich_PostStart_Table:
+                        {
+
+                            // The post-start enrichment table is one of the few that put M_10 in
+                            // the first position.
+                            EcuTableSetData(Ajuste.InjTables.Inj_EnrichPostStart_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Inj_CylinderTrim_RPM_Table:
+                        {
+
+                            EcuTableSetData(Ajuste.InjTables.Inj_CylinderTrim_Rpm_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Inj_CylinderTrim_MAP_Table:
+                        {
+
+                            // The cylinder trim MAP table puts M_1000 first, where the RPM trim
+                            // table above puts M_1.
+                            EcuTableSetData(Ajuste.InjTables.Inj_CylinderTrim_Map_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Inj_FastInjectPulse_Table:
+                        {
+
+                            // The fast and decay pulse tables share one scaling: M_10, M_1,
+                            // M_1000.
+                            EcuTableSetData(Ajuste.InjTables.Inj_FastPulse_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Inj_DecayInjectPulse_Table:
+                        {
+
+                            EcuTableSetData(Ajuste.InjTables.Inj_DecayPulse_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Inj_DeadTime_TableA:
+                        {
+
+                            // The dead time tables use M_100 in the second position. Tables A and
+                            // B must keep identical scales.
+                            EcuTableSetData(Ajuste.InjTables.Inj_DeadTime_A_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1000);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Inj_DeadTime_TableB:
+                        {
+
+                            EcuTableSetData(Ajuste.InjTables.Inj_DeadTime_B_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1000);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Inj_Fase:
+                        {
+
+                            // Inj_Fase is loaded like any other table, using the same setter and a
+                            // fixed scale triple.
+                            EcuTableSetData(Ajuste.InjTables.Inj_Fase, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+                    case RamParameterType.Inj_Map_Lambda_Table:
+                        {
+
+                            EcuTableSetData(Ajuste.InjTables.Inj_MapLambda_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_1000);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Inj_Tps_Lambda_Table:
+                        {
+
+                            EcuTableSetData(Ajuste.InjTables.Inj_TpsLambda_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1000);
+
+
+                            break;
+                        }
+
+                    // The closed-loop tables A and B share scales. MAP variants take M_1000 and
+                    // TPS variants take M_10 in the second position.
+                    case RamParameterType.Inj_ClosedLoop_MAP_TableA:
+                        {
+
+                            EcuTableSetData(Ajuste.InjTables.Inj_ClosedLoop_MAP_A_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Inj_ClosedLoop_MAP_TableB:
+                        {
+
+                            EcuTableSetData(Ajuste.InjTables.Inj_ClosedLoop_MAP_B_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Inj_ClosedLoop_TPS_TableA:
+                        {
+
+                            EcuTableSetData(Ajuste.InjTables.Inj_ClosedLoop_TPS_A_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Inj_ClosedLoop_TPS_TableB:
+                        {
+
+                            EcuTableSetData(Ajuste.InjTables.Inj_ClosedLoop_TPS_B_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Inj_LambdaLimitsMap_Table:
+                        {
+
+                            EcuTableSetData(Ajuste.InjTables.Inj_LambdaLimitsMap_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Inj_LambdaLimitsTps_Table:
+                        {
+
+                            EcuTableSetData(Ajuste.InjTables.Inj_LambdaLimitsTps_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    // The lambda time tables use M_100 in the second position, the same as the
+                    // other time-based tables in this switch.
+                    case RamParameterType.Inj_Lambda_Time_Tbl:
+                        {
+
+                            EcuTableSetData(Ajuste.InjTables.Inj_LambdaTime_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1000);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Inj_Lambda_RPM_Stage_Tbl:
+                        {
+
+                            EcuTableSetData(Ajuste.InjTables.Inj_LambdaRpmStage_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Inj_Lambda_Time_Stage_Tbl:
+                        {
+
+                            // The stage time table moves M_100 into the first position.
+                            EcuTableSetData(Ajuste.InjTables.Inj_LambdaTimeStage_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Inj_Lambda_Time_Limits_Tbl:
+                        {
+
+                            EcuTableSetData(Ajuste.InjTables.Inj_LambdaTimeLimits_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    // Flex fuel MAP tables put M_1000 first, and the TPS tables put M_10 first.
+                    // This is unlike the main fuel tables, which keep M_1 there.
+                    case RamParameterType.Inj_FlexFuel_Main_MAP_Table:
+                        {
+
+                            EcuTableSetData(Ajuste.InjTables.Inj_FlexFuel_MainMap_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Inj_FlexFuel_Main_TPS_Table:
+                        {
+
+                            EcuTableSetData(Ajuste.InjTables.Inj_FlexFuel_MainTPS_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Inj_FlexFuel_StartPrime_Table:
+                        {
+
+                            EcuTableSetData(Ajuste.InjTables.Inj_FlexFuel_StartPrime_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Inj_FlexFuel_Fast_Table:
+                        {
+
+                            EcuTableSetData(Ajuste.InjTables.Inj_FlexFuel_Fast_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    // The flex fuel lambda tables end with M_1000, while the other flex fuel fuel
+                    // tables end with M_10.
+                    case RamParameterType.Inj_FlexFuel_Lambda_MAP_Table:
+                        {
+
+                            EcuTableSetData(Ajuste.InjTables.Inj_FlexFuel_LambdaMap_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1000);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Inj_FlexFuel_Lambda_TPS_Table:
+                        {
+
+                            EcuTableSetData(Ajuste.InjTables.Inj_FlexFuel_LambdaTPS_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1000);
+
+
+                            break;
+                        }
+
+                    // The automatic gearbox tables load into FuncTables, not InjTables.
+                    case RamParameterType.AutoGBox_GearChange_Tbl:
+                        {
+
+                            // The gear change table ends with M_1, while the line pressure tables
+                            // below end with M_10.
+                            EcuTableSetData(Ajuste.FuncTables.AutoGearbox_GearChange_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.AutoGBox_LnPres_Tbl:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.AutoGearbox_LinePress_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.AutoGBox_LnPres_TTrim_Tbl:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.AutoGearbox_LinePress_TempTrim_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.AutoGBox_LnPres_CTrim_Tbl:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.AutoGearbox_LinePress_ChangeTrim_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.AutoGBox_Accumulator_Tbl:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.AutoGearbox_Accumulator_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Lockup_Tbl:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.Lockup_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1);
+
+
+                            break;
+                        }
+
+                    // The ProNitro fuel tables load into InjTables, the ignition table into
+                    // IgnTables, and the stage and cut tables into FuncTables.
+                    case RamParameterType.Inj_ProN_TableA:
+                        {
+
+                            EcuTableSetData(Ajuste.InjTables.Inj_ProNitroA_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Inj_ProN_Press_Tbl:
+                        {
+
+                            EcuTableSetData(Ajuste.InjTables.Inj_ProNitroPress_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Inj_ProN_Cylinder_Tbl:
+                        {
+
+                            EcuTableSetData(Ajuste.InjTables.Inj_ProNitroCylinder_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Ign_ProN_Tbl:
+                        {
+
+                            EcuTableSetData(Ajuste.IgnTables.Ign_ProNitro_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.ProN_Stages_Time_Tbl:
+                        {
+
+                            // The stage time and cut tables end with M_100. The stage RPM table
+                            // uses M_1 throughout.
+                            EcuTableSetData(Ajuste.FuncTables.Func_ProNitroStagesTime_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.ProN_Stages_RPM_Tbl:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.Func_ProNitroStagesRPM_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.ProNitro_Inj_Off_Tbl:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.Func_ProNitroInjOff_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.ProNitro_Ign_Off_Tbl:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.Func_ProNitroIgnOff_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100);
+
+
+                            break;
+                        }
+
+                    // Ignition fast adjust follows the same tenths rule as the fuel fast adjusts.
+                    // Example: raw 30 gives 3.0.
+                    case RamParameterType.IgnFastAdjust:
+                        {
+
+                            Ajuste.IgnTables.Ign_FastAdjust = Convert.ToDouble(buffer.ToShort()) * 0.1;
+
+
+                            break;
+                        }
+
+                    // The legacy ignition tables keep the same scales as their current MAP and TPS
+                    // counterparts.
+                    case RamParameterType.Ign_Main_RPM_Table_Legacy:
+                        {
+
+                            EcuTableSetData(Ajuste.IgnTables.Ign_MainRpmTable_Legacy, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Ign_Aux_MAP_Table_Legacy:
+                        {
+
+                            EcuTableSetData(Ajuste.IgnTables.Ign_AuxMapTable_Legacy, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Ign_Aux_TPS_Table_Legacy:
+                        {
+
+                            EcuTableSetData(Ajuste.IgnTables.Ign_AuxTpsTable_Legacy, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Ign_Main_MAP_Table:
+                        {
+
+                            EcuTableSetData(Ajuste.IgnTables.Ign_MainMap_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Ign_Main_TPS_Table:
+                        {
+
+                            EcuTableSetData(Ajuste.IgnTables.Ign_MainTps_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Ign_Aux_MAP_Table:
+                        {
+
+                            EcuTableSetData(Ajuste.IgnTables.Ign_AuxMap_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_10);
+
+                            break;
+                        }
+
+                    case RamParameterType.Ign_Aux_TPS_Table:
+                        {
+
+                            EcuTableSetData(Ajuste.IgnTables.Ign_AuxTps_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+
+                            break;
+                        }
+
+                    case RamParameterType.Ign_Aux_EngineTemp_Table:
+                        {
+
+                            EcuTableSetData(Ajuste.IgnTables.Ign_AuxEngTemp_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Ign_Aux_AirTemp_Table:
+                        {
+
+                            EcuTableSetData(Ajuste.IgnTables.Ign_AuxAirTemp_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Ign_CylinderTrim_Table:
+                        {
+
+                            EcuTableSetData(Ajuste.IgnTables.Ign_CylinderTrim_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Ign_Dwell_Table:
+                        {
+
+                            // The dwell tables end with M_1000 and use M_100 in the second
+                            // position.
+                            EcuTableSetData(Ajuste.IgnTables.Ign_Dwell_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1000);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Ign_Rotary_Time_Split_MAP_Table:
+                        {
+
+                            EcuTableSetData(Ajuste.IgnTables.Ign_RotaryTimeSplitMap_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Ign_Rotary_Time_Split_TPS_Table:
+                        {
+
+                            EcuTableSetData(Ajuste.IgnTables.Ign_RotaryTimeSplitTps_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Ign_Dwell_Map_Volt_Table:
+                        {
+
+                            // The voltage-compensated dwell MAP table puts M_1000 first as well as
+                            // last.
+                            EcuTableSetData(Ajuste.IgnTables.Ign_Dwell_Map_Volt_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1000);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Ign_Dwell_Rpm_Volt_Table:
+                        {
+
+                            EcuTableSetData(Ajuste.IgnTables.Ign_Dwell_Rpm_Volt_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1000);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Ign_Energy_Rpm_Map_Table:
+                        {
+
+                            // The energy table uses M_1000 in the second position and M_1 last.
+                            EcuTableSetData(Ajuste.IgnTables.Ign_Energy_Rpm_Map_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_1);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Ign_Startup_Table:
+                        {
+
+                            // The Ign_Startup_Table parameter loads into Ign_Startup_Temp_Table.
+                            EcuTableSetData(Ajuste.IgnTables.Ign_Startup_Temp_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Ign_FlexFuel_Main_MAP_Table:
+                        {
+
+                            // Ignition flex fuel tables use the same scale triples as the fuel
+                            // flex fuel tables.
+                            EcuTableSetData(Ajuste.IgnTables.Ign_FlexFuel_MainMap_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Ign_FlexFuel_Main_TPS_Table:
+                        {
+
+                            EcuTableSetData(Ajuste.IgnTables.Ign_FlexFuel_MainTPS_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Ign_MechFuel_Stages_Table:
+                        {
+
+                            EcuTableSetData(Ajuste.IgnTables.Ign_MechFuel_Stages_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Time_Based_RevLimiter_Table:
+                        {
+
+                            // Time-based tables use M_100 in the second position. A rev limiter or
+                            // cut table ends with M_1, and a retard or enrichment table ends with
+                            // M_10.
+                            EcuTableSetData(Ajuste.FuncTables.Func_TimeBasedRevLimiter_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Time_TimingRetard_Table:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.Func_TimeTimingRetard_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Time_Enrichment_Table:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.Func_TimeEnrichment_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    // The nitro RPM and speed tables share the triple M_1, M_1, M_10. The time
+                    // table swaps the middle value for M_100.
+                    case RamParameterType.Nitro_RPM_Ctrl_Table:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.Func_NitroRpmCtrl_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Nitro_Speed_Ctrl_Table:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.Func_NitroSpeedCtrl_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Nitro_Time_Ctrl_Table:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.Func_NitroTimeCtrl_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Boost_RPM_Ctrl_Table:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.Func_BoostRpmCtrl_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Boost_Speed_Ctrl_Table:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.Func_BoostSpeedCtrl_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Boost_Time_Ctrl_Table:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.Func_BoostTimeCtrl_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Two_Step_Spool_Table:
+                        {
+
+                            // The spool table uses the MAP-style M_1000 in the second position.
+                            EcuTableSetData(Ajuste.FuncTables.Func_TwoStepSpool_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Nitro_TimingRetard_Table:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.Func_NitroTimingRetard_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Nitro_Enrichment_MAP_Table:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.Func_NitroEnrichMap_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Nitro_Enrichment_TPS_Table:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.Func_NitroEnrichTps_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.ETC_Slew_Control_Table:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.Func_EtcSlewControl_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+                    case RamParameterType.ETC_Ref_Control_Table:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.Func_EtcReferenceControl_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Idle_Target_Pos_Table:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.Func_IdleTargetPosition_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Idle_Target_Pos_ETC_Table:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.Func_IdleTargetPosition_ETC_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Idle_PostStart_Pos_Table:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.Func_IdlePostStartPosition_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Idle_Target_RPM_Table:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.Func_IdleTargetRPM_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Idle_PostStart_RPMTable:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.Func_IdlePostStartRPM_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1);
+
+
+                            break;
+                        }
+
+                    // Gear_Retard_Table loads into Func_GearRetard_NEW_Table, not into a table
+                    // with the matching name.
+                    case RamParameterType.Gear_Retard_Table:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.Func_GearRetard_NEW_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    // Crankshaft and driveshaft value tables end with M_10, and their RPM and
+                    // speed tables end with M_1. All of them use M_100 in the second position.
+                    case RamParameterType.CrkShf_TmrRetValue_Tbl:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.Func_CrankShaftTimeRetardValue_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.CrkShf_TmrRetRPM_Tbl:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.Func_CrankShaftTimeRetardRPM_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.DrvShf_TmrRetValue_Sup_Tbl:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.Func_DriveShaftTimeRetardValueSup_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.DrvShf_TmrRetValue_Inf_Tbl:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.Func_DriveShaftTimeRetardValueInf_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.DrvShf_TmrRetRPM_Sup_Tbl:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.Func_DriveShaftTimeRetardRPMSup_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.DrvShf_TmrRetRPM_Inf_Tbl:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.Func_DriveShaftTimeRetardRPMInf_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.DrvShf_RevLimiterRPM_Tbl:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.Func_DriveShaftTimeRevLimiterRPM_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1);
+
+
+                            break;
+                        }
+                    // Gear_Enrich_Table loads into the _NEW_ gear enrichment table.
+                    case RamParameterType.Gear_Enrich_Table:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.Func_GearEnrich_NEW_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.DrvShf_TmrRetSpeed_Sup_Tbl:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.Func_DriveShaftTimeRetardSpeedSup_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.DrvShf_TmrRetSpeed_Inf_Tbl:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.Func_DriveShaftTimeRetardSpeedInf_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.DrvShf_RevLimiterSpeed_Tbl:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.Func_DriveShaftTimeRevLimiterSpeed_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Gear_Change_Enrichment_Table:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.Func_GearChangeEnrichment_NEW_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Nitro_PWMBased_Enrich_Table:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.Func_NitroPWMBasedEnrichment_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Nitro_PWMBased_Retard_Table:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.Func_NitroPWMBasedRetard_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    // The three cut tables share the triple M_1, M_100, M_1.
+                    case RamParameterType.CrkShf_Time_RevLim_Cut:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.Func_CrankShaftTimeRevLimiterCut_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.DrvShf_Time_RevLim_Cut:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.Func_DriveShaftTimeRevLimiterCut_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.DrvShf_Time_SpdLim_Cut:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.Func_DriveShaftTimeSpdLimiterCut_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1);
+
+
+                            break;
+                        }
+
+                    // The wastegate target tables end with M_1000. Time-based ones use M_100 and
+                    // RPM-based ones M_1 in the second position.
+                    case RamParameterType.Wstgt_Target_Time_Table:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.Wstgt_Target_Time_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1000);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Wstgt_DeadTime_Table:
+                        {
+
+                            // The wastegate dead time table is the only one here that starts with
+                            // M_100.
+                            EcuTableSetData(Ajuste.FuncTables.Wstgt_DeadTime_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_100);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Wstgt_Target_RPM_Table:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.Wstgt_Target_RPM_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.GenPWMOut_MAP_Ctrl_Table:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.GenPwmOut_Map_Ctrl_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+                    // The ten per-gear time tables share one scale triple. The gear number in the
+                    // parameter type must match the target table.
+                    case RamParameterType.WstgtCtrl_Tar_G1_Time_Table:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.Wstgt_Target_Gear_1_Time_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1000);
+
+
+                            break;
+                        }
+                    case RamParameterType.WstgtCtrl_Tar_G2_Time_Table:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.Wstgt_Target_Gear_2_Time_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1000);
+
+
+                            break;
+                        }
+                    case RamParameterType.WstgtCtrl_Tar_G3_Time_Table:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.Wstgt_Target_Gear_3_Time_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1000);
+
+
+                            break;
+                        }
+                    case RamParameterType.WstgtCtrl_Tar_G4_Time_Table:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.Wstgt_Target_Gear_4_Time_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1000);
+
+
+                            break;
+                        }
+                    case RamParameterType.WstgtCtrl_Tar_G5_Time_Table:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.Wstgt_Target_Gear_5_Time_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1000);
+
+
+                            break;
+                        }
+                    case RamParameterType.WstgtCtrl_Tar_G6_Time_Table:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.Wstgt_Target_Gear_6_Time_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1000);
+
+
+                            break;
+                        }
+                    case RamParameterType.WstgtCtrl_Tar_G7_Time_Table:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.Wstgt_Target_Gear_7_Time_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1000);
+
+
+                            break;
+                        }
+                    case RamParameterType.WstgtCtrl_Tar_G8_Time_Table:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.Wstgt_Target_Gear_8_Time_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1000);
+
+
+                            break;
+                        }
+                    case RamParameterType.WstgtCtrl_Tar_G9_Time_Table:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.Wstgt_Target_Gear_9_Time_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1000);
+
+
+                            break;
+                        }
+                    case RamParameterType.WstgtCtrl_Tar_G10_Time_Table:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.Wstgt_Target_Gear_10_Time_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1000);
+
+
+                            break;
+                        }
+
+                    // The wheelie tables put M_10 first. Retard tables end with M_10 and cut
+                    // tables end with M_1.
+                    case RamParameterType.Wheelie_Height_Tmr_Ret_Table:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.Wheelie_Height_Time_Retard_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Wheelie_YawRate_Tmr_Ret_Table:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.Wheelie_Yawrate_Time_Retard_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Wheelie_Height_Tmr_Cut_Table:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.Wheelie_Height_Time_Cut_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Wheelie_YawRate_Tmr_Cut_Table:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.Wheelie_Yawrate_Time_Cut_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_1);
+
+
+                            break;
+                        }
+
+                    // The ten per-gear RPM tables share one scale triple, which is also used by
+                    // the wastegate speed table further down.
+                    case RamParameterType.WstgtCtrl_Tar_G1_RPM_Table:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.Wstgt_Target_Gear_1_RPM_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000);
+
+
+                            break;
+                        }
+                    case RamParameterType.WstgtCtrl_Tar_G2_RPM_Table:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.Wstgt_Target_Gear_2_RPM_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000);
+
+
+                            break;
+                        }
+                    case RamParameterType.WstgtCtrl_Tar_G3_RPM_Table:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.Wstgt_Target_Gear_3_RPM_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000);
+
+
+                            break;
+                        }
+                    case RamParameterType.WstgtCtrl_Tar_G4_RPM_Table:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.Wstgt_Target_Gear_4_RPM_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000);
+
+
+                            break;
+                        }
+                    case RamParameterType.WstgtCtrl_Tar_G5_RPM_Table:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.Wstgt_Target_Gear_5_RPM_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000);
+
+
+                            break;
+                        }
+                    case RamParameterType.WstgtCtrl_Tar_G6_RPM_Table:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.Wstgt_Target_Gear_6_RPM_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000);
+
+
+                            break;
+                        }
+                    case RamParameterType.WstgtCtrl_Tar_G7_RPM_Table:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.Wstgt_Target_Gear_7_RPM_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000);
+
+
+                            break;
+                        }
+                    case RamParameterType.WstgtCtrl_Tar_G8_RPM_Table:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.Wstgt_Target_Gear_8_RPM_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000);
+
+
+                            break;
+                        }
+                    case RamParameterType.WstgtCtrl_Tar_G9_RPM_Table:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.Wstgt_Target_Gear_9_RPM_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000);
+
+
+                            break;
+                        }
+                    case RamParameterType.WstgtCtrl_Tar_G10_RPM_Table:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.Wstgt_Target_Gear_10_RPM_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000);
+
+
+                            break;
+                        }
+
+                    // The hard cut RPM table ends with M_1.
+                    case RamParameterType.HardCut_RPM_Tbl:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.HardCut_RPM_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.AuxPump_Pulse_Time_Tbl:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.AuxPump_Pulse_Time_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_100);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.LineLock_PWM_Table:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.LineLock_Press_PWM_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.MaxThrottlePos_Limit_Table:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.MaxThrottlePos_Limit_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Gear_Change_Retard_Table:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.Gear_Change_Retard_NEW_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Eletro1_PWM_Duty_EngTemp_Table:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.Eletro1_PWM_Duty_EngTemp_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    // The six traction control time tables share one triple: M_10, M_100, M_10.
+                    case RamParameterType.Tbl_TractionCtrl_TPS_Time_1:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.TractionCtrl_Tps_Time_1, ramParameter, buffer, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Tbl_TractionCtrl_TPS_Time_2:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.TractionCtrl_Tps_Time_2, ramParameter, buffer, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Tbl_TractionCtrl_TPS_Time_3:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.TractionCtrl_Tps_Time_3, ramParameter, buffer, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Tbl_TractionCtrl_TPS_Time_4:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.TractionCtrl_Tps_Time_4, ramParameter, buffer, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Tbl_TractionCtrl_TPS_Time_5:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.TractionCtrl_Tps_Time_5, ramParameter, buffer, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Tbl_TractionCtrl_TPS_Time_6:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.TractionCtrl_Tps_Time_6, ramParameter, buffer, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    // The RPM and speed traction tables share the triple M_10, M_1, M_10.
+                    case RamParameterType.Tbl_TractionCtrl_TPS_RPM_1:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.TractionCtrl_Tps_RPM_1, ramParameter, buffer, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Tbl_TractionCtrl_TPS_RPM_2:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.TractionCtrl_Tps_RPM_2, ramParameter, buffer, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Tbl_TractionCtrl_TPS_RPM_3:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.TractionCtrl_Tps_RPM_3, ramParameter, buffer, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Tbl_TractionCtrl_TPS_RPM_4:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.TractionCtrl_Tps_RPM_4, ramParameter, buffer, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Tbl_TractionCtrl_TPS_RPM_5:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.TractionCtrl_Tps_RPM_5, ramParameter, buffer, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Tbl_TractionCtrl_TPS_RPM_6:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.TractionCtrl_Tps_RPM_6, ramParameter, buffer, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Tbl_TractionCtrl_TPS_Speed_1:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.TractionCtrl_Tps_Spd_1, ramParameter, buffer, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+                    case RamParameterType.Tbl_TractionCtrl_TPS_Speed_2:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.TractionCtrl_Tps_Spd_2, ramParameter, buffer, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+                    case RamParameterType.Tbl_TractionCtrl_TPS_Speed_3:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.TractionCtrl_Tps_Spd_3, ramParameter, buffer, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+                    case RamParameterType.Tbl_TractionCtrl_TPS_Speed_4:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.TractionCtrl_Tps_Spd_4, ramParameter, buffer, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+                    case RamParameterType.Tbl_TractionCtrl_TPS_Speed_5:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.TractionCtrl_Tps_Spd_5, ramParameter, buffer, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+                    case RamParameterType.Tbl_TractionCtrl_TPS_Speed_6:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.TractionCtrl_Tps_Spd_6, ramParameter, buffer, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    // The flex fuel wastegate table and the maximum pressure alert table end with
+                    // M_1000. The generic PWM table ends with M_10.
+                    case RamParameterType.FlexFuel_WsgtControl_Table:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.FlexFuel_Wsgt_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1000);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.FlexFuel_GenPWM_Table:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.FlexFuel_GenPwm_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Alerts_FlexFuel_MaxP_Table:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.Alerts_FlexFuel_MaxPress_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1000);
+
+
+                            break;
+                        }
+
+                    // The second nitro stage mirrors the first stage's scale triples case for
+                    // case.
+                    case RamParameterType.Nitro2_RPM_Ctrl_Tbl:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.Nitro2_RPM_Ctrl_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Nitro2_Speed_Ctrl_Tbl:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.Nitro2_Speed_Ctrl_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Nitro2_Time_Ctrl_Tbl:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.Nitro2_Time_Ctrl_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_100, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Nitro2_TimingRetard_Tbl:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.Nitro2_Timingretard_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Nitro2_Enrichment_MAP_Tbl:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.Nitro2_Enrichment_MAP_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Nitro2_Enrichment_TPS_Tbl:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.Nitro2_Enrichment_TPS_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Nitro2_PWMBased_Enrichment:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.Nitro2_PwmBased_Enrichment, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.Nitro2_PWMBased_Retard:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.Nitro2_PwmBased_Retard, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.VVTI_Intake_Target_MAP_Tbl:
+                        {
+
+                            // The VVTI MAP targets put M_1000 first and the TPS targets put M_10
+                            // first. Intake and exhaust match.
+                            EcuTableSetData(Ajuste.FuncTables.VVTI_Intake_Target_MAP_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.VVTI_Intake_Target_TPS_Tbl:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.VVTI_Intake_Target_TPS_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.VVTI_Exaust_Target_MAP_Tbl:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.VVTI_Exaust_Target_MAP_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1000, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.VVTI_Exaust_Target_TPS_Tbl:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.VVTI_Exaust_Target_TPS_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_10, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_10);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.WstgtCtrl_Tar_Speed_Tbl:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.Wstgt_Target_Speed_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1000);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.LedsConfig:
+                        {
+
+                            LedsConfigSetData(buffer);
+
+
+                            break;
+                        }
+
+                    // The LED bar tables are loaded unscaled, with M_1 in every position.
+                    case RamParameterType.LedBar_Color_Tbl:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.LedBar_Color_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.LedBar_RPM_Tbl:
+                        {
+
+                            EcuTableSetData(Ajuste.FuncTables.LedBar_RPM_NEW_Table, ramParameter, buffer, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1, EcuTable.ValueTypeEnum.M_1);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.SecurityConfig:
+                        {
+
+                            SecurityConfigSetData(buffer);
+
+
+                            break;
+                        }
+
+                    case RamParameterType.FTManager_DataloggerSettings:
+                        {
+
+                            DataloggerFTManagerSettingsSetData(buffer);
+
+
+                            break;
+                        }
+
+                }
+            }
+            catch (Exception ex)
+            {
+                // The original exception is kept as the inner exception, so the cause and its
+                // stack stay available under the added parameter name.
+                Exception newEx = new Exception("SetData error in " + ramParameter.ToString(), ex);
+                throw newEx;
+            }
+        }
+
+    }
+}
