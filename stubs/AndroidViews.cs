@@ -115,7 +115,7 @@ namespace Android.Views
         {
             Type type = FindViewType(e.Name.LocalName);
             var attrs = new XmlAttributeSet(e);
-            View view = (View)Activator.CreateInstance(type, context, (IAttributeSet)attrs);
+            View view = (View)Activator.CreateInstance(type, context, attrs);
             string id = (string)e.Attribute(ResourceTable.AndroidNs + "id");
             if (id != null) view.Id = ResourceTable.ParseId(id);
             if (view is Android.Widget.TextView tv && e.Attribute(ResourceTable.AndroidNs + "text") != null)

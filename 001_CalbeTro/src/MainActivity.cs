@@ -366,7 +366,7 @@ namespace CalbeTro
             tChart.Panel.MarginBottom = 10;
 
             this.tChart.AfterDraw += TChart1_AfterDraw;
-            ((View)this.tChart).Touch += TChart1_Touch;
+            tChart.Touch += TChart1_Touch;
 
             this.tChart.Zoomed += TChart_Zoomed;
             this.tChart.UndoneZoom += TChart_UndoneZoom;

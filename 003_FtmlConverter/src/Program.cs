@@ -664,7 +664,7 @@ namespace FtmlConverter
                     bw.Write(sample.TimestampMs);
 
                     // Quantidade de canais neste sample
-                    bw.Write((int)sample.Values.Count);
+                    bw.Write(sample.Values.Count);
 
                     // Escrever cada canal
                     foreach (var kvp in sample.Values.OrderBy(x => x.Key))

@@ -17,7 +17,7 @@ namespace CalbeTro.Utils
         {
             get
             {
-                return (float)BytesReceived / (float)TotalBytes;
+                return BytesReceived / (float)TotalBytes;
             }
         }
 

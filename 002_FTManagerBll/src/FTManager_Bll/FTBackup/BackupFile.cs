@@ -105,8 +105,8 @@ namespace FTManager_Bll.FTBackup
             obj.FT_CLASS = this.FT_CLASS;
             // The two backup arrays are copied through ByteArray.Clone, so changes to the clone's
             // arrays do not affect this instance.
-            obj.EcuBackup = this.EcuBackup.Clone() as ByteArray;
-            obj.LogBackup = this.LogBackup.Clone() as ByteArray;
+            obj.EcuBackup = this.EcuBackup.Clone();
+            obj.LogBackup = this.LogBackup.Clone();
 
             return obj;
         }

@@ -42,7 +42,7 @@ namespace FTManager_Bll.FTBootloader
             int index = 0;
 
             // An unrecognised processor code keeps the current CI value instead of throwing.
-            CI = (BootloaderInfo.CiType)Extensions.TryParseEnum<BootloaderInfo.CiType>((int)buffer.ToUShort(ref index), CI);
+            CI = Extensions.TryParseEnum<BootloaderInfo.CiType>(buffer.ToUShort(ref index), CI);
             VersionBoot = buffer.ToUShort(ref index);
             PageCount = buffer.ToUShort(ref index);
             LineCount = buffer.ToUShort(ref index);

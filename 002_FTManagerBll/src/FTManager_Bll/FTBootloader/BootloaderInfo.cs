@@ -49,7 +49,7 @@ namespace FTManager_Bll.FTBootloader
 
             int index = 1;
 
-            CI = (CiType)Extensions.TryParseEnum<CiType>((int)buffer.ToUShort(ref index), CI);
+            CI = Extensions.TryParseEnum<CiType>(buffer.ToUShort(ref index), CI);
             VersionBoot = buffer.ToUShort(ref index);
             PageCount = buffer.ToUShort(ref index);
             LineCount = buffer.ToUShort(ref index);
@@ -105,7 +105,7 @@ namespace FTManager_Bll.FTBootloader
             {
                 if (buffer.Count >= 48)
                 {
-                    FTClass = (FT_CLASS)Extensions.TryParseEnum<FT_CLASS>((int)buffer[index++], FTClass);
+                    FTClass = ((int)buffer[index++]).TryParseEnum<FT_CLASS>(FTClass);
                 }
             }
 

@@ -73,11 +73,11 @@ namespace FTManager_Bll.FTBootloader
                     // Strips the top 8 bits of the two mapped windows, e.g. 0x9D001000 becomes
                     // 0x00001000, then divides by 8 lines of 512 bytes (4096): page 1.
                     if (endereco >= 0xBD000000 && endereco < 0xBD080000 || endereco >= 0x9D000000 && endereco < 0x9D080000) endereco = (endereco << 8) >> 8;
-                    retVal = (UInt16)Math.Floor((double)endereco / (double)len);
+                    retVal = (UInt16)Math.Floor(endereco / (double)len);
                     break;
                 case BootloaderInfo.CiType.ARM:
                     len = ARM_MEMORY_PAGE_SIZE;
-                    retVal = (UInt16)Math.Floor((double)endereco / (double)len);
+                    retVal = (UInt16)Math.Floor(endereco / (double)len);
                     break;
                 case BootloaderInfo.CiType.PIC18:
                     if (devType == BootloaderInfo.DeviceType.USB)
@@ -88,16 +88,16 @@ namespace FTManager_Bll.FTBootloader
                     else
                     {
                         len = GetLineSize(procType);
-                        retVal = (UInt16)Math.Floor((double)endereco / (double)len);
+                        retVal = (UInt16)Math.Floor(endereco / (double)len);
                     }
                     break;
                 case BootloaderInfo.CiType.ARM_S32:
                     len = ARM_S32_MEMORY_PAGE_SIZE;
-                    retVal = (UInt16)Math.Floor((double)endereco / (double)len);
+                    retVal = (UInt16)Math.Floor(endereco / (double)len);
                     break;
                 case BootloaderInfo.CiType.ARM_LPC5514:
                     len = LPC5514_MEMORY_PAGE_SIZE;
-                    retVal = (UInt16)Math.Floor((double)endereco / (double)len);
+                    retVal = (UInt16)Math.Floor(endereco / (double)len);
                     break;
             }
 

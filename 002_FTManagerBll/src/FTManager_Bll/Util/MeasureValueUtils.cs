@@ -102,7 +102,7 @@ namespace FTManager_Bll.Util
                     return (valueFinal / 1000d);
                 case MeasureTypeEnum.AirTempIndex:
                 case MeasureTypeEnum.EngineTempIndex:
-                    return (valueFinal / (float)10);
+                    return (valueFinal / 10);
                 case MeasureTypeEnum.OilPressureIndex:
                 case MeasureTypeEnum.FuelPressureIndex:
                 case MeasureTypeEnum.WaterPressureIndex:
@@ -142,13 +142,13 @@ namespace FTManager_Bll.Util
                     // when compVer is 128 and 1.000 when compVer is 129. Any channel added to this
                     // group inherits the same version split.
                     if (compVer < 129)
-                        return (valueFinal / (float)100);
+                        return (valueFinal / 100);
                     else
-                        return (valueFinal / (float)1000);
+                        return (valueFinal / 1000);
                 case MeasureTypeEnum.LambdaNarrowIndex:
-                    return (valueFinal / (float)1000);
+                    return (valueFinal / 1000);
                 case MeasureTypeEnum.Shifter5VSensorIndex:
-                    return (valueFinal / (float)1000);
+                    return (valueFinal / 1000);
                 case MeasureTypeEnum.Disabled_EGTIndex:
                 case MeasureTypeEnum.Cylinder_1_EGTIndex:
                 case MeasureTypeEnum.Cylinder_2_EGTIndex:
@@ -171,24 +171,24 @@ namespace FTManager_Bll.Util
                 case MeasureTypeEnum.Exhaust_EGTIndex:
                 case MeasureTypeEnum.EGT_Average_Math:
                     // EGT channels, including the average, have one implied decimal.
-                    return (valueFinal / (float)10);
+                    return (valueFinal / 10);
                 case MeasureTypeEnum.LambdaCorrectionIndex:
-                    return (valueFinal / (float)10);
+                    return (valueFinal / 10);
                 case MeasureTypeEnum.Borb1AIndex:
                 case MeasureTypeEnum.Borb1BIndex:
                 case MeasureTypeEnum.Borb2AIndex:
                 case MeasureTypeEnum.Borb2BIndex:
                 case MeasureTypeEnum.Borb_Sent_Index:
                 case MeasureTypeEnum.Borb2_Sent_Index:
-                    return (valueFinal / (float)10);
+                    return (valueFinal / 10);
                 case MeasureTypeEnum.Borb1APWMIndex:
                 case MeasureTypeEnum.Borb1BPWMIndex:
                 case MeasureTypeEnum.Borb2APWMIndex:
                 case MeasureTypeEnum.Borb2BPWMIndex:
-                    return (valueFinal / (float)100);
+                    return (valueFinal / 100);
                 case MeasureTypeEnum.Pedal1Index:
                 case MeasureTypeEnum.Pedal2Index:
-                    return (valueFinal / (float)10);
+                    return (valueFinal / 10);
                 case MeasureTypeEnum.InjBankAIndex:
                 case MeasureTypeEnum.InjBankBIndex:
                 case MeasureTypeEnum.InjBankACil1Index:
@@ -217,14 +217,14 @@ namespace FTManager_Bll.Util
                 case MeasureTypeEnum.InjBankBCil12Index:
                 case MeasureTypeEnum.Inj_Fast_DecayIndex:
                     // Injector bank times have two implied decimals, so a raw 350 reads 3.5.
-                    return (valueFinal / (float)100);
+                    return (valueFinal / 100);
                 case MeasureTypeEnum.InjAdvanceIndex:
-                    return (valueFinal / (float)10);
+                    return (valueFinal / 10);
                 case MeasureTypeEnum.IgnDwellIndex:
-                    return (valueFinal / (float)1000);
+                    return (valueFinal / 1000);
                 case MeasureTypeEnum.IgnAdvanceIndex:
                 case MeasureTypeEnum.IgnChannelSplitIndex:
-                    return (valueFinal / (float)10);
+                    return (valueFinal / 10);
                 case MeasureTypeEnum.IgnCil1AdvanceIndex:
                 case MeasureTypeEnum.IgnCil2AdvanceIndex:
                 case MeasureTypeEnum.IgnCil3AdvanceIndex:
@@ -245,16 +245,16 @@ namespace FTManager_Bll.Util
                 case MeasureTypeEnum.IgnRoto3TrailingIndex:
                 case MeasureTypeEnum.IgnRotor4LeadingIndex:
                 case MeasureTypeEnum.IgnRoto4TrailingIndex:
-                    return (valueFinal / (float)10);
+                    return (valueFinal / 10);
                 case MeasureTypeEnum.BoostIndex:
-                    return (valueFinal / (float)10);
+                    return (valueFinal / 10);
                 case MeasureTypeEnum.VPGNDIndex:
-                    return (valueFinal / (float)1000);
+                    return (valueFinal / 1000);
                 case MeasureTypeEnum.HbridgeFB1Index:
                 case MeasureTypeEnum.HbridgeFB2Index:
                 case MeasureTypeEnum.HbridgeFB3Index:
                 case MeasureTypeEnum.HbridgeFB4Index:
-                    return (valueFinal / (float)1000);
+                    return (valueFinal / 1000);
                 case MeasureTypeEnum.RPMIndex:
                 case MeasureTypeEnum.WheelSpeed_FLIndex:
                 case MeasureTypeEnum.WheelSpeed_FRIndex:
@@ -278,77 +278,77 @@ namespace FTManager_Bll.Util
                 case MeasureTypeEnum.ActualGearIndex:
                     return (valueFinal);
                 case MeasureTypeEnum.IdlePWMIndex:
-                    return (valueFinal / (float)10);
+                    return (valueFinal / 10);
                 case MeasureTypeEnum.DryNitro1Index:
                 case MeasureTypeEnum.DryNitro2Index:
                 case MeasureTypeEnum.WetNitro1Index:
                 case MeasureTypeEnum.WetNitro2Index:
-                    return (valueFinal / (float)10);
+                    return (valueFinal / 10);
                 case MeasureTypeEnum.Launch_RevRetard:
                 case MeasureTypeEnum.Launch_SpdRetard:
                 case MeasureTypeEnum.Launch_TimedRetard:
                 case MeasureTypeEnum.Gear_Retard:
                 case MeasureTypeEnum.Gear_ChangeRet:
-                    return (valueFinal / (float)10);
+                    return (valueFinal / 10);
                 case MeasureTypeEnum.Launch_TimedEnrich:
                 case MeasureTypeEnum.Gear_Enrich:
-                    return (valueFinal / (float)10);
+                    return (valueFinal / 10);
                 case MeasureTypeEnum.ACOut_Enrich_Index:
-                    return (valueFinal / (float)10);
+                    return (valueFinal / 10);
                 case MeasureTypeEnum.ProNitro_EnrichIndex:
-                    return (valueFinal / (float)1000);
+                    return (valueFinal / 1000);
                 case MeasureTypeEnum.ProNitro_RetardIndex:
-                    return (valueFinal / (float)10);
+                    return (valueFinal / 10);
                 case MeasureTypeEnum.ProNitro_Press_EnrichIndex:
-                    return (valueFinal / (float)10);
+                    return (valueFinal / 10);
                 case MeasureTypeEnum.NitroPressureIndex:
-                    return (valueFinal / (float)10);
+                    return (valueFinal / 10);
                 case MeasureTypeEnum.ClutchPressureIndex:
-                    return (valueFinal / (float)10);
+                    return (valueFinal / 10);
                 case MeasureTypeEnum.BrakePressureIndex:
-                    return (valueFinal / (float)10);
+                    return (valueFinal / 10);
                 case MeasureTypeEnum.Nitro_EnrichRPMIndex:
                 case MeasureTypeEnum.Nitro2_EnrichRPMIndex:
-                    return (valueFinal / (float)100);
+                    return (valueFinal / 100);
                 case MeasureTypeEnum.Nitro_EnrichPWMIndex:
                 case MeasureTypeEnum.Nitro2_EnrichPWMIndex:
-                    return (valueFinal / (float)10);
+                    return (valueFinal / 10);
                 case MeasureTypeEnum.CamSyncAngleIndex:
-                    return (valueFinal / (float)10);
+                    return (valueFinal / 10);
                 case MeasureTypeEnum.Nitro_RetardRPMIndex:
                 case MeasureTypeEnum.Nitro_RetardPWMIndex:
                 case MeasureTypeEnum.Nitro2_RetardRPMIndex:
                 case MeasureTypeEnum.Nitro2_RetardPWMIndex:
-                    return (valueFinal / (float)10);
+                    return (valueFinal / 10);
                 case MeasureTypeEnum.Gear_ChangeEnrichIndex:
-                    return (valueFinal / (float)10);
+                    return (valueFinal / 10);
                 case MeasureTypeEnum.YawRateIndex:
                 case MeasureTypeEnum.RideHeightIndex:
-                    return (valueFinal / (float)10);
+                    return (valueFinal / 10);
                 case MeasureTypeEnum.BoostCtrler_Target_PressureIndex:
                 case MeasureTypeEnum.BoostCtrler_PressureIndex:
-                    return (valueFinal / (float)100);
+                    return (valueFinal / 100);
                 case MeasureTypeEnum.DavisProfiler_RetSgnlIndex:
                 case MeasureTypeEnum.DavisProfiler_CutSgnlIndex:
-                    return (valueFinal / (float)10);
+                    return (valueFinal / 10);
                 case MeasureTypeEnum.DavisProfiler_RetardIndex:
-                    return (valueFinal / (float)10);
+                    return (valueFinal / 10);
                 case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.Wheelie_RetardIndex:
-                    return (valueFinal / (float)10);
+                    return (valueFinal / 10);
                 case MeasureTypeEnum.WstgtCtrl_Pressure_InputIndex:
-                    return (valueFinal / (float)1000);
+                    return (valueFinal / 1000);
                 case MeasureTypeEnum.WstgtCtrl_TargetIndex:
-                    return (valueFinal / (float)1000);
+                    return (valueFinal / 1000);
                 case MeasureTypeEnum.GearController_CutIndex:
-                    return (valueFinal / (float)10);
+                    return (valueFinal / 10);
                 case MeasureTypeEnum.GearController_RetardIndex:
-                    return (valueFinal / (float)10);
+                    return (valueFinal / 10);
                 case MeasureTypeEnum.GearController_SensorVoltageIndex:
-                    return (valueFinal / (float)1000);
+                    return (valueFinal / 1000);
                 case MeasureTypeEnum.GearControlVoltageIndex:
-                    return (valueFinal / (float)1000);
+                    return (valueFinal / 1000);
                 case MeasureTypeEnum.GCM_SensorVoltage_Index:
-                    return (valueFinal / (float)1000);
+                    return (valueFinal / 1000);
                 case MeasureTypeEnum.GearController_GearIndex:
                     // Dividing by the integer 1 leaves the gear value unchanged. The result is
                     // still double because valueFinal is double.
@@ -379,12 +379,12 @@ namespace FTManager_Bll.Util
                 case MeasureTypeEnum.DutyInjCil10BankBIndex:
                 case MeasureTypeEnum.DutyInjCil11BankBIndex:
                 case MeasureTypeEnum.DutyInjCil12BankBIndex:
-                    return (valueFinal / (float)10);
+                    return (valueFinal / 10);
                 case MeasureTypeEnum.DutyNitroEnrichByPWM_AIndex:
                 case MeasureTypeEnum.DutyNitroEnrichByPWM_BIndex:
-                    return (valueFinal / (float)10);
+                    return (valueFinal / 10);
                 case MeasureTypeEnum.InjProNitroDutyIndex:
-                    return (valueFinal / (float)100);
+                    return (valueFinal / 100);
                 case MeasureTypeEnum.FuelFlowProNitroIndex:
                 case MeasureTypeEnum.FlowProNitro:
                     // A null adjust or a Versao_COMPAT below 137 always uses the fixed /10 scale,
@@ -394,14 +394,14 @@ namespace FTManager_Bll.Util
                     // any other value gives /10. For example, a raw 1234 with DecQtty 2 reads
                     // 1.234 here but 12.34 on a bank A channel.
                     if (adjust == null || adjust.Versao_COMPAT < 137)
-                        return (valueFinal / (float)10);
+                        return (valueFinal / 10);
                     else if (adjust.Config.AuxOutFlags2.Inj_BankA_FuelFlow_DecQtty == 2)
-                        return (valueFinal / (float)1000);
+                        return (valueFinal / 1000);
 
                     else if (adjust.Config.AuxOutFlags2.Inj_BankA_FuelFlow_DecQtty == 1)
-                        return (valueFinal / (float)100);
+                        return (valueFinal / 100);
                     else
-                        return (valueFinal / (float)10);
+                        return (valueFinal / 10);
                 case MeasureTypeEnum.FuelFlowCil1BankAIndex:
                 case MeasureTypeEnum.FuelFlowCil2BankAIndex:
                 case MeasureTypeEnum.FuelFlowCil3BankAIndex:
@@ -426,11 +426,11 @@ namespace FTManager_Bll.Util
                     // here. For example, with DecQtty 2 a raw 1234 reads 12.34 and is shown with 2
                     // decimals.
                     if (adjust == null || adjust.Versao_COMPAT < 137)
-                        return (valueFinal / (float)10);
+                        return (valueFinal / 10);
                     else if (adjust.Config.AuxOutFlags2.Inj_BankA_FuelFlow_DecQtty == 2)
-                        return (valueFinal / (float)100);
+                        return (valueFinal / 100);
                     else if (adjust.Config.AuxOutFlags2.Inj_BankA_FuelFlow_DecQtty == 1)
-                        return (valueFinal / (float)10);
+                        return (valueFinal / 10);
                     else
                         return (valueFinal);
                 case MeasureTypeEnum.FuelFlowCil1BankBIndex:
@@ -451,32 +451,32 @@ namespace FTManager_Bll.Util
                     // Bank B mirrors bank A but reads Inj_BankB_FuelFlow_DecQtty. The two banks
                     // can therefore scale differently within one log.
                     if (adjust == null || adjust.Versao_COMPAT < 137)
-                        return (valueFinal / (float)10);
+                        return (valueFinal / 10);
                     else if (adjust.Config.AuxOutFlags2.Inj_BankB_FuelFlow_DecQtty == 2)
-                        return (valueFinal / (float)100);
+                        return (valueFinal / 100);
                     else if (adjust.Config.AuxOutFlags2.Inj_BankB_FuelFlow_DecQtty == 1)
-                        return (valueFinal / (float)10);
+                        return (valueFinal / 10);
                     else
                         return (valueFinal);
                 case MeasureTypeEnum.WstgtCtrl_IncPWMIndex:
                 case MeasureTypeEnum.WstgtCtrl_DecPWMIndex:
                 case MeasureTypeEnum.WstgtCtrl_3WayPWMIndex:
-                    return (valueFinal / (float)10);
+                    return (valueFinal / 10);
                 case MeasureTypeEnum.TransbreakPulse_PWMIndex:
-                    return (valueFinal / (float)10);
+                    return (valueFinal / 10);
                 case MeasureTypeEnum.AccelGIndex:
                 case MeasureTypeEnum.LateralGIndex:
-                    return (valueFinal / (float)1000);
+                    return (valueFinal / 1000);
                 case MeasureTypeEnum.PitchAngleIndex:
                 case MeasureTypeEnum.PitchRateAngleIndex:
                 case MeasureTypeEnum.YawAngleIndex:
                 case MeasureTypeEnum.RollAngleIndex:
                 case MeasureTypeEnum.RollRateIndex:
-                    return (valueFinal / (float)10);
+                    return (valueFinal / 10);
                 case MeasureTypeEnum.SpeedAccelCalcIndex:
                     return (valueFinal);
                 case MeasureTypeEnum.DistanceAccelCalcIndex:
-                    return (valueFinal / (float)10);
+                    return (valueFinal / 10);
                 case MeasureTypeEnum.WheelSpeed_TractionHiResIndex:
                 case MeasureTypeEnum.WheelSpeed_DragHiResIndex:
                 case MeasureTypeEnum.WheelSpeed_FLHiResIndex:
@@ -511,7 +511,7 @@ namespace FTManager_Bll.Util
                 case MeasureTypeEnum.ExtIgn_PowerSupplyDropIndex:
                 case MeasureTypeEnum.ExtIgnB_PowerSupplyIndex:
                 case MeasureTypeEnum.ExtIgnB_PowerSupplyDropIndex:
-                    return (valueFinal / (float)1000);
+                    return (valueFinal / 1000);
                 case MeasureTypeEnum.ExtIgn_PowerLevelIndex:
                 case MeasureTypeEnum.ExtIgnB_PowerLevelIndex:
                     return (valueFinal);
@@ -521,7 +521,7 @@ namespace FTManager_Bll.Util
                 case MeasureTypeEnum.ExtIgnB_TemperatureIndex:
                 case MeasureTypeEnum.ExtIgnB_CapCharge_1Index:
                 case MeasureTypeEnum.ExtIgnB_CapCharge_2Index:
-                    return (valueFinal / (float)10);
+                    return (valueFinal / 10);
                 case MeasureTypeEnum.ExtIgn_CapTime_1Index:
                 case MeasureTypeEnum.ExtIgn_CapTime_2Index:
                 case MeasureTypeEnum.ExtIgnB_CapTime_1Index:
@@ -543,19 +543,19 @@ namespace FTManager_Bll.Util
                 case MeasureTypeEnum.AccelDataZRAW_Index:
                 case MeasureTypeEnum.AccelDataYRAW_Index:
                 case MeasureTypeEnum.AccelDataXRAW_Index:
-                    return (valueFinal / (float)1000);
+                    return (valueFinal / 1000);
                 case MeasureTypeEnum.StrainGaugePIndex:
                 case MeasureTypeEnum.StrainGaugeNIndex:
-                    return (valueFinal / (float)1000);
+                    return (valueFinal / 1000);
                 case MeasureTypeEnum.LineLock_OutputPWMIndex:
-                    return (valueFinal / (float)10);
+                    return (valueFinal / 10);
                 case MeasureTypeEnum.NitroPressure_2_Index:
-                    return (valueFinal / (float)10);
+                    return (valueFinal / 10);
                 case MeasureTypeEnum.ShockSensor_FL_Index:
                 case MeasureTypeEnum.ShockSensor_FR_Index:
                 case MeasureTypeEnum.ShockSensor_RL_Index:
                 case MeasureTypeEnum.ShockSensor_RR_Index:
-                    return (valueFinal / (float)100);
+                    return (valueFinal / 100);
                 case MeasureTypeEnum.ShockSensorRate_FL_Index:
                 case MeasureTypeEnum.ShockSensorRate_FR_Index:
                 case MeasureTypeEnum.ShockSensorRate_RL_Index:
@@ -565,41 +565,41 @@ namespace FTManager_Bll.Util
                 case MeasureTypeEnum.OilTemperature_Index:
                 case MeasureTypeEnum.IntercoolerTemperature_Index:
                 case MeasureTypeEnum.TransmissionTemperature_Index:
-                    return (valueFinal / (float)10);
+                    return (valueFinal / 10);
                 case MeasureTypeEnum.InternalTemp_1_Index:
                 case MeasureTypeEnum.InternalTemp_2_Index:
-                    return (valueFinal / (float)10);
+                    return (valueFinal / 10);
                 case MeasureTypeEnum.Sensor5VIndex:
-                    return (valueFinal / (float)100);
+                    return (valueFinal / 100);
                 case MeasureTypeEnum.Fuel_EthanolPerc_Index:
-                    return (valueFinal / (float)10);
+                    return (valueFinal / 10);
                 case MeasureTypeEnum.PanVaccun_Index:
                 case MeasureTypeEnum.BackPressure_Index:
                 case MeasureTypeEnum.TransmissionPressure_Index:
                 case MeasureTypeEnum.TorqueConvertPressure_Index:
-                    return (valueFinal / (float)1000);
+                    return (valueFinal / 1000);
                 case MeasureTypeEnum.TractionSlip_Index:
-                    return (valueFinal / (float)10);
+                    return (valueFinal / 10);
                 case MeasureTypeEnum.TractionSlipRate_Index:
                     return (valueFinal);
                 case MeasureTypeEnum.PedalPosIndex:
-                    return (valueFinal/(float)10);
+                    return (valueFinal/ 10);
                 case MeasureTypeEnum.FlexFuelSensor_Index:
-                    return (valueFinal / (float)10);
+                    return (valueFinal / 10);
                 case MeasureTypeEnum.InstantGearIndex:
                     return (valueFinal);
                 case MeasureTypeEnum.Eletro1_PWMIndex:
-                    return (valueFinal / (float)10);
+                    return (valueFinal / 10);
                 case MeasureTypeEnum.Eletro1_InjEnrichIndex:
-                    return (valueFinal / (float)10);
+                    return (valueFinal / 10);
                 case MeasureTypeEnum.TractionCtrl_Retard_Index:
-                    return (valueFinal / (float)10);
+                    return (valueFinal / 10);
                 case MeasureTypeEnum.TractionCtrl_SlipError_Index:
-                    return (valueFinal / (float)10);
+                    return (valueFinal / 10);
                 case MeasureTypeEnum.TractionCtrl_ETC_Index:
-                    return (valueFinal / (float)10);
+                    return (valueFinal / 10);
                 case MeasureTypeEnum.TractionCtrl_ReferenceSpd_Index:
-                    return (valueFinal / (float)10);
+                    return (valueFinal / 10);
                 case MeasureTypeEnum.TractionCtrl_Actual_Table:
                     return (valueFinal);
                 case MeasureTypeEnum.TireTemperature_FL_Index:
@@ -607,11 +607,11 @@ namespace FTManager_Bll.Util
                 case MeasureTypeEnum.TireTemperature_RL_Index:
                 case MeasureTypeEnum.TireTemperature_RR_Index:
                 case MeasureTypeEnum.TrackTemperature_Index:
-                    return (valueFinal / (float)10);
+                    return (valueFinal / 10);
                 case MeasureTypeEnum.TractionCtrl_SlipTarget_Index:
-                    return (valueFinal / (float)10);
+                    return (valueFinal / 10);
                 case MeasureTypeEnum.Launch_Time:
-                    return (valueFinal / (float)100);
+                    return (valueFinal / 100);
                 case MeasureTypeEnum.Boost1RPMIndex:
                 case MeasureTypeEnum.Boost2RPMIndex:
                 case MeasureTypeEnum.Boost3RPMIndex:
@@ -623,10 +623,10 @@ namespace FTManager_Bll.Util
                 case MeasureTypeEnum.ExtIgn_CPU_SupplyIndex:
                 case MeasureTypeEnum.ExtIgnB_Switch_VoltIndex:
                 case MeasureTypeEnum.ExtIgnB_CPU_SupplyIndex:
-                    return (valueFinal/(float)1000);
+                    return (valueFinal/ 1000);
                 case MeasureTypeEnum.ExtIgn_CPU_TempIndex:
                 case MeasureTypeEnum.ExtIgnB_CPU_TempIndex:
-                    return (valueFinal/(float)10);
+                    return (valueFinal/ 10);
                 case MeasureTypeEnum.ExtIgn_OperTimeIndex:
                 case MeasureTypeEnum.ExtIgnB_OperTimeIndex:
                     return (valueFinal);
@@ -636,24 +636,24 @@ namespace FTManager_Bll.Util
                 case MeasureTypeEnum.Flow_PumpB_Index:
                 case MeasureTypeEnum.Flow_ReturnA_Index:
                 case MeasureTypeEnum.Flow_ReturnB_Index:
-                    return (valueFinal / (float)100);
+                    return (valueFinal / 100);
                 case MeasureTypeEnum.Flow_Util_Total_Index:
                 case MeasureTypeEnum.Flow_Util_A_Index:
                 case MeasureTypeEnum.Flow_Util_B_Index:
-                    return (valueFinal / (float)100);
+                    return (valueFinal / 100);
                 case MeasureTypeEnum.Flow_Perc_A_Index:
                 case MeasureTypeEnum.Flow_Perc_B_Index:
-                    return (valueFinal / (float)10);
+                    return (valueFinal / 10);
                 case MeasureTypeEnum.FlexFuel_Inj_Main_Index:
-                    return (valueFinal / (float)10);
+                    return (valueFinal / 10);
                 case MeasureTypeEnum.FlexFuel_Ign_Main_Index:
-                    return (valueFinal / (float)10);
+                    return (valueFinal / 10);
                 case MeasureTypeEnum.FlexFuel_Inj_Lambda_Index:
-                    return (valueFinal / (float)1000);
+                    return (valueFinal / 1000);
                 case MeasureTypeEnum.MechFuel_SwitchIndex:
                     return (valueFinal);
                 case MeasureTypeEnum.MechFuel_RetardIndex:
-                    return (valueFinal / (float)10);
+                    return (valueFinal / 10);
                 case MeasureTypeEnum.VVTI_Intake_1_SensorIndex:
                 case MeasureTypeEnum.VVTI_Exaust_1_SensorIndex:
                 case MeasureTypeEnum.VVTI_Intake_2_SensorIndex:
@@ -664,18 +664,18 @@ namespace FTManager_Bll.Util
                 case MeasureTypeEnum.VVTI_Exaust_1_PositionIndex:
                 case MeasureTypeEnum.VVTI_Intake_2_PositionIndex:
                 case MeasureTypeEnum.VVTI_Exaust_2_PositionIndex:
-                    return (valueFinal / (float)10);
+                    return (valueFinal / 10);
                 case MeasureTypeEnum.VVTI_Intake_1_PWMIndex:
                 case MeasureTypeEnum.VVTI_Exaust_1_PWMIndex:
                 case MeasureTypeEnum.VVTI_Intake_2_PWMIndex:
                 case MeasureTypeEnum.VVTI_Exaust_2_PWMIndex:
-                    return (valueFinal / (float)10);
+                    return (valueFinal / 10);
                 case MeasureTypeEnum.EV_Engine_1_TemperatureIndex:
                 case MeasureTypeEnum.EV_Inverter_1_TemperatureIndex:
                 case MeasureTypeEnum.EV_Engine_2_TemperatureIndex:
                 case MeasureTypeEnum.EV_Inverter_2_TemperatureIndex:
                 case MeasureTypeEnum.Batery_TemperatureIndex:
-                    return (valueFinal / (float)10);
+                    return (valueFinal / 10);
                 case MeasureTypeEnum.EV_Engine_1_RPMIndex:
                 case MeasureTypeEnum.EV_Engine_2_RPMIndex:
                     return (valueFinal);
@@ -687,12 +687,12 @@ namespace FTManager_Bll.Util
                 case MeasureTypeEnum.EV_Engine_2_VoltageIndex:
                 case MeasureTypeEnum.Batery_VoltageIndex:
                 case MeasureTypeEnum.EV_InverterDcBusVoltageIndex:
-                    return (valueFinal / (float)10);
+                    return (valueFinal / 10);
                 case MeasureTypeEnum.EV_Engine_1_TorqueIndex:
                 case MeasureTypeEnum.EV_Engine_2_TorqueIndex:
-                    return (valueFinal / (float)10);
+                    return (valueFinal / 10);
                 case MeasureTypeEnum.Batery_ChargeIndex:
-                    return (valueFinal / (float)10);
+                    return (valueFinal / 10);
                 case MeasureTypeEnum.AutoGearBox_PWM_1Index:
                 case MeasureTypeEnum.AutoGearBox_PWM_2Index:
                 case MeasureTypeEnum.AutoGearBox_PWM_3Index:
@@ -704,20 +704,20 @@ namespace FTManager_Bll.Util
                 case MeasureTypeEnum.AutoGearBox_PWM_LnPIndex:
                 case MeasureTypeEnum.AutoGearBox_PWM_AccIndex:
                 case MeasureTypeEnum.Lockup_PWMIndex:
-                    return (valueFinal / (float)10);
+                    return (valueFinal / 10);
                 case MeasureTypeEnum.ExtPnH_V_Vbat_M1Index:
                 case MeasureTypeEnum.ExtPnH_V_Vbat_M2Index:
-                    return (valueFinal / (float)1000);
+                    return (valueFinal / 1000);
                 case MeasureTypeEnum.InputExpander_BatIndex:
                 case MeasureTypeEnum.InputExpander_Sensor5VIndex:
-                    return (valueFinal / (float)100);
+                    return (valueFinal / 100);
                 case MeasureTypeEnum.ExtPnH_PCT_M1_1Index:
                 case MeasureTypeEnum.ExtPnH_PCT_M1_2Index:
                 case MeasureTypeEnum.ExtPnH_PCT_M2_1Index:
                 case MeasureTypeEnum.ExtPnH_PCT_M2_2Index:
-                    return (valueFinal / (float)100);
+                    return (valueFinal / 100);
                 case MeasureTypeEnum.InputExpander_TempIndex:
-                    return (valueFinal / (float)10);
+                    return (valueFinal / 10);
                 case MeasureTypeEnum.ExtPnH_PeakTime_1AIndex:
                 case MeasureTypeEnum.ExtPnH_PeakTime_2AIndex:
                 case MeasureTypeEnum.ExtPnH_PeakTime_3AIndex:
@@ -772,23 +772,23 @@ namespace FTManager_Bll.Util
                 case MeasureTypeEnum.TwoStep_PID_I_ValIndex:
                     return (valueFinal/10f);
                 case MeasureTypeEnum.GearAnalogV_Index:
-                    return (valueFinal / (float)1000);
+                    return (valueFinal / 1000);
                 case MeasureTypeEnum.WstgtCtrl2_Pressure_InputIndex:
-                    return (valueFinal / (float)1000);
+                    return (valueFinal / 1000);
                 case MeasureTypeEnum.WstgtCtrl2_TargetIndex:
-                    return (valueFinal / (float)1000);
+                    return (valueFinal / 1000);
                 case MeasureTypeEnum.WstgtCtrl2_IncPWMIndex:
                 case MeasureTypeEnum.WstgtCtrl2_DecPWMIndex:
                 case MeasureTypeEnum.WstgtCtrl2_3WayPWMIndex:
-                    return (valueFinal / (float)10);
+                    return (valueFinal / 10);
                 case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.ALS_Ign_RetardIndex:
-                    return (valueFinal / (float)10);
+                    return (valueFinal / 10);
                 case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.ALS_Inj_EnrichmentIndex:
-                    return (valueFinal / (float)10);
+                    return (valueFinal / 10);
                 case MeasureTypeEnum.CompAir_Press_Index:
-                    return (valueFinal / (float)1000);
+                    return (valueFinal / 1000);
                 case MeasureTypeEnum.EGate_MapTarget_Index:
-                    return (valueFinal / (float)1000);
+                    return (valueFinal / 1000);
                 case MeasureTypeEnum.EGate1_Pos_Index:
                 case MeasureTypeEnum.EGate1_PosTarget_Index:
                 case MeasureTypeEnum.EGate1_Flow_Index:
@@ -806,11 +806,11 @@ namespace FTManager_Bll.Util
                 case MeasureTypeEnum.eGate_InitialPos_Index:
                 case MeasureTypeEnum.eGate1_InitialPosDiff_Index:
                 case MeasureTypeEnum.eGate2_InitialPosDiff_Index:
-                    return (valueFinal / (float)100);
+                    return (valueFinal / 100);
                 case MeasureTypeEnum.EGate1_Temp_Index:
                 case MeasureTypeEnum.EGate2_Temp_Index:
                 case MeasureTypeEnum.EngineLoad_Index:
-                    return (valueFinal / (float)10);
+                    return (valueFinal / 10);
                 case MeasureTypeEnum.ExtIgn_Index:
                 case MeasureTypeEnum.ExtIgn_Ign1_Index:
                 case MeasureTypeEnum.ExtIgn_Ign2_Index:
@@ -820,10 +820,10 @@ namespace FTManager_Bll.Util
                 case MeasureTypeEnum.ExtIgn_Ign6_Index:
                 case MeasureTypeEnum.ExtIgn_Ign7_Index:
                 case MeasureTypeEnum.ExtIgn_Ign8_Index:
-                    return (valueFinal / (float)10);
+                    return (valueFinal / 10);
                 case MeasureTypeEnum.ExtTPSRefA_Index:
                 case MeasureTypeEnum.ExtTPSRefB_Index:
-                    return (valueFinal / (float)100);
+                    return (valueFinal / 100);
                 case MeasureTypeEnum.ExtPnH_TimeToPeak_1AIndex:
                 case MeasureTypeEnum.ExtPnH_TimeToPeak_2AIndex:
                 case MeasureTypeEnum.ExtPnH_TimeToPeak_3AIndex:
@@ -848,22 +848,22 @@ namespace FTManager_Bll.Util
                 case MeasureTypeEnum.ExtPnH_TimeToPeak_10BIndex:
                 case MeasureTypeEnum.ExtPnH_TimeToPeak_11BIndex:
                 case MeasureTypeEnum.ExtPnH_TimeToPeak_12BIndex:
-                    return (valueFinal / (float)1000);
+                    return (valueFinal / 1000);
                 case MeasureTypeEnum.FuelCalc_FuelLevel_Index:
                 case MeasureTypeEnum.FuelCalc_FuelLevel_Instant_Index:
                 case MeasureTypeEnum.FuelCalc_Consu_Avg_Index:
                 case MeasureTypeEnum.FuelCalc_Consu_Instant_Index:
                 case MeasureTypeEnum.FuelCalc_Dist_Total_Index:
                 case MeasureTypeEnum.FuelCalc_Autonomy_Index:
-                    return (valueFinal / (float)10);
+                    return (valueFinal / 10);
                 case MeasureTypeEnum.FuelCalc_Consu_Total_Index:
-                    return (valueFinal / (float)100);
+                    return (valueFinal / 100);
                 case MeasureTypeEnum.RPM_CAN_Index:
                 case MeasureTypeEnum.EnginePower_Index:
                 case MeasureTypeEnum.EngineTorque_Index:
                     return (valueFinal);
                 case MeasureTypeEnum.Jsk_RevLever_Index:
-                    return (valueFinal / (float)10);
+                    return (valueFinal / 10);
                 case MeasureTypeEnum.EV_ETPSInputIndex:
                 case MeasureTypeEnum.EV_RegenInputIndex:
                 case MeasureTypeEnum.EV_TorqueTargetIndex:
@@ -898,14 +898,14 @@ namespace FTManager_Bll.Util
                 case MeasureTypeEnum.EV_Reverse_D_TermIndex:
                 case MeasureTypeEnum.EV_PowerIndex:
                 case MeasureTypeEnum.EV_Torque_ATCIndex:
-                    return (valueFinal / (float)10);
+                    return (valueFinal / 10);
                 case MeasureTypeEnum.EV_Battery_DCLValueIndex:
                 case MeasureTypeEnum.EV_Battery_CCLValueIndex:
                     return (valueFinal);
                 case MeasureTypeEnum.EV_Battery_LowestCellVoltageIndex:
                 case MeasureTypeEnum.EV_Battery_HighestCellVoltageIndex:
                 case MeasureTypeEnum.EV_Battery_CellOpenVoltage_Index:
-                    return (valueFinal / (float)1000);
+                    return (valueFinal / 1000);
                 case MeasureTypeEnum.EV_Battery_LowestCellTempIndex:
                 case MeasureTypeEnum.EV_Battery_HighestCellTempIndex:
                     return (valueFinal);
@@ -975,11 +975,11 @@ namespace FTManager_Bll.Util
                 case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_Cyl_10_PWM_Index:
                 case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_Cyl_11_PWM_Index:
                 case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoPro_Cyl_12_PWM_Index:
-                    return (valueFinal/(float)10);
+                    return (valueFinal/ 10);
                 case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.ServoBrakePressIndex:
-                    return (valueFinal/(float)1000);
+                    return (valueFinal/ 1000);
                 case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.WaterTemperature_Index:
-                    return (valueFinal / (float)10);
+                    return (valueFinal / 10);
                 case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.TCU_InputShaft1:
                 case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.TCU_InputShaft2:
                 case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.TCU_OilTemp:
@@ -991,23 +991,23 @@ namespace FTManager_Bll.Util
                 case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.TCU_Nm_clutch2:
                 case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.TCU_PressureClutch1:
                 case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.TCU_PressureClutch2:
-                    return (valueFinal / (float)100);
+                    return (valueFinal / 100);
                 case MeasureTypeEnum.WMI_EnrichRPMIndex:
                 case MeasureTypeEnum.WMI_EnrichPWMIndex:
                 case MeasureTypeEnum.WMI_RetardRPMIndex:
                 case MeasureTypeEnum.WMI_RetardPWMIndex:
-                    return (valueFinal / (float)10);
+                    return (valueFinal / 10);
                 case MeasureTypeEnum.WMI_Pump_Out_Index:
-                    return (valueFinal / (float)100);
+                    return (valueFinal / 100);
                 case MeasureTypeEnum.WMI_Pressure_Index:
-                    return (valueFinal / (float)1000);
+                    return (valueFinal / 1000);
                 case MeasureTypeEnum.WMI_TankLevel_Index:
-                    return (valueFinal / (float)10);
+                    return (valueFinal / 10);
                 case MeasureTypeEnum.FuelPressureCompensation_Index:
-                    return (valueFinal / (float)10);
+                    return (valueFinal / 10);
                 case MeasureTypeEnum.Traction_AddBoostIndex:
                 case MeasureTypeEnum.Traction_RemoveBoostIndex:
-                    return (valueFinal / (float)1000);
+                    return (valueFinal / 1000);
                 case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Temperature_Index:
                 case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Resistence_Index:
                 case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_HeaterPwm_Index:
@@ -1053,7 +1053,7 @@ namespace FTManager_Bll.Util
                 case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Cyl_10_PWM_Index:
                 case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Cyl_11_PWM_Index:
                 case FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.O2NanoV2_Cyl_12_PWM_Index:
-                    return (valueFinal/(float)10);
+                    return (valueFinal/ 10);
             }
             // Channel types with no case, including ones added to the enum later, reach this line
             // and return the raw count unchanged. A new channel that needs scaling must get its

@@ -88,7 +88,7 @@ namespace FTManager_Bll.Util
 		{
 			ushort firt = (ushort)((array[pos] << 8) | (array[pos + 1]));
 			ushort second = (ushort)((array[pos + 2] << 8) | (array[pos + 3]));
-			int res = (int)((firt << 16) | (second));
+			int res = (firt << 16) | (second);
 
 
 			return res;
@@ -174,8 +174,8 @@ namespace FTManager_Bll.Util
 
 			UInt32 d1 = (UInt16)b0;
 			UInt32 d0 = (UInt16)b1;
-			UInt32 b1_u = (UInt32)(d1 << 0x10);
-			UInt32 b0_u = (UInt32)d0;
+			UInt32 b1_u = d1 << 0x10;
+			UInt32 b0_u = d0;
 
 
 			return (Int32)(b1_u | b0_u); //Signed

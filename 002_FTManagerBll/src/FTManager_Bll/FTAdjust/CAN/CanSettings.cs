@@ -150,7 +150,7 @@ namespace FTManager_Bll.FTAdjust.CAN
         /// </summary>
         public static bool operator ==(CanSettings objeto1, CanSettings objeto2)
         {
-            if ((Object)objeto1 == (Object)objeto2)
+            if (objeto1 == (Object)objeto2)
             {
                 return true;
             }

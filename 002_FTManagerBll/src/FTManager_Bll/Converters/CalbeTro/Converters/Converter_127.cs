@@ -94,7 +94,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             for (int i = 3; i < LogFile.ChannelsCount; i++)
             {
                 DataloggerChannel chBuff = new DataloggerChannel();
-                chBuff.ChannelType = (InSensor.MeasureTypeEnum)((int)buffer[buffer_idx++]).TryParseEnum(chBuff.ChannelType);
+                chBuff.ChannelType = ((int)buffer[buffer_idx++]).TryParseEnum(chBuff.ChannelType);
                 chBuff.SampleRate = buffer[buffer_idx++];
                 chBuff.Enable = DataloggerUtils.GetEnabledChannels(chBuff.ChannelType);
                 chBuff.Visible = DataloggerUtils.GetVisibleChannels(chBuff.ChannelType);

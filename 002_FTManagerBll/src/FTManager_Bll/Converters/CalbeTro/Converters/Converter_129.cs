@@ -531,7 +531,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                 if (value > 0xFFFF || value < 0)
                     value = 0;
 
-                DataloggerFile.CutTypeEnum cutType = (DataloggerFile.CutTypeEnum)(byte)BitMisc.GetHighByte(Convert.ToUInt16(value));
+                DataloggerFile.CutTypeEnum cutType = (DataloggerFile.CutTypeEnum)BitMisc.GetHighByte(Convert.ToUInt16(value));
                 double cutRealValue = BitMisc.GetLowByte(Convert.ToUInt16(value));
 
                 if (cutType == DataloggerFile.CutTypeEnum.CUT_SECURE_MODE_RPM)

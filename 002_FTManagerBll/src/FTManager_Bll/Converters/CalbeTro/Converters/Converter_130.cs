@@ -475,7 +475,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                     val = 0;
 
                 DataloggerFile.CutTypeEnum cutType = (DataloggerFile.CutTypeEnum)BitMisc.GetHighByte(Convert.ToUInt16(val));
-                double cutPosVal = (double)BitMisc.GetLowByte(Convert.ToUInt16(val));
+                double cutPosVal = BitMisc.GetLowByte(Convert.ToUInt16(val));
 
                 if (cutType == DataloggerFile.CutTypeEnum.CUT_SECURE_MODE_RPM)
                     channelNone.Values.Add(cutPosVal);

@@ -49,8 +49,8 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                 throw new Exception("Identificador de inicio de log inválido => 0x" + buffer[0].ToString("X4"));
             LogFile.Channels = new List<DataloggerChannel>();
             LogFile.FileVersion = DataloggerFile.FILE_VERSION;
-            LogFile.Version = (int)buffer[1];
-            LogFile.AdjustID = (int)buffer[2];
+            LogFile.Version = buffer[1];
+            LogFile.AdjustID = buffer[2];
             // ChannelsCount includes the four fixed channels built below (two injector banks,
             // ignition, cut). That is why the descriptor loop starts at 4.
             LogFile.ChannelsCount = buffer[3];
@@ -74,7 +74,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             //Cria o canal do corte
             DataloggerChannel chCut = new DataloggerChannel();
             chCut.ChannelType = InSensor.MeasureTypeEnum.IgnCutIndex;
-            chCut.SampleRate = (int)buffer[11];
+            chCut.SampleRate = buffer[11];
             LogFile.Channels.Add(chCut);
 
             // The channel descriptors start at word 12, two words each (type, then sample rate).
@@ -142,7 +142,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                     if (LogFile.Channels[ch].SampleRate > LOG_STRUCT[vetor])
                         continue;
 
-                    LogFile.Channels[ch].Values.Add(MeasureValueUtils.GetMeasureValue(LogFile.Channels[ch].ChannelType, (Int16)buffer[ptr++], LogFile.Adjust, VERSION));
+                    LogFile.Channels[ch].Values.Add(MeasureValueUtils.GetMeasureValue(LogFile.Channels[ch].ChannelType, buffer[ptr++], LogFile.Adjust, VERSION));
                     if (ptr >= buffer.Count)
                         break;
                 }

@@ -225,7 +225,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                 var inside = false;
                 for (int i = 0; i < channel.Values.Count; i++)
                 {
-                    if (channel.Values[i] == (double)1)
+                    if (channel.Values[i] == 1)
                     {
                         if (!inside)
                         {

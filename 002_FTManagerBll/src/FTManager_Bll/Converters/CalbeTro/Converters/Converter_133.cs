@@ -42,7 +42,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 
             // The first word must be the start marker; anything else aborts before the log file is
             // touched.
-            if (buffer[0] != (short)unchecked((short)0xAAAA))
+            if (buffer[0] != unchecked((short)0xAAAA))
                 throw new Exception("Identificador de inicio de log inválido => 0x" + buffer[0].ToString("X4"));
 
             #endregion Verifica Log inválido

@@ -71,7 +71,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             var cutChannel = new DataloggerChannel();
             cutChannel.ChannelType = InSensor.MeasureTypeEnum.IgnCutIndex;
             // The cut channel's rate comes from word 11. Word 10 is not read here.
-            cutChannel.SampleRate = (int)buffer[11];
+            cutChannel.SampleRate = buffer[11];
             LogFile.Channels.Add(cutChannel);
 
             var i = 12;
@@ -121,11 +121,11 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                 {
                     foreach (var channel in LogFile.Channels)
                     {
-                        double m = Convert.ToDouble(z) % Convert.ToDouble((int)channel.SampleRate);
+                        double m = Convert.ToDouble(z) % Convert.ToDouble(channel.SampleRate);
                         if (m == 0)
                         {
                             if (i < buffer.Count)
-                                channel.Values.Add(MeasureValueUtils.GetMeasureValue(channel.ChannelType, (short)buffer[i++], LogFile.Adjust, VERSION));
+                                channel.Values.Add(MeasureValueUtils.GetMeasureValue(channel.ChannelType, buffer[i++], LogFile.Adjust, VERSION));
                         }
                     }
                 }

@@ -27,7 +27,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
         /// </summary>
         public int GetAdjustID(List<short> buffer)
         {
-            return buffer.Count > 2 ? (int)buffer[2] : -1;
+            return buffer.Count > 2 ? buffer[2] : -1;
         }
 
 
@@ -36,17 +36,17 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             // The first word must be this start-of-log marker. Anything else stops the whole
             // conversion before LogFile is touched, and the hex form of the bad word goes into the
             // message.
-            if ((int)buffer[0] != -21846)
+            if (buffer[0] != -21846)
                 throw new Exception("Identificador de inicio de log inválido => 0x" + buffer[0].ToString("X4"));
 
             this.LogFile.Channels = new List<FTManager_Bll.CalbeTro.DataloggerChannel>();
             this.LogFile.FileVersion = FTManager_Bll.CalbeTro.DataloggerFile.FILE_VERSION;
-            this.LogFile.Version = (int)buffer[1];
-            this.LogFile.AdjustID = (int)buffer[2];
-            this.LogFile.ChannelsCount = (int)buffer[3];
-            FTManager_Bll.CalbeTro.DataloggerDigitalChannel dataloggerDigitalChannel1 = new FTManager_Bll.CalbeTro.DataloggerDigitalChannel((int)buffer[4], (int)buffer[5]);
-            FTManager_Bll.CalbeTro.DataloggerDigitalChannel2 dataloggerDigitalChannel2 = new FTManager_Bll.CalbeTro.DataloggerDigitalChannel2((int)buffer[6], (int)buffer[7]);
-            FTManager_Bll.CalbeTro.DataloggerDigitalChannel3 dataloggerDigitalChannel3 = new FTManager_Bll.CalbeTro.DataloggerDigitalChannel3((int)buffer[8], (int)buffer[9]);
+            this.LogFile.Version = buffer[1];
+            this.LogFile.AdjustID = buffer[2];
+            this.LogFile.ChannelsCount = buffer[3];
+            FTManager_Bll.CalbeTro.DataloggerDigitalChannel dataloggerDigitalChannel1 = new FTManager_Bll.CalbeTro.DataloggerDigitalChannel(buffer[4], buffer[5]);
+            FTManager_Bll.CalbeTro.DataloggerDigitalChannel2 dataloggerDigitalChannel2 = new FTManager_Bll.CalbeTro.DataloggerDigitalChannel2(buffer[6], buffer[7]);
+            FTManager_Bll.CalbeTro.DataloggerDigitalChannel3 dataloggerDigitalChannel3 = new FTManager_Bll.CalbeTro.DataloggerDigitalChannel3(buffer[8], buffer[9]);
             FTManager_Bll.CalbeTro.DataloggerChannel dataloggerChannel1 = new FTManager_Bll.CalbeTro.DataloggerChannel();
             dataloggerChannel1.ChannelType = InSensor.MeasureTypeEnum.DigitalChannelIndex;
             dataloggerChannel1.SampleRate = dataloggerDigitalChannel1.SampleRate;
@@ -61,7 +61,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             this.LogFile.Channels.Add(dataloggerChannel3);
             FTManager_Bll.CalbeTro.DataloggerChannel dataloggerChannel4 = new FTManager_Bll.CalbeTro.DataloggerChannel();
             dataloggerChannel4.ChannelType = InSensor.MeasureTypeEnum.IgnCutIndex;
-            dataloggerChannel4.SampleRate = (int)buffer[11];
+            dataloggerChannel4.SampleRate = buffer[11];
             this.LogFile.Channels.Add(dataloggerChannel4);
             // Header layout by word: [0] marker, [1] version, [2] adjust id, [3] channel count,
             // [4..9] three pairs for the digital channels, [11] cut sample rate. Word 10 is not
@@ -75,8 +75,8 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                 FTManager_Bll.CalbeTro.DataloggerChannel dataloggerChannel5 = new FTManager_Bll.CalbeTro.DataloggerChannel();
                 // An unknown type code keeps the channel's default ChannelType instead of
                 // throwing, so the descriptor pair is still consumed and later pairs stay aligned.
-                dataloggerChannel5.ChannelType = Extensions.TryParseEnum<InSensor.MeasureTypeEnum>((int)buffer[index], dataloggerChannel5.ChannelType);
-                dataloggerChannel5.SampleRate = (int)buffer[index + 1];
+                dataloggerChannel5.ChannelType = Extensions.TryParseEnum<InSensor.MeasureTypeEnum>(buffer[index], dataloggerChannel5.ChannelType);
+                dataloggerChannel5.SampleRate = buffer[index + 1];
 
                 // Settings
                 dataloggerChannel5.Enable = FTManager_Bll.CalbeTro.DataloggerUtils.GetEnabledChannels(dataloggerChannel5.ChannelType);
@@ -102,7 +102,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             // This sort sets the order in which channels take their words within each tick, so it
             // must match the order the unit wrote them. It also leaves the channel with the
             // smallest rate (the most samples) first.
-            this.LogFile.Channels = this.LogFile.Channels.OrderBy<FTManager_Bll.CalbeTro.DataloggerChannel, int>((Func<FTManager_Bll.CalbeTro.DataloggerChannel, int>)(x => x.SampleRate)).ToList<FTManager_Bll.CalbeTro.DataloggerChannel>();
+            this.LogFile.Channels = this.LogFile.Channels.OrderBy<FTManager_Bll.CalbeTro.DataloggerChannel, int>(x => x.SampleRate).ToList<FTManager_Bll.CalbeTro.DataloggerChannel>();
             while (index < buffer.Count)
             {
                 // Each pass covers ticks 1..1000. A channel takes the next word on every tick
@@ -153,7 +153,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             }
             // The final display order is by group, then by order inside the group. OrderBy is
             // stable, so ties keep their current sequence.
-            this.LogFile.Channels = this.LogFile.Channels.OrderBy<FTManager_Bll.CalbeTro.DataloggerChannel, int>((Func<FTManager_Bll.CalbeTro.DataloggerChannel, int>)(x => x.Group)).ThenBy<FTManager_Bll.CalbeTro.DataloggerChannel, int>((Func<FTManager_Bll.CalbeTro.DataloggerChannel, int>)(x => x.Order)).ToList<FTManager_Bll.CalbeTro.DataloggerChannel>();
+            this.LogFile.Channels = this.LogFile.Channels.OrderBy<FTManager_Bll.CalbeTro.DataloggerChannel, int>(x => x.Group).ThenBy<FTManager_Bll.CalbeTro.DataloggerChannel, int>(x => x.Order).ToList<FTManager_Bll.CalbeTro.DataloggerChannel>();
             // This runs last because it searches the final channel list for the two-step channel.
             // It then moves the time offset, which in turn changes the end time.
             this.LocateStartTime();
@@ -182,7 +182,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
         private void LocateStartTime()
         {
             InSensor.MeasureTypeEnum twoStepEnum = InSensor.MeasureTypeEnum.TwoStep_Validated_Digital_Index;
-            FTManager_Bll.CalbeTro.DataloggerChannel dataloggerChannel = this.LogFile.Channels.Where<FTManager_Bll.CalbeTro.DataloggerChannel>((Func<FTManager_Bll.CalbeTro.DataloggerChannel, bool>)(x => x.ChannelType == twoStepEnum)).FirstOrDefault<FTManager_Bll.CalbeTro.DataloggerChannel>();
+            FTManager_Bll.CalbeTro.DataloggerChannel dataloggerChannel = this.LogFile.Channels.Where<FTManager_Bll.CalbeTro.DataloggerChannel>(x => x.ChannelType == twoStepEnum).FirstOrDefault<FTManager_Bll.CalbeTro.DataloggerChannel>();
             if (dataloggerChannel == null)
                 return;
             bool flag = false;
@@ -216,7 +216,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             if (this.LogFile.Adjust == null)
                 return;
             List<FTManager_Bll.CalbeTro.DataloggerChannel> dataloggerChannelList = new List<FTManager_Bll.CalbeTro.DataloggerChannel>();
-            this.LogFile.Channels.AddRange((IEnumerable<FTManager_Bll.CalbeTro.DataloggerChannel>)dataloggerChannelList);
+            this.LogFile.Channels.AddRange(dataloggerChannelList);
         }
 
         /// <summary>
@@ -357,12 +357,12 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                 double num1 = cutChannelBuffer.Values[index];
                 // Convert.ToUInt16 throws on values outside 0..65535, so any such value is treated
                 // as "no cut" instead.
-                if (num1 > (double)ushort.MaxValue || num1 < 0.0)
+                if (num1 > ushort.MaxValue || num1 < 0.0)
                     num1 = 0.0;
                 // The high byte is the cut type and the low byte is its value. For example, 0x0532
                 // gives type 5 and value 50 (0x32).
                 FTManager_Bll.CalbeTro.DataloggerFile.CutTypeEnum cutTypeEnum = (FTManager_Bll.CalbeTro.DataloggerFile.CutTypeEnum)BitMisc.GetHighByte(Convert.ToUInt16(num1));
-                double num2 = (double)BitMisc.GetLowByte(Convert.ToUInt16(num1));
+                double num2 = BitMisc.GetLowByte(Convert.ToUInt16(num1));
                 if (cutTypeEnum == FTManager_Bll.CalbeTro.DataloggerFile.CutTypeEnum.CUT_SECURE_MODE_RPM)
                     dataloggerChannel1.Values.Add(num2);
                 else
@@ -421,46 +421,46 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                     dataloggerChannel14.Values.Add(0.0);
             }
             // A cut type that never shows a positive value is still added, but disabled.
-            if (dataloggerChannel1.Values.Where<double>((Func<double, bool>)(x => x > 0.0)).Count<double>() == 0)
+            if (dataloggerChannel1.Values.Where<double>(x => x > 0.0).Count<double>() == 0)
                 dataloggerChannel1.Enable = false;
             this.LogFile.Channels.Add(dataloggerChannel1);
-            if (dataloggerChannel2.Values.Where<double>((Func<double, bool>)(x => x > 0.0)).Count<double>() == 0)
+            if (dataloggerChannel2.Values.Where<double>(x => x > 0.0).Count<double>() == 0)
                 dataloggerChannel2.Enable = false;
             this.LogFile.Channels.Add(dataloggerChannel2);
-            if (dataloggerChannel3.Values.Where<double>((Func<double, bool>)(x => x > 0.0)).Count<double>() == 0)
+            if (dataloggerChannel3.Values.Where<double>(x => x > 0.0).Count<double>() == 0)
                 dataloggerChannel3.Enable = false;
             this.LogFile.Channels.Add(dataloggerChannel3);
-            if (dataloggerChannel4.Values.Where<double>((Func<double, bool>)(x => x > 0.0)).Count<double>() == 0)
+            if (dataloggerChannel4.Values.Where<double>(x => x > 0.0).Count<double>() == 0)
                 dataloggerChannel4.Enable = false;
             this.LogFile.Channels.Add(dataloggerChannel4);
-            if (dataloggerChannel5.Values.Where<double>((Func<double, bool>)(x => x > 0.0)).Count<double>() == 0)
+            if (dataloggerChannel5.Values.Where<double>(x => x > 0.0).Count<double>() == 0)
                 dataloggerChannel5.Enable = false;
             this.LogFile.Channels.Add(dataloggerChannel5);
-            if (dataloggerChannel6.Values.Where<double>((Func<double, bool>)(x => x > 0.0)).Count<double>() == 0)
+            if (dataloggerChannel6.Values.Where<double>(x => x > 0.0).Count<double>() == 0)
                 dataloggerChannel6.Enable = false;
             this.LogFile.Channels.Add(dataloggerChannel6);
-            if (dataloggerChannel7.Values.Where<double>((Func<double, bool>)(x => x > 0.0)).Count<double>() == 0)
+            if (dataloggerChannel7.Values.Where<double>(x => x > 0.0).Count<double>() == 0)
                 dataloggerChannel7.Enable = false;
             this.LogFile.Channels.Add(dataloggerChannel7);
-            if (dataloggerChannel8.Values.Where<double>((Func<double, bool>)(x => x > 0.0)).Count<double>() == 0)
+            if (dataloggerChannel8.Values.Where<double>(x => x > 0.0).Count<double>() == 0)
                 dataloggerChannel8.Enable = false;
             this.LogFile.Channels.Add(dataloggerChannel8);
-            if (dataloggerChannel9.Values.Where<double>((Func<double, bool>)(x => x > 0.0)).Count<double>() == 0)
+            if (dataloggerChannel9.Values.Where<double>(x => x > 0.0).Count<double>() == 0)
                 dataloggerChannel9.Enable = false;
             this.LogFile.Channels.Add(dataloggerChannel9);
-            if (dataloggerChannel10.Values.Where<double>((Func<double, bool>)(x => x > 0.0)).Count<double>() == 0)
+            if (dataloggerChannel10.Values.Where<double>(x => x > 0.0).Count<double>() == 0)
                 dataloggerChannel10.Enable = false;
             this.LogFile.Channels.Add(dataloggerChannel10);
-            if (dataloggerChannel11.Values.Where<double>((Func<double, bool>)(x => x > 0.0)).Count<double>() == 0)
+            if (dataloggerChannel11.Values.Where<double>(x => x > 0.0).Count<double>() == 0)
                 dataloggerChannel11.Enable = false;
             this.LogFile.Channels.Add(dataloggerChannel11);
-            if (dataloggerChannel12.Values.Where<double>((Func<double, bool>)(x => x > 0.0)).Count<double>() == 0)
+            if (dataloggerChannel12.Values.Where<double>(x => x > 0.0).Count<double>() == 0)
                 dataloggerChannel12.Enable = false;
             this.LogFile.Channels.Add(dataloggerChannel12);
-            if (dataloggerChannel13.Values.Where<double>((Func<double, bool>)(x => x > 0.0)).Count<double>() == 0)
+            if (dataloggerChannel13.Values.Where<double>(x => x > 0.0).Count<double>() == 0)
                 dataloggerChannel13.Enable = false;
             this.LogFile.Channels.Add(dataloggerChannel13);
-            if (dataloggerChannel14.Values.Where<double>((Func<double, bool>)(x => x > 0.0)).Count<double>() == 0)
+            if (dataloggerChannel14.Values.Where<double>(x => x > 0.0).Count<double>() == 0)
                 dataloggerChannel14.Enable = false;
             this.LogFile.Channels.Add(dataloggerChannel14);
         }
@@ -471,7 +471,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
         /// </summary>
         private void InsertDigitalChannels(List<FTManager_Bll.CalbeTro.DataloggerChannel> list)
         {
-            List<FTManager_Bll.CalbeTro.DataloggerChannel> dataloggerChannelList = list.Where<FTManager_Bll.CalbeTro.DataloggerChannel>((Func<FTManager_Bll.CalbeTro.DataloggerChannel, bool>)(x => x.Enable)).ToList<FTManager_Bll.CalbeTro.DataloggerChannel>();
+            List<FTManager_Bll.CalbeTro.DataloggerChannel> dataloggerChannelList = list.Where<FTManager_Bll.CalbeTro.DataloggerChannel>(x => x.Enable).ToList<FTManager_Bll.CalbeTro.DataloggerChannel>();
             foreach (FTManager_Bll.CalbeTro.DataloggerChannel channel in dataloggerChannelList)
                 this.LogFile.Channels.Add(channel);
         }

@@ -102,7 +102,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             {
                 DataloggerChannel channel = new DataloggerChannel();
                 // An unknown type code keeps the channel's default type instead of throwing.
-                channel.ChannelType = Extensions.TryParseEnum<InSensor.MeasureTypeEnum>((Int32)buffer[cursor++], channel.ChannelType);
+                channel.ChannelType = Extensions.TryParseEnum<InSensor.MeasureTypeEnum>(buffer[cursor++], channel.ChannelType);
                 channel.SampleRate = buffer[cursor++];
 
                 channel.Enable = DataloggerUtils.GetEnabledChannels(channel.ChannelType);

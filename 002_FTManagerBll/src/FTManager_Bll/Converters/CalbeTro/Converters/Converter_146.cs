@@ -108,7 +108,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             DataloggerChannel CUTChLog = new DataloggerChannel();
             // If the stored code does not parse, the enum keeps the new channel's default
             // ChannelType.
-            CUTChLog.ChannelType = Extensions.TryParseEnum<InSensor.MeasureTypeEnum>((int)buffer[c++], CUTChLog.ChannelType);
+            CUTChLog.ChannelType = Extensions.TryParseEnum<InSensor.MeasureTypeEnum>(buffer[c++], CUTChLog.ChannelType);
             CUTChLog.SampleRate = buffer[c++]; //Analógico
             LogFile.Channels.Add(CUTChLog);
 
@@ -123,7 +123,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                 try
                 {
                     DataloggerChannel CTRLChLog = new DataloggerChannel();
-                    CTRLChLog.ChannelType = Extensions.TryParseEnum<InSensor.MeasureTypeEnum>((int)buffer[c++], CTRLChLog.ChannelType);
+                    CTRLChLog.ChannelType = Extensions.TryParseEnum<InSensor.MeasureTypeEnum>(buffer[c++], CTRLChLog.ChannelType);
                     CTRLChLog.SampleRate = buffer[c++]; //Analógico
 
                     //Define as Flags (Enable, Visible e Smooth) de acordo com o tipo do canal

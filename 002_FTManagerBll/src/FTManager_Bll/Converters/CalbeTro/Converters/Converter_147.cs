@@ -308,7 +308,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             // so SampleRate is a period in ticks, not a frequency: with SampleRate 10 a channel
             // gets 100 samples per 1000-tick pass, with SampleRate 1 it gets 1000. A zero
             // SampleRate gives NaN here and the channel never receives data.
-            var divideOnSecond = ((double)timeLocator % (double)channel.SampleRate);
+            var divideOnSecond = (timeLocator % (double)channel.SampleRate);
             if (divideOnSecond == 0)
             {
               // A truncated buffer can end in the middle of a pass; this guard stops reading

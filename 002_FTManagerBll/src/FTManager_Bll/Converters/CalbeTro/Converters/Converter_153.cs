@@ -66,13 +66,13 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             LogFile.HourmeterPartial = BitMisc.MakeUInt((ushort)(buffer[indx++]), (ushort)(buffer[indx++]));
 
             //Recebe os dados dos canais digitais
-            var digital1Buffer = new DataloggerDigitalChannel((short)buffer[indx++], (short)buffer[indx++]);
+            var digital1Buffer = new DataloggerDigitalChannel(buffer[indx++], buffer[indx++]);
             // Each digital descriptor takes two words. All five are read before the cut
             // descriptor, matching the header layout.
-            var digital2Buffer = new DataloggerDigitalChannel2((short)buffer[indx++], (short)buffer[indx++]);
-            var digital3Buffer = new DataloggerDigitalChannel3((short)buffer[indx++], (short)buffer[indx++]);
-            var digital4Buffer = new DataloggerDigitalChannel4((short)buffer[indx++], (short)buffer[indx++]);
-            var digital5Buffer = new DataloggerDigitalChannel5((short)buffer[indx++], (short)buffer[indx++]);
+            var digital2Buffer = new DataloggerDigitalChannel2(buffer[indx++], buffer[indx++]);
+            var digital3Buffer = new DataloggerDigitalChannel3(buffer[indx++], buffer[indx++]);
+            var digital4Buffer = new DataloggerDigitalChannel4(buffer[indx++], buffer[indx++]);
+            var digital5Buffer = new DataloggerDigitalChannel5(buffer[indx++], buffer[indx++]);
 
             //Buffer de canal digital 1
             var digital1ChannelBuffer = new DataloggerChannel()
@@ -120,7 +120,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             var cutChannelBuffer = new DataloggerChannel();
             // An unknown type code falls back to the channel's current default type instead of
             // throwing.
-            cutChannelBuffer.ChannelType = (InSensor.MeasureTypeEnum)((int)buffer[indx++]).TryParseEnum(cutChannelBuffer.ChannelType);
+            cutChannelBuffer.ChannelType = ((int)buffer[indx++]).TryParseEnum(cutChannelBuffer.ChannelType);
             cutChannelBuffer.SampleRate = buffer[indx++];
             // The cut buffer counts toward ChannelsCount like the five digital placeholders.
             LogFile.Channels.Add(cutChannelBuffer);
@@ -137,7 +137,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                 {
                     //Cria o canal e faz as configurações basicas
                     channelData = new DataloggerChannel();
-                    channelData.ChannelType = (InSensor.MeasureTypeEnum)((int)buffer[indx++]).TryParseEnum(channelData.ChannelType);
+                    channelData.ChannelType = ((int)buffer[indx++]).TryParseEnum(channelData.ChannelType);
                     channelData.SampleRate = buffer[indx++];
                     channelData.Enable = DataloggerUtils.GetEnabledChannels(channelData.ChannelType);
                     channelData.Visible = DataloggerUtils.GetVisibleChannels(channelData.ChannelType);
@@ -626,7 +626,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                 DataloggerFile.CutTypeEnum cutType = (DataloggerFile.CutTypeEnum)BitMisc.GetHighByte(Convert.ToUInt16(aux_Value));
 
                 //Pega o lowByte da informação (informação que será exibida)
-                double val = (double)BitMisc.GetLowByte(Convert.ToUInt16(aux_Value));
+                double val = BitMisc.GetLowByte(Convert.ToUInt16(aux_Value));
 
                 //Divide por canais usando a informação de CUT como filtro
                 if (cutType == DataloggerFile.CutTypeEnum.CUT_SECURE_MODE_RPM) cutSecureModeRpmChannel.Values.Add(val);

@@ -32,9 +32,9 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 		public int GetAdjustID(List<short> buffer)
 		{
 			if (buffer.Count > 2)
-				return (int)buffer[2];
+				return buffer[2];
 
-			return (int)-1;
+			return -1;
 		}
 
 		public void UpdateData(List<short> buffer, List<FTManagerChannelConfig> settings)
@@ -52,8 +52,8 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 			// channel's type and rate.
 			LogFile.FileVersion = DataloggerFile.FILE_VERSION;
 			LogFile.Version = buffer[index++];
-			LogFile.AdjustID = (int)buffer[index++];
-			LogFile.ChannelsCount = (int)buffer[index++];
+			LogFile.AdjustID = buffer[index++];
+			LogFile.ChannelsCount = buffer[index++];
 			LogFile.OdometerTotal = BitMisc.MakeUInt((ushort)buffer[index++], (ushort)buffer[index++]);
 			LogFile.OdometerPartial = BitMisc.MakeUInt((ushort)buffer[index++], (ushort)buffer[index++]);
 			LogFile.HourmeterTotal = BitMisc.MakeUInt((ushort)buffer[index++], (ushort)buffer[index++]);
@@ -94,7 +94,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 			//Preenche ??ltimo canal digital
 			var cutChannel = new DataloggerChannel();
 			cutChannel.ChannelType = ((int)buffer[index++]).TryParseEnum(cutChannel.ChannelType);
-			cutChannel.SampleRate = (int)buffer[index++];
+			cutChannel.SampleRate = buffer[index++];
 
 			LogFile.Channels.Add(cutChannel);
 
@@ -108,7 +108,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 				{
 					var channel = new DataloggerChannel();
 					channel.ChannelType = ((int)buffer[index++]).TryParseEnum(channel.ChannelType);
-					channel.SampleRate = (int)buffer[index++];
+					channel.SampleRate = buffer[index++];
 					channel.Enable = DataloggerUtils.GetEnabledChannels(channel.ChannelType);
 					channel.Visible = DataloggerUtils.GetVisibleChannels(channel.ChannelType);
 					channel.Smooth = DataloggerUtils.GetSmoothChannels(DataloggerChannel.ChannelValueTypeEnum.Analog, channel.ChannelType);

@@ -33,7 +33,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
         /// </summary>
         public int GetAdjustID(List<Int16> buffer)
         {
-            if (buffer.Count > 2) return (Int32)buffer[2];
+            if (buffer.Count > 2) return buffer[2];
             return -1;
         }
 
@@ -151,7 +151,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                     channel.MinValue = MeasureValueUtils.GetMeasureMinValue(channel.ChannelType, this.LogFile.Adjust);
                     channel.MaxValue = MeasureValueUtils.GetMeasureMaxValue(channel.ChannelType, this.LogFile.Adjust);
                     channel.FixScale = DataloggerUtils.GetFixedScaleConfig(channel.ChannelType);
-                    channel.MinValue = (double)0;
+                    channel.MinValue = 0;
                     channel.MaxValue = 1;
                     channel.ChannelValueType = DataloggerChannel.ChannelValueTypeEnum.Analog;
 

@@ -121,7 +121,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             // kept in a variable because InsertCutChannel reads its samples before it is removed.
             var measureTypeChannel_rpm = new DataloggerChannel();
             measureTypeChannel_rpm.ChannelType = ((int)buffer[b++]).TryParseEnum<InSensor.MeasureTypeEnum>(measureTypeChannel_rpm.ChannelType);
-            measureTypeChannel_rpm.SampleRate = (int)buffer[b++];
+            measureTypeChannel_rpm.SampleRate = buffer[b++];
             LogFile.Channels.Add(measureTypeChannel_rpm);
 
             // ChannelsCount includes the seven channels added above. For example, a count of 10
@@ -133,7 +133,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                     var measureTypeChannel = new DataloggerChannel();
 
                     measureTypeChannel.ChannelType = ((int)buffer[b++]).TryParseEnum<InSensor.MeasureTypeEnum>(measureTypeChannel.ChannelType);
-                    measureTypeChannel.SampleRate = (int)buffer[b++];
+                    measureTypeChannel.SampleRate = buffer[b++];
                     measureTypeChannel.Enable = DataloggerUtils.GetEnabledChannels(measureTypeChannel.ChannelType);
                     measureTypeChannel.Visible = DataloggerUtils.GetVisibleChannels(measureTypeChannel.ChannelType);
                     measureTypeChannel.Smooth = DataloggerUtils.GetSmoothChannels(DataloggerChannel.ChannelValueTypeEnum.Analog, measureTypeChannel.ChannelType);

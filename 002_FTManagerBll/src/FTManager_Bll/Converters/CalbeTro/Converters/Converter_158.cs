@@ -106,7 +106,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             DataloggerChannel cutChannelBuffer = new DataloggerChannel();
             // If the word does not match an enum member, TryParseEnum keeps the channel's current
             // ChannelType as the fallback.
-            cutChannelBuffer.ChannelType = Extensions.TryParseEnum<InSensor.MeasureTypeEnum>((int)buffer[c++], cutChannelBuffer.ChannelType);
+            cutChannelBuffer.ChannelType = Extensions.TryParseEnum<InSensor.MeasureTypeEnum>(buffer[c++], cutChannelBuffer.ChannelType);
             cutChannelBuffer.SampleRate = buffer[c++];
             this.LogFile.Channels.Add(cutChannelBuffer);
 
@@ -118,7 +118,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                 DataloggerChannel channel = new DataloggerChannel();
                 try
                 {
-                    channel.ChannelType = Extensions.TryParseEnum<InSensor.MeasureTypeEnum>((int)buffer[c++], channel.ChannelType);
+                    channel.ChannelType = Extensions.TryParseEnum<InSensor.MeasureTypeEnum>(buffer[c++], channel.ChannelType);
                     channel.SampleRate = buffer[c++];
 
                     // Habilita e faz o scale somente se o canal pertence ao enum

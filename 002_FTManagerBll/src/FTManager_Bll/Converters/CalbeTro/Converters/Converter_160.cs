@@ -112,7 +112,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters {
             // rate word. If the type word is not a known enum value, the default ChannelType is
             // kept.
             cutChannel.ChannelType=((int)buffer[i++]).TryParseEnum<MeasureTypeEnum>(cutChannel.ChannelType);
-            cutChannel.SampleRate=(int)buffer[i++];
+            cutChannel.SampleRate= buffer[i++];
             LogFile.Channels.Add(cutChannel);
             // ChannelsCount includes the eight digital channels and the cut channel already added.
             // The remaining descriptors therefore start at index 9, and each one is a type word
@@ -121,7 +121,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters {
                 DataloggerChannel addChannel=new DataloggerChannel();
                 try {
                     addChannel.ChannelType=((int)buffer[i++]).TryParseEnum<MeasureTypeEnum>(addChannel.ChannelType);
-                    addChannel.SampleRate=(int)buffer[i++];
+                    addChannel.SampleRate= buffer[i++];
                     addChannel.Enable=DataloggerUtils.GetEnabledChannels(addChannel.ChannelType);
                     addChannel.Visible=DataloggerUtils.GetVisibleChannels(addChannel.ChannelType);
                     // Every channel read in this loop is treated as analog, whatever its type.

@@ -139,7 +139,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             DataloggerChannel cutSecure = new DataloggerChannel();
             // TryParseEnum keeps the current ChannelType when the word is not a defined
             // MeasureTypeEnum value. The same applies to the descriptor loop.
-            cutSecure.ChannelType = Extensions.TryParseEnum<MeasureTypeEnum>((int)buffer[pointer++], cutSecure.ChannelType);
+            cutSecure.ChannelType = Extensions.TryParseEnum<MeasureTypeEnum>(buffer[pointer++], cutSecure.ChannelType);
             cutSecure.SampleRate = buffer[pointer++];
             LogFile.Channels.Add(cutSecure);
 
@@ -153,7 +153,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                 {
 
                     // Canal a ser lido.
-                    channel.ChannelType = Extensions.TryParseEnum<MeasureTypeEnum>((int)buffer[pointer++], channel.ChannelType);
+                    channel.ChannelType = Extensions.TryParseEnum<MeasureTypeEnum>(buffer[pointer++], channel.ChannelType);
 
                     // Número de samples por segundo
                     channel.SampleRate = buffer[pointer++];
@@ -702,7 +702,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             for (int i = 0; i < cutChannelBuffer.Values.Count; i++)
             {
 
-                double cutValue = cutChannelBuffer.Values[(int)i];
+                double cutValue = cutChannelBuffer.Values[i];
 
                 // Values outside 0..65535 are forced to 0 because Convert.ToUInt16 would throw
                 // OverflowException on them. A forced 0 decodes as type 0 with value 0.

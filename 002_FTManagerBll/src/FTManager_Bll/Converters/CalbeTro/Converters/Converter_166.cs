@@ -121,7 +121,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             // decoded later by InsertCutChannel.
             var channel = new DataloggerChannel();
             channel.ChannelType = ((int)buffer[i++]).TryParseEnum(channel.ChannelType);
-            channel.SampleRate = (int)buffer[i++];
+            channel.SampleRate = buffer[i++];
             LogFile.Channels.Add(channel);
             
             
@@ -136,7 +136,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                     // An unknown type code keeps the default ChannelType, because TryParseEnum
                     // falls back to its second argument. The two header words are still consumed.
                     channelRead.ChannelType = ((int)buffer[i++]).TryParseEnum(channelRead.ChannelType);
-                    channelRead.SampleRate = (int)buffer[i++];                                
+                    channelRead.SampleRate = buffer[i++];                                
                     channelRead.Enable = DataloggerUtils.GetEnabledChannels(channelRead.ChannelType);
                     channelRead.Visible = DataloggerUtils.GetVisibleChannels(channelRead.ChannelType);
                     channelRead.Smooth = DataloggerUtils.GetSmoothChannels(DataloggerChannel.ChannelValueTypeEnum.Analog,channelRead.ChannelType);

@@ -70,15 +70,15 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 
             // Each packed digital word has a type/rate pair in the header. The pair is read here
             // so pos ends up on the cut channel pair at word 30.
-            var digitalBuffer1 = new DataloggerDigitalChannel((short)buffer[pos++], (short)buffer[pos++]);
-            var digitalBuffer2 = new DataloggerDigitalChannel2((short)buffer[pos++], (short)buffer[pos++]);
-            var digitalBuffer3 = new DataloggerDigitalChannel3((short)buffer[pos++], (short)buffer[pos++]);
-            var digitalBuffer4 = new DataloggerDigitalChannel4((short)buffer[pos++], (short)buffer[pos++]);
-            var digitalBuffer5 = new DataloggerDigitalChannel5((short)buffer[pos++], (short)buffer[pos++]);
-            var digitalBuffer6 = new DataloggerDigitalChannel6((short)buffer[pos++], (short)buffer[pos++]);
-            var digitalBuffer7 = new DataloggerDigitalChannel7((short)buffer[pos++], (short)buffer[pos++]);
-            var digitalBuffer8 = new DataloggerDigitalChannel8((short)buffer[pos++], (short)buffer[pos++]);
-            var digitalBuffer9 = new DataloggerDigitalChannel9((short)buffer[pos++], (short)buffer[pos++]);
+            var digitalBuffer1 = new DataloggerDigitalChannel(buffer[pos++], buffer[pos++]);
+            var digitalBuffer2 = new DataloggerDigitalChannel2(buffer[pos++], buffer[pos++]);
+            var digitalBuffer3 = new DataloggerDigitalChannel3(buffer[pos++], buffer[pos++]);
+            var digitalBuffer4 = new DataloggerDigitalChannel4(buffer[pos++], buffer[pos++]);
+            var digitalBuffer5 = new DataloggerDigitalChannel5(buffer[pos++], buffer[pos++]);
+            var digitalBuffer6 = new DataloggerDigitalChannel6(buffer[pos++], buffer[pos++]);
+            var digitalBuffer7 = new DataloggerDigitalChannel7(buffer[pos++], buffer[pos++]);
+            var digitalBuffer8 = new DataloggerDigitalChannel8(buffer[pos++], buffer[pos++]);
+            var digitalBuffer9 = new DataloggerDigitalChannel9(buffer[pos++], buffer[pos++]);
 
             //INSERT DIGITAL CHANNEL 1
             var digitalChannle1 = new DataloggerChannel();

@@ -222,7 +222,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                         // in the list may then hold one sample fewer than those earlier in it.
                         if (Resto == 0)
                             if (Index < buffer.Count)
-                                Channel.Values.Add(Channel.ChannelType.GetMeasureValue((short)buffer[Index++], LogFile.Adjust ,VERSION));
+                                Channel.Values.Add(Channel.ChannelType.GetMeasureValue(buffer[Index++], LogFile.Adjust ,VERSION));
                     }
                 }
             }

@@ -183,7 +183,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                     // Any failure here is logged and rethrown, so a bad header entry aborts the
                     // whole conversion.
                     dgli.ChannelType = ((int)buffer[i++]).TryParseEnum<InSensor.MeasureTypeEnum>(dgli.ChannelType);
-                    dgli.SampleRate = (int)buffer[i++];
+                    dgli.SampleRate = buffer[i++];
                     dgli.Enable = dgli.ChannelType.GetEnabledChannels();
                     dgli.Visible = dgli.ChannelType.GetVisibleChannels();
                     dgli.Smooth = DataloggerUtils.GetSmoothChannels(DataloggerChannel.ChannelValueTypeEnum.Analog, dgli.ChannelType);

@@ -55,52 +55,52 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             //
             // Channel Digital 1 bytes value
             //
-            DataloggerDigitalChannel digitalChannel = new DataloggerDigitalChannel((Int16)buffer[offset++], (Int16)buffer[offset++]);
+            DataloggerDigitalChannel digitalChannel = new DataloggerDigitalChannel(buffer[offset++], buffer[offset++]);
 
             //
             // Channel Digital 2 bytes value
             //
-            DataloggerDigitalChannel2 digitalChannel2 = new DataloggerDigitalChannel2((Int16)buffer[offset++], (Int16)buffer[offset++]);
+            DataloggerDigitalChannel2 digitalChannel2 = new DataloggerDigitalChannel2(buffer[offset++], buffer[offset++]);
 
             //
             // Channel Digital 3 bytes value
             //
-            DataloggerDigitalChannel3 digitalChannel3 = new DataloggerDigitalChannel3((Int16)buffer[offset++], (Int16)buffer[offset++]);
+            DataloggerDigitalChannel3 digitalChannel3 = new DataloggerDigitalChannel3(buffer[offset++], buffer[offset++]);
 
             //
             // Channel Digital 4 bytes value
             //
-            DataloggerDigitalChannel4 digitalChannel4 = new DataloggerDigitalChannel4((Int16)buffer[offset++], (Int16)buffer[offset++]);
+            DataloggerDigitalChannel4 digitalChannel4 = new DataloggerDigitalChannel4(buffer[offset++], buffer[offset++]);
 
             //
             // Channel Digital 5 bytes value
             //
-            DataloggerDigitalChannel5 digitalChannel5 = new DataloggerDigitalChannel5((Int16)buffer[offset++], (Int16)buffer[offset++]);
+            DataloggerDigitalChannel5 digitalChannel5 = new DataloggerDigitalChannel5(buffer[offset++], buffer[offset++]);
 
             //
             // Channel Digital 6 bytes value
             //
-            DataloggerDigitalChannel6 digitalChannel6 = new DataloggerDigitalChannel6((Int16)buffer[offset++], (Int16)buffer[offset++]);
+            DataloggerDigitalChannel6 digitalChannel6 = new DataloggerDigitalChannel6(buffer[offset++], buffer[offset++]);
 
             //
             // Channel Digital 7 bytes value
             //
-            DataloggerDigitalChannel7 digitalChannel7 = new DataloggerDigitalChannel7((Int16)buffer[offset++], (Int16)buffer[offset++]);
+            DataloggerDigitalChannel7 digitalChannel7 = new DataloggerDigitalChannel7(buffer[offset++], buffer[offset++]);
 
             //
             // Channel Digital 8 bytes value
             //
-            DataloggerDigitalChannel8 digitalChannel8 = new DataloggerDigitalChannel8((Int16)buffer[offset++], (Int16)buffer[offset++]);
+            DataloggerDigitalChannel8 digitalChannel8 = new DataloggerDigitalChannel8(buffer[offset++], buffer[offset++]);
 
             //
             // Channel Digital 9 bytes value
             //
-            DataloggerDigitalChannel9 digitalChannel9 = new DataloggerDigitalChannel9((Int16)buffer[offset++], (Int16)buffer[offset++]);
+            DataloggerDigitalChannel9 digitalChannel9 = new DataloggerDigitalChannel9(buffer[offset++], buffer[offset++]);
 
             //
             // Channel Digital 10 bytes value
             //
-            DataloggerDigitalChannel10 digitalChannel10 = new DataloggerDigitalChannel10((Int16)buffer[offset++], (Int16)buffer[offset++]);
+            DataloggerDigitalChannel10 digitalChannel10 = new DataloggerDigitalChannel10(buffer[offset++], buffer[offset++]);
 
             // These ten placeholder channels take the packed digital words from the sample stream.
             // After UpdateValues has expanded them into separate channels, they are removed. Their
@@ -162,7 +162,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             //
             // Channel Cut Control
             //
-            cutChannel.ChannelType = Extensions.TryParseEnum<InSensor.MeasureTypeEnum>((int)buffer[offset++], cutChannel.ChannelType);
+            cutChannel.ChannelType = Extensions.TryParseEnum<InSensor.MeasureTypeEnum>(buffer[offset++], cutChannel.ChannelType);
             cutChannel.SampleRate = buffer[offset++];
             this.LogFile.Channels.Add(cutChannel);
 
@@ -175,7 +175,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 
                 try
                 {
-                    data_buffer.ChannelType = Extensions.TryParseEnum<InSensor.MeasureTypeEnum>((int)buffer[offset++], data_buffer.ChannelType);
+                    data_buffer.ChannelType = Extensions.TryParseEnum<InSensor.MeasureTypeEnum>(buffer[offset++], data_buffer.ChannelType);
                     data_buffer.SampleRate = buffer[offset++];
                     data_buffer.Enable = DataloggerUtils.GetEnabledChannels(data_buffer.ChannelType);
                     data_buffer.Visible = DataloggerUtils.GetVisibleChannels(data_buffer.ChannelType);

@@ -49,7 +49,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             // The first word must be the log start marker, otherwise the whole buffer is rejected
             // before LogFile is touched. The message shows the word in hex so a bad file can be
             // checked against the expected marker.
-            if (buffer[index++] != (short)-21846) throw new Exception("Identificador de inicio de log inválido => 0x" + buffer[0].ToString("X4"));
+            if (buffer[index++] != -21846) throw new Exception("Identificador de inicio de log inválido => 0x" + buffer[0].ToString("X4"));
 
             // Channels is replaced, not appended to, so a second call on the same LogFile does not
             // duplicate channels.

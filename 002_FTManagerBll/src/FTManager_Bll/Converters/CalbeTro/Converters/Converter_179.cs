@@ -69,16 +69,16 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 
             // Each packed digital channel takes two header words as constructor arguments; these
             // ten objects later split their packed words into single channels.
-            DataloggerDigitalChannel chanelDigitalBuffer = new DataloggerDigitalChannel((short)buffer[c++], (short)buffer[c++]);
-            DataloggerDigitalChannel2 chanelDigital2Buffer = new DataloggerDigitalChannel2((short)buffer[c++], (short)buffer[c++]);
-            DataloggerDigitalChannel3 chanelDigital3Buffer = new DataloggerDigitalChannel3((short)buffer[c++], (short)buffer[c++]);
-            DataloggerDigitalChannel4 chanelDigital4Buffer = new DataloggerDigitalChannel4((short)buffer[c++], (short)buffer[c++]);
-            DataloggerDigitalChannel5 chanelDigital5Buffer = new DataloggerDigitalChannel5((short)buffer[c++], (short)buffer[c++]);
-            DataloggerDigitalChannel6 chanelDigital6Buffer = new DataloggerDigitalChannel6((short)buffer[c++], (short)buffer[c++]);
-            DataloggerDigitalChannel7 chanelDigital7Buffer = new DataloggerDigitalChannel7((short)buffer[c++], (short)buffer[c++]);
-            DataloggerDigitalChannel8 chanelDigital8Buffer = new DataloggerDigitalChannel8((short)buffer[c++], (short)buffer[c++]);
-            DataloggerDigitalChannel9 chanelDigital9Buffer = new DataloggerDigitalChannel9((short)buffer[c++], (short)buffer[c++]);
-            DataloggerDigitalChannel10 chanelDigital10Buffer = new DataloggerDigitalChannel10((short)buffer[c++], (short)buffer[c++]);
+            DataloggerDigitalChannel chanelDigitalBuffer = new DataloggerDigitalChannel(buffer[c++], buffer[c++]);
+            DataloggerDigitalChannel2 chanelDigital2Buffer = new DataloggerDigitalChannel2(buffer[c++], buffer[c++]);
+            DataloggerDigitalChannel3 chanelDigital3Buffer = new DataloggerDigitalChannel3(buffer[c++], buffer[c++]);
+            DataloggerDigitalChannel4 chanelDigital4Buffer = new DataloggerDigitalChannel4(buffer[c++], buffer[c++]);
+            DataloggerDigitalChannel5 chanelDigital5Buffer = new DataloggerDigitalChannel5(buffer[c++], buffer[c++]);
+            DataloggerDigitalChannel6 chanelDigital6Buffer = new DataloggerDigitalChannel6(buffer[c++], buffer[c++]);
+            DataloggerDigitalChannel7 chanelDigital7Buffer = new DataloggerDigitalChannel7(buffer[c++], buffer[c++]);
+            DataloggerDigitalChannel8 chanelDigital8Buffer = new DataloggerDigitalChannel8(buffer[c++], buffer[c++]);
+            DataloggerDigitalChannel9 chanelDigital9Buffer = new DataloggerDigitalChannel9(buffer[c++], buffer[c++]);
+            DataloggerDigitalChannel10 chanelDigital10Buffer = new DataloggerDigitalChannel10(buffer[c++], buffer[c++]);
             // Raw carrier channels for the ten packed words. They take part in sample interleaving
             // like any other channel and are removed once expanded.
             DataloggerChannel chanelCutBuffer = new DataloggerChannel();

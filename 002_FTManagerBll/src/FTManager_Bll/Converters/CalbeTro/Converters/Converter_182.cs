@@ -149,7 +149,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 
             // If the type word is not a defined enum value, the channel keeps its default
             // ChannelType.
-            channel17.ChannelType = Extensions.TryParseEnum((int)buffer[index++], channel17.ChannelType);
+            channel17.ChannelType = Extensions.TryParseEnum(buffer[index++], channel17.ChannelType);
             channel17.SampleRate = buffer[index++];
 
             LogFile.Channels.Add(channel17);
@@ -164,7 +164,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                 {
                     // Type and rate are read before anything can throw. That keeps index aligned
                     // with the header even on the failing path.
-                    channel.ChannelType = Extensions.TryParseEnum((int)buffer[index++], channel.ChannelType);
+                    channel.ChannelType = Extensions.TryParseEnum(buffer[index++], channel.ChannelType);
                     channel.SampleRate = buffer[index++];
                     channel.Enable = DataloggerUtils.GetEnabledChannels(channel.ChannelType);
                     channel.Visible = DataloggerUtils.GetVisibleChannels(channel.ChannelType);

@@ -48,9 +48,9 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             LogFile.Channels = new List<DataloggerChannel>();
 
             LogFile.FileVersion = DataloggerFile.FILE_VERSION;
-            LogFile.Version = (short)buffer[lbIndex++];
-            LogFile.AdjustID = (short)buffer[lbIndex++];
-            LogFile.ChannelsCount = (short)buffer[lbIndex++];
+            LogFile.Version = buffer[lbIndex++];
+            LogFile.AdjustID = buffer[lbIndex++];
+            LogFile.ChannelsCount = buffer[lbIndex++];
             // Each 32-bit counter is built from two consecutive 16-bit words, in the order
             // BitMisc.MakeUInt expects. The header therefore takes 8 words for the four counters,
             // after the four single words read before them.
@@ -62,16 +62,16 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             // Each of the ten digital blocks takes two header words, and their order fixes which
             // words belong to which block. Reordering or removing one would misalign every field
             // read after it.
-            DataloggerDigitalChannel lDigital = new DataloggerDigitalChannel((Int16)buffer[lbIndex++], (Int16)buffer[lbIndex++]);
-            DataloggerDigitalChannel2 lDigital2 = new DataloggerDigitalChannel2((Int16)buffer[lbIndex++], (Int16)buffer[lbIndex++]);
-            DataloggerDigitalChannel3 lDigital3 = new DataloggerDigitalChannel3((Int16)buffer[lbIndex++], (Int16)buffer[lbIndex++]);
-            DataloggerDigitalChannel4 lDigital4 = new DataloggerDigitalChannel4((Int16)buffer[lbIndex++], (Int16)buffer[lbIndex++]);
-            DataloggerDigitalChannel5 lDigital5 = new DataloggerDigitalChannel5((Int16)buffer[lbIndex++], (Int16)buffer[lbIndex++]);
-            DataloggerDigitalChannel6 lDigital6 = new DataloggerDigitalChannel6((Int16)buffer[lbIndex++], (Int16)buffer[lbIndex++]);
-            DataloggerDigitalChannel7 lDigital7 = new DataloggerDigitalChannel7((Int16)buffer[lbIndex++], (Int16)buffer[lbIndex++]);
-            DataloggerDigitalChannel8 lDigital8 = new DataloggerDigitalChannel8((Int16)buffer[lbIndex++], (Int16)buffer[lbIndex++]);
-            DataloggerDigitalChannel9 lDigital9 = new DataloggerDigitalChannel9((Int16)buffer[lbIndex++], (Int16)buffer[lbIndex++]);
-            DataloggerDigitalChannel10 lDigital10 = new DataloggerDigitalChannel10((Int16)buffer[lbIndex++], (Int16)buffer[lbIndex++]);
+            DataloggerDigitalChannel lDigital = new DataloggerDigitalChannel(buffer[lbIndex++], buffer[lbIndex++]);
+            DataloggerDigitalChannel2 lDigital2 = new DataloggerDigitalChannel2(buffer[lbIndex++], buffer[lbIndex++]);
+            DataloggerDigitalChannel3 lDigital3 = new DataloggerDigitalChannel3(buffer[lbIndex++], buffer[lbIndex++]);
+            DataloggerDigitalChannel4 lDigital4 = new DataloggerDigitalChannel4(buffer[lbIndex++], buffer[lbIndex++]);
+            DataloggerDigitalChannel5 lDigital5 = new DataloggerDigitalChannel5(buffer[lbIndex++], buffer[lbIndex++]);
+            DataloggerDigitalChannel6 lDigital6 = new DataloggerDigitalChannel6(buffer[lbIndex++], buffer[lbIndex++]);
+            DataloggerDigitalChannel7 lDigital7 = new DataloggerDigitalChannel7(buffer[lbIndex++], buffer[lbIndex++]);
+            DataloggerDigitalChannel8 lDigital8 = new DataloggerDigitalChannel8(buffer[lbIndex++], buffer[lbIndex++]);
+            DataloggerDigitalChannel9 lDigital9 = new DataloggerDigitalChannel9(buffer[lbIndex++], buffer[lbIndex++]);
+            DataloggerDigitalChannel10 lDigital10 = new DataloggerDigitalChannel10(buffer[lbIndex++], buffer[lbIndex++]);
 
             // These ten placeholder channels receive the raw interleaved samples for the digital
             // blocks. After decoding they are expanded by UpdateValues and then removed from the
@@ -132,8 +132,8 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 
             // If the type word is not a defined enum value, the channel keeps its current
             // ChannelType. The same rule applies in the descriptor loop below.
-            lCutChannel.ChannelType = Extensions.TryParseEnum<InSensor.MeasureTypeEnum>((Int32)buffer[lbIndex++], lCutChannel.ChannelType);
-            lCutChannel.SampleRate = (Int16)buffer[lbIndex++];
+            lCutChannel.ChannelType = Extensions.TryParseEnum<InSensor.MeasureTypeEnum>(buffer[lbIndex++], lCutChannel.ChannelType);
+            lCutChannel.SampleRate = buffer[lbIndex++];
             LogFile.Channels.Add(lCutChannel);
 
             #endregion Carga de cut channel
@@ -142,15 +142,15 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             // channel that were already added. This loop reads only the remaining channel
             // descriptors, taking two words each: a type, then a SampleRate. If ChannelsCount is
             // 11 or less, no descriptors are read.
-            while (LogFile.Channels.Count < (Int32)LogFile.ChannelsCount)
+            while (LogFile.Channels.Count < LogFile.ChannelsCount)
             {
                 DataloggerChannel lChannel = new DataloggerChannel();
                 try
                 {
                     //Importa valores do canal
-                    lChannel.ChannelType = Extensions.TryParseEnum<InSensor.MeasureTypeEnum>((Int32)buffer[lbIndex++], lChannel.ChannelType);
+                    lChannel.ChannelType = Extensions.TryParseEnum<InSensor.MeasureTypeEnum>(buffer[lbIndex++], lChannel.ChannelType);
 
-                    lChannel.SampleRate = (Int16)buffer[lbIndex++];
+                    lChannel.SampleRate = buffer[lbIndex++];
                     lChannel.Enable = lChannel.ChannelType.GetEnabledChannels();
                     lChannel.Visible = lChannel.ChannelType.GetVisibleChannels();
                     lChannel.Smooth = DataloggerUtils.GetSmoothChannels(

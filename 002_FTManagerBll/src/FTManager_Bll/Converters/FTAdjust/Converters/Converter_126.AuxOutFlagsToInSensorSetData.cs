@@ -349,8 +349,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // all.
                 int idx = 0;
 
-                outSensor.OutputFunction = Extensions.TryParseEnum((int)buffer.ToUShort(ref idx), outSensor.OutputFunction);
-                outSensor.OutputMode = Extensions.TryParseEnum((int)buffer.ToUShort(ref idx), outSensor.OutputMode);
+                outSensor.OutputFunction = Extensions.TryParseEnum(buffer.ToUShort(ref idx), outSensor.OutputFunction);
+                outSensor.OutputMode = Extensions.TryParseEnum(buffer.ToUShort(ref idx), outSensor.OutputMode);
 
                 outSensor.PWMTimeBase = buffer.ToInt32(ref idx);
             }
@@ -375,8 +375,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // the filter fields and calibration value are at 188 to 193.
                 int idx = 0;
 
-                inSensor.SensorType = Extensions.TryParseEnum((int)buffer.ToUShort(ref idx), inSensor.SensorType);
-                inSensor.MeasureType = Extensions.TryParseEnum((int)buffer.ToUShort(ref idx), inSensor.MeasureType);
+                inSensor.SensorType = Extensions.TryParseEnum(buffer.ToUShort(ref idx), inSensor.SensorType);
+                inSensor.MeasureType = Extensions.TryParseEnum(buffer.ToUShort(ref idx), inSensor.MeasureType);
                 inSensor.OffSet = buffer.ToShort(ref idx);
                 // The channel configuration is a 2-byte sub-block that is decoded separately.
                 ChConfig_SetData(inSensor, buffer.SubArrayFromRefIdx(ref idx, 2));
@@ -395,7 +395,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 inSensor.DigitalTriggerLo = buffer.ToUShort(ref idx);
                 inSensor.DigitalFrequency = buffer.ToUInt32(ref idx);
 
-                inSensor.DigitalConfig = Extensions.TryParseEnum((int)buffer.ToUShort(ref idx), inSensor.DigitalConfig);
+                inSensor.DigitalConfig = Extensions.TryParseEnum(buffer.ToUShort(ref idx), inSensor.DigitalConfig);
 
                 // The text fields are fixed width (3, 21 and 8 bytes) and NUL-padded. The padding
                 // is stripped out, so shorter names do not carry trailing zeros.

@@ -244,7 +244,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 Ajuste.Config.LambdaClosedLoop_RpmSup = Convert.ToDouble(buffer.ToShort(ref ibuff));
                 // The raw code is widened to int and passed together with the FuelType already
                 // held, instead of being cast directly.
-                Ajuste.Config.FuelType = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.Configuration.Config.FuelTypeEnum>((int)buffer.ToShort(ref ibuff), Ajuste.Config.FuelType);
+                Ajuste.Config.FuelType = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.Configuration.Config.FuelTypeEnum>(buffer.ToShort(ref ibuff), Ajuste.Config.FuelType);
                 Ajuste.Config.ShiftAlertRPM = buffer.ToShort(ref ibuff);
                 for (int i = 0; i < Ajuste.Config.ShiftAlertRpmGear.Length; i++)
                     Ajuste.Config.ShiftAlertRpmGear[i] = Convert.ToDouble(buffer.ToShort(ref ibuff));
@@ -252,7 +252,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 Ajuste.Config.LambdaClosedLoop_TpsIdleTarget = Convert.ToDouble(buffer.ToShort(ref ibuff)) * 0.01;
                 // This follows the same pattern as FuelType: TryParseEnum gets the current
                 // TwoStepSensor as its second argument.
-                Ajuste.Config.TwoStepSensor = Extensions.TryParseEnum<InSensor.MeasureTypeEnum>((int)buffer.ToShort(ref ibuff), Ajuste.Config.TwoStepSensor);
+                Ajuste.Config.TwoStepSensor = Extensions.TryParseEnum<InSensor.MeasureTypeEnum>(buffer.ToShort(ref ibuff), Ajuste.Config.TwoStepSensor);
 
                 Ajuste.Config.TwoStepSensorValue = Convert.ToDouble(buffer.ToShort(ref ibuff));
                 // The ProNitro flags take 2 bytes.

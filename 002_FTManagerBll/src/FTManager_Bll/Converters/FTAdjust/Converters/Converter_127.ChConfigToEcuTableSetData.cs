@@ -196,7 +196,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 Ajuste.Datalogger.SampleRate = Extensions.TryParseEnum(buffer.ToUShort(ref idx), Ajuste.Datalogger.SampleRate);
                 Ajuste.Datalogger.Speed_Start = buffer.ToUShort(ref idx);
                 // The timeout is stored in hundredths. A raw value of 250 gives 2.5.
-                Ajuste.Datalogger.TimeOut_Finish = (double)buffer.ToUShort(ref idx) * 0.01;
+                Ajuste.Datalogger.TimeOut_Finish = buffer.ToUShort(ref idx) * 0.01;
                 // The frame size is read only to advance idx past it, and it is not stored.
                 int frameSize = buffer.ToUShort(ref idx);
                 // ChannelCount controls how many 4-byte channel entries follow. Each entry is an
@@ -209,7 +209,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                     DataloggerChannelItem dataloggerChannelItem = new DataloggerChannelItem();
                     // The current ChannelID of the new item is passed as the fallback value for
                     // TryParseEnum.
-                    dataloggerChannelItem.ChannelID = Extensions.TryParseEnum((int)buffer.ToUShort(ref idx), dataloggerChannelItem.ChannelID);
+                    dataloggerChannelItem.ChannelID = Extensions.TryParseEnum(buffer.ToUShort(ref idx), dataloggerChannelItem.ChannelID);
                     dataloggerChannelItem.ChannelDivClock = buffer.ToUShort(ref idx);
                     Ajuste.Datalogger.Channels.Add(dataloggerChannelItem);
                 }
@@ -262,7 +262,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // shorter than the matrix width.
                 for (int k = 1; k < matriz[0].Length; k++)
                 {
-                    double calc = (double)matriz[0][k] / columnFactor;
+                    double calc = matriz[0][k] / columnFactor;
                     if (!colunas.Contains(calc))
                         colunas.Add(calc);
                 }
@@ -272,7 +272,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // dropped in the same way.
                 for (int l = 1; l < matriz.Length; l++)
                 {
-                    double calc2 = (double)matriz[l][0] / lineFator;
+                    double calc2 = matriz[l][0] / lineFator;
                     if (!linhas.Contains(calc2))
                         linhas.Add(calc2);
                 }
@@ -286,13 +286,13 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                     {
                         // Each cell is keyed by its own column axis value, and the ContainsKey
                         // check stops Add from throwing on a repeated key.
-                        double colKey = (double)matriz[0][n] / columnFactor;
+                        double colKey = matriz[0][n] / columnFactor;
                         if (!serializableDictionary.ContainsKey(colKey))
                             serializableDictionary.Add(colKey, matriz[m][n] / valueFactor);
                     }
                     // The same guard applies to rows: each row is keyed by its own row axis
                     // value, and a repeated value is added only once.
-                    double rowKey = (double)matriz[m][0] / lineFator;
+                    double rowKey = matriz[m][0] / lineFator;
                     if (!tabela.ContainsKey(rowKey))
                         tabela.Add(rowKey, serializableDictionary);
                 }

@@ -74,11 +74,11 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 ThrottleEtcFlags_SetData(buffer.SubArrayFromRefIdx(ref i, 4));
 
                 Ajuste.Config.ETC_MaxTpsOpen = Convert.ToDouble(buffer.ToShort(ref i)) * 0.1;
-                Ajuste.Config.ETC_1_KP = (short)(buffer.ToShort(ref i));
+                Ajuste.Config.ETC_1_KP = buffer.ToShort(ref i);
                 Ajuste.Config.ETC_1_KI = buffer.ToShort(ref i);
                 Ajuste.Config.ETC_1_KD = buffer.ToShort(ref i);
                 Ajuste.Config.ETC_Code = buffer.ToShort(ref i);
-                Ajuste.Config.ETC_2_KP = (short)(buffer.ToShort(ref i));
+                Ajuste.Config.ETC_2_KP = buffer.ToShort(ref i);
                 Ajuste.Config.ETC_2_KI = buffer.ToShort(ref i);
                 Ajuste.Config.ETC_2_KD = buffer.ToShort(ref i);
 
@@ -138,7 +138,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 Ajuste.Config.AC_DeligarAbaixoDe_RPM = (buffer.ToShort(ref i));
                 Ajuste.Config.AC_DeligarAcimaDe_RPM = (buffer.ToShort(ref i));
                 Ajuste.Config.AC_Enrich = Convert.ToDouble(buffer.ToShort(ref i)) * 0.1;
-                Ajuste.Config.AC_Delay = (short)(buffer.ToShort(ref i));
+                Ajuste.Config.AC_Delay = buffer.ToShort(ref i);
                 Ajuste.Config.VTEC_AcionarAbaixoDe_RPM = (buffer.ToShort(ref i));
                 Ajuste.Config.VTEC_AcionarAcimaDe_RPM = (buffer.ToShort(ref i));
 
@@ -283,7 +283,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
                 // An undefined raw value leaves FuelType at its current value instead of failing;
                 // the two bytes are consumed either way.
-                Ajuste.Config.FuelType = Extensions.TryParseEnum<Config.FuelTypeEnum>((int)buffer.ToShort(ref i), Ajuste.Config.FuelType);
+                Ajuste.Config.FuelType = Extensions.TryParseEnum<Config.FuelTypeEnum>(buffer.ToShort(ref i), Ajuste.Config.FuelType);
 
                 Ajuste.Config.ShiftAlertRPM = buffer.ToShort(ref i);
                 // Count taken from ShiftAlertRpmGear.Length; this array is separate from
@@ -297,7 +297,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
                 // Same fallback as FuelType: unknown codes keep the current sensor type.
                 Ajuste.Config.TwoStepSensor = 
-                    Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>( (int) buffer.ToShort(ref i), Ajuste.Config.TwoStepSensor);
+                    Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>(buffer.ToShort(ref i), Ajuste.Config.TwoStepSensor);
                 Ajuste.Config.TwoStepSensorValue = Convert.ToDouble( buffer.ToShort(ref i));
 
                 ProNitroFlags_SetData(buffer.SubArrayFromRefIdx(ref i, 2));

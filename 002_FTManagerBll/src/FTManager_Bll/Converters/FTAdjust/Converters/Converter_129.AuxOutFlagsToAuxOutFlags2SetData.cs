@@ -39,8 +39,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // puts element 0 in the lowest bit, so the bit with the lower index in arr becomes the
             // most significant. For example, arr[0]=true and arr[1]=false give ret[0]=2. Swapping
             // the order inside the array literal would change every decoded code.
-            Ajuste.Config.AuxOutFlags.EletroMode_1 = 
-                (AuxOutFlagsType.EletroOnModeEnum) ((int) ret[0]).TryParseEnum<AuxOutFlagsType.EletroOnModeEnum>(
+            Ajuste.Config.AuxOutFlags.EletroMode_1 =
+                 ((int)ret[0]).TryParseEnum<AuxOutFlagsType.EletroOnModeEnum>(
                     Ajuste.Config.AuxOutFlags.EletroMode_1);
 
             Ajuste.Config.AuxOutFlags.EletroAcEN_1 = arr[2];
@@ -52,8 +52,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 arr.Get(5),
                 arr.Get(4)
             }).CopyTo(ret,0);
-            Ajuste.Config.AuxOutFlags.EletroMode_2 = 
-                 (AuxOutFlagsType.EletroOnModeEnum) ((int) ret[0]).TryParseEnum<AuxOutFlagsType.EletroOnModeEnum>(Ajuste.Config.AuxOutFlags.EletroMode_2);
+            Ajuste.Config.AuxOutFlags.EletroMode_2 =
+                  ((int)ret[0]).TryParseEnum<AuxOutFlagsType.EletroOnModeEnum>(Ajuste.Config.AuxOutFlags.EletroMode_2);
 
             Ajuste.Config.AuxOutFlags.EletroAcEN_2 = arr[6];
             Ajuste.Config.AuxOutFlags.EletroTempEN_2 = arr[7];
@@ -64,8 +64,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 arr.Get(9),
                 arr.Get(8)
             }).CopyTo(ret,0);
-            Ajuste.Config.AuxOutFlags.FuelPumpMode = 
-                (AuxOutFlagsType.FuelPumpModeEnum) ((int) ret[0])
+            Ajuste.Config.AuxOutFlags.FuelPumpMode =
+                 ((int)ret[0])
                     .TryParseEnum<AuxOutFlagsType.FuelPumpModeEnum>(Ajuste.Config.AuxOutFlags.FuelPumpMode);
 
             Ajuste.Config.AuxOutFlags.ShiftOutputEN = arr[10];
@@ -76,8 +76,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 arr.Get(12),
                 arr.Get(11)
             }).CopyTo(ret,0);
-            Ajuste.Config.AuxOutFlags.AC_Actuation = 
-                (AuxOutFlagsType.AC_ActuationEnum) ((int) ret[0])
+            Ajuste.Config.AuxOutFlags.AC_Actuation =
+                 ((int)ret[0])
                     .TryParseEnum<AuxOutFlagsType.AC_ActuationEnum>(Ajuste.Config.AuxOutFlags.AC_Actuation);
 
             Ajuste.Config.AuxOutFlags.AC_DesligarAbaixoDe = arr[13];
@@ -95,8 +95,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 arr.Get(19),
                 arr.Get(18)
             }).CopyTo(ret,0);
-            Ajuste.Config.AuxOutFlags.BOOST_Mode = 
-                (AuxOutFlagsType.BOOST_NITRO_ModeEnum) ((int) ret[0])
+            Ajuste.Config.AuxOutFlags.BOOST_Mode =
+                 ((int)ret[0])
                     .TryParseEnum<AuxOutFlagsType.BOOST_NITRO_ModeEnum>(Ajuste.Config.AuxOutFlags.BOOST_Mode);
 
             Ajuste.Config.AuxOutFlags.BOOST_SaidaProgressiva = arr[21];
@@ -115,8 +115,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 arr.Get(26),
                 arr.Get(25)
             }).CopyTo(ret,0);
-            Ajuste.Config.AuxOutFlags.NITRO_Mode = 
-                (AuxOutFlagsType.BOOST_NITRO_ModeEnum) ((int) ret[0])
+            Ajuste.Config.AuxOutFlags.NITRO_Mode =
+                 ((int)ret[0])
                     .TryParseEnum<AuxOutFlagsType.BOOST_NITRO_ModeEnum>(Ajuste.Config.AuxOutFlags.NITRO_Mode);
 
             Ajuste.Config.AuxOutFlags.NITRO_SaidaProgressiva = arr[28];
@@ -140,8 +140,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 arr.Get(41),
                 arr.Get(40)
             }).CopyTo(ret,0);
-            Ajuste.Config.AuxOutFlags.GearDetectionMode = 
-                (AuxOutFlagsType.GearDetectionModeEnum) ((int) ret[0])
+            Ajuste.Config.AuxOutFlags.GearDetectionMode =
+                 ((int)ret[0])
                     .TryParseEnum<AuxOutFlagsType.GearDetectionModeEnum>(Ajuste.Config.AuxOutFlags.GearDetectionMode);
 
             Ajuste.Config.AuxOutFlags.CrankShaftTimeBasedRetard_EN = arr[43];
@@ -156,8 +156,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             }).CopyTo(ret,0);
             // This two-bit field and the next one decode with the same enum type. Bits 46–47 and
             // 48–49 must stay separate because they feed different settings.
-            Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRetardMode = 
-                (AuxOutFlagsType.SpeedDetectionMondeEnum) ((int) ret[0])
+            Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRetardMode =
+                 ((int)ret[0])
                     .TryParseEnum<AuxOutFlagsType.SpeedDetectionMondeEnum>(Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRetardMode);
             ret = new byte[1];
             new System.Collections.BitArray(new bool[]
@@ -165,8 +165,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 arr.Get(49),
                 arr.Get(48)
             }).CopyTo(ret,0);
-            Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRevLimiterMode = 
-                (AuxOutFlagsType.SpeedDetectionMondeEnum) ((int) ret[0])
+            Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRevLimiterMode =
+                 ((int)ret[0])
                     .TryParseEnum<AuxOutFlagsType.SpeedDetectionMondeEnum>(Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRevLimiterMode);
 
             Ajuste.Config.AuxOutFlags.GearBasedEnrich_EN = arr[50];
@@ -302,8 +302,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 {
                     arr.Get(3), arr.Get(2)
                 }.ToArray()).CopyTo(ret, 0);
-                Ajuste.Config.WheelFlags.TractionType = 
-                    (WheelFlagsType.TractionTypeEnum) ((int) ret[0]).TryParseEnum<WheelFlagsType.TractionTypeEnum>(Ajuste.Config.WheelFlags.TractionType);
+                Ajuste.Config.WheelFlags.TractionType =
+                     ((int)ret[0]).TryParseEnum<WheelFlagsType.TractionTypeEnum>(Ajuste.Config.WheelFlags.TractionType);
 
                 Ajuste.Config.WheelFlags.DriveshaftCalcSpeed_EN = arr[4];
 
@@ -361,8 +361,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 {
                     arr.Get(2), arr.Get(1)
                 }.ToArray()).CopyTo(ret, 0);
-                Ajuste.Config.ProNitroFlags.StartMode = 
-                    (ProNitroFlagsType.ProNitroStartModeEnum) ((int) ret[0]).TryParseEnum<ProNitroFlagsType.ProNitroStartModeEnum>(
+                Ajuste.Config.ProNitroFlags.StartMode =
+                     ((int)ret[0]).TryParseEnum<ProNitroFlagsType.ProNitroStartModeEnum>(
                         Ajuste.Config.ProNitroFlags.StartMode);
 
                 Ajuste.Config.ProNitroFlags.OutputMode = (ProNitroFlagsType.ProNitroOutputModeEnum) (arr.Get(3) ? 1 : 0);
@@ -392,8 +392,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             {
                 arr.Get(3), arr.Get(2), arr.Get(1)
             }.ToArray()).CopyTo(ret, 0);
-            Ajuste.Config.AuxOutFlags2.AuxLambdaType = 
-                (AuxOutFlags2Type.AuxLambdaTypeEnum) ((int) ret[0])
+            Ajuste.Config.AuxOutFlags2.AuxLambdaType =
+                 ((int)ret[0])
                     .TryParseEnum<AuxOutFlags2Type.AuxLambdaTypeEnum>(Ajuste.Config.AuxOutFlags2.AuxLambdaType);
 
             Ajuste.Config.AuxOutFlags2.GearRPMDropTimeOut_EN = arr[4];
@@ -404,9 +404,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             {
                 arr.Get(7), arr.Get(6)
             }.ToArray()).CopyTo(ret, 0);
-            Ajuste.Config.AuxOutFlags2.TimeBasedOutputActivationMode = 
-                (AuxOutFlags2Type.TimeBasedOutputActivationModeEnum) 
-                ((int) ret[0]).TryParseEnum<AuxOutFlags2Type.TimeBasedOutputActivationModeEnum>(Ajuste.Config.AuxOutFlags2.TimeBasedOutputActivationMode);
+            Ajuste.Config.AuxOutFlags2.TimeBasedOutputActivationMode =
+
+                ((int)ret[0]).TryParseEnum<AuxOutFlags2Type.TimeBasedOutputActivationModeEnum>(Ajuste.Config.AuxOutFlags2.TimeBasedOutputActivationMode);
 
             Ajuste.Config.AuxOutFlags2.TimeBasedOutput_RPM_EN = arr[8];
             Ajuste.Config.AuxOutFlags2.TimeBasedOutput_TPS_EN = arr[9];
@@ -419,8 +419,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             {
                 arr.Get(13), arr.Get(12)
             }.ToArray()).CopyTo(ret, 0);
-            Ajuste.Config.AuxOutFlags2.MapOutputMode = 
-                (AuxOutFlags2Type.MapOutputModeEnum) ((int) ret[0]).TryParseEnum<AuxOutFlags2Type.MapOutputModeEnum>(
+            Ajuste.Config.AuxOutFlags2.MapOutputMode =
+                 ((int)ret[0]).TryParseEnum<AuxOutFlags2Type.MapOutputModeEnum>(
                     Ajuste.Config.AuxOutFlags2.MapOutputMode);
             Ajuste.Config.AuxOutFlags2.MapOutput_RPM_EN = arr[14];
             Ajuste.Config.AuxOutFlags2.MapOutput_TPS_EN = arr[15];
@@ -432,8 +432,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             {
                 arr.Get(19), arr.Get(18)
             }.ToArray()).CopyTo(ret, 0);
-            Ajuste.Config.AuxOutFlags2.NitroSwitchMode = 
-                (AuxOutFlags2Type.NitroSwitchModeEnum) ((int) ret[0]).TryParseEnum<AuxOutFlags2Type.NitroSwitchModeEnum>(
+            Ajuste.Config.AuxOutFlags2.NitroSwitchMode =
+                 ((int)ret[0]).TryParseEnum<AuxOutFlags2Type.NitroSwitchModeEnum>(
                     Ajuste.Config.AuxOutFlags2.NitroSwitchMode);
 
             Ajuste.Config.AuxOutFlags2.GearChangeMinTime_EN = arr[20];
@@ -452,9 +452,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             {
                 arr.Get(31), arr.Get(30)
             }.ToArray()).CopyTo(ret, 0);
-            Ajuste.Config.AuxOutFlags2.Wheelie_Stages_Mode = 
-                (AuxOutFlags2Type.WheelieStagesModeEnum) 
-                ((int) ret[0]).TryParseEnum<AuxOutFlags2Type.WheelieStagesModeEnum>(Ajuste.Config.AuxOutFlags2.Wheelie_Stages_Mode);
+            Ajuste.Config.AuxOutFlags2.Wheelie_Stages_Mode =
+
+                ((int)ret[0]).TryParseEnum<AuxOutFlags2Type.WheelieStagesModeEnum>(Ajuste.Config.AuxOutFlags2.Wheelie_Stages_Mode);
 
             ret = new byte[1];
             new System.Collections.BitArray(new bool[]
@@ -462,8 +462,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 arr.Get(33), arr.Get(32),
             }.ToArray()).CopyTo(ret, 0);
 
-            Ajuste.Config.AuxOutFlags2.LambdaClosedLoopOnCutMode = 
-                (AuxOutFlags2Type.LambdaClosedLoopCutModeEnum) ((int) ret[0])
+            Ajuste.Config.AuxOutFlags2.LambdaClosedLoopOnCutMode =
+                 ((int)ret[0])
                     .TryParseEnum<AuxOutFlags2Type.LambdaClosedLoopCutModeEnum>(Ajuste.Config.AuxOutFlags2.LambdaClosedLoopOnCutMode);
             Ajuste.Config.AuxOutFlags2.LambdaClosedLoopAvrProtec_EN = arr[34];
 
@@ -472,9 +472,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             {
                 arr.Get(36), arr.Get(35),
             }.ToArray()).CopyTo(ret, 0);
-            Ajuste.Config.AuxOutFlags2.BurnoutSwitchMode = 
-                (AuxOutFlags2Type.BurnoutSwitchModeEnum) 
-                ((int) ret[0]).TryParseEnum<AuxOutFlags2Type.BurnoutSwitchModeEnum>(Ajuste.Config.AuxOutFlags2.BurnoutSwitchMode
+            Ajuste.Config.AuxOutFlags2.BurnoutSwitchMode =
+
+                ((int)ret[0]).TryParseEnum<AuxOutFlags2Type.BurnoutSwitchModeEnum>(Ajuste.Config.AuxOutFlags2.BurnoutSwitchMode
                     );
 
             ret = new byte[1];
@@ -501,9 +501,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             {
                 arr.Get(42), arr.Get(41),
             }.ToArray()).CopyTo(ret, 0);
-            Ajuste.Config.AuxOutFlags2.GearChangeOut_Mode = 
-                (AuxOutFlags2Type.GearChangeOutModeEnum) 
-                ((int) ret[0]).TryParseEnum<AuxOutFlags2Type.GearChangeOutModeEnum>(Ajuste.Config.AuxOutFlags2.GearChangeOut_Mode);
+            Ajuste.Config.AuxOutFlags2.GearChangeOut_Mode =
+
+                ((int)ret[0]).TryParseEnum<AuxOutFlags2Type.GearChangeOutModeEnum>(Ajuste.Config.AuxOutFlags2.GearChangeOut_Mode);
 
             Ajuste.Config.AuxOutFlags2.GearChangeOut_PwrRed_En = arr.Get(43);
 
@@ -512,9 +512,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             {
                 arr.Get(45), arr.Get(44),
             }.ToArray()).CopyTo(ret, 0);
-            Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetSource = 
-                (AuxOutFlags2Type.GearChangeResetSourceEnum) 
-                ((int) ret[0]).TryParseEnum<AuxOutFlags2Type.GearChangeResetSourceEnum>(Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetSource);
+            Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetSource =
+
+                ((int)ret[0]).TryParseEnum<AuxOutFlags2Type.GearChangeResetSourceEnum>(Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetSource);
 
             Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetBtnAct_12V = arr.Get(46);
             Ajuste.Config.AuxOutFlags2.GearChangeOut_UpShiftBtnAct_12V = arr.Get(47);
@@ -524,9 +524,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             {
                 arr.Get(49), arr.Get(48),
             }.ToArray()).CopyTo(ret, 0);
-            Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode = 
-                (AuxOutFlags2Type.GearChangeMultiOutModeEnum) 
-                ((int) ret[0]).TryParseEnum<AuxOutFlags2Type.GearChangeMultiOutModeEnum>(Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode);
+            Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode =
+
+                ((int)ret[0]).TryParseEnum<AuxOutFlags2Type.GearChangeMultiOutModeEnum>(Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode);
 
 
             // The duration mode is a single bit cast directly, so it is always 0 or 1.

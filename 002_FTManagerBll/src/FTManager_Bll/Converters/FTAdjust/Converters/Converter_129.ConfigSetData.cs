@@ -37,8 +37,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 IgnAngleTable_SetData(buffer.SubArrayFromRefIdx(ref refIdx, 8 * 8));
                 Ajuste.Config.NoCilindros = buffer.ToShort(ref refIdx);
                 Ajuste.Config.WheelType = (Config.PredefRefSyncSensorEnum)buffer.ToUShort(ref refIdx);
-                Ajuste.Config.WheelTeeth = (ushort)buffer.ToUShort(ref refIdx);
-                Ajuste.Config.GapTeeth = (short)buffer.ToShort(ref refIdx);
+                Ajuste.Config.WheelTeeth = buffer.ToUShort(ref refIdx);
+                Ajuste.Config.GapTeeth = buffer.ToShort(ref refIdx);
                 // Tenth-degree resolution: a raw 125 becomes 12.5.
                 Ajuste.Config.AdditionalToothAngle = Convert.ToDouble(buffer.ToShort(ref refIdx)) * 0.1;
                 // Thousandth resolution: a raw 500 becomes 0.5.
@@ -64,29 +64,29 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                     Ajuste.Config.FiringOrder[i] = buffer.ToUShort(ref refIdx);
                 ThrottleEtcFlags_SetData(buffer.SubArrayFromRefIdx(ref refIdx, 4));
                 Ajuste.Config.ETC_MaxTpsOpen = buffer.ToShort(ref refIdx) * 0.1;
-                Ajuste.Config.ETC_1_KP = (Int16)buffer.ToShort(ref refIdx);
-                Ajuste.Config.ETC_1_KI = (Int16)buffer.ToShort(ref refIdx);
-                Ajuste.Config.ETC_1_KD = (Int16)buffer.ToShort(ref refIdx);
-                Ajuste.Config.ETC_Code = (Int16)buffer.ToShort(ref refIdx);
-                Ajuste.Config.ETC_2_KP = (Int16)buffer.ToShort(ref refIdx);
-                Ajuste.Config.ETC_2_KI = (Int16)buffer.ToShort(ref refIdx);
-                Ajuste.Config.ETC_2_KD = (Int16)buffer.ToShort(ref refIdx);
-                Ajuste.Config.Borb1AMax = (Int16)buffer.ToShort(ref refIdx);
-                Ajuste.Config.Borb1AMin = (Int16)buffer.ToShort(ref refIdx);
-                Ajuste.Config.Borb1BMax = (Int16)buffer.ToShort(ref refIdx);
-                Ajuste.Config.Borb1BMin = (Int16)buffer.ToShort(ref refIdx);
-                Ajuste.Config.Borb2AMax = (Int16)buffer.ToShort(ref refIdx);
-                Ajuste.Config.Borb2AMin = (Int16)buffer.ToShort(ref refIdx);
-                Ajuste.Config.Borb2BMax = (Int16)buffer.ToShort(ref refIdx);
-                Ajuste.Config.Borb2BMin = (Int16)buffer.ToShort(ref refIdx);
-                Ajuste.Config.PedalAMax = (Int16)buffer.ToShort(ref refIdx);
-                Ajuste.Config.PedalAMin = (Int16)buffer.ToShort(ref refIdx);
-                Ajuste.Config.PedalBMax = (Int16)buffer.ToShort(ref refIdx);
-                Ajuste.Config.PedalBMin = (Int16)buffer.ToShort(ref refIdx);
+                Ajuste.Config.ETC_1_KP = buffer.ToShort(ref refIdx);
+                Ajuste.Config.ETC_1_KI = buffer.ToShort(ref refIdx);
+                Ajuste.Config.ETC_1_KD = buffer.ToShort(ref refIdx);
+                Ajuste.Config.ETC_Code = buffer.ToShort(ref refIdx);
+                Ajuste.Config.ETC_2_KP = buffer.ToShort(ref refIdx);
+                Ajuste.Config.ETC_2_KI = buffer.ToShort(ref refIdx);
+                Ajuste.Config.ETC_2_KD = buffer.ToShort(ref refIdx);
+                Ajuste.Config.Borb1AMax = buffer.ToShort(ref refIdx);
+                Ajuste.Config.Borb1AMin = buffer.ToShort(ref refIdx);
+                Ajuste.Config.Borb1BMax = buffer.ToShort(ref refIdx);
+                Ajuste.Config.Borb1BMin = buffer.ToShort(ref refIdx);
+                Ajuste.Config.Borb2AMax = buffer.ToShort(ref refIdx);
+                Ajuste.Config.Borb2AMin = buffer.ToShort(ref refIdx);
+                Ajuste.Config.Borb2BMax = buffer.ToShort(ref refIdx);
+                Ajuste.Config.Borb2BMin = buffer.ToShort(ref refIdx);
+                Ajuste.Config.PedalAMax = buffer.ToShort(ref refIdx);
+                Ajuste.Config.PedalAMin = buffer.ToShort(ref refIdx);
+                Ajuste.Config.PedalBMax = buffer.ToShort(ref refIdx);
+                Ajuste.Config.PedalBMin = buffer.ToShort(ref refIdx);
                 IdleFlags_SetData(buffer.SubArrayFromRefIdx(ref refIdx, 2));
-                Ajuste.Config.MaxStep = (Int16)buffer.ToShort(ref refIdx);
-                Ajuste.Config.IdlePWMFrequency = (Int16)buffer.ToShort(ref refIdx);
-                Ajuste.Config.IdleReactionLevel = (Int16)buffer.ToShort(ref refIdx);
+                Ajuste.Config.MaxStep = buffer.ToShort(ref refIdx);
+                Ajuste.Config.IdlePWMFrequency = buffer.ToShort(ref refIdx);
+                Ajuste.Config.IdleReactionLevel = buffer.ToShort(ref refIdx);
                 Ajuste.Config.IdleIgnMax = buffer.ToShort(ref refIdx) * 0.1;
                 Ajuste.Config.IdleIgnMin = buffer.ToShort(ref refIdx) * 0.1;
                 Ajuste.Config.FastInjDeltaMaxTps_0 = Convert.ToDouble(buffer.ToShort(ref refIdx)) * 0.1;
@@ -115,75 +115,75 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 Ajuste.Config.InjCylTrim_LoMap = Convert.ToDouble(buffer.ToShort(ref refIdx)) * 0.001;
                 Ajuste.Config.InjCylTrim_HiMap = Convert.ToDouble(buffer.ToShort(ref refIdx)) * 0.001;
                 Ajuste.Config.AC_DeligarAcimaDe_TPS = Convert.ToDouble(buffer.ToShort(ref refIdx)) * 0.1;
-                Ajuste.Config.AC_DeligarAbaixoDe_RPM = (Int16)buffer.ToShort(ref refIdx);
-                Ajuste.Config.AC_DeligarAcimaDe_RPM = (Int16)buffer.ToShort(ref refIdx);
+                Ajuste.Config.AC_DeligarAbaixoDe_RPM = buffer.ToShort(ref refIdx);
+                Ajuste.Config.AC_DeligarAcimaDe_RPM = buffer.ToShort(ref refIdx);
                 Ajuste.Config.AC_Enrich = Convert.ToDouble(buffer.ToShort(ref refIdx)) * 0.1;
-                Ajuste.Config.AC_Delay = (Int16)buffer.ToShort(ref refIdx);
-                Ajuste.Config.VTEC_AcionarAbaixoDe_RPM = (Int16)buffer.ToShort(ref refIdx);
-                Ajuste.Config.VTEC_AcionarAcimaDe_RPM = (Int16)buffer.ToShort(ref refIdx);
+                Ajuste.Config.AC_Delay = buffer.ToShort(ref refIdx);
+                Ajuste.Config.VTEC_AcionarAbaixoDe_RPM = buffer.ToShort(ref refIdx);
+                Ajuste.Config.VTEC_AcionarAcimaDe_RPM = buffer.ToShort(ref refIdx);
                 Ajuste.Config.Boost_TpsOut_0 = Convert.ToDouble(buffer.ToShort(ref refIdx)) * 0.1;
                 Ajuste.Config.Boost_TpsOut_100 = Convert.ToDouble(buffer.ToShort(ref refIdx)) * 0.1;
-                Ajuste.Config.Boost_PWM = (Int16)buffer.ToShort(ref refIdx);
-                Ajuste.Config.TwoStepCutLag_RPM = (Int16)buffer.ToShort(ref refIdx);
-                Ajuste.Config.CutOff_RPM = (Int16)buffer.ToShort(ref refIdx);
+                Ajuste.Config.Boost_PWM = buffer.ToShort(ref refIdx);
+                Ajuste.Config.TwoStepCutLag_RPM = buffer.ToShort(ref refIdx);
+                Ajuste.Config.CutOff_RPM = buffer.ToShort(ref refIdx);
                 Ajuste.Config.CutOff_Delay = Convert.ToDouble(buffer.ToShort(ref refIdx)) * 0.1;
                 Ajuste.Config.Nitro_TpsOut_0 = Convert.ToDouble(buffer.ToShort(ref refIdx)) * 0.1;
                 Ajuste.Config.Nitro_TpsOut_100 = Convert.ToDouble(buffer.ToShort(ref refIdx)) * 0.1;
-                Ajuste.Config.Nitro_PWM = (Int16)buffer.ToShort(ref refIdx);
+                Ajuste.Config.Nitro_PWM = buffer.ToShort(ref refIdx);
                 Ajuste.Config.Nitro_TempMin = Convert.ToDouble(buffer.ToShort(ref refIdx)) * 0.1;
-                Ajuste.Config.Burnout_CutRPM = (Int16)buffer.ToShort(ref refIdx);
-                Ajuste.Config.Burnout_LimitRPM = (Int16)buffer.ToShort(ref refIdx);
+                Ajuste.Config.Burnout_CutRPM = buffer.ToShort(ref refIdx);
+                Ajuste.Config.Burnout_LimitRPM = buffer.ToShort(ref refIdx);
                 Ajuste.Config.Burnout_IgnDeg = Convert.ToDouble(buffer.ToShort(ref refIdx)) * 0.1;
                 Ajuste.Config.Burnout_Enrich = Convert.ToDouble(buffer.ToShort(ref refIdx)) * 0.1;
-                Ajuste.Config.Burnout_DisableRPM = (Int16)buffer.ToShort(ref refIdx);
-                Ajuste.Config.SecureRPMLimit = (Int16)buffer.ToShort(ref refIdx);
+                Ajuste.Config.Burnout_DisableRPM = buffer.ToShort(ref refIdx);
+                Ajuste.Config.SecureRPMLimit = buffer.ToShort(ref refIdx);
                 Ajuste.Config.BOOST_IncreaseButtonValue = Convert.ToDouble(buffer.ToShort(ref refIdx)) * 0.1;
                 // Size comes from the flags type's own constant, so changing
                 // AlertasFlagsType.SIZE_BYTES moves every field after it.
                 AlertasFlags_SetData(buffer.SubArrayFromRefIdx(ref refIdx, AlertasFlagsType.SIZE_BYTES));
                 Ajuste.Config.IdlePositionReference = Convert.ToDouble(buffer.ToShort(ref refIdx)) * 0.1;
                 Ajuste.Config.IdleLoadPosComp = Convert.ToDouble(buffer.ToShort(ref refIdx)) * 0.1;
-                Ajuste.Config.IdleLoadRPMComp = (double)buffer.ToShort(ref refIdx);
+                Ajuste.Config.IdleLoadRPMComp = buffer.ToShort(ref refIdx);
                 Ajuste.Config.IdleLoadAdvanceComp = Convert.ToDouble(buffer.ToShort(ref refIdx)) * 0.1;
-                Ajuste.Config.IdlePID_KP = (Int16)buffer.ToShort(ref refIdx);
-                Ajuste.Config.IdlePID_KI = (Int16)buffer.ToShort(ref refIdx);
-                Ajuste.Config.IdlePID_KD = (Int16)buffer.ToShort(ref refIdx);
-                Ajuste.Config.IdleTargetAproachRate = (double)buffer.ToShort(ref refIdx);
-                Ajuste.Config.IdleRPMDeadBand = (double)buffer.ToShort(ref refIdx);
-                Ajuste.Config.IdleMaxDeltaTargetRpm = (double)buffer.ToShort(ref refIdx);
-                Ajuste.Config.IdleBoundaryCtrlRpm = (double)buffer.ToShort(ref refIdx);
+                Ajuste.Config.IdlePID_KP = buffer.ToShort(ref refIdx);
+                Ajuste.Config.IdlePID_KI = buffer.ToShort(ref refIdx);
+                Ajuste.Config.IdlePID_KD = buffer.ToShort(ref refIdx);
+                Ajuste.Config.IdleTargetAproachRate = buffer.ToShort(ref refIdx);
+                Ajuste.Config.IdleRPMDeadBand = buffer.ToShort(ref refIdx);
+                Ajuste.Config.IdleMaxDeltaTargetRpm = buffer.ToShort(ref refIdx);
+                Ajuste.Config.IdleBoundaryCtrlRpm = buffer.ToShort(ref refIdx);
                 Ajuste.Config.AuxOutIdleStartUp = Convert.ToDouble(buffer.ToShort(ref refIdx)) * 0.1;
                 Ajuste.Config.AuxOutIdleTemp = Convert.ToDouble(buffer.ToShort(ref refIdx)) * 0.1;
-                Ajuste.Config.AuxOutIdleRPM = (double)buffer.ToShort(ref refIdx);
-                Ajuste.Config.AuxOutIdleRPMRetry = (double)buffer.ToShort(ref refIdx);
+                Ajuste.Config.AuxOutIdleRPM = buffer.ToShort(ref refIdx);
+                Ajuste.Config.AuxOutIdleRPMRetry = buffer.ToShort(ref refIdx);
                 Ajuste.Config.AuxOutIdleEnrich = Convert.ToDouble(buffer.ToShort(ref refIdx)) * 0.1;
-                Ajuste.Config.IdleControlSpeed = (short)buffer.ToShort(ref refIdx);
+                Ajuste.Config.IdleControlSpeed = buffer.ToShort(ref refIdx);
                 Ajuste.Config.IdleEletro1LoadComp = Convert.ToDouble(buffer.ToShort(ref refIdx)) * 0.1;
                 Ajuste.Config.IdleEletro2LoadComp = Convert.ToDouble(buffer.ToShort(ref refIdx)) * 0.1;
                 Ajuste.Config.IgnSystemDelay = Convert.ToDouble(buffer.ToShort(ref refIdx)) * 0.1;
                 // Size likewise comes from WheelFlagsType.SIZE_BYTES.
                 WheelFlags_SetData(buffer.SubArrayFromRefIdx(ref refIdx, WheelFlagsType.SIZE_BYTES));
-                Ajuste.Config.WheelFrontTeeths = (double)buffer.ToShort(ref refIdx);
-                Ajuste.Config.WheelFrontWidth = (double)buffer.ToShort(ref refIdx);
+                Ajuste.Config.WheelFrontTeeths = buffer.ToShort(ref refIdx);
+                Ajuste.Config.WheelFrontWidth = buffer.ToShort(ref refIdx);
                 Ajuste.Config.WheelFrontHeight = Convert.ToDouble(buffer.ToShort(ref refIdx)) * 0.1;
                 Ajuste.Config.WheelFrontRim = Convert.ToDouble(buffer.ToShort(ref refIdx)) * 0.1;
                 Ajuste.Config.WheelFrontSlickHeight = Convert.ToDouble(buffer.ToShort(ref refIdx)) * 0.1;
-                Ajuste.Config.WheelRearTeeths = (double)buffer.ToShort(ref refIdx);
-                Ajuste.Config.WheelRearWidth = (double)buffer.ToShort(ref refIdx);
+                Ajuste.Config.WheelRearTeeths = buffer.ToShort(ref refIdx);
+                Ajuste.Config.WheelRearWidth = buffer.ToShort(ref refIdx);
                 Ajuste.Config.WheelRearHeight = Convert.ToDouble(buffer.ToShort(ref refIdx)) * 0.1;
                 Ajuste.Config.WheelRearRim = Convert.ToDouble(buffer.ToShort(ref refIdx)) * 0.1;
                 Ajuste.Config.WheelRearSlickHeight = Convert.ToDouble(buffer.ToShort(ref refIdx)) * 0.1;
-                Ajuste.Config.DriveShaftTeeths = (double)buffer.ToShort(ref refIdx);
-                Ajuste.Config.Boost1BladeQtde = (double)buffer.ToShort(ref refIdx);
-                Ajuste.Config.Boost1RPMDivider = (double)buffer.ToShort(ref refIdx);
-                Ajuste.Config.Boost2BladeQtde = (double)buffer.ToShort(ref refIdx);
-                Ajuste.Config.Boost2RPMDivider = (double)buffer.ToShort(ref refIdx);
+                Ajuste.Config.DriveShaftTeeths = buffer.ToShort(ref refIdx);
+                Ajuste.Config.Boost1BladeQtde = buffer.ToShort(ref refIdx);
+                Ajuste.Config.Boost1RPMDivider = buffer.ToShort(ref refIdx);
+                Ajuste.Config.Boost2BladeQtde = buffer.ToShort(ref refIdx);
+                Ajuste.Config.Boost2RPMDivider = buffer.ToShort(ref refIdx);
                 Ajuste.Config.DriveShaftRatio = Convert.ToDouble(buffer.ToShort(ref refIdx)) * 0.01;
-                Ajuste.Config.DriveShaftWheelWidth = (double)buffer.ToShort(ref refIdx);
+                Ajuste.Config.DriveShaftWheelWidth = buffer.ToShort(ref refIdx);
                 Ajuste.Config.DriveShaftWheelHeight = Convert.ToDouble(buffer.ToShort(ref refIdx)) * 0.1;
                 Ajuste.Config.DriveShaftWheelRim = Convert.ToDouble(buffer.ToShort(ref refIdx)) * 0.1;
                 Ajuste.Config.DriveShaftWheelSlickHeight = Convert.ToDouble(buffer.ToShort(ref refIdx)) * 0.1;
-                Ajuste.Config.InputShaftTeeths = (double)buffer.ToShort(ref refIdx);
+                Ajuste.Config.InputShaftTeeths = buffer.ToShort(ref refIdx);
                 // As with the other array loops, the count read is the preset array length, not a
                 // value from the buffer.
                 for (int i = 0; i < Ajuste.Config.GearRPMDrop.Length; i++)
@@ -199,11 +199,11 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // 20 bytes of gear ramp data.
                 GearRamps_SetData(buffer.SubArrayFromRefIdx(ref refIdx, 20));
                 Ajuste.Config.ThreeStepStartPress = Convert.ToDouble(buffer.ToShort(ref refIdx)) * 0.001;
-                Ajuste.Config.ThreeStepCutRPM = (Int16)buffer.ToShort(ref refIdx);
+                Ajuste.Config.ThreeStepCutRPM = buffer.ToShort(ref refIdx);
                 // GearQtde is read here but does not limit the gear array loops, which always use
                 // the arrays' own lengths.
                 Ajuste.Config.GearQtde = Convert.ToInt32(buffer.ToShort(ref refIdx));
-                Ajuste.Config.ThreeStepCutLag_RPM = (Int16)buffer.ToShort(ref refIdx);
+                Ajuste.Config.ThreeStepCutLag_RPM = buffer.ToShort(ref refIdx);
                 Ajuste.Config.ThreeStepTPSRetard = Convert.ToDouble(buffer.ToShort(ref refIdx)) * 0.1;
                 Ajuste.Config.ThreeStepIgnDeg = Convert.ToDouble(buffer.ToShort(ref refIdx)) * 0.1;
                 Ajuste.Config.ThreeStepEnrich = Convert.ToDouble(buffer.ToShort(ref refIdx)) * 0.1;
@@ -217,7 +217,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 for (int i = 0; i < Ajuste.Config.ShiftAlertOutRpmGear.Length; i++)
                     Ajuste.Config.ShiftAlertOutRpmGear[i] = buffer.ToShort(ref refIdx);
                 Ajuste.Config.ShiftAlertOutFirstGearTime = Convert.ToDouble(buffer.ToShort(ref refIdx)) * 0.01;
-                Ajuste.Config.ProNitro_Stages = (Int16)buffer.ToShort(ref refIdx);
+                Ajuste.Config.ProNitro_Stages = buffer.ToShort(ref refIdx);
                 Ajuste.Config.LambdaClosedLoop_Temp = Convert.ToDouble(buffer.ToShort(ref refIdx)) * 0.1;
                 Ajuste.Config.LambdaClosedLoop_KP = Convert.ToDouble(buffer.ToShort(ref refIdx)) * 0.1;
                 Ajuste.Config.LambdaClosedLoop_KI = Convert.ToDouble(buffer.ToShort(ref refIdx)) * 0.1;
@@ -227,12 +227,12 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // AuxOutFlags2 has been parsed further down, since their decimal count lives in
                 // those flags. Example: a raw 1234 with two decimals becomes 12.34.
                 double injBankA_TotalFlow = Convert.ToDouble(buffer.ToShort(ref refIdx)), injBankB_TotalFlow = Convert.ToDouble(buffer.ToShort(ref refIdx));
-                Ajuste.Config.LambdaClosedLoop_LoopTime = (double)buffer.ToShort(ref refIdx);
-                Ajuste.Config.LambdaClosedLoop_RpmInf = (double)buffer.ToShort(ref refIdx);
-                Ajuste.Config.LambdaClosedLoop_RpmSup = (double)buffer.ToShort(ref refIdx);
+                Ajuste.Config.LambdaClosedLoop_LoopTime = buffer.ToShort(ref refIdx);
+                Ajuste.Config.LambdaClosedLoop_RpmInf = buffer.ToShort(ref refIdx);
+                Ajuste.Config.LambdaClosedLoop_RpmSup = buffer.ToShort(ref refIdx);
                 // An out-of-range code keeps the current FuelType, passed in as the fallback,
                 // instead of producing an undefined enum value.
-                Ajuste.Config.FuelType = (Config.FuelTypeEnum)Extensions.TryParseEnum<Config.FuelTypeEnum>((int)buffer.ToShort(ref refIdx), Ajuste.Config.FuelType);
+                Ajuste.Config.FuelType = Extensions.TryParseEnum<Config.FuelTypeEnum>(buffer.ToShort(ref refIdx), Ajuste.Config.FuelType);
                 Ajuste.Config.ShiftAlertRPM = buffer.ToShort(ref refIdx);
                 // Whole RPM values, stored without scaling.
                 for (int i = 0; i < Ajuste.Config.ShiftAlertRpmGear.Length; i++)
@@ -240,8 +240,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 Ajuste.Config.LambdaClosedLoop_RangeDivider = Convert.ToDouble(buffer.ToShort(ref refIdx));
                 Ajuste.Config.LambdaClosedLoop_TpsIdleTarget = Convert.ToDouble(buffer.ToShort(ref refIdx)) * 0.001;
                 // Same fallback rule as FuelType: an unknown code keeps the current TwoStepSensor.
-                Ajuste.Config.TwoStepSensor = (InSensor.MeasureTypeEnum)Extensions.TryParseEnum<InSensor.MeasureTypeEnum>((int)buffer.ToShort(ref refIdx), Ajuste.Config.TwoStepSensor);
-                Ajuste.Config.TwoStepSensorValue = (double)buffer.ToShort(ref refIdx);
+                Ajuste.Config.TwoStepSensor = Extensions.TryParseEnum<InSensor.MeasureTypeEnum>(buffer.ToShort(ref refIdx), Ajuste.Config.TwoStepSensor);
+                Ajuste.Config.TwoStepSensorValue = buffer.ToShort(ref refIdx);
                 ProNitroFlags_SetData(buffer.SubArrayFromRefIdx(ref refIdx, 2));
                 Ajuste.Config.ProNitroTpsOnAbove = Convert.ToDouble(buffer.ToShort(ref refIdx)) * 0.1;
                 Ajuste.Config.ProNitroTpsOffBelow = Convert.ToDouble(buffer.ToShort(ref refIdx)) * 0.1;
@@ -257,19 +257,19 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 Ajuste.Config.GearRpmDropTimeout = Convert.ToDouble(buffer.ToShort(ref refIdx)) * 0.01;
                 Ajuste.Config.TimeBasedOutput_Time = Convert.ToDouble(buffer.ToShort(ref refIdx)) * 0.01;
                 Ajuste.Config.TimeBasedOutput_Pulse = Convert.ToDouble(buffer.ToShort(ref refIdx)) * 0.01;
-                Ajuste.Config.TimeBasedOutput_RPM = (double)buffer.ToShort(ref refIdx);
+                Ajuste.Config.TimeBasedOutput_RPM = buffer.ToShort(ref refIdx);
                 Ajuste.Config.TimeBasedOutput_TPS = Convert.ToDouble(buffer.ToShort(ref refIdx)) * 0.1;
-                Ajuste.Config.TimeBasedOutput_DriveShaft = (double)buffer.ToShort(ref refIdx);
-                Ajuste.Config.TimeBasedOutput_Speed =(double)buffer.ToShort(ref refIdx);
-                Ajuste.Config.MapOutput_RPM = (double)buffer.ToShort(ref refIdx);
+                Ajuste.Config.TimeBasedOutput_DriveShaft = buffer.ToShort(ref refIdx);
+                Ajuste.Config.TimeBasedOutput_Speed = buffer.ToShort(ref refIdx);
+                Ajuste.Config.MapOutput_RPM = buffer.ToShort(ref refIdx);
                 Ajuste.Config.MapOutput_TPS = Convert.ToDouble(buffer.ToShort(ref refIdx)) * 0.1;
                 Ajuste.Config.Nitro2StepPWM = Convert.ToDouble(buffer.ToShort(ref refIdx)) * 0.1;
                 Ajuste.Config.Boost2StepPWM = Convert.ToDouble(buffer.ToShort(ref refIdx)) * 0.1;
                 Ajuste.Config.GearChangeTpsEnrich = Convert.ToDouble(buffer.ToShort(ref refIdx)) * 0.1;
                 Ajuste.Config.Nitro2StepEnrich = Convert.ToDouble(buffer.ToShort(ref refIdx)) * 0.1;
                 Ajuste.Config.Nitro2StepRetard = Convert.ToDouble(buffer.ToShort(ref refIdx)) * 0.1;
-                Ajuste.Config.NitroRpmMin = (double)buffer.ToShort(ref refIdx);
-                Ajuste.Config.NitroRpmMax = (double)buffer.ToShort(ref refIdx);
+                Ajuste.Config.NitroRpmMin = buffer.ToShort(ref refIdx);
+                Ajuste.Config.NitroRpmMax = buffer.ToShort(ref refIdx);
                 Ajuste.Config.NitroRetRampTime = Convert.ToDouble(buffer.ToShort(ref refIdx)) * 0.01;
                 Ajuste.Config.GearChangeOut_Time = Convert.ToDouble(buffer.ToShort(ref refIdx)) * 0.01;
                 Ajuste.Config.GearChangeOut_Pulse = Convert.ToDouble(buffer.ToShort(ref refIdx)) * 0.01;

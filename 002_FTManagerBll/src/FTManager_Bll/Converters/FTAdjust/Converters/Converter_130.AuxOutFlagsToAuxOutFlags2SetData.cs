@@ -397,12 +397,12 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bitArray.CopyTo(outBytes, 0);
             // These bank counts keep the raw two-bit number (0..3) instead of mapping it to an
             // enum.
-            Ajuste.Config.AuxOutFlags2.Inj_BankA_FuelFlow_DecQtty = (byte)outBytes[0];
+            Ajuste.Config.AuxOutFlags2.Inj_BankA_FuelFlow_DecQtty = outBytes[0];
 
             outBytes = new byte[1];
             bitArray = new BitArray(new bool[] { b.Get(40), b.Get(39) });
             bitArray.CopyTo(outBytes, 0);
-            Ajuste.Config.AuxOutFlags2.Inj_BankB_FuelFlow_DecQtty = (byte)outBytes[0];
+            Ajuste.Config.AuxOutFlags2.Inj_BankB_FuelFlow_DecQtty = outBytes[0];
 
             outBytes = new byte[1];
             bitArray = new BitArray(new bool[] { b.Get(42), b.Get(41) });

@@ -46,7 +46,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // 270 - 271
                 Ajuste.Config.WheelType = (FTManager_Bll.FTAdjust.Configuration.Config.PredefRefSyncSensorEnum)buffer.ToUShort(ref bufferIdx);
                 // 272 - 273
-                Ajuste.Config.WheelTeeth = (int)buffer.ToUShort(ref bufferIdx);
+                Ajuste.Config.WheelTeeth = buffer.ToUShort(ref bufferIdx);
                 // 274 - 275
                 Ajuste.Config.GapTeeth = Convert.ToInt32(buffer.ToShort(ref bufferIdx));
                 // 276 - 277

@@ -240,8 +240,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                     i,
                     new GearRampItem()
                     {
-                        Atraso = (double)buffer.ToShort(ref startIdx) / 10d,
-                        Tempo = (double)buffer.ToShort(ref startIdx) / 100d
+                        Atraso = buffer.ToShort(ref startIdx) / 10d,
+                        Tempo = buffer.ToShort(ref startIdx) / 100d
                     }
                 );
         }

@@ -125,7 +125,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 int idx = 0;
                 inSensor.SensorType = ((int)buffer.ToUShort(ref idx)).TryParseEnum(inSensor.SensorType);
                 inSensor.MeasureType = ((int)buffer.ToUShort(ref idx)).TryParseEnum(inSensor.MeasureType);
-                inSensor.OffSet = (double)buffer.ToShort(ref idx);
+                inSensor.OffSet = buffer.ToShort(ref idx);
                 ChConfig_SetData(inSensor, buffer.SubArrayFromRefIdx(ref idx, 2));
                 inSensor.Maximum = buffer.ToShort(ref idx);
                 inSensor.Minimum = buffer.ToShort(ref idx);
@@ -210,7 +210,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             for (int i = 0; i < InSensorLineaTable.IN_SENSOR_SIZE; i++)
             {
-                var linea = new InSensorLineaItem(raw[i], (double)buffer.ToShort(ref idx));
+                var linea = new InSensorLineaItem(raw[i], buffer.ToShort(ref idx));
                 inSensor.LineaTable.Tabela.Add(linea);
             }
         }
@@ -255,7 +255,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         {
             int idx = 0;
 
-            interfaceDashItem.Row = (int)buffer.ToShort(ref idx);
+            interfaceDashItem.Row = buffer.ToShort(ref idx);
             interfaceDashItem.Column = buffer.ToShort(ref idx);
             interfaceDashItem.ComponentType = ((int)buffer.ToUShort(ref idx)).TryParseEnum(interfaceDashItem.ComponentType);
             interfaceDashItem.DashItem = ((int)buffer.ToUShort(ref idx)).TryParseEnum(interfaceDashItem.DashItem);
@@ -473,7 +473,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // value has no key of its own.
                 for (int i = 1; i < matriz[0].Length; i++)
                 {
-                    var colA = (double)matriz[0][i] / fatorCol;
+                    var colA = matriz[0][i] / fatorCol;
                     if (!colunas.Contains(colA))
                         colunas.Add(colA);
                 }
@@ -485,7 +485,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // Duplicates are dropped here just as for the columns.
                 for (int i = 1; i < matriz.Length; i++)
                 {
-                    var rowA = (double)matriz[i][0] / fatorRow;
+                    var rowA = matriz[i][0] / fatorRow;
                     if (!linhas.Contains(rowA))
                         linhas.Add(rowA);
                 }
@@ -501,14 +501,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                     {
                         // Cells are keyed by their own axis value, so a dropped duplicate does not
                         // shift later cells.
-                        if (!tempTab.ContainsKey((double)matriz[0][j] / fatorCol))
-                            tempTab.Add((double)matriz[0][j] / fatorCol, (double)matriz[i][j] / fatorVal);
+                        if (!tempTab.ContainsKey(matriz[0][j] / fatorCol))
+                            tempTab.Add(matriz[0][j] / fatorCol, matriz[i][j] / fatorVal);
                     }
 
                     // A row whose axis value was already added keeps the first row's cells, and
                     // the later row is dropped.
-                    if (!tabela.ContainsKey((double)matriz[i][0] / fatorRow))
-                        tabela.Add((double)matriz[i][0] / fatorRow, tempTab);
+                    if (!tabela.ContainsKey(matriz[i][0] / fatorRow))
+                        tabela.Add(matriz[i][0] / fatorRow, tempTab);
                 }
                 ecuTable.Tabela = tabela;
             }

@@ -225,7 +225,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // This reads unsigned values scaled by 0.01, so the range is 0 to 655.35. Example:
                 // raw 350 gives 3.50.
                 for (int i = 0; i < Ajuste.Config.GearSpeedRatio.Length; i++)
-                    Ajuste.Config.GearSpeedRatio[i] = (double)buffer.ToUShort(ref idx) * 0.01;
+                    Ajuste.Config.GearSpeedRatio[i] = buffer.ToUShort(ref idx) * 0.01;
 
                 Ajuste.Config.GearChangeRetardTPS = Convert.ToDouble(buffer.ToShort(ref idx)) * 0.1;
                 Ajuste.Config.IgnMaxTiming = Convert.ToDouble(buffer.ToShort(ref idx)) * 0.1;

@@ -148,18 +148,18 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                         // integer and sends a tie to the even one. It throws OverflowException
                         // when the result falls outside -32768..32767, which means a trim beyond
                         // about ±3276.7.
-                        buffer.Add((Int16)Convert.ToInt16(Ajuste.InjTables.Inj_FastAdjust_A / 0.1));
+                        buffer.Add(Convert.ToInt16(Ajuste.InjTables.Inj_FastAdjust_A / 0.1));
                         break;
                     case RamParameterType.InjFastAdjustB:
                         // Side B uses the same tenths encoding as side A, so a trim of 0.4 is sent
                         // as 4. The same Int16 range limit applies.
-                        buffer.Add((Int16)Convert.ToInt16(Ajuste.InjTables.Inj_FastAdjust_B / 0.1));
+                        buffer.Add(Convert.ToInt16(Ajuste.InjTables.Inj_FastAdjust_B / 0.1));
                         break;
                     case RamParameterType.IgnFastAdjust:
                         // The ignition trim is also sent as a signed count of tenths, so -1.2
                         // becomes -12. A value that overflows Int16 throws instead of being
                         // clamped.
-                        buffer.Add((Int16)Convert.ToInt16(Ajuste.IgnTables.Ign_FastAdjust / 0.1));
+                        buffer.Add(Convert.ToInt16(Ajuste.IgnTables.Ign_FastAdjust / 0.1));
                         break;
                     // For every table, the call passes the table, a name string and three
                     // ValueTypeEnum arguments. Those three arguments are positional. The same type

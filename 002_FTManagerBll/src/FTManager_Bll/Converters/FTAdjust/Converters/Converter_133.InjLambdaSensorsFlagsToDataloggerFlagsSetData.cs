@@ -148,8 +148,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             {
                 int i = 0;
                 // The current property value is passed as the second argument to TryParseEnum.
-                outSensor.OutputFunction = Util.Extensions.TryParseEnum((int)buffer.ToUShort(ref i), outSensor.OutputFunction);
-                outSensor.OutputMode = Util.Extensions.TryParseEnum((int)buffer.ToUShort(ref i), outSensor.OutputMode);
+                outSensor.OutputFunction = Util.Extensions.TryParseEnum(buffer.ToUShort(ref i), outSensor.OutputFunction);
+                outSensor.OutputMode = Util.Extensions.TryParseEnum(buffer.ToUShort(ref i), outSensor.OutputMode);
                 outSensor.PWMTimeBase = buffer.ToInt32(ref i);
             }
             catch (Exception ex)
@@ -168,8 +168,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             int i = 0;
             try
             {
-                inSensor.SensorType = Util.Extensions.TryParseEnum((int)buffer.ToUShort(ref i), inSensor.SensorType);
-                inSensor.MeasureType = Util.Extensions.TryParseEnum((int)buffer.ToUShort(ref i), inSensor.MeasureType);
+                inSensor.SensorType = Util.Extensions.TryParseEnum(buffer.ToUShort(ref i), inSensor.SensorType);
+                inSensor.MeasureType = Util.Extensions.TryParseEnum(buffer.ToUShort(ref i), inSensor.MeasureType);
                 inSensor.OffSet = buffer.ToShort(ref i);
                 // The channel config sits between OffSet and Maximum, so it must be consumed here
                 // to keep later offsets right.
@@ -184,7 +184,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 inSensor.DigitalTriggerHi = buffer.ToUShort(ref i);
                 inSensor.DigitalTriggerLo = buffer.ToUShort(ref i);
                 inSensor.DigitalFrequency = buffer.ToUInt32(ref i);
-                inSensor.DigitalConfig = Util.Extensions.TryParseEnum((int)buffer.ToUShort(ref i), inSensor.DigitalConfig);
+                inSensor.DigitalConfig = Util.Extensions.TryParseEnum(buffer.ToUShort(ref i), inSensor.DigitalConfig);
                 // The text fields are fixed width (3, 21 and 8 bytes) and padded with NULs, which
                 // are removed after decoding.
                 inSensor.SensorUnit =
@@ -332,14 +332,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             interfaceDashItem.Row = buffer.ToShort(ref index);
             interfaceDashItem.Column = buffer.ToShort(ref index);
-            interfaceDashItem.ComponentType = Util.Extensions.TryParseEnum((int)buffer.ToUShort(ref index), interfaceDashItem.ComponentType);
-            interfaceDashItem.DashItem = Util.Extensions.TryParseEnum((int)buffer.ToUShort(ref index), interfaceDashItem.DashItem);
+            interfaceDashItem.ComponentType = Util.Extensions.TryParseEnum(buffer.ToUShort(ref index), interfaceDashItem.ComponentType);
+            interfaceDashItem.DashItem = Util.Extensions.TryParseEnum(buffer.ToUShort(ref index), interfaceDashItem.DashItem);
             // This word is read to advance the offset. Without it, ExibMin and every later field
             // would be shifted by 2 bytes.
             var intMeasureType = (int)buffer.ToUShort(ref index);
             interfaceDashItem.ExibMin = buffer.ToShort(ref index);
             interfaceDashItem.ExibMax = buffer.ToShort(ref index);
-            interfaceDashItem.AlarmType = Util.Extensions.TryParseEnum((int)buffer.ToUShort(ref index), interfaceDashItem.AlarmType);
+            interfaceDashItem.AlarmType = Util.Extensions.TryParseEnum(buffer.ToUShort(ref index), interfaceDashItem.AlarmType);
             interfaceDashItem.AlarmMin = buffer.ToShort(ref index);
             interfaceDashItem.AlarmMax = buffer.ToShort(ref index);
             interfaceDashItem.CautionValue = buffer.ToShort(ref index);
@@ -392,7 +392,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 int i = 0;
                 // CAN_A_Mode is read as a signed short, so a raw value above 32767 reaches
                 // TryParseEnum as a negative number.
-                Ajuste.CanConfig.CanFlags.CAN_A_Mode = Util.Extensions.TryParseEnum((int)buffer.ToShort(ref i), Ajuste.CanConfig.CanFlags.CAN_A_Mode);
+                Ajuste.CanConfig.CanFlags.CAN_A_Mode = Util.Extensions.TryParseEnum(buffer.ToShort(ref i), Ajuste.CanConfig.CanFlags.CAN_A_Mode);
                 CanAlarmFlags_SetData(buffer.SubArrayFromRefIdx(ref i, 2));
                 CanDataID_EN_SetData(buffer.SubArrayFromRefIdx(ref i, 128));
                 CanEgt_A_Channels_SetData(buffer.SubArrayFromRefIdx(ref i, 16));
@@ -441,27 +441,27 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         private void CanEgt_A_Channels_SetData(ByteArray buffer)
         {
             int i = 0;
-            Ajuste.CanConfig.CanEgt_A_Channels.Channel_1 = Util.Extensions.TryParseEnum((int)buffer.ToUShort(ref i), Ajuste.CanConfig.CanEgt_A_Channels.Channel_1);
-            Ajuste.CanConfig.CanEgt_A_Channels.Channel_2 = Util.Extensions.TryParseEnum((int)buffer.ToUShort(ref i), Ajuste.CanConfig.CanEgt_A_Channels.Channel_2);
-            Ajuste.CanConfig.CanEgt_A_Channels.Channel_3 = Util.Extensions.TryParseEnum((int)buffer.ToUShort(ref i), Ajuste.CanConfig.CanEgt_A_Channels.Channel_3);
-            Ajuste.CanConfig.CanEgt_A_Channels.Channel_4 = Util.Extensions.TryParseEnum((int)buffer.ToUShort(ref i), Ajuste.CanConfig.CanEgt_A_Channels.Channel_4);
-            Ajuste.CanConfig.CanEgt_A_Channels.Channel_5 = Util.Extensions.TryParseEnum((int)buffer.ToUShort(ref i), Ajuste.CanConfig.CanEgt_A_Channels.Channel_5);
-            Ajuste.CanConfig.CanEgt_A_Channels.Channel_6 = Util.Extensions.TryParseEnum((int)buffer.ToUShort(ref i), Ajuste.CanConfig.CanEgt_A_Channels.Channel_6);
-            Ajuste.CanConfig.CanEgt_A_Channels.Channel_7 = Util.Extensions.TryParseEnum((int)buffer.ToUShort(ref i), Ajuste.CanConfig.CanEgt_A_Channels.Channel_7);
-            Ajuste.CanConfig.CanEgt_A_Channels.Channel_8 = Util.Extensions.TryParseEnum((int)buffer.ToUShort(ref i), Ajuste.CanConfig.CanEgt_A_Channels.Channel_8);
+            Ajuste.CanConfig.CanEgt_A_Channels.Channel_1 = Util.Extensions.TryParseEnum(buffer.ToUShort(ref i), Ajuste.CanConfig.CanEgt_A_Channels.Channel_1);
+            Ajuste.CanConfig.CanEgt_A_Channels.Channel_2 = Util.Extensions.TryParseEnum(buffer.ToUShort(ref i), Ajuste.CanConfig.CanEgt_A_Channels.Channel_2);
+            Ajuste.CanConfig.CanEgt_A_Channels.Channel_3 = Util.Extensions.TryParseEnum(buffer.ToUShort(ref i), Ajuste.CanConfig.CanEgt_A_Channels.Channel_3);
+            Ajuste.CanConfig.CanEgt_A_Channels.Channel_4 = Util.Extensions.TryParseEnum(buffer.ToUShort(ref i), Ajuste.CanConfig.CanEgt_A_Channels.Channel_4);
+            Ajuste.CanConfig.CanEgt_A_Channels.Channel_5 = Util.Extensions.TryParseEnum(buffer.ToUShort(ref i), Ajuste.CanConfig.CanEgt_A_Channels.Channel_5);
+            Ajuste.CanConfig.CanEgt_A_Channels.Channel_6 = Util.Extensions.TryParseEnum(buffer.ToUShort(ref i), Ajuste.CanConfig.CanEgt_A_Channels.Channel_6);
+            Ajuste.CanConfig.CanEgt_A_Channels.Channel_7 = Util.Extensions.TryParseEnum(buffer.ToUShort(ref i), Ajuste.CanConfig.CanEgt_A_Channels.Channel_7);
+            Ajuste.CanConfig.CanEgt_A_Channels.Channel_8 = Util.Extensions.TryParseEnum(buffer.ToUShort(ref i), Ajuste.CanConfig.CanEgt_A_Channels.Channel_8);
         }
 
         private void CanEgt_B_Channels_SetData(ByteArray buffer)
         {
             int i = 0;
-            Ajuste.CanConfig.CanEgt_B_Channels.Channel_1 = Util.Extensions.TryParseEnum((int)buffer.ToUShort(ref i), Ajuste.CanConfig.CanEgt_B_Channels.Channel_1);
-            Ajuste.CanConfig.CanEgt_B_Channels.Channel_2 = Util.Extensions.TryParseEnum((int)buffer.ToUShort(ref i), Ajuste.CanConfig.CanEgt_B_Channels.Channel_2);
-            Ajuste.CanConfig.CanEgt_B_Channels.Channel_3 = Util.Extensions.TryParseEnum((int)buffer.ToUShort(ref i), Ajuste.CanConfig.CanEgt_B_Channels.Channel_3);
-            Ajuste.CanConfig.CanEgt_B_Channels.Channel_4 = Util.Extensions.TryParseEnum((int)buffer.ToUShort(ref i), Ajuste.CanConfig.CanEgt_B_Channels.Channel_4);
-            Ajuste.CanConfig.CanEgt_B_Channels.Channel_5 = Util.Extensions.TryParseEnum((int)buffer.ToUShort(ref i), Ajuste.CanConfig.CanEgt_B_Channels.Channel_5);
-            Ajuste.CanConfig.CanEgt_B_Channels.Channel_6 = Util.Extensions.TryParseEnum((int)buffer.ToUShort(ref i), Ajuste.CanConfig.CanEgt_B_Channels.Channel_6);
-            Ajuste.CanConfig.CanEgt_B_Channels.Channel_7 = Util.Extensions.TryParseEnum((int)buffer.ToUShort(ref i), Ajuste.CanConfig.CanEgt_B_Channels.Channel_7);
-            Ajuste.CanConfig.CanEgt_B_Channels.Channel_8 = Util.Extensions.TryParseEnum((int)buffer.ToUShort(ref i), Ajuste.CanConfig.CanEgt_B_Channels.Channel_8);
+            Ajuste.CanConfig.CanEgt_B_Channels.Channel_1 = Util.Extensions.TryParseEnum(buffer.ToUShort(ref i), Ajuste.CanConfig.CanEgt_B_Channels.Channel_1);
+            Ajuste.CanConfig.CanEgt_B_Channels.Channel_2 = Util.Extensions.TryParseEnum(buffer.ToUShort(ref i), Ajuste.CanConfig.CanEgt_B_Channels.Channel_2);
+            Ajuste.CanConfig.CanEgt_B_Channels.Channel_3 = Util.Extensions.TryParseEnum(buffer.ToUShort(ref i), Ajuste.CanConfig.CanEgt_B_Channels.Channel_3);
+            Ajuste.CanConfig.CanEgt_B_Channels.Channel_4 = Util.Extensions.TryParseEnum(buffer.ToUShort(ref i), Ajuste.CanConfig.CanEgt_B_Channels.Channel_4);
+            Ajuste.CanConfig.CanEgt_B_Channels.Channel_5 = Util.Extensions.TryParseEnum(buffer.ToUShort(ref i), Ajuste.CanConfig.CanEgt_B_Channels.Channel_5);
+            Ajuste.CanConfig.CanEgt_B_Channels.Channel_6 = Util.Extensions.TryParseEnum(buffer.ToUShort(ref i), Ajuste.CanConfig.CanEgt_B_Channels.Channel_6);
+            Ajuste.CanConfig.CanEgt_B_Channels.Channel_7 = Util.Extensions.TryParseEnum(buffer.ToUShort(ref i), Ajuste.CanConfig.CanEgt_B_Channels.Channel_7);
+            Ajuste.CanConfig.CanEgt_B_Channels.Channel_8 = Util.Extensions.TryParseEnum(buffer.ToUShort(ref i), Ajuste.CanConfig.CanEgt_B_Channels.Channel_8);
         }
         #endregion
 
@@ -532,7 +532,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 DataloggerFlags_SetData(buffer.SubArrayFromRefIdx(ref i, 2));
 
                 Ajuste.Datalogger.RPM_Start = buffer.ToUShort(ref i);
-                Ajuste.Datalogger.SampleRate = Util.Extensions.TryParseEnum((int)buffer.ToUShort(ref i), Ajuste.Datalogger.SampleRate);
+                Ajuste.Datalogger.SampleRate = Util.Extensions.TryParseEnum(buffer.ToUShort(ref i), Ajuste.Datalogger.SampleRate);
                 Ajuste.Datalogger.Speed_Start = buffer.ToUShort(ref i);
                 // The value is stored in hundredths. For example, a raw 150 becomes 1.5.
                 Ajuste.Datalogger.TimeOut_Finish = buffer.ToUShort(ref i) * 0.01d;
@@ -551,7 +551,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 for (int j = 0; j < Ajuste.Datalogger.ChannelCount; j++)
                 {
                     var ch = new DataloggerChannelItem();
-                    ch.ChannelID = Util.Extensions.TryParseEnum((int)buffer.ToUShort(ref i), ch.ChannelID);
+                    ch.ChannelID = Util.Extensions.TryParseEnum(buffer.ToUShort(ref i), ch.ChannelID);
                     ch.ChannelDivClock = buffer.ToUShort(ref i);
                     Ajuste.Datalogger.Channels.Add(ch);
                 }

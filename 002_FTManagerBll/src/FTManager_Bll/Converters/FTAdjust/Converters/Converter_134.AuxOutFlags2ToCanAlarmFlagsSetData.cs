@@ -271,9 +271,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             try
             {
                 int index = 0;
-                outSensor.OutputFunction = (OutSensor.OutputFunctionEnum)((int)buffer.ToUShort(ref index)).TryParseEnum(outSensor.OutputFunction);
-                outSensor.OutputMode = (OutSensor.OutputModeEnum)((int)buffer.ToUShort(ref index)).TryParseEnum(outSensor.OutputMode);
-                outSensor.PWMTimeBase = (int)buffer.ToInt32(ref index);
+                outSensor.OutputFunction = ((int)buffer.ToUShort(ref index)).TryParseEnum(outSensor.OutputFunction);
+                outSensor.OutputMode = ((int)buffer.ToUShort(ref index)).TryParseEnum(outSensor.OutputMode);
+                outSensor.PWMTimeBase = buffer.ToInt32(ref index);
             }
             catch (Exception ex)
             {
@@ -295,8 +295,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             try
             {
                 int index = 0;
-                inSensor.SensorType = (InSensor.SensorTypeEnum)((int)buffer.ToUShort(ref index)).TryParseEnum(inSensor.SensorType);
-                inSensor.MeasureType = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref index)).TryParseEnum(inSensor.MeasureType);
+                inSensor.SensorType = ((int)buffer.ToUShort(ref index)).TryParseEnum(inSensor.SensorType);
+                inSensor.MeasureType = ((int)buffer.ToUShort(ref index)).TryParseEnum(inSensor.MeasureType);
                 inSensor.OffSet = buffer.ToShort(ref index);
 
                 // The channel configuration is a 2-byte bit field that is decoded separately.
@@ -315,14 +315,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // one for each.
                 inSensor.AvrgPoints = buffer[index++];
 
-                inSensor.DeltaPercentSamples = (byte)buffer[index++];
+                inSensor.DeltaPercentSamples = buffer[index++];
 
                 inSensor.DigitalTriggerHi = buffer.ToUShort(ref index);
                 inSensor.DigitalTriggerLo = buffer.ToUShort(ref index);
 
                 inSensor.DigitalFrequency = buffer.ToUInt32(ref index);
 
-                inSensor.DigitalConfig = (InSensor.DigitalConfigEnum)((int)buffer.ToUShort(ref index)).TryParseEnum(inSensor.DigitalConfig);
+                inSensor.DigitalConfig = ((int)buffer.ToUShort(ref index)).TryParseEnum(inSensor.DigitalConfig);
 
                 // Text fields have a fixed width and are padded with NUL characters. The NULs are
                 // removed so the stored string holds only the visible text.
@@ -330,7 +330,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 inSensor.SensorDescription = Strings.GetString(buffer.SubArrayFromRefIdx(ref index, 21).ToArray()).Replace("\0", ""); ;
                 inSensor.SensorShortDesc = Strings.GetString(buffer.SubArrayFromRefIdx(ref index, 8).ToArray()).Replace("\0", ""); ;
 
-                inSensor.SensorDivider = (ushort)buffer.ToUShort(ref index);
+                inSensor.SensorDivider = buffer.ToUShort(ref index);
 
                 inSensor.DigFilterFc = Convert.ToDouble(buffer.ToShort(ref index));
                 // Q is stored in hundredths, so a raw value of 70 gives 0.70.
@@ -339,7 +339,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
                 // This field is read only to keep the offsets right. Its value has no other effect
                 // here.
-                inSensor.Vago_01 = (ushort)buffer.ToUShort(ref index);
+                inSensor.Vago_01 = buffer.ToUShort(ref index);
 
                 // A divider of zero read from the unit is replaced by 1, so the property never
                 // holds zero after this method. The replacement happens last, after the raw value
@@ -417,16 +417,16 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             {
                 int index = 0;
                 InterfaceFlags_SetData(buffer.SubArrayFromRefIdx(ref index, 4));
-                Ajuste.Interface.BuzzerVolume_Interface = (short)buffer.ToShort(ref index);
-                Ajuste.Interface.BuzzerVolume_Alertas = (short)buffer.ToShort(ref index);
-                Ajuste.Interface.BackLight_Day = (short)buffer.ToShort(ref index);
-                Ajuste.Interface.BackLight_Night = (short)buffer.ToShort(ref index);
-                Ajuste.Interface.UnitPress = (short)buffer.ToShort(ref index);
-                Ajuste.Interface.UnitTemp = (short)buffer.ToShort(ref index);
-                Ajuste.Interface.UnitLambda = (short)buffer.ToShort(ref index);
-                Ajuste.Interface.UnitSpeed = (short)buffer.ToShort(ref index);
-                Ajuste.Interface.StartScreen = (short)buffer.ToShort(ref index);
-                Ajuste.Interface.DashRPM_BarLimit = (short)buffer.ToShort(ref index);
+                Ajuste.Interface.BuzzerVolume_Interface = buffer.ToShort(ref index);
+                Ajuste.Interface.BuzzerVolume_Alertas = buffer.ToShort(ref index);
+                Ajuste.Interface.BackLight_Day = buffer.ToShort(ref index);
+                Ajuste.Interface.BackLight_Night = buffer.ToShort(ref index);
+                Ajuste.Interface.UnitPress = buffer.ToShort(ref index);
+                Ajuste.Interface.UnitTemp = buffer.ToShort(ref index);
+                Ajuste.Interface.UnitLambda = buffer.ToShort(ref index);
+                Ajuste.Interface.UnitSpeed = buffer.ToShort(ref index);
+                Ajuste.Interface.StartScreen = buffer.ToShort(ref index);
+                Ajuste.Interface.DashRPM_BarLimit = buffer.ToShort(ref index);
 
                 // Each dash item takes exactly InterfaceDashItem.SIZE_BYTES bytes. The number and
                 // order of the array entries fix where DemoTime starts.
@@ -435,7 +435,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                     DashItem_SetData(Ajuste.Interface.DashItems[i], buffer.SubArrayFromRefIdx(ref index, InterfaceDashItem.SIZE_BYTES));
                 }
 
-                Ajuste.Interface.DemoTime = (short)buffer.ToShort(ref index);
+                Ajuste.Interface.DemoTime = buffer.ToShort(ref index);
                 Ajuste.Interface.FuelFlowUnit = Strings.GetString(buffer.SubArrayFromRefIdx(ref index, 4).ToArray()).Replace("\0", "");
             }
             catch (Exception ex)
@@ -450,19 +450,19 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         private void DashItem_SetData(InterfaceDashItem interfaceDashItem, ByteArray buffer)
         {
             int index = 0;
-            interfaceDashItem.Row = (short)buffer.ToShort(ref index);
-            interfaceDashItem.Column = (short)buffer.ToShort(ref index);
-            interfaceDashItem.ComponentType = (InterfaceDashItem.ComponentTypeEnum)((int)buffer.ToUShort(ref index)).TryParseEnum(interfaceDashItem.ComponentType);
-            interfaceDashItem.DashItem = (InterfaceDashItem.DashItemsEnum)((int)buffer.ToUShort(ref index)).TryParseEnum(interfaceDashItem.DashItem);
+            interfaceDashItem.Row = buffer.ToShort(ref index);
+            interfaceDashItem.Column = buffer.ToShort(ref index);
+            interfaceDashItem.ComponentType = ((int)buffer.ToUShort(ref index)).TryParseEnum(interfaceDashItem.ComponentType);
+            interfaceDashItem.DashItem = ((int)buffer.ToUShort(ref index)).TryParseEnum(interfaceDashItem.DashItem);
             // This word carries no value but must still be read, so that ExibMin and the fields
             // after it stay at their offsets.
             var ignore = buffer.ToUShort(ref index); //unused
-            interfaceDashItem.ExibMin = (short)buffer.ToShort(ref index);
-            interfaceDashItem.ExibMax = (short)buffer.ToShort(ref index);
-            interfaceDashItem.AlarmType = (InterfaceDashItem.AlarmTypeEnum)((int)buffer.ToUShort(ref index)).TryParseEnum(interfaceDashItem.AlarmType);
-            interfaceDashItem.AlarmMin = (short)buffer.ToShort(ref index);
-            interfaceDashItem.AlarmMax = (short)buffer.ToShort(ref index);
-            interfaceDashItem.CautionValue = (short)buffer.ToShort(ref index);
+            interfaceDashItem.ExibMin = buffer.ToShort(ref index);
+            interfaceDashItem.ExibMax = buffer.ToShort(ref index);
+            interfaceDashItem.AlarmType = ((int)buffer.ToUShort(ref index)).TryParseEnum(interfaceDashItem.AlarmType);
+            interfaceDashItem.AlarmMin = buffer.ToShort(ref index);
+            interfaceDashItem.AlarmMax = buffer.ToShort(ref index);
+            interfaceDashItem.CautionValue = buffer.ToShort(ref index);
         }
 
         /// <summary>
@@ -505,7 +505,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             try
             {
                 int index = 0;
-                Ajuste.CanConfig.CanFlags.CAN_A_Mode = (CanSettings.CanOperationModeEnum)((int)buffer.ToUShort(ref index)).TryParseEnum(Ajuste.CanConfig.CanFlags.CAN_A_Mode);
+                Ajuste.CanConfig.CanFlags.CAN_A_Mode = ((int)buffer.ToUShort(ref index)).TryParseEnum(Ajuste.CanConfig.CanFlags.CAN_A_Mode);
                 CanAlarmFlags_SetData(buffer.SubArrayFromRefIdx(ref index, 2));
                 CanDataID_EN_SetData(buffer.SubArrayFromRefIdx(ref index, 128));
                 CanEgt_A_Channels_SetData(buffer.SubArrayFromRefIdx(ref index, 16));

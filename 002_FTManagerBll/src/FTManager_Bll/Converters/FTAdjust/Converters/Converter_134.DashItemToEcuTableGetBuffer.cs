@@ -313,10 +313,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // is written as 2.
                 if (double.IsNaN(min)) min = 0;
                 if (double.IsNaN(max)) max = 0;
-                if (min < (double)Int16.MinValue) min = (double)Int16.MinValue;
-                if (min > (double)Int16.MaxValue) min = (double)Int16.MaxValue;
-                if (max < (double)Int16.MinValue) max = (double)Int16.MinValue;
-                if (max > (double)Int16.MaxValue) max = (double)Int16.MaxValue;
+                if (min < short.MinValue) min = short.MinValue;
+                if (min > short.MaxValue) min = short.MaxValue;
+                if (max < short.MinValue) max = short.MinValue;
+                if (max > short.MaxValue) max = short.MaxValue;
 
                 outBuffer.Add(Convert.ToInt16(min));
                 outBuffer.Add(Convert.ToInt16(max));

@@ -264,9 +264,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 item.ColorR = buffer[index++];
                 item.ColorG = buffer[index++];
                 item.ColorB = buffer[index++];
-                item.Smooth = (int)buffer[index++];
-                item.Group = (int)buffer[index++];
-                item.Order = (int)buffer[index++];
+                item.Smooth = buffer[index++];
+                item.Group = buffer[index++];
+                item.Order = buffer[index++];
 
                 // Min and max are signed values converted according to the channel. This is why
                 // ChannelID must be read before them.
@@ -370,8 +370,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             ledCondition.Operation = ((int)buffer.ToUShort(ref index)).TryParseEnum(ledCondition.Operation);
             ledCondition.Activation = ((int)buffer.ToUShort(ref index)).TryParseEnum(ledCondition.Activation);
             ledCondition.DashItem = ((int)buffer.ToUShort(ref index)).TryParseEnum(ledCondition.DashItem);
-            ledCondition.ValueInf = (short)buffer.ToShort(ref index);
-            ledCondition.ValueSup = (short)buffer.ToShort(ref index);
+            ledCondition.ValueInf = buffer.ToShort(ref index);
+            ledCondition.ValueSup = buffer.ToShort(ref index);
         }
         #endregion
 
@@ -465,8 +465,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         /// </summary>
         protected double[][] BufferToMatriz(ByteArray buffer)
         {
-            int xSize = (int)buffer[0];
-            int ySize = (int)buffer[1];
+            int xSize = buffer[0];
+            int ySize = buffer[1];
             int index = 0;
 
             //Cria matriz

@@ -201,7 +201,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // Entries are read unsigned and scaled by 0.01, so raw 0 to 65535 maps to 0.00 to
                 // 655.35. Example: a raw value of 345 gives a ratio of 3.45. The count comes from
                 // the GearSpeedRatio array length.
-                for (int y = 0; y < Ajuste.Config.GearSpeedRatio.Length; y++) Ajuste.Config.GearSpeedRatio[y] = (double)buffer.ToUShort(ref i) * 0.01;
+                for (int y = 0; y < Ajuste.Config.GearSpeedRatio.Length; y++) Ajuste.Config.GearSpeedRatio[y] = buffer.ToUShort(ref i) * 0.01;
                 Ajuste.Config.GearChangeRetardTPS = Convert.ToDouble(buffer.ToShort(ref i)) * 0.1;
                 Ajuste.Config.IgnMaxTiming = Convert.ToDouble(buffer.ToShort(ref i)) * 0.1;
                 Ajuste.Config.IgnMinTiming = Convert.ToDouble(buffer.ToShort(ref i)) * 0.1;
@@ -218,7 +218,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 Ajuste.Config.TwoStepStartVelocity = buffer.ToShort(ref i);
                 // Same unsigned 0.01 scaling as the gear ratios, so a raw 250 gives 2.50. The
                 // count follows the GearAnalogLevels array length.
-                for (int z = 0; z < Ajuste.Config.GearAnalogLevels.Length; z++) Ajuste.Config.GearAnalogLevels[z] = (double)buffer.ToUShort(ref i) * 0.01;
+                for (int z = 0; z < Ajuste.Config.GearAnalogLevels.Length; z++) Ajuste.Config.GearAnalogLevels[z] = buffer.ToUShort(ref i) * 0.01;
                 // These are also single-byte fields between two-byte fields. The offset moves by 1
                 // for each.
                 Ajuste.Config.WheelPeakLo = buffer[i++];

@@ -89,10 +89,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.EngineFlags.AngleMode = ((int)ret[0]).TryParseEnum<EngineFlagsType.AngleModeEnum>(Ajuste.Config.EngineFlags.AngleMode);
 
             // Bits 30 and 31 are skipped, and indices jump from 29 to 32.
-            Ajuste.Config.EngineFlags.StartUpA = (bool)toDest.Get(32); //32
-            Ajuste.Config.EngineFlags.StartUpB = (bool)toDest.Get(33); //33
-            Ajuste.Config.EngineFlags.FirstPulseA = (bool)toDest.Get(34); //34
-            Ajuste.Config.EngineFlags.FirstPulseB = (bool)toDest.Get(35); //35
+            Ajuste.Config.EngineFlags.StartUpA = toDest.Get(32); //32
+            Ajuste.Config.EngineFlags.StartUpB = toDest.Get(33); //33
+            Ajuste.Config.EngineFlags.FirstPulseA = toDest.Get(34); //34
+            Ajuste.Config.EngineFlags.FirstPulseB = toDest.Get(35); //35
 
             /*36/37*/
             x = new BitArray(new[] { toDest.Get(37), toDest.Get(36) });

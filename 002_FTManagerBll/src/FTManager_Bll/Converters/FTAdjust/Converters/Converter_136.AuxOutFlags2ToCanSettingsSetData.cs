@@ -37,26 +37,26 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             new System.Collections.BitArray(new []{ f0.Get( 3), f0.Get( 2), f0.Get( 1) }).CopyTo(iValT2, 0);
             // The current setting is passed in as the fallback, so a raw value outside the enum
             // leaves AuxLambdaType unchanged.
-            Ajuste.Config.AuxOutFlags2.AuxLambdaType = (AuxLambdaTypeEnum)((int)iValT2[0]).TryParseEnum<AuxLambdaTypeEnum>(Ajuste.Config.AuxOutFlags2.AuxLambdaType);
+            Ajuste.Config.AuxOutFlags2.AuxLambdaType = ((int)iValT2[0]).TryParseEnum<AuxLambdaTypeEnum>(Ajuste.Config.AuxOutFlags2.AuxLambdaType);
             Ajuste.Config.AuxOutFlags2.GearRPMDropTimeOut_EN = f0[4];
             Ajuste.Config.AuxOutFlags2.TimeBasedOutput_EN = f0[5];
             var iValT3 = new byte[1];
             new System.Collections.BitArray(new []{ f0.Get( 7), f0.Get( 6) }).CopyTo(iValT3, 0);
-            Ajuste.Config.AuxOutFlags2.TimeBasedOutputActivationMode = (TimeBasedOutputActivationModeEnum)((int)iValT3[0]).TryParseEnum<TimeBasedOutputActivationModeEnum>(Ajuste.Config.AuxOutFlags2.TimeBasedOutputActivationMode);
+            Ajuste.Config.AuxOutFlags2.TimeBasedOutputActivationMode = ((int)iValT3[0]).TryParseEnum<TimeBasedOutputActivationModeEnum>(Ajuste.Config.AuxOutFlags2.TimeBasedOutputActivationMode);
             Ajuste.Config.AuxOutFlags2.TimeBasedOutput_RPM_EN = f0[8];
             Ajuste.Config.AuxOutFlags2.TimeBasedOutput_TPS_EN = f0[9];
             Ajuste.Config.AuxOutFlags2.TimeBasedOutput_DriveShaft_EN = f0[10];
             Ajuste.Config.AuxOutFlags2.TimeBasedOutput_Speed_EN = f0[11];
             var iValT4 = new byte[1];
             new System.Collections.BitArray(new []{ f0.Get( 13), f0.Get( 12) }).CopyTo(iValT4, 0);
-            Ajuste.Config.AuxOutFlags2.MapOutputMode = (MapOutputModeEnum)((int)iValT4[0]).TryParseEnum<MapOutputModeEnum>(Ajuste.Config.AuxOutFlags2.MapOutputMode);
+            Ajuste.Config.AuxOutFlags2.MapOutputMode = ((int)iValT4[0]).TryParseEnum<MapOutputModeEnum>(Ajuste.Config.AuxOutFlags2.MapOutputMode);
             Ajuste.Config.AuxOutFlags2.MapOutput_RPM_EN = f0[14];
             Ajuste.Config.AuxOutFlags2.MapOutput_TPS_EN = f0[15];
             Ajuste.Config.AuxOutFlags2.GearChangeEnrich_EN = f0[16];
             Ajuste.Config.AuxOutFlags2.GearChangeEnrich_UseTPS = f0[17];
             var iValT10 = new byte[1];
             new System.Collections.BitArray(new[] { f0.Get(19), f0.Get(18) }).CopyTo(iValT10, 0);
-            Ajuste.Config.AuxOutFlags2.NitroSwitchMode = (NitroSwitchModeEnum)((int)iValT10[0]).TryParseEnum<NitroSwitchModeEnum>(Ajuste.Config.AuxOutFlags2.NitroSwitchMode);
+            Ajuste.Config.AuxOutFlags2.NitroSwitchMode = ((int)iValT10[0]).TryParseEnum<NitroSwitchModeEnum>(Ajuste.Config.AuxOutFlags2.NitroSwitchMode);
             Ajuste.Config.AuxOutFlags2.GearChangeMinTime_EN = f0[20];
             Ajuste.Config.AuxOutFlags2.MapOutputInverted = f0[21];
             Ajuste.Config.AuxOutFlags2.Wheelie_RetardStage_EN = f0[22];
@@ -69,16 +69,16 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags2.Wheelie_CutStage_YawRate_EN = f0[29];
             var iValT17 = new byte[1];
             new System.Collections.BitArray(new[] { f0.Get(31), f0.Get(30) }).CopyTo(iValT17, 0);
-            Ajuste.Config.AuxOutFlags2.Wheelie_Stages_Mode = (WheelieStagesModeEnum)((int)iValT17[0]).TryParseEnum<WheelieStagesModeEnum>(Ajuste.Config.AuxOutFlags2.Wheelie_Stages_Mode);
+            Ajuste.Config.AuxOutFlags2.Wheelie_Stages_Mode = ((int)iValT17[0]).TryParseEnum<WheelieStagesModeEnum>(Ajuste.Config.AuxOutFlags2.Wheelie_Stages_Mode);
 
             // Bits from 32 upward start the second 4-byte group.
             var iValT18 = new byte[1];
             new System.Collections.BitArray(new[] { f0.Get(33), f0.Get(32) }).CopyTo(iValT18, 0);
-            Ajuste.Config.AuxOutFlags2.LambdaClosedLoopOnCutMode = (LambdaClosedLoopCutModeEnum)((int)iValT18[0]).TryParseEnum<LambdaClosedLoopCutModeEnum>(Ajuste.Config.AuxOutFlags2.LambdaClosedLoopOnCutMode);
+            Ajuste.Config.AuxOutFlags2.LambdaClosedLoopOnCutMode = ((int)iValT18[0]).TryParseEnum<LambdaClosedLoopCutModeEnum>(Ajuste.Config.AuxOutFlags2.LambdaClosedLoopOnCutMode);
             Ajuste.Config.AuxOutFlags2.LambdaClosedLoopAvrProtec_EN = f0[34];
             var iValT37 = new byte[1];
             new System.Collections.BitArray(new[] { f0.Get(36), f0.Get(35) }).CopyTo(iValT37, 0);
-            Ajuste.Config.AuxOutFlags2.BurnoutSwitchMode = (BurnoutSwitchModeEnum)((int)iValT37[0]).TryParseEnum<BurnoutSwitchModeEnum>(Ajuste.Config.AuxOutFlags2.BurnoutSwitchMode);
+            Ajuste.Config.AuxOutFlags2.BurnoutSwitchMode = ((int)iValT37[0]).TryParseEnum<BurnoutSwitchModeEnum>(Ajuste.Config.AuxOutFlags2.BurnoutSwitchMode);
             var iValT57 = new byte[1];
             new System.Collections.BitArray(new[] { f0.Get(38), f0.Get(37) }).CopyTo(iValT57, 0);
             // These are stored as raw 2-bit counts, 0 to 3, and are not checked against any enum.
@@ -88,16 +88,16 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags2.Inj_BankB_FuelFlow_DecQtty = iValT67[0];
             var iValT82 = new byte[1];
             new System.Collections.BitArray(new[] { f0.Get(42), f0.Get(41) }).CopyTo(iValT82, 0);
-            Ajuste.Config.AuxOutFlags2.GearChangeOut_Mode = (GearChangeOutModeEnum)((int)iValT82[0]).TryParseEnum<GearChangeOutModeEnum>(Ajuste.Config.AuxOutFlags2.GearChangeOut_Mode);
+            Ajuste.Config.AuxOutFlags2.GearChangeOut_Mode = ((int)iValT82[0]).TryParseEnum<GearChangeOutModeEnum>(Ajuste.Config.AuxOutFlags2.GearChangeOut_Mode);
             Ajuste.Config.AuxOutFlags2.GearChangeOut_PwrRed_En = f0.Get(43);
             var iValT102 = new byte[1];
             new System.Collections.BitArray(new[] { f0.Get(45), f0.Get(44) }).CopyTo(iValT102, 0);
-            Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetSource = (GearChangeResetSourceEnum)((int)iValT102[0]).TryParseEnum<GearChangeResetSourceEnum>(Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetSource);
+            Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetSource = ((int)iValT102[0]).TryParseEnum<GearChangeResetSourceEnum>(Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetSource);
             Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetBtnAct_12V = f0.Get(46);
             Ajuste.Config.AuxOutFlags2.GearChangeOut_UpShiftBtnAct_12V = f0.Get(47);
             var iValT112 = new byte[1];
             new System.Collections.BitArray(new[] { f0.Get(49), f0.Get(48) }).CopyTo(iValT112, 0);
-            Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode = (GearChangeMultiOutModeEnum)((int)iValT112[0]).TryParseEnum<GearChangeMultiOutModeEnum>(Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode);
+            Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode = ((int)iValT112[0]).TryParseEnum<GearChangeMultiOutModeEnum>(Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode);
             // A set bit means Time and a clear bit means TPSBased.
             Ajuste.Config.AuxOutFlags2.GearChangeOut_DurationMode = f0.Get(50) ? GearChangeOutDurationModeEnum.KeepActive : GearChangeOutDurationModeEnum.Pulse;
             Ajuste.Config.AuxOutFlags2.GearChangeOut_OutSignal_12V = f0.Get(51);
@@ -107,7 +107,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // This is a 3-bit field over bits 54 to 56, so values run from 0 to 7 before the enum
             // check.
             new System.Collections.BitArray(new[] { f0.Get(56), f0.Get(55), f0.Get(54) }).CopyTo(iValT119, 0);
-            Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Type = (StGageShifterTypeEnum)((int)iValT119[0]).TryParseEnum<StGageShifterTypeEnum>(Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Type);
+            Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Type = ((int)iValT119[0]).TryParseEnum<StGageShifterTypeEnum>(Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Type);
             Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Inv = f0.Get(57);
             Ajuste.Config.AuxOutFlags2.TwoStep_Button_InvertInput = f0.Get(58);
             Ajuste.Config.AuxOutFlags2.TwoStep_ClutchBtn_InvertInput = f0.Get(59);
@@ -159,7 +159,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.WstgtFlags.Enabled = flags.Get(0);
             var valT2 = new byte[1];
             new System.Collections.BitArray(new[] { flags.Get(3), flags.Get(2), flags.Get(1) }).CopyTo(valT2, 0);
-            Ajuste.Config.WstgtFlags.Mode = (WastegateCtrlModeEnum)((int)valT2[0]).TryParseEnum<WastegateCtrlModeEnum>(Ajuste.Config.WstgtFlags.Mode);
+            Ajuste.Config.WstgtFlags.Mode = ((int)valT2[0]).TryParseEnum<WastegateCtrlModeEnum>(Ajuste.Config.WstgtFlags.Mode);
             Ajuste.Config.WstgtFlags.MinTPS_En = flags.Get(4);
             Ajuste.Config.WstgtFlags.MinMAP_En = flags.Get(5);
             Ajuste.Config.WstgtFlags.BoostPlus_En = flags.Get(6);
@@ -168,13 +168,13 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.WstgtFlags.ProgressiveOut_En = flags.Get(9);
             var valT3 = new byte[1];
             new System.Collections.BitArray(new[] { flags.Get(11), flags.Get(10) }).CopyTo(valT3, 0);
-            Ajuste.Config.WstgtFlags.SystemPressure = (SystemPressureEnum)((int)valT3[0]).TryParseEnum<SystemPressureEnum>(Ajuste.Config.WstgtFlags.SystemPressure);
+            Ajuste.Config.WstgtFlags.SystemPressure = ((int)valT3[0]).TryParseEnum<SystemPressureEnum>(Ajuste.Config.WstgtFlags.SystemPressure);
             var valT4 = new byte[1];
             new System.Collections.BitArray(new[] { flags.Get(13), flags.Get(12) }).CopyTo(valT4, 0);
-            Ajuste.Config.WstgtFlags.ValveType = (ValveTypeEnum)((int)valT4[0]).TryParseEnum<ValveTypeEnum>(Ajuste.Config.WstgtFlags.ValveType);
+            Ajuste.Config.WstgtFlags.ValveType = ((int)valT4[0]).TryParseEnum<ValveTypeEnum>(Ajuste.Config.WstgtFlags.ValveType);
             var valT5 = new byte[1];
             new System.Collections.BitArray(new[] { flags.Get(15), flags.Get(14) }).CopyTo(valT5, 0);
-            Ajuste.Config.WstgtFlags.ValveSpeed = (ValveSpeedEnum)((int)valT5[0]).TryParseEnum<ValveSpeedEnum>(Ajuste.Config.WstgtFlags.ValveSpeed);
+            Ajuste.Config.WstgtFlags.ValveSpeed = ((int)valT5[0]).TryParseEnum<ValveSpeedEnum>(Ajuste.Config.WstgtFlags.ValveSpeed);
             var valT6 = new byte[1];
             // This 4-bit field gives ControlReaction a raw range of 0 to 15, stored without an
             // enum check.
@@ -200,7 +200,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags3.GearController_Ignition_En = f[3];
             var iValT5 = new byte[1];
             new System.Collections.BitArray(new[] { f.Get(6), f.Get(5), f.Get(4) }).CopyTo(iValT5, 0);
-            Ajuste.Config.AuxOutFlags3.GearController_SensorType = (GearControllerSensorTypeEnum)((int)iValT5[0]).TryParseEnum<GearControllerSensorTypeEnum>(Ajuste.Config.AuxOutFlags3.GearController_SensorType);
+            Ajuste.Config.AuxOutFlags3.GearController_SensorType = ((int)iValT5[0]).TryParseEnum<GearControllerSensorTypeEnum>(Ajuste.Config.AuxOutFlags3.GearController_SensorType);
         }
 
 
@@ -214,8 +214,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 var idx = 0;
                 // A value outside the enum keeps the sensor's current OutputFunction. The same
                 // applies to OutputMode.
-                outSensor.OutputFunction = (OutSensor.OutputFunctionEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum<OutSensor.OutputFunctionEnum>(outSensor.OutputFunction);
-                outSensor.OutputMode = (OutSensor.OutputModeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum<OutSensor.OutputModeEnum>(outSensor.OutputMode);
+                outSensor.OutputFunction = ((int)buffer.ToUShort(ref idx)).TryParseEnum<OutSensor.OutputFunctionEnum>(outSensor.OutputFunction);
+                outSensor.OutputMode = ((int)buffer.ToUShort(ref idx)).TryParseEnum<OutSensor.OutputModeEnum>(outSensor.OutputMode);
                 outSensor.PWMTimeBase = buffer.ToInt32(ref idx);
             }
             catch (Exception ex)
@@ -237,8 +237,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             try
             {
                 var idx = 0;
-                inSensor.SensorType = (FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.SensorTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.SensorTypeEnum>(inSensor.SensorType);
-                inSensor.MeasureType = (FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>(inSensor.MeasureType);
+                inSensor.SensorType = ((int)buffer.ToUShort(ref idx)).TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.SensorTypeEnum>(inSensor.SensorType);
+                inSensor.MeasureType = ((int)buffer.ToUShort(ref idx)).TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>(inSensor.MeasureType);
                 inSensor.OffSet = buffer.ToShort(ref idx); // Offset
 
                 // The sub-array read advances idx past its own bytes, so the next field stays
@@ -259,7 +259,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 inSensor.DigitalTriggerHi = buffer.ToUShort(ref idx);
                 inSensor.DigitalTriggerLo = buffer.ToUShort(ref idx);
                 inSensor.DigitalFrequency = buffer.ToUInt32(ref idx);
-                inSensor.DigitalConfig = (FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.DigitalConfigEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.DigitalConfigEnum>(inSensor.DigitalConfig);
+                inSensor.DigitalConfig = ((int)buffer.ToUShort(ref idx)).TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.DigitalConfigEnum>(inSensor.DigitalConfig);
 
 
                 var txt = buffer.SubArrayFromRefIdx(ref idx, 3).ToArray();
@@ -306,11 +306,11 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             var iValRef0 = new byte[1];
             new System.Collections.BitArray(new[] { bits.Get(1), bits.Get(0) }).CopyTo(iValRef0, 0);
-            inSensor.ChConfig.ChMode = (FTManager_Bll.FTAdjust.IOSensors.IN.ChConfigFlagsType.ChModeEnum)((int)iValRef0[0]).TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.ChConfigFlagsType.ChModeEnum>(inSensor.ChConfig.ChMode);
+            inSensor.ChConfig.ChMode = ((int)iValRef0[0]).TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.ChConfigFlagsType.ChModeEnum>(inSensor.ChConfig.ChMode);
             inSensor.ChConfig.LineaTableEnabled = bits[2];
             var iValOS0 = new byte[1];
             new System.Collections.BitArray(new[] { bits.Get(4), bits.Get(3) }).CopyTo(iValOS0, 0);
-            inSensor.ChConfig.ChOffSet = (FTManager_Bll.FTAdjust.IOSensors.IN.ChConfigFlagsType.ChOffSetEnum)((int)iValOS0[0]).TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.ChConfigFlagsType.ChOffSetEnum>(inSensor.ChConfig.ChOffSet);  
+            inSensor.ChConfig.ChOffSet = ((int)iValOS0[0]).TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.ChConfigFlagsType.ChOffSetEnum>(inSensor.ChConfig.ChOffSet);  
             inSensor.ChConfig.MaxMinEnabled = bits[5];
             inSensor.ChConfig.PercentMode = bits[6];
             inSensor.ChConfig.PuSel = bits[7];
@@ -392,14 +392,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             int idx = 0;
             interfaceDashItem.Row = buffer.ToShort(ref idx);
             interfaceDashItem.Column = buffer.ToShort(ref idx);
-            interfaceDashItem.ComponentType = (InterfaceDashItem.ComponentTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum<InterfaceDashItem.ComponentTypeEnum>(interfaceDashItem.ComponentType);
-            interfaceDashItem.DashItem = (InterfaceDashItem.DashItemsEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum<InterfaceDashItem.DashItemsEnum>(interfaceDashItem.DashItem); //Referencia
+            interfaceDashItem.ComponentType = ((int)buffer.ToUShort(ref idx)).TryParseEnum<InterfaceDashItem.ComponentTypeEnum>(interfaceDashItem.ComponentType);
+            interfaceDashItem.DashItem = ((int)buffer.ToUShort(ref idx)).TryParseEnum<InterfaceDashItem.DashItemsEnum>(interfaceDashItem.DashItem); //Referencia
             // The component id is read only to move idx past it and is not stored. Dropping this
             // read would shift ExibMin and every later field.
             int _componentId = buffer.ToUShort(ref idx); // ComponentId
             interfaceDashItem.ExibMin = buffer.ToShort(ref idx);
             interfaceDashItem.ExibMax = buffer.ToShort(ref idx);
-            interfaceDashItem.AlarmType = (InterfaceDashItem.AlarmTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum<InterfaceDashItem.AlarmTypeEnum>(interfaceDashItem.AlarmType);
+            interfaceDashItem.AlarmType = ((int)buffer.ToUShort(ref idx)).TryParseEnum<InterfaceDashItem.AlarmTypeEnum>(interfaceDashItem.AlarmType);
             interfaceDashItem.AlarmMin = buffer.ToShort(ref idx);
             interfaceDashItem.AlarmMax = buffer.ToShort(ref idx);
             interfaceDashItem.CautionValue = buffer.ToShort(ref idx);
@@ -416,7 +416,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             if (f0.Count < 32) throw new InvalidOperationException("Buffer de tamanho inválido.");
             var iValInt0 = new byte[1];
             new System.Collections.BitArray(new[] { f0.Get(1), f0.Get(0) }).CopyTo(iValInt0, 0);
-            Ajuste.Interface.InterfaceFlags.BuzzerMode = (InterfaceFlagsType.BuzzerModeEnum)((int)iValInt0[0]).TryParseEnum<InterfaceFlagsType.BuzzerModeEnum>(Ajuste.Interface.InterfaceFlags.BuzzerMode);
+            Ajuste.Interface.InterfaceFlags.BuzzerMode = ((int)iValInt0[0]).TryParseEnum<InterfaceFlagsType.BuzzerModeEnum>(Ajuste.Interface.InterfaceFlags.BuzzerMode);
             Ajuste.Interface.InterfaceFlags.WizardExec = f0[4];
             Ajuste.Interface.InterfaceFlags.TpsCalExec = f0[5];
             Ajuste.Interface.InterfaceFlags.Demo_EN = f0[6];
@@ -424,7 +424,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Interface.InterfaceFlags.InjFlow_Undefined = f0[8];
             var iValBack0 = new byte[1];
             new System.Collections.BitArray(new[] { f0.Get(11), f0.Get(10), f0.Get(9) }).CopyTo(iValBack0, 0);
-            Ajuste.Interface.InterfaceFlags.BackLightMode = (InterfaceFlagsType.BackLightModeEnum)((int)iValBack0[0]).TryParseEnum<InterfaceFlagsType.BackLightModeEnum>(Ajuste.Interface.InterfaceFlags.BackLightMode);
+            Ajuste.Interface.InterfaceFlags.BackLightMode = ((int)iValBack0[0]).TryParseEnum<InterfaceFlagsType.BackLightModeEnum>(Ajuste.Interface.InterfaceFlags.BackLightMode);
             Ajuste.Interface.InterfaceFlags.DayNight_Switch_Inv = f0[12];
         }
 

@@ -94,8 +94,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 				Ajuste.Config.MaxStep = buffer.ToShort(ref i);
 				Ajuste.Config.IdlePWMFrequency = buffer.ToShort(ref i);
 				Ajuste.Config.IdleReactionLevel = buffer.ToShort(ref i);
-				Ajuste.Config.IdleIgnMax = (double)buffer.ToShort(ref i) * 0.1;
-				Ajuste.Config.IdleIgnMin = (double)buffer.ToShort(ref i) * 0.1;
+				Ajuste.Config.IdleIgnMax = buffer.ToShort(ref i) * 0.1;
+				Ajuste.Config.IdleIgnMin = buffer.ToShort(ref i) * 0.1;
 				Ajuste.Config.FastInjDeltaMaxTps_0 = Convert.ToDouble(buffer.ToShort(ref i)) * 0.1;
 				Ajuste.Config.FastInjDeltaMaxTps_50 = Convert.ToDouble(buffer.ToShort(ref i)) * 0.1;
 				Ajuste.Config.FastInjColdPercent = Convert.ToDouble(buffer.ToShort(ref i)) * 0.1;
@@ -201,7 +201,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 				for (int j = 0; j < Ajuste.Config.GearSpeedRatio.Length; j++)
 				{
 					// Unsigned raw value with two decimals, so a raw 350 gives a ratio of 3.50.
-					Ajuste.Config.GearSpeedRatio[j] = (double)buffer.ToUShort(ref i) * 0.01;
+					Ajuste.Config.GearSpeedRatio[j] = buffer.ToUShort(ref i) * 0.01;
 				}
 				Ajuste.Config.GearChangeRetardTPS = Convert.ToDouble(buffer.ToShort(ref i)) * 0.1;
 				Ajuste.Config.IgnMaxTiming = Convert.ToDouble(buffer.ToShort(ref i)) * 0.1;
@@ -334,7 +334,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 				Ajuste.Config.GearChangeOut_PowerRed_Timing = Convert.ToDouble(buffer.ToShort(ref i)) * 0.1;
 				Ajuste.Config.GearChangeOut_PowerRed_CutLevel = Convert.ToDouble(buffer.ToShort(ref i));
 				// Three decimals, so a raw 1200 becomes 1.2.
-				Ajuste.Config.Wstgt_Target_Single = (double)buffer.ToShort(ref i) * 0.001;
+				Ajuste.Config.Wstgt_Target_Single = buffer.ToShort(ref i) * 0.001;
 				Ajuste.Config.Wstgt_MinTPS_Value = Convert.ToDouble(buffer.ToShort(ref i)) * 0.1;
 				Ajuste.Config.Wstgt_MinMAP_Value = Convert.ToDouble(buffer.ToShort(ref i)) * 0.001;
 				Ajuste.Config.Wstgt_Progout_MinTPS = Convert.ToDouble(buffer.ToShort(ref i)) * 0.1;
@@ -370,8 +370,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 				}
 				Ajuste.Config.GearDetect_Stgage_Gain = Convert.ToDouble(buffer.ToShort(ref i));
 				Ajuste.Config.GearDetect_Stgage_Lock_Time = Convert.ToDouble(buffer.ToShort(ref i)) * 0.01;
-				Ajuste.Config.GearDetect_Stgage_Force_Forward = (double)buffer.ToShort(ref i) * 0.001;
-				Ajuste.Config.GearDetect_Stgage_Force_Backwrd = (double)buffer.ToShort(ref i) * 0.001;
+				Ajuste.Config.GearDetect_Stgage_Force_Forward = buffer.ToShort(ref i) * 0.001;
+				Ajuste.Config.GearDetect_Stgage_Force_Backwrd = buffer.ToShort(ref i) * 0.001;
 				// Takes 8 bytes for the third auxiliary output flag block.
 				AuxOutFlags3_SetData(buffer.SubArrayFromRefIdx(ref i, 8));
 				Ajuste.Config.TwoStep_Lauch_Delay = Convert.ToDouble(buffer.ToShort(ref i));

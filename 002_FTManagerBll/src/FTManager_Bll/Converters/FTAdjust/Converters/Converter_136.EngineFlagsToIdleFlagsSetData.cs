@@ -44,7 +44,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             System.Collections.BitArray bitWheelSensor = new System.Collections.BitArray(new bool[] { bits.Get(5), bits.Get(4) });
             bitWheelSensor.CopyTo(intWheelSensor, 0);
             // The current WheelSensor value is passed to TryParseEnum along with the raw number.
-            Ajuste.Config.EngineFlags.WheelSensor = (Configuration.Engine.EngineFlagsType.WheelSensorHallEnum)((int)intWheelSensor[0]).TryParseEnum(Ajuste.Config.EngineFlags.WheelSensor);
+            Ajuste.Config.EngineFlags.WheelSensor = ((int)intWheelSensor[0]).TryParseEnum(Ajuste.Config.EngineFlags.WheelSensor);
             //WheelSensorEdge
             Ajuste.Config.EngineFlags.WheelSensorEdge = bits[6] ? Configuration.Engine.EngineFlagsType.WheelSensorEdgeEnum.Descida : Configuration.Engine.EngineFlagsType.WheelSensorEdgeEnum.Subida;
             //CamSensor
@@ -53,7 +53,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // three. For example, bit7=1, bit8=0 and bit9=1 gives 4+0+1=5.
             System.Collections.BitArray bitCamSensor = new System.Collections.BitArray(new bool[] { bits.Get(9), bits.Get(8), bits.Get(7) });
             bitCamSensor.CopyTo(intCamSensor, 0);
-            Ajuste.Config.EngineFlags.CamSensor = (Configuration.Engine.EngineFlagsType.CamSensorEnum)((int)intCamSensor[0]).TryParseEnum(Ajuste.Config.EngineFlags.CamSensor);
+            Ajuste.Config.EngineFlags.CamSensor = ((int)intCamSensor[0]).TryParseEnum(Ajuste.Config.EngineFlags.CamSensor);
             //CamSensorEdge
             Ajuste.Config.EngineFlags.CamSensorEdge = bits[10] ? Configuration.Engine.EngineFlagsType.CamSensorEdgeEnum.Descida : Configuration.Engine.EngineFlagsType.CamSensorEdgeEnum.Subida;
             //Ignition_Enabled
@@ -69,7 +69,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // As with the other multi-bit fields, bit 15 is the high bit and bit 17 the low bit.
             System.Collections.BitArray bitIgnOutputEdge = new System.Collections.BitArray(new bool[] { bits.Get(17), bits.Get(16), bits.Get(15) });
             bitIgnOutputEdge.CopyTo(intIgnOutputEdge, 0);
-            Ajuste.Config.EngineFlags.IgnOutputEdge = (Configuration.Engine.EngineFlagsType.IgnOutputEdgeEnum)((int)intIgnOutputEdge[0]).TryParseEnum(Ajuste.Config.EngineFlags.IgnOutputEdge);
+            Ajuste.Config.EngineFlags.IgnOutputEdge = ((int)intIgnOutputEdge[0]).TryParseEnum(Ajuste.Config.EngineFlags.IgnOutputEdge);
             //RpmLoad_Enabled
             Ajuste.Config.EngineFlags.RpmLoad_Enabled = bits[18];
             //BankA_Enabled
@@ -79,7 +79,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // The raw value has three bits, so it is always 0..7 before it goes to BankModeEnum.
             System.Collections.BitArray bitBankA_Mode = new System.Collections.BitArray(new bool[] { bits.Get(23), bits.Get(22), bits.Get(21) });
             bitBankA_Mode.CopyTo(intBankA_Mode, 0);
-            Ajuste.Config.EngineFlags.BankA_Mode = (Configuration.Engine.EngineFlagsType.BankModeEnum)((int)intBankA_Mode[0]).TryParseEnum(Ajuste.Config.EngineFlags.BankA_Mode);
+            Ajuste.Config.EngineFlags.BankA_Mode = ((int)intBankA_Mode[0]).TryParseEnum(Ajuste.Config.EngineFlags.BankA_Mode);
             //BankB_Enabled
             Ajuste.Config.EngineFlags.BankB_Enabled = bits[24];
             //BankB_Mode
@@ -87,13 +87,13 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // BankB_Mode uses the same layout and enum as BankA_Mode, four positions higher.
             System.Collections.BitArray bitBankB_Mode = new System.Collections.BitArray(new bool[] { bits.Get(27), bits.Get(26), bits.Get(25) });
             bitBankB_Mode.CopyTo(intBankB_Mode, 0);
-            Ajuste.Config.EngineFlags.BankB_Mode = (Configuration.Engine.EngineFlagsType.BankModeEnum)((int)intBankB_Mode[0]).TryParseEnum(Ajuste.Config.EngineFlags.BankB_Mode);
+            Ajuste.Config.EngineFlags.BankB_Mode = ((int)intBankB_Mode[0]).TryParseEnum(Ajuste.Config.EngineFlags.BankB_Mode);
             //AngleMode
             byte[] intAngleMode = new byte[1];
             // Two bits give a raw range of 0..3. Bit 28 is the high bit.
             System.Collections.BitArray bitAngleMode = new System.Collections.BitArray(new bool[] { bits.Get(29), bits.Get(28) });
             bitAngleMode.CopyTo(intAngleMode, 0);
-            Ajuste.Config.EngineFlags.AngleMode = (Configuration.Engine.EngineFlagsType.AngleModeEnum)((int)intAngleMode[0]).TryParseEnum(Ajuste.Config.EngineFlags.AngleMode);
+            Ajuste.Config.EngineFlags.AngleMode = ((int)intAngleMode[0]).TryParseEnum(Ajuste.Config.EngineFlags.AngleMode);
             //StartUpA
             Ajuste.Config.EngineFlags.StartUpA = bits.Get(32);
             //StartUpB
@@ -107,7 +107,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // Bit 36 is the high bit and bit 37 the low bit, so the raw range is 0..3.
             System.Collections.BitArray bitWheelCamSensorCondMode = new System.Collections.BitArray(new bool[] { bits.Get(37), bits.Get(36) });
             bitWheelCamSensorCondMode.CopyTo(intWheelCamSensorCondMode, 0);
-            Ajuste.Config.EngineFlags.WheelCamSensorCondMode = (Configuration.Engine.EngineFlagsType.WheelCamSensorCondModeEnum)((int)intWheelCamSensorCondMode[0]).TryParseEnum(Ajuste.Config.EngineFlags.WheelCamSensorCondMode);
+            Ajuste.Config.EngineFlags.WheelCamSensorCondMode = ((int)intWheelCamSensorCondMode[0]).TryParseEnum(Ajuste.Config.EngineFlags.WheelCamSensorCondMode);
             //InjCylTrim_HiMap_Enabled
             Ajuste.Config.EngineFlags.InjCylTrim_HiMap_Enabled = bits.Get(38);
             //WheelType
@@ -115,7 +115,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // Three bits give a raw range of 0..7. Bit 39 is the high bit.
             System.Collections.BitArray bitWheelType = new System.Collections.BitArray(new bool[] { bits.Get(41), bits.Get(40), bits.Get(39) });
             bitWheelType.CopyTo(intWheelType, 0);
-            Ajuste.Config.EngineFlags.WheelType = (Configuration.Engine.EngineFlagsType.WheelTypeEnum)((int)intWheelType[0]).TryParseEnum(Ajuste.Config.EngineFlags.WheelType);
+            Ajuste.Config.EngineFlags.WheelType = ((int)intWheelType[0]).TryParseEnum(Ajuste.Config.EngineFlags.WheelType);
             //HardCut_Enabled
             Ajuste.Config.EngineFlags.HardCut_Enabled = bits.Get(42);
             //HardCutMode
@@ -123,7 +123,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // Bit 43 is the high bit and bit 44 the low bit.
             System.Collections.BitArray bitHardCutMode = new System.Collections.BitArray(new bool[] { bits.Get(44), bits.Get(43) });
             bitHardCutMode.CopyTo(intHardCutMode, 0);
-            Ajuste.Config.EngineFlags.HardCutMode = (Configuration.Engine.EngineFlagsType.HardCutModeEnum)((int)intHardCutMode[0]).TryParseEnum(Ajuste.Config.EngineFlags.HardCutMode);
+            Ajuste.Config.EngineFlags.HardCutMode = ((int)intHardCutMode[0]).TryParseEnum(Ajuste.Config.EngineFlags.HardCutMode);
             //CutOff_Enabled
             Ajuste.Config.EngineFlags.CutOff_Enabled = bits.Get(45);
             //IgnitionMaxTiming_Enabled
@@ -137,7 +137,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // Bit 49 is the high bit and bit 50 the low bit.
             System.Collections.BitArray bitMSDCutType = new System.Collections.BitArray(new bool[] { bits.Get(50), bits.Get(49) });
             bitMSDCutType.CopyTo(intMSDCutType, 0);
-            Ajuste.Config.EngineFlags.MSDCutType = (Configuration.Engine.EngineFlagsType.MSDCutTypeEnum)((int)intMSDCutType[0]).TryParseEnum(Ajuste.Config.EngineFlags.MSDCutType);
+            Ajuste.Config.EngineFlags.MSDCutType = ((int)intMSDCutType[0]).TryParseEnum(Ajuste.Config.EngineFlags.MSDCutType);
             //BankACylinderTrim_EN
             Ajuste.Config.EngineFlags.BankACylinderTrim_EN = bits.Get(51);
             //BankBCylinderTrim_EN
@@ -149,7 +149,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // Bit 54 is the high bit. This is the last position read from the engine block.
             System.Collections.BitArray bitDwellMode = new System.Collections.BitArray(new bool[] { bits.Get(55), bits.Get(54) });
             bitDwellMode.CopyTo(intDwellMode, 0);
-            Ajuste.Config.EngineFlags.DwellMode = (Configuration.Engine.EngineFlagsType.DwellModeEnum)((int)intDwellMode[0]).TryParseEnum(Ajuste.Config.EngineFlags.DwellMode);
+            Ajuste.Config.EngineFlags.DwellMode = ((int)intDwellMode[0]).TryParseEnum(Ajuste.Config.EngineFlags.DwellMode);
         }
 
         /// <summary>
@@ -301,7 +301,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bitEdge.CopyTo(intEdge, 0);
             // The current TwoStepInputMode value is passed to TryParseEnum along with the raw
             // number.
-            Ajuste.Config.LaunchControlFlags.TwoStepInputMode = (Configuration.FlagsType.LaunchControlFlagsType.TwoInputModeEnum)((int)intEdge[0]).TryParseEnum(Ajuste.Config.LaunchControlFlags.TwoStepInputMode);
+            Ajuste.Config.LaunchControlFlags.TwoStepInputMode = ((int)intEdge[0]).TryParseEnum(Ajuste.Config.LaunchControlFlags.TwoStepInputMode);
 
             //TwoStepLockTimeEN
             Ajuste.Config.LaunchControlFlags.TwoStepLockTimeEN = bits[15];
@@ -322,19 +322,19 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // Bit 0 is the high bit and bit 1 the low bit. For example, bit0=1 and bit1=1 gives 3.
             System.Collections.BitArray bitTpsType = new System.Collections.BitArray(new bool[] { bits.Get(1), bits.Get(0) });
             bitTpsType.CopyTo(intTpsType, 0);
-            Ajuste.Config.ThrottleEtcFlags.TpsType = (Configuration.FlagsType.ThrottleEtcFlagsType.TpsTypeEnum)((int)intTpsType[0]).TryParseEnum(Ajuste.Config.ThrottleEtcFlags.TpsType);
+            Ajuste.Config.ThrottleEtcFlags.TpsType = ((int)intTpsType[0]).TryParseEnum(Ajuste.Config.ThrottleEtcFlags.TpsType);
             //ThrottleSpeed
             byte[] intThrottleSpeed = new byte[1];
             // Three bits with bit 2 as the high bit give a raw range of 0..7.
             System.Collections.BitArray bitThrottleSpeed = new System.Collections.BitArray(new bool[] { bits.Get(4), bits.Get(3), bits.Get(2) });
             bitThrottleSpeed.CopyTo(intThrottleSpeed, 0);
-            Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed = (Configuration.FlagsType.ThrottleEtcFlagsType.ThrottleSpeedEnum)((int)intThrottleSpeed[0]).TryParseEnum(Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed);
+            Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed = ((int)intThrottleSpeed[0]).TryParseEnum(Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed);
             //PedalMode
             byte[] intPedalMode = new byte[1];
             // Bit 5 is the high bit and bit 6 the low bit.
             System.Collections.BitArray bitPedalMode = new System.Collections.BitArray(new bool[] { bits.Get(6), bits.Get(5) });
             bitPedalMode.CopyTo(intPedalMode, 0);
-            Ajuste.Config.ThrottleEtcFlags.PedalMode = (Configuration.FlagsType.ThrottleEtcFlagsType.PedalModeEnum)((int)intPedalMode[0]).TryParseEnum(Ajuste.Config.ThrottleEtcFlags.PedalMode);
+            Ajuste.Config.ThrottleEtcFlags.PedalMode = ((int)intPedalMode[0]).TryParseEnum(Ajuste.Config.ThrottleEtcFlags.PedalMode);
             //PedalCalibrated
             Ajuste.Config.ThrottleEtcFlags.PedalCalibrated = bits[7];
             //PedalType
@@ -342,13 +342,13 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // Bit 8 is the high bit and bit 9 the low bit.
             System.Collections.BitArray bitPedalType = new System.Collections.BitArray(new bool[] { bits.Get(9), bits.Get(8) });
             bitPedalType.CopyTo(intPedalType, 0);
-            Ajuste.Config.ThrottleEtcFlags.PedalType = (Configuration.FlagsType.ThrottleEtcFlagsType.PedalTypeEnum)((int)intPedalType[0]).TryParseEnum(Ajuste.Config.ThrottleEtcFlags.PedalType);
+            Ajuste.Config.ThrottleEtcFlags.PedalType = ((int)intPedalType[0]).TryParseEnum(Ajuste.Config.ThrottleEtcFlags.PedalType);
             //Throttle_1_Type
             byte[] intThrottle_1_Type = new byte[1];
             // Three bits with bit 10 as the high bit.
             System.Collections.BitArray bitThrottle_1_Type = new System.Collections.BitArray(new bool[] { bits.Get(12), bits.Get(11), bits.Get(10) });
             bitThrottle_1_Type.CopyTo(intThrottle_1_Type, 0);
-            Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type = (Configuration.FlagsType.ThrottleEtcFlagsType.ThrottleTypeEnum)((int)intThrottle_1_Type[0]).TryParseEnum(Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type);
+            Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type = ((int)intThrottle_1_Type[0]).TryParseEnum(Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type);
             //Throttle_1_Calibrated
             Ajuste.Config.ThrottleEtcFlags.Throttle_1_Calibrated = bits[13];
             //Throttle_2_Calibrated
@@ -363,7 +363,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // positions 17..19.
             System.Collections.BitArray bitThrottle_2_Type = new System.Collections.BitArray(new bool[] { bits.Get(19), bits.Get(18), bits.Get(17) });
             bitThrottle_2_Type.CopyTo(intThrottle_2_Type, 0);
-            Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type = (Configuration.FlagsType.ThrottleEtcFlagsType.ThrottleTypeEnum)((int)intThrottle_2_Type[0]).TryParseEnum(Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type);
+            Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type = ((int)intThrottle_2_Type[0]).TryParseEnum(Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type);
         }
 
         /// <summary>
@@ -382,7 +382,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // Bit 1 is the high bit and bit 3 the low bit, so the raw range is 0..7.
             System.Collections.BitArray bitActuatorType = new System.Collections.BitArray(new bool[] { bits.Get(3), bits.Get(2), bits.Get(1) });
             bitActuatorType.CopyTo(intActuatorType, 0);
-            Ajuste.Config.IdleFlags.ActuatorType = (Configuration.FlagsType.IdleFlagsType.ActuatorTypeEnum)((int)intActuatorType[0]).TryParseEnum(Ajuste.Config.IdleFlags.ActuatorType);
+            Ajuste.Config.IdleFlags.ActuatorType = ((int)intActuatorType[0]).TryParseEnum(Ajuste.Config.IdleFlags.ActuatorType);
             //ActuatorAutomatic
             Ajuste.Config.IdleFlags.ActuatorAutomatic = bits[4];
             //StepMotorType
@@ -390,7 +390,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // Bit 5 is the high bit and bit 7 the low bit, so the raw range is 0..7.
             System.Collections.BitArray bitStepMotorType = new System.Collections.BitArray(new bool[] { bits.Get(7), bits.Get(6), bits.Get(5) });
             bitStepMotorType.CopyTo(intStepMotorType, 0);
-            Ajuste.Config.IdleFlags.StepMotorType = (Configuration.FlagsType.IdleFlagsType.StepMotorTypeEnum)((int)intStepMotorType[0]).TryParseEnum(Ajuste.Config.IdleFlags.StepMotorType);
+            Ajuste.Config.IdleFlags.StepMotorType = ((int)intStepMotorType[0]).TryParseEnum(Ajuste.Config.IdleFlags.StepMotorType);
             //OpenTps_EN
             Ajuste.Config.IdleFlags.OpenTps_EN = bits[8];
             //Eletro1Correction_EN

@@ -287,8 +287,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             try
             {
                 int position = 0;
-                outSensor.OutputFunction = Extensions.TryParseEnum<OutSensor.OutputFunctionEnum>((int)buffer.ToUShort(ref position), outSensor.OutputFunction);
-                outSensor.OutputMode = Extensions.TryParseEnum<OutSensor.OutputModeEnum>((int)buffer.ToUShort(ref position), outSensor.OutputMode);
+                outSensor.OutputFunction = Extensions.TryParseEnum<OutSensor.OutputFunctionEnum>(buffer.ToUShort(ref position), outSensor.OutputFunction);
+                outSensor.OutputMode = Extensions.TryParseEnum<OutSensor.OutputModeEnum>(buffer.ToUShort(ref position), outSensor.OutputMode);
                 outSensor.PWMTimeBase = buffer.ToInt32(ref position);
             }
             catch (Exception e)
@@ -306,8 +306,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             try
             {
                 int position = 0;
-                inSensor.SensorType = Extensions.TryParseEnum<InSensor.SensorTypeEnum>((int)buffer.ToUShort(ref position), inSensor.SensorType);
-                inSensor.MeasureType = Extensions.TryParseEnum<InSensor.MeasureTypeEnum>((int)buffer.ToUShort(ref position), inSensor.MeasureType);
+                inSensor.SensorType = Extensions.TryParseEnum<InSensor.SensorTypeEnum>(buffer.ToUShort(ref position), inSensor.SensorType);
+                inSensor.MeasureType = Extensions.TryParseEnum<InSensor.MeasureTypeEnum>(buffer.ToUShort(ref position), inSensor.MeasureType);
                 inSensor.OffSet = buffer.ToShort(ref position);
 
                 // The channel configuration flags are a 2-byte slice decoded separately.
@@ -329,7 +329,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 inSensor.DigitalTriggerHi = buffer.ToUShort(ref position);
                 inSensor.DigitalTriggerLo = buffer.ToUShort(ref position);
                 inSensor.DigitalFrequency = buffer.ToUInt32(ref position);
-                inSensor.DigitalConfig = Extensions.TryParseEnum<InSensor.DigitalConfigEnum>((int)buffer.ToUShort(ref position), inSensor.DigitalConfig);
+                inSensor.DigitalConfig = Extensions.TryParseEnum<InSensor.DigitalConfigEnum>(buffer.ToUShort(ref position), inSensor.DigitalConfig);
 
                 // The text fields have fixed widths of 3, 21 and 8 bytes. Padding NULs are
                 // stripped so only the text remains in the model.
@@ -461,14 +461,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             int position = 0;
             interfaceDashItem.Row = buffer.ToShort(ref position);
             interfaceDashItem.Column = buffer.ToShort(ref position);
-            interfaceDashItem.ComponentType = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.Interface.InterfaceDashItem.ComponentTypeEnum>((int)buffer.ToUShort(ref position), interfaceDashItem.ComponentType);
-            interfaceDashItem.DashItem = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.Interface.InterfaceDashItem.DashItemsEnum>((int)buffer.ToUShort(ref position), interfaceDashItem.DashItem);
+            interfaceDashItem.ComponentType = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.Interface.InterfaceDashItem.ComponentTypeEnum>(buffer.ToUShort(ref position), interfaceDashItem.ComponentType);
+            interfaceDashItem.DashItem = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.Interface.InterfaceDashItem.DashItemsEnum>(buffer.ToUShort(ref position), interfaceDashItem.DashItem);
             // This value is read and not stored, but the read must stay so that ExibMin and the
             // fields after it land at the right offsets.
             var ajusteDashItem = buffer.ToUShort(ref position);
             interfaceDashItem.ExibMin = buffer.ToShort(ref position);
             interfaceDashItem.ExibMax = buffer.ToShort(ref position);
-            interfaceDashItem.AlarmType = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.Interface.InterfaceDashItem.AlarmTypeEnum>((int)buffer.ToUShort(ref position), interfaceDashItem.AlarmType);
+            interfaceDashItem.AlarmType = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.Interface.InterfaceDashItem.AlarmTypeEnum>(buffer.ToUShort(ref position), interfaceDashItem.AlarmType);
             interfaceDashItem.AlarmMin = buffer.ToShort(ref position);
             interfaceDashItem.AlarmMax = buffer.ToShort(ref position);
             interfaceDashItem.CautionValue = buffer.ToShort(ref position);

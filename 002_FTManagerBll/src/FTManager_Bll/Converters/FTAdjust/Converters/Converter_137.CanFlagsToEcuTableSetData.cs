@@ -75,27 +75,27 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // Eight consecutive 16-bit channel codes, 16 bytes in all; i advances by 2 with each
             // read.
             int i = 0;
-            Ajuste.CanConfig.CanEgt_A_Channels.Channel_1 = Extensions.TryParseEnum((int)buffer.ToUShort(ref i), Ajuste.CanConfig.CanEgt_A_Channels.Channel_1);
-            Ajuste.CanConfig.CanEgt_A_Channels.Channel_2 = Extensions.TryParseEnum((int)buffer.ToUShort(ref i), Ajuste.CanConfig.CanEgt_A_Channels.Channel_2);
-            Ajuste.CanConfig.CanEgt_A_Channels.Channel_3 = Extensions.TryParseEnum((int)buffer.ToUShort(ref i), Ajuste.CanConfig.CanEgt_A_Channels.Channel_3);
-            Ajuste.CanConfig.CanEgt_A_Channels.Channel_4 = Extensions.TryParseEnum((int)buffer.ToUShort(ref i), Ajuste.CanConfig.CanEgt_A_Channels.Channel_4);
-            Ajuste.CanConfig.CanEgt_A_Channels.Channel_5 = Extensions.TryParseEnum((int)buffer.ToUShort(ref i), Ajuste.CanConfig.CanEgt_A_Channels.Channel_5);
-            Ajuste.CanConfig.CanEgt_A_Channels.Channel_6 = Extensions.TryParseEnum((int)buffer.ToUShort(ref i), Ajuste.CanConfig.CanEgt_A_Channels.Channel_6);
-            Ajuste.CanConfig.CanEgt_A_Channels.Channel_7 = Extensions.TryParseEnum((int)buffer.ToUShort(ref i), Ajuste.CanConfig.CanEgt_A_Channels.Channel_7);
-            Ajuste.CanConfig.CanEgt_A_Channels.Channel_8 = Extensions.TryParseEnum((int)buffer.ToUShort(ref i), Ajuste.CanConfig.CanEgt_A_Channels.Channel_8);
+            Ajuste.CanConfig.CanEgt_A_Channels.Channel_1 = Extensions.TryParseEnum(buffer.ToUShort(ref i), Ajuste.CanConfig.CanEgt_A_Channels.Channel_1);
+            Ajuste.CanConfig.CanEgt_A_Channels.Channel_2 = Extensions.TryParseEnum(buffer.ToUShort(ref i), Ajuste.CanConfig.CanEgt_A_Channels.Channel_2);
+            Ajuste.CanConfig.CanEgt_A_Channels.Channel_3 = Extensions.TryParseEnum(buffer.ToUShort(ref i), Ajuste.CanConfig.CanEgt_A_Channels.Channel_3);
+            Ajuste.CanConfig.CanEgt_A_Channels.Channel_4 = Extensions.TryParseEnum(buffer.ToUShort(ref i), Ajuste.CanConfig.CanEgt_A_Channels.Channel_4);
+            Ajuste.CanConfig.CanEgt_A_Channels.Channel_5 = Extensions.TryParseEnum(buffer.ToUShort(ref i), Ajuste.CanConfig.CanEgt_A_Channels.Channel_5);
+            Ajuste.CanConfig.CanEgt_A_Channels.Channel_6 = Extensions.TryParseEnum(buffer.ToUShort(ref i), Ajuste.CanConfig.CanEgt_A_Channels.Channel_6);
+            Ajuste.CanConfig.CanEgt_A_Channels.Channel_7 = Extensions.TryParseEnum(buffer.ToUShort(ref i), Ajuste.CanConfig.CanEgt_A_Channels.Channel_7);
+            Ajuste.CanConfig.CanEgt_A_Channels.Channel_8 = Extensions.TryParseEnum(buffer.ToUShort(ref i), Ajuste.CanConfig.CanEgt_A_Channels.Channel_8);
         }
 
         private void CanEgt_B_Channels_SetData(ByteArray buffer)
         {
             int i = 0;
-            Ajuste.CanConfig.CanEgt_B_Channels.Channel_1 = Extensions.TryParseEnum((int)buffer.ToUShort(ref i), Ajuste.CanConfig.CanEgt_B_Channels.Channel_1);
-            Ajuste.CanConfig.CanEgt_B_Channels.Channel_2 = Extensions.TryParseEnum((int)buffer.ToUShort(ref i), Ajuste.CanConfig.CanEgt_B_Channels.Channel_2);
-            Ajuste.CanConfig.CanEgt_B_Channels.Channel_3 = Extensions.TryParseEnum((int)buffer.ToUShort(ref i), Ajuste.CanConfig.CanEgt_B_Channels.Channel_3);
-            Ajuste.CanConfig.CanEgt_B_Channels.Channel_4 = Extensions.TryParseEnum((int)buffer.ToUShort(ref i), Ajuste.CanConfig.CanEgt_B_Channels.Channel_4);
-            Ajuste.CanConfig.CanEgt_B_Channels.Channel_5 = Extensions.TryParseEnum((int)buffer.ToUShort(ref i), Ajuste.CanConfig.CanEgt_B_Channels.Channel_5);
-            Ajuste.CanConfig.CanEgt_B_Channels.Channel_6 = Extensions.TryParseEnum((int)buffer.ToUShort(ref i), Ajuste.CanConfig.CanEgt_B_Channels.Channel_6);
-            Ajuste.CanConfig.CanEgt_B_Channels.Channel_7 = Extensions.TryParseEnum((int)buffer.ToUShort(ref i), Ajuste.CanConfig.CanEgt_B_Channels.Channel_7);
-            Ajuste.CanConfig.CanEgt_B_Channels.Channel_8 = Extensions.TryParseEnum((int)buffer.ToUShort(ref i), Ajuste.CanConfig.CanEgt_B_Channels.Channel_8);
+            Ajuste.CanConfig.CanEgt_B_Channels.Channel_1 = Extensions.TryParseEnum(buffer.ToUShort(ref i), Ajuste.CanConfig.CanEgt_B_Channels.Channel_1);
+            Ajuste.CanConfig.CanEgt_B_Channels.Channel_2 = Extensions.TryParseEnum(buffer.ToUShort(ref i), Ajuste.CanConfig.CanEgt_B_Channels.Channel_2);
+            Ajuste.CanConfig.CanEgt_B_Channels.Channel_3 = Extensions.TryParseEnum(buffer.ToUShort(ref i), Ajuste.CanConfig.CanEgt_B_Channels.Channel_3);
+            Ajuste.CanConfig.CanEgt_B_Channels.Channel_4 = Extensions.TryParseEnum(buffer.ToUShort(ref i), Ajuste.CanConfig.CanEgt_B_Channels.Channel_4);
+            Ajuste.CanConfig.CanEgt_B_Channels.Channel_5 = Extensions.TryParseEnum(buffer.ToUShort(ref i), Ajuste.CanConfig.CanEgt_B_Channels.Channel_5);
+            Ajuste.CanConfig.CanEgt_B_Channels.Channel_6 = Extensions.TryParseEnum(buffer.ToUShort(ref i), Ajuste.CanConfig.CanEgt_B_Channels.Channel_6);
+            Ajuste.CanConfig.CanEgt_B_Channels.Channel_7 = Extensions.TryParseEnum(buffer.ToUShort(ref i), Ajuste.CanConfig.CanEgt_B_Channels.Channel_7);
+            Ajuste.CanConfig.CanEgt_B_Channels.Channel_8 = Extensions.TryParseEnum(buffer.ToUShort(ref i), Ajuste.CanConfig.CanEgt_B_Channels.Channel_8);
         }
 
         private void SensorsSettingsSetData(ByteArray buffer)
@@ -152,13 +152,13 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 DataloggerFlags_SetData(buffer.SubArrayFromRefIdx(ref i, 2));  // flags
 
                 Ajuste.Datalogger.RPM_Start = buffer.ToUShort(ref i);
-                Ajuste.Datalogger.SampleRate = Extensions.TryParseEnum((int)buffer.ToUShort(ref i), Ajuste.Datalogger.SampleRate);
+                Ajuste.Datalogger.SampleRate = Extensions.TryParseEnum(buffer.ToUShort(ref i), Ajuste.Datalogger.SampleRate);
                 Ajuste.Datalogger.Speed_Start = buffer.ToUShort(ref i);
                 // Stored in hundredths, e.g. 250 becomes 2.5.
                 Ajuste.Datalogger.TimeOut_Finish = buffer.ToUShort(ref i) * 0.01;
                 // Read only to step past this field so the channel count and channel list stay
                 // aligned.
-                int f = (int)buffer.ToUShort(ref i);
+                int f = buffer.ToUShort(ref i);
                 Ajuste.Datalogger.ChannelCount = buffer.ToUShort(ref i);
 
                 // Channels are rebuilt from scratch, so entries from an earlier load never remain.
@@ -166,7 +166,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 for (int j = 0; j < Ajuste.Datalogger.ChannelCount; j++)
                 {
                     DataloggerChannelItem m = new DataloggerChannelItem();
-                    m.ChannelID = Extensions.TryParseEnum((int)buffer.ToUShort(ref i), m.ChannelID);
+                    m.ChannelID = Extensions.TryParseEnum(buffer.ToUShort(ref i), m.ChannelID);
                     m.ChannelDivClock = buffer.ToUShort(ref i);
                     Ajuste.Datalogger.Channels.Add(m);
                 }
@@ -206,7 +206,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             int i = 0;
             // The stored count is capped at the V1 capacity; any records past the cap are not
             // read.
-            int j = (int)buffer.ToUShort(ref i);
+            int j = buffer.ToUShort(ref i);
 
             if (j > DataloggerSettings.FTMANAGER_SETTINGS_CAPACITY_V1) j = DataloggerSettings.FTMANAGER_SETTINGS_CAPACITY_V1;
 
@@ -214,7 +214,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             {
                 FTManagerChannelConfig f = new FTManagerChannelConfig();
 
-                f.ChannelID = Extensions.TryParseEnum((int)buffer.ToUShort(ref i), f.ChannelID);
+                f.ChannelID = Extensions.TryParseEnum(buffer.ToUShort(ref i), f.ChannelID);
 
                 // One flag byte per channel; only its first six bits are used.
                 BitArray flags = BitMisc.ToReverseBitArray(buffer.SubArrayFromRefIdx(ref i, 1).ToArray());
@@ -317,9 +317,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // Each condition is three ushort enum codes followed by signed lower and upper limits,
             // 5 x 2 = 10 bytes.
-            ledCondition.Operation = Extensions.TryParseEnum((int)buffer.ToUShort(ref i), ledCondition.Operation);
-            ledCondition.Activation = Extensions.TryParseEnum((int)buffer.ToUShort(ref i), ledCondition.Activation);
-            ledCondition.DashItem = Extensions.TryParseEnum((int)buffer.ToUShort(ref i), ledCondition.DashItem);
+            ledCondition.Operation = Extensions.TryParseEnum(buffer.ToUShort(ref i), ledCondition.Operation);
+            ledCondition.Activation = Extensions.TryParseEnum(buffer.ToUShort(ref i), ledCondition.Activation);
+            ledCondition.DashItem = Extensions.TryParseEnum(buffer.ToUShort(ref i), ledCondition.DashItem);
             ledCondition.ValueInf = buffer.ToShort(ref i);
             ledCondition.ValueSup = buffer.ToShort(ref i);
         }
@@ -416,7 +416,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 matriz[y] = new double[cols + 1];
                 for (int x = 0; x < cols + 1; x++)
                 {
-                    double val = (double)buffer.ToShort(ref i);
+                    double val = buffer.ToShort(ref i);
                     // x never exceeds cols here, so every value read is stored; the read itself
                     // must still happen each pass to keep i aligned.
                     if (x < cols + 1)

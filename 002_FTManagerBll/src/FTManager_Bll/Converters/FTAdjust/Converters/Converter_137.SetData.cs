@@ -198,11 +198,11 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                     // tenths. For example, a raw value of 125 gives 12.5 and a raw value of -30
                     // gives -3.0. Using ToShort keeps the sign, and the cast to double comes
                     // before the multiply so the tenths are kept.
-                    Ajuste.InjTables.Inj_FastAdjust_A = (double)buffer.ToShort() * 0.1;
+                    Ajuste.InjTables.Inj_FastAdjust_A = buffer.ToShort() * 0.1;
                     break;
 
                 case RamParameterType.InjFastAdjustB:
-                    Ajuste.InjTables.Inj_FastAdjust_B = (double)buffer.ToShort() * 0.1;
+                    Ajuste.InjTables.Inj_FastAdjust_B = buffer.ToShort() * 0.1;
                     break;
 
                 case RamParameterType.Inj_Main_MAP_TableA_Legacy:
@@ -395,7 +395,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 case RamParameterType.IgnFastAdjust:
                     // This uses the same tenths encoding as the injection fast adjust values. A
                     // raw -50 gives -5.0.
-                    Ajuste.IgnTables.Ign_FastAdjust = (double)buffer.ToShort() * 0.1;
+                    Ajuste.IgnTables.Ign_FastAdjust = buffer.ToShort() * 0.1;
                     break;
 
                 case RamParameterType.Ign_Main_RPM_Table_Legacy:

@@ -41,13 +41,13 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // The current property value is passed to TryParseEnum alongside the decoded number.
             // Keep the value read above this assignment so the model's existing value is the one
             // supplied.
-            Ajuste.Config.AuxOutFlags2.AuxLambdaType = (AuxOutFlags2Type.AuxLambdaTypeEnum)((int)tmpByte0[0]).TryParseEnum<AuxOutFlags2Type.AuxLambdaTypeEnum>(Ajuste.Config.AuxOutFlags2.AuxLambdaType);
+            Ajuste.Config.AuxOutFlags2.AuxLambdaType = ((int)tmpByte0[0]).TryParseEnum<AuxOutFlags2Type.AuxLambdaTypeEnum>(Ajuste.Config.AuxOutFlags2.AuxLambdaType);
             Ajuste.Config.AuxOutFlags2.GearRPMDropTimeOut_EN = tmpBuffer[ 4];
             Ajuste.Config.AuxOutFlags2.TimeBasedOutput_EN = tmpBuffer[ 5];
 
             byte[] tmpByte1 = new byte[1];
             new BitArray(new bool[] { tmpBuffer.Get(7), tmpBuffer.Get(6) }).CopyTo(tmpByte1, 0);
-            Ajuste.Config.AuxOutFlags2.TimeBasedOutputActivationMode = (AuxOutFlags2Type.TimeBasedOutputActivationModeEnum)((int)tmpByte1[0]).TryParseEnum<AuxOutFlags2Type.TimeBasedOutputActivationModeEnum>(Ajuste.Config.AuxOutFlags2.TimeBasedOutputActivationMode);
+            Ajuste.Config.AuxOutFlags2.TimeBasedOutputActivationMode = ((int)tmpByte1[0]).TryParseEnum<AuxOutFlags2Type.TimeBasedOutputActivationModeEnum>(Ajuste.Config.AuxOutFlags2.TimeBasedOutputActivationMode);
             Ajuste.Config.AuxOutFlags2.TimeBasedOutput_RPM_EN = tmpBuffer[ 8];
             Ajuste.Config.AuxOutFlags2.TimeBasedOutput_TPS_EN = tmpBuffer[ 9];
             Ajuste.Config.AuxOutFlags2.TimeBasedOutput_DriveShaft_EN = tmpBuffer[10];
@@ -55,7 +55,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             byte[] tmpByte2 = new byte[1];
             new BitArray(new bool[] { tmpBuffer.Get(13), tmpBuffer.Get(12) }).CopyTo(tmpByte2, 0);
-            Ajuste.Config.AuxOutFlags2.MapOutputMode = (AuxOutFlags2Type.MapOutputModeEnum)((int)tmpByte2[0]).TryParseEnum<AuxOutFlags2Type.MapOutputModeEnum>(Ajuste.Config.AuxOutFlags2.MapOutputMode);
+            Ajuste.Config.AuxOutFlags2.MapOutputMode = ((int)tmpByte2[0]).TryParseEnum<AuxOutFlags2Type.MapOutputModeEnum>(Ajuste.Config.AuxOutFlags2.MapOutputMode);
             Ajuste.Config.AuxOutFlags2.MapOutput_RPM_EN = tmpBuffer[14];
             Ajuste.Config.AuxOutFlags2.MapOutput_TPS_EN = tmpBuffer[15];
             Ajuste.Config.AuxOutFlags2.GearChangeEnrich_EN = tmpBuffer[16];
@@ -63,7 +63,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             byte[] tmpByte3 = new byte[1];
             new BitArray(new bool[] { tmpBuffer.Get(19), tmpBuffer.Get(18) }).CopyTo(tmpByte3, 0);
-            Ajuste.Config.AuxOutFlags2.NitroSwitchMode = (AuxOutFlags2Type.NitroSwitchModeEnum)((int)tmpByte3[0]).TryParseEnum<AuxOutFlags2Type.NitroSwitchModeEnum>(Ajuste.Config.AuxOutFlags2.NitroSwitchMode);
+            Ajuste.Config.AuxOutFlags2.NitroSwitchMode = ((int)tmpByte3[0]).TryParseEnum<AuxOutFlags2Type.NitroSwitchModeEnum>(Ajuste.Config.AuxOutFlags2.NitroSwitchMode);
 
             Ajuste.Config.AuxOutFlags2.GearChangeMinTime_EN = tmpBuffer[20];
             Ajuste.Config.AuxOutFlags2.MapOutputInverted = tmpBuffer[21];
@@ -80,17 +80,17 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             byte[] tmpByte4 = new byte[1];
             new BitArray(new bool[] { tmpBuffer.Get(31), tmpBuffer.Get(30) }).CopyTo(tmpByte4, 0);
-            Ajuste.Config.AuxOutFlags2.Wheelie_Stages_Mode = (AuxOutFlags2Type.WheelieStagesModeEnum)((int)tmpByte4[0]).TryParseEnum<AuxOutFlags2Type.WheelieStagesModeEnum>(Ajuste.Config.AuxOutFlags2.Wheelie_Stages_Mode);
+            Ajuste.Config.AuxOutFlags2.Wheelie_Stages_Mode = ((int)tmpByte4[0]).TryParseEnum<AuxOutFlags2Type.WheelieStagesModeEnum>(Ajuste.Config.AuxOutFlags2.Wheelie_Stages_Mode);
 
             byte[] tmpByte5 = new byte[1];
             new BitArray(new bool[] { tmpBuffer.Get(33), tmpBuffer.Get(32) }).CopyTo(tmpByte5, 0);
-            Ajuste.Config.AuxOutFlags2.LambdaClosedLoopOnCutMode = (AuxOutFlags2Type.LambdaClosedLoopCutModeEnum)((int)tmpByte5[0]).TryParseEnum<AuxOutFlags2Type.LambdaClosedLoopCutModeEnum>(Ajuste.Config.AuxOutFlags2.LambdaClosedLoopOnCutMode);
+            Ajuste.Config.AuxOutFlags2.LambdaClosedLoopOnCutMode = ((int)tmpByte5[0]).TryParseEnum<AuxOutFlags2Type.LambdaClosedLoopCutModeEnum>(Ajuste.Config.AuxOutFlags2.LambdaClosedLoopOnCutMode);
 
             Ajuste.Config.AuxOutFlags2.LambdaClosedLoopAvrProtec_EN = tmpBuffer[34];
 
             byte[] tmpByte6 = new byte[1];
             new BitArray(new bool[] { tmpBuffer.Get(36), tmpBuffer.Get(35) }).CopyTo(tmpByte6, 0);
-            Ajuste.Config.AuxOutFlags2.BurnoutSwitchMode = (AuxOutFlags2Type.BurnoutSwitchModeEnum)((int)tmpByte6[0]).TryParseEnum<AuxOutFlags2Type.BurnoutSwitchModeEnum>(Ajuste.Config.AuxOutFlags2.BurnoutSwitchMode);
+            Ajuste.Config.AuxOutFlags2.BurnoutSwitchMode = ((int)tmpByte6[0]).TryParseEnum<AuxOutFlags2Type.BurnoutSwitchModeEnum>(Ajuste.Config.AuxOutFlags2.BurnoutSwitchMode);
 
             byte[] tmpByte7 = new byte[1];
             new BitArray(new bool[] { tmpBuffer.Get(38), tmpBuffer.Get(37) }).CopyTo(tmpByte7, 0);
@@ -104,20 +104,20 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             byte[] tmpByte9 = new byte[1];
             new BitArray(new bool[] { tmpBuffer.Get(42), tmpBuffer.Get(41) }).CopyTo(tmpByte9, 0);
-            Ajuste.Config.AuxOutFlags2.GearChangeOut_Mode = (AuxOutFlags2Type.GearChangeOutModeEnum)((int)tmpByte9[0]).TryParseEnum<AuxOutFlags2Type.GearChangeOutModeEnum>(Ajuste.Config.AuxOutFlags2.GearChangeOut_Mode);
+            Ajuste.Config.AuxOutFlags2.GearChangeOut_Mode = ((int)tmpByte9[0]).TryParseEnum<AuxOutFlags2Type.GearChangeOutModeEnum>(Ajuste.Config.AuxOutFlags2.GearChangeOut_Mode);
 
             Ajuste.Config.AuxOutFlags2.GearChangeOut_PwrRed_En = tmpBuffer.Get(43);
 
             byte[] tmpByte10 = new byte[1];
             new BitArray(new bool[] { tmpBuffer.Get(45), tmpBuffer.Get(44) }).CopyTo(tmpByte10, 0);
-            Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetSource = (AuxOutFlags2Type.GearChangeResetSourceEnum)((int)tmpByte10[0]).TryParseEnum<AuxOutFlags2Type.GearChangeResetSourceEnum>(Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetSource);
+            Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetSource = ((int)tmpByte10[0]).TryParseEnum<AuxOutFlags2Type.GearChangeResetSourceEnum>(Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetSource);
 
             Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetBtnAct_12V = tmpBuffer.Get(46);
             Ajuste.Config.AuxOutFlags2.GearChangeOut_UpShiftBtnAct_12V = tmpBuffer.Get(47);
 
             byte[] tmpByte11 = new byte[1];
             new BitArray(new bool[] { tmpBuffer.Get(49), tmpBuffer.Get(48) }).CopyTo(tmpByte11, 0);
-            Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode = (AuxOutFlags2Type.GearChangeMultiOutModeEnum)((int)tmpByte11[0]).TryParseEnum<AuxOutFlags2Type.GearChangeMultiOutModeEnum>(Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode);
+            Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode = ((int)tmpByte11[0]).TryParseEnum<AuxOutFlags2Type.GearChangeMultiOutModeEnum>(Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode);
 
             // A single bit selects between two members: set gives Dur2, clear gives Dur1.
             Ajuste.Config.AuxOutFlags2.GearChangeOut_DurationMode = tmpBuffer.Get(50) ? AuxOutFlags2Type.GearChangeOutDurationModeEnum.KeepActive : AuxOutFlags2Type.GearChangeOutDurationModeEnum.Pulse;
@@ -128,7 +128,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             byte[] tmpByte12 = new byte[1];
             // Three bits give a value in the range 0..7, with bit 54 as the most significant.
             new BitArray(new bool[] { tmpBuffer.Get(56), tmpBuffer.Get(55), tmpBuffer.Get(54) }).CopyTo(tmpByte12, 0);
-            Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Type = (AuxOutFlags2Type.StGageShifterTypeEnum)((int)tmpByte12[0]).TryParseEnum<AuxOutFlags2Type.StGageShifterTypeEnum>(Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Type);
+            Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Type = ((int)tmpByte12[0]).TryParseEnum<AuxOutFlags2Type.StGageShifterTypeEnum>(Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Type);
 
             Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Inv = tmpBuffer.Get(57);
             Ajuste.Config.AuxOutFlags2.TwoStep_Button_InvertInput = tmpBuffer.Get(58);
@@ -190,7 +190,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             byte[] tmpByte0 = new byte[1];
             new BitArray(new bool[] { tmpBuffer.Get(3), tmpBuffer.Get(2), tmpBuffer.Get(1) }).CopyTo(tmpByte0, 0);
-            Ajuste.Config.WstgtFlags.Mode = (WstgtFlagsType.WastegateCtrlModeEnum)((int)tmpByte0[0]).TryParseEnum<WstgtFlagsType.WastegateCtrlModeEnum>(Ajuste.Config.WstgtFlags.Mode);
+            Ajuste.Config.WstgtFlags.Mode = ((int)tmpByte0[0]).TryParseEnum<WstgtFlagsType.WastegateCtrlModeEnum>(Ajuste.Config.WstgtFlags.Mode);
 
             Ajuste.Config.WstgtFlags.MinTPS_En = tmpBuffer.Get(4);
             Ajuste.Config.WstgtFlags.MinMAP_En = tmpBuffer.Get(5);
@@ -201,15 +201,15 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             byte[] tmpByte1 = new byte[1];
             new BitArray(new bool[] { tmpBuffer.Get(11), tmpBuffer.Get(10) }).CopyTo(tmpByte1, 0);
-            Ajuste.Config.WstgtFlags.SystemPressure = (WstgtFlagsType.SystemPressureEnum)((int)tmpByte1[0]).TryParseEnum<WstgtFlagsType.SystemPressureEnum>(Ajuste.Config.WstgtFlags.SystemPressure);
+            Ajuste.Config.WstgtFlags.SystemPressure = ((int)tmpByte1[0]).TryParseEnum<WstgtFlagsType.SystemPressureEnum>(Ajuste.Config.WstgtFlags.SystemPressure);
 
             byte[] tmpByte2 = new byte[1];
             new BitArray(new bool[] { tmpBuffer.Get(13), tmpBuffer.Get(12) }).CopyTo(tmpByte2, 0);
-            Ajuste.Config.WstgtFlags.ValveType = (WstgtFlagsType.ValveTypeEnum)((int)tmpByte2[0]).TryParseEnum<WstgtFlagsType.ValveTypeEnum>(Ajuste.Config.WstgtFlags.ValveType);
+            Ajuste.Config.WstgtFlags.ValveType = ((int)tmpByte2[0]).TryParseEnum<WstgtFlagsType.ValveTypeEnum>(Ajuste.Config.WstgtFlags.ValveType);
 
             byte[] tmpByte3 = new byte[1];
             new BitArray(new bool[] { tmpBuffer.Get(15), tmpBuffer.Get(14) }).CopyTo(tmpByte3, 0);
-            Ajuste.Config.WstgtFlags.ValveSpeed = (WstgtFlagsType.ValveSpeedEnum)((int)tmpByte3[0]).TryParseEnum<WstgtFlagsType.ValveSpeedEnum>(Ajuste.Config.WstgtFlags.ValveSpeed);
+            Ajuste.Config.WstgtFlags.ValveSpeed = ((int)tmpByte3[0]).TryParseEnum<WstgtFlagsType.ValveSpeedEnum>(Ajuste.Config.WstgtFlags.ValveSpeed);
 
             byte[] tmpByte4 = new byte[1];
             // Four bits give ControlReaction a raw value from 0 to 15, with bit 16 as the most
@@ -240,7 +240,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             byte[] tmpByte0 = new byte[1];
             new BitArray(new bool[] { tmpBuffer.Get(6), tmpBuffer.Get(5), tmpBuffer.Get(4) }).CopyTo(tmpByte0, 0);
-            Ajuste.Config.AuxOutFlags3.GearController_SensorType = (AuxOutFlags3Type.GearControllerSensorTypeEnum)((int)tmpByte0[0]).TryParseEnum<AuxOutFlags3Type.GearControllerSensorTypeEnum>(Ajuste.Config.AuxOutFlags3.GearController_SensorType);
+            Ajuste.Config.AuxOutFlags3.GearController_SensorType = ((int)tmpByte0[0]).TryParseEnum<AuxOutFlags3Type.GearControllerSensorTypeEnum>(Ajuste.Config.AuxOutFlags3.GearController_SensorType);
 
             Ajuste.Config.AuxOutFlags3.StarterBtn_Enabled = tmpBuffer[ 7];
             Ajuste.Config.AuxOutFlags3.StarterBtn_External_Switch_On = tmpBuffer[ 8];
@@ -255,7 +255,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             new BitArray(new bool[] { tmpBuffer.Get(16), tmpBuffer.Get(15) }).CopyTo(tmpByte1, 0);
             // This field reuses the enum from AuxOutFlags2Type, so both wheelie mode fields share
             // one set of values.
-            Ajuste.Config.AuxOutFlags3.Wheelie_CutStages_Mode = (AuxOutFlags2Type.WheelieStagesModeEnum)((int)tmpByte1[0]).TryParseEnum<AuxOutFlags2Type.WheelieStagesModeEnum>(Ajuste.Config.AuxOutFlags3.Wheelie_CutStages_Mode);
+            Ajuste.Config.AuxOutFlags3.Wheelie_CutStages_Mode = ((int)tmpByte1[0]).TryParseEnum<AuxOutFlags2Type.WheelieStagesModeEnum>(Ajuste.Config.AuxOutFlags3.Wheelie_CutStages_Mode);
         }
 
         /// <summary>
@@ -268,8 +268,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             {
                 int idx = 0;
 
-                outSensor.OutputFunction = (OutSensor.OutputFunctionEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum<OutSensor.OutputFunctionEnum>(outSensor.OutputFunction);
-                outSensor.OutputMode = (OutSensor.OutputModeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum<OutSensor.OutputModeEnum>(outSensor.OutputMode);
+                outSensor.OutputFunction = ((int)buffer.ToUShort(ref idx)).TryParseEnum<OutSensor.OutputFunctionEnum>(outSensor.OutputFunction);
+                outSensor.OutputMode = ((int)buffer.ToUShort(ref idx)).TryParseEnum<OutSensor.OutputModeEnum>(outSensor.OutputMode);
                 outSensor.PWMTimeBase = buffer.ToInt32(ref idx);
             }
             catch (Exception ex)
@@ -291,8 +291,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             {
                 int idx = 0;
 
-                inSensor.SensorType = (InSensor.SensorTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum<InSensor.SensorTypeEnum>(inSensor.SensorType);
-                inSensor.MeasureType = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum<InSensor.MeasureTypeEnum>(inSensor.MeasureType);
+                inSensor.SensorType = ((int)buffer.ToUShort(ref idx)).TryParseEnum<InSensor.SensorTypeEnum>(inSensor.SensorType);
+                inSensor.MeasureType = ((int)buffer.ToUShort(ref idx)).TryParseEnum<InSensor.MeasureTypeEnum>(inSensor.MeasureType);
                 inSensor.OffSet = buffer.ToShort(ref idx);
 
                 // The channel configuration occupies exactly 2 bytes (16 bits), which matches the
@@ -313,7 +313,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 inSensor.DigitalTriggerHi = buffer.ToUShort(ref idx);
                 inSensor.DigitalTriggerLo = buffer.ToUShort(ref idx);
                 inSensor.DigitalFrequency = buffer.ToUInt32(ref idx);
-                inSensor.DigitalConfig = (InSensor.DigitalConfigEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum<InSensor.DigitalConfigEnum>(inSensor.DigitalConfig);
+                inSensor.DigitalConfig = ((int)buffer.ToUShort(ref idx)).TryParseEnum<InSensor.DigitalConfigEnum>(inSensor.DigitalConfig);
 
                 // The text fields are fixed-width (3, 21 and 8 bytes). Every NUL is stripped,
                 // including any embedded ones, not only the padding at the end.
@@ -355,13 +355,13 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             byte[] tmpByte0 = new byte[1];
             // Two bits give a value in the range 0..3, with bit 0 as the most significant.
             new BitArray(new bool[] { tmpBuffer.Get(1), tmpBuffer.Get(0) }).CopyTo(tmpByte0, 0);
-            inSensor.ChConfig.ChMode = (ChConfigFlagsType.ChModeEnum)((int)tmpByte0[0]).TryParseEnum<ChConfigFlagsType.ChModeEnum>(inSensor.ChConfig.ChMode);
+            inSensor.ChConfig.ChMode = ((int)tmpByte0[0]).TryParseEnum<ChConfigFlagsType.ChModeEnum>(inSensor.ChConfig.ChMode);
 
             inSensor.ChConfig.LineaTableEnabled = tmpBuffer.Get(2);
 
             byte[] tmpByte1 = new byte[1];
             new BitArray(new bool[] { tmpBuffer.Get(4), tmpBuffer.Get(3) }).CopyTo(tmpByte1, 0);
-            inSensor.ChConfig.ChOffSet = (ChConfigFlagsType.ChOffSetEnum)((int)tmpByte1[0]).TryParseEnum<ChConfigFlagsType.ChOffSetEnum>(inSensor.ChConfig.ChOffSet);
+            inSensor.ChConfig.ChOffSet = ((int)tmpByte1[0]).TryParseEnum<ChConfigFlagsType.ChOffSetEnum>(inSensor.ChConfig.ChOffSet);
 
             inSensor.ChConfig.MaxMinEnabled = tmpBuffer.Get(5);
             inSensor.ChConfig.PercentMode = tmpBuffer.Get(6);
@@ -455,14 +455,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             interfaceDashItem.Row = buffer.ToShort(ref idx);
             interfaceDashItem.Column = buffer.ToShort(ref idx);
-            interfaceDashItem.ComponentType = (InterfaceDashItem.ComponentTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum<InterfaceDashItem.ComponentTypeEnum>(interfaceDashItem.ComponentType);
-            interfaceDashItem.DashItem = (InterfaceDashItem.DashItemsEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum<InterfaceDashItem.DashItemsEnum>(interfaceDashItem.DashItem);
+            interfaceDashItem.ComponentType = ((int)buffer.ToUShort(ref idx)).TryParseEnum<InterfaceDashItem.ComponentTypeEnum>(interfaceDashItem.ComponentType);
+            interfaceDashItem.DashItem = ((int)buffer.ToUShort(ref idx)).TryParseEnum<InterfaceDashItem.DashItemsEnum>(interfaceDashItem.DashItem);
             // This field must still be read to keep idx aligned with ExibMin and the fields after
             // it.
-            int tmpID = (int)buffer.ToShort(ref idx);
+            int tmpID = buffer.ToShort(ref idx);
             interfaceDashItem.ExibMin = buffer.ToShort(ref idx);
             interfaceDashItem.ExibMax = buffer.ToShort(ref idx);
-            interfaceDashItem.AlarmType = (InterfaceDashItem.AlarmTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum<InterfaceDashItem.AlarmTypeEnum>(interfaceDashItem.AlarmType);
+            interfaceDashItem.AlarmType = ((int)buffer.ToUShort(ref idx)).TryParseEnum<InterfaceDashItem.AlarmTypeEnum>(interfaceDashItem.AlarmType);
             interfaceDashItem.AlarmMin = buffer.ToShort(ref idx);
             interfaceDashItem.AlarmMax = buffer.ToShort(ref idx);
             interfaceDashItem.CautionValue = buffer.ToShort(ref idx);
@@ -480,7 +480,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             byte[] tmpByte0 = new byte[1];
             new BitArray(new bool[] { tmpBuffer.Get(1), tmpBuffer.Get(0) }).CopyTo(tmpByte0, 0);
-            Ajuste.Interface.InterfaceFlags.BuzzerMode = (InterfaceFlagsType.BuzzerModeEnum)((int)tmpByte0[0]).TryParseEnum<InterfaceFlagsType.BuzzerModeEnum>(Ajuste.Interface.InterfaceFlags.BuzzerMode);
+            Ajuste.Interface.InterfaceFlags.BuzzerMode = ((int)tmpByte0[0]).TryParseEnum<InterfaceFlagsType.BuzzerModeEnum>(Ajuste.Interface.InterfaceFlags.BuzzerMode);
 
             Ajuste.Interface.InterfaceFlags.WizardExec = tmpBuffer.Get(4);
             Ajuste.Interface.InterfaceFlags.TpsCalExec = tmpBuffer.Get(5);
@@ -491,7 +491,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             byte[] tmpByte1 = new byte[1];
             // Three bits give BackLightMode, with bit 9 as the most significant.
             new BitArray(new bool[] { tmpBuffer.Get(11), tmpBuffer.Get(10), tmpBuffer.Get(9) }).CopyTo(tmpByte1, 0);
-            Ajuste.Interface.InterfaceFlags.BackLightMode = (InterfaceFlagsType.BackLightModeEnum)((int)tmpByte1[0]).TryParseEnum<InterfaceFlagsType.BackLightModeEnum>(Ajuste.Interface.InterfaceFlags.BackLightMode);
+            Ajuste.Interface.InterfaceFlags.BackLightMode = ((int)tmpByte1[0]).TryParseEnum<InterfaceFlagsType.BackLightModeEnum>(Ajuste.Interface.InterfaceFlags.BackLightMode);
 
             Ajuste.Interface.InterfaceFlags.DayNight_Switch_Inv = tmpBuffer.Get(12);
             Ajuste.Interface.InterfaceFlags.DashBtn_Switch_Inv = tmpBuffer.Get(13);

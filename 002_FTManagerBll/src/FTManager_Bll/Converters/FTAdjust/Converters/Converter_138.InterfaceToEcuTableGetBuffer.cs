@@ -489,14 +489,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                     minValeu = 0;
                 if (double.IsNaN(maxValeu))
                     maxValeu = 0;
-                if (minValeu < (double)Int16.MinValue)
-                    minValeu = (double)Int16.MinValue;
-                if (minValeu > (double)Int16.MaxValue)
-                    minValeu = (double)Int16.MaxValue;
-                if (maxValeu < (double)Int16.MinValue)
-                    maxValeu = (double)Int16.MinValue;
-                if (maxValeu > (double)Int16.MaxValue)
-                    maxValeu = (double)Int16.MaxValue;
+                if (minValeu < short.MinValue)
+                    minValeu = short.MinValue;
+                if (minValeu > short.MaxValue)
+                    minValeu = short.MaxValue;
+                if (maxValeu < short.MinValue)
+                    maxValeu = short.MinValue;
+                if (maxValeu > short.MaxValue)
+                    maxValeu = short.MaxValue;
 
                 ret.Add(Convert.ToInt16(minValeu));
                 ret.Add(Convert.ToInt16(maxValeu));

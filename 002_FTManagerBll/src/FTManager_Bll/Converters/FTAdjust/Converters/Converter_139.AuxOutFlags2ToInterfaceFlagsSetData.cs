@@ -351,7 +351,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             {
                 // The index keeps advancing from where the input loop stopped, so item i pairs the
                 // i-th input with the i-th output.
-                InSensorLineaItem item = new InSensorLineaItem(inList[i], (double)buffer.ToShort(ref index));
+                InSensorLineaItem item = new InSensorLineaItem(inList[i], buffer.ToShort(ref index));
                 inSensor.LineaTable.Tabela.Add(item);
             }
         }

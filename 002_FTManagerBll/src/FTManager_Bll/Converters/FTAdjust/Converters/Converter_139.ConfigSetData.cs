@@ -231,7 +231,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 				// An unknown code leaves the current FuelType unchanged instead of storing an
 				// undefined enum value. Two bytes are consumed either way, so the layout stays
 				// aligned.
-				Ajuste.Config.FuelType = FTManager_Bll.Util.Extensions.TryParseEnum<FTManager_Bll.FTAdjust.Configuration.Config.FuelTypeEnum>((int)buffer.ToShort(ref idx), Ajuste.Config.FuelType);
+				Ajuste.Config.FuelType = FTManager_Bll.Util.Extensions.TryParseEnum<FTManager_Bll.FTAdjust.Configuration.Config.FuelTypeEnum>(buffer.ToShort(ref idx), Ajuste.Config.FuelType);
 				Ajuste.Config.ShiftAlertRPM = (buffer.ToShort(ref idx));
 				for (int iGear = 0; iGear < Ajuste.Config.ShiftAlertRpmGear.Length; iGear++)
 					Ajuste.Config.ShiftAlertRpmGear[iGear] = (Convert.ToDouble(buffer.ToShort(ref idx)));
@@ -239,7 +239,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 				Ajuste.Config.LambdaClosedLoop_TpsIdleTarget = (Convert.ToDouble(buffer.ToShort(ref idx)) * 0.001);
 				// As with FuelType, an unrecognised sensor code keeps the existing TwoStepSensor
 				// value.
-				Ajuste.Config.TwoStepSensor = FTManager_Bll.Util.Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>((int)buffer.ToShort(ref idx), Ajuste.Config.TwoStepSensor);
+				Ajuste.Config.TwoStepSensor = FTManager_Bll.Util.Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>(buffer.ToShort(ref idx), Ajuste.Config.TwoStepSensor);
 				Ajuste.Config.TwoStepSensorValue = (Convert.ToDouble(buffer.ToShort(ref idx)));
 				ProNitroFlags_SetData(buffer.SubArrayFromRefIdx(ref idx, 2));
 				Ajuste.Config.ProNitroTpsOnAbove = (Convert.ToDouble(buffer.ToShort(ref idx)) * 0.1);

@@ -564,7 +564,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             {
                 // Each x is paired with the y at the same position, so the x list must be filled
                 // completely before the y values are read.
-                var d = new InSensorLineaItem(xList[x], (double)buffer.ToShort(ref i));
+                var d = new InSensorLineaItem(xList[x], buffer.ToShort(ref i));
                 inSensor.LineaTable.Tabela.Add(d);
             }
         }

@@ -42,7 +42,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 Ajuste.Config.WheelType = (Config.PredefRefSyncSensorEnum)buffer.ToUShort(ref bIdx);
                 // Reading it unsigned keeps raw values above 32767 positive once widened to Int32,
                 // so 40000 stays 40000.
-                Ajuste.Config.WheelTeeth = (Int32)buffer.ToUShort(ref bIdx);
+                Ajuste.Config.WheelTeeth = buffer.ToUShort(ref bIdx);
                 Ajuste.Config.GapTeeth = buffer.ToShort(ref bIdx);
                 // The angle is stored in tenths, so a raw 55 gives 5.5.
                 Ajuste.Config.AdditionalToothAngle = Convert.ToDouble(buffer.ToShort(ref bIdx)) * 0.1;
@@ -171,7 +171,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 Ajuste.Config.IgnSystemDelay = Convert.ToDouble(buffer.ToShort(ref bIdx)) * 0.1;
                 // The length here also comes from the flags type constant, cast because the reader
                 // takes an Int32 count.
-                WheelFlags_SetData(buffer.SubArrayFromRefIdx(ref bIdx, (Int32)FTManager_Bll.FTAdjust.Configuration.FlagsType.WheelFlagsType.SIZE_BYTES));
+                WheelFlags_SetData(buffer.SubArrayFromRefIdx(ref bIdx, FTManager_Bll.FTAdjust.Configuration.FlagsType.WheelFlagsType.SIZE_BYTES));
                 Ajuste.Config.WheelFrontTeeths = Convert.ToDouble(buffer.ToShort(ref bIdx));
                 Ajuste.Config.WheelFrontWidth = Convert.ToDouble(buffer.ToShort(ref bIdx));
                 Ajuste.Config.WheelFrontHeight = Convert.ToDouble(buffer.ToShort(ref bIdx)) * 0.1;

@@ -647,7 +647,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                     // columns takes (R+1)*(C+1)*2 bytes. The first short read here overlaps
                     // buffer[0] and buffer[1], so the header bytes that give the sizes also become
                     // cell [0][0] of the matrix.
-                    double auxData = (double)buffer.ToShort(ref iBytes);
+                    double auxData = buffer.ToShort(ref iBytes);
                     if (j < (qntColunas + 1))
                         matriz[i][j] = auxData;
                 }

@@ -341,9 +341,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 channelConfig.MaxAuto = bitArray[4];
                 channelConfig.TimeBased = bitArray[5];
 
-                channelConfig.ColorR = (ushort)buffer[offset++];
-                channelConfig.ColorG = (ushort)buffer[offset++];
-                channelConfig.ColorB = (ushort)buffer[offset++];
+                channelConfig.ColorR = buffer[offset++];
+                channelConfig.ColorG = buffer[offset++];
+                channelConfig.ColorB = buffer[offset++];
                 channelConfig.Smooth = buffer[offset++];
                 channelConfig.Group = buffer[offset++];
                 channelConfig.Order = buffer[offset++];

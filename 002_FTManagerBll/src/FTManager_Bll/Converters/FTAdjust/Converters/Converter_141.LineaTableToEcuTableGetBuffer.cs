@@ -568,17 +568,17 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                     minValue = 0;
                 if (double.IsNaN(maxValue))
                     maxValue = 0;
-                if (minValue < (double)Int16.MinValue)
-                    minValue = (double)Int16.MinValue;
+                if (minValue < short.MinValue)
+                    minValue = short.MinValue;
 
-                if (minValue > (double)Int16.MaxValue)
-                    minValue = (double)Int16.MaxValue;
+                if (minValue > short.MaxValue)
+                    minValue = short.MaxValue;
 
-                if (maxValue < (double)Int16.MinValue)
-                    maxValue = (double)Int16.MinValue;
+                if (maxValue < short.MinValue)
+                    maxValue = short.MinValue;
 
-                if (maxValue > (double)Int16.MaxValue)
-                    maxValue = (double)Int16.MaxValue;
+                if (maxValue > short.MaxValue)
+                    maxValue = short.MaxValue;
 
                 // Convert.ToInt16 on a double rounds to the nearest integer, with halves going to
                 // the even value. So 2.5 is written as 2 and 3.5 as 4.

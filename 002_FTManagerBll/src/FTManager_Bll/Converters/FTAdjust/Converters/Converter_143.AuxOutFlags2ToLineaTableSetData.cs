@@ -378,8 +378,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             try
             {
                 int outputPos = 0;
-                outSensor.OutputFunction = Extensions.TryParseEnum<OutSensor.OutputFunctionEnum>((int)buffer.ToUShort(ref outputPos), outSensor.OutputFunction);
-                outSensor.OutputMode = Extensions.TryParseEnum<OutSensor.OutputModeEnum>((int)buffer.ToUShort(ref outputPos), outSensor.OutputMode);
+                outSensor.OutputFunction = Extensions.TryParseEnum<OutSensor.OutputFunctionEnum>(buffer.ToUShort(ref outputPos), outSensor.OutputFunction);
+                outSensor.OutputMode = Extensions.TryParseEnum<OutSensor.OutputModeEnum>(buffer.ToUShort(ref outputPos), outSensor.OutputMode);
                 outSensor.PWMTimeBase = buffer.ToInt32(ref outputPos);
             }
             catch (Exception e) { throw e; }
@@ -396,8 +396,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             {
                 int inputPos = 0;
 
-                inSensor.SensorType = Extensions.TryParseEnum<InSensor.SensorTypeEnum>((int)buffer.ToUShort(ref inputPos), inSensor.SensorType);
-                inSensor.MeasureType = Extensions.TryParseEnum<InSensor.MeasureTypeEnum>((int)buffer.ToUShort(ref inputPos), inSensor.MeasureType);
+                inSensor.SensorType = Extensions.TryParseEnum<InSensor.SensorTypeEnum>(buffer.ToUShort(ref inputPos), inSensor.SensorType);
+                inSensor.MeasureType = Extensions.TryParseEnum<InSensor.MeasureTypeEnum>(buffer.ToUShort(ref inputPos), inSensor.MeasureType);
                 inSensor.OffSet = buffer.ToShort(ref inputPos);
                 // Channel configuration takes 2 bytes, which ChConfig_SetData needs as 16 bits.
                 ChConfig_SetData(inSensor, buffer.SubArrayFromRefIdx(ref inputPos, 2));
@@ -414,7 +414,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 inSensor.DigitalTriggerHi = buffer.ToUShort(ref inputPos);
                 inSensor.DigitalTriggerLo = buffer.ToUShort(ref inputPos);
                 inSensor.DigitalFrequency = buffer.ToUInt32(ref inputPos);
-                inSensor.DigitalConfig = Extensions.TryParseEnum<InSensor.DigitalConfigEnum>((int)buffer.ToUShort(ref inputPos), inSensor.DigitalConfig);
+                inSensor.DigitalConfig = Extensions.TryParseEnum<InSensor.DigitalConfigEnum>(buffer.ToUShort(ref inputPos), inSensor.DigitalConfig);
                 // Text fields are fixed width (3, 21 and 8 bytes), so their widths must match the
                 // record even when the text is shorter. Every NUL is removed, including any in the
                 // middle of the text.

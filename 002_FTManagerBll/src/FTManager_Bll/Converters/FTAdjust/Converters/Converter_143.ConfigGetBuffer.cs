@@ -400,7 +400,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             //STORE THE ENCENDIDOA IN THE ARRAY.
             encendidoA.CopyTo(arreglo, 0);
             //ADD THE DESTINATION ARRAY IN A BOARD TO SEND TO THE CONTROLLER.;
-            ba.Add((byte[])arreglo.Reverse().ToArray());
+            ba.Add(arreglo.Reverse().ToArray());
             /* ProNitro_Stages_EN - END */
 
             ba.Add(Convert.ToInt16(Ajuste.Config.Accelerometer_Gain / 0.01)); // Accelerometer_Gain: Unit [], Min [], Max [], Factor
@@ -430,7 +430,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             //STORE THE ADJUST_CHANGER_EN IN THE ARRAY.
             Adjust_Changer_EN.CopyTo(arreglo2, 0);
             //ADD THE DESTINATION ARRAY IN A BOARD TO SEND TO THE CONTROLLER.;
-            ba.Add((byte[])arreglo2.Reverse().ToArray());
+            ba.Add(arreglo2.Reverse().ToArray());
             /* Adjust_Changer_EN - FINAL */
             return ba;
         }

@@ -234,7 +234,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 Ajuste.Config.LambdaClosedLoop_RpmSup = Convert.ToDouble(buffer.ToShort(ref idx));
                 // The raw short is cast to int and passed to TryParseEnum together with the
                 // current FuelType.
-                Ajuste.Config.FuelType = FTManager_Bll.Util.Extensions.TryParseEnum((int)buffer.ToShort(ref idx), Ajuste.Config.FuelType);
+                Ajuste.Config.FuelType = FTManager_Bll.Util.Extensions.TryParseEnum(buffer.ToShort(ref idx), Ajuste.Config.FuelType);
                 Ajuste.Config.ShiftAlertRPM = buffer.ToShort(ref idx);
                 for (int i = 0; i < Ajuste.Config.ShiftAlertRpmGear.Length; i++)
                     Ajuste.Config.ShiftAlertRpmGear[i] = Convert.ToDouble(buffer.ToShort(ref idx));
@@ -242,7 +242,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 Ajuste.Config.LambdaClosedLoop_TpsIdleTarget = Convert.ToDouble(buffer.ToShort(ref idx)) * 0.001;
                 // The sensor choice is decoded the same way as FuelType, from a signed short
                 // passed with the current value.
-                Ajuste.Config.TwoStepSensor = FTManager_Bll.Util.Extensions.TryParseEnum((int)buffer.ToShort(ref idx), Ajuste.Config.TwoStepSensor);
+                Ajuste.Config.TwoStepSensor = FTManager_Bll.Util.Extensions.TryParseEnum(buffer.ToShort(ref idx), Ajuste.Config.TwoStepSensor);
                 Ajuste.Config.TwoStepSensorValue = Convert.ToDouble(buffer.ToShort(ref idx));
                 ProNitroFlags_SetData(buffer.SubArrayFromRefIdx(ref idx, 2));
                 Ajuste.Config.ProNitroTpsOnAbove = Convert.ToDouble(buffer.ToShort(ref idx)) * 0.1;
@@ -361,7 +361,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 Ajuste.Config.FuelPump_Pulse_Time = Convert.ToDouble(buffer.ToShort(ref idx)) * 0.01;
                 Ajuste.Config.RPMBasedOut_RPM_Value = Convert.ToDouble(buffer.ToShort(ref idx));
                 Ajuste.Config.WSTGT_Target_PreLaunch = Convert.ToDouble(buffer.ToShort(ref idx)) * 0.001;
-                Ajuste.Config.Accel_Filter_Level = FTManager_Bll.Util.Extensions.TryParseEnum((int)buffer.ToShort(ref idx), Ajuste.Config.Accel_Filter_Level);
+                Ajuste.Config.Accel_Filter_Level = FTManager_Bll.Util.Extensions.TryParseEnum(buffer.ToShort(ref idx), Ajuste.Config.Accel_Filter_Level);
                 Ajuste.Config.DiffCtrl_Speed_Max = Convert.ToDouble(buffer.ToShort(ref idx));
                 Ajuste.Config.LineLock_FREQ = Convert.ToDouble(buffer.ToShort(ref idx));
                 Ajuste.Config.CamSync_Teeth_Window = Convert.ToDouble(buffer.ToShort(ref idx));

@@ -382,7 +382,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 Ajuste.Datalogger.SampleRate = ((int)buffer.ToUShort(ref counter)).TryParseEnum(Ajuste.Datalogger.SampleRate);
                 Ajuste.Datalogger.Speed_Start = buffer.ToUShort(ref counter);
                 // The stored value is in hundredths. For example, 250 becomes 2.5.
-                Ajuste.Datalogger.TimeOut_Finish = (double)buffer.ToUShort(ref counter) * 0.01;
+                Ajuste.Datalogger.TimeOut_Finish = buffer.ToUShort(ref counter) * 0.01;
                 // This reserved word is read only to keep the following fields aligned.
                 int reserved = buffer.ToUShort(ref counter);
                 Ajuste.Datalogger.ChannelCount = buffer.ToUShort(ref counter);

@@ -228,7 +228,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 Ajuste.Config.LambdaClosedLoop_RpmSup = Convert.ToDouble(buffer.ToShort(ref offset));
                 // An enum code that TryParseEnum rejects falls back to the FuelType already held.
                 // The two bytes are consumed either way.
-                Ajuste.Config.FuelType = FTManager_Bll.Util.Extensions.TryParseEnum<FTManager_Bll.FTAdjust.Configuration.Config.FuelTypeEnum>((int)buffer.ToShort(ref offset), Ajuste.Config.FuelType);
+                Ajuste.Config.FuelType = FTManager_Bll.Util.Extensions.TryParseEnum<FTManager_Bll.FTAdjust.Configuration.Config.FuelTypeEnum>(buffer.ToShort(ref offset), Ajuste.Config.FuelType);
                 Ajuste.Config.ShiftAlertRPM = buffer.ToShort(ref offset);
 
                 // The ShiftAlertRpmGear length sets how many 2-byte entries are consumed here.
@@ -237,7 +237,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 Ajuste.Config.LambdaClosedLoop_TpsIdleTarget = Convert.ToDouble(buffer.ToShort(ref offset)) * 0.001;
                 // An unrecognised sensor code falls back to the current TwoStepSensor instead of
                 // failing the decode.
-                Ajuste.Config.TwoStepSensor = FTManager_Bll.Util.Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>((int)buffer.ToShort(ref offset), Ajuste.Config.TwoStepSensor);
+                Ajuste.Config.TwoStepSensor = FTManager_Bll.Util.Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>(buffer.ToShort(ref offset), Ajuste.Config.TwoStepSensor);
                 Ajuste.Config.TwoStepSensorValue = Convert.ToDouble(buffer.ToShort(ref offset));
                 ProNitroFlags_SetData(buffer.SubArrayFromRefIdx(ref offset, 2));
                 Ajuste.Config.ProNitroTpsOnAbove = Convert.ToDouble(buffer.ToShort(ref offset)) * 0.1;
@@ -352,7 +352,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 Ajuste.Config.RPMBasedOut_RPM_Value = Convert.ToDouble(buffer.ToShort(ref offset));
                 Ajuste.Config.WSTGT_Target_PreLaunch = Convert.ToDouble(buffer.ToShort(ref offset)) * 0.001;
                 // An unknown filter level falls back to the current Accel_Filter_Level.
-                Ajuste.Config.Accel_Filter_Level = FTManager_Bll.Util.Extensions.TryParseEnum<FTManager_Bll.FTAdjust.Configuration.Config.AccelFilterEnum>((int)buffer.ToShort(ref offset), Ajuste.Config.Accel_Filter_Level);
+                Ajuste.Config.Accel_Filter_Level = FTManager_Bll.Util.Extensions.TryParseEnum<FTManager_Bll.FTAdjust.Configuration.Config.AccelFilterEnum>(buffer.ToShort(ref offset), Ajuste.Config.Accel_Filter_Level);
                 Ajuste.Config.DiffCtrl_Speed_Max = Convert.ToDouble(buffer.ToShort(ref offset));
                 Ajuste.Config.LineLock_FREQ = Convert.ToDouble(buffer.ToShort(ref offset));
                 Ajuste.Config.CamSync_Teeth_Window = Convert.ToDouble(buffer.ToShort(ref offset));

@@ -33,12 +33,12 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             for (int i = 0; i < IOSensors.IN.InSensorLineaTable.IN_SENSOR_SIZE; i++)
             {
-                keys.Add((double) buffer.ToUShort(ref idxKey));
+                keys.Add(buffer.ToUShort(ref idxKey));
             }
 
             for (int i = 0; i < IOSensors.IN.InSensorLineaTable.IN_SENSOR_SIZE; i++)
             {
-                var lineaItem = new IOSensors.IN.InSensorLineaItem(keys[i], (double) buffer.ToShort(ref idxKey));
+                var lineaItem = new IOSensors.IN.InSensorLineaItem(keys[i], buffer.ToShort(ref idxKey));
                 inSensor.LineaTable.Tabela.Add(lineaItem);
             }
         }
@@ -393,7 +393,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
                 // This count is read only to advance the index. ChannelCount below is the value
                 // that drives the loop.
-                int dataloggerItemsCount = (int)(buffer.ToUShort(ref idx));
+                int dataloggerItemsCount = buffer.ToUShort(ref idx);
 
                 this.Ajuste.Datalogger.ChannelCount = buffer.ToUShort(ref idx);
                 // The list is cleared before it is refilled, so a second load replaces the

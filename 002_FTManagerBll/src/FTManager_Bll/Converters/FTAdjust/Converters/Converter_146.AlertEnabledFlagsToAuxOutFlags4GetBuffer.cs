@@ -145,7 +145,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // is the slot order the device receives.
             foreach(int key in Ajuste.Config.GearRamps.Table.Keys)
             {
-                item = (FTManager_Bll.FTAdjust.Configuration.Gear.GearRampItem)Ajuste.Config.GearRamps.Table[key];
+                item = Ajuste.Config.GearRamps.Table[key];
                 // Atraso is stored in tenths and Tempo in hundredths as Int16. For example, Atraso
                 // 1.5 becomes 15 and Tempo 0.25 becomes 25. Convert.ToInt16 rounds halves to the
                 // nearest even value and throws OverflowException outside -32768..32767, so Atraso

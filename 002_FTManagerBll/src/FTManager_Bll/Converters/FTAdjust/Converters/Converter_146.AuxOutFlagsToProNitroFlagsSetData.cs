@@ -28,7 +28,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 ba.CopyTo(vec, 0);
                 // The raw value is passed to TryParseEnum together with the property's current
                 // value.
-                Ajuste.Config.AuxOutFlags.EletroMode_1 = (FTAdjust.Configuration.FlagsType.AuxOutFlagsType.EletroOnModeEnum)((int)vec[0]).TryParseEnum(
+                Ajuste.Config.AuxOutFlags.EletroMode_1 = ((int)vec[0]).TryParseEnum(
                    Ajuste.Config.AuxOutFlags.EletroMode_1);
                 Ajuste.Config.AuxOutFlags.EletroAcEN_1 = bits[2];
                 Ajuste.Config.AuxOutFlags.EletroTempEN_1 = bits[3];
@@ -37,7 +37,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 byte[] vec = new byte[1];
                 BitArray ba = new BitArray(new bool[] { bits.Get(5), bits.Get(4) });
                 ba.CopyTo(vec, 0);
-                Ajuste.Config.AuxOutFlags.EletroMode_2 = (FTAdjust.Configuration.FlagsType.AuxOutFlagsType.EletroOnModeEnum)((int)vec[0]).TryParseEnum(
+                Ajuste.Config.AuxOutFlags.EletroMode_2 = ((int)vec[0]).TryParseEnum(
                     Ajuste.Config.AuxOutFlags.EletroMode_2);
                 Ajuste.Config.AuxOutFlags.EletroAcEN_2 = bits[6];
                 Ajuste.Config.AuxOutFlags.EletroTempEN_2 = bits[7];
@@ -46,7 +46,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 byte[] vec = new byte[1];
                 BitArray ba = new BitArray(new bool[] { bits.Get(9), bits.Get(8) });
                 ba.CopyTo(vec, 0);
-                Ajuste.Config.AuxOutFlags.FuelPumpMode = (FTAdjust.Configuration.FlagsType.AuxOutFlagsType.FuelPumpModeEnum)((int)vec[0]).TryParseEnum(
+                Ajuste.Config.AuxOutFlags.FuelPumpMode = ((int)vec[0]).TryParseEnum(
                     Ajuste.Config.AuxOutFlags.FuelPumpMode);
                 Ajuste.Config.AuxOutFlags.ShiftOutputEN = bits[10];
             }
@@ -54,7 +54,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 byte[] vec = new byte[1];
                 BitArray ba = new BitArray(new bool[] { bits.Get(12), bits.Get(11) });
                 ba.CopyTo(vec, 0);
-                Ajuste.Config.AuxOutFlags.AC_Actuation = (FTAdjust.Configuration.FlagsType.AuxOutFlagsType.AC_ActuationEnum)((int)vec[0]).TryParseEnum(
+                Ajuste.Config.AuxOutFlags.AC_Actuation = ((int)vec[0]).TryParseEnum(
                     Ajuste.Config.AuxOutFlags.AC_Actuation);
                 Ajuste.Config.AuxOutFlags.AC_DesligarAbaixoDe = bits[13];
                 Ajuste.Config.AuxOutFlags.AC_DesligarAcimaDe = bits[14];
@@ -68,7 +68,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // weight 2 and bits[20] weight 1.
                 BitArray ba = new BitArray(new bool[] { bits.Get(20), bits.Get(19), bits.Get(18) });
                 ba.CopyTo(vec, 0);
-                Ajuste.Config.AuxOutFlags.BOOST_Mode = (FTAdjust.Configuration.FlagsType.AuxOutFlagsType.BOOST_NITRO_ModeEnum)((int)vec[0]).TryParseEnum(
+                Ajuste.Config.AuxOutFlags.BOOST_Mode = ((int)vec[0]).TryParseEnum(
                     Ajuste.Config.AuxOutFlags.BOOST_Mode);
                 Ajuste.Config.AuxOutFlags.BOOST_SaidaProgressiva = bits[21];
                 // Single-bit enums are cast straight from 0 or 1 and do not go through
@@ -81,7 +81,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 byte[] vec = new byte[1];
                 BitArray ba = new BitArray(new bool[] { bits.Get(27), bits.Get(26), bits.Get(25) });
                 ba.CopyTo(vec, 0);
-                Ajuste.Config.AuxOutFlags.NITRO_Mode = (FTAdjust.Configuration.FlagsType.AuxOutFlagsType.BOOST_NITRO_ModeEnum)((int)vec[0]).TryParseEnum(
+                Ajuste.Config.AuxOutFlags.NITRO_Mode = ((int)vec[0]).TryParseEnum(
                     Ajuste.Config.AuxOutFlags.NITRO_Mode);
                 Ajuste.Config.AuxOutFlags.NITRO_SaidaProgressiva = bits[28];
                 Ajuste.Config.AuxOutFlags.NITRO_SinalSaida = (FTAdjust.Configuration.FlagsType.AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum)(bits[29] ? 1 : 0);
@@ -102,7 +102,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // 1.
                 BitArray ba = new BitArray(new bool[] { bits.Get(42), bits.Get(41), bits.Get(40) });
                 ba.CopyTo(vec, 0);
-                Ajuste.Config.AuxOutFlags.GearDetectionMode = (FTAdjust.Configuration.FlagsType.AuxOutFlagsType.GearDetectionModeEnum)((int)vec[0]).TryParseEnum(
+                Ajuste.Config.AuxOutFlags.GearDetectionMode = ((int)vec[0]).TryParseEnum(
                     Ajuste.Config.AuxOutFlags.GearDetectionMode);
                 Ajuste.Config.AuxOutFlags.CrankShaftTimeBasedRetard_EN = bits[43];
                 Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRetard_EN = bits[44];
@@ -115,14 +115,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // SpeedDetectionMondeEnum.
                 BitArray ba = new BitArray(new bool[] { bits.Get(47), bits.Get(46) });
                 ba.CopyTo(vec, 0);
-                Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRetardMode = (FTAdjust.Configuration.FlagsType.AuxOutFlagsType.SpeedDetectionMondeEnum)((int)vec[0]).TryParseEnum(
+                Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRetardMode = ((int)vec[0]).TryParseEnum(
                     Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRetardMode);
             }
             {
                 byte[] vec = new byte[1];
                 BitArray ba = new BitArray(new bool[] { bits.Get(49), bits.Get(48) });
                 ba.CopyTo(vec, 0);
-                Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRevLimiterMode = (FTAdjust.Configuration.FlagsType.AuxOutFlagsType.SpeedDetectionMondeEnum)((int)vec[0]).TryParseEnum(
+                Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRevLimiterMode = ((int)vec[0]).TryParseEnum(
                     Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRevLimiterMode);
                 Ajuste.Config.AuxOutFlags.GearBasedEnrich_EN = bits[50];
                 Ajuste.Config.AuxOutFlags.GearDetection_EN = bits[51];
@@ -152,7 +152,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             {
                 // SubArrayFromRefIdx takes SIZE_BYTES bytes and moves offset past them, so the
                 // action flags start right after the enable flags.
-                var alertsEnb = buffer.SubArrayFromRefIdx(ref offset, (int)FTAdjust.Configuration.Alertas.AlertEnabledFlagsType.SIZE_BYTES).ToArray().ToReverseBitArray();
+                var alertsEnb = buffer.SubArrayFromRefIdx(ref offset, FTAdjust.Configuration.Alertas.AlertEnabledFlagsType.SIZE_BYTES).ToArray().ToReverseBitArray();
                 // One enable bit per alert, indexes 0..12.
                 Ajuste.Config.AlertasFlags.AlertEnabledFlags.ExcessRPM = alertsEnb[0];
                 Ajuste.Config.AlertasFlags.AlertEnabledFlags.InjectionOpen = alertsEnb[1];
@@ -170,7 +170,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             }
             {
                 var alertsAct = buffer.SubArrayFromRefIdx(ref offset,
-                    (int)FTAdjust.Configuration.Alertas.AlertActionsFlagsType.SIZE_BYTES).ToArray().ToReverseBitArray();
+                    FTAdjust.Configuration.Alertas.AlertActionsFlagsType.SIZE_BYTES).ToArray().ToReverseBitArray();
                 // Each alert action is a three-bit group listed highest index first, so the group
                 // values run 0..7. ExcessRPM uses bits 0..2, InjectionOpen 3..5, and so on up to
                 // InjectorsFail at 27..29.
@@ -237,7 +237,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // Two-bit field: flags[2] has weight 2 and flags[3] weight 1.
                 BitArray ba = new BitArray(new bool[] { flags.Get(3), flags.Get(2) });
                 ba.CopyTo(vec, 0);
-                Ajuste.Config.WheelFlags.TractionType = (FTAdjust.Configuration.FlagsType.WheelFlagsType.TractionTypeEnum)((int)vec[0]).TryParseEnum(
+                Ajuste.Config.WheelFlags.TractionType = ((int)vec[0]).TryParseEnum(
                     Ajuste.Config.WheelFlags.TractionType);
             }
             Ajuste.Config.WheelFlags.DriveshaftCalcSpeed_EN = flags[4];
@@ -282,7 +282,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // flags[1]=true and flags[2]=true give 3.
                 BitArray ba = new BitArray(new bool[] { flags[2], flags[1] });
                 ba.CopyTo(vec, 0);
-                Ajuste.Config.ProNitroFlags.StartMode = (FTAdjust.Configuration.FlagsType.ProNitroFlagsType.ProNitroStartModeEnum)((int)vec[0]).TryParseEnum(
+                Ajuste.Config.ProNitroFlags.StartMode = ((int)vec[0]).TryParseEnum(
                     Ajuste.Config.ProNitroFlags.StartMode);
             }
             // Output mode is a single bit, cast straight to 0 or 1 without TryParseEnum.

@@ -243,7 +243,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         Ajuste.Config.LambdaClosedLoop_RpmSup = ((Convert.ToDouble(buffer.ToShort(ref refIdx))));
         // The current FuelType is passed as the second argument to TryParseEnum, next to the raw
         // value read here.
-        Ajuste.Config.FuelType = FTManager_Bll.Util.Extensions.TryParseEnum<FTManager_Bll.FTAdjust.Configuration.Config.FuelTypeEnum>((int)buffer.ToShort(ref refIdx), Ajuste.Config.FuelType);
+        Ajuste.Config.FuelType = FTManager_Bll.Util.Extensions.TryParseEnum<FTManager_Bll.FTAdjust.Configuration.Config.FuelTypeEnum>(buffer.ToShort(ref refIdx), Ajuste.Config.FuelType);
         Ajuste.Config.ShiftAlertRPM = buffer.ToShort(ref refIdx);
 
         for (int loop = 0; loop < Ajuste.Config.ShiftAlertRpmGear.Length; loop++)
@@ -252,7 +252,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         Ajuste.Config.LambdaClosedLoop_TpsIdleTarget = ((Convert.ToDouble(buffer.ToShort(ref refIdx)) * 0.001));
         // The current TwoStepSensor value is passed as the second argument to TryParseEnum, in the
         // same way as FuelType.
-        Ajuste.Config.TwoStepSensor = FTManager_Bll.Util.Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>((int)buffer.ToShort(ref refIdx), Ajuste.Config.TwoStepSensor);
+        Ajuste.Config.TwoStepSensor = FTManager_Bll.Util.Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>(buffer.ToShort(ref refIdx), Ajuste.Config.TwoStepSensor);
         Ajuste.Config.TwoStepSensorValue = ((Convert.ToDouble(buffer.ToShort(ref refIdx))));
         // One ushort word, 2 bytes.
         this.ProNitroFlags_SetData(buffer.SubArrayFromRefIdx(ref refIdx, sizeof(UInt16)));
@@ -381,7 +381,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         Ajuste.Config.WSTGT_Target_PreLaunch = ((Convert.ToDouble(buffer.ToShort(ref refIdx)) * 0.001));
         // The current Accel_Filter_Level is passed as the second argument to TryParseEnum, in the
         // same way as FuelType.
-        Ajuste.Config.Accel_Filter_Level = FTManager_Bll.Util.Extensions.TryParseEnum<FTManager_Bll.FTAdjust.Configuration.Config.AccelFilterEnum>((int)buffer.ToShort(ref refIdx), Ajuste.Config.Accel_Filter_Level);
+        Ajuste.Config.Accel_Filter_Level = FTManager_Bll.Util.Extensions.TryParseEnum<FTManager_Bll.FTAdjust.Configuration.Config.AccelFilterEnum>(buffer.ToShort(ref refIdx), Ajuste.Config.Accel_Filter_Level);
         Ajuste.Config.DiffCtrl_Speed_Max = ((Convert.ToDouble(buffer.ToShort(ref refIdx))));
         Ajuste.Config.LineLock_FREQ = ((Convert.ToDouble(buffer.ToShort(ref refIdx))));
         Ajuste.Config.CamSync_Teeth_Window = ((Convert.ToDouble(buffer.ToShort(ref refIdx))));

@@ -301,8 +301,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         /// </summary>
         protected double [][] BufferToMatriz(ByteArray buffer)
         {
-            int rows    = (byte)buffer[0];
-            int cols    = (byte)buffer[1];
+            int rows    = buffer[0];
+            int cols    = buffer[1];
             int bufferIdx  = 0;
 
             // Counts come from single bytes, so each dimension is at most 256 including the axis.

@@ -35,13 +35,13 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // Three-bit fields are listed most significant first, so { bits[3], bits[2], bits[1] }
             // with bits 1 and 3 set gives 0b101 = 5. TryParseEnum receives the current value as
             // its fallback.
-            genericOutput.ActivationMode = ((int)BitMisc.BitsToInt(new bool[] { bits[3], bits[2], bits[1] })).TryParseEnum(genericOutput.ActivationMode);
+            genericOutput.ActivationMode = BitMisc.BitsToInt(new bool[] { bits[3], bits[2], bits[1] }).TryParseEnum(genericOutput.ActivationMode);
 
-            genericOutput.InputSource = ((int)BitMisc.BitsToInt(new bool[] { bits[6], bits[5], bits[4] })).TryParseEnum(genericOutput.InputSource);
+            genericOutput.InputSource = BitMisc.BitsToInt(new bool[] { bits[6], bits[5], bits[4] }).TryParseEnum(genericOutput.InputSource);
 
             genericOutput.InputInverted = bits[7];
 
-            genericOutput.OutputMode = ((int)BitMisc.BitsToInt(new bool[] { bits[10], bits[9], bits[8] })).TryParseEnum(genericOutput.OutputMode);
+            genericOutput.OutputMode = BitMisc.BitsToInt(new bool[] { bits[10], bits[9], bits[8] }).TryParseEnum(genericOutput.OutputMode);
 
             genericOutput.OutputInverted = bits[11];
         }

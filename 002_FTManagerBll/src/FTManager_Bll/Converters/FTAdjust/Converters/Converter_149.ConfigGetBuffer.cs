@@ -192,7 +192,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             buff.Add(Convert.ToInt16(Ajuste.Config.GearLaunchDelay / 0.01));
             // Each element is cast to Double before dividing by 0.01, so the scaling and rounding
             // match the other double-based fields.
-            for (int i = 0; i < Ajuste.Config.GearSpeedRatio.Length; i++) buff.Add(Convert.ToInt16((Double)Ajuste.Config.GearSpeedRatio[i] / (Double)0.01));
+            for (int i = 0; i < Ajuste.Config.GearSpeedRatio.Length; i++) buff.Add(Convert.ToInt16(Ajuste.Config.GearSpeedRatio[i] / (Double)0.01));
             buff.Add(Convert.ToInt16(Ajuste.Config.GearChangeRetardTPS / 0.1));
             buff.Add(Convert.ToInt16(Ajuste.Config.IgnMaxTiming / 0.1));
             buff.Add(Convert.ToInt16(Ajuste.Config.IgnMinTiming / 0.1));

@@ -249,7 +249,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // An out-of-range code is passed to TryParseEnum together with the current
                 // FuelType as the fallback. The read still consumes 2 bytes either way, so the
                 // layout stays aligned.
-                Ajuste.Config.FuelType = Extensions.TryParseEnum<Configuration.Config.FuelTypeEnum>((int)buffer.ToShort(ref ptr), Ajuste.Config.FuelType);
+                Ajuste.Config.FuelType = Extensions.TryParseEnum<Configuration.Config.FuelTypeEnum>(buffer.ToShort(ref ptr), Ajuste.Config.FuelType);
                 Ajuste.Config.ShiftAlertRPM = buffer.ToShort(ref ptr);
                 for (int i = 0; i < Ajuste.Config.ShiftAlertRpmGear.Length; i++)
                     Ajuste.Config.ShiftAlertRpmGear[i] = Convert.ToDouble(buffer.ToShort(ref ptr));
@@ -257,7 +257,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 Ajuste.Config.LambdaClosedLoop_TpsIdleTarget = Convert.ToDouble(buffer.ToShort(ref ptr)) * 0.001;
                 // Same enum parse with the current TwoStepSensor as the fallback. Two bytes are
                 // consumed regardless of the outcome.
-                Ajuste.Config.TwoStepSensor = Extensions.TryParseEnum<IOSensors.IN.InSensor.MeasureTypeEnum>((int)buffer.ToShort(ref ptr), Ajuste.Config.TwoStepSensor);
+                Ajuste.Config.TwoStepSensor = Extensions.TryParseEnum<IOSensors.IN.InSensor.MeasureTypeEnum>(buffer.ToShort(ref ptr), Ajuste.Config.TwoStepSensor);
                 Ajuste.Config.TwoStepSensorValue = Convert.ToDouble(buffer.ToShort(ref ptr));
                 ProNitroFlags_SetData(buffer.SubArrayFromRefIdx(ref ptr, 2));
                 Ajuste.Config.ProNitroTpsOnAbove = Convert.ToDouble(buffer.ToShort(ref ptr)) * 0.1;
@@ -383,7 +383,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 Ajuste.Config.RPMBasedOut_RPM_Value = Convert.ToDouble(buffer.ToShort(ref ptr));
                 Ajuste.Config.WSTGT_Target_PreLaunch = Convert.ToDouble(buffer.ToShort(ref ptr)) * 0.001;
                 // Enum parse with the current filter level as the fallback, consuming 2 bytes.
-                Ajuste.Config.Accel_Filter_Level = Extensions.TryParseEnum<Configuration.Config.AccelFilterEnum>((int)buffer.ToShort(ref ptr), Ajuste.Config.Accel_Filter_Level);
+                Ajuste.Config.Accel_Filter_Level = Extensions.TryParseEnum<Configuration.Config.AccelFilterEnum>(buffer.ToShort(ref ptr), Ajuste.Config.Accel_Filter_Level);
                 Ajuste.Config.DiffCtrl_Speed_Max = Convert.ToDouble(buffer.ToShort(ref ptr));
                 Ajuste.Config.LineLock_FREQ = Convert.ToDouble(buffer.ToShort(ref ptr));
                 Ajuste.Config.CamSync_Teeth_Window = Convert.ToDouble(buffer.ToShort(ref ptr));

@@ -66,8 +66,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             {
                 int Idx = 0;
 
-                outSensor.OutputFunction = Extensions.TryParseEnum((int)buffer.ToUShort(ref Idx), outSensor.OutputFunction);
-                outSensor.OutputMode = Extensions.TryParseEnum((int)buffer.ToUShort(ref Idx), outSensor.OutputMode);
+                outSensor.OutputFunction = Extensions.TryParseEnum(buffer.ToUShort(ref Idx), outSensor.OutputFunction);
+                outSensor.OutputMode = Extensions.TryParseEnum(buffer.ToUShort(ref Idx), outSensor.OutputMode);
 
                 outSensor.PWMTimeBase = buffer.ToInt32(ref Idx);
             }
@@ -91,8 +91,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             {
                 int Idx = 0;
 
-                inSensor.SensorType = Extensions.TryParseEnum((int)buffer.ToUShort(ref Idx), inSensor.SensorType);
-                inSensor.MeasureType = Extensions.TryParseEnum((int)buffer.ToUShort(ref Idx), inSensor.MeasureType);                
+                inSensor.SensorType = Extensions.TryParseEnum(buffer.ToUShort(ref Idx), inSensor.SensorType);
+                inSensor.MeasureType = Extensions.TryParseEnum(buffer.ToUShort(ref Idx), inSensor.MeasureType);                
                 inSensor.OffSet = buffer.ToShort(ref Idx);
 
                 // The 2-byte channel config sits at offset 6. It is decoded before the limits
@@ -116,7 +116,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 inSensor.DigitalTriggerHi = buffer.ToUShort(ref Idx);
                 inSensor.DigitalTriggerLo = buffer.ToUShort(ref Idx);
                 inSensor.DigitalFrequency = buffer.ToUInt32(ref Idx);
-                inSensor.DigitalConfig = Extensions.TryParseEnum((int)buffer.ToUShort(ref Idx), inSensor.DigitalConfig);
+                inSensor.DigitalConfig = Extensions.TryParseEnum(buffer.ToUShort(ref Idx), inSensor.DigitalConfig);
                 // Text fields are fixed width and padded with NULs. Those are stripped, so a fully
                 // padded field becomes an empty string.
                 inSensor.SensorUnit = Strings.GetString(buffer.SubArrayFromRefIdx(ref Idx, 3).ToArray()).Replace("\0","");
@@ -263,14 +263,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             int Idx = 0;
             interfaceDashItem.Row = buffer.ToShort(ref Idx);
             interfaceDashItem.Column = buffer.ToShort(ref Idx);
-            interfaceDashItem.ComponentType = Extensions.TryParseEnum((int)buffer.ToUShort(ref Idx), interfaceDashItem.ComponentType);
-            interfaceDashItem.DashItem = Extensions.TryParseEnum((int)buffer.ToUShort(ref Idx), interfaceDashItem.DashItem); ;
+            interfaceDashItem.ComponentType = Extensions.TryParseEnum(buffer.ToUShort(ref Idx), interfaceDashItem.ComponentType);
+            interfaceDashItem.DashItem = Extensions.TryParseEnum(buffer.ToUShort(ref Idx), interfaceDashItem.DashItem); ;
             // The spare word between DashItem and ExibMin is read only to keep ExibMin and the
             // following fields at their offsets.
             int Vago = buffer.ToShort(ref Idx);
             interfaceDashItem.ExibMin = buffer.ToShort(ref Idx);
             interfaceDashItem.ExibMax = buffer.ToShort(ref Idx);
-            interfaceDashItem.AlarmType = Extensions.TryParseEnum((int)buffer.ToUShort(ref Idx), interfaceDashItem.AlarmType);
+            interfaceDashItem.AlarmType = Extensions.TryParseEnum(buffer.ToUShort(ref Idx), interfaceDashItem.AlarmType);
             interfaceDashItem.AlarmMin = buffer.ToShort(ref Idx);
             interfaceDashItem.AlarmMax = buffer.ToShort(ref Idx);
             interfaceDashItem.CautionValue = buffer.ToShort(ref Idx);
@@ -400,7 +400,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 this.CanKeyPadChannels_SetData(buffer.SubArrayFromRefIdx(ref Idx, 16));
                 this.CanGMLan_EN_SetData(buffer.SubArrayFromRefIdx(ref Idx, 128));
 
-                Ajuste.CanConfig.CanOemVehicle = Extensions.TryParseEnum((int)buffer.ToUShort(ref Idx), Ajuste.CanConfig.CanOemVehicle);
+                Ajuste.CanConfig.CanOemVehicle = Extensions.TryParseEnum(buffer.ToUShort(ref Idx), Ajuste.CanConfig.CanOemVehicle);
             }
             catch (Exception ex)
             {
@@ -495,40 +495,40 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         private void CanEgt_A_Channels_SetData(ByteArray buffer)
         {
             int Idx = 0;
-            Ajuste.CanConfig.CanEgt_A_Channels.Channel_1 = Extensions.TryParseEnum((int)buffer.ToUShort(ref Idx), Ajuste.CanConfig.CanEgt_A_Channels.Channel_1);
-            Ajuste.CanConfig.CanEgt_A_Channels.Channel_2 = Extensions.TryParseEnum((int)buffer.ToUShort(ref Idx), Ajuste.CanConfig.CanEgt_A_Channels.Channel_2);
-            Ajuste.CanConfig.CanEgt_A_Channels.Channel_3 = Extensions.TryParseEnum((int)buffer.ToUShort(ref Idx), Ajuste.CanConfig.CanEgt_A_Channels.Channel_3);
-            Ajuste.CanConfig.CanEgt_A_Channels.Channel_4 = Extensions.TryParseEnum((int)buffer.ToUShort(ref Idx), Ajuste.CanConfig.CanEgt_A_Channels.Channel_4);
-            Ajuste.CanConfig.CanEgt_A_Channels.Channel_5 = Extensions.TryParseEnum((int)buffer.ToUShort(ref Idx), Ajuste.CanConfig.CanEgt_A_Channels.Channel_5);
-            Ajuste.CanConfig.CanEgt_A_Channels.Channel_6 = Extensions.TryParseEnum((int)buffer.ToUShort(ref Idx), Ajuste.CanConfig.CanEgt_A_Channels.Channel_6);
-            Ajuste.CanConfig.CanEgt_A_Channels.Channel_7 = Extensions.TryParseEnum((int)buffer.ToUShort(ref Idx), Ajuste.CanConfig.CanEgt_A_Channels.Channel_7);
-            Ajuste.CanConfig.CanEgt_A_Channels.Channel_8 = Extensions.TryParseEnum((int)buffer.ToUShort(ref Idx), Ajuste.CanConfig.CanEgt_A_Channels.Channel_8);
+            Ajuste.CanConfig.CanEgt_A_Channels.Channel_1 = Extensions.TryParseEnum(buffer.ToUShort(ref Idx), Ajuste.CanConfig.CanEgt_A_Channels.Channel_1);
+            Ajuste.CanConfig.CanEgt_A_Channels.Channel_2 = Extensions.TryParseEnum(buffer.ToUShort(ref Idx), Ajuste.CanConfig.CanEgt_A_Channels.Channel_2);
+            Ajuste.CanConfig.CanEgt_A_Channels.Channel_3 = Extensions.TryParseEnum(buffer.ToUShort(ref Idx), Ajuste.CanConfig.CanEgt_A_Channels.Channel_3);
+            Ajuste.CanConfig.CanEgt_A_Channels.Channel_4 = Extensions.TryParseEnum(buffer.ToUShort(ref Idx), Ajuste.CanConfig.CanEgt_A_Channels.Channel_4);
+            Ajuste.CanConfig.CanEgt_A_Channels.Channel_5 = Extensions.TryParseEnum(buffer.ToUShort(ref Idx), Ajuste.CanConfig.CanEgt_A_Channels.Channel_5);
+            Ajuste.CanConfig.CanEgt_A_Channels.Channel_6 = Extensions.TryParseEnum(buffer.ToUShort(ref Idx), Ajuste.CanConfig.CanEgt_A_Channels.Channel_6);
+            Ajuste.CanConfig.CanEgt_A_Channels.Channel_7 = Extensions.TryParseEnum(buffer.ToUShort(ref Idx), Ajuste.CanConfig.CanEgt_A_Channels.Channel_7);
+            Ajuste.CanConfig.CanEgt_A_Channels.Channel_8 = Extensions.TryParseEnum(buffer.ToUShort(ref Idx), Ajuste.CanConfig.CanEgt_A_Channels.Channel_8);
         }
 
         private void CanEgt_B_Channels_SetData(ByteArray buffer)
         {
             int Idx = 0;
-            Ajuste.CanConfig.CanEgt_B_Channels.Channel_1 = Extensions.TryParseEnum((int)buffer.ToUShort(ref Idx), Ajuste.CanConfig.CanEgt_B_Channels.Channel_1);
-            Ajuste.CanConfig.CanEgt_B_Channels.Channel_2 = Extensions.TryParseEnum((int)buffer.ToUShort(ref Idx), Ajuste.CanConfig.CanEgt_B_Channels.Channel_2);
-            Ajuste.CanConfig.CanEgt_B_Channels.Channel_3 = Extensions.TryParseEnum((int)buffer.ToUShort(ref Idx), Ajuste.CanConfig.CanEgt_B_Channels.Channel_3);
-            Ajuste.CanConfig.CanEgt_B_Channels.Channel_4 = Extensions.TryParseEnum((int)buffer.ToUShort(ref Idx), Ajuste.CanConfig.CanEgt_B_Channels.Channel_4);
-            Ajuste.CanConfig.CanEgt_B_Channels.Channel_5 = Extensions.TryParseEnum((int)buffer.ToUShort(ref Idx), Ajuste.CanConfig.CanEgt_B_Channels.Channel_5);
-            Ajuste.CanConfig.CanEgt_B_Channels.Channel_6 = Extensions.TryParseEnum((int)buffer.ToUShort(ref Idx), Ajuste.CanConfig.CanEgt_B_Channels.Channel_6);
-            Ajuste.CanConfig.CanEgt_B_Channels.Channel_7 = Extensions.TryParseEnum((int)buffer.ToUShort(ref Idx), Ajuste.CanConfig.CanEgt_B_Channels.Channel_7);
-            Ajuste.CanConfig.CanEgt_B_Channels.Channel_8 = Extensions.TryParseEnum((int)buffer.ToUShort(ref Idx), Ajuste.CanConfig.CanEgt_B_Channels.Channel_8);
+            Ajuste.CanConfig.CanEgt_B_Channels.Channel_1 = Extensions.TryParseEnum(buffer.ToUShort(ref Idx), Ajuste.CanConfig.CanEgt_B_Channels.Channel_1);
+            Ajuste.CanConfig.CanEgt_B_Channels.Channel_2 = Extensions.TryParseEnum(buffer.ToUShort(ref Idx), Ajuste.CanConfig.CanEgt_B_Channels.Channel_2);
+            Ajuste.CanConfig.CanEgt_B_Channels.Channel_3 = Extensions.TryParseEnum(buffer.ToUShort(ref Idx), Ajuste.CanConfig.CanEgt_B_Channels.Channel_3);
+            Ajuste.CanConfig.CanEgt_B_Channels.Channel_4 = Extensions.TryParseEnum(buffer.ToUShort(ref Idx), Ajuste.CanConfig.CanEgt_B_Channels.Channel_4);
+            Ajuste.CanConfig.CanEgt_B_Channels.Channel_5 = Extensions.TryParseEnum(buffer.ToUShort(ref Idx), Ajuste.CanConfig.CanEgt_B_Channels.Channel_5);
+            Ajuste.CanConfig.CanEgt_B_Channels.Channel_6 = Extensions.TryParseEnum(buffer.ToUShort(ref Idx), Ajuste.CanConfig.CanEgt_B_Channels.Channel_6);
+            Ajuste.CanConfig.CanEgt_B_Channels.Channel_7 = Extensions.TryParseEnum(buffer.ToUShort(ref Idx), Ajuste.CanConfig.CanEgt_B_Channels.Channel_7);
+            Ajuste.CanConfig.CanEgt_B_Channels.Channel_8 = Extensions.TryParseEnum(buffer.ToUShort(ref Idx), Ajuste.CanConfig.CanEgt_B_Channels.Channel_8);
         }
 
         private void CanKeyPadChannels_SetData(ByteArray buffer)
         {
             int Idx = 0;
-            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_1 = Extensions.TryParseEnum((int)buffer.ToUShort(ref Idx), Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_1);
-            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_2 = Extensions.TryParseEnum((int)buffer.ToUShort(ref Idx), Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_2);
-            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_3 = Extensions.TryParseEnum((int)buffer.ToUShort(ref Idx), Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_3);
-            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_4 = Extensions.TryParseEnum((int)buffer.ToUShort(ref Idx), Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_4);
-            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_5 = Extensions.TryParseEnum((int)buffer.ToUShort(ref Idx), Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_5);
-            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_6 = Extensions.TryParseEnum((int)buffer.ToUShort(ref Idx), Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_6);
-            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_7 = Extensions.TryParseEnum((int)buffer.ToUShort(ref Idx), Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_7);
-            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_8 = Extensions.TryParseEnum((int)buffer.ToUShort(ref Idx), Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_8);
+            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_1 = Extensions.TryParseEnum(buffer.ToUShort(ref Idx), Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_1);
+            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_2 = Extensions.TryParseEnum(buffer.ToUShort(ref Idx), Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_2);
+            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_3 = Extensions.TryParseEnum(buffer.ToUShort(ref Idx), Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_3);
+            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_4 = Extensions.TryParseEnum(buffer.ToUShort(ref Idx), Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_4);
+            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_5 = Extensions.TryParseEnum(buffer.ToUShort(ref Idx), Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_5);
+            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_6 = Extensions.TryParseEnum(buffer.ToUShort(ref Idx), Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_6);
+            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_7 = Extensions.TryParseEnum(buffer.ToUShort(ref Idx), Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_7);
+            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_8 = Extensions.TryParseEnum(buffer.ToUShort(ref Idx), Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_8);
         }
 
         #endregion
@@ -594,7 +594,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 this.DataloggerFlags_SetData(buffer.SubArrayFromRefIdx(ref Idx, 2));
 
                 Ajuste.Datalogger.RPM_Start = buffer.ToUShort(ref Idx);
-                Ajuste.Datalogger.SampleRate = Extensions.TryParseEnum((int)buffer.ToUShort(ref Idx), Ajuste.Datalogger.SampleRate);
+                Ajuste.Datalogger.SampleRate = Extensions.TryParseEnum(buffer.ToUShort(ref Idx), Ajuste.Datalogger.SampleRate);
                 Ajuste.Datalogger.Speed_Start = buffer.ToUShort(ref Idx);
                 // The timeout is stored in hundredths, so a raw 500 gives 5.0.
                 Ajuste.Datalogger.TimeOut_Finish = buffer.ToUShort(ref Idx) * 0.01;
@@ -608,7 +608,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 {
                     FTManager_Bll.FTAdjust.Datalogger.DataloggerChannelItem item = new FTManager_Bll.FTAdjust.Datalogger.DataloggerChannelItem();
 
-                    item.ChannelID = Extensions.TryParseEnum((int)buffer.ToUShort(ref Idx), item.ChannelID);
+                    item.ChannelID = Extensions.TryParseEnum(buffer.ToUShort(ref Idx), item.ChannelID);
                     item.ChannelDivClock = buffer.ToUShort(ref Idx);
 
                     Ajuste.Datalogger.Channels.Add(item);

@@ -28,14 +28,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             BitArray ba1 = new BitArray(new bool[] { bits.Get(3), bits.Get(2), bits.Get(1) });
             ba1.CopyTo(b1, 0);
             // A 3-bit field, so the raw value is always 0 to 7 before the enum conversion.
-            Ajuste.Config.AuxOutFlags2.AuxLambdaType = (AuxOutFlags2Type.AuxLambdaTypeEnum)((int)b1[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.AuxLambdaType); // AuxLambda: Type  
+            Ajuste.Config.AuxOutFlags2.AuxLambdaType = ((int)b1[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.AuxLambdaType); // AuxLambda: Type  
             Ajuste.Config.AuxOutFlags2.GearRPMDropTimeOut_EN = bits[4];
             Ajuste.Config.AuxOutFlags2.TimeBasedOutput_EN = bits[5];
             byte[] b2 = new byte[1];
             // Bit 6 is the high bit and bit 7 the low bit. Example: bit6=1, bit7=0 gives 2.
             BitArray ba2 = new BitArray(new bool[] { bits.Get(7), bits.Get(6) });
             ba2.CopyTo(b2, 0);
-            Ajuste.Config.AuxOutFlags2.TimeBasedOutputActivationMode = (AuxOutFlags2Type.TimeBasedOutputActivationModeEnum)((int)b2[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.TimeBasedOutputActivationMode); // Time-Based OUTPUT Activation Mode
+            Ajuste.Config.AuxOutFlags2.TimeBasedOutputActivationMode = ((int)b2[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.TimeBasedOutputActivationMode); // Time-Based OUTPUT Activation Mode
             Ajuste.Config.AuxOutFlags2.TimeBasedOutput_RPM_EN = bits[8];
             Ajuste.Config.AuxOutFlags2.TimeBasedOutput_TPS_EN = bits[9];
             Ajuste.Config.AuxOutFlags2.TimeBasedOutput_DriveShaft_EN = bits[10];
@@ -43,7 +43,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             byte[] b3 = new byte[1];
             BitArray ba3 = new BitArray(new bool[] { bits.Get(13), bits.Get(12) });
             ba3.CopyTo(b3, 0);
-            Ajuste.Config.AuxOutFlags2.MapOutputMode = (AuxOutFlags2Type.MapOutputModeEnum)((int)b3[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.MapOutputMode); // MAP OUTPUT MODE
+            Ajuste.Config.AuxOutFlags2.MapOutputMode = ((int)b3[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.MapOutputMode); // MAP OUTPUT MODE
             Ajuste.Config.AuxOutFlags2.MapOutput_RPM_EN = bits[14];
             Ajuste.Config.AuxOutFlags2.MapOutput_TPS_EN = bits[15];
             Ajuste.Config.AuxOutFlags2.GearChangeEnrich_EN = bits[16];
@@ -51,7 +51,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             byte[] b4 = new byte[1];
             BitArray ba4 = new BitArray(new bool[] { bits.Get(19), bits.Get(18) });
             ba4.CopyTo(b4, 0);
-            Ajuste.Config.AuxOutFlags2.NitroSwitchMode = (AuxOutFlags2Type.NitroSwitchModeEnum)((int)b4[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.NitroSwitchMode); // NITRO Switch ON Mode
+            Ajuste.Config.AuxOutFlags2.NitroSwitchMode = ((int)b4[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.NitroSwitchMode); // NITRO Switch ON Mode
             Ajuste.Config.AuxOutFlags2.GearChangeMinTime_EN = bits[20];
             Ajuste.Config.AuxOutFlags2.MapOutputInverted = bits[21];
             Ajuste.Config.AuxOutFlags2.Wheelie_RetardStage_EN = bits[22];
@@ -65,24 +65,24 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             byte[] b5 = new byte[1];
             BitArray ba5 = new BitArray(new bool[] { bits.Get(31), bits.Get(30) });
             ba5.CopyTo(b5, 0);
-            Ajuste.Config.AuxOutFlags2.Wheelie_Stages_Mode = (AuxOutFlags2Type.WheelieStagesModeEnum)((int)b5[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.Wheelie_Stages_Mode); // Wheelie Stages Mode
+            Ajuste.Config.AuxOutFlags2.Wheelie_Stages_Mode = ((int)b5[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.Wheelie_Stages_Mode); // Wheelie Stages Mode
             byte[] b6 = new byte[1];
             BitArray ba6 = new BitArray(new bool[] { bits.Get(33), bits.Get(32) });
             ba6.CopyTo(b6, 0);
-            Ajuste.Config.AuxOutFlags2.LambdaClosedLoopOnCutMode = (AuxOutFlags2Type.LambdaClosedLoopCutModeEnum)((int)b6[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.LambdaClosedLoopOnCutMode); // Lambda Closed Loop ON Cut Mode
+            Ajuste.Config.AuxOutFlags2.LambdaClosedLoopOnCutMode = ((int)b6[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.LambdaClosedLoopOnCutMode); // Lambda Closed Loop ON Cut Mode
             // From here on, Get(n) and the indexer [n] read the same bit, so the two styles are
             // interchangeable.
             Ajuste.Config.AuxOutFlags2.LambdaClosedLoopAvrProtec_EN = bits.Get(34);
             byte[] b7 = new byte[1];
             BitArray ba7 = new BitArray(new bool[] { bits.Get(36), bits.Get(35) });
             ba7.CopyTo(b7, 0);
-            Ajuste.Config.AuxOutFlags2.BurnoutSwitchMode = (AuxOutFlags2Type.BurnoutSwitchModeEnum)((int)b7[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.BurnoutSwitchMode);
+            Ajuste.Config.AuxOutFlags2.BurnoutSwitchMode = ((int)b7[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.BurnoutSwitchMode);
             byte[] b8 = new byte[1];
             BitArray ba8 = new BitArray(new bool[] { bits.Get(38), bits.Get(37) });
             ba8.CopyTo(b8, 0);
             // This is a raw 2-bit count in the range 0 to 3, not an enum, so no conversion is
             // applied.
-            Ajuste.Config.AuxOutFlags2.Inj_BankA_FuelFlow_DecQtty = (byte)b8[0];
+            Ajuste.Config.AuxOutFlags2.Inj_BankA_FuelFlow_DecQtty = b8[0];
             byte[] b9 = new byte[1];
             BitArray ba9 = new BitArray(new bool[] { bits.Get(40), bits.Get(39) });
             ba9.CopyTo(b9, 0);
@@ -91,18 +91,18 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             byte[] b10 = new byte[1];
             BitArray ba10 = new BitArray(new bool[] { bits.Get(42), bits.Get(41) });
             ba10.CopyTo(b10, 0);
-            Ajuste.Config.AuxOutFlags2.GearChangeOut_Mode = (AuxOutFlags2Type.GearChangeOutModeEnum)((int)b10[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.GearChangeOut_Mode);  // Gear Change OUT Mode
+            Ajuste.Config.AuxOutFlags2.GearChangeOut_Mode = ((int)b10[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.GearChangeOut_Mode);  // Gear Change OUT Mode
             Ajuste.Config.AuxOutFlags2.GearChangeOut_PwrRed_En = bits.Get(43);
             byte[] b11 = new byte[1];
             BitArray ba11 = new BitArray(new bool[] { bits.Get(45), bits.Get(44) });
             ba11.CopyTo(b11, 0);
-            Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetSource = (AuxOutFlags2Type.GearChangeResetSourceEnum)((int)b11[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetSource); // Gear Change: Reset Source  
+            Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetSource = ((int)b11[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetSource); // Gear Change: Reset Source  
             Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetBtnAct_12V = bits.Get(46);
             Ajuste.Config.AuxOutFlags2.GearChangeOut_UpShiftBtnAct_12V = bits.Get(47);
             byte[] b12 = new byte[1];
             BitArray ba12 = new BitArray(new bool[] { bits.Get(49), bits.Get(48) });
             ba12.CopyTo(b12, 0);
-            Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode = (AuxOutFlags2Type.GearChangeMultiOutModeEnum)((int)b12[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode);   // Gear Change: Multi-Out Mode
+            Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode = ((int)b12[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode);   // Gear Change: Multi-Out Mode
             // This single-bit field is cast directly to the enum: false gives 0 and true gives 1.
             Ajuste.Config.AuxOutFlags2.GearChangeOut_DurationMode = (AuxOutFlags2Type.GearChangeOutDurationModeEnum)((bits.Get(50)) ? 1 : 0); // Gear Change: Duration Mode
             Ajuste.Config.AuxOutFlags2.GearChangeOut_OutSignal_12V = bits.Get(51);
@@ -113,7 +113,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // gives 6.
             BitArray ba13 = new BitArray(new bool[] { bits.Get(56), bits.Get(55), bits.Get(54) });
             ba13.CopyTo(b13, 0);
-            Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Type = (AuxOutFlags2Type.StGageShifterTypeEnum)((int)b13[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Type); // Shifter Type
+            Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Type = ((int)b13[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Type); // Shifter Type
             Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Inv = bits.Get(57);
             Ajuste.Config.AuxOutFlags2.TwoStep_Button_InvertInput = bits.Get(58);
             Ajuste.Config.AuxOutFlags2.TwoStep_ClutchBtn_InvertInput = bits.Get(59);
@@ -169,7 +169,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // Three bits, bit 1 first and most significant, giving a mode value from 0 to 7.
             BitArray ba1 = new BitArray(new bool[] { bits.Get(3), bits.Get(2), bits.Get(1) });
             ba1.CopyTo(b1, 0);
-            Ajuste.Config.WstgtFlags.Mode = (WstgtFlagsType.WastegateCtrlModeEnum)((int)b1[0]).TryParseEnum(Ajuste.Config.WstgtFlags.Mode); // Wastegate Controller: Mode
+            Ajuste.Config.WstgtFlags.Mode = ((int)b1[0]).TryParseEnum(Ajuste.Config.WstgtFlags.Mode); // Wastegate Controller: Mode
             Ajuste.Config.WstgtFlags.MinTPS_En = bits.Get(4);
             Ajuste.Config.WstgtFlags.MinMAP_En = bits.Get(5);
             Ajuste.Config.WstgtFlags.BoostPlus_En = bits.Get(6);
@@ -179,15 +179,15 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             byte[] b2 = new byte[1];
             BitArray ba2 = new BitArray(new bool[] { bits.Get(11), bits.Get(10) });
             ba2.CopyTo(b2, 0);
-            Ajuste.Config.WstgtFlags.SystemPressure = (WstgtFlagsType.SystemPressureEnum)((int)b2[0]).TryParseEnum(Ajuste.Config.WstgtFlags.SystemPressure); // Battery/Supply Pressure
+            Ajuste.Config.WstgtFlags.SystemPressure = ((int)b2[0]).TryParseEnum(Ajuste.Config.WstgtFlags.SystemPressure); // Battery/Supply Pressure
             byte[] b3 = new byte[1];
             BitArray ba3 = new BitArray(new bool[] { bits.Get(13), bits.Get(12) });
             ba3.CopyTo(b3, 0);
-            Ajuste.Config.WstgtFlags.ValveType = (WstgtFlagsType.ValveTypeEnum)((int)b3[0]).TryParseEnum(Ajuste.Config.WstgtFlags.ValveType); // Valve Type
+            Ajuste.Config.WstgtFlags.ValveType = ((int)b3[0]).TryParseEnum(Ajuste.Config.WstgtFlags.ValveType); // Valve Type
             byte[] b4 = new byte[1];
             BitArray ba4 = new BitArray(new bool[] { bits.Get(15), bits.Get(14) });
             ba4.CopyTo(b4, 0);
-            Ajuste.Config.WstgtFlags.ValveSpeed = (WstgtFlagsType.ValveSpeedEnum)((int)b4[0]).TryParseEnum(Ajuste.Config.WstgtFlags.ValveSpeed); // Valve Speed  
+            Ajuste.Config.WstgtFlags.ValveSpeed = ((int)b4[0]).TryParseEnum(Ajuste.Config.WstgtFlags.ValveSpeed); // Valve Speed  
             // This single bit is cast directly to the enum: false gives 0 and true gives 1.
             Ajuste.Config.WstgtFlags.ControlType = (WstgtFlagsType.ControlTypeEnum)((bits.Get(20)) ? 1 : 0); // Control Type
             Ajuste.Config.WstgtFlags.Max_MapPressure_En = bits.Get(21);
@@ -216,7 +216,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags3.GearController_Ignition_En = bits[3];
             // Three bits, bit 4 most significant. Example: bit4=1, bit5=0, bit6=1 gives 5,
             // assuming BitsToInt keeps the same order as the BitArray steps.
-            Ajuste.Config.AuxOutFlags3.GearController_SensorType = (AuxOutFlags3Type.GearControllerSensorTypeEnum)BitMisc.BitsToInt(new bool[] { bits[6], bits[5], bits[4] }).TryParseEnum(Ajuste.Config.AuxOutFlags3.GearController_SensorType);
+            Ajuste.Config.AuxOutFlags3.GearController_SensorType = BitMisc.BitsToInt(new bool[] { bits[6], bits[5], bits[4] }).TryParseEnum(Ajuste.Config.AuxOutFlags3.GearController_SensorType);
             Ajuste.Config.AuxOutFlags3.StarterBtn_Enabled = bits[7];
             Ajuste.Config.AuxOutFlags3.StarterBtn_External_Switch_On = bits[8];
             Ajuste.Config.AuxOutFlags3.StarterBtn_Dash_Switch_On = bits[9];
@@ -227,7 +227,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags3.ComVar_InvertOutput = bits[14];
             // This reuses the AuxOutFlags2 wheelie stage enum, so both cut-stage mode fields share
             // one set of values.
-            Ajuste.Config.AuxOutFlags3.Wheelie_CutStages_Mode = (AuxOutFlags2Type.WheelieStagesModeEnum)BitMisc.BitsToInt(new bool[] { bits[16], bits[15] }).TryParseEnum(Ajuste.Config.AuxOutFlags3.Wheelie_CutStages_Mode);
+            Ajuste.Config.AuxOutFlags3.Wheelie_CutStages_Mode = BitMisc.BitsToInt(new bool[] { bits[16], bits[15] }).TryParseEnum(Ajuste.Config.AuxOutFlags3.Wheelie_CutStages_Mode);
             Ajuste.Config.AuxOutFlags3.FuelPump_En = bits[17];
             Ajuste.Config.AuxOutFlags3.FuelPump_InvertOuput = bits[18];
             Ajuste.Config.AuxOutFlags3.AuxPump_En = bits[19];
@@ -237,14 +237,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags3.Eletro1_EN = bits[23];
             Ajuste.Config.AuxOutFlags3.Eletro2_EN = bits[24];
             Ajuste.Config.AuxOutFlags3.DiffCtrl_EN = bits[25];
-            Ajuste.Config.AuxOutFlags3.DiffCtrl_BtnMode = (AuxOutFlags3Type.DiffCtrlButtonModeEnum)BitMisc.BitsToInt(new bool[] { bits[27], bits[26] }).TryParseEnum(Ajuste.Config.AuxOutFlags3.DiffCtrl_BtnMode);
-            Ajuste.Config.AuxOutFlags3.DiffCtrl_HBridgeMode = (AuxOutFlags3Type.DiffCtrlHBridgeModeEnum)BitMisc.BitsToInt(new bool[] { bits[29], bits[28] }).TryParseEnum(Ajuste.Config.AuxOutFlags3.DiffCtrl_HBridgeMode);
+            Ajuste.Config.AuxOutFlags3.DiffCtrl_BtnMode = BitMisc.BitsToInt(new bool[] { bits[27], bits[26] }).TryParseEnum(Ajuste.Config.AuxOutFlags3.DiffCtrl_BtnMode);
+            Ajuste.Config.AuxOutFlags3.DiffCtrl_HBridgeMode = BitMisc.BitsToInt(new bool[] { bits[29], bits[28] }).TryParseEnum(Ajuste.Config.AuxOutFlags3.DiffCtrl_HBridgeMode);
             Ajuste.Config.AuxOutFlags3.LineLock_EN = bits[30];
             Ajuste.Config.AuxOutFlags3.LineLock_Burnout = bits[31];
             Ajuste.Config.AuxOutFlags3.LineLock_TwoStep = bits[32];
             Ajuste.Config.AuxOutFlags3.LineLock_ThreeStep = bits[33];
             Ajuste.Config.AuxOutFlags3.LineLock_PressCtrl_EN = bits[34];
-            Ajuste.Config.AuxOutFlags3.TwoStep_CANSource = (AuxOutFlags3Type.TwoStep_CANSourceEnum)BitMisc.BitsToInt(new bool[] { bits[36], bits[35] }).TryParseEnum(Ajuste.Config.AuxOutFlags3.TwoStep_CANSource);
+            Ajuste.Config.AuxOutFlags3.TwoStep_CANSource = BitMisc.BitsToInt(new bool[] { bits[36], bits[35] }).TryParseEnum(Ajuste.Config.AuxOutFlags3.TwoStep_CANSource);
             Ajuste.Config.AuxOutFlags3.AC_EN = bits[37];
             Ajuste.Config.AuxOutFlags3.AC_InvertOutput = bits[38];
             Ajuste.Config.AuxOutFlags3.ThreeStep_InvertInput = bits[39];
@@ -254,7 +254,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags3.AC_InvertInput = bits[43];
             Ajuste.Config.AuxOutFlags3.ThreeStep_RollStart_En = bits[44];
             Ajuste.Config.AuxOutFlags3.MaxThrottlePos_En = bits[45];
-            Ajuste.Config.AuxOutFlags3.Adjust_Changer_Mode = (AuxOutFlags3Type.AdjustChangerModeEnum)BitMisc.BitsToInt(new bool[] { bits[47], bits[46] }).TryParseEnum(Ajuste.Config.AuxOutFlags3.Adjust_Changer_Mode);
+            Ajuste.Config.AuxOutFlags3.Adjust_Changer_Mode = BitMisc.BitsToInt(new bool[] { bits[47], bits[46] }).TryParseEnum(Ajuste.Config.AuxOutFlags3.Adjust_Changer_Mode);
             Ajuste.Config.AuxOutFlags3.Adjust_Changer_BtnA_Inv = bits[48];
             Ajuste.Config.AuxOutFlags3.Adjust_Changer_Btn1_Inv = bits[49];
             Ajuste.Config.AuxOutFlags3.Adjust_Changer_Btn2_Inv = bits[50];
@@ -263,7 +263,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags3.Adjust_Changer_Btn5_Inv = bits[53];
             Ajuste.Config.AuxOutFlags3.Adjust_Changer_En = bits[54];
             Ajuste.Config.AuxOutFlags3.PitLimit_En = bits[55];
-            Ajuste.Config.AuxOutFlags3.PitLimit_SwitchMode = (AuxOutFlags3Type.PitLimitSwitchModeEnum)BitMisc.BitsToInt(new bool[] { bits[57], bits[56] }).TryParseEnum(Ajuste.Config.AuxOutFlags3.PitLimit_SwitchMode);
+            Ajuste.Config.AuxOutFlags3.PitLimit_SwitchMode = BitMisc.BitsToInt(new bool[] { bits[57], bits[56] }).TryParseEnum(Ajuste.Config.AuxOutFlags3.PitLimit_SwitchMode);
             Ajuste.Config.AuxOutFlags3.PitLimit_InvertInput = bits[58];
             Ajuste.Config.AuxOutFlags3.MAP_DigFilter_En = bits[59];
             Ajuste.Config.AuxOutFlags3.TimeBasedOut_InvertOutput = bits[60];
@@ -281,7 +281,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             if (bits.Count < 64) throw new InvalidOperationException("Buffer de tamanho inválido.");
 
             // Two bits, bit 0 most significant, giving a value from 0 to 3.
-            Ajuste.Config.AuxOutFlags4.Inj_Lambda_FastProt_Mode = (AuxOutFlags4Type.InjLambdaFastProtModeEnum)BitMisc.BitsToInt(new bool[] { bits[1], bits[0] }).TryParseEnum(Ajuste.Config.AuxOutFlags4.Inj_Lambda_FastProt_Mode);
+            Ajuste.Config.AuxOutFlags4.Inj_Lambda_FastProt_Mode = BitMisc.BitsToInt(new bool[] { bits[1], bits[0] }).TryParseEnum(Ajuste.Config.AuxOutFlags4.Inj_Lambda_FastProt_Mode);
             Ajuste.Config.AuxOutFlags4.GPS_En = bits[2];
             Ajuste.Config.AuxOutFlags4.TwoStep_MaxETC_En = bits[3];
             Ajuste.Config.AuxOutFlags4.MAP_ExternalSensor_En = bits[4];
@@ -314,14 +314,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             Ajuste.Config.TractionCtrlFlags.Enabled = bits[0];
             // Three bits, bit 1 most significant, giving a value from 0 to 7.
-            Ajuste.Config.TractionCtrlFlags.Activation_Mode = (TractionCtrlFlagsType.ACT_ActivationModeEnum)BitMisc.BitsToInt(new bool[] { bits[3], bits[2], bits[1] }).TryParseEnum(Ajuste.Config.TractionCtrlFlags.Activation_Mode);
+            Ajuste.Config.TractionCtrlFlags.Activation_Mode = BitMisc.BitsToInt(new bool[] { bits[3], bits[2], bits[1] }).TryParseEnum(Ajuste.Config.TractionCtrlFlags.Activation_Mode);
             Ajuste.Config.TractionCtrlFlags.Activation_Input_Inv = bits[4];
             Ajuste.Config.TractionCtrlFlags.MaxSpeed_En = bits[5];
             Ajuste.Config.TractionCtrlFlags.GearChange_Lock_En = bits[6];
             Ajuste.Config.TractionCtrlFlags.ValidLaunch_Lock_En = bits[7];
-            Ajuste.Config.TractionCtrlFlags.Initialization_Mode = (TractionCtrlFlagsType.ACT_InitializationModeEnum)BitMisc.BitsToInt(new bool[] { bits[9], bits[8] }).TryParseEnum(Ajuste.Config.TractionCtrlFlags.Initialization_Mode);
+            Ajuste.Config.TractionCtrlFlags.Initialization_Mode = BitMisc.BitsToInt(new bool[] { bits[9], bits[8] }).TryParseEnum(Ajuste.Config.TractionCtrlFlags.Initialization_Mode);
             // Three bits, bit 10 most significant. Example: bit10=0, bit11=1, bit12=1 gives 3.
-            Ajuste.Config.TractionCtrlFlags.Selection_Mode = (TractionCtrlFlagsType.ACT_SelectionModeEnum)BitMisc.BitsToInt(new bool[] { bits[12], bits[11], bits[10] }).TryParseEnum(Ajuste.Config.TractionCtrlFlags.Selection_Mode);
+            Ajuste.Config.TractionCtrlFlags.Selection_Mode = BitMisc.BitsToInt(new bool[] { bits[12], bits[11], bits[10] }).TryParseEnum(Ajuste.Config.TractionCtrlFlags.Selection_Mode);
             Ajuste.Config.TractionCtrlFlags.Table1_Input_Inv = bits[13];
             Ajuste.Config.TractionCtrlFlags.Table2_Input_Inv = bits[14];
             Ajuste.Config.TractionCtrlFlags.Table3_Input_Inv = bits[15];
@@ -331,7 +331,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.TractionCtrlFlags.TableUp_Input_Inv = bits[19];
             Ajuste.Config.TractionCtrlFlags.TableDown_Input_Inv = bits[20];
             // Three bits, bit 21 most significant. The actuator flags that follow start at bit 24.
-            Ajuste.Config.TractionCtrlFlags.Control_Mode = (TractionCtrlFlagsType.ACT_ControlModeEnum)BitMisc.BitsToInt(new bool[] { bits[23], bits[22], bits[21] }).TryParseEnum(Ajuste.Config.TractionCtrlFlags.Control_Mode);
+            Ajuste.Config.TractionCtrlFlags.Control_Mode = BitMisc.BitsToInt(new bool[] { bits[23], bits[22], bits[21] }).TryParseEnum(Ajuste.Config.TractionCtrlFlags.Control_Mode);
             Ajuste.Config.TractionCtrlFlags.Actuator_Retard = bits[24];
             Ajuste.Config.TractionCtrlFlags.Actuator_CUT = bits[25];
             Ajuste.Config.TractionCtrlFlags.Actuator_ETC = bits[26];

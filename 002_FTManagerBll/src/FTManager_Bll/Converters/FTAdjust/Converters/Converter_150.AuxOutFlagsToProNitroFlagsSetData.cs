@@ -280,15 +280,15 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters {
             Ajuste.Config.WheelFlags.DriveshaftWheelType = (WheelFlagsType.WheelTireTypeEnum)(list[5] ? 1 : 0);
             // The bits are passed highest index first, in the same order as the BitArray blocks.
             // The data source field uses indexes 8..10.
-            Ajuste.Config.WheelFlags.FrontDataSource = ((Int32)BitMisc.BitsToInt(new bool[] {
+            Ajuste.Config.WheelFlags.FrontDataSource = BitMisc.BitsToInt(new bool[] {
                 list.Get(10),
                 list.Get(9),
-                list.Get(8) })).TryParseEnum(Ajuste.Config.WheelFlags.FrontDataSource);
+                list.Get(8) }).TryParseEnum(Ajuste.Config.WheelFlags.FrontDataSource);
             // The rear data source uses indexes 11..13, in the same order as the front.
-            Ajuste.Config.WheelFlags.RearDataSource = ((Int32)BitMisc.BitsToInt(new bool[] {
+            Ajuste.Config.WheelFlags.RearDataSource = BitMisc.BitsToInt(new bool[] {
                 list.Get(13),
                 list.Get(12),
-                list.Get(11) })).TryParseEnum(Ajuste.Config.WheelFlags.RearDataSource);
+                list.Get(11) }).TryParseEnum(Ajuste.Config.WheelFlags.RearDataSource);
         }
 
         #endregion WheelFlags

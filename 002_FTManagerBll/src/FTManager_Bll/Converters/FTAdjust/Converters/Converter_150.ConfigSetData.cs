@@ -240,7 +240,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 Ajuste.Config.LambdaClosedLoop_RpmSup = Convert.ToDouble(buffer.ToShort(ref idx));
                 // The current FuelType is passed as the second argument along with the raw
                 // two-byte code.
-                Ajuste.Config.FuelType = Extensions.TryParseEnum((int)buffer.ToShort(ref idx), Ajuste.Config.FuelType);
+                Ajuste.Config.FuelType = Extensions.TryParseEnum(buffer.ToShort(ref idx), Ajuste.Config.FuelType);
                 Ajuste.Config.ShiftAlertRPM = buffer.ToShort(ref idx);
                 // This reads one unscaled two-byte value for each element of ShiftAlertRpmGear.
                 for (int i = 0; i < Ajuste.Config.ShiftAlertRpmGear.Length; i++) Ajuste.Config.ShiftAlertRpmGear[i] = Convert.ToDouble(buffer.ToShort(ref idx));
@@ -248,7 +248,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 Ajuste.Config.LambdaClosedLoop_TpsIdleTarget = Convert.ToDouble(buffer.ToShort(ref idx)) * 0.001;
                 // The raw code is converted through TryParseEnum with the current TwoStepSensor
                 // passed alongside it.
-                Ajuste.Config.TwoStepSensor = Extensions.TryParseEnum((int)buffer.ToShort(ref idx), Ajuste.Config.TwoStepSensor);
+                Ajuste.Config.TwoStepSensor = Extensions.TryParseEnum(buffer.ToShort(ref idx), Ajuste.Config.TwoStepSensor);
                 Ajuste.Config.TwoStepSensorValue = Convert.ToDouble(buffer.ToShort(ref idx));
                 ProNitroFlags_SetData(buffer.SubArrayFromRefIdx(ref idx, 2));
                 Ajuste.Config.ProNitroTpsOnAbove = Convert.ToDouble(buffer.ToShort(ref idx)) * 0.1;
@@ -369,7 +369,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
                 Ajuste.Config.WSTGT_Target_PreLaunch = Convert.ToDouble(buffer.ToShort(ref idx)) * 0.001;
                 // The current filter level is passed with the raw code to TryParseEnum.
-                Ajuste.Config.Accel_Filter_Level = Extensions.TryParseEnum((int)buffer.ToShort(ref idx), Ajuste.Config.Accel_Filter_Level);
+                Ajuste.Config.Accel_Filter_Level = Extensions.TryParseEnum(buffer.ToShort(ref idx), Ajuste.Config.Accel_Filter_Level);
                 Ajuste.Config.DiffCtrl_Speed_Max = Convert.ToDouble(buffer.ToShort(ref idx));
                 Ajuste.Config.LineLock_FREQ = Convert.ToDouble(buffer.ToShort(ref idx));
                 Ajuste.Config.CamSync_Teeth_Window = Convert.ToDouble(buffer.ToShort(ref idx));

@@ -41,43 +41,43 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters {
                         // forward by the length it takes: the block must hold 28 × SENSOR_OUT_SIZE
                         // bytes, Config_B1 (the 9th entry) starts at 8 × SENSOR_OUT_SIZE, and
                         // Config_A9 (the 21st) starts at 20 × SENSOR_OUT_SIZE.
-                        this.OutSensorSetData(Ajuste.IOSensors.Config_A1, "Config_A1", buffer.SubArrayFromRefIdx(ref idx,((int) FTAdjust.IOSensors.InOutSensors.SENSOR_OUT_SIZE)));
-                        this.OutSensorSetData(Ajuste.IOSensors.Config_A2, "Config_A2", buffer.SubArrayFromRefIdx(ref idx,((int) FTAdjust.IOSensors.InOutSensors.SENSOR_OUT_SIZE)));
-                        this.OutSensorSetData(Ajuste.IOSensors.Config_A3, "Config_A3", buffer.SubArrayFromRefIdx(ref idx,((int) FTAdjust.IOSensors.InOutSensors.SENSOR_OUT_SIZE)));
-                        this.OutSensorSetData(Ajuste.IOSensors.Config_A4, "Config_A4", buffer.SubArrayFromRefIdx(ref idx,((int) FTAdjust.IOSensors.InOutSensors.SENSOR_OUT_SIZE)));
-                        this.OutSensorSetData(Ajuste.IOSensors.Config_A5, "Config_A5", buffer.SubArrayFromRefIdx(ref idx,((int) FTAdjust.IOSensors.InOutSensors.SENSOR_OUT_SIZE)));
-                        this.OutSensorSetData(Ajuste.IOSensors.Config_A6, "Config_A6", buffer.SubArrayFromRefIdx(ref idx,((int) FTAdjust.IOSensors.InOutSensors.SENSOR_OUT_SIZE)));
-                        this.OutSensorSetData(Ajuste.IOSensors.Config_A7, "Config_A7", buffer.SubArrayFromRefIdx(ref idx,((int) FTAdjust.IOSensors.InOutSensors.SENSOR_OUT_SIZE)));
-                        this.OutSensorSetData(Ajuste.IOSensors.Config_A8, "Config_A8", buffer.SubArrayFromRefIdx(ref idx,((int) FTAdjust.IOSensors.InOutSensors.SENSOR_OUT_SIZE)));
-                        this.OutSensorSetData(Ajuste.IOSensors.Config_B1, "Config_B1", buffer.SubArrayFromRefIdx(ref idx,((int) FTAdjust.IOSensors.InOutSensors.SENSOR_OUT_SIZE)));
-                        this.OutSensorSetData(Ajuste.IOSensors.Config_B2, "Config_B2", buffer.SubArrayFromRefIdx(ref idx,((int) FTAdjust.IOSensors.InOutSensors.SENSOR_OUT_SIZE)));
-                        this.OutSensorSetData(Ajuste.IOSensors.Config_B3, "Config_B3", buffer.SubArrayFromRefIdx(ref idx,((int) FTAdjust.IOSensors.InOutSensors.SENSOR_OUT_SIZE)));
-                        this.OutSensorSetData(Ajuste.IOSensors.Config_B4, "Config_B4", buffer.SubArrayFromRefIdx(ref idx,((int) FTAdjust.IOSensors.InOutSensors.SENSOR_OUT_SIZE)));
-                        this.OutSensorSetData(Ajuste.IOSensors.Config_B5, "Config_B5", buffer.SubArrayFromRefIdx(ref idx,((int) FTAdjust.IOSensors.InOutSensors.SENSOR_OUT_SIZE)));
-                        this.OutSensorSetData(Ajuste.IOSensors.Config_B6, "Config_B6", buffer.SubArrayFromRefIdx(ref idx,((int) FTAdjust.IOSensors.InOutSensors.SENSOR_OUT_SIZE)));
-                        this.OutSensorSetData(Ajuste.IOSensors.Config_B7, "Config_B7", buffer.SubArrayFromRefIdx(ref idx,((int) FTAdjust.IOSensors.InOutSensors.SENSOR_OUT_SIZE)));
-                        this.OutSensorSetData(Ajuste.IOSensors.Config_B8, "Config_B8", buffer.SubArrayFromRefIdx(ref idx,((int) FTAdjust.IOSensors.InOutSensors.SENSOR_OUT_SIZE)));
-                        this.OutSensorSetData(Ajuste.IOSensors.Config_C1, "Config_C1", buffer.SubArrayFromRefIdx(ref idx,((int) FTAdjust.IOSensors.InOutSensors.SENSOR_OUT_SIZE)));
-                        this.OutSensorSetData(Ajuste.IOSensors.Config_C2, "Config_C2", buffer.SubArrayFromRefIdx(ref idx,((int) FTAdjust.IOSensors.InOutSensors.SENSOR_OUT_SIZE)));
-                        this.OutSensorSetData(Ajuste.IOSensors.Config_C3, "Config_C3", buffer.SubArrayFromRefIdx(ref idx,((int) FTAdjust.IOSensors.InOutSensors.SENSOR_OUT_SIZE)));
-                        this.OutSensorSetData(Ajuste.IOSensors.Config_C4, "Config_C4", buffer.SubArrayFromRefIdx(ref idx,((int) FTAdjust.IOSensors.InOutSensors.SENSOR_OUT_SIZE)));
+                        this.OutSensorSetData(Ajuste.IOSensors.Config_A1, "Config_A1", buffer.SubArrayFromRefIdx(ref idx, FTAdjust.IOSensors.InOutSensors.SENSOR_OUT_SIZE));
+                        this.OutSensorSetData(Ajuste.IOSensors.Config_A2, "Config_A2", buffer.SubArrayFromRefIdx(ref idx, FTAdjust.IOSensors.InOutSensors.SENSOR_OUT_SIZE));
+                        this.OutSensorSetData(Ajuste.IOSensors.Config_A3, "Config_A3", buffer.SubArrayFromRefIdx(ref idx, FTAdjust.IOSensors.InOutSensors.SENSOR_OUT_SIZE));
+                        this.OutSensorSetData(Ajuste.IOSensors.Config_A4, "Config_A4", buffer.SubArrayFromRefIdx(ref idx, FTAdjust.IOSensors.InOutSensors.SENSOR_OUT_SIZE));
+                        this.OutSensorSetData(Ajuste.IOSensors.Config_A5, "Config_A5", buffer.SubArrayFromRefIdx(ref idx, FTAdjust.IOSensors.InOutSensors.SENSOR_OUT_SIZE));
+                        this.OutSensorSetData(Ajuste.IOSensors.Config_A6, "Config_A6", buffer.SubArrayFromRefIdx(ref idx, FTAdjust.IOSensors.InOutSensors.SENSOR_OUT_SIZE));
+                        this.OutSensorSetData(Ajuste.IOSensors.Config_A7, "Config_A7", buffer.SubArrayFromRefIdx(ref idx, FTAdjust.IOSensors.InOutSensors.SENSOR_OUT_SIZE));
+                        this.OutSensorSetData(Ajuste.IOSensors.Config_A8, "Config_A8", buffer.SubArrayFromRefIdx(ref idx, FTAdjust.IOSensors.InOutSensors.SENSOR_OUT_SIZE));
+                        this.OutSensorSetData(Ajuste.IOSensors.Config_B1, "Config_B1", buffer.SubArrayFromRefIdx(ref idx, FTAdjust.IOSensors.InOutSensors.SENSOR_OUT_SIZE));
+                        this.OutSensorSetData(Ajuste.IOSensors.Config_B2, "Config_B2", buffer.SubArrayFromRefIdx(ref idx, FTAdjust.IOSensors.InOutSensors.SENSOR_OUT_SIZE));
+                        this.OutSensorSetData(Ajuste.IOSensors.Config_B3, "Config_B3", buffer.SubArrayFromRefIdx(ref idx, FTAdjust.IOSensors.InOutSensors.SENSOR_OUT_SIZE));
+                        this.OutSensorSetData(Ajuste.IOSensors.Config_B4, "Config_B4", buffer.SubArrayFromRefIdx(ref idx, FTAdjust.IOSensors.InOutSensors.SENSOR_OUT_SIZE));
+                        this.OutSensorSetData(Ajuste.IOSensors.Config_B5, "Config_B5", buffer.SubArrayFromRefIdx(ref idx, FTAdjust.IOSensors.InOutSensors.SENSOR_OUT_SIZE));
+                        this.OutSensorSetData(Ajuste.IOSensors.Config_B6, "Config_B6", buffer.SubArrayFromRefIdx(ref idx, FTAdjust.IOSensors.InOutSensors.SENSOR_OUT_SIZE));
+                        this.OutSensorSetData(Ajuste.IOSensors.Config_B7, "Config_B7", buffer.SubArrayFromRefIdx(ref idx, FTAdjust.IOSensors.InOutSensors.SENSOR_OUT_SIZE));
+                        this.OutSensorSetData(Ajuste.IOSensors.Config_B8, "Config_B8", buffer.SubArrayFromRefIdx(ref idx, FTAdjust.IOSensors.InOutSensors.SENSOR_OUT_SIZE));
+                        this.OutSensorSetData(Ajuste.IOSensors.Config_C1, "Config_C1", buffer.SubArrayFromRefIdx(ref idx, FTAdjust.IOSensors.InOutSensors.SENSOR_OUT_SIZE));
+                        this.OutSensorSetData(Ajuste.IOSensors.Config_C2, "Config_C2", buffer.SubArrayFromRefIdx(ref idx, FTAdjust.IOSensors.InOutSensors.SENSOR_OUT_SIZE));
+                        this.OutSensorSetData(Ajuste.IOSensors.Config_C3, "Config_C3", buffer.SubArrayFromRefIdx(ref idx, FTAdjust.IOSensors.InOutSensors.SENSOR_OUT_SIZE));
+                        this.OutSensorSetData(Ajuste.IOSensors.Config_C4, "Config_C4", buffer.SubArrayFromRefIdx(ref idx, FTAdjust.IOSensors.InOutSensors.SENSOR_OUT_SIZE));
                         // Config_A9 to Config_A16 come after Config_C4 in the block, not after
                         // Config_A8. An output added to the A group must go where its slice
                         // actually sits, not next to its name.
-                        this.OutSensorSetData(Ajuste.IOSensors.Config_A9, "Config_A9", buffer.SubArrayFromRefIdx(ref idx,((int) FTAdjust.IOSensors.InOutSensors.SENSOR_OUT_SIZE)));
-                        this.OutSensorSetData(Ajuste.IOSensors.Config_A10, "Config_A10", buffer.SubArrayFromRefIdx(ref idx,((int) FTAdjust.IOSensors.InOutSensors.SENSOR_OUT_SIZE)));
-                        this.OutSensorSetData(Ajuste.IOSensors.Config_A11, "Config_A11", buffer.SubArrayFromRefIdx(ref idx,((int) FTAdjust.IOSensors.InOutSensors.SENSOR_OUT_SIZE)));
-                        this.OutSensorSetData(Ajuste.IOSensors.Config_A12, "Config_A12", buffer.SubArrayFromRefIdx(ref idx,((int) FTAdjust.IOSensors.InOutSensors.SENSOR_OUT_SIZE)));
-                        this.OutSensorSetData(Ajuste.IOSensors.Config_A13, "Config_A13", buffer.SubArrayFromRefIdx(ref idx,((int) FTAdjust.IOSensors.InOutSensors.SENSOR_OUT_SIZE)));
-                        this.OutSensorSetData(Ajuste.IOSensors.Config_A14, "Config_A14", buffer.SubArrayFromRefIdx(ref idx,((int) FTAdjust.IOSensors.InOutSensors.SENSOR_OUT_SIZE)));
-                        this.OutSensorSetData(Ajuste.IOSensors.Config_A15, "Config_A15", buffer.SubArrayFromRefIdx(ref idx,((int) FTAdjust.IOSensors.InOutSensors.SENSOR_OUT_SIZE)));
-                        this.OutSensorSetData(Ajuste.IOSensors.Config_A16, "Config_A16", buffer.SubArrayFromRefIdx(ref idx,((int) FTAdjust.IOSensors.InOutSensors.SENSOR_OUT_SIZE)));
+                        this.OutSensorSetData(Ajuste.IOSensors.Config_A9, "Config_A9", buffer.SubArrayFromRefIdx(ref idx, FTAdjust.IOSensors.InOutSensors.SENSOR_OUT_SIZE));
+                        this.OutSensorSetData(Ajuste.IOSensors.Config_A10, "Config_A10", buffer.SubArrayFromRefIdx(ref idx, FTAdjust.IOSensors.InOutSensors.SENSOR_OUT_SIZE));
+                        this.OutSensorSetData(Ajuste.IOSensors.Config_A11, "Config_A11", buffer.SubArrayFromRefIdx(ref idx, FTAdjust.IOSensors.InOutSensors.SENSOR_OUT_SIZE));
+                        this.OutSensorSetData(Ajuste.IOSensors.Config_A12, "Config_A12", buffer.SubArrayFromRefIdx(ref idx, FTAdjust.IOSensors.InOutSensors.SENSOR_OUT_SIZE));
+                        this.OutSensorSetData(Ajuste.IOSensors.Config_A13, "Config_A13", buffer.SubArrayFromRefIdx(ref idx, FTAdjust.IOSensors.InOutSensors.SENSOR_OUT_SIZE));
+                        this.OutSensorSetData(Ajuste.IOSensors.Config_A14, "Config_A14", buffer.SubArrayFromRefIdx(ref idx, FTAdjust.IOSensors.InOutSensors.SENSOR_OUT_SIZE));
+                        this.OutSensorSetData(Ajuste.IOSensors.Config_A15, "Config_A15", buffer.SubArrayFromRefIdx(ref idx, FTAdjust.IOSensors.InOutSensors.SENSOR_OUT_SIZE));
+                        this.OutSensorSetData(Ajuste.IOSensors.Config_A16, "Config_A16", buffer.SubArrayFromRefIdx(ref idx, FTAdjust.IOSensors.InOutSensors.SENSOR_OUT_SIZE));
                         // Config_C5 to Config_C8 are the last four slices, after Config_A16.
                         // Anything appended to this block belongs after Config_C8.
-                        this.OutSensorSetData(Ajuste.IOSensors.Config_C5, "Config_C5", buffer.SubArrayFromRefIdx(ref idx,((int) FTAdjust.IOSensors.InOutSensors.SENSOR_OUT_SIZE)));
-                        this.OutSensorSetData(Ajuste.IOSensors.Config_C6, "Config_C6", buffer.SubArrayFromRefIdx(ref idx,((int) FTAdjust.IOSensors.InOutSensors.SENSOR_OUT_SIZE)));
-                        this.OutSensorSetData(Ajuste.IOSensors.Config_C7, "Config_C7", buffer.SubArrayFromRefIdx(ref idx,((int) FTAdjust.IOSensors.InOutSensors.SENSOR_OUT_SIZE)));
-                        this.OutSensorSetData(Ajuste.IOSensors.Config_C8, "Config_C8", buffer.SubArrayFromRefIdx(ref idx,((int) FTAdjust.IOSensors.InOutSensors.SENSOR_OUT_SIZE)));
+                        this.OutSensorSetData(Ajuste.IOSensors.Config_C5, "Config_C5", buffer.SubArrayFromRefIdx(ref idx, FTAdjust.IOSensors.InOutSensors.SENSOR_OUT_SIZE));
+                        this.OutSensorSetData(Ajuste.IOSensors.Config_C6, "Config_C6", buffer.SubArrayFromRefIdx(ref idx, FTAdjust.IOSensors.InOutSensors.SENSOR_OUT_SIZE));
+                        this.OutSensorSetData(Ajuste.IOSensors.Config_C7, "Config_C7", buffer.SubArrayFromRefIdx(ref idx, FTAdjust.IOSensors.InOutSensors.SENSOR_OUT_SIZE));
+                        this.OutSensorSetData(Ajuste.IOSensors.Config_C8, "Config_C8", buffer.SubArrayFromRefIdx(ref idx, FTAdjust.IOSensors.InOutSensors.SENSOR_OUT_SIZE));
                         break;
                     // Each input sensor arrives as its own parameter type and gets the whole
                     // buffer, with no cursor. Output sensors, by contrast, share one block cut

@@ -46,7 +46,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             _bitsAux.CopyTo(_aux8 = new byte[1], 0);
             // The current AuxLambdaType is passed to TryParseEnum along with the raw value, and
             // the result is cast back to the enum type.
-            Ajuste.Config.AuxOutFlags2.AuxLambdaType = (AuxOutFlags2Type.AuxLambdaTypeEnum)((int)_aux8[0]).TryParseEnum<AuxOutFlags2Type.AuxLambdaTypeEnum>(Ajuste.Config.AuxOutFlags2.AuxLambdaType); /*  Aux Lambda Type              /*      b3    b2    b1    Type            /*          0     0    0     Disable      *          0     0    1     '2 bars free Analog ECU  *          0     1    0     '2 bars pre mapped Analog GM*          0     1    1     5 bars free Analog ECU      *          1     0    0     5 bars Serial Innovate ECU  *          1     0    1     5 bars Free Analog ECU      *          1     1    0     '7 bars free Analog ECU      *          1     1    1     7 bars Free Analog ECU */
+            Ajuste.Config.AuxOutFlags2.AuxLambdaType = ((int)_aux8[0]).TryParseEnum<AuxOutFlags2Type.AuxLambdaTypeEnum>(Ajuste.Config.AuxOutFlags2.AuxLambdaType); /*  Aux Lambda Type              /*      b3    b2    b1    Type            /*          0     0    0     Disable      *          0     0    1     '2 bars free Analog ECU  *          0     1    0     '2 bars pre mapped Analog GM*          0     1    1     5 bars free Analog ECU      *          1     0    0     5 bars Serial Innovate ECU  *          1     0    1     5 bars Free Analog ECU      *          1     1    0     '7 bars free Analog ECU      *          1     1    1     7 bars Free Analog ECU */
 
 
             Ajuste.Config.AuxOutFlags2.GearRPMDropTimeOut_EN = _bits[4];       /*  Gear Change RPM Drop: Time-Out 0 = Disabled, 1 = Enabled    */
@@ -60,7 +60,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             _bitsAux1.CopyTo(_aux9 = new byte[1], 0);
             // The raw value is 0..3, and the current TimeBasedOutputActivationMode is handed to
             // TryParseEnum with it.
-            Ajuste.Config.AuxOutFlags2.TimeBasedOutputActivationMode = (AuxOutFlags2Type.TimeBasedOutputActivationModeEnum)((int)_aux9[0]).TryParseEnum<AuxOutFlags2Type.TimeBasedOutputActivationModeEnum>(Ajuste.Config.AuxOutFlags2.TimeBasedOutputActivationMode);/*  Time Based Output Activation Mode       /* 0 = Disabled; 1 = Trigger on Idle; 2 = Trigger on Flat Shift       /* 3 = Trigger on Idle & Flat Shift*/
+            Ajuste.Config.AuxOutFlags2.TimeBasedOutputActivationMode = ((int)_aux9[0]).TryParseEnum<AuxOutFlags2Type.TimeBasedOutputActivationModeEnum>(Ajuste.Config.AuxOutFlags2.TimeBasedOutputActivationMode);/*  Time Based Output Activation Mode       /* 0 = Disabled; 1 = Trigger on Idle; 2 = Trigger on Flat Shift       /* 3 = Trigger on Idle & Flat Shift*/
 
 
             Ajuste.Config.AuxOutFlags2.TimeBasedOutput_RPM_EN = _bits[8];      /* TimeBasedOut RPM Enable(Only with Flat-Shift) 0 = Disabled, 1 = Enabled */
@@ -73,7 +73,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // 0..3.
             BitArray _bitsAux2 = new BitArray(new bool[] { _bits.Get(13), _bits.Get(12) }); 
             _bitsAux2.CopyTo(_aux10= new byte[1], 0);
-            Ajuste.Config.AuxOutFlags2.MapOutputMode = (AuxOutFlags2Type.MapOutputModeEnum)((int)_aux10[0]).TryParseEnum<AuxOutFlags2Type.MapOutputModeEnum>(Ajuste.Config.AuxOutFlags2.MapOutputMode);/* 0 = Disabled; 1 = Between Defined States; 2 = Greater Than Defined State; 3 = Less Than Defined State */
+            Ajuste.Config.AuxOutFlags2.MapOutputMode = ((int)_aux10[0]).TryParseEnum<AuxOutFlags2Type.MapOutputModeEnum>(Ajuste.Config.AuxOutFlags2.MapOutputMode);/* 0 = Disabled; 1 = Between Defined States; 2 = Greater Than Defined State; 3 = Less Than Defined State */
 
             Ajuste.Config.AuxOutFlags2.MapOutput_RPM_EN = _bits[14];           /* Map Output Enable for RPM (Only in "Between") 0 = Disabled, 1 = Enabled*/
             Ajuste.Config.AuxOutFlags2.MapOutput_TPS_EN = _bits[15];           /* Map Output Enable for TPS ( Only in "Between") 0 = Disabled, 1 = Enabled*/
@@ -86,7 +86,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             BitArray _bitsAux3 = new BitArray(new bool[] { _bits.Get(19), _bits.Get(18) }); 
             _bitsAux3.CopyTo(_aux11 =  new byte[1], 0);
 
-            Ajuste.Config.AuxOutFlags2.NitroSwitchMode = (AuxOutFlags2Type.NitroSwitchModeEnum)((int)_aux11[0]).TryParseEnum<AuxOutFlags2Type.NitroSwitchModeEnum>(Ajuste.Config.AuxOutFlags2.NitroSwitchMode); /*  Nitro Switch Mode  For SpeedDemon Only  /*   0 = Always Enabled; 1 = Enabled by wheel Speed;                /*   2 = Switch Activated*/
+            Ajuste.Config.AuxOutFlags2.NitroSwitchMode = ((int)_aux11[0]).TryParseEnum<AuxOutFlags2Type.NitroSwitchModeEnum>(Ajuste.Config.AuxOutFlags2.NitroSwitchMode); /*  Nitro Switch Mode  For SpeedDemon Only  /*   0 = Always Enabled; 1 = Enabled by wheel Speed;                /*   2 = Switch Activated*/
 
             Ajuste.Config.AuxOutFlags2.GearChangeMinTime_EN = _bits[20];       /* Gear Change min time for set lines low 0 = Disabled, 1 = Enabled*/
             Ajuste.Config.AuxOutFlags2.MapOutputInverted = _bits[21];          /* MAP Output Trigger 0 = OUT1/OUT2, 1 = OUT3/OUT4*/
@@ -105,14 +105,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // gives 2.
             BitArray _bitsAux4 = new BitArray(new bool[] { _bits.Get(31), _bits.Get(30) });
             _bitsAux4.CopyTo(_aux12 = new byte[1], 0);
-            Ajuste.Config.AuxOutFlags2.Wheelie_Stages_Mode = (AuxOutFlags2Type.WheelieStagesModeEnum)((int)_aux12[0]).TryParseEnum<AuxOutFlags2Type.WheelieStagesModeEnum>(Ajuste.Config.AuxOutFlags2.Wheelie_Stages_Mode);/*  Wheelie Stages Mode(Avatar Connect Only)                 /*      0x = Retard Main; 10 = Cut Main; 11 = Both                   */
+            Ajuste.Config.AuxOutFlags2.Wheelie_Stages_Mode = ((int)_aux12[0]).TryParseEnum<AuxOutFlags2Type.WheelieStagesModeEnum>(Ajuste.Config.AuxOutFlags2.Wheelie_Stages_Mode);/*  Wheelie Stages Mode(Avatar Connect Only)                 /*      0x = Retard Main; 10 = Cut Main; 11 = Both                   */
 
             byte[] _aux13;
             // From this point the fields lie beyond bit 31, which the length check at the top
             // keeps within range.
             BitArray _bitsAux5 = new BitArray(new bool[] { _bits.Get(33), _bits.Get(32) });
             _bitsAux5.CopyTo(_aux13 = new byte[1], 0);
-            Ajuste.Config.AuxOutFlags2.LambdaClosedLoopOnCutMode = (AuxOutFlags2Type.LambdaClosedLoopCutModeEnum)((int)_aux13[0]).TryParseEnum<AuxOutFlags2Type.LambdaClosedLoopCutModeEnum>(Ajuste.Config.AuxOutFlags2.LambdaClosedLoopOnCutMode); /*  Closed Lambda Cntrl dissabled on Cut    /*      b1    b0     CUT                        /*      0     0      Normal                     */
+            Ajuste.Config.AuxOutFlags2.LambdaClosedLoopOnCutMode = ((int)_aux13[0]).TryParseEnum<AuxOutFlags2Type.LambdaClosedLoopCutModeEnum>(Ajuste.Config.AuxOutFlags2.LambdaClosedLoopOnCutMode); /*  Closed Lambda Cntrl dissabled on Cut    /*      b1    b0     CUT                        /*      0     0      Normal                     */
 
             Ajuste.Config.AuxOutFlags2.LambdaClosedLoopAvrProtec_EN = _bits[34];   /* Closed Lambda Cntrl dissabled on Cut Protec 0 = Disabled, 1 = Enabled*/
 
@@ -120,7 +120,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // _bits[36] is the low bit and _bits[35] the high bit.
             BitArray _bitsAux6 = new BitArray(new bool[] { _bits.Get(36), _bits.Get(35) });
             _bitsAux6.CopyTo(_aux14 = new byte[1], 0);
-            Ajuste.Config.AuxOutFlags2.BurnoutSwitchMode = (AuxOutFlags2Type.BurnoutSwitchModeEnum)((int)_aux14[0]).TryParseEnum<AuxOutFlags2Type.BurnoutSwitchModeEnum>(Ajuste.Config.AuxOutFlags2.BurnoutSwitchMode); /*  Burnout Switch Mode (SpeedDemon Only)     /*      00 = Pull Up;   01 = Pull Down;           */
+            Ajuste.Config.AuxOutFlags2.BurnoutSwitchMode = ((int)_aux14[0]).TryParseEnum<AuxOutFlags2Type.BurnoutSwitchModeEnum>(Ajuste.Config.AuxOutFlags2.BurnoutSwitchMode); /*  Burnout Switch Mode (SpeedDemon Only)     /*      00 = Pull Up;   01 = Pull Down;           */
 
             byte[] _aux15;
             // The raw two-bit count, 0..3, is stored as a byte with no enum mapping. For example,
@@ -141,7 +141,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             byte[] _aux17;
             BitArray _bitsAux9 = new BitArray(new bool[] { _bits.Get(42), _bits.Get(41) });
             _bitsAux9.CopyTo(_aux17 = new byte[1], 0);
-            Ajuste.Config.AuxOutFlags2.GearChangeOut_Mode = (AuxOutFlags2Type.GearChangeOutModeEnum)((int)_aux17[0]).TryParseEnum<AuxOutFlags2Type.GearChangeOutModeEnum>(Ajuste.Config.AuxOutFlags2.GearChangeOut_Mode); /*  Gear Change Out mode      00 = Upshift; 01 = RPM Limit; 10 = Touch; 11 = Multi Mode*/
+            Ajuste.Config.AuxOutFlags2.GearChangeOut_Mode = ((int)_aux17[0]).TryParseEnum<AuxOutFlags2Type.GearChangeOutModeEnum>(Ajuste.Config.AuxOutFlags2.GearChangeOut_Mode); /*  Gear Change Out mode      00 = Upshift; 01 = RPM Limit; 10 = Touch; 11 = Multi Mode*/
 
             Ajuste.Config.AuxOutFlags2.GearChangeOut_PwrRed_En = _bits.Get(43); /* Gear Change Out Power Reduction EN 0 = Disable; 1 = Enable*/
 
@@ -149,7 +149,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // _bits[45] is the low bit and _bits[44] the high bit.
             BitArray _bitsAux10 = new BitArray(new bool[] { _bits.Get(45), _bits.Get(44) });
             _bitsAux10.CopyTo(_aux18 = new byte[1], 0);
-            Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetSource = (AuxOutFlags2Type.GearChangeResetSourceEnum)((int)_aux18[0]).TryParseEnum<AuxOutFlags2Type.GearChangeResetSourceEnum>(Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetSource); /* Gear Change Out reset Source   00 = CAN 1; 01 = CAN 2; 10 = Local; 11 = Nothing*/
+            Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetSource = ((int)_aux18[0]).TryParseEnum<AuxOutFlags2Type.GearChangeResetSourceEnum>(Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetSource); /* Gear Change Out reset Source   00 = CAN 1; 01 = CAN 2; 10 = Local; 11 = Nothing*/
 
             Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetBtnAct_12V = _bits.Get(46); /* Gear Change Out Reset Button Active Level (12V/0V) 0 = Low Level(0V); 1 = High Level(12V)*/
             Ajuste.Config.AuxOutFlags2.GearChangeOut_UpShiftBtnAct_12V = _bits.Get(47); /* Gear Change Out Up Shift Button Active Level (12V/0V) 0 = Low Level(0V); 1 = High Level(12V)*/
@@ -160,7 +160,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // the bits even though only two modes are listed.
             BitArray _bitsAux11 = new BitArray(new bool[] { _bits.Get(49), _bits.Get(48) });
             _bitsAux11.CopyTo(_aux19 = new byte[1], 0);
-            Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode = (AuxOutFlags2Type.GearChangeMultiOutModeEnum)((int)_aux19[0]).TryParseEnum<AuxOutFlags2Type.GearChangeMultiOutModeEnum>(Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode); /*  Gear Change Out mode      00 = Continuous; 01 = Only Retard*/
+            Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode = ((int)_aux19[0]).TryParseEnum<AuxOutFlags2Type.GearChangeMultiOutModeEnum>(Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode); /*  Gear Change Out mode      00 = Continuous; 01 = Only Retard*/
 
             // This single-bit field is cast straight to the enum as 0 or 1, without going through
             // TryParseEnum.
@@ -175,7 +175,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // a range of 0..7. For example, only _bits[56] set gives 1.
             BitArray _bitsAux12 = new BitArray(new bool[] { _bits.Get(56), _bits.Get(55), _bits.Get(54) });
             _bitsAux12.CopyTo(_aux20 = new byte[1], 0);
-            Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Type = (AuxOutFlags2Type.StGageShifterTypeEnum)((int)_aux20[0]).TryParseEnum<AuxOutFlags2Type.StGageShifterTypeEnum>(Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Type); /* Gear Controller Stand-Gauge Shifter  000 = Disabled  001 = GEARAS  */
+            Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Type = ((int)_aux20[0]).TryParseEnum<AuxOutFlags2Type.StGageShifterTypeEnum>(Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Type); /* Gear Controller Stand-Gauge Shifter  000 = Disabled  001 = GEARAS  */
 
             Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Inv = _bits.Get(57); /* Gear Controller Stand-Gauge Shifter Invert Input 0 = Normal; 1 = Inverted*/
             Ajuste.Config.AuxOutFlags2.TwoStep_Button_InvertInput = _bits.Get(58); /* TwoStep Button Invert Input 0 = Normal; 1 = Inverted*/
@@ -311,7 +311,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags3.GearController_Ignition_En = _bits[3];            /* Gear Controller Ignition Enable  1 = Enabled;  0 = Disabled*/
             // The bits are passed highest index first, in the same order as the CopyTo fields
             // above. BitMisc.BitsToInt decides how that order becomes a number.
-            Ajuste.Config.AuxOutFlags3.GearController_SensorType = (AuxOutFlags3Type.GearControllerSensorTypeEnum)(BitMisc.BitsToInt(new bool[] { _bits.Get(6), _bits.Get(5), _bits.Get(4) })).TryParseEnum<AuxOutFlags3Type.GearControllerSensorTypeEnum>(Ajuste.Config.AuxOutFlags3.GearController_SensorType); /* Gear Controller Sensor Type      /*      000 = Switch     100 = Gear Analog Sensors                      */
+            Ajuste.Config.AuxOutFlags3.GearController_SensorType = (BitMisc.BitsToInt(new bool[] { _bits.Get(6), _bits.Get(5), _bits.Get(4) })).TryParseEnum<AuxOutFlags3Type.GearControllerSensorTypeEnum>(Ajuste.Config.AuxOutFlags3.GearController_SensorType); /* Gear Controller Sensor Type      /*      000 = Switch     100 = Gear Analog Sensors                      */
             Ajuste.Config.AuxOutFlags3.StarterBtn_Enabled = _bits[7];                    /* Starter Button Enabled           1 = Enabled  0 = Disabled*/
             Ajuste.Config.AuxOutFlags3.StarterBtn_External_Switch_On = _bits[8];         /* Starter Button External Switch   1 = On       0 = Off*/
             Ajuste.Config.AuxOutFlags3.StarterBtn_Dash_Switch_On = _bits[9];             /* Starter Button Dash Switch       1 = On       0 = Off*/
@@ -324,7 +324,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags3.ComVar_InvertOutput = _bits[14];                  /* Com Variables Input Output Inverted*/
             // This reuses the wheelie stage enum from AuxOutFlags2, so both settings share one
             // value set.
-            Ajuste.Config.AuxOutFlags3.Wheelie_CutStages_Mode = (AuxOutFlags2Type.WheelieStagesModeEnum)BitMisc.BitsToInt(new bool[] { _bits.Get(16), _bits.Get(15) }).TryParseEnum<AuxOutFlags2Type.WheelieStagesModeEnum>(Ajuste.Config.AuxOutFlags3.Wheelie_CutStages_Mode);/*  Wheelie Stages Mode(Eletroloide Cut)                 /*      0x = Main Cut On; 10 = Secondary Cut Mode; 11 = Both                   */
+            Ajuste.Config.AuxOutFlags3.Wheelie_CutStages_Mode = BitMisc.BitsToInt(new bool[] { _bits.Get(16), _bits.Get(15) }).TryParseEnum<AuxOutFlags2Type.WheelieStagesModeEnum>(Ajuste.Config.AuxOutFlags3.Wheelie_CutStages_Mode);/*  Wheelie Stages Mode(Eletroloide Cut)                 /*      0x = Main Cut On; 10 = Secondary Cut Mode; 11 = Both                   */
 
             Ajuste.Config.AuxOutFlags3.FuelPump_En = _bits[17]; /* FuelPump_En*/
             Ajuste.Config.AuxOutFlags3.FuelPump_InvertOuput = _bits[18]; /* FuelPump_InvertOuput*/
@@ -337,16 +337,16 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags3.DiffCtrl_EN = _bits[25]; /* DiffCtrl_EN*/
             // The bits are listed as _bits[27] then _bits[26], the same order as the other two-bit
             // fields.
-            Ajuste.Config.AuxOutFlags3.DiffCtrl_BtnMode = (AuxOutFlags3Type.DiffCtrlButtonModeEnum)BitMisc.BitsToInt(new bool[] { _bits.Get(27), _bits.Get(26) }).TryParseEnum<AuxOutFlags3Type.DiffCtrlButtonModeEnum>(Ajuste.Config.AuxOutFlags3.DiffCtrl_BtnMode); /* Diff Ctrl BtnMode*/
+            Ajuste.Config.AuxOutFlags3.DiffCtrl_BtnMode = BitMisc.BitsToInt(new bool[] { _bits.Get(27), _bits.Get(26) }).TryParseEnum<AuxOutFlags3Type.DiffCtrlButtonModeEnum>(Ajuste.Config.AuxOutFlags3.DiffCtrl_BtnMode); /* Diff Ctrl BtnMode*/
             // Reads a two-bit field from _bits[29] and _bits[28].
-            Ajuste.Config.AuxOutFlags3.DiffCtrl_HBridgeMode = (AuxOutFlags3Type.DiffCtrlHBridgeModeEnum)BitMisc.BitsToInt(new bool[] { _bits.Get(29), _bits.Get(28) }).TryParseEnum<AuxOutFlags3Type.DiffCtrlHBridgeModeEnum>(Ajuste.Config.AuxOutFlags3.DiffCtrl_HBridgeMode); ;/* DiffCtrl_Mode*/
+            Ajuste.Config.AuxOutFlags3.DiffCtrl_HBridgeMode = BitMisc.BitsToInt(new bool[] { _bits.Get(29), _bits.Get(28) }).TryParseEnum<AuxOutFlags3Type.DiffCtrlHBridgeModeEnum>(Ajuste.Config.AuxOutFlags3.DiffCtrl_HBridgeMode); ;/* DiffCtrl_Mode*/
             Ajuste.Config.AuxOutFlags3.LineLock_EN = _bits[30]; /* LineLock_EN*/
             Ajuste.Config.AuxOutFlags3.LineLock_Burnout = _bits[31]; /* LineLock_Burnout*/
             Ajuste.Config.AuxOutFlags3.LineLock_TwoStep = _bits[32]; /* LineLock_TwoStep*/
             Ajuste.Config.AuxOutFlags3.LineLock_ThreeStep = _bits[33]; /* LineLock_ThreeStep*/
             Ajuste.Config.AuxOutFlags3.LineLock_PressCtrl_EN = _bits[34]; /* LineLock_PressCtrl_EN*/
             // Reads a two-bit field from _bits[36] and _bits[35].
-            Ajuste.Config.AuxOutFlags3.TwoStep_CANSource = (AuxOutFlags3Type.TwoStep_CANSourceEnum)BitMisc.BitsToInt(new bool[] { _bits.Get(36), _bits.Get(35) }).TryParseEnum<AuxOutFlags3Type.TwoStep_CANSourceEnum>(Ajuste.Config.AuxOutFlags3.TwoStep_CANSource); /* TwoStep_CANSource*/
+            Ajuste.Config.AuxOutFlags3.TwoStep_CANSource = BitMisc.BitsToInt(new bool[] { _bits.Get(36), _bits.Get(35) }).TryParseEnum<AuxOutFlags3Type.TwoStep_CANSourceEnum>(Ajuste.Config.AuxOutFlags3.TwoStep_CANSource); /* TwoStep_CANSource*/
             Ajuste.Config.AuxOutFlags3.AC_EN = _bits[37]; /* AC_CTRL_EN*/
             Ajuste.Config.AuxOutFlags3.AC_InvertOutput = _bits[38]; /* AC_InvertOut*/
             Ajuste.Config.AuxOutFlags3.ThreeStep_InvertInput = _bits[39]; /* ThreeStep_InvertInput*/
@@ -358,7 +358,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags3.ThreeStep_RollStart_En = _bits[44]; /* ThreeStep_RollStart_En*/
             Ajuste.Config.AuxOutFlags3.MaxThrottlePos_En = _bits[45]; /* MaxThrottlePos_En*/
             // Reads a two-bit field from _bits[47] and _bits[46].
-            Ajuste.Config.AuxOutFlags3.Adjust_Changer_Mode = (AuxOutFlags3Type.AdjustChangerModeEnum)BitMisc.BitsToInt(new bool[] { _bits.Get(47), _bits.Get(46) }).TryParseEnum<AuxOutFlags3Type.AdjustChangerModeEnum>(Ajuste.Config.AuxOutFlags3.Adjust_Changer_Mode); /* Adjust_Changer_Mode*/
+            Ajuste.Config.AuxOutFlags3.Adjust_Changer_Mode = BitMisc.BitsToInt(new bool[] { _bits.Get(47), _bits.Get(46) }).TryParseEnum<AuxOutFlags3Type.AdjustChangerModeEnum>(Ajuste.Config.AuxOutFlags3.Adjust_Changer_Mode); /* Adjust_Changer_Mode*/
             Ajuste.Config.AuxOutFlags3.Adjust_Changer_BtnA_Inv = _bits[48]; /* Adjust_Changer_BtnA_Inv*/
             Ajuste.Config.AuxOutFlags3.Adjust_Changer_Btn1_Inv = _bits[49]; /* Adjust_Changer_Btn1_Inv*/
             Ajuste.Config.AuxOutFlags3.Adjust_Changer_Btn2_Inv = _bits[50]; /* Adjust_Changer_Btn2_Inv*/
@@ -368,7 +368,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags3.Adjust_Changer_En = _bits[54]; /* Adjust_Changer_En*/
             Ajuste.Config.AuxOutFlags3.PitLimit_En = _bits[55]; /* PitLimit_En*/
             // Reads a two-bit field from _bits[57] and _bits[56].
-            Ajuste.Config.AuxOutFlags3.PitLimit_SwitchMode = (AuxOutFlags3Type.PitLimitSwitchModeEnum)BitMisc.BitsToInt(new bool[] { _bits.Get(57), _bits.Get(56) }).TryParseEnum<AuxOutFlags3Type.PitLimitSwitchModeEnum>(Ajuste.Config.AuxOutFlags3.PitLimit_SwitchMode); /* PitLimit_SwitchMode*/
+            Ajuste.Config.AuxOutFlags3.PitLimit_SwitchMode = BitMisc.BitsToInt(new bool[] { _bits.Get(57), _bits.Get(56) }).TryParseEnum<AuxOutFlags3Type.PitLimitSwitchModeEnum>(Ajuste.Config.AuxOutFlags3.PitLimit_SwitchMode); /* PitLimit_SwitchMode*/
             Ajuste.Config.AuxOutFlags3.PitLimit_InvertInput = _bits[58]; /* PitLimit_InvertInput*/
             Ajuste.Config.AuxOutFlags3.MAP_DigFilter_En = _bits[59]; /* MAP_DigFilter_En*/
             Ajuste.Config.AuxOutFlags3.TimeBasedOut_InvertOutput = _bits[60]; /* TimeBasedOut_InvertOutput*/
@@ -391,7 +391,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 throw new InvalidOperationException("Buffer de tamanho inválido.");
 
             /********************** AuxOutFlags4 ************************/
-            Ajuste.Config.AuxOutFlags4.Inj_Lambda_FastProt_Mode = (AuxOutFlags4Type.InjLambdaFastProtModeEnum)(BitMisc.BitsToInt(new bool[] { _bits.Get(1), _bits.Get(0)})).TryParseEnum<AuxOutFlags4Type.InjLambdaFastProtModeEnum>(Ajuste.Config.AuxOutFlags4.Inj_Lambda_FastProt_Mode); /*  Inj Lambda Fast X Protection Mode      /*      00 = Normal; 01 = Half 10 = Normal+2% Fuel Flow; 11 = Half + 4% Fuel       */
+            Ajuste.Config.AuxOutFlags4.Inj_Lambda_FastProt_Mode = (BitMisc.BitsToInt(new bool[] { _bits.Get(1), _bits.Get(0) })).TryParseEnum<AuxOutFlags4Type.InjLambdaFastProtModeEnum>(Ajuste.Config.AuxOutFlags4.Inj_Lambda_FastProt_Mode); /*  Inj Lambda Fast X Protection Mode      /*      00 = Normal; 01 = Half 10 = Normal+2% Fuel Flow; 11 = Half + 4% Fuel       */
 
             // Single-bit enables start at bit 2, because bits 0 and 1 hold the fast protection
             // mode.
@@ -435,17 +435,17 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.TractionCtrlFlags.Enabled = _bits[0];                       /* Enabled (button or SensorChain Level High), if global ACT activation, 1 = Enabled, 0 = Disabled*/
             // Three-bit field made of _bits[1].._bits[3], with _bits[3] listed first. The mode
             // enum gets the current Activation_Mode as its second argument.
-            Ajuste.Config.TractionCtrlFlags.Activation_Mode = (TractionCtrlFlagsType.ACT_ActivationModeEnum)(BitMisc.BitsToInt(new bool[] { _bits[3], _bits[2], _bits[1] })).TryParseEnum<TractionCtrlFlagsType.ACT_ActivationModeEnum>(Ajuste.Config.TractionCtrlFlags.Activation_Mode); /*  Activation Mode*/
+            Ajuste.Config.TractionCtrlFlags.Activation_Mode = (BitMisc.BitsToInt(new bool[] { _bits[3], _bits[2], _bits[1] })).TryParseEnum<TractionCtrlFlagsType.ACT_ActivationModeEnum>(Ajuste.Config.TractionCtrlFlags.Activation_Mode); /*  Activation Mode*/
 
             Ajuste.Config.TractionCtrlFlags.Activation_Input_Inv = _bits[4];          /* Activation Input Inverted 0 = Normal, 1 = Inverted*/
             Ajuste.Config.TractionCtrlFlags.MaxSpeed_En = _bits[5];                   /* Enable Max Speed Traction Cntrl 0 = Disabled; 1 = Enabled*/
             Ajuste.Config.TractionCtrlFlags.GearChange_Lock_En = _bits[6];            /* Gear Change Lock Traction Control */
             Ajuste.Config.TractionCtrlFlags.ValidLaunch_Lock_En = _bits[7];          /* Valid Launch Lock Traction Control */
             // Two-bit field from _bits[9] and _bits[8].
-            Ajuste.Config.TractionCtrlFlags.Initialization_Mode = (TractionCtrlFlagsType.ACT_InitializationModeEnum)(BitMisc.BitsToInt(new bool[] { _bits[9], _bits[8] })).TryParseEnum<TractionCtrlFlagsType.ACT_InitializationModeEnum>(Ajuste.Config.TractionCtrlFlags.Initialization_Mode); /* Traction Control Initialization Mode*/
+            Ajuste.Config.TractionCtrlFlags.Initialization_Mode = (BitMisc.BitsToInt(new bool[] { _bits[9], _bits[8] })).TryParseEnum<TractionCtrlFlagsType.ACT_InitializationModeEnum>(Ajuste.Config.TractionCtrlFlags.Initialization_Mode); /* Traction Control Initialization Mode*/
 
             // Three-bit field made of _bits[10].._bits[12], with _bits[12] listed first.
-            Ajuste.Config.TractionCtrlFlags.Selection_Mode = (TractionCtrlFlagsType.ACT_SelectionModeEnum)(BitMisc.BitsToInt(new bool[] { _bits[12], _bits[11], _bits[10] })).TryParseEnum<TractionCtrlFlagsType.ACT_SelectionModeEnum>(Ajuste.Config.TractionCtrlFlags.Selection_Mode); /* Traction Control Selection Mode*/
+            Ajuste.Config.TractionCtrlFlags.Selection_Mode = (BitMisc.BitsToInt(new bool[] { _bits[12], _bits[11], _bits[10] })).TryParseEnum<TractionCtrlFlagsType.ACT_SelectionModeEnum>(Ajuste.Config.TractionCtrlFlags.Selection_Mode); /* Traction Control Selection Mode*/
             Ajuste.Config.TractionCtrlFlags.Table1_Input_Inv = _bits[13];  /* Traction Control Selection Mode Activation Line 1 Inv*/
             Ajuste.Config.TractionCtrlFlags.Table2_Input_Inv = _bits[14];  /* Traction Control Selection Mode Activation Line 2 Inv*/
             Ajuste.Config.TractionCtrlFlags.Table3_Input_Inv = _bits[15];  /* Traction Control Selection Mode Activation Line 3 Inv*/
@@ -456,7 +456,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.TractionCtrlFlags.TableDown_Input_Inv = _bits[20];/* Traction Control Selection Mode DOWN Inv*/
 
             // Three-bit field made of _bits[21].._bits[23], with _bits[23] listed first.
-            Ajuste.Config.TractionCtrlFlags.Control_Mode = (TractionCtrlFlagsType.ACT_ControlModeEnum)(BitMisc.BitsToInt(new bool[] { _bits[23], _bits[22], _bits[21] })).TryParseEnum<TractionCtrlFlagsType.ACT_ControlModeEnum>(Ajuste.Config.TractionCtrlFlags.Control_Mode); /*  Control Mode*/
+            Ajuste.Config.TractionCtrlFlags.Control_Mode = (BitMisc.BitsToInt(new bool[] { _bits[23], _bits[22], _bits[21] })).TryParseEnum<TractionCtrlFlagsType.ACT_ControlModeEnum>(Ajuste.Config.TractionCtrlFlags.Control_Mode); /*  Control Mode*/
             Ajuste.Config.TractionCtrlFlags.Actuator_Retard = _bits[24];             /* Traction Control Actuator Retard*/
             Ajuste.Config.TractionCtrlFlags.Actuator_CUT = _bits[25];                   /* Traction Control Actuator Cut*/
             Ajuste.Config.TractionCtrlFlags.Actuator_ETC = _bits[26];                    /* Traction Control ETC*/

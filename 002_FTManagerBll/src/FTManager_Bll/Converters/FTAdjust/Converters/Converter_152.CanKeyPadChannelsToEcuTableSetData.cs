@@ -450,7 +450,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // is the corner cell.
                 for (int i = 1; i < matriz[0].Length; i++)
                 {
-                    var value = (double)matriz[0][i] / columnFactor;
+                    var value = matriz[0][i] / columnFactor;
                     // Repeated axis values are kept once. The list can then be shorter than the
                     // matrix width.
                     if (!columnsList.Contains(value))
@@ -463,7 +463,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // Column 0 of each later row holds the row axis value.
                 for (int i = 1; i < matriz.Length; i++)
                 {
-                    var value = (double)matriz[i][0] / rowFactor;
+                    var value = matriz[i][0] / rowFactor;
                     if (!rowsList.Contains(value))
                         rowsList.Add(value);
                 }
@@ -480,15 +480,15 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                     for (int colIdx = 1; colIdx < matriz[rowIdx].Length; colIdx++)
                     {
                         // The key is read from the matrix, so duplicates do not shift later cells.
-                        var colKey = (double)matriz[0][colIdx] / columnFactor;
+                        var colKey = matriz[0][colIdx] / columnFactor;
                         {
                             if (!rowData.ContainsKey(colKey))
-                                rowData.Add(colKey, (double)matriz[rowIdx][colIdx] / valuesFactor);
+                                rowData.Add(colKey, matriz[rowIdx][colIdx] / valuesFactor);
                         }
                     }
                     // Rows are keyed the same way. A duplicate row key keeps the first row's
                     // data.
-                    var rowKey = (double)matriz[rowIdx][0] / rowFactor;
+                    var rowKey = matriz[rowIdx][0] / rowFactor;
                     {
                         if (!tableData.ContainsKey(rowKey))
                             tableData.Add(rowKey, rowData);

@@ -136,7 +136,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 Ajuste.Config.BOOST_IncreaseButtonValue = Convert.ToDouble(buffer.ToShort(ref bufferIdx)) * 0.1;
                 // The width of this flag group comes from AlertasFlagsType.SIZE_BYTES. Changing
                 // that constant changes the offset of every field that follows.
-                AlertasFlags_SetData(buffer.SubArrayFromRefIdx(ref bufferIdx, (int)FTManager_Bll.FTAdjust.Configuration.Alertas.AlertasFlagsType.SIZE_BYTES));
+                AlertasFlags_SetData(buffer.SubArrayFromRefIdx(ref bufferIdx, FTManager_Bll.FTAdjust.Configuration.Alertas.AlertasFlagsType.SIZE_BYTES));
                 Ajuste.Config.IdlePositionReference = Convert.ToDouble(buffer.ToShort(ref bufferIdx)) * 0.1;
                 Ajuste.Config.IdleLoadPosComp = Convert.ToDouble(buffer.ToShort(ref bufferIdx)) * 0.1;
                 // No scale factor is applied here. The raw value is used as is.
@@ -160,7 +160,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 Ajuste.Config.IgnSystemDelay = Convert.ToDouble(buffer.ToShort(ref bufferIdx)) * 0.1;
                 // The width comes from WheelFlagsType.SIZE_BYTES, so the layout depends on that
                 // constant.
-                WheelFlags_SetData(buffer.SubArrayFromRefIdx(ref bufferIdx, (int)FTManager_Bll.FTAdjust.Configuration.FlagsType.WheelFlagsType.SIZE_BYTES));
+                WheelFlags_SetData(buffer.SubArrayFromRefIdx(ref bufferIdx, FTManager_Bll.FTAdjust.Configuration.FlagsType.WheelFlagsType.SIZE_BYTES));
                 Ajuste.Config.WheelFrontTeeths = Convert.ToDouble(buffer.ToShort(ref bufferIdx));
                 Ajuste.Config.WheelFrontWidth = Convert.ToDouble(buffer.ToShort(ref bufferIdx));
                 Ajuste.Config.WheelFrontHeight = Convert.ToDouble(buffer.ToShort(ref bufferIdx)) * 0.1;

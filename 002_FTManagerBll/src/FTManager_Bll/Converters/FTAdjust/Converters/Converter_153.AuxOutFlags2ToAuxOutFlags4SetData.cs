@@ -95,14 +95,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // Every multi-bit block below follows the same pattern. The pair is listed highest
                 // index first, so the lower index is the high bit, and the current property value
                 // is passed as the fallback.
-                Ajuste.Config.AuxOutFlags2.Wheelie_Stages_Mode = (AuxOutFlags2Type.WheelieStagesModeEnum)Extensions.TryParseEnum<AuxOutFlags2Type.WheelieStagesModeEnum>(value[0], Ajuste.Config.AuxOutFlags2.Wheelie_Stages_Mode);
+                Ajuste.Config.AuxOutFlags2.Wheelie_Stages_Mode = value[0].TryParseEnum<AuxOutFlags2Type.WheelieStagesModeEnum>(Ajuste.Config.AuxOutFlags2.Wheelie_Stages_Mode);
             }
 
             {
                 byte[] value = new byte[1];
                 BitArray LambdaClosedLoopOnCutModebits = new BitArray(new bool[] { flags.Get(33), flags.Get(32) });
                 LambdaClosedLoopOnCutModebits.CopyTo(value, 0);
-                Ajuste.Config.AuxOutFlags2.LambdaClosedLoopOnCutMode = (AuxOutFlags2Type.LambdaClosedLoopCutModeEnum)Extensions.TryParseEnum<AuxOutFlags2Type.LambdaClosedLoopCutModeEnum>(value[0], Ajuste.Config.AuxOutFlags2.LambdaClosedLoopOnCutMode);
+                Ajuste.Config.AuxOutFlags2.LambdaClosedLoopOnCutMode = value[0].TryParseEnum<AuxOutFlags2Type.LambdaClosedLoopCutModeEnum>(Ajuste.Config.AuxOutFlags2.LambdaClosedLoopOnCutMode);
             }
             Ajuste.Config.AuxOutFlags2.LambdaClosedLoopAvrProtec_EN = flags[34];
 
@@ -111,7 +111,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 BitArray input_LambdaClosedLoopOnCutModebits = new BitArray(new bool[] { flags.Get(36), flags.Get(35) });
                 input_LambdaClosedLoopOnCutModebits.CopyTo(value, 0);
 
-                Ajuste.Config.AuxOutFlags2.BurnoutSwitchMode = (AuxOutFlags2Type.BurnoutSwitchModeEnum)Extensions.TryParseEnum<AuxOutFlags2Type.BurnoutSwitchModeEnum>(value[0], Ajuste.Config.AuxOutFlags2.BurnoutSwitchMode);
+                Ajuste.Config.AuxOutFlags2.BurnoutSwitchMode = value[0].TryParseEnum<AuxOutFlags2Type.BurnoutSwitchModeEnum>(Ajuste.Config.AuxOutFlags2.BurnoutSwitchMode);
             }
 
             {
@@ -137,7 +137,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 BitArray AuxOutFlags2GearChangeOut_ModeBits = new BitArray(new bool[] { flags.Get(42), flags.Get(41) });
                 AuxOutFlags2GearChangeOut_ModeBits.CopyTo(value, 0);
 
-                Ajuste.Config.AuxOutFlags2.GearChangeOut_Mode = (AuxOutFlags2Type.GearChangeOutModeEnum)Extensions.TryParseEnum<AuxOutFlags2Type.GearChangeOutModeEnum>(value[0], Ajuste.Config.AuxOutFlags2.GearChangeOut_Mode);
+                Ajuste.Config.AuxOutFlags2.GearChangeOut_Mode = value[0].TryParseEnum<AuxOutFlags2Type.GearChangeOutModeEnum>(Ajuste.Config.AuxOutFlags2.GearChangeOut_Mode);
             }
             Ajuste.Config.AuxOutFlags2.GearChangeOut_PwrRed_En = flags.Get(43);
 
@@ -146,7 +146,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 BitArray AuxOutFlags2GearChangeOut_ResetSource_Bits = new BitArray(new bool[] { flags.Get(45), flags.Get(44) });
                 AuxOutFlags2GearChangeOut_ResetSource_Bits.CopyTo(value, 0);
 
-                Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetSource = (AuxOutFlags2Type.GearChangeResetSourceEnum)Extensions.TryParseEnum<AuxOutFlags2Type.GearChangeResetSourceEnum>(value[0], Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetSource);
+                Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetSource = value[0].TryParseEnum<AuxOutFlags2Type.GearChangeResetSourceEnum>(Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetSource);
             }
 
             Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetBtnAct_12V = flags.Get(46);
@@ -157,7 +157,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 BitArray AuxOutFlags2GearChangeOut_MultiOutMode_bits = new BitArray(new bool[] { flags.Get(49), flags.Get(48) });
                 AuxOutFlags2GearChangeOut_MultiOutMode_bits.CopyTo(value, 0);
 
-                Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode = (AuxOutFlags2Type.GearChangeMultiOutModeEnum)Extensions.TryParseEnum<AuxOutFlags2Type.GearChangeMultiOutModeEnum>(value[0], Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode);
+                Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode = value[0].TryParseEnum<AuxOutFlags2Type.GearChangeMultiOutModeEnum>(Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode);
             }
             // The duration mode has only one bit, so it is mapped directly and no enum parse is
             // needed.
@@ -174,7 +174,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 BitArray AuxOutFlags2GearController_StGage_Shifter_Type_bits = new BitArray(new bool[] { flags.Get(56), flags.Get(55), flags.Get(54) });
                 AuxOutFlags2GearController_StGage_Shifter_Type_bits.CopyTo(value, 0);
 
-                Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Type = (AuxOutFlags2Type.StGageShifterTypeEnum)Extensions.TryParseEnum<AuxOutFlags2Type.StGageShifterTypeEnum>(value[0], Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Type);
+                Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Type = value[0].TryParseEnum<AuxOutFlags2Type.StGageShifterTypeEnum>(Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Type);
             }
             Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Inv = flags.Get(57);
             Ajuste.Config.AuxOutFlags2.TwoStep_Button_InvertInput = flags.Get(58);
@@ -233,7 +233,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 BitArray Mode_bits = new BitArray(new bool[] { flags.Get(3), flags.Get(2), flags.Get(1) });
                 Mode_bits.CopyTo(value, 0);
 
-                Ajuste.Config.WstgtFlags.Mode = (WstgtFlagsType.WastegateCtrlModeEnum)Extensions.TryParseEnum<WstgtFlagsType.WastegateCtrlModeEnum>(value[0], Ajuste.Config.WstgtFlags.Mode);
+                Ajuste.Config.WstgtFlags.Mode = value[0].TryParseEnum<WstgtFlagsType.WastegateCtrlModeEnum>(Ajuste.Config.WstgtFlags.Mode);
             }
 
             Ajuste.Config.WstgtFlags.MinTPS_En = flags.Get(4);
@@ -252,21 +252,21 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 BitArray SystemPressure_bits = new BitArray(new bool[] { flags.Get(11), flags.Get(10) });
                 SystemPressure_bits.CopyTo(value, 0);
 
-                Ajuste.Config.WstgtFlags.SystemPressure = (WstgtFlagsType.SystemPressureEnum)Extensions.TryParseEnum<WstgtFlagsType.SystemPressureEnum>(value[0], Ajuste.Config.WstgtFlags.SystemPressure);
+                Ajuste.Config.WstgtFlags.SystemPressure = value[0].TryParseEnum<WstgtFlagsType.SystemPressureEnum>(Ajuste.Config.WstgtFlags.SystemPressure);
             }
             {
                 byte[] value = new byte[1];
                 BitArray ValveType_bits = new BitArray(new bool[] { flags.Get(13), flags.Get(12) });
                 ValveType_bits.CopyTo(value, 0);
 
-                Ajuste.Config.WstgtFlags.ValveType = (WstgtFlagsType.ValveTypeEnum)Extensions.TryParseEnum<WstgtFlagsType.ValveTypeEnum>(value[0], Ajuste.Config.WstgtFlags.ValveType);
+                Ajuste.Config.WstgtFlags.ValveType = value[0].TryParseEnum<WstgtFlagsType.ValveTypeEnum>(Ajuste.Config.WstgtFlags.ValveType);
             }
             {
                 byte[] value = new byte[1];
                 BitArray ValveSpeed_bits = new BitArray(new bool[] { flags.Get(15), flags.Get(14) });
                 ValveSpeed_bits.CopyTo(value, 0);
 
-                Ajuste.Config.WstgtFlags.ValveSpeed = (WstgtFlagsType.ValveSpeedEnum)Extensions.TryParseEnum<WstgtFlagsType.ValveSpeedEnum>(value[0], Ajuste.Config.WstgtFlags.ValveSpeed);
+                Ajuste.Config.WstgtFlags.ValveSpeed = value[0].TryParseEnum<WstgtFlagsType.ValveSpeedEnum>(Ajuste.Config.WstgtFlags.ValveSpeed);
             }
 
             // The control type is one bit: set selects Pressure, clear selects PWM.

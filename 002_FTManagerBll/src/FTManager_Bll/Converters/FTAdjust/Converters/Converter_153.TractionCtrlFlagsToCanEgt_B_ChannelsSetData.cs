@@ -36,7 +36,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // Bits 1 to 3 form one 3-bit field, passed to BitsToInt with the higher bit index
             // first. A value with no matching enum member keeps the current Activation_Mode.
-            Ajuste.Config.TractionCtrlFlags.Activation_Mode = (ACT_ActivationModeEnum)BitMisc.BitsToInt(new bool[] { ba[3], ba[2], ba[1] }).TryParseEnum(Ajuste.Config.TractionCtrlFlags.Activation_Mode);
+            Ajuste.Config.TractionCtrlFlags.Activation_Mode = BitMisc.BitsToInt(new bool[] { ba[3], ba[2], ba[1] }).TryParseEnum(Ajuste.Config.TractionCtrlFlags.Activation_Mode);
             Ajuste.Config.TractionCtrlFlags.Activation_Input_Inv = ba[4];
 
             Ajuste.Config.TractionCtrlFlags.MaxSpeed_En = ba[5];
@@ -45,9 +45,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // A 2-bit field in bits 8 and 9. Like the other packed fields, a value outside the
             // enum keeps the current setting.
-            Ajuste.Config.TractionCtrlFlags.Initialization_Mode = (ACT_InitializationModeEnum)(BitMisc.BitsToInt(new bool[] { ba[9], ba[8] }).TryParseEnum(Ajuste.Config.TractionCtrlFlags.Initialization_Mode));
+            Ajuste.Config.TractionCtrlFlags.Initialization_Mode = BitMisc.BitsToInt(new bool[] { ba[9], ba[8] }).TryParseEnum(Ajuste.Config.TractionCtrlFlags.Initialization_Mode);
 
-            Ajuste.Config.TractionCtrlFlags.Selection_Mode = (ACT_SelectionModeEnum)(BitMisc.BitsToInt(new bool[] { ba[12], ba[11], ba[10] }).TryParseEnum(Ajuste.Config.TractionCtrlFlags.Selection_Mode));
+            Ajuste.Config.TractionCtrlFlags.Selection_Mode = BitMisc.BitsToInt(new bool[] { ba[12], ba[11], ba[10] }).TryParseEnum(Ajuste.Config.TractionCtrlFlags.Selection_Mode);
 
             Ajuste.Config.TractionCtrlFlags.Table1_Input_Inv = ba[13];
             Ajuste.Config.TractionCtrlFlags.Table2_Input_Inv = ba[14];
@@ -60,7 +60,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // A 3-bit field in bits 21 to 23, passed with the highest index first, as in the other
             // packed fields of this word.
-            Ajuste.Config.TractionCtrlFlags.Control_Mode = (ACT_ControlModeEnum)(BitMisc.BitsToInt(new bool[] { ba[23], ba[22], ba[21] }).TryParseEnum(Ajuste.Config.TractionCtrlFlags.Control_Mode));
+            Ajuste.Config.TractionCtrlFlags.Control_Mode = BitMisc.BitsToInt(new bool[] { ba[23], ba[22], ba[21] }).TryParseEnum(Ajuste.Config.TractionCtrlFlags.Control_Mode);
 
             Ajuste.Config.TractionCtrlFlags.Actuator_Retard = ba[24];
             Ajuste.Config.TractionCtrlFlags.Actuator_CUT = ba[25];
@@ -79,12 +79,12 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // Three 3-bit fields sit side by side: bits 1-3, 4-6 and 8-10. Bit 7 is the input
             // inversion flag between them.
-            genericOutput.ActivationMode = (GenOut_ActivationModeEnum)BitMisc.BitsToInt(new bool[] { ba[3], ba[2], ba[1] }).TryParseEnum(genericOutput.ActivationMode);
-            genericOutput.InputSource = (GenOut_InputSourceEnum)BitMisc.BitsToInt(new bool[] { ba[6], ba[5], ba[4] }).TryParseEnum(genericOutput.InputSource);
+            genericOutput.ActivationMode = BitMisc.BitsToInt(new bool[] { ba[3], ba[2], ba[1] }).TryParseEnum(genericOutput.ActivationMode);
+            genericOutput.InputSource = BitMisc.BitsToInt(new bool[] { ba[6], ba[5], ba[4] }).TryParseEnum(genericOutput.InputSource);
 
             genericOutput.InputInverted = ba[7];
 
-            genericOutput.OutputMode = (GenOut_OutputModeEnum)BitMisc.BitsToInt(new bool[] { ba[10], ba[9], ba[8] }).TryParseEnum(genericOutput.OutputMode);
+            genericOutput.OutputMode = BitMisc.BitsToInt(new bool[] { ba[10], ba[9], ba[8] }).TryParseEnum(genericOutput.OutputMode);
 
             genericOutput.OutputInverted = ba[11];
         }
@@ -178,7 +178,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             aux2.CopyTo(aux1, 0);
 
             //'VELOCIDADE DE AMOSTRAGEM' (2 bits)
-            inSensor.ChConfig.ChMode = (ChModeEnum)((int)aux1[0]).TryParseEnum(inSensor.ChConfig.ChMode);
+            inSensor.ChConfig.ChMode = ((int)aux1[0]).TryParseEnum(inSensor.ChConfig.ChMode);
 
             //'DIMENSIONAMENTO DE TABELA DO CANAL' (1 bit)
             inSensor.ChConfig.LineaTableEnabled = ba[2];
@@ -190,7 +190,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             aux4.CopyTo(aux3, 0);
 
             //'OFFSET' (2 bits)
-            inSensor.ChConfig.ChOffSet = (ChOffSetEnum)((int)aux3[0]).TryParseEnum(inSensor.ChConfig.ChOffSet);
+            inSensor.ChConfig.ChOffSet = ((int)aux3[0]).TryParseEnum(inSensor.ChConfig.ChOffSet);
 
             //'MAX/MIN'/ 1 bit)
             inSensor.ChConfig.MaxMinEnabled = ba[5];

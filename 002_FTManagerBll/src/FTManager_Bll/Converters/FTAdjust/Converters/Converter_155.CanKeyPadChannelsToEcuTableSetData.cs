@@ -26,14 +26,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             int idx = 0;
             // Each keypad channel is a 16-bit measure id. The current value goes into TryParseEnum
             // as its fallback argument.
-            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_1 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_1);
-            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_2 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_2);
-            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_3 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_3);
-            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_4 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_4);
-            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_5 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_5);
-            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_6 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_6);
-            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_7 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_7);
-            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_8 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_8);
+            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_1 = ((int)buffer.ToUShort(ref idx)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_1);
+            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_2 = ((int)buffer.ToUShort(ref idx)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_2);
+            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_3 = ((int)buffer.ToUShort(ref idx)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_3);
+            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_4 = ((int)buffer.ToUShort(ref idx)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_4);
+            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_5 = ((int)buffer.ToUShort(ref idx)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_5);
+            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_6 = ((int)buffer.ToUShort(ref idx)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_6);
+            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_7 = ((int)buffer.ToUShort(ref idx)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_7);
+            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_8 = ((int)buffer.ToUShort(ref idx)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_8);
         }
 
         /// <summary>
@@ -82,7 +82,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 int idx = 0;
                 DataloggerFlags_SetData(buffer.SubArrayFromRefIdx(ref idx, 2));
                 Ajuste.Datalogger.RPM_Start = buffer.ToUShort(ref idx);
-                Ajuste.Datalogger.SampleRate = (DataloggerSettings.SampleRateEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum<DataloggerSettings.SampleRateEnum>(Ajuste.Datalogger.SampleRate);
+                Ajuste.Datalogger.SampleRate = ((int)buffer.ToUShort(ref idx)).TryParseEnum<DataloggerSettings.SampleRateEnum>(Ajuste.Datalogger.SampleRate);
                 Ajuste.Datalogger.Speed_Start = buffer.ToUShort(ref idx);
                 // The stored value is in hundredths. For example, a raw value of 250 gives 2.5.
                 Ajuste.Datalogger.TimeOut_Finish = buffer.ToUShort(ref idx) * 0.01;
@@ -102,7 +102,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 {
                     DataloggerChannelItem item = new DataloggerChannelItem();
 
-                    item.ChannelID = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum<InSensor.MeasureTypeEnum>(item.ChannelID);
+                    item.ChannelID = ((int)buffer.ToUShort(ref idx)).TryParseEnum<InSensor.MeasureTypeEnum>(item.ChannelID);
                     item.ChannelDivClock = buffer.ToUShort(ref idx);
 
                     Ajuste.Datalogger.Channels.Add(item);
@@ -132,7 +132,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // 1 and bit 6 = 0 gives StartMode 2.
             BitArray bits2 = new BitArray(new bool[] { bits.Get(6), bits.Get(5) });
             bits2.CopyTo(aux, 0);
-            Ajuste.Datalogger.DataloggerFlags.StartMode = (DataloggerFlagsType.DataloggerStartModeEnum)((int)aux[0]).TryParseEnum<DataloggerFlagsType.DataloggerStartModeEnum>(Ajuste.Datalogger.DataloggerFlags.StartMode);
+            Ajuste.Datalogger.DataloggerFlags.StartMode = ((int)aux[0]).TryParseEnum<DataloggerFlagsType.DataloggerStartModeEnum>(Ajuste.Datalogger.DataloggerFlags.StartMode);
             Ajuste.Datalogger.DataloggerFlags.ExportMap_EN = bits[7];
             Ajuste.Datalogger.DataloggerFlags.SwitchInv = bits[8];
             Ajuste.Datalogger.DataloggerFlags.AutoErase_EN = bits[9];
@@ -158,7 +158,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             {
                 FTManagerChannelConfig channel = new FTManagerChannelConfig();
 
-                channel.ChannelID = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum<InSensor.MeasureTypeEnum>(channel.ChannelID);
+                channel.ChannelID = ((int)buffer.ToUShort(ref idx)).TryParseEnum<InSensor.MeasureTypeEnum>(channel.ChannelID);
                 BitArray bits = buffer.SubArrayFromRefIdx(ref idx, 1).ToArray().ToReverseBitArray();
                 channel.Enable = (bits[0]);
                 channel.Visible = (bits[1]);
@@ -213,13 +213,13 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // StartMode.
             BitArray bits1 = new BitArray(new bool[] { bits.Get(2), bits.Get(1) });
             bits1.CopyTo(aux1, 0);
-            Ajuste.LedsConfig.LedsFlags.LedBarRPM_Mode = (LedsFlagsType.LedBarRpmModeEnum)((int)aux1[0]).TryParseEnum<LedsFlagsType.LedBarRpmModeEnum>(Ajuste.LedsConfig.LedsFlags.LedBarRPM_Mode);
+            Ajuste.LedsConfig.LedsFlags.LedBarRPM_Mode = ((int)aux1[0]).TryParseEnum<LedsFlagsType.LedBarRpmModeEnum>(Ajuste.LedsConfig.LedsFlags.LedBarRPM_Mode);
 
             byte[] aux2 = new byte[1];
             // Two-bit field: bit 4 is the low bit and bit 3 is the high bit.
             BitArray bits2 = new BitArray(new bool[] { bits.Get(4), bits.Get(3) });
             bits2.CopyTo(aux2, 0);
-            Ajuste.LedsConfig.LedsFlags.LedBarRPM_Alert_Mode = (LedsFlagsType.LedBarRpmAlertModeEnum)((int)aux2[0]).TryParseEnum<LedsFlagsType.LedBarRpmAlertModeEnum>(Ajuste.LedsConfig.LedsFlags.LedBarRPM_Alert_Mode);
+            Ajuste.LedsConfig.LedsFlags.LedBarRPM_Alert_Mode = ((int)aux2[0]).TryParseEnum<LedsFlagsType.LedBarRpmAlertModeEnum>(Ajuste.LedsConfig.LedsFlags.LedBarRPM_Alert_Mode);
         }
 
         /// <summary>
@@ -248,7 +248,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             BitArray bits1 = new BitArray(new bool[] { bits.Get(1), bits.Get(0) });
 
             bits1.CopyTo(aux1, 0);
-            ledSideFlags.ColorMode = (LedsSideFlagsType.ColorModeEnum)((int)aux1[0]).TryParseEnum<LedsSideFlagsType.ColorModeEnum>(ledSideFlags.ColorMode);
+            ledSideFlags.ColorMode = ((int)aux1[0]).TryParseEnum<LedsSideFlagsType.ColorModeEnum>(ledSideFlags.ColorMode);
             ledSideFlags.Enabled = bits[2];
         }
 
@@ -259,9 +259,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         private void LedsSideCondition_SetData(LedsSideCondition ledCondition, ByteArray buffer)
         {
             int idx = 0;
-            ledCondition.Operation = (LedsSideCondition.OperationEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum<LedsSideCondition.OperationEnum>(ledCondition.Operation);
-            ledCondition.Activation = (LedsSideCondition.ActivationEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum<LedsSideCondition.ActivationEnum>(ledCondition.Activation);
-            ledCondition.DashItem = (InterfaceDashItem.DashItemsEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum<InterfaceDashItem.DashItemsEnum>(ledCondition.DashItem);
+            ledCondition.Operation = ((int)buffer.ToUShort(ref idx)).TryParseEnum<LedsSideCondition.OperationEnum>(ledCondition.Operation);
+            ledCondition.Activation = ((int)buffer.ToUShort(ref idx)).TryParseEnum<LedsSideCondition.ActivationEnum>(ledCondition.Activation);
+            ledCondition.DashItem = ((int)buffer.ToUShort(ref idx)).TryParseEnum<InterfaceDashItem.DashItemsEnum>(ledCondition.DashItem);
             ledCondition.ValueInf = buffer.ToShort(ref idx);
             ledCondition.ValueSup = buffer.ToShort(ref idx);
         }
@@ -429,7 +429,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 matriz[y] = new double[col + 1];
                 for (int x = 0; x < col + 1; x++)
                 {
-                    double v = (double)buffer.ToShort(ref idx);
+                    double v = buffer.ToShort(ref idx);
 
                     if (x < col + 1)
                         matriz[y][x] = v;

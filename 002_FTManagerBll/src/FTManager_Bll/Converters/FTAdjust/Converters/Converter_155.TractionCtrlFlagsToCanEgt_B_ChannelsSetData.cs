@@ -86,14 +86,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             mechFuelStage.RPM_Lo = buffer.ToShort(ref i);
             mechFuelStage.RPM_Hi = buffer.ToShort(ref i);
             // Angles and times are stored as hundredths, so a raw 1234 becomes 12.34.
-            mechFuelStage.Ign_On = (double)buffer.ToShort(ref i) * 0.01;
-            mechFuelStage.Ign_Off = (double)buffer.ToShort(ref i) * 0.01;
-            mechFuelStage.T1_On = (double)buffer.ToShort(ref i) * 0.01;
-            mechFuelStage.T1_Off = (double)buffer.ToShort(ref i) * 0.01;
-            mechFuelStage.T2_On = (double)buffer.ToShort(ref i) * 0.01;
-            mechFuelStage.T2_Off = (double)buffer.ToShort(ref i) * 0.01;
-            mechFuelStage.T3_On = (double)buffer.ToShort(ref i) * 0.01;
-            mechFuelStage.T3_Off = (double)buffer.ToShort(ref i) * 0.01;
+            mechFuelStage.Ign_On = buffer.ToShort(ref i) * 0.01;
+            mechFuelStage.Ign_Off = buffer.ToShort(ref i) * 0.01;
+            mechFuelStage.T1_On = buffer.ToShort(ref i) * 0.01;
+            mechFuelStage.T1_Off = buffer.ToShort(ref i) * 0.01;
+            mechFuelStage.T2_On = buffer.ToShort(ref i) * 0.01;
+            mechFuelStage.T2_Off = buffer.ToShort(ref i) * 0.01;
+            mechFuelStage.T3_On = buffer.ToShort(ref i) * 0.01;
+            mechFuelStage.T3_Off = buffer.ToShort(ref i) * 0.01;
         }
 
         private void MechFuelStageFlags_SetData(MechFuelStageFlagsType mechFuelStageFlags, ByteArray buffer)
@@ -251,16 +251,16 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 var i = 0;
                 InterfaceFlags_SetData(buffer.SubArrayFromRefIdx(ref i, 4));
 
-                Ajuste.Interface.BuzzerVolume_Interface = (int)buffer.ToShort(ref i);
-                Ajuste.Interface.BuzzerVolume_Alertas = (int)buffer.ToShort(ref i);
-                Ajuste.Interface.BackLight_Day = (int)buffer.ToShort(ref i);
-                Ajuste.Interface.BackLight_Night = (int)buffer.ToShort(ref i);
-                Ajuste.Interface.UnitPress = (int)buffer.ToShort(ref i);
-                Ajuste.Interface.UnitTemp = (int)buffer.ToShort(ref i);
-                Ajuste.Interface.UnitLambda = (int)buffer.ToShort(ref i);
-                Ajuste.Interface.UnitSpeed = (int)buffer.ToShort(ref i);
-                Ajuste.Interface.StartScreen = (int)buffer.ToShort(ref i);
-                Ajuste.Interface.DashRPM_BarLimit = (int)buffer.ToShort(ref i);
+                Ajuste.Interface.BuzzerVolume_Interface = buffer.ToShort(ref i);
+                Ajuste.Interface.BuzzerVolume_Alertas = buffer.ToShort(ref i);
+                Ajuste.Interface.BackLight_Day = buffer.ToShort(ref i);
+                Ajuste.Interface.BackLight_Night = buffer.ToShort(ref i);
+                Ajuste.Interface.UnitPress = buffer.ToShort(ref i);
+                Ajuste.Interface.UnitTemp = buffer.ToShort(ref i);
+                Ajuste.Interface.UnitLambda = buffer.ToShort(ref i);
+                Ajuste.Interface.UnitSpeed = buffer.ToShort(ref i);
+                Ajuste.Interface.StartScreen = buffer.ToShort(ref i);
+                Ajuste.Interface.DashRPM_BarLimit = buffer.ToShort(ref i);
 
                 // Each dash item consumes SIZE_BYTES, so the number of items fixes where DemoTime
                 // and the fields after it are read from.
@@ -269,13 +269,13 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                     DashItem_SetData(Ajuste.Interface.DashItems[j], buffer.SubArrayFromRefIdx(ref i, InterfaceDashItem.SIZE_BYTES));
                 }
 
-                Ajuste.Interface.DemoTime = (int)buffer.ToShort(ref i);
+                Ajuste.Interface.DemoTime = buffer.ToShort(ref i);
 
                 // The flow unit is a 4-byte NUL-padded text field.
                 Ajuste.Interface.FuelFlowUnit = Strings.GetString(buffer.SubArrayFromRefIdx(ref i, 4).ToArray()).Replace("\0", "");
 
-                Ajuste.Interface.Dash_Qtty = (int)buffer.ToShort(ref i);
-                Ajuste.Interface.UnitFlow = (int)buffer.ToShort(ref i);
+                Ajuste.Interface.Dash_Qtty = buffer.ToShort(ref i);
+                Ajuste.Interface.UnitFlow = buffer.ToShort(ref i);
             }
             catch (Exception ex)
             { throw ex; }
@@ -287,8 +287,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         private void DashItem_SetData(InterfaceDashItem interfaceDashItem, ByteArray buffer)
         {
             var i = 0;
-            interfaceDashItem.Row = (int)buffer.ToShort(ref i);
-            interfaceDashItem.Column = (int)buffer.ToShort(ref i);
+            interfaceDashItem.Row = buffer.ToShort(ref i);
+            interfaceDashItem.Column = buffer.ToShort(ref i);
             interfaceDashItem.ComponentType = ((int)buffer.ToUShort(ref i)).TryParseEnum(interfaceDashItem.ComponentType);
             interfaceDashItem.DashItem = ((int)buffer.ToUShort(ref i)).TryParseEnum(interfaceDashItem.DashItem);
 

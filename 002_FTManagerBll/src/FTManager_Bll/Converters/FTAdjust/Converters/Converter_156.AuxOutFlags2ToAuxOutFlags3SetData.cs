@@ -125,7 +125,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 bitArray.Get(38), bitArray.Get(37)
             }).CopyTo(Inj_BankA_FuelFlow_DecQtty_bytes, 0);
 
-            Ajuste.Config.AuxOutFlags2.Inj_BankA_FuelFlow_DecQtty = (byte)Inj_BankA_FuelFlow_DecQtty_bytes[0];
+            Ajuste.Config.AuxOutFlags2.Inj_BankA_FuelFlow_DecQtty = Inj_BankA_FuelFlow_DecQtty_bytes[0];
 
             // Bank B uses the same two-bit layout as bank A, shifted up by two positions.
             var Inj_BankB_FuelFlow_DecQtty_bytes = new byte[1];
@@ -133,7 +133,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 bitArray.Get(40), bitArray.Get(39)
             }).CopyTo(Inj_BankB_FuelFlow_DecQtty_bytes, 0);
 
-            Ajuste.Config.AuxOutFlags2.Inj_BankB_FuelFlow_DecQtty = (byte)Inj_BankB_FuelFlow_DecQtty_bytes[0];
+            Ajuste.Config.AuxOutFlags2.Inj_BankB_FuelFlow_DecQtty = Inj_BankB_FuelFlow_DecQtty_bytes[0];
 
             var GearChangeOut_Mode_bytes = new byte[1];
             new BitArray(new bool[] {
@@ -292,7 +292,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             }).CopyTo(ControlReaction_bytes, 0);
 
             // The reaction is kept as a raw number, not as an enum.
-            Ajuste.Config.WstgtFlags.ControlReaction = (byte)ControlReaction_bytes[0];
+            Ajuste.Config.WstgtFlags.ControlReaction = ControlReaction_bytes[0];
 
         }
 

@@ -423,12 +423,12 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             interfaceDashItem.Column = buffer.ToShort(ref index);
             // Enum codes are read unsigned and cast to int before parsing. An unknown code keeps
             // the current value.
-            interfaceDashItem.ComponentType = Extensions.TryParseEnum((int)buffer.ToUShort(ref index), interfaceDashItem.ComponentType);
-            interfaceDashItem.DashItem = Extensions.TryParseEnum((int)buffer.ToUShort(ref index), interfaceDashItem.DashItem);
+            interfaceDashItem.ComponentType = Extensions.TryParseEnum(buffer.ToUShort(ref index), interfaceDashItem.ComponentType);
+            interfaceDashItem.DashItem = Extensions.TryParseEnum(buffer.ToUShort(ref index), interfaceDashItem.DashItem);
             int pinPosition = buffer.ToShort(ref index);
             interfaceDashItem.ExibMin = buffer.ToShort(ref index);
             interfaceDashItem.ExibMax = buffer.ToShort(ref index);
-            interfaceDashItem.AlarmType = Extensions.TryParseEnum((int)buffer.ToUShort(ref index), interfaceDashItem.AlarmType);
+            interfaceDashItem.AlarmType = Extensions.TryParseEnum(buffer.ToUShort(ref index), interfaceDashItem.AlarmType);
             interfaceDashItem.AlarmMin = buffer.ToShort(ref index);
             interfaceDashItem.AlarmMax = buffer.ToShort(ref index);
             interfaceDashItem.CautionValue = buffer.ToShort(ref index);

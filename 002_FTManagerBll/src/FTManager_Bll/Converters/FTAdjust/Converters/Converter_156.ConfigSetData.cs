@@ -44,7 +44,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 Ajuste.Config.WheelType = (Config.PredefRefSyncSensorEnum)buffer.ToUShort(ref idx);
 
                 // The unsigned read keeps tooth counts above 32767 from turning negative.
-                Ajuste.Config.WheelTeeth = (ushort)buffer.ToUShort(ref idx);
+                Ajuste.Config.WheelTeeth = buffer.ToUShort(ref idx);
 
                 Ajuste.Config.GapTeeth = buffer.ToShort(ref idx);
 
@@ -241,7 +241,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 Ajuste.Config.GearLaunchDelay = Convert.ToDouble(buffer.ToShort(ref idx)) * 0.01;
 
                 // Unsigned hundredths: raw 345 gives a ratio of 3.45.
-                for (int i = 0; i < Ajuste.Config.GearSpeedRatio.Length; i++) Ajuste.Config.GearSpeedRatio[i] = (double)buffer.ToUShort(ref idx) * 0.01;
+                for (int i = 0; i < Ajuste.Config.GearSpeedRatio.Length; i++) Ajuste.Config.GearSpeedRatio[i] = buffer.ToUShort(ref idx) * 0.01;
 
                 Ajuste.Config.GearChangeRetardTPS = Convert.ToDouble(buffer.ToShort(ref idx)) * 0.1;
 

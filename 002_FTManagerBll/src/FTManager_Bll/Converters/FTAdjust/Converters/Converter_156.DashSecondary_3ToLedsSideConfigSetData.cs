@@ -50,7 +50,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 this.CanGMLan_EN_SetData(buffer.SubArrayFromRefIdx(ref order, 128));
                 // The OEM vehicle code sits between the GMLAN block and the 4-key keypad block, so
                 // it has to be read here and not grouped with the other channel maps.
-                Ajuste.CanConfig.CanOemVehicle = (CanSettings.CanOemVehicleEnum)((int)buffer.ToUShort(ref order)).TryParseEnum<CanSettings.CanOemVehicleEnum>(Ajuste.CanConfig.CanOemVehicle);
+                Ajuste.CanConfig.CanOemVehicle = ((int)buffer.ToUShort(ref order)).TryParseEnum<CanSettings.CanOemVehicleEnum>(Ajuste.CanConfig.CanOemVehicle);
                 this.CanKeyPad_4_Channels_SetData(buffer.SubArrayFromRefIdx(ref order, 8));
                 // This slice is 10 bytes, five 2-byte channels, unlike the 8 and 16 byte keypad
                 // blocks around it.
@@ -80,7 +80,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             ba3.CopyTo(array, 0);
             // TryParseEnum keeps the current CAN_B_Mode when the three-bit value (0 to 7) is not a
             // defined enum member, so an unknown code leaves the previous setting in place.
-            Ajuste.CanConfig.CanFlags.CAN_B_Mode = (CanSettings.CanOperationModeEnum)((int)array[0]).TryParseEnum<CanSettings.CanOperationModeEnum>(Ajuste.CanConfig.CanFlags.CAN_B_Mode);
+            Ajuste.CanConfig.CanFlags.CAN_B_Mode = ((int)array[0]).TryParseEnum<CanSettings.CanOperationModeEnum>(Ajuste.CanConfig.CanFlags.CAN_B_Mode);
 
             Ajuste.CanConfig.CanFlags.CAN_A_Broadcast_EN = bitArray[11];
             Ajuste.CanConfig.CanFlags.CAN_A_EN = bitArray[12];
@@ -90,7 +90,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // 13=1 give 1+4 = 5.
             BitArray ba5 = new BitArray(new bool[3] { bitArray.Get(15), bitArray.Get(14), bitArray.Get(13) });
             ba5.CopyTo(array2, 0);
-            Ajuste.CanConfig.CanFlags.CAN_A_Mode = (CanSettings.CanOperationModeEnum)((int)array2[0]).TryParseEnum<CanSettings.CanOperationModeEnum>(Ajuste.CanConfig.CanFlags.CAN_A_Mode);
+            Ajuste.CanConfig.CanFlags.CAN_A_Mode = ((int)array2[0]).TryParseEnum<CanSettings.CanOperationModeEnum>(Ajuste.CanConfig.CanFlags.CAN_A_Mode);
         }
 
         private void CanDataID_EN_SetData(ByteArray buffer)
@@ -151,69 +151,69 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         private void CanEgt_A_Channels_SetData(ByteArray buffer)
         {
             int i = 0;
-            Ajuste.CanConfig.CanEgt_A_Channels.Channel_1 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref i)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanEgt_A_Channels.Channel_1);
-            Ajuste.CanConfig.CanEgt_A_Channels.Channel_2 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref i)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanEgt_A_Channels.Channel_2);
-            Ajuste.CanConfig.CanEgt_A_Channels.Channel_3 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref i)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanEgt_A_Channels.Channel_3);
-            Ajuste.CanConfig.CanEgt_A_Channels.Channel_4 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref i)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanEgt_A_Channels.Channel_4);
-            Ajuste.CanConfig.CanEgt_A_Channels.Channel_5 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref i)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanEgt_A_Channels.Channel_5);
-            Ajuste.CanConfig.CanEgt_A_Channels.Channel_6 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref i)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanEgt_A_Channels.Channel_6);
-            Ajuste.CanConfig.CanEgt_A_Channels.Channel_7 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref i)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanEgt_A_Channels.Channel_7);
-            Ajuste.CanConfig.CanEgt_A_Channels.Channel_8 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref i)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanEgt_A_Channels.Channel_8);
+            Ajuste.CanConfig.CanEgt_A_Channels.Channel_1 = ((int)buffer.ToUShort(ref i)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanEgt_A_Channels.Channel_1);
+            Ajuste.CanConfig.CanEgt_A_Channels.Channel_2 = ((int)buffer.ToUShort(ref i)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanEgt_A_Channels.Channel_2);
+            Ajuste.CanConfig.CanEgt_A_Channels.Channel_3 = ((int)buffer.ToUShort(ref i)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanEgt_A_Channels.Channel_3);
+            Ajuste.CanConfig.CanEgt_A_Channels.Channel_4 = ((int)buffer.ToUShort(ref i)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanEgt_A_Channels.Channel_4);
+            Ajuste.CanConfig.CanEgt_A_Channels.Channel_5 = ((int)buffer.ToUShort(ref i)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanEgt_A_Channels.Channel_5);
+            Ajuste.CanConfig.CanEgt_A_Channels.Channel_6 = ((int)buffer.ToUShort(ref i)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanEgt_A_Channels.Channel_6);
+            Ajuste.CanConfig.CanEgt_A_Channels.Channel_7 = ((int)buffer.ToUShort(ref i)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanEgt_A_Channels.Channel_7);
+            Ajuste.CanConfig.CanEgt_A_Channels.Channel_8 = ((int)buffer.ToUShort(ref i)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanEgt_A_Channels.Channel_8);
         }
         private void CanEgt_B_Channels_SetData(ByteArray buffer)
         {
             int i = 0;
-            Ajuste.CanConfig.CanEgt_B_Channels.Channel_1 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref i)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanEgt_B_Channels.Channel_1);
-            Ajuste.CanConfig.CanEgt_B_Channels.Channel_2 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref i)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanEgt_B_Channels.Channel_2);
-            Ajuste.CanConfig.CanEgt_B_Channels.Channel_3 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref i)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanEgt_B_Channels.Channel_3);
-            Ajuste.CanConfig.CanEgt_B_Channels.Channel_4 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref i)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanEgt_B_Channels.Channel_4);
-            Ajuste.CanConfig.CanEgt_B_Channels.Channel_5 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref i)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanEgt_B_Channels.Channel_5);
-            Ajuste.CanConfig.CanEgt_B_Channels.Channel_6 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref i)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanEgt_B_Channels.Channel_6);
-            Ajuste.CanConfig.CanEgt_B_Channels.Channel_7 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref i)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanEgt_B_Channels.Channel_7);
-            Ajuste.CanConfig.CanEgt_B_Channels.Channel_8 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref i)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanEgt_B_Channels.Channel_8);
+            Ajuste.CanConfig.CanEgt_B_Channels.Channel_1 = ((int)buffer.ToUShort(ref i)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanEgt_B_Channels.Channel_1);
+            Ajuste.CanConfig.CanEgt_B_Channels.Channel_2 = ((int)buffer.ToUShort(ref i)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanEgt_B_Channels.Channel_2);
+            Ajuste.CanConfig.CanEgt_B_Channels.Channel_3 = ((int)buffer.ToUShort(ref i)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanEgt_B_Channels.Channel_3);
+            Ajuste.CanConfig.CanEgt_B_Channels.Channel_4 = ((int)buffer.ToUShort(ref i)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanEgt_B_Channels.Channel_4);
+            Ajuste.CanConfig.CanEgt_B_Channels.Channel_5 = ((int)buffer.ToUShort(ref i)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanEgt_B_Channels.Channel_5);
+            Ajuste.CanConfig.CanEgt_B_Channels.Channel_6 = ((int)buffer.ToUShort(ref i)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanEgt_B_Channels.Channel_6);
+            Ajuste.CanConfig.CanEgt_B_Channels.Channel_7 = ((int)buffer.ToUShort(ref i)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanEgt_B_Channels.Channel_7);
+            Ajuste.CanConfig.CanEgt_B_Channels.Channel_8 = ((int)buffer.ToUShort(ref i)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanEgt_B_Channels.Channel_8);
 
         }
         private void CanKeyPad_8_Channels_SetData(ByteArray buffer)
         {
             int i = 0;
-            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_1 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref i)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_1);
-            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_2 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref i)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_2);
-            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_3 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref i)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_3);
-            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_4 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref i)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_4);
-            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_5 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref i)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_5);
-            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_6 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref i)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_6);
-            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_7 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref i)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_7);
-            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_8 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref i)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_8);
+            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_1 = ((int)buffer.ToUShort(ref i)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_1);
+            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_2 = ((int)buffer.ToUShort(ref i)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_2);
+            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_3 = ((int)buffer.ToUShort(ref i)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_3);
+            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_4 = ((int)buffer.ToUShort(ref i)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_4);
+            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_5 = ((int)buffer.ToUShort(ref i)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_5);
+            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_6 = ((int)buffer.ToUShort(ref i)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_6);
+            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_7 = ((int)buffer.ToUShort(ref i)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_7);
+            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_8 = ((int)buffer.ToUShort(ref i)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_8);
         }
         private void CanKeyPad_8M_Channels_SetData(ByteArray buffer)
         {
             int i = 0;
-            Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_1 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref i)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_1);
-            Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_2 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref i)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_2);
-            Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_3 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref i)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_3);
-            Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_4 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref i)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_4);
-            Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_5 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref i)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_5);
-            Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_6 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref i)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_6);
-            Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_7 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref i)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_7);
-            Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_8 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref i)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_8);
+            Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_1 = ((int)buffer.ToUShort(ref i)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_1);
+            Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_2 = ((int)buffer.ToUShort(ref i)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_2);
+            Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_3 = ((int)buffer.ToUShort(ref i)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_3);
+            Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_4 = ((int)buffer.ToUShort(ref i)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_4);
+            Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_5 = ((int)buffer.ToUShort(ref i)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_5);
+            Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_6 = ((int)buffer.ToUShort(ref i)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_6);
+            Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_7 = ((int)buffer.ToUShort(ref i)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_7);
+            Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_8 = ((int)buffer.ToUShort(ref i)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_8);
         }
         private void CanKeyPad_5_Channels_SetData(ByteArray buffer)
         {
             int i = 0;
-            Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_1 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref i)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_1);
-            Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_2 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref i)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_2);
-            Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_3 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref i)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_3);
-            Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_4 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref i)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_4);
-            Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_5 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref i)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_5);
+            Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_1 = ((int)buffer.ToUShort(ref i)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_1);
+            Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_2 = ((int)buffer.ToUShort(ref i)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_2);
+            Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_3 = ((int)buffer.ToUShort(ref i)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_3);
+            Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_4 = ((int)buffer.ToUShort(ref i)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_4);
+            Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_5 = ((int)buffer.ToUShort(ref i)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_5);
         }
 
         private void CanKeyPad_4_Channels_SetData(ByteArray buffer)
         {
             int i = 0;
-            Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_1 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref i)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_1);
-            Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_2 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref i)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_2);
-            Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_3 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref i)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_3);
-            Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_4 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref i)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_4);
+            Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_1 = ((int)buffer.ToUShort(ref i)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_1);
+            Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_2 = ((int)buffer.ToUShort(ref i)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_2);
+            Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_3 = ((int)buffer.ToUShort(ref i)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_3);
+            Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_4 = ((int)buffer.ToUShort(ref i)).TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_4);
         }
 
 
@@ -264,7 +264,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 int i = 0;
                 DataloggerFlags_SetData(buffer.SubArrayFromRefIdx(ref i, 2));
                 Ajuste.Datalogger.RPM_Start = buffer.ToUShort(ref i);
-                Ajuste.Datalogger.SampleRate = ((DataloggerSettings.SampleRateEnum)((int)((int)buffer.ToUShort(ref i))).TryParseEnum<DataloggerSettings.SampleRateEnum>(Ajuste.Datalogger.SampleRate));
+                Ajuste.Datalogger.SampleRate = ((int)buffer.ToUShort(ref i)).TryParseEnum<DataloggerSettings.SampleRateEnum>(Ajuste.Datalogger.SampleRate);
                 Ajuste.Datalogger.Speed_Start = buffer.ToUShort(ref i);
                 // The stored value is in hundredths, so a raw 250 becomes 2.5.
                 Ajuste.Datalogger.TimeOut_Finish = buffer.ToUShort(ref i) * 0.01;
@@ -281,7 +281,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 for (int channel = 0; channel < Ajuste.Datalogger.ChannelCount; channel++)
                 {
                     DataloggerChannelItem newChannel = new DataloggerChannelItem();
-                    newChannel.ChannelID = (InSensor.MeasureTypeEnum)((int)((int)buffer.ToUShort(ref i))).TryParseEnum<InSensor.MeasureTypeEnum>(newChannel.ChannelID);
+                    newChannel.ChannelID = ((int)buffer.ToUShort(ref i)).TryParseEnum<InSensor.MeasureTypeEnum>(newChannel.ChannelID);
                     newChannel.ChannelDivClock = buffer.ToUShort(ref i);
                     Ajuste.Datalogger.Channels.Add(newChannel);
                 }
@@ -310,7 +310,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // which gives values 0 to 3.
             BitArray ba2 = new BitArray(new bool[2] { bitArray.Get(6), bitArray.Get(5) });
             ba2.CopyTo(array, 0);
-            Ajuste.Datalogger.DataloggerFlags.StartMode = (DataloggerFlagsType.DataloggerStartModeEnum)((int)array[0]).TryParseEnum<DataloggerFlagsType.DataloggerStartModeEnum>(Ajuste.Datalogger.DataloggerFlags.StartMode);
+            Ajuste.Datalogger.DataloggerFlags.StartMode = ((int)array[0]).TryParseEnum<DataloggerFlagsType.DataloggerStartModeEnum>(Ajuste.Datalogger.DataloggerFlags.StartMode);
             Ajuste.Datalogger.DataloggerFlags.ExportMap_EN = bitArray[7];
             Ajuste.Datalogger.DataloggerFlags.SwitchInv = bitArray[8];
             Ajuste.Datalogger.DataloggerFlags.AutoErase_EN = bitArray[9];
@@ -334,7 +334,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             for (int channel = 0; channel < channelCnt; channel++)
             {
                 FTManagerChannelConfig newChannel = new FTManagerChannelConfig();
-                newChannel.ChannelID = (InSensor.MeasureTypeEnum)((int)((int)buffer.ToUShort(ref index))).TryParseEnum<InSensor.MeasureTypeEnum>(newChannel.ChannelID);
+                newChannel.ChannelID = ((int)buffer.ToUShort(ref index)).TryParseEnum<InSensor.MeasureTypeEnum>(newChannel.ChannelID);
                 // Only bits 0 to 5 of the one-byte flag field are used.
                 var configBitArray = BitMisc.ToReverseBitArray(buffer.SubArrayFromRefIdx(ref index, 1).ToArray());
                 newChannel.Enable = configBitArray[0];
@@ -387,11 +387,11 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // the alert mode below uses bits 4 and 3 the same way.
             BitArray ba2 = new BitArray(new bool[2] { bitArray.Get(2), bitArray.Get(1) });
             ba2.CopyTo(array, 0);
-            Ajuste.LedsConfig.LedsFlags.LedBarRPM_Mode = (LedsFlagsType.LedBarRpmModeEnum)((int)array[0]).TryParseEnum<LedsFlagsType.LedBarRpmModeEnum>(Ajuste.LedsConfig.LedsFlags.LedBarRPM_Mode);
+            Ajuste.LedsConfig.LedsFlags.LedBarRPM_Mode = ((int)array[0]).TryParseEnum<LedsFlagsType.LedBarRpmModeEnum>(Ajuste.LedsConfig.LedsFlags.LedBarRPM_Mode);
             byte[] array2 = new byte[1];
             BitArray ba3 = new BitArray(new bool[2] { bitArray.Get(4), bitArray.Get(3) });
             ba3.CopyTo(array2, 0);
-            Ajuste.LedsConfig.LedsFlags.LedBarRPM_Alert_Mode = (LedsFlagsType.LedBarRpmAlertModeEnum)((int)array2[0]).TryParseEnum<LedsFlagsType.LedBarRpmAlertModeEnum>(Ajuste.LedsConfig.LedsFlags.LedBarRPM_Alert_Mode);
+            Ajuste.LedsConfig.LedsFlags.LedBarRPM_Alert_Mode = ((int)array2[0]).TryParseEnum<LedsFlagsType.LedBarRpmAlertModeEnum>(Ajuste.LedsConfig.LedsFlags.LedBarRPM_Alert_Mode);
         }
 
         /// <summary>

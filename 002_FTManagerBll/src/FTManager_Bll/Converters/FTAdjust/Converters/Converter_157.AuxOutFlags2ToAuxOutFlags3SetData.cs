@@ -90,7 +90,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // accepted as is.
             bitArray = new System.Collections.BitArray(new bool[] { bits.Get(38), bits.Get(37) });
             bitArray.CopyTo(bytes, 0);
-            Ajuste.Config.AuxOutFlags2.Inj_BankA_FuelFlow_DecQtty = (byte)bytes[0];
+            Ajuste.Config.AuxOutFlags2.Inj_BankA_FuelFlow_DecQtty = bytes[0];
 
             // BYTE6
             bytes = new byte[1];
@@ -98,7 +98,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // high bit of byte 6.
             bitArray = new System.Collections.BitArray(new bool[] { bits.Get(40), bits.Get(39) });
             bitArray.CopyTo(bytes, 0);
-            Ajuste.Config.AuxOutFlags2.Inj_BankB_FuelFlow_DecQtty = (byte)bytes[0];
+            Ajuste.Config.AuxOutFlags2.Inj_BankB_FuelFlow_DecQtty = bytes[0];
             bytes = new byte[1];
             bitArray = new System.Collections.BitArray(new bool[] { bits.Get(42), bits.Get(41) });
             bitArray.CopyTo(bytes, 0);

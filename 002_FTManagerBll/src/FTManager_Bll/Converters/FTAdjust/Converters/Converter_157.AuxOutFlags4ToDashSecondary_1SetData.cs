@@ -142,14 +142,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         mechFuelStage.RPM_Lo = buffer.ToShort(ref idx);
         mechFuelStage.RPM_Hi = buffer.ToShort(ref idx);
         // Stored in hundredths, so a raw 1250 becomes 12.5.
-        mechFuelStage.Ign_On = (double)buffer.ToShort(ref idx) * 0.01;
-        mechFuelStage.Ign_Off = (double)buffer.ToShort(ref idx) * 0.01;
-        mechFuelStage.T1_On = (double)buffer.ToShort(ref idx) * 0.01;
-        mechFuelStage.T1_Off = (double)buffer.ToShort(ref idx) * 0.01;
-        mechFuelStage.T2_On = (double)buffer.ToShort(ref idx) * 0.01;
-        mechFuelStage.T2_Off = (double)buffer.ToShort(ref idx) * 0.01;
-        mechFuelStage.T3_On = (double)buffer.ToShort(ref idx) * 0.01;
-        mechFuelStage.T3_Off = (double)buffer.ToShort(ref idx) * 0.01;
+        mechFuelStage.Ign_On = buffer.ToShort(ref idx) * 0.01;
+        mechFuelStage.Ign_Off = buffer.ToShort(ref idx) * 0.01;
+        mechFuelStage.T1_On = buffer.ToShort(ref idx) * 0.01;
+        mechFuelStage.T1_Off = buffer.ToShort(ref idx) * 0.01;
+        mechFuelStage.T2_On = buffer.ToShort(ref idx) * 0.01;
+        mechFuelStage.T2_Off = buffer.ToShort(ref idx) * 0.01;
+        mechFuelStage.T3_On = buffer.ToShort(ref idx) * 0.01;
+        mechFuelStage.T3_Off = buffer.ToShort(ref idx) * 0.01;
     }
 
     private void MechFuelStageFlags_SetData(MechFuelStageFlagsType mechFuelStageFlags, ByteArray buffer)
@@ -174,9 +174,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         vvti.Duty_Max = Convert.ToDouble(buffer.ToShort(ref idx)) * 0.1;
         vvti.Duty_Base = Convert.ToDouble(buffer.ToShort(ref idx)) * 0.1;
         // Gains are stored in thousandths: a raw 1500 becomes 1.5.
-        vvti.P_Gain = (double)buffer.ToShort(ref idx) * 0.001;
-        vvti.I_Gain = (double)buffer.ToShort(ref idx) * 0.001;
-        vvti.D_Gain = (double)buffer.ToShort(ref idx) * 0.001;
+        vvti.P_Gain = buffer.ToShort(ref idx) * 0.001;
+        vvti.I_Gain = buffer.ToShort(ref idx) * 0.001;
+        vvti.D_Gain = buffer.ToShort(ref idx) * 0.001;
 
     }
 
@@ -218,7 +218,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         CamSensorFlags_SetData(camSensor.CamSensorFlags, buffer.SubArrayFromRefIdx(ref idx, 2));
         camSensor.Sensor_Position = Convert.ToDouble(buffer.ToShort(ref idx)) * 0.1;
         // Unlike position and tolerance, the window is taken as is, with no scaling.
-        camSensor.Sensor_Window = (double)buffer.ToShort(ref idx);
+        camSensor.Sensor_Window = buffer.ToShort(ref idx);
         camSensor.Teeth_Tolerance = Convert.ToDouble(buffer.ToShort(ref idx)) * 0.1;
         this.CamSyncTeethTable_SetData(camSensor.Teeth_Table, buffer.SubArrayFromRefIdx(ref idx, 32));
     }

@@ -436,7 +436,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 {
                     max = 0;
                 }
-                if (min < (double)(-32768))
+                if (min < -32768)
                 {
                     min = -32768; 
                 }

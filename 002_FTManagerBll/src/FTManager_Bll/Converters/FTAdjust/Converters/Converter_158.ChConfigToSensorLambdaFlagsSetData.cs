@@ -33,7 +33,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // bit 1 clear gives 2.
             var bitsChModeMode = new BitArray(new[] { bits.Get(1), bits.Get(0) });
             bitsChModeMode.CopyTo(tmpChMode, 0);
-            inSensor.ChConfig.ChMode = (ChConfigFlagsType.ChModeEnum)((int)tmpChMode[0]).TryParseEnum(inSensor.ChConfig.ChMode);
+            inSensor.ChConfig.ChMode = ((int)tmpChMode[0]).TryParseEnum(inSensor.ChConfig.ChMode);
 
             inSensor.ChConfig.LineaTableEnabled = bits[2];
 
@@ -42,7 +42,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // giving a value from 0 to 3.
             var bitsLineaTableOffsetEnable = new BitArray(new[] { bits.Get(4), bits.Get(3) });
             bitsLineaTableOffsetEnable.CopyTo(tmpChOffset, 0);
-            inSensor.ChConfig.ChOffSet = (ChConfigFlagsType.ChOffSetEnum)((int)tmpChOffset[0]).TryParseEnum(inSensor.ChConfig.ChOffSet);
+            inSensor.ChConfig.ChOffSet = ((int)tmpChOffset[0]).TryParseEnum(inSensor.ChConfig.ChOffSet);
 
 
             inSensor.ChConfig.MaxMinEnabled = bits[5];
@@ -137,12 +137,12 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             interfaceDashItem.Row = buffer.ToShort(ref offset);
             interfaceDashItem.Column = buffer.ToShort(ref offset);
-            interfaceDashItem.ComponentType = (InterfaceDashItem.ComponentTypeEnum)((int)buffer.ToUShort(ref offset)).TryParseEnum(interfaceDashItem.ComponentType);
-            interfaceDashItem.DashItem = (InterfaceDashItem.DashItemsEnum)((int)buffer.ToUShort(ref offset)).TryParseEnum(interfaceDashItem.DashItem);
+            interfaceDashItem.ComponentType = ((int)buffer.ToUShort(ref offset)).TryParseEnum(interfaceDashItem.ComponentType);
+            interfaceDashItem.DashItem = ((int)buffer.ToUShort(ref offset)).TryParseEnum(interfaceDashItem.DashItem);
             var decimalType = buffer.ToShort(ref offset);
             interfaceDashItem.ExibMin = buffer.ToShort(ref offset);
             interfaceDashItem.ExibMax = buffer.ToShort(ref offset);
-            interfaceDashItem.AlarmType = (InterfaceDashItem.AlarmTypeEnum)((int)buffer.ToUShort(ref offset)).TryParseEnum(interfaceDashItem.AlarmType);
+            interfaceDashItem.AlarmType = ((int)buffer.ToUShort(ref offset)).TryParseEnum(interfaceDashItem.AlarmType);
             interfaceDashItem.AlarmMin = buffer.ToShort(ref offset);
             interfaceDashItem.AlarmMax = buffer.ToShort(ref offset);
             interfaceDashItem.CautionValue = buffer.ToShort(ref offset);
@@ -160,7 +160,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // Bit 0 is the high bit and bit 1 the low bit of the two-bit buzzer mode.
             var bitsBuzzMode = new BitArray(new[] { bits.Get(1), bits.Get(0) });
             bitsBuzzMode.CopyTo(tmpBuzzMode, 0);
-            Ajuste.Interface.InterfaceFlags.BuzzerMode = (BuzzerModeEnum)((int)tmpBuzzMode[0]).TryParseEnum(Ajuste.Interface.InterfaceFlags.BuzzerMode);
+            Ajuste.Interface.InterfaceFlags.BuzzerMode = ((int)tmpBuzzMode[0]).TryParseEnum(Ajuste.Interface.InterfaceFlags.BuzzerMode);
 
             Ajuste.Interface.InterfaceFlags.WizardExec = bits[4];
             Ajuste.Interface.InterfaceFlags.TpsCalExec = bits[5];
@@ -173,13 +173,13 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // to 7.
             var bitsBackLightMode = new BitArray(new[] { bits.Get(11), bits.Get(10), bits.Get(9) });
             bitsBackLightMode.CopyTo(tmpBackLightMode, 0);
-            Ajuste.Interface.InterfaceFlags.BackLightMode = (BackLightModeEnum)((int)tmpBackLightMode[0]).TryParseEnum(Ajuste.Interface.InterfaceFlags.BackLightMode);
+            Ajuste.Interface.InterfaceFlags.BackLightMode = ((int)tmpBackLightMode[0]).TryParseEnum(Ajuste.Interface.InterfaceFlags.BackLightMode);
 
             Ajuste.Interface.InterfaceFlags.DayNight_Switch_Inv = bits[12];
             Ajuste.Interface.InterfaceFlags.DashBtn_Switch_Inv = bits[13];
             // The drag game mode uses BitMisc instead of the BitArray packing, so its bit order
             // depends on that helper. Bits 14 to 16 are passed with bit 16 first.
-            Ajuste.Interface.InterfaceFlags.DragGame_Mode = (DragGameModeEnum)BitMisc.BitsToInt(
+            Ajuste.Interface.InterfaceFlags.DragGame_Mode = BitMisc.BitsToInt(
                 new[] { bits[16], bits[15], bits[14] }).TryParseEnum(Ajuste.Interface.InterfaceFlags.DragGame_Mode);
             Ajuste.Interface.InterfaceFlags.Dash_Scr1OnTwoStep = bits[17];
         }
@@ -258,7 +258,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
                 // The vehicle code is read inline between the sub-blocks, so it moves the offset
                 // by 2 before the keypad groups.
-                Ajuste.CanConfig.CanOemVehicle = (CanOemVehicleEnum)((int)buffer.ToUShort(ref offset)).TryParseEnum(Ajuste.CanConfig.CanOemVehicle);
+                Ajuste.CanConfig.CanOemVehicle = ((int)buffer.ToUShort(ref offset)).TryParseEnum(Ajuste.CanConfig.CanOemVehicle);
 
 
                 CanKeyPad_4_Channels_SetData(buffer.SubArrayFromRefIdx(ref offset, 8));
@@ -289,7 +289,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // bits 13 to 15 the same way.
             var bitsCan_B_Mode = new BitArray(new[] { bits.Get(7), bits.Get(6), bits.Get(5) });
             bitsCan_B_Mode.CopyTo(tmpCan_B_Mode, 0);
-            Ajuste.CanConfig.CanFlags.CAN_B_Mode = (CanOperationModeEnum)((int)tmpCan_B_Mode[0]).TryParseEnum(Ajuste.CanConfig.CanFlags.CAN_B_Mode);
+            Ajuste.CanConfig.CanFlags.CAN_B_Mode = ((int)tmpCan_B_Mode[0]).TryParseEnum(Ajuste.CanConfig.CanFlags.CAN_B_Mode);
 
             Ajuste.CanConfig.CanFlags.CAN_A_Broadcast_Simple = bits[10];
             Ajuste.CanConfig.CanFlags.CAN_A_Broadcast_EN = bits[11];
@@ -298,7 +298,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             var tmpCan_A_Mode = new byte[1];
             var bitsCan_A_Mode = new BitArray(new[] { bits.Get(15), bits.Get(14), bits.Get(13) });
             bitsCan_A_Mode.CopyTo(tmpCan_A_Mode, 0);
-            Ajuste.CanConfig.CanFlags.CAN_A_Mode = (CanOperationModeEnum)((int)tmpCan_A_Mode[0]).TryParseEnum(Ajuste.CanConfig.CanFlags.CAN_A_Mode);
+            Ajuste.CanConfig.CanFlags.CAN_A_Mode = ((int)tmpCan_A_Mode[0]).TryParseEnum(Ajuste.CanConfig.CanFlags.CAN_A_Mode);
         }
 
         private void CanDataID_EN_SetData(ByteArray buffer)
@@ -355,14 +355,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         {
             var offset = 0;
 
-            Ajuste.CanConfig.CanEgt_A_Channels.Channel_1 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref offset)).TryParseEnum(Ajuste.CanConfig.CanEgt_A_Channels.Channel_1);
-            Ajuste.CanConfig.CanEgt_A_Channels.Channel_2 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref offset)).TryParseEnum(Ajuste.CanConfig.CanEgt_A_Channels.Channel_2);
-            Ajuste.CanConfig.CanEgt_A_Channels.Channel_3 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref offset)).TryParseEnum(Ajuste.CanConfig.CanEgt_A_Channels.Channel_3);
-            Ajuste.CanConfig.CanEgt_A_Channels.Channel_4 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref offset)).TryParseEnum(Ajuste.CanConfig.CanEgt_A_Channels.Channel_4);
-            Ajuste.CanConfig.CanEgt_A_Channels.Channel_5 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref offset)).TryParseEnum(Ajuste.CanConfig.CanEgt_A_Channels.Channel_5);
-            Ajuste.CanConfig.CanEgt_A_Channels.Channel_6 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref offset)).TryParseEnum(Ajuste.CanConfig.CanEgt_A_Channels.Channel_6);
-            Ajuste.CanConfig.CanEgt_A_Channels.Channel_7 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref offset)).TryParseEnum(Ajuste.CanConfig.CanEgt_A_Channels.Channel_7);
-            Ajuste.CanConfig.CanEgt_A_Channels.Channel_8 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref offset)).TryParseEnum(Ajuste.CanConfig.CanEgt_A_Channels.Channel_8);
+            Ajuste.CanConfig.CanEgt_A_Channels.Channel_1 = ((int)buffer.ToUShort(ref offset)).TryParseEnum(Ajuste.CanConfig.CanEgt_A_Channels.Channel_1);
+            Ajuste.CanConfig.CanEgt_A_Channels.Channel_2 = ((int)buffer.ToUShort(ref offset)).TryParseEnum(Ajuste.CanConfig.CanEgt_A_Channels.Channel_2);
+            Ajuste.CanConfig.CanEgt_A_Channels.Channel_3 = ((int)buffer.ToUShort(ref offset)).TryParseEnum(Ajuste.CanConfig.CanEgt_A_Channels.Channel_3);
+            Ajuste.CanConfig.CanEgt_A_Channels.Channel_4 = ((int)buffer.ToUShort(ref offset)).TryParseEnum(Ajuste.CanConfig.CanEgt_A_Channels.Channel_4);
+            Ajuste.CanConfig.CanEgt_A_Channels.Channel_5 = ((int)buffer.ToUShort(ref offset)).TryParseEnum(Ajuste.CanConfig.CanEgt_A_Channels.Channel_5);
+            Ajuste.CanConfig.CanEgt_A_Channels.Channel_6 = ((int)buffer.ToUShort(ref offset)).TryParseEnum(Ajuste.CanConfig.CanEgt_A_Channels.Channel_6);
+            Ajuste.CanConfig.CanEgt_A_Channels.Channel_7 = ((int)buffer.ToUShort(ref offset)).TryParseEnum(Ajuste.CanConfig.CanEgt_A_Channels.Channel_7);
+            Ajuste.CanConfig.CanEgt_A_Channels.Channel_8 = ((int)buffer.ToUShort(ref offset)).TryParseEnum(Ajuste.CanConfig.CanEgt_A_Channels.Channel_8);
 
         }
 
@@ -370,14 +370,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         {
             var offset = 0;
 
-            Ajuste.CanConfig.CanEgt_B_Channels.Channel_1 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref offset)).TryParseEnum(Ajuste.CanConfig.CanEgt_B_Channels.Channel_1);
-            Ajuste.CanConfig.CanEgt_B_Channels.Channel_2 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref offset)).TryParseEnum(Ajuste.CanConfig.CanEgt_B_Channels.Channel_2);
-            Ajuste.CanConfig.CanEgt_B_Channels.Channel_3 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref offset)).TryParseEnum(Ajuste.CanConfig.CanEgt_B_Channels.Channel_3);
-            Ajuste.CanConfig.CanEgt_B_Channels.Channel_4 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref offset)).TryParseEnum(Ajuste.CanConfig.CanEgt_B_Channels.Channel_4);
-            Ajuste.CanConfig.CanEgt_B_Channels.Channel_5 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref offset)).TryParseEnum(Ajuste.CanConfig.CanEgt_B_Channels.Channel_5);
-            Ajuste.CanConfig.CanEgt_B_Channels.Channel_6 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref offset)).TryParseEnum(Ajuste.CanConfig.CanEgt_B_Channels.Channel_6);
-            Ajuste.CanConfig.CanEgt_B_Channels.Channel_7 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref offset)).TryParseEnum(Ajuste.CanConfig.CanEgt_B_Channels.Channel_7);
-            Ajuste.CanConfig.CanEgt_B_Channels.Channel_8 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref offset)).TryParseEnum(Ajuste.CanConfig.CanEgt_B_Channels.Channel_8);
+            Ajuste.CanConfig.CanEgt_B_Channels.Channel_1 = ((int)buffer.ToUShort(ref offset)).TryParseEnum(Ajuste.CanConfig.CanEgt_B_Channels.Channel_1);
+            Ajuste.CanConfig.CanEgt_B_Channels.Channel_2 = ((int)buffer.ToUShort(ref offset)).TryParseEnum(Ajuste.CanConfig.CanEgt_B_Channels.Channel_2);
+            Ajuste.CanConfig.CanEgt_B_Channels.Channel_3 = ((int)buffer.ToUShort(ref offset)).TryParseEnum(Ajuste.CanConfig.CanEgt_B_Channels.Channel_3);
+            Ajuste.CanConfig.CanEgt_B_Channels.Channel_4 = ((int)buffer.ToUShort(ref offset)).TryParseEnum(Ajuste.CanConfig.CanEgt_B_Channels.Channel_4);
+            Ajuste.CanConfig.CanEgt_B_Channels.Channel_5 = ((int)buffer.ToUShort(ref offset)).TryParseEnum(Ajuste.CanConfig.CanEgt_B_Channels.Channel_5);
+            Ajuste.CanConfig.CanEgt_B_Channels.Channel_6 = ((int)buffer.ToUShort(ref offset)).TryParseEnum(Ajuste.CanConfig.CanEgt_B_Channels.Channel_6);
+            Ajuste.CanConfig.CanEgt_B_Channels.Channel_7 = ((int)buffer.ToUShort(ref offset)).TryParseEnum(Ajuste.CanConfig.CanEgt_B_Channels.Channel_7);
+            Ajuste.CanConfig.CanEgt_B_Channels.Channel_8 = ((int)buffer.ToUShort(ref offset)).TryParseEnum(Ajuste.CanConfig.CanEgt_B_Channels.Channel_8);
 
         }
 
@@ -385,14 +385,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         {
             var offset = 0;
 
-            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_1 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref offset)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_1);
-            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_2 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref offset)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_2);
-            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_3 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref offset)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_3);
-            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_4 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref offset)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_4);
-            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_5 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref offset)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_5);
-            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_6 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref offset)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_6);
-            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_7 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref offset)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_7);
-            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_8 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref offset)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_8);
+            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_1 = ((int)buffer.ToUShort(ref offset)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_1);
+            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_2 = ((int)buffer.ToUShort(ref offset)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_2);
+            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_3 = ((int)buffer.ToUShort(ref offset)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_3);
+            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_4 = ((int)buffer.ToUShort(ref offset)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_4);
+            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_5 = ((int)buffer.ToUShort(ref offset)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_5);
+            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_6 = ((int)buffer.ToUShort(ref offset)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_6);
+            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_7 = ((int)buffer.ToUShort(ref offset)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_7);
+            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_8 = ((int)buffer.ToUShort(ref offset)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_8);
 
         }
 
@@ -400,14 +400,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         {
             var offset = 0;
 
-            Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_1 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref offset)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_1);
-            Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_2 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref offset)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_2);
-            Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_3 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref offset)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_3);
-            Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_4 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref offset)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_4);
-            Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_5 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref offset)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_5);
-            Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_6 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref offset)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_6);
-            Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_7 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref offset)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_7);
-            Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_8 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref offset)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_8);
+            Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_1 = ((int)buffer.ToUShort(ref offset)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_1);
+            Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_2 = ((int)buffer.ToUShort(ref offset)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_2);
+            Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_3 = ((int)buffer.ToUShort(ref offset)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_3);
+            Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_4 = ((int)buffer.ToUShort(ref offset)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_4);
+            Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_5 = ((int)buffer.ToUShort(ref offset)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_5);
+            Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_6 = ((int)buffer.ToUShort(ref offset)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_6);
+            Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_7 = ((int)buffer.ToUShort(ref offset)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_7);
+            Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_8 = ((int)buffer.ToUShort(ref offset)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_8);
 
         }
 
@@ -415,11 +415,11 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         {
             var offset = 0;
 
-            Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_1 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref offset)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_1);
-            Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_2 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref offset)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_2);
-            Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_3 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref offset)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_3);
-            Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_4 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref offset)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_4);
-            Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_5 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref offset)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_5);
+            Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_1 = ((int)buffer.ToUShort(ref offset)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_1);
+            Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_2 = ((int)buffer.ToUShort(ref offset)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_2);
+            Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_3 = ((int)buffer.ToUShort(ref offset)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_3);
+            Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_4 = ((int)buffer.ToUShort(ref offset)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_4);
+            Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_5 = ((int)buffer.ToUShort(ref offset)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_5);
 
         }
 
@@ -427,10 +427,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         {
             var offset = 0;
 
-            Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_1 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref offset)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_1);
-            Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_2 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref offset)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_2);
-            Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_3 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref offset)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_3);
-            Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_4 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref offset)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_4);
+            Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_1 = ((int)buffer.ToUShort(ref offset)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_1);
+            Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_2 = ((int)buffer.ToUShort(ref offset)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_2);
+            Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_3 = ((int)buffer.ToUShort(ref offset)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_3);
+            Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_4 = ((int)buffer.ToUShort(ref offset)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_4);
         }
 
         private void SensorsSettingsSetData(ByteArray buffer)

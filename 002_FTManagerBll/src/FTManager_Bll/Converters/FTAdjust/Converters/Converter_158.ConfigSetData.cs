@@ -295,7 +295,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // The raw code is handed to TryParseEnum together with the model's current
                 // FuelType, so the stored result can depend on what the model held before this
                 // read. Two bytes are consumed either way.
-                Ajuste.Config.FuelType = (Config.FuelTypeEnum)Extensions.TryParseEnum<Config.FuelTypeEnum>(buffer.ToShort(ref idxBuffer), Ajuste.Config.FuelType);
+                Ajuste.Config.FuelType = Extensions.TryParseEnum<Config.FuelTypeEnum>(buffer.ToShort(ref idxBuffer), Ajuste.Config.FuelType);
                 Ajuste.Config.ShiftAlertRPM = buffer.ToShort(ref idxBuffer);
 
                 // One word per element of ShiftAlertRpmGear. This must stay after ShiftAlertRPM to
@@ -307,7 +307,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 Ajuste.Config.LambdaClosedLoop_TpsIdleTarget = Convert.ToDouble(buffer.ToShort(ref idxBuffer)) * 0.001;
                 // Uses the same TryParseEnum pattern as FuelType, with the existing TwoStepSensor
                 // passed along. It always consumes one word.
-                Ajuste.Config.TwoStepSensor = (FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum)Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>(buffer.ToShort(ref idxBuffer), Ajuste.Config.TwoStepSensor);
+                Ajuste.Config.TwoStepSensor = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>(buffer.ToShort(ref idxBuffer), Ajuste.Config.TwoStepSensor);
                 Ajuste.Config.TwoStepSensorValue = Convert.ToDouble(buffer.ToShort(ref idxBuffer));
 
                 // Two bytes of ProNitro flags.
@@ -475,7 +475,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 Ajuste.Config.RPMBasedOut_RPM_Value = Convert.ToDouble(buffer.ToShort(ref idxBuffer));
                 Ajuste.Config.WSTGT_Target_PreLaunch = Convert.ToDouble(buffer.ToShort(ref idxBuffer)) * 0.001;
                 // The same TryParseEnum pattern is used for the filter level.
-                Ajuste.Config.Accel_Filter_Level = (Config.AccelFilterEnum)Extensions.TryParseEnum<Config.AccelFilterEnum>(buffer.ToShort(ref idxBuffer), Ajuste.Config.Accel_Filter_Level);
+                Ajuste.Config.Accel_Filter_Level = Extensions.TryParseEnum<Config.AccelFilterEnum>(buffer.ToShort(ref idxBuffer), Ajuste.Config.Accel_Filter_Level);
                 Ajuste.Config.DiffCtrl_Speed_Max = Convert.ToDouble(buffer.ToShort(ref idxBuffer));
                 Ajuste.Config.LineLock_FREQ = Convert.ToDouble(buffer.ToShort(ref idxBuffer));
                 Ajuste.Config.CamSync_Teeth_Window = Convert.ToDouble(buffer.ToShort(ref idxBuffer));

@@ -20,24 +20,24 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             BitArray arrayFlags = new BitArray(64, false);
 
             if (Ajuste.Config.EngineFlags.EngineType == EngineFlagsType.EngineTypeEnum.Pistao)
-                arrayFlags.Set((int)0, false);
+                arrayFlags.Set(0, false);
             else
-                arrayFlags.Set((int)0, true);
+                arrayFlags.Set(0, true);
 
             if (Ajuste.Config.EngineFlags.MainMap == EngineFlagsType.MainMapEnum.TPS)
-                arrayFlags.Set((int)1, false);
+                arrayFlags.Set(1, false);
             else
-                arrayFlags.Set((int)1, true);
+                arrayFlags.Set(1, true);
 
             if (Ajuste.Config.EngineFlags.TpsIdleMap == EngineFlagsType.TpsIdleMapEnum.Enabled)
-                arrayFlags.Set((int)2, false);
+                arrayFlags.Set(2, false);
             else
-                arrayFlags.Set((int)2, true);
+                arrayFlags.Set(2, true);
 
             if (Ajuste.Config.EngineFlags.FastMap == EngineFlagsType.FastMapEnum.TPS)
-                arrayFlags.Set((int)3, false);
+                arrayFlags.Set(3, false);
             else
-                arrayFlags.Set((int)3, true);
+                arrayFlags.Set(3, true);
 
             // Multi-bit enum fields are written most significant bit first. For example,
             // WheelSensor = 2 (binary 10) gives bit 4 = 1 and bit 5 = 0. Only the low two bits are
@@ -271,74 +271,74 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // Each edit-mode bit is 0 for Simples, or Auto for the pin modes, and 1 for any other
             // enum value.
             if (Ajuste.Config.EditionModeFlags.InjTableMode == EditionModeFlagsType.EditionModeEnum.Simples)
-                arrayFlags.Set((int)0, false);
+                arrayFlags.Set(0, false);
             else
-                arrayFlags.Set((int)0, true);
+                arrayFlags.Set(0, true);
 
             if (Ajuste.Config.EditionModeFlags.IgnTableMode == EditionModeFlagsType.EditionModeEnum.Simples)
-                arrayFlags.Set((int)1, false);
+                arrayFlags.Set(1, false);
             else
-                arrayFlags.Set((int)1, true);
+                arrayFlags.Set(1, true);
 
             if (Ajuste.Config.EditionModeFlags.InjFastInject == EditionModeFlagsType.EditionModeEnum.Simples)
-                arrayFlags.Set((int)2, false);
+                arrayFlags.Set(2, false);
             else
-                arrayFlags.Set((int)2, true);
+                arrayFlags.Set(2, true);
 
             if (Ajuste.Config.EditionModeFlags.InjAngleTableMode == EditionModeFlagsType.EditionModeEnum.Simples)
-                arrayFlags.Set((int)3, false);
+                arrayFlags.Set(3, false);
             else
-                arrayFlags.Set((int)3, true);
+                arrayFlags.Set(3, true);
 
             if (Ajuste.Config.EditionModeFlags.IgnAngleTableMode == EditionModeFlagsType.EditionModeEnum.Simples)
-                arrayFlags.Set((int)4, false);
+                arrayFlags.Set(4, false);
             else
-                arrayFlags.Set((int)4, true);
+                arrayFlags.Set(4, true);
 
             if (Ajuste.Config.EditionModeFlags.WheelTypeMode == EditionModeFlagsType.EditionModeEnum.Simples)
-                arrayFlags.Set((int)5, false);
+                arrayFlags.Set(5, false);
             else
-                arrayFlags.Set((int)5, true);
+                arrayFlags.Set(5, true);
 
             if (Ajuste.Config.EditionModeFlags.DataloggerMode == EditionModeFlagsType.EditionModeEnum.Simples)
-                arrayFlags.Set((int)6, false);
+                arrayFlags.Set(6, false);
             else
-                arrayFlags.Set((int)6, true);
+                arrayFlags.Set(6, true);
 
             if (Ajuste.Config.EditionModeFlags.InjPinMode == EditionModeFlagsType.PinModeEnum.Auto)
-                arrayFlags.Set((int)7, false);
+                arrayFlags.Set(7, false);
             else
-                arrayFlags.Set((int)7, true);
+                arrayFlags.Set(7, true);
 
             if (Ajuste.Config.EditionModeFlags.IgnPinMode == EditionModeFlagsType.PinModeEnum.Auto)
-                arrayFlags.Set((int)8, false);
+                arrayFlags.Set(8, false);
             else
-                arrayFlags.Set((int)8, true);
+                arrayFlags.Set(8, true);
 
             if (Ajuste.Config.EditionModeFlags.IdleEditionMode == EditionModeFlagsType.EditionModeEnum.Simples)
-                arrayFlags.Set((int)9, false);
+                arrayFlags.Set(9, false);
             else
-                arrayFlags.Set((int)9, true);
+                arrayFlags.Set(9, true);
 
             if (Ajuste.Config.EditionModeFlags.LambdaClosedLoopMode == EditionModeFlagsType.EditionModeEnum.Simples)
-                arrayFlags.Set((int)10, false);
+                arrayFlags.Set(10, false);
             else
-                arrayFlags.Set((int)10, true);
+                arrayFlags.Set(10, true);
 
             if (Ajuste.Config.EditionModeFlags.RpmSettingsMode == EditionModeFlagsType.EditionModeEnum.Simples)
-                arrayFlags.Set((int)11, false);
+                arrayFlags.Set(11, false);
             else
-                arrayFlags.Set((int)11, true);
+                arrayFlags.Set(11, true);
 
             if (Ajuste.Config.EditionModeFlags.WestgateControlMode == EditionModeFlagsType.EditionModeEnum.Simples)
-                arrayFlags.Set((int)12, false);
+                arrayFlags.Set(12, false);
             else
-                arrayFlags.Set((int)12, true);
+                arrayFlags.Set(12, true);
 
             if (Ajuste.Config.EditionModeFlags.TractionControlMode == EditionModeFlagsType.EditionModeEnum.Simples)
-                arrayFlags.Set((int)13, false);
+                arrayFlags.Set(13, false);
             else
-                arrayFlags.Set((int)13, true);
+                arrayFlags.Set(13, true);
 
             byte[] localChk = BitMisc.FromReverseBitArray(arrayFlags);
             array.Add(localChk);
@@ -352,27 +352,27 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             BitArray arrayFlags = new BitArray(16, false);
 
-            arrayFlags.Set((int)0, Ajuste.Config.LaunchControlFlags.TwoStepEnabled);
-            arrayFlags.Set((int)1, Ajuste.Config.LaunchControlFlags.TwoStepEnabledOnStop);
-            arrayFlags.Set((int)2, Ajuste.Config.LaunchControlFlags.TwoStepUseTPS);
-            arrayFlags.Set((int)3, Ajuste.Config.LaunchControlFlags.BurnoutEnabled);
-            arrayFlags.Set((int)4, Ajuste.Config.LaunchControlFlags.BurnoutRPMDisable);
-            arrayFlags.Set((int)5, Ajuste.Config.LaunchControlFlags.ThreeStepEnabled);
-            arrayFlags.Set((int)6, (Ajuste.Config.LaunchControlFlags.TwoStepRetardAdvancedMode == LaunchControlFlagsType.LaunchAdvancedModeEnum.Avancado));
-            arrayFlags.Set((int)7, (Ajuste.Config.LaunchControlFlags.TwoSensorRef == LaunchControlFlagsType.TwoSensorRefEnum.AcimaCal));
-            arrayFlags.Set((int)8, (Ajuste.Config.LaunchControlFlags.TwoStepSpeedReference == LaunchControlFlagsType.LaunchSpeedReferenceModeEnum.Roda_Traseira));
-            arrayFlags.Set((int)9, (Ajuste.Config.LaunchControlFlags.ThreeStepRetardAdvancedMode == LaunchControlFlagsType.LaunchAdvancedModeEnum.Avancado));
-            arrayFlags.Set((int)10, (Ajuste.Config.LaunchControlFlags.ThreeStepInputMode == LaunchControlFlagsType.ThreeInputModeEnum.Automatico));
-            arrayFlags.Set((int)11, Ajuste.Config.LaunchControlFlags.ThreeStepUseTPS);
-            arrayFlags.Set((int)12, (Ajuste.Config.LaunchControlFlags.BurnoutRetardAdvancedMode == LaunchControlFlagsType.LaunchAdvancedModeEnum.Avancado));
+            arrayFlags.Set(0, Ajuste.Config.LaunchControlFlags.TwoStepEnabled);
+            arrayFlags.Set(1, Ajuste.Config.LaunchControlFlags.TwoStepEnabledOnStop);
+            arrayFlags.Set(2, Ajuste.Config.LaunchControlFlags.TwoStepUseTPS);
+            arrayFlags.Set(3, Ajuste.Config.LaunchControlFlags.BurnoutEnabled);
+            arrayFlags.Set(4, Ajuste.Config.LaunchControlFlags.BurnoutRPMDisable);
+            arrayFlags.Set(5, Ajuste.Config.LaunchControlFlags.ThreeStepEnabled);
+            arrayFlags.Set(6, (Ajuste.Config.LaunchControlFlags.TwoStepRetardAdvancedMode == LaunchControlFlagsType.LaunchAdvancedModeEnum.Avancado));
+            arrayFlags.Set(7, (Ajuste.Config.LaunchControlFlags.TwoSensorRef == LaunchControlFlagsType.TwoSensorRefEnum.AcimaCal));
+            arrayFlags.Set(8, (Ajuste.Config.LaunchControlFlags.TwoStepSpeedReference == LaunchControlFlagsType.LaunchSpeedReferenceModeEnum.Roda_Traseira));
+            arrayFlags.Set(9, (Ajuste.Config.LaunchControlFlags.ThreeStepRetardAdvancedMode == LaunchControlFlagsType.LaunchAdvancedModeEnum.Avancado));
+            arrayFlags.Set(10, (Ajuste.Config.LaunchControlFlags.ThreeStepInputMode == LaunchControlFlagsType.ThreeInputModeEnum.Automatico));
+            arrayFlags.Set(11, Ajuste.Config.LaunchControlFlags.ThreeStepUseTPS);
+            arrayFlags.Set(12, (Ajuste.Config.LaunchControlFlags.BurnoutRetardAdvancedMode == LaunchControlFlagsType.LaunchAdvancedModeEnum.Avancado));
 
             // TwoStepInputMode is a two-bit field at bits 13 and 14, MSB first. The word uses all
             // 16 bits.
             BitArray arr1 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.LaunchControlFlags.TwoStepInputMode) });
-            arrayFlags.Set((int)13, arr1[1]);
-            arrayFlags.Set((int)14, arr1[0]);
+            arrayFlags.Set(13, arr1[1]);
+            arrayFlags.Set(14, arr1[0]);
 
-            arrayFlags.Set((int)15, Ajuste.Config.LaunchControlFlags.TwoStepLockTimeEN);
+            arrayFlags.Set(15, Ajuste.Config.LaunchControlFlags.TwoStepLockTimeEN);
 
             byte[] localChk = BitMisc.FromReverseBitArray(arrayFlags);
             array.Add(localChk);
@@ -389,38 +389,38 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // TpsType takes its two bits MSB first, so a value of 1 sets only bit 1.
             BitArray arr0 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.ThrottleEtcFlags.TpsType) });
-            arrayFlags.Set((int)0, arr0[1]);
-            arrayFlags.Set((int)1, arr0[0]);
+            arrayFlags.Set(0, arr0[1]);
+            arrayFlags.Set(1, arr0[0]);
 
             BitArray arr1 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed) });
-            arrayFlags.Set((int)2, arr1[2]);
-            arrayFlags.Set((int)3, arr1[1]);
-            arrayFlags.Set((int)4, arr1[0]);
+            arrayFlags.Set(2, arr1[2]);
+            arrayFlags.Set(3, arr1[1]);
+            arrayFlags.Set(4, arr1[0]);
 
             BitArray arr2 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.ThrottleEtcFlags.PedalMode) });
-            arrayFlags.Set((int)5, arr2[1]);
-            arrayFlags.Set((int)6, arr2[0]);
+            arrayFlags.Set(5, arr2[1]);
+            arrayFlags.Set(6, arr2[0]);
 
-            arrayFlags.Set((int)7, Ajuste.Config.ThrottleEtcFlags.PedalCalibrated);
+            arrayFlags.Set(7, Ajuste.Config.ThrottleEtcFlags.PedalCalibrated);
 
             BitArray arr3 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.ThrottleEtcFlags.PedalType) });
-            arrayFlags.Set((int)8, arr3[1]);
-            arrayFlags.Set((int)9, arr3[0]);
+            arrayFlags.Set(8, arr3[1]);
+            arrayFlags.Set(9, arr3[0]);
 
             BitArray arr4 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type) });
-            arrayFlags.Set((int)10, arr4[2]);
-            arrayFlags.Set((int)11, arr4[1]);
-            arrayFlags.Set((int)12, arr4[0]);
+            arrayFlags.Set(10, arr4[2]);
+            arrayFlags.Set(11, arr4[1]);
+            arrayFlags.Set(12, arr4[0]);
 
-            arrayFlags.Set((int)13, Ajuste.Config.ThrottleEtcFlags.Throttle_1_Calibrated);
-            arrayFlags.Set((int)14, Ajuste.Config.ThrottleEtcFlags.Throttle_2_Calibrated);
-            arrayFlags.Set((int)15, Ajuste.Config.ThrottleEtcFlags.Motor_1_WireInverted);
-            arrayFlags.Set((int)16, Ajuste.Config.ThrottleEtcFlags.Motor_2_WireInverted);
+            arrayFlags.Set(13, Ajuste.Config.ThrottleEtcFlags.Throttle_1_Calibrated);
+            arrayFlags.Set(14, Ajuste.Config.ThrottleEtcFlags.Throttle_2_Calibrated);
+            arrayFlags.Set(15, Ajuste.Config.ThrottleEtcFlags.Motor_1_WireInverted);
+            arrayFlags.Set(16, Ajuste.Config.ThrottleEtcFlags.Motor_2_WireInverted);
 
             BitArray arr5 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type) });
-            arrayFlags.Set((int)17, arr5[2]);
-            arrayFlags.Set((int)18, arr5[1]);
-            arrayFlags.Set((int)19, arr5[0]);
+            arrayFlags.Set(17, arr5[2]);
+            arrayFlags.Set(18, arr5[1]);
+            arrayFlags.Set(19, arr5[0]);
 
             byte[] localChk = BitMisc.FromReverseBitArray(arrayFlags);
             array.Add(localChk);
@@ -435,27 +435,27 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // Bits 14 and 15 of this 16-bit word are never assigned, so they stay zero.
             BitArray arrayFlags = new BitArray(16, false);
 
-            arrayFlags.Set((int)0, Ajuste.Config.IdleFlags.IdleEnabled);
+            arrayFlags.Set(0, Ajuste.Config.IdleFlags.IdleEnabled);
 
             // ActuatorType is a three-bit field at bits 1 to 3, MSB first, so values 0 to 7 fit.
             BitArray arr0 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.IdleFlags.ActuatorType) });
-            arrayFlags.Set((int)1, arr0[2]);
-            arrayFlags.Set((int)2, arr0[1]);
-            arrayFlags.Set((int)3, arr0[0]);
+            arrayFlags.Set(1, arr0[2]);
+            arrayFlags.Set(2, arr0[1]);
+            arrayFlags.Set(3, arr0[0]);
 
-            arrayFlags.Set((int)4, Ajuste.Config.IdleFlags.ActuatorAutomatic);
+            arrayFlags.Set(4, Ajuste.Config.IdleFlags.ActuatorAutomatic);
 
             BitArray arr1 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.IdleFlags.StepMotorType) });
-            arrayFlags.Set((int)5, arr1[2]);
-            arrayFlags.Set((int)6, arr1[1]);
-            arrayFlags.Set((int)7, arr1[0]);
+            arrayFlags.Set(5, arr1[2]);
+            arrayFlags.Set(6, arr1[1]);
+            arrayFlags.Set(7, arr1[0]);
 
-            arrayFlags.Set((int)8, Ajuste.Config.IdleFlags.OpenTps_EN);
-            arrayFlags.Set((int)9, Ajuste.Config.IdleFlags.Eletro1Correction_EN);
-            arrayFlags.Set((int)10, Ajuste.Config.IdleFlags.Eletro2Correction_EN);
-            arrayFlags.Set((int)11, Ajuste.Config.IdleFlags.ACCorrection_EN);
-            arrayFlags.Set((int)12, Ajuste.Config.IdleFlags.IgnitionExitRamp);
-            arrayFlags.Set((int)13, Ajuste.Config.IdleFlags.AutoGearbox_Corr_En);
+            arrayFlags.Set(8, Ajuste.Config.IdleFlags.OpenTps_EN);
+            arrayFlags.Set(9, Ajuste.Config.IdleFlags.Eletro1Correction_EN);
+            arrayFlags.Set(10, Ajuste.Config.IdleFlags.Eletro2Correction_EN);
+            arrayFlags.Set(11, Ajuste.Config.IdleFlags.ACCorrection_EN);
+            arrayFlags.Set(12, Ajuste.Config.IdleFlags.IgnitionExitRamp);
+            arrayFlags.Set(13, Ajuste.Config.IdleFlags.AutoGearbox_Corr_En);
 
             byte[] localChk = BitMisc.FromReverseBitArray(arrayFlags);
             array.Add(localChk);
@@ -472,97 +472,97 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             BitArray arrayFlags = new BitArray(64, false);
 
             BitArray arr0 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags.EletroMode_1) });
-            arrayFlags.Set((int)0, arr0[1]);
-            arrayFlags.Set((int)1, arr0[0]);
+            arrayFlags.Set(0, arr0[1]);
+            arrayFlags.Set(1, arr0[0]);
 
-            arrayFlags.Set((int)2, Ajuste.Config.AuxOutFlags.EletroAcEN_1);
-            arrayFlags.Set((int)3, Ajuste.Config.AuxOutFlags.EletroTempEN_1);
+            arrayFlags.Set(2, Ajuste.Config.AuxOutFlags.EletroAcEN_1);
+            arrayFlags.Set(3, Ajuste.Config.AuxOutFlags.EletroTempEN_1);
 
             BitArray arr1 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags.EletroMode_2) });
-            arrayFlags.Set((int)4, arr1[1]);
-            arrayFlags.Set((int)5, arr1[0]);
+            arrayFlags.Set(4, arr1[1]);
+            arrayFlags.Set(5, arr1[0]);
 
-            arrayFlags.Set((int)6, Ajuste.Config.AuxOutFlags.EletroAcEN_2);
-            arrayFlags.Set((int)7, Ajuste.Config.AuxOutFlags.EletroTempEN_2);
+            arrayFlags.Set(6, Ajuste.Config.AuxOutFlags.EletroAcEN_2);
+            arrayFlags.Set(7, Ajuste.Config.AuxOutFlags.EletroTempEN_2);
 
             BitArray arr2 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags.FuelPumpMode) });
-            arrayFlags.Set((int)8, arr2[1]);
-            arrayFlags.Set((int)9, arr2[0]);
+            arrayFlags.Set(8, arr2[1]);
+            arrayFlags.Set(9, arr2[0]);
 
-            arrayFlags.Set((int)10, Ajuste.Config.AuxOutFlags.ShiftOutputEN);
+            arrayFlags.Set(10, Ajuste.Config.AuxOutFlags.ShiftOutputEN);
 
             BitArray arr3 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags.AC_Actuation) });
-            arrayFlags.Set((int)11, arr3[1]);
-            arrayFlags.Set((int)12, arr3[0]);
+            arrayFlags.Set(11, arr3[1]);
+            arrayFlags.Set(12, arr3[0]);
 
-            arrayFlags.Set((int)13, Ajuste.Config.AuxOutFlags.AC_DesligarAbaixoDe);
-            arrayFlags.Set((int)14, Ajuste.Config.AuxOutFlags.AC_DesligarAcimaDe);
-            arrayFlags.Set((int)15, Ajuste.Config.AuxOutFlags.AC_DesligarTPSAcimaDe);
-            arrayFlags.Set((int)16, Ajuste.Config.AuxOutFlags.VTEC_AcionarAbaixoDe);
-            arrayFlags.Set((int)17, Ajuste.Config.AuxOutFlags.VTEC_AcionarAcimaDe);
+            arrayFlags.Set(13, Ajuste.Config.AuxOutFlags.AC_DesligarAbaixoDe);
+            arrayFlags.Set(14, Ajuste.Config.AuxOutFlags.AC_DesligarAcimaDe);
+            arrayFlags.Set(15, Ajuste.Config.AuxOutFlags.AC_DesligarTPSAcimaDe);
+            arrayFlags.Set(16, Ajuste.Config.AuxOutFlags.VTEC_AcionarAbaixoDe);
+            arrayFlags.Set(17, Ajuste.Config.AuxOutFlags.VTEC_AcionarAcimaDe);
 
             BitArray arr4 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags.BOOST_Mode) });
-            arrayFlags.Set((int)18, arr4[2]);
-            arrayFlags.Set((int)19, arr4[1]);
-            arrayFlags.Set((int)20, arr4[0]);
+            arrayFlags.Set(18, arr4[2]);
+            arrayFlags.Set(19, arr4[1]);
+            arrayFlags.Set(20, arr4[0]);
 
-            arrayFlags.Set((int)21, Ajuste.Config.AuxOutFlags.BOOST_SaidaProgressiva);
-            arrayFlags.Set((int)22, (Ajuste.Config.AuxOutFlags.BOOST_SinalSaida == AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Invertida));
-            arrayFlags.Set((int)23, Ajuste.Config.AuxOutFlags.LaunchRevLimiter_EN);
-            arrayFlags.Set((int)24, (Ajuste.Config.AuxOutFlags.LaunchRevLimiter_Mode == AuxOutFlagsType.LaunchRevLimiterModeEnum.Speed));
+            arrayFlags.Set(21, Ajuste.Config.AuxOutFlags.BOOST_SaidaProgressiva);
+            arrayFlags.Set(22, (Ajuste.Config.AuxOutFlags.BOOST_SinalSaida == AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Invertida));
+            arrayFlags.Set(23, Ajuste.Config.AuxOutFlags.LaunchRevLimiter_EN);
+            arrayFlags.Set(24, (Ajuste.Config.AuxOutFlags.LaunchRevLimiter_Mode == AuxOutFlagsType.LaunchRevLimiterModeEnum.Speed));
 
             BitArray arr5 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags.NITRO_Mode) });
-            arrayFlags.Set((int)25, arr5[2]);
-            arrayFlags.Set((int)26, arr5[1]);
-            arrayFlags.Set((int)27, arr5[0]);
+            arrayFlags.Set(25, arr5[2]);
+            arrayFlags.Set(26, arr5[1]);
+            arrayFlags.Set(27, arr5[0]);
 
-            arrayFlags.Set((int)28, Ajuste.Config.AuxOutFlags.NITRO_SaidaProgressiva);
-            arrayFlags.Set((int)29, (Ajuste.Config.AuxOutFlags.NITRO_SinalSaida == AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Invertida));
+            arrayFlags.Set(28, Ajuste.Config.AuxOutFlags.NITRO_SaidaProgressiva);
+            arrayFlags.Set(29, (Ajuste.Config.AuxOutFlags.NITRO_SinalSaida == AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Invertida));
 
-            arrayFlags.Set((int)30, Ajuste.Config.AuxOutFlags.NITRO_TempEN);
-            arrayFlags.Set((int)31, Ajuste.Config.AuxOutFlags.MapOut_EN);
-            arrayFlags.Set((int)32, Ajuste.Config.AuxOutFlags.AuxOutIdleStartUp_ON);
-            arrayFlags.Set((int)33, Ajuste.Config.AuxOutFlags.AuxOutIdleTemperature_ON);
-            arrayFlags.Set((int)34, Ajuste.Config.AuxOutFlags.AuxOutIdleRPM_ON);
-            arrayFlags.Set((int)35, Ajuste.Config.AuxOutFlags.BOOST_IncreaseButton_EN);
-            arrayFlags.Set((int)36, Ajuste.Config.AuxOutFlags.TimeBasedRetard_EN);
-            arrayFlags.Set((int)37, Ajuste.Config.AuxOutFlags.TimeBasedEnrich_EN);
-            arrayFlags.Set((int)38, Ajuste.Config.AuxOutFlags.GearBasedRetard_EN);
-            arrayFlags.Set((int)39, Ajuste.Config.AuxOutFlags.GearChangeRetard_EN);
+            arrayFlags.Set(30, Ajuste.Config.AuxOutFlags.NITRO_TempEN);
+            arrayFlags.Set(31, Ajuste.Config.AuxOutFlags.MapOut_EN);
+            arrayFlags.Set(32, Ajuste.Config.AuxOutFlags.AuxOutIdleStartUp_ON);
+            arrayFlags.Set(33, Ajuste.Config.AuxOutFlags.AuxOutIdleTemperature_ON);
+            arrayFlags.Set(34, Ajuste.Config.AuxOutFlags.AuxOutIdleRPM_ON);
+            arrayFlags.Set(35, Ajuste.Config.AuxOutFlags.BOOST_IncreaseButton_EN);
+            arrayFlags.Set(36, Ajuste.Config.AuxOutFlags.TimeBasedRetard_EN);
+            arrayFlags.Set(37, Ajuste.Config.AuxOutFlags.TimeBasedEnrich_EN);
+            arrayFlags.Set(38, Ajuste.Config.AuxOutFlags.GearBasedRetard_EN);
+            arrayFlags.Set(39, Ajuste.Config.AuxOutFlags.GearChangeRetard_EN);
 
             BitArray arr6 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags.GearDetectionMode) });
-            arrayFlags.Set((int)40, arr6[2]);
-            arrayFlags.Set((int)41, arr6[1]);
-            arrayFlags.Set((int)42, arr6[0]);
+            arrayFlags.Set(40, arr6[2]);
+            arrayFlags.Set(41, arr6[1]);
+            arrayFlags.Set(42, arr6[0]);
 
-            arrayFlags.Set((int)43, Ajuste.Config.AuxOutFlags.CrankShaftTimeBasedRetard_EN);
-            arrayFlags.Set((int)44, Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRetard_EN);
-            arrayFlags.Set((int)45, Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRevLimiter_EN);
+            arrayFlags.Set(43, Ajuste.Config.AuxOutFlags.CrankShaftTimeBasedRetard_EN);
+            arrayFlags.Set(44, Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRetard_EN);
+            arrayFlags.Set(45, Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRevLimiter_EN);
 
             BitArray arr7 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRetardMode) });
-            arrayFlags.Set((int)46, arr7[1]);
-            arrayFlags.Set((int)47, arr7[0]);
+            arrayFlags.Set(46, arr7[1]);
+            arrayFlags.Set(47, arr7[0]);
 
             BitArray arr8 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRevLimiterMode) });
-            arrayFlags.Set((int)48, arr8[1]);
-            arrayFlags.Set((int)49, arr8[0]);
+            arrayFlags.Set(48, arr8[1]);
+            arrayFlags.Set(49, arr8[0]);
 
-            arrayFlags.Set((int)50, Ajuste.Config.AuxOutFlags.GearBasedEnrich_EN);
-            arrayFlags.Set((int)51, Ajuste.Config.AuxOutFlags.GearDetection_EN);
-            arrayFlags.Set((int)52, (Ajuste.Config.AuxOutFlags.GearChangeOutMode == AuxOutFlagsType.ShiftAlertModeEnum.PorMarcha));
-            arrayFlags.Set((int)53, Ajuste.Config.AuxOutFlags.GearChangeOutFirstChangeTime_EN);
-            arrayFlags.Set((int)54, Ajuste.Config.AuxOutFlags.GearChangeRetardUseTPS_EN);
-            arrayFlags.Set((int)55, Ajuste.Config.AuxOutFlags.LambdaClosedLoop_EN);
-            arrayFlags.Set((int)56, Ajuste.Config.AuxOutFlags.LambdaClosedLoopRpmInf_EN);
-            arrayFlags.Set((int)57, Ajuste.Config.AuxOutFlags.LambdaClosedLoopRpmSup_EN);
-            arrayFlags.Set((int)58, Ajuste.Config.AuxOutFlags.ShiftAlert_EN);
-            arrayFlags.Set((int)59, (Ajuste.Config.AuxOutFlags.ShiftAlertMode == AuxOutFlagsType.ShiftAlertModeEnum.PorMarcha));
-            arrayFlags.Set((int)60, Ajuste.Config.AuxOutFlags.ShiftAlertDisp_EN);
-            arrayFlags.Set((int)61, Ajuste.Config.AuxOutFlags.ShiftAlertOut_EN);
-            arrayFlags.Set((int)62, Ajuste.Config.AuxOutFlags.LambdaClosedLoopOnCut_EN);
+            arrayFlags.Set(50, Ajuste.Config.AuxOutFlags.GearBasedEnrich_EN);
+            arrayFlags.Set(51, Ajuste.Config.AuxOutFlags.GearDetection_EN);
+            arrayFlags.Set(52, (Ajuste.Config.AuxOutFlags.GearChangeOutMode == AuxOutFlagsType.ShiftAlertModeEnum.PorMarcha));
+            arrayFlags.Set(53, Ajuste.Config.AuxOutFlags.GearChangeOutFirstChangeTime_EN);
+            arrayFlags.Set(54, Ajuste.Config.AuxOutFlags.GearChangeRetardUseTPS_EN);
+            arrayFlags.Set(55, Ajuste.Config.AuxOutFlags.LambdaClosedLoop_EN);
+            arrayFlags.Set(56, Ajuste.Config.AuxOutFlags.LambdaClosedLoopRpmInf_EN);
+            arrayFlags.Set(57, Ajuste.Config.AuxOutFlags.LambdaClosedLoopRpmSup_EN);
+            arrayFlags.Set(58, Ajuste.Config.AuxOutFlags.ShiftAlert_EN);
+            arrayFlags.Set(59, (Ajuste.Config.AuxOutFlags.ShiftAlertMode == AuxOutFlagsType.ShiftAlertModeEnum.PorMarcha));
+            arrayFlags.Set(60, Ajuste.Config.AuxOutFlags.ShiftAlertDisp_EN);
+            arrayFlags.Set(61, Ajuste.Config.AuxOutFlags.ShiftAlertOut_EN);
+            arrayFlags.Set(62, Ajuste.Config.AuxOutFlags.LambdaClosedLoopOnCut_EN);
             // The bit is set when the pulse mode is Subida, so the polarity here is the reverse of
             // the engine edge flags, which set 1 for any mode other than Subida.
-            arrayFlags.Set((int)63, (Ajuste.Config.AuxOutFlags.GearDetectionPulseMode == AuxOutFlagsType.GearDetectionPulseModeEnum.Subida));
+            arrayFlags.Set(63, (Ajuste.Config.AuxOutFlags.GearDetectionPulseMode == AuxOutFlagsType.GearDetectionPulseModeEnum.Subida));
 
             byte[] localChk = BitMisc.FromReverseBitArray(arrayFlags);
             array.Add(localChk);

@@ -35,7 +35,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bin1.CopyTo(buffer1, 0);
             // The property's current value is passed as the fallback for TryParseEnum, used when
             // the two-bit code does not parse as a WheelSensorHallEnum.
-            Ajuste.Config.EngineFlags.WheelSensor = (Configuration.Engine.EngineFlagsType.WheelSensorHallEnum)Extensions.TryParseEnum<Configuration.Engine.EngineFlagsType.WheelSensorHallEnum>(buffer1[0], Ajuste.Config.EngineFlags.WheelSensor);
+            Ajuste.Config.EngineFlags.WheelSensor = buffer1[0].TryParseEnum<Configuration.Engine.EngineFlagsType.WheelSensorHallEnum>(Ajuste.Config.EngineFlags.WheelSensor);
 
             Ajuste.Config.EngineFlags.WheelSensorEdge = (Configuration.Engine.EngineFlagsType.WheelSensorEdgeEnum)(Flag[6] ? 1 : 0);
 
@@ -44,7 +44,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // Flag[8]=0, Flag[9]=1 gives 0b101 = 5.
             BitArray bin2 = new BitArray(new bool[] { Flag[9], Flag[8], Flag[7] });
             bin2.CopyTo(buffer2, 0);
-            Ajuste.Config.EngineFlags.CamSensor = (Configuration.Engine.EngineFlagsType.CamSensorEnum)Extensions.TryParseEnum<Configuration.Engine.EngineFlagsType.CamSensorEnum>(buffer2[0], Ajuste.Config.EngineFlags.CamSensor);
+            Ajuste.Config.EngineFlags.CamSensor = buffer2[0].TryParseEnum<Configuration.Engine.EngineFlagsType.CamSensorEnum>(Ajuste.Config.EngineFlags.CamSensor);
 
             Ajuste.Config.EngineFlags.CamSensorEdge = (Configuration.Engine.EngineFlagsType.CamSensorEdgeEnum)(Flag[10] ? 1 : 0);
             Ajuste.Config.EngineFlags.Ignition_Enabled = Flag[11];
@@ -77,7 +77,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             byte[] buffer6 = new byte[1];
             BitArray bin6 = new BitArray(new bool[] { Flag[29], Flag[28] });
             bin6.CopyTo(buffer6, 0);
-            Ajuste.Config.EngineFlags.AngleMode = (Configuration.Engine.EngineFlagsType.AngleModeEnum)Extensions.TryParseEnum<Configuration.Engine.EngineFlagsType.AngleModeEnum>(buffer6[0], Ajuste.Config.EngineFlags.AngleMode);
+            Ajuste.Config.EngineFlags.AngleMode = buffer6[0].TryParseEnum<Configuration.Engine.EngineFlagsType.AngleModeEnum>(Ajuste.Config.EngineFlags.AngleMode);
 
             Ajuste.Config.EngineFlags.StartUpA = Flag[32];
             Ajuste.Config.EngineFlags.StartUpB = Flag[33];
@@ -87,21 +87,21 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             byte[] buffer7 = new byte[1];
             BitArray bin7 = new BitArray(new bool[] { Flag[37], Flag[36] });
             bin7.CopyTo(buffer7, 0);
-            Ajuste.Config.EngineFlags.WheelCamSensorCondMode = (Configuration.Engine.EngineFlagsType.WheelCamSensorCondModeEnum)Extensions.TryParseEnum<Configuration.Engine.EngineFlagsType.WheelCamSensorCondModeEnum>(buffer7[0], Ajuste.Config.EngineFlags.WheelCamSensorCondMode);
+            Ajuste.Config.EngineFlags.WheelCamSensorCondMode = buffer7[0].TryParseEnum<Configuration.Engine.EngineFlagsType.WheelCamSensorCondModeEnum>(Ajuste.Config.EngineFlags.WheelCamSensorCondMode);
 
             Ajuste.Config.EngineFlags.InjCylTrim_HiMap_Enabled = Flag[38];
 
             byte[] buffer8 = new byte[1];
             BitArray bin8 = new BitArray(new bool[] { Flag[41], Flag[40], Flag[39] });
             bin8.CopyTo(buffer8, 0);
-            Ajuste.Config.EngineFlags.WheelType = (Configuration.Engine.EngineFlagsType.WheelTypeEnum)Extensions.TryParseEnum<Configuration.Engine.EngineFlagsType.WheelTypeEnum>(buffer8[0], Ajuste.Config.EngineFlags.WheelType);
+            Ajuste.Config.EngineFlags.WheelType = buffer8[0].TryParseEnum<Configuration.Engine.EngineFlagsType.WheelTypeEnum>(Ajuste.Config.EngineFlags.WheelType);
 
             Ajuste.Config.EngineFlags.HardCut_Enabled = Flag[42];
 
             byte[] buffer9 = new byte[1];
             BitArray bin9 = new BitArray(new bool[] { Flag[44], Flag[43] });
             bin9.CopyTo(buffer9, 0);
-            Ajuste.Config.EngineFlags.HardCutMode = (Configuration.Engine.EngineFlagsType.HardCutModeEnum)Extensions.TryParseEnum<Configuration.Engine.EngineFlagsType.HardCutModeEnum>(buffer9[0], Ajuste.Config.EngineFlags.HardCutMode);
+            Ajuste.Config.EngineFlags.HardCutMode = buffer9[0].TryParseEnum<Configuration.Engine.EngineFlagsType.HardCutModeEnum>(Ajuste.Config.EngineFlags.HardCutMode);
 
             Ajuste.Config.EngineFlags.CutOff_Enabled = Flag[45];
             Ajuste.Config.EngineFlags.IgnitionMaxTiming_Enabled = Flag[46];
@@ -111,7 +111,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             byte[] buffer10 = new byte[1];
             BitArray bin10 = new BitArray(new bool[] { Flag[50], Flag[49] });
             bin10.CopyTo(buffer10, 0);
-            Ajuste.Config.EngineFlags.MSDCutType = (Configuration.Engine.EngineFlagsType.MSDCutTypeEnum)Extensions.TryParseEnum<Configuration.Engine.EngineFlagsType.MSDCutTypeEnum>(buffer10[0], Ajuste.Config.EngineFlags.MSDCutType);
+            Ajuste.Config.EngineFlags.MSDCutType = buffer10[0].TryParseEnum<Configuration.Engine.EngineFlagsType.MSDCutTypeEnum>(Ajuste.Config.EngineFlags.MSDCutType);
 
             Ajuste.Config.EngineFlags.BankACylinderTrim_EN = Flag[51];
             Ajuste.Config.EngineFlags.BankBCylinderTrim_EN = Flag[52];
@@ -120,7 +120,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             byte[] buffer11 = new byte[1];
             BitArray bin11 = new BitArray(new bool[] { Flag[55], Flag[54] });
             bin11.CopyTo(buffer11, 0);
-            Ajuste.Config.EngineFlags.DwellMode = (Configuration.Engine.EngineFlagsType.DwellModeEnum)Extensions.TryParseEnum<Configuration.Engine.EngineFlagsType.DwellModeEnum>(buffer11[0], Ajuste.Config.EngineFlags.DwellMode);
+            Ajuste.Config.EngineFlags.DwellMode = buffer11[0].TryParseEnum<Configuration.Engine.EngineFlagsType.DwellModeEnum>(Ajuste.Config.EngineFlags.DwellMode);
 
             Ajuste.Config.EngineFlags.BankAInjCylinderTrim_MAP_EN = Flag[56];
             Ajuste.Config.EngineFlags.BankBInjCylinderTrim_MAP_EN = Flag[57];
@@ -130,7 +130,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             byte[] buffer12 = new byte[1];
             BitArray bin12 = new BitArray(new bool[] { Flag[61], Flag[60] });
             bin12.CopyTo(buffer12, 0);
-            Ajuste.Config.EngineFlags.HardCut_ValueMode = (Configuration.Engine.EngineFlagsType.HardCutValueModeEnum)Extensions.TryParseEnum<Configuration.Engine.EngineFlagsType.HardCutValueModeEnum>(buffer12[0], Ajuste.Config.EngineFlags.HardCut_ValueMode);
+            Ajuste.Config.EngineFlags.HardCut_ValueMode = buffer12[0].TryParseEnum<Configuration.Engine.EngineFlagsType.HardCutValueModeEnum>(Ajuste.Config.EngineFlags.HardCut_ValueMode);
 
             Ajuste.Config.EngineFlags.CamSensor_SyncOnly = Flag[62];
             // A set bit selects TFI and a clear bit selects COP. This is an explicit mapping
@@ -260,7 +260,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bin.CopyTo(buffer1, 0);
             // Falls back to the current TwoStepInputMode when the code does not parse as a
             // TwoInputModeEnum.
-            Ajuste.Config.LaunchControlFlags.TwoStepInputMode = (LaunchControlFlagsType.TwoInputModeEnum)Extensions.TryParseEnum<LaunchControlFlagsType.TwoInputModeEnum>(buffer1[0], Ajuste.Config.LaunchControlFlags.TwoStepInputMode);
+            Ajuste.Config.LaunchControlFlags.TwoStepInputMode = buffer1[0].TryParseEnum<LaunchControlFlagsType.TwoInputModeEnum>(Ajuste.Config.LaunchControlFlags.TwoStepInputMode);
 
             Ajuste.Config.LaunchControlFlags.TwoStepLockTimeEN = Flag[15];
         }
@@ -279,32 +279,32 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // Flag[0] is the high bit of TpsType. For example, Flag[0]=1 and Flag[1]=0 gives 2.
             BitArray bin1 = new BitArray(new bool[] { Flag[1], Flag[0] });
             bin1.CopyTo(buffer1, 0);
-            Ajuste.Config.ThrottleEtcFlags.TpsType = (ThrottleEtcFlagsType.TpsTypeEnum)Extensions.TryParseEnum<ThrottleEtcFlagsType.TpsTypeEnum>(buffer1[0], Ajuste.Config.ThrottleEtcFlags.TpsType);
+            Ajuste.Config.ThrottleEtcFlags.TpsType = buffer1[0].TryParseEnum<ThrottleEtcFlagsType.TpsTypeEnum>(Ajuste.Config.ThrottleEtcFlags.TpsType);
 
             byte[] buffer2 = new byte[1];
             // Three-bit speed field with Flag[2] as the high bit, so its value ranges from 0 to 7
             // before parsing.
             BitArray bin2 = new BitArray(new bool[] { Flag[4], Flag[3], Flag[2] });
             bin2.CopyTo(buffer2, 0);
-            Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed = (ThrottleEtcFlagsType.ThrottleSpeedEnum)Extensions.TryParseEnum<ThrottleEtcFlagsType.ThrottleSpeedEnum>(buffer2[0], Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed);
+            Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed = buffer2[0].TryParseEnum<ThrottleEtcFlagsType.ThrottleSpeedEnum>(Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed);
 
             byte[] buffer3 = new byte[1];
             BitArray bin3 = new BitArray(new bool[] { Flag[6], Flag[5] });
             bin3.CopyTo(buffer3, 0);
-            Ajuste.Config.ThrottleEtcFlags.PedalMode = (ThrottleEtcFlagsType.PedalModeEnum)Extensions.TryParseEnum<ThrottleEtcFlagsType.PedalModeEnum>(buffer3[0], Ajuste.Config.ThrottleEtcFlags.PedalMode);
+            Ajuste.Config.ThrottleEtcFlags.PedalMode = buffer3[0].TryParseEnum<ThrottleEtcFlagsType.PedalModeEnum>(Ajuste.Config.ThrottleEtcFlags.PedalMode);
             Ajuste.Config.ThrottleEtcFlags.PedalCalibrated = Flag[7];
 
             byte[] buffer4 = new byte[1];
             BitArray bin4 = new BitArray(new bool[] { Flag[9], Flag[8] });
             bin4.CopyTo(buffer4, 0);
-            Ajuste.Config.ThrottleEtcFlags.PedalType = (ThrottleEtcFlagsType.PedalTypeEnum)Extensions.TryParseEnum<ThrottleEtcFlagsType.PedalTypeEnum>(buffer4[0], Ajuste.Config.ThrottleEtcFlags.PedalType);
+            Ajuste.Config.ThrottleEtcFlags.PedalType = buffer4[0].TryParseEnum<ThrottleEtcFlagsType.PedalTypeEnum>(Ajuste.Config.ThrottleEtcFlags.PedalType);
 
             byte[] buffer5 = new byte[1];
             // Throttle_1_Type and Throttle_2_Type share ThrottleTypeEnum and the same three-bit
             // layout, taken from bits 10..12 and 17..19 respectively.
             BitArray bin5 = new BitArray(new bool[] { Flag[12], Flag[11], Flag[10] });
             bin5.CopyTo(buffer5, 0);
-            Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type = (ThrottleEtcFlagsType.ThrottleTypeEnum)Extensions.TryParseEnum<ThrottleEtcFlagsType.ThrottleTypeEnum>(buffer5[0], Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type);
+            Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type = buffer5[0].TryParseEnum<ThrottleEtcFlagsType.ThrottleTypeEnum>(Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type);
 
             Ajuste.Config.ThrottleEtcFlags.Throttle_1_Calibrated = Flag[13];
             Ajuste.Config.ThrottleEtcFlags.Throttle_2_Calibrated = Flag[14];
@@ -314,7 +314,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             byte[] buffer6 = new byte[1];
             BitArray bin6 = new BitArray(new bool[] { Flag[19], Flag[18], Flag[17] });
             bin6.CopyTo(buffer6, 0);
-            Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type = (ThrottleEtcFlagsType.ThrottleTypeEnum)Extensions.TryParseEnum<ThrottleEtcFlagsType.ThrottleTypeEnum>(buffer6[0], Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type);
+            Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type = buffer6[0].TryParseEnum<ThrottleEtcFlagsType.ThrottleTypeEnum>(Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type);
         }
 
         /// <summary>
@@ -334,7 +334,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // Flag[2]=1, Flag[3]=1 gives 0b011 = 3.
             BitArray bin1 = new BitArray(new bool[] { Flag[3], Flag[2], Flag[1] });
             bin1.CopyTo(buffer1, 0);
-            Ajuste.Config.IdleFlags.ActuatorType = (IdleFlagsType.ActuatorTypeEnum)Extensions.TryParseEnum<IdleFlagsType.ActuatorTypeEnum>(buffer1[0], Ajuste.Config.IdleFlags.ActuatorType);
+            Ajuste.Config.IdleFlags.ActuatorType = buffer1[0].TryParseEnum<IdleFlagsType.ActuatorTypeEnum>(Ajuste.Config.IdleFlags.ActuatorType);
 
             Ajuste.Config.IdleFlags.ActuatorAutomatic = Flag[4];
 
@@ -342,7 +342,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // StepMotorType follows the same layout, using bits 5..7 with Flag[5] as the high bit.
             BitArray bin2 = new BitArray(new bool[] { Flag[7], Flag[6], Flag[5] });
             bin2.CopyTo(buffer2, 0);
-            Ajuste.Config.IdleFlags.StepMotorType = (IdleFlagsType.StepMotorTypeEnum)Extensions.TryParseEnum<IdleFlagsType.StepMotorTypeEnum>(buffer2[0], Ajuste.Config.IdleFlags.StepMotorType);
+            Ajuste.Config.IdleFlags.StepMotorType = buffer2[0].TryParseEnum<IdleFlagsType.StepMotorTypeEnum>(Ajuste.Config.IdleFlags.StepMotorType);
 
             Ajuste.Config.IdleFlags.OpenTps_EN = Flag[8];
             Ajuste.Config.IdleFlags.Eletro1Correction_EN = Flag[9];

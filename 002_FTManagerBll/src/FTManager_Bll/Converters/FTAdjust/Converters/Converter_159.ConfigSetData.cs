@@ -336,7 +336,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // If the stored number does not match a defined FuelTypeEnum value, the current
                 // FuelType is kept instead of an undefined value. The two bytes are consumed
                 // either way.
-                Ajuste.Config.FuelType = Extensions.TryParseEnum<Config.FuelTypeEnum>((int)buffer.ToShort(ref idxBuffer), Ajuste.Config.FuelType);
+                Ajuste.Config.FuelType = Extensions.TryParseEnum<Config.FuelTypeEnum>(buffer.ToShort(ref idxBuffer), Ajuste.Config.FuelType);
 
                 Ajuste.Config.ShiftAlertRPM = buffer.ToShort(ref idxBuffer);
 
@@ -350,7 +350,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
                 // If the value is not a defined MeasureTypeEnum value, TwoStepSensor keeps its
                 // current value. The read still advances the cursor.
-                Ajuste.Config.TwoStepSensor = Extensions.TryParseEnum<InSensor.MeasureTypeEnum>((int)buffer.ToShort(ref idxBuffer), Ajuste.Config.TwoStepSensor);
+                Ajuste.Config.TwoStepSensor = Extensions.TryParseEnum<InSensor.MeasureTypeEnum>(buffer.ToShort(ref idxBuffer), Ajuste.Config.TwoStepSensor);
                 Ajuste.Config.TwoStepSensorValue = Convert.ToDouble(buffer.ToShort(ref idxBuffer));
 
                 ProNitroFlags_SetData(buffer.SubArrayFromRefIdx(ref idxBuffer, 2));
@@ -526,7 +526,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
                 // An undefined filter value leaves Accel_Filter_Level unchanged, while the cursor
                 // still moves past the field.
-                Ajuste.Config.Accel_Filter_Level = Extensions.TryParseEnum<Config.AccelFilterEnum>((int)buffer.ToShort(ref idxBuffer), Ajuste.Config.Accel_Filter_Level);
+                Ajuste.Config.Accel_Filter_Level = Extensions.TryParseEnum<Config.AccelFilterEnum>(buffer.ToShort(ref idxBuffer), Ajuste.Config.Accel_Filter_Level);
 
                 Ajuste.Config.DiffCtrl_Speed_Max = Convert.ToDouble(buffer.ToShort(ref idxBuffer));
 

@@ -77,9 +77,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bitArray4.CopyTo(numArray5, 0);
             Ajuste.Config.AuxOutFlags.BOOST_Mode = ((int) numArray5[0]).TryParseEnum<AuxOutFlagsType.BOOST_NITRO_ModeEnum>(Ajuste.Config.AuxOutFlags.BOOST_Mode);
             Ajuste.Config.AuxOutFlags.BOOST_SaidaProgressiva = bits[21];
-            Ajuste.Config.AuxOutFlags.BOOST_SinalSaida = bits[22] ? (AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum)1 : (AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum)0;
+            Ajuste.Config.AuxOutFlags.BOOST_SinalSaida = bits[22] ? (AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum)1 : 0;
             Ajuste.Config.AuxOutFlags.LaunchRevLimiter_EN = bits[23];
-            Ajuste.Config.AuxOutFlags.LaunchRevLimiter_Mode = bits[24] ? (AuxOutFlagsType.LaunchRevLimiterModeEnum)1 : (AuxOutFlagsType.LaunchRevLimiterModeEnum)0;
+            Ajuste.Config.AuxOutFlags.LaunchRevLimiter_Mode = bits[24] ? (AuxOutFlagsType.LaunchRevLimiterModeEnum)1 : 0;
             byte[] numArray6 = new byte[1];
             BitArray bitArray5 = new BitArray(3);
             // The NITRO mode uses the same three-bit layout as BOOST_Mode, in bits 25-27 instead
@@ -90,7 +90,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bitArray5.CopyTo(numArray6, 0);
             Ajuste.Config.AuxOutFlags.NITRO_Mode = ((int) numArray6[0]).TryParseEnum<AuxOutFlagsType.BOOST_NITRO_ModeEnum>(Ajuste.Config.AuxOutFlags.NITRO_Mode);
             Ajuste.Config.AuxOutFlags.NITRO_SaidaProgressiva = bits[28];
-            Ajuste.Config.AuxOutFlags.NITRO_SinalSaida = bits[29] ? (AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum)1 : (AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum)0;
+            Ajuste.Config.AuxOutFlags.NITRO_SinalSaida = bits[29] ? (AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum)1 : 0;
             Ajuste.Config.AuxOutFlags.NITRO_TempEN = bits[30];
             Ajuste.Config.AuxOutFlags.MapOut_EN = bits[31];
             Ajuste.Config.AuxOutFlags.AuxOutIdleStartUp_ON = bits[32];
@@ -129,18 +129,18 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRevLimiterMode = ((int) numArray9[0]).TryParseEnum<AuxOutFlagsType.SpeedDetectionMondeEnum>(Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRevLimiterMode);
             Ajuste.Config.AuxOutFlags.GearBasedEnrich_EN = bits[50];
             Ajuste.Config.AuxOutFlags.GearDetection_EN = bits[51];
-            Ajuste.Config.AuxOutFlags.GearChangeOutMode = bits[52] ? (AuxOutFlagsType.ShiftAlertModeEnum)1 : (AuxOutFlagsType.ShiftAlertModeEnum)0;
+            Ajuste.Config.AuxOutFlags.GearChangeOutMode = bits[52] ? (AuxOutFlagsType.ShiftAlertModeEnum)1 : 0;
             Ajuste.Config.AuxOutFlags.GearChangeOutFirstChangeTime_EN = bits[53];
             Ajuste.Config.AuxOutFlags.GearChangeRetardUseTPS_EN = bits[54];
             Ajuste.Config.AuxOutFlags.LambdaClosedLoop_EN = bits[55];
             Ajuste.Config.AuxOutFlags.LambdaClosedLoopRpmInf_EN = bits[56];
             Ajuste.Config.AuxOutFlags.LambdaClosedLoopRpmSup_EN = bits[57];
             Ajuste.Config.AuxOutFlags.ShiftAlert_EN = bits[58];
-            Ajuste.Config.AuxOutFlags.ShiftAlertMode = bits[59] ? (AuxOutFlagsType.ShiftAlertModeEnum)1 : (AuxOutFlagsType.ShiftAlertModeEnum)0;
+            Ajuste.Config.AuxOutFlags.ShiftAlertMode = bits[59] ? (AuxOutFlagsType.ShiftAlertModeEnum)1 : 0;
             Ajuste.Config.AuxOutFlags.ShiftAlertDisp_EN = bits[60];
             Ajuste.Config.AuxOutFlags.ShiftAlertOut_EN = bits[61];
             Ajuste.Config.AuxOutFlags.LambdaClosedLoopOnCut_EN = bits[62];
-            Ajuste.Config.AuxOutFlags.GearDetectionPulseMode = bits[63] ? (AuxOutFlagsType.GearDetectionPulseModeEnum)1 : (AuxOutFlagsType.GearDetectionPulseModeEnum)0;
+            Ajuste.Config.AuxOutFlags.GearDetectionPulseMode = bits[63] ? (AuxOutFlagsType.GearDetectionPulseModeEnum)1 : 0;
         }
 
         /// <summary>
@@ -229,8 +229,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 throw new InvalidOperationException("Buffer de tamanho inválido.");
 
             // Separa os bits e converte para enums
-            Ajuste.Config.WheelFlags.FrontWheelType = bits[0] ? (WheelFlagsType.WheelTireTypeEnum)1 : (WheelFlagsType.WheelTireTypeEnum)0;
-            Ajuste.Config.WheelFlags.RearWheelType = bits[1] ? (WheelFlagsType.WheelTireTypeEnum)1 : (WheelFlagsType.WheelTireTypeEnum)0;
+            Ajuste.Config.WheelFlags.FrontWheelType = bits[0] ? (WheelFlagsType.WheelTireTypeEnum)1 : 0;
+            Ajuste.Config.WheelFlags.RearWheelType = bits[1] ? (WheelFlagsType.WheelTireTypeEnum)1 : 0;
             byte[] numArray1 = new byte[1];
             BitArray bitArray = new BitArray(2);
             // The traction type is stored high bit first. Bit 2 is the high bit and bit 3 is the
@@ -240,7 +240,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bitArray.CopyTo(numArray1, 0);
             Ajuste.Config.WheelFlags.TractionType = ((int) numArray1[0]).TryParseEnum<WheelFlagsType.TractionTypeEnum>(Ajuste.Config.WheelFlags.TractionType);
             Ajuste.Config.WheelFlags.DriveshaftCalcSpeed_EN = bits[4];
-            Ajuste.Config.WheelFlags.DriveshaftWheelType = bits[5] ? (WheelFlagsType.WheelTireTypeEnum)1 : (WheelFlagsType.WheelTireTypeEnum)0;
+            Ajuste.Config.WheelFlags.DriveshaftWheelType = bits[5] ? (WheelFlagsType.WheelTireTypeEnum)1 : 0;
             // The speed source is a three-bit field, high bit first. Bits 8-10 hold the front
             // source and bits 11-13 hold the rear. For example, 8=0, 9=0 and 10=1 give the value
             // 1.
@@ -293,7 +293,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bitArray[1] = bits.Get(1);
             bitArray.CopyTo(numArray1, 0);
             Ajuste.Config.ProNitroFlags.StartMode = ((int) numArray1[0]).TryParseEnum<ProNitroFlagsType.ProNitroStartModeEnum>(Ajuste.Config.ProNitroFlags.StartMode);
-            Ajuste.Config.ProNitroFlags.OutputMode = bits.Get(3) ? (ProNitroFlagsType.ProNitroOutputModeEnum)1 : (ProNitroFlagsType.ProNitroOutputModeEnum)0;
+            Ajuste.Config.ProNitroFlags.OutputMode = bits.Get(3) ? (ProNitroFlagsType.ProNitroOutputModeEnum)1 : 0;
         }
         #endregion
     }

@@ -401,7 +401,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // Every bit starts set, so menus with no entry in the list, and indexes with no enum
             // member, are sent as locked.
-            var ss = new BitArray((int)SecurityItemMenuList.ITEMS_MAX_SIZE, true);
+            var ss = new BitArray(SecurityItemMenuList.ITEMS_MAX_SIZE, true);
             for (int i = 0; i < ss.Count; i++)
             {
                 if (Enum.IsDefined(typeof(SecurityItemMenu.SecurityItemEnum), i))

@@ -29,14 +29,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bitsIO.CopyTo(b8, 0);
             // The property's current value is passed as the second argument of TryParseEnum
             // alongside the raw code.
-            inSensor.ChConfig.ChMode = (ChConfigFlagsType.ChModeEnum)((int)b8[0]).TryParseEnum(inSensor.ChConfig.ChMode);
+            inSensor.ChConfig.ChMode = ((int)b8[0]).TryParseEnum(inSensor.ChConfig.ChMode);
             inSensor.ChConfig.LineaTableEnabled = bits[2];
             // Same two-bit pattern for positions 3–4, with position 3 as the high bit. b8 is
             // reused, and CopyTo overwrites the whole byte, so no bits carry over from the
             // previous field.
             bitsIO = new BitArray(new bool[2] { bits.Get(4), bits.Get(3) });
             bitsIO.CopyTo(b8, 0);
-            inSensor.ChConfig.ChOffSet = (ChConfigFlagsType.ChOffSetEnum)((int)b8[0]).TryParseEnum(inSensor.ChConfig.ChOffSet);
+            inSensor.ChConfig.ChOffSet = ((int)b8[0]).TryParseEnum(inSensor.ChConfig.ChOffSet);
             inSensor.ChConfig.MaxMinEnabled = bits[5];
             inSensor.ChConfig.PercentMode = bits[6];
             inSensor.ChConfig.PuSel = bits[7];
@@ -66,7 +66,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             for (int i = 0; i < InSensorLineaTable.IN_SENSOR_SIZE; i++)
             {
                 // Y is read as signed, so negative outputs are kept, while X is read as unsigned.
-                InSensorLineaItem item = new InSensorLineaItem(l[i], (double)buffer.ToShort(ref idx));
+                InSensorLineaItem item = new InSensorLineaItem(l[i], buffer.ToShort(ref idx));
                 inSensor.LineaTable.Tabela.Add(item);
             }
 
@@ -122,14 +122,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             int idx = 0;
             interfaceDashItem.Row = buffer.ToShort(ref idx);
             interfaceDashItem.Column = buffer.ToShort(ref idx);
-            interfaceDashItem.ComponentType = (InterfaceDashItem.ComponentTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(interfaceDashItem.ComponentType);
-            interfaceDashItem.DashItem = (InterfaceDashItem.DashItemsEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(interfaceDashItem.DashItem);
+            interfaceDashItem.ComponentType = ((int)buffer.ToUShort(ref idx)).TryParseEnum(interfaceDashItem.ComponentType);
+            interfaceDashItem.DashItem = ((int)buffer.ToUShort(ref idx)).TryParseEnum(interfaceDashItem.DashItem);
             // This word is read only so that idx moves past it. It is not stored on the item, so
             // ExibMin still starts at the sixth word.
             var refVal = buffer.ToShort(ref idx);
             interfaceDashItem.ExibMin = buffer.ToShort(ref idx);
             interfaceDashItem.ExibMax = buffer.ToShort(ref idx);
-            interfaceDashItem.AlarmType = (InterfaceDashItem.AlarmTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(interfaceDashItem.AlarmType);
+            interfaceDashItem.AlarmType = ((int)buffer.ToUShort(ref idx)).TryParseEnum(interfaceDashItem.AlarmType);
             interfaceDashItem.AlarmMin = buffer.ToShort(ref idx);
             interfaceDashItem.AlarmMax = buffer.ToShort(ref idx);
             interfaceDashItem.CautionValue = buffer.ToShort(ref idx);
@@ -146,7 +146,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             byte[] b8 = new byte[1] { 0 };
             BitArray bitsIO = new BitArray(new bool[2] { bits.Get(1), bits.Get(0) });
             bitsIO.CopyTo(b8, 0);
-            this.Ajuste.Interface.InterfaceFlags.BuzzerMode = (InterfaceFlagsType.BuzzerModeEnum)((int)b8[0]).TryParseEnum(this.Ajuste.Interface.InterfaceFlags.BuzzerMode);
+            this.Ajuste.Interface.InterfaceFlags.BuzzerMode = ((int)b8[0]).TryParseEnum(this.Ajuste.Interface.InterfaceFlags.BuzzerMode);
             this.Ajuste.Interface.InterfaceFlags.WizardExec = bits[4];
             this.Ajuste.Interface.InterfaceFlags.TpsCalExec = bits[5];
             this.Ajuste.Interface.InterfaceFlags.Demo_EN = bits[6];
@@ -156,12 +156,12 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // 9=1, 10=0, 11=1 gives 5.
             bitsIO = new BitArray(new bool[3] { bits.Get(11), bits.Get(10), bits.Get(9) });
             bitsIO.CopyTo(b8, 0);
-            this.Ajuste.Interface.InterfaceFlags.BackLightMode = (InterfaceFlagsType.BackLightModeEnum)((int)b8[0]).TryParseEnum(this.Ajuste.Interface.InterfaceFlags.BackLightMode);
+            this.Ajuste.Interface.InterfaceFlags.BackLightMode = ((int)b8[0]).TryParseEnum(this.Ajuste.Interface.InterfaceFlags.BackLightMode);
             this.Ajuste.Interface.InterfaceFlags.DayNight_Switch_Inv = bits[12];
             this.Ajuste.Interface.InterfaceFlags.DashBtn_Switch_Inv = bits[13];
             // Three-bit code from positions 14–16, passed to BitMisc.BitsToInt in the order 16,
             // 15, 14.
-            this.Ajuste.Interface.InterfaceFlags.DragGame_Mode = (InterfaceFlagsType.DragGameModeEnum)BitMisc.BitsToInt(new bool[] { bits[16], bits[15], bits[14] }).TryParseEnum(this.Ajuste.Interface.InterfaceFlags.DragGame_Mode);
+            this.Ajuste.Interface.InterfaceFlags.DragGame_Mode = BitMisc.BitsToInt(new bool[] { bits[16], bits[15], bits[14] }).TryParseEnum(this.Ajuste.Interface.InterfaceFlags.DragGame_Mode);
             this.Ajuste.Interface.InterfaceFlags.Dash_Scr1OnTwoStep = bits[17];
         }
         /// <summary>
@@ -228,7 +228,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 CanGMLan_EN_SetData(buffer.SubArrayFromRefIdx(ref idx, 128));
                 // A single unsigned 16-bit code sits between the GMLan block and the 4-key pad, so
                 // it must be read here and nowhere else.
-                this.Ajuste.CanConfig.CanOemVehicle = (CanSettings.CanOemVehicleEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanOemVehicle);
+                this.Ajuste.CanConfig.CanOemVehicle = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanOemVehicle);
                 // The slice sizes are 2 bytes per channel: 8 bytes for four channels and 10 for
                 // five.
                 CanKeyPad_4_Channels_SetData(buffer.SubArrayFromRefIdx(ref idx, 8));
@@ -257,13 +257,13 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // Three-bit mode code with position 5 as the high bit and position 7 as the low bit.
             BitArray bitsIO = new BitArray(new bool[3] { bits.Get(7), bits.Get(6), bits.Get(5) });
             bitsIO.CopyTo(b8, 0);
-            this.Ajuste.CanConfig.CanFlags.CAN_B_Mode = (CanSettings.CanOperationModeEnum)((int)b8[0]).TryParseEnum(this.Ajuste.CanConfig.CanFlags.CAN_B_Mode);
+            this.Ajuste.CanConfig.CanFlags.CAN_B_Mode = ((int)b8[0]).TryParseEnum(this.Ajuste.CanConfig.CanFlags.CAN_B_Mode);
             this.Ajuste.CanConfig.CanFlags.CAN_A_Broadcast_Simple = bits[10];
             this.Ajuste.CanConfig.CanFlags.CAN_A_Broadcast_EN = bits[11];
             this.Ajuste.CanConfig.CanFlags.CAN_A_EN = bits[12];
             bitsIO = new BitArray(new bool[3] { bits.Get(15), bits.Get(14), bits.Get(13) });
             bitsIO.CopyTo(b8, 0);
-            this.Ajuste.CanConfig.CanFlags.CAN_A_Mode = (CanSettings.CanOperationModeEnum)((int)b8[0]).TryParseEnum(this.Ajuste.CanConfig.CanFlags.CAN_A_Mode);
+            this.Ajuste.CanConfig.CanFlags.CAN_A_Mode = ((int)b8[0]).TryParseEnum(this.Ajuste.CanConfig.CanFlags.CAN_A_Mode);
         }
         private void CanDataID_EN_SetData(ByteArray buffer)
         {
@@ -317,67 +317,67 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         private void CanEgt8_A_Channels_SetData(ByteArray buffer)
         {
             int idx = 0;
-            this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_1 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_1);
-            this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_2 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_2);
-            this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_3 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_3);
-            this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_4 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_4);
-            this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_5 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_5);
-            this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_6 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_6);
-            this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_7 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_7);
-            this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_8 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_8);
+            this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_1 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_1);
+            this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_2 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_2);
+            this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_3 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_3);
+            this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_4 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_4);
+            this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_5 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_5);
+            this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_6 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_6);
+            this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_7 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_7);
+            this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_8 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_8);
         }
         private void CanEgt8_B_Channels_SetData(ByteArray buffer)
         {
             int idx = 0;
-            this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_1 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_1);
-            this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_2 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_2);
-            this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_3 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_3);
-            this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_4 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_4);
-            this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_5 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_5);
-            this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_6 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_6);
-            this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_7 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_7);
-            this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_8 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_8);
+            this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_1 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_1);
+            this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_2 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_2);
+            this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_3 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_3);
+            this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_4 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_4);
+            this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_5 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_5);
+            this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_6 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_6);
+            this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_7 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_7);
+            this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_8 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_8);
         }
         private void CanKeyPad_8_Channels_SetData(ByteArray buffer)
         {
             int idx = 0;
-            this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_1 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_1);
-            this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_2 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_2);
-            this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_3 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_3);
-            this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_4 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_4);
-            this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_5 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_5);
-            this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_6 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_6);
-            this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_7 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_7);
-            this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_8 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_8);
+            this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_1 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_1);
+            this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_2 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_2);
+            this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_3 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_3);
+            this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_4 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_4);
+            this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_5 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_5);
+            this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_6 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_6);
+            this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_7 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_7);
+            this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_8 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_8);
         }
         private void CanKeyPad_8M_Channels_SetData(ByteArray buffer)
         {
             int idx = 0;
-            this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_1 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_1);
-            this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_2 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_2);
-            this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_3 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_3);
-            this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_4 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_4);
-            this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_5 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_5);
-            this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_6 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_6);
-            this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_7 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_7);
-            this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_8 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_8);
+            this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_1 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_1);
+            this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_2 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_2);
+            this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_3 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_3);
+            this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_4 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_4);
+            this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_5 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_5);
+            this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_6 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_6);
+            this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_7 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_7);
+            this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_8 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_8);
         }
         private void CanKeyPad_5_Channels_SetData(ByteArray buffer)
         {
             int idx = 0;
-            this.Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_1 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_1);
-            this.Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_2 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_2);
-            this.Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_3 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_3);
-            this.Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_4 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_4);
-            this.Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_5 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_5);
+            this.Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_1 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_1);
+            this.Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_2 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_2);
+            this.Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_3 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_3);
+            this.Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_4 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_4);
+            this.Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_5 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_5);
         }
         private void CanKeyPad_4_Channels_SetData(ByteArray buffer)
         {
             int idx = 0;
-            this.Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_1 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_1);
-            this.Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_2 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_2);
-            this.Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_3 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_3);
-            this.Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_4 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_4);
+            this.Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_1 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_1);
+            this.Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_2 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_2);
+            this.Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_3 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_3);
+            this.Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_4 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_4);
         }
 
         private void SensorsSettingsSetData(ByteArray buffer)

@@ -195,7 +195,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // 122.99999999999999 in double and rounds to 123. A plain cast to short would truncate
             // it to 122.
             for (int index = 0; index < Ajuste.Config.GearSpeedRatio.Length; index++)
-                buffer.Add(Convert.ToInt16((double)Ajuste.Config.GearSpeedRatio[index] / 0.01d));
+                buffer.Add(Convert.ToInt16(Ajuste.Config.GearSpeedRatio[index] / 0.01d));
             buffer.Add(Convert.ToInt16((double)Ajuste.Config.GearChangeRetardTPS / 0.1d));
             buffer.Add(Convert.ToInt16((double)Ajuste.Config.IgnMaxTiming / 0.1d));
             buffer.Add(Convert.ToInt16((double)Ajuste.Config.IgnMinTiming / 0.1d));
@@ -209,7 +209,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             buffer.Add(Convert.ToInt16((double)Ajuste.Config.ThreeStepEnrich / 0.1d));
             buffer.Add(Convert.ToInt16(Ajuste.Config.TwoStepStartVelocity));
             for (int index = 0; index < Ajuste.Config.GearAnalogLevels.Length; index++)
-                buffer.Add(Convert.ToInt16((double)Ajuste.Config.GearAnalogLevels[index] / 0.01d));
+                buffer.Add(Convert.ToInt16(Ajuste.Config.GearAnalogLevels[index] / 0.01d));
             // These two also take one byte each, and the same 0..255 limit applies.
             buffer.Add(Convert.ToByte(Ajuste.Config.WheelPeakLo));
             buffer.Add(Convert.ToByte(Ajuste.Config.CamPeakLo));

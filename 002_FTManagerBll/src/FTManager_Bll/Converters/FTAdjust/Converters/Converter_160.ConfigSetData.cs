@@ -85,8 +85,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 Ajuste.Config.MaxStep = buffer.ToShort(ref buffIdx);
                 Ajuste.Config.IdlePWMFrequency = buffer.ToShort(ref buffIdx);
                 Ajuste.Config.IdleReactionLevel = buffer.ToShort(ref buffIdx);
-                Ajuste.Config.IdleIgnMax = ((double)buffer.ToShort(ref buffIdx)) * 0.1;
-                Ajuste.Config.IdleIgnMin = ((double)buffer.ToShort(ref buffIdx)) * 0.1;
+                Ajuste.Config.IdleIgnMax = buffer.ToShort(ref buffIdx) * 0.1;
+                Ajuste.Config.IdleIgnMin = buffer.ToShort(ref buffIdx) * 0.1;
                 Ajuste.Config.FastInjDeltaMaxTps_0 = Convert.ToDouble(buffer.ToShort(ref buffIdx)) * 0.1;
                 Ajuste.Config.FastInjDeltaMaxTps_50 = Convert.ToDouble(buffer.ToShort(ref buffIdx)) * 0.1;
                 Ajuste.Config.FastInjColdPercent = Convert.ToDouble(buffer.ToShort(ref buffIdx)) * 0.1;

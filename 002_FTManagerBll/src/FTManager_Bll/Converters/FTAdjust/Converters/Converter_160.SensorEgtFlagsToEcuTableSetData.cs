@@ -120,7 +120,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             for (int p = 0; p < selectV; p++)
             {
                 FTManagerChannelConfig item = new FTManagerChannelConfig();
-                item.ChannelID = Extensions.TryParseEnum<InSensor.MeasureTypeEnum>((int)buffer.ToUShort(ref offset), item.ChannelID);
+                item.ChannelID = Extensions.TryParseEnum<InSensor.MeasureTypeEnum>(buffer.ToUShort(ref offset), item.ChannelID);
 
                 BitArray bitFlags = BitMisc.ToReverseBitArray(buffer.SubArrayFromRefIdx(ref offset, 1).ToArray());
                 item.Enable = bitFlags[0];

@@ -150,14 +150,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             mechFuelStage.RPM_Hi = buffer.ToShort(ref refI);
             // Angles are stored as signed 16-bit hundredths, so a raw 1250 reads as 12.50 and a
             // raw -300 as -3.00.
-            mechFuelStage.Ign_On = (double)buffer.ToShort(ref refI) * 0.01;
-            mechFuelStage.Ign_Off = (double)buffer.ToShort(ref refI) * 0.01;
-            mechFuelStage.T1_On = (double)buffer.ToShort(ref refI) * 0.01;
-            mechFuelStage.T1_Off = (double)buffer.ToShort(ref refI) * 0.01;
-            mechFuelStage.T2_On = (double)buffer.ToShort(ref refI) * 0.01;
-            mechFuelStage.T2_Off = (double)buffer.ToShort(ref refI) * 0.01;
-            mechFuelStage.T3_On = (double)buffer.ToShort(ref refI) * 0.01;
-            mechFuelStage.T3_Off = (double)buffer.ToShort(ref refI) * 0.01;
+            mechFuelStage.Ign_On = buffer.ToShort(ref refI) * 0.01;
+            mechFuelStage.Ign_Off = buffer.ToShort(ref refI) * 0.01;
+            mechFuelStage.T1_On = buffer.ToShort(ref refI) * 0.01;
+            mechFuelStage.T1_Off = buffer.ToShort(ref refI) * 0.01;
+            mechFuelStage.T2_On = buffer.ToShort(ref refI) * 0.01;
+            mechFuelStage.T2_Off = buffer.ToShort(ref refI) * 0.01;
+            mechFuelStage.T3_On = buffer.ToShort(ref refI) * 0.01;
+            mechFuelStage.T3_Off = buffer.ToShort(ref refI) * 0.01;
         }
 
         private void MechFuelStageFlags_SetData(FTAdjust.Configuration.MechFuel.MechFuelStageFlagsType mechFuelStageFlags, ByteArray buffer)
@@ -187,9 +187,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             vvti.Duty_Base = Convert.ToDouble(buffer.ToShort(ref refI)) * 0.1;
             // PID gains are stored in thousandths, so a raw 1500 reads as 1.5. A negative raw
             // value gives a negative gain.
-            vvti.P_Gain = (double)buffer.ToShort(ref refI) * 0.001;
-            vvti.I_Gain = (double)buffer.ToShort(ref refI) * 0.001;
-            vvti.D_Gain = (double)buffer.ToShort(ref refI) * 0.001;
+            vvti.P_Gain = buffer.ToShort(ref refI) * 0.001;
+            vvti.I_Gain = buffer.ToShort(ref refI) * 0.001;
+            vvti.D_Gain = buffer.ToShort(ref refI) * 0.001;
         }
 
         private void VVTIFlags_SetData(FTAdjust.Configuration.VVTI.VVTIFlagsType vvtiFlags, ByteArray buffer)

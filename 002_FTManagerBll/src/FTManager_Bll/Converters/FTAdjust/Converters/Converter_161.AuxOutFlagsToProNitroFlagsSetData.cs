@@ -466,20 +466,20 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             #region FrontDataSource BIT 10-8
             // Three bits, 8 to 10, are combined by BitMisc.BitsToInt in the listed order before
             // being parsed into the enum.
-            Ajuste.Config.WheelFlags.FrontDataSource = ((int)BitMisc
+            Ajuste.Config.WheelFlags.FrontDataSource = BitMisc
                .BitsToInt(new bool[] {
                    reverseBits.Get(10),
                    reverseBits.Get(9),
                    reverseBits.Get(8)
-               })).TryParseEnum(Ajuste.Config.WheelFlags.FrontDataSource);
+               }).TryParseEnum(Ajuste.Config.WheelFlags.FrontDataSource);
             #endregion FrontDataSource BIT 10-8
 
             #region RearDataSource BIT 13-11
-            Ajuste.Config.WheelFlags.RearDataSource = ((int)BitMisc.BitsToInt(new bool[] {
+            Ajuste.Config.WheelFlags.RearDataSource = BitMisc.BitsToInt(new bool[] {
                   reverseBits.Get(13),
                   reverseBits.Get(12),
                   reverseBits.Get(11)
-              })).TryParseEnum(Ajuste.Config.WheelFlags.RearDataSource);
+              }).TryParseEnum(Ajuste.Config.WheelFlags.RearDataSource);
             #endregion RearDataSource BIT 13-11
         }
 

@@ -134,7 +134,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
                 DataloggerFlags_SetData(buffer.SubArrayFromRefIdx(ref bufferIndex, 2));
                 Ajuste.Datalogger.RPM_Start = buffer.ToUShort(ref bufferIndex);
-                Ajuste.Datalogger.SampleRate = (DataloggerSettings.SampleRateEnum)((int)buffer.ToUShort(ref bufferIndex)).TryParseEnum(Ajuste.Datalogger.SampleRate);
+                Ajuste.Datalogger.SampleRate = ((int)buffer.ToUShort(ref bufferIndex)).TryParseEnum(Ajuste.Datalogger.SampleRate);
                 Ajuste.Datalogger.Speed_Start = buffer.ToUShort(ref bufferIndex);
                 // The stored value counts hundredths. Example: 250 gives 2.5.
                 Ajuste.Datalogger.TimeOut_Finish = buffer.ToUShort(ref bufferIndex) * 0.01;
@@ -151,7 +151,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 for (int i = 0; i < Ajuste.Datalogger.ChannelCount; i++)
                 {
                     var datalogChannel = new DataloggerChannelItem();
-                    datalogChannel.ChannelID = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref bufferIndex)).TryParseEnum(datalogChannel.ChannelID);
+                    datalogChannel.ChannelID = ((int)buffer.ToUShort(ref bufferIndex)).TryParseEnum(datalogChannel.ChannelID);
                     datalogChannel.ChannelDivClock = buffer.ToUShort(ref bufferIndex);
 
                     Ajuste.Datalogger.Channels.Add(datalogChannel);
@@ -182,7 +182,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // bit 1, because CopyTo fills the byte from its lowest bit.
             var tmpBits2 = new BitArray(new[] { tmpBits.Get((int)DataloggerFlagsType.DataFlags.DataloggerButton_Settings_HighBit), tmpBits.Get((int)DataloggerFlagsType.DataFlags.DataloggerButton_Settings_LowBit) });
             tmpBits2.CopyTo(data, 0);
-            Ajuste.Datalogger.DataloggerFlags.StartMode = (DataloggerFlagsType.DataloggerStartModeEnum)((int)data[0]).TryParseEnum((DataloggerFlagsType.DataloggerStartModeEnum)Ajuste.Datalogger.DataloggerFlags.StartMode);
+            Ajuste.Datalogger.DataloggerFlags.StartMode = ((int)data[0]).TryParseEnum(Ajuste.Datalogger.DataloggerFlags.StartMode);
             Ajuste.Datalogger.DataloggerFlags.ExportMap_EN = tmpBits[(int)DataloggerFlagsType.DataFlags.DataloggerMap_Export]; // bit 7
             Ajuste.Datalogger.DataloggerFlags.SwitchInv = tmpBits[(int)DataloggerFlagsType.DataFlags.DataloggerSwitch_Inv]; // bit 8
             Ajuste.Datalogger.DataloggerFlags.AutoErase_EN = tmpBits[(int)DataloggerFlagsType.DataFlags.DataloggerAutoErase]; // bit 9
@@ -205,7 +205,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // Each entry is 13 bytes: a 2-byte ID, 1 flag byte, 6 single bytes (RGB, smooth,
                 // group, order) and signed 16-bit min and max values.
                 var ftmChannel = new FTManagerChannelConfig();
-                ftmChannel.ChannelID = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref bufferIndex)).TryParseEnum(ftmChannel.ChannelID);
+                ftmChannel.ChannelID = ((int)buffer.ToUShort(ref bufferIndex)).TryParseEnum(ftmChannel.ChannelID);
 
                 var tmpBits = BitMisc.ToReverseBitArray(buffer.SubArrayFromRefIdx(ref bufferIndex, 1).ToArray());//each buffer type has a different bit mapping
                 ftmChannel.Enable = tmpBits[(int)FTManagerChannelConfig.ConfigFlags.Enable];
@@ -266,12 +266,12 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // bit 1. With HighBit set and LowBit clear the value is 1; with both set it is 3.
             var tmpBits2 = new BitArray(new[] { tmpBits.Get((int)LedsFlagsType.LedFlags.Mode_HighBit), tmpBits.Get((int)LedsFlagsType.LedFlags.Mode_LowBit) });
             tmpBits2.CopyTo(data, 0);
-            Ajuste.LedsConfig.LedsFlags.LedBarRPM_Mode = (LedsFlagsType.LedBarRpmModeEnum)((int)data[0]).TryParseEnum(Ajuste.LedsConfig.LedsFlags.LedBarRPM_Mode);
+            Ajuste.LedsConfig.LedsFlags.LedBarRPM_Mode = ((int)data[0]).TryParseEnum(Ajuste.LedsConfig.LedsFlags.LedBarRPM_Mode);
 
             byte[] data2 = new byte[1];
             var tmpBits3 = new BitArray(new[] { tmpBits.Get((int)LedsFlagsType.LedFlags.Alert_Mode_HighBit), tmpBits.Get((int)LedsFlagsType.LedFlags.Alert_Mode_LowBit) });
             tmpBits3.CopyTo(data2, 0);
-            Ajuste.LedsConfig.LedsFlags.LedBarRPM_Alert_Mode = (LedsFlagsType.LedBarRpmAlertModeEnum)((int)data2[0]).TryParseEnum(Ajuste.LedsConfig.LedsFlags.LedBarRPM_Alert_Mode);
+            Ajuste.LedsConfig.LedsFlags.LedBarRPM_Alert_Mode = ((int)data2[0]).TryParseEnum(Ajuste.LedsConfig.LedsFlags.LedBarRPM_Alert_Mode);
         }
 
         private void LedsSideConfig_SetData(LedsSide ledSideConfig, ByteArray buffer)
@@ -298,7 +298,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // 1.
             var tmpBits2 = new BitArray(new[] { tmpBits.Get((int)LedsSideFlagsType.SideFlags.ColorMode_HighBit), tmpBits.Get((int)LedsSideFlagsType.SideFlags.ColorMode_LowBit) });
             tmpBits2.CopyTo(data, 0);
-            ledSideFlags.ColorMode = (LedsSideFlagsType.ColorModeEnum)((int)data[0]).TryParseEnum(ledSideFlags.ColorMode);
+            ledSideFlags.ColorMode = ((int)data[0]).TryParseEnum(ledSideFlags.ColorMode);
             ledSideFlags.Enabled = tmpBits[(int)LedsSideFlagsType.SideFlags.En]; // bit 2
         }
 
@@ -307,9 +307,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             int bufferIndex = 0;
             // Each condition is 10 bytes: operation, activation, dash item and then signed lower
             // and upper bounds.
-            ledCondition.Operation = (LedsSideCondition.OperationEnum)((int)buffer.ToUShort(ref bufferIndex)).TryParseEnum(ledCondition.Operation);
-            ledCondition.Activation = (LedsSideCondition.ActivationEnum)((int)buffer.ToUShort(ref bufferIndex)).TryParseEnum(ledCondition.Activation);
-            ledCondition.DashItem = (InterfaceDashItem.DashItemsEnum)((int)buffer.ToUShort(ref bufferIndex)).TryParseEnum(ledCondition.DashItem);
+            ledCondition.Operation = ((int)buffer.ToUShort(ref bufferIndex)).TryParseEnum(ledCondition.Operation);
+            ledCondition.Activation = ((int)buffer.ToUShort(ref bufferIndex)).TryParseEnum(ledCondition.Activation);
+            ledCondition.DashItem = ((int)buffer.ToUShort(ref bufferIndex)).TryParseEnum(ledCondition.DashItem);
             ledCondition.ValueInf = buffer.ToShort(ref bufferIndex);
             ledCondition.ValueSup = buffer.ToShort(ref bufferIndex);
         }

@@ -47,7 +47,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // member is still stored as that number.
                 Ajuste.Config.WheelType = (Config.PredefRefSyncSensorEnum)buffer.ToUShort(ref idx);
                 Ajuste.Config.WheelTeeth = buffer.ToUShort(ref idx);
-                Ajuste.Config.GapTeeth = (short)buffer.ToShort(ref idx);
+                Ajuste.Config.GapTeeth = buffer.ToShort(ref idx);
                 // Stored in tenths. For example, raw 125 becomes 12.5.
                 Ajuste.Config.AdditionalToothAngle = Convert.ToDouble(buffer.ToShort(ref idx)) * 0.1;
                 // Stored in thousandths. For example, raw 1500 becomes 1.5.
@@ -75,7 +75,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // part of the layout. Resizing the array moves every later field. The cylinder
                 // count read above does not limit this loop.
                 for (int i = 0; i < Ajuste.Config.FiringOrder.Length; i++)
-                    Ajuste.Config.FiringOrder[i] = (ushort)buffer.ToUShort(ref idx);
+                    Ajuste.Config.FiringOrder[i] = buffer.ToUShort(ref idx);
 
                 // 4-byte flag block, twice the size of the launch and idle flag blocks.
                 ThrottleEtcFlags_SetData(buffer.SubArrayFromRefIdx(ref idx, 4));
@@ -105,8 +105,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 Ajuste.Config.MaxStep = buffer.ToShort(ref idx);
                 Ajuste.Config.IdlePWMFrequency = buffer.ToShort(ref idx);
                 Ajuste.Config.IdleReactionLevel = buffer.ToShort(ref idx);
-                Ajuste.Config.IdleIgnMax = (double)buffer.ToShort(ref idx) * 0.1;
-                Ajuste.Config.IdleIgnMin = (double)buffer.ToShort(ref idx) * 0.1;
+                Ajuste.Config.IdleIgnMax = buffer.ToShort(ref idx) * 0.1;
+                Ajuste.Config.IdleIgnMin = buffer.ToShort(ref idx) * 0.1;
                 Ajuste.Config.FastInjDeltaMaxTps_0 = Convert.ToDouble(buffer.ToShort(ref idx)) * 0.1;
                 Ajuste.Config.FastInjDeltaMaxTps_50 = Convert.ToDouble(buffer.ToShort(ref idx)) * 0.1;
                 Ajuste.Config.FastInjColdPercent = Convert.ToDouble(buffer.ToShort(ref idx)) * 0.1;
@@ -215,17 +215,17 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // Consumes two bytes per entry in GearRPMDrop. GearQtde is read later and does not
                 // limit this or any other gear loop.
                 for (int i = 0; i < Ajuste.Config.GearRPMDrop.Length; i++)
-                    Ajuste.Config.GearRPMDrop[i] = (ushort)buffer.ToUShort(ref idx);
+                    Ajuste.Config.GearRPMDrop[i] = buffer.ToUShort(ref idx);
 
                 Ajuste.Config.GearChangeDelay = Convert.ToDouble(buffer.ToShort(ref idx)) * 0.01;
                 Ajuste.Config.GearLaunchDelay = Convert.ToDouble(buffer.ToShort(ref idx)) * 0.01;
 
                 for (int i = 0; i < Ajuste.Config.GearSpeedRatio.Length; i++)
-                    Ajuste.Config.GearSpeedRatio[i] = (double)buffer.ToUShort(ref idx) * 0.01;
+                    Ajuste.Config.GearSpeedRatio[i] = buffer.ToUShort(ref idx) * 0.01;
 
-                Ajuste.Config.GearChangeRetardTPS = (double)buffer.ToShort(ref idx) * 0.1;
-                Ajuste.Config.IgnMaxTiming = (double)buffer.ToShort(ref idx) * 0.1;
-                Ajuste.Config.IgnMinTiming = (double)buffer.ToShort(ref idx) * 0.1;
+                Ajuste.Config.GearChangeRetardTPS = buffer.ToShort(ref idx) * 0.1;
+                Ajuste.Config.IgnMaxTiming = buffer.ToShort(ref idx) * 0.1;
+                Ajuste.Config.IgnMinTiming = buffer.ToShort(ref idx) * 0.1;
                 GearRamps_SetData(buffer.SubArrayFromRefIdx(ref idx, 2 * 10));
                 Ajuste.Config.ThreeStepStartPress = Convert.ToDouble(buffer.ToShort(ref idx)) * 0.001;
                 Ajuste.Config.ThreeStepCutRPM = Convert.ToDouble(buffer.ToShort(ref idx));
@@ -240,12 +240,12 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
                 // Unsigned with 0.01 scaling. For example, raw 250 becomes 2.5.
                 for (int i = 0; i < Ajuste.Config.GearAnalogLevels.Length; i++)
-                    Ajuste.Config.GearAnalogLevels[i] = (double)buffer.ToUShort(ref idx) * 0.01;
+                    Ajuste.Config.GearAnalogLevels[i] = buffer.ToUShort(ref idx) * 0.01;
 
                 // Again single bytes, so they take one byte each, unlike the 16-bit fields around
                 // them.
-                Ajuste.Config.WheelPeakLo = (ushort)buffer[idx++];
-                Ajuste.Config.CamPeakLo = (ushort)buffer[idx++];
+                Ajuste.Config.WheelPeakLo = buffer[idx++];
+                Ajuste.Config.CamPeakLo = buffer[idx++];
 
                 // Two bytes per entry in ShiftAlertOutRpmGear, stored unscaled.
                 for (int i = 0; i < Ajuste.Config.ShiftAlertOutRpmGear.Length; i++)

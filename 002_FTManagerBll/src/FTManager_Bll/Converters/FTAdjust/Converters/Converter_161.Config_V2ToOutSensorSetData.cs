@@ -28,38 +28,38 @@ namespace
                 for (int i = 0; i < Ajuste.Config.GearRPMDrop_NEW.Length; i++)
                     Ajuste.Config.GearRPMDrop_NEW[i] = buffer.ToUShort(ref idx);
                 for (int i = 0; i < Ajuste.Config.GearSpeedRatio_NEW.Length; i++)
-                    Ajuste.Config.GearSpeedRatio_NEW[i] = (double)buffer.ToUShort(ref idx) * 0.01;
+                    Ajuste.Config.GearSpeedRatio_NEW[i] = buffer.ToUShort(ref idx) * 0.01;
                 for (int i = 0; i < Ajuste.Config.GearAnalogLevels_NEW.Length; i++)
-                    Ajuste.Config.GearAnalogLevels_NEW[i] = (double)buffer.ToUShort(ref idx) * 0.01;
+                    Ajuste.Config.GearAnalogLevels_NEW[i] = buffer.ToUShort(ref idx) * 0.01;
                 for (int i = 0; i < Ajuste.Config.GearChangeOutRpm_NEW.Length; i++)
-                    Ajuste.Config.GearChangeOutRpm_NEW[i] = (double)buffer.ToShort(ref idx);
+                    Ajuste.Config.GearChangeOutRpm_NEW[i] = buffer.ToShort(ref idx);
                 for (int i = 0; i < Ajuste.Config.ShiftAlertRpmGear_NEW.Length; i++)
-                    Ajuste.Config.ShiftAlertRpmGear_NEW[i] = (double)buffer.ToShort(ref idx);
+                    Ajuste.Config.ShiftAlertRpmGear_NEW[i] = buffer.ToShort(ref idx);
                 for (int i = 0; i < Ajuste.Config.GearCtrl_Cut_Duration_NEW.Length; i++)
-                    Ajuste.Config.GearCtrl_Cut_Duration_NEW[i] = (double)buffer.ToShort(ref idx);
+                    Ajuste.Config.GearCtrl_Cut_Duration_NEW[i] = buffer.ToShort(ref idx);
                 for (int i = 0; i < Ajuste.Config.GearCtrl_Cut_Ign_NEW.Length; i++)
-                    Ajuste.Config.GearCtrl_Cut_Ign_NEW[i] = (double)buffer.ToShort(ref idx) * 0.1;
+                    Ajuste.Config.GearCtrl_Cut_Ign_NEW[i] = buffer.ToShort(ref idx) * 0.1;
                 for (int i = 0; i < Ajuste.Config.GearCtrl_Cut_Level_NEW.Length; i++)
-                    Ajuste.Config.GearCtrl_Cut_Level_NEW[i] = (double)buffer.ToShort(ref idx);
+                    Ajuste.Config.GearCtrl_Cut_Level_NEW[i] = buffer.ToShort(ref idx);
                 for (int i = 0; i < Ajuste.Config.WSTGT_Target_Fast_Gear_NEW.Length; i++)
-                    Ajuste.Config.WSTGT_Target_Fast_Gear_NEW[i] = (double)buffer.ToShort(ref idx) * 0.001;
+                    Ajuste.Config.WSTGT_Target_Fast_Gear_NEW[i] = buffer.ToShort(ref idx) * 0.001;
                 for (int i = 0; i < Ajuste.Config.GearChangeOut_PowerRed_Dur_NEW.Length; i++)
-                    Ajuste.Config.GearChangeOut_PowerRed_Dur_NEW[i] = (double)buffer.ToShort(ref idx);
+                    Ajuste.Config.GearChangeOut_PowerRed_Dur_NEW[i] = buffer.ToShort(ref idx);
                 for (int i = 0; i < Ajuste.Config.GearChangeOut_PowerRed_Ign_NEW.Length; i++)
-                    Ajuste.Config.GearChangeOut_PowerRed_Ign_NEW[i] = (double)buffer.ToShort(ref idx) * 0.1;
+                    Ajuste.Config.GearChangeOut_PowerRed_Ign_NEW[i] = buffer.ToShort(ref idx) * 0.1;
                 for (int i = 0; i < Ajuste.Config.GearChangeOut_PowerRed_Cut_NEW.Length; i++)
-                    Ajuste.Config.GearChangeOut_PowerRed_Cut_NEW[i] = (double)buffer.ToShort(ref idx);
+                    Ajuste.Config.GearChangeOut_PowerRed_Cut_NEW[i] = buffer.ToShort(ref idx);
                 for (int i = 0; i < Ajuste.Config.GearDetect_Delay_NEW.Length; i++)
-                    Ajuste.Config.GearDetect_Delay_NEW[i] = (double)buffer.ToShort(ref idx);
+                    Ajuste.Config.GearDetect_Delay_NEW[i] = buffer.ToShort(ref idx);
                 for (int i = 0; i < Ajuste.Config.TractionCtrl_Gear_Map.Length; i++)
-                    Ajuste.Config.TractionCtrl_Gear_Map[i] = (double)buffer.ToShort(ref idx);
-                Ajuste.Config.BrakePressureOn = (double)buffer.ToShort(ref idx) * 0.1;
-                Ajuste.Config.BrakePressureOff = (double)buffer.ToShort(ref idx) * 0.1;
+                    Ajuste.Config.TractionCtrl_Gear_Map[i] = buffer.ToShort(ref idx);
+                Ajuste.Config.BrakePressureOn = buffer.ToShort(ref idx) * 0.1;
+                Ajuste.Config.BrakePressureOff = buffer.ToShort(ref idx) * 0.1;
                 // The shifter flag block is a fixed 4 bytes. Its reader checks for at least 32
                 // bits and throws InvalidOperationException otherwise, which stops the whole read.
                 ShifterFlags_SetData(buffer.SubArrayFromRefIdx(ref idx, 4));
                 for (int i = 0; i < Ajuste.Config.Shifter_Analog_Volts.Length; i++)
-                    Ajuste.Config.Shifter_Analog_Volts[i] = (double)buffer.ToShort(ref idx) * 0.001;
+                    Ajuste.Config.Shifter_Analog_Volts[i] = buffer.ToShort(ref idx) * 0.001;
                 // 18 bytes are taken for the position map, read as 2 bytes per entry. That fits a
                 // map of up to nine entries; a longer Items array would read past this slice.
                 Shifter_Position_Map_SetData(buffer.SubArrayFromRefIdx(ref idx, 18));
@@ -94,66 +94,66 @@ namespace
                 AutoGearboxOutMap_SetData(Ajuste.Config.AutoGearboxOut_Map_Down,
                     buffer.SubArrayFromRefIdx(ref idx, 26));
                 for (int i = 0; i < Ajuste.Config.AutoGearbox_RPM_Max.Length; i++)
-                    Ajuste.Config.AutoGearbox_RPM_Max[i] = (double)buffer.ToShort(ref idx);
+                    Ajuste.Config.AutoGearbox_RPM_Max[i] = buffer.ToShort(ref idx);
                 for (int i = 0; i < Ajuste.Config.AutoGearbox_Speed_Min.Length; i++)
-                    Ajuste.Config.AutoGearbox_Speed_Min[i] = (double)buffer.ToShort(ref idx);
-                Ajuste.Config.Lockup_DC_Min = (double)buffer.ToShort(ref idx) * 0.1;
-                Ajuste.Config.Lockup_DC_Max = (double)buffer.ToShort(ref idx) * 0.1;
-                Ajuste.Config.Lockup_Ramp_On = (double)buffer.ToShort(ref idx) * 0.001;
-                Ajuste.Config.Lockup_Ramp_Off = (double)buffer.ToShort(ref idx) * 0.001;
-                Ajuste.Config.Lockup_Gear_Min = (double)buffer.ToShort(ref idx);
-                Ajuste.Config.Lockup_EngTemp_Min = (double)buffer.ToShort(ref idx) * 0.1;
-                Ajuste.Config.Lockup_TransTemp_Min = (double)buffer.ToShort(ref idx) * 0.1;
-                Ajuste.Config.Lockup_TransTemp_Force = (double)buffer.ToShort(ref idx) * 0.1;
-                Ajuste.Config.Lockup_Up_DisTime = (double)buffer.ToShort(ref idx) * 0.001;
-                Ajuste.Config.Lockup_Down_DisTime = (double)buffer.ToShort(ref idx) * 0.001;
-                Ajuste.Config.Lockup_Brake_RPM = (double)buffer.ToShort(ref idx);
+                    Ajuste.Config.AutoGearbox_Speed_Min[i] = buffer.ToShort(ref idx);
+                Ajuste.Config.Lockup_DC_Min = buffer.ToShort(ref idx) * 0.1;
+                Ajuste.Config.Lockup_DC_Max = buffer.ToShort(ref idx) * 0.1;
+                Ajuste.Config.Lockup_Ramp_On = buffer.ToShort(ref idx) * 0.001;
+                Ajuste.Config.Lockup_Ramp_Off = buffer.ToShort(ref idx) * 0.001;
+                Ajuste.Config.Lockup_Gear_Min = buffer.ToShort(ref idx);
+                Ajuste.Config.Lockup_EngTemp_Min = buffer.ToShort(ref idx) * 0.1;
+                Ajuste.Config.Lockup_TransTemp_Min = buffer.ToShort(ref idx) * 0.1;
+                Ajuste.Config.Lockup_TransTemp_Force = buffer.ToShort(ref idx) * 0.1;
+                Ajuste.Config.Lockup_Up_DisTime = buffer.ToShort(ref idx) * 0.001;
+                Ajuste.Config.Lockup_Down_DisTime = buffer.ToShort(ref idx) * 0.001;
+                Ajuste.Config.Lockup_Brake_RPM = buffer.ToShort(ref idx);
                 // The lockup flag block is 2 bytes and is read between Lockup_Brake_RPM and
                 // Lockup_Out_Frequency. Its reader requires 16 bits.
                 LockupFlags_SetData(buffer.SubArrayFromRefIdx(ref idx, 2));
                 // Stored as the raw short with no scaling, unlike the neighbouring fields.
                 Ajuste.Config.Lockup_Out_Frequency = buffer.ToShort(ref idx);
-                Ajuste.Config.AutoGearbox_Change_MinTmr = (double)buffer.ToShort(ref idx) * 0.001;
-                Ajuste.Config.Shifter_Anl_Window = (double)buffer.ToShort(ref idx) * 0.001;
-                Ajuste.Config.GearChangeOut_Cut_RPM_Min = (double)buffer.ToShort(ref idx);
-                Ajuste.Config.AutoGearbox_2step_OilPress_Ctrl = (double)buffer.ToShort(ref idx) * 0.1;
+                Ajuste.Config.AutoGearbox_Change_MinTmr = buffer.ToShort(ref idx) * 0.001;
+                Ajuste.Config.Shifter_Anl_Window = buffer.ToShort(ref idx) * 0.001;
+                Ajuste.Config.GearChangeOut_Cut_RPM_Min = buffer.ToShort(ref idx);
+                Ajuste.Config.AutoGearbox_2step_OilPress_Ctrl = buffer.ToShort(ref idx) * 0.1;
                 // The 8-byte aux flag block must be at least 64 bits or its reader throws.
                 AuxOutFlags5_SetData(buffer.SubArrayFromRefIdx(ref idx, 8));
-                Ajuste.Config.MapOut2_HiVal = (double)buffer.ToShort(ref idx) * 0.001;
-                Ajuste.Config.MapOut2_LoVal = (double)buffer.ToShort(ref idx) * 0.001;
-                Ajuste.Config.MapOut2_RPM = (double)buffer.ToShort(ref idx);
-                Ajuste.Config.MapOut2_TPS = (double)buffer.ToShort(ref idx) * 0.1;
-                Ajuste.Config.Bracket_Bump_UP = (double)buffer.ToShort(ref idx) * 0.001;
-                Ajuste.Config.Bracket_Bump_DN = (double)buffer.ToShort(ref idx) * 0.001;
-                Ajuste.Config.Bracket_SuperBump = (double)buffer.ToShort(ref idx) * 0.001;
-                Ajuste.Config.TwoStep_Launch_Delay_2 = (double)buffer.ToShort(ref idx) * 0.001;
-                Ajuste.Config.TwoStep_Cut_RPM_2 = (double)buffer.ToShort(ref idx);
-                Ajuste.Config.TwoStep_Cut_RPM_2_Time = (double)buffer.ToShort(ref idx) * 0.001;
-                Ajuste.Config.Bracket_Self_Time = (double)buffer.ToShort(ref idx) * 0.001;
-                Ajuste.Config.Bracket_Opp_Time = (double)buffer.ToShort(ref idx) * 0.001;
+                Ajuste.Config.MapOut2_HiVal = buffer.ToShort(ref idx) * 0.001;
+                Ajuste.Config.MapOut2_LoVal = buffer.ToShort(ref idx) * 0.001;
+                Ajuste.Config.MapOut2_RPM = buffer.ToShort(ref idx);
+                Ajuste.Config.MapOut2_TPS = buffer.ToShort(ref idx) * 0.1;
+                Ajuste.Config.Bracket_Bump_UP = buffer.ToShort(ref idx) * 0.001;
+                Ajuste.Config.Bracket_Bump_DN = buffer.ToShort(ref idx) * 0.001;
+                Ajuste.Config.Bracket_SuperBump = buffer.ToShort(ref idx) * 0.001;
+                Ajuste.Config.TwoStep_Launch_Delay_2 = buffer.ToShort(ref idx) * 0.001;
+                Ajuste.Config.TwoStep_Cut_RPM_2 = buffer.ToShort(ref idx);
+                Ajuste.Config.TwoStep_Cut_RPM_2_Time = buffer.ToShort(ref idx) * 0.001;
+                Ajuste.Config.Bracket_Self_Time = buffer.ToShort(ref idx) * 0.001;
+                Ajuste.Config.Bracket_Opp_Time = buffer.ToShort(ref idx) * 0.001;
                 for (int i = 0; i < Ajuste.Config.Shifter_PWM_Duty.Length; i++)
-                    Ajuste.Config.Shifter_PWM_Duty[i] = (double)buffer.ToShort(ref idx) * 0.1;
+                    Ajuste.Config.Shifter_PWM_Duty[i] = buffer.ToShort(ref idx) * 0.1;
                 // The transbrake map takes 4 bytes at 2 bytes per entry, so it covers up to two
                 // entries.
                 AutoGearboxOutTransb_SetData(Ajuste.Config.AutoGearboxOut_Map_Transb, buffer.SubArrayFromRefIdx(ref idx, 4));
-                Ajuste.Config.Idle_AutoGearbox_Corr = (double)buffer.ToShort(ref idx) * 0.1;
-                Ajuste.Config.Shifter_PWM_Window = (double)buffer.ToShort(ref idx) * 0.1;
+                Ajuste.Config.Idle_AutoGearbox_Corr = buffer.ToShort(ref idx) * 0.1;
+                Ajuste.Config.Shifter_PWM_Window = buffer.ToShort(ref idx) * 0.1;
                 for (int i = 0; i < Ajuste.Config.AutoGearbox_Downshift_Speed_Max.Length; i++)
-                    Ajuste.Config.AutoGearbox_Downshift_Speed_Max[i] = (double)buffer.ToShort(ref idx);
-                Ajuste.Config.TwoStep_Cut_P_Gain = (double)buffer.ToShort(ref idx) * 0.001;
-                Ajuste.Config.TwoStep_Cut_I_Gain = (double)buffer.ToShort(ref idx) * 0.001;
-                Ajuste.Config.TwoStep_Cut_D_Gain = (double)buffer.ToShort(ref idx);
-                Ajuste.Config.Nitro1_PedalingReturnPerc = (double)buffer.ToShort(ref idx) * 0.1;
-                Ajuste.Config.Nitro2_PedalingReturnPerc = (double)buffer.ToShort(ref idx) * 0.1;
-                Ajuste.Config.LineLock_Tps_Min = (double)buffer.ToShort(ref idx) * 0.1;
-                Ajuste.Config.VVTI_InitialDelay = (double)buffer.ToShort(ref idx);
-                Ajuste.Config.VVTI_AcionarAcimaDe_Temp = (double)buffer.ToShort(ref idx) * 0.1;
-                Ajuste.Config.Starter_Btn_RPM = (double)buffer.ToShort(ref idx);
-                Ajuste.Config.Starter_Btn_Timeout = (double)buffer.ToShort(ref idx);
-                Ajuste.Config.AutoGearbox_Gear_Min_Timer = (double)buffer.ToShort(ref idx) * 0.001;
-                Ajuste.Config.AutoGearbox_Gear_Sustain_Timer = (double)buffer.ToShort(ref idx) * 0.001;
-                Ajuste.Config.AutoGearbox_Gear_Sustain_TPS = (double)buffer.ToShort(ref idx) * 0.1;
-                Ajuste.Config.GearChange_Out_TPS_Min = (double)buffer.ToShort(ref idx) * 0.1;
+                    Ajuste.Config.AutoGearbox_Downshift_Speed_Max[i] = buffer.ToShort(ref idx);
+                Ajuste.Config.TwoStep_Cut_P_Gain = buffer.ToShort(ref idx) * 0.001;
+                Ajuste.Config.TwoStep_Cut_I_Gain = buffer.ToShort(ref idx) * 0.001;
+                Ajuste.Config.TwoStep_Cut_D_Gain = buffer.ToShort(ref idx);
+                Ajuste.Config.Nitro1_PedalingReturnPerc = buffer.ToShort(ref idx) * 0.1;
+                Ajuste.Config.Nitro2_PedalingReturnPerc = buffer.ToShort(ref idx) * 0.1;
+                Ajuste.Config.LineLock_Tps_Min = buffer.ToShort(ref idx) * 0.1;
+                Ajuste.Config.VVTI_InitialDelay = buffer.ToShort(ref idx);
+                Ajuste.Config.VVTI_AcionarAcimaDe_Temp = buffer.ToShort(ref idx) * 0.1;
+                Ajuste.Config.Starter_Btn_RPM = buffer.ToShort(ref idx);
+                Ajuste.Config.Starter_Btn_Timeout = buffer.ToShort(ref idx);
+                Ajuste.Config.AutoGearbox_Gear_Min_Timer = buffer.ToShort(ref idx) * 0.001;
+                Ajuste.Config.AutoGearbox_Gear_Sustain_Timer = buffer.ToShort(ref idx) * 0.001;
+                Ajuste.Config.AutoGearbox_Gear_Sustain_TPS = buffer.ToShort(ref idx) * 0.1;
+                Ajuste.Config.GearChange_Out_TPS_Min = buffer.ToShort(ref idx) * 0.1;
             }
             catch (Exception ex)
             {
@@ -234,7 +234,7 @@ namespace
             autoGearboxOutConfig.Inverted = bits[1];
             autoGearboxOutConfig.Frequency = buffer.ToShort(ref idx);
             // Ramp time is in thousandths, e.g. a raw 250 becomes 0.25.
-            autoGearboxOutConfig.RampTime = (double)buffer.ToShort(ref idx) * 0.001;
+            autoGearboxOutConfig.RampTime = buffer.ToShort(ref idx) * 0.001;
         }
 
         /// <summary>

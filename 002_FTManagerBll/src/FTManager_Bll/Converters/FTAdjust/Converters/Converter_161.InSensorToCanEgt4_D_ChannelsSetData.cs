@@ -21,9 +21,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             {
                 int idxAddress = 0;
                 inSensor.SensorType = Extensions.TryParseEnum<InSensor.SensorTypeEnum>(
-                    (int)buffer.ToUShort(ref idxAddress), inSensor.SensorType);
+                    buffer.ToUShort(ref idxAddress), inSensor.SensorType);
                 inSensor.MeasureType = Extensions.TryParseEnum<InSensor.MeasureTypeEnum>(
-                    (int)buffer.ToUShort(ref idxAddress), inSensor.MeasureType);
+                    buffer.ToUShort(ref idxAddress), inSensor.MeasureType);
                 inSensor.OffSet = buffer.ToShort(ref idxAddress);
                 this.ChConfig_SetData(inSensor, buffer.SubArrayFromRefIdx(ref idxAddress, 2));
                 inSensor.Maximum = buffer.ToShort(ref idxAddress);
@@ -39,7 +39,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 inSensor.FreqMult = buffer.ToUShort(ref idxAddress);
                 inSensor.FreqDiv = buffer.ToUShort(ref idxAddress);
                 inSensor.DigitalConfig = Extensions.TryParseEnum<InSensor.DigitalConfigEnum>(
-                    (int)buffer.ToUShort(ref idxAddress), inSensor.DigitalConfig);
+                    buffer.ToUShort(ref idxAddress), inSensor.DigitalConfig);
                 // Unit, description and short description are fixed-width text fields of 3, 21 and
                 // 8 bytes. Unused space is padded with NUL characters, which are stripped here.
                 inSensor.SensorUnit = Strings.GetString(buffer.SubArrayFromRefIdx(ref idxAddress, 3).ToArray()).Replace("\0", "");
@@ -165,16 +165,16 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             interfaceDashItem.Row = buffer.ToShort(ref idxAddress);
             interfaceDashItem.Column = buffer.ToShort(ref idxAddress);
             interfaceDashItem.ComponentType = Extensions.TryParseEnum<InterfaceDashItem.ComponentTypeEnum>(
-                (int)buffer.ToUShort(ref idxAddress), interfaceDashItem.ComponentType);
+                buffer.ToUShort(ref idxAddress), interfaceDashItem.ComponentType);
             interfaceDashItem.DashItem = Extensions.TryParseEnum<InterfaceDashItem.DashItemsEnum>(
-                (int)buffer.ToUShort(ref idxAddress), interfaceDashItem.DashItem);
+                buffer.ToUShort(ref idxAddress), interfaceDashItem.DashItem);
             // This value is read only to move the cursor past its two bytes. Dropping the read
             // would shift every field after it.
             int unalignment = buffer.ToShort(ref idxAddress);
             interfaceDashItem.ExibMin = buffer.ToShort(ref idxAddress);
             interfaceDashItem.ExibMax = buffer.ToShort(ref idxAddress);
             interfaceDashItem.AlarmType = Extensions.TryParseEnum<InterfaceDashItem.AlarmTypeEnum>(
-                (int)buffer.ToUShort(ref idxAddress), interfaceDashItem.AlarmType);
+                buffer.ToUShort(ref idxAddress), interfaceDashItem.AlarmType);
             interfaceDashItem.AlarmMin = buffer.ToShort(ref idxAddress);
             interfaceDashItem.AlarmMax = buffer.ToShort(ref idxAddress);
             interfaceDashItem.CautionValue = buffer.ToShort(ref idxAddress);
@@ -280,7 +280,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // The OEM vehicle field is read inline between the slices, so it takes exactly 2
                 // bytes of the cursor here.
                 Ajuste.CanConfig.CanOemVehicle = Extensions.TryParseEnum<CanSettings.CanOemVehicleEnum>(
-                        (int)buffer.ToUShort(ref idxAddress), Ajuste.CanConfig.CanOemVehicle);
+                        buffer.ToUShort(ref idxAddress), Ajuste.CanConfig.CanOemVehicle);
                 this.CanKeyPad_4_Channels_SetData(buffer.SubArrayFromRefIdx(ref idxAddress, 2 * 4));// 4u Short
                 this.CanKeyPad_5_Channels_SetData(buffer.SubArrayFromRefIdx(ref idxAddress, 2 * 5));// 5u Short
                 this.CanKeyPad_8M_Channels_SetData(buffer.SubArrayFromRefIdx(ref idxAddress, 2 * 8));// 8u Short 
@@ -365,41 +365,41 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // bytes. The current value is passed to TryParseEnum as the fallback.
             int idxAddress = 0;
             Ajuste.CanConfig.CanEgt_A_Channels.Channel_1 = Extensions.TryParseEnum<InSensor.MeasureTypeEnum>(
-                (int)buffer.ToUShort(ref idxAddress), Ajuste.CanConfig.CanEgt_A_Channels.Channel_1);
+                buffer.ToUShort(ref idxAddress), Ajuste.CanConfig.CanEgt_A_Channels.Channel_1);
             Ajuste.CanConfig.CanEgt_A_Channels.Channel_2 = Extensions.TryParseEnum<InSensor.MeasureTypeEnum>(
-                (int)buffer.ToUShort(ref idxAddress), Ajuste.CanConfig.CanEgt_A_Channels.Channel_2);
+                buffer.ToUShort(ref idxAddress), Ajuste.CanConfig.CanEgt_A_Channels.Channel_2);
             Ajuste.CanConfig.CanEgt_A_Channels.Channel_3 = Extensions.TryParseEnum<InSensor.MeasureTypeEnum>(
-                (int)buffer.ToUShort(ref idxAddress), Ajuste.CanConfig.CanEgt_A_Channels.Channel_3);
+                buffer.ToUShort(ref idxAddress), Ajuste.CanConfig.CanEgt_A_Channels.Channel_3);
             Ajuste.CanConfig.CanEgt_A_Channels.Channel_4 = Extensions.TryParseEnum<InSensor.MeasureTypeEnum>(
-                (int)buffer.ToUShort(ref idxAddress), Ajuste.CanConfig.CanEgt_A_Channels.Channel_4);
+                buffer.ToUShort(ref idxAddress), Ajuste.CanConfig.CanEgt_A_Channels.Channel_4);
             Ajuste.CanConfig.CanEgt_A_Channels.Channel_5 = Extensions.TryParseEnum<InSensor.MeasureTypeEnum>(
-                (int)buffer.ToUShort(ref idxAddress), Ajuste.CanConfig.CanEgt_A_Channels.Channel_5);
+                buffer.ToUShort(ref idxAddress), Ajuste.CanConfig.CanEgt_A_Channels.Channel_5);
             Ajuste.CanConfig.CanEgt_A_Channels.Channel_6 = Extensions.TryParseEnum<InSensor.MeasureTypeEnum>(
-                (int)buffer.ToUShort(ref idxAddress), Ajuste.CanConfig.CanEgt_A_Channels.Channel_6);
+                buffer.ToUShort(ref idxAddress), Ajuste.CanConfig.CanEgt_A_Channels.Channel_6);
             Ajuste.CanConfig.CanEgt_A_Channels.Channel_7 = Extensions.TryParseEnum<InSensor.MeasureTypeEnum>(
-                (int)buffer.ToUShort(ref idxAddress), Ajuste.CanConfig.CanEgt_A_Channels.Channel_7);
+                buffer.ToUShort(ref idxAddress), Ajuste.CanConfig.CanEgt_A_Channels.Channel_7);
             Ajuste.CanConfig.CanEgt_A_Channels.Channel_8 = Extensions.TryParseEnum<InSensor.MeasureTypeEnum>(
-                (int)buffer.ToUShort(ref idxAddress), Ajuste.CanConfig.CanEgt_A_Channels.Channel_8);
+                buffer.ToUShort(ref idxAddress), Ajuste.CanConfig.CanEgt_A_Channels.Channel_8);
         }
         private void CanEgt8_B_Channels_SetData(ByteArray buffer)
         {
             int idxAddress = 0;
             Ajuste.CanConfig.CanEgt_B_Channels.Channel_1 = Extensions.TryParseEnum<InSensor.MeasureTypeEnum>(
-                (int)buffer.ToUShort(ref idxAddress), Ajuste.CanConfig.CanEgt_B_Channels.Channel_1);
+                buffer.ToUShort(ref idxAddress), Ajuste.CanConfig.CanEgt_B_Channels.Channel_1);
             Ajuste.CanConfig.CanEgt_B_Channels.Channel_2 = Extensions.TryParseEnum<InSensor.MeasureTypeEnum>(
-                (int)buffer.ToUShort(ref idxAddress), Ajuste.CanConfig.CanEgt_B_Channels.Channel_2);
+                buffer.ToUShort(ref idxAddress), Ajuste.CanConfig.CanEgt_B_Channels.Channel_2);
             Ajuste.CanConfig.CanEgt_B_Channels.Channel_3 = Extensions.TryParseEnum<InSensor.MeasureTypeEnum>(
-                (int)buffer.ToUShort(ref idxAddress), Ajuste.CanConfig.CanEgt_B_Channels.Channel_3);
+                buffer.ToUShort(ref idxAddress), Ajuste.CanConfig.CanEgt_B_Channels.Channel_3);
             Ajuste.CanConfig.CanEgt_B_Channels.Channel_4 = Extensions.TryParseEnum<InSensor.MeasureTypeEnum>(
-                (int)buffer.ToUShort(ref idxAddress), Ajuste.CanConfig.CanEgt_B_Channels.Channel_4);
+                buffer.ToUShort(ref idxAddress), Ajuste.CanConfig.CanEgt_B_Channels.Channel_4);
             Ajuste.CanConfig.CanEgt_B_Channels.Channel_5 = Extensions.TryParseEnum<InSensor.MeasureTypeEnum>(
-                (int)buffer.ToUShort(ref idxAddress), Ajuste.CanConfig.CanEgt_B_Channels.Channel_5);
+                buffer.ToUShort(ref idxAddress), Ajuste.CanConfig.CanEgt_B_Channels.Channel_5);
             Ajuste.CanConfig.CanEgt_B_Channels.Channel_6 = Extensions.TryParseEnum<InSensor.MeasureTypeEnum>(
-                (int)buffer.ToUShort(ref idxAddress), Ajuste.CanConfig.CanEgt_B_Channels.Channel_6);
+                buffer.ToUShort(ref idxAddress), Ajuste.CanConfig.CanEgt_B_Channels.Channel_6);
             Ajuste.CanConfig.CanEgt_B_Channels.Channel_7 = Extensions.TryParseEnum<InSensor.MeasureTypeEnum>(
-                (int)buffer.ToUShort(ref idxAddress), Ajuste.CanConfig.CanEgt_B_Channels.Channel_7);
+                buffer.ToUShort(ref idxAddress), Ajuste.CanConfig.CanEgt_B_Channels.Channel_7);
             Ajuste.CanConfig.CanEgt_B_Channels.Channel_8 = Extensions.TryParseEnum<InSensor.MeasureTypeEnum>(
-                (int)buffer.ToUShort(ref idxAddress), Ajuste.CanConfig.CanEgt_B_Channels.Channel_8);
+                buffer.ToUShort(ref idxAddress), Ajuste.CanConfig.CanEgt_B_Channels.Channel_8);
         }
         private void CanEgt4_A_Channels_SetData(ByteArray buffer)
         {
@@ -407,49 +407,49 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // 8-byte slice.
             int idxAddress = 0;
             Ajuste.CanConfig.CanEgt4_A_Channels.Channel_1 = Extensions.TryParseEnum<InSensor.MeasureTypeEnum>(
-                (int)buffer.ToUShort(ref idxAddress), Ajuste.CanConfig.CanEgt4_A_Channels.Channel_1);
+                buffer.ToUShort(ref idxAddress), Ajuste.CanConfig.CanEgt4_A_Channels.Channel_1);
             Ajuste.CanConfig.CanEgt4_A_Channels.Channel_2 = Extensions.TryParseEnum<InSensor.MeasureTypeEnum>(
-                (int)buffer.ToUShort(ref idxAddress), Ajuste.CanConfig.CanEgt4_A_Channels.Channel_2);
+                buffer.ToUShort(ref idxAddress), Ajuste.CanConfig.CanEgt4_A_Channels.Channel_2);
             Ajuste.CanConfig.CanEgt4_A_Channels.Channel_3 = Extensions.TryParseEnum<InSensor.MeasureTypeEnum>(
-                (int)buffer.ToUShort(ref idxAddress), Ajuste.CanConfig.CanEgt4_A_Channels.Channel_3);
+                buffer.ToUShort(ref idxAddress), Ajuste.CanConfig.CanEgt4_A_Channels.Channel_3);
             Ajuste.CanConfig.CanEgt4_A_Channels.Channel_4 = Extensions.TryParseEnum<InSensor.MeasureTypeEnum>(
-                (int)buffer.ToUShort(ref idxAddress), Ajuste.CanConfig.CanEgt4_A_Channels.Channel_4);
+                buffer.ToUShort(ref idxAddress), Ajuste.CanConfig.CanEgt4_A_Channels.Channel_4);
         }
         private void CanEgt4_B_Channels_SetData(ByteArray buffer)
         {
             int idxAddress = 0;
             Ajuste.CanConfig.CanEgt4_B_Channels.Channel_1 = Extensions.TryParseEnum<InSensor.MeasureTypeEnum>(
-                (int)buffer.ToUShort(ref idxAddress), Ajuste.CanConfig.CanEgt4_B_Channels.Channel_1);
+                buffer.ToUShort(ref idxAddress), Ajuste.CanConfig.CanEgt4_B_Channels.Channel_1);
             Ajuste.CanConfig.CanEgt4_B_Channels.Channel_2 = Extensions.TryParseEnum<InSensor.MeasureTypeEnum>(
-                (int)buffer.ToUShort(ref idxAddress), Ajuste.CanConfig.CanEgt4_B_Channels.Channel_2);
+                buffer.ToUShort(ref idxAddress), Ajuste.CanConfig.CanEgt4_B_Channels.Channel_2);
             Ajuste.CanConfig.CanEgt4_B_Channels.Channel_3 = Extensions.TryParseEnum<InSensor.MeasureTypeEnum>(
-                (int)buffer.ToUShort(ref idxAddress), Ajuste.CanConfig.CanEgt4_B_Channels.Channel_3);
+                buffer.ToUShort(ref idxAddress), Ajuste.CanConfig.CanEgt4_B_Channels.Channel_3);
             Ajuste.CanConfig.CanEgt4_B_Channels.Channel_4 = Extensions.TryParseEnum<InSensor.MeasureTypeEnum>(
-                (int)buffer.ToUShort(ref idxAddress), Ajuste.CanConfig.CanEgt4_B_Channels.Channel_4);
+                buffer.ToUShort(ref idxAddress), Ajuste.CanConfig.CanEgt4_B_Channels.Channel_4);
         }
         private void CanEgt4_C_Channels_SetData(ByteArray buffer)
         {
             int idxAddress = 0;
             Ajuste.CanConfig.CanEgt4_C_Channels.Channel_1 = Extensions.TryParseEnum<InSensor.MeasureTypeEnum>(
-                (int)buffer.ToUShort(ref idxAddress), Ajuste.CanConfig.CanEgt4_C_Channels.Channel_1);
+                buffer.ToUShort(ref idxAddress), Ajuste.CanConfig.CanEgt4_C_Channels.Channel_1);
             Ajuste.CanConfig.CanEgt4_C_Channels.Channel_2 = Extensions.TryParseEnum<InSensor.MeasureTypeEnum>(
-                (int)buffer.ToUShort(ref idxAddress), Ajuste.CanConfig.CanEgt4_C_Channels.Channel_2);
+                buffer.ToUShort(ref idxAddress), Ajuste.CanConfig.CanEgt4_C_Channels.Channel_2);
             Ajuste.CanConfig.CanEgt4_C_Channels.Channel_3 = Extensions.TryParseEnum<InSensor.MeasureTypeEnum>(
-                (int)buffer.ToUShort(ref idxAddress), Ajuste.CanConfig.CanEgt4_C_Channels.Channel_3);
+                buffer.ToUShort(ref idxAddress), Ajuste.CanConfig.CanEgt4_C_Channels.Channel_3);
             Ajuste.CanConfig.CanEgt4_C_Channels.Channel_4 = Extensions.TryParseEnum<InSensor.MeasureTypeEnum>(
-                (int)buffer.ToUShort(ref idxAddress), Ajuste.CanConfig.CanEgt4_C_Channels.Channel_4);
+                buffer.ToUShort(ref idxAddress), Ajuste.CanConfig.CanEgt4_C_Channels.Channel_4);
         }
         private void CanEgt4_D_Channels_SetData(ByteArray buffer)
         {
             int idxAddress = 0;
             Ajuste.CanConfig.CanEgt4_D_Channels.Channel_1 = Extensions.TryParseEnum<InSensor.MeasureTypeEnum>(
-                (int)buffer.ToUShort(ref idxAddress), Ajuste.CanConfig.CanEgt4_D_Channels.Channel_1);
+                buffer.ToUShort(ref idxAddress), Ajuste.CanConfig.CanEgt4_D_Channels.Channel_1);
             Ajuste.CanConfig.CanEgt4_D_Channels.Channel_2 = Extensions.TryParseEnum<InSensor.MeasureTypeEnum>(
-                (int)buffer.ToUShort(ref idxAddress), Ajuste.CanConfig.CanEgt4_D_Channels.Channel_2);
+                buffer.ToUShort(ref idxAddress), Ajuste.CanConfig.CanEgt4_D_Channels.Channel_2);
             Ajuste.CanConfig.CanEgt4_D_Channels.Channel_3 = Extensions.TryParseEnum<InSensor.MeasureTypeEnum>(
-                (int)buffer.ToUShort(ref idxAddress), Ajuste.CanConfig.CanEgt4_D_Channels.Channel_3);
+                buffer.ToUShort(ref idxAddress), Ajuste.CanConfig.CanEgt4_D_Channels.Channel_3);
             Ajuste.CanConfig.CanEgt4_D_Channels.Channel_4 = Extensions.TryParseEnum<InSensor.MeasureTypeEnum>(
-                (int)buffer.ToUShort(ref idxAddress), Ajuste.CanConfig.CanEgt4_D_Channels.Channel_4);
+                buffer.ToUShort(ref idxAddress), Ajuste.CanConfig.CanEgt4_D_Channels.Channel_4);
         }
         #endregion
     }

@@ -146,7 +146,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // alert enabled flags
 
-            BitArray bitList = BitMisc.ToReverseBitArray(((ByteArray)buffer.SubArrayFromRefIdx(ref doneLen, AlertEnabledFlagsType.SIZE_BYTES)).ToArray());
+            BitArray bitList = BitMisc.ToReverseBitArray(buffer.SubArrayFromRefIdx(ref doneLen, AlertEnabledFlagsType.SIZE_BYTES).ToArray());
 
             Ajuste.Config.AlertasFlags.AlertEnabledFlags.ExcessRPM = bitList[0]; // (1 bit)
             Ajuste.Config.AlertasFlags.AlertEnabledFlags.InjectionOpen = bitList[1]; // (1 bit)
@@ -167,7 +167,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // alert actions flags
 
-            bitList = BitMisc.ToReverseBitArray(((ByteArray)buffer.SubArrayFromRefIdx(ref doneLen, AlertActionsFlagsType.SIZE_BYTES)).ToArray());
+            bitList = BitMisc.ToReverseBitArray(buffer.SubArrayFromRefIdx(ref doneLen, AlertActionsFlagsType.SIZE_BYTES).ToArray());
 
             Ajuste.Config.AlertasFlags.AlertActionsFlags.ExcessRPM = new bool[] { bitList.Get(2), bitList.Get(1), bitList.Get(0) }.TryParseEnum<AlertActionsFlagsType.AlertTypeEnum>();
             Ajuste.Config.AlertasFlags.AlertActionsFlags.InjectionOpen = new bool[] { bitList.Get(5), bitList.Get(4), bitList.Get(3) }.TryParseEnum<AlertActionsFlagsType.AlertTypeEnum>();
@@ -193,16 +193,16 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AlertasFlags.ExcessRPM = buffer.ToShort(ref doneLen);                                 // (2 bytes)
             // A raw value of 1234 gives 123.4 here. The fields scaled by 0.001 turn 1234 into
             // 1.234. Negative raw shorts give negative values.
-            Ajuste.Config.AlertasFlags.InjectorOpenPrecent = (double)buffer.ToShort(ref doneLen) * 0.1d;        // (2 bytes)
-            Ajuste.Config.AlertasFlags.MinOilPressRPM_Press = (double)buffer.ToShort(ref doneLen) * 0.001d;     // (2 bytes)
+            Ajuste.Config.AlertasFlags.InjectorOpenPrecent = buffer.ToShort(ref doneLen) * 0.1d;        // (2 bytes)
+            Ajuste.Config.AlertasFlags.MinOilPressRPM_Press = buffer.ToShort(ref doneLen) * 0.001d;     // (2 bytes)
             Ajuste.Config.AlertasFlags.MinOilPressRPM_RPM = buffer.ToShort(ref doneLen);                        // (2 bytes)
-            Ajuste.Config.AlertasFlags.ExcessMapPress = (double)buffer.ToShort(ref doneLen) * 0.001d;           // (2 bytes)
-            Ajuste.Config.AlertasFlags.HighOilPress = (double)buffer.ToShort(ref doneLen) * 0.001d;             // (2 bytes)
-            Ajuste.Config.AlertasFlags.LowOilPress = (double)buffer.ToShort(ref doneLen) * 0.001d;              // (2 bytes)
-            Ajuste.Config.AlertasFlags.LowFuelPress = (double)buffer.ToShort(ref doneLen) * 0.001d;             // (2 bytes)
-            Ajuste.Config.AlertasFlags.HighEngineTemp = (double)buffer.ToShort(ref doneLen) * 0.1d;             // (2 bytes)
-            Ajuste.Config.AlertasFlags.DifFuelPress_Press = (double)buffer.ToShort(ref doneLen) * 0.001d;       // (2 bytes)
-            Ajuste.Config.AlertasFlags.DifFuelPress_Error = (double)buffer.ToShort(ref doneLen) * 0.001d;       // (2 bytes)
+            Ajuste.Config.AlertasFlags.ExcessMapPress = buffer.ToShort(ref doneLen) * 0.001d;           // (2 bytes)
+            Ajuste.Config.AlertasFlags.HighOilPress = buffer.ToShort(ref doneLen) * 0.001d;             // (2 bytes)
+            Ajuste.Config.AlertasFlags.LowOilPress = buffer.ToShort(ref doneLen) * 0.001d;              // (2 bytes)
+            Ajuste.Config.AlertasFlags.LowFuelPress = buffer.ToShort(ref doneLen) * 0.001d;             // (2 bytes)
+            Ajuste.Config.AlertasFlags.HighEngineTemp = buffer.ToShort(ref doneLen) * 0.1d;             // (2 bytes)
+            Ajuste.Config.AlertasFlags.DifFuelPress_Press = buffer.ToShort(ref doneLen) * 0.001d;       // (2 bytes)
+            Ajuste.Config.AlertasFlags.DifFuelPress_Error = buffer.ToShort(ref doneLen) * 0.001d;       // (2 bytes)
             // This short is read and the value is not stored, but the read still moves doneLen two
             // bytes further.
             short MF_Limit_Press_Null = buffer.ToShort(ref doneLen); // <DOES NOT EXIST>
@@ -247,9 +247,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             {
                 GearRampItem rampItem = new GearRampItem();
                 // Atraso is stored in tenths: a raw value of 25 gives 2.5.
-                rampItem.Atraso = (double)buffer.ToShort(ref doneLen) / 10d;
+                rampItem.Atraso = buffer.ToShort(ref doneLen) / 10d;
                 // Tempo is stored in hundredths: a raw value of 150 gives 1.50.
-                rampItem.Tempo = (double)buffer.ToShort(ref doneLen) / 100d;
+                rampItem.Tempo = buffer.ToShort(ref doneLen) / 100d;
                 Ajuste.Config.GearRamps.Table.Add(i, rampItem);
             }
         }

@@ -147,11 +147,11 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // Only bits 0 to 4 are used. The rest stay false as padding for the 16-bit word.
             BitArray aux_CAN_Alm_Flags_Info = new BitArray(16, false);
-            aux_CAN_Alm_Flags_Info.Set((int)0, Ajuste.CanConfig.CanAlarmFlags.BoostController2);
-            aux_CAN_Alm_Flags_Info.Set((int)1, Ajuste.CanConfig.CanAlarmFlags.GearController);
-            aux_CAN_Alm_Flags_Info.Set((int)2, Ajuste.CanConfig.CanAlarmFlags.KnockMeter);
-            aux_CAN_Alm_Flags_Info.Set((int)3, Ajuste.CanConfig.CanAlarmFlags.AlcoholO2);
-            aux_CAN_Alm_Flags_Info.Set((int)4, Ajuste.CanConfig.CanAlarmFlags.WBO2);
+            aux_CAN_Alm_Flags_Info.Set(0, Ajuste.CanConfig.CanAlarmFlags.BoostController2);
+            aux_CAN_Alm_Flags_Info.Set(1, Ajuste.CanConfig.CanAlarmFlags.GearController);
+            aux_CAN_Alm_Flags_Info.Set(2, Ajuste.CanConfig.CanAlarmFlags.KnockMeter);
+            aux_CAN_Alm_Flags_Info.Set(3, Ajuste.CanConfig.CanAlarmFlags.AlcoholO2);
+            aux_CAN_Alm_Flags_Info.Set(4, Ajuste.CanConfig.CanAlarmFlags.WBO2);
             // The 16 flags go out through FromReverseBitArray. The bit positions set here are the
             // wire positions for this format, so reordering them changes what the unit reads.
             byte[] _CAN_Alm_Flags_Info = BitMisc.FromReverseBitArray(aux_CAN_Alm_Flags_Info);
@@ -170,9 +170,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         {
             ByteArray buffer = new ByteArray();
             BitArray aux_Sensor_Lambda_Flags = new BitArray(16, false);
-            aux_Sensor_Lambda_Flags.Set((int)0, Ajuste.SensorsConfig.SensorLambdaFlags.Cyl_Sensors);
-            aux_Sensor_Lambda_Flags.Set((int)1, Ajuste.SensorsConfig.SensorLambdaFlags.Side_Sensors);
-            aux_Sensor_Lambda_Flags.Set((int)2, Ajuste.SensorsConfig.SensorLambdaFlags.Exaust_Sensor);
+            aux_Sensor_Lambda_Flags.Set(0, Ajuste.SensorsConfig.SensorLambdaFlags.Cyl_Sensors);
+            aux_Sensor_Lambda_Flags.Set(1, Ajuste.SensorsConfig.SensorLambdaFlags.Side_Sensors);
+            aux_Sensor_Lambda_Flags.Set(2, Ajuste.SensorsConfig.SensorLambdaFlags.Exaust_Sensor);
             byte[] _Sensor_Lambda_Flags = BitMisc.FromReverseBitArray(aux_Sensor_Lambda_Flags);
             buffer.Add(_Sensor_Lambda_Flags);
             return buffer;
@@ -181,9 +181,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         {
             ByteArray buffer = new ByteArray();
             BitArray aux_Sensor_EGT_Flags = new BitArray(16, false);
-            aux_Sensor_EGT_Flags.Set((int)0, Ajuste.SensorsConfig.SensorEgtFlags.Cyl_Sensors);
-            aux_Sensor_EGT_Flags.Set((int)1, Ajuste.SensorsConfig.SensorEgtFlags.Side_Sensors);
-            aux_Sensor_EGT_Flags.Set((int)2, Ajuste.SensorsConfig.SensorEgtFlags.Exaust_Sensor);
+            aux_Sensor_EGT_Flags.Set(0, Ajuste.SensorsConfig.SensorEgtFlags.Cyl_Sensors);
+            aux_Sensor_EGT_Flags.Set(1, Ajuste.SensorsConfig.SensorEgtFlags.Side_Sensors);
+            aux_Sensor_EGT_Flags.Set(2, Ajuste.SensorsConfig.SensorEgtFlags.Exaust_Sensor);
             byte[] _Sensor_EGT_Flags = BitMisc.FromReverseBitArray(aux_Sensor_EGT_Flags);
             buffer.Add(_Sensor_EGT_Flags);
             return buffer;
@@ -206,21 +206,21 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         {
             ByteArray buffer = new ByteArray();
             BitArray aux_Datalogger_Flags = new BitArray(16, false);
-            aux_Datalogger_Flags.Set((int)0, Ajuste.Datalogger.DataloggerFlags.Enabled);
-            aux_Datalogger_Flags.Set((int)1, Ajuste.Datalogger.DataloggerFlags.Auto_Start);
-            aux_Datalogger_Flags.Set((int)2, Ajuste.Datalogger.DataloggerFlags.Dash_Button);
-            aux_Datalogger_Flags.Set((int)3, Ajuste.Datalogger.DataloggerFlags.Auto_Finish);
+            aux_Datalogger_Flags.Set(0, Ajuste.Datalogger.DataloggerFlags.Enabled);
+            aux_Datalogger_Flags.Set(1, Ajuste.Datalogger.DataloggerFlags.Auto_Start);
+            aux_Datalogger_Flags.Set(2, Ajuste.Datalogger.DataloggerFlags.Dash_Button);
+            aux_Datalogger_Flags.Set(3, Ajuste.Datalogger.DataloggerFlags.Auto_Finish);
             // This bit is set only when the reference is Speed. Every other reference value goes
             // out as 0.
-            aux_Datalogger_Flags.Set((int)4, Ajuste.Datalogger.DataloggerFlags.Auto_Reference == DataloggerFlagsType.DataloggerStartRefEnum.Speed);
+            aux_Datalogger_Flags.Set(4, Ajuste.Datalogger.DataloggerFlags.Auto_Reference == DataloggerFlagsType.DataloggerStartRefEnum.Speed);
             // StartMode takes two bits, written high bit first. Bit 1 of the value goes to flag 5
             // and bit 0 goes to flag 6. For example, mode 2 sets flag 5 only.
             BitArray aux_Start_Mode = new BitArray(new int[] { Convert.ToInt16(Ajuste.Datalogger.DataloggerFlags.StartMode) });
-            aux_Datalogger_Flags.Set((int)5, aux_Start_Mode[1]);
-            aux_Datalogger_Flags.Set((int)6, aux_Start_Mode[0]);
-            aux_Datalogger_Flags.Set((int)7, Ajuste.Datalogger.DataloggerFlags.ExportMap_EN);
-            aux_Datalogger_Flags.Set((int)8, Ajuste.Datalogger.DataloggerFlags.SwitchInv);
-            aux_Datalogger_Flags.Set((int)9, Ajuste.Datalogger.DataloggerFlags.AutoErase_EN);
+            aux_Datalogger_Flags.Set(5, aux_Start_Mode[1]);
+            aux_Datalogger_Flags.Set(6, aux_Start_Mode[0]);
+            aux_Datalogger_Flags.Set(7, Ajuste.Datalogger.DataloggerFlags.ExportMap_EN);
+            aux_Datalogger_Flags.Set(8, Ajuste.Datalogger.DataloggerFlags.SwitchInv);
+            aux_Datalogger_Flags.Set(9, Ajuste.Datalogger.DataloggerFlags.AutoErase_EN);
             byte[] _Datalogger_Flags = BitMisc.FromReverseBitArray(aux_Datalogger_Flags);
             buffer.Add(_Datalogger_Flags);
             return buffer;
@@ -329,10 +329,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // end. NaN passes every test, so it is written as zero first.
                 if (double.IsNaN(aux_min_value)) aux_min_value = 0;
                 if (double.IsNaN(aux_max_value)) aux_max_value = 0;
-                if (aux_min_value < (double)short.MinValue) aux_min_value = (double)short.MinValue;
-                if (aux_min_value > (double)short.MaxValue) aux_min_value = (double)short.MaxValue;
-                if (aux_max_value < (double)short.MinValue) aux_max_value = (double)short.MinValue;
-                if (aux_max_value > (double)short.MaxValue) aux_max_value = (double)short.MaxValue;
+                if (aux_min_value < short.MinValue) aux_min_value = short.MinValue;
+                if (aux_min_value > short.MaxValue) aux_min_value = short.MaxValue;
+                if (aux_max_value < short.MinValue) aux_max_value = short.MinValue;
+                if (aux_max_value > short.MaxValue) aux_max_value = short.MaxValue;
 
 
                 // The limits go out in raw units, so they must be scaled back per ChannelID when
@@ -374,15 +374,15 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // This flag word is 32 bits wide, unlike most others here, which are 16. Bits 5 to 31
             // stay zero.
             BitArray aux_Leds_Flags = new BitArray(32, false);
-            aux_Leds_Flags.Set((int)0, Ajuste.LedsConfig.LedsFlags.LedBarRPM_EN);
+            aux_Leds_Flags.Set(0, Ajuste.LedsConfig.LedsFlags.LedBarRPM_EN);
             // Convert.ToByte throws if the mode is above 255. Only the two low bits are used,
             // again swapped: bit 1 goes to flag 1 and bit 0 goes to flag 2.
             BitArray aux_Mode = new BitArray(new byte[] { Convert.ToByte(Ajuste.LedsConfig.LedsFlags.LedBarRPM_Mode) });
-            aux_Leds_Flags.Set((int)1, aux_Mode[1]);
-            aux_Leds_Flags.Set((int)2, aux_Mode[0]);
+            aux_Leds_Flags.Set(1, aux_Mode[1]);
+            aux_Leds_Flags.Set(2, aux_Mode[0]);
             BitArray aux_Mode_Alert = new BitArray(new byte[] { Convert.ToByte(Ajuste.LedsConfig.LedsFlags.LedBarRPM_Alert_Mode) });
-            aux_Leds_Flags.Set((int)3, aux_Mode_Alert[1]);
-            aux_Leds_Flags.Set((int)4, aux_Mode_Alert[0]);
+            aux_Leds_Flags.Set(3, aux_Mode_Alert[1]);
+            aux_Leds_Flags.Set(4, aux_Mode_Alert[0]);
             byte[] _Leds_Flags = BitMisc.FromReverseBitArray(aux_Leds_Flags);
             buffer.Add(_Leds_Flags);
             return buffer;
@@ -406,9 +406,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // ColorMode takes two bits with the high bit first: bit 1 of the value goes to flag 0
             // and bit 0 goes to flag 1. Higher bits of the mode are dropped.
             BitArray aux_ColorMode = new BitArray(new byte[]{ Convert.ToByte(ledSideFlags.ColorMode)});
-            aux_Leds_Side_Flags.Set((int)0, aux_ColorMode[1]);
-            aux_Leds_Side_Flags.Set((int)1, aux_ColorMode[0]);
-            aux_Leds_Side_Flags.Set((int)2, ledSideFlags.Enabled);
+            aux_Leds_Side_Flags.Set(0, aux_ColorMode[1]);
+            aux_Leds_Side_Flags.Set(1, aux_ColorMode[0]);
+            aux_Leds_Side_Flags.Set(2, ledSideFlags.Enabled);
                 //3 Reserved
                 //4 Reserved
                 //5 Reserved
@@ -468,8 +468,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             ByteArray buffer = new ByteArray();
             // This is a 32-bit flag word. Only bits 0 and 1 carry settings.
             BitArray aux_Security_Flags = new BitArray(32, false);
-            aux_Security_Flags.Set((int)0, Ajuste.SecurityConfig.SecurityFlags.SerialNr_Lock);
-            aux_Security_Flags.Set((int)1, Ajuste.SecurityConfig.SecurityFlags.Tuner_Enabled);
+            aux_Security_Flags.Set(0, Ajuste.SecurityConfig.SecurityFlags.SerialNr_Lock);
+            aux_Security_Flags.Set(1, Ajuste.SecurityConfig.SecurityFlags.Tuner_Enabled);
 
             byte[] _Fuel_Map_Flags_Info = BitMisc.FromReverseBitArray(aux_Security_Flags);
             buffer.Add(_Fuel_Map_Flags_Info);

@@ -28,8 +28,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
                 // TryParseEnum gets the current property as its fallback, so an unknown code from
                 // the block leaves the existing value in place.
-                inSensor.SensorType = (InSensor.SensorTypeEnum)Extensions.TryParseEnum(buffer.ToUShort(ref idx), inSensor.SensorType);
-                inSensor.MeasureType = (InSensor.MeasureTypeEnum)Extensions.TryParseEnum(buffer.ToUShort(ref idx), inSensor.MeasureType);
+                inSensor.SensorType = Extensions.TryParseEnum(buffer.ToUShort(ref idx), inSensor.SensorType);
+                inSensor.MeasureType = Extensions.TryParseEnum(buffer.ToUShort(ref idx), inSensor.MeasureType);
 
                 inSensor.OffSet = buffer.ToShort(ref idx);
 
@@ -44,13 +44,13 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // IN_SENSOR_SIZE is at most 32.
                 LineaTable_SetData(inSensor, buffer.SubArrayFromRefIdx(ref idx, 128));
                 inSensor.LineaTableSize = buffer.ToShort(ref idx);
-                inSensor.AvrgPoints = (Byte)buffer[idx++];
-                inSensor.DeltaPercentSamples = (Byte)buffer[idx++];
+                inSensor.AvrgPoints = buffer[idx++];
+                inSensor.DeltaPercentSamples = buffer[idx++];
                 inSensor.DigitalTriggerHi = buffer.ToUShort(ref idx);
                 inSensor.DigitalTriggerLo = buffer.ToUShort(ref idx);
                 inSensor.FreqMult = buffer.ToUShort(ref idx);
                 inSensor.FreqDiv = buffer.ToUShort(ref idx);
-                inSensor.DigitalConfig = (InSensor.DigitalConfigEnum)Extensions.TryParseEnum(buffer.ToUShort(ref idx), inSensor.DigitalConfig);
+                inSensor.DigitalConfig = Extensions.TryParseEnum(buffer.ToUShort(ref idx), inSensor.DigitalConfig);
                 // Text fields are fixed width (3, 21 and 8 bytes). Every NUL is stripped, not only
                 // the trailing padding, so a field full of zeros becomes an empty string.
                 inSensor.SensorUnit = Strings.GetString(buffer.SubArrayFromRefIdx(ref idx, 3).ToArray()).Replace("\0", "");
@@ -85,7 +85,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // Fewer than 16 bits means fewer than two bytes arrived, and the indices up to 10
             // below would not all be present.
-            if (bits.Count < (int)16)
+            if (bits.Count < 16)
                 throw new InvalidOperationException("Buffer de tamanho inválido.");
 
             Byte[] b = new Byte[1];
@@ -95,7 +95,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             BitArray lsba = new BitArray(new Boolean[] { bits.Get(1), bits.Get(0) });
             lsba.CopyTo(b, 0);
 
-            inSensor.ChConfig.ChMode = (ChConfigFlagsType.ChModeEnum)FTManager_Bll.Util.Extensions.TryParseEnum(b[0], inSensor.ChConfig.ChMode);
+            inSensor.ChConfig.ChMode = b[0].TryParseEnum(inSensor.ChConfig.ChMode);
 
             inSensor.ChConfig.LineaTableEnabled = bits[2];
 
@@ -107,7 +107,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             lsba = new BitArray(new Boolean[] { bits.Get(4), bits.Get(3) });
             lsba.CopyTo(b, 0);
 
-            inSensor.ChConfig.ChOffSet = (ChConfigFlagsType.ChOffSetEnum)FTManager_Bll.Util.Extensions.TryParseEnum(b[0], inSensor.ChConfig.ChOffSet);
+            inSensor.ChConfig.ChOffSet = b[0].TryParseEnum(inSensor.ChConfig.ChOffSet);
 
             inSensor.ChConfig.MaxMinEnabled = bits[5];
             inSensor.ChConfig.PercentMode = bits[6];
@@ -136,7 +136,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             for (int i = 0; i < InSensorLineaTable.IN_SENSOR_SIZE; i++)
             {
-                InSensorLineaItem linhaItem = new InSensorLineaItem(valores[i], (Double)buffer.ToShort(ref idx));
+                InSensorLineaItem linhaItem = new InSensorLineaItem(valores[i], buffer.ToShort(ref idx));
                 inSensor.LineaTable.Tabela.Add(linhaItem);
             }
         }
@@ -153,16 +153,16 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 int idx = 0;
 
                 InterfaceFlags_SetData(buffer.SubArrayFromRefIdx(ref idx, 4));
-                Ajuste.Interface.BuzzerVolume_Interface = (Int16)buffer.ToShort(ref idx);
-                Ajuste.Interface.BuzzerVolume_Alertas = (Int16)buffer.ToShort(ref idx);
-                Ajuste.Interface.BackLight_Day = (Int16)buffer.ToShort(ref idx);
-                Ajuste.Interface.BackLight_Night = (Int16)buffer.ToShort(ref idx);
-                Ajuste.Interface.UnitPress = (Int16)buffer.ToShort(ref idx);
-                Ajuste.Interface.UnitTemp = (Int16)buffer.ToShort(ref idx);
-                Ajuste.Interface.UnitLambda = (Int16)buffer.ToShort(ref idx);
-                Ajuste.Interface.UnitSpeed = (Int16)buffer.ToShort(ref idx);
-                Ajuste.Interface.StartScreen = (Int16)buffer.ToShort(ref idx);
-                Ajuste.Interface.DashRPM_BarLimit = (Int16)buffer.ToShort(ref idx);
+                Ajuste.Interface.BuzzerVolume_Interface = buffer.ToShort(ref idx);
+                Ajuste.Interface.BuzzerVolume_Alertas = buffer.ToShort(ref idx);
+                Ajuste.Interface.BackLight_Day = buffer.ToShort(ref idx);
+                Ajuste.Interface.BackLight_Night = buffer.ToShort(ref idx);
+                Ajuste.Interface.UnitPress = buffer.ToShort(ref idx);
+                Ajuste.Interface.UnitTemp = buffer.ToShort(ref idx);
+                Ajuste.Interface.UnitLambda = buffer.ToShort(ref idx);
+                Ajuste.Interface.UnitSpeed = buffer.ToShort(ref idx);
+                Ajuste.Interface.StartScreen = buffer.ToShort(ref idx);
+                Ajuste.Interface.DashRPM_BarLimit = buffer.ToShort(ref idx);
 
                 // The number of records read comes from the model's array, not from the buffer or
                 // Dash_Qtty, which is read later.
@@ -171,11 +171,11 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                     DashItem_SetData(Ajuste.Interface.DashItems[i], buffer.SubArrayFromRefIdx(ref idx, InterfaceDashItem.SIZE_BYTES));
                 }
 
-                Ajuste.Interface.DemoTime = (Int16)buffer.ToShort(ref idx);
+                Ajuste.Interface.DemoTime = buffer.ToShort(ref idx);
                 // A 4-byte text field with all NULs removed.
                 Ajuste.Interface.FuelFlowUnit = FTManager_Bll.Util.Strings.GetString(buffer.SubArrayFromRefIdx(ref idx, 4).ToArray()).Replace("\0", "");
-                Ajuste.Interface.Dash_Qtty = (Int16)buffer.ToShort(ref idx);
-                Ajuste.Interface.UnitFlow = (Int16)buffer.ToShort(ref idx);
+                Ajuste.Interface.Dash_Qtty = buffer.ToShort(ref idx);
+                Ajuste.Interface.UnitFlow = buffer.ToShort(ref idx);
             }
             catch (Exception e)
             {
@@ -194,17 +194,17 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             interfaceDashItem.Row = buffer.ToShort(ref idx);
             interfaceDashItem.Column = buffer.ToShort(ref idx);
-            interfaceDashItem.ComponentType = (InterfaceDashItem.ComponentTypeEnum)FTManager_Bll.Util.Extensions.TryParseEnum(buffer.ToUShort(ref idx), interfaceDashItem.ComponentType);
-            interfaceDashItem.DashItem = (InterfaceDashItem.DashItemsEnum)FTManager_Bll.Util.Extensions.TryParseEnum(buffer.ToUShort(ref idx), interfaceDashItem.DashItem);
+            interfaceDashItem.ComponentType = FTManager_Bll.Util.Extensions.TryParseEnum(buffer.ToUShort(ref idx), interfaceDashItem.ComponentType);
+            interfaceDashItem.DashItem = FTManager_Bll.Util.Extensions.TryParseEnum(buffer.ToUShort(ref idx), interfaceDashItem.DashItem);
             // This value is read so that the position moves past its two bytes. Removing the read
             // would shift ExibMin and every later field.
             int unitMeasure = buffer.ToShort(ref idx);
-            interfaceDashItem.ExibMin = (Int16)buffer.ToShort(ref idx);
-            interfaceDashItem.ExibMax = (Int16)buffer.ToShort(ref idx);
-            interfaceDashItem.AlarmType = (InterfaceDashItem.AlarmTypeEnum)FTManager_Bll.Util.Extensions.TryParseEnum(buffer.ToUShort(ref idx), interfaceDashItem.AlarmType);
-            interfaceDashItem.AlarmMin = (Int16)buffer.ToShort(ref idx);
-            interfaceDashItem.AlarmMax = (Int16)buffer.ToShort(ref idx);
-            interfaceDashItem.CautionValue = (Int16)buffer.ToShort(ref idx);
+            interfaceDashItem.ExibMin = buffer.ToShort(ref idx);
+            interfaceDashItem.ExibMax = buffer.ToShort(ref idx);
+            interfaceDashItem.AlarmType = FTManager_Bll.Util.Extensions.TryParseEnum(buffer.ToUShort(ref idx), interfaceDashItem.AlarmType);
+            interfaceDashItem.AlarmMin = buffer.ToShort(ref idx);
+            interfaceDashItem.AlarmMax = buffer.ToShort(ref idx);
+            interfaceDashItem.CautionValue = buffer.ToShort(ref idx);
         }
 
         /// <summary>
@@ -223,7 +223,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             BitArray lsba = new BitArray(new Boolean[] { bits.Get(1), bits.Get(0) });
             lsba.CopyTo(b, 0);
 
-            Ajuste.Interface.InterfaceFlags.BuzzerMode = (InterfaceFlagsType.BuzzerModeEnum)Extensions.TryParseEnum(b[0], Ajuste.Interface.InterfaceFlags.BuzzerMode);
+            Ajuste.Interface.InterfaceFlags.BuzzerMode = b[0].TryParseEnum(Ajuste.Interface.InterfaceFlags.BuzzerMode);
 
             Ajuste.Interface.InterfaceFlags.WizardExec = bits[4];
             Ajuste.Interface.InterfaceFlags.TpsCalExec = bits[5];
@@ -236,7 +236,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // gives 1.
             lsba = new BitArray(new Boolean[] { bits.Get(11), bits.Get(10), bits.Get(9) });
             lsba.CopyTo(b, 0);
-            Ajuste.Interface.InterfaceFlags.BackLightMode = (InterfaceFlagsType.BackLightModeEnum)Extensions.TryParseEnum(b[0], Ajuste.Interface.InterfaceFlags.BackLightMode);
+            Ajuste.Interface.InterfaceFlags.BackLightMode = b[0].TryParseEnum(Ajuste.Interface.InterfaceFlags.BackLightMode);
 
             Ajuste.Interface.InterfaceFlags.DayNight_Switch_Inv = bits[12];
             Ajuste.Interface.InterfaceFlags.DashBtn_Switch_Inv = bits[13];
@@ -315,7 +315,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 CanEgt8_B_Channels_SetData(buffer.SubArrayFromRefIdx(ref idx, 16));
                 CanKeyPad_8_Channels_SetData(buffer.SubArrayFromRefIdx(ref idx, 16));
                 CanGMLan_EN_SetData(buffer.SubArrayFromRefIdx(ref idx, 128));
-                Ajuste.CanConfig.CanOemVehicle = (CanSettings.CanOemVehicleEnum)Extensions.TryParseEnum(buffer.ToUShort(ref idx), Ajuste.CanConfig.CanOemVehicle);
+                Ajuste.CanConfig.CanOemVehicle = Extensions.TryParseEnum(buffer.ToUShort(ref idx), Ajuste.CanConfig.CanOemVehicle);
 
                 CanKeyPad_4_Channels_SetData(buffer.SubArrayFromRefIdx(ref idx, 8));
                 CanKeyPad_5_Channels_SetData(buffer.SubArrayFromRefIdx(ref idx, 10));
@@ -353,7 +353,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             BitArray lsba = new BitArray(new Boolean[] { bits.Get(7), bits.Get(6), bits.Get(5) });
             lsba.CopyTo(b, 0);
 
-            Ajuste.CanConfig.CanFlags.CAN_B_Mode = (CanSettings.CanOperationModeEnum)Extensions.TryParseEnum(b[0], Ajuste.CanConfig.CanFlags.CAN_B_Mode);
+            Ajuste.CanConfig.CanFlags.CAN_B_Mode = b[0].TryParseEnum(Ajuste.CanConfig.CanFlags.CAN_B_Mode);
 
             Ajuste.CanConfig.CanFlags.CAN_A_Broadcast_Simple = bits[10];
             Ajuste.CanConfig.CanFlags.CAN_A_Broadcast_EN = bits[11];
@@ -363,7 +363,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             lsba = new BitArray(new Boolean[] { bits.Get(15), bits.Get(14), bits.Get(13) });
             lsba.CopyTo(b, 0);
-            Ajuste.CanConfig.CanFlags.CAN_A_Mode = (CanSettings.CanOperationModeEnum)Extensions.TryParseEnum(b[0], Ajuste.CanConfig.CanFlags.CAN_A_Mode);
+            Ajuste.CanConfig.CanFlags.CAN_A_Mode = b[0].TryParseEnum(Ajuste.CanConfig.CanFlags.CAN_A_Mode);
         }
 
         /// <summary>
@@ -425,28 +425,28 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         {
             int idx = 0;
 
-            Ajuste.CanConfig.CanEgt_A_Channels.Channel_1 = (InSensor.MeasureTypeEnum)Extensions.TryParseEnum(buffer.ToUShort(ref idx), Ajuste.CanConfig.CanEgt_A_Channels.Channel_1);
-            Ajuste.CanConfig.CanEgt_A_Channels.Channel_2 = (InSensor.MeasureTypeEnum)Extensions.TryParseEnum(buffer.ToUShort(ref idx), Ajuste.CanConfig.CanEgt_A_Channels.Channel_2);
-            Ajuste.CanConfig.CanEgt_A_Channels.Channel_3 = (InSensor.MeasureTypeEnum)Extensions.TryParseEnum(buffer.ToUShort(ref idx), Ajuste.CanConfig.CanEgt_A_Channels.Channel_3);
-            Ajuste.CanConfig.CanEgt_A_Channels.Channel_4 = (InSensor.MeasureTypeEnum)Extensions.TryParseEnum(buffer.ToUShort(ref idx), Ajuste.CanConfig.CanEgt_A_Channels.Channel_4);
-            Ajuste.CanConfig.CanEgt_A_Channels.Channel_5 = (InSensor.MeasureTypeEnum)Extensions.TryParseEnum(buffer.ToUShort(ref idx), Ajuste.CanConfig.CanEgt_A_Channels.Channel_5);
-            Ajuste.CanConfig.CanEgt_A_Channels.Channel_6 = (InSensor.MeasureTypeEnum)Extensions.TryParseEnum(buffer.ToUShort(ref idx), Ajuste.CanConfig.CanEgt_A_Channels.Channel_6);
-            Ajuste.CanConfig.CanEgt_A_Channels.Channel_7 = (InSensor.MeasureTypeEnum)Extensions.TryParseEnum(buffer.ToUShort(ref idx), Ajuste.CanConfig.CanEgt_A_Channels.Channel_7);
-            Ajuste.CanConfig.CanEgt_A_Channels.Channel_8 = (InSensor.MeasureTypeEnum)Extensions.TryParseEnum(buffer.ToUShort(ref idx), Ajuste.CanConfig.CanEgt_A_Channels.Channel_8);
+            Ajuste.CanConfig.CanEgt_A_Channels.Channel_1 = Extensions.TryParseEnum(buffer.ToUShort(ref idx), Ajuste.CanConfig.CanEgt_A_Channels.Channel_1);
+            Ajuste.CanConfig.CanEgt_A_Channels.Channel_2 = Extensions.TryParseEnum(buffer.ToUShort(ref idx), Ajuste.CanConfig.CanEgt_A_Channels.Channel_2);
+            Ajuste.CanConfig.CanEgt_A_Channels.Channel_3 = Extensions.TryParseEnum(buffer.ToUShort(ref idx), Ajuste.CanConfig.CanEgt_A_Channels.Channel_3);
+            Ajuste.CanConfig.CanEgt_A_Channels.Channel_4 = Extensions.TryParseEnum(buffer.ToUShort(ref idx), Ajuste.CanConfig.CanEgt_A_Channels.Channel_4);
+            Ajuste.CanConfig.CanEgt_A_Channels.Channel_5 = Extensions.TryParseEnum(buffer.ToUShort(ref idx), Ajuste.CanConfig.CanEgt_A_Channels.Channel_5);
+            Ajuste.CanConfig.CanEgt_A_Channels.Channel_6 = Extensions.TryParseEnum(buffer.ToUShort(ref idx), Ajuste.CanConfig.CanEgt_A_Channels.Channel_6);
+            Ajuste.CanConfig.CanEgt_A_Channels.Channel_7 = Extensions.TryParseEnum(buffer.ToUShort(ref idx), Ajuste.CanConfig.CanEgt_A_Channels.Channel_7);
+            Ajuste.CanConfig.CanEgt_A_Channels.Channel_8 = Extensions.TryParseEnum(buffer.ToUShort(ref idx), Ajuste.CanConfig.CanEgt_A_Channels.Channel_8);
         }
 
         private void CanEgt8_B_Channels_SetData(ByteArray buffer)
         {
             int idx = 0;
 
-            Ajuste.CanConfig.CanEgt_B_Channels.Channel_1 = (InSensor.MeasureTypeEnum)Extensions.TryParseEnum(buffer.ToUShort(ref idx), Ajuste.CanConfig.CanEgt_B_Channels.Channel_1);
-            Ajuste.CanConfig.CanEgt_B_Channels.Channel_2 = (InSensor.MeasureTypeEnum)Extensions.TryParseEnum(buffer.ToUShort(ref idx), Ajuste.CanConfig.CanEgt_B_Channels.Channel_2);
-            Ajuste.CanConfig.CanEgt_B_Channels.Channel_3 = (InSensor.MeasureTypeEnum)Extensions.TryParseEnum(buffer.ToUShort(ref idx), Ajuste.CanConfig.CanEgt_B_Channels.Channel_3);
-            Ajuste.CanConfig.CanEgt_B_Channels.Channel_4 = (InSensor.MeasureTypeEnum)Extensions.TryParseEnum(buffer.ToUShort(ref idx), Ajuste.CanConfig.CanEgt_B_Channels.Channel_4);
-            Ajuste.CanConfig.CanEgt_B_Channels.Channel_5 = (InSensor.MeasureTypeEnum)Extensions.TryParseEnum(buffer.ToUShort(ref idx), Ajuste.CanConfig.CanEgt_B_Channels.Channel_5);
-            Ajuste.CanConfig.CanEgt_B_Channels.Channel_6 = (InSensor.MeasureTypeEnum)Extensions.TryParseEnum(buffer.ToUShort(ref idx), Ajuste.CanConfig.CanEgt_B_Channels.Channel_6);
-            Ajuste.CanConfig.CanEgt_B_Channels.Channel_7 = (InSensor.MeasureTypeEnum)Extensions.TryParseEnum(buffer.ToUShort(ref idx), Ajuste.CanConfig.CanEgt_B_Channels.Channel_7);
-            Ajuste.CanConfig.CanEgt_B_Channels.Channel_8 = (InSensor.MeasureTypeEnum)Extensions.TryParseEnum(buffer.ToUShort(ref idx), Ajuste.CanConfig.CanEgt_B_Channels.Channel_8);
+            Ajuste.CanConfig.CanEgt_B_Channels.Channel_1 = Extensions.TryParseEnum(buffer.ToUShort(ref idx), Ajuste.CanConfig.CanEgt_B_Channels.Channel_1);
+            Ajuste.CanConfig.CanEgt_B_Channels.Channel_2 = Extensions.TryParseEnum(buffer.ToUShort(ref idx), Ajuste.CanConfig.CanEgt_B_Channels.Channel_2);
+            Ajuste.CanConfig.CanEgt_B_Channels.Channel_3 = Extensions.TryParseEnum(buffer.ToUShort(ref idx), Ajuste.CanConfig.CanEgt_B_Channels.Channel_3);
+            Ajuste.CanConfig.CanEgt_B_Channels.Channel_4 = Extensions.TryParseEnum(buffer.ToUShort(ref idx), Ajuste.CanConfig.CanEgt_B_Channels.Channel_4);
+            Ajuste.CanConfig.CanEgt_B_Channels.Channel_5 = Extensions.TryParseEnum(buffer.ToUShort(ref idx), Ajuste.CanConfig.CanEgt_B_Channels.Channel_5);
+            Ajuste.CanConfig.CanEgt_B_Channels.Channel_6 = Extensions.TryParseEnum(buffer.ToUShort(ref idx), Ajuste.CanConfig.CanEgt_B_Channels.Channel_6);
+            Ajuste.CanConfig.CanEgt_B_Channels.Channel_7 = Extensions.TryParseEnum(buffer.ToUShort(ref idx), Ajuste.CanConfig.CanEgt_B_Channels.Channel_7);
+            Ajuste.CanConfig.CanEgt_B_Channels.Channel_8 = Extensions.TryParseEnum(buffer.ToUShort(ref idx), Ajuste.CanConfig.CanEgt_B_Channels.Channel_8);
         }
 
         /// <summary>
@@ -457,40 +457,40 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         {
             int idx = 0;
 
-            Ajuste.CanConfig.CanEgt4_A_Channels.Channel_1 = (InSensor.MeasureTypeEnum)Extensions.TryParseEnum(buffer.ToUShort(ref idx), Ajuste.CanConfig.CanEgt4_A_Channels.Channel_1);
-            Ajuste.CanConfig.CanEgt4_A_Channels.Channel_2 = (InSensor.MeasureTypeEnum)Extensions.TryParseEnum(buffer.ToUShort(ref idx), Ajuste.CanConfig.CanEgt4_A_Channels.Channel_2);
-            Ajuste.CanConfig.CanEgt4_A_Channels.Channel_3 = (InSensor.MeasureTypeEnum)Extensions.TryParseEnum(buffer.ToUShort(ref idx), Ajuste.CanConfig.CanEgt4_A_Channels.Channel_3);
-            Ajuste.CanConfig.CanEgt4_A_Channels.Channel_4 = (InSensor.MeasureTypeEnum)Extensions.TryParseEnum(buffer.ToUShort(ref idx), Ajuste.CanConfig.CanEgt4_A_Channels.Channel_4);
+            Ajuste.CanConfig.CanEgt4_A_Channels.Channel_1 = Extensions.TryParseEnum(buffer.ToUShort(ref idx), Ajuste.CanConfig.CanEgt4_A_Channels.Channel_1);
+            Ajuste.CanConfig.CanEgt4_A_Channels.Channel_2 = Extensions.TryParseEnum(buffer.ToUShort(ref idx), Ajuste.CanConfig.CanEgt4_A_Channels.Channel_2);
+            Ajuste.CanConfig.CanEgt4_A_Channels.Channel_3 = Extensions.TryParseEnum(buffer.ToUShort(ref idx), Ajuste.CanConfig.CanEgt4_A_Channels.Channel_3);
+            Ajuste.CanConfig.CanEgt4_A_Channels.Channel_4 = Extensions.TryParseEnum(buffer.ToUShort(ref idx), Ajuste.CanConfig.CanEgt4_A_Channels.Channel_4);
         }
 
         private void CanEgt4_B_Channels_SetData(ByteArray buffer)
         {
             int idx = 0;
 
-            Ajuste.CanConfig.CanEgt4_B_Channels.Channel_1 = (InSensor.MeasureTypeEnum)Extensions.TryParseEnum(buffer.ToUShort(ref idx), Ajuste.CanConfig.CanEgt4_B_Channels.Channel_1);
-            Ajuste.CanConfig.CanEgt4_B_Channels.Channel_2 = (InSensor.MeasureTypeEnum)Extensions.TryParseEnum(buffer.ToUShort(ref idx), Ajuste.CanConfig.CanEgt4_B_Channels.Channel_2);
-            Ajuste.CanConfig.CanEgt4_B_Channels.Channel_3 = (InSensor.MeasureTypeEnum)Extensions.TryParseEnum(buffer.ToUShort(ref idx), Ajuste.CanConfig.CanEgt4_B_Channels.Channel_3);
-            Ajuste.CanConfig.CanEgt4_B_Channels.Channel_4 = (InSensor.MeasureTypeEnum)Extensions.TryParseEnum(buffer.ToUShort(ref idx), Ajuste.CanConfig.CanEgt4_B_Channels.Channel_4);
+            Ajuste.CanConfig.CanEgt4_B_Channels.Channel_1 = Extensions.TryParseEnum(buffer.ToUShort(ref idx), Ajuste.CanConfig.CanEgt4_B_Channels.Channel_1);
+            Ajuste.CanConfig.CanEgt4_B_Channels.Channel_2 = Extensions.TryParseEnum(buffer.ToUShort(ref idx), Ajuste.CanConfig.CanEgt4_B_Channels.Channel_2);
+            Ajuste.CanConfig.CanEgt4_B_Channels.Channel_3 = Extensions.TryParseEnum(buffer.ToUShort(ref idx), Ajuste.CanConfig.CanEgt4_B_Channels.Channel_3);
+            Ajuste.CanConfig.CanEgt4_B_Channels.Channel_4 = Extensions.TryParseEnum(buffer.ToUShort(ref idx), Ajuste.CanConfig.CanEgt4_B_Channels.Channel_4);
         }
 
         private void CanEgt4_C_Channels_SetData(ByteArray buffer)
         {
             int idx = 0;
 
-            Ajuste.CanConfig.CanEgt4_C_Channels.Channel_1 = (InSensor.MeasureTypeEnum)Extensions.TryParseEnum(buffer.ToUShort(ref idx), Ajuste.CanConfig.CanEgt4_C_Channels.Channel_1);
-            Ajuste.CanConfig.CanEgt4_C_Channels.Channel_2 = (InSensor.MeasureTypeEnum)Extensions.TryParseEnum(buffer.ToUShort(ref idx), Ajuste.CanConfig.CanEgt4_C_Channels.Channel_2);
-            Ajuste.CanConfig.CanEgt4_C_Channels.Channel_3 = (InSensor.MeasureTypeEnum)Extensions.TryParseEnum(buffer.ToUShort(ref idx), Ajuste.CanConfig.CanEgt4_C_Channels.Channel_3);
-            Ajuste.CanConfig.CanEgt4_C_Channels.Channel_4 = (InSensor.MeasureTypeEnum)Extensions.TryParseEnum(buffer.ToUShort(ref idx), Ajuste.CanConfig.CanEgt4_C_Channels.Channel_4);
+            Ajuste.CanConfig.CanEgt4_C_Channels.Channel_1 = Extensions.TryParseEnum(buffer.ToUShort(ref idx), Ajuste.CanConfig.CanEgt4_C_Channels.Channel_1);
+            Ajuste.CanConfig.CanEgt4_C_Channels.Channel_2 = Extensions.TryParseEnum(buffer.ToUShort(ref idx), Ajuste.CanConfig.CanEgt4_C_Channels.Channel_2);
+            Ajuste.CanConfig.CanEgt4_C_Channels.Channel_3 = Extensions.TryParseEnum(buffer.ToUShort(ref idx), Ajuste.CanConfig.CanEgt4_C_Channels.Channel_3);
+            Ajuste.CanConfig.CanEgt4_C_Channels.Channel_4 = Extensions.TryParseEnum(buffer.ToUShort(ref idx), Ajuste.CanConfig.CanEgt4_C_Channels.Channel_4);
         }
 
         private void CanEgt4_D_Channels_SetData(ByteArray buffer)
         {
             int idx = 0;
 
-            Ajuste.CanConfig.CanEgt4_D_Channels.Channel_1 = (InSensor.MeasureTypeEnum)Extensions.TryParseEnum(buffer.ToUShort(ref idx), Ajuste.CanConfig.CanEgt4_D_Channels.Channel_1);
-            Ajuste.CanConfig.CanEgt4_D_Channels.Channel_2 = (InSensor.MeasureTypeEnum)Extensions.TryParseEnum(buffer.ToUShort(ref idx), Ajuste.CanConfig.CanEgt4_D_Channels.Channel_2);
-            Ajuste.CanConfig.CanEgt4_D_Channels.Channel_3 = (InSensor.MeasureTypeEnum)Extensions.TryParseEnum(buffer.ToUShort(ref idx), Ajuste.CanConfig.CanEgt4_D_Channels.Channel_3);
-            Ajuste.CanConfig.CanEgt4_D_Channels.Channel_4 = (InSensor.MeasureTypeEnum)Extensions.TryParseEnum(buffer.ToUShort(ref idx), Ajuste.CanConfig.CanEgt4_D_Channels.Channel_4);
+            Ajuste.CanConfig.CanEgt4_D_Channels.Channel_1 = Extensions.TryParseEnum(buffer.ToUShort(ref idx), Ajuste.CanConfig.CanEgt4_D_Channels.Channel_1);
+            Ajuste.CanConfig.CanEgt4_D_Channels.Channel_2 = Extensions.TryParseEnum(buffer.ToUShort(ref idx), Ajuste.CanConfig.CanEgt4_D_Channels.Channel_2);
+            Ajuste.CanConfig.CanEgt4_D_Channels.Channel_3 = Extensions.TryParseEnum(buffer.ToUShort(ref idx), Ajuste.CanConfig.CanEgt4_D_Channels.Channel_3);
+            Ajuste.CanConfig.CanEgt4_D_Channels.Channel_4 = Extensions.TryParseEnum(buffer.ToUShort(ref idx), Ajuste.CanConfig.CanEgt4_D_Channels.Channel_4);
         }
     }
 }

@@ -198,18 +198,18 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // The raw 16-bit values follow the two flag blocks, in this fixed order.
             this.Ajuste.Config.AlertasFlags.ExcessRPM = buffer.ToShort(ref uRefIdx);
             // The raw value is in tenths, so 1234 becomes 123.4.
-            this.Ajuste.Config.AlertasFlags.InjectorOpenPrecent = (double)buffer.ToShort(ref uRefIdx) * 0.1;
+            this.Ajuste.Config.AlertasFlags.InjectorOpenPrecent = buffer.ToShort(ref uRefIdx) * 0.1;
             // Pressures are stored in thousandths, so 2500 becomes 2.5.
-            this.Ajuste.Config.AlertasFlags.MinOilPressRPM_Press = (double)buffer.ToShort(ref uRefIdx) * 0.001;
+            this.Ajuste.Config.AlertasFlags.MinOilPressRPM_Press = buffer.ToShort(ref uRefIdx) * 0.001;
             this.Ajuste.Config.AlertasFlags.MinOilPressRPM_RPM = buffer.ToShort(ref uRefIdx);
-            this.Ajuste.Config.AlertasFlags.ExcessMapPress = (double)buffer.ToShort(ref uRefIdx) * 0.001;
-            this.Ajuste.Config.AlertasFlags.HighOilPress = (double)buffer.ToShort(ref uRefIdx) * 0.001;
-            this.Ajuste.Config.AlertasFlags.LowOilPress = (double)buffer.ToShort(ref uRefIdx) * 0.001;
-            this.Ajuste.Config.AlertasFlags.LowFuelPress = (double)buffer.ToShort(ref uRefIdx) * 0.001;
+            this.Ajuste.Config.AlertasFlags.ExcessMapPress = buffer.ToShort(ref uRefIdx) * 0.001;
+            this.Ajuste.Config.AlertasFlags.HighOilPress = buffer.ToShort(ref uRefIdx) * 0.001;
+            this.Ajuste.Config.AlertasFlags.LowOilPress = buffer.ToShort(ref uRefIdx) * 0.001;
+            this.Ajuste.Config.AlertasFlags.LowFuelPress = buffer.ToShort(ref uRefIdx) * 0.001;
             // Temperature is stored in tenths, so 985 becomes 98.5.
-            this.Ajuste.Config.AlertasFlags.HighEngineTemp = (double)buffer.ToShort(ref uRefIdx) * 0.1;
-            this.Ajuste.Config.AlertasFlags.DifFuelPress_Press = (double)buffer.ToShort(ref uRefIdx) * 0.001;
-            this.Ajuste.Config.AlertasFlags.DifFuelPress_Error = (double)buffer.ToShort(ref uRefIdx) * 0.001;
+            this.Ajuste.Config.AlertasFlags.HighEngineTemp = buffer.ToShort(ref uRefIdx) * 0.1;
+            this.Ajuste.Config.AlertasFlags.DifFuelPress_Press = buffer.ToShort(ref uRefIdx) * 0.001;
+            this.Ajuste.Config.AlertasFlags.DifFuelPress_Error = buffer.ToShort(ref uRefIdx) * 0.001;
             // The value is stored in thousands, so 120 becomes 120000.
             this.Ajuste.Config.AlertasFlags.TurboOverspeed = buffer.ToShort(ref uRefIdx) * 1000;
         }

@@ -39,7 +39,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // each field on the reader it has now. The ratio is sent times 100, so a raw 350
                 // becomes 3.50.
                 for (int i = 0; i < Ajuste.Config.GearSpeedRatio_NEW.Length; i++)
-                    Ajuste.Config.GearSpeedRatio_NEW[i] = (double)buffer.ToUShort(ref bufIdx) * 0.01;        
+                    Ajuste.Config.GearSpeedRatio_NEW[i] = buffer.ToUShort(ref bufIdx) * 0.01;        
               
                 // Sent times 100 as well, so a raw 250 becomes 2.50.
                 for (int i = 0; i < Ajuste.Config.GearAnalogLevels_NEW.Length; i++)
@@ -415,7 +415,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             autoGearboxOutConfig.Inverted = bArray[1];
             autoGearboxOutConfig.Frequency = buffer.ToShort(ref bufIdx);
             // Ramp time is sent times 1000. A raw 500 becomes 0.5.
-            autoGearboxOutConfig.RampTime = (double)buffer.ToShort(ref bufIdx) * 0.001;
+            autoGearboxOutConfig.RampTime = buffer.ToShort(ref bufIdx) * 0.001;
         }
 
         /// <summary>

@@ -327,7 +327,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                     // Breakpoints are stored scaled; dividing by the type's conversion factor
                     // restores the unit. Repeated breakpoints are kept once, so the axis can end
                     // up shorter than the grid.
-                    double x = (double)matriz[0][i] / fCol;
+                    double x = matriz[0][i] / fCol;
                     if (!list.Contains(x)) list.Add(x);
                 }
                 ecuTable.Colunas = list;
@@ -335,7 +335,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 List<double> rowList = new List<double>();
                 for (int i = 1; i < matriz.Length; i++)
                 {
-                    double y = (double)matriz[i][0] / fRow;
+                    double y = matriz[i][0] / fRow;
                     if (!rowList.Contains(y)) rowList.Add(y);
                 }
                 ecuTable.Linhas = rowList;
@@ -349,11 +349,11 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                         // Each cell is keyed by its own breakpoint, and cells whose breakpoint is
                         // already a key are skipped, so only the first value for a repeated
                         // breakpoint is kept.
-                        if (!dictionarioColuna.ContainsKey((double)matriz[0][j] / fCol))
-                            dictionarioColuna.Add((double)matriz[0][j] / fCol, (double)matriz[i][j] / fVal);
+                        if (!dictionarioColuna.ContainsKey(matriz[0][j] / fCol))
+                            dictionarioColuna.Add(matriz[0][j] / fCol, matriz[i][j] / fVal);
                     }
-                    if (!dictionarioDados.ContainsKey((double)matriz[i][0] / fRow))
-                        dictionarioDados.Add((double)matriz[i][0] / fRow, dictionarioColuna);
+                    if (!dictionarioDados.ContainsKey(matriz[i][0] / fRow))
+                        dictionarioDados.Add(matriz[i][0] / fRow, dictionarioColuna);
                 }
                 ecuTable.Tabela = dictionarioDados;
             }

@@ -255,7 +255,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // The full two bytes are consumed whatever the parse outcome, so a value that
                 // cannot be parsed does not shift later fields. The current FuelType is passed in
                 // as the fallback value.
-                Ajuste.Config.FuelType = Extensions.TryParseEnum((int)buffer.ToShort(ref idx), Ajuste.Config.FuelType);
+                Ajuste.Config.FuelType = Extensions.TryParseEnum(buffer.ToShort(ref idx), Ajuste.Config.FuelType);
                 Ajuste.Config.ShiftAlertRPM = buffer.ToShort(ref idx);
 
                 for (int i = 0; i < Ajuste.Config.ShiftAlertRpmGear.Length; i++) Ajuste.Config.ShiftAlertRpmGear[i] = Convert.ToDouble(buffer.ToShort(ref idx));
@@ -264,7 +264,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 Ajuste.Config.LambdaClosedLoop_TpsIdleTarget = Convert.ToDouble(buffer.ToShort(ref idx)) * 0.001;
                 // Like FuelType, this enum always consumes two bytes and passes the current
                 // setting as the fallback.
-                Ajuste.Config.TwoStepSensor = Extensions.TryParseEnum((int)buffer.ToShort(ref idx), Ajuste.Config.TwoStepSensor);
+                Ajuste.Config.TwoStepSensor = Extensions.TryParseEnum(buffer.ToShort(ref idx), Ajuste.Config.TwoStepSensor);
                 Ajuste.Config.TwoStepSensorValue = Convert.ToDouble(buffer.ToShort(ref idx));
                 this.ProNitroFlags_SetData(buffer.SubArrayFromRefIdx(ref idx, 2));
                 Ajuste.Config.ProNitroTpsOnAbove = Convert.ToDouble(buffer.ToShort(ref idx)) * 0.1;
@@ -384,7 +384,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 Ajuste.Config.RPMBasedOut_RPM_Value = Convert.ToDouble(buffer.ToShort(ref idx));
                 Ajuste.Config.WSTGT_Target_PreLaunch = Convert.ToDouble(buffer.ToShort(ref idx)) * 0.001;
                 // The two-byte slot is consumed even when the value does not map to the enum.
-                Ajuste.Config.Accel_Filter_Level = Extensions.TryParseEnum((int)buffer.ToShort(ref idx), Ajuste.Config.Accel_Filter_Level);
+                Ajuste.Config.Accel_Filter_Level = Extensions.TryParseEnum(buffer.ToShort(ref idx), Ajuste.Config.Accel_Filter_Level);
                 Ajuste.Config.DiffCtrl_Speed_Max = Convert.ToDouble(buffer.ToShort(ref idx));
                 Ajuste.Config.LineLock_FREQ = Convert.ToDouble(buffer.ToShort(ref idx));
                 Ajuste.Config.CamSync_Teeth_Window = Convert.ToDouble(buffer.ToShort(ref idx));

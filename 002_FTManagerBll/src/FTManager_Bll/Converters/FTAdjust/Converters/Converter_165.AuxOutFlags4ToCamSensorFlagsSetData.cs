@@ -176,9 +176,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             VVTIFlags_SetData(vvti.VVTIFlags, buffer.SubArrayFromRefIdx(ref idx, 2));
             vvti.Output_Freq = buffer.ToShort(ref idx);
             // Duty values are stored in tenths, so a raw 455 becomes 45.5.
-            vvti.Duty_Min = (double)buffer.ToShort(ref idx) * 0.1;
-            vvti.Duty_Max = (double)buffer.ToShort(ref idx) * 0.1;
-            vvti.Duty_Base = (double)buffer.ToShort(ref idx) * 0.1;
+            vvti.Duty_Min = buffer.ToShort(ref idx) * 0.1;
+            vvti.Duty_Max = buffer.ToShort(ref idx) * 0.1;
+            vvti.Duty_Base = buffer.ToShort(ref idx) * 0.1;
             // Gains are stored in thousandths, so a raw 1250 becomes 1.25. Because the values are
             // signed shorts, the range is about -32.768 to 32.767.
             vvti.P_Gain = buffer.ToShort(ref idx) * 0.001;
@@ -210,8 +210,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 CamSyncSetupItem itemToAdd = new CamSyncSetupItem();
                 // Tooth positions are unsigned and stored in tenths, so a raw 125 becomes 12.5.
                 // The range is 0 to 6553.5.
-                itemToAdd.TeethStart = (double)buffer.ToUShort(ref idx) / 10D;
-                itemToAdd.TeethEnd = (double)buffer.ToUShort(ref idx) / 10D;
+                itemToAdd.TeethStart = buffer.ToUShort(ref idx) / 10D;
+                itemToAdd.TeethEnd = buffer.ToUShort(ref idx) / 10D;
                 camSyncTeethTable.Table.Add(x, itemToAdd);
             }
         }
@@ -223,11 +223,11 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         {
             int idx = 0;
             CamSensorFlags_SetData(camSensor.CamSensorFlags, buffer.SubArrayFromRefIdx(ref idx, 2));
-            camSensor.Sensor_Position = (double)buffer.ToShort(ref idx) * 0.1;
+            camSensor.Sensor_Position = buffer.ToShort(ref idx) * 0.1;
             // The window is read without scaling, unlike the position and tolerance, which are in
             // tenths.
-            camSensor.Sensor_Window = (double)buffer.ToShort(ref idx);
-            camSensor.Teeth_Tolerance = (double)buffer.ToShort(ref idx) * 0.1;
+            camSensor.Sensor_Window = buffer.ToShort(ref idx);
+            camSensor.Teeth_Tolerance = buffer.ToShort(ref idx) * 0.1;
             // The 32 bytes hold two unsigned shorts per entry, so they cover eight entries. This
             // matches the table capacity only if that constant is 8.
             CamSyncTeethTable_SetData(camSensor.Teeth_Table, buffer.SubArrayFromRefIdx(ref idx, 32));

@@ -213,21 +213,21 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // next bytes and advances dataIdx.
             Ajuste.Config.AlertasFlags.ExcessRPM = buffer.ToShort(ref dataIdx);
             // Raw tenths become a percentage. For example, a raw 755 gives 75.5.
-            Ajuste.Config.AlertasFlags.InjectorOpenPrecent = (((double)buffer.ToShort(ref dataIdx)) * 0.1);
+            Ajuste.Config.AlertasFlags.InjectorOpenPrecent = (buffer.ToShort(ref dataIdx) * 0.1);
             // Raw thousandths become pressure units. For example, a raw 2500 gives 2.5. The same
             // 0.001 scale is used for every pressure below.
-            Ajuste.Config.AlertasFlags.MinOilPressRPM_Press = (((double)buffer.ToShort(ref dataIdx)) * 0.001);
+            Ajuste.Config.AlertasFlags.MinOilPressRPM_Press = (buffer.ToShort(ref dataIdx) * 0.001);
             Ajuste.Config.AlertasFlags.MinOilPressRPM_RPM = buffer.ToShort(ref dataIdx);
 
-            Ajuste.Config.AlertasFlags.ExcessMapPress = (((double)buffer.ToShort(ref dataIdx)) * 0.001);
-            Ajuste.Config.AlertasFlags.HighOilPress = (((double)buffer.ToShort(ref dataIdx)) * 0.001);
-            Ajuste.Config.AlertasFlags.LowOilPress = (((double)buffer.ToShort(ref dataIdx)) * 0.001);
-            Ajuste.Config.AlertasFlags.LowFuelPress = (((double)buffer.ToShort(ref dataIdx)) * 0.001);
+            Ajuste.Config.AlertasFlags.ExcessMapPress = (buffer.ToShort(ref dataIdx) * 0.001);
+            Ajuste.Config.AlertasFlags.HighOilPress = (buffer.ToShort(ref dataIdx) * 0.001);
+            Ajuste.Config.AlertasFlags.LowOilPress = (buffer.ToShort(ref dataIdx) * 0.001);
+            Ajuste.Config.AlertasFlags.LowFuelPress = (buffer.ToShort(ref dataIdx) * 0.001);
             // Temperature is stored in tenths, so a raw 1050 gives 105.0.
-            Ajuste.Config.AlertasFlags.HighEngineTemp = (((double)buffer.ToShort(ref dataIdx)) * 0.1);
+            Ajuste.Config.AlertasFlags.HighEngineTemp = (buffer.ToShort(ref dataIdx) * 0.1);
 
-            Ajuste.Config.AlertasFlags.DifFuelPress_Press = (((double)buffer.ToShort(ref dataIdx)) * 0.001);
-            Ajuste.Config.AlertasFlags.DifFuelPress_Error = (((double)buffer.ToShort(ref dataIdx)) * 0.001);
+            Ajuste.Config.AlertasFlags.DifFuelPress_Press = (buffer.ToShort(ref dataIdx) * 0.001);
+            Ajuste.Config.AlertasFlags.DifFuelPress_Error = (buffer.ToShort(ref dataIdx) * 0.001);
 
             // This is integer multiplication. A short times 1000 stays within int range; 32767 ×
             // 1000 = 32,767,000. For example, a raw 120 gives 120000.

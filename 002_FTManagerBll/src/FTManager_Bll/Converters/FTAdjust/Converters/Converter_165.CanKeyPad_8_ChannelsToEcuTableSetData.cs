@@ -364,7 +364,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             string password = String.Empty;
             for (int i = 0; i < buffer.Count; i++)
             {
-                if (buffer[i] == (byte)0)
+                if (buffer[i] == 0)
                     break;
                 password += Convert.ToChar(buffer[i]).ToString();
             }

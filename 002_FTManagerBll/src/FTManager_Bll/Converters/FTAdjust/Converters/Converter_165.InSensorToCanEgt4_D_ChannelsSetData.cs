@@ -24,9 +24,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 int ptr = 0;
                 // Each enum is read as a raw ushort and only replaces the current value when it
                 // maps to a defined member. An unknown code leaves the previous setting in place.
-                inSensor.SensorType = (InSensor.SensorTypeEnum)((int)buffer.ToUShort(ref ptr)).
+                inSensor.SensorType = ((int)buffer.ToUShort(ref ptr)).
                     TryParseEnum<InSensor.SensorTypeEnum>(inSensor.SensorType);
-                inSensor.MeasureType = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref ptr)).
+                inSensor.MeasureType = ((int)buffer.ToUShort(ref ptr)).
                     TryParseEnum<InSensor.MeasureTypeEnum>(inSensor.MeasureType);
                 inSensor.OffSet = buffer.ToShort(ref ptr);
                 // The flags and the table are handed over as fixed slices taken with the shared
@@ -44,7 +44,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 inSensor.FreqMult = buffer.ToUShort(ref ptr);
                 inSensor.FreqDiv = buffer.ToUShort(ref ptr);
 
-                inSensor.DigitalConfig = (InSensor.DigitalConfigEnum)((int)buffer.ToUShort(ref ptr)).
+                inSensor.DigitalConfig = ((int)buffer.ToUShort(ref ptr)).
                     TryParseEnum<InSensor.DigitalConfigEnum>(inSensor.DigitalConfig);
                 // Text fields are fixed-width and padded with NULs, and every NUL is removed. A
                 // field that is all padding comes out as an empty string.
@@ -82,7 +82,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // has weight 2. For example, bit0=1 and bit1=0 gives mode 2.
             BitArray workMode = new BitArray(new bool[] { bit.Get(1), bit.Get(0) });
             workMode.CopyTo(bitMode, 0);
-            inSensor.ChConfig.ChMode = (ChConfigFlagsType.ChModeEnum)((int)bitMode[0]).TryParseEnum<ChConfigFlagsType.ChModeEnum>(inSensor.ChConfig.ChMode);
+            inSensor.ChConfig.ChMode = ((int)bitMode[0]).TryParseEnum<ChConfigFlagsType.ChModeEnum>(inSensor.ChConfig.ChMode);
             //LineaTable
             inSensor.ChConfig.LineaTableEnabled = bit[2];
             //OffSet
@@ -91,7 +91,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // values 0 to 3.
             BitArray workOffSet = new BitArray(new bool[] { bit.Get(4), bit.Get(3) });
             workOffSet.CopyTo(bitOffSet, 0);
-            inSensor.ChConfig.ChOffSet = (ChConfigFlagsType.ChOffSetEnum)((int)bitOffSet[0]).TryParseEnum<ChConfigFlagsType.ChOffSetEnum>(inSensor.ChConfig.ChOffSet);
+            inSensor.ChConfig.ChOffSet = ((int)bitOffSet[0]).TryParseEnum<ChConfigFlagsType.ChOffSetEnum>(inSensor.ChConfig.ChOffSet);
             //MaxMin
             inSensor.ChConfig.MaxMinEnabled = bit[5];
             //Percent Mode
@@ -173,14 +173,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             int ptr = 0;
             interfaceDashItem.Row = buffer.ToShort(ref ptr); ; 
             interfaceDashItem.Column = buffer.ToShort(ref ptr);
-            interfaceDashItem.ComponentType = (ComponentTypeEnum)((int)buffer.ToUShort(ref ptr)).
+            interfaceDashItem.ComponentType = ((int)buffer.ToUShort(ref ptr)).
                 TryParseEnum<ComponentTypeEnum>(interfaceDashItem.ComponentType);
-            interfaceDashItem.DashItem = (DashItemsEnum)((int)buffer.ToUShort(ref ptr)).
+            interfaceDashItem.DashItem = ((int)buffer.ToUShort(ref ptr)).
                 TryParseEnum<DashItemsEnum>(interfaceDashItem.DashItem);
             int sensorChannel = buffer.ToShort(ref ptr);
             interfaceDashItem.ExibMin = buffer.ToShort(ref ptr);
             interfaceDashItem.ExibMax = buffer.ToShort(ref ptr);
-            interfaceDashItem.AlarmType = (AlarmTypeEnum)((int)buffer.ToUShort(ref ptr)).
+            interfaceDashItem.AlarmType = ((int)buffer.ToUShort(ref ptr)).
                 TryParseEnum<AlarmTypeEnum>(interfaceDashItem.AlarmType);
             interfaceDashItem.AlarmMin = buffer.ToShort(ref ptr);
             interfaceDashItem.AlarmMax = buffer.ToShort(ref ptr);
@@ -199,7 +199,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // Two-bit buzzer mode: bit 1 has weight 1 and bit 0 has weight 2.
             BitArray workMode = new BitArray(new bool[] { bit.Get(1), bit.Get(0) });
             workMode.CopyTo(bitMode, 0);
-            Ajuste.Interface.InterfaceFlags.BuzzerMode = (InterfaceFlagsType.BuzzerModeEnum)((int)bitMode[0]).TryParseEnum<InterfaceFlagsType.BuzzerModeEnum>(Ajuste.Interface.InterfaceFlags.BuzzerMode);
+            Ajuste.Interface.InterfaceFlags.BuzzerMode = ((int)bitMode[0]).TryParseEnum<InterfaceFlagsType.BuzzerModeEnum>(Ajuste.Interface.InterfaceFlags.BuzzerMode);
             //WizardExec
             Ajuste.Interface.InterfaceFlags.WizardExec = bit[4];
             //TpsCalExec
@@ -216,7 +216,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // weight 4. For example, bits 9 and 11 set gives 5.
             BitArray workBackLight = new BitArray(new bool[] { bit.Get(11), bit.Get(10), bit.Get(9) });
             workBackLight.CopyTo(bitBackLight, 0);
-            Ajuste.Interface.InterfaceFlags.BackLightMode = (InterfaceFlagsType.BackLightModeEnum)((int)bitBackLight[0]).TryParseEnum<InterfaceFlagsType.BackLightModeEnum>(Ajuste.Interface.InterfaceFlags.BackLightMode);
+            Ajuste.Interface.InterfaceFlags.BackLightMode = ((int)bitBackLight[0]).TryParseEnum<InterfaceFlagsType.BackLightModeEnum>(Ajuste.Interface.InterfaceFlags.BackLightMode);
             //DayNight_Switch_Inv
             Ajuste.Interface.InterfaceFlags.DayNight_Switch_Inv = bit[12];
             //DashBtn_Switch_Inv
@@ -286,7 +286,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 CanEgt8_B_Channels_SetData(buffer.SubArrayFromRefIdx(ref ptr, 16));
                 CanKeyPad_8_Channels_SetData(buffer.SubArrayFromRefIdx(ref ptr, 16));
                 CanGMLan_EN_SetData(buffer.SubArrayFromRefIdx(ref ptr, 128));
-                Ajuste.CanConfig.CanOemVehicle = (CanSettings.CanOemVehicleEnum)((int)buffer.ToUShort(ref ptr)).
+                Ajuste.CanConfig.CanOemVehicle = ((int)buffer.ToUShort(ref ptr)).
                     TryParseEnum<CanSettings.CanOemVehicleEnum>(Ajuste.CanConfig.CanOemVehicle);
                 CanKeyPad_4_Channels_SetData(buffer.SubArrayFromRefIdx(ref ptr, 8));
                 CanKeyPad_5_Channels_SetData(buffer.SubArrayFromRefIdx(ref ptr, 10));
@@ -321,7 +321,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // Three-bit mode: bit 7 has weight 1, bit 6 has weight 2 and bit 5 has weight 4.
             BitArray workCanBMode = new BitArray(new bool[] { bit.Get(7), bit.Get(6), bit.Get(5) });
             workCanBMode.CopyTo(bitCanBMode, 0);
-            Ajuste.CanConfig.CanFlags.CAN_B_Mode = (CanSettings.CanOperationModeEnum)((int)bitCanBMode[0]).TryParseEnum<CanSettings.CanOperationModeEnum>(Ajuste.CanConfig.CanFlags.CAN_B_Mode);
+            Ajuste.CanConfig.CanFlags.CAN_B_Mode = ((int)bitCanBMode[0]).TryParseEnum<CanSettings.CanOperationModeEnum>(Ajuste.CanConfig.CanFlags.CAN_B_Mode);
             //CAN_A_Broadcast_Simple
             Ajuste.CanConfig.CanFlags.CAN_A_Broadcast_Simple = bit[10];
             //CAN_A_Broadcast_EN
@@ -334,7 +334,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // weight 4.
             BitArray workCanAMode = new BitArray(new bool[] { bit.Get(15), bit.Get(14), bit.Get(13) });
             workCanAMode.CopyTo(bitCanAMode, 0);
-            Ajuste.CanConfig.CanFlags.CAN_A_Mode = (CanSettings.CanOperationModeEnum)((int)bitCanAMode[0]).TryParseEnum<CanSettings.CanOperationModeEnum>(Ajuste.CanConfig.CanFlags.CAN_A_Mode);
+            Ajuste.CanConfig.CanFlags.CAN_A_Mode = ((int)bitCanAMode[0]).TryParseEnum<CanSettings.CanOperationModeEnum>(Ajuste.CanConfig.CanFlags.CAN_A_Mode);
         }
         /// <summary>
         /// This uses a plain BitArray, unlike the flag words, so bit i is bit (i mod 8) of byte
@@ -389,41 +389,41 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         private void CanEgt8_A_Channels_SetData(ByteArray buffer) //16
         {
             int ptr = 0;            //index
-            Ajuste.CanConfig.CanEgt_A_Channels.Channel_1 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref ptr)).
+            Ajuste.CanConfig.CanEgt_A_Channels.Channel_1 = ((int)buffer.ToUShort(ref ptr)).
                 TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanEgt_A_Channels.Channel_1);
-            Ajuste.CanConfig.CanEgt_A_Channels.Channel_2 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref ptr)).
+            Ajuste.CanConfig.CanEgt_A_Channels.Channel_2 = ((int)buffer.ToUShort(ref ptr)).
                 TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanEgt_A_Channels.Channel_2);
-            Ajuste.CanConfig.CanEgt_A_Channels.Channel_3 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref ptr)).
+            Ajuste.CanConfig.CanEgt_A_Channels.Channel_3 = ((int)buffer.ToUShort(ref ptr)).
                 TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanEgt_A_Channels.Channel_3);
-            Ajuste.CanConfig.CanEgt_A_Channels.Channel_4 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref ptr)).
+            Ajuste.CanConfig.CanEgt_A_Channels.Channel_4 = ((int)buffer.ToUShort(ref ptr)).
                 TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanEgt_A_Channels.Channel_4);
-            Ajuste.CanConfig.CanEgt_A_Channels.Channel_5 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref ptr)).
+            Ajuste.CanConfig.CanEgt_A_Channels.Channel_5 = ((int)buffer.ToUShort(ref ptr)).
                 TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanEgt_A_Channels.Channel_5);
-            Ajuste.CanConfig.CanEgt_A_Channels.Channel_6 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref ptr)).
+            Ajuste.CanConfig.CanEgt_A_Channels.Channel_6 = ((int)buffer.ToUShort(ref ptr)).
                 TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanEgt_A_Channels.Channel_6);
-            Ajuste.CanConfig.CanEgt_A_Channels.Channel_7 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref ptr)).
+            Ajuste.CanConfig.CanEgt_A_Channels.Channel_7 = ((int)buffer.ToUShort(ref ptr)).
                 TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanEgt_A_Channels.Channel_7);
-            Ajuste.CanConfig.CanEgt_A_Channels.Channel_8 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref ptr)).
+            Ajuste.CanConfig.CanEgt_A_Channels.Channel_8 = ((int)buffer.ToUShort(ref ptr)).
                 TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanEgt_A_Channels.Channel_8);
         }
         private void CanEgt8_B_Channels_SetData(ByteArray buffer) //16
         {
             int ptr = 0;            //index
-            Ajuste.CanConfig.CanEgt_B_Channels.Channel_1 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref ptr)).
+            Ajuste.CanConfig.CanEgt_B_Channels.Channel_1 = ((int)buffer.ToUShort(ref ptr)).
                 TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanEgt_B_Channels.Channel_1);
-            Ajuste.CanConfig.CanEgt_B_Channels.Channel_2 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref ptr)).
+            Ajuste.CanConfig.CanEgt_B_Channels.Channel_2 = ((int)buffer.ToUShort(ref ptr)).
                 TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanEgt_B_Channels.Channel_2);
-            Ajuste.CanConfig.CanEgt_B_Channels.Channel_3 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref ptr)).
+            Ajuste.CanConfig.CanEgt_B_Channels.Channel_3 = ((int)buffer.ToUShort(ref ptr)).
                 TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanEgt_B_Channels.Channel_3);
-            Ajuste.CanConfig.CanEgt_B_Channels.Channel_4 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref ptr)).
+            Ajuste.CanConfig.CanEgt_B_Channels.Channel_4 = ((int)buffer.ToUShort(ref ptr)).
                 TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanEgt_B_Channels.Channel_4);
-            Ajuste.CanConfig.CanEgt_B_Channels.Channel_5 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref ptr)).
+            Ajuste.CanConfig.CanEgt_B_Channels.Channel_5 = ((int)buffer.ToUShort(ref ptr)).
                 TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanEgt_B_Channels.Channel_5);
-            Ajuste.CanConfig.CanEgt_B_Channels.Channel_6 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref ptr)).
+            Ajuste.CanConfig.CanEgt_B_Channels.Channel_6 = ((int)buffer.ToUShort(ref ptr)).
                 TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanEgt_B_Channels.Channel_6);
-            Ajuste.CanConfig.CanEgt_B_Channels.Channel_7 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref ptr)).
+            Ajuste.CanConfig.CanEgt_B_Channels.Channel_7 = ((int)buffer.ToUShort(ref ptr)).
                 TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanEgt_B_Channels.Channel_7);
-            Ajuste.CanConfig.CanEgt_B_Channels.Channel_8 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref ptr)).
+            Ajuste.CanConfig.CanEgt_B_Channels.Channel_8 = ((int)buffer.ToUShort(ref ptr)).
                 TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanEgt_B_Channels.Channel_8);
         }
 
@@ -434,51 +434,51 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         private void CanEgt4_A_Channels_SetData(ByteArray buffer) //8
         {
             int ptr = 0;            //index
-            Ajuste.CanConfig.CanEgt4_A_Channels.Channel_1 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref ptr)).
+            Ajuste.CanConfig.CanEgt4_A_Channels.Channel_1 = ((int)buffer.ToUShort(ref ptr)).
                 TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanEgt4_A_Channels.Channel_1);
-            Ajuste.CanConfig.CanEgt4_A_Channels.Channel_2 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref ptr)).
+            Ajuste.CanConfig.CanEgt4_A_Channels.Channel_2 = ((int)buffer.ToUShort(ref ptr)).
                 TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanEgt4_A_Channels.Channel_2);
-            Ajuste.CanConfig.CanEgt4_A_Channels.Channel_3 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref ptr)).
+            Ajuste.CanConfig.CanEgt4_A_Channels.Channel_3 = ((int)buffer.ToUShort(ref ptr)).
                 TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanEgt4_A_Channels.Channel_3);
-            Ajuste.CanConfig.CanEgt4_A_Channels.Channel_4 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref ptr)).
+            Ajuste.CanConfig.CanEgt4_A_Channels.Channel_4 = ((int)buffer.ToUShort(ref ptr)).
                 TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanEgt4_A_Channels.Channel_4);
         }
         private void CanEgt4_B_Channels_SetData(ByteArray buffer) //8
         {
             int ptr = 0;            //index
-            Ajuste.CanConfig.CanEgt4_B_Channels.Channel_1 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref ptr)).
+            Ajuste.CanConfig.CanEgt4_B_Channels.Channel_1 = ((int)buffer.ToUShort(ref ptr)).
                 TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanEgt4_B_Channels.Channel_1);
-            Ajuste.CanConfig.CanEgt4_B_Channels.Channel_2 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref ptr)).
+            Ajuste.CanConfig.CanEgt4_B_Channels.Channel_2 = ((int)buffer.ToUShort(ref ptr)).
                 TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanEgt4_B_Channels.Channel_2);
-            Ajuste.CanConfig.CanEgt4_B_Channels.Channel_3 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref ptr)).
+            Ajuste.CanConfig.CanEgt4_B_Channels.Channel_3 = ((int)buffer.ToUShort(ref ptr)).
                 TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanEgt4_B_Channels.Channel_3);
-            Ajuste.CanConfig.CanEgt4_B_Channels.Channel_4 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref ptr)).
+            Ajuste.CanConfig.CanEgt4_B_Channels.Channel_4 = ((int)buffer.ToUShort(ref ptr)).
                 TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanEgt4_B_Channels.Channel_4);
         }
         private void CanEgt4_C_Channels_SetData(ByteArray buffer) //8
         {
             int ptr = 0;            //index
 
-            Ajuste.CanConfig.CanEgt4_C_Channels.Channel_1 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref ptr)).
+            Ajuste.CanConfig.CanEgt4_C_Channels.Channel_1 = ((int)buffer.ToUShort(ref ptr)).
                 TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanEgt4_C_Channels.Channel_1);
-            Ajuste.CanConfig.CanEgt4_C_Channels.Channel_2 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref ptr)).
+            Ajuste.CanConfig.CanEgt4_C_Channels.Channel_2 = ((int)buffer.ToUShort(ref ptr)).
                 TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanEgt4_C_Channels.Channel_2);
-            Ajuste.CanConfig.CanEgt4_C_Channels.Channel_3 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref ptr)).
+            Ajuste.CanConfig.CanEgt4_C_Channels.Channel_3 = ((int)buffer.ToUShort(ref ptr)).
                 TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanEgt4_C_Channels.Channel_3);
-            Ajuste.CanConfig.CanEgt4_C_Channels.Channel_4 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref ptr)).
+            Ajuste.CanConfig.CanEgt4_C_Channels.Channel_4 = ((int)buffer.ToUShort(ref ptr)).
                 TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanEgt4_C_Channels.Channel_4);
         }
         private void CanEgt4_D_Channels_SetData(ByteArray buffer) //8
         {
             int ptr = 0;            //index
 
-            Ajuste.CanConfig.CanEgt4_D_Channels.Channel_1 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref ptr)).
+            Ajuste.CanConfig.CanEgt4_D_Channels.Channel_1 = ((int)buffer.ToUShort(ref ptr)).
                 TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanEgt4_D_Channels.Channel_1);
-            Ajuste.CanConfig.CanEgt4_D_Channels.Channel_2 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref ptr)).
+            Ajuste.CanConfig.CanEgt4_D_Channels.Channel_2 = ((int)buffer.ToUShort(ref ptr)).
                 TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanEgt4_D_Channels.Channel_2);
-            Ajuste.CanConfig.CanEgt4_D_Channels.Channel_3 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref ptr)).
+            Ajuste.CanConfig.CanEgt4_D_Channels.Channel_3 = ((int)buffer.ToUShort(ref ptr)).
                 TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanEgt4_D_Channels.Channel_3);
-            Ajuste.CanConfig.CanEgt4_D_Channels.Channel_4 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref ptr)).
+            Ajuste.CanConfig.CanEgt4_D_Channels.Channel_4 = ((int)buffer.ToUShort(ref ptr)).
                 TryParseEnum<InSensor.MeasureTypeEnum>(Ajuste.CanConfig.CanEgt4_D_Channels.Channel_4);
         }
     }

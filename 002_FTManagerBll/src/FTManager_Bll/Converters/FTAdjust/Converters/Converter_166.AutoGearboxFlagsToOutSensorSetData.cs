@@ -490,7 +490,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             controlReaction.CopyTo(temp, 0);
 
             // ControlReaction keeps the raw number without an enum lookup.
-            Ajuste.Config.EGateCtrl_Flags.ControlReaction = (byte)temp[0];
+            Ajuste.Config.EGateCtrl_Flags.ControlReaction = temp[0];
 
             Ajuste.Config.EGateCtrl_Flags.ALS_En = flags.Get(17);
 

@@ -491,7 +491,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 matriz[row] = new double[cols + 1];
                 for (int col = 0; col < cols + 1; col++)
                 {
-                    double fWord = (double)buffer.ToShort(ref iBuffer);
+                    double fWord = buffer.ToShort(ref iBuffer);
 
                     if (col < cols + 1)
                         matriz[row][col] = fWord;

@@ -59,7 +59,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // refIdx has already moved past the two flag bytes through SubArrayFromRefIdx, so
             // Frequency is read from the third and fourth bytes. The flags are not read again. Any
             // change to the flag width must also shift these reads.
-            autoGearboxOutConfig.Frequency = (int)buffer.ToShort(ref refIdx);
+            autoGearboxOutConfig.Frequency = buffer.ToShort(ref refIdx);
             // The raw value is in thousandths. It is a signed short, so it covers -32768 to 32767.
             // A raw 1500 becomes a RampTime of 1.5.
             autoGearboxOutConfig.RampTime = Convert.ToDouble(buffer.ToShort(ref refIdx)) * 0.001;

@@ -270,7 +270,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // BitsToInt.
             int b = Util.BitMisc.BitsToInt(new bool[] { bit_array.Get(1), bit_array.Get(0) });
             // TryParseEnum maps the numeric value onto ShifterModeEnum.
-            this.Ajuste.Config.ShifterFlags.ShifterMode = (ShifterFlagsType.ShifterModeEnum)Util.Extensions.TryParseEnum<ShifterFlagsType.ShifterModeEnum>(b);
+            this.Ajuste.Config.ShifterFlags.ShifterMode = Util.Extensions.TryParseEnum<ShifterFlagsType.ShifterModeEnum>(b);
             this.Ajuste.Config.ShifterFlags.Pos_P_En = bit_array.Get(2);
             this.Ajuste.Config.ShifterFlags.Pos_N_En = bit_array.Get(3);
             this.Ajuste.Config.ShifterFlags.Pos_R_En = bit_array.Get(4);

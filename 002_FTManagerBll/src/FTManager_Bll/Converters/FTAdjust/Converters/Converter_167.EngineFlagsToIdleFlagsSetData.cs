@@ -39,7 +39,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             byte[] i00 = new byte[1];
             // Two-bit field in which b[4] is the high bit and b[5] the low bit. For example,
             // b[4]=1 and b[5]=0 gives 2, and both set gives 3.
-            var i000 = new BitArray(new[] { (bool)b.Get(5), (bool)b.Get(4) });
+            var i000 = new BitArray(new[] { b.Get(5), b.Get(4) });
             i000.CopyTo(i00, 0);
             // The current WheelSensor value is passed to TryParseEnum as the fallback for a code
             // the enum does not define.
@@ -48,7 +48,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             byte[] i11 = new byte[1];
             // Three-bit field in which b[7] is the high bit. For example, b[7]=1, b[8]=0 and
             // b[9]=1 gives 5.
-            var i111 = new BitArray(new[] { (bool)b.Get(9), (bool)b.Get(8), (bool)b.Get(7) });
+            var i111 = new BitArray(new[] { b.Get(9), b.Get(8), b.Get(7) });
             i111.CopyTo(i11, 0);
             Ajuste.Config.EngineFlags.CamSensor = ((int)i11[0]).TryParseEnum<EngineFlagsType.CamSensorEnum>(Ajuste.Config.EngineFlags.CamSensor);
             Ajuste.Config.EngineFlags.CamSensorEdge = (EngineFlagsType.CamSensorEdgeEnum)(b[10] == true ? 1 : 0);
@@ -58,73 +58,73 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.EngineFlags.Distributor = b[14];
             byte[] i22 = new byte[1];
             // Same layout for bits 15 to 17, with b[15] as the high bit, giving a range of 0 to 7.
-            var i222 = new BitArray(new[] { (bool)b.Get(17), (bool)b.Get(16), (bool)b.Get(15) });
+            var i222 = new BitArray(new[] { b.Get(17), b.Get(16), b.Get(15) });
             i222.CopyTo(i22, 0);
             Ajuste.Config.EngineFlags.IgnOutputEdge = ((int)i22[0]).TryParseEnum<EngineFlagsType.IgnOutputEdgeEnum>(Ajuste.Config.EngineFlags.IgnOutputEdge);
             Ajuste.Config.EngineFlags.RpmLoad_Enabled = b[18];
             Ajuste.Config.EngineFlags.BankA_Enabled = b[20];
             byte[] i33 = new byte[1];
             // Bank A mode uses bits 21 to 23, with b[21] as the high bit.
-            var i333 = new BitArray(new[] { (bool)b.Get(23), (bool)b.Get(22), (bool)b.Get(21) });
+            var i333 = new BitArray(new[] { b.Get(23), b.Get(22), b.Get(21) });
             i333.CopyTo(i33, 0);
             Ajuste.Config.EngineFlags.BankA_Mode = ((int)i33[0]).TryParseEnum<EngineFlagsType.BankModeEnum>(Ajuste.Config.EngineFlags.BankA_Mode);
             Ajuste.Config.EngineFlags.BankB_Enabled = b[24];
             byte[] i44 = new byte[1];
             // Bank B mode uses bits 25 to 27, with b[25] as the high bit.
-            var i444 = new BitArray(new[] { (bool)b.Get(27), (bool)b.Get(26), (bool)b.Get(25) });
+            var i444 = new BitArray(new[] { b.Get(27), b.Get(26), b.Get(25) });
             i444.CopyTo(i44, 0);
             Ajuste.Config.EngineFlags.BankB_Mode = ((int)i44[0]).TryParseEnum<EngineFlagsType.BankModeEnum>(Ajuste.Config.EngineFlags.BankB_Mode);
             byte[] i55 = new byte[1];
-            var i555 = new BitArray(new[] { (bool)b.Get(29), (bool)b.Get(28) });
+            var i555 = new BitArray(new[] { b.Get(29), b.Get(28) });
             i555.CopyTo(i55, 0);
             Ajuste.Config.EngineFlags.AngleMode = ((int)i55[0]).TryParseEnum<EngineFlagsType.AngleModeEnum>(Ajuste.Config.EngineFlags.AngleMode);
             // Bits 32 to 35 are single flags, read directly.
-            Ajuste.Config.EngineFlags.StartUpA = (bool)b.Get(32);
-            Ajuste.Config.EngineFlags.StartUpB = (bool)b.Get(33);
-            Ajuste.Config.EngineFlags.FirstPulseA = (bool)b.Get(34);
-            Ajuste.Config.EngineFlags.FirstPulseB = (bool)b.Get(35);
+            Ajuste.Config.EngineFlags.StartUpA = b.Get(32);
+            Ajuste.Config.EngineFlags.StartUpB = b.Get(33);
+            Ajuste.Config.EngineFlags.FirstPulseA = b.Get(34);
+            Ajuste.Config.EngineFlags.FirstPulseB = b.Get(35);
             byte[] i66 = new byte[1];
-            var i666 = new BitArray(new[] { (bool)b.Get(37), (bool)b.Get(36) });
+            var i666 = new BitArray(new[] { b.Get(37), b.Get(36) });
             i666.CopyTo(i66, 0);
             Ajuste.Config.EngineFlags.WheelCamSensorCondMode = ((int)i66[0]).TryParseEnum<EngineFlagsType.WheelCamSensorCondModeEnum>(Ajuste.Config.EngineFlags.WheelCamSensorCondMode);
-            Ajuste.Config.EngineFlags.InjCylTrim_HiMap_Enabled = (bool)b.Get(38);
+            Ajuste.Config.EngineFlags.InjCylTrim_HiMap_Enabled = b.Get(38);
             byte[] i77 = new byte[1];
             // Wheel type uses bits 39 to 41, with b[39] as the high bit.
-            var i777 = new BitArray(new[] { (bool)b.Get(41), (bool)b.Get(40), (bool)b.Get(39) });
+            var i777 = new BitArray(new[] { b.Get(41), b.Get(40), b.Get(39) });
             i777.CopyTo(i77, 0);
             Ajuste.Config.EngineFlags.WheelType = ((int)i77[0]).TryParseEnum<EngineFlagsType.WheelTypeEnum>(Ajuste.Config.EngineFlags.WheelType);
-            Ajuste.Config.EngineFlags.HardCut_Enabled = (bool)b.Get(42);
+            Ajuste.Config.EngineFlags.HardCut_Enabled = b.Get(42);
             byte[] i88 = new byte[1];
-            var i888 = new BitArray(new[] { (bool)b.Get(44), (bool)b.Get(43) });
+            var i888 = new BitArray(new[] { b.Get(44), b.Get(43) });
             i888.CopyTo(i88, 0);
             Ajuste.Config.EngineFlags.HardCutMode = ((int)i88[0]).TryParseEnum<EngineFlagsType.HardCutModeEnum>(Ajuste.Config.EngineFlags.HardCutMode);
-            Ajuste.Config.EngineFlags.CutOff_Enabled = (bool)b.Get(45);
-            Ajuste.Config.EngineFlags.IgnitionMaxTiming_Enabled = (bool)b.Get(46);
-            Ajuste.Config.EngineFlags.IgnitionMinTiming_Enabled = (bool)b.Get(47);
-            Ajuste.Config.EngineFlags.MSDCut_Enabled = (bool)b.Get(48);
+            Ajuste.Config.EngineFlags.CutOff_Enabled = b.Get(45);
+            Ajuste.Config.EngineFlags.IgnitionMaxTiming_Enabled = b.Get(46);
+            Ajuste.Config.EngineFlags.IgnitionMinTiming_Enabled = b.Get(47);
+            Ajuste.Config.EngineFlags.MSDCut_Enabled = b.Get(48);
             byte[] i99 = new byte[1];
-            var i999 = new BitArray(new[] { (bool)b.Get(50), (bool)b.Get(49) });
+            var i999 = new BitArray(new[] { b.Get(50), b.Get(49) });
             i999.CopyTo(i99, 0);
             Ajuste.Config.EngineFlags.MSDCutType = ((int)i99[0]).TryParseEnum<EngineFlagsType.MSDCutTypeEnum>(Ajuste.Config.EngineFlags.MSDCutType);
-            Ajuste.Config.EngineFlags.BankACylinderTrim_EN = (bool)b.Get(51);
-            Ajuste.Config.EngineFlags.BankBCylinderTrim_EN = (bool)b.Get(52);
-            Ajuste.Config.EngineFlags.OutputPins_EN = (bool)b.Get(53);
+            Ajuste.Config.EngineFlags.BankACylinderTrim_EN = b.Get(51);
+            Ajuste.Config.EngineFlags.BankBCylinderTrim_EN = b.Get(52);
+            Ajuste.Config.EngineFlags.OutputPins_EN = b.Get(53);
             byte[] i110 = new byte[1];
-            var i101 = new BitArray(new[] { (bool)b.Get(55), (bool)b.Get(54) });
+            var i101 = new BitArray(new[] { b.Get(55), b.Get(54) });
             i101.CopyTo(i110, 0);
             Ajuste.Config.EngineFlags.DwellMode = ((int)i110[0]).TryParseEnum<EngineFlagsType.DwellModeEnum>(Ajuste.Config.EngineFlags.DwellMode);
-            Ajuste.Config.EngineFlags.BankAInjCylinderTrim_MAP_EN = (bool)b.Get(56);
-            Ajuste.Config.EngineFlags.BankBInjCylinderTrim_MAP_EN = (bool)b.Get(57);
-            Ajuste.Config.EngineFlags.VeldeNixBus = (bool)b.Get(58);
-            Ajuste.Config.EngineFlags.VeldeNix_EN = (bool)b.Get(59);
+            Ajuste.Config.EngineFlags.BankAInjCylinderTrim_MAP_EN = b.Get(56);
+            Ajuste.Config.EngineFlags.BankBInjCylinderTrim_MAP_EN = b.Get(57);
+            Ajuste.Config.EngineFlags.VeldeNixBus = b.Get(58);
+            Ajuste.Config.EngineFlags.VeldeNix_EN = b.Get(59);
             byte[] i112 = new byte[1];
-            var i102 = new BitArray(new[] { (bool)b.Get(61), (bool)b.Get(60) });
+            var i102 = new BitArray(new[] { b.Get(61), b.Get(60) });
             i102.CopyTo(i112, 0);
             Ajuste.Config.EngineFlags.HardCut_ValueMode = ((int)i112[0]).TryParseEnum<EngineFlagsType.HardCutValueModeEnum>(Ajuste.Config.EngineFlags.HardCut_ValueMode);
-            Ajuste.Config.EngineFlags.CamSensor_SyncOnly = (bool)b.Get(62);
+            Ajuste.Config.EngineFlags.CamSensor_SyncOnly = b.Get(62);
             // Unlike the other single-bit enums, this one maps to 2 when the bit is set and 1 when
             // it is clear, never to 0.
-            Ajuste.Config.EngineFlags.CamSensor_DecoderMode = (EngineFlagsType.CamSensorDecoderModeEnum)((bool)b.Get(63) == true ? 2 : 1);
+            Ajuste.Config.EngineFlags.CamSensor_DecoderMode = (EngineFlagsType.CamSensorDecoderModeEnum)(b.Get(63) == true ? 2 : 1);
         }
         #endregion "Engine Flags - Converter"
         #region "Injection Angle Table - Converter"
@@ -253,7 +253,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             byte[] i00 = new byte[1];
             // The two-step input mode is the only multi-bit field here. BitArray[13] is the high
             // bit, so 13 set and 14 clear gives 2.
-            var i000 = new BitArray(new[] { (bool)BitArray.Get(14), (bool)BitArray.Get(13) });
+            var i000 = new BitArray(new[] { BitArray.Get(14), BitArray.Get(13) });
             i000.CopyTo(i00, 0);
             // The current TwoStepInputMode is passed to TryParseEnum as the fallback value.
             Ajuste.Config.LaunchControlFlags.TwoStepInputMode = ((int)i00[0]).TryParseEnum<LaunchControlFlagsType.TwoInputModeEnum>(Ajuste.Config.LaunchControlFlags.TwoStepInputMode);
@@ -273,23 +273,23 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             byte[] i00 = new byte[1];
             // TPS type: bit 0 is the high bit and bit 1 the low bit. For example, bit 0 set alone
             // gives 2.
-            var i000 = new BitArray(new[] { (bool)BitArray.Get(1), (bool)BitArray.Get(0) });
+            var i000 = new BitArray(new[] { BitArray.Get(1), BitArray.Get(0) });
             i000.CopyTo(i00, 0);
             Ajuste.Config.ThrottleEtcFlags.TpsType = ((int)i00[0]).TryParseEnum<ThrottleEtcFlagsType.TpsTypeEnum>(Ajuste.Config.ThrottleEtcFlags.TpsType);
             byte[] i11 = new byte[1];
             // Throttle speed uses bits 2 to 4, with bit 2 as the high bit.
-            var i111 = new BitArray(new[] { (bool)BitArray.Get(4), (bool)BitArray.Get(3), (bool)BitArray.Get(2) });
+            var i111 = new BitArray(new[] { BitArray.Get(4), BitArray.Get(3), BitArray.Get(2) });
             i111.CopyTo(i11, 0);
             Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed = ((int)i11[0]).TryParseEnum<ThrottleEtcFlagsType.ThrottleSpeedEnum>(Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed);
             Ajuste.Config.ThrottleEtcFlags.PedalCalibrated = BitArray[7];
             byte[] i22 = new byte[1];
             // Pedal type uses bits 8 and 9, with bit 8 as the high bit.
-            var i222 = new BitArray(new[] { (bool)BitArray.Get(9), (bool)BitArray.Get(8) });
+            var i222 = new BitArray(new[] { BitArray.Get(9), BitArray.Get(8) });
             i222.CopyTo(i22, 0);
             Ajuste.Config.ThrottleEtcFlags.PedalType = ((int)i22[0]).TryParseEnum<ThrottleEtcFlagsType.PedalTypeEnum>(Ajuste.Config.ThrottleEtcFlags.PedalType);
             byte[] i33 = new byte[1];
             // Throttle 1 type uses bits 10 to 12, with bit 10 as the high bit.
-            var i333 = new BitArray(new[] { (bool)BitArray.Get(12), (bool)BitArray.Get(11), (bool)BitArray.Get(10) });
+            var i333 = new BitArray(new[] { BitArray.Get(12), BitArray.Get(11), BitArray.Get(10) });
             i333.CopyTo(i33, 0);
             Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type = ((int)i33[0]).TryParseEnum<ThrottleEtcFlagsType.ThrottleTypeEnum>(Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type);
             Ajuste.Config.ThrottleEtcFlags.Throttle_1_Calibrated = BitArray[13];
@@ -299,12 +299,12 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             byte[] i44 = new byte[1];
             // Throttle 2 type uses bits 17 to 19, with bit 17 as the high bit. It shares
             // ThrottleTypeEnum with throttle 1.
-            var i444 = new BitArray(new[] { (bool)BitArray.Get(19), (bool)BitArray.Get(18), (bool)BitArray.Get(17) });
+            var i444 = new BitArray(new[] { BitArray.Get(19), BitArray.Get(18), BitArray.Get(17) });
             i444.CopyTo(i44, 0);
             Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type = ((int)i44[0]).TryParseEnum<ThrottleEtcFlagsType.ThrottleTypeEnum>(Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type);
             byte[] i55 = new byte[1];
             // Pedal mode uses bits 20 to 22, with bit 20 as the high bit.
-            var i555 = new BitArray(new[] { (bool)BitArray.Get(22), (bool)BitArray.Get(21), (bool)BitArray.Get(20) });
+            var i555 = new BitArray(new[] { BitArray.Get(22), BitArray.Get(21), BitArray.Get(20) });
             i555.CopyTo(i55, 0);
             Ajuste.Config.ThrottleEtcFlags.PedalMode = ((int)i55[0]).TryParseEnum<ThrottleEtcFlagsType.PedalModeEnum>(Ajuste.Config.ThrottleEtcFlags.PedalMode);
         }
@@ -318,26 +318,26 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             var BitArray = BitMisc.ToReverseBitArray(buffer.ToArray());
             if (BitArray.Count < 16)
                 throw new InvalidOperationException("Buffer de tamanho inválido.");
-            Ajuste.Config.IdleFlags.IdleEnabled = (bool)BitArray[0];
+            Ajuste.Config.IdleFlags.IdleEnabled = BitArray[0];
             byte[] i00 = new byte[1];
             // Actuator type uses bits 1 to 3, with bit 1 as the high bit. For example, only bit 1
             // set gives 4.
-            var i000 = new BitArray(new[] { (bool)BitArray.Get(3), (bool)BitArray.Get(2), (bool)BitArray.Get(1) });
+            var i000 = new BitArray(new[] { BitArray.Get(3), BitArray.Get(2), BitArray.Get(1) });
             i000.CopyTo(i00, 0);
             Ajuste.Config.IdleFlags.ActuatorType = ((int)i00[0]).TryParseEnum<IdleFlagsType.ActuatorTypeEnum>(Ajuste.Config.IdleFlags.ActuatorType);
-            Ajuste.Config.IdleFlags.ActuatorAutomatic = (bool)BitArray[4];
+            Ajuste.Config.IdleFlags.ActuatorAutomatic = BitArray[4];
             byte[] i11 = new byte[1];
             // Step motor type uses bits 5 to 7, with bit 5 as the high bit.
-            var i111 = new BitArray(new[] { (bool)BitArray.Get(7), (bool)BitArray.Get(6), (bool)BitArray.Get(5) });
+            var i111 = new BitArray(new[] { BitArray.Get(7), BitArray.Get(6), BitArray.Get(5) });
             i111.CopyTo(i11, 0);
             Ajuste.Config.IdleFlags.StepMotorType = ((int)i11[0]).TryParseEnum<IdleFlagsType.StepMotorTypeEnum>(Ajuste.Config.IdleFlags.StepMotorType);
-            Ajuste.Config.IdleFlags.OpenTps_EN = (bool)BitArray[8];
-            Ajuste.Config.IdleFlags.Eletro1Correction_EN = (bool)BitArray[9];
-            Ajuste.Config.IdleFlags.Eletro2Correction_EN = (bool)BitArray[10];
-            Ajuste.Config.IdleFlags.ACCorrection_EN = (bool)BitArray[11];
+            Ajuste.Config.IdleFlags.OpenTps_EN = BitArray[8];
+            Ajuste.Config.IdleFlags.Eletro1Correction_EN = BitArray[9];
+            Ajuste.Config.IdleFlags.Eletro2Correction_EN = BitArray[10];
+            Ajuste.Config.IdleFlags.ACCorrection_EN = BitArray[11];
             Ajuste.Config.IdleFlags.IgnitionExitRamp = BitArray[12];
-            Ajuste.Config.IdleFlags.AutoGearbox_Corr_En = (bool)BitArray[13];
-            Ajuste.Config.IdleFlags.IdleActuatorInvertOutput = (bool)BitArray[14];
+            Ajuste.Config.IdleFlags.AutoGearbox_Corr_En = BitArray[13];
+            Ajuste.Config.IdleFlags.IdleActuatorInvertOutput = BitArray[14];
         }
 
         #endregion "Idle Flags - Converter"

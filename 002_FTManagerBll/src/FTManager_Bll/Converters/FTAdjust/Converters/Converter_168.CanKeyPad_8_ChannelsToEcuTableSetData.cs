@@ -27,46 +27,46 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             int tmp_index = 0;
             // Each channel is one ushort in sequence. The current value is passed to TryParseEnum
             // as the fallback.
-            this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_1 = Extensions.TryParseEnum((int)buffer.ToUShort(ref tmp_index), this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_1);
-            this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_2 = Extensions.TryParseEnum((int)buffer.ToUShort(ref tmp_index), this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_2);
-            this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_3 = Extensions.TryParseEnum((int)buffer.ToUShort(ref tmp_index), this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_3);
-            this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_4 = Extensions.TryParseEnum((int)buffer.ToUShort(ref tmp_index), this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_4);
-            this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_5 = Extensions.TryParseEnum((int)buffer.ToUShort(ref tmp_index), this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_5);
-            this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_6 = Extensions.TryParseEnum((int)buffer.ToUShort(ref tmp_index), this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_6);
-            this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_7 = Extensions.TryParseEnum((int)buffer.ToUShort(ref tmp_index), this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_7);
-            this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_8 = Extensions.TryParseEnum((int)buffer.ToUShort(ref tmp_index), this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_8);
+            this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_1 = Extensions.TryParseEnum(buffer.ToUShort(ref tmp_index), this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_1);
+            this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_2 = Extensions.TryParseEnum(buffer.ToUShort(ref tmp_index), this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_2);
+            this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_3 = Extensions.TryParseEnum(buffer.ToUShort(ref tmp_index), this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_3);
+            this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_4 = Extensions.TryParseEnum(buffer.ToUShort(ref tmp_index), this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_4);
+            this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_5 = Extensions.TryParseEnum(buffer.ToUShort(ref tmp_index), this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_5);
+            this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_6 = Extensions.TryParseEnum(buffer.ToUShort(ref tmp_index), this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_6);
+            this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_7 = Extensions.TryParseEnum(buffer.ToUShort(ref tmp_index), this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_7);
+            this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_8 = Extensions.TryParseEnum(buffer.ToUShort(ref tmp_index), this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_8);
         }
 
         private void CanKeyPad_8M_Channels_SetData(ByteArray buffer)
         {
             int tmp_index = 0;
-            this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_1 = Extensions.TryParseEnum((int)buffer.ToUShort(ref tmp_index), this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_1);
-            this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_2 = Extensions.TryParseEnum((int)buffer.ToUShort(ref tmp_index), this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_2);
-            this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_3 = Extensions.TryParseEnum((int)buffer.ToUShort(ref tmp_index), this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_3);
-            this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_4 = Extensions.TryParseEnum((int)buffer.ToUShort(ref tmp_index), this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_4);
-            this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_5 = Extensions.TryParseEnum((int)buffer.ToUShort(ref tmp_index), this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_5);
-            this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_6 = Extensions.TryParseEnum((int)buffer.ToUShort(ref tmp_index), this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_6);
-            this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_7 = Extensions.TryParseEnum((int)buffer.ToUShort(ref tmp_index), this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_7);
-            this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_8 = Extensions.TryParseEnum((int)buffer.ToUShort(ref tmp_index), this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_8);
+            this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_1 = Extensions.TryParseEnum(buffer.ToUShort(ref tmp_index), this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_1);
+            this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_2 = Extensions.TryParseEnum(buffer.ToUShort(ref tmp_index), this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_2);
+            this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_3 = Extensions.TryParseEnum(buffer.ToUShort(ref tmp_index), this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_3);
+            this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_4 = Extensions.TryParseEnum(buffer.ToUShort(ref tmp_index), this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_4);
+            this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_5 = Extensions.TryParseEnum(buffer.ToUShort(ref tmp_index), this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_5);
+            this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_6 = Extensions.TryParseEnum(buffer.ToUShort(ref tmp_index), this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_6);
+            this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_7 = Extensions.TryParseEnum(buffer.ToUShort(ref tmp_index), this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_7);
+            this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_8 = Extensions.TryParseEnum(buffer.ToUShort(ref tmp_index), this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_8);
         }
 
         private void CanKeyPad_5_Channels_SetData(ByteArray buffer)
         {
             int tmp_index = 0;
-            this.Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_1 = Extensions.TryParseEnum((int)buffer.ToUShort(ref tmp_index), this.Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_1);
-            this.Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_2 = Extensions.TryParseEnum((int)buffer.ToUShort(ref tmp_index), this.Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_2);
-            this.Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_3 = Extensions.TryParseEnum((int)buffer.ToUShort(ref tmp_index), this.Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_3);
-            this.Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_4 = Extensions.TryParseEnum((int)buffer.ToUShort(ref tmp_index), this.Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_4);
-            this.Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_5 = Extensions.TryParseEnum((int)buffer.ToUShort(ref tmp_index), this.Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_5);
+            this.Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_1 = Extensions.TryParseEnum(buffer.ToUShort(ref tmp_index), this.Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_1);
+            this.Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_2 = Extensions.TryParseEnum(buffer.ToUShort(ref tmp_index), this.Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_2);
+            this.Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_3 = Extensions.TryParseEnum(buffer.ToUShort(ref tmp_index), this.Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_3);
+            this.Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_4 = Extensions.TryParseEnum(buffer.ToUShort(ref tmp_index), this.Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_4);
+            this.Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_5 = Extensions.TryParseEnum(buffer.ToUShort(ref tmp_index), this.Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_5);
         }
 
         private void CanKeyPad_4_Channels_SetData(ByteArray buffer)
         {
             int tmp_index = 0;
-            this.Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_1 = Extensions.TryParseEnum((int)buffer.ToUShort(ref tmp_index), this.Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_1);
-            this.Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_2 = Extensions.TryParseEnum((int)buffer.ToUShort(ref tmp_index), this.Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_2);
-            this.Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_3 = Extensions.TryParseEnum((int)buffer.ToUShort(ref tmp_index), this.Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_3);
-            this.Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_4 = Extensions.TryParseEnum((int)buffer.ToUShort(ref tmp_index), this.Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_4);
+            this.Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_1 = Extensions.TryParseEnum(buffer.ToUShort(ref tmp_index), this.Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_1);
+            this.Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_2 = Extensions.TryParseEnum(buffer.ToUShort(ref tmp_index), this.Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_2);
+            this.Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_3 = Extensions.TryParseEnum(buffer.ToUShort(ref tmp_index), this.Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_3);
+            this.Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_4 = Extensions.TryParseEnum(buffer.ToUShort(ref tmp_index), this.Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_4);
         }
 
         #endregion
@@ -122,7 +122,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 this.DataloggerFlags_SetData(buffer.SubArrayFromRefIdx(ref tmp_index, 2));
                 this.Ajuste.Datalogger.RPM_Start = buffer.ToUShort(ref tmp_index);
                 // The current SampleRate is passed as the fallback for a code that does not parse.
-                this.Ajuste.Datalogger.SampleRate = Extensions.TryParseEnum((int)buffer.ToUShort(ref tmp_index), this.Ajuste.Datalogger.SampleRate);
+                this.Ajuste.Datalogger.SampleRate = Extensions.TryParseEnum(buffer.ToUShort(ref tmp_index), this.Ajuste.Datalogger.SampleRate);
                 this.Ajuste.Datalogger.Speed_Start = buffer.ToUShort(ref tmp_index);
                 // The raw value is in hundredths, so 250 becomes 2.5.
                 this.Ajuste.Datalogger.TimeOut_Finish = buffer.ToUShort(ref tmp_index) * 0.01;
@@ -135,7 +135,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 for (int i = 0; i < this.Ajuste.Datalogger.ChannelCount; i++)
                 {
                     DataloggerChannelItem item = new DataloggerChannelItem();
-                    item.ChannelID = Extensions.TryParseEnum((int)buffer.ToUShort(ref tmp_index), item.ChannelID);
+                    item.ChannelID = Extensions.TryParseEnum(buffer.ToUShort(ref tmp_index), item.ChannelID);
                     item.ChannelDivClock = buffer.ToUShort(ref tmp_index);
                     this.Ajuste.Datalogger.Channels.Add(item);
                 }
@@ -188,7 +188,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             {
                 FTManagerChannelConfig dch = new FTManagerChannelConfig();
 
-                dch.ChannelID = Extensions.TryParseEnum((int)buffer.ToUShort(ref tmp_index), dch.ChannelID);
+                dch.ChannelID = Extensions.TryParseEnum(buffer.ToUShort(ref tmp_index), dch.ChannelID);
 
                 // One flag byte is expanded to 8 bits, and only the first six are used.
                 BitArray tmpFlags = BitMisc.ToReverseBitArray(buffer.SubArrayFromRefIdx(ref tmp_index, 1).ToArray());
@@ -281,10 +281,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // A condition is five 2-byte fields. The limits are signed and the enum fields are
             // unsigned.
             int tmp_index = 0;
-            ledCondition.Operation = Extensions.TryParseEnum((int)buffer.ToUShort(ref tmp_index), ledCondition.Operation);
-            ledCondition.Activation = Extensions.TryParseEnum((int)buffer.ToUShort(ref tmp_index), ledCondition.Activation);
+            ledCondition.Operation = Extensions.TryParseEnum(buffer.ToUShort(ref tmp_index), ledCondition.Operation);
+            ledCondition.Activation = Extensions.TryParseEnum(buffer.ToUShort(ref tmp_index), ledCondition.Activation);
             // The generic argument is given explicitly for the dash item enum.
-            ledCondition.DashItem = Extensions.TryParseEnum<InterfaceDashItem.DashItemsEnum>((int)buffer.ToUShort(ref tmp_index), ledCondition.DashItem);
+            ledCondition.DashItem = Extensions.TryParseEnum<InterfaceDashItem.DashItemsEnum>(buffer.ToUShort(ref tmp_index), ledCondition.DashItem);
             ledCondition.ValueInf = buffer.ToShort(ref tmp_index);
             ledCondition.ValueSup = buffer.ToShort(ref tmp_index);
         }

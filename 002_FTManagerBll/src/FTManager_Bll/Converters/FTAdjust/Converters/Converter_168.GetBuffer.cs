@@ -196,18 +196,18 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                         // / 0.1 gives 2.9999999999999996. Rounding still sends 3 where truncation
                         // would lose a step. Anything beyond ±3276.7, or NaN, makes
                         // Convert.ToInt16 throw OverflowException, which the catch below rewraps.
-                        buffer.Add((Int16)(Convert.ToInt16(Ajuste.InjTables.Inj_FastAdjust_A / 0.1)));
+                        buffer.Add(Convert.ToInt16(Ajuste.InjTables.Inj_FastAdjust_A / 0.1));
                         break;
                     case RamParameterType.InjFastAdjustB:
                         // Bank B uses the same 0.1 step, the same rounding and the same Int16
                         // range as bank A. Giving the two banks different divisors would send them
                         // in different units.
-                        buffer.Add((Int16)(Convert.ToInt16(Ajuste.InjTables.Inj_FastAdjust_B / 0.1)));
+                        buffer.Add(Convert.ToInt16(Ajuste.InjTables.Inj_FastAdjust_B / 0.1));
                         break;
                     case RamParameterType.IgnFastAdjust:
                         // Ignition fast adjust shares the 0.1 step: 2 is sent as 20 and -1.5 as
                         // -15. Values past ±3276.7 throw.
-                        buffer.Add((Int16)(Convert.ToInt16(Ajuste.IgnTables.Ign_FastAdjust / 0.1)));
+                        buffer.Add(Convert.ToInt16(Ajuste.IgnTables.Ign_FastAdjust / 0.1));
                         break;
 
                     // From here on, every table goes through EcuTableGetBuffer with three

@@ -25,29 +25,29 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // member.
                 inSensor.SensorType = ((int)buffer.ToUShort(ref offset)).TryParseEnum(inSensor.SensorType);
                 inSensor.MeasureType = ((int)buffer.ToUShort(ref offset)).TryParseEnum(inSensor.MeasureType);
-                inSensor.OffSet = (short)buffer.ToShort(ref offset);
+                inSensor.OffSet = buffer.ToShort(ref offset);
                 // The two-byte channel word is sliced out here and decoded bit by bit, and the
                 // slice also advances the offset by 2.
                 ChConfig_SetData(inSensor, buffer.SubArrayFromRefIdx(ref  offset, 2));
-                inSensor.Maximum = (short)buffer.ToShort(ref offset);
-                inSensor.Minimum = (short)buffer.ToShort(ref offset);
+                inSensor.Maximum = buffer.ToShort(ref offset);
+                inSensor.Minimum = buffer.ToShort(ref offset);
                 // The 128-byte linearisation block is consumed whole, whatever LineaTableSize
                 // says, so the following fields stay aligned.
                 LineaTable_SetData(inSensor, buffer.SubArrayFromRefIdx(ref  offset, 128));
-                inSensor.LineaTableSize = (short)buffer.ToShort(ref offset);
+                inSensor.LineaTableSize = buffer.ToShort(ref offset);
                 inSensor.AvrgPoints = buffer[offset++];
                 inSensor.DeltaPercentSamples = buffer[offset++];
-                inSensor.DigitalTriggerHi = (ushort)buffer.ToUShort(ref offset);
-                inSensor.DigitalTriggerLo = (ushort)buffer.ToUShort(ref offset);
-                inSensor.FreqMult = (ushort)buffer.ToUShort(ref offset);
-                inSensor.FreqDiv = (ushort)buffer.ToUShort(ref offset);
+                inSensor.DigitalTriggerHi = buffer.ToUShort(ref offset);
+                inSensor.DigitalTriggerLo = buffer.ToUShort(ref offset);
+                inSensor.FreqMult = buffer.ToUShort(ref offset);
+                inSensor.FreqDiv = buffer.ToUShort(ref offset);
                 inSensor.DigitalConfig = ((int)buffer.ToUShort(ref offset)).TryParseEnum(inSensor.DigitalConfig);
                 // Text fields are fixed-width and zero-padded; Replace strips every NUL, not only
                 // the trailing padding. Widths 3, 21 and 8 are part of the layout.
                 inSensor.SensorUnit = Strings.GetString(buffer.SubArrayFromRefIdx(ref  offset, 3).ToArray()).Replace("\0", "");
                 inSensor.SensorDescription = Strings.GetString(buffer.SubArrayFromRefIdx(ref  offset, 21).ToArray()).Replace("\0", "");
                 inSensor.SensorShortDesc = Strings.GetString(buffer.SubArrayFromRefIdx(ref  offset, 8).ToArray()).Replace("\0", "");
-                inSensor.SensorDivider = (ushort)buffer.ToUShort(ref offset);
+                inSensor.SensorDivider = buffer.ToUShort(ref offset);
                 inSensor.DigFilterFc = Convert.ToDouble(buffer.ToShort(ref offset));
                 // Q is stored as hundredths: a raw 150 becomes 1.5.
                 inSensor.DigFilterQ = Convert.ToDouble(buffer.ToShort(ref offset)) * 0.01;

@@ -142,14 +142,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             mechFuelStage.RPM_Hi = buffer.ToShort(ref dataIdx);
             // The on/off values are signed shorts in hundredths. Raw 1250 gives 12.5, and raw -500
             // gives -5.0.
-            mechFuelStage.Ign_On = (double)buffer.ToShort(ref dataIdx) * 0.01;
-            mechFuelStage.Ign_Off = (double)buffer.ToShort(ref dataIdx) * 0.01;
-            mechFuelStage.T1_On = (double)buffer.ToShort(ref dataIdx) * 0.01;
-            mechFuelStage.T1_Off = (double)buffer.ToShort(ref dataIdx) * 0.01;
-            mechFuelStage.T2_On = (double)buffer.ToShort(ref dataIdx) * 0.01;
-            mechFuelStage.T2_Off = (double)buffer.ToShort(ref dataIdx) * 0.01;
-            mechFuelStage.T3_On = (double)buffer.ToShort(ref dataIdx) * 0.01;
-            mechFuelStage.T3_Off = (double)buffer.ToShort(ref dataIdx) * 0.01;
+            mechFuelStage.Ign_On = buffer.ToShort(ref dataIdx) * 0.01;
+            mechFuelStage.Ign_Off = buffer.ToShort(ref dataIdx) * 0.01;
+            mechFuelStage.T1_On = buffer.ToShort(ref dataIdx) * 0.01;
+            mechFuelStage.T1_Off = buffer.ToShort(ref dataIdx) * 0.01;
+            mechFuelStage.T2_On = buffer.ToShort(ref dataIdx) * 0.01;
+            mechFuelStage.T2_Off = buffer.ToShort(ref dataIdx) * 0.01;
+            mechFuelStage.T3_On = buffer.ToShort(ref dataIdx) * 0.01;
+            mechFuelStage.T3_Off = buffer.ToShort(ref dataIdx) * 0.01;
         }
 
         private void MechFuelStageFlags_SetData(MechFuelStageFlagsType mechFuelStageFlags, ByteArray buffer)
@@ -175,9 +175,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             vvti.Duty_Max = Convert.ToDouble(buffer.ToShort(ref dataIdx)) * 0.1;
             vvti.Duty_Base = Convert.ToDouble(buffer.ToShort(ref dataIdx)) * 0.1;
             // PID gains are in thousandths. Raw 250 gives 0.25, and raw 1500 gives 1.5.
-            vvti.P_Gain = (double)buffer.ToShort(ref dataIdx) * 0.001;
-            vvti.I_Gain = (double)buffer.ToShort(ref dataIdx) * 0.001;
-            vvti.D_Gain = (double)buffer.ToShort(ref dataIdx) * 0.001;
+            vvti.P_Gain = buffer.ToShort(ref dataIdx) * 0.001;
+            vvti.I_Gain = buffer.ToShort(ref dataIdx) * 0.001;
+            vvti.D_Gain = buffer.ToShort(ref dataIdx) * 0.001;
         }
 
         private void VVTIFlags_SetData(VVTIFlagsType vvtiFlags, ByteArray buffer)

@@ -26,14 +26,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             int i = 0;
 
-            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_1 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref i)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_1);
-            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_2 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref i)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_2);
-            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_3 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref i)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_3);
-            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_4 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref i)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_4);
-            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_5 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref i)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_5);
-            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_6 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref i)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_6);
-            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_7 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref i)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_7);
-            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_8 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref i)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_8);
+            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_1 = ((int)buffer.ToUShort(ref i)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_1);
+            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_2 = ((int)buffer.ToUShort(ref i)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_2);
+            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_3 = ((int)buffer.ToUShort(ref i)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_3);
+            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_4 = ((int)buffer.ToUShort(ref i)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_4);
+            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_5 = ((int)buffer.ToUShort(ref i)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_5);
+            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_6 = ((int)buffer.ToUShort(ref i)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_6);
+            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_7 = ((int)buffer.ToUShort(ref i)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_7);
+            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_8 = ((int)buffer.ToUShort(ref i)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_8);
 
         }
 
@@ -46,14 +46,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             int i = 0;
 
-            Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_1 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref i)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_1);
-            Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_2 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref i)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_2);
-            Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_3 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref i)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_3);
-            Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_4 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref i)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_4);
-            Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_5 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref i)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_5);
-            Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_6 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref i)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_6);
-            Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_7 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref i)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_7);
-            Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_8 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref i)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_8);
+            Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_1 = ((int)buffer.ToUShort(ref i)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_1);
+            Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_2 = ((int)buffer.ToUShort(ref i)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_2);
+            Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_3 = ((int)buffer.ToUShort(ref i)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_3);
+            Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_4 = ((int)buffer.ToUShort(ref i)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_4);
+            Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_5 = ((int)buffer.ToUShort(ref i)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_5);
+            Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_6 = ((int)buffer.ToUShort(ref i)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_6);
+            Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_7 = ((int)buffer.ToUShort(ref i)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_7);
+            Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_8 = ((int)buffer.ToUShort(ref i)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_8);
 
         }
 
@@ -66,11 +66,11 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             int i = 0;
 
-            Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_1 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref i)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_1);
-            Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_2 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref i)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_2);
-            Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_3 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref i)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_3);
-            Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_4 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref i)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_4);
-            Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_5 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref i)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_5);
+            Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_1 = ((int)buffer.ToUShort(ref i)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_1);
+            Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_2 = ((int)buffer.ToUShort(ref i)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_2);
+            Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_3 = ((int)buffer.ToUShort(ref i)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_3);
+            Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_4 = ((int)buffer.ToUShort(ref i)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_4);
+            Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_5 = ((int)buffer.ToUShort(ref i)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_5);
 
         }
 
@@ -83,10 +83,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             int i = 0;
 
-            Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_1 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref i)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_1);
-            Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_2 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref i)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_2);
-            Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_3 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref i)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_3);
-            Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_4 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref i)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_4);
+            Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_1 = ((int)buffer.ToUShort(ref i)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_1);
+            Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_2 = ((int)buffer.ToUShort(ref i)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_2);
+            Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_3 = ((int)buffer.ToUShort(ref i)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_3);
+            Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_4 = ((int)buffer.ToUShort(ref i)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_4);
 
         }
 
@@ -142,10 +142,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
                 this.DataloggerFlags_SetData(buffer.SubArrayFromRefIdx(ref i, 2));
                 Ajuste.Datalogger.RPM_Start = buffer.ToUShort(ref i);
-                Ajuste.Datalogger.SampleRate = (DataloggerSettings.SampleRateEnum)((int)buffer.ToUShort(ref i)).TryParseEnum(Ajuste.Datalogger.SampleRate);
+                Ajuste.Datalogger.SampleRate = ((int)buffer.ToUShort(ref i)).TryParseEnum(Ajuste.Datalogger.SampleRate);
                 Ajuste.Datalogger.Speed_Start = buffer.ToUShort(ref i);
                 // The field is stored in hundredths. A raw value of 250 gives 2.5.
-                Ajuste.Datalogger.TimeOut_Finish = (double)buffer.ToUShort(ref i) * 0.01;
+                Ajuste.Datalogger.TimeOut_Finish = buffer.ToUShort(ref i) * 0.01;
 
                 // The value is read so that the cursor moves past this 2-byte field.
                 int k = buffer.ToUShort(ref i); // Offset
@@ -161,7 +161,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 {
                     DataloggerChannelItem dataloggerChannelItem = new DataloggerChannelItem();
 
-                    dataloggerChannelItem.ChannelID = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref i)).TryParseEnum(dataloggerChannelItem.ChannelID);
+                    dataloggerChannelItem.ChannelID = ((int)buffer.ToUShort(ref i)).TryParseEnum(dataloggerChannelItem.ChannelID);
                     dataloggerChannelItem.ChannelDivClock = buffer.ToUShort(ref i);
 
                     Ajuste.Datalogger.Channels.Add(dataloggerChannelItem);
@@ -220,7 +220,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             {
                 FTManagerChannelConfig item = new FTManagerChannelConfig();
 
-                item.ChannelID = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref iOffsetData)).TryParseEnum(item.ChannelID);
+                item.ChannelID = ((int)buffer.ToUShort(ref iOffsetData)).TryParseEnum(item.ChannelID);
 
                 BitArray d = buffer.SubArrayFromRefIdx(ref iOffsetData, 1).ToArray().ToReverseBitArray();
 
@@ -323,9 +323,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // A condition is five 16-bit fields. The first three are unsigned enum codes and the
             // two limits are signed.
-            ledCondition.Operation = (FTManager_Bll.FTAdjust.Leds.LedsSideCondition.OperationEnum)((int)buffer.ToUShort(ref i)).TryParseEnum(ledCondition.Operation);
-            ledCondition.Activation = (FTManager_Bll.FTAdjust.Leds.LedsSideCondition.ActivationEnum)((int)buffer.ToUShort(ref i)).TryParseEnum(ledCondition.Activation);
-            ledCondition.DashItem = (FTManager_Bll.FTAdjust.Interface.InterfaceDashItem.DashItemsEnum)((int)buffer.ToUShort(ref i)).TryParseEnum(ledCondition.DashItem);
+            ledCondition.Operation = ((int)buffer.ToUShort(ref i)).TryParseEnum(ledCondition.Operation);
+            ledCondition.Activation = ((int)buffer.ToUShort(ref i)).TryParseEnum(ledCondition.Activation);
+            ledCondition.DashItem = ((int)buffer.ToUShort(ref i)).TryParseEnum(ledCondition.DashItem);
             ledCondition.ValueInf = buffer.ToShort(ref i);
             ledCondition.ValueSup = buffer.ToShort(ref i);
         }

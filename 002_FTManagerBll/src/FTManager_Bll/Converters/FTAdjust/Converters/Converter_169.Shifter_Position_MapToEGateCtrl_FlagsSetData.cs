@@ -49,7 +49,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AutoGearboxFlags.TwoStepOilPressCtrl_En = signalGenetatorFlagsArray[2];
             // A one-bit field is wrapped in a single-element array so it goes through the same
             // int-to-enum conversion as the multi-bit fields.
-            Ajuste.Config.AutoGearboxFlags.Drive1to4_Mode = (FlagsType.AutoGearboxFlagsType.Drive1to4ModeEnum)BitMisc.BitsToInt(new bool[] { signalGenetatorFlagsArray[3] }).TryParseEnum<FlagsType.AutoGearboxFlagsType.Drive1to4ModeEnum>();
+            Ajuste.Config.AutoGearboxFlags.Drive1to4_Mode = BitMisc.BitsToInt(new bool[] { signalGenetatorFlagsArray[3] }).TryParseEnum<FlagsType.AutoGearboxFlagsType.Drive1to4ModeEnum>();
             Ajuste.Config.AutoGearboxFlags.SustainOnTPS = signalGenetatorFlagsArray[4];
         }
         #endregion
@@ -164,14 +164,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Config.MapOut_2_En = auxOutFlagsArray[0];
             // For two-bit fields the higher-indexed bit is passed first. The same pattern is used
             // for every paired field in this file, so keep that order when adding new ones.
-            Config.MapOut_2_Mode = (FlagsType.AuxOutFlags2Type.MapOutputModeEnum)BitMisc.BitsToInt(new bool[] { auxOutFlagsArray[2], auxOutFlagsArray[1] }).TryParseEnum<FlagsType.AuxOutFlags2Type.MapOutputModeEnum>();
+            Config.MapOut_2_Mode = BitMisc.BitsToInt(new bool[] { auxOutFlagsArray[2], auxOutFlagsArray[1] }).TryParseEnum<FlagsType.AuxOutFlags2Type.MapOutputModeEnum>();
             Config.MapOut_2_RPM_En = auxOutFlagsArray[3];
 
             Config.MapOut_2_TPS_En = auxOutFlagsArray[4];
             Config.MapOut_2_InvertOuput = auxOutFlagsArray[5];
             Config.Bracket_Delay2_En = auxOutFlagsArray[6];
 
-            Config.TwoStep_ButtonMode = (FlagsType.AuxOutFlags5Type.TwoStepButtonModeEnum)BitMisc.BitsToInt(new bool[] { auxOutFlagsArray[7] }).TryParseEnum<FlagsType.AuxOutFlags5Type.TwoStepButtonModeEnum>();
+            Config.TwoStep_ButtonMode = BitMisc.BitsToInt(new bool[] { auxOutFlagsArray[7] }).TryParseEnum<FlagsType.AuxOutFlags5Type.TwoStepButtonModeEnum>();
             Config.TwoStep_CutRPM2_En = auxOutFlagsArray[8];
             Config.Bracket_Delay2Override = auxOutFlagsArray[9];
 
@@ -181,21 +181,21 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             Config.Bracket_PreLauchOut_Inv = auxOutFlagsArray[13];
             Config.Bracket_Dial_En = auxOutFlagsArray[14];
-            Config.TimeBased_RPM_Cut_Source = (FlagsType.AuxOutFlags5Type.TimeBasedRPMSourceEnum)BitMisc.BitsToInt(new bool[] { auxOutFlagsArray[15] }).TryParseEnum<FlagsType.AuxOutFlags5Type.TimeBasedRPMSourceEnum>();
+            Config.TimeBased_RPM_Cut_Source = BitMisc.BitsToInt(new bool[] { auxOutFlagsArray[15] }).TryParseEnum<FlagsType.AuxOutFlags5Type.TimeBasedRPMSourceEnum>();
 
-            Config.TimeBased_RPM_Ret_Source = (FlagsType.AuxOutFlags5Type.TimeBasedRPMSourceEnum)BitMisc.BitsToInt(new bool[] { auxOutFlagsArray[16] }).TryParseEnum<FlagsType.AuxOutFlags5Type.TimeBasedRPMSourceEnum>();
-            Config.Eletro1_Source = (FlagsType.AuxOutFlags5Type.EletroTempSourceEnum)BitMisc.BitsToInt(new bool[] { auxOutFlagsArray[17] }).TryParseEnum<FlagsType.AuxOutFlags5Type.EletroTempSourceEnum>();
-            Config.Eletro2_Source_old2 = (FlagsType.AuxOutFlags5Type.EletroTempSourceEnum)BitMisc.BitsToInt(new bool[] { auxOutFlagsArray[18] }).TryParseEnum<FlagsType.AuxOutFlags5Type.EletroTempSourceEnum>();
-            Config.AccSource = (FlagsType.AuxOutFlags5Type.AccSourceEnum)BitMisc.BitsToInt(new bool[] { auxOutFlagsArray[19] }).TryParseEnum<FlagsType.AuxOutFlags5Type.AccSourceEnum>();
+            Config.TimeBased_RPM_Ret_Source = BitMisc.BitsToInt(new bool[] { auxOutFlagsArray[16] }).TryParseEnum<FlagsType.AuxOutFlags5Type.TimeBasedRPMSourceEnum>();
+            Config.Eletro1_Source = BitMisc.BitsToInt(new bool[] { auxOutFlagsArray[17] }).TryParseEnum<FlagsType.AuxOutFlags5Type.EletroTempSourceEnum>();
+            Config.Eletro2_Source_old2 = BitMisc.BitsToInt(new bool[] { auxOutFlagsArray[18] }).TryParseEnum<FlagsType.AuxOutFlags5Type.EletroTempSourceEnum>();
+            Config.AccSource = BitMisc.BitsToInt(new bool[] { auxOutFlagsArray[19] }).TryParseEnum<FlagsType.AuxOutFlags5Type.AccSourceEnum>();
             // The gear change cut mode and the gear controller cut mode are each two bits wide,
             // taken from bit pairs 20 and 21 and then 22 and 23.
-            Config.GearChange_CutMode = (FlagsType.AuxOutFlags5Type.CutModeEnum)BitMisc.BitsToInt(new bool[] { auxOutFlagsArray[21], auxOutFlagsArray[20] }).TryParseEnum<FlagsType.AuxOutFlags5Type.CutModeEnum>();
-            Config.GearController_CutMode = (FlagsType.AuxOutFlags5Type.CutModeEnum)BitMisc.BitsToInt(new bool[] { auxOutFlagsArray[23], auxOutFlagsArray[22] }).TryParseEnum<FlagsType.AuxOutFlags5Type.CutModeEnum>();
-            Config.TwoStepCutMode = (FlagsType.AuxOutFlags5Type.TwoStepCutModeEnum)BitMisc.BitsToInt(new bool[] { auxOutFlagsArray[24] }).TryParseEnum<FlagsType.AuxOutFlags5Type.TwoStepCutModeEnum>();
+            Config.GearChange_CutMode = BitMisc.BitsToInt(new bool[] { auxOutFlagsArray[21], auxOutFlagsArray[20] }).TryParseEnum<FlagsType.AuxOutFlags5Type.CutModeEnum>();
+            Config.GearController_CutMode = BitMisc.BitsToInt(new bool[] { auxOutFlagsArray[23], auxOutFlagsArray[22] }).TryParseEnum<FlagsType.AuxOutFlags5Type.CutModeEnum>();
+            Config.TwoStepCutMode = BitMisc.BitsToInt(new bool[] { auxOutFlagsArray[24] }).TryParseEnum<FlagsType.AuxOutFlags5Type.TwoStepCutModeEnum>();
             Config.LineLock_MultFncBtn_En = auxOutFlagsArray[25];
-            Config.Wheelie_PitchSource = (FlagsType.AuxOutFlags5Type.WheelieSourceEnum)BitMisc.BitsToInt(new bool[] { auxOutFlagsArray[26] }).TryParseEnum<FlagsType.AuxOutFlags5Type.WheelieSourceEnum>();
-            Config.Wheelie_HeightOnError = (FlagsType.AuxOutFlags5Type.WheelieOnErrorEnum)BitMisc.BitsToInt(new bool[] { auxOutFlagsArray[27] }).TryParseEnum<FlagsType.AuxOutFlags5Type.WheelieOnErrorEnum>();
-            Config.Wheelie_PitchOnError = (FlagsType.AuxOutFlags5Type.WheelieOnErrorEnum)BitMisc.BitsToInt(new bool[] { auxOutFlagsArray[28] }).TryParseEnum<FlagsType.AuxOutFlags5Type.WheelieOnErrorEnum>();
+            Config.Wheelie_PitchSource = BitMisc.BitsToInt(new bool[] { auxOutFlagsArray[26] }).TryParseEnum<FlagsType.AuxOutFlags5Type.WheelieSourceEnum>();
+            Config.Wheelie_HeightOnError = BitMisc.BitsToInt(new bool[] { auxOutFlagsArray[27] }).TryParseEnum<FlagsType.AuxOutFlags5Type.WheelieOnErrorEnum>();
+            Config.Wheelie_PitchOnError = BitMisc.BitsToInt(new bool[] { auxOutFlagsArray[28] }).TryParseEnum<FlagsType.AuxOutFlags5Type.WheelieOnErrorEnum>();
             
             Config.Nitro1_TwoStep_On = auxOutFlagsArray[29];
             Config.Nitro1_ThreeStep_On = auxOutFlagsArray[30];
@@ -204,15 +204,15 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Config.Nitro2_TwoStep_On = auxOutFlagsArray[32];
             Config.Nitro2_ThreeStep_On = auxOutFlagsArray[33];
             Config.Nitro2_Burnout_On = auxOutFlagsArray[34];
-            Config.GearChangeOutRpmSrc = (FlagsType.AuxOutFlags5Type.GearChangeOutRpmSrcEnum)BitMisc.BitsToInt(new bool[] { auxOutFlagsArray[35] }).TryParseEnum<FlagsType.AuxOutFlags5Type.GearChangeOutRpmSrcEnum>();
+            Config.GearChangeOutRpmSrc = BitMisc.BitsToInt(new bool[] { auxOutFlagsArray[35] }).TryParseEnum<FlagsType.AuxOutFlags5Type.GearChangeOutRpmSrcEnum>();
             Config.Linelock_TPS_Min_En = auxOutFlagsArray[36];
-            Config.Bracket_TimerRunMode = (FlagsType.AuxOutFlags5Type.BracketTimerRunModeEnum)BitMisc.BitsToInt(new bool[] { auxOutFlagsArray[37] }).TryParseEnum<FlagsType.AuxOutFlags5Type.BracketTimerRunModeEnum>();
+            Config.Bracket_TimerRunMode = BitMisc.BitsToInt(new bool[] { auxOutFlagsArray[37] }).TryParseEnum<FlagsType.AuxOutFlags5Type.BracketTimerRunModeEnum>();
             
             Config.VVTI_AcionarAcimaDeEN = auxOutFlagsArray[38];
 
             // This field is also assigned from bit 18 above. Because this statement runs later,
             // the two-bit value from bits 39 and 40 is the one that remains.
-            Config.Eletro2_Source_old2 = (FlagsType.AuxOutFlags5Type.EletroTempSourceEnum)BitMisc.BitsToInt(new bool[] { auxOutFlagsArray[40], auxOutFlagsArray[39] }).TryParseEnum<FlagsType.AuxOutFlags5Type.EletroTempSourceEnum>();
+            Config.Eletro2_Source_old2 = BitMisc.BitsToInt(new bool[] { auxOutFlagsArray[40], auxOutFlagsArray[39] }).TryParseEnum<FlagsType.AuxOutFlags5Type.EletroTempSourceEnum>();
 
             Config.StarterBtnTimeoutEn = auxOutFlagsArray[41];
             Config.StarterBtnAutoStartEn = auxOutFlagsArray[42];
@@ -228,14 +228,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Config.P2P_En = auxOutFlagsArray[52];
             Config.P2P_Button_Inv = auxOutFlagsArray[53];
             Config.Inj_Lambda_GearProt_En = auxOutFlagsArray[54];
-            Config.Inj_Lambda_GearProt_Mode = (FlagsType.AuxOutFlags5Type.InjLambdaGearProtModeEnum)BitMisc.BitsToInt(new bool[] { auxOutFlagsArray[56], auxOutFlagsArray[55] }).TryParseEnum<FlagsType.AuxOutFlags5Type.InjLambdaGearProtModeEnum>();
+            Config.Inj_Lambda_GearProt_Mode = BitMisc.BitsToInt(new bool[] { auxOutFlagsArray[56], auxOutFlagsArray[55] }).TryParseEnum<FlagsType.AuxOutFlags5Type.InjLambdaGearProtModeEnum>();
 
             Config.ALS_En = auxOutFlagsArray[57];
-            Config.ALS_EnMode = (FlagsType.AuxOutFlags5Type.ALSEnModeEnum)BitMisc.BitsToInt(new bool[] { auxOutFlagsArray[59], auxOutFlagsArray[58] }).TryParseEnum<FlagsType.AuxOutFlags5Type.ALSEnModeEnum>();
+            Config.ALS_EnMode = BitMisc.BitsToInt(new bool[] { auxOutFlagsArray[59], auxOutFlagsArray[58] }).TryParseEnum<FlagsType.AuxOutFlags5Type.ALSEnModeEnum>();
             Config.ALS_BrakeEn = auxOutFlagsArray[60];
-            Config.ALS_BrakeMode = (FlagsType.AuxOutFlags5Type.ALSBrakeModeEnum)BitMisc.BitsToInt(new bool[] { auxOutFlagsArray[61] }).TryParseEnum<FlagsType.AuxOutFlags5Type.ALSBrakeModeEnum>();
+            Config.ALS_BrakeMode = BitMisc.BitsToInt(new bool[] { auxOutFlagsArray[61] }).TryParseEnum<FlagsType.AuxOutFlags5Type.ALSBrakeModeEnum>();
             Config.ALS_ClutchEn = auxOutFlagsArray[62];
-            Config.ALS_ClutchMode = (FlagsType.AuxOutFlags5Type.ALSClutchModeEnum)BitMisc.BitsToInt(new bool[] { auxOutFlagsArray[63] }).TryParseEnum<FlagsType.AuxOutFlags5Type.ALSClutchModeEnum>();
+            Config.ALS_ClutchMode = BitMisc.BitsToInt(new bool[] { auxOutFlagsArray[63] }).TryParseEnum<FlagsType.AuxOutFlags5Type.ALSClutchModeEnum>();
         }
         #endregion
 
@@ -255,28 +255,28 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Config.ALS_Ign_Cut_En = auxOutFlagsArray[2];
             // Bits 3 and 4 form a two-bit value, with bit 4 passed first like the other paired
             // fields.
-            Config.ALS_Opening_Mode = (FlagsType.AuxOutFlags6Type.ALSOpeninSourceEnum)BitMisc.BitsToInt(new bool[] { auxOutFlagsArray[4], auxOutFlagsArray[3] }).TryParseEnum<FlagsType.AuxOutFlags6Type.ALSOpeninSourceEnum>();
+            Config.ALS_Opening_Mode = BitMisc.BitsToInt(new bool[] { auxOutFlagsArray[4], auxOutFlagsArray[3] }).TryParseEnum<FlagsType.AuxOutFlags6Type.ALSOpeninSourceEnum>();
 
-            Config.ALS_Cutoff_Mode = (FlagsType.AuxOutFlags6Type.ALSCutoffModeEnum)BitMisc.BitsToInt(new bool[] { auxOutFlagsArray[5] }).TryParseEnum<FlagsType.AuxOutFlags6Type.ALSCutoffModeEnum>();
-            Config.Lambda_ALS_Mode = (FlagsType.AuxOutFlags6Type.LambdaALSModeEnum)BitMisc.BitsToInt(new bool[] { auxOutFlagsArray[7], auxOutFlagsArray[6] }).TryParseEnum<FlagsType.AuxOutFlags6Type.LambdaALSModeEnum>();
+            Config.ALS_Cutoff_Mode = BitMisc.BitsToInt(new bool[] { auxOutFlagsArray[5] }).TryParseEnum<FlagsType.AuxOutFlags6Type.ALSCutoffModeEnum>();
+            Config.Lambda_ALS_Mode = BitMisc.BitsToInt(new bool[] { auxOutFlagsArray[7], auxOutFlagsArray[6] }).TryParseEnum<FlagsType.AuxOutFlags6Type.LambdaALSModeEnum>();
             Config.ALS_Button_Inv = auxOutFlagsArray[8];
             Config.ALS_AuxOut_Inv = auxOutFlagsArray[9];
-            Config.ALS_Button_Mode = (FlagsType.AuxOutFlags6Type.ALSButtonModeEnum)BitMisc.BitsToInt(new bool[] { auxOutFlagsArray[10] }).TryParseEnum<FlagsType.AuxOutFlags6Type.ALSButtonModeEnum>();
+            Config.ALS_Button_Mode = BitMisc.BitsToInt(new bool[] { auxOutFlagsArray[10] }).TryParseEnum<FlagsType.AuxOutFlags6Type.ALSButtonModeEnum>();
 
-            Config.Accel_ECU_Pos = (FlagsType.AuxOutFlags6Type.AccelECUPosEnum)BitMisc.BitsToInt(new bool[] { auxOutFlagsArray[11] }).TryParseEnum<FlagsType.AuxOutFlags6Type.AccelECUPosEnum>();
-            Config.Accel_Direction = (FlagsType.AuxOutFlags6Type.AccelDirectionEnum)BitMisc.BitsToInt(new bool[] { auxOutFlagsArray[12] }).TryParseEnum<FlagsType.AuxOutFlags6Type.AccelDirectionEnum>();
-            Config.Accel_Signal = (FlagsType.AuxOutFlags6Type.AccelSignalEnum)BitMisc.BitsToInt(new bool[] { auxOutFlagsArray[13] }).TryParseEnum<FlagsType.AuxOutFlags6Type.AccelSignalEnum>();
+            Config.Accel_ECU_Pos = BitMisc.BitsToInt(new bool[] { auxOutFlagsArray[11] }).TryParseEnum<FlagsType.AuxOutFlags6Type.AccelECUPosEnum>();
+            Config.Accel_Direction = BitMisc.BitsToInt(new bool[] { auxOutFlagsArray[12] }).TryParseEnum<FlagsType.AuxOutFlags6Type.AccelDirectionEnum>();
+            Config.Accel_Signal = BitMisc.BitsToInt(new bool[] { auxOutFlagsArray[13] }).TryParseEnum<FlagsType.AuxOutFlags6Type.AccelSignalEnum>();
 
             // The front and rear wheel selections use adjacent bit pairs, 14 and 15 and then 16
             // and 17. Changing the width of one would shift the other.
-            Config.FrontWheelSideSelected = (FlagsType.AuxOutFlags6Type.WheelCanSelectEnum)BitMisc.BitsToInt(new bool[] { auxOutFlagsArray[15], auxOutFlagsArray[14] }).TryParseEnum<FlagsType.AuxOutFlags6Type.WheelCanSelectEnum>();
-            Config.RearWheelSideSelected = (FlagsType.AuxOutFlags6Type.WheelCanSelectEnum)BitMisc.BitsToInt(new bool[] { auxOutFlagsArray[17], auxOutFlagsArray[16] }).TryParseEnum<FlagsType.AuxOutFlags6Type.WheelCanSelectEnum>();
+            Config.FrontWheelSideSelected = BitMisc.BitsToInt(new bool[] { auxOutFlagsArray[15], auxOutFlagsArray[14] }).TryParseEnum<FlagsType.AuxOutFlags6Type.WheelCanSelectEnum>();
+            Config.RearWheelSideSelected = BitMisc.BitsToInt(new bool[] { auxOutFlagsArray[17], auxOutFlagsArray[16] }).TryParseEnum<FlagsType.AuxOutFlags6Type.WheelCanSelectEnum>();
             
-            Config.AlertMinOilPressRpmSource = (FlagsType.AuxOutFlags6Type.AlertMinOilPressRpmSourceEnum)BitMisc.BitsToInt(new bool[] { auxOutFlagsArray[19], auxOutFlagsArray[18] }).TryParseEnum<FlagsType.AuxOutFlags6Type.AlertMinOilPressRpmSourceEnum>();
+            Config.AlertMinOilPressRpmSource = BitMisc.BitsToInt(new bool[] { auxOutFlagsArray[19], auxOutFlagsArray[18] }).TryParseEnum<FlagsType.AuxOutFlags6Type.AlertMinOilPressRpmSourceEnum>();
 
             Config.Interlock_Button_Inv = auxOutFlagsArray[20];
             Config.AirCompressor_EN = auxOutFlagsArray[21];
-            Config.AirCompressor_Mode = (FlagsType.AuxOutFlags6Type.AirCompressorModeEnum)BitMisc.BitsToInt(new bool[] { auxOutFlagsArray[23], auxOutFlagsArray[22] }).TryParseEnum<FlagsType.AuxOutFlags6Type.AirCompressorModeEnum>();
+            Config.AirCompressor_Mode = BitMisc.BitsToInt(new bool[] { auxOutFlagsArray[23], auxOutFlagsArray[22] }).TryParseEnum<FlagsType.AuxOutFlags6Type.AirCompressorModeEnum>();
             Config.AirCompressor_Out_Inv = auxOutFlagsArray[24];
             Config.P2P_Timeout_EN = auxOutFlagsArray[25];
             Config.VVT_Independent_Source_En = auxOutFlagsArray[26];
@@ -319,36 +319,36 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Config.Enabled = gearchgmngrFlagsArray[0];
             // The mode is three bits wide, passed in the order 3, 2, 1 so that the higher-indexed
             // bit comes first, the same as the two-bit fields.
-            Config.Mode = (FlagsType.GearChangeManagerFlagsType.GearChangeManagerModeEnum)
-                            BitMisc.BitsToInt(new bool[] { gearchgmngrFlagsArray[3], 
-                                              gearchgmngrFlagsArray[2], 
+            Config.Mode =
+                            BitMisc.BitsToInt(new bool[] { gearchgmngrFlagsArray[3],
+                                              gearchgmngrFlagsArray[2],
                                               gearchgmngrFlagsArray[1] }).TryParseEnum<FlagsType.GearChangeManagerFlagsType.GearChangeManagerModeEnum>();
             Config.LockTime_EN = gearchgmngrFlagsArray[4];
             Config.Upshift_Auto_En = gearchgmngrFlagsArray[5];
             Config.Upshift_Out_En = gearchgmngrFlagsArray[6];
             Config.Upshift_Out_Inv = gearchgmngrFlagsArray[7];
             Config.Upshift_PwrRed_En = gearchgmngrFlagsArray[8];
-            Config.Upshift_PwrRed_Mode = (FlagsType.GearChangeManagerFlagsType.PwrRedModeEnum)
+            Config.Upshift_PwrRed_Mode =
                                             BitMisc.BitsToInt(new bool[] { gearchgmngrFlagsArray[9] }).TryParseEnum<FlagsType.GearChangeManagerFlagsType.PwrRedModeEnum>();
             Config.Upshift_PwrRed_CL_En = gearchgmngrFlagsArray[10];
-            Config.Upshift_PwrRed_Ign_Mode = (FlagsType.GearChangeManagerFlagsType.PwrRedIgnModeEnum)
+            Config.Upshift_PwrRed_Ign_Mode =
                                                 BitMisc.BitsToInt(new bool[] { gearchgmngrFlagsArray[11] }).TryParseEnum<FlagsType.GearChangeManagerFlagsType.PwrRedIgnModeEnum>();
             Config.Downshift_Auto_En = gearchgmngrFlagsArray[12];
             Config.Downshift_Out_En = gearchgmngrFlagsArray[13];
             Config.Downshift_Out_Inv = gearchgmngrFlagsArray[14];
             Config.Downshift_PwrRed_En = gearchgmngrFlagsArray[15];
-            Config.Downshift_PwrRed_Mode = (FlagsType.GearChangeManagerFlagsType.PwrRedModeEnum)
+            Config.Downshift_PwrRed_Mode =
                                                 BitMisc.BitsToInt(new bool[] { gearchgmngrFlagsArray[16] }).TryParseEnum<FlagsType.GearChangeManagerFlagsType.PwrRedModeEnum>();
             Config.Downshift_PwrRed_CL_En = gearchgmngrFlagsArray[17];
 
-            Config.Downshift_PwrRed_Ign_Mode = (FlagsType.GearChangeManagerFlagsType.PwrRedIgnModeEnum)
+            Config.Downshift_PwrRed_Ign_Mode =
                                                 BitMisc.BitsToInt(new bool[] { gearchgmngrFlagsArray[18] }).TryParseEnum<FlagsType.GearChangeManagerFlagsType.PwrRedIgnModeEnum>();
             Config.Downshift_ETC_En = gearchgmngrFlagsArray[19];
             Config.Downshift_PwrRed2_En = gearchgmngrFlagsArray[20];
 
             // This field takes its value from the ignition power reduction enum, not the power
             // reduction mode enum used by the other mode fields.
-            Config.Downshift_PwrRed2_Mode = (FlagsType.GearChangeManagerFlagsType.PwrRedIgnModeEnum)
+            Config.Downshift_PwrRed2_Mode =
                                                 BitMisc.BitsToInt(new bool[] { gearchgmngrFlagsArray[21] }).TryParseEnum<FlagsType.GearChangeManagerFlagsType.PwrRedIgnModeEnum>();
 
             Config.Downshift_Schedule_En = gearchgmngrFlagsArray[22];
@@ -395,7 +395,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             egateFlagsArray3.CopyTo(byteOperationType, 0);
 
-            Config.OperationType = (FlagsType.EGateFlagsType.EgateCtrlOperationType)((int)byteOperationType[0]).TryParseEnum<FlagsType.EGateFlagsType.EgateCtrlOperationType>(Config.OperationType);
+            Config.OperationType = ((int)byteOperationType[0]).TryParseEnum<FlagsType.EGateFlagsType.EgateCtrlOperationType>(Config.OperationType);
             
             Config.BoostPlus_En = egateFlagsArray.Get(9);
             Config.BoostPlus_BtnAct_12V = egateFlagsArray.Get(10);
@@ -424,7 +424,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             egateFlagsArray5.CopyTo(byteIdlePosMode, 0);
 
-            Config.IdlePos_Mode = (FlagsType.EGateFlagsType.EgateIdlePosMode)((int)byteIdlePosMode[0]).TryParseEnum<FlagsType.EGateFlagsType.EgateIdlePosMode>(Config.IdlePos_Mode);
+            Config.IdlePos_Mode = ((int)byteIdlePosMode[0]).TryParseEnum<FlagsType.EGateFlagsType.EgateIdlePosMode>(Config.IdlePos_Mode);
             
             Config.Map_PosCtrl = egateFlagsArray.Get(22);
 

@@ -197,11 +197,11 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             System.Collections.BitArray partialResult334 = new System.Collections.BitArray(new bool[] { binop.Get(1), binop.Get(0) });
             partialResult334.CopyTo(result334, 0);
             Ajuste.Interface.InterfaceFlags.BuzzerMode = ((int)result334[0]).TryParseEnum(Ajuste.Interface.InterfaceFlags.BuzzerMode);
-            Ajuste.Interface.InterfaceFlags.WizardExec = (bool)binop[4];
-            Ajuste.Interface.InterfaceFlags.TpsCalExec = (bool)binop[5];
-            Ajuste.Interface.InterfaceFlags.Demo_EN = (bool)binop[6];
-            Ajuste.Interface.InterfaceFlags.FuelType_Undefined = (bool)binop[7];
-            Ajuste.Interface.InterfaceFlags.InjFlow_Undefined = (bool)binop[8];
+            Ajuste.Interface.InterfaceFlags.WizardExec = binop[4];
+            Ajuste.Interface.InterfaceFlags.TpsCalExec = binop[5];
+            Ajuste.Interface.InterfaceFlags.Demo_EN = binop[6];
+            Ajuste.Interface.InterfaceFlags.FuelType_Undefined = binop[7];
+            Ajuste.Interface.InterfaceFlags.InjFlow_Undefined = binop[8];
             byte[] result338 = new byte[1];
             // Three-bit field: bit 11 becomes the least significant bit and bit 9 the most
             // significant. For example, bits 11, 10 and 9 set to 1, 0, 1 give 5. Bits 2 and 3 are

@@ -282,7 +282,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             var wCR = new byte[1];
             var wCRBits = new BitArray(new[] { bitArray.Get(28), bitArray.Get(27), bitArray.Get(26), bitArray.Get(25), bitArray.Get(24), bitArray.Get(23) });
             wCRBits.CopyTo(wCR, 0);
-            Ajuste.Config.WstgtFlags.ControlReaction = (byte)wCR[0];
+            Ajuste.Config.WstgtFlags.ControlReaction = wCR[0];
 
             Ajuste.Config.WstgtFlags.ALS_En = bitArray.Get(29);
         }
@@ -342,7 +342,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             var wCR = new byte[1];
             var wCRBits = new BitArray(new[] {bitArray.Get(28), bitArray.Get(27), bitArray.Get(26), bitArray.Get(25), bitArray.Get(24), bitArray.Get(23)});
             wCRBits.CopyTo(wCR, 0);
-            Ajuste.Config.Wstgt2Flags.ControlReaction = (byte) wCR[0];
+            Ajuste.Config.Wstgt2Flags.ControlReaction = wCR[0];
 
             Ajuste.Config.Wstgt2Flags.ALS_En = bitArray.Get(29);
         }

@@ -39,18 +39,18 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             tempArray.CopyTo(temp, 0);
             // TryParseEnum is given the current value as a fallback, so an undefined code from the
             // unit leaves the previous setting in place instead of throwing.
-            Ajuste.Config.AuxOutFlags7.Nitro1_Mode = (AuxOutFlagsType.BOOST_NITRO_ModeEnum)Util.Extensions.TryParseEnum<AuxOutFlagsType.BOOST_NITRO_ModeEnum>(temp[0], Ajuste.Config.AuxOutFlags7.Nitro1_Mode);
+            Ajuste.Config.AuxOutFlags7.Nitro1_Mode = Util.Extensions.TryParseEnum<AuxOutFlagsType.BOOST_NITRO_ModeEnum>(temp[0], Ajuste.Config.AuxOutFlags7.Nitro1_Mode);
             Ajuste.Config.AuxOutFlags7.FuelFlow_ReturnA_NotCalc = baArray[4];
             Ajuste.Config.AuxOutFlags7.FuelFlow_ReturnB_NotCalc = baArray[5];
             Ajuste.Config.AuxOutFlags7.Bracket_PreStagingOut_EN = baArray[6];
             temp = new Byte[1];
             tempArray = new BitArray(new[] { baArray.Get(7) });
             tempArray.CopyTo(temp, 0);
-            Ajuste.Config.AuxOutFlags7.Bracket_PreStagingOut_Mode = (AuxOutFlags7Type.PreStagingOut_ModeEnum)Util.Extensions.TryParseEnum<AuxOutFlags7Type.PreStagingOut_ModeEnum>(temp[0], Ajuste.Config.AuxOutFlags7.Bracket_PreStagingOut_Mode);
+            Ajuste.Config.AuxOutFlags7.Bracket_PreStagingOut_Mode = Util.Extensions.TryParseEnum<AuxOutFlags7Type.PreStagingOut_ModeEnum>(temp[0], Ajuste.Config.AuxOutFlags7.Bracket_PreStagingOut_Mode);
             temp = new Byte[1];
             tempArray = new BitArray(new[] { baArray.Get(10), baArray.Get(9), baArray.Get(8) });
             tempArray.CopyTo(temp, 0);
-            Ajuste.Config.AuxOutFlags7.Bracket_PreStagingOut_EnableMode = (AuxOutFlags7Type.PreStagingOut_EnableModeEnum)Util.Extensions.TryParseEnum<AuxOutFlags7Type.PreStagingOut_EnableModeEnum>(temp[0], Ajuste.Config.AuxOutFlags7.Bracket_PreStagingOut_EnableMode);
+            Ajuste.Config.AuxOutFlags7.Bracket_PreStagingOut_EnableMode = Util.Extensions.TryParseEnum<AuxOutFlags7Type.PreStagingOut_EnableModeEnum>(temp[0], Ajuste.Config.AuxOutFlags7.Bracket_PreStagingOut_EnableMode);
             Ajuste.Config.AuxOutFlags7.Bracket_PreStagingButton_Inv = baArray[11];
             Ajuste.Config.AuxOutFlags7.DialBoard_EN = baArray[12];
             Ajuste.Config.AuxOutFlags7.ThrottleStop_TimerRunMode = baArray[13];
@@ -67,7 +67,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             temp = new Byte[1];
             tempArray = new BitArray(new[] { baArray.Get(24) });
             tempArray.CopyTo(temp, 0);
-            Ajuste.Config.AuxOutFlags7.GearDetect_SpdSrc = (AuxOutFlags7Type.GearDetect_SpdScrEnum)Util.Extensions.TryParseEnum<AuxOutFlags7Type.GearDetect_SpdScrEnum>(temp[0], Ajuste.Config.AuxOutFlags7.GearDetect_SpdSrc);
+            Ajuste.Config.AuxOutFlags7.GearDetect_SpdSrc = Util.Extensions.TryParseEnum<AuxOutFlags7Type.GearDetect_SpdScrEnum>(temp[0], Ajuste.Config.AuxOutFlags7.GearDetect_SpdSrc);
             Ajuste.Config.AuxOutFlags7.AuxOutPwm_LaunchOk_EN = baArray[25];
             Ajuste.Config.AuxOutFlags7.AutoGearBox_InterGears_EN = baArray[26];
             Ajuste.Config.AuxOutFlags7.GCM_Interlock_EN = baArray[27];
@@ -79,11 +79,11 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // the 32-bit boundary of the block.
             tempArray = new BitArray(new[] { baArray.Get(33), baArray.Get(32) });
             tempArray.CopyTo(temp, 0);
-            Ajuste.Config.AuxOutFlags7.Lockup_ON_EnableMode = (AuxOutFlags7Type.Lockup_EnableModeEnum)Util.Extensions.TryParseEnum<AuxOutFlags7Type.Lockup_EnableModeEnum>(temp[0], Ajuste.Config.AuxOutFlags7.Lockup_ON_EnableMode);
+            Ajuste.Config.AuxOutFlags7.Lockup_ON_EnableMode = Util.Extensions.TryParseEnum<AuxOutFlags7Type.Lockup_EnableModeEnum>(temp[0], Ajuste.Config.AuxOutFlags7.Lockup_ON_EnableMode);
             temp = new Byte[1];
             tempArray = new BitArray(new[] { baArray.Get(35), baArray.Get(34) });
             tempArray.CopyTo(temp, 0);
-            Ajuste.Config.AuxOutFlags7.Lockup_OFF_EnableMode = (AuxOutFlags7Type.Lockup_EnableModeEnum)Util.Extensions.TryParseEnum<AuxOutFlags7Type.Lockup_EnableModeEnum>(temp[0], Ajuste.Config.AuxOutFlags7.Lockup_OFF_EnableMode);
+            Ajuste.Config.AuxOutFlags7.Lockup_OFF_EnableMode = Util.Extensions.TryParseEnum<AuxOutFlags7Type.Lockup_EnableModeEnum>(temp[0], Ajuste.Config.AuxOutFlags7.Lockup_OFF_EnableMode);
         }
         void Gearchgmngr_Flags_SetData(Util.ByteArray buffer)
         {
@@ -97,25 +97,25 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.Gearchgmngr_Flags.Enabled = baArray[0];
             // Mode uses BitsToInt with bits 3,2,1 in that order, and no fallback value is passed
             // to TryParseEnum, unlike the other enum reads in this method.
-            Ajuste.Config.Gearchgmngr_Flags.Mode = (GearChangeManagerFlagsType.GearChangeManagerModeEnum)Util.Extensions.TryParseEnum<GearChangeManagerFlagsType.GearChangeManagerModeEnum>(Util.BitMisc.BitsToInt(new Boolean[] { baArray[3], baArray[2], baArray[1] }));
+            Ajuste.Config.Gearchgmngr_Flags.Mode = Util.Extensions.TryParseEnum<GearChangeManagerFlagsType.GearChangeManagerModeEnum>(Util.BitMisc.BitsToInt(new Boolean[] { baArray[3], baArray[2], baArray[1] }));
             Ajuste.Config.Gearchgmngr_Flags.LockTime_EN = baArray[4];
             Ajuste.Config.Gearchgmngr_Flags.Upshift_Auto_En = baArray[5];
             Ajuste.Config.Gearchgmngr_Flags.Upshift_Out_En = baArray[6];
             Ajuste.Config.Gearchgmngr_Flags.Upshift_Out_Inv = baArray[7];
             Ajuste.Config.Gearchgmngr_Flags.Upshift_PwrRed_En = baArray[8];
-            Ajuste.Config.Gearchgmngr_Flags.Upshift_PwrRed_Mode = (GearChangeManagerFlagsType.PwrRedModeEnum)Util.Extensions.TryParseEnum<GearChangeManagerFlagsType.PwrRedModeEnum>(Util.BitMisc.BitsToInt(new Boolean[] { baArray[9] }));
+            Ajuste.Config.Gearchgmngr_Flags.Upshift_PwrRed_Mode = Util.Extensions.TryParseEnum<GearChangeManagerFlagsType.PwrRedModeEnum>(Util.BitMisc.BitsToInt(new Boolean[] { baArray[9] }));
             Ajuste.Config.Gearchgmngr_Flags.Upshift_PwrRed_CL_En = baArray[10];
-            Ajuste.Config.Gearchgmngr_Flags.Upshift_PwrRed_Ign_Mode = (GearChangeManagerFlagsType.PwrRedIgnModeEnum)Util.Extensions.TryParseEnum<GearChangeManagerFlagsType.PwrRedIgnModeEnum>(Util.BitMisc.BitsToInt(new Boolean[] { baArray[11] }));
+            Ajuste.Config.Gearchgmngr_Flags.Upshift_PwrRed_Ign_Mode = Util.Extensions.TryParseEnum<GearChangeManagerFlagsType.PwrRedIgnModeEnum>(Util.BitMisc.BitsToInt(new Boolean[] { baArray[11] }));
             Ajuste.Config.Gearchgmngr_Flags.Downshift_Auto_En = baArray[12];
             Ajuste.Config.Gearchgmngr_Flags.Downshift_Out_En = baArray[13];
             Ajuste.Config.Gearchgmngr_Flags.Downshift_Out_Inv = baArray[14];
             Ajuste.Config.Gearchgmngr_Flags.Downshift_PwrRed_En = baArray[15];
-            Ajuste.Config.Gearchgmngr_Flags.Downshift_PwrRed_Mode = (GearChangeManagerFlagsType.PwrRedModeEnum)Util.Extensions.TryParseEnum<GearChangeManagerFlagsType.PwrRedModeEnum>(Util.BitMisc.BitsToInt(new Boolean[] { baArray[16] }));
+            Ajuste.Config.Gearchgmngr_Flags.Downshift_PwrRed_Mode = Util.Extensions.TryParseEnum<GearChangeManagerFlagsType.PwrRedModeEnum>(Util.BitMisc.BitsToInt(new Boolean[] { baArray[16] }));
             Ajuste.Config.Gearchgmngr_Flags.Downshift_PwrRed_CL_En = baArray[17];
-            Ajuste.Config.Gearchgmngr_Flags.Downshift_PwrRed_Ign_Mode = (GearChangeManagerFlagsType.PwrRedIgnModeEnum)Util.Extensions.TryParseEnum<GearChangeManagerFlagsType.PwrRedIgnModeEnum>(Util.BitMisc.BitsToInt(new Boolean[] { baArray[18] }));
+            Ajuste.Config.Gearchgmngr_Flags.Downshift_PwrRed_Ign_Mode = Util.Extensions.TryParseEnum<GearChangeManagerFlagsType.PwrRedIgnModeEnum>(Util.BitMisc.BitsToInt(new Boolean[] { baArray[18] }));
             Ajuste.Config.Gearchgmngr_Flags.Downshift_ETC_En = baArray[19];
             Ajuste.Config.Gearchgmngr_Flags.Downshift_PwrRed2_En = baArray[20];
-            Ajuste.Config.Gearchgmngr_Flags.Downshift_PwrRed2_Mode = (GearChangeManagerFlagsType.PwrRedIgnModeEnum)Util.Extensions.TryParseEnum<GearChangeManagerFlagsType.PwrRedIgnModeEnum>(Util.BitMisc.BitsToInt(new Boolean[] { baArray[21] }));
+            Ajuste.Config.Gearchgmngr_Flags.Downshift_PwrRed2_Mode = Util.Extensions.TryParseEnum<GearChangeManagerFlagsType.PwrRedIgnModeEnum>(Util.BitMisc.BitsToInt(new Boolean[] { baArray[21] }));
             Ajuste.Config.Gearchgmngr_Flags.Downshift_Schedule_En = baArray[22];
             Ajuste.Config.Gearchgmngr_Flags.Downshift_Schedule_UpCancel = baArray[23];
         }
@@ -131,11 +131,11 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Byte[] temp = new Byte[1];
             BitArray tempArray = new BitArray(new[] { baArray.Get(4), baArray.Get(3), baArray.Get(2), baArray.Get(1) });
             tempArray.CopyTo(temp, 0);
-            Ajuste.Config.EGateCtrl_Flags.Mode = (EGateFlagsType.EgateCtrlModeEnum)Util.Extensions.TryParseEnum<EGateFlagsType.EgateCtrlModeEnum>(temp[0], Ajuste.Config.EGateCtrl_Flags.Mode);
+            Ajuste.Config.EGateCtrl_Flags.Mode = Util.Extensions.TryParseEnum<EGateFlagsType.EgateCtrlModeEnum>(temp[0], Ajuste.Config.EGateCtrl_Flags.Mode);
             temp = new Byte[1];
             tempArray = new BitArray(new[] { baArray.Get(8), baArray.Get(7), baArray.Get(6), baArray.Get(5) });
             tempArray.CopyTo(temp, 0);
-            Ajuste.Config.EGateCtrl_Flags.OperationType = (EGateFlagsType.EgateCtrlOperationType)Util.Extensions.TryParseEnum<EGateFlagsType.EgateCtrlOperationType>(temp[0], Ajuste.Config.EGateCtrl_Flags.OperationType);
+            Ajuste.Config.EGateCtrl_Flags.OperationType = Util.Extensions.TryParseEnum<EGateFlagsType.EgateCtrlOperationType>(temp[0], Ajuste.Config.EGateCtrl_Flags.OperationType);
             Ajuste.Config.EGateCtrl_Flags.BoostPlus_En = baArray.Get(9);
             Ajuste.Config.EGateCtrl_Flags.BoostPlus_BtnAct_12V = baArray.Get(10);
 
@@ -151,7 +151,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             temp = new Byte[1];
             tempArray = new BitArray(new[] { baArray.Get(21), baArray.Get(20) });
             tempArray.CopyTo(temp, 0);
-            Ajuste.Config.EGateCtrl_Flags.IdlePos_Mode = (EGateFlagsType.EgateIdlePosMode)Util.Extensions.TryParseEnum<EGateFlagsType.EgateIdlePosMode>(temp[0], Ajuste.Config.EGateCtrl_Flags.IdlePos_Mode);
+            Ajuste.Config.EGateCtrl_Flags.IdlePos_Mode = Util.Extensions.TryParseEnum<EGateFlagsType.EgateIdlePosMode>(temp[0], Ajuste.Config.EGateCtrl_Flags.IdlePos_Mode);
             Ajuste.Config.EGateCtrl_Flags.Map_PosCtrl = baArray.Get(22);
             Ajuste.Config.EGateCtrl_Flags.EGate1_Calibrated = baArray.Get(23);
             Ajuste.Config.EGateCtrl_Flags.EGate2_Calibrated = baArray.Get(24);
@@ -171,8 +171,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             try
             {
                 int i = 0;
-                outSensor.OutputFunction = (OutSensor.OutputFunctionEnum)Util.Extensions.TryParseEnum<OutSensor.OutputFunctionEnum>(buffer.ToUShort(ref i), outSensor.OutputFunction);
-                outSensor.OutputMode = (OutSensor.OutputModeEnum)Util.Extensions.TryParseEnum<OutSensor.OutputModeEnum>(buffer.ToUShort(ref i), outSensor.OutputMode);
+                outSensor.OutputFunction = Util.Extensions.TryParseEnum<OutSensor.OutputFunctionEnum>(buffer.ToUShort(ref i), outSensor.OutputFunction);
+                outSensor.OutputMode = Util.Extensions.TryParseEnum<OutSensor.OutputModeEnum>(buffer.ToUShort(ref i), outSensor.OutputMode);
                 outSensor.PWMTimeBase = buffer.ToInt32(ref i);
             }
             catch (Exception ex)
@@ -191,8 +191,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             {
 
                 int i = 0;
-                inSensor.SensorType = (InSensor.SensorTypeEnum)Util.Extensions.TryParseEnum<InSensor.SensorTypeEnum>(buffer.ToUShort(ref i), inSensor.SensorType);
-                inSensor.MeasureType = (InSensor.MeasureTypeEnum)Util.Extensions.TryParseEnum<InSensor.MeasureTypeEnum>(buffer.ToUShort(ref i), inSensor.MeasureType);
+                inSensor.SensorType = Util.Extensions.TryParseEnum<InSensor.SensorTypeEnum>(buffer.ToUShort(ref i), inSensor.SensorType);
+                inSensor.MeasureType = Util.Extensions.TryParseEnum<InSensor.MeasureTypeEnum>(buffer.ToUShort(ref i), inSensor.MeasureType);
                 inSensor.OffSet = buffer.ToShort(ref i);
                 // Channel config takes a fixed 2-byte slice and the linearisation table a fixed
                 // 128-byte slice; the running offset always advances by those sizes whatever the
@@ -211,7 +211,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
                 inSensor.FreqMult = buffer.ToUShort(ref i);
                 inSensor.FreqDiv = buffer.ToUShort(ref i);
-                inSensor.DigitalConfig = (InSensor.DigitalConfigEnum)Util.Extensions.TryParseEnum<InSensor.DigitalConfigEnum>(buffer.ToUShort(ref i), inSensor.DigitalConfig);
+                inSensor.DigitalConfig = Util.Extensions.TryParseEnum<InSensor.DigitalConfigEnum>(buffer.ToUShort(ref i), inSensor.DigitalConfig);
                 // Text fields are fixed-width (3, 21 and 8 bytes) with NUL padding removed, so
                 // shorter names still consume the full width.
                 inSensor.SensorUnit = Util.Strings.GetString(buffer.SubArrayFromRefIdx(ref i, 3).ToArray()).Replace("\0", "");
@@ -245,12 +245,12 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Byte[] temp = new Byte[1];
             BitArray tempArray = new BitArray(new[] { baArray.Get(1), baArray.Get(0) });
             tempArray.CopyTo(temp, 0);
-            inSensor.ChConfig.ChMode = (ChModeEnum)Util.Extensions.TryParseEnum<ChModeEnum>(temp[0], inSensor.ChConfig.ChMode);
+            inSensor.ChConfig.ChMode = Util.Extensions.TryParseEnum<ChModeEnum>(temp[0], inSensor.ChConfig.ChMode);
             inSensor.ChConfig.LineaTableEnabled = baArray[2];
             temp = new Byte[1];
             tempArray = new BitArray(new[] { baArray.Get(4), baArray.Get(3) });
             tempArray.CopyTo(temp, 0);
-            inSensor.ChConfig.ChOffSet = (ChOffSetEnum)Util.Extensions.TryParseEnum<ChOffSetEnum>(temp[0], inSensor.ChConfig.ChOffSet);
+            inSensor.ChConfig.ChOffSet = Util.Extensions.TryParseEnum<ChOffSetEnum>(temp[0], inSensor.ChConfig.ChOffSet);
             inSensor.ChConfig.MaxMinEnabled = baArray[5];
             inSensor.ChConfig.PercentMode = baArray[6];
             inSensor.ChConfig.PuSel = baArray[7];
@@ -332,14 +332,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             int i = 0;
             interfaceDashItem.Row = buffer.ToShort(ref i);
             interfaceDashItem.Column = buffer.ToShort(ref i);
-            interfaceDashItem.ComponentType = (InterfaceDashItem.ComponentTypeEnum)Util.Extensions.TryParseEnum<InterfaceDashItem.ComponentTypeEnum>(buffer.ToUShort(ref i), interfaceDashItem.ComponentType);
-            interfaceDashItem.DashItem = (InterfaceDashItem.DashItemsEnum)Util.Extensions.TryParseEnum<InterfaceDashItem.DashItemsEnum>(buffer.ToUShort(ref i), interfaceDashItem.DashItem);
+            interfaceDashItem.ComponentType = Util.Extensions.TryParseEnum<InterfaceDashItem.ComponentTypeEnum>(buffer.ToUShort(ref i), interfaceDashItem.ComponentType);
+            interfaceDashItem.DashItem = Util.Extensions.TryParseEnum<InterfaceDashItem.DashItemsEnum>(buffer.ToUShort(ref i), interfaceDashItem.DashItem);
             // This 2-byte field is read only to step over it; the offsets after it depend on
             // consuming it.
             int _tmp = buffer.ToShort(ref i);
             interfaceDashItem.ExibMin = buffer.ToShort(ref i);
             interfaceDashItem.ExibMax = buffer.ToShort(ref i);
-            interfaceDashItem.AlarmType = (InterfaceDashItem.AlarmTypeEnum)Util.Extensions.TryParseEnum<InterfaceDashItem.AlarmTypeEnum>(buffer.ToUShort(ref i), interfaceDashItem.AlarmType);
+            interfaceDashItem.AlarmType = Util.Extensions.TryParseEnum<InterfaceDashItem.AlarmTypeEnum>(buffer.ToUShort(ref i), interfaceDashItem.AlarmType);
             interfaceDashItem.AlarmMin = buffer.ToShort(ref i);
             interfaceDashItem.AlarmMax = buffer.ToShort(ref i);
             interfaceDashItem.CautionValue = buffer.ToShort(ref i);
@@ -356,7 +356,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Byte[] temp = new Byte[1];
             BitArray tempArray = new BitArray(new[] { baArray.Get(1), baArray.Get(0) });
             tempArray.CopyTo(temp, 0);
-            Ajuste.Interface.InterfaceFlags.BuzzerMode = (BuzzerModeEnum)Util.Extensions.TryParseEnum<BuzzerModeEnum>(temp[0], Ajuste.Interface.InterfaceFlags.BuzzerMode);
+            Ajuste.Interface.InterfaceFlags.BuzzerMode = Util.Extensions.TryParseEnum<BuzzerModeEnum>(temp[0], Ajuste.Interface.InterfaceFlags.BuzzerMode);
             Ajuste.Interface.InterfaceFlags.WizardExec = baArray[4];
             Ajuste.Interface.InterfaceFlags.TpsCalExec = baArray[5];
             Ajuste.Interface.InterfaceFlags.Demo_EN = baArray[6];
@@ -365,12 +365,12 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             temp = new Byte[1];
             tempArray = new BitArray(new[] { baArray.Get(11), baArray.Get(10), baArray.Get(9) });
             tempArray.CopyTo(temp, 0);
-            Ajuste.Interface.InterfaceFlags.BackLightMode = (BackLightModeEnum)Util.Extensions.TryParseEnum<BackLightModeEnum>(temp[0], Ajuste.Interface.InterfaceFlags.BackLightMode);
+            Ajuste.Interface.InterfaceFlags.BackLightMode = Util.Extensions.TryParseEnum<BackLightModeEnum>(temp[0], Ajuste.Interface.InterfaceFlags.BackLightMode);
             Ajuste.Interface.InterfaceFlags.DayNight_Switch_Inv = baArray[12];
             Ajuste.Interface.InterfaceFlags.DashBtn_Switch_Inv = baArray[13];
             // This 3-bit field is decoded with BitsToInt rather than the byte-copy method; the bit
             // order is the same, highest index first.
-            Ajuste.Interface.InterfaceFlags.DragGame_Mode = (DragGameModeEnum)Util.Extensions.TryParseEnum<DragGameModeEnum>(Util.BitMisc.BitsToInt(new bool[] { baArray[16], baArray[15], baArray[14] }), Ajuste.Interface.InterfaceFlags.DragGame_Mode);
+            Ajuste.Interface.InterfaceFlags.DragGame_Mode = Util.Extensions.TryParseEnum<DragGameModeEnum>(Util.BitMisc.BitsToInt(new bool[] { baArray[16], baArray[15], baArray[14] }), Ajuste.Interface.InterfaceFlags.DragGame_Mode);
             Ajuste.Interface.InterfaceFlags.Dash_Scr1OnTwoStep = baArray[17];
         }
         /// <summary>
@@ -435,7 +435,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 CanGMLan_EN_SetData(buffer.SubArrayFromRefIdx(ref i, 128));
                 // The vehicle code is read in place between the slices, so it moves the offset by
                 // 2 bytes before the keypad sections.
-                Ajuste.CanConfig.CanOemVehicle = (CanSettings.CanOemVehicleEnum)Util.Extensions.TryParseEnum<CanSettings.CanOemVehicleEnum>(buffer.ToUShort(ref i), Ajuste.CanConfig.CanOemVehicle);
+                Ajuste.CanConfig.CanOemVehicle = Util.Extensions.TryParseEnum<CanSettings.CanOemVehicleEnum>(buffer.ToUShort(ref i), Ajuste.CanConfig.CanOemVehicle);
                 CanKeyPad_4_Channels_SetData(buffer.SubArrayFromRefIdx(ref i, 8));
                 CanKeyPad_5_Channels_SetData(buffer.SubArrayFromRefIdx(ref i, 10));
                 CanKeyPad_8M_Channels_SetData(buffer.SubArrayFromRefIdx(ref i, 16));
@@ -465,14 +465,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Byte[] temp = new Byte[1];
             BitArray tempArray = new BitArray(new[] { baArray.Get(7), baArray.Get(6), baArray.Get(5) });
             tempArray.CopyTo(temp, 0);
-            Ajuste.CanConfig.CanFlags.CAN_B_Mode = (CanOperationModeEnum)Util.Extensions.TryParseEnum<CanOperationModeEnum>(temp[0], Ajuste.CanConfig.CanFlags.CAN_B_Mode);
+            Ajuste.CanConfig.CanFlags.CAN_B_Mode = Util.Extensions.TryParseEnum<CanOperationModeEnum>(temp[0], Ajuste.CanConfig.CanFlags.CAN_B_Mode);
             Ajuste.CanConfig.CanFlags.CAN_A_Broadcast_Simple = baArray[10];
             Ajuste.CanConfig.CanFlags.CAN_A_Broadcast_EN = baArray[11];
             Ajuste.CanConfig.CanFlags.CAN_A_EN = baArray[12];
             temp = new Byte[1];
             tempArray = new BitArray(new[] { baArray.Get(15), baArray.Get(14), baArray.Get(13) });
             tempArray.CopyTo(temp, 0);
-            Ajuste.CanConfig.CanFlags.CAN_A_Mode = (CanOperationModeEnum)Util.Extensions.TryParseEnum<CanOperationModeEnum>(temp[0], Ajuste.CanConfig.CanFlags.CAN_A_Mode);
+            Ajuste.CanConfig.CanFlags.CAN_A_Mode = Util.Extensions.TryParseEnum<CanOperationModeEnum>(temp[0], Ajuste.CanConfig.CanFlags.CAN_A_Mode);
         }
     }
 }

@@ -234,7 +234,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 Ajuste.Datalogger.SampleRate = ((Int32)buffer.ToUShort(ref idx)).TryParseEnum<DataloggerSettings.SampleRateEnum>(Ajuste.Datalogger.SampleRate);
                 Ajuste.Datalogger.Speed_Start = buffer.ToUShort(ref idx);
                 // The stored value is in hundredths, so a raw 250 becomes 2.5.
-                Ajuste.Datalogger.TimeOut_Finish = (Double)buffer.ToUShort(ref idx) * 0.01;
+                Ajuste.Datalogger.TimeOut_Finish = buffer.ToUShort(ref idx) * 0.01;
                 // This word is read only to advance idx past it. The loop below uses the
                 // ChannelCount that follows it, not this value.
                 var Channels = buffer.ToUShort(ref idx);

@@ -175,7 +175,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 tmp.Bancada = (InjectionAngleItem.InjBancada)buffer.ToUShort(ref start);
                 // The angle is stored in tenths, so a raw value of 1805 gives 180.5. Because the
                 // value is unsigned, negative angles cannot be represented.
-                tmp.Angulo = ((double)buffer.ToUShort(ref start)) / 10.0d;
+                tmp.Angulo = buffer.ToUShort(ref start) / 10.0d;
                 Ajuste.Config.InjAngleTable.Table.Add(i, tmp);
             }
         }
@@ -192,7 +192,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             {
                 var tmp = new IgnitionAngleItem();
                 tmp.Saida = (IgnitionAngleItem.IgnSaida)buffer.ToUShort(ref start);
-                tmp.Angulo = ((double)buffer.ToUShort(ref start)) / 10.0d;
+                tmp.Angulo = buffer.ToUShort(ref start) / 10.0d;
                 Ajuste.Config.IgnAngleTable.Table.Add(i, tmp);
             }
         }
@@ -210,7 +210,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 tmp.TeethNextGap = buffer.ToUShort(ref start);
                 // The threshold is stored in thousandths, so a raw value of 1500 gives 1.5 and the
                 // largest possible value is 65.535.
-                tmp.Threshold = ((double)buffer.ToUShort(ref start)) / 1000.0;
+                tmp.Threshold = buffer.ToUShort(ref start) / 1000.0;
                 Ajuste.Config.WheelGapTable.Table.Add(i, tmp);
             }
         }

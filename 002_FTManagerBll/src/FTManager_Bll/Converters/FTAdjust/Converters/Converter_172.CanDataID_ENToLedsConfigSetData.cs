@@ -83,14 +83,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // Each channel is a 16-bit word read in order, and iRef advances by two bytes per
             // read. The eight channels therefore take bytes 0 to 15. A value with no matching
             // MeasureTypeEnum keeps the channel's current value.
-            Ajuste.CanConfig.CanEgt_A_Channels.Channel_1 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanEgt_A_Channels.Channel_1);
-            Ajuste.CanConfig.CanEgt_A_Channels.Channel_2 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanEgt_A_Channels.Channel_2);
-            Ajuste.CanConfig.CanEgt_A_Channels.Channel_3 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanEgt_A_Channels.Channel_3);
-            Ajuste.CanConfig.CanEgt_A_Channels.Channel_4 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanEgt_A_Channels.Channel_4);
-            Ajuste.CanConfig.CanEgt_A_Channels.Channel_5 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanEgt_A_Channels.Channel_5);
-            Ajuste.CanConfig.CanEgt_A_Channels.Channel_6 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanEgt_A_Channels.Channel_6);
-            Ajuste.CanConfig.CanEgt_A_Channels.Channel_7 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanEgt_A_Channels.Channel_7);
-            Ajuste.CanConfig.CanEgt_A_Channels.Channel_8 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanEgt_A_Channels.Channel_8);
+            Ajuste.CanConfig.CanEgt_A_Channels.Channel_1 = ((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanEgt_A_Channels.Channel_1);
+            Ajuste.CanConfig.CanEgt_A_Channels.Channel_2 = ((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanEgt_A_Channels.Channel_2);
+            Ajuste.CanConfig.CanEgt_A_Channels.Channel_3 = ((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanEgt_A_Channels.Channel_3);
+            Ajuste.CanConfig.CanEgt_A_Channels.Channel_4 = ((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanEgt_A_Channels.Channel_4);
+            Ajuste.CanConfig.CanEgt_A_Channels.Channel_5 = ((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanEgt_A_Channels.Channel_5);
+            Ajuste.CanConfig.CanEgt_A_Channels.Channel_6 = ((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanEgt_A_Channels.Channel_6);
+            Ajuste.CanConfig.CanEgt_A_Channels.Channel_7 = ((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanEgt_A_Channels.Channel_7);
+            Ajuste.CanConfig.CanEgt_A_Channels.Channel_8 = ((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanEgt_A_Channels.Channel_8);
         }
 
         /// <summary>
@@ -100,14 +100,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         void CanEgt8_B_Channels_SetData(ByteArray buffer) //Compatível 0.0.0.0
         {
             int iRef = 0;
-            Ajuste.CanConfig.CanEgt_B_Channels.Channel_1 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanEgt_B_Channels.Channel_1);
-            Ajuste.CanConfig.CanEgt_B_Channels.Channel_2 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanEgt_B_Channels.Channel_2);
-            Ajuste.CanConfig.CanEgt_B_Channels.Channel_3 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanEgt_B_Channels.Channel_3);
-            Ajuste.CanConfig.CanEgt_B_Channels.Channel_4 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanEgt_B_Channels.Channel_4);
-            Ajuste.CanConfig.CanEgt_B_Channels.Channel_5 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanEgt_B_Channels.Channel_5);
-            Ajuste.CanConfig.CanEgt_B_Channels.Channel_6 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanEgt_B_Channels.Channel_6);
-            Ajuste.CanConfig.CanEgt_B_Channels.Channel_7 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanEgt_B_Channels.Channel_7);
-            Ajuste.CanConfig.CanEgt_B_Channels.Channel_8 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanEgt_B_Channels.Channel_8);
+            Ajuste.CanConfig.CanEgt_B_Channels.Channel_1 = ((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanEgt_B_Channels.Channel_1);
+            Ajuste.CanConfig.CanEgt_B_Channels.Channel_2 = ((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanEgt_B_Channels.Channel_2);
+            Ajuste.CanConfig.CanEgt_B_Channels.Channel_3 = ((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanEgt_B_Channels.Channel_3);
+            Ajuste.CanConfig.CanEgt_B_Channels.Channel_4 = ((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanEgt_B_Channels.Channel_4);
+            Ajuste.CanConfig.CanEgt_B_Channels.Channel_5 = ((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanEgt_B_Channels.Channel_5);
+            Ajuste.CanConfig.CanEgt_B_Channels.Channel_6 = ((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanEgt_B_Channels.Channel_6);
+            Ajuste.CanConfig.CanEgt_B_Channels.Channel_7 = ((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanEgt_B_Channels.Channel_7);
+            Ajuste.CanConfig.CanEgt_B_Channels.Channel_8 = ((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanEgt_B_Channels.Channel_8);
         }
 
         /// <summary>
@@ -119,10 +119,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             int iRef = 0;
             // Four channels take bytes 0 to 7, one 16-bit word each. Unknown values keep the
             // existing setting.
-            Ajuste.CanConfig.CanEgt4_A_Channels.Channel_1 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanEgt4_A_Channels.Channel_1);
-            Ajuste.CanConfig.CanEgt4_A_Channels.Channel_2 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanEgt4_A_Channels.Channel_2);
-            Ajuste.CanConfig.CanEgt4_A_Channels.Channel_3 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanEgt4_A_Channels.Channel_3);
-            Ajuste.CanConfig.CanEgt4_A_Channels.Channel_4 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanEgt4_A_Channels.Channel_4);
+            Ajuste.CanConfig.CanEgt4_A_Channels.Channel_1 = ((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanEgt4_A_Channels.Channel_1);
+            Ajuste.CanConfig.CanEgt4_A_Channels.Channel_2 = ((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanEgt4_A_Channels.Channel_2);
+            Ajuste.CanConfig.CanEgt4_A_Channels.Channel_3 = ((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanEgt4_A_Channels.Channel_3);
+            Ajuste.CanConfig.CanEgt4_A_Channels.Channel_4 = ((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanEgt4_A_Channels.Channel_4);
         }
 
         /// <summary>
@@ -132,10 +132,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         void CanEgt4_B_Channels_SetData(ByteArray buffer) //Compatível 0.0.0.0
         {
             int iRef = 0;
-            Ajuste.CanConfig.CanEgt4_B_Channels.Channel_1 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanEgt4_B_Channels.Channel_1);
-            Ajuste.CanConfig.CanEgt4_B_Channels.Channel_2 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanEgt4_B_Channels.Channel_2);
-            Ajuste.CanConfig.CanEgt4_B_Channels.Channel_3 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanEgt4_B_Channels.Channel_3);
-            Ajuste.CanConfig.CanEgt4_B_Channels.Channel_4 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanEgt4_B_Channels.Channel_4);
+            Ajuste.CanConfig.CanEgt4_B_Channels.Channel_1 = ((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanEgt4_B_Channels.Channel_1);
+            Ajuste.CanConfig.CanEgt4_B_Channels.Channel_2 = ((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanEgt4_B_Channels.Channel_2);
+            Ajuste.CanConfig.CanEgt4_B_Channels.Channel_3 = ((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanEgt4_B_Channels.Channel_3);
+            Ajuste.CanConfig.CanEgt4_B_Channels.Channel_4 = ((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanEgt4_B_Channels.Channel_4);
         }
 
         /// <summary>
@@ -145,10 +145,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         void CanEgt4_C_Channels_SetData(ByteArray buffer) //Compatível 0.0.0.0
         {
             int iRef = 0;
-            Ajuste.CanConfig.CanEgt4_C_Channels.Channel_1 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanEgt4_C_Channels.Channel_1);
-            Ajuste.CanConfig.CanEgt4_C_Channels.Channel_2 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanEgt4_C_Channels.Channel_2);
-            Ajuste.CanConfig.CanEgt4_C_Channels.Channel_3 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanEgt4_C_Channels.Channel_3);
-            Ajuste.CanConfig.CanEgt4_C_Channels.Channel_4 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanEgt4_C_Channels.Channel_4);
+            Ajuste.CanConfig.CanEgt4_C_Channels.Channel_1 = ((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanEgt4_C_Channels.Channel_1);
+            Ajuste.CanConfig.CanEgt4_C_Channels.Channel_2 = ((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanEgt4_C_Channels.Channel_2);
+            Ajuste.CanConfig.CanEgt4_C_Channels.Channel_3 = ((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanEgt4_C_Channels.Channel_3);
+            Ajuste.CanConfig.CanEgt4_C_Channels.Channel_4 = ((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanEgt4_C_Channels.Channel_4);
         }
 
         /// <summary>
@@ -158,10 +158,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         void CanEgt4_D_Channels_SetData(ByteArray buffer) //Compatível 0.0.0.0
         {
             int iRef = 0;
-            Ajuste.CanConfig.CanEgt4_D_Channels.Channel_1 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanEgt4_D_Channels.Channel_1);
-            Ajuste.CanConfig.CanEgt4_D_Channels.Channel_2 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanEgt4_D_Channels.Channel_2);
-            Ajuste.CanConfig.CanEgt4_D_Channels.Channel_3 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanEgt4_D_Channels.Channel_3);
-            Ajuste.CanConfig.CanEgt4_D_Channels.Channel_4 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanEgt4_D_Channels.Channel_4);
+            Ajuste.CanConfig.CanEgt4_D_Channels.Channel_1 = ((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanEgt4_D_Channels.Channel_1);
+            Ajuste.CanConfig.CanEgt4_D_Channels.Channel_2 = ((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanEgt4_D_Channels.Channel_2);
+            Ajuste.CanConfig.CanEgt4_D_Channels.Channel_3 = ((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanEgt4_D_Channels.Channel_3);
+            Ajuste.CanConfig.CanEgt4_D_Channels.Channel_4 = ((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanEgt4_D_Channels.Channel_4);
         }
 
         /// <summary>
@@ -172,14 +172,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         {
             int iRef = 0;
             // Eight channels take bytes 0 to 15, read in channel order.
-            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_1 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_1);
-            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_2 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_2);
-            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_3 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_3);
-            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_4 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_4);
-            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_5 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_5);
-            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_6 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_6);
-            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_7 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_7);
-            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_8 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_8);
+            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_1 = ((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_1);
+            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_2 = ((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_2);
+            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_3 = ((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_3);
+            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_4 = ((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_4);
+            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_5 = ((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_5);
+            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_6 = ((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_6);
+            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_7 = ((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_7);
+            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_8 = ((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_8);
         }
 
         /// <summary>
@@ -189,14 +189,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         void CanKeyPad_8M_Channels_SetData(ByteArray buffer) //Compatível 0.0.0.0
         {
             int iRef = 0;
-            Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_1 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_1);
-            Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_2 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_2);
-            Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_3 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_3);
-            Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_4 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_4);
-            Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_5 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_5);
-            Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_6 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_6);
-            Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_7 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_7);
-            Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_8 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_8);
+            Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_1 = ((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_1);
+            Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_2 = ((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_2);
+            Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_3 = ((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_3);
+            Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_4 = ((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_4);
+            Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_5 = ((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_5);
+            Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_6 = ((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_6);
+            Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_7 = ((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_7);
+            Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_8 = ((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_8);
         }
 
         /// <summary>
@@ -207,11 +207,11 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         {
             int iRef = 0;
             // Five channels take bytes 0 to 9.
-            Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_1 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_1);
-            Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_2 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_2);
-            Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_3 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_3);
-            Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_4 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_4);
-            Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_5 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_5);
+            Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_1 = ((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_1);
+            Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_2 = ((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_2);
+            Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_3 = ((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_3);
+            Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_4 = ((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_4);
+            Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_5 = ((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_5);
         }
 
         /// <summary>
@@ -221,10 +221,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         void CanKeyPad_4_Channels_SetData(ByteArray buffer) //Compatível 0.0.0.0
         {
             int iRef = 0;
-            Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_1 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_1);
-            Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_2 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_2);
-            Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_3 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_3);
-            Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_4 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_4);
+            Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_1 = ((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_1);
+            Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_2 = ((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_2);
+            Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_3 = ((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_3);
+            Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_4 = ((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_4);
         }
 
         /// <summary>
@@ -295,7 +295,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // A sample rate with no matching enum member leaves the previous SampleRate in
                 // place.
                 Ajuste.Datalogger.SampleRate =
-                    (FTManager_Bll.FTAdjust.Datalogger.DataloggerSettings.SampleRateEnum)
+
                     ((int)buffer.ToUShort(ref iRef)).TryParseEnum(Ajuste.Datalogger.SampleRate);
                 Ajuste.Datalogger.Speed_Start = buffer.ToUShort(ref iRef);
                 // The stored word is in hundredths, so a raw value of 250 gives a timeout of 2.5.
@@ -314,7 +314,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                     var ch = new FTManager_Bll.FTAdjust.Datalogger.DataloggerChannelItem();
                     // ChannelID starts at its default. An unknown value keeps that default rather
                     // than a previous setting.
-                    ch.ChannelID = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref iRef)).TryParseEnum(ch.ChannelID);
+                    ch.ChannelID = ((int)buffer.ToUShort(ref iRef)).TryParseEnum(ch.ChannelID);
                     ch.ChannelDivClock = buffer.ToUShort(ref iRef);
                     Ajuste.Datalogger.Channels.Add(ch);
                 }
@@ -351,7 +351,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // up holding a value from 0 to 3.
             _bits.CopyTo(_b, 0);
             // A value that does not map to a start mode leaves the current StartMode unchanged.
-            Ajuste.Datalogger.DataloggerFlags.StartMode = (FTManager_Bll.FTAdjust.Datalogger.DataloggerFlagsType.DataloggerStartModeEnum)((int)_b[0]).TryParseEnum(Ajuste.Datalogger.DataloggerFlags.StartMode);
+            Ajuste.Datalogger.DataloggerFlags.StartMode = ((int)_b[0]).TryParseEnum(Ajuste.Datalogger.DataloggerFlags.StartMode);
             Ajuste.Datalogger.DataloggerFlags.ExportMap_EN = bits[7];
             Ajuste.Datalogger.DataloggerFlags.SwitchInv = bits[8];
             Ajuste.Datalogger.DataloggerFlags.AutoErase_EN = bits[9];
@@ -378,7 +378,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 var ch = new FTManager_Bll.FTAdjust.Datalogger.FTManagerChannelConfig();
                 // Each record is 14 bytes: a 2-byte ID, 1 flag byte, 6 single bytes, and two
                 // 2-byte signed limits. Every field shifts if this order changes.
-                ch.ChannelID = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref iRef)).TryParseEnum(ch.ChannelID);
+                ch.ChannelID = ((int)buffer.ToUShort(ref iRef)).TryParseEnum(ch.ChannelID);
                 //Converte o buffer De "Bytes" para "Bits"
                 BitArray bits = buffer.SubArrayFromRefIdx(ref iRef, 1).ToArray().ToReverseBitArray();
                 // One flag byte is read in reversed order, and only bits 0 to 5 are used.

@@ -51,7 +51,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // member is stored as is and is not rejected here.
                 Ajuste.Config.WheelType                     = (Config.PredefRefSyncSensorEnum)buffer.ToUShort(ref msgPos);
                 // The teeth count is read unsigned, so counts above 32767 do not turn negative.
-                Ajuste.Config.WheelTeeth                    = (int)buffer.ToUShort(ref msgPos);
+                Ajuste.Config.WheelTeeth                    = buffer.ToUShort(ref msgPos);
 
                 Ajuste.Config.GapTeeth                      = buffer.ToShort(ref msgPos);
 

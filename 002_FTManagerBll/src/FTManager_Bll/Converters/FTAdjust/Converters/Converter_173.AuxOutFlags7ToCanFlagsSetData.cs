@@ -274,7 +274,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // Q is stored multiplied by 100. A raw 70 becomes 0.70.
                 inSensor.DigFilterQ = Convert.ToDouble(buffer.ToShort(ref i)) * 0.01d;
                 inSensor.CalibrationConstant = Convert.ToDouble(buffer.ToShort(ref i));
-                inSensor.Vago_01 = (ushort)buffer.ToUShort(ref i);
+                inSensor.Vago_01 = buffer.ToUShort(ref i);
                 // A stored divider of 0 is replaced with 1 after reading, so the model never holds
                 // 0.
                 if (inSensor.SensorDivider == 0) inSensor.SensorDivider = 1;

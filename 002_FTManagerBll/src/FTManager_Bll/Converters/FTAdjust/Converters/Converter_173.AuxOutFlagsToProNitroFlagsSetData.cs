@@ -388,9 +388,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 GearRampItem item = new GearRampItem();
 
                 // The delay is stored in tenths. A raw 25 becomes 2.5.
-                item.Atraso = ((double)Convert.ToInt32(buffer.ToShort(ref idx))) / 10d;
+                item.Atraso = Convert.ToInt32(buffer.ToShort(ref idx)) / 10d;
                 // The time is stored in hundredths. A raw 150 becomes 1.5.
-                item.Tempo = ((double)Convert.ToInt32(buffer.ToShort(ref idx))) / 100d;
+                item.Tempo = Convert.ToInt32(buffer.ToShort(ref idx)) / 100d;
 
                 // The key is the position in the buffer, so entry i always comes from bytes 4*i
                 // onward.

@@ -64,103 +64,103 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // Each channel is a 2-byte value read in order, so Channel_1 is at offset 0 and
             // Channel_8 at offset 14. The current value is the fallback for an unrecognised
             // number, so presumably such a value leaves that channel unchanged.
-            Ajuste.CanConfig.CanEgt_A_Channels.Channel_1 = Extensions.TryParseEnum((int)buffer.ToUShort(ref at), Ajuste.CanConfig.CanEgt_A_Channels.Channel_1);
-            Ajuste.CanConfig.CanEgt_A_Channels.Channel_2 = Extensions.TryParseEnum((int)buffer.ToUShort(ref at), Ajuste.CanConfig.CanEgt_A_Channels.Channel_2);
-            Ajuste.CanConfig.CanEgt_A_Channels.Channel_3 = Extensions.TryParseEnum((int)buffer.ToUShort(ref at), Ajuste.CanConfig.CanEgt_A_Channels.Channel_3);
-            Ajuste.CanConfig.CanEgt_A_Channels.Channel_4 = Extensions.TryParseEnum((int)buffer.ToUShort(ref at), Ajuste.CanConfig.CanEgt_A_Channels.Channel_4);
-            Ajuste.CanConfig.CanEgt_A_Channels.Channel_5 = Extensions.TryParseEnum((int)buffer.ToUShort(ref at), Ajuste.CanConfig.CanEgt_A_Channels.Channel_5);
-            Ajuste.CanConfig.CanEgt_A_Channels.Channel_6 = Extensions.TryParseEnum((int)buffer.ToUShort(ref at), Ajuste.CanConfig.CanEgt_A_Channels.Channel_6);
-            Ajuste.CanConfig.CanEgt_A_Channels.Channel_7 = Extensions.TryParseEnum((int)buffer.ToUShort(ref at), Ajuste.CanConfig.CanEgt_A_Channels.Channel_7);
-            Ajuste.CanConfig.CanEgt_A_Channels.Channel_8 = Extensions.TryParseEnum((int)buffer.ToUShort(ref at), Ajuste.CanConfig.CanEgt_A_Channels.Channel_8);
+            Ajuste.CanConfig.CanEgt_A_Channels.Channel_1 = Extensions.TryParseEnum(buffer.ToUShort(ref at), Ajuste.CanConfig.CanEgt_A_Channels.Channel_1);
+            Ajuste.CanConfig.CanEgt_A_Channels.Channel_2 = Extensions.TryParseEnum(buffer.ToUShort(ref at), Ajuste.CanConfig.CanEgt_A_Channels.Channel_2);
+            Ajuste.CanConfig.CanEgt_A_Channels.Channel_3 = Extensions.TryParseEnum(buffer.ToUShort(ref at), Ajuste.CanConfig.CanEgt_A_Channels.Channel_3);
+            Ajuste.CanConfig.CanEgt_A_Channels.Channel_4 = Extensions.TryParseEnum(buffer.ToUShort(ref at), Ajuste.CanConfig.CanEgt_A_Channels.Channel_4);
+            Ajuste.CanConfig.CanEgt_A_Channels.Channel_5 = Extensions.TryParseEnum(buffer.ToUShort(ref at), Ajuste.CanConfig.CanEgt_A_Channels.Channel_5);
+            Ajuste.CanConfig.CanEgt_A_Channels.Channel_6 = Extensions.TryParseEnum(buffer.ToUShort(ref at), Ajuste.CanConfig.CanEgt_A_Channels.Channel_6);
+            Ajuste.CanConfig.CanEgt_A_Channels.Channel_7 = Extensions.TryParseEnum(buffer.ToUShort(ref at), Ajuste.CanConfig.CanEgt_A_Channels.Channel_7);
+            Ajuste.CanConfig.CanEgt_A_Channels.Channel_8 = Extensions.TryParseEnum(buffer.ToUShort(ref at), Ajuste.CanConfig.CanEgt_A_Channels.Channel_8);
         }
         private void CanEgt8_B_Channels_SetData(ByteArray buffer)
         {
             int at = 0;
-            Ajuste.CanConfig.CanEgt_B_Channels.Channel_1 = Extensions.TryParseEnum((int)buffer.ToUShort(ref at), Ajuste.CanConfig.CanEgt_B_Channels.Channel_1);
-            Ajuste.CanConfig.CanEgt_B_Channels.Channel_2 = Extensions.TryParseEnum((int)buffer.ToUShort(ref at), Ajuste.CanConfig.CanEgt_B_Channels.Channel_2);
-            Ajuste.CanConfig.CanEgt_B_Channels.Channel_3 = Extensions.TryParseEnum((int)buffer.ToUShort(ref at), Ajuste.CanConfig.CanEgt_B_Channels.Channel_3);
-            Ajuste.CanConfig.CanEgt_B_Channels.Channel_4 = Extensions.TryParseEnum((int)buffer.ToUShort(ref at), Ajuste.CanConfig.CanEgt_B_Channels.Channel_4);
-            Ajuste.CanConfig.CanEgt_B_Channels.Channel_5 = Extensions.TryParseEnum((int)buffer.ToUShort(ref at), Ajuste.CanConfig.CanEgt_B_Channels.Channel_5);
-            Ajuste.CanConfig.CanEgt_B_Channels.Channel_6 = Extensions.TryParseEnum((int)buffer.ToUShort(ref at), Ajuste.CanConfig.CanEgt_B_Channels.Channel_6);
-            Ajuste.CanConfig.CanEgt_B_Channels.Channel_7 = Extensions.TryParseEnum((int)buffer.ToUShort(ref at), Ajuste.CanConfig.CanEgt_B_Channels.Channel_7);
-            Ajuste.CanConfig.CanEgt_B_Channels.Channel_8 = Extensions.TryParseEnum((int)buffer.ToUShort(ref at), Ajuste.CanConfig.CanEgt_B_Channels.Channel_8);
+            Ajuste.CanConfig.CanEgt_B_Channels.Channel_1 = Extensions.TryParseEnum(buffer.ToUShort(ref at), Ajuste.CanConfig.CanEgt_B_Channels.Channel_1);
+            Ajuste.CanConfig.CanEgt_B_Channels.Channel_2 = Extensions.TryParseEnum(buffer.ToUShort(ref at), Ajuste.CanConfig.CanEgt_B_Channels.Channel_2);
+            Ajuste.CanConfig.CanEgt_B_Channels.Channel_3 = Extensions.TryParseEnum(buffer.ToUShort(ref at), Ajuste.CanConfig.CanEgt_B_Channels.Channel_3);
+            Ajuste.CanConfig.CanEgt_B_Channels.Channel_4 = Extensions.TryParseEnum(buffer.ToUShort(ref at), Ajuste.CanConfig.CanEgt_B_Channels.Channel_4);
+            Ajuste.CanConfig.CanEgt_B_Channels.Channel_5 = Extensions.TryParseEnum(buffer.ToUShort(ref at), Ajuste.CanConfig.CanEgt_B_Channels.Channel_5);
+            Ajuste.CanConfig.CanEgt_B_Channels.Channel_6 = Extensions.TryParseEnum(buffer.ToUShort(ref at), Ajuste.CanConfig.CanEgt_B_Channels.Channel_6);
+            Ajuste.CanConfig.CanEgt_B_Channels.Channel_7 = Extensions.TryParseEnum(buffer.ToUShort(ref at), Ajuste.CanConfig.CanEgt_B_Channels.Channel_7);
+            Ajuste.CanConfig.CanEgt_B_Channels.Channel_8 = Extensions.TryParseEnum(buffer.ToUShort(ref at), Ajuste.CanConfig.CanEgt_B_Channels.Channel_8);
         }
         private void CanEgt4_A_Channels_SetData(ByteArray buffer)
         {
             int at = 0;
             // There are four 2-byte channel entries in order, at offsets 0, 2, 4 and 6, and they
             // use the same fallback as the 8-channel readers.
-            Ajuste.CanConfig.CanEgt4_A_Channels.Channel_1 = Extensions.TryParseEnum((int)buffer.ToUShort(ref at), Ajuste.CanConfig.CanEgt4_A_Channels.Channel_1);
-            Ajuste.CanConfig.CanEgt4_A_Channels.Channel_2 = Extensions.TryParseEnum((int)buffer.ToUShort(ref at), Ajuste.CanConfig.CanEgt4_A_Channels.Channel_2);
-            Ajuste.CanConfig.CanEgt4_A_Channels.Channel_3 = Extensions.TryParseEnum((int)buffer.ToUShort(ref at), Ajuste.CanConfig.CanEgt4_A_Channels.Channel_3);
-            Ajuste.CanConfig.CanEgt4_A_Channels.Channel_4 = Extensions.TryParseEnum((int)buffer.ToUShort(ref at), Ajuste.CanConfig.CanEgt4_A_Channels.Channel_4);
+            Ajuste.CanConfig.CanEgt4_A_Channels.Channel_1 = Extensions.TryParseEnum(buffer.ToUShort(ref at), Ajuste.CanConfig.CanEgt4_A_Channels.Channel_1);
+            Ajuste.CanConfig.CanEgt4_A_Channels.Channel_2 = Extensions.TryParseEnum(buffer.ToUShort(ref at), Ajuste.CanConfig.CanEgt4_A_Channels.Channel_2);
+            Ajuste.CanConfig.CanEgt4_A_Channels.Channel_3 = Extensions.TryParseEnum(buffer.ToUShort(ref at), Ajuste.CanConfig.CanEgt4_A_Channels.Channel_3);
+            Ajuste.CanConfig.CanEgt4_A_Channels.Channel_4 = Extensions.TryParseEnum(buffer.ToUShort(ref at), Ajuste.CanConfig.CanEgt4_A_Channels.Channel_4);
         }
         private void CanEgt4_B_Channels_SetData(ByteArray buffer)
         {
             int at = 0;
-            Ajuste.CanConfig.CanEgt4_B_Channels.Channel_1 = Extensions.TryParseEnum((int)buffer.ToUShort(ref at), Ajuste.CanConfig.CanEgt4_B_Channels.Channel_1);
-            Ajuste.CanConfig.CanEgt4_B_Channels.Channel_2 = Extensions.TryParseEnum((int)buffer.ToUShort(ref at), Ajuste.CanConfig.CanEgt4_B_Channels.Channel_2);
-            Ajuste.CanConfig.CanEgt4_B_Channels.Channel_3 = Extensions.TryParseEnum((int)buffer.ToUShort(ref at), Ajuste.CanConfig.CanEgt4_B_Channels.Channel_3);
-            Ajuste.CanConfig.CanEgt4_B_Channels.Channel_4 = Extensions.TryParseEnum((int)buffer.ToUShort(ref at), Ajuste.CanConfig.CanEgt4_B_Channels.Channel_4);
+            Ajuste.CanConfig.CanEgt4_B_Channels.Channel_1 = Extensions.TryParseEnum(buffer.ToUShort(ref at), Ajuste.CanConfig.CanEgt4_B_Channels.Channel_1);
+            Ajuste.CanConfig.CanEgt4_B_Channels.Channel_2 = Extensions.TryParseEnum(buffer.ToUShort(ref at), Ajuste.CanConfig.CanEgt4_B_Channels.Channel_2);
+            Ajuste.CanConfig.CanEgt4_B_Channels.Channel_3 = Extensions.TryParseEnum(buffer.ToUShort(ref at), Ajuste.CanConfig.CanEgt4_B_Channels.Channel_3);
+            Ajuste.CanConfig.CanEgt4_B_Channels.Channel_4 = Extensions.TryParseEnum(buffer.ToUShort(ref at), Ajuste.CanConfig.CanEgt4_B_Channels.Channel_4);
         }
         private void CanEgt4_C_Channels_SetData(ByteArray buffer)
         {
             int at = 0;
-            Ajuste.CanConfig.CanEgt4_C_Channels.Channel_1 = Extensions.TryParseEnum((int)buffer.ToUShort(ref at), Ajuste.CanConfig.CanEgt4_C_Channels.Channel_1);
-            Ajuste.CanConfig.CanEgt4_C_Channels.Channel_2 = Extensions.TryParseEnum((int)buffer.ToUShort(ref at), Ajuste.CanConfig.CanEgt4_C_Channels.Channel_2);
-            Ajuste.CanConfig.CanEgt4_C_Channels.Channel_3 = Extensions.TryParseEnum((int)buffer.ToUShort(ref at), Ajuste.CanConfig.CanEgt4_C_Channels.Channel_3);
-            Ajuste.CanConfig.CanEgt4_C_Channels.Channel_4 = Extensions.TryParseEnum((int)buffer.ToUShort(ref at), Ajuste.CanConfig.CanEgt4_C_Channels.Channel_4);
+            Ajuste.CanConfig.CanEgt4_C_Channels.Channel_1 = Extensions.TryParseEnum(buffer.ToUShort(ref at), Ajuste.CanConfig.CanEgt4_C_Channels.Channel_1);
+            Ajuste.CanConfig.CanEgt4_C_Channels.Channel_2 = Extensions.TryParseEnum(buffer.ToUShort(ref at), Ajuste.CanConfig.CanEgt4_C_Channels.Channel_2);
+            Ajuste.CanConfig.CanEgt4_C_Channels.Channel_3 = Extensions.TryParseEnum(buffer.ToUShort(ref at), Ajuste.CanConfig.CanEgt4_C_Channels.Channel_3);
+            Ajuste.CanConfig.CanEgt4_C_Channels.Channel_4 = Extensions.TryParseEnum(buffer.ToUShort(ref at), Ajuste.CanConfig.CanEgt4_C_Channels.Channel_4);
         }
         private void CanEgt4_D_Channels_SetData(ByteArray buffer)
         {
             int at = 0;
-            Ajuste.CanConfig.CanEgt4_D_Channels.Channel_1 = Extensions.TryParseEnum((int)buffer.ToUShort(ref at), Ajuste.CanConfig.CanEgt4_D_Channels.Channel_1);
-            Ajuste.CanConfig.CanEgt4_D_Channels.Channel_2 = Extensions.TryParseEnum((int)buffer.ToUShort(ref at), Ajuste.CanConfig.CanEgt4_D_Channels.Channel_2);
-            Ajuste.CanConfig.CanEgt4_D_Channels.Channel_3 = Extensions.TryParseEnum((int)buffer.ToUShort(ref at), Ajuste.CanConfig.CanEgt4_D_Channels.Channel_3);
-            Ajuste.CanConfig.CanEgt4_D_Channels.Channel_4 = Extensions.TryParseEnum((int)buffer.ToUShort(ref at), Ajuste.CanConfig.CanEgt4_D_Channels.Channel_4);
+            Ajuste.CanConfig.CanEgt4_D_Channels.Channel_1 = Extensions.TryParseEnum(buffer.ToUShort(ref at), Ajuste.CanConfig.CanEgt4_D_Channels.Channel_1);
+            Ajuste.CanConfig.CanEgt4_D_Channels.Channel_2 = Extensions.TryParseEnum(buffer.ToUShort(ref at), Ajuste.CanConfig.CanEgt4_D_Channels.Channel_2);
+            Ajuste.CanConfig.CanEgt4_D_Channels.Channel_3 = Extensions.TryParseEnum(buffer.ToUShort(ref at), Ajuste.CanConfig.CanEgt4_D_Channels.Channel_3);
+            Ajuste.CanConfig.CanEgt4_D_Channels.Channel_4 = Extensions.TryParseEnum(buffer.ToUShort(ref at), Ajuste.CanConfig.CanEgt4_D_Channels.Channel_4);
         }
         private void CanKeyPad_8_Channels_SetData(ByteArray buffer)
         {
             int at = 0;
-            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_1 = Extensions.TryParseEnum((int)buffer.ToUShort(ref at), Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_1);
-            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_2 = Extensions.TryParseEnum((int)buffer.ToUShort(ref at), Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_2);
-            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_3 = Extensions.TryParseEnum((int)buffer.ToUShort(ref at), Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_3);
-            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_4 = Extensions.TryParseEnum((int)buffer.ToUShort(ref at), Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_4);
-            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_5 = Extensions.TryParseEnum((int)buffer.ToUShort(ref at), Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_5);
-            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_6 = Extensions.TryParseEnum((int)buffer.ToUShort(ref at), Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_6);
-            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_7 = Extensions.TryParseEnum((int)buffer.ToUShort(ref at), Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_7);
-            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_8 = Extensions.TryParseEnum((int)buffer.ToUShort(ref at), Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_8);
+            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_1 = Extensions.TryParseEnum(buffer.ToUShort(ref at), Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_1);
+            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_2 = Extensions.TryParseEnum(buffer.ToUShort(ref at), Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_2);
+            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_3 = Extensions.TryParseEnum(buffer.ToUShort(ref at), Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_3);
+            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_4 = Extensions.TryParseEnum(buffer.ToUShort(ref at), Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_4);
+            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_5 = Extensions.TryParseEnum(buffer.ToUShort(ref at), Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_5);
+            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_6 = Extensions.TryParseEnum(buffer.ToUShort(ref at), Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_6);
+            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_7 = Extensions.TryParseEnum(buffer.ToUShort(ref at), Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_7);
+            Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_8 = Extensions.TryParseEnum(buffer.ToUShort(ref at), Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_8);
         }
         private void CanKeyPad_8M_Channels_SetData(ByteArray buffer)
         {
             int at = 0;
-            Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_1 = Extensions.TryParseEnum((int)buffer.ToUShort(ref at), Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_1);
-            Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_2 = Extensions.TryParseEnum((int)buffer.ToUShort(ref at), Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_2);
-            Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_3 = Extensions.TryParseEnum((int)buffer.ToUShort(ref at), Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_3);
-            Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_4 = Extensions.TryParseEnum((int)buffer.ToUShort(ref at), Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_4);
-            Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_5 = Extensions.TryParseEnum((int)buffer.ToUShort(ref at), Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_5);
-            Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_6 = Extensions.TryParseEnum((int)buffer.ToUShort(ref at), Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_6);
-            Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_7 = Extensions.TryParseEnum((int)buffer.ToUShort(ref at), Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_7);
-            Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_8 = Extensions.TryParseEnum((int)buffer.ToUShort(ref at), Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_8);
+            Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_1 = Extensions.TryParseEnum(buffer.ToUShort(ref at), Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_1);
+            Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_2 = Extensions.TryParseEnum(buffer.ToUShort(ref at), Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_2);
+            Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_3 = Extensions.TryParseEnum(buffer.ToUShort(ref at), Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_3);
+            Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_4 = Extensions.TryParseEnum(buffer.ToUShort(ref at), Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_4);
+            Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_5 = Extensions.TryParseEnum(buffer.ToUShort(ref at), Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_5);
+            Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_6 = Extensions.TryParseEnum(buffer.ToUShort(ref at), Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_6);
+            Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_7 = Extensions.TryParseEnum(buffer.ToUShort(ref at), Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_7);
+            Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_8 = Extensions.TryParseEnum(buffer.ToUShort(ref at), Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_8);
         }
         private void CanKeyPad_5_Channels_SetData(ByteArray buffer)
         {
             int at = 0;
             // There are five 2-byte entries here, 10 bytes in all. This is unlike the 4- and
             // 8-channel keypads.
-            Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_1 = Extensions.TryParseEnum((int)buffer.ToUShort(ref at), Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_1);
-            Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_2 = Extensions.TryParseEnum((int)buffer.ToUShort(ref at), Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_2);
-            Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_3 = Extensions.TryParseEnum((int)buffer.ToUShort(ref at), Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_3);
-            Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_4 = Extensions.TryParseEnum((int)buffer.ToUShort(ref at), Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_4);
-            Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_5 = Extensions.TryParseEnum((int)buffer.ToUShort(ref at), Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_5);
+            Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_1 = Extensions.TryParseEnum(buffer.ToUShort(ref at), Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_1);
+            Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_2 = Extensions.TryParseEnum(buffer.ToUShort(ref at), Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_2);
+            Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_3 = Extensions.TryParseEnum(buffer.ToUShort(ref at), Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_3);
+            Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_4 = Extensions.TryParseEnum(buffer.ToUShort(ref at), Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_4);
+            Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_5 = Extensions.TryParseEnum(buffer.ToUShort(ref at), Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_5);
         }
         private void CanKeyPad_4_Channels_SetData(ByteArray buffer)
         {
             int at = 0;
-            Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_1 = Extensions.TryParseEnum((int)buffer.ToUShort(ref at), Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_1);
-            Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_2 = Extensions.TryParseEnum((int)buffer.ToUShort(ref at), Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_2);
-            Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_3 = Extensions.TryParseEnum((int)buffer.ToUShort(ref at), Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_3);
-            Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_4 = Extensions.TryParseEnum((int)buffer.ToUShort(ref at), Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_4);
+            Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_1 = Extensions.TryParseEnum(buffer.ToUShort(ref at), Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_1);
+            Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_2 = Extensions.TryParseEnum(buffer.ToUShort(ref at), Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_2);
+            Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_3 = Extensions.TryParseEnum(buffer.ToUShort(ref at), Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_3);
+            Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_4 = Extensions.TryParseEnum(buffer.ToUShort(ref at), Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_4);
         }
         private void SensorsSettingsSetData(ByteArray buffer)
         {
@@ -208,7 +208,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // Every later offset depends on that order.
                 DataloggerFlags_SetData(buffer.SubArrayFromRefIdx(ref at, 2));
                 Ajuste.Datalogger.RPM_Start = buffer.ToUShort(ref at);
-                Ajuste.Datalogger.SampleRate = Extensions.TryParseEnum((int)buffer.ToUShort(ref at), Ajuste.Datalogger.SampleRate);
+                Ajuste.Datalogger.SampleRate = Extensions.TryParseEnum(buffer.ToUShort(ref at), Ajuste.Datalogger.SampleRate);
                 Ajuste.Datalogger.Speed_Start = buffer.ToUShort(ref at);
                 // The stored value is in hundredths, so a raw value of 150 becomes 1.5.
                 Ajuste.Datalogger.TimeOut_Finish = buffer.ToUShort(ref at) * 0.01;
@@ -223,7 +223,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 for (int i = 0; i < Ajuste.Datalogger.ChannelCount; i++)
                 {
                     var item = new DataloggerChannelItem();
-                    item.ChannelID = Extensions.TryParseEnum((int)buffer.ToUShort(ref at), item.ChannelID);
+                    item.ChannelID = Extensions.TryParseEnum(buffer.ToUShort(ref at), item.ChannelID);
                     item.ChannelDivClock = buffer.ToUShort(ref at);
                     Ajuste.Datalogger.Channels.Add(item);
                 }
@@ -280,7 +280,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             for (int i = 0; i < channelRecords; i++)
             {
                 var item = new FTManagerChannelConfig();
-                item.ChannelID = Extensions.TryParseEnum((int)buffer.ToUShort(ref at), item.ChannelID);
+                item.ChannelID = Extensions.TryParseEnum(buffer.ToUShort(ref at), item.ChannelID);
                 // Only six of the eight bits in the flag byte are used, and they are indexed
                 // through BitMisc.ToReverseBitArray's order.
                 var vz = BitMisc.ToReverseBitArray(buffer.SubArrayFromRefIdx(ref at, 1).ToArray());

@@ -120,10 +120,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters {
                 Ajuste.Config.MapOutputLo = Convert.ToDouble(buffer.ToShort(ref index)) * 0.001;
                 // These four are single raw bytes read through the indexer, each advancing index
                 // by one rather than by a word.
-                Ajuste.Config.WheelBias = (byte) buffer[index++];
-                Ajuste.Config.WheelPeak = (byte) buffer[index++];
-                Ajuste.Config.CamBias = (byte) buffer[index++];
-                Ajuste.Config.CamPeak = (byte) buffer[index++];
+                Ajuste.Config.WheelBias = buffer[index++];
+                Ajuste.Config.WheelPeak = buffer[index++];
+                Ajuste.Config.CamBias = buffer[index++];
+                Ajuste.Config.CamPeak = buffer[index++];
                 Ajuste.Config.InjCylTrim_LoMap = Convert.ToDouble(buffer.ToShort(ref index)) * 0.001;
                 Ajuste.Config.InjCylTrim_HiMap = Convert.ToDouble(buffer.ToShort(ref index)) * 0.001;
 
@@ -242,8 +242,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters {
                     Ajuste.Config.GearAnalogLevels[i] = Convert.ToDouble(buffer.ToUShort(ref index)) * 0.01;
 
                 // Two more single-byte fields follow, sitting between word-sized reads.
-                Ajuste.Config.WheelPeakLo = (byte) buffer[index++];
-                Ajuste.Config.CamPeakLo = (byte) buffer[index++];
+                Ajuste.Config.WheelPeakLo = buffer[index++];
+                Ajuste.Config.CamPeakLo = buffer[index++];
 
                 // The number of words consumed follows the ShiftAlertOutRpmGear array length. The
                 // values are taken without scaling.

@@ -36,10 +36,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             new BitArray(new[] { flags.Get(2), flags.Get(1) }).CopyTo(led_bar_rpm_mode, 0);
             // TryParseEnum receives the current value, presumably the fallback when the raw number
             // is not a defined member.
-            Ajuste.LedsConfig.LedsFlags.LedBarRPM_Mode = (LedBarRpmModeEnum)((int)led_bar_rpm_mode[0]).TryParseEnum(Ajuste.LedsConfig.LedsFlags.LedBarRPM_Mode);
+            Ajuste.LedsConfig.LedsFlags.LedBarRPM_Mode = ((int)led_bar_rpm_mode[0]).TryParseEnum(Ajuste.LedsConfig.LedsFlags.LedBarRPM_Mode);
             var led_bar_rpm_alert_mode = new byte[byteSize];
             new BitArray(new[] { flags.Get(4), flags.Get(3) }).CopyTo(led_bar_rpm_alert_mode, 0);
-            Ajuste.LedsConfig.LedsFlags.LedBarRPM_Alert_Mode = (LedBarRpmAlertModeEnum)((int)led_bar_rpm_alert_mode[0]).TryParseEnum(Ajuste.LedsConfig.LedsFlags.LedBarRPM_Alert_Mode);
+            Ajuste.LedsConfig.LedsFlags.LedBarRPM_Alert_Mode = ((int)led_bar_rpm_alert_mode[0]).TryParseEnum(Ajuste.LedsConfig.LedsFlags.LedBarRPM_Alert_Mode);
         }
 
         private void LedsSideConfig_SetData(LedsSide ledSideConfig, ByteArray buffer)
@@ -65,16 +65,16 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             var colorMode = new byte[byteSize];
             // Bit 1 is the high bit and bit 0 the low bit of the colour mode.
             new BitArray(new[] { flags.Get(1), flags.Get(0) }).CopyTo(colorMode, 0);
-            ledSideFlags.ColorMode = (ColorModeEnum)((int)colorMode[0]).TryParseEnum(ledSideFlags.ColorMode);
+            ledSideFlags.ColorMode = ((int)colorMode[0]).TryParseEnum(ledSideFlags.ColorMode);
             ledSideFlags.Enabled = flags[2];
         }
 
         private void LedsSideCondition_SetData(LedsSideCondition ledCondition, ByteArray buffer)
         {
             var bufferIdx = 0;
-            ledCondition.Operation = (OperationEnum)((int)buffer.ToUShort(ref bufferIdx)).TryParseEnum(ledCondition.Operation);
-            ledCondition.Activation = (ActivationEnum)((int)buffer.ToUShort(ref bufferIdx)).TryParseEnum(ledCondition.Activation);
-            ledCondition.DashItem = (DashItemsEnum)((int)buffer.ToUShort(ref bufferIdx)).TryParseEnum(ledCondition.DashItem);
+            ledCondition.Operation = ((int)buffer.ToUShort(ref bufferIdx)).TryParseEnum(ledCondition.Operation);
+            ledCondition.Activation = ((int)buffer.ToUShort(ref bufferIdx)).TryParseEnum(ledCondition.Activation);
+            ledCondition.DashItem = ((int)buffer.ToUShort(ref bufferIdx)).TryParseEnum(ledCondition.DashItem);
             ledCondition.ValueInf = buffer.ToShort(ref bufferIdx);
             ledCondition.ValueSup = buffer.ToShort(ref bufferIdx);
         }

@@ -34,26 +34,26 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             temp.CopyTo(bytes, 0);
             // TryParseEnum falls back to the value passed in, so an undefined code such as 7
             // leaves AuxLambdaType unchanged.
-            Ajuste.Config.AuxOutFlags2.AuxLambdaType = (AuxOutFlags2Type.AuxLambdaTypeEnum)((int)bytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.AuxLambdaType);
+            Ajuste.Config.AuxOutFlags2.AuxLambdaType = ((int)bytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.AuxLambdaType);
             Ajuste.Config.AuxOutFlags2.GearRPMDropTimeOut_EN = buff[4];
             Ajuste.Config.AuxOutFlags2.TimeBasedOutput_EN = buff[5];
             temp = new BitArray(new[] { buff.Get(7), buff.Get(6) });
             temp.CopyTo(bytes, 0);
-            Ajuste.Config.AuxOutFlags2.TimeBasedOutputActivationMode = (AuxOutFlags2Type.TimeBasedOutputActivationModeEnum)((int)bytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.TimeBasedOutputActivationMode);
+            Ajuste.Config.AuxOutFlags2.TimeBasedOutputActivationMode = ((int)bytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.TimeBasedOutputActivationMode);
             Ajuste.Config.AuxOutFlags2.TimeBasedOutput_RPM_EN = buff[8];
             Ajuste.Config.AuxOutFlags2.TimeBasedOutput_TPS_EN = buff[9];
             Ajuste.Config.AuxOutFlags2.TimeBasedOutput_DriveShaft_EN = buff[10];
             Ajuste.Config.AuxOutFlags2.TimeBasedOutput_Speed_EN = buff[11];
             temp = new BitArray(new[] { buff.Get(13), buff.Get(12) });
             temp.CopyTo(bytes, 0);
-            Ajuste.Config.AuxOutFlags2.MapOutputMode = (AuxOutFlags2Type.MapOutputModeEnum)((int)bytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.MapOutputMode);
+            Ajuste.Config.AuxOutFlags2.MapOutputMode = ((int)bytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.MapOutputMode);
             Ajuste.Config.AuxOutFlags2.MapOutput_RPM_EN = buff[14];
             Ajuste.Config.AuxOutFlags2.MapOutput_TPS_EN = buff[15];
             Ajuste.Config.AuxOutFlags2.GearChangeEnrich_EN = buff[16];
             Ajuste.Config.AuxOutFlags2.GearChangeEnrich_UseTPS = buff[17];
             temp = new BitArray(new[] { buff.Get(19), buff.Get(18) });
             temp.CopyTo(bytes, 0);
-            Ajuste.Config.AuxOutFlags2.NitroSwitchMode = (AuxOutFlags2Type.NitroSwitchModeEnum)((int)bytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.NitroSwitchMode);
+            Ajuste.Config.AuxOutFlags2.NitroSwitchMode = ((int)bytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.NitroSwitchMode);
             Ajuste.Config.AuxOutFlags2.GearChangeMinTime_EN = buff[20];
             Ajuste.Config.AuxOutFlags2.MapOutputInverted = buff[21];
             Ajuste.Config.AuxOutFlags2.Wheelie_RetardStage_EN = buff[22];
@@ -66,14 +66,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags2.Wheelie_CutStage_YawRate_EN = buff[29];
             temp = new BitArray(new[] { buff.Get(31), buff.Get(30) });
             temp.CopyTo(bytes, 0);
-            Ajuste.Config.AuxOutFlags2.Wheelie_Stages_Mode = (AuxOutFlags2Type.WheelieStagesModeEnum)((int)bytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.Wheelie_Stages_Mode);
+            Ajuste.Config.AuxOutFlags2.Wheelie_Stages_Mode = ((int)bytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.Wheelie_Stages_Mode);
             temp = new BitArray(new[] { buff.Get(33), buff.Get(32) });
             temp.CopyTo(bytes, 0);
-            Ajuste.Config.AuxOutFlags2.LambdaClosedLoopOnCutMode = (AuxOutFlags2Type.LambdaClosedLoopCutModeEnum)((int)bytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.LambdaClosedLoopOnCutMode);
+            Ajuste.Config.AuxOutFlags2.LambdaClosedLoopOnCutMode = ((int)bytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.LambdaClosedLoopOnCutMode);
             Ajuste.Config.AuxOutFlags2.LambdaClosedLoopAvrProtec_EN = buff[34];
             temp = new BitArray(new[] { buff.Get(36), buff.Get(35) });
             temp.CopyTo(bytes, 0);
-            Ajuste.Config.AuxOutFlags2.BurnoutSwitchMode = (AuxOutFlags2Type.BurnoutSwitchModeEnum)((int)bytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.BurnoutSwitchMode);
+            Ajuste.Config.AuxOutFlags2.BurnoutSwitchMode = ((int)bytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.BurnoutSwitchMode);
             temp = new BitArray(new[] { buff.Get(38), buff.Get(37) });
             temp.CopyTo(bytes, 0);
             // This is a raw 2-bit count from 0 to 3, not an enum, so every value is accepted. For
@@ -84,16 +84,16 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags2.Inj_BankB_FuelFlow_DecQtty = bytes[0];
             temp = new BitArray(new[] { buff.Get(42), buff.Get(41) });
             temp.CopyTo(bytes, 0);
-            Ajuste.Config.AuxOutFlags2.GearChangeOut_Mode = (AuxOutFlags2Type.GearChangeOutModeEnum)((int)bytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.GearChangeOut_Mode);
+            Ajuste.Config.AuxOutFlags2.GearChangeOut_Mode = ((int)bytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.GearChangeOut_Mode);
             Ajuste.Config.AuxOutFlags2.GearChangeOut_PwrRed_En = buff.Get(43);
             temp = new BitArray(new[] { buff.Get(45), buff.Get(44) });
             temp.CopyTo(bytes, 0);
-            Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetSource = (AuxOutFlags2Type.GearChangeResetSourceEnum)((int)bytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetSource);
+            Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetSource = ((int)bytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetSource);
             Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetBtnAct_12V = buff.Get(46);
             Ajuste.Config.AuxOutFlags2.GearChangeOut_UpShiftBtnAct_12V = buff.Get(47);
             temp = new BitArray(new[] { buff.Get(49), buff.Get(48) });
             temp.CopyTo(bytes, 0);
-            Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode = (AuxOutFlags2Type.GearChangeMultiOutModeEnum)((int)bytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode);
+            Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode = ((int)bytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode);
             // This single bit is cast directly, with no fallback. 0 and 1 map straight to the
             // first two enum values.
             Ajuste.Config.AuxOutFlags2.GearChangeOut_DurationMode = (AuxOutFlags2Type.GearChangeOutDurationModeEnum)(buff.Get(50) ? 1 : 0);
@@ -104,7 +104,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // 7, and codes not in the enum keep the current shifter type.
             temp = new BitArray(new[] { buff.Get(56), buff.Get(55), buff.Get(54) });
             temp.CopyTo(bytes, 0);
-            Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Type = (AuxOutFlags2Type.StGageShifterTypeEnum)((int)bytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Type);
+            Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Type = ((int)bytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Type);
             Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Inv = buff.Get(57);
             Ajuste.Config.AuxOutFlags2.TwoStep_Button_InvertInput = buff.Get(58);
             Ajuste.Config.AuxOutFlags2.TwoStep_ClutchBtn_InvertInput = buff.Get(59);
@@ -162,7 +162,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             BitArray temp = new BitArray(new[] { buff.Get(3), buff.Get(2), buff.Get(1) });
             temp.CopyTo(bytes, 0);
-            Ajuste.Config.WstgtFlags.Mode = (WstgtFlagsType.WastegateCtrlModeEnum)((int)bytes[0]).TryParseEnum(Ajuste.Config.WstgtFlags.Mode);
+            Ajuste.Config.WstgtFlags.Mode = ((int)bytes[0]).TryParseEnum(Ajuste.Config.WstgtFlags.Mode);
             Ajuste.Config.WstgtFlags.MinTPS_En = buff.Get(4);
             Ajuste.Config.WstgtFlags.MinMAP_En = buff.Get(5);
             Ajuste.Config.WstgtFlags.BoostPlus_En = buff.Get(6);
@@ -171,13 +171,13 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.WstgtFlags.ProgressiveOut_En = buff.Get(9);
             temp = new BitArray(new[] { buff.Get(11), buff.Get(10) });
             temp.CopyTo(bytes, 0);
-            Ajuste.Config.WstgtFlags.SystemPressure = (WstgtFlagsType.SystemPressureEnum)((int)bytes[0]).TryParseEnum(Ajuste.Config.WstgtFlags.SystemPressure);
+            Ajuste.Config.WstgtFlags.SystemPressure = ((int)bytes[0]).TryParseEnum(Ajuste.Config.WstgtFlags.SystemPressure);
             temp = new BitArray(new[] { buff.Get(13), buff.Get(12) });
             temp.CopyTo(bytes, 0);
-            Ajuste.Config.WstgtFlags.ValveType = (WstgtFlagsType.ValveTypeEnum)((int)bytes[0]).TryParseEnum(Ajuste.Config.WstgtFlags.ValveType);
+            Ajuste.Config.WstgtFlags.ValveType = ((int)bytes[0]).TryParseEnum(Ajuste.Config.WstgtFlags.ValveType);
             temp = new BitArray(new[] { buff.Get(15), buff.Get(14) });
             temp.CopyTo(bytes, 0);
-            Ajuste.Config.WstgtFlags.ValveSpeed = (WstgtFlagsType.ValveSpeedEnum)((int)bytes[0]).TryParseEnum(Ajuste.Config.WstgtFlags.ValveSpeed);
+            Ajuste.Config.WstgtFlags.ValveSpeed = ((int)bytes[0]).TryParseEnum(Ajuste.Config.WstgtFlags.ValveSpeed);
             // This single bit is cast straight to ControlTypeEnum, with no range check.
             Ajuste.Config.WstgtFlags.ControlType = (WstgtFlagsType.ControlTypeEnum)(buff.Get(20) ? 1 : 0);
             Ajuste.Config.WstgtFlags.Max_MapPressure_En = buff.Get(21);
@@ -204,7 +204,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             BitArray temp = new BitArray(new[] { buff.Get(3), buff.Get(2), buff.Get(1) });
             temp.CopyTo(bytes, 0);
-            Ajuste.Config.Wstgt2Flags.Mode = (WstgtFlagsType.WastegateCtrlModeEnum)((int)bytes[0]).TryParseEnum(Ajuste.Config.Wstgt2Flags.Mode);
+            Ajuste.Config.Wstgt2Flags.Mode = ((int)bytes[0]).TryParseEnum(Ajuste.Config.Wstgt2Flags.Mode);
             Ajuste.Config.Wstgt2Flags.MinTPS_En = buff.Get(4);
             Ajuste.Config.Wstgt2Flags.MinMAP_En = buff.Get(5);
             Ajuste.Config.Wstgt2Flags.BoostPlus_En = buff.Get(6);
@@ -213,13 +213,13 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.Wstgt2Flags.ProgressiveOut_En = buff.Get(9);
             temp = new BitArray(new[] { buff.Get(11), buff.Get(10) });
             temp.CopyTo(bytes, 0);
-            Ajuste.Config.Wstgt2Flags.SystemPressure = (WstgtFlagsType.SystemPressureEnum)((int)bytes[0]).TryParseEnum(Ajuste.Config.Wstgt2Flags.SystemPressure);
+            Ajuste.Config.Wstgt2Flags.SystemPressure = ((int)bytes[0]).TryParseEnum(Ajuste.Config.Wstgt2Flags.SystemPressure);
             temp = new BitArray(new[] { buff.Get(13), buff.Get(12) });
             temp.CopyTo(bytes, 0);
-            Ajuste.Config.Wstgt2Flags.ValveType = (WstgtFlagsType.ValveTypeEnum)((int)bytes[0]).TryParseEnum(Ajuste.Config.Wstgt2Flags.ValveType);
+            Ajuste.Config.Wstgt2Flags.ValveType = ((int)bytes[0]).TryParseEnum(Ajuste.Config.Wstgt2Flags.ValveType);
             temp = new BitArray(new[] { buff.Get(15), buff.Get(14) });
             temp.CopyTo(bytes, 0);
-            Ajuste.Config.Wstgt2Flags.ValveSpeed = (WstgtFlagsType.ValveSpeedEnum)((int)bytes[0]).TryParseEnum(Ajuste.Config.Wstgt2Flags.ValveSpeed);
+            Ajuste.Config.Wstgt2Flags.ValveSpeed = ((int)bytes[0]).TryParseEnum(Ajuste.Config.Wstgt2Flags.ValveSpeed);
             Ajuste.Config.Wstgt2Flags.ControlType = (WstgtFlagsType.ControlTypeEnum)(buff.Get(20) ? 1 : 0);
             Ajuste.Config.Wstgt2Flags.Max_MapPressure_En = buff.Get(21);
             Ajuste.Config.Wstgt2Flags.Max_MapPressure_TwoStep_En = buff.Get(22);
@@ -244,7 +244,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags3.GearController_Ignition_En = buff[3];
             // The array order matches the CopyTo pattern above: bit 6 is the lowest and bit 4 the
             // highest, so buff[4]=1 alone gives 4.
-            Ajuste.Config.AuxOutFlags3.GearController_SensorType = (AuxOutFlags3Type.GearControllerSensorTypeEnum)BitMisc.BitsToInt(
+            Ajuste.Config.AuxOutFlags3.GearController_SensorType = BitMisc.BitsToInt(
                 new[] { buff.Get(6), buff.Get(5), buff.Get(4) }).TryParseEnum(Ajuste.Config.AuxOutFlags3.GearController_SensorType);
             Ajuste.Config.AuxOutFlags3.StarterBtn_Enabled = buff[7];
             Ajuste.Config.AuxOutFlags3.StarterBtn_External_Switch_On = buff[8];
@@ -256,7 +256,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags3.ComVar_InvertOutput = buff[14];
             // This field reuses the AuxOutFlags2 enum type, so both Wheelie mode fields share the
             // same code set.
-            Ajuste.Config.AuxOutFlags3.Wheelie_CutStages_Mode = (AuxOutFlags2Type.WheelieStagesModeEnum)BitMisc.BitsToInt(
+            Ajuste.Config.AuxOutFlags3.Wheelie_CutStages_Mode = BitMisc.BitsToInt(
                 new[] { buff.Get(16), buff.Get(15) }).TryParseEnum(Ajuste.Config.AuxOutFlags3.Wheelie_CutStages_Mode);
             Ajuste.Config.AuxOutFlags3.FuelPump_En = buff.Get(17);
             Ajuste.Config.AuxOutFlags3.FuelPump_InvertOuput = buff.Get(18);
@@ -267,16 +267,16 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags3.Eletro1_EN = buff.Get(23);
             Ajuste.Config.AuxOutFlags3.Eletro2_EN = buff.Get(24);
             Ajuste.Config.AuxOutFlags3.DiffCtrl_EN = buff.Get(25);
-            Ajuste.Config.AuxOutFlags3.DiffCtrl_BtnMode = (AuxOutFlags3Type.DiffCtrlButtonModeEnum)BitMisc.BitsToInt(
+            Ajuste.Config.AuxOutFlags3.DiffCtrl_BtnMode = BitMisc.BitsToInt(
                 new[] { buff.Get(27), buff.Get(26) }).TryParseEnum(Ajuste.Config.AuxOutFlags3.DiffCtrl_BtnMode);
-            Ajuste.Config.AuxOutFlags3.DiffCtrl_HBridgeMode = (AuxOutFlags3Type.DiffCtrlHBridgeModeEnum)BitMisc.BitsToInt(
+            Ajuste.Config.AuxOutFlags3.DiffCtrl_HBridgeMode = BitMisc.BitsToInt(
                 new[] { buff.Get(29), buff.Get(28) }).TryParseEnum(Ajuste.Config.AuxOutFlags3.DiffCtrl_HBridgeMode);
             Ajuste.Config.AuxOutFlags3.LineLock_EN = buff.Get(30);
             Ajuste.Config.AuxOutFlags3.LineLock_Burnout = buff.Get(31);
             Ajuste.Config.AuxOutFlags3.LineLock_TwoStep = buff.Get(32);
             Ajuste.Config.AuxOutFlags3.LineLock_ThreeStep = buff.Get(33);
             Ajuste.Config.AuxOutFlags3.LineLock_PressCtrl_EN = buff.Get(34);
-            Ajuste.Config.AuxOutFlags3.TwoStep_CANSource = (AuxOutFlags3Type.TwoStep_CANSourceEnum)BitMisc.BitsToInt(
+            Ajuste.Config.AuxOutFlags3.TwoStep_CANSource = BitMisc.BitsToInt(
                 new[] { buff.Get(36), buff.Get(35) }).TryParseEnum(Ajuste.Config.AuxOutFlags3.TwoStep_CANSource);
             Ajuste.Config.AuxOutFlags3.AC_EN = buff.Get(37);
             Ajuste.Config.AuxOutFlags3.AC_InvertOutput = buff.Get(38);
@@ -287,7 +287,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags3.AC_InvertInput = buff.Get(43);
             Ajuste.Config.AuxOutFlags3.ThreeStep_RollStart_En = buff.Get(44);
             Ajuste.Config.AuxOutFlags3.MaxThrottlePos_En = buff.Get(45);
-            Ajuste.Config.AuxOutFlags3.Adjust_Changer_Mode = (AuxOutFlags3Type.AdjustChangerModeEnum)BitMisc.BitsToInt(
+            Ajuste.Config.AuxOutFlags3.Adjust_Changer_Mode = BitMisc.BitsToInt(
                 new[] { buff.Get(47), buff.Get(46) }).TryParseEnum(Ajuste.Config.AuxOutFlags3.Adjust_Changer_Mode);
             Ajuste.Config.AuxOutFlags3.Adjust_Changer_BtnA_Inv = buff.Get(48);
             Ajuste.Config.AuxOutFlags3.Adjust_Changer_Btn1_Inv = buff.Get(49);
@@ -297,7 +297,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags3.Adjust_Changer_Btn5_Inv = buff.Get(53);
             Ajuste.Config.AuxOutFlags3.Adjust_Changer_En = buff.Get(54);
             Ajuste.Config.AuxOutFlags3.PitLimit_En = buff.Get(55);
-            Ajuste.Config.AuxOutFlags3.PitLimit_SwitchMode = (AuxOutFlags3Type.PitLimitSwitchModeEnum)BitMisc.BitsToInt(
+            Ajuste.Config.AuxOutFlags3.PitLimit_SwitchMode = BitMisc.BitsToInt(
                 new[] { buff.Get(57), buff.Get(56) }).TryParseEnum(Ajuste.Config.AuxOutFlags3.PitLimit_SwitchMode);
             Ajuste.Config.AuxOutFlags3.PitLimit_InvertInput = buff.Get(58);
             Ajuste.Config.AuxOutFlags3.MAP_DigFilter_En = buff.Get(59);

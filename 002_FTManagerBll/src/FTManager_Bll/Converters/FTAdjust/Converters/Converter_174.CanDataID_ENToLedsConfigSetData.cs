@@ -296,7 +296,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             int count = buffer.ToUShort(ref idx);
             // Unlike the datalogger list, the count is capped at FTMANAGER_SETTINGS_CAPACITY_V2,
             // so the buffer is never read for more channels than that.
-            if (count > DataloggerSettings.FTMANAGER_SETTINGS_CAPACITY_V2) count = (int)DataloggerSettings.FTMANAGER_SETTINGS_CAPACITY_V2;
+            if (count > DataloggerSettings.FTMANAGER_SETTINGS_CAPACITY_V2) count = DataloggerSettings.FTMANAGER_SETTINGS_CAPACITY_V2;
             for (int j = 0; j < count; j++)
             {
                 var channel = new FTManagerChannelConfig();

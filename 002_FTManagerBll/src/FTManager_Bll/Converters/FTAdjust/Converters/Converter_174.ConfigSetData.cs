@@ -214,7 +214,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 Ajuste.Config.IdleEletro2LoadComp = Convert.ToDouble(buffer.ToShort(ref i)) * 0.1;
                 Ajuste.Config.IgnSystemDelay = Convert.ToDouble(buffer.ToShort(ref i)) * 0.1;
                 // The slice length comes from WheelFlagsType.SIZE_BYTES, cast to int for the call.
-                WheelFlags_SetData(buffer.SubArrayFromRefIdx(ref i, (int)WheelFlagsType.SIZE_BYTES));
+                WheelFlags_SetData(buffer.SubArrayFromRefIdx(ref i, WheelFlagsType.SIZE_BYTES));
 
                 // Tooth counts are unscaled. Tyre height, rim and slick height are tenths.
                 Ajuste.Config.WheelFrontTeeths = Convert.ToDouble(buffer.ToShort(ref i));
@@ -303,7 +303,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
                 // The raw value is passed with the current FuelType as the second argument, which
                 // is kept as the default for the parse.
-                Ajuste.Config.FuelType = Extensions.TryParseEnum<Config.FuelTypeEnum>((int)buffer.ToShort(ref i), Ajuste.Config.FuelType);
+                Ajuste.Config.FuelType = Extensions.TryParseEnum<Config.FuelTypeEnum>(buffer.ToShort(ref i), Ajuste.Config.FuelType);
                 Ajuste.Config.ShiftAlertRPM = buffer.ToShort(ref i);
 
                 for (int c = 0; c < Ajuste.Config.ShiftAlertRpmGear.Length; c++)
@@ -313,7 +313,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
                 Ajuste.Config.LambdaClosedLoop_TpsIdleTarget = Convert.ToDouble(buffer.ToShort(ref i)) * 0.001;
                 // Same pattern as FuelType: the current sensor setting is passed as the default.
-                Ajuste.Config.TwoStepSensor = Extensions.TryParseEnum<InSensor.MeasureTypeEnum>((int)buffer.ToShort(ref i), Ajuste.Config.TwoStepSensor);
+                Ajuste.Config.TwoStepSensor = Extensions.TryParseEnum<InSensor.MeasureTypeEnum>(buffer.ToShort(ref i), Ajuste.Config.TwoStepSensor);
                 Ajuste.Config.TwoStepSensorValue = Convert.ToDouble(buffer.ToShort(ref i));
 
 
@@ -480,7 +480,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 Ajuste.Config.RPMBasedOut_RPM_Value = Convert.ToDouble(buffer.ToShort(ref i));
                 Ajuste.Config.WSTGT_Target_PreLaunch = Convert.ToDouble(buffer.ToShort(ref i)) * 0.001;
                 // The current filter level is passed as the default for the parse.
-                Ajuste.Config.Accel_Filter_Level = Extensions.TryParseEnum<Config.AccelFilterEnum>((int)buffer.ToShort(ref i), Ajuste.Config.Accel_Filter_Level);
+                Ajuste.Config.Accel_Filter_Level = Extensions.TryParseEnum<Config.AccelFilterEnum>(buffer.ToShort(ref i), Ajuste.Config.Accel_Filter_Level);
                 Ajuste.Config.DiffCtrl_Speed_Max = Convert.ToDouble(buffer.ToShort(ref i));
                 Ajuste.Config.LineLock_FREQ = Convert.ToDouble(buffer.ToShort(ref i));
                 Ajuste.Config.CamSync_Teeth_Window = Convert.ToDouble(buffer.ToShort(ref i));

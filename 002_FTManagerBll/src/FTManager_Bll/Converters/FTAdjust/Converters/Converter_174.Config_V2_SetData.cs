@@ -29,7 +29,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // example, a raw 250 stored here becomes a ratio of 2.50.
                 for (int idx = 0; idx < Ajuste.Config.GearSpeedRatio_NEW.Length; idx++) { Ajuste.Config.GearSpeedRatio_NEW[idx] = (buffer.ToUShort(ref NextIdx)) * 0.01; }
                 // The raw value is in thousandths, so a raw 4500 becomes 4.5 here.
-                for (int idx = 0; idx < Ajuste.Config.GearAnalogLevels_NEW.Length; idx++) { Ajuste.Config.GearAnalogLevels_NEW[idx] = ((double)(buffer.ToUShort(ref NextIdx))) * 0.001; }
+                for (int idx = 0; idx < Ajuste.Config.GearAnalogLevels_NEW.Length; idx++) { Ajuste.Config.GearAnalogLevels_NEW[idx] = buffer.ToUShort(ref NextIdx) * 0.001; }
                 for (int idx = 0; idx < Ajuste.Config.GearChangeOutRpm_NEW.Length; idx++) { Ajuste.Config.GearChangeOutRpm_NEW[idx] = Convert.ToDouble(buffer.ToShort(ref NextIdx)); }
                 for (int idx = 0; idx < Ajuste.Config.ShiftAlertRpmGear_NEW.Length; idx++) { Ajuste.Config.ShiftAlertRpmGear_NEW[idx] = Convert.ToDouble(buffer.ToShort(ref NextIdx)); }
                 for (int idx = 0; idx < Ajuste.Config.GearCtrl_Cut_Duration_NEW.Length; idx++) { Ajuste.Config.GearCtrl_Cut_Duration_NEW[idx] = Convert.ToDouble(buffer.ToShort(ref NextIdx)); }
@@ -280,15 +280,15 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // The delta RPM and the engine-temperature time are assigned without any scale
                 // factor.
                 Ajuste.Config.Alert_DTC_Delta_RPM = (buffer.ToShort(ref NextIdx));
-                Ajuste.Config.Alert_DTC_Delta_MAP = ((double)(buffer.ToShort(ref NextIdx))) * 0.001;
-                Ajuste.Config.Alert_DTC_EngineTemp_Min = ((double)(buffer.ToShort(ref NextIdx))) * 0.1;
-                Ajuste.Config.Alert_DTC_EngineTemp_Max = ((double)(buffer.ToShort(ref NextIdx))) * 0.1;
+                Ajuste.Config.Alert_DTC_Delta_MAP = buffer.ToShort(ref NextIdx) * 0.001;
+                Ajuste.Config.Alert_DTC_EngineTemp_Min = buffer.ToShort(ref NextIdx) * 0.1;
+                Ajuste.Config.Alert_DTC_EngineTemp_Max = buffer.ToShort(ref NextIdx) * 0.1;
                 Ajuste.Config.Alert_DTC_EngineTemp_Time = (buffer.ToShort(ref NextIdx));
-                Ajuste.Config.Alert_DTC_AirTemp_Min = ((double)(buffer.ToShort(ref NextIdx))) * 0.1;
+                Ajuste.Config.Alert_DTC_AirTemp_Min = buffer.ToShort(ref NextIdx) * 0.1;
                 // This is the last field read. Any bytes left in the buffer after it are ignored.
                 // If the buffer is shorter than the layout, a read throws before this point, and
                 // earlier fields have already been overwritten.
-                Ajuste.Config.Alert_DTC_AirTemp_Max = ((double)(buffer.ToShort(ref NextIdx))) * 0.1;
+                Ajuste.Config.Alert_DTC_AirTemp_Max = buffer.ToShort(ref NextIdx) * 0.1;
             }
             catch (Exception ex)
             {

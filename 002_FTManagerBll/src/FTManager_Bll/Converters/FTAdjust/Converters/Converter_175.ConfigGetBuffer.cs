@@ -355,7 +355,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 			// throws ArgumentOutOfRangeException if the array has more than 16 entries. Missing
 			// entries stay false.
 			for (int i = 0; i < Ajuste.Config.ProNitro_Stages_EN.Length; i++)
-				bits16Array.Set(i, (Boolean)Ajuste.Config.ProNitro_Stages_EN[i]);		// set Map.
+				bits16Array.Set(i, Ajuste.Config.ProNitro_Stages_EN[i]);		// set Map.
 			bytes = new byte[2];																// 16bits resultantes.
 			// BitArray.CopyTo packs bits low-first: bits 0–7 go into bytes[0], with bit 0 as its
 			// least significant bit, and bits 8–15 go into bytes[1].
@@ -384,7 +384,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 			// This works the same way as the ProNitro_Stages_EN map: entry i of Adjust_Changer_EN
 			// becomes bit i, and at most 16 entries are allowed.
 			for (int i = 0; i < Ajuste.Config.Adjust_Changer_EN.Length; i++)
-				bits16Array.Set(i, (Boolean)Ajuste.Config.Adjust_Changer_EN[i]);			// set Map.
+				bits16Array.Set(i, Ajuste.Config.Adjust_Changer_EN[i]);			// set Map.
 			bytes = new byte[2];																	// 16bits resultantes.
 			bits16Array.CopyTo(bytes, 0);
 			// As above, this is reversed so bits 8–15 are sent first.

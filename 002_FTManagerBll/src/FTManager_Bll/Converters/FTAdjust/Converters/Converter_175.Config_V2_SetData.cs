@@ -26,7 +26,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // Resizing any of these arrays changes how many 16-bit values are consumed and
                 // moves every later field. For example, raw 250 * 0.01 gives 2.50.
                 for (int i = 0; i < model.GearSpeedRatio_NEW.Length; i++)
-                    model.GearSpeedRatio_NEW[i] = (double)buffer.ToUShort(ref byteIdx) * 0.01;
+                    model.GearSpeedRatio_NEW[i] = buffer.ToUShort(ref byteIdx) * 0.01;
                 
                 // These values are read unsigned, so a raw value can never go negative. For
                 // example, raw 4500 * 0.001 gives 4.5.
@@ -373,15 +373,15 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                     model.AutoGearBox_Gear_Detect_Timer[i] = Convert.ToDouble(buffer.ToShort(ref byteIdx));
                 
                 model.HardCut_Ign_FixedValue = Convert.ToDouble(buffer.ToShort(ref byteIdx)) * 0.1;
-                model.Alert_DTC_BatVMin = (double)(buffer.ToShort(ref byteIdx)) * 0.01;
-                model.Alert_DTC_BatVMax = (double)(buffer.ToShort(ref byteIdx)) * 0.01;
-                model.Alert_DTC_Delta_RPM = (double)(buffer.ToShort(ref byteIdx));
-                model.Alert_DTC_Delta_MAP = (double)(buffer.ToShort(ref byteIdx)) * 0.001;
-                model.Alert_DTC_EngineTemp_Min = (double)(buffer.ToShort(ref byteIdx)) * 0.1;
-                model.Alert_DTC_EngineTemp_Max = (double)(buffer.ToShort(ref byteIdx)) * 0.1;
-                model.Alert_DTC_EngineTemp_Time = (double)(buffer.ToShort(ref byteIdx));
-                model.Alert_DTC_AirTemp_Min = (double)(buffer.ToShort(ref byteIdx)) * 0.1;
-                model.Alert_DTC_AirTemp_Max = (double)(buffer.ToShort(ref byteIdx)) * 0.1;
+                model.Alert_DTC_BatVMin = buffer.ToShort(ref byteIdx) * 0.01;
+                model.Alert_DTC_BatVMax = buffer.ToShort(ref byteIdx) * 0.01;
+                model.Alert_DTC_Delta_RPM = buffer.ToShort(ref byteIdx);
+                model.Alert_DTC_Delta_MAP = buffer.ToShort(ref byteIdx) * 0.001;
+                model.Alert_DTC_EngineTemp_Min = buffer.ToShort(ref byteIdx) * 0.1;
+                model.Alert_DTC_EngineTemp_Max = buffer.ToShort(ref byteIdx) * 0.1;
+                model.Alert_DTC_EngineTemp_Time = buffer.ToShort(ref byteIdx);
+                model.Alert_DTC_AirTemp_Min = buffer.ToShort(ref byteIdx) * 0.1;
+                model.Alert_DTC_AirTemp_Max = buffer.ToShort(ref byteIdx) * 0.1;
                 
                 // A 256-byte table slice. Its entries are parsed elsewhere, and the row count
                 // follows it in the stream.
@@ -389,16 +389,16 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 
                 // The row count is read after the table, so its value cannot size the slice above.
                 // The slice is always 256 bytes.
-                model.MAF_RowQtt = (double)(buffer.ToShort(ref byteIdx));
-                model.NoWake_ETC_Comp = (double)(buffer.ToShort(ref byteIdx)) * 0.1;
-                model.ETCMaxTPSOpen_Rev = (double)(buffer.ToShort(ref byteIdx)) * 0.1;
-                model.ETCMaxOpen_Mode1 = (double)(buffer.ToShort(ref byteIdx)) * 0.1;
-                model.ETCMaxOpen_Mode2 = (double)(buffer.ToShort(ref byteIdx)) * 0.1;
-                model.ETCMaxOpen_Mode3 = (double)(buffer.ToShort(ref byteIdx)) * 0.1;
-                model.DtLoggerStartTPS = (double)(buffer.ToShort(ref byteIdx)) * 0.1;
-                model.TractionCtrlAddBoost = (double)(buffer.ToShort(ref byteIdx)) * 0.001;
-                model.TractionCtrlRemoveBoost = (double)(buffer.ToShort(ref byteIdx)) * 0.001;
-                model.PWC_ForwardDelay = (double)(buffer.ToShort(ref byteIdx)) * 0.1;
+                model.MAF_RowQtt = buffer.ToShort(ref byteIdx);
+                model.NoWake_ETC_Comp = buffer.ToShort(ref byteIdx) * 0.1;
+                model.ETCMaxTPSOpen_Rev = buffer.ToShort(ref byteIdx) * 0.1;
+                model.ETCMaxOpen_Mode1 = buffer.ToShort(ref byteIdx) * 0.1;
+                model.ETCMaxOpen_Mode2 = buffer.ToShort(ref byteIdx) * 0.1;
+                model.ETCMaxOpen_Mode3 = buffer.ToShort(ref byteIdx) * 0.1;
+                model.DtLoggerStartTPS = buffer.ToShort(ref byteIdx) * 0.1;
+                model.TractionCtrlAddBoost = buffer.ToShort(ref byteIdx) * 0.001;
+                model.TractionCtrlRemoveBoost = buffer.ToShort(ref byteIdx) * 0.001;
+                model.PWC_ForwardDelay = buffer.ToShort(ref byteIdx) * 0.1;
                 
                 // Ten 4-byte time configs, in the same solenoid order as the 6-byte output
                 // configs: Sol_1 to Sol_8, PRESS, ACC.
@@ -416,8 +416,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // start right after it.
                 AutoGearBox_PWM_SetData(buffer.SubArrayFromRefIdx(ref byteIdx, 520));
                 // Last values in the block. Any bytes left in the buffer after these are not read.
-                model.LaunchCtrl_MinTPS = (double)(buffer.ToShort(ref byteIdx)) * 0.1;
-                model.LaunchCtrl_MinBrakePress = (double)(buffer.ToShort(ref byteIdx)) * 0.1;
+                model.LaunchCtrl_MinTPS = buffer.ToShort(ref byteIdx) * 0.1;
+                model.LaunchCtrl_MinBrakePress = buffer.ToShort(ref byteIdx) * 0.1;
             }
             catch(Exception err)
             {

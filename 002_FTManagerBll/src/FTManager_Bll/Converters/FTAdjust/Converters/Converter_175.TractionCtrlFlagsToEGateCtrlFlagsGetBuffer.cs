@@ -202,7 +202,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters {
             // guaranteed to be sorted by key.
             foreach (int key in table.Table.Keys)
             {                
-                item = (CamSyncSetupItem)table.Table[key];
+                item = table.Table[key];
                 // Tooth positions are sent in tenths as unsigned 16-bit values. For example, 3.5
                 // becomes 35. A negative value, or one above 6553.5, throws OverflowException.
                 _buf.Add(Convert.ToUInt16(item.TeethStart * 10d));

@@ -361,7 +361,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             for (int i = 0; i < InSensorLineaTable.IN_SENSOR_SIZE; i++)
             {
-                InSensorLineaItem linea_item = new InSensorLineaItem(listX[i], (double)buffer.ToShort(ref position));
+                InSensorLineaItem linea_item = new InSensorLineaItem(listX[i], buffer.ToShort(ref position));
                 inSensor.LineaTable.Tabela.Add(linea_item);
             }
         }

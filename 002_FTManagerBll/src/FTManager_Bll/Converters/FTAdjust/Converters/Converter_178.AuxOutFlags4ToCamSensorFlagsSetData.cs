@@ -159,14 +159,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             mechFuelStage.RPM_Hi = buffer.ToShort(ref refIdx);
             // Stored in hundredths: a raw 1234 becomes 12.34. The value is read as a signed short,
             // so negative values stay negative.
-            mechFuelStage.Ign_On = (double)buffer.ToShort(ref refIdx) * 0.01;
-            mechFuelStage.Ign_Off = (double)buffer.ToShort(ref refIdx) * 0.01;
-            mechFuelStage.T1_On = (double)buffer.ToShort(ref refIdx) * 0.01;
-            mechFuelStage.T1_Off = (double)buffer.ToShort(ref refIdx) * 0.01;
-            mechFuelStage.T2_On = (double)buffer.ToShort(ref refIdx) * 0.01;
-            mechFuelStage.T2_Off = (double)buffer.ToShort(ref refIdx) * 0.01;
-            mechFuelStage.T3_On = (double)buffer.ToShort(ref refIdx) * 0.01;
-            mechFuelStage.T3_Off = (double)buffer.ToShort(ref refIdx) * 0.01;
+            mechFuelStage.Ign_On = buffer.ToShort(ref refIdx) * 0.01;
+            mechFuelStage.Ign_Off = buffer.ToShort(ref refIdx) * 0.01;
+            mechFuelStage.T1_On = buffer.ToShort(ref refIdx) * 0.01;
+            mechFuelStage.T1_Off = buffer.ToShort(ref refIdx) * 0.01;
+            mechFuelStage.T2_On = buffer.ToShort(ref refIdx) * 0.01;
+            mechFuelStage.T2_Off = buffer.ToShort(ref refIdx) * 0.01;
+            mechFuelStage.T3_On = buffer.ToShort(ref refIdx) * 0.01;
+            mechFuelStage.T3_Off = buffer.ToShort(ref refIdx) * 0.01;
         }
 
         /// <summary>
@@ -195,13 +195,13 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             VVTIFlags_SetData(vvti.VVTIFlags, buffer.SubArrayFromRefIdx(ref refIdx, 2));
             vvti.Output_Freq = buffer.ToShort(ref refIdx);
             // Duty values are stored in tenths: a raw 455 becomes 45.5.
-            vvti.Duty_Min = (double)buffer.ToShort(ref refIdx) * 0.1;
-            vvti.Duty_Max = (double)buffer.ToShort(ref refIdx) * 0.1;
-            vvti.Duty_Base = (double)buffer.ToShort(ref refIdx) * 0.1;
+            vvti.Duty_Min = buffer.ToShort(ref refIdx) * 0.1;
+            vvti.Duty_Max = buffer.ToShort(ref refIdx) * 0.1;
+            vvti.Duty_Base = buffer.ToShort(ref refIdx) * 0.1;
             // Gains are stored in thousandths: a raw 250 becomes 0.25.
-            vvti.P_Gain = (double)buffer.ToShort(ref refIdx) * 0.001;
-            vvti.I_Gain = (double)buffer.ToShort(ref refIdx) * 0.001;
-            vvti.D_Gain = (double)buffer.ToShort(ref refIdx) * 0.001;
+            vvti.P_Gain = buffer.ToShort(ref refIdx) * 0.001;
+            vvti.I_Gain = buffer.ToShort(ref refIdx) * 0.001;
+            vvti.D_Gain = buffer.ToShort(ref refIdx) * 0.001;
         }
         
         private void VVTIFlags_SetData(VVTIFlagsType vvtiFlags, ByteArray buffer)
@@ -251,10 +251,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             var refIdx = 0;
 
             CamSensorFlags_SetData(camSensor.CamSensorFlags, buffer.SubArrayFromRefIdx(ref refIdx, 2));
-            camSensor.Sensor_Position = (double)buffer.ToShort(ref refIdx) * 0.1;
+            camSensor.Sensor_Position = buffer.ToShort(ref refIdx) * 0.1;
             // Unlike position and tolerance, the window is not scaled.
-            camSensor.Sensor_Window = (double)buffer.ToShort(ref refIdx);
-            camSensor.Teeth_Tolerance = (double)buffer.ToShort(ref refIdx) * 0.1;
+            camSensor.Sensor_Window = buffer.ToShort(ref refIdx);
+            camSensor.Teeth_Tolerance = buffer.ToShort(ref refIdx) * 0.1;
             // The 32 bytes here cover only CAMSYNCSETUPTABLECAPACITY times 4 bytes. A larger
             // capacity would read beyond this slice.
             CamSyncTeethTable_SetData(camSensor.Teeth_Table, buffer.SubArrayFromRefIdx(ref refIdx, 32));

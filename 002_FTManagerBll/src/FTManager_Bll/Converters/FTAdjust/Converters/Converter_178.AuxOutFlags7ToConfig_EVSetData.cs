@@ -242,8 +242,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 mafItem.Input_Hz = buffer.ToUShort(ref i);
                 // Airflow words use a scale of 0.1: a raw 1234 becomes 123.4. Input_Hz and Filter
                 // are taken unscaled.
-                mafItem.Input_Airflow = (((double)buffer.ToUShort(ref i)) * 0.1);
-                mafItem.Output_Airflow = (((double)buffer.ToUShort(ref i)) * 0.1);
+                mafItem.Input_Airflow = (buffer.ToUShort(ref i) * 0.1);
+                mafItem.Output_Airflow = (buffer.ToUShort(ref i) * 0.1);
                 mafItem.Filter = Convert.ToInt32(buffer.ToUShort(ref i));
                 Ajuste.Config.MAFSetupTable.Table.Add(item, mafItem);
             }
@@ -277,26 +277,26 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             {
                 AutoGearBox_Pwm_TableItem mafItem = new AutoGearBox_Pwm_TableItem();
                 // Scale of 0.1: a raw 455 becomes 45.5.
-                mafItem.PWM_HOLD_SolA = (((double)buffer.ToUShort(ref i)) * 0.1);
-                mafItem.PWM_SolA = (((double)buffer.ToUShort(ref i)) * 0.1);
-                mafItem.PWM_HOLD_SolB = (((double)buffer.ToUShort(ref i)) * 0.1);
-                mafItem.PWM_SolB = (((double)buffer.ToUShort(ref i)) * 0.1);
-                mafItem.PWM_HOLD_SolC = (((double)buffer.ToUShort(ref i)) * 0.1);
-                mafItem.PWM_SolC = (((double)buffer.ToUShort(ref i)) * 0.1);
-                mafItem.PWM_HOLD_SolD = (((double)buffer.ToUShort(ref i)) * 0.1);
-                mafItem.PWM_SolD = (((double)buffer.ToUShort(ref i)) * 0.1);
-                mafItem.PWM_HOLD_SolE = (((double)buffer.ToUShort(ref i)) * 0.1);
-                mafItem.PWM_SolE = (((double)buffer.ToUShort(ref i)) * 0.1);
-                mafItem.PWM_HOLD_SolF = (((double)buffer.ToUShort(ref i)) * 0.1);
-                mafItem.PWM_SolF = (((double)buffer.ToUShort(ref i)) * 0.1);
-                mafItem.PWM_HOLD_SolG = (((double)buffer.ToUShort(ref i)) * 0.1);
-                mafItem.PWM_SolG = (((double)buffer.ToUShort(ref i)) * 0.1);
-                mafItem.PWM_HOLD_SolH = (((double)buffer.ToUShort(ref i)) * 0.1);
-                mafItem.PWM_SolH = (((double)buffer.ToUShort(ref i)) * 0.1);
-                mafItem.PWM_HOLD_SolLP = (((double)buffer.ToUShort(ref i)) * 0.1);
-                mafItem.PWM_SolLP = (((double)buffer.ToUShort(ref i)) * 0.1);
-                mafItem.PWM_HOLD_SolACC = (((double)buffer.ToUShort(ref i)) * 0.1);
-                mafItem.PWM_SolACC = (((double)buffer.ToUShort(ref i)) * 0.1);
+                mafItem.PWM_HOLD_SolA = (buffer.ToUShort(ref i) * 0.1);
+                mafItem.PWM_SolA = (buffer.ToUShort(ref i) * 0.1);
+                mafItem.PWM_HOLD_SolB = (buffer.ToUShort(ref i) * 0.1);
+                mafItem.PWM_SolB = (buffer.ToUShort(ref i) * 0.1);
+                mafItem.PWM_HOLD_SolC = (buffer.ToUShort(ref i) * 0.1);
+                mafItem.PWM_SolC = (buffer.ToUShort(ref i) * 0.1);
+                mafItem.PWM_HOLD_SolD = (buffer.ToUShort(ref i) * 0.1);
+                mafItem.PWM_SolD = (buffer.ToUShort(ref i) * 0.1);
+                mafItem.PWM_HOLD_SolE = (buffer.ToUShort(ref i) * 0.1);
+                mafItem.PWM_SolE = (buffer.ToUShort(ref i) * 0.1);
+                mafItem.PWM_HOLD_SolF = (buffer.ToUShort(ref i) * 0.1);
+                mafItem.PWM_SolF = (buffer.ToUShort(ref i) * 0.1);
+                mafItem.PWM_HOLD_SolG = (buffer.ToUShort(ref i) * 0.1);
+                mafItem.PWM_SolG = (buffer.ToUShort(ref i) * 0.1);
+                mafItem.PWM_HOLD_SolH = (buffer.ToUShort(ref i) * 0.1);
+                mafItem.PWM_SolH = (buffer.ToUShort(ref i) * 0.1);
+                mafItem.PWM_HOLD_SolLP = (buffer.ToUShort(ref i) * 0.1);
+                mafItem.PWM_SolLP = (buffer.ToUShort(ref i) * 0.1);
+                mafItem.PWM_HOLD_SolACC = (buffer.ToUShort(ref i) * 0.1);
+                mafItem.PWM_SolACC = (buffer.ToUShort(ref i) * 0.1);
 
                 Ajuste.Config.AutoGearBox_Pwm_Table.Table.Add(item, mafItem);
             }

@@ -471,7 +471,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                         // axis entries by value, not by position.
                         double colValue = maps[0][coluna] / colFactor;
                         if (!mapLinha.ContainsKey(colValue))
-                            mapLinha.Add(colValue, ((double)maps[linha][coluna] / valFactor));
+                            mapLinha.Add(colValue, (maps[linha][coluna] / valFactor));
                     }
                     // A repeated row axis value keeps only the first row read for it.
                     double rowValue = maps[linha][0] / rowFactor;

@@ -108,8 +108,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 Ajuste.Config.MaxStep = buffer.ToShort(ref offset);
                 Ajuste.Config.IdlePWMFrequency = buffer.ToShort(ref offset);
                 Ajuste.Config.IdleReactionLevel = buffer.ToShort(ref offset);
-                Ajuste.Config.IdleIgnMax = (double)buffer.ToShort(ref offset) * 0.1;
-                Ajuste.Config.IdleIgnMin = (double)buffer.ToShort(ref offset) * 0.1;
+                Ajuste.Config.IdleIgnMax = buffer.ToShort(ref offset) * 0.1;
+                Ajuste.Config.IdleIgnMin = buffer.ToShort(ref offset) * 0.1;
 
                 Ajuste.Config.FastInjDeltaMaxTps_0 = Convert.ToDouble(buffer.ToShort(ref offset)) * 0.1;
                 Ajuste.Config.FastInjDeltaMaxTps_50 = Convert.ToDouble(buffer.ToShort(ref offset)) * 0.1;
@@ -272,8 +272,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 for (int i = 0; i < Ajuste.Config.ShiftAlertOutRpmGear.Length; i++) Ajuste.Config.ShiftAlertOutRpmGear[i] = Convert.ToDouble(buffer.ToShort(ref offset));
 
                 // Hundredths, so raw 150 gives 1.5.
-                Ajuste.Config.ShiftAlertOutFirstGearTime = (double)buffer.ToShort(ref offset) * 0.01;
-                Ajuste.Config.ProNitro_Stages = (int)buffer.ToShort(ref offset);
+                Ajuste.Config.ShiftAlertOutFirstGearTime = buffer.ToShort(ref offset) * 0.01;
+                Ajuste.Config.ProNitro_Stages = buffer.ToShort(ref offset);
 
                 Ajuste.Config.LambdaClosedLoop_Temp = Convert.ToDouble(buffer.ToShort(ref offset)) * 0.1;
                 Ajuste.Config.LambdaClosedLoop_KP = Convert.ToDouble(buffer.ToShort(ref offset)) * 0.1;
@@ -296,9 +296,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
                 // The raw number is read as a signed short and widened to int. The current
                 // FuelType value is passed alongside it to TryParseEnum.
-                Ajuste.Config.FuelType = Extensions.TryParseEnum((int)buffer.ToShort(ref offset), Ajuste.Config.FuelType);
+                Ajuste.Config.FuelType = Extensions.TryParseEnum(buffer.ToShort(ref offset), Ajuste.Config.FuelType);
 
-                Ajuste.Config.ShiftAlertRPM = (double)buffer.ToShort(ref offset);
+                Ajuste.Config.ShiftAlertRPM = buffer.ToShort(ref offset);
 
                 // The count follows ShiftAlertRpmGear.Length, read as whole signed numbers.
                 for (int i = 0; i < Ajuste.Config.ShiftAlertRpmGear.Length; i++) Ajuste.Config.ShiftAlertRpmGear[i] = Convert.ToDouble(buffer.ToShort(ref offset));
@@ -309,7 +309,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
                 // The enum is decoded the same way as FuelType, with the current setting passed
                 // in. The next field, TwoStepSensorValue, is not scaled.
-                Ajuste.Config.TwoStepSensor = Extensions.TryParseEnum((int)buffer.ToShort(ref offset), Ajuste.Config.TwoStepSensor);
+                Ajuste.Config.TwoStepSensor = Extensions.TryParseEnum(buffer.ToShort(ref offset), Ajuste.Config.TwoStepSensor);
                 Ajuste.Config.TwoStepSensorValue = Convert.ToDouble(buffer.ToShort(ref offset));
 
                 ProNitroFlags_SetData(buffer.SubArrayFromRefIdx(ref offset, 2));
@@ -328,118 +328,118 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // method. It must stay decoded before that final scaling.
                 AuxOutFlags2_SetData(buffer.SubArrayFromRefIdx(ref offset, 8));
 
-                Ajuste.Config.GearRpmDropTimeout = (double)buffer.ToShort(ref offset) * 0.01;
+                Ajuste.Config.GearRpmDropTimeout = buffer.ToShort(ref offset) * 0.01;
 
-                Ajuste.Config.TimeBasedOutput_Time = (double)buffer.ToShort(ref offset) * 0.01;
-                Ajuste.Config.TimeBasedOutput_Pulse = (double)buffer.ToShort(ref offset) * 0.01;
+                Ajuste.Config.TimeBasedOutput_Time = buffer.ToShort(ref offset) * 0.01;
+                Ajuste.Config.TimeBasedOutput_Pulse = buffer.ToShort(ref offset) * 0.01;
 
-                Ajuste.Config.TimeBasedOutput_RPM = (double)buffer.ToShort(ref offset);
+                Ajuste.Config.TimeBasedOutput_RPM = buffer.ToShort(ref offset);
 
-                Ajuste.Config.TimeBasedOutput_TPS = (double)buffer.ToShort(ref offset) * 0.1;
-                Ajuste.Config.TimeBasedOutput_DriveShaft = (double)buffer.ToShort(ref offset);
+                Ajuste.Config.TimeBasedOutput_TPS = buffer.ToShort(ref offset) * 0.1;
+                Ajuste.Config.TimeBasedOutput_DriveShaft = buffer.ToShort(ref offset);
 
-                Ajuste.Config.TimeBasedOutput_Speed = (double)buffer.ToShort(ref offset);
+                Ajuste.Config.TimeBasedOutput_Speed = buffer.ToShort(ref offset);
 
-                Ajuste.Config.MapOutput_RPM = (double)buffer.ToShort(ref offset);
-                Ajuste.Config.MapOutput_TPS = (double)buffer.ToShort(ref offset) * 0.1;
+                Ajuste.Config.MapOutput_RPM = buffer.ToShort(ref offset);
+                Ajuste.Config.MapOutput_TPS = buffer.ToShort(ref offset) * 0.1;
 
-                Ajuste.Config.Nitro2StepPWM = (double)buffer.ToShort(ref offset) * 0.1;
-                Ajuste.Config.Boost2StepPWM = (double)buffer.ToShort(ref offset) * 0.1;
+                Ajuste.Config.Nitro2StepPWM = buffer.ToShort(ref offset) * 0.1;
+                Ajuste.Config.Boost2StepPWM = buffer.ToShort(ref offset) * 0.1;
 
-                Ajuste.Config.GearChangeTpsEnrich = (double)buffer.ToShort(ref offset) * 0.1;
+                Ajuste.Config.GearChangeTpsEnrich = buffer.ToShort(ref offset) * 0.1;
 
-                Ajuste.Config.Nitro2StepEnrich = (double)buffer.ToShort(ref offset) * 0.1;
-                Ajuste.Config.Nitro2StepRetard = (double)buffer.ToShort(ref offset) * 0.1;
+                Ajuste.Config.Nitro2StepEnrich = buffer.ToShort(ref offset) * 0.1;
+                Ajuste.Config.Nitro2StepRetard = buffer.ToShort(ref offset) * 0.1;
 
-                Ajuste.Config.NitroRpmMin = (double)buffer.ToShort(ref offset);
-                Ajuste.Config.NitroRpmMax = (double)buffer.ToShort(ref offset);
-                Ajuste.Config.NitroRetRampTime = (double)buffer.ToShort(ref offset) * 0.01;
+                Ajuste.Config.NitroRpmMin = buffer.ToShort(ref offset);
+                Ajuste.Config.NitroRpmMax = buffer.ToShort(ref offset);
+                Ajuste.Config.NitroRetRampTime = buffer.ToShort(ref offset) * 0.01;
 
-                Ajuste.Config.GearChangeOut_Time = (double)buffer.ToShort(ref offset) * 0.01;
-                Ajuste.Config.GearChangeOut_Pulse = (double)buffer.ToShort(ref offset) * 0.01;
+                Ajuste.Config.GearChangeOut_Time = buffer.ToShort(ref offset) * 0.01;
+                Ajuste.Config.GearChangeOut_Pulse = buffer.ToShort(ref offset) * 0.01;
 
                 // The length is set by the array, and the scale is hundredths, so raw 50 gives
                 // 0.5.
                 for (int i = 0; i < Ajuste.Config.ProNitroReturnDelay.Length; i++) Ajuste.Config.ProNitroReturnDelay[i] = Convert.ToDouble(buffer.ToShort(ref offset)) * 0.01;
 
-                Ajuste.Config.CamSyncPosition = (double)buffer.ToShort(ref offset) * 0.1;
+                Ajuste.Config.CamSyncPosition = buffer.ToShort(ref offset) * 0.1;
 
                 //Wheelie Controls 
 
-                Ajuste.Config.WheelieRetardStageHeight = (double)buffer.ToShort(ref offset) * 0.1;
-                Ajuste.Config.WheelieRetardStageYawrate = (double)buffer.ToShort(ref offset) * 0.1;
-                Ajuste.Config.WheelieRetardStageRetard = (double)buffer.ToShort(ref offset) * 0.1;
-                Ajuste.Config.WheelieRetardStageRetRamp = (double)buffer.ToShort(ref offset) * 0.01;
-                Ajuste.Config.WheelieCutStageHeight = (double)buffer.ToShort(ref offset) * 0.1;
-                Ajuste.Config.WheelieCutStageYawrate = (double)buffer.ToShort(ref offset) * 0.1;
-                Ajuste.Config.WheelieCutStageDuration = (double)buffer.ToShort(ref offset) * 0.01;
+                Ajuste.Config.WheelieRetardStageHeight = buffer.ToShort(ref offset) * 0.1;
+                Ajuste.Config.WheelieRetardStageYawrate = buffer.ToShort(ref offset) * 0.1;
+                Ajuste.Config.WheelieRetardStageRetard = buffer.ToShort(ref offset) * 0.1;
+                Ajuste.Config.WheelieRetardStageRetRamp = buffer.ToShort(ref offset) * 0.01;
+                Ajuste.Config.WheelieCutStageHeight = buffer.ToShort(ref offset) * 0.1;
+                Ajuste.Config.WheelieCutStageYawrate = buffer.ToShort(ref offset) * 0.1;
+                Ajuste.Config.WheelieCutStageDuration = buffer.ToShort(ref offset) * 0.01;
 
                 //Nitro OFF RAMP
 
-                Ajuste.Config.NitroInjOffDelay = (double)buffer.ToShort(ref offset) * 0.01;
-                Ajuste.Config.NitroInjOffRamp = (double)buffer.ToShort(ref offset) * 0.01;
-                Ajuste.Config.NitroIgnOffDelay = (double)buffer.ToShort(ref offset) * 0.01;
-                Ajuste.Config.NitroIgnOffRamp = (double)buffer.ToShort(ref offset) * 0.01;
+                Ajuste.Config.NitroInjOffDelay = buffer.ToShort(ref offset) * 0.01;
+                Ajuste.Config.NitroInjOffRamp = buffer.ToShort(ref offset) * 0.01;
+                Ajuste.Config.NitroIgnOffDelay = buffer.ToShort(ref offset) * 0.01;
+                Ajuste.Config.NitroIgnOffRamp = buffer.ToShort(ref offset) * 0.01;
 
                 //Inj Ign LIMITERS
 
-                Ajuste.Config.IgnitionMaxCutLevel = (double)buffer.ToShort(ref offset);
-                Ajuste.Config.IgnitionMaxCutRange = (double)buffer.ToShort(ref offset);
+                Ajuste.Config.IgnitionMaxCutLevel = buffer.ToShort(ref offset);
+                Ajuste.Config.IgnitionMaxCutRange = buffer.ToShort(ref offset);
 
-                Ajuste.Config.NitroInjStartDelay = (double)buffer.ToShort(ref offset) * 0.01;
-                Ajuste.Config.NitroIgnStartDelay = (double)buffer.ToShort(ref offset) * 0.01;
+                Ajuste.Config.NitroInjStartDelay = buffer.ToShort(ref offset) * 0.01;
+                Ajuste.Config.NitroIgnStartDelay = buffer.ToShort(ref offset) * 0.01;
 
-                Ajuste.Config.CrankShaftRevLimiterRpmRange = (double)buffer.ToShort(ref offset);
+                Ajuste.Config.CrankShaftRevLimiterRpmRange = buffer.ToShort(ref offset);
 
-                Ajuste.Config.DriveShaftRevLimiterRpmRange = (double)buffer.ToShort(ref offset);
-                Ajuste.Config.DriveShaftSpdLimiterSpdRange = (double)buffer.ToShort(ref offset);
+                Ajuste.Config.DriveShaftRevLimiterRpmRange = buffer.ToShort(ref offset);
+                Ajuste.Config.DriveShaftSpdLimiterSpdRange = buffer.ToShort(ref offset);
 
-                Ajuste.Config.CrankShaftRevRetardRpmRange = (double)buffer.ToShort(ref offset);
+                Ajuste.Config.CrankShaftRevRetardRpmRange = buffer.ToShort(ref offset);
 
-                Ajuste.Config.TwoStepLockTime = (double)buffer.ToShort(ref offset) * 0.1;
-                Ajuste.Config.TwoStepLockRpmMin = (double)buffer.ToShort(ref offset);
-                Ajuste.Config.TwoStepMaxCutLevel = (double)buffer.ToShort(ref offset);
-                Ajuste.Config.TwoStepMaxCutRange = (double)buffer.ToShort(ref offset);
+                Ajuste.Config.TwoStepLockTime = buffer.ToShort(ref offset) * 0.1;
+                Ajuste.Config.TwoStepLockRpmMin = buffer.ToShort(ref offset);
+                Ajuste.Config.TwoStepMaxCutLevel = buffer.ToShort(ref offset);
+                Ajuste.Config.TwoStepMaxCutRange = buffer.ToShort(ref offset);
 
                 InjLambdaSensorsFlags_SetData(buffer.SubArrayFromRefIdx(ref offset, 4));
 
-                Ajuste.Config.GearChangeOut_PowerRed_Delay = (double)buffer.ToShort(ref offset) * 0.01;
-                Ajuste.Config.GearChangeOut_PowerRed_Duration = (double)buffer.ToShort(ref offset) * 0.01;
-                Ajuste.Config.GearChangeOut_PowerRed_Timing = (double)buffer.ToShort(ref offset) * 0.1;
-                Ajuste.Config.GearChangeOut_PowerRed_CutLevel = (double)buffer.ToShort(ref offset);
+                Ajuste.Config.GearChangeOut_PowerRed_Delay = buffer.ToShort(ref offset) * 0.01;
+                Ajuste.Config.GearChangeOut_PowerRed_Duration = buffer.ToShort(ref offset) * 0.01;
+                Ajuste.Config.GearChangeOut_PowerRed_Timing = buffer.ToShort(ref offset) * 0.1;
+                Ajuste.Config.GearChangeOut_PowerRed_CutLevel = buffer.ToShort(ref offset);
 
                 // Targets and pressures in this group are in thousandths, TPS values in tenths,
                 // and the off delay in hundredths. Raw 1500 gives 1.5.
-                Ajuste.Config.Wstgt_Target_Single = (double)buffer.ToShort(ref offset) * 0.001;
-                Ajuste.Config.Wstgt_MinTPS_Value = (double)buffer.ToShort(ref offset) * 0.1;
-                Ajuste.Config.Wstgt_MinMAP_Value = (double)buffer.ToShort(ref offset) * 0.001;
+                Ajuste.Config.Wstgt_Target_Single = buffer.ToShort(ref offset) * 0.001;
+                Ajuste.Config.Wstgt_MinTPS_Value = buffer.ToShort(ref offset) * 0.1;
+                Ajuste.Config.Wstgt_MinMAP_Value = buffer.ToShort(ref offset) * 0.001;
 
-                Ajuste.Config.Wstgt_Progout_MinTPS = (double)buffer.ToShort(ref offset) * 0.1;
-                Ajuste.Config.Wstgt_Progout_MaxTPS = (double)buffer.ToShort(ref offset) * 0.1;
+                Ajuste.Config.Wstgt_Progout_MinTPS = buffer.ToShort(ref offset) * 0.1;
+                Ajuste.Config.Wstgt_Progout_MaxTPS = buffer.ToShort(ref offset) * 0.1;
 
-                Ajuste.Config.Wstgt_Off_Delay = (double)buffer.ToShort(ref offset) * 0.01;
+                Ajuste.Config.Wstgt_Off_Delay = buffer.ToShort(ref offset) * 0.01;
 
-                Ajuste.Config.Wstgt_Target_Burnout = (double)buffer.ToShort(ref offset) * 0.001;
-                Ajuste.Config.Wstgt_Target_TwoStep = (double)buffer.ToShort(ref offset) * 0.001;
-                Ajuste.Config.Wstgt_Target_ThreeStep = (double)buffer.ToShort(ref offset) * 0.001;
+                Ajuste.Config.Wstgt_Target_Burnout = buffer.ToShort(ref offset) * 0.001;
+                Ajuste.Config.Wstgt_Target_TwoStep = buffer.ToShort(ref offset) * 0.001;
+                Ajuste.Config.Wstgt_Target_ThreeStep = buffer.ToShort(ref offset) * 0.001;
 
-                Ajuste.Config.Wstgt_Boostp_Increment = (double)buffer.ToShort(ref offset) * 0.001;
+                Ajuste.Config.Wstgt_Boostp_Increment = buffer.ToShort(ref offset) * 0.001;
                 // The output frequency is kept as a whole number with no double conversion.
                 Ajuste.Config.Wstgt_Output_Freq = buffer.ToShort(ref offset);
 
-                Ajuste.Config.Wstgt_P_Gain = (double)buffer.ToShort(ref offset) * 0.001;
-                Ajuste.Config.Wstgt_I_Gain = (double)buffer.ToShort(ref offset) * 0.001;
-                Ajuste.Config.Wstgt_D_Gain = (double)buffer.ToShort(ref offset) * 0.001;
+                Ajuste.Config.Wstgt_P_Gain = buffer.ToShort(ref offset) * 0.001;
+                Ajuste.Config.Wstgt_I_Gain = buffer.ToShort(ref offset) * 0.001;
+                Ajuste.Config.Wstgt_D_Gain = buffer.ToShort(ref offset) * 0.001;
 
-                Ajuste.Config.Wstgt_Co2Bottle_Press = (double)buffer.ToShort(ref offset) * 0.001;
+                Ajuste.Config.Wstgt_Co2Bottle_Press = buffer.ToShort(ref offset) * 0.001;
 
                 // 4 bytes of flags sit between the gain group and the max pressure values.
                 WstgtFlags_SetData(buffer.SubArrayFromRefIdx(ref offset, 4));
 
-                Ajuste.Config.Wstgt_Max_MapPress = (double)buffer.ToShort(ref offset) * 0.001;
-                Ajuste.Config.Wstgt_Max_MapPress_TwoStep = (double)buffer.ToShort(ref offset) * 0.001;
+                Ajuste.Config.Wstgt_Max_MapPress = buffer.ToShort(ref offset) * 0.001;
+                Ajuste.Config.Wstgt_Max_MapPress_TwoStep = buffer.ToShort(ref offset) * 0.001;
 
-                Ajuste.Config.GearCtrl_MinTps_Val = (double)buffer.ToShort(ref offset) * 0.1;
+                Ajuste.Config.GearCtrl_MinTps_Val = buffer.ToShort(ref offset) * 0.1;
 
                 // Three arrays are read back to back: durations with no scale, ignition in tenths,
                 // and cut levels with no scale. Each array's length sets its share of the block.
@@ -447,18 +447,18 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 for (int i = 0; i < Ajuste.Config.GearCtrl_Cut_Ign.Length; i++) Ajuste.Config.GearCtrl_Cut_Ign[i] = Convert.ToDouble(buffer.ToShort(ref offset)) * 0.1;
                 for (int i = 0; i < Ajuste.Config.GearCtrl_Cut_Level.Length; i++) Ajuste.Config.GearCtrl_Cut_Level[i] = Convert.ToDouble(buffer.ToShort(ref offset));
 
-                Ajuste.Config.GearDetect_Stgage_Gain = (double)buffer.ToShort(ref offset);
-                Ajuste.Config.GearDetect_Stgage_Lock_Time = (double)buffer.ToShort(ref offset) * 0.01;
-                Ajuste.Config.GearDetect_Stgage_Force_Forward = (double)buffer.ToShort(ref offset) * 0.001;
-                Ajuste.Config.GearDetect_Stgage_Force_Backwrd = (double)buffer.ToShort(ref offset) * 0.001;
+                Ajuste.Config.GearDetect_Stgage_Gain = buffer.ToShort(ref offset);
+                Ajuste.Config.GearDetect_Stgage_Lock_Time = buffer.ToShort(ref offset) * 0.01;
+                Ajuste.Config.GearDetect_Stgage_Force_Forward = buffer.ToShort(ref offset) * 0.001;
+                Ajuste.Config.GearDetect_Stgage_Force_Backwrd = buffer.ToShort(ref offset) * 0.001;
 
                 AuxOutFlags3_SetData(buffer.SubArrayFromRefIdx(ref offset, 8));
 
-                Ajuste.Config.TwoStep_Lauch_Delay = (double)buffer.ToShort(ref offset) * 0.001;
-                Ajuste.Config.TransbreakPulse_PWM = (double)buffer.ToShort(ref offset) * 0.1;
-                Ajuste.Config.TransbreakPulse_FREQ = (double)buffer.ToShort(ref offset);
-                Ajuste.Config.ALERT_EGT_HI_VAL = (double)buffer.ToShort(ref offset) * 0.1;
-                Ajuste.Config.ALERT_EGT_LO_VAL = (double)buffer.ToShort(ref offset) * 0.1;
+                Ajuste.Config.TwoStep_Lauch_Delay = buffer.ToShort(ref offset) * 0.001;
+                Ajuste.Config.TransbreakPulse_PWM = buffer.ToShort(ref offset) * 0.1;
+                Ajuste.Config.TransbreakPulse_FREQ = buffer.ToShort(ref offset);
+                Ajuste.Config.ALERT_EGT_HI_VAL = buffer.ToShort(ref offset) * 0.1;
+                Ajuste.Config.ALERT_EGT_LO_VAL = buffer.ToShort(ref offset) * 0.1;
 
                 // The two bytes are reversed before building the BitArray. BitArray puts bit 0 at
                 // the low bit of its first byte, so after the reversal indexes 0 to 7 come from
@@ -471,28 +471,28 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // The full two bytes are always consumed either way.
                 for (int i = 0; i < Ajuste.Config.ProNitro_Stages_EN.Length; i++) Ajuste.Config.ProNitro_Stages_EN[i] = aux.Get(i);
 
-                Ajuste.Config.Accelerometer_Gain = (double)buffer.ToShort(ref offset) * 0.01;
+                Ajuste.Config.Accelerometer_Gain = buffer.ToShort(ref offset) * 0.01;
 
-                Ajuste.Config.GenPwmOut_MapMin_Val = (double)buffer.ToShort(ref offset) * 0.001;
+                Ajuste.Config.GenPwmOut_MapMin_Val = buffer.ToShort(ref offset) * 0.001;
 
-                Ajuste.Config.WSTGT_Target_Fast_Single = (double)buffer.ToShort(ref offset) * 0.001;
+                Ajuste.Config.WSTGT_Target_Fast_Single = buffer.ToShort(ref offset) * 0.001;
 
                 // One per entry of WSTGT_Target_Fast_Gear. Thousandths, so raw 1200 gives 1.2.
-                for (int i = 0; i < Ajuste.Config.WSTGT_Target_Fast_Gear.Length; i++) Ajuste.Config.WSTGT_Target_Fast_Gear[i] = (double)buffer.ToShort(ref offset) * 0.001;
+                for (int i = 0; i < Ajuste.Config.WSTGT_Target_Fast_Gear.Length; i++) Ajuste.Config.WSTGT_Target_Fast_Gear[i] = buffer.ToShort(ref offset) * 0.001;
 
-                Ajuste.Config.FuelPump_Pulse_Time = (double)buffer.ToShort(ref offset) * 0.01;
+                Ajuste.Config.FuelPump_Pulse_Time = buffer.ToShort(ref offset) * 0.01;
 
-                Ajuste.Config.RPMBasedOut_RPM_Value = (double)buffer.ToShort(ref offset);
+                Ajuste.Config.RPMBasedOut_RPM_Value = buffer.ToShort(ref offset);
 
-                Ajuste.Config.WSTGT_Target_PreLaunch = (double)buffer.ToShort(ref offset) * 0.001;
+                Ajuste.Config.WSTGT_Target_PreLaunch = buffer.ToShort(ref offset) * 0.001;
                 // The enum is again decoded via TryParseEnum with the existing setting passed in.
-                Ajuste.Config.Accel_Filter_Level = Extensions.TryParseEnum((int)buffer.ToShort(ref offset), Ajuste.Config.Accel_Filter_Level);
+                Ajuste.Config.Accel_Filter_Level = Extensions.TryParseEnum(buffer.ToShort(ref offset), Ajuste.Config.Accel_Filter_Level);
 
-                Ajuste.Config.DiffCtrl_Speed_Max = (double)buffer.ToShort(ref offset);
+                Ajuste.Config.DiffCtrl_Speed_Max = buffer.ToShort(ref offset);
 
-                Ajuste.Config.LineLock_FREQ = (double)buffer.ToShort(ref offset);
+                Ajuste.Config.LineLock_FREQ = buffer.ToShort(ref offset);
 
-                Ajuste.Config.CamSync_Teeth_Window = (double)buffer.ToShort(ref offset);
+                Ajuste.Config.CamSync_Teeth_Window = buffer.ToShort(ref offset);
 
                 // The same reversed two-byte bit order as the stage enables above applies here.
                 // Adjust_Changer_EN must hold at most 16 entries, or Get throws.
@@ -502,54 +502,54 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
                 // Same pattern: duration, ignition in tenths, cut. The three arrays may differ in
                 // length, and each consumes only its own count.
-                for (int i = 0; i < Ajuste.Config.GearChangeOut_PowerRed_Dur.Length; i++) Ajuste.Config.GearChangeOut_PowerRed_Dur[i] = (double)buffer.ToShort(ref offset);
-                for (int i = 0; i < Ajuste.Config.GearChangeOut_PowerRed_Ign.Length; i++) Ajuste.Config.GearChangeOut_PowerRed_Ign[i] = (double)buffer.ToShort(ref offset) * 0.1;
-                for (int i = 0; i < Ajuste.Config.GearChangeOut_PowerRed_Cut.Length; i++) Ajuste.Config.GearChangeOut_PowerRed_Cut[i] = (double)buffer.ToShort(ref offset);
+                for (int i = 0; i < Ajuste.Config.GearChangeOut_PowerRed_Dur.Length; i++) Ajuste.Config.GearChangeOut_PowerRed_Dur[i] = buffer.ToShort(ref offset);
+                for (int i = 0; i < Ajuste.Config.GearChangeOut_PowerRed_Ign.Length; i++) Ajuste.Config.GearChangeOut_PowerRed_Ign[i] = buffer.ToShort(ref offset) * 0.1;
+                for (int i = 0; i < Ajuste.Config.GearChangeOut_PowerRed_Cut.Length; i++) Ajuste.Config.GearChangeOut_PowerRed_Cut[i] = buffer.ToShort(ref offset);
 
                 // One signed raw value per entry of GearDetect_Delay, with no scale.
-                for (int i = 0; i < Ajuste.Config.GearDetect_Delay.Length; i++) Ajuste.Config.GearDetect_Delay[i] = (double)buffer.ToShort(ref offset);
+                for (int i = 0; i < Ajuste.Config.GearDetect_Delay.Length; i++) Ajuste.Config.GearDetect_Delay[i] = buffer.ToShort(ref offset);
 
-                Ajuste.Config.PitLimit_Speed_Value = (double)buffer.ToShort(ref offset);
-                Ajuste.Config.PitLimit_Cut_Value = (double)buffer.ToShort(ref offset);
-                Ajuste.Config.PitLimit_Etc_Max = (double)buffer.ToShort(ref offset) * 0.1;
+                Ajuste.Config.PitLimit_Speed_Value = buffer.ToShort(ref offset);
+                Ajuste.Config.PitLimit_Cut_Value = buffer.ToShort(ref offset);
+                Ajuste.Config.PitLimit_Etc_Max = buffer.ToShort(ref offset) * 0.1;
 
-                Ajuste.Config.Map_Average_Samples = (double)buffer.ToShort(ref offset);
-                Ajuste.Config.Map_DigFilter_FC = (double)buffer.ToShort(ref offset);
-                Ajuste.Config.Map_DigFilter_QFactor = (double)buffer.ToShort(ref offset) * 0.01;
+                Ajuste.Config.Map_Average_Samples = buffer.ToShort(ref offset);
+                Ajuste.Config.Map_DigFilter_FC = buffer.ToShort(ref offset);
+                Ajuste.Config.Map_DigFilter_QFactor = buffer.ToShort(ref offset) * 0.01;
 
-                Ajuste.Config.Transbreak_Timeout_Value = (double)buffer.ToShort(ref offset) * 0.1;
-                Ajuste.Config.Transbreak_AddSafe_Attempts = (double)buffer.ToShort(ref offset);
-                Ajuste.Config.Transbreak_AddSafe_PWM = (double)buffer.ToShort(ref offset) * 0.1;
+                Ajuste.Config.Transbreak_Timeout_Value = buffer.ToShort(ref offset) * 0.1;
+                Ajuste.Config.Transbreak_AddSafe_Attempts = buffer.ToShort(ref offset);
+                Ajuste.Config.Transbreak_AddSafe_PWM = buffer.ToShort(ref offset) * 0.1;
 
                 Ajuste.Config.Eletro1_PWM_Freq = buffer.ToShort(ref offset);
-                Ajuste.Config.Eletro1_PWM_Duty_AC = (double)buffer.ToShort(ref offset) * 0.1;
+                Ajuste.Config.Eletro1_PWM_Duty_AC = buffer.ToShort(ref offset) * 0.1;
 
                 AuxOutFlags4_SetData(buffer.SubArrayFromRefIdx(ref offset, 8));
 
-                Ajuste.Config.Inj_Lambda_FastProt_Time = (double)buffer.ToShort(ref offset);
+                Ajuste.Config.Inj_Lambda_FastProt_Time = buffer.ToShort(ref offset);
 
-                Ajuste.Config.Speed_Wheel_Lock = (double)buffer.ToShort(ref offset) * 0.01;
+                Ajuste.Config.Speed_Wheel_Lock = buffer.ToShort(ref offset) * 0.01;
 
                 TractionCtrlFlags_SetData(buffer.SubArrayFromRefIdx(ref offset, 8));
 
-                Ajuste.Config.TractionCtrl_RPM_Min = (double)buffer.ToShort(ref offset);
-                Ajuste.Config.TractionCtrl_Slip_Min = (double)buffer.ToShort(ref offset) * 0.1;
-                Ajuste.Config.TractionCtrl_Speed_Min = (double)buffer.ToShort(ref offset);
-                Ajuste.Config.TractionCtrl_Speed_Max = (double)buffer.ToShort(ref offset);
-                Ajuste.Config.TractionCtrl_GearChange_Lock = (double)buffer.ToShort(ref offset) * 0.1;
-                Ajuste.Config.TractionCtrl_ValidLaunch_Lock = (double)buffer.ToShort(ref offset) * 0.1;
+                Ajuste.Config.TractionCtrl_RPM_Min = buffer.ToShort(ref offset);
+                Ajuste.Config.TractionCtrl_Slip_Min = buffer.ToShort(ref offset) * 0.1;
+                Ajuste.Config.TractionCtrl_Speed_Min = buffer.ToShort(ref offset);
+                Ajuste.Config.TractionCtrl_Speed_Max = buffer.ToShort(ref offset);
+                Ajuste.Config.TractionCtrl_GearChange_Lock = buffer.ToShort(ref offset) * 0.1;
+                Ajuste.Config.TractionCtrl_ValidLaunch_Lock = buffer.ToShort(ref offset) * 0.1;
 
-                Ajuste.Config.TractionCtrl_Tables_Qtty = (double)buffer.ToShort(ref offset);
+                Ajuste.Config.TractionCtrl_Tables_Qtty = buffer.ToShort(ref offset);
                 // This loop is bounded by the constant TRACTIONCTRL_ANALOG_LEVELS_LENGTH, not by
                 // the array's Length. The number of bytes consumed is 2 times that constant. The
                 // array must be at least that long, or the write throws. Raw 2500 gives 2.5.
-                for (int i = 0; i < Config.TRACTIONCTRL_ANALOG_LEVELS_LENGTH; i++) Ajuste.Config.TractionCtrl_Analog_Levels[i] = (double)buffer.ToShort(ref offset) * 0.001;
+                for (int i = 0; i < Config.TRACTIONCTRL_ANALOG_LEVELS_LENGTH; i++) Ajuste.Config.TractionCtrl_Analog_Levels[i] = buffer.ToShort(ref offset) * 0.001;
 
-                Ajuste.Config.TractionCtrl_Reaction_Level = (double)buffer.ToShort(ref offset);
-                Ajuste.Config.TractionCtrl_ActMax_Retard = (double)buffer.ToShort(ref offset) * 0.1;
-                Ajuste.Config.TractionCtrl_ActMax_Cut = (double)buffer.ToShort(ref offset);
-                Ajuste.Config.TractionCtrl_ActMax_ETC = (double)buffer.ToShort(ref offset) * 0.1;
-                Ajuste.Config.TwoStep_Max_ETC = (double)buffer.ToShort(ref offset) * 0.1;
+                Ajuste.Config.TractionCtrl_Reaction_Level = buffer.ToShort(ref offset);
+                Ajuste.Config.TractionCtrl_ActMax_Retard = buffer.ToShort(ref offset) * 0.1;
+                Ajuste.Config.TractionCtrl_ActMax_Cut = buffer.ToShort(ref offset);
+                Ajuste.Config.TractionCtrl_ActMax_ETC = buffer.ToShort(ref offset) * 0.1;
+                Ajuste.Config.TwoStep_Max_ETC = buffer.ToShort(ref offset) * 0.1;
 
                 // Each generic output takes 2 bytes and is written into an existing Config object,
                 // in order 1 to 8.
@@ -562,38 +562,38 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 GenericOutput_SetData(Ajuste.Config.GenericOutput_7, buffer.SubArrayFromRefIdx(ref offset, 2));
                 GenericOutput_SetData(Ajuste.Config.GenericOutput_8, buffer.SubArrayFromRefIdx(ref offset, 2));
 
-                Ajuste.Config.Idle_Start_Pos_Ref_Cold_ETC = (double)buffer.ToShort(ref offset) * 0.1;
-                Ajuste.Config.Idle_Start_Pos_Ref_Hot_ETC = (double)buffer.ToShort(ref offset) * 0.1;
+                Ajuste.Config.Idle_Start_Pos_Ref_Cold_ETC = buffer.ToShort(ref offset) * 0.1;
+                Ajuste.Config.Idle_Start_Pos_Ref_Hot_ETC = buffer.ToShort(ref offset) * 0.1;
 
-                Ajuste.Config.TractionCtrl_Cut_P = (double)buffer.ToShort(ref offset) * 0.001;
-                Ajuste.Config.TractionCtrl_Cut_I = (double)buffer.ToShort(ref offset) * 0.001;
-                Ajuste.Config.TractionCtrl_Cut_D = (double)buffer.ToShort(ref offset) * 0.001;
+                Ajuste.Config.TractionCtrl_Cut_P = buffer.ToShort(ref offset) * 0.001;
+                Ajuste.Config.TractionCtrl_Cut_I = buffer.ToShort(ref offset) * 0.001;
+                Ajuste.Config.TractionCtrl_Cut_D = buffer.ToShort(ref offset) * 0.001;
 
-                Ajuste.Config.TractionCtrl_Ret_P = (double)buffer.ToShort(ref offset) * 0.001;
-                Ajuste.Config.TractionCtrl_Ret_I = (double)buffer.ToShort(ref offset) * 0.001;
-                Ajuste.Config.TractionCtrl_Ret_D = (double)buffer.ToShort(ref offset) * 0.001;
+                Ajuste.Config.TractionCtrl_Ret_P = buffer.ToShort(ref offset) * 0.001;
+                Ajuste.Config.TractionCtrl_Ret_I = buffer.ToShort(ref offset) * 0.001;
+                Ajuste.Config.TractionCtrl_Ret_D = buffer.ToShort(ref offset) * 0.001;
 
-                Ajuste.Config.TractionCtrl_ETC_P = (double)buffer.ToShort(ref offset) * 0.001;
-                Ajuste.Config.TractionCtrl_ETC_I = (double)buffer.ToShort(ref offset) * 0.001;
-                Ajuste.Config.TractionCtrl_ETC_D = (double)buffer.ToShort(ref offset) * 0.001;
+                Ajuste.Config.TractionCtrl_ETC_P = buffer.ToShort(ref offset) * 0.001;
+                Ajuste.Config.TractionCtrl_ETC_I = buffer.ToShort(ref offset) * 0.001;
+                Ajuste.Config.TractionCtrl_ETC_D = buffer.ToShort(ref offset) * 0.001;
 
-                Ajuste.Config.TractionCtrl_PID_Loop_Time = (double)buffer.ToShort(ref offset);
+                Ajuste.Config.TractionCtrl_PID_Loop_Time = buffer.ToShort(ref offset);
 
-                Ajuste.Config.ThreeStep_LockTime = (double)buffer.ToShort(ref offset) * 0.1;
-                Ajuste.Config.ThreeStep_LockRPM_Min = (double)buffer.ToShort(ref offset);
-                Ajuste.Config.TwoStep_Ret_Level = (double)buffer.ToShort(ref offset);
-                Ajuste.Config.TwoStep_Ret_Range = (double)buffer.ToShort(ref offset);
-                Ajuste.Config.TwoStep_Ret_Limit = (double)buffer.ToShort(ref offset) * 0.1;
+                Ajuste.Config.ThreeStep_LockTime = buffer.ToShort(ref offset) * 0.1;
+                Ajuste.Config.ThreeStep_LockRPM_Min = buffer.ToShort(ref offset);
+                Ajuste.Config.TwoStep_Ret_Level = buffer.ToShort(ref offset);
+                Ajuste.Config.TwoStep_Ret_Range = buffer.ToShort(ref offset);
+                Ajuste.Config.TwoStep_Ret_Limit = buffer.ToShort(ref offset) * 0.1;
 
-                Ajuste.Config.GearDetect_Analog_Window = (double)buffer.ToShort(ref offset) * 0.001;
+                Ajuste.Config.GearDetect_Analog_Window = buffer.ToShort(ref offset) * 0.001;
 
                 // The product is already a double before the cast, so raw 85 gives 8.5 either way.
                 Ajuste.Config.FlexFuel_Safe_Mixture = (double)(buffer.ToShort(ref offset) * 0.1);
 
-                Ajuste.Config.Flow_Pump_A_K = (double)buffer.ToShort(ref offset);
-                Ajuste.Config.Flow_Pump_B_K = (double)buffer.ToShort(ref offset);
-                Ajuste.Config.Flow_Return_A_K = (double)buffer.ToShort(ref offset);
-                Ajuste.Config.Flow_Return_B_K = (double)buffer.ToShort(ref offset);
+                Ajuste.Config.Flow_Pump_A_K = buffer.ToShort(ref offset);
+                Ajuste.Config.Flow_Pump_B_K = buffer.ToShort(ref offset);
+                Ajuste.Config.Flow_Return_A_K = buffer.ToShort(ref offset);
+                Ajuste.Config.Flow_Return_B_K = buffer.ToShort(ref offset);
 
                 // Each mechanical fuel stage is a fixed 22-byte slice, stages 1 to 8, for 176
                 // bytes in total.
@@ -610,24 +610,24 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 Ajuste.Config.InjDecay_TPS_DeadZone = (double)(buffer.ToShort(ref offset) * 0.1);
                 Ajuste.Config.GearChangeout_LastGear_Timeout = (double)(buffer.ToShort(ref offset) * 0.01);
 
-                Ajuste.Config.Nitro2_TpsOut_0 = (double)buffer.ToShort(ref offset) * 0.1;
-                Ajuste.Config.Nitro2_TpsOut_100 = (double)buffer.ToShort(ref offset) * 0.1;
+                Ajuste.Config.Nitro2_TpsOut_0 = buffer.ToShort(ref offset) * 0.1;
+                Ajuste.Config.Nitro2_TpsOut_100 = buffer.ToShort(ref offset) * 0.1;
                 Ajuste.Config.Nitro2_PWM = buffer.ToShort(ref offset);
-                Ajuste.Config.Nitro2_Temp_Min = (double)buffer.ToShort(ref offset) * 0.1;
-                Ajuste.Config.Nitro2_2stepPWM = (double)buffer.ToShort(ref offset) * 0.1;
-                Ajuste.Config.Nitro2_2stepEnrich = (double)buffer.ToShort(ref offset) * 0.1;
-                Ajuste.Config.Nitro2_2stepRetard = (double)buffer.ToShort(ref offset) * 0.1;
-                Ajuste.Config.Nitro2_RpmMin = (double)buffer.ToShort(ref offset);
-                Ajuste.Config.Nitro2_RpmMax = (double)buffer.ToShort(ref offset);
-                Ajuste.Config.Nitro2_RetRampTime = (double)buffer.ToShort(ref offset) * 0.01;
-                Ajuste.Config.Nitro2_InjOffDelay = (double)buffer.ToShort(ref offset) * 0.01;
-                Ajuste.Config.Nitro2_InjOffRamp = (double)buffer.ToShort(ref offset) * 0.01;
-                Ajuste.Config.Nitro2_IgnOffDelay = (double)buffer.ToShort(ref offset) * 0.01;
-                Ajuste.Config.Nitro2_IgnOffRamp = (double)buffer.ToShort(ref offset) * 0.01;
-                Ajuste.Config.Nitro2_InjStartDelay = (double)buffer.ToShort(ref offset) * 0.01;
-                Ajuste.Config.Nitro2_IgnStartDelay = (double)buffer.ToShort(ref offset) * 0.01;
+                Ajuste.Config.Nitro2_Temp_Min = buffer.ToShort(ref offset) * 0.1;
+                Ajuste.Config.Nitro2_2stepPWM = buffer.ToShort(ref offset) * 0.1;
+                Ajuste.Config.Nitro2_2stepEnrich = buffer.ToShort(ref offset) * 0.1;
+                Ajuste.Config.Nitro2_2stepRetard = buffer.ToShort(ref offset) * 0.1;
+                Ajuste.Config.Nitro2_RpmMin = buffer.ToShort(ref offset);
+                Ajuste.Config.Nitro2_RpmMax = buffer.ToShort(ref offset);
+                Ajuste.Config.Nitro2_RetRampTime = buffer.ToShort(ref offset) * 0.01;
+                Ajuste.Config.Nitro2_InjOffDelay = buffer.ToShort(ref offset) * 0.01;
+                Ajuste.Config.Nitro2_InjOffRamp = buffer.ToShort(ref offset) * 0.01;
+                Ajuste.Config.Nitro2_IgnOffDelay = buffer.ToShort(ref offset) * 0.01;
+                Ajuste.Config.Nitro2_IgnOffRamp = buffer.ToShort(ref offset) * 0.01;
+                Ajuste.Config.Nitro2_InjStartDelay = buffer.ToShort(ref offset) * 0.01;
+                Ajuste.Config.Nitro2_IgnStartDelay = buffer.ToShort(ref offset) * 0.01;
 
-                Ajuste.Config.GearController_Launch_Block = (double)buffer.ToShort(ref offset) * 0.01;
+                Ajuste.Config.GearController_Launch_Block = buffer.ToShort(ref offset) * 0.01;
 
                 // The four VVTI slices are 16 bytes each, in the order intake 1, exhaust 1, intake
                 // 2, exhaust 2.
@@ -636,15 +636,15 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 VVTI_SetData(Ajuste.Config.VVTI_Intake_2, buffer.SubArrayFromRefIdx(ref offset, 16));
                 VVTI_SetData(Ajuste.Config.VVTI_Exaust_2, buffer.SubArrayFromRefIdx(ref offset, 16));
 
-                Ajuste.Config.FlyWheelRPM_Eng_Teeth = (double)buffer.ToShort(ref offset);
-                Ajuste.Config.FlyWheelRPM_Main_Teeth = (double)buffer.ToShort(ref offset);
+                Ajuste.Config.FlyWheelRPM_Eng_Teeth = buffer.ToShort(ref offset);
+                Ajuste.Config.FlyWheelRPM_Main_Teeth = buffer.ToShort(ref offset);
 
-                Ajuste.Config.Blip_ETC_Opening = (double)buffer.ToShort(ref offset) * 0.1;
-                Ajuste.Config.Blip_Timeout = (double)buffer.ToShort(ref offset);
+                Ajuste.Config.Blip_ETC_Opening = buffer.ToShort(ref offset) * 0.1;
+                Ajuste.Config.Blip_Timeout = buffer.ToShort(ref offset);
 
                 // The cam sync teeth table is 32 bytes. The tolerance after it is in tenths.
                 CamSyncTeethTable_SetData(Ajuste.Config.CamSyncTeethTable, buffer.SubArrayFromRefIdx(ref offset, 32));
-                Ajuste.Config.CamSync_Teeth_Tolerance = (double)buffer.ToShort(ref offset) * 0.1;
+                Ajuste.Config.CamSync_Teeth_Tolerance = buffer.ToShort(ref offset) * 0.1;
 
                 // The four cam sensor slices are 40 bytes each, in the same intake and exhaust
                 // order as the VVTI blocks.

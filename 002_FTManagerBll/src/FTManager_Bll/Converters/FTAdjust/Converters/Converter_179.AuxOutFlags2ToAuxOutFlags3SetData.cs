@@ -35,7 +35,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             BitArray ret = new BitArray(new bool[] { data.Get(3), data.Get(2), data.Get(1) });
             ret.CopyTo(buf2, 0);
             // The value read so far is passed as the fallback for the enum parse.
-            Ajuste.Config.AuxOutFlags2.AuxLambdaType = (AuxOutFlags2Type.AuxLambdaTypeEnum)Extensions.TryParseEnum<AuxOutFlags2Type.AuxLambdaTypeEnum>(buf2[0], Ajuste.Config.AuxOutFlags2.AuxLambdaType);
+            Ajuste.Config.AuxOutFlags2.AuxLambdaType = buf2[0].TryParseEnum<AuxOutFlags2Type.AuxLambdaTypeEnum>(Ajuste.Config.AuxOutFlags2.AuxLambdaType);
 
             Ajuste.Config.AuxOutFlags2.GearRPMDropTimeOut_EN = data[4];
             Ajuste.Config.AuxOutFlags2.TimeBasedOutput_EN = data[5];
@@ -45,7 +45,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // high bit and bit 7 the low bit.
             BitArray ret3 = new BitArray(new bool[] { data.Get(7), data.Get(6) });
             ret3.CopyTo(buf3, 0);
-            Ajuste.Config.AuxOutFlags2.TimeBasedOutputActivationMode = (AuxOutFlags2Type.TimeBasedOutputActivationModeEnum)Extensions.TryParseEnum<AuxOutFlags2Type.TimeBasedOutputActivationModeEnum>(buf3[0], Ajuste.Config.AuxOutFlags2.TimeBasedOutputActivationMode);
+            Ajuste.Config.AuxOutFlags2.TimeBasedOutputActivationMode = buf3[0].TryParseEnum<AuxOutFlags2Type.TimeBasedOutputActivationModeEnum>(Ajuste.Config.AuxOutFlags2.TimeBasedOutputActivationMode);
 
             Ajuste.Config.AuxOutFlags2.TimeBasedOutput_RPM_EN = data[8];
             Ajuste.Config.AuxOutFlags2.TimeBasedOutput_TPS_EN = data[9];
@@ -55,7 +55,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             byte[] buf4 = new byte[1];
             BitArray ret4 = new BitArray(new bool[] { data.Get(13), data.Get(12) });
             ret4.CopyTo(buf4, 0);
-            Ajuste.Config.AuxOutFlags2.MapOutputMode = (AuxOutFlags2Type.MapOutputModeEnum)Extensions.TryParseEnum<AuxOutFlags2Type.MapOutputModeEnum>(buf4[0], Ajuste.Config.AuxOutFlags2.MapOutputMode);
+            Ajuste.Config.AuxOutFlags2.MapOutputMode = buf4[0].TryParseEnum<AuxOutFlags2Type.MapOutputModeEnum>(Ajuste.Config.AuxOutFlags2.MapOutputMode);
 
             Ajuste.Config.AuxOutFlags2.MapOutput_RPM_EN = data[14];
             Ajuste.Config.AuxOutFlags2.MapOutput_TPS_EN = data[15];
@@ -65,7 +65,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             byte[] buf5 = new byte[1];
             BitArray ret5 = new BitArray(new bool[] { data.Get(19), data.Get(18) });
             ret5.CopyTo(buf5, 0);
-            Ajuste.Config.AuxOutFlags2.NitroSwitchMode = (AuxOutFlags2Type.NitroSwitchModeEnum)Extensions.TryParseEnum<AuxOutFlags2Type.NitroSwitchModeEnum>(buf5[0], Ajuste.Config.AuxOutFlags2.NitroSwitchMode);
+            Ajuste.Config.AuxOutFlags2.NitroSwitchMode = buf5[0].TryParseEnum<AuxOutFlags2Type.NitroSwitchModeEnum>(Ajuste.Config.AuxOutFlags2.NitroSwitchMode);
 
             Ajuste.Config.AuxOutFlags2.GearChangeMinTime_EN = data[20];
             Ajuste.Config.AuxOutFlags2.MapOutputInverted = data[21];
@@ -81,19 +81,19 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             byte[] buf30 = new byte[1];
             BitArray ret30 = new BitArray(new bool[] { data.Get(31), data.Get(30) });
             ret30.CopyTo(buf30, 0);
-            Ajuste.Config.AuxOutFlags2.Wheelie_Stages_Mode = (AuxOutFlags2Type.WheelieStagesModeEnum)Extensions.TryParseEnum<AuxOutFlags2Type.WheelieStagesModeEnum>(buf30[0], Ajuste.Config.AuxOutFlags2.Wheelie_Stages_Mode);
+            Ajuste.Config.AuxOutFlags2.Wheelie_Stages_Mode = buf30[0].TryParseEnum<AuxOutFlags2Type.WheelieStagesModeEnum>(Ajuste.Config.AuxOutFlags2.Wheelie_Stages_Mode);
 
             byte[] buf31 = new byte[1];
             BitArray ret31 = new BitArray(new bool[] { data.Get(33), data.Get(32) });
             ret31.CopyTo(buf31, 0);
-            Ajuste.Config.AuxOutFlags2.LambdaClosedLoopOnCutMode = (AuxOutFlags2Type.LambdaClosedLoopCutModeEnum)Extensions.TryParseEnum<AuxOutFlags2Type.LambdaClosedLoopCutModeEnum>(buf31[0], Ajuste.Config.AuxOutFlags2.LambdaClosedLoopOnCutMode);
+            Ajuste.Config.AuxOutFlags2.LambdaClosedLoopOnCutMode = buf31[0].TryParseEnum<AuxOutFlags2Type.LambdaClosedLoopCutModeEnum>(Ajuste.Config.AuxOutFlags2.LambdaClosedLoopOnCutMode);
 
             Ajuste.Config.AuxOutFlags2.LambdaClosedLoopAvrProtec_EN = data[34];
 
             byte[] buf35 = new byte[1];
             BitArray ret35 = new BitArray(new bool[] { data.Get(36), data.Get(35) });
             ret35.CopyTo(buf35, 0);
-            Ajuste.Config.AuxOutFlags2.BurnoutSwitchMode = (AuxOutFlags2Type.BurnoutSwitchModeEnum)Extensions.TryParseEnum<AuxOutFlags2Type.BurnoutSwitchModeEnum>(buf35[0], Ajuste.Config.AuxOutFlags2.BurnoutSwitchMode);
+            Ajuste.Config.AuxOutFlags2.BurnoutSwitchMode = buf35[0].TryParseEnum<AuxOutFlags2Type.BurnoutSwitchModeEnum>(Ajuste.Config.AuxOutFlags2.BurnoutSwitchMode);
 
             byte[] buf37 = new byte[1];
             BitArray ret37 = new BitArray(new bool[] { data.Get(38), data.Get(37) });
@@ -112,13 +112,13 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             byte[] buf41 = new byte[1];
             BitArray ret41 = new BitArray(new bool[] { data.Get(42), data.Get(41) });
             ret41.CopyTo(buf41, 0);
-            Ajuste.Config.AuxOutFlags2.GearChangeOut_Mode = (AuxOutFlags2Type.GearChangeOutModeEnum)Extensions.TryParseEnum<AuxOutFlags2Type.GearChangeOutModeEnum>(buf41[0], Ajuste.Config.AuxOutFlags2.GearChangeOut_Mode);
+            Ajuste.Config.AuxOutFlags2.GearChangeOut_Mode = buf41[0].TryParseEnum<AuxOutFlags2Type.GearChangeOutModeEnum>(Ajuste.Config.AuxOutFlags2.GearChangeOut_Mode);
             Ajuste.Config.AuxOutFlags2.GearChangeOut_PwrRed_En = data.Get(43);
 
             byte[] buf44 = new byte[1];
             BitArray ret44 = new BitArray(new bool[] { data.Get(45), data.Get(44) });
             ret44.CopyTo(buf44, 0);
-            Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetSource = (AuxOutFlags2Type.GearChangeResetSourceEnum)Extensions.TryParseEnum<AuxOutFlags2Type.GearChangeResetSourceEnum>(buf44[0], Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetSource);
+            Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetSource = buf44[0].TryParseEnum<AuxOutFlags2Type.GearChangeResetSourceEnum>(Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetSource);
 
             Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetBtnAct_12V = data.Get(46);
             Ajuste.Config.AuxOutFlags2.GearChangeOut_UpShiftBtnAct_12V = data.Get(47);
@@ -126,7 +126,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             byte[] buf48 = new byte[1];
             BitArray ret48 = new BitArray(new bool[] { data.Get(49), data.Get(48) });
             ret48.CopyTo(buf48, 0);
-            Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode = (AuxOutFlags2Type.GearChangeMultiOutModeEnum)Extensions.TryParseEnum<AuxOutFlags2Type.GearChangeMultiOutModeEnum>(buf48[0], Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode);
+            Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode = buf48[0].TryParseEnum<AuxOutFlags2Type.GearChangeMultiOutModeEnum>(Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode);
 
             // This is a single bit cast straight to the enum as 0 or 1, with no parse and no
             // fallback.
@@ -140,7 +140,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // its value is 0 to 7.
             BitArray ret54 = new BitArray(new bool[] { data.Get(56), data.Get(55), data.Get(54) });
             ret54.CopyTo(buf54, 0);
-            Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Type = (AuxOutFlags2Type.StGageShifterTypeEnum)Extensions.TryParseEnum<AuxOutFlags2Type.StGageShifterTypeEnum>(buf54[0], Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Type);
+            Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Type = buf54[0].TryParseEnum<AuxOutFlags2Type.StGageShifterTypeEnum>(Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Type);
 
             Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Inv = data.Get(57);
             Ajuste.Config.AuxOutFlags2.TwoStep_Button_InvertInput = data.Get(58);
@@ -199,7 +199,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // give 3.
             BitArray ret = new BitArray(new bool[] { data.Get(3), data.Get(2), data.Get(1) });
             ret.CopyTo(buf1, 0);
-            Ajuste.Config.WstgtFlags.Mode = (WstgtFlagsType.WastegateCtrlModeEnum)Extensions.TryParseEnum<WstgtFlagsType.WastegateCtrlModeEnum>(buf1[0], Ajuste.Config.WstgtFlags.Mode);
+            Ajuste.Config.WstgtFlags.Mode = buf1[0].TryParseEnum<WstgtFlagsType.WastegateCtrlModeEnum>(Ajuste.Config.WstgtFlags.Mode);
 
             Ajuste.Config.WstgtFlags.MinTPS_En = data.Get(4);
             Ajuste.Config.WstgtFlags.MinMAP_En = data.Get(5);
@@ -211,17 +211,17 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             byte[] buf2 = new byte[1];
             BitArray ret1 = new BitArray(new bool[] { data.Get(11), data.Get(10) });
             ret1.CopyTo(buf2, 0);
-            Ajuste.Config.WstgtFlags.SystemPressure = (WstgtFlagsType.SystemPressureEnum)Extensions.TryParseEnum<WstgtFlagsType.SystemPressureEnum>(buf2[0], Ajuste.Config.WstgtFlags.SystemPressure);
+            Ajuste.Config.WstgtFlags.SystemPressure = buf2[0].TryParseEnum<WstgtFlagsType.SystemPressureEnum>(Ajuste.Config.WstgtFlags.SystemPressure);
 
             byte[] buf3 = new byte[1];
             BitArray ret2 = new BitArray(new bool[] { data.Get(13), data.Get(12) });
             ret2.CopyTo(buf3, 0);
-            Ajuste.Config.WstgtFlags.ValveType = (WstgtFlagsType.ValveTypeEnum)Extensions.TryParseEnum<WstgtFlagsType.ValveTypeEnum>(buf3[0], Ajuste.Config.WstgtFlags.ValveType);
+            Ajuste.Config.WstgtFlags.ValveType = buf3[0].TryParseEnum<WstgtFlagsType.ValveTypeEnum>(Ajuste.Config.WstgtFlags.ValveType);
 
             byte[] buf4 = new byte[1];
             BitArray ret3 = new BitArray(new bool[] { data.Get(15), data.Get(14) });
             ret3.CopyTo(buf4, 0);
-            Ajuste.Config.WstgtFlags.ValveSpeed = (WstgtFlagsType.ValveSpeedEnum)Extensions.TryParseEnum<WstgtFlagsType.ValveSpeedEnum>(buf4[0], Ajuste.Config.WstgtFlags.ValveSpeed);
+            Ajuste.Config.WstgtFlags.ValveSpeed = buf4[0].TryParseEnum<WstgtFlagsType.ValveSpeedEnum>(Ajuste.Config.WstgtFlags.ValveSpeed);
 
             // Bits 16 to 19 are not read by this method. This single bit is cast to the enum as 0
             // or 1.
@@ -258,7 +258,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // controller.
             BitArray ret = new BitArray(new bool[] { data.Get(3), data.Get(2), data.Get(1) });
             ret.CopyTo(buf1, 0);
-            Ajuste.Config.Wstgt2Flags.Mode = (WstgtFlagsType.WastegateCtrlModeEnum)Extensions.TryParseEnum<WstgtFlagsType.WastegateCtrlModeEnum>(buf1[0], Ajuste.Config.Wstgt2Flags.Mode);
+            Ajuste.Config.Wstgt2Flags.Mode = buf1[0].TryParseEnum<WstgtFlagsType.WastegateCtrlModeEnum>(Ajuste.Config.Wstgt2Flags.Mode);
 
             Ajuste.Config.Wstgt2Flags.MinTPS_En = data.Get(4);
             Ajuste.Config.Wstgt2Flags.MinMAP_En = data.Get(5);
@@ -270,17 +270,17 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             byte[] buf2 = new byte[1];
             BitArray ret1 = new BitArray(new bool[] { data.Get(11), data.Get(10) });
             ret1.CopyTo(buf2, 0);
-            Ajuste.Config.Wstgt2Flags.SystemPressure = (WstgtFlagsType.SystemPressureEnum)Extensions.TryParseEnum<WstgtFlagsType.SystemPressureEnum>(buf2[0], Ajuste.Config.Wstgt2Flags.SystemPressure);
+            Ajuste.Config.Wstgt2Flags.SystemPressure = buf2[0].TryParseEnum<WstgtFlagsType.SystemPressureEnum>(Ajuste.Config.Wstgt2Flags.SystemPressure);
 
             byte[] buf3 = new byte[1];
             BitArray ret2 = new BitArray(new bool[] { data.Get(13), data.Get(12) });
             ret2.CopyTo(buf3, 0);
-            Ajuste.Config.Wstgt2Flags.ValveType = (WstgtFlagsType.ValveTypeEnum)Extensions.TryParseEnum<WstgtFlagsType.ValveTypeEnum>(buf3[0], Ajuste.Config.Wstgt2Flags.ValveType);
+            Ajuste.Config.Wstgt2Flags.ValveType = buf3[0].TryParseEnum<WstgtFlagsType.ValveTypeEnum>(Ajuste.Config.Wstgt2Flags.ValveType);
 
             byte[] buf4 = new byte[1];
             BitArray ret3 = new BitArray(new bool[] { data.Get(15), data.Get(14) });
             ret3.CopyTo(buf4, 0);
-            Ajuste.Config.Wstgt2Flags.ValveSpeed = (WstgtFlagsType.ValveSpeedEnum)Extensions.TryParseEnum<WstgtFlagsType.ValveSpeedEnum>(buf4[0], Ajuste.Config.Wstgt2Flags.ValveSpeed);
+            Ajuste.Config.Wstgt2Flags.ValveSpeed = buf4[0].TryParseEnum<WstgtFlagsType.ValveSpeedEnum>(Ajuste.Config.Wstgt2Flags.ValveSpeed);
 
             Ajuste.Config.Wstgt2Flags.ControlType = (WstgtFlagsType.ControlTypeEnum)(data.Get(20) ? 1 : 0);
             Ajuste.Config.Wstgt2Flags.Max_MapPressure_En = data.Get(21);

@@ -159,14 +159,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             mechFuelStage.RPM_Lo = buffer.ToShort(ref offset);
             mechFuelStage.RPM_Hi = buffer.ToShort(ref offset);
             // Ign and T values are in hundredths. For example, a raw value of 1500 gives 15.00.
-            mechFuelStage.Ign_On = (double)buffer.ToShort(ref offset) * 0.01;
-            mechFuelStage.Ign_Off = (double)buffer.ToShort(ref offset) * 0.01;
-            mechFuelStage.T1_On = (double)buffer.ToShort(ref offset) * 0.01;
-            mechFuelStage.T1_Off = (double)buffer.ToShort(ref offset) * 0.01;
-            mechFuelStage.T2_On = (double)buffer.ToShort(ref offset) * 0.01;
-            mechFuelStage.T2_Off = (double)buffer.ToShort(ref offset) * 0.01;
-            mechFuelStage.T3_On = (double)buffer.ToShort(ref offset) * 0.01;
-            mechFuelStage.T3_Off = (double)buffer.ToShort(ref offset) * 0.01;
+            mechFuelStage.Ign_On = buffer.ToShort(ref offset) * 0.01;
+            mechFuelStage.Ign_Off = buffer.ToShort(ref offset) * 0.01;
+            mechFuelStage.T1_On = buffer.ToShort(ref offset) * 0.01;
+            mechFuelStage.T1_Off = buffer.ToShort(ref offset) * 0.01;
+            mechFuelStage.T2_On = buffer.ToShort(ref offset) * 0.01;
+            mechFuelStage.T2_Off = buffer.ToShort(ref offset) * 0.01;
+            mechFuelStage.T3_On = buffer.ToShort(ref offset) * 0.01;
+            mechFuelStage.T3_Off = buffer.ToShort(ref offset) * 0.01;
         }
 
         void MechFuelStageFlags_SetData(MechFuelStageFlagsType mechFuelStageFlags, ByteArray buffer)
@@ -193,9 +193,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             vvti.Duty_Max = Convert.ToDouble(buffer.ToShort(ref offset)) * 0.1;
             vvti.Duty_Base = Convert.ToDouble(buffer.ToShort(ref offset)) * 0.1;
             // The PID gains are in thousandths. For example, a raw value of 1250 gives 1.25.
-            vvti.P_Gain = (double)buffer.ToShort(ref offset) * 0.001;
-            vvti.I_Gain = (double)buffer.ToShort(ref offset) * 0.001;
-            vvti.D_Gain = (double)buffer.ToShort(ref offset) * 0.001;
+            vvti.P_Gain = buffer.ToShort(ref offset) * 0.001;
+            vvti.I_Gain = buffer.ToShort(ref offset) * 0.001;
+            vvti.D_Gain = buffer.ToShort(ref offset) * 0.001;
         }
 
         void VVTIFlags_SetData(VVTIFlagsType vvtiFlags, ByteArray buffer)

@@ -378,8 +378,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 item.Input_Hz = buffer.ToUShort(ref index);
                 // The airflow values are stored in tenths. For example, a raw 1234 becomes 123.4,
                 // and the largest raw value, 65535, becomes 6553.5.
-                item.Input_Airflow = (double)buffer.ToUShort(ref index) * 0.1;
-                item.Output_Airflow = (double)buffer.ToUShort(ref index) * 0.1;
+                item.Input_Airflow = buffer.ToUShort(ref index) * 0.1;
+                item.Output_Airflow = buffer.ToUShort(ref index) * 0.1;
                 // The filter value is the raw unsigned number with no scaling, so it stays between
                 // 0 and 65535.
                 item.Filter = Convert.ToInt32(buffer.ToUShort(ref index));
@@ -398,8 +398,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             int index = 0;
             // The raw value is in thousandths. For example, 250 becomes 0.25. Because the value is
             // signed, a raw value from -32768 to 32767 maps to a range from -32.768 to 32.767.
-            autoGearboxOutTimeConfig.FallTime = (double)buffer.ToShort(ref index) * 0.001;
-            autoGearboxOutTimeConfig.HoldTime = (double)buffer.ToShort(ref index) * 0.001;
+            autoGearboxOutTimeConfig.FallTime = buffer.ToShort(ref index) * 0.001;
+            autoGearboxOutTimeConfig.HoldTime = buffer.ToShort(ref index) * 0.001;
         }
         #endregion
 
@@ -421,26 +421,26 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 AutoGearBox_Pwm_TableItem item = new AutoGearBox_Pwm_TableItem();
                 // Each PWM value is stored in tenths. For example, a raw 455 becomes 45.5. Within
                 // a row, the hold value always comes before the matching PWM value.
-                item.PWM_HOLD_SolA = (double)buffer.ToUShort(ref index) * 0.1;
-                item.PWM_SolA = (double)buffer.ToUShort(ref index) * 0.1;
-                item.PWM_HOLD_SolB = (double)buffer.ToUShort(ref index) * 0.1;
-                item.PWM_SolB = (double)buffer.ToUShort(ref index) * 0.1;
-                item.PWM_HOLD_SolC = (double)buffer.ToUShort(ref index) * 0.1;
-                item.PWM_SolC = (double)buffer.ToUShort(ref index) * 0.1;
-                item.PWM_HOLD_SolD = (double)buffer.ToUShort(ref index) * 0.1;
-                item.PWM_SolD = (double)buffer.ToUShort(ref index) * 0.1;
-                item.PWM_HOLD_SolE = (double)buffer.ToUShort(ref index) * 0.1;
-                item.PWM_SolE = (double)buffer.ToUShort(ref index) * 0.1;
-                item.PWM_HOLD_SolF = (double)buffer.ToUShort(ref index) * 0.1;
-                item.PWM_SolF = (double)buffer.ToUShort(ref index) * 0.1;
-                item.PWM_HOLD_SolG = (double)buffer.ToUShort(ref index) * 0.1;
-                item.PWM_SolG = (double)buffer.ToUShort(ref index) * 0.1;
-                item.PWM_HOLD_SolH = (double)buffer.ToUShort(ref index) * 0.1;
-                item.PWM_SolH = (double)buffer.ToUShort(ref index) * 0.1;
-                item.PWM_HOLD_SolLP = (double)buffer.ToUShort(ref index) * 0.1;
-                item.PWM_SolLP = (double)buffer.ToUShort(ref index) * 0.1;
-                item.PWM_HOLD_SolACC = (double)buffer.ToUShort(ref index) * 0.1;
-                item.PWM_SolACC = (double)buffer.ToUShort(ref index) * 0.1;
+                item.PWM_HOLD_SolA = buffer.ToUShort(ref index) * 0.1;
+                item.PWM_SolA = buffer.ToUShort(ref index) * 0.1;
+                item.PWM_HOLD_SolB = buffer.ToUShort(ref index) * 0.1;
+                item.PWM_SolB = buffer.ToUShort(ref index) * 0.1;
+                item.PWM_HOLD_SolC = buffer.ToUShort(ref index) * 0.1;
+                item.PWM_SolC = buffer.ToUShort(ref index) * 0.1;
+                item.PWM_HOLD_SolD = buffer.ToUShort(ref index) * 0.1;
+                item.PWM_SolD = buffer.ToUShort(ref index) * 0.1;
+                item.PWM_HOLD_SolE = buffer.ToUShort(ref index) * 0.1;
+                item.PWM_SolE = buffer.ToUShort(ref index) * 0.1;
+                item.PWM_HOLD_SolF = buffer.ToUShort(ref index) * 0.1;
+                item.PWM_SolF = buffer.ToUShort(ref index) * 0.1;
+                item.PWM_HOLD_SolG = buffer.ToUShort(ref index) * 0.1;
+                item.PWM_SolG = buffer.ToUShort(ref index) * 0.1;
+                item.PWM_HOLD_SolH = buffer.ToUShort(ref index) * 0.1;
+                item.PWM_SolH = buffer.ToUShort(ref index) * 0.1;
+                item.PWM_HOLD_SolLP = buffer.ToUShort(ref index) * 0.1;
+                item.PWM_SolLP = buffer.ToUShort(ref index) * 0.1;
+                item.PWM_HOLD_SolACC = buffer.ToUShort(ref index) * 0.1;
+                item.PWM_SolACC = buffer.ToUShort(ref index) * 0.1;
                 Ajuste.Config.AutoGearBox_Pwm_Table.Table.Add(i, item);
             }
         }

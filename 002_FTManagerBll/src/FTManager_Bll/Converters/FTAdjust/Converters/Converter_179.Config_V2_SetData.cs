@@ -30,7 +30,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // a raw value of 250 gives a ratio of 2.5, and raw values of 32768 and above stay
                 // positive here where a signed read would turn them negative.
                 for (int i = 0; i < Ajuste.Config.GearSpeedRatio_NEW.Length; i++)
-                    Ajuste.Config.GearSpeedRatio_NEW[i] = (double)(buffer.ToUShort(ref idx) * 0.01);
+                    Ajuste.Config.GearSpeedRatio_NEW[i] = buffer.ToUShort(ref idx) * 0.01;
 
                 // The raw value is scaled by a thousandth, so a raw 4500 becomes 4.5.
                 for (int i = 0; i < Ajuste.Config.GearAnalogLevels_NEW.Length; i++)
@@ -39,39 +39,39 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // From here on values are read as signed 16-bit words, so the reachable raw range
                 // is -32768 to 32767 before scaling.
                 for (int i = 0; i < Ajuste.Config.GearChangeOutRpm_NEW.Length; i++)
-                    Ajuste.Config.GearChangeOutRpm_NEW[i] = (double)(buffer.ToShort(ref idx));
+                    Ajuste.Config.GearChangeOutRpm_NEW[i] = buffer.ToShort(ref idx);
 
                 for (int i = 0; i < Ajuste.Config.ShiftAlertRpmGear_NEW.Length; i++)
-                    Ajuste.Config.ShiftAlertRpmGear_NEW[i] = (double)(buffer.ToShort(ref idx));
+                    Ajuste.Config.ShiftAlertRpmGear_NEW[i] = buffer.ToShort(ref idx);
 
                 for (int i = 0; i < Ajuste.Config.GearCtrl_Cut_Duration_NEW.Length; i++)
-                    Ajuste.Config.GearCtrl_Cut_Duration_NEW[i] = (double)(buffer.ToShort(ref idx));
+                    Ajuste.Config.GearCtrl_Cut_Duration_NEW[i] = buffer.ToShort(ref idx);
 
                 // The multiply happens on the integer before the cast to double, which gives the
                 // same result as scaling after the cast; a raw -35 becomes -3.5.
                 for (int i = 0; i < Ajuste.Config.GearCtrl_Cut_Ign_NEW.Length; i++)
-                    Ajuste.Config.GearCtrl_Cut_Ign_NEW[i] = (double)(buffer.ToShort(ref idx) * 0.1);
+                    Ajuste.Config.GearCtrl_Cut_Ign_NEW[i] = buffer.ToShort(ref idx) * 0.1;
 
                 for (int i = 0; i < Ajuste.Config.GearCtrl_Cut_Level_NEW.Length; i++)
-                    Ajuste.Config.GearCtrl_Cut_Level_NEW[i] = (double)(buffer.ToShort(ref idx));
+                    Ajuste.Config.GearCtrl_Cut_Level_NEW[i] = buffer.ToShort(ref idx);
 
                 for (int i = 0; i < Ajuste.Config.WSTGT_Target_Fast_Gear_NEW.Length; i++)
-                    Ajuste.Config.WSTGT_Target_Fast_Gear_NEW[i] = (double)(buffer.ToShort(ref idx) * 0.001);
+                    Ajuste.Config.WSTGT_Target_Fast_Gear_NEW[i] = buffer.ToShort(ref idx) * 0.001;
 
                 for (int i = 0; i < Ajuste.Config.GearChangeOut_PowerRed_Dur_NEW.Length; i++)
-                    Ajuste.Config.GearChangeOut_PowerRed_Dur_NEW[i] = (double)(buffer.ToShort(ref idx));
+                    Ajuste.Config.GearChangeOut_PowerRed_Dur_NEW[i] = buffer.ToShort(ref idx);
 
                 for (int i = 0; i < Ajuste.Config.GearChangeOut_PowerRed_Ign_NEW.Length; i++)
-                    Ajuste.Config.GearChangeOut_PowerRed_Ign_NEW[i] = (double)(buffer.ToShort(ref idx) * 0.1);
+                    Ajuste.Config.GearChangeOut_PowerRed_Ign_NEW[i] = buffer.ToShort(ref idx) * 0.1;
 
                 for (int i = 0; i < Ajuste.Config.GearChangeOut_PowerRed_Cut_NEW.Length; i++)
-                    Ajuste.Config.GearChangeOut_PowerRed_Cut_NEW[i] = (double)(buffer.ToShort(ref idx));
+                    Ajuste.Config.GearChangeOut_PowerRed_Cut_NEW[i] = buffer.ToShort(ref idx);
 
                 for (int i = 0; i < Ajuste.Config.GearDetect_Delay_NEW.Length; i++)
-                    Ajuste.Config.GearDetect_Delay_NEW[i] = (double)(buffer.ToShort(ref idx));
+                    Ajuste.Config.GearDetect_Delay_NEW[i] = buffer.ToShort(ref idx);
 
                 for (int i = 0; i < Ajuste.Config.TractionCtrl_Gear_Map.Length; i++)
-                    Ajuste.Config.TractionCtrl_Gear_Map[i] = (double)(buffer.ToShort(ref idx));
+                    Ajuste.Config.TractionCtrl_Gear_Map[i] = buffer.ToShort(ref idx);
 
                 // Two consecutive signed words give the on and off thresholds in tenths, so a raw
                 // 125 becomes 12.5.
@@ -83,7 +83,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 ShifterFlags_SetData(buffer.SubArrayFromRefIdx(ref idx, 4));
 
                 for (int i = 0; i < Ajuste.Config.Shifter_Analog_Volts.Length; i++)
-                    Ajuste.Config.Shifter_Analog_Volts[i] = (double)(buffer.ToShort(ref idx) * 0.001);
+                    Ajuste.Config.Shifter_Analog_Volts[i] = buffer.ToShort(ref idx) * 0.001;
 
                 // Eighteen bytes are reserved for the shifter position map regardless of how many
                 // entries the decoder actually uses.
@@ -110,10 +110,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 AutoGearboxOutMap_SetData(Ajuste.Config.AutoGearboxOut_Map_Down, buffer.SubArrayFromRefIdx(ref idx, 26));
 
                 for (int i = 0; i < Ajuste.Config.AutoGearbox_RPM_Max.Length; i++)
-                    Ajuste.Config.AutoGearbox_RPM_Max[i] = (double)(buffer.ToShort(ref idx));
+                    Ajuste.Config.AutoGearbox_RPM_Max[i] = buffer.ToShort(ref idx);
 
                 for (int i = 0; i < Ajuste.Config.AutoGearbox_Speed_Min.Length; i++)
-                    Ajuste.Config.AutoGearbox_Speed_Min[i] = (double)(buffer.ToShort(ref idx));
+                    Ajuste.Config.AutoGearbox_Speed_Min[i] = buffer.ToShort(ref idx);
 
                 // Lockup settings mix three scales: duty cycle and temperatures in tenths, ramps
                 // and disable times in thousandths, and the gear and RPM values unscaled.
@@ -121,13 +121,13 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 Ajuste.Config.Lockup_DC_Max = (double)(buffer.ToShort(ref idx) * 0.1);
                 Ajuste.Config.Lockup_Ramp_On = (double)(buffer.ToShort(ref idx) * 0.001);
                 Ajuste.Config.Lockup_Ramp_Off = (double)(buffer.ToShort(ref idx) * 0.001);
-                Ajuste.Config.Lockup_Gear_Min = (double)(buffer.ToShort(ref idx));
+                Ajuste.Config.Lockup_Gear_Min = buffer.ToShort(ref idx);
                 Ajuste.Config.Lockup_EngTemp_Min = (double)(buffer.ToShort(ref idx) * 0.1);
                 Ajuste.Config.Lockup_TransTemp_Min = (double)(buffer.ToShort(ref idx) * 0.1);
                 Ajuste.Config.Lockup_TransTemp_Force = (double)(buffer.ToShort(ref idx) * 0.1);
                 Ajuste.Config.Lockup_Up_DisTime = (double)(buffer.ToShort(ref idx) * 0.001);
                 Ajuste.Config.Lockup_Down_DisTime = (double)(buffer.ToShort(ref idx) * 0.001);
-                Ajuste.Config.Lockup_Brake_RPM = (double)(buffer.ToShort(ref idx));
+                Ajuste.Config.Lockup_Brake_RPM = buffer.ToShort(ref idx);
 
                 LockupFlags_SetData(buffer.SubArrayFromRefIdx(ref idx, 2));
 
@@ -136,7 +136,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 Ajuste.Config.Lockup_Out_Frequency = buffer.ToShort(ref idx);
                 Ajuste.Config.AutoGearbox_Change_MinTmr = (double)(buffer.ToShort(ref idx) * 0.001);
                 Ajuste.Config.Shifter_Anl_Window = (double)(buffer.ToShort(ref idx) * 0.001);
-                Ajuste.Config.GearChangeOut_Cut_RPM_Min = (double)(buffer.ToShort(ref idx));
+                Ajuste.Config.GearChangeOut_Cut_RPM_Min = buffer.ToShort(ref idx);
                 Ajuste.Config.AutoGearbox_2step_OilPress_Ctrl = (double)(buffer.ToShort(ref idx) * 0.1);
 
                 // The auxiliary output flag groups 5, 6 and 7 each take 8 bytes and sit at
@@ -145,19 +145,19 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
                 Ajuste.Config.MapOut2_HiVal = (double)(buffer.ToShort(ref idx) * 0.001);
                 Ajuste.Config.MapOut2_LoVal = (double)(buffer.ToShort(ref idx) * 0.001);
-                Ajuste.Config.MapOut2_RPM = (double)(buffer.ToShort(ref idx));    
+                Ajuste.Config.MapOut2_RPM = buffer.ToShort(ref idx);    
                 Ajuste.Config.MapOut2_TPS = (double)(buffer.ToShort(ref idx) * 0.1);
                 Ajuste.Config.Bracket_Bump_UP = (double)(buffer.ToShort(ref idx) * 0.001);    
                 Ajuste.Config.Bracket_Bump_DN = (double)(buffer.ToShort(ref idx) * 0.001);
                 Ajuste.Config.Bracket_SuperBump = (double)(buffer.ToShort(ref idx) * 0.001);    
                 Ajuste.Config.TwoStep_Launch_Delay_2 = (double)(buffer.ToShort(ref idx) * 0.001);
-                Ajuste.Config.TwoStep_Cut_RPM_2 = (double)(buffer.ToShort(ref idx));    
+                Ajuste.Config.TwoStep_Cut_RPM_2 = buffer.ToShort(ref idx);    
                 Ajuste.Config.TwoStep_Cut_RPM_2_Time = (double)(buffer.ToShort(ref idx) * 0.001);
                 Ajuste.Config.Bracket_Self_Time = (double)(buffer.ToShort(ref idx) * 0.001);    
                 Ajuste.Config.Bracket_Opp_Time = (double)(buffer.ToShort(ref idx) * 0.001);
 
                 for (int i = 0; i < Ajuste.Config.Shifter_PWM_Duty.Length; i++)
-                    Ajuste.Config.Shifter_PWM_Duty[i] = (double)(buffer.ToShort(ref idx) * 0.1);
+                    Ajuste.Config.Shifter_PWM_Duty[i] = buffer.ToShort(ref idx) * 0.1;
 
                 // The transbrake map takes only 4 bytes, far smaller than the up and down maps.
                 AutoGearboxOutTransb_SetData(Ajuste.Config.AutoGearboxOut_Map_Transb, buffer.SubArrayFromRefIdx(ref idx, 4));
@@ -166,7 +166,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 Ajuste.Config.Shifter_PWM_Window = (double)(buffer.ToShort(ref idx) * 0.1);
 
                 for (int i = 0; i < Ajuste.Config.AutoGearbox_Downshift_Speed_Max.Length; i++)
-                    Ajuste.Config.AutoGearbox_Downshift_Speed_Max[i] = (double)(buffer.ToShort(ref idx));
+                    Ajuste.Config.AutoGearbox_Downshift_Speed_Max[i] = buffer.ToShort(ref idx);
                 
                 Ajuste.Config.TwoStep_Cut_P_Gain = (double)(buffer.ToShort(ref idx) * 0.001);
                 Ajuste.Config.TwoStep_Cut_I_Gain = (double)(buffer.ToShort(ref idx) * 0.001);
@@ -175,10 +175,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 Ajuste.Config.Nitro1_PedalingReturnPerc = (double)(buffer.ToShort(ref idx) * 0.1);
                 Ajuste.Config.Nitro2_PedalingReturnPerc = (double)(buffer.ToShort(ref idx) * 0.1);
                 Ajuste.Config.LineLock_Tps_Min = (double)(buffer.ToShort(ref idx) * 0.1);
-                Ajuste.Config.VVTI_InitialDelay = (double)(buffer.ToShort(ref idx));
+                Ajuste.Config.VVTI_InitialDelay = buffer.ToShort(ref idx);
                 Ajuste.Config.VVTI_AcionarAcimaDe_Temp = (double)(buffer.ToShort(ref idx) * 0.1);
-                Ajuste.Config.Starter_Btn_RPM = (double)(buffer.ToShort(ref idx));
-                Ajuste.Config.Starter_Btn_Timeout = (double)(buffer.ToShort(ref idx));
+                Ajuste.Config.Starter_Btn_RPM = buffer.ToShort(ref idx);
+                Ajuste.Config.Starter_Btn_Timeout = buffer.ToShort(ref idx);
                 Ajuste.Config.AutoGearbox_Gear_Min_Timer = (double)(buffer.ToShort(ref idx) * 0.001);
                 Ajuste.Config.AutoGearbox_Gear_Sustain_Timer = (double)(buffer.ToShort(ref idx) * 0.001);
                 Ajuste.Config.AutoGearbox_Gear_Sustain_TPS = (double)(buffer.ToShort(ref idx) * 0.1);
@@ -191,7 +191,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 Ajuste.Config.P2P_ETC_Opening = (double)(buffer.ToShort(ref idx) * 0.1);
                 Ajuste.Config.P2P_Timeout = (double)(buffer.ToShort(ref idx) * 0.001);
 
-                Ajuste.Config.Inj_Lambda_GearProt_Time = (double)(buffer.ToShort(ref idx));
+                Ajuste.Config.Inj_Lambda_GearProt_Time = buffer.ToShort(ref idx);
                 Ajuste.Config.Wstgt2_Target_Single = (double)(buffer.ToShort(ref idx) * 0.001);
                 Ajuste.Config.Wstgt2_MinTPS_Value = (double)(buffer.ToShort(ref idx) * 0.1);
                 Ajuste.Config.Wstgt2_MinMAP_Value = (double)(buffer.ToShort(ref idx) * 0.001);
@@ -222,16 +222,16 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 Ajuste.Config.Wstgt2_Target_PreLaunch = (double)(buffer.ToShort(ref idx) * 0.001);
 
                 for (int i = 0; i < Ajuste.Config.Wstgt2_Target_Fast_Gear_NEW.Length; i++)
-                    Ajuste.Config.Wstgt2_Target_Fast_Gear_NEW[i] = (double)(buffer.ToShort(ref idx) * 0.001);
+                    Ajuste.Config.Wstgt2_Target_Fast_Gear_NEW[i] = buffer.ToShort(ref idx) * 0.001;
 
                 AuxOutFlags6_SetData(buffer.SubArrayFromRefIdx(ref idx, 8));
 
                 Ajuste.Config.ALS_TPS_Max = (double)(buffer.ToShort(ref idx) * 0.1);
-                Ajuste.Config.ALS_RPM_Min = (double)(buffer.ToShort(ref idx));
+                Ajuste.Config.ALS_RPM_Min = buffer.ToShort(ref idx);
                 // Here the scaling is applied after the cast to double rather than before, which
                 // gives the same numeric result as the other fields.
-                Ajuste.Config.ALS_Ign_Timing = (double)(buffer.ToShort(ref idx)) * 0.1;
-                Ajuste.Config.ALS_Ign_Cut = (double)(buffer.ToShort(ref idx));
+                Ajuste.Config.ALS_Ign_Timing = buffer.ToShort(ref idx) * 0.1;
+                Ajuste.Config.ALS_Ign_Cut = buffer.ToShort(ref idx);
                 Ajuste.Config.ALS_Inj_Comp = (double)(buffer.ToShort(ref idx) * 0.1);
                 Ajuste.Config.ALS_ETC_Opening = (double)(buffer.ToShort(ref idx) * 0.1);
                 Ajuste.Config.ALS_Timeout = (double)(buffer.ToShort(ref idx) * 0.01);
@@ -252,44 +252,44 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // followed by the delay and pulse; the downshift block repeats that order with
                 // extra fields, and each table's length comes from its configuration array.
                 for (int i = 0; i < Ajuste.Config.Gearchgmngr_UP_Auto_RPM_Gear.Length; i++)
-                    Ajuste.Config.Gearchgmngr_UP_Auto_RPM_Gear[i] = (double)(buffer.ToShort(ref idx));
+                    Ajuste.Config.Gearchgmngr_UP_Auto_RPM_Gear[i] = buffer.ToShort(ref idx);
 
                 for (int i = 0; i < Ajuste.Config.Gearchgmngr_UP_PwrRed_Dur.Length; i++)
-                    Ajuste.Config.Gearchgmngr_UP_PwrRed_Dur[i] = (double)(buffer.ToShort(ref idx) * 0.001);
+                    Ajuste.Config.Gearchgmngr_UP_PwrRed_Dur[i] = buffer.ToShort(ref idx) * 0.001;
 
                 for (int i = 0; i < Ajuste.Config.Gearchgmngr_UP_PwrRed_Ign.Length; i++)
-                    Ajuste.Config.Gearchgmngr_UP_PwrRed_Ign[i] = (double)(buffer.ToShort(ref idx) * 0.1);
+                    Ajuste.Config.Gearchgmngr_UP_PwrRed_Ign[i] = buffer.ToShort(ref idx) * 0.1;
 
                 for (int i = 0; i < Ajuste.Config.Gearchgmngr_UP_PwrRed_Cut.Length; i++)
-                    Ajuste.Config.Gearchgmngr_UP_PwrRed_Cut[i] = (double)(buffer.ToShort(ref idx));
+                    Ajuste.Config.Gearchgmngr_UP_PwrRed_Cut[i] = buffer.ToShort(ref idx);
 
                 Ajuste.Config.Gearchgmngr_UP_PwrRed_Delay = (double)(buffer.ToShort(ref idx) * 0.001);
                 Ajuste.Config.Gearchgmngr_UP_Out_Pulse = (double)(buffer.ToShort(ref idx) * 0.01);
 
                 for (int i = 0; i < Ajuste.Config.Gearchgmngr_DN_Auto_RPM_Gear.Length; i++)
-                    Ajuste.Config.Gearchgmngr_DN_Auto_RPM_Gear[i] = (double)(buffer.ToShort(ref idx));
+                    Ajuste.Config.Gearchgmngr_DN_Auto_RPM_Gear[i] = buffer.ToShort(ref idx);
 
                 for (int i = 0; i < Ajuste.Config.Gearchgmngr_DN_PwrRed_Dur.Length; i++)
-                    Ajuste.Config.Gearchgmngr_DN_PwrRed_Dur[i] = (double)(buffer.ToShort(ref idx) * 0.001);
+                    Ajuste.Config.Gearchgmngr_DN_PwrRed_Dur[i] = buffer.ToShort(ref idx) * 0.001;
 
                 for (int i = 0; i < Ajuste.Config.Gearchgmngr_DN_PwrRed_Ign.Length; i++)
-                    Ajuste.Config.Gearchgmngr_DN_PwrRed_Ign[i] = (double)(buffer.ToShort(ref idx) * 0.1);
+                    Ajuste.Config.Gearchgmngr_DN_PwrRed_Ign[i] = buffer.ToShort(ref idx) * 0.1;
 
                 for (int i = 0; i < Ajuste.Config.Gearchgmngr_DN_PwrRed_Cut.Length; i++)
-                    Ajuste.Config.Gearchgmngr_DN_PwrRed_Cut[i] = (double)(buffer.ToShort(ref idx));
+                    Ajuste.Config.Gearchgmngr_DN_PwrRed_Cut[i] = buffer.ToShort(ref idx);
 
                 Ajuste.Config.Gearchgmngr_DN_PwrRed_Delay = (double)(buffer.ToShort(ref idx) * 0.001);
 
                 Ajuste.Config.Gearchgmngr_DN_Out_Pulse = (double)(buffer.ToShort(ref idx) * 0.01);
-                Ajuste.Config.Gearchgmngr_DN_ETC_Opening = (double)(buffer.ToShort(ref idx));
+                Ajuste.Config.Gearchgmngr_DN_ETC_Opening = buffer.ToShort(ref idx);
                 Ajuste.Config.Gearchgmngr_DN_ETC_Timeout = (double)(buffer.ToShort(ref idx) * 0.001);
 
-                Ajuste.Config.Gearchgmngr_DN_RPM_Max = (double)(buffer.ToShort(ref idx));
+                Ajuste.Config.Gearchgmngr_DN_RPM_Max = buffer.ToShort(ref idx);
                 // Unlike the other TPS values in this block, these two are left unscaled.
-                Ajuste.Config.Gearchgmngr_DN_TPS_Max = (double)(buffer.ToShort(ref idx));
-                Ajuste.Config.Gearchgmngr_DN_PwrRed_TPS_Min = (double)(buffer.ToShort(ref idx));
+                Ajuste.Config.Gearchgmngr_DN_TPS_Max = buffer.ToShort(ref idx);
+                Ajuste.Config.Gearchgmngr_DN_PwrRed_TPS_Min = buffer.ToShort(ref idx);
                 Ajuste.Config.Gearchgmngr_DN_PwrRed2_Ign = (double)(buffer.ToShort(ref idx) * 0.1);
-                Ajuste.Config.Gearchgmngr_DN_PwrRed2_Cut = (double)(buffer.ToShort(ref idx));
+                Ajuste.Config.Gearchgmngr_DN_PwrRed2_Cut = buffer.ToShort(ref idx);
                 Ajuste.Config.Gearchgmngr_DN_PwrRed2_Dur = (double)(buffer.ToShort(ref idx) * 0.001);
                 Ajuste.Config.AirCompressor_Press_Min = (double)(buffer.ToShort(ref idx) * 0.001);
                 Ajuste.Config.AirCompressor_Press_Max = (double)(buffer.ToShort(ref idx) * 0.001);
@@ -314,19 +314,19 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 Ajuste.Config.EGate1CtrlPos_Output_Freq = buffer.ToShort(ref idx);
                 // The electronic gate PID gains are stored unscaled, unlike the Wstgt2 gains,
                 // which are scaled by a thousandth.
-                Ajuste.Config.EGate1CtrlPos_P_Gain = (double)(buffer.ToShort(ref idx));
-                Ajuste.Config.EGate1CtrlPos_I_Gain = (double)(buffer.ToShort(ref idx));
-                Ajuste.Config.EGate1CtrlPos_D_Gain = (double)(buffer.ToShort(ref idx));
+                Ajuste.Config.EGate1CtrlPos_P_Gain = buffer.ToShort(ref idx);
+                Ajuste.Config.EGate1CtrlPos_I_Gain = buffer.ToShort(ref idx);
+                Ajuste.Config.EGate1CtrlPos_D_Gain = buffer.ToShort(ref idx);
                 // The dead band is in hundredths, so a raw 250 becomes 2.5.
                 Ajuste.Config.EGate1Ctrl_DeadBandPos = (double)(buffer.ToShort(ref idx) * 0.01);
                 Ajuste.Config.EGate2CtrlPos_Output_Freq = buffer.ToShort(ref idx);
-                Ajuste.Config.EGate2CtrlPos_P_Gain = (double)(buffer.ToShort(ref idx));
-                Ajuste.Config.EGate2CtrlPos_I_Gain = (double)(buffer.ToShort(ref idx));
-                Ajuste.Config.EGate2CtrlPos_D_Gain = (double)(buffer.ToShort(ref idx));
+                Ajuste.Config.EGate2CtrlPos_P_Gain = buffer.ToShort(ref idx);
+                Ajuste.Config.EGate2CtrlPos_I_Gain = buffer.ToShort(ref idx);
+                Ajuste.Config.EGate2CtrlPos_D_Gain = buffer.ToShort(ref idx);
                 Ajuste.Config.EGate2Ctrl_DeadBandPos = (double)(buffer.ToShort(ref idx) * 0.01);
-                Ajuste.Config.EGateCtrlMap_P_Gain = (double)(buffer.ToShort(ref idx));
-                Ajuste.Config.EGateCtrlMap_I_Gain = (double)(buffer.ToShort(ref idx));
-                Ajuste.Config.EGateCtrlMap_D_Gain = (double)(buffer.ToShort(ref idx));
+                Ajuste.Config.EGateCtrlMap_P_Gain = buffer.ToShort(ref idx);
+                Ajuste.Config.EGateCtrlMap_I_Gain = buffer.ToShort(ref idx);
+                Ajuste.Config.EGateCtrlMap_D_Gain = buffer.ToShort(ref idx);
 
                 Ajuste.Config.Alert_EGate_Overheat_Val = (double)(buffer.ToShort(ref idx) * 0.1);
                 Ajuste.Config.EGateCtrl_Target_Fast_Single = (double)(buffer.ToShort(ref idx) * 0.001); 
@@ -334,23 +334,23 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // The number of fast-gear targets comes from the array length, so the fields after
                 // this loop move if that array is resized.
                 for (int i = 0; i < Ajuste.Config.EGateCtrl_Target_Fast_Gear.Length; i++)
-                    Ajuste.Config.EGateCtrl_Target_Fast_Gear[i] = (double)(buffer.ToShort(ref idx) * 0.001);
+                    Ajuste.Config.EGateCtrl_Target_Fast_Gear[i] = buffer.ToShort(ref idx) * 0.001;
 
                 Ajuste.Config.EGateCtrl_Offset_Value = (double)(buffer.ToShort(ref idx) * 0.01);
-                Ajuste.Config.EGateCtrl_CtrlInitPerc_Value = (double)(buffer.ToShort(ref idx));
-                Ajuste.Config.EGateCtrl_IntegralWindUp_Value = (double)(buffer.ToShort(ref idx));
-                Ajuste.Config.EGateCtrl_D_Deadband_Value = (double)(buffer.ToShort(ref idx));
-                Ajuste.Config.ExtCtrl_RPM = (double)(buffer.ToShort(ref idx));
+                Ajuste.Config.EGateCtrl_CtrlInitPerc_Value = buffer.ToShort(ref idx);
+                Ajuste.Config.EGateCtrl_IntegralWindUp_Value = buffer.ToShort(ref idx);
+                Ajuste.Config.EGateCtrl_D_Deadband_Value = buffer.ToShort(ref idx);
+                Ajuste.Config.ExtCtrl_RPM = buffer.ToShort(ref idx);
                 Ajuste.Config.ExtCtrl_MAP = (double)(buffer.ToShort(ref idx) * 0.001);
                 Ajuste.Config.ExtCtrl_TPS = (double)(buffer.ToShort(ref idx) * 0.1);
-                Ajuste.Config.TacoPwmPulses = (double)(buffer.ToShort(ref idx));
+                Ajuste.Config.TacoPwmPulses = buffer.ToShort(ref idx);
 
                 for (int i = 0; i < Ajuste.Config.ExtIgn_Position.Length; i++)
-                    Ajuste.Config.ExtIgn_Position[i] = (double)(buffer.ToShort(ref idx) * 0.1);
+                    Ajuste.Config.ExtIgn_Position[i] = buffer.ToShort(ref idx) * 0.1;
 
 
-                Ajuste.Config.EgateControlReactionAdv_Value = (double)(buffer.ToShort(ref idx));
-                Ajuste.Config.EgateControlPreLoadClosedRPMMin_Value = (double)(buffer.ToShort(ref idx));
+                Ajuste.Config.EgateControlReactionAdv_Value = buffer.ToShort(ref idx);
+                Ajuste.Config.EgateControlPreLoadClosedRPMMin_Value = buffer.ToShort(ref idx);
                 Ajuste.Config.EgateControlPreLoadClosedTPSMin_Value = (double)(buffer.ToShort(ref idx) * 0.1);
                 Ajuste.Config.EgateControlPreLoadClosedMAPMin_Value = (double)(buffer.ToShort(ref idx) * 0.001);
 
@@ -384,19 +384,19 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 AutoGearboxOutIntermMap_SetData(Ajuste.Config.AutoGearboxOut_Interm_Map_Down, buffer.SubArrayFromRefIdx(ref idx, 46));
 
                 for (int i = 0; i < Ajuste.Config.AutoGearBox_Gear_Comp_Timer.Length; i++)
-                    Ajuste.Config.AutoGearBox_Gear_Comp_Timer[i] = (double)(buffer.ToShort(ref idx));
+                    Ajuste.Config.AutoGearBox_Gear_Comp_Timer[i] = buffer.ToShort(ref idx);
 
                 for (int i = 0; i < Ajuste.Config.AutoGearBox_Gear_Detect_Timer.Length; i++)
-                    Ajuste.Config.AutoGearBox_Gear_Detect_Timer[i] = (double)(buffer.ToShort(ref idx));
+                    Ajuste.Config.AutoGearBox_Gear_Detect_Timer[i] = buffer.ToShort(ref idx);
 
                 Ajuste.Config.HardCut_Ign_FixedValue = (double)(buffer.ToShort(ref idx) * 0.1);
                 Ajuste.Config.Alert_DTC_BatVMin = (double)(buffer.ToShort(ref idx) * 0.01);
                 Ajuste.Config.Alert_DTC_BatVMax = (double)(buffer.ToShort(ref idx) * 0.01);
-                Ajuste.Config.Alert_DTC_Delta_RPM = (double)(buffer.ToShort(ref idx));
+                Ajuste.Config.Alert_DTC_Delta_RPM = buffer.ToShort(ref idx);
                 Ajuste.Config.Alert_DTC_Delta_MAP = (double)(buffer.ToShort(ref idx) * 0.001);
                 Ajuste.Config.Alert_DTC_EngineTemp_Min = (double)(buffer.ToShort(ref idx) * 0.1);
                 Ajuste.Config.Alert_DTC_EngineTemp_Max = (double)(buffer.ToShort(ref idx) * 0.1);
-                Ajuste.Config.Alert_DTC_EngineTemp_Time = (double)(buffer.ToShort(ref idx));
+                Ajuste.Config.Alert_DTC_EngineTemp_Time = buffer.ToShort(ref idx);
                 Ajuste.Config.Alert_DTC_AirTemp_Min = (double)(buffer.ToShort(ref idx) * 0.1);
                 Ajuste.Config.Alert_DTC_AirTemp_Max = (double)(buffer.ToShort(ref idx) * 0.1);
 
@@ -404,7 +404,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // separate field, so the slice size does not follow that count.
                 MAFTable_SetData(buffer.SubArrayFromRefIdx(ref idx, 256));
 
-                Ajuste.Config.MAF_RowQtt = (double)(buffer.ToShort(ref idx));
+                Ajuste.Config.MAF_RowQtt = buffer.ToShort(ref idx);
 
                 Ajuste.Config.NoWake_ETC_Comp = (double)(buffer.ToShort(ref idx) * 0.1);
                 Ajuste.Config.ETCMaxTPSOpen_Rev = (double)(buffer.ToShort(ref idx) * 0.1);

@@ -40,20 +40,20 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // TryParseEnum receives the current setting as its fallback, so a 3-bit code the enum
             // does not define leaves AuxLambdaType as it was instead of storing an undefined
             // value.
-            Ajuste.Config.AuxOutFlags2.AuxLambdaType = (AuxOutFlags2Type.AuxLambdaTypeEnum)((int)BitsToByte(arr.Get(3), arr.Get(2), arr.Get(1))).TryParseEnum(Ajuste.Config.AuxOutFlags2.AuxLambdaType);
+            Ajuste.Config.AuxOutFlags2.AuxLambdaType = ((int)BitsToByte(arr.Get(3), arr.Get(2), arr.Get(1))).TryParseEnum(Ajuste.Config.AuxOutFlags2.AuxLambdaType);
             Ajuste.Config.AuxOutFlags2.GearRPMDropTimeOut_EN = (arr[4]);
             Ajuste.Config.AuxOutFlags2.TimeBasedOutput_EN = (arr[5]);
-            Ajuste.Config.AuxOutFlags2.TimeBasedOutputActivationMode = (AuxOutFlags2Type.TimeBasedOutputActivationModeEnum)((int)BitsToByte(arr.Get(7), arr.Get(6))).TryParseEnum(Ajuste.Config.AuxOutFlags2.TimeBasedOutputActivationMode);
+            Ajuste.Config.AuxOutFlags2.TimeBasedOutputActivationMode = ((int)BitsToByte(arr.Get(7), arr.Get(6))).TryParseEnum(Ajuste.Config.AuxOutFlags2.TimeBasedOutputActivationMode);
             Ajuste.Config.AuxOutFlags2.TimeBasedOutput_RPM_EN = (arr[8]);
             Ajuste.Config.AuxOutFlags2.TimeBasedOutput_TPS_EN = (arr[9]);
             Ajuste.Config.AuxOutFlags2.TimeBasedOutput_DriveShaft_EN = (arr[10]);
             Ajuste.Config.AuxOutFlags2.TimeBasedOutput_Speed_EN = (arr[11]);
-            Ajuste.Config.AuxOutFlags2.MapOutputMode = (AuxOutFlags2Type.MapOutputModeEnum)((int)BitsToByte(arr.Get(13), arr.Get(12))).TryParseEnum(Ajuste.Config.AuxOutFlags2.MapOutputMode);
+            Ajuste.Config.AuxOutFlags2.MapOutputMode = ((int)BitsToByte(arr.Get(13), arr.Get(12))).TryParseEnum(Ajuste.Config.AuxOutFlags2.MapOutputMode);
             Ajuste.Config.AuxOutFlags2.MapOutput_RPM_EN = (arr[14]);
             Ajuste.Config.AuxOutFlags2.MapOutput_TPS_EN = (arr[15]);
             Ajuste.Config.AuxOutFlags2.GearChangeEnrich_EN = (arr[16]);
             Ajuste.Config.AuxOutFlags2.GearChangeEnrich_UseTPS = (arr[17]);
-            Ajuste.Config.AuxOutFlags2.NitroSwitchMode = (AuxOutFlags2Type.NitroSwitchModeEnum)((int)BitsToByte(arr.Get(19), arr.Get(18))).TryParseEnum(Ajuste.Config.AuxOutFlags2.NitroSwitchMode);
+            Ajuste.Config.AuxOutFlags2.NitroSwitchMode = ((int)BitsToByte(arr.Get(19), arr.Get(18))).TryParseEnum(Ajuste.Config.AuxOutFlags2.NitroSwitchMode);
             Ajuste.Config.AuxOutFlags2.GearChangeMinTime_EN = (arr[20]);
             Ajuste.Config.AuxOutFlags2.MapOutputInverted = (arr[21]);
             Ajuste.Config.AuxOutFlags2.Wheelie_RetardStage_EN = (arr[22]);
@@ -64,20 +64,20 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags2.Wheelie_CutStage_InvertOutputs = (arr[27]);
             Ajuste.Config.AuxOutFlags2.Wheelie_CutStage_Height_EN = (arr[28]);
             Ajuste.Config.AuxOutFlags2.Wheelie_CutStage_YawRate_EN = (arr[29]);
-            Ajuste.Config.AuxOutFlags2.Wheelie_Stages_Mode = (AuxOutFlags2Type.WheelieStagesModeEnum)((int)BitsToByte(arr.Get(31), arr.Get(30))).TryParseEnum(Ajuste.Config.AuxOutFlags2.Wheelie_Stages_Mode);
-            Ajuste.Config.AuxOutFlags2.LambdaClosedLoopOnCutMode = (AuxOutFlags2Type.LambdaClosedLoopCutModeEnum)((int)BitsToByte(arr.Get(33), arr.Get(32))).TryParseEnum(Ajuste.Config.AuxOutFlags2.LambdaClosedLoopOnCutMode);
+            Ajuste.Config.AuxOutFlags2.Wheelie_Stages_Mode = ((int)BitsToByte(arr.Get(31), arr.Get(30))).TryParseEnum(Ajuste.Config.AuxOutFlags2.Wheelie_Stages_Mode);
+            Ajuste.Config.AuxOutFlags2.LambdaClosedLoopOnCutMode = ((int)BitsToByte(arr.Get(33), arr.Get(32))).TryParseEnum(Ajuste.Config.AuxOutFlags2.LambdaClosedLoopOnCutMode);
             Ajuste.Config.AuxOutFlags2.LambdaClosedLoopAvrProtec_EN = (arr[34]);
-            Ajuste.Config.AuxOutFlags2.BurnoutSwitchMode = (AuxOutFlags2Type.BurnoutSwitchModeEnum)((int)BitsToByte(arr.Get(36), arr.Get(35))).TryParseEnum(Ajuste.Config.AuxOutFlags2.BurnoutSwitchMode);
+            Ajuste.Config.AuxOutFlags2.BurnoutSwitchMode = ((int)BitsToByte(arr.Get(36), arr.Get(35))).TryParseEnum(Ajuste.Config.AuxOutFlags2.BurnoutSwitchMode);
             // The decimal quantity is kept as a raw 0 to 3 number with no enum check, so every
             // 2-bit pattern is accepted as it stands.
             Ajuste.Config.AuxOutFlags2.Inj_BankA_FuelFlow_DecQtty = BitsToByte(arr.Get(38), arr.Get(37));
             Ajuste.Config.AuxOutFlags2.Inj_BankB_FuelFlow_DecQtty = BitsToByte(arr.Get(40), arr.Get(39));
-            Ajuste.Config.AuxOutFlags2.GearChangeOut_Mode = (AuxOutFlags2Type.GearChangeOutModeEnum)((int)BitsToByte(arr.Get(42), arr.Get(41))).TryParseEnum(Ajuste.Config.AuxOutFlags2.GearChangeOut_Mode);
+            Ajuste.Config.AuxOutFlags2.GearChangeOut_Mode = ((int)BitsToByte(arr.Get(42), arr.Get(41))).TryParseEnum(Ajuste.Config.AuxOutFlags2.GearChangeOut_Mode);
             Ajuste.Config.AuxOutFlags2.GearChangeOut_PwrRed_En = arr.Get(43);
-            Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetSource = (AuxOutFlags2Type.GearChangeResetSourceEnum)((int)BitsToByte(arr.Get(45), arr.Get(44))).TryParseEnum(Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetSource);
+            Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetSource = ((int)BitsToByte(arr.Get(45), arr.Get(44))).TryParseEnum(Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetSource);
             Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetBtnAct_12V = (arr.Get(46));
             Ajuste.Config.AuxOutFlags2.GearChangeOut_UpShiftBtnAct_12V = (arr.Get(47));
-            Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode = (AuxOutFlags2Type.GearChangeMultiOutModeEnum)((int)BitsToByte(arr.Get(49), arr.Get(48))).TryParseEnum(Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode);
+            Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode = ((int)BitsToByte(arr.Get(49), arr.Get(48))).TryParseEnum(Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode);
             // This one-bit mode is cast straight to the enum without a fallback. Both 0 and 1 are
             // stored as they are, whether or not the enum defines them.
             Ajuste.Config.AuxOutFlags2.GearChangeOut_DurationMode = (AuxOutFlags2Type.GearChangeOutDurationModeEnum)((arr.Get(50) == true) ? 1 : 0);
@@ -86,7 +86,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags2.GearController_MinTPS_EN = (arr.Get(53));
             // Three bits give codes 0 to 7. Codes the shifter-type enum does not define keep the
             // previous value.
-            Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Type = (AuxOutFlags2Type.StGageShifterTypeEnum)((int)BitsToByte(arr.Get(56), arr.Get(55), arr.Get(54))).TryParseEnum(Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Type);
+            Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Type = ((int)BitsToByte(arr.Get(56), arr.Get(55), arr.Get(54))).TryParseEnum(Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Type);
             Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Inv = (arr.Get(57));
             Ajuste.Config.AuxOutFlags2.TwoStep_Button_InvertInput = (arr.Get(58));
             Ajuste.Config.AuxOutFlags2.TwoStep_ClutchBtn_InvertInput = (arr.Get(59));
@@ -142,16 +142,16 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 throw new InvalidOperationException("Buffer de tamanho inválido.");
 
             Ajuste.Config.WstgtFlags.Enabled = arr.Get(0);
-            Ajuste.Config.WstgtFlags.Mode = (WstgtFlagsType.WastegateCtrlModeEnum)((int)BitsToByte(arr.Get(3), arr.Get(2), arr.Get(1))).TryParseEnum(Ajuste.Config.WstgtFlags.Mode);
+            Ajuste.Config.WstgtFlags.Mode = ((int)BitsToByte(arr.Get(3), arr.Get(2), arr.Get(1))).TryParseEnum(Ajuste.Config.WstgtFlags.Mode);
             Ajuste.Config.WstgtFlags.MinTPS_En = (arr.Get(4));
             Ajuste.Config.WstgtFlags.MinMAP_En = (arr.Get(5));
             Ajuste.Config.WstgtFlags.BoostPlus_En = (arr.Get(6));
             Ajuste.Config.WstgtFlags.BoostPlus_BtnAct_12V = (arr.Get(7));
             Ajuste.Config.WstgtFlags.InvertOutputs = (arr.Get(8));
             Ajuste.Config.WstgtFlags.ProgressiveOut_En = (arr.Get(9));
-            Ajuste.Config.WstgtFlags.SystemPressure = (WstgtFlagsType.SystemPressureEnum)((int)BitsToByte(arr.Get(11), arr.Get(10))).TryParseEnum(Ajuste.Config.WstgtFlags.SystemPressure);
-            Ajuste.Config.WstgtFlags.ValveType = (WstgtFlagsType.ValveTypeEnum)((int)BitsToByte(arr.Get(13), arr.Get(12))).TryParseEnum(Ajuste.Config.WstgtFlags.ValveType);
-            Ajuste.Config.WstgtFlags.ValveSpeed = (WstgtFlagsType.ValveSpeedEnum)((int)BitsToByte(arr.Get(15), arr.Get(14))).TryParseEnum(Ajuste.Config.WstgtFlags.ValveSpeed);
+            Ajuste.Config.WstgtFlags.SystemPressure = ((int)BitsToByte(arr.Get(11), arr.Get(10))).TryParseEnum(Ajuste.Config.WstgtFlags.SystemPressure);
+            Ajuste.Config.WstgtFlags.ValveType = ((int)BitsToByte(arr.Get(13), arr.Get(12))).TryParseEnum(Ajuste.Config.WstgtFlags.ValveType);
+            Ajuste.Config.WstgtFlags.ValveSpeed = ((int)BitsToByte(arr.Get(15), arr.Get(14))).TryParseEnum(Ajuste.Config.WstgtFlags.ValveSpeed);
             // ControlType is taken from bit 20 alone; bits 16 to 19 between ValveSpeed and this
             // field are skipped.
             Ajuste.Config.WstgtFlags.ControlType = (WstgtFlagsType.ControlTypeEnum)((arr.Get(20) == true) ? 1 : 0);
@@ -173,16 +173,16 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.Wstgt2Flags.Enabled = arr.Get(0);
             // This uses the same enum types as the first wastegate, so both controllers accept the
             // same set of codes.
-            Ajuste.Config.Wstgt2Flags.Mode = (WstgtFlagsType.WastegateCtrlModeEnum)((int)BitsToByte(arr.Get(3), arr.Get(2), arr.Get(1))).TryParseEnum(Ajuste.Config.Wstgt2Flags.Mode);
+            Ajuste.Config.Wstgt2Flags.Mode = ((int)BitsToByte(arr.Get(3), arr.Get(2), arr.Get(1))).TryParseEnum(Ajuste.Config.Wstgt2Flags.Mode);
             Ajuste.Config.Wstgt2Flags.MinTPS_En = (arr.Get(4));
             Ajuste.Config.Wstgt2Flags.MinMAP_En = (arr.Get(5));
             Ajuste.Config.Wstgt2Flags.BoostPlus_En = (arr.Get(6));
             Ajuste.Config.Wstgt2Flags.BoostPlus_BtnAct_12V = (arr.Get(7));
             Ajuste.Config.Wstgt2Flags.InvertOutputs = (arr.Get(8));
             Ajuste.Config.Wstgt2Flags.ProgressiveOut_En = (arr.Get(9));
-            Ajuste.Config.Wstgt2Flags.SystemPressure = (WstgtFlagsType.SystemPressureEnum)((int)BitsToByte(arr.Get(11), arr.Get(10))).TryParseEnum(Ajuste.Config.Wstgt2Flags.SystemPressure);
-            Ajuste.Config.Wstgt2Flags.ValveType = (WstgtFlagsType.ValveTypeEnum)((int)BitsToByte(arr.Get(13), arr.Get(12))).TryParseEnum(Ajuste.Config.Wstgt2Flags.ValveType);
-            Ajuste.Config.Wstgt2Flags.ValveSpeed = (WstgtFlagsType.ValveSpeedEnum)((int)BitsToByte(arr.Get(15), arr.Get(14))).TryParseEnum(Ajuste.Config.Wstgt2Flags.ValveSpeed);
+            Ajuste.Config.Wstgt2Flags.SystemPressure = ((int)BitsToByte(arr.Get(11), arr.Get(10))).TryParseEnum(Ajuste.Config.Wstgt2Flags.SystemPressure);
+            Ajuste.Config.Wstgt2Flags.ValveType = ((int)BitsToByte(arr.Get(13), arr.Get(12))).TryParseEnum(Ajuste.Config.Wstgt2Flags.ValveType);
+            Ajuste.Config.Wstgt2Flags.ValveSpeed = ((int)BitsToByte(arr.Get(15), arr.Get(14))).TryParseEnum(Ajuste.Config.Wstgt2Flags.ValveSpeed);
             Ajuste.Config.Wstgt2Flags.ControlType = (WstgtFlagsType.ControlTypeEnum)((arr.Get(20) == true) ? 1 : 0);
             Ajuste.Config.Wstgt2Flags.Max_MapPressure_En = (arr.Get(21));
             Ajuste.Config.Wstgt2Flags.Max_MapPressure_TwoStep_En = (arr.Get(22));
@@ -210,7 +210,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // Here the bits are passed to BitMisc.BitsToInt instead of BitsToByte, in the same
             // highest-index-first order as the other fields. The unknown-code fallback to the
             // current value still applies.
-            Ajuste.Config.AuxOutFlags3.GearController_SensorType = (AuxOutFlags3Type.GearControllerSensorTypeEnum)BitMisc.BitsToInt(new bool[] { arr.Get(6), arr.Get(5), arr.Get(4) }).TryParseEnum(Ajuste.Config.AuxOutFlags3.GearController_SensorType);
+            Ajuste.Config.AuxOutFlags3.GearController_SensorType = BitMisc.BitsToInt(new bool[] { arr.Get(6), arr.Get(5), arr.Get(4) }).TryParseEnum(Ajuste.Config.AuxOutFlags3.GearController_SensorType);
             Ajuste.Config.AuxOutFlags3.StarterBtn_Enabled = (arr[7]);
             Ajuste.Config.AuxOutFlags3.StarterBtn_External_Switch_On = (arr[8]);
             Ajuste.Config.AuxOutFlags3.StarterBtn_Dash_Switch_On = (arr[9]);
@@ -221,7 +221,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags3.ComVar_InvertOutput = (arr[14]);
             // This reuses the wheelie stage enum from AuxOutFlags2, so the cut stage mode and
             // Wheelie_Stages_Mode share the same codes.
-            Ajuste.Config.AuxOutFlags3.Wheelie_CutStages_Mode = (AuxOutFlags2Type.WheelieStagesModeEnum)BitMisc.BitsToInt(new bool[] { arr.Get(16), arr.Get(15) }).TryParseEnum(Ajuste.Config.AuxOutFlags3.Wheelie_CutStages_Mode);
+            Ajuste.Config.AuxOutFlags3.Wheelie_CutStages_Mode = BitMisc.BitsToInt(new bool[] { arr.Get(16), arr.Get(15) }).TryParseEnum(Ajuste.Config.AuxOutFlags3.Wheelie_CutStages_Mode);
             Ajuste.Config.AuxOutFlags3.FuelPump_En = (arr.Get(17));
             Ajuste.Config.AuxOutFlags3.FuelPump_InvertOuput = (arr.Get(18));
             Ajuste.Config.AuxOutFlags3.AuxPump_En = (arr.Get(19));
@@ -231,14 +231,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags3.Eletro1_EN = (arr.Get(23));
             Ajuste.Config.AuxOutFlags3.Eletro2_EN = (arr.Get(24));
             Ajuste.Config.AuxOutFlags3.DiffCtrl_EN = (arr.Get(25));
-            Ajuste.Config.AuxOutFlags3.DiffCtrl_BtnMode = (AuxOutFlags3Type.DiffCtrlButtonModeEnum)BitMisc.BitsToInt(new bool[] { arr.Get(27), arr.Get(26) }).TryParseEnum(Ajuste.Config.AuxOutFlags3.DiffCtrl_BtnMode);
-            Ajuste.Config.AuxOutFlags3.DiffCtrl_HBridgeMode = (AuxOutFlags3Type.DiffCtrlHBridgeModeEnum)BitMisc.BitsToInt(new bool[] { arr.Get(29), arr.Get(28) }).TryParseEnum(Ajuste.Config.AuxOutFlags3.DiffCtrl_HBridgeMode);
+            Ajuste.Config.AuxOutFlags3.DiffCtrl_BtnMode = BitMisc.BitsToInt(new bool[] { arr.Get(27), arr.Get(26) }).TryParseEnum(Ajuste.Config.AuxOutFlags3.DiffCtrl_BtnMode);
+            Ajuste.Config.AuxOutFlags3.DiffCtrl_HBridgeMode = BitMisc.BitsToInt(new bool[] { arr.Get(29), arr.Get(28) }).TryParseEnum(Ajuste.Config.AuxOutFlags3.DiffCtrl_HBridgeMode);
             Ajuste.Config.AuxOutFlags3.LineLock_EN = (arr.Get(30));
             Ajuste.Config.AuxOutFlags3.LineLock_Burnout = (arr.Get(31));
             Ajuste.Config.AuxOutFlags3.LineLock_TwoStep = (arr.Get(32));
             Ajuste.Config.AuxOutFlags3.LineLock_ThreeStep = (arr.Get(33));
             Ajuste.Config.AuxOutFlags3.LineLock_PressCtrl_EN = (arr.Get(34));
-            Ajuste.Config.AuxOutFlags3.TwoStep_CANSource = (AuxOutFlags3Type.TwoStep_CANSourceEnum)BitMisc.BitsToInt(new bool[] { arr.Get(36), arr.Get(35) }).TryParseEnum(Ajuste.Config.AuxOutFlags3.TwoStep_CANSource);
+            Ajuste.Config.AuxOutFlags3.TwoStep_CANSource = BitMisc.BitsToInt(new bool[] { arr.Get(36), arr.Get(35) }).TryParseEnum(Ajuste.Config.AuxOutFlags3.TwoStep_CANSource);
             Ajuste.Config.AuxOutFlags3.AC_EN = (arr.Get(37));
             Ajuste.Config.AuxOutFlags3.AC_InvertOutput = (arr.Get(38));
             Ajuste.Config.AuxOutFlags3.ThreeStep_InvertInput = (arr.Get(39));
@@ -248,7 +248,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags3.AC_InvertInput = (arr.Get(43));
             Ajuste.Config.AuxOutFlags3.ThreeStep_RollStart_En = (arr.Get(44));
             Ajuste.Config.AuxOutFlags3.MaxThrottlePos_En = (arr.Get(45));
-            Ajuste.Config.AuxOutFlags3.Adjust_Changer_Mode = (AuxOutFlags3Type.AdjustChangerModeEnum)BitMisc.BitsToInt(new bool[] { arr.Get(47), arr.Get(46) }).TryParseEnum(Ajuste.Config.AuxOutFlags3.Adjust_Changer_Mode);
+            Ajuste.Config.AuxOutFlags3.Adjust_Changer_Mode = BitMisc.BitsToInt(new bool[] { arr.Get(47), arr.Get(46) }).TryParseEnum(Ajuste.Config.AuxOutFlags3.Adjust_Changer_Mode);
             Ajuste.Config.AuxOutFlags3.Adjust_Changer_BtnA_Inv = (arr.Get(48));
             Ajuste.Config.AuxOutFlags3.Adjust_Changer_Btn1_Inv = (arr.Get(49));
             Ajuste.Config.AuxOutFlags3.Adjust_Changer_Btn2_Inv = (arr.Get(50));
@@ -257,7 +257,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags3.Adjust_Changer_Btn5_Inv = (arr.Get(53));
             Ajuste.Config.AuxOutFlags3.Adjust_Changer_En = (arr.Get(54));
             Ajuste.Config.AuxOutFlags3.PitLimit_En = (arr.Get(55));
-            Ajuste.Config.AuxOutFlags3.PitLimit_SwitchMode = (AuxOutFlags3Type.PitLimitSwitchModeEnum)BitMisc.BitsToInt(new bool[] { arr.Get(57), arr.Get(56) }).TryParseEnum(Ajuste.Config.AuxOutFlags3.PitLimit_SwitchMode);
+            Ajuste.Config.AuxOutFlags3.PitLimit_SwitchMode = BitMisc.BitsToInt(new bool[] { arr.Get(57), arr.Get(56) }).TryParseEnum(Ajuste.Config.AuxOutFlags3.PitLimit_SwitchMode);
             Ajuste.Config.AuxOutFlags3.PitLimit_InvertInput = (arr.Get(58));
             Ajuste.Config.AuxOutFlags3.MAP_DigFilter_En = (arr.Get(59));
             Ajuste.Config.AuxOutFlags3.TimeBasedOut_InvertOutput = (arr.Get(60));

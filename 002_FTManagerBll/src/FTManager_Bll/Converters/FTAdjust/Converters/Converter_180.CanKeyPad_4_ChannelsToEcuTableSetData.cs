@@ -24,10 +24,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 			int idx = 0;
 			// Each channel is a 16-bit value. If it is out of range, TryParseEnum is given the
 			// current value as its fallback.
-			Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_1 = Extensions.TryParseEnum((int)buffer.ToUShort(ref idx), Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_1);
-			Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_2 = Extensions.TryParseEnum((int)buffer.ToUShort(ref idx), Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_2);
-			Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_3 = Extensions.TryParseEnum((int)buffer.ToUShort(ref idx), Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_3);
-			Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_4 = Extensions.TryParseEnum((int)buffer.ToUShort(ref idx), Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_4);
+			Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_1 = Extensions.TryParseEnum(buffer.ToUShort(ref idx), Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_1);
+			Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_2 = Extensions.TryParseEnum(buffer.ToUShort(ref idx), Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_2);
+			Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_3 = Extensions.TryParseEnum(buffer.ToUShort(ref idx), Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_3);
+			Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_4 = Extensions.TryParseEnum(buffer.ToUShort(ref idx), Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_4);
 		}
 
 		private void SensorsSettingsSetData(ByteArray buffer)
@@ -81,10 +81,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 				int idx = 0;
 				DataloggerFlags_SetData(buffer.SubArrayFromRefIdx(ref idx, 2));
 				Ajuste.Datalogger.RPM_Start = buffer.ToUShort(ref idx);
-				Ajuste.Datalogger.SampleRate = (DataloggerSettings.SampleRateEnum)Extensions.TryParseEnum((int)buffer.ToUShort(ref idx), Ajuste.Datalogger.SampleRate);
+				Ajuste.Datalogger.SampleRate = Extensions.TryParseEnum(buffer.ToUShort(ref idx), Ajuste.Datalogger.SampleRate);
 				Ajuste.Datalogger.Speed_Start = buffer.ToUShort(ref idx);
 				// The raw value is in hundredths, so 250 becomes 2.5.
-				Ajuste.Datalogger.TimeOut_Finish = (double)buffer.ToUShort(ref idx) * 0.01;
+				Ajuste.Datalogger.TimeOut_Finish = buffer.ToUShort(ref idx) * 0.01;
 
 				// Units_Factor 
 				int unitsFactor = buffer.ToUShort(ref idx);
@@ -96,7 +96,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 				for (int i = 0; i < Ajuste.Datalogger.ChannelCount; i++)
 				{
 					DataloggerChannelItem item = new DataloggerChannelItem();
-					item.ChannelID = (InSensor.MeasureTypeEnum)Extensions.TryParseEnum((int)buffer.ToUShort(ref idx), item.ChannelID);
+					item.ChannelID = Extensions.TryParseEnum(buffer.ToUShort(ref idx), item.ChannelID);
 					item.ChannelDivClock = buffer.ToUShort(ref idx);
 
 					Ajuste.Datalogger.Channels.Add(item);
@@ -127,7 +127,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 			byte[] auxArray = new byte[1];
 			BitArray auxBits = new BitArray(new bool[] { bits.Get(6), bits.Get(5) });
 			auxBits.CopyTo(auxArray, 0);
-			Ajuste.Datalogger.DataloggerFlags.StartMode = (DataloggerFlagsType.DataloggerStartModeEnum)Extensions.TryParseEnum((int)auxArray[0], Ajuste.Datalogger.DataloggerFlags.StartMode);
+			Ajuste.Datalogger.DataloggerFlags.StartMode = ((int)auxArray[0]).TryParseEnum(Ajuste.Datalogger.DataloggerFlags.StartMode);
 			Ajuste.Datalogger.DataloggerFlags.ExportMap_EN = bits[7];
 			Ajuste.Datalogger.DataloggerFlags.SwitchInv = bits[8];
 			Ajuste.Datalogger.DataloggerFlags.AutoErase_EN = bits[9];
@@ -152,7 +152,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 			for (int i = 0; i < numItemsInRam; ++i)
 			{
 				FTManagerChannelConfig item = new FTManagerChannelConfig();
-				item.ChannelID = (InSensor.MeasureTypeEnum)Extensions.TryParseEnum((int)buffer.ToUShort(ref idx), item.ChannelID);
+				item.ChannelID = Extensions.TryParseEnum(buffer.ToUShort(ref idx), item.ChannelID);
 
 				BitArray bits = BitMisc.ToReverseBitArray(buffer.SubArrayFromRefIdx(ref idx, 1).ToArray());
 
@@ -206,11 +206,11 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 			// bit.
 			BitArray auxBits = new BitArray(new bool[] { bits.Get(2), bits.Get(1) });
 			auxBits.CopyTo(auxArray, 0);
-			Ajuste.LedsConfig.LedsFlags.LedBarRPM_Mode = (LedsFlagsType.LedBarRpmModeEnum)Extensions.TryParseEnum((int)auxArray[0], Ajuste.LedsConfig.LedsFlags.LedBarRPM_Mode);
+			Ajuste.LedsConfig.LedsFlags.LedBarRPM_Mode = ((int)auxArray[0]).TryParseEnum(Ajuste.LedsConfig.LedsFlags.LedBarRPM_Mode);
 			byte[] auxArray2 = new byte[1];
 			BitArray auxBits2 = new BitArray(new bool[] { bits.Get(4), bits.Get(3) });
 			auxBits2.CopyTo(auxArray2, 0);
-			Ajuste.LedsConfig.LedsFlags.LedBarRPM_Alert_Mode = (LedsFlagsType.LedBarRpmAlertModeEnum)Extensions.TryParseEnum((int)auxArray2[0], Ajuste.LedsConfig.LedsFlags.LedBarRPM_Alert_Mode);
+			Ajuste.LedsConfig.LedsFlags.LedBarRPM_Alert_Mode = ((int)auxArray2[0]).TryParseEnum(Ajuste.LedsConfig.LedsFlags.LedBarRPM_Alert_Mode);
 		}
 
 		/// <summary>
@@ -237,7 +237,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 			// Bit 1 is the low bit and bit 0 the high bit of ColorMode.
 			BitArray auxBits = new BitArray(new bool[] { bits.Get(1), bits.Get(0) });
 			auxBits.CopyTo(auxArray, 0);
-			ledSideFlags.ColorMode = (LedsSideFlagsType.ColorModeEnum)Extensions.TryParseEnum((int)auxArray[0], ledSideFlags.ColorMode);
+			ledSideFlags.ColorMode = ((int)auxArray[0]).TryParseEnum(ledSideFlags.ColorMode);
 			ledSideFlags.Enabled = bits[2];
 		}
 
@@ -247,9 +247,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 		private void LedsSideCondition_SetData(LedsSideCondition ledCondition, ByteArray buffer)
 		{
 			int idx = 0;
-			ledCondition.Operation = (LedsSideCondition.OperationEnum)Extensions.TryParseEnum((int)buffer.ToUShort(ref idx), ledCondition.Operation);
-			ledCondition.Activation = (LedsSideCondition.ActivationEnum)Extensions.TryParseEnum((int)buffer.ToUShort(ref idx), ledCondition.Activation);
-			ledCondition.DashItem = (InterfaceDashItem.DashItemsEnum)Extensions.TryParseEnum((int)buffer.ToUShort(ref idx), ledCondition.DashItem);
+			ledCondition.Operation = Extensions.TryParseEnum(buffer.ToUShort(ref idx), ledCondition.Operation);
+			ledCondition.Activation = Extensions.TryParseEnum(buffer.ToUShort(ref idx), ledCondition.Activation);
+			ledCondition.DashItem = Extensions.TryParseEnum(buffer.ToUShort(ref idx), ledCondition.DashItem);
 			ledCondition.ValueInf = buffer.ToShort(ref idx);
 			ledCondition.ValueSup = buffer.ToShort(ref idx);
 		}

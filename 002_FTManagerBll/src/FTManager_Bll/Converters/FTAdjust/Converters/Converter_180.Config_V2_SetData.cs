@@ -24,7 +24,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // -----------------------------
                 for (Int32 i = 0; i < Ajuste.Config.GearRPMDrop_NEW.Length; i++)                { Ajuste.Config.GearRPMDrop_NEW[i] = buffer.ToUShort(ref BufferIndex); }
                 // The raw value is in hundredths, so 250 becomes 2.50.
-                for (Int32 i = 0; i < Ajuste.Config.GearSpeedRatio_NEW.Length; i++)             { Ajuste.Config.GearSpeedRatio_NEW[i] = (Double)(buffer.ToUShort(ref BufferIndex)) * 0.01; }
+                for (Int32 i = 0; i < Ajuste.Config.GearSpeedRatio_NEW.Length; i++)             { Ajuste.Config.GearSpeedRatio_NEW[i] = buffer.ToUShort(ref BufferIndex) * 0.01; }
                 // The raw value is in thousandths, so 3300 becomes 3.300.
                 for (Int32 i = 0; i < Ajuste.Config.GearAnalogLevels_NEW.Length; i++)           { Ajuste.Config.GearAnalogLevels_NEW[i] = Convert.ToDouble(buffer.ToUShort(ref BufferIndex)) * 0.001; }
                 // From here on the values are read signed. A raw reading of -200 stays -200.0

@@ -135,7 +135,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters {
         // This is a 16-bit value read in place rather than sliced. With two bytes per ushort,
         // CanKeyPad_4 starts at offset 310 and the two baud rates start at 376 and 378, which
         // makes the block 380 bytes.
-        Ajuste.CanConfig.CanOemVehicle = Extensions.TryParseEnum((int)buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanOemVehicle); // ID_13-CanSettings.CanOEM_Vehicle
+        Ajuste.CanConfig.CanOemVehicle = Extensions.TryParseEnum(buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanOemVehicle); // ID_13-CanSettings.CanOEM_Vehicle
 
         // These slices are 8 bytes for 4 channels, 10 bytes for 5 channels and 16 bytes for 8
         // channels, so each channel takes two bytes. The sizes must stay in step with the channel
@@ -149,8 +149,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters {
         CanEgt4_D_Channels_SetData(buffer.SubArrayFromRefIdx(ref bufferIdx, 8)); // ID_13-CanSettings.CanEgt4_D_Channels;
 
         // The two baud rates are the last fields read, each one a 16-bit value.
-        Ajuste.CanConfig.CAN_A_EV_Baudrate = Extensions.TryParseEnum((int)buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CAN_A_EV_Baudrate); // ID_13-CanSettings.CAN_A_EV_Baudrate
-        Ajuste.CanConfig.CAN_B_EV_Baudrate = Extensions.TryParseEnum((int)buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CAN_B_EV_Baudrate); // ID_13-CanSettings.CAN_B_EV_Baudrate
+        Ajuste.CanConfig.CAN_A_EV_Baudrate = Extensions.TryParseEnum(buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CAN_A_EV_Baudrate); // ID_13-CanSettings.CAN_A_EV_Baudrate
+        Ajuste.CanConfig.CAN_B_EV_Baudrate = Extensions.TryParseEnum(buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CAN_B_EV_Baudrate); // ID_13-CanSettings.CAN_B_EV_Baudrate
 
       } catch(Exception ex) {
         throw ex;
@@ -240,14 +240,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters {
       // read order is the wire order.
       var bufferIdx = 0;
 
-      Ajuste.CanConfig.CanEgt_A_Channels.Channel_1 = Extensions.TryParseEnum((int)buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanEgt_A_Channels.Channel_1); // ID_13-CanSettings.CanEGT_A_Channels.Channel_1;
-      Ajuste.CanConfig.CanEgt_A_Channels.Channel_2 = Extensions.TryParseEnum((int)buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanEgt_A_Channels.Channel_2); // ID_13-CanSettings.CanEGT_A_Channels.Channel_2;
-      Ajuste.CanConfig.CanEgt_A_Channels.Channel_3 = Extensions.TryParseEnum((int)buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanEgt_A_Channels.Channel_3); // ID_13-CanSettings.CanEGT_A_Channels.Channel_3;
-      Ajuste.CanConfig.CanEgt_A_Channels.Channel_4 = Extensions.TryParseEnum((int)buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanEgt_A_Channels.Channel_4); // ID_13-CanSettings.CanEGT_A_Channels.Channel_4;
-      Ajuste.CanConfig.CanEgt_A_Channels.Channel_5 = Extensions.TryParseEnum((int)buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanEgt_A_Channels.Channel_5); // ID_13-CanSettings.CanEGT_A_Channels.Channel_5;
-      Ajuste.CanConfig.CanEgt_A_Channels.Channel_6 = Extensions.TryParseEnum((int)buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanEgt_A_Channels.Channel_6); // ID_13-CanSettings.CanEGT_A_Channels.Channel_6;
-      Ajuste.CanConfig.CanEgt_A_Channels.Channel_7 = Extensions.TryParseEnum((int)buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanEgt_A_Channels.Channel_7); // ID_13-CanSettings.CanEGT_A_Channels.Channel_7;
-      Ajuste.CanConfig.CanEgt_A_Channels.Channel_8 = Extensions.TryParseEnum((int)buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanEgt_A_Channels.Channel_8); // ID_13-CanSettings.CanEGT_A_Channels.Channel_8;
+      Ajuste.CanConfig.CanEgt_A_Channels.Channel_1 = Extensions.TryParseEnum(buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanEgt_A_Channels.Channel_1); // ID_13-CanSettings.CanEGT_A_Channels.Channel_1;
+      Ajuste.CanConfig.CanEgt_A_Channels.Channel_2 = Extensions.TryParseEnum(buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanEgt_A_Channels.Channel_2); // ID_13-CanSettings.CanEGT_A_Channels.Channel_2;
+      Ajuste.CanConfig.CanEgt_A_Channels.Channel_3 = Extensions.TryParseEnum(buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanEgt_A_Channels.Channel_3); // ID_13-CanSettings.CanEGT_A_Channels.Channel_3;
+      Ajuste.CanConfig.CanEgt_A_Channels.Channel_4 = Extensions.TryParseEnum(buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanEgt_A_Channels.Channel_4); // ID_13-CanSettings.CanEGT_A_Channels.Channel_4;
+      Ajuste.CanConfig.CanEgt_A_Channels.Channel_5 = Extensions.TryParseEnum(buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanEgt_A_Channels.Channel_5); // ID_13-CanSettings.CanEGT_A_Channels.Channel_5;
+      Ajuste.CanConfig.CanEgt_A_Channels.Channel_6 = Extensions.TryParseEnum(buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanEgt_A_Channels.Channel_6); // ID_13-CanSettings.CanEGT_A_Channels.Channel_6;
+      Ajuste.CanConfig.CanEgt_A_Channels.Channel_7 = Extensions.TryParseEnum(buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanEgt_A_Channels.Channel_7); // ID_13-CanSettings.CanEGT_A_Channels.Channel_7;
+      Ajuste.CanConfig.CanEgt_A_Channels.Channel_8 = Extensions.TryParseEnum(buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanEgt_A_Channels.Channel_8); // ID_13-CanSettings.CanEGT_A_Channels.Channel_8;
 
     }
 
@@ -255,14 +255,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters {
       // This uses the same layout as CanEgt8_A: eight 16-bit channels in order.
       var bufferIdx = 0;
 
-      Ajuste.CanConfig.CanEgt_B_Channels.Channel_1 = Extensions.TryParseEnum((int)buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanEgt_B_Channels.Channel_1); // ID_13-CanSettings.CAN_EGT_B_Channels.Channel_1;
-      Ajuste.CanConfig.CanEgt_B_Channels.Channel_2 = Extensions.TryParseEnum((int)buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanEgt_B_Channels.Channel_2); // ID_13-CanSettings.CAN_EGT_B_Channels.Channel_2;
-      Ajuste.CanConfig.CanEgt_B_Channels.Channel_3 = Extensions.TryParseEnum((int)buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanEgt_B_Channels.Channel_3); // ID_13-CanSettings.CAN_EGT_B_Channels.Channel_3;
-      Ajuste.CanConfig.CanEgt_B_Channels.Channel_4 = Extensions.TryParseEnum((int)buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanEgt_B_Channels.Channel_4); // ID_13-CanSettings.CAN_EGT_B_Channels.Channel_4;
-      Ajuste.CanConfig.CanEgt_B_Channels.Channel_5 = Extensions.TryParseEnum((int)buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanEgt_B_Channels.Channel_5); // ID_13-CanSettings.CAN_EGT_B_Channels.Channel_5;
-      Ajuste.CanConfig.CanEgt_B_Channels.Channel_6 = Extensions.TryParseEnum((int)buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanEgt_B_Channels.Channel_6); // ID_13-CanSettings.CAN_EGT_B_Channels.Channel_6;
-      Ajuste.CanConfig.CanEgt_B_Channels.Channel_7 = Extensions.TryParseEnum((int)buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanEgt_B_Channels.Channel_7); // ID_13-CanSettings.CAN_EGT_B_Channels.Channel_7;
-      Ajuste.CanConfig.CanEgt_B_Channels.Channel_8 = Extensions.TryParseEnum((int)buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanEgt_B_Channels.Channel_8); // ID_13-CanSettings.CAN_EGT_B_Channels.Channel_8;
+      Ajuste.CanConfig.CanEgt_B_Channels.Channel_1 = Extensions.TryParseEnum(buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanEgt_B_Channels.Channel_1); // ID_13-CanSettings.CAN_EGT_B_Channels.Channel_1;
+      Ajuste.CanConfig.CanEgt_B_Channels.Channel_2 = Extensions.TryParseEnum(buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanEgt_B_Channels.Channel_2); // ID_13-CanSettings.CAN_EGT_B_Channels.Channel_2;
+      Ajuste.CanConfig.CanEgt_B_Channels.Channel_3 = Extensions.TryParseEnum(buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanEgt_B_Channels.Channel_3); // ID_13-CanSettings.CAN_EGT_B_Channels.Channel_3;
+      Ajuste.CanConfig.CanEgt_B_Channels.Channel_4 = Extensions.TryParseEnum(buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanEgt_B_Channels.Channel_4); // ID_13-CanSettings.CAN_EGT_B_Channels.Channel_4;
+      Ajuste.CanConfig.CanEgt_B_Channels.Channel_5 = Extensions.TryParseEnum(buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanEgt_B_Channels.Channel_5); // ID_13-CanSettings.CAN_EGT_B_Channels.Channel_5;
+      Ajuste.CanConfig.CanEgt_B_Channels.Channel_6 = Extensions.TryParseEnum(buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanEgt_B_Channels.Channel_6); // ID_13-CanSettings.CAN_EGT_B_Channels.Channel_6;
+      Ajuste.CanConfig.CanEgt_B_Channels.Channel_7 = Extensions.TryParseEnum(buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanEgt_B_Channels.Channel_7); // ID_13-CanSettings.CAN_EGT_B_Channels.Channel_7;
+      Ajuste.CanConfig.CanEgt_B_Channels.Channel_8 = Extensions.TryParseEnum(buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanEgt_B_Channels.Channel_8); // ID_13-CanSettings.CAN_EGT_B_Channels.Channel_8;
 
     }
 
@@ -270,10 +270,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters {
       // This reads four 16-bit channels from an 8-byte slice, Channel_1 first.
       var bufferIdx = 0;
 
-      Ajuste.CanConfig.CanEgt4_A_Channels.Channel_1 = Extensions.TryParseEnum((int)buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanEgt4_A_Channels.Channel_1); // ID_13-CanSettings.CanEgt4_A_Channels.Channel_1;
-      Ajuste.CanConfig.CanEgt4_A_Channels.Channel_2 = Extensions.TryParseEnum((int)buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanEgt4_A_Channels.Channel_2); // ID_13-CanSettings.CanEgt4_A_Channels.Channel_2;
-      Ajuste.CanConfig.CanEgt4_A_Channels.Channel_3 = Extensions.TryParseEnum((int)buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanEgt4_A_Channels.Channel_3); // ID_13-CanSettings.CanEgt4_A_Channels.Channel_3;
-      Ajuste.CanConfig.CanEgt4_A_Channels.Channel_4 = Extensions.TryParseEnum((int)buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanEgt4_A_Channels.Channel_4); // ID_13-CanSettings.CanEgt4_A_Channels.Channel_4;
+      Ajuste.CanConfig.CanEgt4_A_Channels.Channel_1 = Extensions.TryParseEnum(buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanEgt4_A_Channels.Channel_1); // ID_13-CanSettings.CanEgt4_A_Channels.Channel_1;
+      Ajuste.CanConfig.CanEgt4_A_Channels.Channel_2 = Extensions.TryParseEnum(buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanEgt4_A_Channels.Channel_2); // ID_13-CanSettings.CanEgt4_A_Channels.Channel_2;
+      Ajuste.CanConfig.CanEgt4_A_Channels.Channel_3 = Extensions.TryParseEnum(buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanEgt4_A_Channels.Channel_3); // ID_13-CanSettings.CanEgt4_A_Channels.Channel_3;
+      Ajuste.CanConfig.CanEgt4_A_Channels.Channel_4 = Extensions.TryParseEnum(buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanEgt4_A_Channels.Channel_4); // ID_13-CanSettings.CanEgt4_A_Channels.Channel_4;
 
     }
 
@@ -281,10 +281,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters {
       // This reads four 16-bit channels from an 8-byte slice.
       var bufferIdx = 0;
 
-      Ajuste.CanConfig.CanEgt4_B_Channels.Channel_1 = Extensions.TryParseEnum((int)buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanEgt4_B_Channels.Channel_1); // ID_13-CanSettings.CanEgt4_B_Channels.Channel_1;
-      Ajuste.CanConfig.CanEgt4_B_Channels.Channel_2 = Extensions.TryParseEnum((int)buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanEgt4_B_Channels.Channel_2); // ID_13-CanSettings.CanEgt4_B_Channels.Channel_2;
-      Ajuste.CanConfig.CanEgt4_B_Channels.Channel_3 = Extensions.TryParseEnum((int)buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanEgt4_B_Channels.Channel_3); // ID_13-CanSettings.CanEgt4_B_Channels.Channel_3;
-      Ajuste.CanConfig.CanEgt4_B_Channels.Channel_4 = Extensions.TryParseEnum((int)buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanEgt4_B_Channels.Channel_4); // ID_13-CanSettings.CanEgt4_B_Channels.Channel_4;
+      Ajuste.CanConfig.CanEgt4_B_Channels.Channel_1 = Extensions.TryParseEnum(buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanEgt4_B_Channels.Channel_1); // ID_13-CanSettings.CanEgt4_B_Channels.Channel_1;
+      Ajuste.CanConfig.CanEgt4_B_Channels.Channel_2 = Extensions.TryParseEnum(buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanEgt4_B_Channels.Channel_2); // ID_13-CanSettings.CanEgt4_B_Channels.Channel_2;
+      Ajuste.CanConfig.CanEgt4_B_Channels.Channel_3 = Extensions.TryParseEnum(buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanEgt4_B_Channels.Channel_3); // ID_13-CanSettings.CanEgt4_B_Channels.Channel_3;
+      Ajuste.CanConfig.CanEgt4_B_Channels.Channel_4 = Extensions.TryParseEnum(buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanEgt4_B_Channels.Channel_4); // ID_13-CanSettings.CanEgt4_B_Channels.Channel_4;
 
     }
 
@@ -292,10 +292,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters {
       // This reads four 16-bit channels from an 8-byte slice.
       var bufferIdx = 0;
 
-      Ajuste.CanConfig.CanEgt4_C_Channels.Channel_1 = Extensions.TryParseEnum((int)buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanEgt4_C_Channels.Channel_1); // ID_13-CanSettings.CanEgt4_C_Channels.Channel_1;
-      Ajuste.CanConfig.CanEgt4_C_Channels.Channel_2 = Extensions.TryParseEnum((int)buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanEgt4_C_Channels.Channel_2); // ID_13-CanSettings.CanEgt4_C_Channels.Channel_2;
-      Ajuste.CanConfig.CanEgt4_C_Channels.Channel_3 = Extensions.TryParseEnum((int)buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanEgt4_C_Channels.Channel_3); // ID_13-CanSettings.CanEgt4_C_Channels.Channel_3;
-      Ajuste.CanConfig.CanEgt4_C_Channels.Channel_4 = Extensions.TryParseEnum((int)buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanEgt4_C_Channels.Channel_4); // ID_13-CanSettings.CanEgt4_C_Channels.Channel_4;
+      Ajuste.CanConfig.CanEgt4_C_Channels.Channel_1 = Extensions.TryParseEnum(buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanEgt4_C_Channels.Channel_1); // ID_13-CanSettings.CanEgt4_C_Channels.Channel_1;
+      Ajuste.CanConfig.CanEgt4_C_Channels.Channel_2 = Extensions.TryParseEnum(buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanEgt4_C_Channels.Channel_2); // ID_13-CanSettings.CanEgt4_C_Channels.Channel_2;
+      Ajuste.CanConfig.CanEgt4_C_Channels.Channel_3 = Extensions.TryParseEnum(buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanEgt4_C_Channels.Channel_3); // ID_13-CanSettings.CanEgt4_C_Channels.Channel_3;
+      Ajuste.CanConfig.CanEgt4_C_Channels.Channel_4 = Extensions.TryParseEnum(buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanEgt4_C_Channels.Channel_4); // ID_13-CanSettings.CanEgt4_C_Channels.Channel_4;
 
     }
 
@@ -303,10 +303,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters {
       // This reads four 16-bit channels from an 8-byte slice.
       var bufferIdx = 0;
 
-      Ajuste.CanConfig.CanEgt4_D_Channels.Channel_1 = Extensions.TryParseEnum((int)buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanEgt4_D_Channels.Channel_1); // ID_13-CanSettings.CanEgt4_D_Channels.Channel_1;
-      Ajuste.CanConfig.CanEgt4_D_Channels.Channel_2 = Extensions.TryParseEnum((int)buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanEgt4_D_Channels.Channel_2); // ID_13-CanSettings.CanEgt4_D_Channels.Channel_2;
-      Ajuste.CanConfig.CanEgt4_D_Channels.Channel_3 = Extensions.TryParseEnum((int)buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanEgt4_D_Channels.Channel_3); // ID_13-CanSettings.CanEgt4_D_Channels.Channel_3;
-      Ajuste.CanConfig.CanEgt4_D_Channels.Channel_4 = Extensions.TryParseEnum((int)buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanEgt4_D_Channels.Channel_4); // ID_13-CanSettings.CanEgt4_D_Channels.Channel_4;
+      Ajuste.CanConfig.CanEgt4_D_Channels.Channel_1 = Extensions.TryParseEnum(buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanEgt4_D_Channels.Channel_1); // ID_13-CanSettings.CanEgt4_D_Channels.Channel_1;
+      Ajuste.CanConfig.CanEgt4_D_Channels.Channel_2 = Extensions.TryParseEnum(buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanEgt4_D_Channels.Channel_2); // ID_13-CanSettings.CanEgt4_D_Channels.Channel_2;
+      Ajuste.CanConfig.CanEgt4_D_Channels.Channel_3 = Extensions.TryParseEnum(buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanEgt4_D_Channels.Channel_3); // ID_13-CanSettings.CanEgt4_D_Channels.Channel_3;
+      Ajuste.CanConfig.CanEgt4_D_Channels.Channel_4 = Extensions.TryParseEnum(buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanEgt4_D_Channels.Channel_4); // ID_13-CanSettings.CanEgt4_D_Channels.Channel_4;
 
     }
 
@@ -314,28 +314,28 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters {
       // This reads eight 16-bit channels from a 16-byte slice, in channel order.
       var bufferIdx = 0;
 
-      Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_1 = Extensions.TryParseEnum((int)buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_1); // ID_13-CanSettings.CanKeyPad_8_Channels.Channel_1;
-      Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_2 = Extensions.TryParseEnum((int)buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_2); // ID_13-CanSettings.CanKeyPad_8_Channels.Channel_2;
-      Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_3 = Extensions.TryParseEnum((int)buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_3); // ID_13-CanSettings.CanKeyPad_8_Channels.Channel_3;
-      Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_4 = Extensions.TryParseEnum((int)buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_4); // ID_13-CanSettings.CanKeyPad_8_Channels.Channel_4;
-      Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_5 = Extensions.TryParseEnum((int)buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_5); // ID_13-CanSettings.CanKeyPad_8_Channels.Channel_5;
-      Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_6 = Extensions.TryParseEnum((int)buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_6); // ID_13-CanSettings.CanKeyPad_8_Channels.Channel_6;
-      Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_7 = Extensions.TryParseEnum((int)buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_7); // ID_13-CanSettings.CanKeyPad_8_Channels.Channel_7;
-      Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_8 = Extensions.TryParseEnum((int)buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_8); // ID_13-CanSettings.CanKeyPad_8_Channels.Channel_8;
+      Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_1 = Extensions.TryParseEnum(buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_1); // ID_13-CanSettings.CanKeyPad_8_Channels.Channel_1;
+      Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_2 = Extensions.TryParseEnum(buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_2); // ID_13-CanSettings.CanKeyPad_8_Channels.Channel_2;
+      Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_3 = Extensions.TryParseEnum(buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_3); // ID_13-CanSettings.CanKeyPad_8_Channels.Channel_3;
+      Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_4 = Extensions.TryParseEnum(buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_4); // ID_13-CanSettings.CanKeyPad_8_Channels.Channel_4;
+      Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_5 = Extensions.TryParseEnum(buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_5); // ID_13-CanSettings.CanKeyPad_8_Channels.Channel_5;
+      Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_6 = Extensions.TryParseEnum(buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_6); // ID_13-CanSettings.CanKeyPad_8_Channels.Channel_6;
+      Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_7 = Extensions.TryParseEnum(buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_7); // ID_13-CanSettings.CanKeyPad_8_Channels.Channel_7;
+      Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_8 = Extensions.TryParseEnum(buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_8); // ID_13-CanSettings.CanKeyPad_8_Channels.Channel_8;
     }
 
     private void CanKeyPad_8M_Channels_SetData(ByteArray buffer) {
       // This reads eight 16-bit channels from a 16-byte slice, in channel order.
       var bufferIdx = 0;
 
-      Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_1 = Extensions.TryParseEnum((int)buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_1); // ID_13-CanSettings.CanKeyPad_8M_Channels.Channel_1;
-      Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_2 = Extensions.TryParseEnum((int)buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_2); // ID_13-CanSettings.CanKeyPad_8M_Channels.Channel_2;
-      Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_3 = Extensions.TryParseEnum((int)buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_3); // ID_13-CanSettings.CanKeyPad_8M_Channels.Channel_3;
-      Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_4 = Extensions.TryParseEnum((int)buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_4); // ID_13-CanSettings.CanKeyPad_8M_Channels.Channel_4;
-      Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_5 = Extensions.TryParseEnum((int)buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_5); // ID_13-CanSettings.CanKeyPad_8M_Channels.Channel_5;
-      Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_6 = Extensions.TryParseEnum((int)buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_6); // ID_13-CanSettings.CanKeyPad_8M_Channels.Channel_6;
-      Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_7 = Extensions.TryParseEnum((int)buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_7); // ID_13-CanSettings.CanKeyPad_8M_Channels.Channel_7;
-      Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_8 = Extensions.TryParseEnum((int)buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_8); // ID_13-CanSettings.CanKeyPad_8M_Channels.Channel_8;
+      Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_1 = Extensions.TryParseEnum(buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_1); // ID_13-CanSettings.CanKeyPad_8M_Channels.Channel_1;
+      Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_2 = Extensions.TryParseEnum(buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_2); // ID_13-CanSettings.CanKeyPad_8M_Channels.Channel_2;
+      Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_3 = Extensions.TryParseEnum(buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_3); // ID_13-CanSettings.CanKeyPad_8M_Channels.Channel_3;
+      Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_4 = Extensions.TryParseEnum(buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_4); // ID_13-CanSettings.CanKeyPad_8M_Channels.Channel_4;
+      Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_5 = Extensions.TryParseEnum(buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_5); // ID_13-CanSettings.CanKeyPad_8M_Channels.Channel_5;
+      Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_6 = Extensions.TryParseEnum(buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_6); // ID_13-CanSettings.CanKeyPad_8M_Channels.Channel_6;
+      Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_7 = Extensions.TryParseEnum(buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_7); // ID_13-CanSettings.CanKeyPad_8M_Channels.Channel_7;
+      Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_8 = Extensions.TryParseEnum(buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_8); // ID_13-CanSettings.CanKeyPad_8M_Channels.Channel_8;
     }
 
     private void CanKeyPad_5_Channels_SetData(ByteArray buffer) {
@@ -343,11 +343,11 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters {
       // in the block.
       var bufferIdx = 0;
 
-      Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_1 = Extensions.TryParseEnum((int)buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_1); // ID_13-CanSettings.CanKeyPad_5_Channels.Channel_1;
-      Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_2 = Extensions.TryParseEnum((int)buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_2); // ID_13-CanSettings.CanKeyPad_5_Channels.Channel_2;
-      Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_3 = Extensions.TryParseEnum((int)buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_3); // ID_13-CanSettings.CanKeyPad_5_Channels.Channel_3;
-      Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_4 = Extensions.TryParseEnum((int)buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_4); // ID_13-CanSettings.CanKeyPad_5_Channels.Channel_4;
-      Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_5 = Extensions.TryParseEnum((int)buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_5); // ID_13-CanSettings.CanKeyPad_5_Channels.Channel_5;
+      Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_1 = Extensions.TryParseEnum(buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_1); // ID_13-CanSettings.CanKeyPad_5_Channels.Channel_1;
+      Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_2 = Extensions.TryParseEnum(buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_2); // ID_13-CanSettings.CanKeyPad_5_Channels.Channel_2;
+      Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_3 = Extensions.TryParseEnum(buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_3); // ID_13-CanSettings.CanKeyPad_5_Channels.Channel_3;
+      Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_4 = Extensions.TryParseEnum(buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_4); // ID_13-CanSettings.CanKeyPad_5_Channels.Channel_4;
+      Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_5 = Extensions.TryParseEnum(buffer.ToUShort(ref bufferIdx), Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_5); // ID_13-CanSettings.CanKeyPad_5_Channels.Channel_5;
     }
 
     #endregion - CanSettings -

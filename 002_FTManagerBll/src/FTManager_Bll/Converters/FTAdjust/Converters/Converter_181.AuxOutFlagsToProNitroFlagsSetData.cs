@@ -296,18 +296,18 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters {
             // constants. Each ToShort call reads two bytes and advances i by 2.
             this.Ajuste.Config.AlertasFlags.ExcessRPM = buffer.ToShort(ref i);
             // The raw value is in tenths. For example, a raw 455 gives 45.5.
-            this.Ajuste.Config.AlertasFlags.InjectorOpenPrecent = (double)buffer.ToShort(ref i) * 0.1;
+            this.Ajuste.Config.AlertasFlags.InjectorOpenPrecent = buffer.ToShort(ref i) * 0.1;
             // The raw value is in thousandths. For example, a raw 1500 gives 1.5.
-            this.Ajuste.Config.AlertasFlags.MinOilPressRPM_Press = (double)buffer.ToShort(ref i) * 0.001;
+            this.Ajuste.Config.AlertasFlags.MinOilPressRPM_Press = buffer.ToShort(ref i) * 0.001;
             this.Ajuste.Config.AlertasFlags.MinOilPressRPM_RPM = buffer.ToShort(ref i);
-            this.Ajuste.Config.AlertasFlags.ExcessMapPress = (double)buffer.ToShort(ref i) * 0.001;
-            this.Ajuste.Config.AlertasFlags.HighOilPress = (double)buffer.ToShort(ref i) * 0.001;
-            this.Ajuste.Config.AlertasFlags.LowOilPress = (double)buffer.ToShort(ref i) * 0.001;
-            this.Ajuste.Config.AlertasFlags.LowFuelPress = (double)buffer.ToShort(ref i) * 0.001;
+            this.Ajuste.Config.AlertasFlags.ExcessMapPress = buffer.ToShort(ref i) * 0.001;
+            this.Ajuste.Config.AlertasFlags.HighOilPress = buffer.ToShort(ref i) * 0.001;
+            this.Ajuste.Config.AlertasFlags.LowOilPress = buffer.ToShort(ref i) * 0.001;
+            this.Ajuste.Config.AlertasFlags.LowFuelPress = buffer.ToShort(ref i) * 0.001;
             // Tenths are used here, so a raw 1050 gives 105.0.
-            this.Ajuste.Config.AlertasFlags.HighEngineTemp = (double)buffer.ToShort(ref i) * 0.1;
-            this.Ajuste.Config.AlertasFlags.DifFuelPress_Press = (double)buffer.ToShort(ref i) * 0.001;
-            this.Ajuste.Config.AlertasFlags.DifFuelPress_Error = (double)buffer.ToShort(ref i) * 0.001;
+            this.Ajuste.Config.AlertasFlags.HighEngineTemp = buffer.ToShort(ref i) * 0.1;
+            this.Ajuste.Config.AlertasFlags.DifFuelPress_Press = buffer.ToShort(ref i) * 0.001;
+            this.Ajuste.Config.AlertasFlags.DifFuelPress_Error = buffer.ToShort(ref i) * 0.001;
             // This value is scaled up instead of down, so a raw 120 gives 120000. The product is
             // computed as an int, so it does not overflow for any short input.
             this.Ajuste.Config.AlertasFlags.TurboOverspeed = buffer.ToShort(ref i) * 1000;

@@ -260,7 +260,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // The raw word is passed with the field's current value, and the returned value
                 // replaces it. The word is consumed whether or not the conversion succeeds, so the
                 // offset stays in step.
-                Ajuste.Config.FuelType = Extensions.TryParseEnum((int)buffer.ToShort(ref aux), Ajuste.Config.FuelType);
+                Ajuste.Config.FuelType = Extensions.TryParseEnum(buffer.ToShort(ref aux), Ajuste.Config.FuelType);
                 Ajuste.Config.ShiftAlertRPM = buffer.ToShort(ref aux);
 
                 // One signed word per entry of ShiftAlertRpmGear, with no scaling.
@@ -269,7 +269,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 Ajuste.Config.LambdaClosedLoop_RangeDivider = Convert.ToDouble(buffer.ToShort(ref aux));
                 Ajuste.Config.LambdaClosedLoop_TpsIdleTarget = Convert.ToDouble(buffer.ToShort(ref aux)) * 0.001;
                 // Same enum conversion as FuelType. One word is always consumed.
-                Ajuste.Config.TwoStepSensor = Extensions.TryParseEnum((int)buffer.ToShort(ref aux), Ajuste.Config.TwoStepSensor);
+                Ajuste.Config.TwoStepSensor = Extensions.TryParseEnum(buffer.ToShort(ref aux), Ajuste.Config.TwoStepSensor);
                 Ajuste.Config.TwoStepSensorValue = Convert.ToDouble(buffer.ToShort(ref aux));
                 ProNitroFlags_SetData(buffer.SubArrayFromRefIdx(ref aux, 2));
                 Ajuste.Config.ProNitroTpsOnAbove = Convert.ToDouble(buffer.ToShort(ref aux)) * 0.1;
@@ -399,7 +399,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 Ajuste.Config.RPMBasedOut_RPM_Value = Convert.ToDouble(buffer.ToShort(ref aux));
                 Ajuste.Config.WSTGT_Target_PreLaunch = Convert.ToDouble(buffer.ToShort(ref aux)) * 0.001;
                 // Same enum conversion. One word is always consumed.
-                Ajuste.Config.Accel_Filter_Level = Extensions.TryParseEnum((int)buffer.ToShort(ref aux), Ajuste.Config.Accel_Filter_Level);
+                Ajuste.Config.Accel_Filter_Level = Extensions.TryParseEnum(buffer.ToShort(ref aux), Ajuste.Config.Accel_Filter_Level);
                 Ajuste.Config.DiffCtrl_Speed_Max = Convert.ToDouble(buffer.ToShort(ref aux));
                 Ajuste.Config.LineLock_FREQ = Convert.ToDouble(buffer.ToShort(ref aux));
                 Ajuste.Config.CamSync_Teeth_Window = Convert.ToDouble(buffer.ToShort(ref aux));

@@ -38,12 +38,12 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // must change with it.
                 AutoGearBox_Timers_SetData(buffer.SubArrayFromRefIdx(ref idx, 248));
 
-                Ajuste.Config.ElecBlowOff_DeltaTPS_Neg = ((double)buffer.ToShort(ref idx) * 0.1);
-                Ajuste.Config.ElecBlowOff_DeltaTPS_Pos = ((double)buffer.ToShort(ref idx) * 0.1);
+                Ajuste.Config.ElecBlowOff_DeltaTPS_Neg = (buffer.ToShort(ref idx) * 0.1);
+                Ajuste.Config.ElecBlowOff_DeltaTPS_Pos = (buffer.ToShort(ref idx) * 0.1);
                 // This scale is 0.001, unlike the 0.1 used by the two TPS deltas above. A raw 1200
                 // gives 1.2.
-                Ajuste.Config.ElecBlowOff_MAP_ToAct = ((double)buffer.ToShort(ref idx) * 0.001);
-                Ajuste.Config.ElecBlowOff_Tmr = ((double)buffer.ToShort(ref idx) * 0.001);
+                Ajuste.Config.ElecBlowOff_MAP_ToAct = (buffer.ToShort(ref idx) * 0.001);
+                Ajuste.Config.ElecBlowOff_Tmr = (buffer.ToShort(ref idx) * 0.001);
 
                 Ajuste.Config.DialBoard_Blue = Convert.ToDouble(buffer.ToShort(ref idx));
                 Ajuste.Config.DialBoard_Red = Convert.ToDouble(buffer.ToShort(ref idx));

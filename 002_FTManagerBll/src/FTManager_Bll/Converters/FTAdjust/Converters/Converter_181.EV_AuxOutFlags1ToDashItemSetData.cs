@@ -365,7 +365,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // number.
             interfaceDashItem.ComponentType = ((int)buffer.ToUShort(ref idx)).TryParseEnum(interfaceDashItem.ComponentType);
             interfaceDashItem.DashItem = ((int)buffer.ToUShort(ref idx)).TryParseEnum(interfaceDashItem.DashItem);
-            int DashIndex = (int)buffer.ToShort(ref idx);
+            int DashIndex = buffer.ToShort(ref idx);
             interfaceDashItem.ExibMin = buffer.ToShort(ref idx);
             interfaceDashItem.ExibMax = buffer.ToShort(ref idx);
             interfaceDashItem.AlarmType = ((int)buffer.ToUShort(ref idx)).TryParseEnum(interfaceDashItem.AlarmType);

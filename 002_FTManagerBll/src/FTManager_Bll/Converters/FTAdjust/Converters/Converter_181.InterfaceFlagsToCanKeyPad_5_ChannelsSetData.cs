@@ -135,7 +135,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // This value is read straight from the parent buffer by offset rather than through
                 // a slice. It sits between the two 128-byte blocks and the 4-channel keypad, so
                 // its position depends on the lengths read before it.
-                this.Ajuste.CanConfig.CanOemVehicle = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.CAN.CanSettings.CanOemVehicleEnum>((int)buffer.ToUShort(ref refIdx), this.Ajuste.CanConfig.CanOemVehicle);
+                this.Ajuste.CanConfig.CanOemVehicle = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.CAN.CanSettings.CanOemVehicleEnum>(buffer.ToUShort(ref refIdx), this.Ajuste.CanConfig.CanOemVehicle);
                 this.CanKeyPad_4_Channels_SetData(buffer.SubArrayFromRefIdx(ref refIdx, 8));
                 this.CanKeyPad_5_Channels_SetData(buffer.SubArrayFromRefIdx(ref refIdx, 10));
                 this.CanKeyPad_8M_Channels_SetData(buffer.SubArrayFromRefIdx(ref refIdx, 16));
@@ -146,8 +146,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // These two baud rates are the last four bytes of the 380-byte layout. They are
                 // read from the parent buffer with the same running offset, after the fourth
                 // 4-channel thermocouple block.
-                this.Ajuste.CanConfig.CAN_A_EV_Baudrate = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.CAN.CanSettings.CanEvBaudrateEnum>((int)buffer.ToUShort(ref refIdx), this.Ajuste.CanConfig.CAN_A_EV_Baudrate);
-                this.Ajuste.CanConfig.CAN_B_EV_Baudrate = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.CAN.CanSettings.CanEvBaudrateEnum>((int)buffer.ToUShort(ref refIdx), this.Ajuste.CanConfig.CAN_B_EV_Baudrate);
+                this.Ajuste.CanConfig.CAN_A_EV_Baudrate = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.CAN.CanSettings.CanEvBaudrateEnum>(buffer.ToUShort(ref refIdx), this.Ajuste.CanConfig.CAN_A_EV_Baudrate);
+                this.Ajuste.CanConfig.CAN_B_EV_Baudrate = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.CAN.CanSettings.CanEvBaudrateEnum>(buffer.ToUShort(ref refIdx), this.Ajuste.CanConfig.CAN_B_EV_Baudrate);
             }
             catch (Exception ex)
             {
@@ -251,14 +251,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // channel order. Channel n starts at byte 2·(n−1).
             int byteIdx = 0;
 
-            this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_1 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>((int)buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_1);
-            this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_2 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>((int)buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_2);
-            this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_3 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>((int)buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_3);
-            this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_4 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>((int)buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_4);
-            this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_5 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>((int)buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_5);
-            this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_6 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>((int)buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_6);
-            this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_7 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>((int)buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_7);
-            this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_8 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>((int)buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_8);
+            this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_1 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>(buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_1);
+            this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_2 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>(buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_2);
+            this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_3 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>(buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_3);
+            this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_4 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>(buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_4);
+            this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_5 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>(buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_5);
+            this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_6 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>(buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_6);
+            this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_7 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>(buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_7);
+            this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_8 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>(buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_8);
         }
 
         private void CanEgt8_B_Channels_SetData(ByteArray buffer)
@@ -268,14 +268,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // own 16-byte slice and an offset starting at 0.
             int byteIdx = 0;
 
-            this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_1 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>((int)buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_1);
-            this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_2 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>((int)buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_2);
-            this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_3 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>((int)buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_3);
-            this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_4 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>((int)buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_4);
-            this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_5 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>((int)buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_5);
-            this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_6 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>((int)buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_6);
-            this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_7 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>((int)buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_7);
-            this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_8 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>((int)buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_8);
+            this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_1 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>(buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_1);
+            this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_2 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>(buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_2);
+            this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_3 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>(buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_3);
+            this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_4 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>(buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_4);
+            this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_5 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>(buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_5);
+            this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_6 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>(buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_6);
+            this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_7 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>(buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_7);
+            this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_8 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>(buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_8);
         }
 
         private void CanEgt4_A_Channels_SetData(ByteArray buffer)
@@ -284,40 +284,40 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // at byte 6.
             int byteIdx = 0;
 
-            this.Ajuste.CanConfig.CanEgt4_A_Channels.Channel_1 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>((int)buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanEgt4_A_Channels.Channel_1);
-            this.Ajuste.CanConfig.CanEgt4_A_Channels.Channel_2 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>((int)buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanEgt4_A_Channels.Channel_2);
-            this.Ajuste.CanConfig.CanEgt4_A_Channels.Channel_3 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>((int)buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanEgt4_A_Channels.Channel_3);
-            this.Ajuste.CanConfig.CanEgt4_A_Channels.Channel_4 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>((int)buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanEgt4_A_Channels.Channel_4);
+            this.Ajuste.CanConfig.CanEgt4_A_Channels.Channel_1 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>(buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanEgt4_A_Channels.Channel_1);
+            this.Ajuste.CanConfig.CanEgt4_A_Channels.Channel_2 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>(buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanEgt4_A_Channels.Channel_2);
+            this.Ajuste.CanConfig.CanEgt4_A_Channels.Channel_3 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>(buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanEgt4_A_Channels.Channel_3);
+            this.Ajuste.CanConfig.CanEgt4_A_Channels.Channel_4 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>(buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanEgt4_A_Channels.Channel_4);
         }
 
         private void CanEgt4_B_Channels_SetData(ByteArray buffer)
         {
             int byteIdx = 0;
 
-            this.Ajuste.CanConfig.CanEgt4_B_Channels.Channel_1 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>((int)buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanEgt4_B_Channels.Channel_1);
-            this.Ajuste.CanConfig.CanEgt4_B_Channels.Channel_2 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>((int)buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanEgt4_B_Channels.Channel_2);
-            this.Ajuste.CanConfig.CanEgt4_B_Channels.Channel_3 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>((int)buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanEgt4_B_Channels.Channel_3);
-            this.Ajuste.CanConfig.CanEgt4_B_Channels.Channel_4 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>((int)buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanEgt4_B_Channels.Channel_4);
+            this.Ajuste.CanConfig.CanEgt4_B_Channels.Channel_1 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>(buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanEgt4_B_Channels.Channel_1);
+            this.Ajuste.CanConfig.CanEgt4_B_Channels.Channel_2 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>(buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanEgt4_B_Channels.Channel_2);
+            this.Ajuste.CanConfig.CanEgt4_B_Channels.Channel_3 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>(buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanEgt4_B_Channels.Channel_3);
+            this.Ajuste.CanConfig.CanEgt4_B_Channels.Channel_4 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>(buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanEgt4_B_Channels.Channel_4);
         }
 
         private void CanEgt4_C_Channels_SetData(ByteArray buffer)
         {
             int byteIdx = 0;
 
-            this.Ajuste.CanConfig.CanEgt4_C_Channels.Channel_1 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>((int)buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanEgt4_C_Channels.Channel_1);
-            this.Ajuste.CanConfig.CanEgt4_C_Channels.Channel_2 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>((int)buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanEgt4_C_Channels.Channel_2);
-            this.Ajuste.CanConfig.CanEgt4_C_Channels.Channel_3 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>((int)buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanEgt4_C_Channels.Channel_3);
-            this.Ajuste.CanConfig.CanEgt4_C_Channels.Channel_4 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>((int)buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanEgt4_C_Channels.Channel_4);
+            this.Ajuste.CanConfig.CanEgt4_C_Channels.Channel_1 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>(buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanEgt4_C_Channels.Channel_1);
+            this.Ajuste.CanConfig.CanEgt4_C_Channels.Channel_2 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>(buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanEgt4_C_Channels.Channel_2);
+            this.Ajuste.CanConfig.CanEgt4_C_Channels.Channel_3 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>(buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanEgt4_C_Channels.Channel_3);
+            this.Ajuste.CanConfig.CanEgt4_C_Channels.Channel_4 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>(buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanEgt4_C_Channels.Channel_4);
         }
 
         private void CanEgt4_D_Channels_SetData(ByteArray buffer)
         {
             int byteIdx = 0;
 
-            this.Ajuste.CanConfig.CanEgt4_D_Channels.Channel_1 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>((int)buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanEgt4_D_Channels.Channel_1);
-            this.Ajuste.CanConfig.CanEgt4_D_Channels.Channel_2 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>((int)buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanEgt4_D_Channels.Channel_2);
-            this.Ajuste.CanConfig.CanEgt4_D_Channels.Channel_3 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>((int)buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanEgt4_D_Channels.Channel_3);
-            this.Ajuste.CanConfig.CanEgt4_D_Channels.Channel_4 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>((int)buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanEgt4_D_Channels.Channel_4);
+            this.Ajuste.CanConfig.CanEgt4_D_Channels.Channel_1 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>(buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanEgt4_D_Channels.Channel_1);
+            this.Ajuste.CanConfig.CanEgt4_D_Channels.Channel_2 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>(buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanEgt4_D_Channels.Channel_2);
+            this.Ajuste.CanConfig.CanEgt4_D_Channels.Channel_3 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>(buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanEgt4_D_Channels.Channel_3);
+            this.Ajuste.CanConfig.CanEgt4_D_Channels.Channel_4 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>(buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanEgt4_D_Channels.Channel_4);
         }
 
         private void CanKeyPad_8_Channels_SetData(ByteArray buffer)
@@ -327,14 +327,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // order.
             int byteIdx = 0;
 
-            this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_1 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>((int)buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_1);
-            this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_2 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>((int)buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_2);
-            this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_3 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>((int)buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_3);
-            this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_4 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>((int)buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_4);
-            this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_5 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>((int)buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_5);
-            this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_6 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>((int)buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_6);
-            this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_7 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>((int)buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_7);
-            this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_8 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>((int)buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_8);
+            this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_1 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>(buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_1);
+            this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_2 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>(buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_2);
+            this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_3 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>(buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_3);
+            this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_4 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>(buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_4);
+            this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_5 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>(buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_5);
+            this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_6 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>(buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_6);
+            this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_7 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>(buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_7);
+            this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_8 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>(buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_8);
         }
 
         private void CanKeyPad_8M_Channels_SetData(ByteArray buffer)
@@ -343,14 +343,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // keypad. Only its position in the block differs, at offset 328.
             int byteIdx = 0;
 
-            this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_1 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>((int)buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_1);
-            this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_2 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>((int)buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_2);
-            this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_3 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>((int)buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_3);
-            this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_4 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>((int)buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_4);
-            this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_5 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>((int)buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_5);
-            this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_6 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>((int)buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_6);
-            this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_7 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>((int)buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_7);
-            this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_8 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>((int)buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_8);
+            this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_1 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>(buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_1);
+            this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_2 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>(buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_2);
+            this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_3 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>(buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_3);
+            this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_4 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>(buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_4);
+            this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_5 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>(buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_5);
+            this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_6 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>(buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_6);
+            this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_7 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>(buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_7);
+            this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_8 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>(buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_8);
         }
 
         private void CanKeyPad_5_Channels_SetData(ByteArray buffer)
@@ -360,11 +360,11 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // 5 starts at byte 8.
             int byteIdx = 0;
 
-            this.Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_1 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>((int)buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_1);
-            this.Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_2 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>((int)buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_2);
-            this.Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_3 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>((int)buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_3);
-            this.Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_4 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>((int)buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_4);
-            this.Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_5 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>((int)buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_5);
+            this.Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_1 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>(buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_1);
+            this.Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_2 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>(buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_2);
+            this.Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_3 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>(buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_3);
+            this.Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_4 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>(buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_4);
+            this.Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_5 = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>(buffer.ToUShort(ref byteIdx), this.Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_5);
         }
 
         #endregion

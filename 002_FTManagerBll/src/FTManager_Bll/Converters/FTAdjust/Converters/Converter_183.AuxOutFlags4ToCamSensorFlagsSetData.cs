@@ -150,14 +150,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             mechFuelStage.RPM_Hi = buffer.ToShort(ref buffIdx);
             // Casting to double before scaling keeps the fraction; the short is signed, so a
             // negative raw value gives a negative angle or time.
-            mechFuelStage.Ign_On = (double)buffer.ToShort(ref buffIdx) * 0.01;
-            mechFuelStage.Ign_Off = (double)buffer.ToShort(ref buffIdx) * 0.01;
-            mechFuelStage.T1_On = (double)buffer.ToShort(ref buffIdx) * 0.01;
-            mechFuelStage.T1_Off = (double)buffer.ToShort(ref buffIdx) * 0.01;
-            mechFuelStage.T2_On = (double)buffer.ToShort(ref buffIdx) * 0.01;
-            mechFuelStage.T2_Off = (double)buffer.ToShort(ref buffIdx) * 0.01;
-            mechFuelStage.T3_On = (double)buffer.ToShort(ref buffIdx) * 0.01;
-            mechFuelStage.T3_Off = (double)buffer.ToShort(ref buffIdx) * 0.01;
+            mechFuelStage.Ign_On = buffer.ToShort(ref buffIdx) * 0.01;
+            mechFuelStage.Ign_Off = buffer.ToShort(ref buffIdx) * 0.01;
+            mechFuelStage.T1_On = buffer.ToShort(ref buffIdx) * 0.01;
+            mechFuelStage.T1_Off = buffer.ToShort(ref buffIdx) * 0.01;
+            mechFuelStage.T2_On = buffer.ToShort(ref buffIdx) * 0.01;
+            mechFuelStage.T2_Off = buffer.ToShort(ref buffIdx) * 0.01;
+            mechFuelStage.T3_On = buffer.ToShort(ref buffIdx) * 0.01;
+            mechFuelStage.T3_Off = buffer.ToShort(ref buffIdx) * 0.01;
         }
 
         private void MechFuelStageFlags_SetData(MechFuelStageFlagsType mechFuelStageFlags, ByteArray buffer)
@@ -184,9 +184,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             vvti.Duty_Min = Convert.ToDouble(buffer.ToShort(ref buffIdx)) * 0.1;
             vvti.Duty_Max = Convert.ToDouble(buffer.ToShort(ref buffIdx)) * 0.1;
             vvti.Duty_Base = Convert.ToDouble(buffer.ToShort(ref buffIdx)) * 0.1;
-            vvti.P_Gain = (double)buffer.ToShort(ref buffIdx) * 0.001;
-            vvti.I_Gain = (double)buffer.ToShort(ref buffIdx) * 0.001;
-            vvti.D_Gain = (double)buffer.ToShort(ref buffIdx) * 0.001;
+            vvti.P_Gain = buffer.ToShort(ref buffIdx) * 0.001;
+            vvti.I_Gain = buffer.ToShort(ref buffIdx) * 0.001;
+            vvti.D_Gain = buffer.ToShort(ref buffIdx) * 0.001;
         }
 
         private void VVTIFlags_SetData(VVTIFlagsType vvtiFlags, ByteArray buffer)

@@ -34,7 +34,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bitArray2.CopyTo(bytes, 0);
             // The current property value is passed to TryParseEnum as the second argument. This
             // applies to every enum field decoded in this class.
-            Ajuste.Config.AuxOutFlags7.Nitro1_Mode = (FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlagsType.BOOST_NITRO_ModeEnum)((int)bytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.Nitro1_Mode);
+            Ajuste.Config.AuxOutFlags7.Nitro1_Mode = ((int)bytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.Nitro1_Mode);
             Ajuste.Config.AuxOutFlags7.FuelFlow_ReturnA_NotCalc = bitArray[4];
             Ajuste.Config.AuxOutFlags7.FuelFlow_ReturnB_NotCalc = bitArray[5];
             Ajuste.Config.AuxOutFlags7.Bracket_PreStagingOut_EN = bitArray[6];
@@ -43,12 +43,12 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // enum. The result is 0 or 1.
             System.Collections.BitArray bitArray3 = new System.Collections.BitArray(new bool[] { bitArray.Get(7) });
             bitArray3.CopyTo(bytes2, 0);
-            Ajuste.Config.AuxOutFlags7.Bracket_PreStagingOut_Mode = (FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags7Type.PreStagingOut_ModeEnum)((int)bytes2[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.Bracket_PreStagingOut_Mode);
+            Ajuste.Config.AuxOutFlags7.Bracket_PreStagingOut_Mode = ((int)bytes2[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.Bracket_PreStagingOut_Mode);
             byte[] bytes3 = new byte[1];
             // This is a 3-bit field with bit 10 as its low bit. Bits 10 and 8 set gives 1 + 4 = 5.
             System.Collections.BitArray bitArray4 = new System.Collections.BitArray(new bool[] { bitArray.Get(10), bitArray.Get(9), bitArray.Get(8) });
             bitArray4.CopyTo(bytes3, 0);
-            Ajuste.Config.AuxOutFlags7.Bracket_PreStagingOut_EnableMode = (FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags7Type.PreStagingOut_EnableModeEnum)((int)bytes3[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.Bracket_PreStagingOut_EnableMode);
+            Ajuste.Config.AuxOutFlags7.Bracket_PreStagingOut_EnableMode = ((int)bytes3[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.Bracket_PreStagingOut_EnableMode);
             Ajuste.Config.AuxOutFlags7.Bracket_PreStagingButton_Inv = bitArray[11];
             Ajuste.Config.AuxOutFlags7.DialBoard_EN = bitArray[12];
             Ajuste.Config.AuxOutFlags7.ThrottleStop_TimerRunMode = bitArray[13];
@@ -65,7 +65,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             byte[] bytes4 = new byte[1];
             System.Collections.BitArray bitArray5 = new System.Collections.BitArray(new bool[] { bitArray.Get(24) });
             bitArray5.CopyTo(bytes4, 0);
-            Ajuste.Config.AuxOutFlags7.GearDetect_SpdSrc = (FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags7Type.GearDetect_SpdScrEnum)((int)bytes4[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.GearDetect_SpdSrc);
+            Ajuste.Config.AuxOutFlags7.GearDetect_SpdSrc = ((int)bytes4[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.GearDetect_SpdSrc);
             Ajuste.Config.AuxOutFlags7.AuxOutPwm_LaunchOk_EN = bitArray[25];
             Ajuste.Config.AuxOutFlags7.AutoGearBox_InterGears_EN = bitArray[26];
             Ajuste.Config.AuxOutFlags7.GCM_Interlock_EN = bitArray[27];
@@ -78,11 +78,11 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // gives 1, and bit 32 set alone gives 2.
             System.Collections.BitArray bitArray6 = new System.Collections.BitArray(new bool[] { bitArray.Get(33), bitArray.Get(32) });
             bitArray6.CopyTo(bytes5, 0);
-            Ajuste.Config.AuxOutFlags7.Lockup_ON_EnableMode = (FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags7Type.Lockup_EnableModeEnum)((int)bytes5[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.Lockup_ON_EnableMode);
+            Ajuste.Config.AuxOutFlags7.Lockup_ON_EnableMode = ((int)bytes5[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.Lockup_ON_EnableMode);
             byte[] bytes6 = new byte[1];
             System.Collections.BitArray bitArray7 = new System.Collections.BitArray(new bool[] { bitArray.Get(35), bitArray.Get(34) });
             bitArray7.CopyTo(bytes6, 0);
-            Ajuste.Config.AuxOutFlags7.Lockup_OFF_EnableMode = (FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags7Type.Lockup_EnableModeEnum)((int)bytes6[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.Lockup_OFF_EnableMode);
+            Ajuste.Config.AuxOutFlags7.Lockup_OFF_EnableMode = ((int)bytes6[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.Lockup_OFF_EnableMode);
             Ajuste.Config.AuxOutFlags7.StarterBtn_On_Inv = bitArray[36];
             Ajuste.Config.AuxOutFlags7.StarterBtn_Off_Inv = bitArray[37];
             Ajuste.Config.AuxOutFlags7.IgnitionByEvent_EN = bitArray[38];
@@ -96,7 +96,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bitArray8.CopyTo(bytes7, 0);
             // The enum type comes from IdleFlagsType, even though the value is stored in
             // AuxOutFlags7.
-            Ajuste.Config.AuxOutFlags7.StepMotorModel = (FTManager_Bll.FTAdjust.Configuration.FlagsType.IdleFlagsType.StepMotorModelEnum)((int)bytes7[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.StepMotorModel);
+            Ajuste.Config.AuxOutFlags7.StepMotorModel = ((int)bytes7[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.StepMotorModel);
             Ajuste.Config.AuxOutFlags7.DataLoggerStartTPS_EN = bitArray[46];
             Ajuste.Config.AuxOutFlags7.MAF_InputInvert = bitArray[47];
             Ajuste.Config.AuxOutFlags7.PWC_ForwardDelay_EN = bitArray[48];
@@ -108,22 +108,22 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             byte[] bytes8 = new byte[1];
             System.Collections.BitArray bitArray9 = new System.Collections.BitArray(new bool[] { bitArray.Get(55), bitArray.Get(54) });
             bitArray9.CopyTo(bytes8, 0);
-            Ajuste.Config.AuxOutFlags7.vehicleMode = (FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags7Type.VehicleModeEnum)((int)bytes8[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.vehicleMode);
+            Ajuste.Config.AuxOutFlags7.vehicleMode = ((int)bytes8[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.vehicleMode);
             Ajuste.Config.AuxOutFlags7.LaunchCtrl_EN = bitArray[56];
             byte[] bytes9 = new byte[1];
             System.Collections.BitArray bitArray10 = new System.Collections.BitArray(new bool[] { bitArray.Get(59), bitArray.Get(58), bitArray.Get(57) });
             bitArray10.CopyTo(bytes9, 0);
             // The enum type comes from AuxOutFlags5Type, even though the value is stored in
             // AuxOutFlags7.
-            Ajuste.Config.AuxOutFlags7.Eletro2_Source = (FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags5Type.EletroTempSourceEnum)((int)bytes9[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.Eletro2_Source);
+            Ajuste.Config.AuxOutFlags7.Eletro2_Source = ((int)bytes9[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.Eletro2_Source);
             byte[] bytes10 = new byte[1];
             System.Collections.BitArray bitArray11 = new System.Collections.BitArray(new bool[] { bitArray.Get(61), bitArray.Get(60) });
             bitArray11.CopyTo(bytes10, 0);
-            Ajuste.Config.AuxOutFlags7.Ac_RPM_Source = (FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags7Type.Ac_RPM_SourceEnum)((int)bytes10[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.Ac_RPM_Source);
+            Ajuste.Config.AuxOutFlags7.Ac_RPM_Source = ((int)bytes10[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.Ac_RPM_Source);
             byte[] bytes11 = new byte[1];
             System.Collections.BitArray bitArray12 = new System.Collections.BitArray(new bool[] { bitArray.Get(63), bitArray.Get(62) });
             bitArray12.CopyTo(bytes11, 0);
-            Ajuste.Config.AuxOutFlags7.TimeBasedOut_RPM_Source = (FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags7Type.TimeBasedOut_RPM_SourceEnum)((int)bytes11[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.TimeBasedOut_RPM_Source);
+            Ajuste.Config.AuxOutFlags7.TimeBasedOut_RPM_Source = ((int)bytes11[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.TimeBasedOut_RPM_Source);
         }
 
         /// <summary>
@@ -146,7 +146,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // This is a 2-bit field with bit 4 as its low bit, giving values 0 to 3.
             System.Collections.BitArray bitArray2 = new System.Collections.BitArray(new bool[] { bitArray.Get(4), bitArray.Get(3) });
             bitArray2.CopyTo(bytes, 0);
-            Ajuste.Config.AuxOutFlags8.ThreeStepInputMode = (FTManager_Bll.FTAdjust.Configuration.FlagsType.LaunchControlFlagsType.ThreeInputModeEnum)((int)bytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags8.ThreeStepInputMode);
+            Ajuste.Config.AuxOutFlags8.ThreeStepInputMode = ((int)bytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags8.ThreeStepInputMode);
             Ajuste.Config.AuxOutFlags8.Jsk_Act_Neutral_DuringTwostep_EN = bitArray[5];
             Ajuste.Config.AuxOutFlags8.ElecBlowOffCtrl_En = bitArray[6];
             Ajuste.Config.AuxOutFlags8.ElecBlowOffCtrl_Out_Inv = bitArray[7];
@@ -158,7 +158,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             byte[] bytes2 = new byte[1];
             System.Collections.BitArray bitArray3 = new System.Collections.BitArray(new bool[] { bitArray.Get(14), bitArray.Get(13) });
             bitArray3.CopyTo(bytes2, 0);
-            Ajuste.Config.AuxOutFlags8.MainRelayMode = (FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags8Type.MainRelayEnum)((int)bytes2[0]).TryParseEnum(Ajuste.Config.AuxOutFlags8.MainRelayMode);
+            Ajuste.Config.AuxOutFlags8.MainRelayMode = ((int)bytes2[0]).TryParseEnum(Ajuste.Config.AuxOutFlags8.MainRelayMode);
             Ajuste.Config.AuxOutFlags8.MainRelay_Out_Inv = bitArray[15];
             Ajuste.Config.AuxOutFlags8.MainRelay_TurnOffEngineStop = bitArray[16];
             Ajuste.Config.AuxOutFlags8.MainRelay_En = bitArray[17];
@@ -168,11 +168,11 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // next one at bits 22 to 24. Moving either range shifts the other.
             System.Collections.BitArray bitArray4 = new System.Collections.BitArray(new bool[] { bitArray.Get(21), bitArray.Get(20), bitArray.Get(19) });
             bitArray4.CopyTo(bytes3, 0);
-            Ajuste.Config.AuxOutFlags8.WMI_FunctionEn = (FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags8Type.WMI_FuncEn_Enum)((int)bytes3[0]).TryParseEnum(Ajuste.Config.AuxOutFlags8.WMI_FunctionEn);
+            Ajuste.Config.AuxOutFlags8.WMI_FunctionEn = ((int)bytes3[0]).TryParseEnum(Ajuste.Config.AuxOutFlags8.WMI_FunctionEn);
             byte[] bytes4 = new byte[1];
             System.Collections.BitArray bitArray5 = new System.Collections.BitArray(new bool[] { bitArray.Get(24), bitArray.Get(23), bitArray.Get(22) });
             bitArray5.CopyTo(bytes4, 0);
-            Ajuste.Config.AuxOutFlags8.WMI_ModeCtrl = (FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags8Type.WMI_Mode_Enum)((int)bytes4[0]).TryParseEnum(Ajuste.Config.AuxOutFlags8.WMI_ModeCtrl);
+            Ajuste.Config.AuxOutFlags8.WMI_ModeCtrl = ((int)bytes4[0]).TryParseEnum(Ajuste.Config.AuxOutFlags8.WMI_ModeCtrl);
             Ajuste.Config.AuxOutFlags8.WMI_AirTempMinProt_En = bitArray[25];
             Ajuste.Config.AuxOutFlags8.WMI_EngineTempMinProt_En = bitArray[26];
             Ajuste.Config.AuxOutFlags8.WMI_EgtTempMinProt_En = bitArray[27];
@@ -191,11 +191,11 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // Bits 39 to 41 form a value from 0 to 7. Bit 41 is the low bit.
             System.Collections.BitArray bitArray6 = new System.Collections.BitArray(new bool[] { bitArray.Get(41), bitArray.Get(40), bitArray.Get(39) });
             bitArray6.CopyTo(bytes5, 0);
-            Ajuste.Config.AuxOutFlags8.Blip_InputMode = (FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags8Type.Blip_Mode_Enum)((int)bytes5[0]).TryParseEnum(Ajuste.Config.AuxOutFlags8.Blip_InputMode);
+            Ajuste.Config.AuxOutFlags8.Blip_InputMode = ((int)bytes5[0]).TryParseEnum(Ajuste.Config.AuxOutFlags8.Blip_InputMode);
             byte[] bytes6 = new byte[1];
             System.Collections.BitArray bitArray7 = new System.Collections.BitArray(new bool[] { bitArray.Get(43), bitArray.Get(42) });
             bitArray7.CopyTo(bytes6, 0);
-            Ajuste.Config.AuxOutFlags8.TCU_TorqueMode = (FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags8Type.TCU_TorqueMode_Enum)((int)bytes6[0]).TryParseEnum(Ajuste.Config.AuxOutFlags8.TCU_TorqueMode);
+            Ajuste.Config.AuxOutFlags8.TCU_TorqueMode = ((int)bytes6[0]).TryParseEnum(Ajuste.Config.AuxOutFlags8.TCU_TorqueMode);
             Ajuste.Config.AuxOutFlags8.TCU_SimulateSpeed = bitArray[44];
             Ajuste.Config.AuxOutFlags8.FuelPressRefComp_EN = bitArray[45];
             Ajuste.Config.AuxOutFlags8.FuelPressRefCompMode = bitArray[46];
@@ -267,11 +267,11 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // one lists its highest index first.
             System.Collections.BitArray bitArray2 = new System.Collections.BitArray(new bool[] { bitArray.Get(4), bitArray.Get(3), bitArray.Get(2), bitArray.Get(1) });
             bitArray2.CopyTo(bytes, 0);
-            Ajuste.Config.EGateCtrl_Flags.Mode = (FTManager_Bll.FTAdjust.Configuration.FlagsType.EGateFlagsType.EgateCtrlModeEnum)((int)bytes[0]).TryParseEnum(Ajuste.Config.EGateCtrl_Flags.Mode);
+            Ajuste.Config.EGateCtrl_Flags.Mode = ((int)bytes[0]).TryParseEnum(Ajuste.Config.EGateCtrl_Flags.Mode);
             byte[] bytes2 = new byte[1];
             System.Collections.BitArray bitArray3 = new System.Collections.BitArray(new bool[] { bitArray.Get(8), bitArray.Get(7), bitArray.Get(6), bitArray.Get(5) });
             bitArray3.CopyTo(bytes2, 0);
-            Ajuste.Config.EGateCtrl_Flags.OperationType = (FTManager_Bll.FTAdjust.Configuration.FlagsType.EGateFlagsType.EgateCtrlOperationType)((int)bytes2[0]).TryParseEnum(Ajuste.Config.EGateCtrl_Flags.OperationType);
+            Ajuste.Config.EGateCtrl_Flags.OperationType = ((int)bytes2[0]).TryParseEnum(Ajuste.Config.EGateCtrl_Flags.OperationType);
             Ajuste.Config.EGateCtrl_Flags.BoostPlus_En = bitArray.Get(9);
             Ajuste.Config.EGateCtrl_Flags.BoostPlus_BtnAct_12V = bitArray.Get(10);
             byte[] bytes3 = new byte[1];
@@ -288,7 +288,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             byte[] bytes4 = new byte[1];
             System.Collections.BitArray bitArray5 = new System.Collections.BitArray(new bool[] { bitArray.Get(21), bitArray.Get(20) });
             bitArray5.CopyTo(bytes4, 0);
-            Ajuste.Config.EGateCtrl_Flags.IdlePos_Mode = (FTManager_Bll.FTAdjust.Configuration.FlagsType.EGateFlagsType.EgateIdlePosMode)((int)bytes4[0]).TryParseEnum(Ajuste.Config.EGateCtrl_Flags.IdlePos_Mode);
+            Ajuste.Config.EGateCtrl_Flags.IdlePos_Mode = ((int)bytes4[0]).TryParseEnum(Ajuste.Config.EGateCtrl_Flags.IdlePos_Mode);
             Ajuste.Config.EGateCtrl_Flags.Map_PosCtrl = bitArray.Get(22);
             Ajuste.Config.EGateCtrl_Flags.EGate1_Calibrated = bitArray.Get(23);
             Ajuste.Config.EGateCtrl_Flags.EGate2_Calibrated = bitArray.Get(24);
@@ -315,8 +315,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 FTManager_Bll.FTAdjust.Functions.MAFSetupItem item = new FTManager_Bll.FTAdjust.Functions.MAFSetupItem();
                 item.Input_Hz = buffer.ToUShort(ref offset);
                 // The raw value is in tenths. For example, 1234 becomes 123.4.
-                item.Input_Airflow = (double)buffer.ToUShort(ref offset) * 0.1;
-                item.Output_Airflow = (double)buffer.ToUShort(ref offset) * 0.1;
+                item.Input_Airflow = buffer.ToUShort(ref offset) * 0.1;
+                item.Output_Airflow = buffer.ToUShort(ref offset) * 0.1;
                 // The filter is stored unscaled, with a range of 0 to 65535.
                 item.Filter = Convert.ToInt32(buffer.ToUShort(ref offset));
                 // The entry is keyed by its position, so key i matches record i in the buffer.
@@ -353,26 +353,26 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             {
                 FTManager_Bll.FTAdjust.Functions.AutoGearBox_Pwm_TableItem item = new FTManager_Bll.FTAdjust.Functions.AutoGearBox_Pwm_TableItem();
                 // Duties are in tenths. For example, a raw value of 455 becomes 45.5.
-                item.PWM_HOLD_SolA = (double)buffer.ToUShort(ref offset) * 0.1;
-                item.PWM_SolA = (double)buffer.ToUShort(ref offset) * 0.1;
-                item.PWM_HOLD_SolB = (double)buffer.ToUShort(ref offset) * 0.1;
-                item.PWM_SolB = (double)buffer.ToUShort(ref offset) * 0.1;
-                item.PWM_HOLD_SolC = (double)buffer.ToUShort(ref offset) * 0.1;
-                item.PWM_SolC = (double)buffer.ToUShort(ref offset) * 0.1;
-                item.PWM_HOLD_SolD = (double)buffer.ToUShort(ref offset) * 0.1;
-                item.PWM_SolD = (double)buffer.ToUShort(ref offset) * 0.1;
-                item.PWM_HOLD_SolE = (double)buffer.ToUShort(ref offset) * 0.1;
-                item.PWM_SolE = (double)buffer.ToUShort(ref offset) * 0.1;
-                item.PWM_HOLD_SolF = (double)buffer.ToUShort(ref offset) * 0.1;
-                item.PWM_SolF = (double)buffer.ToUShort(ref offset) * 0.1;
-                item.PWM_HOLD_SolG = (double)buffer.ToUShort(ref offset) * 0.1;
-                item.PWM_SolG = (double)buffer.ToUShort(ref offset) * 0.1;
-                item.PWM_HOLD_SolH = (double)buffer.ToUShort(ref offset) * 0.1;
-                item.PWM_SolH = (double)buffer.ToUShort(ref offset) * 0.1;
-                item.PWM_HOLD_SolLP = (double)buffer.ToUShort(ref offset) * 0.1;
-                item.PWM_SolLP = (double)buffer.ToUShort(ref offset) * 0.1;
-                item.PWM_HOLD_SolACC = (double)buffer.ToUShort(ref offset) * 0.1;
-                item.PWM_SolACC = (double)buffer.ToUShort(ref offset) * 0.1;
+                item.PWM_HOLD_SolA = buffer.ToUShort(ref offset) * 0.1;
+                item.PWM_SolA = buffer.ToUShort(ref offset) * 0.1;
+                item.PWM_HOLD_SolB = buffer.ToUShort(ref offset) * 0.1;
+                item.PWM_SolB = buffer.ToUShort(ref offset) * 0.1;
+                item.PWM_HOLD_SolC = buffer.ToUShort(ref offset) * 0.1;
+                item.PWM_SolC = buffer.ToUShort(ref offset) * 0.1;
+                item.PWM_HOLD_SolD = buffer.ToUShort(ref offset) * 0.1;
+                item.PWM_SolD = buffer.ToUShort(ref offset) * 0.1;
+                item.PWM_HOLD_SolE = buffer.ToUShort(ref offset) * 0.1;
+                item.PWM_SolE = buffer.ToUShort(ref offset) * 0.1;
+                item.PWM_HOLD_SolF = buffer.ToUShort(ref offset) * 0.1;
+                item.PWM_SolF = buffer.ToUShort(ref offset) * 0.1;
+                item.PWM_HOLD_SolG = buffer.ToUShort(ref offset) * 0.1;
+                item.PWM_SolG = buffer.ToUShort(ref offset) * 0.1;
+                item.PWM_HOLD_SolH = buffer.ToUShort(ref offset) * 0.1;
+                item.PWM_SolH = buffer.ToUShort(ref offset) * 0.1;
+                item.PWM_HOLD_SolLP = buffer.ToUShort(ref offset) * 0.1;
+                item.PWM_SolLP = buffer.ToUShort(ref offset) * 0.1;
+                item.PWM_HOLD_SolACC = buffer.ToUShort(ref offset) * 0.1;
+                item.PWM_SolACC = buffer.ToUShort(ref offset) * 0.1;
                 // The row index is used as the key, so the row order in the buffer is the table
                 // order.
                 Ajuste.Config.AutoGearBox_Pwm_Table.Table.Add(i, item);

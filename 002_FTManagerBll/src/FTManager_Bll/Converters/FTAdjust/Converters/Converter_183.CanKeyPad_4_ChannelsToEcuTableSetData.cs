@@ -27,10 +27,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // to channel 4.
             int aux = 0;
 
-            Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_1 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref aux)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_1);
-            Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_2 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref aux)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_2);
-            Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_3 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref aux)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_3);
-            Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_4 = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref aux)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_4);
+            Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_1 = ((int)buffer.ToUShort(ref aux)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_1);
+            Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_2 = ((int)buffer.ToUShort(ref aux)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_2);
+            Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_3 = ((int)buffer.ToUShort(ref aux)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_3);
+            Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_4 = ((int)buffer.ToUShort(ref aux)).TryParseEnum(Ajuste.CanConfig.CanKeyPad_4_Channels.Channel_4);
         }
 
         /// <summary>
@@ -86,7 +86,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 int aux = 0;
                 DataloggerFlags_SetData(buffer.SubArrayFromRefIdx(ref aux, 2));
                 Ajuste.Datalogger.RPM_Start = buffer.ToUShort(ref aux);
-                Ajuste.Datalogger.SampleRate = (DataloggerSettings.SampleRateEnum)((int)buffer.ToUShort(ref aux)).TryParseEnum(Ajuste.Datalogger.SampleRate);
+                Ajuste.Datalogger.SampleRate = ((int)buffer.ToUShort(ref aux)).TryParseEnum(Ajuste.Datalogger.SampleRate);
                 Ajuste.Datalogger.Speed_Start = buffer.ToUShort(ref aux);
                 // Stored in units of 0.01, so a raw 250 becomes 2.5.
                 Ajuste.Datalogger.TimeOut_Finish = (buffer.ToUShort(ref aux) * 0.01);
@@ -99,7 +99,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 for (int idxChannel = 0; idxChannel < Ajuste.Datalogger.ChannelCount; idxChannel++)
                 {
                     DataloggerChannelItem item = new DataloggerChannelItem();
-                    item.ChannelID = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref aux)).TryParseEnum(item.ChannelID);
+                    item.ChannelID = ((int)buffer.ToUShort(ref aux)).TryParseEnum(item.ChannelID);
                     item.ChannelDivClock = buffer.ToUShort(ref aux);
                     Ajuste.Datalogger.Channels.Add(item);
                 }
@@ -151,7 +151,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // smooth, group and order, then a signed 16-bit min and max. The min and max are
                 // converted for that channel's ID.
                 FTManagerChannelConfig item = new FTManagerChannelConfig();
-                item.ChannelID = (InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref aux_buffer_addr)).TryParseEnum(item.ChannelID);
+                item.ChannelID = ((int)buffer.ToUShort(ref aux_buffer_addr)).TryParseEnum(item.ChannelID);
                 BitArray f = FTManager_Bll.Util.BitMisc.ToReverseBitArray(buffer.SubArrayFromRefIdx(ref aux_buffer_addr, 1).ToArray());
                 item.Enable = f[0];
                 item.Visible = f[1];
@@ -251,9 +251,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // A condition is 10 bytes: three 16-bit codes followed by a signed lower and upper
             // value.
             int aux = 0;
-            ledCondition.Operation = (LedsSideCondition.OperationEnum)((int)buffer.ToUShort(ref aux)).TryParseEnum(ledCondition.Operation);
-            ledCondition.Activation = (LedsSideCondition.ActivationEnum)((int)buffer.ToUShort(ref aux)).TryParseEnum(ledCondition.Activation);
-            ledCondition.DashItem = (InterfaceDashItem.DashItemsEnum)((int)buffer.ToUShort(ref aux)).TryParseEnum(ledCondition.DashItem);
+            ledCondition.Operation = ((int)buffer.ToUShort(ref aux)).TryParseEnum(ledCondition.Operation);
+            ledCondition.Activation = ((int)buffer.ToUShort(ref aux)).TryParseEnum(ledCondition.Activation);
+            ledCondition.DashItem = ((int)buffer.ToUShort(ref aux)).TryParseEnum(ledCondition.DashItem);
             ledCondition.ValueInf = buffer.ToShort(ref aux);
             ledCondition.ValueSup = buffer.ToShort(ref aux);
         }

@@ -141,7 +141,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 Ajuste.Config.BOOST_IncreaseButtonValue = Convert.ToDouble(buffer.ToShort(ref offset)) * 0.1;
                 // The width comes from the flags type's SIZE_BYTES member, so resizing that type
                 // changes the offset of everything read after it.
-                AlertasFlags_SetData(buffer.SubArrayFromRefIdx(ref offset, (int)FTManager_Bll.FTAdjust.Configuration.Alertas.AlertasFlagsType.SIZE_BYTES));
+                AlertasFlags_SetData(buffer.SubArrayFromRefIdx(ref offset, FTManager_Bll.FTAdjust.Configuration.Alertas.AlertasFlagsType.SIZE_BYTES));
 
                 Ajuste.Config.IdlePositionReference = Convert.ToDouble(buffer.ToShort(ref offset)) * 0.1;
                 Ajuste.Config.IdleLoadPosComp = Convert.ToDouble(buffer.ToShort(ref offset)) * 0.1;
@@ -167,7 +167,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 Ajuste.Config.IgnSystemDelay = Convert.ToDouble(buffer.ToShort(ref offset)) * 0.1;
                 // The width is taken from WheelFlagsType.SIZE_BYTES, with the same layout
                 // dependency as the alert flags.
-                WheelFlags_SetData(buffer.SubArrayFromRefIdx(ref offset, (int)FTManager_Bll.FTAdjust.Configuration.FlagsType.WheelFlagsType.SIZE_BYTES));
+                WheelFlags_SetData(buffer.SubArrayFromRefIdx(ref offset, FTManager_Bll.FTAdjust.Configuration.FlagsType.WheelFlagsType.SIZE_BYTES));
                 Ajuste.Config.WheelFrontTeeths = Convert.ToDouble(buffer.ToShort(ref offset)) * 0.1;
                 Ajuste.Config.WheelFrontWidth = Convert.ToDouble(buffer.ToShort(ref offset));
                 Ajuste.Config.WheelFrontHeight = Convert.ToDouble(buffer.ToShort(ref offset)) * 0.1;

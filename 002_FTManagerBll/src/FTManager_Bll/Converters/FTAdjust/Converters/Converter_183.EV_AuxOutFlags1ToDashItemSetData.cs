@@ -224,11 +224,11 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 inSensor.SensorDescription = Strings.GetString(buffer.SubArrayFromRefIdx(ref idx, 21).ToArray()).Replace("\0", "");
                 inSensor.SensorShortDesc = Strings.GetString(buffer.SubArrayFromRefIdx(ref idx, 8).ToArray()).Replace("\0", "");
                 inSensor.SensorDivider = buffer.ToUShort(ref idx);
-                inSensor.DigFilterFc = (double)buffer.ToShort(ref idx);
+                inSensor.DigFilterFc = buffer.ToShort(ref idx);
                 // Q is stored in hundredths. For example, a raw value of 150 gives 1.5, and a raw
                 // value of -20 gives -0.2.
-                inSensor.DigFilterQ = ((double)buffer.ToShort(ref idx)) * 0.01;
-                inSensor.CalibrationConstant = (double)buffer.ToShort(ref idx);
+                inSensor.DigFilterQ = buffer.ToShort(ref idx) * 0.01;
+                inSensor.CalibrationConstant = buffer.ToShort(ref idx);
                 // This trailing field is read so that the record is consumed to its end.
                 inSensor.Vago_01 = buffer.ToUShort(ref idx);
                 // This check runs after all reads so that a stored zero never reaches the model.
@@ -293,7 +293,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             for (int i = 0; i < FTManager_Bll.FTAdjust.IOSensors.IN.InSensorLineaTable.IN_SENSOR_SIZE; i++)
             {
                 FTManager_Bll.FTAdjust.IOSensors.IN.InSensorLineaItem lineaItem =
-                    new FTManager_Bll.FTAdjust.IOSensors.IN.InSensorLineaItem(voltagem[i], (double)buffer.ToShort(ref idx));
+                    new FTManager_Bll.FTAdjust.IOSensors.IN.InSensorLineaItem(voltagem[i], buffer.ToShort(ref idx));
                 inSensor.LineaTable.Tabela.Add(lineaItem);
             }
         }

@@ -226,18 +226,18 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                         // plain cast would give 2. Values outside -3276.8 to 3276.7 exceed the
                         // Int16 range after scaling, throw OverflowException and are reported
                         // through the catch below.
-                        retVal.Add((Int16)Convert.ToInt16(Ajuste.InjTables.Inj_FastAdjust_A / 0.1));
+                        retVal.Add(Convert.ToInt16(Ajuste.InjTables.Inj_FastAdjust_A / 0.1));
                         break;
 
                     case RamParameterType.InjFastAdjustB:
                         // Same tenths scaling as the A value. The valid range is also -3276.8 to
                         // 3276.7.
-                        retVal.Add((Int16)Convert.ToInt16(Ajuste.InjTables.Inj_FastAdjust_B / 0.1));
+                        retVal.Add(Convert.ToInt16(Ajuste.InjTables.Inj_FastAdjust_B / 0.1));
                         break;
 
                     case RamParameterType.IgnFastAdjust:
                         // Tenths scaling: 2.5 is sent as 25.
-                        retVal.Add((Int16)Convert.ToInt16(Ajuste.IgnTables.Ign_FastAdjust / 0.1));
+                        retVal.Add(Convert.ToInt16(Ajuste.IgnTables.Ign_FastAdjust / 0.1));
                         break;
 
                     // From here on, each table case passes the table, a name for it, and three
@@ -2104,89 +2104,89 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                     // because the tie rounds to even, and 5.35 becomes 53 or 54 depending on how
                     // the double falls. The valid range is -3276.8 to 3276.7.
                     case RamParameterType.FastInjColdPercent:
-                        retVal.Add((Int16)Convert.ToInt16(Ajuste.Config.FastInjColdPercent / 0.1));
+                        retVal.Add(Convert.ToInt16(Ajuste.Config.FastInjColdPercent / 0.1));
                         break;
 
                     case RamParameterType.FastInjDeltaMaxTps_0:
-                        retVal.Add((Int16)Convert.ToInt16(Ajuste.Config.FastInjDeltaMaxTps_0 / 0.1));
+                        retVal.Add(Convert.ToInt16(Ajuste.Config.FastInjDeltaMaxTps_0 / 0.1));
                         break;
 
                     case RamParameterType.FastInjDeltaMaxTps_50:
-                        retVal.Add((Int16)Convert.ToInt16(Ajuste.Config.FastInjDeltaMaxTps_50 / 0.1));
+                        retVal.Add(Convert.ToInt16(Ajuste.Config.FastInjDeltaMaxTps_50 / 0.1));
                         break;
 
                     case RamParameterType.InjDecay_TPS_DeadZone:
-                        retVal.Add((Int16)Convert.ToInt16(Ajuste.Config.InjDecay_TPS_DeadZone / 0.1));
+                        retVal.Add(Convert.ToInt16(Ajuste.Config.InjDecay_TPS_DeadZone / 0.1));
                         break;
 
                     case RamParameterType.InjFast_TPS_DeadZone:
-                        retVal.Add((Int16)Convert.ToInt16(Ajuste.Config.InjFast_TPS_DeadZone / 0.1));
+                        retVal.Add(Convert.ToInt16(Ajuste.Config.InjFast_TPS_DeadZone / 0.1));
                         break;
 
                     case RamParameterType.P2P_ETC_Opening:
-                        retVal.Add((Int16)Convert.ToInt16(Ajuste.Config.P2P_ETC_Opening / 0.1));
+                        retVal.Add(Convert.ToInt16(Ajuste.Config.P2P_ETC_Opening / 0.1));
                         break;
 
                     // This value is divided by 0.001, so it is sent in thousandths: 1.5 becomes
                     // 1500. Anything above 32.767 overflows Int16 and throws.
                     case RamParameterType.P2P_ETC_TimeOUT:
-                        retVal.Add((Int16)Convert.ToInt16(Ajuste.Config.P2P_Timeout / 0.001));
+                        retVal.Add(Convert.ToInt16(Ajuste.Config.P2P_Timeout / 0.001));
                         break;
 
                     // Sent unscaled, but still rounded by Convert.ToInt16. 900.6 becomes 901, and
                     // values beyond ±32767 throw.
                     case RamParameterType.IdleControlSpeed:
-                        retVal.Add((Int16)Convert.ToInt16(Ajuste.Config.IdleControlSpeed));
+                        retVal.Add(Convert.ToInt16(Ajuste.Config.IdleControlSpeed));
                         break;
 
                     case RamParameterType.IdleEletro1LoadComp:
-                        retVal.Add((Int16)Convert.ToInt16(Ajuste.Config.IdleEletro1LoadComp / 0.1));
+                        retVal.Add(Convert.ToInt16(Ajuste.Config.IdleEletro1LoadComp / 0.1));
                         break;
 
                     case RamParameterType.IdleEletro2LoadComp:
-                        retVal.Add((Int16)Convert.ToInt16(Ajuste.Config.IdleEletro2LoadComp / 0.1));
+                        retVal.Add(Convert.ToInt16(Ajuste.Config.IdleEletro2LoadComp / 0.1));
                         break;
 
                     // Unscaled. The frequency must fit in Int16, so 40000 throws.
                     case RamParameterType.IdlePWMFrequency:
-                        retVal.Add((Int16)Convert.ToInt16(Ajuste.Config.IdlePWMFrequency));
+                        retVal.Add(Convert.ToInt16(Ajuste.Config.IdlePWMFrequency));
                         break;
 
                     case RamParameterType.IdleReactionLevel:
-                        retVal.Add((Int16)Convert.ToInt16(Ajuste.Config.IdleReactionLevel));
+                        retVal.Add(Convert.ToInt16(Ajuste.Config.IdleReactionLevel));
                         break;
 
                     case RamParameterType.IdleIgnMax:
-                        retVal.Add((Int16)Convert.ToInt16(Ajuste.Config.IdleIgnMax / 0.1));
+                        retVal.Add(Convert.ToInt16(Ajuste.Config.IdleIgnMax / 0.1));
                         break;
 
                     case RamParameterType.IdleIgnMin:
-                        retVal.Add((Int16)Convert.ToInt16(Ajuste.Config.IdleIgnMin / 0.1));
+                        retVal.Add(Convert.ToInt16(Ajuste.Config.IdleIgnMin / 0.1));
                         break;
 
                     // The parameter is named for AC load, but the value read is IdleLoadRPMComp.
                     // It is sent unscaled.
                     case RamParameterType.IdleACLoadRPMComp:
-                        retVal.Add((Int16)Convert.ToInt16(Ajuste.Config.IdleLoadRPMComp));
+                        retVal.Add(Convert.ToInt16(Ajuste.Config.IdleLoadRPMComp));
                         break;
 
                     // Sent in tenths of the IdleLoadPosComp value.
                     case RamParameterType.IdleACLoadPERCComp:
-                        retVal.Add((Int16)Convert.ToInt16(Ajuste.Config.IdleLoadPosComp / 0.1));
+                        retVal.Add(Convert.ToInt16(Ajuste.Config.IdleLoadPosComp / 0.1));
                         break;
 
                     // Minimum and maximum timing are both sent in tenths. Negative timing stays
                     // negative: -10.0 becomes -100.
                     case RamParameterType.IgnitionMinTiming:
-                        retVal.Add((Int16)Convert.ToInt16(Ajuste.Config.IgnMinTiming / 0.1));
+                        retVal.Add(Convert.ToInt16(Ajuste.Config.IgnMinTiming / 0.1));
                         break;
 
                     case RamParameterType.IgnitionMaxTiming:
-                        retVal.Add((Int16)Convert.ToInt16(Ajuste.Config.IgnMaxTiming / 0.1));
+                        retVal.Add(Convert.ToInt16(Ajuste.Config.IgnMaxTiming / 0.1));
                         break;
 
                     case RamParameterType.GearChangeTPSRetard:
-                        retVal.Add((Int16)Convert.ToInt16(Ajuste.Config.GearChangeRetardTPS / 0.1));
+                        retVal.Add(Convert.ToInt16(Ajuste.Config.GearChangeRetardTPS / 0.1));
                         break;
 
                     // Any parameter not listed above has no buffer here. The null return is the

@@ -30,7 +30,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             tmpBuzz.CopyTo(byteArray, 0);
             // The current BuzzerMode is passed to TryParseEnum as the fallback for a raw value the
             // enum does not define.
-            this.Ajuste.Interface.InterfaceFlags.BuzzerMode = (InterfaceFlagsType.BuzzerModeEnum)((int)byteArray[0]).TryParseEnum(this.Ajuste.Interface.InterfaceFlags.BuzzerMode);
+            this.Ajuste.Interface.InterfaceFlags.BuzzerMode = ((int)byteArray[0]).TryParseEnum(this.Ajuste.Interface.InterfaceFlags.BuzzerMode);
 
             // N_Def1
             // ----------------------
@@ -48,7 +48,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             BitArray tmpBkL = new BitArray(new bool[] { bits.Get(11), bits.Get(10), bits.Get(9) });
             byteArray = new byte[1];
             tmpBkL.CopyTo(byteArray, 0);
-            this.Ajuste.Interface.InterfaceFlags.BackLightMode = (InterfaceFlagsType.BackLightModeEnum)((int)byteArray[0]).TryParseEnum(this.Ajuste.Interface.InterfaceFlags.BackLightMode);
+            this.Ajuste.Interface.InterfaceFlags.BackLightMode = ((int)byteArray[0]).TryParseEnum(this.Ajuste.Interface.InterfaceFlags.BackLightMode);
 
 
             // Def2:
@@ -58,7 +58,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // DragGame: Inicilaização do Drag game
             // ----------------------
-            this.Ajuste.Interface.InterfaceFlags.DragGame_Mode = (InterfaceFlagsType.DragGameModeEnum)BitMisc.BitsToInt(new[] { bits[16], bits[15], bits[14] }).TryParseEnum(this.Ajuste.Interface.InterfaceFlags.DragGame_Mode);
+            this.Ajuste.Interface.InterfaceFlags.DragGame_Mode = BitMisc.BitsToInt(new[] { bits[16], bits[15], bits[14] }).TryParseEnum(this.Ajuste.Interface.InterfaceFlags.DragGame_Mode);
 
             // Dash
             //-----------------------
@@ -148,7 +148,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 CanGMLan_EN_SetData(buffer.SubArrayFromRefIdx(ref idx, 128));
                 // This and the two baudrates below are plain 2-byte values read inline from the
                 // shared idx. They are not slices.
-                this.Ajuste.CanConfig.CanOemVehicle = (CanSettings.CanOemVehicleEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanOemVehicle);
+                this.Ajuste.CanConfig.CanOemVehicle = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanOemVehicle);
                 CanKeyPad_4_Channels_SetData(buffer.SubArrayFromRefIdx(ref idx, 8));
                 // This keypad has 5 channels of 2 bytes each, so its slice is 10 bytes, not 8 or
                 // 16 like its neighbours.
@@ -158,8 +158,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 CanEgt4_B_Channels_SetData(buffer.SubArrayFromRefIdx(ref idx, 8));
                 CanEgt4_C_Channels_SetData(buffer.SubArrayFromRefIdx(ref idx, 8));
                 CanEgt4_D_Channels_SetData(buffer.SubArrayFromRefIdx(ref idx, 8));
-                this.Ajuste.CanConfig.CAN_A_EV_Baudrate = (CanSettings.CanEvBaudrateEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CAN_A_EV_Baudrate);
-                this.Ajuste.CanConfig.CAN_B_EV_Baudrate = (CanSettings.CanEvBaudrateEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CAN_B_EV_Baudrate);
+                this.Ajuste.CanConfig.CAN_A_EV_Baudrate = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CAN_A_EV_Baudrate);
+                this.Ajuste.CanConfig.CAN_B_EV_Baudrate = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CAN_B_EV_Baudrate);
             }
             catch (Exception ex)
             {
@@ -190,7 +190,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             BitArray tmpGH = new BitArray(new bool[] { bits.Get(7), bits.Get(6), bits.Get(5) });
             byteArray = new byte[1];
             tmpGH.CopyTo(byteArray, 0);
-            this.Ajuste.CanConfig.CanFlags.CAN_B_Mode = (CanSettings.CanOperationModeEnum)((int)byteArray[0]).TryParseEnum(this.Ajuste.CanConfig.CanFlags.CAN_B_Mode);    // CANBus B - Selecção do modo de operação
+            this.Ajuste.CanConfig.CanFlags.CAN_B_Mode = ((int)byteArray[0]).TryParseEnum(this.Ajuste.CanConfig.CanFlags.CAN_B_Mode);    // CANBus B - Selecção do modo de operação
 
             // N_def2
             this.Ajuste.CanConfig.CanFlags.CAN_A_EV_Broadcast_EN = bits[9];       // CANBus A - Enable EV Broadcast
@@ -202,7 +202,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             BitArray tmpLM = new BitArray(new bool[] { bits.Get(15), bits.Get(14), bits.Get(13) });
             byteArray = new byte[1];
             tmpLM.CopyTo(byteArray, 0);
-            this.Ajuste.CanConfig.CanFlags.CAN_A_Mode = (CanSettings.CanOperationModeEnum)((int)byteArray[0]).TryParseEnum(this.Ajuste.CanConfig.CanFlags.CAN_A_Mode); // CANBus A - Selecção do modo de operação
+            this.Ajuste.CanConfig.CanFlags.CAN_A_Mode = ((int)byteArray[0]).TryParseEnum(this.Ajuste.CanConfig.CanFlags.CAN_A_Mode); // CANBus A - Selecção do modo de operação
         }
 
         private void CanDataID_EN_SetData(ByteArray buffer)
@@ -262,14 +262,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         private void CanEgt8_A_Channels_SetData(ByteArray buffer)
         {
             int idx = 0;
-            this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_1 = (IOSensors.IN.InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_1);      // CANBus A - Canal 8x 50mV 1 (Sensor)
-            this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_2 = (IOSensors.IN.InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_2);      // CANBus A - Canal 8x 50mV 2 (Sensor)
-            this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_3 = (IOSensors.IN.InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_3);      // CANBus A - Canal 8x 50mV 3 (Sensor)
-            this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_4 = (IOSensors.IN.InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_4);      // CANBus A - Canal 8x 50mV 4 (Sensor)
-            this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_5 = (IOSensors.IN.InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_5);      // CANBus A - Canal 8x 50mV 5 (Sensor)
-            this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_6 = (IOSensors.IN.InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_6);      // CANBus A - Canal 8x 50mV 6 (Sensor)
-            this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_7 = (IOSensors.IN.InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_7);      // CANBus A - Canal 8x 50mV 7 (Sensor)
-            this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_8 = (IOSensors.IN.InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_8);      // CANBus A - Canal 8x 50mV 8 (Sensor)
+            this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_1 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_1);      // CANBus A - Canal 8x 50mV 1 (Sensor)
+            this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_2 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_2);      // CANBus A - Canal 8x 50mV 2 (Sensor)
+            this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_3 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_3);      // CANBus A - Canal 8x 50mV 3 (Sensor)
+            this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_4 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_4);      // CANBus A - Canal 8x 50mV 4 (Sensor)
+            this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_5 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_5);      // CANBus A - Canal 8x 50mV 5 (Sensor)
+            this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_6 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_6);      // CANBus A - Canal 8x 50mV 6 (Sensor)
+            this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_7 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_7);      // CANBus A - Canal 8x 50mV 7 (Sensor)
+            this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_8 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt_A_Channels.Channel_8);      // CANBus A - Canal 8x 50mV 8 (Sensor)
         }
 
         /// <summary>
@@ -278,14 +278,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         private void CanEgt8_B_Channels_SetData(ByteArray buffer)
         {
             int idx = 0;
-            this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_1 = (IOSensors.IN.InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_1);      // CANBus A - Canal 8x 50mV 1 (Sensor)
-            this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_2 = (IOSensors.IN.InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_2);      // CANBus A - Canal 8x 50mV 2 (Sensor)
-            this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_3 = (IOSensors.IN.InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_3);      // CANBus A - Canal 8x 50mV 3 (Sensor)
-            this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_4 = (IOSensors.IN.InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_4);      // CANBus A - Canal 8x 50mV 4 (Sensor)
-            this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_5 = (IOSensors.IN.InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_5);      // CANBus A - Canal 8x 50mV 5 (Sensor)
-            this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_6 = (IOSensors.IN.InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_6);      // CANBus A - Canal 8x 50mV 6 (Sensor)
-            this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_7 = (IOSensors.IN.InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_7);      // CANBus A - Canal 8x 50mV 7 (Sensor)
-            this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_8 = (IOSensors.IN.InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_8);      // CANBus A - Canal 8x 50mV 8 (Sensor)
+            this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_1 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_1);      // CANBus A - Canal 8x 50mV 1 (Sensor)
+            this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_2 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_2);      // CANBus A - Canal 8x 50mV 2 (Sensor)
+            this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_3 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_3);      // CANBus A - Canal 8x 50mV 3 (Sensor)
+            this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_4 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_4);      // CANBus A - Canal 8x 50mV 4 (Sensor)
+            this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_5 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_5);      // CANBus A - Canal 8x 50mV 5 (Sensor)
+            this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_6 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_6);      // CANBus A - Canal 8x 50mV 6 (Sensor)
+            this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_7 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_7);      // CANBus A - Canal 8x 50mV 7 (Sensor)
+            this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_8 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt_B_Channels.Channel_8);      // CANBus A - Canal 8x 50mV 8 (Sensor)
         }
 
 
@@ -296,37 +296,37 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         private void CanEgt4_A_Channels_SetData(ByteArray buffer)
         {
             int idx = 0;
-            this.Ajuste.CanConfig.CanEgt4_A_Channels.Channel_1 = (IOSensors.IN.InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt4_A_Channels.Channel_1);      // CANBus A - Canal 4x 5V 1 (Sensor)
-            this.Ajuste.CanConfig.CanEgt4_A_Channels.Channel_2 = (IOSensors.IN.InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt4_A_Channels.Channel_2);      // CANBus A - Canal 4x 5V 2 (Sensor)
-            this.Ajuste.CanConfig.CanEgt4_A_Channels.Channel_3 = (IOSensors.IN.InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt4_A_Channels.Channel_3);      // CANBus A - Canal 4x 5V 3 (Sensor)
-            this.Ajuste.CanConfig.CanEgt4_A_Channels.Channel_4 = (IOSensors.IN.InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt4_A_Channels.Channel_4);      // CANBus A - Canal 4x 5V 4 (Sensor)
+            this.Ajuste.CanConfig.CanEgt4_A_Channels.Channel_1 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt4_A_Channels.Channel_1);      // CANBus A - Canal 4x 5V 1 (Sensor)
+            this.Ajuste.CanConfig.CanEgt4_A_Channels.Channel_2 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt4_A_Channels.Channel_2);      // CANBus A - Canal 4x 5V 2 (Sensor)
+            this.Ajuste.CanConfig.CanEgt4_A_Channels.Channel_3 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt4_A_Channels.Channel_3);      // CANBus A - Canal 4x 5V 3 (Sensor)
+            this.Ajuste.CanConfig.CanEgt4_A_Channels.Channel_4 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt4_A_Channels.Channel_4);      // CANBus A - Canal 4x 5V 4 (Sensor)
         }
 
         private void CanEgt4_B_Channels_SetData(ByteArray buffer)
         {
             int idx = 0;
-            this.Ajuste.CanConfig.CanEgt4_B_Channels.Channel_1 = (IOSensors.IN.InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt4_B_Channels.Channel_1);      // CANBus A - Canal 4x 5V 1 (Sensor)
-            this.Ajuste.CanConfig.CanEgt4_B_Channels.Channel_2 = (IOSensors.IN.InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt4_B_Channels.Channel_2);      // CANBus A - Canal 4x 5V 2 (Sensor)
-            this.Ajuste.CanConfig.CanEgt4_B_Channels.Channel_3 = (IOSensors.IN.InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt4_B_Channels.Channel_3);      // CANBus A - Canal 4x 5V 3 (Sensor)
-            this.Ajuste.CanConfig.CanEgt4_B_Channels.Channel_4 = (IOSensors.IN.InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt4_B_Channels.Channel_4);      // CANBus A - Canal 4x 5V 4 (Sensor)
+            this.Ajuste.CanConfig.CanEgt4_B_Channels.Channel_1 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt4_B_Channels.Channel_1);      // CANBus A - Canal 4x 5V 1 (Sensor)
+            this.Ajuste.CanConfig.CanEgt4_B_Channels.Channel_2 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt4_B_Channels.Channel_2);      // CANBus A - Canal 4x 5V 2 (Sensor)
+            this.Ajuste.CanConfig.CanEgt4_B_Channels.Channel_3 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt4_B_Channels.Channel_3);      // CANBus A - Canal 4x 5V 3 (Sensor)
+            this.Ajuste.CanConfig.CanEgt4_B_Channels.Channel_4 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt4_B_Channels.Channel_4);      // CANBus A - Canal 4x 5V 4 (Sensor)
         }
 
         private void CanEgt4_C_Channels_SetData(ByteArray buffer)
         {
             int idx = 0;
-            this.Ajuste.CanConfig.CanEgt4_C_Channels.Channel_1 = (IOSensors.IN.InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt4_C_Channels.Channel_1);      // CANBus A - Canal 4x 5V 1 (Sensor)
-            this.Ajuste.CanConfig.CanEgt4_C_Channels.Channel_2 = (IOSensors.IN.InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt4_C_Channels.Channel_2);      // CANBus A - Canal 4x 5V 2 (Sensor)
-            this.Ajuste.CanConfig.CanEgt4_C_Channels.Channel_3 = (IOSensors.IN.InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt4_C_Channels.Channel_3);      // CANBus A - Canal 4x 5V 3 (Sensor)
-            this.Ajuste.CanConfig.CanEgt4_C_Channels.Channel_4 = (IOSensors.IN.InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt4_C_Channels.Channel_4);      // CANBus A - Canal 4x 5V 4 (Sensor)
+            this.Ajuste.CanConfig.CanEgt4_C_Channels.Channel_1 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt4_C_Channels.Channel_1);      // CANBus A - Canal 4x 5V 1 (Sensor)
+            this.Ajuste.CanConfig.CanEgt4_C_Channels.Channel_2 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt4_C_Channels.Channel_2);      // CANBus A - Canal 4x 5V 2 (Sensor)
+            this.Ajuste.CanConfig.CanEgt4_C_Channels.Channel_3 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt4_C_Channels.Channel_3);      // CANBus A - Canal 4x 5V 3 (Sensor)
+            this.Ajuste.CanConfig.CanEgt4_C_Channels.Channel_4 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt4_C_Channels.Channel_4);      // CANBus A - Canal 4x 5V 4 (Sensor)
         }
 
         private void CanEgt4_D_Channels_SetData(ByteArray buffer)
         {
             int idx = 0;
-            this.Ajuste.CanConfig.CanEgt4_D_Channels.Channel_1 = (IOSensors.IN.InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt4_D_Channels.Channel_1);      // CANBus A - Canal 4x 5V 1 (Sensor)
-            this.Ajuste.CanConfig.CanEgt4_D_Channels.Channel_2 = (IOSensors.IN.InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt4_D_Channels.Channel_2);      // CANBus A - Canal 4x 5V 2 (Sensor)
-            this.Ajuste.CanConfig.CanEgt4_D_Channels.Channel_3 = (IOSensors.IN.InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt4_D_Channels.Channel_3);      // CANBus A - Canal 4x 5V 3 (Sensor)
-            this.Ajuste.CanConfig.CanEgt4_D_Channels.Channel_4 = (IOSensors.IN.InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt4_D_Channels.Channel_4);      // CANBus A - Canal 4x 5V 4 (Sensor)
+            this.Ajuste.CanConfig.CanEgt4_D_Channels.Channel_1 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt4_D_Channels.Channel_1);      // CANBus A - Canal 4x 5V 1 (Sensor)
+            this.Ajuste.CanConfig.CanEgt4_D_Channels.Channel_2 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt4_D_Channels.Channel_2);      // CANBus A - Canal 4x 5V 2 (Sensor)
+            this.Ajuste.CanConfig.CanEgt4_D_Channels.Channel_3 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt4_D_Channels.Channel_3);      // CANBus A - Canal 4x 5V 3 (Sensor)
+            this.Ajuste.CanConfig.CanEgt4_D_Channels.Channel_4 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanEgt4_D_Channels.Channel_4);      // CANBus A - Canal 4x 5V 4 (Sensor)
         }
 
         /// <summary>
@@ -335,14 +335,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         private void CanKeyPad_8_Channels_SetData(ByteArray buffer)
         {
             int idx = 0;
-            this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_1 = (IOSensors.IN.InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_1);      // CANBus A - Canal 8x 50mV 1 (Sensor)
-            this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_2 = (IOSensors.IN.InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_2);      // CANBus A - Canal 8x 50mV 2 (Sensor)
-            this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_3 = (IOSensors.IN.InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_3);      // CANBus A - Canal 8x 50mV 3 (Sensor)
-            this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_4 = (IOSensors.IN.InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_4);      // CANBus A - Canal 8x 50mV 4 (Sensor)
-            this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_5 = (IOSensors.IN.InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_5);      // CANBus A - Canal 8x 50mV 5 (Sensor)
-            this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_6 = (IOSensors.IN.InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_6);      // CANBus A - Canal 8x 50mV 6 (Sensor)
-            this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_7 = (IOSensors.IN.InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_7);      // CANBus A - Canal 8x 50mV 7 (Sensor)
-            this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_8 = (IOSensors.IN.InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_8);      // CANBus A - Canal 8x 50mV 8 (Sensor)
+            this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_1 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_1);      // CANBus A - Canal 8x 50mV 1 (Sensor)
+            this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_2 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_2);      // CANBus A - Canal 8x 50mV 2 (Sensor)
+            this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_3 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_3);      // CANBus A - Canal 8x 50mV 3 (Sensor)
+            this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_4 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_4);      // CANBus A - Canal 8x 50mV 4 (Sensor)
+            this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_5 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_5);      // CANBus A - Canal 8x 50mV 5 (Sensor)
+            this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_6 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_6);      // CANBus A - Canal 8x 50mV 6 (Sensor)
+            this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_7 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_7);      // CANBus A - Canal 8x 50mV 7 (Sensor)
+            this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_8 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanKeyPad_8_Channels.Channel_8);      // CANBus A - Canal 8x 50mV 8 (Sensor)
         }
 
         /// <summary>
@@ -351,14 +351,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         private void CanKeyPad_8M_Channels_SetData(ByteArray buffer)
         {
             int idx = 0;
-            this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_1 = (IOSensors.IN.InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_1);      // CANBus A - Canal 8x 50mV 1 (Sensor)
-            this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_2 = (IOSensors.IN.InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_2);      // CANBus A - Canal 8x 50mV 2 (Sensor)
-            this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_3 = (IOSensors.IN.InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_3);      // CANBus A - Canal 8x 50mV 3 (Sensor)
-            this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_4 = (IOSensors.IN.InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_4);      // CANBus A - Canal 8x 50mV 4 (Sensor)
-            this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_5 = (IOSensors.IN.InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_5);      // CANBus A - Canal 8x 50mV 5 (Sensor)
-            this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_6 = (IOSensors.IN.InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_6);      // CANBus A - Canal 8x 50mV 6 (Sensor)
-            this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_7 = (IOSensors.IN.InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_7);      // CANBus A - Canal 8x 50mV 7 (Sensor)
-            this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_8 = (IOSensors.IN.InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_8);      // CANBus A - Canal 8x 50mV 8 (Sensor)
+            this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_1 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_1);      // CANBus A - Canal 8x 50mV 1 (Sensor)
+            this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_2 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_2);      // CANBus A - Canal 8x 50mV 2 (Sensor)
+            this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_3 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_3);      // CANBus A - Canal 8x 50mV 3 (Sensor)
+            this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_4 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_4);      // CANBus A - Canal 8x 50mV 4 (Sensor)
+            this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_5 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_5);      // CANBus A - Canal 8x 50mV 5 (Sensor)
+            this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_6 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_6);      // CANBus A - Canal 8x 50mV 6 (Sensor)
+            this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_7 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_7);      // CANBus A - Canal 8x 50mV 7 (Sensor)
+            this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_8 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanKeyPad_8M_Channels.Channel_8);      // CANBus A - Canal 8x 50mV 8 (Sensor)
         }
 
         /// <summary>
@@ -367,11 +367,11 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         private void CanKeyPad_5_Channels_SetData(ByteArray buffer)
         {
             int idx = 0;
-            this.Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_1 = (IOSensors.IN.InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_1);      // CANBus A - Canal 5x 250mV 1 (Sensor)
-            this.Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_2 = (IOSensors.IN.InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_2);      // CANBus A - Canal 5x 250mV 2 (Sensor)
-            this.Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_3 = (IOSensors.IN.InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_3);      // CANBus A - Canal 5x 250mV 3 (Sensor)
-            this.Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_4 = (IOSensors.IN.InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_4);      // CANBus A - Canal 5x 250mV 4 (Sensor)
-            this.Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_5 = (IOSensors.IN.InSensor.MeasureTypeEnum)((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_5);      // CANBus A - Canal 5x 250mV 5 (Sensor)
+            this.Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_1 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_1);      // CANBus A - Canal 5x 250mV 1 (Sensor)
+            this.Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_2 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_2);      // CANBus A - Canal 5x 250mV 2 (Sensor)
+            this.Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_3 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_3);      // CANBus A - Canal 5x 250mV 3 (Sensor)
+            this.Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_4 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_4);      // CANBus A - Canal 5x 250mV 4 (Sensor)
+            this.Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_5 = ((int)buffer.ToUShort(ref idx)).TryParseEnum(this.Ajuste.CanConfig.CanKeyPad_5_Channels.Channel_5);      // CANBus A - Canal 5x 250mV 5 (Sensor)
         }
         #endregion
     }

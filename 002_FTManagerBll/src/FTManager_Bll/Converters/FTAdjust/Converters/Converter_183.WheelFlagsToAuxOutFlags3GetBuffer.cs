@@ -19,27 +19,27 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // FromReverseBitArray, which produces the two bytes in the bit order the device
             // expects.
             BitArray bytes183 = new BitArray(16, false);
-            bytes183.Set((int)0, (Ajuste.Config.WheelFlags.FrontWheelType == WheelFlagsType.WheelTireTypeEnum.Slick));
-            bytes183.Set((int)1, (Ajuste.Config.WheelFlags.RearWheelType == WheelFlagsType.WheelTireTypeEnum.Slick));
+            bytes183.Set(0, (Ajuste.Config.WheelFlags.FrontWheelType == WheelFlagsType.WheelTireTypeEnum.Slick));
+            bytes183.Set(1, (Ajuste.Config.WheelFlags.RearWheelType == WheelFlagsType.WheelTireTypeEnum.Slick));
             // Enum values are widened to a 32-bit BitArray, so index 0 is the least significant
             // bit. Reading [1] before [0] writes the field most significant bit first. For
             // example, TractionType 2 sets bit 2 and clears bit 3. Only the low two bits are kept,
             // and higher bits are silently dropped.
             BitArray ba183 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WheelFlags.TractionType) });
-            bytes183.Set((int)2, ba183[1]);
-            bytes183.Set((int)3, ba183[0]);
-            bytes183.Set((int)4, (Ajuste.Config.WheelFlags.DriveshaftCalcSpeed_EN));
-            bytes183.Set((int)5, (Ajuste.Config.WheelFlags.DriveshaftWheelType == WheelFlagsType.WheelTireTypeEnum.Slick));
+            bytes183.Set(2, ba183[1]);
+            bytes183.Set(3, ba183[0]);
+            bytes183.Set(4, (Ajuste.Config.WheelFlags.DriveshaftCalcSpeed_EN));
+            bytes183.Set(5, (Ajuste.Config.WheelFlags.DriveshaftWheelType == WheelFlagsType.WheelTireTypeEnum.Slick));
             // Three-bit field copied most significant bit first into bits 8 to 10. For example,
             // source 5 (binary 101) sets bits 8 and 10. Values of 8 or more lose their upper bits.
             BitArray WheelFlags_Front = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WheelFlags.FrontDataSource) });
-            bytes183.Set((int)8, WheelFlags_Front[2]);
-            bytes183.Set((int)9, WheelFlags_Front[1]);
-            bytes183.Set((int)10, WheelFlags_Front[0]);
+            bytes183.Set(8, WheelFlags_Front[2]);
+            bytes183.Set(9, WheelFlags_Front[1]);
+            bytes183.Set(10, WheelFlags_Front[0]);
             BitArray WheelFlags_Rear = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WheelFlags.RearDataSource) });
-            bytes183.Set((int)11, WheelFlags_Rear[2]);
-            bytes183.Set((int)12, WheelFlags_Rear[1]);
-            bytes183.Set((int)13, WheelFlags_Rear[0]);
+            bytes183.Set(11, WheelFlags_Rear[2]);
+            bytes183.Set(12, WheelFlags_Rear[1]);
+            bytes183.Set(13, WheelFlags_Rear[0]);
 
             // The bit order of the result is decided by BitMisc.FromReverseBitArray. Every flag
             // buffer except the lambda sensor one goes through it, so the same index means the
@@ -88,14 +88,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             ByteArray bArr = new ByteArray();
 
             BitArray bytes183 = new BitArray(16, false);
-            bytes183.Set((int)0, (Ajuste.Config.ProNitroFlags.Enabled));
+            bytes183.Set(0, (Ajuste.Config.ProNitroFlags.Enabled));
             // Only the low two bits of StartMode are sent, most significant first, in bits 1 and
             // 2.
             BitArray StartMode = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.ProNitroFlags.StartMode) });
-            bytes183.Set((int)1, StartMode[1]);
-            bytes183.Set((int)2, StartMode[0]);
+            bytes183.Set(1, StartMode[1]);
+            bytes183.Set(2, StartMode[0]);
             // Any OutputMode other than Invertida is sent as 0.
-            bytes183.Set((int)3, (Ajuste.Config.ProNitroFlags.OutputMode == ProNitroFlagsType.ProNitroOutputModeEnum.Invertida));
+            bytes183.Set(3, (Ajuste.Config.ProNitroFlags.OutputMode == ProNitroFlagsType.ProNitroOutputModeEnum.Invertida));
             var aa = BitMisc.FromReverseBitArray(bytes183);
             bArr.Add(aa);
 
@@ -110,86 +110,86 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // Multi-bit enums are written most significant bit first, and any upper bits beyond
             // the field width are dropped.
             BitArray bytes183 = new BitArray(64, false);
-            bytes183.Set((int)0, Ajuste.Config.AuxOutFlags2.AuxLambdaEnabled);
+            bytes183.Set(0, Ajuste.Config.AuxOutFlags2.AuxLambdaEnabled);
             // Three-bit field in bits 1 to 3. Values of 8 or more wrap silently.
             BitArray AuxLambdaType = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.AuxLambdaType) });
-            bytes183.Set((int)1, AuxLambdaType[2]);
-            bytes183.Set((int)2, AuxLambdaType[1]);
-            bytes183.Set((int)3, AuxLambdaType[0]);
-            bytes183.Set((int)4, Ajuste.Config.AuxOutFlags2.GearRPMDropTimeOut_EN);
-            bytes183.Set((int)5, Ajuste.Config.AuxOutFlags2.TimeBasedOutput_EN);
+            bytes183.Set(1, AuxLambdaType[2]);
+            bytes183.Set(2, AuxLambdaType[1]);
+            bytes183.Set(3, AuxLambdaType[0]);
+            bytes183.Set(4, Ajuste.Config.AuxOutFlags2.GearRPMDropTimeOut_EN);
+            bytes183.Set(5, Ajuste.Config.AuxOutFlags2.TimeBasedOutput_EN);
             BitArray TimeBasedMode = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.TimeBasedOutputActivationMode) });
-            bytes183.Set((int)6, TimeBasedMode[1]);
-            bytes183.Set((int)7, TimeBasedMode[0]);
-            bytes183.Set((int)8, Ajuste.Config.AuxOutFlags2.TimeBasedOutput_RPM_EN);
-            bytes183.Set((int)9, Ajuste.Config.AuxOutFlags2.TimeBasedOutput_TPS_EN);
-            bytes183.Set((int)10, Ajuste.Config.AuxOutFlags2.TimeBasedOutput_DriveShaft_EN);
-            bytes183.Set((int)11, Ajuste.Config.AuxOutFlags2.TimeBasedOutput_Speed_EN);
+            bytes183.Set(6, TimeBasedMode[1]);
+            bytes183.Set(7, TimeBasedMode[0]);
+            bytes183.Set(8, Ajuste.Config.AuxOutFlags2.TimeBasedOutput_RPM_EN);
+            bytes183.Set(9, Ajuste.Config.AuxOutFlags2.TimeBasedOutput_TPS_EN);
+            bytes183.Set(10, Ajuste.Config.AuxOutFlags2.TimeBasedOutput_DriveShaft_EN);
+            bytes183.Set(11, Ajuste.Config.AuxOutFlags2.TimeBasedOutput_Speed_EN);
             BitArray AuxOutFlags_Atd = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.MapOutputMode) });
-            bytes183.Set((int)12, AuxOutFlags_Atd[1]);
-            bytes183.Set((int)13, AuxOutFlags_Atd[0]);
-            bytes183.Set((int)14, Ajuste.Config.AuxOutFlags2.MapOutput_RPM_EN);
-            bytes183.Set((int)15, Ajuste.Config.AuxOutFlags2.MapOutput_TPS_EN);
-            bytes183.Set((int)16, Ajuste.Config.AuxOutFlags2.GearChangeEnrich_EN);
-            bytes183.Set((int)17, Ajuste.Config.AuxOutFlags2.GearChangeEnrich_UseTPS);
+            bytes183.Set(12, AuxOutFlags_Atd[1]);
+            bytes183.Set(13, AuxOutFlags_Atd[0]);
+            bytes183.Set(14, Ajuste.Config.AuxOutFlags2.MapOutput_RPM_EN);
+            bytes183.Set(15, Ajuste.Config.AuxOutFlags2.MapOutput_TPS_EN);
+            bytes183.Set(16, Ajuste.Config.AuxOutFlags2.GearChangeEnrich_EN);
+            bytes183.Set(17, Ajuste.Config.AuxOutFlags2.GearChangeEnrich_UseTPS);
             BitArray NitroSwitchMode = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.NitroSwitchMode) });
-            bytes183.Set((int)18, NitroSwitchMode[1]);
-            bytes183.Set((int)19, NitroSwitchMode[0]);
-            bytes183.Set((int)20, Ajuste.Config.AuxOutFlags2.GearChangeMinTime_EN);
-            bytes183.Set((int)21, Ajuste.Config.AuxOutFlags2.MapOutputInverted);
-            bytes183.Set((int)22, Ajuste.Config.AuxOutFlags2.Wheelie_RetardStage_EN);
-            bytes183.Set((int)23, Ajuste.Config.AuxOutFlags2.Wheelie_RetardStage_InvertOutputs);
-            bytes183.Set((int)24, Ajuste.Config.AuxOutFlags2.Wheelie_RetardStage_Height_EN);
-            bytes183.Set((int)25, Ajuste.Config.AuxOutFlags2.Wheelie_RetardStage_YawRate_EN);
-            bytes183.Set((int)26, Ajuste.Config.AuxOutFlags2.Wheelie_CutStage_EN);
-            bytes183.Set((int)27, Ajuste.Config.AuxOutFlags2.Wheelie_CutStage_InvertOutputs);
-            bytes183.Set((int)28, Ajuste.Config.AuxOutFlags2.Wheelie_CutStage_Height_EN);
-            bytes183.Set((int)29, Ajuste.Config.AuxOutFlags2.Wheelie_CutStage_YawRate_EN);
+            bytes183.Set(18, NitroSwitchMode[1]);
+            bytes183.Set(19, NitroSwitchMode[0]);
+            bytes183.Set(20, Ajuste.Config.AuxOutFlags2.GearChangeMinTime_EN);
+            bytes183.Set(21, Ajuste.Config.AuxOutFlags2.MapOutputInverted);
+            bytes183.Set(22, Ajuste.Config.AuxOutFlags2.Wheelie_RetardStage_EN);
+            bytes183.Set(23, Ajuste.Config.AuxOutFlags2.Wheelie_RetardStage_InvertOutputs);
+            bytes183.Set(24, Ajuste.Config.AuxOutFlags2.Wheelie_RetardStage_Height_EN);
+            bytes183.Set(25, Ajuste.Config.AuxOutFlags2.Wheelie_RetardStage_YawRate_EN);
+            bytes183.Set(26, Ajuste.Config.AuxOutFlags2.Wheelie_CutStage_EN);
+            bytes183.Set(27, Ajuste.Config.AuxOutFlags2.Wheelie_CutStage_InvertOutputs);
+            bytes183.Set(28, Ajuste.Config.AuxOutFlags2.Wheelie_CutStage_Height_EN);
+            bytes183.Set(29, Ajuste.Config.AuxOutFlags2.Wheelie_CutStage_YawRate_EN);
             BitArray Wheelie_Stages_Mode = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.Wheelie_Stages_Mode) });
-            bytes183.Set((int)30, Wheelie_Stages_Mode[1]);
-            bytes183.Set((int)31, Wheelie_Stages_Mode[0]);
+            bytes183.Set(30, Wheelie_Stages_Mode[1]);
+            bytes183.Set(31, Wheelie_Stages_Mode[0]);
             BitArray LambdaClosedLoop_InvertNitroOnCut = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.LambdaClosedLoopOnCutMode) });
-            bytes183.Set((int)32, LambdaClosedLoop_InvertNitroOnCut[1]);
-            bytes183.Set((int)33, LambdaClosedLoop_InvertNitroOnCut[0]);
-            bytes183.Set((int)34, Ajuste.Config.AuxOutFlags2.LambdaClosedLoopAvrProtec_EN);
+            bytes183.Set(32, LambdaClosedLoop_InvertNitroOnCut[1]);
+            bytes183.Set(33, LambdaClosedLoop_InvertNitroOnCut[0]);
+            bytes183.Set(34, Ajuste.Config.AuxOutFlags2.LambdaClosedLoopAvrProtec_EN);
             BitArray Burnoout_SwitchMode = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.BurnoutSwitchMode) });
-            bytes183.Set((int)35, Burnoout_SwitchMode[1]);
-            bytes183.Set((int)36, Burnoout_SwitchMode[0]);
+            bytes183.Set(35, Burnoout_SwitchMode[1]);
+            bytes183.Set(36, Burnoout_SwitchMode[0]);
             BitArray Inj_BankA_FuelFlow_DecQtty = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.Inj_BankA_FuelFlow_DecQtty) });
-            bytes183.Set((int)37, Inj_BankA_FuelFlow_DecQtty[1]);
-            bytes183.Set((int)38, Inj_BankA_FuelFlow_DecQtty[0]);
+            bytes183.Set(37, Inj_BankA_FuelFlow_DecQtty[1]);
+            bytes183.Set(38, Inj_BankA_FuelFlow_DecQtty[0]);
             BitArray Inj_BankB_FuelFlow_DecQtty = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.Inj_BankB_FuelFlow_DecQtty) });
-            bytes183.Set((int)39, Inj_BankB_FuelFlow_DecQtty[1]);
-            bytes183.Set((int)40, Inj_BankB_FuelFlow_DecQtty[0]);
+            bytes183.Set(39, Inj_BankB_FuelFlow_DecQtty[1]);
+            bytes183.Set(40, Inj_BankB_FuelFlow_DecQtty[0]);
             BitArray GearChangeOut_Mode = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.GearChangeOut_Mode) });
-            bytes183.Set((int)41, GearChangeOut_Mode[1]);
-            bytes183.Set((int)42, GearChangeOut_Mode[0]);
-            bytes183.Set((int)43, Ajuste.Config.AuxOutFlags2.GearChangeOut_PwrRed_En);
+            bytes183.Set(41, GearChangeOut_Mode[1]);
+            bytes183.Set(42, GearChangeOut_Mode[0]);
+            bytes183.Set(43, Ajuste.Config.AuxOutFlags2.GearChangeOut_PwrRed_En);
             BitArray GearChangeOut_ResetSource = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetSource) });
-            bytes183.Set((int)44, GearChangeOut_ResetSource[1]);
-            bytes183.Set((int)45, GearChangeOut_ResetSource[0]);
-            bytes183.Set((int)46, Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetBtnAct_12V);
-            bytes183.Set((int)47, Ajuste.Config.AuxOutFlags2.GearChangeOut_UpShiftBtnAct_12V);
+            bytes183.Set(44, GearChangeOut_ResetSource[1]);
+            bytes183.Set(45, GearChangeOut_ResetSource[0]);
+            bytes183.Set(46, Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetBtnAct_12V);
+            bytes183.Set(47, Ajuste.Config.AuxOutFlags2.GearChangeOut_UpShiftBtnAct_12V);
             BitArray GearChangeOut_MultiOutMode = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode) });
-            bytes183.Set((int)48, GearChangeOut_MultiOutMode[1]);
-            bytes183.Set((int)49, GearChangeOut_MultiOutMode[0]);
+            bytes183.Set(48, GearChangeOut_MultiOutMode[1]);
+            bytes183.Set(49, GearChangeOut_MultiOutMode[0]);
             // Any duration mode other than KeepActive is sent as 0.
-            bytes183.Set((int)50, (Ajuste.Config.AuxOutFlags2.GearChangeOut_DurationMode == AuxOutFlags2Type.GearChangeOutDurationModeEnum.KeepActive));
-            bytes183.Set((int)51, Ajuste.Config.AuxOutFlags2.GearChangeOut_OutSignal_12V);
-            bytes183.Set((int)52, Ajuste.Config.AuxOutFlags2.GearController_EN);
-            bytes183.Set((int)53, Ajuste.Config.AuxOutFlags2.GearController_MinTPS_EN);
+            bytes183.Set(50, (Ajuste.Config.AuxOutFlags2.GearChangeOut_DurationMode == AuxOutFlags2Type.GearChangeOutDurationModeEnum.KeepActive));
+            bytes183.Set(51, Ajuste.Config.AuxOutFlags2.GearChangeOut_OutSignal_12V);
+            bytes183.Set(52, Ajuste.Config.AuxOutFlags2.GearController_EN);
+            bytes183.Set(53, Ajuste.Config.AuxOutFlags2.GearController_MinTPS_EN);
             // Three-bit field in bits 54 to 56, most significant first.
             BitArray GearController_StGage_Shifter_Type1 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Type) });
-            bytes183.Set((int)54, GearController_StGage_Shifter_Type1[2]);
-            bytes183.Set((int)55, GearController_StGage_Shifter_Type1[1]);
-            bytes183.Set((int)56, GearController_StGage_Shifter_Type1[0]);
-            bytes183.Set((int)57, Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Inv);
-            bytes183.Set((int)58, Ajuste.Config.AuxOutFlags2.TwoStep_Button_InvertInput);
-            bytes183.Set((int)59, Ajuste.Config.AuxOutFlags2.TwoStep_ClutchBtn_InvertInput);
-            bytes183.Set((int)60, Ajuste.Config.AuxOutFlags2.TwoStep_LineLock_InvertOutput);
-            bytes183.Set((int)61, Ajuste.Config.AuxOutFlags2.TwoStep_Launch_Delay_EN);
-            bytes183.Set((int)62, Ajuste.Config.AuxOutFlags2.TransbreakPulse_En);
-            bytes183.Set((int)63, Ajuste.Config.AuxOutFlags2.TransbreakPulse_InvertInput);
+            bytes183.Set(54, GearController_StGage_Shifter_Type1[2]);
+            bytes183.Set(55, GearController_StGage_Shifter_Type1[1]);
+            bytes183.Set(56, GearController_StGage_Shifter_Type1[0]);
+            bytes183.Set(57, Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Inv);
+            bytes183.Set(58, Ajuste.Config.AuxOutFlags2.TwoStep_Button_InvertInput);
+            bytes183.Set(59, Ajuste.Config.AuxOutFlags2.TwoStep_ClutchBtn_InvertInput);
+            bytes183.Set(60, Ajuste.Config.AuxOutFlags2.TwoStep_LineLock_InvertOutput);
+            bytes183.Set(61, Ajuste.Config.AuxOutFlags2.TwoStep_Launch_Delay_EN);
+            bytes183.Set(62, Ajuste.Config.AuxOutFlags2.TransbreakPulse_En);
+            bytes183.Set(63, Ajuste.Config.AuxOutFlags2.TransbreakPulse_InvertInput);
 
             var aa = BitMisc.FromReverseBitArray(bytes183);
             bArr.Add(aa);
@@ -202,32 +202,32 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             ByteArray bArr = new ByteArray();
 
             BitArray lambdaBits = new BitArray(32, false);
-            lambdaBits.Set((int)00, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil1);
-            lambdaBits.Set((int)01, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil2);
-            lambdaBits.Set((int)02, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil3);
-            lambdaBits.Set((int)03, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil4);
-            lambdaBits.Set((int)04, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil5);
-            lambdaBits.Set((int)05, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil6);
-            lambdaBits.Set((int)06, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil7);
-            lambdaBits.Set((int)07, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil8);
-            lambdaBits.Set((int)08, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil9);
-            lambdaBits.Set((int)09, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil10);
-            lambdaBits.Set((int)10, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil11);
-            lambdaBits.Set((int)11, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil12);
-            lambdaBits.Set((int)12, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil13);
-            lambdaBits.Set((int)13, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil14);
-            lambdaBits.Set((int)14, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil15);
-            lambdaBits.Set((int)15, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil16);
-            lambdaBits.Set((int)16, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Left_Bank);
-            lambdaBits.Set((int)17, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Right_Bank);
-            lambdaBits.Set((int)18, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Exhaust);
+            lambdaBits.Set(00, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil1);
+            lambdaBits.Set(01, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil2);
+            lambdaBits.Set(02, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil3);
+            lambdaBits.Set(03, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil4);
+            lambdaBits.Set(04, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil5);
+            lambdaBits.Set(05, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil6);
+            lambdaBits.Set(06, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil7);
+            lambdaBits.Set(07, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil8);
+            lambdaBits.Set(08, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil9);
+            lambdaBits.Set(09, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil10);
+            lambdaBits.Set(10, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil11);
+            lambdaBits.Set(11, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil12);
+            lambdaBits.Set(12, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil13);
+            lambdaBits.Set(13, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil14);
+            lambdaBits.Set(14, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil15);
+            lambdaBits.Set(15, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil16);
+            lambdaBits.Set(16, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Left_Bank);
+            lambdaBits.Set(17, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Right_Bank);
+            lambdaBits.Set(18, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Exhaust);
 
             // Unlike the other flag buffers, this one is not passed through
             // BitMisc.FromReverseBitArray. BitArray.CopyTo packs index 0 into the lowest bit of
             // the first byte, so cylinder 1 lands in bit 0 of byte 0 and the exhaust sensor lands
             // in bit 2 of byte 2. 32 bits divided by 8 gives exactly 4 bytes, so no partial byte
             // is dropped.
-            var gg = new byte[(int)(lambdaBits.Count / 8)];
+            var gg = new byte[(lambdaBits.Count / 8)];
             lambdaBits.CopyTo(gg, 0);
             bArr.Add(gg);
 
@@ -239,44 +239,44 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             ByteArray bArr = new ByteArray();
             // Bits 16 to 19 and 30 to 31 are left at zero.
             BitArray Array1_183 = new BitArray(32, false);
-            Array1_183.Set((int)0, Ajuste.Config.WstgtFlags.Enabled);
+            Array1_183.Set(0, Ajuste.Config.WstgtFlags.Enabled);
             // Mode takes three bits, from bit 1 to bit 3, most significant first.
             BitArray array1m = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WstgtFlags.Mode) });
-            Array1_183.Set((int)1, array1m[2]);
-            Array1_183.Set((int)2, array1m[1]);
-            Array1_183.Set((int)3, array1m[0]);
-            Array1_183.Set((int)4, Ajuste.Config.WstgtFlags.MinTPS_En);
-            Array1_183.Set((int)5, Ajuste.Config.WstgtFlags.MinMAP_En);
-            Array1_183.Set((int)6, Ajuste.Config.WstgtFlags.BoostPlus_En);
-            Array1_183.Set((int)7, Ajuste.Config.WstgtFlags.BoostPlus_BtnAct_12V);
-            Array1_183.Set((int)8, Ajuste.Config.WstgtFlags.InvertOutputs);
-            Array1_183.Set((int)9, Ajuste.Config.WstgtFlags.ProgressiveOut_En);
+            Array1_183.Set(1, array1m[2]);
+            Array1_183.Set(2, array1m[1]);
+            Array1_183.Set(3, array1m[0]);
+            Array1_183.Set(4, Ajuste.Config.WstgtFlags.MinTPS_En);
+            Array1_183.Set(5, Ajuste.Config.WstgtFlags.MinMAP_En);
+            Array1_183.Set(6, Ajuste.Config.WstgtFlags.BoostPlus_En);
+            Array1_183.Set(7, Ajuste.Config.WstgtFlags.BoostPlus_BtnAct_12V);
+            Array1_183.Set(8, Ajuste.Config.WstgtFlags.InvertOutputs);
+            Array1_183.Set(9, Ajuste.Config.WstgtFlags.ProgressiveOut_En);
             BitArray sysPress = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WstgtFlags.SystemPressure) });
-            Array1_183.Set((int)10, sysPress[1]);
-            Array1_183.Set((int)11, sysPress[0]);
+            Array1_183.Set(10, sysPress[1]);
+            Array1_183.Set(11, sysPress[0]);
             BitArray array10 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WstgtFlags.ValveType) });
-            Array1_183.Set((int)12, array10[1]);
-            Array1_183.Set((int)13, array10[0]);
+            Array1_183.Set(12, array10[1]);
+            Array1_183.Set(13, array10[0]);
             BitArray array11 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WstgtFlags.ValveSpeed) });
-            Array1_183.Set((int)14, array11[1]);
-            Array1_183.Set((int)15, array11[0]);
+            Array1_183.Set(14, array11[1]);
+            Array1_183.Set(15, array11[0]);
 
             // Any control type other than PID is sent as 0.
-            Array1_183.Set((int)20, (Ajuste.Config.WstgtFlags.ControlType == WstgtFlagsType.ControlTypeEnum.PID));
-            Array1_183.Set((int)21, Ajuste.Config.WstgtFlags.Max_MapPressure_En);
-            Array1_183.Set((int)22, Ajuste.Config.WstgtFlags.Max_MapPressure_TwoStep_En);
+            Array1_183.Set(20, (Ajuste.Config.WstgtFlags.ControlType == WstgtFlagsType.ControlTypeEnum.PID));
+            Array1_183.Set(21, Ajuste.Config.WstgtFlags.Max_MapPressure_En);
+            Array1_183.Set(22, Ajuste.Config.WstgtFlags.Max_MapPressure_TwoStep_En);
 
             // ControlReaction takes six bits, from bit 23 to bit 28, most significant first, so
             // values from 0 to 63 survive intact. For example, 10 (binary 001010) sets bits 25 and
             // 27.
             System.Collections.BitArray array7 = new System.Collections.BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WstgtFlags.ControlReaction) });
-            Array1_183.Set((int)23, array7[5]);
-            Array1_183.Set((int)24, array7[4]);
-            Array1_183.Set((int)25, array7[3]);
-            Array1_183.Set((int)26, array7[2]);
-            Array1_183.Set((int)27, array7[1]);
-            Array1_183.Set((int)28, array7[0]);
-            Array1_183.Set((int)29, Ajuste.Config.WstgtFlags.ALS_En);
+            Array1_183.Set(23, array7[5]);
+            Array1_183.Set(24, array7[4]);
+            Array1_183.Set(25, array7[3]);
+            Array1_183.Set(26, array7[2]);
+            Array1_183.Set(27, array7[1]);
+            Array1_183.Set(28, array7[0]);
+            Array1_183.Set(29, Ajuste.Config.WstgtFlags.ALS_En);
 
             var p = BitMisc.FromReverseBitArray(Array1_183);
             bArr.Add(p);
@@ -292,40 +292,40 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         {
             ByteArray bArr = new ByteArray();
             BitArray Array1_183 = new BitArray(32, false);
-            Array1_183.Set((int)0, Ajuste.Config.Wstgt2Flags.Enabled);
+            Array1_183.Set(0, Ajuste.Config.Wstgt2Flags.Enabled);
             BitArray array1m = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.Wstgt2Flags.Mode) });
-            Array1_183.Set((int)1, array1m[2]);
-            Array1_183.Set((int)2, array1m[1]);
-            Array1_183.Set((int)3, array1m[0]);
-            Array1_183.Set((int)4, Ajuste.Config.Wstgt2Flags.MinTPS_En);
-            Array1_183.Set((int)5, Ajuste.Config.Wstgt2Flags.MinMAP_En);
-            Array1_183.Set((int)6, Ajuste.Config.Wstgt2Flags.BoostPlus_En);
-            Array1_183.Set((int)7, Ajuste.Config.Wstgt2Flags.BoostPlus_BtnAct_12V);
-            Array1_183.Set((int)8, Ajuste.Config.Wstgt2Flags.InvertOutputs);
-            Array1_183.Set((int)9, Ajuste.Config.Wstgt2Flags.ProgressiveOut_En);
+            Array1_183.Set(1, array1m[2]);
+            Array1_183.Set(2, array1m[1]);
+            Array1_183.Set(3, array1m[0]);
+            Array1_183.Set(4, Ajuste.Config.Wstgt2Flags.MinTPS_En);
+            Array1_183.Set(5, Ajuste.Config.Wstgt2Flags.MinMAP_En);
+            Array1_183.Set(6, Ajuste.Config.Wstgt2Flags.BoostPlus_En);
+            Array1_183.Set(7, Ajuste.Config.Wstgt2Flags.BoostPlus_BtnAct_12V);
+            Array1_183.Set(8, Ajuste.Config.Wstgt2Flags.InvertOutputs);
+            Array1_183.Set(9, Ajuste.Config.Wstgt2Flags.ProgressiveOut_En);
             BitArray sysPress = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.Wstgt2Flags.SystemPressure) });
-            Array1_183.Set((int)10, sysPress[1]);
-            Array1_183.Set((int)11, sysPress[0]);
+            Array1_183.Set(10, sysPress[1]);
+            Array1_183.Set(11, sysPress[0]);
             BitArray array10 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.Wstgt2Flags.ValveType) });
-            Array1_183.Set((int)12, array10[1]);
-            Array1_183.Set((int)13, array10[0]);
+            Array1_183.Set(12, array10[1]);
+            Array1_183.Set(13, array10[0]);
             BitArray array11 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.Wstgt2Flags.ValveSpeed) });
-            Array1_183.Set((int)14, array11[1]);
-            Array1_183.Set((int)15, array11[0]);
+            Array1_183.Set(14, array11[1]);
+            Array1_183.Set(15, array11[0]);
 
             // Compared against the same WstgtFlagsType enum as the first controller.
-            Array1_183.Set((int)20, (Ajuste.Config.Wstgt2Flags.ControlType == WstgtFlagsType.ControlTypeEnum.PID));
-            Array1_183.Set((int)21, Ajuste.Config.Wstgt2Flags.Max_MapPressure_En);
-            Array1_183.Set((int)22, Ajuste.Config.Wstgt2Flags.Max_MapPressure_TwoStep_En);
+            Array1_183.Set(20, (Ajuste.Config.Wstgt2Flags.ControlType == WstgtFlagsType.ControlTypeEnum.PID));
+            Array1_183.Set(21, Ajuste.Config.Wstgt2Flags.Max_MapPressure_En);
+            Array1_183.Set(22, Ajuste.Config.Wstgt2Flags.Max_MapPressure_TwoStep_En);
 
             System.Collections.BitArray array7 = new System.Collections.BitArray(new int[] { Convert.ToInt16(Ajuste.Config.Wstgt2Flags.ControlReaction) });
-            Array1_183.Set((int)23, array7[5]);
-            Array1_183.Set((int)24, array7[4]);
-            Array1_183.Set((int)25, array7[3]);
-            Array1_183.Set((int)26, array7[2]);
-            Array1_183.Set((int)27, array7[1]);
-            Array1_183.Set((int)28, array7[0]);
-            Array1_183.Set((int)29, Ajuste.Config.Wstgt2Flags.ALS_En);
+            Array1_183.Set(23, array7[5]);
+            Array1_183.Set(24, array7[4]);
+            Array1_183.Set(25, array7[3]);
+            Array1_183.Set(26, array7[2]);
+            Array1_183.Set(27, array7[1]);
+            Array1_183.Set(28, array7[0]);
+            Array1_183.Set(29, Ajuste.Config.Wstgt2Flags.ALS_En);
 
             var p = BitMisc.FromReverseBitArray(Array1_183);
             bArr.Add(p);
@@ -339,79 +339,79 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // All 64 positions are filled, so the buffer is 8 bytes.
             BitArray bytes183 = new BitArray(64, false);
-            bytes183.Set((int)0, (Ajuste.Config.AuxOutFlags3.TransbreakPulse_InvertOutput));
-            bytes183.Set((int)1, (Ajuste.Config.AuxOutFlags3.Burnout_InvertOutput));
-            bytes183.Set((int)2, (Ajuste.Config.AuxOutFlags3.Burnout_InvertInput));
-            bytes183.Set((int)3, (Ajuste.Config.AuxOutFlags3.GearController_Ignition_En));
+            bytes183.Set(0, (Ajuste.Config.AuxOutFlags3.TransbreakPulse_InvertOutput));
+            bytes183.Set(1, (Ajuste.Config.AuxOutFlags3.Burnout_InvertOutput));
+            bytes183.Set(2, (Ajuste.Config.AuxOutFlags3.Burnout_InvertInput));
+            bytes183.Set(3, (Ajuste.Config.AuxOutFlags3.GearController_Ignition_En));
 
             // Three-bit sensor type in bits 4 to 6, most significant first.
             BitArray GearController_SensorType = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags3.GearController_SensorType) });
-            bytes183.Set((int)4, GearController_SensorType[2]);
-            bytes183.Set((int)5, GearController_SensorType[1]);
-            bytes183.Set((int)6, GearController_SensorType[0]);
-            bytes183.Set((int)7, (Ajuste.Config.AuxOutFlags3.StarterBtn_Enabled));
-            bytes183.Set((int)8, (Ajuste.Config.AuxOutFlags3.StarterBtn_External_Switch_On));
-            bytes183.Set((int)9, (Ajuste.Config.AuxOutFlags3.StarterBtn_Dash_Switch_On));
-            bytes183.Set((int)10, (Ajuste.Config.AuxOutFlags3.StarterBtn_External_Switch_Inv));
-            bytes183.Set((int)11, (Ajuste.Config.AuxOutFlags3.StarterBtn_InvertOutput));
-            bytes183.Set((int)12, (Ajuste.Config.AuxOutFlags3.LambdaClosedLoop_EngTemp_EN));
-            bytes183.Set((int)13, (Ajuste.Config.AuxOutFlags3.GenPWMOut_MAPMin_En));
-            bytes183.Set((int)14, (Ajuste.Config.AuxOutFlags3.ComVar_InvertOutput));
+            bytes183.Set(4, GearController_SensorType[2]);
+            bytes183.Set(5, GearController_SensorType[1]);
+            bytes183.Set(6, GearController_SensorType[0]);
+            bytes183.Set(7, (Ajuste.Config.AuxOutFlags3.StarterBtn_Enabled));
+            bytes183.Set(8, (Ajuste.Config.AuxOutFlags3.StarterBtn_External_Switch_On));
+            bytes183.Set(9, (Ajuste.Config.AuxOutFlags3.StarterBtn_Dash_Switch_On));
+            bytes183.Set(10, (Ajuste.Config.AuxOutFlags3.StarterBtn_External_Switch_Inv));
+            bytes183.Set(11, (Ajuste.Config.AuxOutFlags3.StarterBtn_InvertOutput));
+            bytes183.Set(12, (Ajuste.Config.AuxOutFlags3.LambdaClosedLoop_EngTemp_EN));
+            bytes183.Set(13, (Ajuste.Config.AuxOutFlags3.GenPWMOut_MAPMin_En));
+            bytes183.Set(14, (Ajuste.Config.AuxOutFlags3.ComVar_InvertOutput));
             BitArray Wheelie_CutStages_Mode = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags3.Wheelie_CutStages_Mode) });
-            bytes183.Set((int)15, Wheelie_CutStages_Mode[1]);
-            bytes183.Set((int)16, Wheelie_CutStages_Mode[0]);
-            bytes183.Set((int)17, (Ajuste.Config.AuxOutFlags3.FuelPump_En));
-            bytes183.Set((int)18, (Ajuste.Config.AuxOutFlags3.FuelPump_InvertOuput));
-            bytes183.Set((int)19, (Ajuste.Config.AuxOutFlags3.AuxPump_En));
-            bytes183.Set((int)20, (Ajuste.Config.AuxOutFlags3.AuxPump_InvertOuput));
-            bytes183.Set((int)21, (Ajuste.Config.AuxOutFlags3.RPMBasedOut_En));
-            bytes183.Set((int)22, (Ajuste.Config.AuxOutFlags3.RPMBasedOut_InvertOuput));
-            bytes183.Set((int)23, (Ajuste.Config.AuxOutFlags3.Eletro1_EN));
-            bytes183.Set((int)24, (Ajuste.Config.AuxOutFlags3.Eletro2_EN));
-            bytes183.Set((int)25, (Ajuste.Config.AuxOutFlags3.DiffCtrl_EN));
+            bytes183.Set(15, Wheelie_CutStages_Mode[1]);
+            bytes183.Set(16, Wheelie_CutStages_Mode[0]);
+            bytes183.Set(17, (Ajuste.Config.AuxOutFlags3.FuelPump_En));
+            bytes183.Set(18, (Ajuste.Config.AuxOutFlags3.FuelPump_InvertOuput));
+            bytes183.Set(19, (Ajuste.Config.AuxOutFlags3.AuxPump_En));
+            bytes183.Set(20, (Ajuste.Config.AuxOutFlags3.AuxPump_InvertOuput));
+            bytes183.Set(21, (Ajuste.Config.AuxOutFlags3.RPMBasedOut_En));
+            bytes183.Set(22, (Ajuste.Config.AuxOutFlags3.RPMBasedOut_InvertOuput));
+            bytes183.Set(23, (Ajuste.Config.AuxOutFlags3.Eletro1_EN));
+            bytes183.Set(24, (Ajuste.Config.AuxOutFlags3.Eletro2_EN));
+            bytes183.Set(25, (Ajuste.Config.AuxOutFlags3.DiffCtrl_EN));
             BitArray DiffCtrl_BtnMode = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags3.DiffCtrl_BtnMode) });
-            bytes183.Set((int)26, DiffCtrl_BtnMode[1]);
-            bytes183.Set((int)27, DiffCtrl_BtnMode[0]);
+            bytes183.Set(26, DiffCtrl_BtnMode[1]);
+            bytes183.Set(27, DiffCtrl_BtnMode[0]);
             BitArray DiffCtrl_HBridgeMode = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags3.DiffCtrl_HBridgeMode) });
-            bytes183.Set((int)28, DiffCtrl_HBridgeMode[1]);
-            bytes183.Set((int)29, DiffCtrl_HBridgeMode[0]);
-            bytes183.Set((int)30, (Ajuste.Config.AuxOutFlags3.LineLock_EN));
-            bytes183.Set((int)31, (Ajuste.Config.AuxOutFlags3.LineLock_Burnout));
-            bytes183.Set((int)32, (Ajuste.Config.AuxOutFlags3.LineLock_TwoStep));
-            bytes183.Set((int)33, (Ajuste.Config.AuxOutFlags3.LineLock_ThreeStep));
-            bytes183.Set((int)34, (Ajuste.Config.AuxOutFlags3.LineLock_PressCtrl_EN));
+            bytes183.Set(28, DiffCtrl_HBridgeMode[1]);
+            bytes183.Set(29, DiffCtrl_HBridgeMode[0]);
+            bytes183.Set(30, (Ajuste.Config.AuxOutFlags3.LineLock_EN));
+            bytes183.Set(31, (Ajuste.Config.AuxOutFlags3.LineLock_Burnout));
+            bytes183.Set(32, (Ajuste.Config.AuxOutFlags3.LineLock_TwoStep));
+            bytes183.Set(33, (Ajuste.Config.AuxOutFlags3.LineLock_ThreeStep));
+            bytes183.Set(34, (Ajuste.Config.AuxOutFlags3.LineLock_PressCtrl_EN));
             BitArray TwoStep_CANSource = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags3.TwoStep_CANSource) });
-            bytes183.Set((int)35, TwoStep_CANSource[1]);
-            bytes183.Set((int)36, TwoStep_CANSource[0]);
-            bytes183.Set((int)37, (Ajuste.Config.AuxOutFlags3.AC_EN));
-            bytes183.Set((int)38, (Ajuste.Config.AuxOutFlags3.AC_InvertOutput));
-            bytes183.Set((int)39, (Ajuste.Config.AuxOutFlags3.ThreeStep_InvertInput));
-            bytes183.Set((int)40, (Ajuste.Config.AuxOutFlags3.ProNitro_InvertInput));
-            bytes183.Set((int)41, (Ajuste.Config.AuxOutFlags3.Nitro_InvertInput));
-            bytes183.Set((int)42, (Ajuste.Config.AuxOutFlags3.ProgOut_InvertInput));
-            bytes183.Set((int)43, (Ajuste.Config.AuxOutFlags3.AC_InvertInput));
-            bytes183.Set((int)44, (Ajuste.Config.AuxOutFlags3.ThreeStep_RollStart_En));
-            bytes183.Set((int)45, (Ajuste.Config.AuxOutFlags3.MaxThrottlePos_En));
+            bytes183.Set(35, TwoStep_CANSource[1]);
+            bytes183.Set(36, TwoStep_CANSource[0]);
+            bytes183.Set(37, (Ajuste.Config.AuxOutFlags3.AC_EN));
+            bytes183.Set(38, (Ajuste.Config.AuxOutFlags3.AC_InvertOutput));
+            bytes183.Set(39, (Ajuste.Config.AuxOutFlags3.ThreeStep_InvertInput));
+            bytes183.Set(40, (Ajuste.Config.AuxOutFlags3.ProNitro_InvertInput));
+            bytes183.Set(41, (Ajuste.Config.AuxOutFlags3.Nitro_InvertInput));
+            bytes183.Set(42, (Ajuste.Config.AuxOutFlags3.ProgOut_InvertInput));
+            bytes183.Set(43, (Ajuste.Config.AuxOutFlags3.AC_InvertInput));
+            bytes183.Set(44, (Ajuste.Config.AuxOutFlags3.ThreeStep_RollStart_En));
+            bytes183.Set(45, (Ajuste.Config.AuxOutFlags3.MaxThrottlePos_En));
             BitArray Adjust_Changer_Mode = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags3.Adjust_Changer_Mode) });
-            bytes183.Set((int)46, Adjust_Changer_Mode[1]);
-            bytes183.Set((int)47, Adjust_Changer_Mode[0]);
-            bytes183.Set((int)48, (Ajuste.Config.AuxOutFlags3.Adjust_Changer_BtnA_Inv));
-            bytes183.Set((int)49, (Ajuste.Config.AuxOutFlags3.Adjust_Changer_Btn1_Inv));
-            bytes183.Set((int)50, (Ajuste.Config.AuxOutFlags3.Adjust_Changer_Btn2_Inv));
-            bytes183.Set((int)51, (Ajuste.Config.AuxOutFlags3.Adjust_Changer_Btn3_Inv));
-            bytes183.Set((int)52, (Ajuste.Config.AuxOutFlags3.Adjust_Changer_Btn4_Inv));
-            bytes183.Set((int)53, (Ajuste.Config.AuxOutFlags3.Adjust_Changer_Btn5_Inv));
-            bytes183.Set((int)54, (Ajuste.Config.AuxOutFlags3.Adjust_Changer_En));
-            bytes183.Set((int)55, (Ajuste.Config.AuxOutFlags3.PitLimit_En));
+            bytes183.Set(46, Adjust_Changer_Mode[1]);
+            bytes183.Set(47, Adjust_Changer_Mode[0]);
+            bytes183.Set(48, (Ajuste.Config.AuxOutFlags3.Adjust_Changer_BtnA_Inv));
+            bytes183.Set(49, (Ajuste.Config.AuxOutFlags3.Adjust_Changer_Btn1_Inv));
+            bytes183.Set(50, (Ajuste.Config.AuxOutFlags3.Adjust_Changer_Btn2_Inv));
+            bytes183.Set(51, (Ajuste.Config.AuxOutFlags3.Adjust_Changer_Btn3_Inv));
+            bytes183.Set(52, (Ajuste.Config.AuxOutFlags3.Adjust_Changer_Btn4_Inv));
+            bytes183.Set(53, (Ajuste.Config.AuxOutFlags3.Adjust_Changer_Btn5_Inv));
+            bytes183.Set(54, (Ajuste.Config.AuxOutFlags3.Adjust_Changer_En));
+            bytes183.Set(55, (Ajuste.Config.AuxOutFlags3.PitLimit_En));
             BitArray PitLimit_SwitchMode = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags3.PitLimit_SwitchMode) });
-            bytes183.Set((int)56, PitLimit_SwitchMode[1]);
-            bytes183.Set((int)57, PitLimit_SwitchMode[0]);
-            bytes183.Set((int)58, (Ajuste.Config.AuxOutFlags3.PitLimit_InvertInput));
-            bytes183.Set((int)59, (Ajuste.Config.AuxOutFlags3.MAP_DigFilter_En));
-            bytes183.Set((int)60, (Ajuste.Config.AuxOutFlags3.TimeBasedOut_InvertOutput));
-            bytes183.Set((int)61, (Ajuste.Config.AuxOutFlags3.Transbreak_Timeout_En));
-            bytes183.Set((int)62, (Ajuste.Config.AuxOutFlags3.Transbreak_AddStaging_En));
-            bytes183.Set((int)63, (Ajuste.Config.AuxOutFlags3.Eletro1_InvertOutput));
+            bytes183.Set(56, PitLimit_SwitchMode[1]);
+            bytes183.Set(57, PitLimit_SwitchMode[0]);
+            bytes183.Set(58, (Ajuste.Config.AuxOutFlags3.PitLimit_InvertInput));
+            bytes183.Set(59, (Ajuste.Config.AuxOutFlags3.MAP_DigFilter_En));
+            bytes183.Set(60, (Ajuste.Config.AuxOutFlags3.TimeBasedOut_InvertOutput));
+            bytes183.Set(61, (Ajuste.Config.AuxOutFlags3.Transbreak_Timeout_En));
+            bytes183.Set(62, (Ajuste.Config.AuxOutFlags3.Transbreak_AddStaging_En));
+            bytes183.Set(63, (Ajuste.Config.AuxOutFlags3.Eletro1_InvertOutput));
 
             var aa = BitMisc.FromReverseBitArray(bytes183);
             bArr.Add(aa);

@@ -46,7 +46,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // The current setting is passed as the TryParseEnum argument. This makes the
                 // existing value the one in play when the 3-bit number (0–7) has no matching enum
                 // member.
-                Ajuste.Config.AuxOutFlags2.AuxLambdaType = (Configuration.FlagsType.AuxOutFlags2Type.AuxLambdaTypeEnum)((int)tmpBuffer[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.AuxLambdaType);
+                Ajuste.Config.AuxOutFlags2.AuxLambdaType = ((int)tmpBuffer[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.AuxLambdaType);
             }
             Ajuste.Config.AuxOutFlags2.GearRPMDropTimeOut_EN = flags[4];
             Ajuste.Config.AuxOutFlags2.TimeBasedOutput_EN = flags[5];
@@ -61,7 +61,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 tmpBits.CopyTo(tmpBuffer, 0);
                 // The same two-bit pattern is used here: flag 7 is bit 0 and flag 6 is bit 1, so
                 // the value is 0–3.
-                Ajuste.Config.AuxOutFlags2.TimeBasedOutputActivationMode = (Configuration.FlagsType.AuxOutFlags2Type.TimeBasedOutputActivationModeEnum)((int)tmpBuffer[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.TimeBasedOutputActivationMode);
+                Ajuste.Config.AuxOutFlags2.TimeBasedOutputActivationMode = ((int)tmpBuffer[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.TimeBasedOutputActivationMode);
             }
             Ajuste.Config.AuxOutFlags2.TimeBasedOutput_RPM_EN = flags[8];
             Ajuste.Config.AuxOutFlags2.TimeBasedOutput_TPS_EN = flags[9];
@@ -76,7 +76,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 flags.Get(12)
             });
                 tmpBits.CopyTo(tmpBuffer, 0);
-                Ajuste.Config.AuxOutFlags2.MapOutputMode = (Configuration.FlagsType.AuxOutFlags2Type.MapOutputModeEnum)((int)tmpBuffer[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.MapOutputMode);
+                Ajuste.Config.AuxOutFlags2.MapOutputMode = ((int)tmpBuffer[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.MapOutputMode);
             }
 
             Ajuste.Config.AuxOutFlags2.MapOutput_RPM_EN = flags[14];
@@ -93,7 +93,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 flags.Get(18)
             });
                 tmpBits.CopyTo(tmpBuffer, 0);
-                Ajuste.Config.AuxOutFlags2.NitroSwitchMode = (Configuration.FlagsType.AuxOutFlags2Type.NitroSwitchModeEnum)((int)tmpBuffer[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.NitroSwitchMode);
+                Ajuste.Config.AuxOutFlags2.NitroSwitchMode = ((int)tmpBuffer[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.NitroSwitchMode);
             }
             Ajuste.Config.AuxOutFlags2.GearChangeMinTime_EN = flags[20];
             Ajuste.Config.AuxOutFlags2.MapOutputInverted = flags[21];
@@ -115,7 +115,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 flags.Get(30)
             });
                 tmpBits.CopyTo(tmpBuffer, 0);
-                Ajuste.Config.AuxOutFlags2.Wheelie_Stages_Mode = (Configuration.FlagsType.AuxOutFlags2Type.WheelieStagesModeEnum)((int)tmpBuffer[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.Wheelie_Stages_Mode);
+                Ajuste.Config.AuxOutFlags2.Wheelie_Stages_Mode = ((int)tmpBuffer[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.Wheelie_Stages_Mode);
             }
 
             {
@@ -126,7 +126,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 flags.Get(32)
             });
                 tmpBits.CopyTo(tmpBuffer, 0);
-                Ajuste.Config.AuxOutFlags2.LambdaClosedLoopOnCutMode = (Configuration.FlagsType.AuxOutFlags2Type.LambdaClosedLoopCutModeEnum)((int)tmpBuffer[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.LambdaClosedLoopOnCutMode);
+                Ajuste.Config.AuxOutFlags2.LambdaClosedLoopOnCutMode = ((int)tmpBuffer[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.LambdaClosedLoopOnCutMode);
             }
 
             Ajuste.Config.AuxOutFlags2.LambdaClosedLoopAvrProtec_EN = flags[34];
@@ -139,7 +139,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 flags.Get(35)
             });
                 tmpBits.CopyTo(tmpBuffer, 0);
-                Ajuste.Config.AuxOutFlags2.BurnoutSwitchMode = (Configuration.FlagsType.AuxOutFlags2Type.BurnoutSwitchModeEnum)((int)tmpBuffer[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.BurnoutSwitchMode);
+                Ajuste.Config.AuxOutFlags2.BurnoutSwitchMode = ((int)tmpBuffer[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.BurnoutSwitchMode);
             }
 
             {
@@ -176,7 +176,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 flags.Get(41)
             });
                 tmpBits.CopyTo(tmpBuffer, 0);
-                Ajuste.Config.AuxOutFlags2.GearChangeOut_Mode = (Configuration.FlagsType.AuxOutFlags2Type.GearChangeOutModeEnum)((int)tmpBuffer[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.GearChangeOut_Mode);
+                Ajuste.Config.AuxOutFlags2.GearChangeOut_Mode = ((int)tmpBuffer[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.GearChangeOut_Mode);
             }
 
             Ajuste.Config.AuxOutFlags2.GearChangeOut_PwrRed_En = flags.Get(43);
@@ -189,7 +189,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 flags.Get(44)
             });
                 tmpBits.CopyTo(tmpBuffer, 0);
-                Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetSource = (Configuration.FlagsType.AuxOutFlags2Type.GearChangeResetSourceEnum)((int)tmpBuffer[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetSource);
+                Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetSource = ((int)tmpBuffer[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetSource);
             }
 
             Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetBtnAct_12V = flags.Get(46);
@@ -203,7 +203,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 flags.Get(48)
             });
                 tmpBits.CopyTo(tmpBuffer, 0);
-                Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode = (Configuration.FlagsType.AuxOutFlags2Type.GearChangeMultiOutModeEnum)((int)tmpBuffer[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode);
+                Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode = ((int)tmpBuffer[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode);
             }
 
             // A single flag maps straight to enum value 0 or 1 with no TryParseEnum step. The enum
@@ -225,7 +225,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             });
                 tmpBits.CopyTo(tmpBuffer, 0);
 
-                Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Type = (Configuration.FlagsType.AuxOutFlags2Type.StGageShifterTypeEnum)((int)tmpBuffer[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Type);
+                Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Type = ((int)tmpBuffer[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Type);
             }
 
             Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Inv = flags.Get(57);
@@ -297,7 +297,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 flags.Get(1)
             });
                 tmpBits.CopyTo(tmpBuffer, 0);
-                Ajuste.Config.WstgtFlags.Mode = (Configuration.FlagsType.WstgtFlagsType.WastegateCtrlModeEnum)((int)tmpBuffer[0]).TryParseEnum(Ajuste.Config.WstgtFlags.Mode);
+                Ajuste.Config.WstgtFlags.Mode = ((int)tmpBuffer[0]).TryParseEnum(Ajuste.Config.WstgtFlags.Mode);
             }
             Ajuste.Config.WstgtFlags.MinTPS_En = flags.Get(4);
             Ajuste.Config.WstgtFlags.MinMAP_En = flags.Get(5);
@@ -314,7 +314,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 flags.Get(10)
             });
                 tmpBits.CopyTo(tmpBuffer, 0);
-                Ajuste.Config.WstgtFlags.SystemPressure = (Configuration.FlagsType.WstgtFlagsType.SystemPressureEnum)((int)tmpBuffer[0]).TryParseEnum(Ajuste.Config.WstgtFlags.SystemPressure);
+                Ajuste.Config.WstgtFlags.SystemPressure = ((int)tmpBuffer[0]).TryParseEnum(Ajuste.Config.WstgtFlags.SystemPressure);
             }
 
             {
@@ -325,7 +325,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 flags.Get(12)
             });
                 tmpBits.CopyTo(tmpBuffer, 0);
-                Ajuste.Config.WstgtFlags.ValveType = (Configuration.FlagsType.WstgtFlagsType.ValveTypeEnum)((int)tmpBuffer[0]).TryParseEnum(Ajuste.Config.WstgtFlags.ValveType);
+                Ajuste.Config.WstgtFlags.ValveType = ((int)tmpBuffer[0]).TryParseEnum(Ajuste.Config.WstgtFlags.ValveType);
             }
 
             {
@@ -336,7 +336,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 flags.Get(14)
             });
                 tmpBits.CopyTo(tmpBuffer, 0);
-                Ajuste.Config.WstgtFlags.ValveSpeed = (Configuration.FlagsType.WstgtFlagsType.ValveSpeedEnum)((int)tmpBuffer[0]).TryParseEnum(Ajuste.Config.WstgtFlags.ValveSpeed);
+                Ajuste.Config.WstgtFlags.ValveSpeed = ((int)tmpBuffer[0]).TryParseEnum(Ajuste.Config.WstgtFlags.ValveSpeed);
             }
 
             // Flags 16–19 are not read by this method. Control type comes from the single flag 20,
@@ -388,7 +388,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             });
                 tmpBits.CopyTo(tmpBuffer, 0);
                 // This is the three-bit mode field again, 0–7, with flag 3 as the low bit.
-                Ajuste.Config.Wstgt2Flags.Mode = (Configuration.FlagsType.WstgtFlagsType.WastegateCtrlModeEnum)((int)tmpBuffer[0]).TryParseEnum(Ajuste.Config.Wstgt2Flags.Mode);
+                Ajuste.Config.Wstgt2Flags.Mode = ((int)tmpBuffer[0]).TryParseEnum(Ajuste.Config.Wstgt2Flags.Mode);
             }
             Ajuste.Config.Wstgt2Flags.MinTPS_En = flags.Get(4);
             Ajuste.Config.Wstgt2Flags.MinMAP_En = flags.Get(5);
@@ -405,7 +405,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 flags.Get(10)
             });
                 tmpBits.CopyTo(tmpBuffer, 0);
-                Ajuste.Config.Wstgt2Flags.SystemPressure = (Configuration.FlagsType.WstgtFlagsType.SystemPressureEnum)((int)tmpBuffer[0]).TryParseEnum(Ajuste.Config.Wstgt2Flags.SystemPressure);
+                Ajuste.Config.Wstgt2Flags.SystemPressure = ((int)tmpBuffer[0]).TryParseEnum(Ajuste.Config.Wstgt2Flags.SystemPressure);
             }
 
             {
@@ -416,7 +416,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 flags.Get(12)
             });
                 tmpBits.CopyTo(tmpBuffer, 0);
-                Ajuste.Config.Wstgt2Flags.ValveType = (Configuration.FlagsType.WstgtFlagsType.ValveTypeEnum)((int)tmpBuffer[0]).TryParseEnum(Ajuste.Config.Wstgt2Flags.ValveType);
+                Ajuste.Config.Wstgt2Flags.ValveType = ((int)tmpBuffer[0]).TryParseEnum(Ajuste.Config.Wstgt2Flags.ValveType);
             }
 
 
@@ -428,7 +428,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 flags.Get(14)
             });
                 tmpBits.CopyTo(tmpBuffer, 0);
-                Ajuste.Config.Wstgt2Flags.ValveSpeed = (Configuration.FlagsType.WstgtFlagsType.ValveSpeedEnum)((int)tmpBuffer[0]).TryParseEnum(Ajuste.Config.Wstgt2Flags.ValveSpeed);
+                Ajuste.Config.Wstgt2Flags.ValveSpeed = ((int)tmpBuffer[0]).TryParseEnum(Ajuste.Config.Wstgt2Flags.ValveSpeed);
             }
 
             Ajuste.Config.Wstgt2Flags.ControlType = (Configuration.FlagsType.WstgtFlagsType.ControlTypeEnum)(flags.Get(20) ? 1 : 0);
@@ -474,7 +474,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // The sensor type is three bits, from flags 4–6, so values 0–7 reach TryParseEnum. The
             // current setting is the argument passed with them.
             Ajuste.Config.AuxOutFlags3.GearController_SensorType =
-                (Configuration.FlagsType.AuxOutFlags3Type.GearControllerSensorTypeEnum)BitMisc.BitsToInt(new[] {
+                BitMisc.BitsToInt(new[] {
                     flags.Get(6),
                     flags.Get(5),
                     flags.Get(4),
@@ -493,7 +493,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // This reuses the stage-mode enum from AuxOutFlags2. The cut-stage mode therefore
             // shares the value set of Wheelie_Stages_Mode in that block.
             Ajuste.Config.AuxOutFlags3.Wheelie_CutStages_Mode =
-                (Configuration.FlagsType.AuxOutFlags2Type.WheelieStagesModeEnum)BitMisc.BitsToInt(new[] {
+                BitMisc.BitsToInt(new[] {
                      flags.Get(16),
                      flags.Get(15),
                 })
@@ -510,14 +510,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags3.DiffCtrl_EN = flags.Get(25);
 
             Ajuste.Config.AuxOutFlags3.DiffCtrl_BtnMode =
-                (Configuration.FlagsType.AuxOutFlags3Type.DiffCtrlButtonModeEnum)BitMisc.BitsToInt(new[] {
+                BitMisc.BitsToInt(new[] {
                      flags.Get(27),
                      flags.Get(26),
                 })
                 .TryParseEnum(Ajuste.Config.AuxOutFlags3.DiffCtrl_BtnMode);
 
             Ajuste.Config.AuxOutFlags3.DiffCtrl_HBridgeMode =
-                (Configuration.FlagsType.AuxOutFlags3Type.DiffCtrlHBridgeModeEnum)BitMisc.BitsToInt(new[] {
+                BitMisc.BitsToInt(new[] {
                      flags.Get(29),
                      flags.Get(28),
                 })
@@ -530,7 +530,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags3.LineLock_PressCtrl_EN = flags.Get(34);
 
             // The CAN source is two bits, 0–3. Flag 36 is passed first, as with the other fields.
-            Ajuste.Config.AuxOutFlags3.TwoStep_CANSource = (Configuration.FlagsType.AuxOutFlags3Type.TwoStep_CANSourceEnum)BitMisc.BitsToInt(new[] {
+            Ajuste.Config.AuxOutFlags3.TwoStep_CANSource = BitMisc.BitsToInt(new[] {
                      flags.Get(36),
                      flags.Get(35),
                 })
@@ -546,7 +546,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags3.ThreeStep_RollStart_En = flags.Get(44);
             Ajuste.Config.AuxOutFlags3.MaxThrottlePos_En = flags.Get(45);
 
-            Ajuste.Config.AuxOutFlags3.Adjust_Changer_Mode = (Configuration.FlagsType.AuxOutFlags3Type.AdjustChangerModeEnum)BitMisc.BitsToInt(new[] {
+            Ajuste.Config.AuxOutFlags3.Adjust_Changer_Mode = BitMisc.BitsToInt(new[] {
                      flags.Get(47),
                      flags.Get(46)
                 })
@@ -562,7 +562,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags3.PitLimit_En = flags.Get(55);
 
             // The pit-limit switch mode is two bits, 0–3, from flags 56–57, with flag 57 first.
-            Ajuste.Config.AuxOutFlags3.PitLimit_SwitchMode = (Configuration.FlagsType.AuxOutFlags3Type.PitLimitSwitchModeEnum)BitMisc.BitsToInt(new[] {
+            Ajuste.Config.AuxOutFlags3.PitLimit_SwitchMode = BitMisc.BitsToInt(new[] {
                      flags.Get(57),
                      flags.Get(56),
                 })

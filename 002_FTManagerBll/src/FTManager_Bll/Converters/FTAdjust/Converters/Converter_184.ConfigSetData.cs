@@ -257,7 +257,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 Ajuste.Config.LambdaClosedLoop_TpsIdleTarget =  Convert.ToDouble(buffer.ToShort(ref i)) * 0.001;
                 // The explicit int cast matches the same fallback pattern used for FuelType. The
                 // previous TwoStepSensor is passed as the default.
-                Ajuste.Config.TwoStepSensor = FTManager_Bll.Util.Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>((int)buffer.ToShort(ref i),  Ajuste.Config.TwoStepSensor);
+                Ajuste.Config.TwoStepSensor = FTManager_Bll.Util.Extensions.TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum>(buffer.ToShort(ref i),  Ajuste.Config.TwoStepSensor);
                 Ajuste.Config.TwoStepSensorValue =  Convert.ToDouble(buffer.ToShort(ref i));
                 // 2-byte nitro flag group, placed before the TPS on/off thresholds.
                 this.ProNitroFlags_SetData(buffer.SubArrayFromRefIdx(ref i, 2));
@@ -377,7 +377,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 Ajuste.Config.WSTGT_Target_PreLaunch =  Convert.ToDouble(buffer.ToShort(ref i)) * 0.001;
                 // Same fallback parse for the filter level. The 2 bytes are consumed whether or
                 // not the code is accepted.
-                Ajuste.Config.Accel_Filter_Level = FTManager_Bll.Util.Extensions.TryParseEnum<AccelFilterEnum>((int)buffer.ToShort(ref i),  Ajuste.Config.Accel_Filter_Level);
+                Ajuste.Config.Accel_Filter_Level = FTManager_Bll.Util.Extensions.TryParseEnum<AccelFilterEnum>(buffer.ToShort(ref i),  Ajuste.Config.Accel_Filter_Level);
                 Ajuste.Config.DiffCtrl_Speed_Max =  Convert.ToDouble(buffer.ToShort(ref i));
                 Ajuste.Config.LineLock_FREQ =  Convert.ToDouble(buffer.ToShort(ref i));
                 Ajuste.Config.CamSync_Teeth_Window =  Convert.ToDouble(buffer.ToShort(ref i));

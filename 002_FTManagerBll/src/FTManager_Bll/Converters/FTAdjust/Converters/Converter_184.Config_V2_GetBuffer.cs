@@ -21,9 +21,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             for (int index = 0; index < Ajuste.Config.GearRPMDrop_NEW.Length; index++)
                 buffer.Add(Convert.ToInt16(Ajuste.Config.GearRPMDrop_NEW[index]));
             for (int index = 0; index < Ajuste.Config.GearSpeedRatio_NEW.Length; index++)
-                buffer.Add(Convert.ToInt16((double)Ajuste.Config.GearSpeedRatio_NEW[index] / 0.01));
+                buffer.Add(Convert.ToInt16(Ajuste.Config.GearSpeedRatio_NEW[index] / 0.01));
             for (int index = 0; index < Ajuste.Config.GearAnalogLevels_NEW.Length; index++)
-                buffer.Add(Convert.ToInt16((double)Ajuste.Config.GearAnalogLevels_NEW[index] / 0.001));
+                buffer.Add(Convert.ToInt16(Ajuste.Config.GearAnalogLevels_NEW[index] / 0.001));
             for (int index = 0; index < Ajuste.Config.GearChangeOutRpm_NEW.Length; index++)
                 buffer.Add(Convert.ToInt16(Ajuste.Config.GearChangeOutRpm_NEW[index]));
             for (int index = 0; index < Ajuste.Config.ShiftAlertRpmGear_NEW.Length; index++)
@@ -31,15 +31,15 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             for (int index = 0; index < Ajuste.Config.GearCtrl_Cut_Duration_NEW.Length; index++)
                 buffer.Add(Convert.ToInt16(Ajuste.Config.GearCtrl_Cut_Duration_NEW[index]));
             for (int index = 0; index < Ajuste.Config.GearCtrl_Cut_Ign_NEW.Length; index++)
-                buffer.Add(Convert.ToInt16((double)Ajuste.Config.GearCtrl_Cut_Ign_NEW[index] / 0.1));
+                buffer.Add(Convert.ToInt16(Ajuste.Config.GearCtrl_Cut_Ign_NEW[index] / 0.1));
             for (int index = 0; index < Ajuste.Config.GearCtrl_Cut_Level_NEW.Length; index++)
                 buffer.Add(Convert.ToInt16(Ajuste.Config.GearCtrl_Cut_Level_NEW[index]));
             for (int index = 0; index < Ajuste.Config.WSTGT_Target_Fast_Gear_NEW.Length; index++)
-                buffer.Add(Convert.ToInt16((double)Ajuste.Config.WSTGT_Target_Fast_Gear_NEW[index] / 0.001));
+                buffer.Add(Convert.ToInt16(Ajuste.Config.WSTGT_Target_Fast_Gear_NEW[index] / 0.001));
             for (int index = 0; index < Ajuste.Config.GearChangeOut_PowerRed_Dur_NEW.Length; ++index)
                 buffer.Add(Convert.ToInt16(Ajuste.Config.GearChangeOut_PowerRed_Dur_NEW[index]));
             for (int index = 0; index < Ajuste.Config.GearChangeOut_PowerRed_Ign_NEW.Length; index++)
-                buffer.Add(Convert.ToInt16((double)Ajuste.Config.GearChangeOut_PowerRed_Ign_NEW[index] / 0.1));
+                buffer.Add(Convert.ToInt16(Ajuste.Config.GearChangeOut_PowerRed_Ign_NEW[index] / 0.1));
             for (int index = 0; index < Ajuste.Config.GearChangeOut_PowerRed_Cut_NEW.Length; ++index)
                 buffer.Add(Convert.ToInt16(Ajuste.Config.GearChangeOut_PowerRed_Cut_NEW[index]));
             for (int index = 0; index < Ajuste.Config.GearDetect_Delay_NEW.Length; index++)
@@ -54,7 +54,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // decided there, and this method only fixes where they sit in the stream.
             buffer.Add(ShifterFlags_GetBuffer());
             for (int index = 0; index < Ajuste.Config.Shifter_Analog_Volts.Length; ++index)
-                buffer.Add(Convert.ToInt16((double)Ajuste.Config.Shifter_Analog_Volts[index] / 0.001));
+                buffer.Add(Convert.ToInt16(Ajuste.Config.Shifter_Analog_Volts[index] / 0.001));
             buffer.Add(Shifter_Position_Map_GetBuffer());
             buffer.Add(AutoGearboxFlags_GetBuffer());
             // The solenoid output configs must stay in this sequence, 1 to 8, then PRESS, then
@@ -109,7 +109,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             buffer.Add(Convert.ToInt16((double)Ajuste.Config.Bracket_Self_Time / 0.001));
             buffer.Add(Convert.ToInt16((double)Ajuste.Config.Bracket_Opp_Time / 0.001));
             for (int index = 0; index < Ajuste.Config.Shifter_PWM_Duty.Length; ++index)
-                buffer.Add(Convert.ToInt16((double)Ajuste.Config.Shifter_PWM_Duty[index] / 0.1));
+                buffer.Add(Convert.ToInt16(Ajuste.Config.Shifter_PWM_Duty[index] / 0.1));
             buffer.Add(AutoGearboxOutMap_Transb_GetBuffer(Ajuste.Config.AutoGearboxOut_Map_Transb));
             buffer.Add(Convert.ToInt16((double)Ajuste.Config.Idle_AutoGearbox_Corr / 0.1));
             buffer.Add(Convert.ToInt16((double)Ajuste.Config.Shifter_PWM_Window / 0.1));
@@ -162,7 +162,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // wastegate's per-gear array earlier on, and need the same element count to keep later
             // offsets aligned.
             for (int index = 0; index < Ajuste.Config.Wstgt2_Target_Fast_Gear_NEW.Length; ++index)
-                buffer.Add(Convert.ToInt16((double)Ajuste.Config.Wstgt2_Target_Fast_Gear_NEW[index] / 0.001));
+                buffer.Add(Convert.ToInt16(Ajuste.Config.Wstgt2_Target_Fast_Gear_NEW[index] / 0.001));
             buffer.Add(AuxOutFlags6_GetBuffer());
             buffer.Add(Convert.ToInt16((double)Ajuste.Config.ALS_TPS_Max / 0.1));
             buffer.Add(Convert.ToInt16(Ajuste.Config.ALS_RPM_Min));
@@ -182,9 +182,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             for (int index = 0; index < Ajuste.Config.Gearchgmngr_UP_Auto_RPM_Gear.Length; ++index)
                 buffer.Add(Convert.ToInt16(Ajuste.Config.Gearchgmngr_UP_Auto_RPM_Gear[index]));
             for (int index = 0; index < Ajuste.Config.Gearchgmngr_UP_PwrRed_Dur.Length; ++index)
-                buffer.Add(Convert.ToInt16((double)Ajuste.Config.Gearchgmngr_UP_PwrRed_Dur[index] / 0.001));
+                buffer.Add(Convert.ToInt16(Ajuste.Config.Gearchgmngr_UP_PwrRed_Dur[index] / 0.001));
             for (int index = 0; index < Ajuste.Config.Gearchgmngr_UP_PwrRed_Ign.Length; ++index)
-                buffer.Add(Convert.ToInt16((double)Ajuste.Config.Gearchgmngr_UP_PwrRed_Ign[index] / 0.1));
+                buffer.Add(Convert.ToInt16(Ajuste.Config.Gearchgmngr_UP_PwrRed_Ign[index] / 0.1));
             for (int index = 0; index < Ajuste.Config.Gearchgmngr_UP_PwrRed_Cut.Length; ++index)
                 buffer.Add(Convert.ToInt16(Ajuste.Config.Gearchgmngr_UP_PwrRed_Cut[index]));
             buffer.Add(Convert.ToInt16((double)Ajuste.Config.Gearchgmngr_UP_PwrRed_Delay / 0.001));
@@ -192,9 +192,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             for (int index = 0; index < Ajuste.Config.Gearchgmngr_DN_Auto_RPM_Gear.Length; ++index)
                 buffer.Add(Convert.ToInt16(Ajuste.Config.Gearchgmngr_DN_Auto_RPM_Gear[index]));
             for (int index = 0; index < Ajuste.Config.Gearchgmngr_DN_PwrRed_Dur.Length; ++index)
-                buffer.Add(Convert.ToInt16((double)Ajuste.Config.Gearchgmngr_DN_PwrRed_Dur[index] / 0.001));
+                buffer.Add(Convert.ToInt16(Ajuste.Config.Gearchgmngr_DN_PwrRed_Dur[index] / 0.001));
             for (int index = 0; index < Ajuste.Config.Gearchgmngr_DN_PwrRed_Ign.Length; ++index)
-                buffer.Add(Convert.ToInt16((double)Ajuste.Config.Gearchgmngr_DN_PwrRed_Ign[index] / 0.1));
+                buffer.Add(Convert.ToInt16(Ajuste.Config.Gearchgmngr_DN_PwrRed_Ign[index] / 0.1));
             for (int index = 0; index < Ajuste.Config.Gearchgmngr_DN_PwrRed_Cut.Length; ++index)
                 buffer.Add(Convert.ToInt16(Ajuste.Config.Gearchgmngr_DN_PwrRed_Cut[index]));
             buffer.Add(Convert.ToInt16((double)Ajuste.Config.Gearchgmngr_DN_PwrRed_Delay / 0.001));
@@ -243,7 +243,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             buffer.Add(Convert.ToInt16((double)Ajuste.Config.Alert_EGate_Overheat_Val / 0.1));
             buffer.Add(Convert.ToInt16((double)Ajuste.Config.EGateCtrl_Target_Fast_Single / 0.001));
             for (int index = 0; index < Ajuste.Config.EGateCtrl_Target_Fast_Gear.Length; ++index)
-                buffer.Add(Convert.ToInt16((double)Ajuste.Config.EGateCtrl_Target_Fast_Gear[index] / 0.001));
+                buffer.Add(Convert.ToInt16(Ajuste.Config.EGateCtrl_Target_Fast_Gear[index] / 0.001));
             buffer.Add(Convert.ToInt16((double)Ajuste.Config.EGateCtrl_Offset_Value / 0.01));
             // EGate control init percent, wind-up and D deadband values are sent unscaled, so any
             // fraction is rounded to the nearest integer.
@@ -255,7 +255,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             buffer.Add(Convert.ToInt16((double)Ajuste.Config.ExtCtrl_TPS / 0.1));
             buffer.Add(Convert.ToInt16(Ajuste.Config.TacoPwmPulses));
             for (int index = 0; index < Ajuste.Config.ExtIgn_Position.Length; ++index)
-                buffer.Add(Convert.ToInt16((double)Ajuste.Config.ExtIgn_Position[index] / 0.1));
+                buffer.Add(Convert.ToInt16(Ajuste.Config.ExtIgn_Position[index] / 0.1));
             buffer.Add(Convert.ToInt16(Ajuste.Config.EgateControlReactionAdv_Value));
             buffer.Add(Convert.ToInt16(Ajuste.Config.EgateControlPreLoadClosedRPMMin_Value));
             buffer.Add(Convert.ToInt16((double)Ajuste.Config.EgateControlPreLoadClosedTPSMin_Value / 0.1));

@@ -280,7 +280,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 item.UpShift_Delay = buffer.ToUShort(ref readBufferIdx) * 0.001;
                 item.DownShift_Delay = buffer.ToUShort(ref readBufferIdx) * 0.001;
 
-                this.Ajuste.Config.Blip_Delay_Table.Tbl.Add((double)i, item);
+                this.Ajuste.Config.Blip_Delay_Table.Tbl.Add(i, item);
             }
         }
 

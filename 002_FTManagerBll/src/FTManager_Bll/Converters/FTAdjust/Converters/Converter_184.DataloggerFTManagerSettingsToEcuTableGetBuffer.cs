@@ -93,10 +93,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // as 32767.
                 if (double.IsNaN(tmp_scale_max)) tmp_scale_max = 0;
                 if (double.IsNaN(tmp_scale_min)) tmp_scale_min = 0;
-                if (tmp_scale_max < (double)Int16.MinValue) tmp_scale_max = (double)Int16.MinValue;
-                if (tmp_scale_max > (double)Int16.MaxValue) tmp_scale_max = (double)Int16.MaxValue;
-                if (tmp_scale_min < (double)Int16.MinValue) tmp_scale_min = (double)Int16.MinValue;
-                if (tmp_scale_min > (double)Int16.MaxValue) tmp_scale_min = (double)Int16.MaxValue;
+                if (tmp_scale_max < short.MinValue) tmp_scale_max = short.MinValue;
+                if (tmp_scale_max > short.MaxValue) tmp_scale_max = short.MaxValue;
+                if (tmp_scale_min < short.MinValue) tmp_scale_min = short.MinValue;
+                if (tmp_scale_min > short.MaxValue) tmp_scale_min = short.MaxValue;
                 ret.Add(Convert.ToInt16(tmp_scale_max));
                 ret.Add(Convert.ToInt16(tmp_scale_min));
             }

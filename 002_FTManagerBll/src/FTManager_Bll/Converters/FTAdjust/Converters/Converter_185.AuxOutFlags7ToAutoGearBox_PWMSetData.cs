@@ -457,8 +457,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 mafSetupItem.Input_Hz = buffer.ToUShort(ref num);
                 // Both airflow values are stored in tenths, so a raw 1234 becomes 123.4. Frequency
                 // and filter are taken unscaled.
-                mafSetupItem.Input_Airflow = (double)buffer.ToUShort(ref num) * 0.1;
-                mafSetupItem.Output_Airflow = (double)buffer.ToUShort(ref num) * 0.1;
+                mafSetupItem.Input_Airflow = buffer.ToUShort(ref num) * 0.1;
+                mafSetupItem.Output_Airflow = buffer.ToUShort(ref num) * 0.1;
                 mafSetupItem.Filter = Convert.ToInt32(buffer.ToUShort(ref num));
                 Ajuste.Config.MAFSetupTable.Table.Add(key, mafSetupItem);
             }
@@ -492,26 +492,26 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             {
                 AutoGearBox_Pwm_TableItem geaboxPwmTableItem = new AutoGearBox_Pwm_TableItem();
                 // Every PWM value is stored in tenths, so a raw 655 becomes 65.5.
-                geaboxPwmTableItem.PWM_HOLD_SolA = (double)buffer.ToUShort(ref num) * 0.1;
-                geaboxPwmTableItem.PWM_SolA = (double)buffer.ToUShort(ref num) * 0.1;
-                geaboxPwmTableItem.PWM_HOLD_SolB = (double)buffer.ToUShort(ref num) * 0.1;
-                geaboxPwmTableItem.PWM_SolB = (double)buffer.ToUShort(ref num) * 0.1;
-                geaboxPwmTableItem.PWM_HOLD_SolC = (double)buffer.ToUShort(ref num) * 0.1;
-                geaboxPwmTableItem.PWM_SolC = (double)buffer.ToUShort(ref num) * 0.1;
-                geaboxPwmTableItem.PWM_HOLD_SolD = (double)buffer.ToUShort(ref num) * 0.1;
-                geaboxPwmTableItem.PWM_SolD = (double)buffer.ToUShort(ref num) * 0.1;
-                geaboxPwmTableItem.PWM_HOLD_SolE = (double)buffer.ToUShort(ref num) * 0.1;
-                geaboxPwmTableItem.PWM_SolE = (double)buffer.ToUShort(ref num) * 0.1;
-                geaboxPwmTableItem.PWM_HOLD_SolF = (double)buffer.ToUShort(ref num) * 0.1;
-                geaboxPwmTableItem.PWM_SolF = (double)buffer.ToUShort(ref num) * 0.1;
-                geaboxPwmTableItem.PWM_HOLD_SolG = (double)buffer.ToUShort(ref num) * 0.1;
-                geaboxPwmTableItem.PWM_SolG = (double)buffer.ToUShort(ref num) * 0.1;
-                geaboxPwmTableItem.PWM_HOLD_SolH = (double)buffer.ToUShort(ref num) * 0.1;
-                geaboxPwmTableItem.PWM_SolH = (double)buffer.ToUShort(ref num) * 0.1;
-                geaboxPwmTableItem.PWM_HOLD_SolLP = (double)buffer.ToUShort(ref num) * 0.1;
-                geaboxPwmTableItem.PWM_SolLP = (double)buffer.ToUShort(ref num) * 0.1;
-                geaboxPwmTableItem.PWM_HOLD_SolACC = (double)buffer.ToUShort(ref num) * 0.1;
-                geaboxPwmTableItem.PWM_SolACC = (double)buffer.ToUShort(ref num) * 0.1;
+                geaboxPwmTableItem.PWM_HOLD_SolA = buffer.ToUShort(ref num) * 0.1;
+                geaboxPwmTableItem.PWM_SolA = buffer.ToUShort(ref num) * 0.1;
+                geaboxPwmTableItem.PWM_HOLD_SolB = buffer.ToUShort(ref num) * 0.1;
+                geaboxPwmTableItem.PWM_SolB = buffer.ToUShort(ref num) * 0.1;
+                geaboxPwmTableItem.PWM_HOLD_SolC = buffer.ToUShort(ref num) * 0.1;
+                geaboxPwmTableItem.PWM_SolC = buffer.ToUShort(ref num) * 0.1;
+                geaboxPwmTableItem.PWM_HOLD_SolD = buffer.ToUShort(ref num) * 0.1;
+                geaboxPwmTableItem.PWM_SolD = buffer.ToUShort(ref num) * 0.1;
+                geaboxPwmTableItem.PWM_HOLD_SolE = buffer.ToUShort(ref num) * 0.1;
+                geaboxPwmTableItem.PWM_SolE = buffer.ToUShort(ref num) * 0.1;
+                geaboxPwmTableItem.PWM_HOLD_SolF = buffer.ToUShort(ref num) * 0.1;
+                geaboxPwmTableItem.PWM_SolF = buffer.ToUShort(ref num) * 0.1;
+                geaboxPwmTableItem.PWM_HOLD_SolG = buffer.ToUShort(ref num) * 0.1;
+                geaboxPwmTableItem.PWM_SolG = buffer.ToUShort(ref num) * 0.1;
+                geaboxPwmTableItem.PWM_HOLD_SolH = buffer.ToUShort(ref num) * 0.1;
+                geaboxPwmTableItem.PWM_SolH = buffer.ToUShort(ref num) * 0.1;
+                geaboxPwmTableItem.PWM_HOLD_SolLP = buffer.ToUShort(ref num) * 0.1;
+                geaboxPwmTableItem.PWM_SolLP = buffer.ToUShort(ref num) * 0.1;
+                geaboxPwmTableItem.PWM_HOLD_SolACC = buffer.ToUShort(ref num) * 0.1;
+                geaboxPwmTableItem.PWM_SolACC = buffer.ToUShort(ref num) * 0.1;
                 Ajuste.Config.AutoGearBox_Pwm_Table.Table.Add(key, geaboxPwmTableItem);
             }
         }

@@ -493,7 +493,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 matriz[i] = new double[collumn + 1];
                 for (int j = 0; j < collumn + 1; j++)
                 {
-                    double value = (double)Convert.ToInt16(buffer.ToShort(ref offset));
+                    double value = Convert.ToInt16(buffer.ToShort(ref offset));
 
                     if (j < collumn + 1)
                         matriz[i][j] = value;

@@ -324,7 +324,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 CanGMLan_EN_SetData(buffer.SubArrayFromRefIdx(ref i, 128));
                 // This is a bare two-byte value read between two sub-blocks, so it moves the
                 // offset just like they do.
-                Ajuste.CanConfig.CanOemVehicle = Extensions.TryParseEnum<CanSettings.CanOemVehicleEnum>((int)buffer.ToUShort(ref i), Ajuste.CanConfig.CanOemVehicle);
+                Ajuste.CanConfig.CanOemVehicle = Extensions.TryParseEnum<CanSettings.CanOemVehicleEnum>(buffer.ToUShort(ref i), Ajuste.CanConfig.CanOemVehicle);
                 CanKeyPad_4_Channels_SetData(buffer.SubArrayFromRefIdx(ref i, 8));
                 // This group is 10 bytes, or five two-byte values, unlike the 8- and 16-byte
                 // groups around it.
@@ -335,8 +335,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 CanEgt4_C_Channels_SetData(buffer.SubArrayFromRefIdx(ref i, 8));
                 CanEgt4_D_Channels_SetData(buffer.SubArrayFromRefIdx(ref i, 8));
 
-                Ajuste.CanConfig.CAN_A_EV_Baudrate = Extensions.TryParseEnum<CanSettings.CanEvBaudrateEnum>((int)buffer.ToUShort(ref i), Ajuste.CanConfig.CAN_A_EV_Baudrate);
-                Ajuste.CanConfig.CAN_B_EV_Baudrate = Extensions.TryParseEnum<CanSettings.CanEvBaudrateEnum>((int)buffer.ToUShort(ref i), Ajuste.CanConfig.CAN_B_EV_Baudrate);
+                Ajuste.CanConfig.CAN_A_EV_Baudrate = Extensions.TryParseEnum<CanSettings.CanEvBaudrateEnum>(buffer.ToUShort(ref i), Ajuste.CanConfig.CAN_A_EV_Baudrate);
+                Ajuste.CanConfig.CAN_B_EV_Baudrate = Extensions.TryParseEnum<CanSettings.CanEvBaudrateEnum>(buffer.ToUShort(ref i), Ajuste.CanConfig.CAN_B_EV_Baudrate);
             }
             catch (Exception ex)
             {

@@ -311,7 +311,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
     		    // Keys here are added as double, unlike the int keys in the other tables. Lookups
     		    // must use a matching key type.
-    		    Ajuste.Config.Blip_Delay_Table.Tbl.Add ((double)i, item);
+    		    Ajuste.Config.Blip_Delay_Table.Tbl.Add (i, item);
             }
         }
 

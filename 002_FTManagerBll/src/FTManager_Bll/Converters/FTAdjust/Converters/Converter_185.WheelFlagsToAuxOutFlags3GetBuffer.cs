@@ -449,7 +449,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // 32 / 8 gives a 4-byte array. The division is exact only because the bit count is a
             // multiple of 8.
-            byte[] InjLambdaSensorsFlags_Bytes = new byte[(int)(InjLambdaSensorsFlags.Count / 8)];
+            byte[] InjLambdaSensorsFlags_Bytes = new byte[(InjLambdaSensorsFlags.Count / 8)];
             // BitArray.CopyTo puts slot 0 in the least significant bit of byte 0 and slot 8 in the
             // least significant bit of byte 1. Because this skips the BitMisc call, the bit order
             // may differ from the other sections. Swapping one path for the other changes the

@@ -63,7 +63,7 @@ namespace FTManager_Bll.FTAdjust.Configuration.AutoGearbox
         {
             bool returnValue;
 
-            if ((Object)objeto1 == (Object)objeto2)
+            if (objeto1 == (Object)objeto2)
             {
                 returnValue = true;
             }

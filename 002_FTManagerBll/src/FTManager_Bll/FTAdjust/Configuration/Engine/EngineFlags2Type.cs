@@ -88,7 +88,7 @@ namespace FTManager_Bll.FTAdjust.Configuration.Engine {
         /// unequal.
         /// </summary>
         public static Boolean operator ==(EngineFlags2Type objeto1, EngineFlags2Type objeto2) {
-            if ((Object)objeto1 == (Object)objeto2) {
+            if (objeto1 == (Object)objeto2) {
                 return true;
             }
 

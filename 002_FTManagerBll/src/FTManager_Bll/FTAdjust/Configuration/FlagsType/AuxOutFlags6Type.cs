@@ -361,7 +361,7 @@ namespace FTManager_Bll.FTAdjust.Configuration.FlagsType
             // The casts to Object force a reference comparison. Writing objeto1 == objeto2 here
             // would call this operator again and recurse without end. This check also returns true
             // when both sides are null.
-            if ((Object)objeto1 == (Object)objeto2)
+            if (objeto1 == (Object)objeto2)
             {
                 return true;
             }

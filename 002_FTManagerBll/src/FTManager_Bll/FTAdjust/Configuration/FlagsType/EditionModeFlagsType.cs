@@ -116,7 +116,7 @@ namespace FTManager_Bll.FTAdjust.Configuration.FlagsType {
             // The Object casts select reference equality. Without them, this line would re-enter
             // this operator and overflow the stack. It is true for the same instance, or when both
             // sides are null.
-            if ((Object)objeto1 == (Object)objeto2) {
+            if (objeto1 == (Object)objeto2) {
                 return true;
             }
 

@@ -121,7 +121,7 @@ namespace FTManager_Bll.FTAdjust.Configuration.FlagsType {
         public static Boolean operator ==(LaunchControlFlagsType objeto1, LaunchControlFlagsType objeto2) {
             // Casting to Object compares references and keeps this operator from calling itself.
             // The same instance, or two nulls, is equal.
-            if ((Object)objeto1 == (Object)objeto2) {
+            if (objeto1 == (Object)objeto2) {
                 return true;
             }
 

@@ -137,7 +137,7 @@ namespace FTManager_Bll.FTAdjust.Configuration.FlagsType {
             // The casts to Object force a reference comparison. Comparing the typed operands here
             // would call this operator again and recurse without end. The same instance, or two
             // nulls, counts as equal.
-            if ((Object)objeto1 == (Object)objeto2) {
+            if (objeto1 == (Object)objeto2) {
                 return true;
             }
 
