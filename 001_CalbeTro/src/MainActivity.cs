@@ -897,9 +897,7 @@ namespace CalbeTro
             {
                 if (Intent.Data != null)
                 {
-                    Android.Net.Uri uri = Intent.Data;
-
-                    this.LoadFile(uri);
+                    this.LoadFile(Intent.Data);
 
                     Intent.SetData(null);
                 }
@@ -998,8 +996,7 @@ namespace CalbeTro
 
         private void ShowMessage(string title, string message, int ic_res)
         {
-            var al = new AlertDialog.Builder(this);
-            var dialog = al.Create();
+            var dialog = new AlertDialog.Builder(this).Create();
             dialog.SetTitle(title);
             dialog.SetIcon(ic_res);
             dialog.SetMessage(message);
@@ -1040,8 +1037,7 @@ namespace CalbeTro
                     case REQUEST_DOC_OPEN:
                         if (data != null)
                         {
-                            Android.Net.Uri uri = data.Data;
-                            this.LoadFile(uri);
+                            this.LoadFile(data.Data);
                         }
                         break;
 
@@ -1109,8 +1105,7 @@ namespace CalbeTro
 
         private void DownloadSampleLog()
         {
-            var al = new AlertDialog.Builder(this);
-            var dialog = al.Create();
+            var dialog = new AlertDialog.Builder(this).Create();
             dialog.SetTitle("Sample log");
             dialog.SetIcon(Android.Resource.Drawable.IcDialogInfo);
             dialog.SetMessage("Do you want to download a sample log?");
@@ -1211,8 +1206,7 @@ namespace CalbeTro
 
             if (status == PermissionStatus.Denied && DeviceInfo.Platform == DevicePlatform.iOS)
             {
-                var al = new AlertDialog.Builder(this);
-                var dialog = al.Create();
+                var dialog = new AlertDialog.Builder(this).Create();
                 dialog.SetTitle("Storage permission");
                 dialog.SetIcon(Android.Resource.Drawable.IcDialogInfo);
                 dialog.SetMessage("To save the file, you need to allow the write permission.");

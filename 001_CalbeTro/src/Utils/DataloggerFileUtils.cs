@@ -38,9 +38,7 @@ namespace CalbeTro.Utils
 
 			FileStream stream = new FileStream(path,System.IO.FileMode.Open, FileAccess.Read,FileShare.Read);
 
-			FTManager_Bll.CalbeTro.DataloggerFile file = LoadFromBinary(stream, out erro);
-
-			return file;
+			return LoadFromBinary(stream, out erro);
 		}
 
 		private static FTManager_Bll.CalbeTro.DataloggerFile LoadFromBinary(Stream stream, out Exception erro)

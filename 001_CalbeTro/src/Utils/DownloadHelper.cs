@@ -36,8 +36,7 @@ namespace CalbeTro.Utils
 
                     if (progessReporter != null)
                     {
-                        DownloadBytesProgress args = new DownloadBytesProgress(urlToDownload, receivedBytes, totalBytes);
-                        progessReporter.Report(args);
+                        progessReporter.Report(new DownloadBytesProgress(urlToDownload, receivedBytes, totalBytes));
                     }
                 }
             }
