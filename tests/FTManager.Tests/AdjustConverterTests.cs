@@ -29,7 +29,7 @@ namespace FTManager.Tests
         }
 
         // Defaults, then bools, enum members, small numbers and table cells set at random all through the model,
-        // angle and gap tables filled, and settings the converters once read wrong set off their defaults.
+        // angle and gap tables filled, and the settings checked after the round trip set off their defaults.
         static Adjust Tune(int seed)
         {
             var a = new Adjust();
@@ -113,7 +113,7 @@ namespace FTManager.Tests
             }
             Assert.True(blocks > (v < 141 ? 100 : v < 156 ? 150 : v < 171 ? 200 : 300), $"{v}: {blocks} blocks");
 
-            // Settings whose reading was mended, each checked over the versions that write it.
+            // The settings Tune sets off their defaults, each checked over the versions that write it.
             var s = source.Ajuste;
             var t = target.Ajuste;
             Assert.Equal(DataloggerFlagsType.DataloggerStartRefEnum.Speed, t.Datalogger.DataloggerFlags.Auto_Reference);

@@ -96,7 +96,6 @@ namespace FTManager.Tests
             Assert.True(adj.Is_DTC_Model());
         }
 
-        /// <summary>A number read from the ECU becomes the enum member of that value, else the value stays.</summary>
         [Fact]
         public void GetBit_ReadsTheTopBitOfAWord()
         {
@@ -105,6 +104,7 @@ namespace FTManager.Tests
             Assert.True(BitMisc.GetBit(0x10000u, 16));
         }
 
+        /// <summary>A number read from the ECU becomes the enum member of that value, else the value stays.</summary>
         [Fact]
         public void TryParseEnum_KeepsTheCurrentValueForNoMember()
         {

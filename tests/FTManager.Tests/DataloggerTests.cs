@@ -55,7 +55,7 @@ namespace FTManager.Tests
             Assert.Equal(3, distance.MaxValue, 6);
         }
 
-        /// <summary>An old log (zipped XML) still loads: its enums are mended and it is saved again in binary.</summary>
+        /// <summary>An old log (zipped XML) still loads: its old enum values are corrected and it is saved again in binary.</summary>
         [Fact]
         public void OldXmlLogLoadsAndIsResavedAsBinary()
         {
