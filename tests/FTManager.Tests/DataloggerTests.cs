@@ -88,7 +88,7 @@ namespace FTManager.Tests
 
         /// <summary>A log older than file version 38 gets its Distance math channel made anew on load.</summary>
         [Fact]
-        public void OldLogKeepsItsDistanceChannel()
+        public void OldLogGetsItsDistanceChannelMadeAnew()
         {
             var old = new DataloggerFile { Adjust = new Adjust(), FileVersion = 37 };
             old.Channels.Add(Channel(InSensor.MeasureTypeEnum.WheelSpeed1Index, 100, true, 36, 36, 36, 36));
