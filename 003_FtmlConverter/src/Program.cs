@@ -208,8 +208,7 @@ namespace FtmlConverter
                     
                     // Binder restringe os tipos aceitos na desserializacao
                     var binaryFormatter = new BinaryFormatter();
-                    var binder = new DataloggerFileDeserializationBinder();
-                    binaryFormatter.Binder = binder;
+                    binaryFormatter.Binder = new DataloggerFileDeserializationBinder();
                     
                     logFile = (DataloggerFile)binaryFormatter.Deserialize(fs);
                 }
