@@ -306,28 +306,28 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 Ajuste.Config.GearChangeOut_PowerRed_Timing = Convert.ToDouble(buffer.ToShort(ref refIdx)) * 0.1;
                 Ajuste.Config.GearChangeOut_PowerRed_CutLevel = buffer.ToShort(ref refIdx);
                 //InjBankA_TotalFlow
-                double platform = 1;
-                double platform_1 = 1;
+                double injBankADivisor = 1;
+                double injBankBDivisor = 1;
                 // A decimal count of 2 divides by 100 and 1 divides by 10.
                 if (Ajuste.Config.AuxOutFlags2.Inj_BankA_FuelFlow_DecQtty == 2)
-                    platform = 100;
+                    injBankADivisor = 100;
                 else
                 {
                     if (Ajuste.Config.AuxOutFlags2.Inj_BankA_FuelFlow_DecQtty == 1)
-                        platform = 10;
+                        injBankADivisor = 10;
                 }
                 //InjBankB_TotalFlow
                 if (Ajuste.Config.AuxOutFlags2.Inj_BankB_FuelFlow_DecQtty == 2)
-                    platform_1 = 100;
+                    injBankBDivisor = 100;
                 else
                 {
                     if (Ajuste.Config.AuxOutFlags2.Inj_BankB_FuelFlow_DecQtty == 1)
-                        platform_1 = 10;
+                        injBankBDivisor = 10;
                 }
                 // The divisor is 100 for two decimals, 10 for one and 1 for any other count, so an
                 // unexpected flag value leaves the raw number unscaled rather than failing.
-                Ajuste.Config.InjBankA_TotalFlow = injBankA_TotalFlow / platform;
-                Ajuste.Config.InjBankB_TotalFlow = injBankB_TotalFlow / platform_1;
+                Ajuste.Config.InjBankA_TotalFlow = injBankA_TotalFlow / injBankADivisor;
+                Ajuste.Config.InjBankB_TotalFlow = injBankB_TotalFlow / injBankBDivisor;
             }
             catch (Exception ex)
             {

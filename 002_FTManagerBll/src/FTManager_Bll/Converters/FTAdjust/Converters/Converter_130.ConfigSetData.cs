@@ -391,9 +391,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // 760 - 761
                 Ajuste.Config.LambdaClosedLoop_CutTarget = Convert.ToDouble(buffer.ToShort(ref bufferIdx)) * 0.001;
                 // 762 - 763
-                double LambdaLo = Convert.ToDouble(buffer.ToShort(ref bufferIdx));
+                double injBankAFlow = Convert.ToDouble(buffer.ToShort(ref bufferIdx));
                 // 764 - 765
-                double LambdaHi = Convert.ToDouble(buffer.ToShort(ref bufferIdx));
+                double injBankBFlow = Convert.ToDouble(buffer.ToShort(ref bufferIdx));
                 // 766 - 767
                 Ajuste.Config.LambdaClosedLoop_LoopTime = Convert.ToDouble(buffer.ToShort(ref bufferIdx));
                 // 768 - 769
@@ -597,35 +597,35 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                     deve se ter uma gravação de 2 bytes de cada injetor
                     mas ao ler, vendo a qtidade de decimais aplica-se a correção desta precisão (valor de decimais)*/
 
-                double vfA = 1;
+                double injBankADivisor = 1;
                 // Both factors start at 1. Any decimal count other than 1 or 2, including 0,
                 // leaves the raw flow unscaled.
-                double vfB = 1;
+                double injBankBDivisor = 1;
                 // The firmware stores each bank's flow as a two-byte integer plus a count of
                 // decimal places. A count of 2 means the raw value is in hundredths, so it is
                 // divided by 100.
                 if (Ajuste.Config.AuxOutFlags2.Inj_BankA_FuelFlow_DecQtty == 2)
-                    vfA = 100;
+                    injBankADivisor = 100;
                 else if (Ajuste.Config.AuxOutFlags2.Inj_BankA_FuelFlow_DecQtty == 1)
-                    vfA = 10;
+                    injBankADivisor = 10;
                 // Bank B has its own decimal count, independent of bank A. The two banks may
                 // therefore be scaled differently.
                 if (Ajuste.Config.AuxOutFlags2.Inj_BankB_FuelFlow_DecQtty == 2)
-                    vfB = 100;
+                    injBankBDivisor = 100;
                 else if (Ajuste.Config.AuxOutFlags2.Inj_BankB_FuelFlow_DecQtty == 1)
-                    vfB = 10;
+                    injBankBDivisor = 10;
 
 
-                // LambdaLo (bytes 762-763) holds the bank A injector flow, not a lambda value. It
+                // injBankAFlow (bytes 762-763) holds the bank A injector flow. It
                 // is divided by the bank A precision factor. For example, a raw 1234 becomes 12.34
                 // when DecQtty is 2, 123.4 when it is 1, and stays 1234 for any other value. This
                 // relies on AuxOutFlags2 having been parsed earlier, at bytes 816-823, so this
                 // step must stay after that read.
-                Ajuste.Config.InjBankA_TotalFlow = LambdaLo / vfA;
-                // Likewise, LambdaHi (bytes 764-765) holds the bank B injector flow and is scaled
+                Ajuste.Config.InjBankA_TotalFlow = injBankAFlow / injBankADivisor;
+                // Likewise, injBankBFlow (bytes 764-765) holds the bank B injector flow and is scaled
                 // by the bank B factor. A raw 1234 gives 12.34, 123.4 or 1234, depending on
                 // Inj_BankB_FuelFlow_DecQtty.
-                Ajuste.Config.InjBankB_TotalFlow = LambdaHi / vfB;
+                Ajuste.Config.InjBankB_TotalFlow = injBankBFlow / injBankBDivisor;
 
 
             }

@@ -238,8 +238,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // The raw bank A and bank B total flow values are held here unscaled. Their
                 // divisor depends on AuxOutFlags2, which is only filled further down the block, so
                 // the scaling waits until the end of the method.
-                var temp1 = (Double)buffer.ToShort(ref idx);
-                var temp2 = (Double)buffer.ToShort(ref idx);
+                var injBankAFlow = (Double)buffer.ToShort(ref idx);
+                var injBankBFlow = (Double)buffer.ToShort(ref idx);
                 // These loop and RPM window values are used raw.
                 Ajuste.Config.LambdaClosedLoop_LoopTime = buffer.ToShort(ref idx);
                 Ajuste.Config.LambdaClosedLoop_RpmInf = buffer.ToShort(ref idx);
@@ -270,7 +270,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                     Ajuste.Config.ProNitroIgnStagesDelay[i] = buffer.ToShort(ref idx) * .01;
                 Ajuste.Config.IdlePositionReferenceHot = buffer.ToShort(ref idx) * 0.1;
                 // AuxOutFlags2 carries the fuel flow decimal counts used for the totals read
-                // earlier into temp1 and temp2.
+                // earlier into injBankAFlow and injBankBFlow.
                 AuxOutFlags2_SetData(buffer.SubArrayFromRefIdx(ref idx, 8));
                 Ajuste.Config.GearRpmDropTimeout = buffer.ToShort(ref idx) * .01;
                 Ajuste.Config.TimeBasedOutput_Time = buffer.ToShort(ref idx) * .01;
@@ -346,20 +346,20 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 Ajuste.Config.Wstgt_Co2Bottle_Press = buffer.ToShort(ref idx) * 0.001;
                 // The decimal count maps to a divisor: 2 gives 100, 1 gives 10, and anything else,
                 // including 0 or out-of-range values, leaves the divisor at 1.
-                double mult1 = 1, mult2 = 1;
+                double injBankADivisor = 1, injBankBDivisor = 1;
                 if (Ajuste.Config.AuxOutFlags2.Inj_BankA_FuelFlow_DecQtty == 2)
-                    mult1 = 100;
+                    injBankADivisor = 100;
                 else if (Ajuste.Config.AuxOutFlags2.Inj_BankA_FuelFlow_DecQtty == 1)
-                    mult1 = 10;
+                    injBankADivisor = 10;
                 if (Ajuste.Config.AuxOutFlags2.Inj_BankB_FuelFlow_DecQtty == 2)
-                    mult2 = 100;
+                    injBankBDivisor = 100;
                 else if (Ajuste.Config.AuxOutFlags2.Inj_BankB_FuelFlow_DecQtty == 1)
-                    mult2 = 10;
+                    injBankBDivisor = 10;
                 // This must run after AuxOutFlags2_SetData, or the decimal counts would come from
                 // the previous Config state. Example: raw 1234 with DecQtty 2 gives 12.34, with
                 // DecQtty 1 gives 123.4, and with any other value gives 1234.
-                Ajuste.Config.InjBankA_TotalFlow = (Double)((Double)temp1 / mult1);
-                Ajuste.Config.InjBankB_TotalFlow = (Double)((Double)temp2 / mult2);
+                Ajuste.Config.InjBankA_TotalFlow = (Double)((Double)injBankAFlow / injBankADivisor);
+                Ajuste.Config.InjBankB_TotalFlow = (Double)((Double)injBankBFlow / injBankBDivisor);
             }
             catch (Exception ex)
             {

@@ -271,8 +271,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // Their divisor depends on the decimal-quantity flags, and those flags are only
                 // parsed later by AuxOutFlags2_SetData. The two reads must stay at this position
                 // in the sequence even though they are used only at the end.
-                double inj_A = Convert.ToDouble(buffer.ToShort(ref idx));
-                double inj_B = Convert.ToDouble(buffer.ToShort(ref idx));
+                double injBankAFlow = Convert.ToDouble(buffer.ToShort(ref idx));
+                double injBankBFlow = Convert.ToDouble(buffer.ToShort(ref idx));
 
                 Ajuste.Config.LambdaClosedLoop_LoopTime = Convert.ToDouble(buffer.ToShort(ref idx));
                 Ajuste.Config.LambdaClosedLoop_RpmInf = Convert.ToDouble(buffer.ToShort(ref idx));
@@ -309,7 +309,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
                 Ajuste.Config.IdlePositionReferenceHot = Convert.ToDouble(buffer.ToShort(ref idx)) * 0.1;
 
-                // These flags set the fuel-flow decimal quantities applied to inj_A and inj_B at
+                // These flags set the fuel-flow decimal quantities applied to injBankAFlow and injBankBFlow at
                 // the end of this method.
                 AuxOutFlags2_SetData(buffer.SubArrayFromRefIdx(ref idx, 8));
 
@@ -391,24 +391,24 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
                 // A divisor of 1.0 keeps the raw value as whole units. Any decimal quantity other
                 // than 1 or 2, including 0, falls through to this default.
-                double flag_inj_A = 1.0;
-                double flag_inj_B = 1.0;
+                double injBankADivisor = 1.0;
+                double injBankBDivisor = 1.0;
                 
                 if (Ajuste.Config.AuxOutFlags2.Inj_BankA_FuelFlow_DecQtty == 2)
-                    flag_inj_A = 100.0;
+                    injBankADivisor = 100.0;
                 else if (Ajuste.Config.AuxOutFlags2.Inj_BankA_FuelFlow_DecQtty == 1)
-                    flag_inj_A = 10.0;
+                    injBankADivisor = 10.0;
                 
                 if (Ajuste.Config.AuxOutFlags2.Inj_BankB_FuelFlow_DecQtty == 2)
-                    flag_inj_B = 100.0;
+                    injBankBDivisor = 100.0;
                 else if (Ajuste.Config.AuxOutFlags2.Inj_BankB_FuelFlow_DecQtty == 1)
-                    flag_inj_B = 10.0;
+                    injBankBDivisor = 10.0;
 
                 // Example: a raw value of 1234 gives 123.4 when the decimal quantity is 1, 12.34
                 // when it is 2, and 1234 otherwise. This must run after AuxOutFlags2_SetData so
                 // the flags read here come from this block.
-                Ajuste.Config.InjBankA_TotalFlow = inj_A / flag_inj_A;
-                Ajuste.Config.InjBankB_TotalFlow = inj_B / flag_inj_B;
+                Ajuste.Config.InjBankA_TotalFlow = injBankAFlow / injBankADivisor;
+                Ajuste.Config.InjBankB_TotalFlow = injBankBFlow / injBankBDivisor;
             }
             catch (Exception error)
             {

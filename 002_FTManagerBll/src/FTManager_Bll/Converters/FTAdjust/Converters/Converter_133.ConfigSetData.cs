@@ -15,9 +15,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         {
             try
             {
-                // n is the shared byte cursor. fluxo1/fluxo2 are decimal factors, and
-                // divisorFluxo1/divisorFluxo2 hold raw bank flows until the factors are known.
-                int n = 0; double fluxo1, fluxo2, divisorFluxo1, divisorFluxo2;
+                // n is the shared byte cursor. injBankADivisor/injBankBDivisor are decimal factors, and
+                // injBankAFlow/injBankBFlow hold raw bank flows until the factors are known.
+                int n = 0; double injBankADivisor, injBankBDivisor, injBankAFlow, injBankBFlow;
 
                 // Flag groups are handed their own sub-array of a fixed length. The length passed
                 // here is what moves the cursor, whatever the flag decoder actually reads.
@@ -272,8 +272,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // The raw bank flow is read here but not stored yet. Its decimal count comes from
                 // AuxOutFlags2, which is decoded further down, so the division waits until the end
                 // of the method.
-                divisorFluxo1 = Convert.ToDouble(buffer.ToShort(ref n));                                // [840-841] Fluxo total bruto do banco A
-                divisorFluxo2 = Convert.ToDouble(buffer.ToShort(ref n));                                // [842-843] Fluxo total bruto do banco B
+                injBankAFlow = Convert.ToDouble(buffer.ToShort(ref n));                                // [840-841] Fluxo total bruto do banco A
+                injBankBFlow = Convert.ToDouble(buffer.ToShort(ref n));                                // [842-843] Fluxo total bruto do banco B
 
                 Ajuste.Config.LambdaClosedLoop_LoopTime = Convert.ToDouble(buffer.ToShort(ref n));           // [844-845] Tempo do loop de malha fechada de lambda
 
@@ -414,27 +414,27 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
                 // The default factor is 1.0, so a DecQtty other than 1 or 2 leaves the raw flow
                 // unscaled.
-                fluxo1 = 1.0;
-                fluxo2 = 1.0;
+                injBankADivisor = 1.0;
+                injBankBDivisor = 1.0;
 
                 // AuxOutFlags2 must already be filled by AuxOutFlags2_SetData before this point,
                 // or the old flag values would pick the factor.
                 if (Ajuste.Config.AuxOutFlags2.Inj_BankA_FuelFlow_DecQtty == 2)
-                    fluxo1 = 100.0;
+                    injBankADivisor = 100.0;
                 else if (Ajuste.Config.AuxOutFlags2.Inj_BankA_FuelFlow_DecQtty == 1)
-                    fluxo1 = 10.0;
+                    injBankADivisor = 10.0;
 
                 if (Ajuste.Config.AuxOutFlags2.Inj_BankB_FuelFlow_DecQtty == 2)
-                    fluxo2 = 100.0;
+                    injBankBDivisor = 100.0;
                 else if (Ajuste.Config.AuxOutFlags2.Inj_BankB_FuelFlow_DecQtty == 1)
-                    fluxo2 = 10.0;
+                    injBankBDivisor = 10.0;
 
 
                 // The raw value is divided by the decimal factor chosen above. For example, a raw
                 // 1234 gives 123.4 when Inj_BankA_FuelFlow_DecQtty is 1, 12.34 when it is 2, and
                 // 1234 for any other value.
-                Ajuste.Config.InjBankA_TotalFlow = divisorFluxo1 / fluxo1;         // [840-841] Fluxo total de combustível ao máximo da abertura
-                Ajuste.Config.InjBankB_TotalFlow = divisorFluxo2 / fluxo2;         // [842-843] Fluxo total de combustível ao máximo da abertura
+                Ajuste.Config.InjBankA_TotalFlow = injBankAFlow / injBankADivisor;         // [840-841] Fluxo total de combustível ao máximo da abertura
+                Ajuste.Config.InjBankB_TotalFlow = injBankBFlow / injBankBDivisor;         // [842-843] Fluxo total de combustível ao máximo da abertura
             }
             catch (Exception ex)
             {

@@ -241,8 +241,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 				// Bank A and bank B total fuel flow are read here in wire order, but they are held
 				// raw until the end. Their scale depends on the decimal-place settings in
 				// AuxOutFlags2, and those are only read further down.
-				double num = Convert.ToDouble(buffer.ToShort(ref i));
-				double num2 = Convert.ToDouble(buffer.ToShort(ref i));
+				double injBankAFlow = Convert.ToDouble(buffer.ToShort(ref i));
+				double injBankBFlow = Convert.ToDouble(buffer.ToShort(ref i));
 				// Reading continues straight after the two held flow values, so the cursor stays
 				// aligned.
 				Ajuste.Config.LambdaClosedLoop_LoopTime = Convert.ToDouble(buffer.ToShort(ref i));
@@ -381,31 +381,31 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 				Ajuste.Config.ALERT_EGT_LO_VAL = Convert.ToDouble(buffer.ToShort(ref i)) * 0.1;
 				// Divisors for the two banks' flow. They stay at 1.0 unless the decimal count is 1
 				// or 2, so a count of 0 or any other value leaves the raw number unchanged.
-				double num3 = 1.0;
-				double num4 = 1.0;
+				double injBankADivisor = 1.0;
+				double injBankBDivisor = 1.0;
 				// A decimal count of 2 divides by 100, so a raw 1234 becomes 12.34. A count of 1
 				// divides by 10, so a raw 1234 becomes 123.4.
 				if (Ajuste.Config.AuxOutFlags2.Inj_BankA_FuelFlow_DecQtty == 2)
 				{
-					num3 = 100.0;
+					injBankADivisor = 100.0;
 				}
 				else if (Ajuste.Config.AuxOutFlags2.Inj_BankA_FuelFlow_DecQtty == 1)
 				{
-					num3 = 10.0;
+					injBankADivisor = 10.0;
 				}
 				// Bank B is scaled on its own and can use a different count from bank A.
 				if (Ajuste.Config.AuxOutFlags2.Inj_BankB_FuelFlow_DecQtty == 2)
 				{
-					num4 = 100.0;
+					injBankBDivisor = 100.0;
 				}
 				else if (Ajuste.Config.AuxOutFlags2.Inj_BankB_FuelFlow_DecQtty == 1)
 				{
-					num4 = 10.0;
+					injBankBDivisor = 10.0;
 				}
 				// Applied only now that both the raw flows and AuxOutFlags2 have been read. The
 				// divisor is never zero.
-				Ajuste.Config.InjBankA_TotalFlow = num / num3;
-				Ajuste.Config.InjBankB_TotalFlow = num2 / num4;
+				Ajuste.Config.InjBankA_TotalFlow = injBankAFlow / injBankADivisor;
+				Ajuste.Config.InjBankB_TotalFlow = injBankBFlow / injBankBDivisor;
 			}
 			catch (Exception ex)
 			{

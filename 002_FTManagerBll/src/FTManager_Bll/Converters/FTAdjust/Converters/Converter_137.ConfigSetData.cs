@@ -431,17 +431,17 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // Divisors default to 1, so a flag value other than _1 or _2 keeps the raw number.
                 // For example, a raw 1234 becomes 12.34 with _2, 123.4 with _1, and 1234
                 // otherwise.
-                double decA = 1;
-                double decB = 1;
-                if (Ajuste.Config.AuxOutFlags2.Inj_BankA_FuelFlow_DecQtty == AuxOutFlags2_Inj_BankFuelFlowDecQttyEnum._2) decA = 100;
-                else if (Ajuste.Config.AuxOutFlags2.Inj_BankA_FuelFlow_DecQtty == AuxOutFlags2_Inj_BankFuelFlowDecQttyEnum._1) decA = 10;
-                if (Ajuste.Config.AuxOutFlags2.Inj_BankB_FuelFlow_DecQtty == AuxOutFlags2_Inj_BankFuelFlowDecQttyEnum._2) decB = 100;
-                else if (Ajuste.Config.AuxOutFlags2.Inj_BankB_FuelFlow_DecQtty == AuxOutFlags2_Inj_BankFuelFlowDecQttyEnum._1) decB = 10;
+                double injBankADivisor = 1;
+                double injBankBDivisor = 1;
+                if (Ajuste.Config.AuxOutFlags2.Inj_BankA_FuelFlow_DecQtty == AuxOutFlags2_Inj_BankFuelFlowDecQttyEnum._2) injBankADivisor = 100;
+                else if (Ajuste.Config.AuxOutFlags2.Inj_BankA_FuelFlow_DecQtty == AuxOutFlags2_Inj_BankFuelFlowDecQttyEnum._1) injBankADivisor = 10;
+                if (Ajuste.Config.AuxOutFlags2.Inj_BankB_FuelFlow_DecQtty == AuxOutFlags2_Inj_BankFuelFlowDecQttyEnum._2) injBankBDivisor = 100;
+                else if (Ajuste.Config.AuxOutFlags2.Inj_BankB_FuelFlow_DecQtty == AuxOutFlags2_Inj_BankFuelFlowDecQttyEnum._1) injBankBDivisor = 10;
 
                 // These assignments must stay after AuxOutFlags2_SetData, because the divisors
                 // above read the flags it sets.
-                Ajuste.Config.InjBankA_TotalFlow = fuelFlow_BankA / decA;
-                Ajuste.Config.InjBankB_TotalFlow = fuelFlow_BankB / decB;
+                Ajuste.Config.InjBankA_TotalFlow = fuelFlow_BankA / injBankADivisor;
+                Ajuste.Config.InjBankB_TotalFlow = fuelFlow_BankB / injBankBDivisor;
             }
             catch (Exception ex)
             {

@@ -223,8 +223,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 				// These raw totals are held in locals rather than stored straight away. Their
 				// scale depends on AuxOutFlags2, which has not been read at this point, so they
 				// are divided at the end of the method.
-				double injA_smallfuel_totalflow = Convert.ToDouble(buffer.ToShort(ref idx));
-				double injB_smallfuel_totalflow = Convert.ToDouble(buffer.ToShort(ref idx));
+				double injBankAFlow = Convert.ToDouble(buffer.ToShort(ref idx));
+				double injBankBFlow = Convert.ToDouble(buffer.ToShort(ref idx));
 				Ajuste.Config.LambdaClosedLoop_LoopTime = (Convert.ToDouble(buffer.ToShort(ref idx)));
 				Ajuste.Config.LambdaClosedLoop_RpmInf = (Convert.ToDouble(buffer.ToShort(ref idx)));
 				Ajuste.Config.LambdaClosedLoop_RpmSup = (Convert.ToDouble(buffer.ToShort(ref idx)));
@@ -353,22 +353,22 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 				// of decimals comes from AuxOutFlags2, which is filled further down the block, so
 				// this division must stay after AuxOutFlags2_SetData and after the whole read
 				// sequence.
-				double injA_FlowDecimalValue = 1;
-				double injB_FlowDecimalValue = 1;
+				double injBankADivisor = 1;
+				double injBankBDivisor = 1;
 				// DecQtty selects the number of decimals in the flow totals: 2 divides by 100, 1
 				// by 10, and any other value leaves the raw total as it is. A raw 12345 with 2
 				// decimals becomes 123.45.
 				if (Ajuste.Config.AuxOutFlags2.Inj_BankA_FuelFlow_DecQtty == 2)
-					injA_FlowDecimalValue = 100.0;
+					injBankADivisor = 100.0;
 				else if (Ajuste.Config.AuxOutFlags2.Inj_BankA_FuelFlow_DecQtty == 1)
-					injA_FlowDecimalValue = 10;
+					injBankADivisor = 10;
 				if (Ajuste.Config.AuxOutFlags2.Inj_BankB_FuelFlow_DecQtty == 2)
-					injB_FlowDecimalValue = 100.0;
+					injBankBDivisor = 100.0;
 				else if (Ajuste.Config.AuxOutFlags2.Inj_BankB_FuelFlow_DecQtty == 1)
-					injB_FlowDecimalValue = 10;
+					injBankBDivisor = 10;
 				// The divisor is never zero, since it is always 1, 10 or 100.
-				Ajuste.Config.InjBankA_TotalFlow = injA_smallfuel_totalflow / injA_FlowDecimalValue;
-				Ajuste.Config.InjBankB_TotalFlow = injB_smallfuel_totalflow / injB_FlowDecimalValue;
+				Ajuste.Config.InjBankA_TotalFlow = injBankAFlow / injBankADivisor;
+				Ajuste.Config.InjBankB_TotalFlow = injBankBFlow / injBankBDivisor;
 			}
 			catch (Exception ex)
 			{

@@ -368,22 +368,22 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
                 // The default of 1 leaves the raw value unchanged for any decimal count other than
                 // 1 or 2.
-                double dInjBankA_FuelFlow_Multiplier = 1;
-                double dInjBankB_FuelFlow_Multiplier = 1;
+                double injBankADivisor = 1;
+                double injBankBDivisor = 1;
                 // A decimal count of 2 means hundredths and 1 means tenths. A raw 1234 with count
                 // 2 gives 12.34, and with count 1 gives 123.4.
                 if (Ajuste.Config.AuxOutFlags2.Inj_BankA_FuelFlow_DecQtty == 2)
-                    dInjBankA_FuelFlow_Multiplier = 100;
+                    injBankADivisor = 100;
                 else if (Ajuste.Config.AuxOutFlags2.Inj_BankA_FuelFlow_DecQtty == 1)
-                    dInjBankA_FuelFlow_Multiplier = 10;
+                    injBankADivisor = 10;
                 // Bank B is scaled from its own decimal count, independently of bank A.
                 if (Ajuste.Config.AuxOutFlags2.Inj_BankB_FuelFlow_DecQtty == 2)
-                    dInjBankB_FuelFlow_Multiplier = 100;
+                    injBankBDivisor = 100;
                 else if (Ajuste.Config.AuxOutFlags2.Inj_BankB_FuelFlow_DecQtty == 1)
-                    dInjBankB_FuelFlow_Multiplier = 10;
+                    injBankBDivisor = 10;
                 // Dividing by a multiplier of at least 1 never divides by zero.
-                Ajuste.Config.InjBankA_TotalFlow = dInjBankA_TotalFlow / dInjBankA_FuelFlow_Multiplier;
-                Ajuste.Config.InjBankB_TotalFlow = dInjBankB_TotalFlow / dInjBankB_FuelFlow_Multiplier;
+                Ajuste.Config.InjBankA_TotalFlow = dInjBankA_TotalFlow / injBankADivisor;
+                Ajuste.Config.InjBankB_TotalFlow = dInjBankB_TotalFlow / injBankBDivisor;
             }
             catch (Exception ex)
             {

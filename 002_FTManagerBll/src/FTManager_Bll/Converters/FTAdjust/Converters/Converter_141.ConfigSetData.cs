@@ -743,25 +743,25 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // Their scaling is applied only here, because it depends on those flags. A DecQtty
                 // flag of 2 divides by 100, a flag of 1 divides by 10, and any other value leaves
                 // the raw number unchanged.
-                double var_InjBankA_DecQtty = 1;
-                double var_InjBankB_DecQtty = 1;
+                double injBankADivisor = 1;
+                double injBankBDivisor = 1;
 
                 if (Ajuste.Config.AuxOutFlags2.Inj_BankA_FuelFlow_DecQtty == 2)
-                    var_InjBankA_DecQtty = 100;
+                    injBankADivisor = 100;
                 else if (Ajuste.Config.AuxOutFlags2.Inj_BankA_FuelFlow_DecQtty == 1)
-                    var_InjBankA_DecQtty = 10;
+                    injBankADivisor = 10;
 
                 if (Ajuste.Config.AuxOutFlags2.Inj_BankB_FuelFlow_DecQtty == 2)
-                    var_InjBankB_DecQtty = 100;
+                    injBankBDivisor = 100;
                 else if (Ajuste.Config.AuxOutFlags2.Inj_BankB_FuelFlow_DecQtty == 1)
-                    var_InjBankB_DecQtty = 10;
+                    injBankBDivisor = 10;
                 #endregion
 
                 // Worked example: raw 4500 with Inj_BankA_FuelFlow_DecQtty = 1 gives 450.0, and
                 // with the flag at 2 it gives 45.00. This must stay after AuxOutFlags2_SetData, or
                 // the flags used here would not come from this buffer.
-                Ajuste.Config.InjBankA_TotalFlow = var_InjBankA_TotalFlow / var_InjBankA_DecQtty;
-                Ajuste.Config.InjBankB_TotalFlow = var_InjBankB_TotalFlow / var_InjBankB_DecQtty;
+                Ajuste.Config.InjBankA_TotalFlow = var_InjBankA_TotalFlow / injBankADivisor;
+                Ajuste.Config.InjBankB_TotalFlow = var_InjBankB_TotalFlow / injBankBDivisor;
             }
             catch (Exception ex)
             {

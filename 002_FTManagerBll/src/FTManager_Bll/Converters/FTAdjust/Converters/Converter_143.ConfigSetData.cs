@@ -233,8 +233,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // converted at the end of the method, because their divisor depends on
                 // AuxOutFlags2, which is decoded further down the block. Converting them at this
                 // point would use flag values left over from before this call.
-                var g_Qty = Convert.ToDouble(buffer.ToShort(ref u));
-                var g2_Qty = Convert.ToDouble(buffer.ToShort(ref u));
+                var injBankAFlow = Convert.ToDouble(buffer.ToShort(ref u));
+                var injBankBFlow = Convert.ToDouble(buffer.ToShort(ref u));
                 Ajuste.Config.LambdaClosedLoop_LoopTime = Convert.ToDouble(buffer.ToShort(ref u));
                 Ajuste.Config.LambdaClosedLoop_RpmInf = Convert.ToDouble(buffer.ToShort(ref u));
                 Ajuste.Config.LambdaClosedLoop_RpmSup = Convert.ToDouble(buffer.ToShort(ref u));
@@ -394,8 +394,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
                 // Done last because it needs both the raw values read earlier and AuxOutFlags2
                 // decoded later in the block.
-                Ajuste.Config.InjBankA_TotalFlow = g_Qty / div_bankAFlow;
-                Ajuste.Config.InjBankB_TotalFlow = g2_Qty / div_bankBFlow;
+                Ajuste.Config.InjBankA_TotalFlow = injBankAFlow / div_bankAFlow;
+                Ajuste.Config.InjBankB_TotalFlow = injBankBFlow / div_bankBFlow;
             }
             catch (Exception ex1)
             {

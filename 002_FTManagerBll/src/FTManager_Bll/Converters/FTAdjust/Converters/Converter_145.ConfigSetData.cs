@@ -381,17 +381,17 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 Ajuste.Config.Inj_Lambda_FastProt_Time = Convert.ToDouble(buffer.ToShort(ref offset));
                 // These divisors stay 1 when a decimal-quantity setting is neither 1 nor 2, so any
                 // other value leaves the raw total unscaled.
-                double tempA = 1;
-                double tempB = 1;
+                double injBankADivisor = 1;
+                double injBankBDivisor = 1;
                 // A decimal quantity of 2 divides by 100 and 1 divides by 10. For example, a raw
                 // 12345 with quantity 2 gives 123.45, and with quantity 1 gives 1234.5. This must
                 // run after AuxOutFlags2_SetData, or it would use stale flags.
-                if (Ajuste.Config.AuxOutFlags2.Inj_BankA_FuelFlow_DecQtty == 2) tempA = 100; else if (Ajuste.Config.AuxOutFlags2.Inj_BankA_FuelFlow_DecQtty == 1) tempA = 10;
-                if (Ajuste.Config.AuxOutFlags2.Inj_BankB_FuelFlow_DecQtty == 2) tempB = 100; else if (Ajuste.Config.AuxOutFlags2.Inj_BankB_FuelFlow_DecQtty == 1) tempB = 10;
+                if (Ajuste.Config.AuxOutFlags2.Inj_BankA_FuelFlow_DecQtty == 2) injBankADivisor = 100; else if (Ajuste.Config.AuxOutFlags2.Inj_BankA_FuelFlow_DecQtty == 1) injBankADivisor = 10;
+                if (Ajuste.Config.AuxOutFlags2.Inj_BankB_FuelFlow_DecQtty == 2) injBankBDivisor = 100; else if (Ajuste.Config.AuxOutFlags2.Inj_BankB_FuelFlow_DecQtty == 1) injBankBDivisor = 10;
                 // The raw totals were read before AuxOutFlags2 was filled, and they are only
                 // scaled here, once the flags are current.
-                Ajuste.Config.InjBankA_TotalFlow = injBankA / tempA;
-                Ajuste.Config.InjBankB_TotalFlow = injBankB / tempB;
+                Ajuste.Config.InjBankA_TotalFlow = injBankA / injBankADivisor;
+                Ajuste.Config.InjBankB_TotalFlow = injBankB / injBankBDivisor;
             }
             catch (Exception ex)
             {

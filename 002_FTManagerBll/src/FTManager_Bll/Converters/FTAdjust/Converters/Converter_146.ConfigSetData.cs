@@ -271,8 +271,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // Both total-flow values are read at this position but are only assigned at the
                 // end of the method. Their scale depends on AuxOutFlags2, which is parsed later in
                 // the buffer.
-                var InjBankA_TotalFlow_HI = Convert.ToDouble(buffer.ToShort( ref idx ));
-                var InjBankB_TotalFlow_HI = Convert.ToDouble(buffer.ToShort( ref idx ));
+                var injBankAFlow = Convert.ToDouble(buffer.ToShort( ref idx ));
+                var injBankBFlow = Convert.ToDouble(buffer.ToShort( ref idx ));
 
                 Ajuste.Config.LambdaClosedLoop_LoopTime = Convert.ToDouble(buffer.ToShort( ref idx ));
                 Ajuste.Config.LambdaClosedLoop_RpmInf = Convert.ToDouble(buffer.ToShort( ref idx ));
@@ -519,8 +519,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                     factorB = 10D;
 
                 // Dividing a double by 1, 10 or 100 never divides by zero.
-                Ajuste.Config.InjBankA_TotalFlow = InjBankA_TotalFlow_HI / factorA;
-                Ajuste.Config.InjBankB_TotalFlow = InjBankB_TotalFlow_HI / factorB;
+                Ajuste.Config.InjBankA_TotalFlow = injBankAFlow / factorA;
+                Ajuste.Config.InjBankB_TotalFlow = injBankBFlow / factorB;
             }
             catch( Exception e )
             {

@@ -235,8 +235,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
         // Read here to keep the offset in step, but scaled only at the end. Their divider depends
         // on AuxOutFlags2, which is not parsed until further down the block.
-        double canConfig_InjBankA_TotalFlow = Convert.ToDouble(buffer.ToShort(ref refIdx));
-        double canConfig_InjBankB_TotalFlow = Convert.ToDouble(buffer.ToShort(ref refIdx));
+        double injBankAFlow = Convert.ToDouble(buffer.ToShort(ref refIdx));
+        double injBankBFlow = Convert.ToDouble(buffer.ToShort(ref refIdx));
 
         Ajuste.Config.LambdaClosedLoop_LoopTime = ((Convert.ToDouble(buffer.ToShort(ref refIdx))));
         Ajuste.Config.LambdaClosedLoop_RpmInf = ((Convert.ToDouble(buffer.ToShort(ref refIdx))));
@@ -447,23 +447,23 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
         // A divider of 1 is the default when the decimal count is anything other than 1 or 2,
         // including 0. In that case the raw flow is used as it is.
-        double canConfig_InjBankA_Divider = 1;
-        double canConfig_InjBankB_Divider = 1;
+        double injBankADivisor = 1;
+        double injBankBDivisor = 1;
         // The decimal count selects the scale. For a raw 2500, a count of 2 gives 25.00, a count
         // of 1 gives 250.0, and any other count gives 2500.
         if (Ajuste.Config.AuxOutFlags2.Inj_BankA_FuelFlow_DecQtty == 2)
-          canConfig_InjBankA_Divider = 100;
+          injBankADivisor = 100;
         else if (Ajuste.Config.AuxOutFlags2.Inj_BankA_FuelFlow_DecQtty == 1)
-          canConfig_InjBankA_Divider = 10;
+          injBankADivisor = 10;
         if (Ajuste.Config.AuxOutFlags2.Inj_BankB_FuelFlow_DecQtty == 2)
-          canConfig_InjBankB_Divider = 100;
+          injBankBDivisor = 100;
         else if (Ajuste.Config.AuxOutFlags2.Inj_BankB_FuelFlow_DecQtty == 1)
-          canConfig_InjBankB_Divider = 10;
+          injBankBDivisor = 10;
 
         // This must run after AuxOutFlags2_SetData. Earlier, the decimal counts would still hold
         // the previous configuration's values.
-        Ajuste.Config.InjBankA_TotalFlow = canConfig_InjBankA_TotalFlow / canConfig_InjBankA_Divider;
-        Ajuste.Config.InjBankB_TotalFlow = canConfig_InjBankB_TotalFlow / canConfig_InjBankB_Divider;
+        Ajuste.Config.InjBankA_TotalFlow = injBankAFlow / injBankADivisor;
+        Ajuste.Config.InjBankB_TotalFlow = injBankBFlow / injBankBDivisor;
 
       }
       catch (Exception ex)

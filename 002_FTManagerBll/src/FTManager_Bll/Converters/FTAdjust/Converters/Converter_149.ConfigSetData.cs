@@ -240,9 +240,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // The bank A total injector flow is read here but held as a raw count. Its decimal
                 // scale comes from AuxOutFlags2, which is only decoded further down the block. The
                 // division happens at the end of the method, after those flags are set.
-                double TotalinjFlow = Convert.ToDouble(buffer.ToShort(ref ptr));
+                double injBankAFlow = Convert.ToDouble(buffer.ToShort(ref ptr));
                 // Raw bank B total flow, scaled at the end for the same reason as bank A.
-                double TotalinjFlowDualB = Convert.ToDouble(buffer.ToShort(ref ptr));
+                double injBankBFlow = Convert.ToDouble(buffer.ToShort(ref ptr));
                 Ajuste.Config.LambdaClosedLoop_LoopTime = Convert.ToDouble(buffer.ToShort(ref ptr));
                 Ajuste.Config.LambdaClosedLoop_RpmInf = Convert.ToDouble(buffer.ToShort(ref ptr));
                 Ajuste.Config.LambdaClosedLoop_RpmSup = Convert.ToDouble(buffer.ToShort(ref ptr));
@@ -464,25 +464,25 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 Ajuste.Config.ThreeStep_LockTime = Convert.ToDouble(buffer.ToShort(ref ptr)) * 0.1;
                 Ajuste.Config.ThreeStep_LockRPM_Min = Convert.ToDouble(buffer.ToShort(ref ptr));
                 //-- Traduzir alguns itens 
-                double CasasDecimaisInjBankA = 1;
-                double CasasDecimaisInjBankB = 1;
+                double injBankADivisor = 1;
+                double injBankBDivisor = 1;
                 // The divisor chosen here depends on AuxOutFlags2, so this block must stay after
                 // AuxOutFlags2_SetData. Moving it earlier would use the flags from whatever
                 // configuration was loaded before.
                 if ((Ajuste.Config.AuxOutFlags2.Inj_BankA_FuelFlow_DecQtty == 2))
                     // ' 0 (default): TotalInjFlow=2500cc, 1: TotalInjFlow=250cc, 2: Total InjFlow=25cc
-                    CasasDecimaisInjBankA = 100;
+                    injBankADivisor = 100;
                 else if ((Ajuste.Config.AuxOutFlags2.Inj_BankA_FuelFlow_DecQtty == 1))
-                    CasasDecimaisInjBankA = 10;
+                    injBankADivisor = 10;
                 if ((Ajuste.Config.AuxOutFlags2.Inj_BankB_FuelFlow_DecQtty == 2))
                     // ' 0 (default): TotalInjFlow=2500cc, 1: TotalInjFlow=250cc, 2: Total InjFlow=25cc
-                    CasasDecimaisInjBankB = 100;
+                    injBankBDivisor = 100;
                 else if ((Ajuste.Config.AuxOutFlags2.Inj_BankB_FuelFlow_DecQtty == 1))
-                    CasasDecimaisInjBankB = 10;
+                    injBankBDivisor = 10;
                 // For example, a raw count of 2500 gives 2500 with flag 0, 250.0 with flag 1 and
                 // 25.00 with flag 2.
-                Ajuste.Config.InjBankA_TotalFlow = TotalinjFlow / CasasDecimaisInjBankA;
-                Ajuste.Config.InjBankB_TotalFlow = TotalinjFlowDualB / CasasDecimaisInjBankB;
+                Ajuste.Config.InjBankA_TotalFlow = injBankAFlow / injBankADivisor;
+                Ajuste.Config.InjBankB_TotalFlow = injBankBFlow / injBankBDivisor;
             }
             catch (Exception ex)
             {

@@ -233,8 +233,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // These two raw values are read here to keep the cursor in step, but they are only
                 // stored at the end of the method. Their scale depends on AuxOutFlags2, which is
                 // decoded further down.
-                var injA_Reserv = Convert.ToDouble(buffer.ToShort(ref idx));
-                var injB_Reserv = Convert.ToDouble(buffer.ToShort(ref idx));
+                var injBankAFlow = Convert.ToDouble(buffer.ToShort(ref idx));
+                var injBankBFlow = Convert.ToDouble(buffer.ToShort(ref idx));
                 Ajuste.Config.LambdaClosedLoop_LoopTime = Convert.ToDouble(buffer.ToShort(ref idx));
                 Ajuste.Config.LambdaClosedLoop_RpmInf = Convert.ToDouble(buffer.ToShort(ref idx));
                 Ajuste.Config.LambdaClosedLoop_RpmSup = Convert.ToDouble(buffer.ToShort(ref idx));
@@ -462,8 +462,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // The divisors are chosen from AuxOutFlags2, so this must run after
                 // AuxOutFlags2_SetData. For example, a raw 1234 with a decimal count of 2 becomes
                 // 12.34, with 1 it becomes 123.4, and with any other count it stays 1234.
-                Ajuste.Config.InjBankA_TotalFlow = injA_Reserv / tmpFactorA;
-                Ajuste.Config.InjBankB_TotalFlow = injB_Reserv / tmpFactorB;
+                Ajuste.Config.InjBankA_TotalFlow = injBankAFlow / tmpFactorA;
+                Ajuste.Config.InjBankB_TotalFlow = injBankBFlow / tmpFactorB;
             }
             catch (Exception ex)
             {

@@ -64,10 +64,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 LaunchControlFlags_SetData(buffer.SubArrayFromRefIdx(ref idx, 2));                              //2       = 148
                 Ajuste.Config.BankAOutNum = buffer.ToShort(ref idx);                                            //2       = 150
                 Ajuste.Config.BankBOutNum = buffer.ToShort(ref idx);                                            //2       = 152
-                // tt and tb hold the raw total-flow values for banks A and B. They are read
+                // injBankAFlow and injBankBFlow hold the raw total-flow values for banks A and B. They are read
                 // further on but only scaled at the end, once the decimal-count flags from
                 // AuxOutFlags2 are known.
-                double tt, tb;
+                double injBankAFlow, injBankBFlow;
                 // The number of values read equals the length of the FiringOrder array, 2 bytes
                 // each. Resizing that array changes the block layout.
                 for (int t = 0; t < Ajuste.Config.FiringOrder.Length; t++)
@@ -244,9 +244,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 Ajuste.Config.LambdaClosedLoop_CutTarget = (Convert.ToDouble(buffer.ToShort(ref idx)) * 0.001); //2 * 0.001     = 514
                 // The raw bank A total flow is held here. Its scale depends on the decimal-count
                 // flag, which is parsed later in AuxOutFlags2, so the division is done at the end.
-                tt = (Convert.ToDouble(buffer.ToShort(ref idx)));                             //2             = 516
+                injBankAFlow = (Convert.ToDouble(buffer.ToShort(ref idx)));                             //2             = 516
                 // The raw bank B total flow, deferred for the same reason as bank A.
-                tb = (Convert.ToDouble(buffer.ToShort(ref idx)));                             //2             = 518
+                injBankBFlow = (Convert.ToDouble(buffer.ToShort(ref idx)));                             //2             = 518
                 Ajuste.Config.LambdaClosedLoop_LoopTime = (Convert.ToDouble(buffer.ToShort(ref idx)));          //2             = 520
                 Ajuste.Config.LambdaClosedLoop_RpmInf = (Convert.ToDouble(buffer.ToShort(ref idx)));            //2             = 522
                 Ajuste.Config.LambdaClosedLoop_RpmSup = (Convert.ToDouble(buffer.ToShort(ref idx)));            //2             = 524
@@ -273,7 +273,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                     Ajuste.Config.ProNitroIgnStagesDelay[t] = (Convert.ToDouble(buffer.ToShort(ref idx)) * 0.01);                   // 2 * 4         = 570
                 Ajuste.Config.IdlePositionReferenceHot = (Convert.ToDouble(buffer.ToShort(ref idx)) * 0.1);                        //2             = 572
                 // This second auxiliary flag block holds the bank A and B fuel-flow decimal counts
-                // used to scale tt and tb at the end.
+                // used to scale injBankAFlow and injBankBFlow at the end.
                 AuxOutFlags2_SetData(buffer.SubArrayFromRefIdx(ref idx, 8));                             //8             = 580
                 Ajuste.Config.GearRpmDropTimeout = (Convert.ToDouble(buffer.ToShort(ref idx)) * 0.01);                              //2             = 582
                 Ajuste.Config.TimeBasedOutput_Time = (Convert.ToDouble(buffer.ToShort(ref idx)) * 0.01);                            //2             = 584
@@ -474,8 +474,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 if (Ajuste.Config.AuxOutFlags2.Inj_BankB_FuelFlow_DecQtty == 2) factorB = 100; else if (Ajuste.Config.AuxOutFlags2.Inj_BankB_FuelFlow_DecQtty == 1) factorB = 10;
                 // This must run after AuxOutFlags2_SetData, since the divisor comes from those
                 // flags.
-                Ajuste.Config.InjBankA_TotalFlow = (tt / factorA);
-                Ajuste.Config.InjBankB_TotalFlow = (tb / factorB);
+                Ajuste.Config.InjBankA_TotalFlow = (injBankAFlow / factorA);
+                Ajuste.Config.InjBankB_TotalFlow = (injBankBFlow / factorB);
            }
 
            catch (Exception erro)

@@ -469,16 +469,16 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // This sets the divisor for each bank's total flow from its stored decimal count.
                 // 2 means two decimals (÷100), 1 means one (÷10), and any other value leaves the
                 // raw number unchanged (÷1). For example, a raw 1234 becomes 12.34, 123.4 or 1234.
-                double decQtyA = 1, decQtyB = 1;
+                double injBankADivisor = 1, injBankBDivisor = 1;
                 // AuxOutFlags2 must already be decoded (it is read from the buffer earlier) before
                 // this switch runs. Otherwise the divisor would come from stale flags.
                 switch (Ajuste.Config.AuxOutFlags2.Inj_BankA_FuelFlow_DecQtty)
                 {
                     case 2:
-                        decQtyA = 100;
+                        injBankADivisor = 100;
                         break;
                     case 1:
-                        decQtyA = 10;
+                        injBankADivisor = 10;
                         break;
                     default:
                         break;
@@ -486,18 +486,18 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 switch (Ajuste.Config.AuxOutFlags2.Inj_BankB_FuelFlow_DecQtty)
                 {
                     case 2:
-                        decQtyB = 100;
+                        injBankBDivisor = 100;
                         break;
                     case 1:
-                        decQtyB = 10;
+                        injBankBDivisor = 10;
                         break;
                     default:
                         break;
                 }
                 // These totals are only written after both divisors are settled. Each bank uses
                 // its own decimal count, so A and B may end up at different resolutions.
-                Ajuste.Config.InjBankA_TotalFlow = (injBankA_TotalFlow / decQtyA);
-                Ajuste.Config.InjBankB_TotalFlow = (injBankB_TotalFlow / decQtyB);
+                Ajuste.Config.InjBankA_TotalFlow = (injBankA_TotalFlow / injBankADivisor);
+                Ajuste.Config.InjBankB_TotalFlow = (injBankB_TotalFlow / injBankBDivisor);
             }
             catch(Exception ex)
             {

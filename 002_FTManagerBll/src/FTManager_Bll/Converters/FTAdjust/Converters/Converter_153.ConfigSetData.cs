@@ -483,20 +483,20 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // Turns the decimal-count flag into a divisor. 2 means two decimals and 1 means
                 // one; any other value, including 0, leaves the raw integer unchanged. For a raw
                 // flow of 1234, that gives 12.34, 123.4 or 1234 respectively.
-                double flowTypeMultiplierA = 1;
-                double flowTypeMultiplierB = 1;
+                double injBankADivisor = 1;
+                double injBankBDivisor = 1;
                 if (Ajuste.Config.AuxOutFlags2.Inj_BankA_FuelFlow_DecQtty == 2)
-                    flowTypeMultiplierA = 100;
+                    injBankADivisor = 100;
                 else if (Ajuste.Config.AuxOutFlags2.Inj_BankA_FuelFlow_DecQtty == 1)
-                    flowTypeMultiplierA = 10;
+                    injBankADivisor = 10;
                 if (Ajuste.Config.AuxOutFlags2.Inj_BankB_FuelFlow_DecQtty == 2)
-                    flowTypeMultiplierB = 100;
+                    injBankBDivisor = 100;
                 else if (Ajuste.Config.AuxOutFlags2.Inj_BankB_FuelFlow_DecQtty == 1)
-                    flowTypeMultiplierB = 10;
+                    injBankBDivisor = 10;
                 // This must stay after AuxOutFlags2_SetData. If it moves earlier, the divisor is
                 // taken from the previously loaded flags rather than the ones in this buffer.
-                Ajuste.Config.InjBankA_TotalFlow = InjBankA_TotalFlow / flowTypeMultiplierA;
-                Ajuste.Config.InjBankB_TotalFlow = InjBankB_TotalFlow / flowTypeMultiplierB;
+                Ajuste.Config.InjBankA_TotalFlow = InjBankA_TotalFlow / injBankADivisor;
+                Ajuste.Config.InjBankB_TotalFlow = InjBankB_TotalFlow / injBankBDivisor;
             }
             catch (Exception exc)
             {

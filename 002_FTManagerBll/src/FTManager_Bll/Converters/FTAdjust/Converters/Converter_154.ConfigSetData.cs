@@ -563,33 +563,33 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 this.MechFuelStage_SetData(Ajuste.Config.MechFuelStage_8, buffer.SubArrayFromRefIdx(ref idx, 22));
                 // Divisor 1 stands for a decimal quantity of 0, and also for any value other than
                 // 1 or 2.
-                double injBankA_FlowDec = 1;
-                double injBankB_FlowDec = 1;
+                double injBankADivisor = 1;
+                double injBankBDivisor = 1;
 
                 // A decimal quantity of 2 divides by 100. For example, a raw 1234 becomes 12.34.
                 if (Ajuste.Config.AuxOutFlags2.Inj_BankA_FuelFlow_DecQtty == 2)
                 {
-                    injBankA_FlowDec = 100;
+                    injBankADivisor = 100;
                 }
                 else if (Ajuste.Config.AuxOutFlags2.Inj_BankA_FuelFlow_DecQtty == 1)
                 {
                     // A decimal quantity of 1 divides by 10. For example, a raw 1234 becomes
                     // 123.4.
-                    injBankA_FlowDec = 10;
+                    injBankADivisor = 10;
                 }
 
                 if (Ajuste.Config.AuxOutFlags2.Inj_BankB_FuelFlow_DecQtty == 2)
                 {
-                    injBankB_FlowDec = 100;
+                    injBankBDivisor = 100;
                 }
                 else if (Ajuste.Config.AuxOutFlags2.Inj_BankB_FuelFlow_DecQtty == 1)
                 {
-                    injBankB_FlowDec = 10;
+                    injBankBDivisor = 10;
                 }
 
                 // The divisor is always 1, 10 or 100, so this division never divides by zero.
-                Ajuste.Config.InjBankA_TotalFlow = injBankA_TotalFlow / injBankA_FlowDec;
-                Ajuste.Config.InjBankB_TotalFlow = injBankB_TotalFlow / injBankB_FlowDec;
+                Ajuste.Config.InjBankA_TotalFlow = injBankA_TotalFlow / injBankADivisor;
+                Ajuste.Config.InjBankB_TotalFlow = injBankB_TotalFlow / injBankBDivisor;
             }
             catch (Exception ex)
             {
