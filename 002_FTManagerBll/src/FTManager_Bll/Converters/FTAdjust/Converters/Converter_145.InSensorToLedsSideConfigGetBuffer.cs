@@ -64,14 +64,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             BitArray bitArray = new BitArray(16, false);
 
-            BitArray bitArray2 = new BitArray(new byte[] { Convert.ToByte(inSensor.ChConfig.ChMode) });
-            bitArray.Set(0, bitArray2[1]);
-            bitArray.Set(1, bitArray2[0]);
+            BitArray chModeBits = new BitArray(new byte[] { Convert.ToByte(inSensor.ChConfig.ChMode) });
+            bitArray.Set(0, chModeBits[1]);
+            bitArray.Set(1, chModeBits[0]);
             bitArray.Set(2, inSensor.ChConfig.LineaTableEnabled);
 
-            BitArray bitArray3 = new BitArray(new byte[] { Convert.ToByte(inSensor.ChConfig.ChOffSet) });
-            bitArray.Set(3, bitArray3[1]);
-            bitArray.Set(4, bitArray3[0]);
+            BitArray chOffSetBits = new BitArray(new byte[] { Convert.ToByte(inSensor.ChConfig.ChOffSet) });
+            bitArray.Set(3, chOffSetBits[1]);
+            bitArray.Set(4, chOffSetBits[0]);
             bitArray.Set(5, inSensor.ChConfig.MaxMinEnabled);
             bitArray.Set(6, inSensor.ChConfig.PercentMode);
             bitArray.Set(7, inSensor.ChConfig.PuSel);
@@ -136,21 +136,21 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         {
             ByteArray b = new ByteArray();
             BitArray bitArray = new BitArray(32, false);
-            // The Int16 value is widened into an int array, so bitArray2 holds 32 bits. Only the
+            // The Int16 value is widened into an int array, so buzzerModeBits holds 32 bits. Only the
             // low two bits are copied, high bit first. Bits 2-3 of the word are left zero.
-            BitArray bitArray2 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Interface.InterfaceFlags.BuzzerMode) });
-            bitArray.Set(0, bitArray2[1]);
-            bitArray.Set(1, bitArray2[0]);
+            BitArray buzzerModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Interface.InterfaceFlags.BuzzerMode) });
+            bitArray.Set(0, buzzerModeBits[1]);
+            bitArray.Set(1, buzzerModeBits[0]);
             bitArray.Set(4, Ajuste.Interface.InterfaceFlags.WizardExec);
             bitArray.Set(5, Ajuste.Interface.InterfaceFlags.TpsCalExec);
             bitArray.Set(6, Ajuste.Interface.InterfaceFlags.Demo_EN);
             bitArray.Set(7, Ajuste.Interface.InterfaceFlags.FuelType_Undefined);
             bitArray.Set(8, Ajuste.Interface.InterfaceFlags.InjFlow_Undefined);
             // The backlight mode takes three bits, written high bit first into bits 9-11.
-            BitArray bitArray3 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Interface.InterfaceFlags.BackLightMode) });
-            bitArray.Set(9, bitArray3[2]);
-            bitArray.Set(10, bitArray3[1]);
-            bitArray.Set(11, bitArray3[0]);
+            BitArray backLightModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Interface.InterfaceFlags.BackLightMode) });
+            bitArray.Set(9, backLightModeBits[2]);
+            bitArray.Set(10, backLightModeBits[1]);
+            bitArray.Set(11, backLightModeBits[0]);
             bitArray.Set(12, Ajuste.Interface.InterfaceFlags.DayNight_Switch_Inv);
             bitArray.Set(13, Ajuste.Interface.InterfaceFlags.DashBtn_Switch_Inv);
 
@@ -254,19 +254,19 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bitArray.Set(2, false);
             bitArray.Set(3, Ajuste.CanConfig.CanFlags.CAN_B_Broadcast_EN);
             bitArray.Set(4, Ajuste.CanConfig.CanFlags.CAN_B_EN);
-            BitArray bitArray2 = new BitArray(new int[] { Convert.ToInt16(Ajuste.CanConfig.CanFlags.CAN_B_Mode) });
-            bitArray.Set(5, bitArray2[2]);
-            bitArray.Set(6, bitArray2[1]);
-            bitArray.Set(7, bitArray2[0]);
+            BitArray canBModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.CanConfig.CanFlags.CAN_B_Mode) });
+            bitArray.Set(5, canBModeBits[2]);
+            bitArray.Set(6, canBModeBits[1]);
+            bitArray.Set(7, canBModeBits[0]);
             bitArray.Set(8, false);
             bitArray.Set(9, false);
             bitArray.Set(10, false);
             bitArray.Set(11, Ajuste.CanConfig.CanFlags.CAN_A_Broadcast_EN);
             bitArray.Set(12, Ajuste.CanConfig.CanFlags.CAN_A_EN);
-            BitArray bitArray3 = new BitArray(new int[] { Convert.ToInt16(Ajuste.CanConfig.CanFlags.CAN_A_Mode) });
-            bitArray.Set(13, bitArray3[2]);
-            bitArray.Set(14, bitArray3[1]);
-            bitArray.Set(15, bitArray3[0]);
+            BitArray canAModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.CanConfig.CanFlags.CAN_A_Mode) });
+            bitArray.Set(13, canAModeBits[2]);
+            bitArray.Set(14, canAModeBits[1]);
+            bitArray.Set(15, canAModeBits[0]);
 
             byte[] arr = BitMisc.FromReverseBitArray(bitArray);
             b.Add(arr);
@@ -455,9 +455,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // Bit 4 is set for a speed reference. Any other reference value leaves it clear.
             bitArray.Set(4, (Ajuste.Datalogger.DataloggerFlags.Auto_Reference == DataloggerStartRefEnum.Speed) ? true : false);
             // Only the low two bits of StartMode are copied, high bit first, into bits 5-6.
-            BitArray bitArray2 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Datalogger.DataloggerFlags.StartMode) });
-            bitArray.Set(5, bitArray2[1]);
-            bitArray.Set(6, bitArray2[0]);
+            BitArray startModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Datalogger.DataloggerFlags.StartMode) });
+            bitArray.Set(5, startModeBits[1]);
+            bitArray.Set(6, startModeBits[0]);
             bitArray.Set(7, Ajuste.Datalogger.DataloggerFlags.ExportMap_EN);
             bitArray.Set(8, Ajuste.Datalogger.DataloggerFlags.SwitchInv);
 
@@ -563,12 +563,12 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bitArray.Set(0, Ajuste.LedsConfig.LedsFlags.LedBarRPM_EN);
             // Each two-bit LED bar mode is written high bit first. Any higher bits of the mode
             // value are dropped.
-            BitArray bitArray2 = new BitArray(new byte[] { Convert.ToByte(Ajuste.LedsConfig.LedsFlags.LedBarRPM_Mode) });
-            bitArray.Set(1, bitArray2[1]);
-            bitArray.Set(2, bitArray2[0]);
-            BitArray bitArray3 = new BitArray(new byte[] { Convert.ToByte(Ajuste.LedsConfig.LedsFlags.LedBarRPM_Alert_Mode) });
-            bitArray.Set(3, bitArray3[1]);
-            bitArray.Set(4, bitArray3[0]);
+            BitArray ledBarRPMModeBits = new BitArray(new byte[] { Convert.ToByte(Ajuste.LedsConfig.LedsFlags.LedBarRPM_Mode) });
+            bitArray.Set(1, ledBarRPMModeBits[1]);
+            bitArray.Set(2, ledBarRPMModeBits[0]);
+            BitArray ledBarRPMAlertModeBits = new BitArray(new byte[] { Convert.ToByte(Ajuste.LedsConfig.LedsFlags.LedBarRPM_Alert_Mode) });
+            bitArray.Set(3, ledBarRPMAlertModeBits[1]);
+            bitArray.Set(4, ledBarRPMAlertModeBits[0]);
 
             byte[] arr = BitMisc.FromReverseBitArray(bitArray);
             b.Add(arr);
