@@ -26,41 +26,41 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             var bits = BitMisc.ToReverseBitArray(buffer.ToArray());
             if (bits.Count < 64) throw new InvalidOperationException("Buffer de tamanho inválido.");
 
-            byte[] aux1 = new byte[1];
+            byte[] eletroMode1Value = new byte[1];
 
             // The BitArray takes the later bit as element 0, which CopyTo writes into the least
             // significant bit. In every multi-bit field the lower reversed index is therefore the
             // high bit. For example, bits[0]=1 and bits[1]=0 give 2, and bits[0]=0 and bits[1]=1
             // give 1.
             var auxbits = new BitArray(new bool[] { bits.Get(1), bits.Get(0) });
-            auxbits.CopyTo(aux1, 0);
+            auxbits.CopyTo(eletroMode1Value, 0);
             // The current mode is passed as the second argument, next to the raw value from 0 to
             // 3.
-            Ajuste.Config.AuxOutFlags.EletroMode_1 = Extensions.TryParseEnum((int)aux1[0], Ajuste.Config.AuxOutFlags.EletroMode_1);
+            Ajuste.Config.AuxOutFlags.EletroMode_1 = Extensions.TryParseEnum((int)eletroMode1Value[0], Ajuste.Config.AuxOutFlags.EletroMode_1);
             Ajuste.Config.AuxOutFlags.EletroAcEN_1 = bits[2];
             Ajuste.Config.AuxOutFlags.EletroTempEN_1 = bits[3];
 
-            byte[] aux2 = new byte[1];
+            byte[] eletroMode2Value = new byte[1];
 
             auxbits = new BitArray(new bool[] { bits.Get(5), bits.Get(4) });
-            auxbits.CopyTo(aux2, 0);
-            Ajuste.Config.AuxOutFlags.EletroMode_2 = Extensions.TryParseEnum((int)aux2[0], Ajuste.Config.AuxOutFlags.EletroMode_2);
+            auxbits.CopyTo(eletroMode2Value, 0);
+            Ajuste.Config.AuxOutFlags.EletroMode_2 = Extensions.TryParseEnum((int)eletroMode2Value[0], Ajuste.Config.AuxOutFlags.EletroMode_2);
             Ajuste.Config.AuxOutFlags.EletroAcEN_2 = bits[6];
             Ajuste.Config.AuxOutFlags.EletroTempEN_2 = bits[7];
 
-            byte[] aux3 = new byte[1];
+            byte[] fuelPumpModeValue = new byte[1];
 
             auxbits = new BitArray(new bool[] { bits.Get(9), bits.Get(8) });
-            auxbits.CopyTo(aux3, 0);
-            Ajuste.Config.AuxOutFlags.FuelPumpMode = Extensions.TryParseEnum((int)aux3[0], Ajuste.Config.AuxOutFlags.FuelPumpMode);
+            auxbits.CopyTo(fuelPumpModeValue, 0);
+            Ajuste.Config.AuxOutFlags.FuelPumpMode = Extensions.TryParseEnum((int)fuelPumpModeValue[0], Ajuste.Config.AuxOutFlags.FuelPumpMode);
 
             Ajuste.Config.AuxOutFlags.ShiftOutputEN = bits[10];
 
-            byte[] aux4 = new byte[1];
+            byte[] acActuationValue = new byte[1];
 
             auxbits = new BitArray(new bool[] { bits.Get(12), bits.Get(11) });
-            auxbits.CopyTo(aux4, 0);
-            Ajuste.Config.AuxOutFlags.AC_Actuation = Extensions.TryParseEnum((int)aux4[0], Ajuste.Config.AuxOutFlags.AC_Actuation);
+            auxbits.CopyTo(acActuationValue, 0);
+            Ajuste.Config.AuxOutFlags.AC_Actuation = Extensions.TryParseEnum((int)acActuationValue[0], Ajuste.Config.AuxOutFlags.AC_Actuation);
 
             Ajuste.Config.AuxOutFlags.AC_DesligarAbaixoDe = bits[13];
             Ajuste.Config.AuxOutFlags.AC_DesligarAcimaDe = bits[14];
@@ -68,13 +68,13 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags.VTEC_AcionarAbaixoDe = bits[16];
             Ajuste.Config.AuxOutFlags.VTEC_AcionarAcimaDe = bits[17];
 
-            byte[] aux5 = new byte[1];
+            byte[] boostModeValue = new byte[1];
 
             // This is a three-bit field with bits[18] as the high bit. The value is 4*b18 + 2*b19
             // + b20, so 18=1, 19=0, 20=1 gives 5, within the range 0 to 7.
             auxbits = new BitArray(new bool[] { bits.Get(20), bits.Get(19), bits.Get(18) });
-            auxbits.CopyTo(aux5, 0);
-            Ajuste.Config.AuxOutFlags.BOOST_Mode = Extensions.TryParseEnum((int)aux5[0], Ajuste.Config.AuxOutFlags.BOOST_Mode);
+            auxbits.CopyTo(boostModeValue, 0);
+            Ajuste.Config.AuxOutFlags.BOOST_Mode = Extensions.TryParseEnum((int)boostModeValue[0], Ajuste.Config.AuxOutFlags.BOOST_Mode);
 
             Ajuste.Config.AuxOutFlags.BOOST_SaidaProgressiva = bits[21];
             // A single bit becomes enum value 0 or 1. The enum must keep those two numeric values
@@ -84,11 +84,11 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags.LaunchRevLimiter_EN = bits[23];
             Ajuste.Config.AuxOutFlags.LaunchRevLimiter_Mode = (LaunchRevLimiterModeEnum)(bits[24] ? 1 : 0);
 
-            byte[] aux6 = new byte[1];
+            byte[] nitroModeValue = new byte[1];
 
             auxbits = new BitArray(new bool[] { bits.Get(27), bits.Get(26), bits.Get(25) });
-            auxbits.CopyTo(aux6, 0);
-            Ajuste.Config.AuxOutFlags.NITRO_Mode = Extensions.TryParseEnum((int)aux6[0], Ajuste.Config.AuxOutFlags.NITRO_Mode);
+            auxbits.CopyTo(nitroModeValue, 0);
+            Ajuste.Config.AuxOutFlags.NITRO_Mode = Extensions.TryParseEnum((int)nitroModeValue[0], Ajuste.Config.AuxOutFlags.NITRO_Mode);
 
             Ajuste.Config.AuxOutFlags.NITRO_SaidaProgressiva = bits[28];
             Ajuste.Config.AuxOutFlags.NITRO_SinalSaida = (BOOST_NITRO_SinalSaidaEnum)(bits[29] ? 1 : 0);
@@ -105,28 +105,28 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags.GearBasedRetard_EN = bits[38];
             Ajuste.Config.AuxOutFlags.GearChangeRetard_EN = bits[39];
 
-            byte[] aux7 = new byte[1];
+            byte[] gearDetectionModeValue = new byte[1];
 
             // This is a three-bit field at 40 to 42, with bits[40] as the high bit.
             auxbits = new BitArray(new bool[] { bits.Get(42), bits.Get(41), bits.Get(40) });
-            auxbits.CopyTo(aux7, 0);
-            Ajuste.Config.AuxOutFlags.GearDetectionMode = Extensions.TryParseEnum((int)aux7[0], Ajuste.Config.AuxOutFlags.GearDetectionMode);
+            auxbits.CopyTo(gearDetectionModeValue, 0);
+            Ajuste.Config.AuxOutFlags.GearDetectionMode = Extensions.TryParseEnum((int)gearDetectionModeValue[0], Ajuste.Config.AuxOutFlags.GearDetectionMode);
 
             Ajuste.Config.AuxOutFlags.CrankShaftTimeBasedRetard_EN = bits[43];
             Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRetard_EN = bits[44];
             Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRevLimiter_EN = bits[45];
 
-            byte[] aux8 = new byte[1];
+            byte[] driveShaftTimeBasedRetardModeValue = new byte[1];
 
             auxbits = new BitArray(new bool[] { bits.Get(47), bits.Get(46) });
-            auxbits.CopyTo(aux8, 0);
-            Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRetardMode = Extensions.TryParseEnum((int)aux8[0], Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRetardMode);
+            auxbits.CopyTo(driveShaftTimeBasedRetardModeValue, 0);
+            Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRetardMode = Extensions.TryParseEnum((int)driveShaftTimeBasedRetardModeValue[0], Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRetardMode);
 
-            byte[] aux9 = new byte[1];
+            byte[] driveShaftTimeBasedRevLimiterModeValue = new byte[1];
 
             auxbits = new BitArray(new bool[] { bits.Get(49), bits.Get(48) });
-            auxbits.CopyTo(aux9, 0);
-            Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRevLimiterMode = Extensions.TryParseEnum((int)aux9[0], Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRevLimiterMode);
+            auxbits.CopyTo(driveShaftTimeBasedRevLimiterModeValue, 0);
+            Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRevLimiterMode = Extensions.TryParseEnum((int)driveShaftTimeBasedRevLimiterModeValue[0], Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRevLimiterMode);
 
             Ajuste.Config.AuxOutFlags.GearBasedEnrich_EN = bits[50];
             Ajuste.Config.AuxOutFlags.GearDetection_EN = bits[51];
@@ -280,33 +280,33 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags2.GearRPMDropTimeOut_EN = bits[4];
             Ajuste.Config.AuxOutFlags2.TimeBasedOutput_EN = bits[5];
 
-            byte[] aux2 = new byte[1];
+            byte[] timeBasedOutputActivationModeValue = new byte[1];
 
             auxbits = new BitArray(new bool[] { bits.Get(7), bits.Get(6) });
-            auxbits.CopyTo(aux2, 0);
-            Ajuste.Config.AuxOutFlags2.TimeBasedOutputActivationMode = Extensions.TryParseEnum((int)aux2[0], Ajuste.Config.AuxOutFlags2.TimeBasedOutputActivationMode);
+            auxbits.CopyTo(timeBasedOutputActivationModeValue, 0);
+            Ajuste.Config.AuxOutFlags2.TimeBasedOutputActivationMode = Extensions.TryParseEnum((int)timeBasedOutputActivationModeValue[0], Ajuste.Config.AuxOutFlags2.TimeBasedOutputActivationMode);
 
             Ajuste.Config.AuxOutFlags2.TimeBasedOutput_RPM_EN = bits[8];
             Ajuste.Config.AuxOutFlags2.TimeBasedOutput_TPS_EN = bits[9];
             Ajuste.Config.AuxOutFlags2.TimeBasedOutput_DriveShaft_EN = bits[10];
             Ajuste.Config.AuxOutFlags2.TimeBasedOutput_Speed_EN = bits[11];
 
-            byte[] aux3 = new byte[1];
+            byte[] mapOutputModeValue = new byte[1];
 
             auxbits = new BitArray(new bool[] { bits.Get(13), bits.Get(12) });
-            auxbits.CopyTo(aux3, 0);
-            Ajuste.Config.AuxOutFlags2.MapOutputMode = Extensions.TryParseEnum((int)aux3[0], Ajuste.Config.AuxOutFlags2.MapOutputMode);
+            auxbits.CopyTo(mapOutputModeValue, 0);
+            Ajuste.Config.AuxOutFlags2.MapOutputMode = Extensions.TryParseEnum((int)mapOutputModeValue[0], Ajuste.Config.AuxOutFlags2.MapOutputMode);
 
             Ajuste.Config.AuxOutFlags2.MapOutput_RPM_EN = bits[14];
             Ajuste.Config.AuxOutFlags2.MapOutput_TPS_EN = bits[15];
             Ajuste.Config.AuxOutFlags2.GearChangeEnrich_EN = bits[16];
             Ajuste.Config.AuxOutFlags2.GearChangeEnrich_UseTPS = bits[17];
 
-            byte[] aux4 = new byte[1];
+            byte[] nitroSwitchModeValue = new byte[1];
 
             auxbits = new BitArray(new bool[] { bits.Get(19), bits.Get(18) });
-            auxbits.CopyTo(aux4, 0);
-            Ajuste.Config.AuxOutFlags2.NitroSwitchMode = Extensions.TryParseEnum((int)aux4[0], Ajuste.Config.AuxOutFlags2.NitroSwitchMode);
+            auxbits.CopyTo(nitroSwitchModeValue, 0);
+            Ajuste.Config.AuxOutFlags2.NitroSwitchMode = Extensions.TryParseEnum((int)nitroSwitchModeValue[0], Ajuste.Config.AuxOutFlags2.NitroSwitchMode);
 
             Ajuste.Config.AuxOutFlags2.GearChangeMinTime_EN = bits[20];
             Ajuste.Config.AuxOutFlags2.MapOutputInverted = bits[21];
@@ -321,25 +321,25 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags2.Wheelie_CutStage_Height_EN = bits[28];
             Ajuste.Config.AuxOutFlags2.Wheelie_CutStage_YawRate_EN = bits[29];
 
-            byte[] aux5 = new byte[1];
+            byte[] wheelieStagesModeValue = new byte[1];
 
             // Wheelie stage mode uses bits 30 and 31, with bits[30] as the high bit.
             auxbits = new BitArray(new bool[] { bits.Get(31), bits.Get(30) });
-            auxbits.CopyTo(aux5, 0);
-            Ajuste.Config.AuxOutFlags2.Wheelie_Stages_Mode = Extensions.TryParseEnum((int)aux5[0], Ajuste.Config.AuxOutFlags2.Wheelie_Stages_Mode);
+            auxbits.CopyTo(wheelieStagesModeValue, 0);
+            Ajuste.Config.AuxOutFlags2.Wheelie_Stages_Mode = Extensions.TryParseEnum((int)wheelieStagesModeValue[0], Ajuste.Config.AuxOutFlags2.Wheelie_Stages_Mode);
 
-            byte[] aux6 = new byte[1];
+            byte[] lambdaClosedLoopOnCutModeValue = new byte[1];
 
             auxbits = new BitArray(new bool[] { bits.Get(33), bits.Get(32) });
-            auxbits.CopyTo(aux6, 0);
-            Ajuste.Config.AuxOutFlags2.LambdaClosedLoopOnCutMode = Extensions.TryParseEnum((int)aux6[0], Ajuste.Config.AuxOutFlags2.LambdaClosedLoopOnCutMode);
+            auxbits.CopyTo(lambdaClosedLoopOnCutModeValue, 0);
+            Ajuste.Config.AuxOutFlags2.LambdaClosedLoopOnCutMode = Extensions.TryParseEnum((int)lambdaClosedLoopOnCutModeValue[0], Ajuste.Config.AuxOutFlags2.LambdaClosedLoopOnCutMode);
 
-            byte[] aux7 = new byte[1];
+            byte[] burnoutSwitchModeValue = new byte[1];
 
             // This field starts at bit 35. Bit 34 is not read.
             auxbits = new BitArray(new bool[] { bits.Get(36), bits.Get(35) });
-            auxbits.CopyTo(aux7, 0);
-            Ajuste.Config.AuxOutFlags2.BurnoutSwitchMode = Extensions.TryParseEnum((int)aux7[0], Ajuste.Config.AuxOutFlags2.BurnoutSwitchMode);
+            auxbits.CopyTo(burnoutSwitchModeValue, 0);
+            Ajuste.Config.AuxOutFlags2.BurnoutSwitchMode = Extensions.TryParseEnum((int)burnoutSwitchModeValue[0], Ajuste.Config.AuxOutFlags2.BurnoutSwitchMode);
         }
         private void OutSensorSetData(OutSensor outSensor, string name, ByteArray buffer)
         {

@@ -280,8 +280,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             byte[] result = new byte[1];
             // Bit 14 is the high bit and bit 13 the low bit of the two-bit input mode, giving a
             // value from 0 to 3.
-            System.Collections.BitArray bits2 = new System.Collections.BitArray(new bool[2] { bits.Get(14), bits.Get(13) });
-            bits2.CopyTo(result, 0);
+            System.Collections.BitArray twoStepInputModeBits = new System.Collections.BitArray(new bool[2] { bits.Get(14), bits.Get(13) });
+            twoStepInputModeBits.CopyTo(result, 0);
 
             Ajuste.Config.LaunchControlFlags.TwoStepInputMode = ((int)result[0]).TryParseEnum(Ajuste.Config.LaunchControlFlags.TwoStepInputMode);
 

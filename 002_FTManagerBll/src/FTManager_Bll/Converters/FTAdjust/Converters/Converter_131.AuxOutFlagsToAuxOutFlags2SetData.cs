@@ -30,36 +30,36 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             if (bits.Count < 64)
                 throw new InvalidOperationException("Buffer de tamanho inválido.");
 
-            byte[] bit2 = new byte[1];
+            byte[] eletroMode1Value = new byte[1];
             // Multi-bit fields are built by listing the higher-index bit first. BitArray.CopyTo
             // puts element 0 in the least significant bit of the byte, so the earlier bit in the
             // array ends up as the low bit. For example, bits[1]=1 and bits[0]=0 give 1, while
             // bits[1]=0 and bits[0]=1 give 2.
             BitArray eletroMode1Bits = new BitArray(new bool[] { bits.Get(1), bits.Get(0) });
-            eletroMode1Bits.CopyTo(bit2, 0);
+            eletroMode1Bits.CopyTo(eletroMode1Value, 0);
             // The raw number is passed to TryParseEnum together with the property's current value.
             // The result is then assigned back to the same property.
-            Ajuste.Config.AuxOutFlags.EletroMode_1 = Extensions.TryParseEnum((int)bit2[0], Ajuste.Config.AuxOutFlags.EletroMode_1);
+            Ajuste.Config.AuxOutFlags.EletroMode_1 = Extensions.TryParseEnum((int)eletroMode1Value[0], Ajuste.Config.AuxOutFlags.EletroMode_1);
             Ajuste.Config.AuxOutFlags.EletroAcEN_1 = bits[2];
             Ajuste.Config.AuxOutFlags.EletroTempEN_1 = bits[3];
 
-            byte[] bit2_1 = new byte[1];
+            byte[] eletroMode2Value = new byte[1];
             BitArray eletroMode2Bits = new BitArray(new bool[] { bits.Get(5), bits.Get(4) });
-            eletroMode2Bits.CopyTo(bit2_1, 0);
-            Ajuste.Config.AuxOutFlags.EletroMode_2 = Extensions.TryParseEnum((int)bit2_1[0], Ajuste.Config.AuxOutFlags.EletroMode_2);
+            eletroMode2Bits.CopyTo(eletroMode2Value, 0);
+            Ajuste.Config.AuxOutFlags.EletroMode_2 = Extensions.TryParseEnum((int)eletroMode2Value[0], Ajuste.Config.AuxOutFlags.EletroMode_2);
             Ajuste.Config.AuxOutFlags.EletroAcEN_2 = bits[6];
             Ajuste.Config.AuxOutFlags.EletroTempEN_2 = bits[7];
 
-            byte[] bits2 = new byte[1];
+            byte[] fuelPumpModeValue = new byte[1];
             BitArray fuelPumpBits = new BitArray(new bool[] { bits.Get(9), bits.Get(8) });
-            fuelPumpBits.CopyTo(bits2, 0);
-            Ajuste.Config.AuxOutFlags.FuelPumpMode = Extensions.TryParseEnum((int)bits2[0], Ajuste.Config.AuxOutFlags.FuelPumpMode);
+            fuelPumpBits.CopyTo(fuelPumpModeValue, 0);
+            Ajuste.Config.AuxOutFlags.FuelPumpMode = Extensions.TryParseEnum((int)fuelPumpModeValue[0], Ajuste.Config.AuxOutFlags.FuelPumpMode);
             Ajuste.Config.AuxOutFlags.ShiftOutputEN = bits[10];
 
-            byte[] bits3 = new byte[1];
+            byte[] acActuationValue = new byte[1];
             BitArray acActuationBits = new BitArray(new bool[] { bits.Get(12), bits.Get(11) });
-            acActuationBits.CopyTo(bits3, 0);
-            Ajuste.Config.AuxOutFlags.AC_Actuation = Extensions.TryParseEnum((int)bits3[0], Ajuste.Config.AuxOutFlags.AC_Actuation);
+            acActuationBits.CopyTo(acActuationValue, 0);
+            Ajuste.Config.AuxOutFlags.AC_Actuation = Extensions.TryParseEnum((int)acActuationValue[0], Ajuste.Config.AuxOutFlags.AC_Actuation);
             Ajuste.Config.AuxOutFlags.AC_DesligarAbaixoDe = bits[13];
             Ajuste.Config.AuxOutFlags.AC_DesligarAcimaDe = bits[14];
 
@@ -67,13 +67,13 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags.VTEC_AcionarAbaixoDe = bits[16];
             Ajuste.Config.AuxOutFlags.VTEC_AcionarAcimaDe = bits[17];
 
-            byte[] bits4 = new byte[1];
+            byte[] boostModeValue = new byte[1];
             // This is a three-bit field, so the value ranges from 0 to 7. bits[20] is the least
             // significant bit and bits[18] is the most significant, so bits 18 to 20 set to 1,0,1
             // give 5.
             BitArray boostModeBits = new BitArray(new bool[] { bits.Get(20), bits.Get(19), bits.Get(18) });
-            boostModeBits.CopyTo(bits4, 0);
-            Ajuste.Config.AuxOutFlags.BOOST_Mode = Extensions.TryParseEnum((int)bits4[0], Ajuste.Config.AuxOutFlags.BOOST_Mode);
+            boostModeBits.CopyTo(boostModeValue, 0);
+            Ajuste.Config.AuxOutFlags.BOOST_Mode = Extensions.TryParseEnum((int)boostModeValue[0], Ajuste.Config.AuxOutFlags.BOOST_Mode);
             Ajuste.Config.AuxOutFlags.BOOST_SaidaProgressiva = bits[21];
             // Convert.ToInt32 on a single bit yields 0 or 1, so only the first two values of the
             // enum can come from this flag.
@@ -81,10 +81,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags.LaunchRevLimiter_EN = bits[23];
 
             Ajuste.Config.AuxOutFlags.LaunchRevLimiter_Mode = (AuxOutFlagsType.LaunchRevLimiterModeEnum)Convert.ToInt32(bits[24]);
-            byte[] bits5 = new byte[1];
+            byte[] nitroModeValue = new byte[1];
             BitArray nitroModeBits = new BitArray(new bool[] { bits.Get(27), bits.Get(26), bits.Get(25) });
-            nitroModeBits.CopyTo(bits5, 0);
-            Ajuste.Config.AuxOutFlags.NITRO_Mode = Extensions.TryParseEnum((int)bits5[0], Ajuste.Config.AuxOutFlags.NITRO_Mode);
+            nitroModeBits.CopyTo(nitroModeValue, 0);
+            Ajuste.Config.AuxOutFlags.NITRO_Mode = Extensions.TryParseEnum((int)nitroModeValue[0], Ajuste.Config.AuxOutFlags.NITRO_Mode);
             Ajuste.Config.AuxOutFlags.NITRO_SaidaProgressiva = bits[28];
             Ajuste.Config.AuxOutFlags.NITRO_SinalSaida = (AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum)Convert.ToInt32(bits[29]);
 
@@ -99,25 +99,25 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             Ajuste.Config.AuxOutFlags.GearBasedRetard_EN = bits[38];
             Ajuste.Config.AuxOutFlags.GearChangeRetard_EN = bits[39];
-            byte[] bits7 = new byte[1];
+            byte[] gearDetectionModeValue = new byte[1];
             BitArray gearDetectionBits = new BitArray(new bool[] { bits.Get(42), bits.Get(41), bits.Get(40) });
-            gearDetectionBits.CopyTo(bits7, 0);
-            Ajuste.Config.AuxOutFlags.GearDetectionMode = Extensions.TryParseEnum((int)bits7[0], Ajuste.Config.AuxOutFlags.GearDetectionMode);
+            gearDetectionBits.CopyTo(gearDetectionModeValue, 0);
+            Ajuste.Config.AuxOutFlags.GearDetectionMode = Extensions.TryParseEnum((int)gearDetectionModeValue[0], Ajuste.Config.AuxOutFlags.GearDetectionMode);
             Ajuste.Config.AuxOutFlags.CrankShaftTimeBasedRetard_EN = bits[43];
 
             Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRetard_EN = bits[44];
             Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRevLimiter_EN = bits[45];
 
-            byte[] bits8 = new byte[1];
+            byte[] driveShaftTimeBasedRetardModeValue = new byte[1];
             BitArray retardModeBits = new BitArray(new bool[] { bits.Get(47), bits.Get(46) });
-            retardModeBits.CopyTo(bits8, 0);
-            Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRetardMode = Extensions.TryParseEnum((int)bits8[0], Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRetardMode);
+            retardModeBits.CopyTo(driveShaftTimeBasedRetardModeValue, 0);
+            Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRetardMode = Extensions.TryParseEnum((int)driveShaftTimeBasedRetardModeValue[0], Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRetardMode);
 
-            byte[] bits9 = new byte[1];
+            byte[] driveShaftTimeBasedRevLimiterModeValue = new byte[1];
             BitArray revLimiterModeBits = new BitArray(new bool[] { bits.Get(49), bits.Get(48) });
-            revLimiterModeBits.CopyTo(bits9, 0);
+            revLimiterModeBits.CopyTo(driveShaftTimeBasedRevLimiterModeValue, 0);
 
-            Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRevLimiterMode = Extensions.TryParseEnum((int)bits9[0], Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRevLimiterMode);
+            Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRevLimiterMode = Extensions.TryParseEnum((int)driveShaftTimeBasedRevLimiterModeValue[0], Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRevLimiterMode);
             Ajuste.Config.AuxOutFlags.GearBasedEnrich_EN = bits[50];
             Ajuste.Config.AuxOutFlags.GearDetection_EN = bits[51];
 
@@ -210,12 +210,12 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             Ajuste.Config.WheelFlags.FrontWheelType = (WheelFlagsType.WheelTireTypeEnum)Convert.ToInt32(bits[0]);
             Ajuste.Config.WheelFlags.RearWheelType = (WheelFlagsType.WheelTireTypeEnum)Convert.ToInt32(bits[1]);
-            byte[] bits2 = new byte[1];
+            byte[] tractionTypeValue = new byte[1];
             // Bit 3 is the least significant bit and bit 2 is the most significant, which gives a
             // value from 0 to 3.
             BitArray tractionBits = new BitArray(new bool[] { bits.Get(3), bits.Get(2) });
-            tractionBits.CopyTo(bits2, 0);
-            Ajuste.Config.WheelFlags.TractionType = Extensions.TryParseEnum((int)bits2[0], Ajuste.Config.WheelFlags.TractionType);
+            tractionBits.CopyTo(tractionTypeValue, 0);
+            Ajuste.Config.WheelFlags.TractionType = Extensions.TryParseEnum((int)tractionTypeValue[0], Ajuste.Config.WheelFlags.TractionType);
             Ajuste.Config.WheelFlags.DriveshaftCalcSpeed_EN = bits[4];
             Ajuste.Config.WheelFlags.DriveshaftWheelType = (WheelFlagsType.WheelTireTypeEnum)Convert.ToInt32(bits[5]);
             Ajuste.Config.WheelFlags.FrontDataSource = (WheelFlagsType.SpeedSourceTypeEnum)Convert.ToInt32(bits[6]);

@@ -40,26 +40,26 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.EngineFlags.FastMap = (EngineFlagsType.FastMapEnum)(bits[3] ? 1 : 0);
 
             // WheelSensor
-            byte[] b = new byte[1];
+            byte[] wheelSensorValue = new byte[1];
             // The bits are listed high-to-low, so the later wire bit lands in BitArray index 0 and
             // becomes the value's least significant bit; for example bit 5 set and bit 4 clear
-            // gives b[0] = 1, and both set gives 3.
-            BitArray array1 = new BitArray(new bool[] { bits.Get(5), bits.Get(4) });
-            array1.CopyTo(b, 0);
+            // gives wheelSensorValue[0] = 1, and both set gives 3.
+            BitArray wheelSensorBits = new BitArray(new bool[] { bits.Get(5), bits.Get(4) });
+            wheelSensorBits.CopyTo(wheelSensorValue, 0);
             // TryParseEnum is passed the current WheelSensor as a fallback, so a two-bit value
             // outside the enum's defined range keeps whatever was stored before.
-            Ajuste.Config.EngineFlags.WheelSensor = ((int)b[0]).TryParseEnum(Ajuste.Config.EngineFlags.WheelSensor);
+            Ajuste.Config.EngineFlags.WheelSensor = ((int)wheelSensorValue[0]).TryParseEnum(Ajuste.Config.EngineFlags.WheelSensor);
 
             // WheelSensorEdge
             Ajuste.Config.EngineFlags.WheelSensorEdge = (EngineFlagsType.WheelSensorEdgeEnum)(bits[6] ? 1 : 0);
 
             // CamSensor
-            byte[] c = new byte[1];
+            byte[] camSensorValue = new byte[1];
             // Three bits give a value from 0 to 7; the order is reversed as in WheelSensor, so bit
             // 9 is the low bit and bit 7 the high bit.
-            BitArray array2 = new BitArray(new bool[] { bits.Get(9), bits.Get(8), bits.Get(7) });
-            array2.CopyTo(c, 0);
-            Ajuste.Config.EngineFlags.CamSensor = ((int)c[0]).TryParseEnum(Ajuste.Config.EngineFlags.CamSensor);
+            BitArray camSensorBits = new BitArray(new bool[] { bits.Get(9), bits.Get(8), bits.Get(7) });
+            camSensorBits.CopyTo(camSensorValue, 0);
+            Ajuste.Config.EngineFlags.CamSensor = ((int)camSensorValue[0]).TryParseEnum(Ajuste.Config.EngineFlags.CamSensor);
 
             // CamSensorEdge
             Ajuste.Config.EngineFlags.CamSensorEdge = (EngineFlagsType.CamSensorEdgeEnum)(bits[10] ? 1 : 0);
@@ -78,11 +78,11 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
 
             // Ignition Output Edge
-            byte[] d = new byte[1];
+            byte[] ignOutputEdgeValue = new byte[1];
             // Same three-bit layout: bits 17, 16, 15 set to 1, 0, 1 give 5.
-            BitArray array4 = new BitArray(new bool[] { bits.Get(17), bits.Get(16), bits.Get(15) });
-            array4.CopyTo(d, 0);
-            Ajuste.Config.EngineFlags.IgnOutputEdge = ((int)d[0]).TryParseEnum(Ajuste.Config.EngineFlags.IgnOutputEdge);
+            BitArray ignOutputEdgeBits = new BitArray(new bool[] { bits.Get(17), bits.Get(16), bits.Get(15) });
+            ignOutputEdgeBits.CopyTo(ignOutputEdgeValue, 0);
+            Ajuste.Config.EngineFlags.IgnOutputEdge = ((int)ignOutputEdgeValue[0]).TryParseEnum(Ajuste.Config.EngineFlags.IgnOutputEdge);
 
             // RpmLoad
             Ajuste.Config.EngineFlags.RpmLoad_Enabled = bits[18];
@@ -91,26 +91,26 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.EngineFlags.BankA_Enabled = bits[20];
 
             // Bank A Mode
-            byte[] e = new byte[1];
-            BitArray array5 = new BitArray(new bool[] { bits.Get(23), bits.Get(22), bits.Get(21) });
-            array5.CopyTo(e, 0);
-            Ajuste.Config.EngineFlags.BankA_Mode = ((int)e[0]).TryParseEnum(Ajuste.Config.EngineFlags.BankA_Mode);
+            byte[] bankAModeValue = new byte[1];
+            BitArray bankAModeBits = new BitArray(new bool[] { bits.Get(23), bits.Get(22), bits.Get(21) });
+            bankAModeBits.CopyTo(bankAModeValue, 0);
+            Ajuste.Config.EngineFlags.BankA_Mode = ((int)bankAModeValue[0]).TryParseEnum(Ajuste.Config.EngineFlags.BankA_Mode);
 
             // Bank B Enabled
             Ajuste.Config.EngineFlags.BankB_Enabled = bits[24];
 
             // BankB_Mode
-            byte[] f = new byte[1];
-            BitArray array6 = new BitArray(new bool[] { bits.Get(27), bits.Get(26), bits.Get(25) });
-            array6.CopyTo(f, 0);
-            Ajuste.Config.EngineFlags.BankB_Mode = ((int)f[0]).TryParseEnum(Ajuste.Config.EngineFlags.BankB_Mode);
+            byte[] bankBModeValue = new byte[1];
+            BitArray bankBModeBits = new BitArray(new bool[] { bits.Get(27), bits.Get(26), bits.Get(25) });
+            bankBModeBits.CopyTo(bankBModeValue, 0);
+            Ajuste.Config.EngineFlags.BankB_Mode = ((int)bankBModeValue[0]).TryParseEnum(Ajuste.Config.EngineFlags.BankB_Mode);
 
             // Angle Mode
-            byte[] j = new byte[1];
+            byte[] angleModeValue = new byte[1];
             // With only 29 and 28 set to 0 and 1, the value is 2.
-            BitArray array7 = new BitArray(new bool[] { bits.Get(29), bits.Get(28) });
-            array7.CopyTo(j, 0);
-            Ajuste.Config.EngineFlags.AngleMode = ((int)j[0]).TryParseEnum(Ajuste.Config.EngineFlags.AngleMode);
+            BitArray angleModeBits = new BitArray(new bool[] { bits.Get(29), bits.Get(28) });
+            angleModeBits.CopyTo(angleModeValue, 0);
+            Ajuste.Config.EngineFlags.AngleMode = ((int)angleModeValue[0]).TryParseEnum(Ajuste.Config.EngineFlags.AngleMode);
 
             // StartUpA
             Ajuste.Config.EngineFlags.StartUpA = bits.Get(32);
@@ -125,28 +125,28 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.EngineFlags.FirstPulseB = bits.Get(35);
 
             // Wheel CamSensor Condition Mode
-            byte[] k = new byte[1];
-            BitArray array8 = new BitArray(new bool[] { bits.Get(37), bits.Get(36) });
-            array8.CopyTo(k, 0);
-            Ajuste.Config.EngineFlags.WheelCamSensorCondMode = ((int)k[0]).TryParseEnum(Ajuste.Config.EngineFlags.WheelCamSensorCondMode);
+            byte[] wheelCamSensorCondModeValue = new byte[1];
+            BitArray wheelCamSensorCondModeBits = new BitArray(new bool[] { bits.Get(37), bits.Get(36) });
+            wheelCamSensorCondModeBits.CopyTo(wheelCamSensorCondModeValue, 0);
+            Ajuste.Config.EngineFlags.WheelCamSensorCondMode = ((int)wheelCamSensorCondModeValue[0]).TryParseEnum(Ajuste.Config.EngineFlags.WheelCamSensorCondMode);
 
             // Injection Cyl Trim Hi Map Enabled
             Ajuste.Config.EngineFlags.InjCylTrim_HiMap_Enabled = bits.Get(38);
 
             // WheelType
-            byte[] l = new byte[1];
-            BitArray array9 = new BitArray(new bool[] { bits.Get(41), bits.Get(40), bits.Get(39) });
-            array9.CopyTo(l, 0);
-            Ajuste.Config.EngineFlags.WheelType = ((int)l[0]).TryParseEnum(Ajuste.Config.EngineFlags.WheelType);
+            byte[] wheelTypeValue = new byte[1];
+            BitArray wheelTypeBits = new BitArray(new bool[] { bits.Get(41), bits.Get(40), bits.Get(39) });
+            wheelTypeBits.CopyTo(wheelTypeValue, 0);
+            Ajuste.Config.EngineFlags.WheelType = ((int)wheelTypeValue[0]).TryParseEnum(Ajuste.Config.EngineFlags.WheelType);
 
             // Hard Cut Enabled
             Ajuste.Config.EngineFlags.HardCut_Enabled = bits.Get(42);
 
             // Hard Cut Mode
-            byte[] m = new byte[1];
-            BitArray array10 = new BitArray(new bool[] { bits.Get(44), bits.Get(43) });
-            array10.CopyTo(m, 0);
-            Ajuste.Config.EngineFlags.HardCutMode = ((int)m[0]).TryParseEnum(Ajuste.Config.EngineFlags.HardCutMode);
+            byte[] hardCutModeValue = new byte[1];
+            BitArray hardCutModeBits = new BitArray(new bool[] { bits.Get(44), bits.Get(43) });
+            hardCutModeBits.CopyTo(hardCutModeValue, 0);
+            Ajuste.Config.EngineFlags.HardCutMode = ((int)hardCutModeValue[0]).TryParseEnum(Ajuste.Config.EngineFlags.HardCutMode);
 
             // Cut Off Enabled
             Ajuste.Config.EngineFlags.CutOff_Enabled = bits.Get(45);
@@ -161,10 +161,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.EngineFlags.MSDCut_Enabled = bits.Get(48);
 
             // MSD Cut Type
-            byte[] n = new byte[1];
-            BitArray array11 = new BitArray(new bool[] { bits.Get(50), bits.Get(49) });
-            array11.CopyTo(n, 0);
-            Ajuste.Config.EngineFlags.MSDCutType = ((int)n[0]).TryParseEnum(Ajuste.Config.EngineFlags.MSDCutType);
+            byte[] msdCutTypeValue = new byte[1];
+            BitArray msdCutTypeBits = new BitArray(new bool[] { bits.Get(50), bits.Get(49) });
+            msdCutTypeBits.CopyTo(msdCutTypeValue, 0);
+            Ajuste.Config.EngineFlags.MSDCutType = ((int)msdCutTypeValue[0]).TryParseEnum(Ajuste.Config.EngineFlags.MSDCutType);
 
             // Bank A Cylinder Trim - EN
             Ajuste.Config.EngineFlags.BankACylinderTrim_EN = bits.Get(51);
@@ -176,10 +176,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.EngineFlags.OutputPins_EN = bits.Get(53);
 
             // Dwell Mode
-            byte[] o = new byte[1];
-            BitArray array12 = new BitArray(new bool[] { bits.Get(55), bits.Get(54) });
-            array12.CopyTo(o, 0);
-            Ajuste.Config.EngineFlags.DwellMode = ((int)o[0]).TryParseEnum(Ajuste.Config.EngineFlags.DwellMode);
+            byte[] dwellModeValue = new byte[1];
+            BitArray dwellModeBits = new BitArray(new bool[] { bits.Get(55), bits.Get(54) });
+            dwellModeBits.CopyTo(dwellModeValue, 0);
+            Ajuste.Config.EngineFlags.DwellMode = ((int)dwellModeValue[0]).TryParseEnum(Ajuste.Config.EngineFlags.DwellMode);
 
         }
 
@@ -360,11 +360,11 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 Ajuste.Config.LaunchControlFlags.BurnoutRetardAdvancedMode = (FlagsType.LaunchControlFlagsType.LaunchAdvancedModeEnum)(bits[12] ? 1 : 0);
 
                 // TwoStepInputMode
-                byte[] c = new byte[1];
+                byte[] twoStepInputModeValue = new byte[1];
                 // TwoStepInputMode uses bits 14 and 13, with bit 14 as the low bit.
                 BitArray bitsa = new BitArray(new bool[] { bits.Get(14), bits.Get(13) });
-                bitsa.CopyTo(c, 0);
-                Ajuste.Config.LaunchControlFlags.TwoStepInputMode = ((int)c[0]).TryParseEnum(Ajuste.Config.LaunchControlFlags.TwoStepInputMode);
+                bitsa.CopyTo(twoStepInputModeValue, 0);
+                Ajuste.Config.LaunchControlFlags.TwoStepInputMode = ((int)twoStepInputModeValue[0]).TryParseEnum(Ajuste.Config.LaunchControlFlags.TwoStepInputMode);
 
                 //TwoStepLockTimeEN
                 Ajuste.Config.LaunchControlFlags.TwoStepLockTimeEN = bits[15];
@@ -384,40 +384,40 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 if (bits.Count < 32) throw new InvalidOperationException("Buffer de tamanho inválido.");
 
                 // TPS Type
-                byte[] h = new byte[1];
+                byte[] tpsTypeValue = new byte[1];
                 // Two-bit TPS type: bit 1 is the low bit and bit 0 the high bit, so bit 0 alone
                 // gives 2.
-                BitArray array1 = new BitArray(new bool[] { bits.Get(1), bits.Get(0) });
-                array1.CopyTo(h, 0);
-                Ajuste.Config.ThrottleEtcFlags.TpsType = ((int)h[0]).TryParseEnum(Ajuste.Config.ThrottleEtcFlags.TpsType);
+                BitArray tpsTypeBits = new BitArray(new bool[] { bits.Get(1), bits.Get(0) });
+                tpsTypeBits.CopyTo(tpsTypeValue, 0);
+                Ajuste.Config.ThrottleEtcFlags.TpsType = ((int)tpsTypeValue[0]).TryParseEnum(Ajuste.Config.ThrottleEtcFlags.TpsType);
 
                 // Throttle Speed
-                byte[] i = new byte[1];
+                byte[] throttleSpeedValue = new byte[1];
                 // Throttle speed spans bits 2 to 4, which gives the range 0 to 7.
-                BitArray array2 = new BitArray(new bool[] { bits.Get(4), bits.Get(3), bits.Get(2) });
-                array2.CopyTo(i, 0);
-                Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed = ((int)i[0]).TryParseEnum(Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed);
+                BitArray throttleSpeedBits = new BitArray(new bool[] { bits.Get(4), bits.Get(3), bits.Get(2) });
+                throttleSpeedBits.CopyTo(throttleSpeedValue, 0);
+                Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed = ((int)throttleSpeedValue[0]).TryParseEnum(Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed);
 
                 // PedalMode
-                byte[] j = new byte[1];
-                BitArray array3 = new BitArray(new bool[] { bits.Get(6), bits.Get(5) });
-                array3.CopyTo(j, 0);
-                Ajuste.Config.ThrottleEtcFlags.PedalMode = ((int)j[0]).TryParseEnum(Ajuste.Config.ThrottleEtcFlags.PedalMode);
+                byte[] pedalModeValue = new byte[1];
+                BitArray pedalModeBits = new BitArray(new bool[] { bits.Get(6), bits.Get(5) });
+                pedalModeBits.CopyTo(pedalModeValue, 0);
+                Ajuste.Config.ThrottleEtcFlags.PedalMode = ((int)pedalModeValue[0]).TryParseEnum(Ajuste.Config.ThrottleEtcFlags.PedalMode);
 
                 // PedalCalibrated
                 Ajuste.Config.ThrottleEtcFlags.PedalCalibrated = bits[7];
 
                 // PedalType
-                byte[] k = new byte[1];
+                byte[] pedalTypeValue = new byte[1];
                 BitArray bitsa = new BitArray(new bool[] { bits.Get(9), bits.Get(8) });
-                bitsa.CopyTo(k, 0);
-                Ajuste.Config.ThrottleEtcFlags.PedalType = ((int)k[0]).TryParseEnum(Ajuste.Config.ThrottleEtcFlags.PedalType);
+                bitsa.CopyTo(pedalTypeValue, 0);
+                Ajuste.Config.ThrottleEtcFlags.PedalType = ((int)pedalTypeValue[0]).TryParseEnum(Ajuste.Config.ThrottleEtcFlags.PedalType);
 
                 // Throttle 1 Type
-                byte[] l = new byte[1];
-                BitArray array5 = new BitArray(new bool[] { bits.Get(12), bits.Get(11), bits.Get(10) });
-                array5.CopyTo(l, 0);
-                Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type = ((int)l[0]).TryParseEnum(Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type);
+                byte[] throttle1TypeValue = new byte[1];
+                BitArray throttle1TypeBits = new BitArray(new bool[] { bits.Get(12), bits.Get(11), bits.Get(10) });
+                throttle1TypeBits.CopyTo(throttle1TypeValue, 0);
+                Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type = ((int)throttle1TypeValue[0]).TryParseEnum(Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type);
 
                 // Throttle 1 Calibrated
                 Ajuste.Config.ThrottleEtcFlags.Throttle_1_Calibrated = bits[13];
@@ -432,10 +432,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 Ajuste.Config.ThrottleEtcFlags.Motor_2_WireInverted = bits[16];
 
                 // Throttle 2 Type
-                byte[] m = new byte[1];
+                byte[] throttle2TypeValue = new byte[1];
                 BitArray ba = new BitArray(new bool[] { bits.Get(19), bits.Get(18), bits.Get(17) });
-                ba.CopyTo(m, 0);
-                Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type = ((int)m[0]).TryParseEnum(Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type);
+                ba.CopyTo(throttle2TypeValue, 0);
+                Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type = ((int)throttle2TypeValue[0]).TryParseEnum(Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type);
         }
 
         /// <summary>
@@ -452,21 +452,21 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.IdleFlags.IdleEnabled = bits[0];
 
             // Actuator Type
-            byte[] i = new byte[1];
+            byte[] actuatorTypeValue = new byte[1];
             // Three-bit actuator type, with bit 3 as the low bit; an undefined value leaves the
             // previous ActuatorType unchanged.
-            BitArray array1 = new BitArray(new bool[] { bits.Get(3), bits.Get(2), bits.Get(1) });
-            array1.CopyTo(i, 0);
-            Ajuste.Config.IdleFlags.ActuatorType = ((int)i[0]).TryParseEnum(Ajuste.Config.IdleFlags.ActuatorType);
+            BitArray actuatorTypeBits = new BitArray(new bool[] { bits.Get(3), bits.Get(2), bits.Get(1) });
+            actuatorTypeBits.CopyTo(actuatorTypeValue, 0);
+            Ajuste.Config.IdleFlags.ActuatorType = ((int)actuatorTypeValue[0]).TryParseEnum(Ajuste.Config.IdleFlags.ActuatorType);
 
             // Actuator Automatic
             Ajuste.Config.IdleFlags.ActuatorAutomatic = bits[4];
 
             // Step Motor Type
-            byte[] j = new byte[1];
-            BitArray array2 = new BitArray(new bool[] { bits.Get(7), bits.Get(6), bits.Get(5) });
-            array2.CopyTo(j, 0);
-            Ajuste.Config.IdleFlags.StepMotorType = ((int)j[0]).TryParseEnum(Ajuste.Config.IdleFlags.StepMotorType);
+            byte[] stepMotorTypeValue = new byte[1];
+            BitArray stepMotorTypeBits = new BitArray(new bool[] { bits.Get(7), bits.Get(6), bits.Get(5) });
+            stepMotorTypeBits.CopyTo(stepMotorTypeValue, 0);
+            Ajuste.Config.IdleFlags.StepMotorType = ((int)stepMotorTypeValue[0]).TryParseEnum(Ajuste.Config.IdleFlags.StepMotorType);
 
             // Open TPS EN
             Ajuste.Config.IdleFlags.OpenTps_EN = bits[8];

@@ -61,13 +61,13 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             if (b1.Count < 32) { throw new InvalidOperationException("Buffer de tamanho inválido."); }
             Ajuste.Config.WstgtFlags.Enabled = b1.Get(0);
 
-            var ba1 = new byte[1];
+            var modeValue = new byte[1];
             // The bits are listed high to low on purpose. BitArray puts its first element in the
             // lowest bit of the byte, so b1.Get(3) gets weight 1 and b1.Get(1) gets weight 4. For
             // example, only Get(1) set gives Mode value 4.
-            var bits01 = new BitArray(new[] { b1.Get(3), b1.Get(2), b1.Get(1) });
-            bits01.CopyTo(ba1, 0);
-            Ajuste.Config.WstgtFlags.Mode = ((int)ba1[0]).TryParseEnum<WstgtFlagsType.WastegateCtrlModeEnum>(Ajuste.Config.WstgtFlags.Mode);
+            var modeBits = new BitArray(new[] { b1.Get(3), b1.Get(2), b1.Get(1) });
+            modeBits.CopyTo(modeValue, 0);
+            Ajuste.Config.WstgtFlags.Mode = ((int)modeValue[0]).TryParseEnum<WstgtFlagsType.WastegateCtrlModeEnum>(Ajuste.Config.WstgtFlags.Mode);
 
             Ajuste.Config.WstgtFlags.MinTPS_En = b1.Get(4);
             Ajuste.Config.WstgtFlags.MinMAP_En = b1.Get(5);
@@ -76,29 +76,29 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.WstgtFlags.InvertOutputs = b1.Get(8);
             Ajuste.Config.WstgtFlags.ProgressiveOut_En = b1.Get(9);
 
-            var ba2 = new byte[1];
+            var systemPressureValue = new byte[1];
             // This follows the same reversed listing, so b1.Get(11) is weight 1 and b1.Get(10) is
             // weight 2, giving values 0 to 3.
-            var bits02 = new BitArray(new[] { b1.Get(11), b1.Get(10) });
-            bits02.CopyTo(ba2, 0);
-            Ajuste.Config.WstgtFlags.SystemPressure = ((int)ba2[0]).TryParseEnum<WstgtFlagsType.SystemPressureEnum>(Ajuste.Config.WstgtFlags.SystemPressure);
+            var systemPressureBits = new BitArray(new[] { b1.Get(11), b1.Get(10) });
+            systemPressureBits.CopyTo(systemPressureValue, 0);
+            Ajuste.Config.WstgtFlags.SystemPressure = ((int)systemPressureValue[0]).TryParseEnum<WstgtFlagsType.SystemPressureEnum>(Ajuste.Config.WstgtFlags.SystemPressure);
 
-            var ba3 = new byte[1];
-            var bits03 = new BitArray(new[] { b1.Get(13), b1.Get(12) });
-            bits03.CopyTo(ba3, 0);
-            Ajuste.Config.WstgtFlags.ValveType = ((int)ba3[0]).TryParseEnum<WstgtFlagsType.ValveTypeEnum>(Ajuste.Config.WstgtFlags.ValveType);
+            var valveTypeValue = new byte[1];
+            var valveTypeBits = new BitArray(new[] { b1.Get(13), b1.Get(12) });
+            valveTypeBits.CopyTo(valveTypeValue, 0);
+            Ajuste.Config.WstgtFlags.ValveType = ((int)valveTypeValue[0]).TryParseEnum<WstgtFlagsType.ValveTypeEnum>(Ajuste.Config.WstgtFlags.ValveType);
 
-            var ba4 = new byte[1];
-            var bits04 = new BitArray(new[] { b1.Get(15), b1.Get(14) });
-            bits04.CopyTo(ba4, 0);
-            Ajuste.Config.WstgtFlags.ValveSpeed = ((int)ba4[0]).TryParseEnum<WstgtFlagsType.ValveSpeedEnum>(Ajuste.Config.WstgtFlags.ValveSpeed);
+            var valveSpeedValue = new byte[1];
+            var valveSpeedBits = new BitArray(new[] { b1.Get(15), b1.Get(14) });
+            valveSpeedBits.CopyTo(valveSpeedValue, 0);
+            Ajuste.Config.WstgtFlags.ValveSpeed = ((int)valveSpeedValue[0]).TryParseEnum<WstgtFlagsType.ValveSpeedEnum>(Ajuste.Config.WstgtFlags.ValveSpeed);
 
-            var ba5 = new byte[1];
+            var controlReactionValue = new byte[1];
             // These four bits give ControlReaction a range of 0 to 15, and b1.Get(19) is the
             // lowest bit.
-            var bits05 = new BitArray(new[] { b1.Get(19), b1.Get(18), b1.Get(17), b1.Get(16) });
-            bits05.CopyTo(ba5, 0);
-            Ajuste.Config.WstgtFlags.ControlReaction = ba5[0];
+            var controlReactionBits = new BitArray(new[] { b1.Get(19), b1.Get(18), b1.Get(17), b1.Get(16) });
+            controlReactionBits.CopyTo(controlReactionValue, 0);
+            Ajuste.Config.WstgtFlags.ControlReaction = controlReactionValue[0];
 
             // Only one bit is read here, so ControlType can only be 0 or 1.
             Ajuste.Config.WstgtFlags.ControlType = (WstgtFlagsType.ControlTypeEnum)(b1.Get(20) ? 0x01 : 0x00);
@@ -228,17 +228,17 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             if (b1.Count < 16) { throw new InvalidOperationException("Buffer de tamanho inválido."); }
 
-            var ba1 = new byte[1];
-            var bits01 = new BitArray(new[] { b1.Get(1), b1.Get(0) });
-            bits01.CopyTo(ba1, 0);
-            inSensor.ChConfig.ChMode = ((int)ba1[0]).TryParseEnum<ChConfigFlagsType.ChModeEnum>(inSensor.ChConfig.ChMode);
+            var chModeValue = new byte[1];
+            var chModeBits = new BitArray(new[] { b1.Get(1), b1.Get(0) });
+            chModeBits.CopyTo(chModeValue, 0);
+            inSensor.ChConfig.ChMode = ((int)chModeValue[0]).TryParseEnum<ChConfigFlagsType.ChModeEnum>(inSensor.ChConfig.ChMode);
 
             inSensor.ChConfig.LineaTableEnabled = b1[2];
 
-            var ba2 = new byte[1];
-            var bits02 = new BitArray(new[] { b1.Get(4), b1.Get(3) });
-            bits02.CopyTo(ba2, 0);
-            inSensor.ChConfig.ChOffSet = ((int)ba2[0]).TryParseEnum<ChConfigFlagsType.ChOffSetEnum>(inSensor.ChConfig.ChOffSet);
+            var chOffSetValue = new byte[1];
+            var chOffSetBits = new BitArray(new[] { b1.Get(4), b1.Get(3) });
+            chOffSetBits.CopyTo(chOffSetValue, 0);
+            inSensor.ChConfig.ChOffSet = ((int)chOffSetValue[0]).TryParseEnum<ChConfigFlagsType.ChOffSetEnum>(inSensor.ChConfig.ChOffSet);
 
             inSensor.ChConfig.MaxMinEnabled = b1[5];
             inSensor.ChConfig.PercentMode = b1[6];
@@ -374,10 +374,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             if (b1.Count < 32) { throw new InvalidOperationException("Buffer de tamanho inválido."); }
 
-            var ba1 = new byte[1];
-            var bits01 = new BitArray(new[] { b1.Get(1), b1.Get(0) });
-            bits01.CopyTo(ba1, 0);
-            Ajuste.Interface.InterfaceFlags.BuzzerMode = ((int)ba1[0]).TryParseEnum<InterfaceFlagsType.BuzzerModeEnum>(Ajuste.Interface.InterfaceFlags.BuzzerMode);
+            var buzzerModeValue = new byte[1];
+            var buzzerModeBits = new BitArray(new[] { b1.Get(1), b1.Get(0) });
+            buzzerModeBits.CopyTo(buzzerModeValue, 0);
+            Ajuste.Interface.InterfaceFlags.BuzzerMode = ((int)buzzerModeValue[0]).TryParseEnum<InterfaceFlagsType.BuzzerModeEnum>(Ajuste.Interface.InterfaceFlags.BuzzerMode);
 
             // Bit 3 is skipped. WizardExec starts at bit 4.
             Ajuste.Interface.InterfaceFlags.BackLightMode = (InterfaceFlagsType.BackLightModeEnum)(b1[2] ? 0x01 : 0x00);
@@ -581,11 +581,11 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // A single bit means Auto_Reference can only be 0 or 1.
             Ajuste.Datalogger.DataloggerFlags.Auto_Reference = (DataloggerFlagsType.DataloggerStartRefEnum)(b1[4] ? 0x01 : 0x00);
 
-            var ba1 = new byte[1];
+            var startModeValue = new byte[1];
             // StartMode packs bits 5 and 6, with bit 6 as weight 1.
-            var bits01 = new BitArray(new[] { b1.Get(6), b1.Get(5) });
-            bits01.CopyTo(ba1, 0);
-            Ajuste.Datalogger.DataloggerFlags.StartMode = ((int)ba1[0]).TryParseEnum<DataloggerFlagsType.DataloggerStartModeEnum>(Ajuste.Datalogger.DataloggerFlags.StartMode);
+            var startModeBits = new BitArray(new[] { b1.Get(6), b1.Get(5) });
+            startModeBits.CopyTo(startModeValue, 0);
+            Ajuste.Datalogger.DataloggerFlags.StartMode = ((int)startModeValue[0]).TryParseEnum<DataloggerFlagsType.DataloggerStartModeEnum>(Ajuste.Datalogger.DataloggerFlags.StartMode);
         }
 
         /// <summary>

@@ -36,19 +36,19 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // becomes bit 0 of the value and bit 4 becomes bit 1. For example, bit[4]=1 and
             // bit[5]=0 give 2. Keep the source indices in descending order in every block like
             // this, or the decoded value comes out mirrored.
-            byte[] value0 = new byte[1];
-            BitArray b0 = new BitArray(new[] { bit.Get(5), bit.Get(4) });
-            b0.CopyTo(value0, 0);
-            Ajuste.Config.EngineFlags.WheelSensor = Extensions.TryParseEnum(value0[0], Ajuste.Config.EngineFlags.WheelSensor);
+            byte[] wheelSensorValue = new byte[1];
+            BitArray wheelSensorBits = new BitArray(new[] { bit.Get(5), bit.Get(4) });
+            wheelSensorBits.CopyTo(wheelSensorValue, 0);
+            Ajuste.Config.EngineFlags.WheelSensor = Extensions.TryParseEnum(wheelSensorValue[0], Ajuste.Config.EngineFlags.WheelSensor);
 
             Ajuste.Config.EngineFlags.WheelSensorEdge = bit[6] ? EngineFlagsType.WheelSensorEdgeEnum.Descida : EngineFlagsType.WheelSensorEdgeEnum.Subida;
 
             // Three-bit field with the same ordering. Bit 9 is the least significant bit and bit 7
             // the most, giving values 0 to 7.
-            byte[] value1 = new byte[1];
-            BitArray b1 = new BitArray(new[] { bit.Get(9), bit.Get(8), bit.Get(7) });
-            b1.CopyTo(value1, 0);
-            Ajuste.Config.EngineFlags.CamSensor = Extensions.TryParseEnum(value1[0], Ajuste.Config.EngineFlags.CamSensor);
+            byte[] camSensorValue = new byte[1];
+            BitArray camSensorBits = new BitArray(new[] { bit.Get(9), bit.Get(8), bit.Get(7) });
+            camSensorBits.CopyTo(camSensorValue, 0);
+            Ajuste.Config.EngineFlags.CamSensor = Extensions.TryParseEnum(camSensorValue[0], Ajuste.Config.EngineFlags.CamSensor);
 
             Ajuste.Config.EngineFlags.CamSensorEdge = bit[10] ? EngineFlagsType.CamSensorEdgeEnum.Descida : EngineFlagsType.CamSensorEdgeEnum.Subida;
             Ajuste.Config.EngineFlags.Ignition_Enabled = bit[11];
@@ -56,31 +56,31 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.EngineFlags.Coil = bit[13] ? EngineFlagsType.CoilEnum.Double : EngineFlagsType.CoilEnum.Single;
             Ajuste.Config.EngineFlags.Distributor = bit[14];
 
-            byte[] value2 = new byte[1];
-            BitArray b2 = new BitArray(new[] { bit.Get(17), bit.Get(16), bit.Get(15) });
-            b2.CopyTo(value2, 0);
-            Ajuste.Config.EngineFlags.IgnOutputEdge = Extensions.TryParseEnum(value2[0], Ajuste.Config.EngineFlags.IgnOutputEdge);
+            byte[] ignOutputEdgeValue = new byte[1];
+            BitArray ignOutputEdgeBits = new BitArray(new[] { bit.Get(17), bit.Get(16), bit.Get(15) });
+            ignOutputEdgeBits.CopyTo(ignOutputEdgeValue, 0);
+            Ajuste.Config.EngineFlags.IgnOutputEdge = Extensions.TryParseEnum(ignOutputEdgeValue[0], Ajuste.Config.EngineFlags.IgnOutputEdge);
 
             // Bit 19 is not read here.
             Ajuste.Config.EngineFlags.RpmLoad_Enabled = bit[18];
             Ajuste.Config.EngineFlags.BankA_Enabled = bit[20];
 
-            byte[] value3 = new byte[1];
-            BitArray b3 = new BitArray(new[] { bit.Get(23), bit.Get(22), bit.Get(21) });
-            b3.CopyTo(value3, 0);
-            Ajuste.Config.EngineFlags.BankA_Mode = Extensions.TryParseEnum(value3[0], Ajuste.Config.EngineFlags.BankA_Mode);
+            byte[] bankAModeValue = new byte[1];
+            BitArray bankAModeBits = new BitArray(new[] { bit.Get(23), bit.Get(22), bit.Get(21) });
+            bankAModeBits.CopyTo(bankAModeValue, 0);
+            Ajuste.Config.EngineFlags.BankA_Mode = Extensions.TryParseEnum(bankAModeValue[0], Ajuste.Config.EngineFlags.BankA_Mode);
 
             Ajuste.Config.EngineFlags.BankB_Enabled = bit[24];
 
-            byte[] value4 = new byte[1];
-            BitArray b4 = new BitArray(new[] { bit.Get(27), bit.Get(26), bit.Get(25) });
-            b4.CopyTo(value4, 0);
-            Ajuste.Config.EngineFlags.BankB_Mode = Extensions.TryParseEnum(value4[0], Ajuste.Config.EngineFlags.BankB_Mode);
+            byte[] bankBModeValue = new byte[1];
+            BitArray bankBModeBits = new BitArray(new[] { bit.Get(27), bit.Get(26), bit.Get(25) });
+            bankBModeBits.CopyTo(bankBModeValue, 0);
+            Ajuste.Config.EngineFlags.BankB_Mode = Extensions.TryParseEnum(bankBModeValue[0], Ajuste.Config.EngineFlags.BankB_Mode);
 
-            byte[] value5 = new byte[1];
-            BitArray b5 = new BitArray(new[] { bit.Get(29), bit.Get(28) });
-            b5.CopyTo(value5, 0);
-            Ajuste.Config.EngineFlags.AngleMode = Extensions.TryParseEnum(value5[0], Ajuste.Config.EngineFlags.AngleMode);
+            byte[] angleModeValue = new byte[1];
+            BitArray angleModeBits = new BitArray(new[] { bit.Get(29), bit.Get(28) });
+            angleModeBits.CopyTo(angleModeValue, 0);
+            Ajuste.Config.EngineFlags.AngleMode = Extensions.TryParseEnum(angleModeValue[0], Ajuste.Config.EngineFlags.AngleMode);
 
             // Bits 30 and 31 are skipped, so this section starts at bit 32.
             Ajuste.Config.EngineFlags.StartUpA = bit.Get(32);
@@ -88,43 +88,43 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.EngineFlags.FirstPulseA = bit.Get(34);
             Ajuste.Config.EngineFlags.FirstPulseB = bit.Get(35);
 
-            byte[] value6 = new byte[1];
-            BitArray b6 = new BitArray(new[] { bit.Get(37), bit.Get(36) });
-            b6.CopyTo(value6, 0);
-            Ajuste.Config.EngineFlags.WheelCamSensorCondMode = Extensions.TryParseEnum(value6[0], Ajuste.Config.EngineFlags.WheelCamSensorCondMode);
+            byte[] wheelCamSensorCondModeValue = new byte[1];
+            BitArray wheelCamSensorCondModeBits = new BitArray(new[] { bit.Get(37), bit.Get(36) });
+            wheelCamSensorCondModeBits.CopyTo(wheelCamSensorCondModeValue, 0);
+            Ajuste.Config.EngineFlags.WheelCamSensorCondMode = Extensions.TryParseEnum(wheelCamSensorCondModeValue[0], Ajuste.Config.EngineFlags.WheelCamSensorCondMode);
 
             Ajuste.Config.EngineFlags.InjCylTrim_HiMap_Enabled = bit.Get(38);
 
-            byte[] value7 = new byte[1];
-            BitArray b7 = new BitArray(new[] { bit.Get(41), bit.Get(40), bit.Get(39) });
-            b7.CopyTo(value7, 0);
-            Ajuste.Config.EngineFlags.WheelType = Extensions.TryParseEnum(value7[0], Ajuste.Config.EngineFlags.WheelType);
+            byte[] wheelTypeValue = new byte[1];
+            BitArray wheelTypeBits = new BitArray(new[] { bit.Get(41), bit.Get(40), bit.Get(39) });
+            wheelTypeBits.CopyTo(wheelTypeValue, 0);
+            Ajuste.Config.EngineFlags.WheelType = Extensions.TryParseEnum(wheelTypeValue[0], Ajuste.Config.EngineFlags.WheelType);
 
             Ajuste.Config.EngineFlags.HardCut_Enabled = bit.Get(42);
 
-            byte[] value8 = new byte[1];
-            BitArray b8 = new BitArray(new[] { bit.Get(44), bit.Get(43) });
-            b8.CopyTo(value8, 0);
-            Ajuste.Config.EngineFlags.HardCutMode = Extensions.TryParseEnum(value8[0], Ajuste.Config.EngineFlags.HardCutMode);
+            byte[] hardCutModeValue = new byte[1];
+            BitArray hardCutModeBits = new BitArray(new[] { bit.Get(44), bit.Get(43) });
+            hardCutModeBits.CopyTo(hardCutModeValue, 0);
+            Ajuste.Config.EngineFlags.HardCutMode = Extensions.TryParseEnum(hardCutModeValue[0], Ajuste.Config.EngineFlags.HardCutMode);
 
             Ajuste.Config.EngineFlags.CutOff_Enabled = bit.Get(45);
             Ajuste.Config.EngineFlags.IgnitionMaxTiming_Enabled = bit.Get(46);
             Ajuste.Config.EngineFlags.IgnitionMinTiming_Enabled = bit.Get(47);
             Ajuste.Config.EngineFlags.MSDCut_Enabled = bit.Get(48);
 
-            byte[] value9 = new byte[1];
-            BitArray b9 = new BitArray(new[] { bit.Get(50), bit.Get(49) });
-            b9.CopyTo(value9, 0);
-            Ajuste.Config.EngineFlags.MSDCutType = Extensions.TryParseEnum(value9[0], Ajuste.Config.EngineFlags.MSDCutType);
+            byte[] msdCutTypeValue = new byte[1];
+            BitArray msdCutTypeBits = new BitArray(new[] { bit.Get(50), bit.Get(49) });
+            msdCutTypeBits.CopyTo(msdCutTypeValue, 0);
+            Ajuste.Config.EngineFlags.MSDCutType = Extensions.TryParseEnum(msdCutTypeValue[0], Ajuste.Config.EngineFlags.MSDCutType);
 
             Ajuste.Config.EngineFlags.BankACylinderTrim_EN = bit.Get(51);
             Ajuste.Config.EngineFlags.BankBCylinderTrim_EN = bit.Get(52);
             Ajuste.Config.EngineFlags.OutputPins_EN = bit.Get(53);
 
-            byte[] value10 = new byte[1];
+            byte[] dwellModeValue = new byte[1];
             BitArray bA = new BitArray(new[] { bit.Get(55), bit.Get(54) });
-            bA.CopyTo(value10, 0);
-            Ajuste.Config.EngineFlags.DwellMode = Extensions.TryParseEnum(value10[0], Ajuste.Config.EngineFlags.DwellMode);
+            bA.CopyTo(dwellModeValue, 0);
+            Ajuste.Config.EngineFlags.DwellMode = Extensions.TryParseEnum(dwellModeValue[0], Ajuste.Config.EngineFlags.DwellMode);
         }
 
         /// <summary>
@@ -254,10 +254,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.LaunchControlFlags.BurnoutRetardAdvancedMode = bit[12] ? LaunchControlFlagsType.LaunchAdvancedModeEnum.Avancado : LaunchControlFlagsType.LaunchAdvancedModeEnum.Simples;
 
             // Two-bit field with bit 14 as the low bit and bit 13 as the high bit.
-            byte[] value16 = new byte[1];
-            BitArray b16 = new BitArray(new[] { bit.Get(14), bit.Get(13) });
-            b16.CopyTo(value16, 0);
-            Ajuste.Config.LaunchControlFlags.TwoStepInputMode = Extensions.TryParseEnum(value16[0], Ajuste.Config.LaunchControlFlags.TwoStepInputMode);
+            byte[] twoStepInputModeValue = new byte[1];
+            BitArray twoStepInputModeBits = new BitArray(new[] { bit.Get(14), bit.Get(13) });
+            twoStepInputModeBits.CopyTo(twoStepInputModeValue, 0);
+            Ajuste.Config.LaunchControlFlags.TwoStepInputMode = Extensions.TryParseEnum(twoStepInputModeValue[0], Ajuste.Config.LaunchControlFlags.TwoStepInputMode);
 
             Ajuste.Config.LaunchControlFlags.TwoStepLockTimeEN = bit[15];
         }
@@ -273,43 +273,43 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             if (bit.Count < 32) throw new InvalidOperationException("Buffer de tamanho inválido.");
 
-            byte[] value0 = new byte[1];
+            byte[] tpsTypeValue = new byte[1];
             // Bit 1 is the low bit and bit 0 the high bit. So bit[0]=1 with bit[1]=0 gives 2.
-            BitArray b0 = new BitArray(new[] { bit.Get(1), bit.Get(0) });
-            b0.CopyTo(value0, 0);
-            Ajuste.Config.ThrottleEtcFlags.TpsType = Extensions.TryParseEnum(value0[0], Ajuste.Config.ThrottleEtcFlags.TpsType);
+            BitArray tpsTypeBits = new BitArray(new[] { bit.Get(1), bit.Get(0) });
+            tpsTypeBits.CopyTo(tpsTypeValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.TpsType = Extensions.TryParseEnum(tpsTypeValue[0], Ajuste.Config.ThrottleEtcFlags.TpsType);
 
-            byte[] value1 = new byte[1];
-            BitArray b1 = new BitArray(new[] { bit.Get(4), bit.Get(3), bit.Get(2) });
-            b1.CopyTo(value1, 0);
-            Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed = Extensions.TryParseEnum(value1[0], Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed);
+            byte[] throttleSpeedValue = new byte[1];
+            BitArray throttleSpeedBits = new BitArray(new[] { bit.Get(4), bit.Get(3), bit.Get(2) });
+            throttleSpeedBits.CopyTo(throttleSpeedValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed = Extensions.TryParseEnum(throttleSpeedValue[0], Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed);
 
-            byte[] value2 = new byte[1];
-            BitArray b2 = new BitArray(new[] { bit.Get(6), bit.Get(5) });
-            b2.CopyTo(value2, 0);
-            Ajuste.Config.ThrottleEtcFlags.PedalMode = Extensions.TryParseEnum(value2[0], Ajuste.Config.ThrottleEtcFlags.PedalMode);
+            byte[] pedalModeValue = new byte[1];
+            BitArray pedalModeBits = new BitArray(new[] { bit.Get(6), bit.Get(5) });
+            pedalModeBits.CopyTo(pedalModeValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.PedalMode = Extensions.TryParseEnum(pedalModeValue[0], Ajuste.Config.ThrottleEtcFlags.PedalMode);
 
             Ajuste.Config.ThrottleEtcFlags.PedalCalibrated = bit[7];
 
-            byte[] value3 = new byte[1];
-            BitArray b3 = new BitArray(new[] { bit.Get(9), bit.Get(8) });
-            b3.CopyTo(value3, 0);
-            Ajuste.Config.ThrottleEtcFlags.PedalType = Extensions.TryParseEnum(value3[0], Ajuste.Config.ThrottleEtcFlags.PedalType);
+            byte[] pedalTypeValue = new byte[1];
+            BitArray pedalTypeBits = new BitArray(new[] { bit.Get(9), bit.Get(8) });
+            pedalTypeBits.CopyTo(pedalTypeValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.PedalType = Extensions.TryParseEnum(pedalTypeValue[0], Ajuste.Config.ThrottleEtcFlags.PedalType);
 
-            byte[] value4 = new byte[1];
-            BitArray b4 = new BitArray(new[] { bit.Get(12), bit.Get(11), bit.Get(10) });
-            b4.CopyTo(value4, 0);
-            Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type = Extensions.TryParseEnum(value4[0], Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type);
+            byte[] throttle1TypeValue = new byte[1];
+            BitArray throttle1TypeBits = new BitArray(new[] { bit.Get(12), bit.Get(11), bit.Get(10) });
+            throttle1TypeBits.CopyTo(throttle1TypeValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type = Extensions.TryParseEnum(throttle1TypeValue[0], Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type);
 
             Ajuste.Config.ThrottleEtcFlags.Throttle_1_Calibrated = bit[13];
             Ajuste.Config.ThrottleEtcFlags.Throttle_2_Calibrated = bit[14];
             Ajuste.Config.ThrottleEtcFlags.Motor_1_WireInverted = bit[15];
             Ajuste.Config.ThrottleEtcFlags.Motor_2_WireInverted = bit[16];
 
-            byte[] value5 = new byte[1];
-            BitArray b5 = new BitArray(new[] { bit.Get(19), bit.Get(18), bit.Get(17) });
-            b5.CopyTo(value5, 0);
-            Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type = Extensions.TryParseEnum(value5[0], Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type);
+            byte[] throttle2TypeValue = new byte[1];
+            BitArray throttle2TypeBits = new BitArray(new[] { bit.Get(19), bit.Get(18), bit.Get(17) });
+            throttle2TypeBits.CopyTo(throttle2TypeValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type = Extensions.TryParseEnum(throttle2TypeValue[0], Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type);
         }
 
         /// <summary>
@@ -323,19 +323,19 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             Ajuste.Config.IdleFlags.IdleEnabled = bit[0];
             
-            byte[] value0 = new byte[1];
+            byte[] actuatorTypeValue = new byte[1];
             // Three-bit actuator type with bit 3 as the low bit. For example, bit[1]=1 with bits 2
             // and 3 clear gives 4.
-            BitArray b0 = new BitArray(new[] { bit.Get(3), bit.Get(2), bit.Get(1) });
-            b0.CopyTo(value0, 0);
-            Ajuste.Config.IdleFlags.ActuatorType = Extensions.TryParseEnum(value0[0], Ajuste.Config.IdleFlags.ActuatorType);
+            BitArray actuatorTypeBits = new BitArray(new[] { bit.Get(3), bit.Get(2), bit.Get(1) });
+            actuatorTypeBits.CopyTo(actuatorTypeValue, 0);
+            Ajuste.Config.IdleFlags.ActuatorType = Extensions.TryParseEnum(actuatorTypeValue[0], Ajuste.Config.IdleFlags.ActuatorType);
 
             Ajuste.Config.IdleFlags.ActuatorAutomatic = bit[4];
 
-            byte[] value1 = new byte[1];
-            BitArray b1 = new BitArray(new[] { bit.Get(7), bit.Get(6), bit.Get(5) });
-            b1.CopyTo(value1, 0);
-            Ajuste.Config.IdleFlags.StepMotorType = Extensions.TryParseEnum(value1[0], Ajuste.Config.IdleFlags.StepMotorType);
+            byte[] stepMotorTypeValue = new byte[1];
+            BitArray stepMotorTypeBits = new BitArray(new[] { bit.Get(7), bit.Get(6), bit.Get(5) });
+            stepMotorTypeBits.CopyTo(stepMotorTypeValue, 0);
+            Ajuste.Config.IdleFlags.StepMotorType = Extensions.TryParseEnum(stepMotorTypeValue[0], Ajuste.Config.IdleFlags.StepMotorType);
 
             Ajuste.Config.IdleFlags.OpenTps_EN = bit[8];
             Ajuste.Config.IdleFlags.Eletro1Correction_EN = bit[9];

@@ -142,13 +142,13 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Datalogger.DataloggerFlags.Auto_Reference = flags[4] ? DataloggerStartRefEnum.Speed : DataloggerStartRefEnum.RPM;
 
             //DataloggerStartModes
-            byte[] b = new byte[1];
+            byte[] startModeValue = new byte[1];
             // The BitArray-to-byte copy puts element 0 in the lowest bit, so flag 6 becomes bit 0
             // and flag 5 becomes bit 1. For example, flag 5 set and flag 6 clear gives 2.
-            BitArray ba3 = new BitArray(new bool[] { flags.Get(6), flags.Get(5) });
-            ba3.CopyTo(b, 0);
+            BitArray startModeBits = new BitArray(new bool[] { flags.Get(6), flags.Get(5) });
+            startModeBits.CopyTo(startModeValue, 0);
 
-            Ajuste.Datalogger.DataloggerFlags.StartMode = ((int)b[0]).TryParseEnum(Ajuste.Datalogger.DataloggerFlags.StartMode);
+            Ajuste.Datalogger.DataloggerFlags.StartMode = ((int)startModeValue[0]).TryParseEnum(Ajuste.Datalogger.DataloggerFlags.StartMode);
 
             Ajuste.Datalogger.DataloggerFlags.ExportMap_EN = flags[7];
         }
@@ -270,12 +270,12 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             if (flags.Count < 0x10) throw new InvalidOperationException("Buffer de tamanho inválido.");
 
             //ColorModes
-            byte[] b = new byte[1];
+            byte[] colorModeValue = new byte[1];
             // Flag 1 becomes the low bit and flag 0 the high bit of the color mode value.
-            BitArray ba0 = new BitArray(new bool[] { flags.Get(1), flags.Get(0) });
-            ba0.CopyTo(b, 0);
+            BitArray colorModeBits = new BitArray(new bool[] { flags.Get(1), flags.Get(0) });
+            colorModeBits.CopyTo(colorModeValue, 0);
 
-            ledSideFlags.ColorMode = ((int)b[0]).TryParseEnum(ledSideFlags.ColorMode);
+            ledSideFlags.ColorMode = ((int)colorModeValue[0]).TryParseEnum(ledSideFlags.ColorMode);
 
             ledSideFlags.Enabled = flags[2];
         }

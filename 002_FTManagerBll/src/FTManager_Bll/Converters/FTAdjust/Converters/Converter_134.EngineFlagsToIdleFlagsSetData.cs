@@ -35,80 +35,80 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.EngineFlags.MainMap = (EngineFlagsType.MainMapEnum)(bits[1] ? 1 : 0);
             Ajuste.Config.EngineFlags.TpsIdleMap = (EngineFlagsType.TpsIdleMapEnum)(bits[2] ? 1 : 0);
             Ajuste.Config.EngineFlags.FastMap = (EngineFlagsType.FastMapEnum)(bits[3] ? 1 : 0);
-            byte[] bytes1 = new byte[1]; 
+            byte[] wheelSensorValue = new byte[1]; 
             // A BitArray built from bools puts element 0 in the lowest bit of the byte CopyTo
             // fills. With {bits[5], bits[4]}, the value is bits[4]*2 + bits[5]; for example,
             // bits[4]=1 and bits[5]=0 give 2.
-            BitArray bits1 = new BitArray(new bool[] { bits.Get(5), bits.Get(4) });
-            bits1.CopyTo(bytes1, 0);
-            Ajuste.Config.EngineFlags.WheelSensor = ((int)bytes1[0]).TryParseEnum(Ajuste.Config.EngineFlags.WheelSensor);
+            BitArray wheelSensorBits = new BitArray(new bool[] { bits.Get(5), bits.Get(4) });
+            wheelSensorBits.CopyTo(wheelSensorValue, 0);
+            Ajuste.Config.EngineFlags.WheelSensor = ((int)wheelSensorValue[0]).TryParseEnum(Ajuste.Config.EngineFlags.WheelSensor);
             Ajuste.Config.EngineFlags.WheelSensorEdge = (EngineFlagsType.WheelSensorEdgeEnum)(bits[6] ? 1 : 0);
-            byte[] bytes2 = new byte[1]; 
+            byte[] camSensorValue = new byte[1]; 
             // Three-bit field: the value is bits[7]*4 + bits[8]*2 + bits[9]. For example, bits
             // 7..9 = 1,0,1 give 5.
-            BitArray bits2 = new BitArray(new bool[] { bits.Get(9), bits.Get(8), bits.Get(7) });
-            bits2.CopyTo(bytes2, 0);
-            Ajuste.Config.EngineFlags.CamSensor = ((int)bytes2[0]).TryParseEnum(Ajuste.Config.EngineFlags.CamSensor);
+            BitArray camSensorBits = new BitArray(new bool[] { bits.Get(9), bits.Get(8), bits.Get(7) });
+            camSensorBits.CopyTo(camSensorValue, 0);
+            Ajuste.Config.EngineFlags.CamSensor = ((int)camSensorValue[0]).TryParseEnum(Ajuste.Config.EngineFlags.CamSensor);
             Ajuste.Config.EngineFlags.CamSensorEdge = (EngineFlagsType.CamSensorEdgeEnum)(bits[10] ? 1 : 0);
             Ajuste.Config.EngineFlags.Ignition_Enabled = bits[11];
             Ajuste.Config.EngineFlags.WastedSpark = (EngineFlagsType.WastedSparkEnum)(bits[12] ? 1 : 0);
             Ajuste.Config.EngineFlags.Coil = (EngineFlagsType.CoilEnum)(bits[13] ? 1 : 0);
             Ajuste.Config.EngineFlags.Distributor = bits[14];
-            byte[] bytes3 = new byte[1]; 
-            BitArray bits3 = new BitArray(new bool[] { bits.Get(17), bits.Get(16), bits.Get(15) });
-            bits3.CopyTo(bytes3, 0);
-            Ajuste.Config.EngineFlags.IgnOutputEdge = ((int)bytes3[0]).TryParseEnum(Ajuste.Config.EngineFlags.IgnOutputEdge);
+            byte[] ignOutputEdgeValue = new byte[1]; 
+            BitArray ignOutputEdgeBits = new BitArray(new bool[] { bits.Get(17), bits.Get(16), bits.Get(15) });
+            ignOutputEdgeBits.CopyTo(ignOutputEdgeValue, 0);
+            Ajuste.Config.EngineFlags.IgnOutputEdge = ((int)ignOutputEdgeValue[0]).TryParseEnum(Ajuste.Config.EngineFlags.IgnOutputEdge);
             Ajuste.Config.EngineFlags.RpmLoad_Enabled = bits[18];
             // Position 19 is skipped here, and positions 30 and 31 are skipped before StartUpA.
             // None of them is read by this method.
             Ajuste.Config.EngineFlags.BankA_Enabled = bits[20];
-            byte[] bytes4 = new byte[1]; 
-            BitArray bits4 = new BitArray(new bool[] { bits.Get(23), bits.Get(22), bits.Get(21) });
-            bits4.CopyTo(bytes4, 0);
-            Ajuste.Config.EngineFlags.BankA_Mode = ((int)bytes4[0]).TryParseEnum(Ajuste.Config.EngineFlags.BankA_Mode);
+            byte[] bankAModeValue = new byte[1]; 
+            BitArray bankAModeBits = new BitArray(new bool[] { bits.Get(23), bits.Get(22), bits.Get(21) });
+            bankAModeBits.CopyTo(bankAModeValue, 0);
+            Ajuste.Config.EngineFlags.BankA_Mode = ((int)bankAModeValue[0]).TryParseEnum(Ajuste.Config.EngineFlags.BankA_Mode);
             Ajuste.Config.EngineFlags.BankB_Enabled = bits[24];
-            byte[] bytes5 = new byte[1]; 
-            BitArray bits5 = new BitArray(new bool[] { bits.Get(27), bits.Get(26), bits.Get(25) });
-            bits5.CopyTo(bytes5, 0);
-            Ajuste.Config.EngineFlags.BankB_Mode = ((int)bytes5[0]).TryParseEnum(Ajuste.Config.EngineFlags.BankB_Mode);
-            byte[] bytes6 = new byte[1]; 
-            BitArray bits6 = new BitArray(new bool[] { bits.Get(29), bits.Get(28) });
-            bits6.CopyTo(bytes6, 0);
-            Ajuste.Config.EngineFlags.AngleMode = ((int)bytes6[0]).TryParseEnum(Ajuste.Config.EngineFlags.AngleMode);
+            byte[] bankBModeValue = new byte[1]; 
+            BitArray bankBModeBits = new BitArray(new bool[] { bits.Get(27), bits.Get(26), bits.Get(25) });
+            bankBModeBits.CopyTo(bankBModeValue, 0);
+            Ajuste.Config.EngineFlags.BankB_Mode = ((int)bankBModeValue[0]).TryParseEnum(Ajuste.Config.EngineFlags.BankB_Mode);
+            byte[] angleModeValue = new byte[1]; 
+            BitArray angleModeBits = new BitArray(new bool[] { bits.Get(29), bits.Get(28) });
+            angleModeBits.CopyTo(angleModeValue, 0);
+            Ajuste.Config.EngineFlags.AngleMode = ((int)angleModeValue[0]).TryParseEnum(Ajuste.Config.EngineFlags.AngleMode);
             // The StartUp/FirstPulse group starts at 32, the first bit of the second 32-bit half.
             Ajuste.Config.EngineFlags.StartUpA = bits[32];
             Ajuste.Config.EngineFlags.StartUpB = bits[33];
             Ajuste.Config.EngineFlags.FirstPulseA = bits[34];
             Ajuste.Config.EngineFlags.FirstPulseB = bits[35];
-            byte[] bytes7 = new byte[1]; 
-            BitArray bits7 = new BitArray(new bool[] { bits.Get(37), bits.Get(36) });
-            bits7.CopyTo(bytes7, 0);
-            Ajuste.Config.EngineFlags.WheelCamSensorCondMode = ((int)bytes7[0]).TryParseEnum(Ajuste.Config.EngineFlags.WheelCamSensorCondMode);
+            byte[] wheelCamSensorCondModeValue = new byte[1]; 
+            BitArray wheelCamSensorCondModeBits = new BitArray(new bool[] { bits.Get(37), bits.Get(36) });
+            wheelCamSensorCondModeBits.CopyTo(wheelCamSensorCondModeValue, 0);
+            Ajuste.Config.EngineFlags.WheelCamSensorCondMode = ((int)wheelCamSensorCondModeValue[0]).TryParseEnum(Ajuste.Config.EngineFlags.WheelCamSensorCondMode);
             Ajuste.Config.EngineFlags.InjCylTrim_HiMap_Enabled = bits[38];
-            byte[] bytes8 = new byte[1]; 
-            BitArray bits8 = new BitArray(new bool[] { bits.Get(41), bits.Get(40), bits.Get(39) });
-            bits8.CopyTo(bytes8, 0);
-            Ajuste.Config.EngineFlags.WheelType = ((int)bytes8[0]).TryParseEnum(Ajuste.Config.EngineFlags.WheelType);
+            byte[] wheelTypeValue = new byte[1]; 
+            BitArray wheelTypeBits = new BitArray(new bool[] { bits.Get(41), bits.Get(40), bits.Get(39) });
+            wheelTypeBits.CopyTo(wheelTypeValue, 0);
+            Ajuste.Config.EngineFlags.WheelType = ((int)wheelTypeValue[0]).TryParseEnum(Ajuste.Config.EngineFlags.WheelType);
             Ajuste.Config.EngineFlags.HardCut_Enabled = bits[42];
-            byte[] bytes9 = new byte[1]; 
-            BitArray bits9 = new BitArray(new bool[] { bits.Get(44), bits.Get(43) });
-            bits9.CopyTo(bytes9, 0);
-            Ajuste.Config.EngineFlags.HardCutMode = ((int)bytes9[0]).TryParseEnum(Ajuste.Config.EngineFlags.HardCutMode);
+            byte[] hardCutModeValue = new byte[1]; 
+            BitArray hardCutModeBits = new BitArray(new bool[] { bits.Get(44), bits.Get(43) });
+            hardCutModeBits.CopyTo(hardCutModeValue, 0);
+            Ajuste.Config.EngineFlags.HardCutMode = ((int)hardCutModeValue[0]).TryParseEnum(Ajuste.Config.EngineFlags.HardCutMode);
             Ajuste.Config.EngineFlags.CutOff_Enabled = bits[45];
             Ajuste.Config.EngineFlags.IgnitionMaxTiming_Enabled = bits[46];
             Ajuste.Config.EngineFlags.IgnitionMinTiming_Enabled = bits[47];
             Ajuste.Config.EngineFlags.MSDCut_Enabled = bits[48];
-            byte[] bytes10 = new byte[1]; 
-            BitArray bits10 = new BitArray(new bool[] { bits.Get(50), bits.Get(49) });
-            bits10.CopyTo(bytes10, 0);
-            Ajuste.Config.EngineFlags.MSDCutType = ((int)bytes10[0]).TryParseEnum(Ajuste.Config.EngineFlags.MSDCutType);
+            byte[] msdCutTypeValue = new byte[1]; 
+            BitArray msdCutTypeBits = new BitArray(new bool[] { bits.Get(50), bits.Get(49) });
+            msdCutTypeBits.CopyTo(msdCutTypeValue, 0);
+            Ajuste.Config.EngineFlags.MSDCutType = ((int)msdCutTypeValue[0]).TryParseEnum(Ajuste.Config.EngineFlags.MSDCutType);
             Ajuste.Config.EngineFlags.BankACylinderTrim_EN = bits[51];
             Ajuste.Config.EngineFlags.BankBCylinderTrim_EN = bits[52];
             Ajuste.Config.EngineFlags.OutputPins_EN = bits[53];
-            byte[] bytes11 = new byte[1];
-            BitArray bits11 = new BitArray(new bool[] { bits.Get(55), bits.Get(54) });
-            bits11.CopyTo(bytes11, 0);
-            Ajuste.Config.EngineFlags.DwellMode = ((int)bytes11[0]).TryParseEnum(Ajuste.Config.EngineFlags.DwellMode);
+            byte[] dwellModeValue = new byte[1];
+            BitArray dwellModeBits = new BitArray(new bool[] { bits.Get(55), bits.Get(54) });
+            dwellModeBits.CopyTo(dwellModeValue, 0);
+            Ajuste.Config.EngineFlags.DwellMode = ((int)dwellModeValue[0]).TryParseEnum(Ajuste.Config.EngineFlags.DwellMode);
         }
 
 
@@ -219,8 +219,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             byte[] bytes = new byte[1];
             // The two-bit input mode is bits[13]*2 + bits[14]. For example, bits 13,14 = 0,1 give
             // 1.
-            BitArray bits1 = new BitArray(new bool[] { bits.Get(14), bits.Get(13) });
-            bits1.CopyTo(bytes, 0);
+            BitArray twoStepInputModeBits = new BitArray(new bool[] { bits.Get(14), bits.Get(13) });
+            twoStepInputModeBits.CopyTo(bytes, 0);
             Ajuste.Config.LaunchControlFlags.TwoStepInputMode = ((int)bytes[0]).TryParseEnum(Ajuste.Config.LaunchControlFlags.TwoStepInputMode);
             Ajuste.Config.LaunchControlFlags.TwoStepLockTimeEN = bits[15];
         }
@@ -234,37 +234,37 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             byte[] bytes = new byte[1]; 
             // TpsType is bits[0]*2 + bits[1]. Like the other multi-bit fields, the lower position
             // is the high bit.
-            BitArray bits1 = new BitArray(new bool[] { bits.Get(1), bits.Get(0) });
-            bits1.CopyTo(bytes, 0);
+            BitArray tpsTypeBits = new BitArray(new bool[] { bits.Get(1), bits.Get(0) });
+            tpsTypeBits.CopyTo(bytes, 0);
             Ajuste.Config.ThrottleEtcFlags.TpsType = ((int)bytes[0]).TryParseEnum(Ajuste.Config.ThrottleEtcFlags.TpsType);
-            byte[] bytes1 = new byte[1]; 
+            byte[] throttleSpeedValue = new byte[1]; 
             // Three-bit field: bits[2]*4 + bits[3]*2 + bits[4], giving a value from 0 to 7.
-            BitArray bits2 = new BitArray(new bool[] { bits.Get(4), bits.Get(3), bits.Get(2) });
-            bits2.CopyTo(bytes1, 0);
-            Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed = ((int)bytes1[0]).TryParseEnum(Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed);
-            byte[] bytes2 = new byte[1]; 
-            BitArray bits3 = new BitArray(new bool[] { bits.Get(6), bits.Get(5) });
-            bits3.CopyTo(bytes2, 0);
-            Ajuste.Config.ThrottleEtcFlags.PedalMode = ((int)bytes2[0]).TryParseEnum(Ajuste.Config.ThrottleEtcFlags.PedalMode);
+            BitArray throttleSpeedBits = new BitArray(new bool[] { bits.Get(4), bits.Get(3), bits.Get(2) });
+            throttleSpeedBits.CopyTo(throttleSpeedValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed = ((int)throttleSpeedValue[0]).TryParseEnum(Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed);
+            byte[] pedalModeValue = new byte[1]; 
+            BitArray pedalModeBits = new BitArray(new bool[] { bits.Get(6), bits.Get(5) });
+            pedalModeBits.CopyTo(pedalModeValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.PedalMode = ((int)pedalModeValue[0]).TryParseEnum(Ajuste.Config.ThrottleEtcFlags.PedalMode);
             Ajuste.Config.ThrottleEtcFlags.PedalCalibrated = bits[7];
-            byte[] bytes3 = new byte[1]; 
-            BitArray bits4 = new BitArray(new bool[] { bits.Get(9), bits.Get(8) });
-            bits4.CopyTo(bytes3, 0);
-            Ajuste.Config.ThrottleEtcFlags.PedalType = ((int)bytes3[0]).TryParseEnum(Ajuste.Config.ThrottleEtcFlags.PedalType);
-            byte[] bytes4 = new byte[1]; 
-            BitArray bits5 = new BitArray(new bool[] { bits.Get(12), bits.Get(11), bits.Get(10) });
-            bits5.CopyTo(bytes4, 0);
-            Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type = ((int)bytes4[0]).TryParseEnum(Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type);
+            byte[] pedalTypeValue = new byte[1]; 
+            BitArray pedalTypeBits = new BitArray(new bool[] { bits.Get(9), bits.Get(8) });
+            pedalTypeBits.CopyTo(pedalTypeValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.PedalType = ((int)pedalTypeValue[0]).TryParseEnum(Ajuste.Config.ThrottleEtcFlags.PedalType);
+            byte[] throttle1TypeValue = new byte[1]; 
+            BitArray throttle1TypeBits = new BitArray(new bool[] { bits.Get(12), bits.Get(11), bits.Get(10) });
+            throttle1TypeBits.CopyTo(throttle1TypeValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type = ((int)throttle1TypeValue[0]).TryParseEnum(Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type);
             Ajuste.Config.ThrottleEtcFlags.Throttle_1_Calibrated = bits[13];
             Ajuste.Config.ThrottleEtcFlags.Throttle_2_Calibrated = bits[14];
             Ajuste.Config.ThrottleEtcFlags.Motor_1_WireInverted = bits[15];
             Ajuste.Config.ThrottleEtcFlags.Motor_2_WireInverted = bits[16];
-            byte[] bytes6 = new byte[1]; 
+            byte[] throttle2TypeValue = new byte[1]; 
             // Throttle_2_Type sits after the motor-wire flags, not next to Throttle_1_Type. It is
             // read from positions 17..19.
-            BitArray bits6 = new BitArray(new bool[] { bits.Get(19), bits.Get(18), bits.Get(17) });
-            bits6.CopyTo(bytes6, 0);
-            Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type = ((int)bytes6[0]).TryParseEnum(Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type);
+            BitArray throttle2TypeBits = new BitArray(new bool[] { bits.Get(19), bits.Get(18), bits.Get(17) });
+            throttle2TypeBits.CopyTo(throttle2TypeValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type = ((int)throttle2TypeValue[0]).TryParseEnum(Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type);
         }
 
         private void IdleFlags_SetData(ByteArray buffer)
@@ -276,14 +276,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             byte[] bytes = new byte[1]; 
             // ActuatorType is bits[1]*4 + bits[2]*2 + bits[3]. For example, bits 1..3 = 0,1,1 give
             // 3.
-            BitArray bits1 = new BitArray(new bool[] { bits.Get(3), bits.Get(2), bits.Get(1) });
-            bits1.CopyTo(bytes, 0);
+            BitArray actuatorTypeBits = new BitArray(new bool[] { bits.Get(3), bits.Get(2), bits.Get(1) });
+            actuatorTypeBits.CopyTo(bytes, 0);
             Ajuste.Config.IdleFlags.ActuatorType = ((int)bytes[0]).TryParseEnum(Ajuste.Config.IdleFlags.ActuatorType);
             Ajuste.Config.IdleFlags.ActuatorAutomatic = bits[4];
-            byte[] bytes1 = new byte[1]; 
-            BitArray bits2 = new BitArray(new bool[] { bits.Get(7), bits.Get(6), bits.Get(5) });
-            bits2.CopyTo(bytes1, 0);
-            Ajuste.Config.IdleFlags.StepMotorType = ((int)bytes1[0]).TryParseEnum(Ajuste.Config.IdleFlags.StepMotorType);
+            byte[] stepMotorTypeValue = new byte[1]; 
+            BitArray stepMotorTypeBits = new BitArray(new bool[] { bits.Get(7), bits.Get(6), bits.Get(5) });
+            stepMotorTypeBits.CopyTo(stepMotorTypeValue, 0);
+            Ajuste.Config.IdleFlags.StepMotorType = ((int)stepMotorTypeValue[0]).TryParseEnum(Ajuste.Config.IdleFlags.StepMotorType);
             Ajuste.Config.IdleFlags.OpenTps_EN = bits[8];
             Ajuste.Config.IdleFlags.Eletro1Correction_EN = bits[9];
             Ajuste.Config.IdleFlags.Eletro2Correction_EN = bits[10];

@@ -539,35 +539,35 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             if (bits.Count < 16) throw new InvalidOperationException("Buffer de tamanho inválido.");
 
-            var tempArray0 = new byte[1];
+            var chModeValue = new byte[1];
 
             // This is a two-bit channel mode: bits[1] has weight 1 and bits[0] has weight 2.
-            var tempBitArray0 = new BitArray(new[] {
+            var chModeBits = new BitArray(new[] {
             /*
              * CH_MODE_0
              * CH_MODE_1
              */
             bits.Get(1), bits.Get(0) });
 
-            tempBitArray0.CopyTo(tempArray0, 0);
+            chModeBits.CopyTo(chModeValue, 0);
 
-            inSensor.ChConfig.ChMode = Extensions.TryParseEnum<ChConfigFlagsType.ChModeEnum>(tempArray0[0], inSensor.ChConfig.ChMode);
+            inSensor.ChConfig.ChMode = Extensions.TryParseEnum<ChConfigFlagsType.ChModeEnum>(chModeValue[0], inSensor.ChConfig.ChMode);
 
             inSensor.ChConfig.LineaTableEnabled = bits[2]; //CH_FUNCTION_LINEA_ENABLED
 
-            var tempArray1 = new byte[1];
+            var chOffSetValue = new byte[1];
 
             // This is a two-bit offset selector: bits[4] has weight 1 and bits[3] has weight 2.
-            var tempBitArray1 = new BitArray(new[] {
+            var chOffSetBits = new BitArray(new[] {
             /*
              * CH_OFFSET_0
              * CH_OFFSET_1
              */
             bits.Get(4), bits.Get(3) });
 
-            tempBitArray1.CopyTo(tempArray1, 0);
+            chOffSetBits.CopyTo(chOffSetValue, 0);
 
-            inSensor.ChConfig.ChOffSet = Extensions.TryParseEnum<ChConfigFlagsType.ChOffSetEnum>(tempArray1[0], inSensor.ChConfig.ChOffSet);
+            inSensor.ChConfig.ChOffSet = Extensions.TryParseEnum<ChConfigFlagsType.ChOffSetEnum>(chOffSetValue[0], inSensor.ChConfig.ChOffSet);
 
             inSensor.ChConfig.MaxMinEnabled = bits[5]; //CH_MAX_MIN_FUNCTION_ENABLED
 

@@ -264,9 +264,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.LaunchControlFlags.BurnoutRetardAdvancedMode = (LaunchControlFlagsType.LaunchAdvancedModeEnum)(toDest[12] ? 1 : 0); //12
 
             /*13/14*/
-            var x = new BitArray(new[] { toDest.Get(14), toDest.Get(13) });
+            var twoStepInputModeBits = new BitArray(new[] { toDest.Get(14), toDest.Get(13) });
             var ret = new byte[1];
-            x.CopyTo(ret, 0);
+            twoStepInputModeBits.CopyTo(ret, 0);
             Ajuste.Config.LaunchControlFlags.TwoStepInputMode = ((int)ret[0]).TryParseEnum<LaunchControlFlagsType.TwoInputModeEnum>(Ajuste.Config.LaunchControlFlags.TwoStepInputMode);
 
             Ajuste.Config.LaunchControlFlags.TwoStepLockTimeEN = toDest.Get(15); //15

@@ -242,8 +242,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             Byte[] tmp8 = new Byte[1];
             // Traction type is the 2-bit field in bits 2-3, and bit 3 is the least significant.
-            BitArray tmpBitArr1 = new BitArray(new bool[] {bit.Get(3), bit.Get(2)});
-            tmpBitArr1.CopyTo(tmp8, 0);
+            BitArray tractionTypeBits = new BitArray(new bool[] {bit.Get(3), bit.Get(2)});
+            tractionTypeBits.CopyTo(tmp8, 0);
             Ajuste.Config.WheelFlags.TractionType = Extensions.TryParseEnum<WheelFlagsType.TractionTypeEnum>(tmp8[0],
                 Ajuste.Config.WheelFlags.TractionType);
 
@@ -285,8 +285,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             Byte[] tmp8 = new Byte[1];
             // Start mode is the 2-bit field in bits 1-2, and bit 2 is the least significant.
-            BitArray tmpBitArr1 = new BitArray(new bool[] {bit.Get(2), bit.Get(1)});
-            tmpBitArr1.CopyTo(tmp8, 0);
+            BitArray startModeBits = new BitArray(new bool[] {bit.Get(2), bit.Get(1)});
+            startModeBits.CopyTo(tmp8, 0);
             Ajuste.Config.ProNitroFlags.StartMode = Extensions.TryParseEnum<ProNitroFlagsType.ProNitroStartModeEnum>(tmp8[0],
                 Ajuste.Config.ProNitroFlags.StartMode);
 

@@ -41,21 +41,21 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags2.GearRPMDropTimeOut_EN = bitsAux[04];
             Ajuste.Config.AuxOutFlags2.TimeBasedOutput_EN = bitsAux[05];
 
-            var bytesAux1 = new byte[1];
+            var timeBasedOutputActivationModeValue = new byte[1];
             // Two-bit field with the higher index as the low bit. For example, bit 6 set and bit 7
             // clear give 2.
-            var bitaAux1 = new BitArray(new bool[] { bitsAux.Get(07), bitsAux.Get(06) });
-            bitaAux1.CopyTo(bytesAux1, 0);
-            Ajuste.Config.AuxOutFlags2.TimeBasedOutputActivationMode = Extensions.TryParseEnum<AuxOutFlags2Type.TimeBasedOutputActivationModeEnum>((int)bytesAux1[0], Ajuste.Config.AuxOutFlags2.TimeBasedOutputActivationMode);
+            var timeBasedOutputActivationModeBits = new BitArray(new bool[] { bitsAux.Get(07), bitsAux.Get(06) });
+            timeBasedOutputActivationModeBits.CopyTo(timeBasedOutputActivationModeValue, 0);
+            Ajuste.Config.AuxOutFlags2.TimeBasedOutputActivationMode = Extensions.TryParseEnum<AuxOutFlags2Type.TimeBasedOutputActivationModeEnum>((int)timeBasedOutputActivationModeValue[0], Ajuste.Config.AuxOutFlags2.TimeBasedOutputActivationMode);
             Ajuste.Config.AuxOutFlags2.TimeBasedOutput_RPM_EN = bitsAux[08];
             Ajuste.Config.AuxOutFlags2.TimeBasedOutput_TPS_EN = bitsAux[09];
             Ajuste.Config.AuxOutFlags2.TimeBasedOutput_DriveShaft_EN = bitsAux[10];
             Ajuste.Config.AuxOutFlags2.TimeBasedOutput_Speed_EN = bitsAux[11];
 
-            var bytesAux2 = new byte[1];
-            var bitaAux2 = new BitArray(new bool[] { bitsAux.Get(13), bitsAux.Get(12) });
-            bitaAux2.CopyTo(bytesAux2, 0);
-            Ajuste.Config.AuxOutFlags2.MapOutputMode = Extensions.TryParseEnum<AuxOutFlags2Type.MapOutputModeEnum>((int)bytesAux2[0], Ajuste.Config.AuxOutFlags2.MapOutputMode);
+            var mapOutputModeValue = new byte[1];
+            var mapOutputModeBits = new BitArray(new bool[] { bitsAux.Get(13), bitsAux.Get(12) });
+            mapOutputModeBits.CopyTo(mapOutputModeValue, 0);
+            Ajuste.Config.AuxOutFlags2.MapOutputMode = Extensions.TryParseEnum<AuxOutFlags2Type.MapOutputModeEnum>((int)mapOutputModeValue[0], Ajuste.Config.AuxOutFlags2.MapOutputMode);
 
             Ajuste.Config.AuxOutFlags2.MapOutput_RPM_EN = bitsAux[14];
             Ajuste.Config.AuxOutFlags2.MapOutput_TPS_EN = bitsAux[15];
@@ -63,10 +63,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags2.GearChangeEnrich_EN = bitsAux[16];
             Ajuste.Config.AuxOutFlags2.GearChangeEnrich_UseTPS = bitsAux[17];
 
-            var bytesAux3 = new byte[1];
-            var bitaAux3 = new BitArray(new bool[] { bitsAux.Get(19), bitsAux.Get(18) });
-            bitaAux3.CopyTo(bytesAux3, 0);
-            Ajuste.Config.AuxOutFlags2.NitroSwitchMode = Extensions.TryParseEnum<AuxOutFlags2Type.NitroSwitchModeEnum>((int)bytesAux3[0], Ajuste.Config.AuxOutFlags2.NitroSwitchMode);
+            var nitroSwitchModeValue = new byte[1];
+            var nitroSwitchModeBits = new BitArray(new bool[] { bitsAux.Get(19), bitsAux.Get(18) });
+            nitroSwitchModeBits.CopyTo(nitroSwitchModeValue, 0);
+            Ajuste.Config.AuxOutFlags2.NitroSwitchMode = Extensions.TryParseEnum<AuxOutFlags2Type.NitroSwitchModeEnum>((int)nitroSwitchModeValue[0], Ajuste.Config.AuxOutFlags2.NitroSwitchMode);
 
             Ajuste.Config.AuxOutFlags2.GearChangeMinTime_EN = bitsAux[20];
             Ajuste.Config.AuxOutFlags2.MapOutputInverted = bitsAux[21];
@@ -81,54 +81,54 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags2.Wheelie_CutStage_Height_EN = bitsAux[28];
             Ajuste.Config.AuxOutFlags2.Wheelie_CutStage_YawRate_EN = bitsAux[29];
 
-            var bytesAux4 = new byte[1];
-            var bitaAux4 = new BitArray(new bool[] { bitsAux.Get(31), bitsAux.Get(30) });
-            bitaAux4.CopyTo(bytesAux4, 0);
-            Ajuste.Config.AuxOutFlags2.Wheelie_Stages_Mode = Extensions.TryParseEnum<AuxOutFlags2Type.WheelieStagesModeEnum>((int)bytesAux4[0], Ajuste.Config.AuxOutFlags2.Wheelie_Stages_Mode);
+            var wheelieStagesModeValue = new byte[1];
+            var wheelieStagesModeBits = new BitArray(new bool[] { bitsAux.Get(31), bitsAux.Get(30) });
+            wheelieStagesModeBits.CopyTo(wheelieStagesModeValue, 0);
+            Ajuste.Config.AuxOutFlags2.Wheelie_Stages_Mode = Extensions.TryParseEnum<AuxOutFlags2Type.WheelieStagesModeEnum>((int)wheelieStagesModeValue[0], Ajuste.Config.AuxOutFlags2.Wheelie_Stages_Mode);
 
-            var bytesAux5 = new byte[1];
+            var lambdaClosedLoopOnCutModeValue = new byte[1];
             // This field spans bits 32 and 33, so it reads past the first 32 bits of the block.
-            var bitaAux5 = new BitArray(new bool[] { bitsAux.Get(33), bitsAux.Get(32) });
-            bitaAux5.CopyTo(bytesAux5, 0);
-            Ajuste.Config.AuxOutFlags2.LambdaClosedLoopOnCutMode = Extensions.TryParseEnum<AuxOutFlags2Type.LambdaClosedLoopCutModeEnum>((int)bytesAux5[0], Ajuste.Config.AuxOutFlags2.LambdaClosedLoopOnCutMode);
+            var lambdaClosedLoopOnCutModeBits = new BitArray(new bool[] { bitsAux.Get(33), bitsAux.Get(32) });
+            lambdaClosedLoopOnCutModeBits.CopyTo(lambdaClosedLoopOnCutModeValue, 0);
+            Ajuste.Config.AuxOutFlags2.LambdaClosedLoopOnCutMode = Extensions.TryParseEnum<AuxOutFlags2Type.LambdaClosedLoopCutModeEnum>((int)lambdaClosedLoopOnCutModeValue[0], Ajuste.Config.AuxOutFlags2.LambdaClosedLoopOnCutMode);
 
             Ajuste.Config.AuxOutFlags2.LambdaClosedLoopAvrProtec_EN = bitsAux[34];
 
-            var bytesAux6 = new byte[1];
-            var bitaAux6 = new BitArray(new bool[] { bitsAux.Get(36), bitsAux.Get(35) });
-            bitaAux6.CopyTo(bytesAux6, 0);
-            Ajuste.Config.AuxOutFlags2.BurnoutSwitchMode = Extensions.TryParseEnum<AuxOutFlags2Type.BurnoutSwitchModeEnum>((int)bytesAux6[0], Ajuste.Config.AuxOutFlags2.BurnoutSwitchMode);
+            var burnoutSwitchModeValue = new byte[1];
+            var burnoutSwitchModeBits = new BitArray(new bool[] { bitsAux.Get(36), bitsAux.Get(35) });
+            burnoutSwitchModeBits.CopyTo(burnoutSwitchModeValue, 0);
+            Ajuste.Config.AuxOutFlags2.BurnoutSwitchMode = Extensions.TryParseEnum<AuxOutFlags2Type.BurnoutSwitchModeEnum>((int)burnoutSwitchModeValue[0], Ajuste.Config.AuxOutFlags2.BurnoutSwitchMode);
 
-            var bytesAux7 = new byte[1];
-            var bitaAux7 = new BitArray(new bool[] { bitsAux.Get(38), bitsAux.Get(37) });
-            bitaAux7.CopyTo(bytesAux7, 0);
+            var injBankAFuelFlowDecQttyValue = new byte[1];
+            var injBankAFuelFlowDecQttyBits = new BitArray(new bool[] { bitsAux.Get(38), bitsAux.Get(37) });
+            injBankAFuelFlowDecQttyBits.CopyTo(injBankAFuelFlowDecQttyValue, 0);
             // This count is stored as a raw number from 0 to 3, not parsed into an enum.
-            Ajuste.Config.AuxOutFlags2.Inj_BankA_FuelFlow_DecQtty = bytesAux7[0];
+            Ajuste.Config.AuxOutFlags2.Inj_BankA_FuelFlow_DecQtty = injBankAFuelFlowDecQttyValue[0];
 
-            var bytesAux8 = new byte[1];
-            var bitaAux8 = new BitArray(new bool[] { bitsAux.Get(40), bitsAux.Get(39) });
-            bitaAux8.CopyTo(bytesAux8, 0);
-            Ajuste.Config.AuxOutFlags2.Inj_BankB_FuelFlow_DecQtty = bytesAux8[0];
+            var injBankBFuelFlowDecQttyValue = new byte[1];
+            var injBankBFuelFlowDecQttyBits = new BitArray(new bool[] { bitsAux.Get(40), bitsAux.Get(39) });
+            injBankBFuelFlowDecQttyBits.CopyTo(injBankBFuelFlowDecQttyValue, 0);
+            Ajuste.Config.AuxOutFlags2.Inj_BankB_FuelFlow_DecQtty = injBankBFuelFlowDecQttyValue[0];
 
-            var bytesAux9 = new byte[1];
-            var bitaAux9 = new BitArray(new bool[] { bitsAux.Get(42), bitsAux.Get(41) });
-            bitaAux9.CopyTo(bytesAux9, 0);
-            Ajuste.Config.AuxOutFlags2.GearChangeOut_Mode = Extensions.TryParseEnum<AuxOutFlags2Type.GearChangeOutModeEnum>((int)bytesAux9[0], Ajuste.Config.AuxOutFlags2.GearChangeOut_Mode);
+            var gearChangeOutModeValue = new byte[1];
+            var gearChangeOutModeBits = new BitArray(new bool[] { bitsAux.Get(42), bitsAux.Get(41) });
+            gearChangeOutModeBits.CopyTo(gearChangeOutModeValue, 0);
+            Ajuste.Config.AuxOutFlags2.GearChangeOut_Mode = Extensions.TryParseEnum<AuxOutFlags2Type.GearChangeOutModeEnum>((int)gearChangeOutModeValue[0], Ajuste.Config.AuxOutFlags2.GearChangeOut_Mode);
 
             Ajuste.Config.AuxOutFlags2.GearChangeOut_PwrRed_En = bitsAux.Get(43);
 
-            var bytesAux10 = new byte[1];
-            var bitaAux10 = new BitArray(new bool[] { bitsAux.Get(45), bitsAux.Get(44) });
-            bitaAux10.CopyTo(bytesAux10, 0);
-            Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetSource = Extensions.TryParseEnum<AuxOutFlags2Type.GearChangeResetSourceEnum>((int)bytesAux10[0], Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetSource);
+            var gearChangeOutResetSourceValue = new byte[1];
+            var gearChangeOutResetSourceBits = new BitArray(new bool[] { bitsAux.Get(45), bitsAux.Get(44) });
+            gearChangeOutResetSourceBits.CopyTo(gearChangeOutResetSourceValue, 0);
+            Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetSource = Extensions.TryParseEnum<AuxOutFlags2Type.GearChangeResetSourceEnum>((int)gearChangeOutResetSourceValue[0], Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetSource);
 
             Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetBtnAct_12V = bitsAux.Get(46);
             Ajuste.Config.AuxOutFlags2.GearChangeOut_UpShiftBtnAct_12V = bitsAux.Get(47);
 
-            var bytesAux11 = new byte[1];
-            var bitaAux11 = new BitArray(new bool[] { bitsAux.Get(49), bitsAux.Get(48) });
-            bitaAux11.CopyTo(bytesAux11, 0);
-            Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode = Extensions.TryParseEnum<AuxOutFlags2Type.GearChangeMultiOutModeEnum>((int)bytesAux11[0], Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode);
+            var gearChangeOutMultiOutModeValue = new byte[1];
+            var gearChangeOutMultiOutModeBits = new BitArray(new bool[] { bitsAux.Get(49), bitsAux.Get(48) });
+            gearChangeOutMultiOutModeBits.CopyTo(gearChangeOutMultiOutModeValue, 0);
+            Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode = Extensions.TryParseEnum<AuxOutFlags2Type.GearChangeMultiOutModeEnum>((int)gearChangeOutMultiOutModeValue[0], Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode);
 
             // A set bit selects the output-time duration; a clear bit selects the button-pressed
             // duration.
@@ -137,11 +137,11 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags2.GearController_EN = bitsAux.Get(52);
             Ajuste.Config.AuxOutFlags2.GearController_MinTPS_EN = bitsAux.Get(53);
 
-            var bytesAux12 = new byte[1];
+            var gearControllerStGageShifterTypeValue = new byte[1];
             // Three-bit field with bit 56 as the low bit, giving values 0 to 7.
-            var bitaAux12 = new BitArray(new bool[] { bitsAux.Get(56), bitsAux.Get(55), bitsAux.Get(54) });
-            bitaAux12.CopyTo(bytesAux12, 0);
-            Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Type = Extensions.TryParseEnum<AuxOutFlags2Type.StGageShifterTypeEnum>((int)bytesAux12[0], Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Type);
+            var gearControllerStGageShifterTypeBits = new BitArray(new bool[] { bitsAux.Get(56), bitsAux.Get(55), bitsAux.Get(54) });
+            gearControllerStGageShifterTypeBits.CopyTo(gearControllerStGageShifterTypeValue, 0);
+            Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Type = Extensions.TryParseEnum<AuxOutFlags2Type.StGageShifterTypeEnum>((int)gearControllerStGageShifterTypeValue[0], Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Type);
 
             Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Inv = bitsAux.Get(57);
             Ajuste.Config.AuxOutFlags2.TwoStep_Button_InvertInput = bitsAux.Get(58);
@@ -220,27 +220,27 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.WstgtFlags.InvertOutputs = bits.Get(8);
             Ajuste.Config.WstgtFlags.ProgressiveOut_En = bits.Get(9);
 
-            var bytes1 = new byte[1];
-            var bita1 = new BitArray(new bool[] { bits.Get(11), bits.Get(10) });
-            bita1.CopyTo(bytes1, 0);
-            Ajuste.Config.WstgtFlags.SystemPressure = Extensions.TryParseEnum<WstgtFlagsType.SystemPressureEnum>((int)bytes1[0], Ajuste.Config.WstgtFlags.SystemPressure);
+            var systemPressureValue = new byte[1];
+            var systemPressureBits = new BitArray(new bool[] { bits.Get(11), bits.Get(10) });
+            systemPressureBits.CopyTo(systemPressureValue, 0);
+            Ajuste.Config.WstgtFlags.SystemPressure = Extensions.TryParseEnum<WstgtFlagsType.SystemPressureEnum>((int)systemPressureValue[0], Ajuste.Config.WstgtFlags.SystemPressure);
 
-            var bytes2 = new byte[1];
-            var bita2 = new BitArray(new bool[] { bits.Get(13), bits.Get(12) });
-            bita2.CopyTo(bytes2, 0);
-            Ajuste.Config.WstgtFlags.ValveType = Extensions.TryParseEnum<WstgtFlagsType.ValveTypeEnum>((int)bytes2[0], Ajuste.Config.WstgtFlags.ValveType);
+            var valveTypeValue = new byte[1];
+            var valveTypeBits = new BitArray(new bool[] { bits.Get(13), bits.Get(12) });
+            valveTypeBits.CopyTo(valveTypeValue, 0);
+            Ajuste.Config.WstgtFlags.ValveType = Extensions.TryParseEnum<WstgtFlagsType.ValveTypeEnum>((int)valveTypeValue[0], Ajuste.Config.WstgtFlags.ValveType);
 
-            var bytes3 = new byte[1];
-            var bita3 = new BitArray(new bool[] { bits.Get(15), bits.Get(14) });
-            bita3.CopyTo(bytes3, 0);
-            Ajuste.Config.WstgtFlags.ValveSpeed = Extensions.TryParseEnum<WstgtFlagsType.ValveSpeedEnum>((int)bytes3[0], Ajuste.Config.WstgtFlags.ValveSpeed);
+            var valveSpeedValue = new byte[1];
+            var valveSpeedBits = new BitArray(new bool[] { bits.Get(15), bits.Get(14) });
+            valveSpeedBits.CopyTo(valveSpeedValue, 0);
+            Ajuste.Config.WstgtFlags.ValveSpeed = Extensions.TryParseEnum<WstgtFlagsType.ValveSpeedEnum>((int)valveSpeedValue[0], Ajuste.Config.WstgtFlags.ValveSpeed);
 
-            var bytes4 = new byte[1];
+            var controlReactionValue = new byte[1];
             // Four-bit field with bit 19 as the low bit. It is stored raw, giving a range of 0 to
             // 15. For example, bits 16 and 19 set give 8 + 1 = 9.
-            var bita4 = new BitArray(new bool[] { bits.Get(19), bits.Get(18), bits.Get(17), bits.Get(16) });
-            bita4.CopyTo(bytes4, 0);
-            Ajuste.Config.WstgtFlags.ControlReaction = bytes4[0];
+            var controlReactionBits = new BitArray(new bool[] { bits.Get(19), bits.Get(18), bits.Get(17), bits.Get(16) });
+            controlReactionBits.CopyTo(controlReactionValue, 0);
+            Ajuste.Config.WstgtFlags.ControlReaction = controlReactionValue[0];
 
             // A set bit selects TargetMap; a clear bit selects MapVsTps.
             Ajuste.Config.WstgtFlags.ControlType = bits.Get(20) ? WstgtFlagsType.ControlTypeEnum.PID : WstgtFlagsType.ControlTypeEnum.Aproximacao;
@@ -371,17 +371,17 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 throw new InvalidOperationException("Buffer de tamanho inválido.");
             }
 
-            var bytes0 = new byte[1];
-            var bita0 = new BitArray(new bool[] { bits.Get(1), bits.Get(0) });
-            bita0.CopyTo(bytes0, 0);
-            inSensor.ChConfig.ChMode = Extensions.TryParseEnum<ChConfigFlagsType.ChModeEnum>((int)bytes0[0], inSensor.ChConfig.ChMode);
+            var chModeValue = new byte[1];
+            var chModeBits = new BitArray(new bool[] { bits.Get(1), bits.Get(0) });
+            chModeBits.CopyTo(chModeValue, 0);
+            inSensor.ChConfig.ChMode = Extensions.TryParseEnum<ChConfigFlagsType.ChModeEnum>((int)chModeValue[0], inSensor.ChConfig.ChMode);
 
             inSensor.ChConfig.LineaTableEnabled = bits[2];
 
-            var bytes1 = new byte[1];
-            var bita1 = new BitArray(new bool[] { bits.Get(4), bits.Get(3) });
-            bita1.CopyTo(bytes1, 0);
-            inSensor.ChConfig.ChOffSet = Extensions.TryParseEnum<ChConfigFlagsType.ChOffSetEnum>((int)bytes1[0], inSensor.ChConfig.ChOffSet);
+            var chOffSetValue = new byte[1];
+            var chOffSetBits = new BitArray(new bool[] { bits.Get(4), bits.Get(3) });
+            chOffSetBits.CopyTo(chOffSetValue, 0);
+            inSensor.ChConfig.ChOffSet = Extensions.TryParseEnum<ChConfigFlagsType.ChOffSetEnum>((int)chOffSetValue[0], inSensor.ChConfig.ChOffSet);
 
             inSensor.ChConfig.MaxMinEnabled = bits[5];
             inSensor.ChConfig.PercentMode = bits[6];
@@ -496,11 +496,11 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Interface.InterfaceFlags.FuelType_Undefined = bits[7];
             Ajuste.Interface.InterfaceFlags.InjFlow_Undefined = bits[08];
 
-            var bytes2 = new byte[1];
+            var backLightModeValue = new byte[1];
             // Three-bit backlight mode field with bit 11 as the low bit.
-            var bita2 = new BitArray(new bool[] { bits.Get(11), bits.Get(10), bits.Get(9) });
-            bita2.CopyTo(bytes2, 0);
-            Ajuste.Interface.InterfaceFlags.BackLightMode = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.Interface.InterfaceFlagsType.BackLightModeEnum>((int)bytes2[0], Ajuste.Interface.InterfaceFlags.BackLightMode);
+            var backLightModeBits = new BitArray(new bool[] { bits.Get(11), bits.Get(10), bits.Get(9) });
+            backLightModeBits.CopyTo(backLightModeValue, 0);
+            Ajuste.Interface.InterfaceFlags.BackLightMode = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.Interface.InterfaceFlagsType.BackLightModeEnum>((int)backLightModeValue[0], Ajuste.Interface.InterfaceFlags.BackLightMode);
             Ajuste.Interface.InterfaceFlags.DayNight_Switch_Inv = bits[12];
         }
 

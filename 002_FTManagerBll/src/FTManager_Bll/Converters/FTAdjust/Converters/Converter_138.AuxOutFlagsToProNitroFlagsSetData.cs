@@ -223,12 +223,12 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.WheelFlags.RearWheelType =
                 (FTManager_Bll.FTAdjust.Configuration.FlagsType.WheelFlagsType.WheelTireTypeEnum) (data[1] ? 1 : 0);
 
-            var b1 = new byte[1];
+            var tractionTypeValue = new byte[1];
             // Two-bit traction type, with data[2] as the high bit. Example: data[2]=1 and
             // data[3]=1 give 3.
             var WheelBits = new BitArray(new[] {data.Get(3), data.Get(2)});
-            WheelBits.CopyTo(b1, 0);
-            Ajuste.Config.WheelFlags.TractionType = Extensions.TryParseEnum(b1[0], Ajuste.Config.WheelFlags.TractionType);
+            WheelBits.CopyTo(tractionTypeValue, 0);
+            Ajuste.Config.WheelFlags.TractionType = Extensions.TryParseEnum(tractionTypeValue[0], Ajuste.Config.WheelFlags.TractionType);
             Ajuste.Config.WheelFlags.DriveshaftCalcSpeed_EN = data[4];
             Ajuste.Config.WheelFlags.DriveshaftWheelType =
                 (FTManager_Bll.FTAdjust.Configuration.FlagsType.WheelFlagsType.WheelTireTypeEnum) (data[5] ? 1 : 0);
@@ -269,11 +269,11 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 throw new InvalidOperationException("Buffer de tamanho inválido.");
 
             Ajuste.Config.ProNitroFlags.Enabled = data[0];
-            var b1 = new byte[1];
+            var startModeValue = new byte[1];
             // Two-bit start mode, with data[1] as the high bit and data[2] as the low bit.
             var Bits = new BitArray(new[] {data.Get(2), data.Get(1)});
-            Bits.CopyTo(b1, 0);
-            Ajuste.Config.ProNitroFlags.StartMode = Extensions.TryParseEnum(b1[0], Ajuste.Config.ProNitroFlags.StartMode);
+            Bits.CopyTo(startModeValue, 0);
+            Ajuste.Config.ProNitroFlags.StartMode = Extensions.TryParseEnum(startModeValue[0], Ajuste.Config.ProNitroFlags.StartMode);
             Ajuste.Config.ProNitroFlags.OutputMode =
                 (FTManager_Bll.FTAdjust.Configuration.FlagsType.ProNitroFlagsType.ProNitroOutputModeEnum) (data.Get(3) ? 1 : 0);
 

@@ -108,19 +108,19 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // BitArray.CopyTo writes element 0 into the lowest bit, so bit 5 becomes the most
             // significant bit of the mode. For example, bits 5, 6 and 7 set to 1, 0, 0 give mode
             // 4.
-            BitArray b = new BitArray(new bool[] { canFlags[7], canFlags[6],  canFlags[5] });
-            b.CopyTo(temp, 0);
+            BitArray canBModeBits = new BitArray(new bool[] { canFlags[7], canFlags[6],  canFlags[5] });
+            canBModeBits.CopyTo(temp, 0);
             Ajuste.CanConfig.CanFlags.CAN_B_Mode = ((int)temp[0]).TryParseEnum<CanSettings.CanOperationModeEnum>(Ajuste.CanConfig.CanFlags.CAN_B_Mode);
 
             Ajuste.CanConfig.CanFlags.CAN_A_Broadcast_EN = canFlags[11];
             Ajuste.CanConfig.CanFlags.CAN_A_EN = canFlags[12];
             
-            byte[] temp2 = new byte[1];
+            byte[] canAModeValue = new byte[1];
             // The same packing as the CAN B mode: bit 13 is the most significant bit and bit 15
             // the least. The result can range from 0 to 7.
-            BitArray c = new BitArray(new bool[] { canFlags[15], canFlags[14], canFlags[13] });
-            c.CopyTo(temp2, 0);
-            Ajuste.CanConfig.CanFlags.CAN_A_Mode = ((int)temp2[0]).TryParseEnum<CanSettings.CanOperationModeEnum>(Ajuste.CanConfig.CanFlags.CAN_A_Mode);
+            BitArray canAModeBits = new BitArray(new bool[] { canFlags[15], canFlags[14], canFlags[13] });
+            canAModeBits.CopyTo(canAModeValue, 0);
+            Ajuste.CanConfig.CanFlags.CAN_A_Mode = ((int)canAModeValue[0]).TryParseEnum<CanSettings.CanOperationModeEnum>(Ajuste.CanConfig.CanFlags.CAN_A_Mode);
         }
 
         /// <summary>
@@ -417,8 +417,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             byte[] temp = new byte[1];
             // The color mode is two bits with bit 0 as the high bit. For example, bits 0 and 1 set
             // to 0 and 1 give 1.
-            BitArray a = new BitArray(new bool[] { bitstream[1], bitstream[0] });
-            a.CopyTo(temp, 0);
+            BitArray colorModeBits = new BitArray(new bool[] { bitstream[1], bitstream[0] });
+            colorModeBits.CopyTo(temp, 0);
             ledSideFlags.ColorMode = ((int)temp[0]).TryParseEnum<LedsSideFlagsType.ColorModeEnum>(ledSideFlags.ColorMode);
 
             ledSideFlags.Enabled = bitstream[2];

@@ -208,12 +208,12 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             Ajuste.Config.WheelFlags.FrontWheelType = arr[0] ? WheelFlagsType.WheelTireTypeEnum.Slick : WheelFlagsType.WheelTireTypeEnum.Radial;
             Ajuste.Config.WheelFlags.RearWheelType = arr[1] ? WheelFlagsType.WheelTireTypeEnum.Slick : WheelFlagsType.WheelTireTypeEnum.Radial;
-            byte[] b = new byte[1];
+            byte[] tractionTypeValue = new byte[1];
             // Traction type is a two-bit field with arr[2] as the high bit. For example, bits 2..3
             // = 1,0 give 2.
             BitArray tmp = new BitArray(new bool[] { arr.Get(3), arr.Get(2) });
-            tmp.CopyTo(b, 0);
-            Ajuste.Config.WheelFlags.TractionType = Extensions.TryParseEnum(b[0], Ajuste.Config.WheelFlags.TractionType);
+            tmp.CopyTo(tractionTypeValue, 0);
+            Ajuste.Config.WheelFlags.TractionType = Extensions.TryParseEnum(tractionTypeValue[0], Ajuste.Config.WheelFlags.TractionType);
             Ajuste.Config.WheelFlags.DriveshaftCalcSpeed_EN = arr[4];
             Ajuste.Config.WheelFlags.DriveshaftWheelType = arr[5] ? WheelFlagsType.WheelTireTypeEnum.Slick : WheelFlagsType.WheelTireTypeEnum.Radial;
             // For both axles, a set bit means the speed comes from the sensor pin and a clear bit
@@ -253,12 +253,12 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             Ajuste.Config.ProNitroFlags.Enabled = arr[0];
 
-            byte[] b = new byte[1];
+            byte[] startModeValue = new byte[1];
             // The start mode is a two-bit field with arr[1] as the high bit. For example, bits
             // 1..2 = 1,1 give 3.
             BitArray tmp = new BitArray(new bool[] { arr.Get(2), arr.Get(1) });
-            tmp.CopyTo(b, 0);
-            Ajuste.Config.ProNitroFlags.StartMode = Extensions.TryParseEnum(b[0], Ajuste.Config.ProNitroFlags.StartMode);
+            tmp.CopyTo(startModeValue, 0);
+            Ajuste.Config.ProNitroFlags.StartMode = Extensions.TryParseEnum(startModeValue[0], Ajuste.Config.ProNitroFlags.StartMode);
             // A set bit 3 selects Nitro output and a clear bit selects Voltage.
             Ajuste.Config.ProNitroFlags.OutputMode = arr.Get(3) ? ProNitroFlagsType.ProNitroOutputModeEnum.Invertida : ProNitroFlagsType.ProNitroOutputModeEnum.Normal;
         }

@@ -106,28 +106,28 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             Ajuste.CanConfig.CanFlags.CAN_B_EN = bitArray[4];
 
-            byte[] bytes1 = new byte[1];
+            byte[] canBModeValue = new byte[1];
 
             // Bit 7 becomes the least significant bit of the mode, so value = b7 + 2*b6 + 4*b5.
             // Example: b7 = 1, b6 = 0, b5 = 1 gives mode 5.
             BitArray bits = new BitArray(new bool[] { bitArray.Get(7), bitArray.Get(6), bitArray.Get(5) });
 
-            bits.CopyTo(bytes1, 0);
+            bits.CopyTo(canBModeValue, 0);
 
-            Ajuste.CanConfig.CanFlags.CAN_B_Mode = Extensions.TryParseEnum(bytes1[0], Ajuste.CanConfig.CanFlags.CAN_B_Mode);
+            Ajuste.CanConfig.CanFlags.CAN_B_Mode = Extensions.TryParseEnum(canBModeValue[0], Ajuste.CanConfig.CanFlags.CAN_B_Mode);
 
             Ajuste.CanConfig.CanFlags.CAN_A_Broadcast_EN = bitArray[11];
 
             Ajuste.CanConfig.CanFlags.CAN_A_EN = bitArray[12];
 
-            byte[] bytes2 = new byte[1];
+            byte[] canAModeValue = new byte[1];
 
             // Same 3-bit packing for CAN A: value = b15 + 2*b14 + 4*b13.
-            BitArray bits2 = new BitArray(new bool[] { bitArray.Get(15), bitArray.Get(14), bitArray.Get(13) });
+            BitArray canAModeBits = new BitArray(new bool[] { bitArray.Get(15), bitArray.Get(14), bitArray.Get(13) });
 
-            bits2.CopyTo(bytes2, 0);
+            canAModeBits.CopyTo(canAModeValue, 0);
 
-            Ajuste.CanConfig.CanFlags.CAN_A_Mode = Extensions.TryParseEnum(bytes2[0], Ajuste.CanConfig.CanFlags.CAN_A_Mode);
+            Ajuste.CanConfig.CanFlags.CAN_A_Mode = Extensions.TryParseEnum(canAModeValue[0], Ajuste.CanConfig.CanFlags.CAN_A_Mode);
         }
 
         /// <summary>
@@ -409,14 +409,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             Ajuste.LedsConfig.LedsFlags.LedBarRPM_Mode = Extensions.TryParseEnum(bytes[0], Ajuste.LedsConfig.LedsFlags.LedBarRPM_Mode);
 
-            byte[] bytes2 = new byte[1];
+            byte[] ledBarRPMAlertModeValue = new byte[1];
 
             // Two-bit alert mode: value = b4 + 2*b3.
-            BitArray bits2 = new BitArray(new bool[] { bitArray.Get(4), bitArray.Get(3) });
+            BitArray ledBarRPMAlertModeBits = new BitArray(new bool[] { bitArray.Get(4), bitArray.Get(3) });
 
-            bits2.CopyTo(bytes2, 0);
+            ledBarRPMAlertModeBits.CopyTo(ledBarRPMAlertModeValue, 0);
 
-            Ajuste.LedsConfig.LedsFlags.LedBarRPM_Alert_Mode = Extensions.TryParseEnum(bytes2[0], Ajuste.LedsConfig.LedsFlags.LedBarRPM_Alert_Mode);
+            Ajuste.LedsConfig.LedsFlags.LedBarRPM_Alert_Mode = Extensions.TryParseEnum(ledBarRPMAlertModeValue[0], Ajuste.LedsConfig.LedsFlags.LedBarRPM_Alert_Mode);
         }
 
         /// <summary>

@@ -23,39 +23,39 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // rejected before any setting is changed, so the config is never left half updated.
             if (buffArray.Count < 64) throw new InvalidOperationException("Buffer de tamanho inválido.");
 
-            byte[] bArray0 = new byte[1];
+            byte[] eletroMode1Value = new byte[1];
             // BitArray(bool[]) puts element 0 in the least significant bit when it copies to a
             // byte. Listing bit 1 first makes bit 0 the high bit. The value is bit0*2 + bit1, so
             // bit0=1 and bit1=0 gives 2.
-            BitArray bitArray0 = new BitArray(new bool[]{buffArray.Get(1), buffArray.Get(0)});
-            bitArray0.CopyTo(bArray0, 0);
-            // Only the low 2 bits of bArray0 can be set, so the code passed in is always 0 to 3.
-            Ajuste.Config.AuxOutFlags.EletroMode_1 = ((int)bArray0[0]).TryParseEnum<AuxOutFlagsType.EletroOnModeEnum>(Ajuste.Config.AuxOutFlags.EletroMode_1);
+            BitArray eletroMode1Bits = new BitArray(new bool[]{buffArray.Get(1), buffArray.Get(0)});
+            eletroMode1Bits.CopyTo(eletroMode1Value, 0);
+            // Only the low 2 bits of eletroMode1Value can be set, so the code passed in is always 0 to 3.
+            Ajuste.Config.AuxOutFlags.EletroMode_1 = ((int)eletroMode1Value[0]).TryParseEnum<AuxOutFlagsType.EletroOnModeEnum>(Ajuste.Config.AuxOutFlags.EletroMode_1);
             Ajuste.Config.AuxOutFlags.EletroAcEN_1 = buffArray[2];
             Ajuste.Config.AuxOutFlags.EletroTempEN_1 = buffArray[3];
 
 
-            byte[] bArray1 = new byte[1];
+            byte[] eletroMode2Value = new byte[1];
             // This uses the same reversed order as EletroMode_1: value = bit4*2 + bit5.
-            BitArray bitArray1 = new BitArray(new bool[] { buffArray.Get(5), buffArray.Get(4) });
-            bitArray1.CopyTo(bArray1, 0);
-            Ajuste.Config.AuxOutFlags.EletroMode_2 = ((int)bArray1[0]).TryParseEnum<AuxOutFlagsType.EletroOnModeEnum>(Ajuste.Config.AuxOutFlags.EletroMode_2);
+            BitArray eletroMode2Bits = new BitArray(new bool[] { buffArray.Get(5), buffArray.Get(4) });
+            eletroMode2Bits.CopyTo(eletroMode2Value, 0);
+            Ajuste.Config.AuxOutFlags.EletroMode_2 = ((int)eletroMode2Value[0]).TryParseEnum<AuxOutFlagsType.EletroOnModeEnum>(Ajuste.Config.AuxOutFlags.EletroMode_2);
             Ajuste.Config.AuxOutFlags.EletroAcEN_2 = buffArray[6];
             Ajuste.Config.AuxOutFlags.EletroTempEN_2 = buffArray[7];
 
 
-            byte[] bArray2 = new byte[1];
+            byte[] fuelPumpModeValue = new byte[1];
             // Fuel pump mode is bit8*2 + bit9, a value from 0 to 3.
-            BitArray bitArray2 = new BitArray(new bool[] { buffArray.Get(9), buffArray.Get(8) });
-            bitArray2.CopyTo(bArray2, 0);
-            Ajuste.Config.AuxOutFlags.FuelPumpMode = ((int)bArray2[0]).TryParseEnum<AuxOutFlagsType.FuelPumpModeEnum>(Ajuste.Config.AuxOutFlags.FuelPumpMode);
+            BitArray fuelPumpModeBits = new BitArray(new bool[] { buffArray.Get(9), buffArray.Get(8) });
+            fuelPumpModeBits.CopyTo(fuelPumpModeValue, 0);
+            Ajuste.Config.AuxOutFlags.FuelPumpMode = ((int)fuelPumpModeValue[0]).TryParseEnum<AuxOutFlagsType.FuelPumpModeEnum>(Ajuste.Config.AuxOutFlags.FuelPumpMode);
             Ajuste.Config.AuxOutFlags.ShiftOutputEN = buffArray[10];
 
-            byte[] bArray3 = new byte[1];
+            byte[] acActuationValue = new byte[1];
             // A/C actuation is bit11*2 + bit12, a value from 0 to 3.
-            BitArray bitArray3 = new BitArray(new bool[] { buffArray.Get(12), buffArray.Get(11) });
-            bitArray3.CopyTo(bArray3, 0);
-            Ajuste.Config.AuxOutFlags.AC_Actuation = ((int)bArray3[0]).TryParseEnum<AuxOutFlagsType.AC_ActuationEnum>(Ajuste.Config.AuxOutFlags.AC_Actuation);
+            BitArray acActuationBits = new BitArray(new bool[] { buffArray.Get(12), buffArray.Get(11) });
+            acActuationBits.CopyTo(acActuationValue, 0);
+            Ajuste.Config.AuxOutFlags.AC_Actuation = ((int)acActuationValue[0]).TryParseEnum<AuxOutFlagsType.AC_ActuationEnum>(Ajuste.Config.AuxOutFlags.AC_Actuation);
             Ajuste.Config.AuxOutFlags.AC_DesligarAbaixoDe = buffArray[13];
             Ajuste.Config.AuxOutFlags.AC_DesligarAcimaDe = buffArray[14];
             Ajuste.Config.AuxOutFlags.AC_DesligarTPSAcimaDe = buffArray[15];
@@ -63,12 +63,12 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags.VTEC_AcionarAbaixoDe = buffArray[16];
             Ajuste.Config.AuxOutFlags.VTEC_AcionarAcimaDe = buffArray[17];
 
-            byte[] bArray4 = new byte[1];
+            byte[] boostModeValue = new byte[1];
             // Three bits are listed in reverse, so the value is bit18*4 + bit19*2 + bit20. For
             // example bits 18..20 = 1,0,1 gives 5. The range is 0 to 7.
-            BitArray bitArray4 = new BitArray(new bool[] { buffArray.Get(20), buffArray.Get(19), buffArray.Get(18) });
-            bitArray4.CopyTo(bArray4, 0);
-            Ajuste.Config.AuxOutFlags.BOOST_Mode = ((int)bArray4[0]).TryParseEnum<AuxOutFlagsType.BOOST_NITRO_ModeEnum>(Ajuste.Config.AuxOutFlags.BOOST_Mode);
+            BitArray boostModeBits = new BitArray(new bool[] { buffArray.Get(20), buffArray.Get(19), buffArray.Get(18) });
+            boostModeBits.CopyTo(boostModeValue, 0);
+            Ajuste.Config.AuxOutFlags.BOOST_Mode = ((int)boostModeValue[0]).TryParseEnum<AuxOutFlagsType.BOOST_NITRO_ModeEnum>(Ajuste.Config.AuxOutFlags.BOOST_Mode);
             Ajuste.Config.AuxOutFlags.BOOST_SaidaProgressiva = buffArray[21];
             // A single bit is cast straight to the enum, so only the values 0 and 1 can come out
             // of it.
@@ -77,12 +77,12 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags.LaunchRevLimiter_EN = buffArray[23];
             Ajuste.Config.AuxOutFlags.LaunchRevLimiter_Mode = (AuxOutFlagsType.LaunchRevLimiterModeEnum) (buffArray[24] ? 1 : 0);
 
-            byte[] bArray5 = new byte[1];
+            byte[] nitroModeValue = new byte[1];
             // Nitro mode uses the same 3-bit reversed layout as BOOST_Mode: bit25*4 + bit26*2 +
             // bit27.
-            BitArray bitArray5 = new BitArray(new bool[] { buffArray.Get(27), buffArray.Get(26), buffArray.Get(25) });
-            bitArray5.CopyTo(bArray5, 0);
-            Ajuste.Config.AuxOutFlags.NITRO_Mode = ((int)bArray5[0]).TryParseEnum<AuxOutFlagsType.BOOST_NITRO_ModeEnum>(Ajuste.Config.AuxOutFlags.NITRO_Mode);
+            BitArray nitroModeBits = new BitArray(new bool[] { buffArray.Get(27), buffArray.Get(26), buffArray.Get(25) });
+            nitroModeBits.CopyTo(nitroModeValue, 0);
+            Ajuste.Config.AuxOutFlags.NITRO_Mode = ((int)nitroModeValue[0]).TryParseEnum<AuxOutFlagsType.BOOST_NITRO_ModeEnum>(Ajuste.Config.AuxOutFlags.NITRO_Mode);
             Ajuste.Config.AuxOutFlags.NITRO_SaidaProgressiva = buffArray[28];
             Ajuste.Config.AuxOutFlags.NITRO_SinalSaida = (AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum) (buffArray[29] ? 1 : 0);
             Ajuste.Config.AuxOutFlags.NITRO_TempEN = buffArray[30];
@@ -99,27 +99,27 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags.GearBasedRetard_EN = buffArray[38];
             Ajuste.Config.AuxOutFlags.GearChangeRetard_EN = buffArray[39];
 
-            byte[] bArray6 = new byte[1];
+            byte[] gearDetectionModeValue = new byte[1];
             // Gear detection mode is bit40*4 + bit41*2 + bit42, a value from 0 to 7.
-            BitArray bitArray6 = new BitArray(new bool[] { buffArray.Get(42), buffArray.Get(41), buffArray.Get(40) });
-            bitArray6.CopyTo(bArray6, 0);
-            Ajuste.Config.AuxOutFlags.GearDetectionMode = ((int)bArray6[0]).TryParseEnum<AuxOutFlagsType.GearDetectionModeEnum>(Ajuste.Config.AuxOutFlags.GearDetectionMode);
+            BitArray gearDetectionModeBits = new BitArray(new bool[] { buffArray.Get(42), buffArray.Get(41), buffArray.Get(40) });
+            gearDetectionModeBits.CopyTo(gearDetectionModeValue, 0);
+            Ajuste.Config.AuxOutFlags.GearDetectionMode = ((int)gearDetectionModeValue[0]).TryParseEnum<AuxOutFlagsType.GearDetectionModeEnum>(Ajuste.Config.AuxOutFlags.GearDetectionMode);
 
             Ajuste.Config.AuxOutFlags.CrankShaftTimeBasedRetard_EN = buffArray[43];
             Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRetard_EN = buffArray[44];
             Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRevLimiter_EN = buffArray[45];
 
-            byte[] bArray7 = new byte[1];
+            byte[] driveShaftTimeBasedRetardModeValue = new byte[1];
             // Driveshaft retard mode is bit46*2 + bit47, a value from 0 to 3.
-            BitArray bitArray7 = new BitArray(new bool[] { buffArray.Get(47), buffArray.Get(46) });
-            bitArray7.CopyTo(bArray7, 0);
-            Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRetardMode = ((int)bArray7[0]).TryParseEnum<AuxOutFlagsType.SpeedDetectionMondeEnum>(Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRetardMode);
+            BitArray driveShaftTimeBasedRetardModeBits = new BitArray(new bool[] { buffArray.Get(47), buffArray.Get(46) });
+            driveShaftTimeBasedRetardModeBits.CopyTo(driveShaftTimeBasedRetardModeValue, 0);
+            Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRetardMode = ((int)driveShaftTimeBasedRetardModeValue[0]).TryParseEnum<AuxOutFlagsType.SpeedDetectionMondeEnum>(Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRetardMode);
 
-            byte[] bArray8 = new byte[1];
+            byte[] driveShaftTimeBasedRevLimiterModeValue = new byte[1];
             // Driveshaft rev limiter mode is bit48*2 + bit49, a value from 0 to 3.
-            BitArray bitArray8 = new BitArray(new bool[] { buffArray.Get(49), buffArray.Get(48) });
-            bitArray8.CopyTo(bArray8, 0);
-            Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRevLimiterMode = ((int)bArray8[0]).TryParseEnum<AuxOutFlagsType.SpeedDetectionMondeEnum>(Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRevLimiterMode);
+            BitArray driveShaftTimeBasedRevLimiterModeBits = new BitArray(new bool[] { buffArray.Get(49), buffArray.Get(48) });
+            driveShaftTimeBasedRevLimiterModeBits.CopyTo(driveShaftTimeBasedRevLimiterModeValue, 0);
+            Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRevLimiterMode = ((int)driveShaftTimeBasedRevLimiterModeValue[0]).TryParseEnum<AuxOutFlagsType.SpeedDetectionMondeEnum>(Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRevLimiterMode);
 
             Ajuste.Config.AuxOutFlags.GearBasedEnrich_EN = buffArray[50];
             Ajuste.Config.AuxOutFlags.GearDetection_EN = buffArray[51];
@@ -276,11 +276,11 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             Ajuste.Config.ProNitroFlags.Enabled = buffArray[0];
 
-            byte[] bArray0 = new byte[1];
+            byte[] startModeValue = new byte[1];
             // Start mode is bit1*2 + bit2, a value from 0 to 3.
-            BitArray bitArray0 = new BitArray(new bool[] { buffArray.Get(2), buffArray.Get(1) });
-            bitArray0.CopyTo(bArray0, 0);
-            Ajuste.Config.ProNitroFlags.StartMode = ((int)bArray0[0]).TryParseEnum<ProNitroFlagsType.ProNitroStartModeEnum>(Ajuste.Config.ProNitroFlags.StartMode);
+            BitArray startModeBits = new BitArray(new bool[] { buffArray.Get(2), buffArray.Get(1) });
+            startModeBits.CopyTo(startModeValue, 0);
+            Ajuste.Config.ProNitroFlags.StartMode = ((int)startModeValue[0]).TryParseEnum<ProNitroFlagsType.ProNitroStartModeEnum>(Ajuste.Config.ProNitroFlags.StartMode);
 
             // A single bit is cast to the enum, so only the values 0 and 1 can come out of it.
             Ajuste.Config.ProNitroFlags.OutputMode = (ProNitroFlagsType.ProNitroOutputModeEnum) (buffArray.Get(3) ? 1 : 0);

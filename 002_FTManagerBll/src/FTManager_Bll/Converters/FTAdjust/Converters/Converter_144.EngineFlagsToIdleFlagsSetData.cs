@@ -37,27 +37,27 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.EngineFlags.FastMap = (EngineFlagsType.FastMapEnum)(_bits[3] ? 1 : 0);
 
             // 4-5
-            byte[] IndByteArray1 = new byte[1];
+            byte[] wheelSensorValue = new byte[1];
             // Fields wider than one bit are rebuilt by listing their bits highest index first,
             // because a new BitArray puts element 0 in the least significant bit of the byte it is
             // copied into. So bit 5 becomes value bit 0 and bit 4 becomes value bit 1: with bit 4
             // set and bit 5 clear, the value is 2.
             BitArray _WheelSensor = new BitArray(new[] { _bits.Get(5), _bits.Get(4) });
-            _WheelSensor.CopyTo(IndByteArray1, 0);
+            _WheelSensor.CopyTo(wheelSensorValue, 0);
             // The current WheelSensor value is passed as the fallback, so a decoded number that
             // TryParseEnum rejects leaves the existing setting in place rather than throwing.
-            Ajuste.Config.EngineFlags.WheelSensor = Extensions.TryParseEnum((int)IndByteArray1[0], Ajuste.Config.EngineFlags.WheelSensor);
+            Ajuste.Config.EngineFlags.WheelSensor = Extensions.TryParseEnum((int)wheelSensorValue[0], Ajuste.Config.EngineFlags.WheelSensor);
 
             // 6
             Ajuste.Config.EngineFlags.WheelSensorEdge = (EngineFlagsType.WheelSensorEdgeEnum)(_bits[6] ? 1 : 0);
 
             // 7-9
-            byte[] IndByteArray2 = new byte[1];
+            byte[] camSensorValue = new byte[1];
             // This is a three-bit field with bit 7 as the most significant bit. With bits 7, 8 and
             // 9 equal to 1, 0, 1, the value is 4 + 0 + 1 = 5, which covers the range 0 to 7.
             BitArray _CamSensor = new BitArray(new[] { _bits.Get(9), _bits.Get(8), _bits.Get(7) });
-            _CamSensor.CopyTo(IndByteArray2, 0);
-            Ajuste.Config.EngineFlags.CamSensor = Extensions.TryParseEnum((int)IndByteArray2[0], Ajuste.Config.EngineFlags.CamSensor);
+            _CamSensor.CopyTo(camSensorValue, 0);
+            Ajuste.Config.EngineFlags.CamSensor = Extensions.TryParseEnum((int)camSensorValue[0], Ajuste.Config.EngineFlags.CamSensor);
 
             // 10
             Ajuste.Config.EngineFlags.CamSensorEdge = (EngineFlagsType.CamSensorEdgeEnum)(_bits[10] ? 1 : 0);
@@ -75,10 +75,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.EngineFlags.Distributor = _bits[14];
 
             // 15-17
-            byte[] IndByteArray3 = new byte[1];
+            byte[] ignOutputEdgeValue = new byte[1];
             BitArray _IgnOutputEdge = new BitArray(new[] { _bits.Get(17), _bits.Get(16), _bits.Get(15) });
-            _IgnOutputEdge.CopyTo(IndByteArray3, 0);
-            Ajuste.Config.EngineFlags.IgnOutputEdge = Extensions.TryParseEnum((int)IndByteArray3[0], Ajuste.Config.EngineFlags.IgnOutputEdge);
+            _IgnOutputEdge.CopyTo(ignOutputEdgeValue, 0);
+            Ajuste.Config.EngineFlags.IgnOutputEdge = Extensions.TryParseEnum((int)ignOutputEdgeValue[0], Ajuste.Config.EngineFlags.IgnOutputEdge);
 
             // 18
             Ajuste.Config.EngineFlags.RpmLoad_Enabled = _bits[18];
@@ -87,25 +87,25 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.EngineFlags.BankA_Enabled = _bits[20];
 
             // 21-23
-            byte[] IndByteArra4 = new byte[1];
+            byte[] bankAModeValue = new byte[1];
             BitArray _BankA_Mode = new BitArray(new[] { _bits.Get(23), _bits.Get(22), _bits.Get(21) });
-            _BankA_Mode.CopyTo(IndByteArra4, 0);
-            Ajuste.Config.EngineFlags.BankA_Mode = Extensions.TryParseEnum((int)IndByteArra4[0], Ajuste.Config.EngineFlags.BankA_Mode);
+            _BankA_Mode.CopyTo(bankAModeValue, 0);
+            Ajuste.Config.EngineFlags.BankA_Mode = Extensions.TryParseEnum((int)bankAModeValue[0], Ajuste.Config.EngineFlags.BankA_Mode);
 
             // 24
             Ajuste.Config.EngineFlags.BankB_Enabled = _bits[24];
 
             // 25-27
-            byte[] IndByteArra5 = new byte[1];
+            byte[] bankBModeValue = new byte[1];
             BitArray _BankB_Mode = new BitArray(new[] { _bits.Get(27), _bits.Get(26), _bits.Get(25) });
-            _BankB_Mode.CopyTo(IndByteArra5, 0);
-            Ajuste.Config.EngineFlags.BankB_Mode = Extensions.TryParseEnum((int)IndByteArra5[0], Ajuste.Config.EngineFlags.BankB_Mode);
+            _BankB_Mode.CopyTo(bankBModeValue, 0);
+            Ajuste.Config.EngineFlags.BankB_Mode = Extensions.TryParseEnum((int)bankBModeValue[0], Ajuste.Config.EngineFlags.BankB_Mode);
 
             // 28-29
-            byte[] IndByteArra6 = new byte[1];
+            byte[] angleModeValue = new byte[1];
             BitArray _AngleMode = new BitArray(new[] { _bits.Get(29), _bits.Get(28) });
-            _AngleMode.CopyTo(IndByteArra6, 0);
-            Ajuste.Config.EngineFlags.AngleMode = Extensions.TryParseEnum((int)IndByteArra6[0], Ajuste.Config.EngineFlags.AngleMode);
+            _AngleMode.CopyTo(angleModeValue, 0);
+            Ajuste.Config.EngineFlags.AngleMode = Extensions.TryParseEnum((int)angleModeValue[0], Ajuste.Config.EngineFlags.AngleMode);
 
             // 32
             Ajuste.Config.EngineFlags.StartUpA = _bits.Get(32);
@@ -120,28 +120,28 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.EngineFlags.FirstPulseB = _bits.Get(35);
 
             // 36-37
-            byte[] IndByteArray7 = new byte[1];
+            byte[] wheelCamSensorCondModeValue = new byte[1];
             BitArray _WheelCamSensorCondMode = new BitArray(new[] { _bits.Get(37), _bits.Get(36) });
-            _WheelCamSensorCondMode.CopyTo(IndByteArray7, 0);
-            Ajuste.Config.EngineFlags.WheelCamSensorCondMode = Extensions.TryParseEnum((int)IndByteArray7[0], Ajuste.Config.EngineFlags.WheelCamSensorCondMode);
+            _WheelCamSensorCondMode.CopyTo(wheelCamSensorCondModeValue, 0);
+            Ajuste.Config.EngineFlags.WheelCamSensorCondMode = Extensions.TryParseEnum((int)wheelCamSensorCondModeValue[0], Ajuste.Config.EngineFlags.WheelCamSensorCondMode);
 
             // 38
             Ajuste.Config.EngineFlags.InjCylTrim_HiMap_Enabled = _bits.Get(38);
 
             // 39-41
-            byte[] IndByteArray8 = new byte[1];
+            byte[] wheelTypeValue = new byte[1];
             BitArray _WheelType = new BitArray(new[] { _bits.Get(41), _bits.Get(40), _bits.Get(39) });
-            _WheelType.CopyTo(IndByteArray8, 0);
-            Ajuste.Config.EngineFlags.WheelType = Extensions.TryParseEnum((int)IndByteArray8[0], Ajuste.Config.EngineFlags.WheelType);
+            _WheelType.CopyTo(wheelTypeValue, 0);
+            Ajuste.Config.EngineFlags.WheelType = Extensions.TryParseEnum((int)wheelTypeValue[0], Ajuste.Config.EngineFlags.WheelType);
 
             // 42
             Ajuste.Config.EngineFlags.HardCut_Enabled = _bits.Get(42);
 
             // 43-44
-            byte[] IndByteArray9 = new byte[1];
+            byte[] hardCutModeValue = new byte[1];
             BitArray _HardCutMode = new BitArray(new[] { _bits.Get(44), _bits.Get(43) });
-            _HardCutMode.CopyTo(IndByteArray9, 0);
-            Ajuste.Config.EngineFlags.HardCutMode = Extensions.TryParseEnum((int)IndByteArray9[0], Ajuste.Config.EngineFlags.HardCutMode);
+            _HardCutMode.CopyTo(hardCutModeValue, 0);
+            Ajuste.Config.EngineFlags.HardCutMode = Extensions.TryParseEnum((int)hardCutModeValue[0], Ajuste.Config.EngineFlags.HardCutMode);
 
             // 45
             Ajuste.Config.EngineFlags.CutOff_Enabled = _bits.Get(45);
@@ -156,10 +156,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.EngineFlags.MSDCut_Enabled = _bits.Get(48);
 
             // 49-50
-            byte[] IndByteArray10 = new byte[1];
+            byte[] msdCutTypeValue = new byte[1];
             BitArray _MSDCutType = new BitArray(new[] { _bits.Get(50), _bits.Get(49) });
-            _MSDCutType.CopyTo(IndByteArray10, 0);
-            Ajuste.Config.EngineFlags.MSDCutType = Extensions.TryParseEnum((int)IndByteArray10[0], Ajuste.Config.EngineFlags.MSDCutType);
+            _MSDCutType.CopyTo(msdCutTypeValue, 0);
+            Ajuste.Config.EngineFlags.MSDCutType = Extensions.TryParseEnum((int)msdCutTypeValue[0], Ajuste.Config.EngineFlags.MSDCutType);
 
             // 51
             Ajuste.Config.EngineFlags.BankACylinderTrim_EN = _bits.Get(51);
@@ -171,10 +171,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.EngineFlags.OutputPins_EN = _bits.Get(53);
 
             // 54-55
-            byte[] IndByteArray11 = new byte[1];
+            byte[] dwellModeValue = new byte[1];
             BitArray _DwellMode = new BitArray(new[] { _bits.Get(55), _bits.Get(54) });
-            _DwellMode.CopyTo(IndByteArray11, 0);
-            Ajuste.Config.EngineFlags.DwellMode = Extensions.TryParseEnum((int)IndByteArray11[0], Ajuste.Config.EngineFlags.DwellMode);
+            _DwellMode.CopyTo(dwellModeValue, 0);
+            Ajuste.Config.EngineFlags.DwellMode = Extensions.TryParseEnum((int)dwellModeValue[0], Ajuste.Config.EngineFlags.DwellMode);
 
             // 56
             Ajuste.Config.EngineFlags.BankAInjCylinderTrim_MAP_EN = _bits.Get(56);
@@ -189,10 +189,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.EngineFlags.VeldeNix_EN = _bits.Get(59);
 
             // 60-61
-            byte[] IndByteArray12 = new byte[1];
+            byte[] hardCutValueModeValue = new byte[1];
             BitArray _HardCut_ValueMode = new BitArray(new[] { _bits.Get(61), _bits.Get(60) });
-            _HardCut_ValueMode.CopyTo(IndByteArray12, 0);
-            Ajuste.Config.EngineFlags.HardCut_ValueMode = Extensions.TryParseEnum((int)IndByteArray12[0], Ajuste.Config.EngineFlags.HardCut_ValueMode);
+            _HardCut_ValueMode.CopyTo(hardCutValueModeValue, 0);
+            Ajuste.Config.EngineFlags.HardCut_ValueMode = Extensions.TryParseEnum((int)hardCutValueModeValue[0], Ajuste.Config.EngineFlags.HardCut_ValueMode);
 
             // 62
             Ajuste.Config.EngineFlags.CamSensor_SyncOnly = _bits.Get(62);
@@ -325,13 +325,13 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.LaunchControlFlags.BurnoutRetardAdvancedMode = (LaunchControlFlagsType.LaunchAdvancedModeEnum)(_bits[12] ? 1 : 0);
 
             // 13-14
-            byte[] IndByteArray1 = new byte[1];
+            byte[] twoStepInputModeValue = new byte[1];
             // This is a two-bit field with bit 13 as the high bit. With bit 13 set and bit 14
             // clear, the value is 2.
             BitArray _TwoStepInputMode = new BitArray(new[] { _bits.Get(14), _bits.Get(13) });
-            _TwoStepInputMode.CopyTo(IndByteArray1, 0);
+            _TwoStepInputMode.CopyTo(twoStepInputModeValue, 0);
             // A value that TryParseEnum rejects keeps the current TwoStepInputMode.
-            Ajuste.Config.LaunchControlFlags.TwoStepInputMode = Extensions.TryParseEnum((int)IndByteArray1[0], Ajuste.Config.LaunchControlFlags.TwoStepInputMode);
+            Ajuste.Config.LaunchControlFlags.TwoStepInputMode = Extensions.TryParseEnum((int)twoStepInputModeValue[0], Ajuste.Config.LaunchControlFlags.TwoStepInputMode);
 
             Ajuste.Config.LaunchControlFlags.TwoStepLockTimeEN = _bits[15];
         }
@@ -345,41 +345,41 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             if (_bits.Count < 32) throw new InvalidOperationException("Buffer de tamanho inválido.");
 
             // 0-1
-            byte[] IndByteArray1 = new byte[1];
+            byte[] tpsTypeValue = new byte[1];
             // Bit 0 is the high bit of TpsType. With bit 0 clear and bit 1 set, the value is 1.
             BitArray _TpsType = new BitArray(new[] { _bits.Get(1), _bits.Get(0) });
-            _TpsType.CopyTo(IndByteArray1, 0);
-            Ajuste.Config.ThrottleEtcFlags.TpsType = Extensions.TryParseEnum((int)IndByteArray1[0], Ajuste.Config.ThrottleEtcFlags.TpsType);
+            _TpsType.CopyTo(tpsTypeValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.TpsType = Extensions.TryParseEnum((int)tpsTypeValue[0], Ajuste.Config.ThrottleEtcFlags.TpsType);
 
             // 2-4
-            byte[] IndByteArray2 = new byte[1];
+            byte[] throttleSpeedValue = new byte[1];
             // This is a three-bit field, with bit 2 as the high bit and bit 4 as the low bit.
             BitArray _ThrottleSpeed = new BitArray(new[] { _bits.Get(4), _bits.Get(3), _bits.Get(2) });
-            _ThrottleSpeed.CopyTo(IndByteArray2, 0);
-            Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed = Extensions.TryParseEnum((int)IndByteArray2[0], Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed);
+            _ThrottleSpeed.CopyTo(throttleSpeedValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed = Extensions.TryParseEnum((int)throttleSpeedValue[0], Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed);
 
             // 5-6
-            byte[] IndByteArray3 = new byte[1];
+            byte[] pedalModeValue = new byte[1];
             BitArray _PedalMode = new BitArray(new[] { _bits.Get(6), _bits.Get(5) });
-            _PedalMode.CopyTo(IndByteArray3, 0);
-            Ajuste.Config.ThrottleEtcFlags.PedalMode = Extensions.TryParseEnum((int)IndByteArray3[0], Ajuste.Config.ThrottleEtcFlags.PedalMode);
+            _PedalMode.CopyTo(pedalModeValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.PedalMode = Extensions.TryParseEnum((int)pedalModeValue[0], Ajuste.Config.ThrottleEtcFlags.PedalMode);
 
             // 7
             Ajuste.Config.ThrottleEtcFlags.PedalCalibrated = _bits[7];
 
             // 8-9
-            byte[] IndByteArray4 = new byte[1];
+            byte[] pedalTypeValue = new byte[1];
             BitArray _PedalType = new BitArray(new[] { _bits.Get(9), _bits.Get(8) });
-            _PedalType.CopyTo(IndByteArray4, 0);
-            Ajuste.Config.ThrottleEtcFlags.PedalType = Extensions.TryParseEnum((int)IndByteArray4[0], Ajuste.Config.ThrottleEtcFlags.PedalType);
+            _PedalType.CopyTo(pedalTypeValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.PedalType = Extensions.TryParseEnum((int)pedalTypeValue[0], Ajuste.Config.ThrottleEtcFlags.PedalType);
 
             // 10-12
-            byte[] IndByteArray5 = new byte[1];
+            byte[] throttle1TypeValue = new byte[1];
             // Each throttle type field reads its bits highest index first, the same as the other
             // multi-bit fields. Throttle_2_Type uses bits 17 to 19 in the same way.
             BitArray _Throttle_1_Type = new BitArray(new[] { _bits.Get(12), _bits.Get(11), _bits.Get(10) });
-            _Throttle_1_Type.CopyTo(IndByteArray5, 0);
-            Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type = Extensions.TryParseEnum((int)IndByteArray5[0], Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type);
+            _Throttle_1_Type.CopyTo(throttle1TypeValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type = Extensions.TryParseEnum((int)throttle1TypeValue[0], Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type);
 
             // 13
             Ajuste.Config.ThrottleEtcFlags.Throttle_1_Calibrated = _bits[13];
@@ -394,10 +394,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.ThrottleEtcFlags.Motor_2_WireInverted = _bits[16];
 
             // 17-19
-            byte[] IndByteArray6 = new byte[1];
+            byte[] throttle2TypeValue = new byte[1];
             BitArray _Throttle_2_Type = new BitArray(new[] { _bits.Get(19), _bits.Get(18), _bits.Get(17) });
-            _Throttle_2_Type.CopyTo(IndByteArray6, 0);
-            Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type = Extensions.TryParseEnum((int)IndByteArray6[0], Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type);
+            _Throttle_2_Type.CopyTo(throttle2TypeValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type = Extensions.TryParseEnum((int)throttle2TypeValue[0], Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type);
         }
 
         private void IdleFlags_SetData(ByteArray buffer)
@@ -411,22 +411,22 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.IdleFlags.IdleEnabled = _bits[0];
 
             // 1-3
-            byte[] IndByteArray1 = new byte[1];
+            byte[] actuatorTypeValue = new byte[1];
             // Bit 1 is the high bit of ActuatorType. An undefined result keeps the current
             // actuator type.
             BitArray _ActuatorType = new BitArray(new[] { _bits.Get(3), _bits.Get(2), _bits.Get(1) });
-            _ActuatorType.CopyTo(IndByteArray1, 0);
-            Ajuste.Config.IdleFlags.ActuatorType = Extensions.TryParseEnum((int)IndByteArray1[0], Ajuste.Config.IdleFlags.ActuatorType);
+            _ActuatorType.CopyTo(actuatorTypeValue, 0);
+            Ajuste.Config.IdleFlags.ActuatorType = Extensions.TryParseEnum((int)actuatorTypeValue[0], Ajuste.Config.IdleFlags.ActuatorType);
 
             Ajuste.Config.IdleFlags.ActuatorAutomatic = _bits[4];
 
             // 5-7
-            byte[] IndByteArray2 = new byte[1];
+            byte[] stepMotorTypeValue = new byte[1];
             // Bit 5 is the high bit of StepMotorType. With bits 5, 6 and 7 equal to 0, 1, 1, the
             // value is 3.
             BitArray _StepMotorType = new BitArray(new[] { _bits.Get(7), _bits.Get(6), _bits.Get(5) });
-            _StepMotorType.CopyTo(IndByteArray2, 0);
-            Ajuste.Config.IdleFlags.StepMotorType = Extensions.TryParseEnum((int)IndByteArray2[0], Ajuste.Config.IdleFlags.StepMotorType);
+            _StepMotorType.CopyTo(stepMotorTypeValue, 0);
+            Ajuste.Config.IdleFlags.StepMotorType = Extensions.TryParseEnum((int)stepMotorTypeValue[0], Ajuste.Config.IdleFlags.StepMotorType);
 
             Ajuste.Config.IdleFlags.OpenTps_EN = _bits[8];
             Ajuste.Config.IdleFlags.Eletro1Correction_EN = _bits[9];

@@ -35,20 +35,20 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // Two-bit groups give 0 to 3, with the higher index as the LSB. For example, bit6=1,
             // bit7=0 gives 2.
-            var bytes1 = new byte[1]; var tempBits1 = new BitArray(new[] { bits.Get(7), bits.Get(6) }); tempBits1.CopyTo(bytes1, 0);
-            Ajuste.Config.AuxOutFlags2.TimeBasedOutputActivationMode = ((int)bytes1[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.TimeBasedOutputActivationMode);
+            var timeBasedOutputActivationModeValue = new byte[1]; var timeBasedOutputActivationModeBits = new BitArray(new[] { bits.Get(7), bits.Get(6) }); timeBasedOutputActivationModeBits.CopyTo(timeBasedOutputActivationModeValue, 0);
+            Ajuste.Config.AuxOutFlags2.TimeBasedOutputActivationMode = ((int)timeBasedOutputActivationModeValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.TimeBasedOutputActivationMode);
             Ajuste.Config.AuxOutFlags2.TimeBasedOutput_RPM_EN = bits[8];
             Ajuste.Config.AuxOutFlags2.TimeBasedOutput_TPS_EN = bits[9];
             Ajuste.Config.AuxOutFlags2.TimeBasedOutput_DriveShaft_EN = bits[10];
             Ajuste.Config.AuxOutFlags2.TimeBasedOutput_Speed_EN = bits[11];
-            var bytes2 = new byte[1]; var tempBits2 = new BitArray(new[] { bits.Get(13), bits.Get(12) }); tempBits2.CopyTo(bytes2, 0);
-            Ajuste.Config.AuxOutFlags2.MapOutputMode = ((int)bytes2[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.MapOutputMode);
+            var mapOutputModeValue = new byte[1]; var mapOutputModeBits = new BitArray(new[] { bits.Get(13), bits.Get(12) }); mapOutputModeBits.CopyTo(mapOutputModeValue, 0);
+            Ajuste.Config.AuxOutFlags2.MapOutputMode = ((int)mapOutputModeValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.MapOutputMode);
             Ajuste.Config.AuxOutFlags2.MapOutput_RPM_EN = bits[14];
             Ajuste.Config.AuxOutFlags2.MapOutput_TPS_EN = bits[15];
             Ajuste.Config.AuxOutFlags2.GearChangeEnrich_EN = bits[16];
             Ajuste.Config.AuxOutFlags2.GearChangeEnrich_UseTPS = bits[17];
-            var bytes3 = new byte[1]; var tempBits3 = new BitArray(new[] { bits.Get(19), bits.Get(18) }); tempBits3.CopyTo(bytes3, 0);
-            Ajuste.Config.AuxOutFlags2.NitroSwitchMode = ((int)bytes3[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.NitroSwitchMode);
+            var nitroSwitchModeValue = new byte[1]; var nitroSwitchModeBits = new BitArray(new[] { bits.Get(19), bits.Get(18) }); nitroSwitchModeBits.CopyTo(nitroSwitchModeValue, 0);
+            Ajuste.Config.AuxOutFlags2.NitroSwitchMode = ((int)nitroSwitchModeValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.NitroSwitchMode);
             Ajuste.Config.AuxOutFlags2.GearChangeMinTime_EN = bits[20];
             Ajuste.Config.AuxOutFlags2.MapOutputInverted = bits[21];
             Ajuste.Config.AuxOutFlags2.Wheelie_RetardStage_EN = bits[22];
@@ -59,35 +59,35 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags2.Wheelie_CutStage_InvertOutputs = bits[27];
             Ajuste.Config.AuxOutFlags2.Wheelie_CutStage_Height_EN = bits[28];
             Ajuste.Config.AuxOutFlags2.Wheelie_CutStage_YawRate_EN = bits[29];
-            var bytes4 = new byte[1]; var tempBits4 = new BitArray(new[] { bits.Get(31), bits.Get(30) }); tempBits4.CopyTo(bytes4, 0);
-            Ajuste.Config.AuxOutFlags2.Wheelie_Stages_Mode = ((int)bytes4[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.Wheelie_Stages_Mode);
-            var bytes5 = new byte[1]; var tempBits5 = new BitArray(new[] { bits.Get(33), bits.Get(32) }); tempBits5.CopyTo(bytes5, 0);
-            Ajuste.Config.AuxOutFlags2.LambdaClosedLoopOnCutMode = ((int)bytes5[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.LambdaClosedLoopOnCutMode);
+            var wheelieStagesModeValue = new byte[1]; var wheelieStagesModeBits = new BitArray(new[] { bits.Get(31), bits.Get(30) }); wheelieStagesModeBits.CopyTo(wheelieStagesModeValue, 0);
+            Ajuste.Config.AuxOutFlags2.Wheelie_Stages_Mode = ((int)wheelieStagesModeValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.Wheelie_Stages_Mode);
+            var lambdaClosedLoopOnCutModeValue = new byte[1]; var lambdaClosedLoopOnCutModeBits = new BitArray(new[] { bits.Get(33), bits.Get(32) }); lambdaClosedLoopOnCutModeBits.CopyTo(lambdaClosedLoopOnCutModeValue, 0);
+            Ajuste.Config.AuxOutFlags2.LambdaClosedLoopOnCutMode = ((int)lambdaClosedLoopOnCutModeValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.LambdaClosedLoopOnCutMode);
             Ajuste.Config.AuxOutFlags2.LambdaClosedLoopAvrProtec_EN = bits[34];
-            var bytes7 = new byte[1]; var tempBits7 = new BitArray(new[] { bits.Get(36), bits.Get(35) }); tempBits7.CopyTo(bytes7, 0);
-            Ajuste.Config.AuxOutFlags2.BurnoutSwitchMode = ((int)bytes7[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.BurnoutSwitchMode);
-            var bytes8 = new byte[1]; var tempBits8 = new BitArray(new[] { bits.Get(38), bits.Get(37) }); tempBits8.CopyTo(bytes8, 0);
+            var burnoutSwitchModeValue = new byte[1]; var burnoutSwitchModeBits = new BitArray(new[] { bits.Get(36), bits.Get(35) }); burnoutSwitchModeBits.CopyTo(burnoutSwitchModeValue, 0);
+            Ajuste.Config.AuxOutFlags2.BurnoutSwitchMode = ((int)burnoutSwitchModeValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.BurnoutSwitchMode);
+            var injBankAFuelFlowDecQttyValue = new byte[1]; var injBankAFuelFlowDecQttyBits = new BitArray(new[] { bits.Get(38), bits.Get(37) }); injBankAFuelFlowDecQttyBits.CopyTo(injBankAFuelFlowDecQttyValue, 0);
             // This count is stored as a plain number, not an enum, so it ranges from 0 to 3.
-            Ajuste.Config.AuxOutFlags2.Inj_BankA_FuelFlow_DecQtty = bytes8[0];
-            var bytes9 = new byte[1]; var tempBits9 = new BitArray(new[] { bits.Get(40), bits.Get(39) }); tempBits9.CopyTo(bytes9, 0);
-            Ajuste.Config.AuxOutFlags2.Inj_BankB_FuelFlow_DecQtty = bytes9[0];
-            var bytes11 = new byte[1]; var tempBits11 = new BitArray(new[] { bits.Get(42), bits.Get(41) }); tempBits11.CopyTo(bytes11, 0);
-            Ajuste.Config.AuxOutFlags2.GearChangeOut_Mode = ((int)bytes11[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.GearChangeOut_Mode);
+            Ajuste.Config.AuxOutFlags2.Inj_BankA_FuelFlow_DecQtty = injBankAFuelFlowDecQttyValue[0];
+            var injBankBFuelFlowDecQttyValue = new byte[1]; var injBankBFuelFlowDecQttyBits = new BitArray(new[] { bits.Get(40), bits.Get(39) }); injBankBFuelFlowDecQttyBits.CopyTo(injBankBFuelFlowDecQttyValue, 0);
+            Ajuste.Config.AuxOutFlags2.Inj_BankB_FuelFlow_DecQtty = injBankBFuelFlowDecQttyValue[0];
+            var gearChangeOutModeValue = new byte[1]; var gearChangeOutModeBits = new BitArray(new[] { bits.Get(42), bits.Get(41) }); gearChangeOutModeBits.CopyTo(gearChangeOutModeValue, 0);
+            Ajuste.Config.AuxOutFlags2.GearChangeOut_Mode = ((int)gearChangeOutModeValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.GearChangeOut_Mode);
             Ajuste.Config.AuxOutFlags2.GearChangeOut_PwrRed_En = bits.Get(43);
-            var bytes12 = new byte[1]; var tempBits12 = new BitArray(new[] { bits.Get(45), bits.Get(44) }); tempBits12.CopyTo(bytes12, 0);
-            Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetSource = ((int)bytes12[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetSource);
+            var gearChangeOutResetSourceValue = new byte[1]; var gearChangeOutResetSourceBits = new BitArray(new[] { bits.Get(45), bits.Get(44) }); gearChangeOutResetSourceBits.CopyTo(gearChangeOutResetSourceValue, 0);
+            Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetSource = ((int)gearChangeOutResetSourceValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetSource);
             Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetBtnAct_12V = bits.Get(46);
             Ajuste.Config.AuxOutFlags2.GearChangeOut_UpShiftBtnAct_12V = bits.Get(47);
-            var bytes13 = new byte[1]; var tempBits13 = new BitArray(new[] { bits.Get(49), bits.Get(48) }); tempBits13.CopyTo(bytes13, 0);
-            Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode = ((int)bytes13[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode);
+            var gearChangeOutMultiOutModeValue = new byte[1]; var gearChangeOutMultiOutModeBits = new BitArray(new[] { bits.Get(49), bits.Get(48) }); gearChangeOutMultiOutModeBits.CopyTo(gearChangeOutMultiOutModeValue, 0);
+            Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode = ((int)gearChangeOutMultiOutModeValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode);
             // This is a single-bit mode, so only enum values 0 and 1 can come from the buffer.
             Ajuste.Config.AuxOutFlags2.GearChangeOut_DurationMode = (FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags2Type.GearChangeOutDurationModeEnum)(bits.Get(50) ? 1 : 0);
             Ajuste.Config.AuxOutFlags2.GearChangeOut_OutSignal_12V = bits.Get(51);
             Ajuste.Config.AuxOutFlags2.GearController_EN = bits.Get(52);
             Ajuste.Config.AuxOutFlags2.GearController_MinTPS_EN = bits.Get(53);
             // The shifter type spans three bits, 54 to 56, with bit 56 as the LSB, giving 0 to 7.
-            var bytes14 = new byte[1]; var tempBits14 = new BitArray(new[] { bits.Get(56), bits.Get(55), bits.Get(54) }); tempBits14.CopyTo(bytes14, 0);
-            Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Type = ((int)bytes14[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Type);
+            var gearControllerStGageShifterTypeValue = new byte[1]; var gearControllerStGageShifterTypeBits = new BitArray(new[] { bits.Get(56), bits.Get(55), bits.Get(54) }); gearControllerStGageShifterTypeBits.CopyTo(gearControllerStGageShifterTypeValue, 0);
+            Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Type = ((int)gearControllerStGageShifterTypeValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Type);
             Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Inv = bits.Get(57);
             Ajuste.Config.AuxOutFlags2.TwoStep_Button_InvertInput = bits.Get(58);
             Ajuste.Config.AuxOutFlags2.TwoStep_ClutchBtn_InvertInput = bits.Get(59);
@@ -145,12 +145,12 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.WstgtFlags.BoostPlus_BtnAct_12V = bits.Get(7);
             Ajuste.Config.WstgtFlags.InvertOutputs = bits.Get(8);
             Ajuste.Config.WstgtFlags.ProgressiveOut_En = bits.Get(9);
-            var bytes1 = new byte[1]; var tempBits1 = new BitArray(new[] { bits.Get(11), bits.Get(10) }); tempBits1.CopyTo(bytes1, 0);
-            Ajuste.Config.WstgtFlags.SystemPressure = ((int)bytes1[0]).TryParseEnum(Ajuste.Config.WstgtFlags.SystemPressure);
-            var bytes2 = new byte[1]; var tempBits2 = new BitArray(new[] { bits.Get(13), bits.Get(12) }); tempBits2.CopyTo(bytes2, 0);
-            Ajuste.Config.WstgtFlags.ValveType = ((int)bytes2[0]).TryParseEnum(Ajuste.Config.WstgtFlags.ValveType);
-            var bytes3 = new byte[1]; var tempBits3 = new BitArray(new[] { bits.Get(15), bits.Get(14) }); tempBits3.CopyTo(bytes3, 0);
-            Ajuste.Config.WstgtFlags.ValveSpeed = ((int)bytes3[0]).TryParseEnum(Ajuste.Config.WstgtFlags.ValveSpeed);
+            var systemPressureValue = new byte[1]; var systemPressureBits = new BitArray(new[] { bits.Get(11), bits.Get(10) }); systemPressureBits.CopyTo(systemPressureValue, 0);
+            Ajuste.Config.WstgtFlags.SystemPressure = ((int)systemPressureValue[0]).TryParseEnum(Ajuste.Config.WstgtFlags.SystemPressure);
+            var valveTypeValue = new byte[1]; var valveTypeBits = new BitArray(new[] { bits.Get(13), bits.Get(12) }); valveTypeBits.CopyTo(valveTypeValue, 0);
+            Ajuste.Config.WstgtFlags.ValveType = ((int)valveTypeValue[0]).TryParseEnum(Ajuste.Config.WstgtFlags.ValveType);
+            var valveSpeedValue = new byte[1]; var valveSpeedBits = new BitArray(new[] { bits.Get(15), bits.Get(14) }); valveSpeedBits.CopyTo(valveSpeedValue, 0);
+            Ajuste.Config.WstgtFlags.ValveSpeed = ((int)valveSpeedValue[0]).TryParseEnum(Ajuste.Config.WstgtFlags.ValveSpeed);
             // Bits 16 to 19 are not read here, so ControlType comes from bit 20.
             Ajuste.Config.WstgtFlags.ControlType = (FTManager_Bll.FTAdjust.Configuration.FlagsType.WstgtFlagsType.ControlTypeEnum)(bits.Get(20) ? 1 : 0);
             Ajuste.Config.WstgtFlags.Max_MapPressure_En = bits.Get(21);
@@ -158,8 +158,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // Six bits, 23 to 28, hold a plain number from 0 to 63 with bit 28 as the LSB. For
             // example, only bit 23 set gives 32.
-            var bytes4 = new byte[1]; var tempBits4 = new BitArray(new[] { bits.Get(28), bits.Get(27), bits.Get(26), bits.Get(25), bits.Get(24), bits.Get(23) }); tempBits4.CopyTo(bytes4, 0);
-            Ajuste.Config.WstgtFlags.ControlReaction = bytes4[0];
+            var controlReactionValue = new byte[1]; var controlReactionBits = new BitArray(new[] { bits.Get(28), bits.Get(27), bits.Get(26), bits.Get(25), bits.Get(24), bits.Get(23) }); controlReactionBits.CopyTo(controlReactionValue, 0);
+            Ajuste.Config.WstgtFlags.ControlReaction = controlReactionValue[0];
         }
         private void AuxOutFlags3_SetData(ByteArray buffer)
         {
@@ -333,8 +333,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             inSensor.ChConfig.ChMode = ((int)bytes[0]).TryParseEnum(inSensor.ChConfig.ChMode);
             inSensor.ChConfig.LineaTableEnabled = bits[2];
             // ChOffSet is bits 3 and 4, with bit 4 as the LSB, giving a raw value from 0 to 3.
-            var bytes1 = new byte[1]; var tempBits1 = new BitArray(new[] { bits.Get(4), bits.Get(3) }); tempBits1.CopyTo(bytes1, 0);
-            inSensor.ChConfig.ChOffSet = ((int)bytes1[0]).TryParseEnum(inSensor.ChConfig.ChOffSet);
+            var chOffSetValue = new byte[1]; var chOffSetBits = new BitArray(new[] { bits.Get(4), bits.Get(3) }); chOffSetBits.CopyTo(chOffSetValue, 0);
+            inSensor.ChConfig.ChOffSet = ((int)chOffSetValue[0]).TryParseEnum(inSensor.ChConfig.ChOffSet);
             inSensor.ChConfig.MaxMinEnabled = bits[5];
             inSensor.ChConfig.PercentMode = bits[6];
             inSensor.ChConfig.PuSel = bits[7];

@@ -42,8 +42,8 @@ public partial class Converter_146 : IConverter
 
         // The same order applies to two-bit fields. ba[6]=1, ba[7]=0 gives 0b10 = 2, so swapping
         // the two Get calls would change the decoded mode.
-        BitArray aux1 = new(new[] { ba.Get(7), ba.Get(6) });
-        aux1.CopyTo(bt6_7, 0);
+        BitArray timeBasedOutputActivationModeBits = new(new[] { ba.Get(7), ba.Get(6) });
+        timeBasedOutputActivationModeBits.CopyTo(bt6_7, 0);
         Ajuste.Config.AuxOutFlags2.TimeBasedOutputActivationMode = Extensions.TryParseEnum(bt6_7[0], Ajuste.Config.AuxOutFlags2.TimeBasedOutputActivationMode);
 
         Ajuste.Config.AuxOutFlags2.TimeBasedOutput_RPM_EN = ba[8];
@@ -52,8 +52,8 @@ public partial class Converter_146 : IConverter
         Ajuste.Config.AuxOutFlags2.TimeBasedOutput_Speed_EN = ba[11];
 
         byte[] bt12_13 = new byte[1];
-        BitArray aux2 = new(new[] { ba.Get(13), ba.Get(12) });
-        aux2.CopyTo(bt12_13, 0);
+        BitArray mapOutputModeBits = new(new[] { ba.Get(13), ba.Get(12) });
+        mapOutputModeBits.CopyTo(bt12_13, 0);
 
         Ajuste.Config.AuxOutFlags2.MapOutputMode = Extensions.TryParseEnum(bt12_13[0], Ajuste.Config.AuxOutFlags2.MapOutputMode);
 
@@ -68,8 +68,8 @@ public partial class Converter_146 : IConverter
 
 
         byte[] bt18_19 = new byte[1];
-        BitArray aux3 = new(new[] { ba.Get(19), ba.Get(18) });
-        aux3.CopyTo(bt18_19, 0);
+        BitArray nitroSwitchModeBits = new(new[] { ba.Get(19), ba.Get(18) });
+        nitroSwitchModeBits.CopyTo(bt18_19, 0);
         Ajuste.Config.AuxOutFlags2.NitroSwitchMode = Extensions.TryParseEnum(bt18_19[0], Ajuste.Config.AuxOutFlags2.NitroSwitchMode);
 
         Ajuste.Config.AuxOutFlags2.GearChangeMinTime_EN = ba[20];
@@ -85,8 +85,8 @@ public partial class Converter_146 : IConverter
 
 
         byte[] bt30_31 = new byte[1];
-        BitArray aux4 = new(new[] { ba.Get(31), ba.Get(30) });
-        aux4.CopyTo(bt30_31, 0);
+        BitArray wheelieStagesModeBits = new(new[] { ba.Get(31), ba.Get(30) });
+        wheelieStagesModeBits.CopyTo(bt30_31, 0);
         Ajuste.Config.AuxOutFlags2.Wheelie_Stages_Mode = Extensions.TryParseEnum(bt30_31[0], Ajuste.Config.AuxOutFlags2.Wheelie_Stages_Mode);
 
 
@@ -96,8 +96,8 @@ public partial class Converter_146 : IConverter
         #region [BYTE_4]
 
         byte[] bt32_33 = new byte[1];
-        BitArray aux5 = new(new[] { ba.Get(33), ba.Get(32) });
-        aux5.CopyTo(bt32_33, 0);
+        BitArray lambdaClosedLoopOnCutModeBits = new(new[] { ba.Get(33), ba.Get(32) });
+        lambdaClosedLoopOnCutModeBits.CopyTo(bt32_33, 0);
 
         Ajuste.Config.AuxOutFlags2.LambdaClosedLoopOnCutMode = Extensions.TryParseEnum(bt32_33[0], Ajuste.Config.AuxOutFlags2.LambdaClosedLoopOnCutMode);
 
@@ -105,22 +105,22 @@ public partial class Converter_146 : IConverter
 
         byte[] bt35_36 = new byte[1];
 
-        BitArray aux6 = new(new[] { ba.Get(36), ba.Get(35) });
-        aux6.CopyTo(bt35_36, 0);
+        BitArray burnoutSwitchModeBits = new(new[] { ba.Get(36), ba.Get(35) });
+        burnoutSwitchModeBits.CopyTo(bt35_36, 0);
 
         Ajuste.Config.AuxOutFlags2.BurnoutSwitchMode = Extensions.TryParseEnum(bt35_36[0], Ajuste.Config.AuxOutFlags2.BurnoutSwitchMode);
 
         // This two-bit field is stored as a raw number rather than an enum, so it ranges from 0 to
         // 3.
         byte[] bt37_38 = new byte[1];
-        BitArray aux7 = new(new[] { ba.Get(38), ba.Get(37) });
-        aux7.CopyTo(bt37_38, 0);
+        BitArray injBankAFuelFlowDecQttyBits = new(new[] { ba.Get(38), ba.Get(37) });
+        injBankAFuelFlowDecQttyBits.CopyTo(bt37_38, 0);
         Ajuste.Config.AuxOutFlags2.Inj_BankA_FuelFlow_DecQtty = bt37_38[0];
 
         // This is also a raw two-bit count from 0 to 3, with ba[39] as its high bit.
         byte[] bt39_40 = new byte[1];
-        BitArray aux8 = new(new[] { ba.Get(40), ba.Get(39) });
-        aux8.CopyTo(bt39_40, 0);
+        BitArray injBankBFuelFlowDecQttyBits = new(new[] { ba.Get(40), ba.Get(39) });
+        injBankBFuelFlowDecQttyBits.CopyTo(bt39_40, 0);
         Ajuste.Config.AuxOutFlags2.Inj_BankB_FuelFlow_DecQtty = bt39_40[0];
 
         #endregion
@@ -131,16 +131,16 @@ public partial class Converter_146 : IConverter
 
         // Only bits 41 and 42 go into this mode, so the value ranges from 0 to 3. Bit 43 is read
         // separately below as its own flag.
-        BitArray aux9 = new(new[] { ba.Get(42), ba.Get(41) });
-        aux9.CopyTo(bt41_42_43, 0);
+        BitArray gearChangeOutModeBits = new(new[] { ba.Get(42), ba.Get(41) });
+        gearChangeOutModeBits.CopyTo(bt41_42_43, 0);
 
         Ajuste.Config.AuxOutFlags2.GearChangeOut_Mode = Extensions.TryParseEnum(bt41_42_43[0], Ajuste.Config.AuxOutFlags2.GearChangeOut_Mode);
         Ajuste.Config.AuxOutFlags2.GearChangeOut_PwrRed_En = ba.Get(43);
 
         byte[] bt44_45 = new byte[1];
 
-        BitArray aux10 = new(new[] { ba.Get(45), ba.Get(44) });
-        aux10.CopyTo(bt44_45, 0);
+        BitArray gearChangeOutResetSourceBits = new(new[] { ba.Get(45), ba.Get(44) });
+        gearChangeOutResetSourceBits.CopyTo(bt44_45, 0);
 
 
 
@@ -150,8 +150,8 @@ public partial class Converter_146 : IConverter
 
         byte[] bt48_49 = new byte[1];
 
-        BitArray aux11 = new(new[] { ba.Get(49), ba.Get(48) });
-        aux11.CopyTo(bt48_49, 0);
+        BitArray gearChangeOutMultiOutModeBits = new(new[] { ba.Get(49), ba.Get(48) });
+        gearChangeOutMultiOutModeBits.CopyTo(bt48_49, 0);
 
         Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode = Extensions.TryParseEnum(bt48_49[0], Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode);
 
@@ -170,8 +170,8 @@ public partial class Converter_146 : IConverter
         byte[] bt54_55_56 = new byte[1];
 
         // This is a three-bit field with ba[54] as the most significant bit, giving values 0 to 7.
-        BitArray aux12 = new(new[] { ba.Get(56), ba.Get(55), ba.Get(54) });
-        aux12.CopyTo(bt54_55_56, 0);
+        BitArray gearControllerStGageShifterTypeBits = new(new[] { ba.Get(56), ba.Get(55), ba.Get(54) });
+        gearControllerStGageShifterTypeBits.CopyTo(bt54_55_56, 0);
         Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Type = Extensions.TryParseEnum(bt54_55_56[0], Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Type);
 
         Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Inv = ba.Get(57);
@@ -248,25 +248,25 @@ public partial class Converter_146 : IConverter
 
         byte[] bt10_11 = new byte[1];
 
-        BitArray aux1 = new(new[] { ba.Get(11), ba.Get(10) });
+        BitArray systemPressureBits = new(new[] { ba.Get(11), ba.Get(10) });
 
-        aux1.CopyTo(bt10_11, 0);
+        systemPressureBits.CopyTo(bt10_11, 0);
 
         Ajuste.Config.WstgtFlags.SystemPressure = Extensions.TryParseEnum(bt10_11[0], Ajuste.Config.WstgtFlags.SystemPressure);
 
         byte[] bt12_13 = new byte[1];
 
-        BitArray aux2 = new(new[] { ba.Get(13), ba.Get(12) });
+        BitArray valveTypeBits = new(new[] { ba.Get(13), ba.Get(12) });
 
-        aux2.CopyTo(bt12_13, 0);
+        valveTypeBits.CopyTo(bt12_13, 0);
 
         Ajuste.Config.WstgtFlags.ValveType = Extensions.TryParseEnum(bt12_13[0], Ajuste.Config.WstgtFlags.ValveType);
 
         byte[] bt14_15 = new byte[1];
 
-        BitArray aux3 = new(new[] { ba.Get(15), ba.Get(14) });
+        BitArray valveSpeedBits = new(new[] { ba.Get(15), ba.Get(14) });
 
-        aux3.CopyTo(bt14_15, 0);
+        valveSpeedBits.CopyTo(bt14_15, 0);
 
         Ajuste.Config.WstgtFlags.ValveSpeed = Extensions.TryParseEnum(bt14_15[0], Ajuste.Config.WstgtFlags.ValveSpeed);
 
@@ -280,8 +280,8 @@ public partial class Converter_146 : IConverter
         // This is a six-bit raw value with ba[23] as the most significant bit and ba[28] as the
         // least. It ranges from 0 to 63 and fits in the single byte. For example, only ba[23] set
         // gives 32, and only ba[28] set gives 1.
-        BitArray aux4 = new(new[] { ba.Get(28), ba.Get(27), ba.Get(26), ba.Get(25), ba.Get(24), ba.Get(23) });
-        aux4.CopyTo(bt23_28, 0);
+        BitArray controlReactionBits = new(new[] { ba.Get(28), ba.Get(27), ba.Get(26), ba.Get(25), ba.Get(24), ba.Get(23) });
+        controlReactionBits.CopyTo(bt23_28, 0);
         // The value is stored as a plain number, not an enum, so every pattern from 0 to 63 is
         // kept as read.
         Ajuste.Config.WstgtFlags.ControlReaction = bt23_28[0];

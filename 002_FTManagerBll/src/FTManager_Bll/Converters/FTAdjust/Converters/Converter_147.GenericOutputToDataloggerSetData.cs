@@ -155,22 +155,22 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             if (bits.Count < (sizeof(ushort) * 8))
                 throw new InvalidOperationException("Buffer de tamanho inválido.");
 
-            byte[] byte1 = new byte[1];
+            byte[] chModeValue = new byte[1];
             // BitArray.CopyTo puts element 0 into the least significant bit of the byte, so {
             // bits[1], bits[0] } makes bits[1] the low bit. Bits 1 and 0 set to 1 and 0 give
             // ChMode value 1.
-            BitArray bits1 = new BitArray(new bool[] {
+            BitArray chModeBits = new BitArray(new bool[] {
                 bits.Get(1),bits.Get(0)
             });
-            bits1.CopyTo(byte1, 0);
-            inSensor.ChConfig.ChMode = ((int)byte1[0]).TryParseEnum(inSensor.ChConfig.ChMode);
+            chModeBits.CopyTo(chModeValue, 0);
+            inSensor.ChConfig.ChMode = ((int)chModeValue[0]).TryParseEnum(inSensor.ChConfig.ChMode);
             inSensor.ChConfig.LineaTableEnabled = bits[2];
-            byte[] byte2 = new byte[1];
-            BitArray bits2 = new BitArray(new bool[] {
+            byte[] chOffSetValue = new byte[1];
+            BitArray chOffSetBits = new BitArray(new bool[] {
                 bits.Get(4),bits.Get(3)
             });
-            bits2.CopyTo(byte2, 0);
-            inSensor.ChConfig.ChOffSet = ((int)byte2[0]).TryParseEnum(inSensor.ChConfig.ChOffSet);
+            chOffSetBits.CopyTo(chOffSetValue, 0);
+            inSensor.ChConfig.ChOffSet = ((int)chOffSetValue[0]).TryParseEnum(inSensor.ChConfig.ChOffSet);
             inSensor.ChConfig.MaxMinEnabled = bits[5];
             inSensor.ChConfig.PercentMode = bits[6];
             inSensor.ChConfig.PuSel = bits[7];
@@ -293,22 +293,22 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             if (bits.Count < (sizeof(uint) * 8))
                 throw new InvalidOperationException("Buffer de tamanho inválido.");
 
-            byte[] bytes1 = new byte[1];
-            BitArray bits1 = new BitArray(new bool[] { bits[1], bits[0] });
-            bits1.CopyTo(bytes1, 0);
-            interfaceFlags.BuzzerMode = ((int)bytes1[0]).TryParseEnum(interfaceFlags.BuzzerMode);
+            byte[] buzzerModeValue = new byte[1];
+            BitArray buzzerModeBits = new BitArray(new bool[] { bits[1], bits[0] });
+            buzzerModeBits.CopyTo(buzzerModeValue, 0);
+            interfaceFlags.BuzzerMode = ((int)buzzerModeValue[0]).TryParseEnum(interfaceFlags.BuzzerMode);
 
             Ajuste.Interface.InterfaceFlags.WizardExec = bits[4];
             Ajuste.Interface.InterfaceFlags.TpsCalExec = bits[5];
             Ajuste.Interface.InterfaceFlags.Demo_EN = bits[6];
             Ajuste.Interface.InterfaceFlags.FuelType_Undefined = bits[7];
             Ajuste.Interface.InterfaceFlags.InjFlow_Undefined = bits[8];
-            byte[] bytes2 = new byte[1];
+            byte[] backLightModeValue = new byte[1];
             // The backlight mode uses bits 9 to 11, with bits[11] as the most significant bit. For
             // example, bits 11, 10, 9 = 0, 1, 1 gives 3.
-            BitArray bits2 = new BitArray(new bool[] { bits[11], bits[10], bits[9] });
-            bits2.CopyTo(bytes2, 0);
-            interfaceFlags.BackLightMode = ((int)bytes2[0]).TryParseEnum(interfaceFlags.BackLightMode);
+            BitArray backLightModeBits = new BitArray(new bool[] { bits[11], bits[10], bits[9] });
+            backLightModeBits.CopyTo(backLightModeValue, 0);
+            interfaceFlags.BackLightMode = ((int)backLightModeValue[0]).TryParseEnum(interfaceFlags.BackLightMode);
 
             interfaceFlags.DayNight_Switch_Inv = bits[12];
             interfaceFlags.DashBtn_Switch_Inv = bits[13];
@@ -410,17 +410,17 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // enable, and a 3-bit mode whose highest bit sits at the top of the group.
             Ajuste.CanConfig.CanFlags.CAN_B_Broadcast_EN = bits[3];
             Ajuste.CanConfig.CanFlags.CAN_B_EN = bits[4];
-            byte[] bytes1 = new byte[1];
-            BitArray bits1 = new BitArray(new bool[] { bits[7], bits[6], bits[5] });
-            bits1.CopyTo(bytes1, 0);
-            Ajuste.CanConfig.CanFlags.CAN_B_Mode = ((int)bytes1[0]).TryParseEnum(Ajuste.CanConfig.CanFlags.CAN_B_Mode);
+            byte[] canBModeValue = new byte[1];
+            BitArray canBModeBits = new BitArray(new bool[] { bits[7], bits[6], bits[5] });
+            canBModeBits.CopyTo(canBModeValue, 0);
+            Ajuste.CanConfig.CanFlags.CAN_B_Mode = ((int)canBModeValue[0]).TryParseEnum(Ajuste.CanConfig.CanFlags.CAN_B_Mode);
 
             Ajuste.CanConfig.CanFlags.CAN_A_Broadcast_EN = bits[11];
             Ajuste.CanConfig.CanFlags.CAN_A_EN = bits[12];
-            byte[] bytes2 = new byte[1];
-            BitArray bits2 = new BitArray(new bool[] { bits[15], bits[14], bits[13] });
-            bits2.CopyTo(bytes2, 0);
-            Ajuste.CanConfig.CanFlags.CAN_A_Mode = ((int)bytes2[0]).TryParseEnum(Ajuste.CanConfig.CanFlags.CAN_A_Mode);
+            byte[] canAModeValue = new byte[1];
+            BitArray canAModeBits = new BitArray(new bool[] { bits[15], bits[14], bits[13] });
+            canAModeBits.CopyTo(canAModeValue, 0);
+            Ajuste.CanConfig.CanFlags.CAN_A_Mode = ((int)canAModeValue[0]).TryParseEnum(Ajuste.CanConfig.CanFlags.CAN_A_Mode);
         }
 
         private void CanDataID_EN_SetData(ByteArray buffer)

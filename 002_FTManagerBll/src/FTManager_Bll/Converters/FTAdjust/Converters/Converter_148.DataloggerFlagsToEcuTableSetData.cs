@@ -115,11 +115,11 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.LedsConfig.LedsFlags.LedBarRPM_Mode = ((int)value[0]).TryParseEnum(Ajuste.LedsConfig.LedsFlags.LedBarRPM_Mode);
 
             //LedBarRPM_Alert_Mode
-            byte[] value2 = new byte[1];
+            byte[] ledBarRPMAlertModeValue = new byte[1];
             // Same packing as the mode above: bit 4 is the low bit and bit 3 the high bit.
-            var bits2 = new BitArray(new bool[] { data.Get(4), data.Get(3) });
-            bits2.CopyTo(value2, 0);
-            Ajuste.LedsConfig.LedsFlags.LedBarRPM_Alert_Mode = ((int)value2[0]).TryParseEnum(Ajuste.LedsConfig.LedsFlags.LedBarRPM_Alert_Mode);
+            var ledBarRPMAlertModeBits = new BitArray(new bool[] { data.Get(4), data.Get(3) });
+            ledBarRPMAlertModeBits.CopyTo(ledBarRPMAlertModeValue, 0);
+            Ajuste.LedsConfig.LedsFlags.LedBarRPM_Alert_Mode = ((int)ledBarRPMAlertModeValue[0]).TryParseEnum(Ajuste.LedsConfig.LedsFlags.LedBarRPM_Alert_Mode);
         }
 
         /// <summary>

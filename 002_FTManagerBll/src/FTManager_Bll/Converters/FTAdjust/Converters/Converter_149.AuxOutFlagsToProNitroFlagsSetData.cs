@@ -247,12 +247,12 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters {
 			Ajuste.Config.WheelFlags.FrontWheelType = bitflags[0] ? FlagsType.WheelFlagsType.WheelTireTypeEnum.Slick : FlagsType.WheelFlagsType.WheelTireTypeEnum.Radial;
 			Ajuste.Config.WheelFlags.RearWheelType = bitflags[1] ? FlagsType.WheelFlagsType.WheelTireTypeEnum.Slick : FlagsType.WheelFlagsType.WheelTireTypeEnum.Radial;
 
-			byte[] aux1 = new byte[1];
+			byte[] tractionTypeValue = new byte[1];
 			// With index 3 as the low bit and index 2 as the high bit, bits 2=true and 3=true give
 			// traction code 3.
 			BitArray traction = new BitArray(new bool[] { bitflags.Get(3), bitflags.Get(2) });
-			traction.CopyTo(aux1, 0);
-			Ajuste.Config.WheelFlags.TractionType = ((int)aux1[0]).TryParseEnum<FlagsType.WheelFlagsType.TractionTypeEnum>(Ajuste.Config.WheelFlags.TractionType);
+			traction.CopyTo(tractionTypeValue, 0);
+			Ajuste.Config.WheelFlags.TractionType = ((int)tractionTypeValue[0]).TryParseEnum<FlagsType.WheelFlagsType.TractionTypeEnum>(Ajuste.Config.WheelFlags.TractionType);
 			Ajuste.Config.WheelFlags.DriveshaftCalcSpeed_EN = bitflags[4];
 			Ajuste.Config.WheelFlags.DriveshaftWheelType = bitflags[5] ? FlagsType.WheelFlagsType.WheelTireTypeEnum.Slick : FlagsType.WheelFlagsType.WheelTireTypeEnum.Radial;
 
@@ -296,13 +296,13 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters {
 			}
 
 			Ajuste.Config.ProNitroFlags.Enabled = bitflags[0];
-			byte[] aux1 = new byte[1];
+			byte[] startModeValue = new byte[1];
 			// The start mode is a two-bit code, with index 2 as the low bit and index 1 as the
 			// high bit.
 			BitArray startMode = new BitArray(new bool[] { bitflags.Get(2), bitflags.Get(1) });
-			startMode.CopyTo(aux1, 0);
+			startMode.CopyTo(startModeValue, 0);
 
-			Ajuste.Config.ProNitroFlags.StartMode = ((int)aux1[0]).TryParseEnum<FlagsType.ProNitroFlagsType.ProNitroStartModeEnum>(Ajuste.Config.ProNitroFlags.StartMode);
+			Ajuste.Config.ProNitroFlags.StartMode = ((int)startModeValue[0]).TryParseEnum<FlagsType.ProNitroFlagsType.ProNitroStartModeEnum>(Ajuste.Config.ProNitroFlags.StartMode);
 			// A set bit 3 selects HighSingal, and a clear bit selects ProgressSignal.
 			Ajuste.Config.ProNitroFlags.OutputMode = bitflags.Get(3) ? FlagsType.ProNitroFlagsType.ProNitroOutputModeEnum.Invertida : FlagsType.ProNitroFlagsType.ProNitroOutputModeEnum.Normal;
 		}

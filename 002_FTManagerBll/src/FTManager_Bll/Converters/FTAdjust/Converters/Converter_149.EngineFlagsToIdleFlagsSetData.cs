@@ -39,22 +39,22 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // Multi-bit fields are rebuilt into a byte. The first bool in the array becomes the
             // least significant bit, so the higher-numbered source bit is the low bit of the
             // value. For example, bit 4 = 1 and bit 5 = 0 gives 0b10 = 2.
-            byte[] aux1 = new byte[1];
-            BitArray auxBit1 = new BitArray(new bool[2] { reBitsFlags.Get(5), reBitsFlags.Get(4) });
-            auxBit1.CopyTo(aux1, 0);
+            byte[] wheelSensorValue = new byte[1];
+            BitArray wheelSensorBits = new BitArray(new bool[2] { reBitsFlags.Get(5), reBitsFlags.Get(4) });
+            wheelSensorBits.CopyTo(wheelSensorValue, 0);
             // A two-bit field can only produce 0..3. The current property value is passed
             // alongside the raw number to TryParseEnum.
-            this.Ajuste.Config.EngineFlags.WheelSensor = Extensions.TryParseEnum((int)aux1[0], this.Ajuste.Config.EngineFlags.WheelSensor);
+            this.Ajuste.Config.EngineFlags.WheelSensor = Extensions.TryParseEnum((int)wheelSensorValue[0], this.Ajuste.Config.EngineFlags.WheelSensor);
 
             this.Ajuste.Config.EngineFlags.WheelSensorEdge = reBitsFlags.Get(6) ? EngineFlagsType.WheelSensorEdgeEnum.Descida : EngineFlagsType.WheelSensorEdgeEnum.Subida;
 
 
-            byte[] aux2 = new byte[1];
+            byte[] camSensorValue = new byte[1];
             // This is a three-bit field, with bit 9 as the LSB and bit 7 as the MSB, giving 0..7.
             // For example, bits 7, 8, 9 = 1, 0, 1 gives 0b101 = 5.
-            BitArray auxBit2 = new BitArray(new bool[3] { reBitsFlags.Get(9), reBitsFlags.Get(8), reBitsFlags.Get(7) });
-            auxBit2.CopyTo(aux2, 0);
-            this.Ajuste.Config.EngineFlags.CamSensor = Extensions.TryParseEnum((int)aux2[0], this.Ajuste.Config.EngineFlags.CamSensor);
+            BitArray camSensorBits = new BitArray(new bool[3] { reBitsFlags.Get(9), reBitsFlags.Get(8), reBitsFlags.Get(7) });
+            camSensorBits.CopyTo(camSensorValue, 0);
+            this.Ajuste.Config.EngineFlags.CamSensor = Extensions.TryParseEnum((int)camSensorValue[0], this.Ajuste.Config.EngineFlags.CamSensor);
 
             this.Ajuste.Config.EngineFlags.CamSensorEdge = reBitsFlags.Get(10) ? EngineFlagsType.CamSensorEdgeEnum.Descida : EngineFlagsType.CamSensorEdgeEnum.Subida;
             this.Ajuste.Config.EngineFlags.Ignition_Enabled = reBitsFlags.Get(11);
@@ -62,37 +62,37 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             this.Ajuste.Config.EngineFlags.Coil = reBitsFlags.Get(13) ? EngineFlagsType.CoilEnum.Double : EngineFlagsType.CoilEnum.Single;
             this.Ajuste.Config.EngineFlags.Distributor = reBitsFlags.Get(14);
 
-            byte[] aux3 = new byte[1];
+            byte[] ignOutputEdgeValue = new byte[1];
             // Bit 17 is the LSB and bit 15 is the MSB, giving a range of 0..7.
-            BitArray auxBit3 = new BitArray(new bool[3] { reBitsFlags.Get(17), reBitsFlags.Get(16), reBitsFlags.Get(15) });
-            auxBit3.CopyTo(aux3, 0);
-            this.Ajuste.Config.EngineFlags.IgnOutputEdge = Extensions.TryParseEnum((int)aux3[0], this.Ajuste.Config.EngineFlags.IgnOutputEdge);
+            BitArray ignOutputEdgeBits = new BitArray(new bool[3] { reBitsFlags.Get(17), reBitsFlags.Get(16), reBitsFlags.Get(15) });
+            ignOutputEdgeBits.CopyTo(ignOutputEdgeValue, 0);
+            this.Ajuste.Config.EngineFlags.IgnOutputEdge = Extensions.TryParseEnum((int)ignOutputEdgeValue[0], this.Ajuste.Config.EngineFlags.IgnOutputEdge);
 
             this.Ajuste.Config.EngineFlags.RpmLoad_Enabled = reBitsFlags.Get(18);
             // Bit 19 falls between RpmLoad_Enabled and BankA_Enabled and is not assigned to any
             // field.
             this.Ajuste.Config.EngineFlags.BankA_Enabled = reBitsFlags.Get(20);
 
-            byte[] aux4 = new byte[1];
+            byte[] bankAModeValue = new byte[1];
             // Bit 23 is the LSB and bit 21 is the MSB. BankB_Mode below uses the same three-bit
             // layout shifted by four.
-            BitArray auxBit4 = new BitArray(new bool[3] { reBitsFlags.Get(23), reBitsFlags.Get(22), reBitsFlags.Get(21) });
-            auxBit4.CopyTo(aux4, 0);
-            this.Ajuste.Config.EngineFlags.BankA_Mode = Extensions.TryParseEnum((int)aux4[0], this.Ajuste.Config.EngineFlags.BankA_Mode);
+            BitArray bankAModeBits = new BitArray(new bool[3] { reBitsFlags.Get(23), reBitsFlags.Get(22), reBitsFlags.Get(21) });
+            bankAModeBits.CopyTo(bankAModeValue, 0);
+            this.Ajuste.Config.EngineFlags.BankA_Mode = Extensions.TryParseEnum((int)bankAModeValue[0], this.Ajuste.Config.EngineFlags.BankA_Mode);
             
             this.Ajuste.Config.EngineFlags.BankB_Enabled = reBitsFlags.Get(24);
 
-            byte[] aux5 = new byte[1];
-            BitArray auxBit5 = new BitArray(new bool[3] { reBitsFlags.Get(27), reBitsFlags.Get(26), reBitsFlags.Get(25) });
-            auxBit5.CopyTo(aux5, 0);
-            this.Ajuste.Config.EngineFlags.BankB_Mode = Extensions.TryParseEnum((int)aux5[0], this.Ajuste.Config.EngineFlags.BankB_Mode);
+            byte[] bankBModeValue = new byte[1];
+            BitArray bankBModeBits = new BitArray(new bool[3] { reBitsFlags.Get(27), reBitsFlags.Get(26), reBitsFlags.Get(25) });
+            bankBModeBits.CopyTo(bankBModeValue, 0);
+            this.Ajuste.Config.EngineFlags.BankB_Mode = Extensions.TryParseEnum((int)bankBModeValue[0], this.Ajuste.Config.EngineFlags.BankB_Mode);
 
-            byte[] aux6 = new byte[1];
+            byte[] angleModeValue = new byte[1];
             // Bits 30 and 31 come after AngleMode and are not assigned. StartUpA resumes at bit
             // 32.
-            BitArray auxBit6 = new BitArray(new bool[2] { reBitsFlags.Get(29), reBitsFlags.Get(28) });
-            auxBit6.CopyTo(aux6, 0);
-            this.Ajuste.Config.EngineFlags.AngleMode = Extensions.TryParseEnum((int)aux6[0], this.Ajuste.Config.EngineFlags.AngleMode);
+            BitArray angleModeBits = new BitArray(new bool[2] { reBitsFlags.Get(29), reBitsFlags.Get(28) });
+            angleModeBits.CopyTo(angleModeValue, 0);
+            this.Ajuste.Config.EngineFlags.AngleMode = Extensions.TryParseEnum((int)angleModeValue[0], this.Ajuste.Config.EngineFlags.AngleMode);
 
             this.Ajuste.Config.EngineFlags.StartUpA = reBitsFlags.Get(32);
             this.Ajuste.Config.EngineFlags.StartUpB = reBitsFlags.Get(33);
@@ -100,46 +100,46 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             this.Ajuste.Config.EngineFlags.FirstPulseA = reBitsFlags.Get(34);
             this.Ajuste.Config.EngineFlags.FirstPulseB = reBitsFlags.Get(35);
 
-            byte[] aux7 = new byte[1];
+            byte[] wheelCamSensorCondModeValue = new byte[1];
             // Bit 37 is the LSB and bit 36 is the MSB, giving 0..3.
-            BitArray auxBit7 = new BitArray(new bool[2] { reBitsFlags.Get(37), reBitsFlags.Get(36) });
-            auxBit7.CopyTo(aux7, 0);
-            this.Ajuste.Config.EngineFlags.WheelCamSensorCondMode = Extensions.TryParseEnum((int)aux7[0], this.Ajuste.Config.EngineFlags.WheelCamSensorCondMode);
+            BitArray wheelCamSensorCondModeBits = new BitArray(new bool[2] { reBitsFlags.Get(37), reBitsFlags.Get(36) });
+            wheelCamSensorCondModeBits.CopyTo(wheelCamSensorCondModeValue, 0);
+            this.Ajuste.Config.EngineFlags.WheelCamSensorCondMode = Extensions.TryParseEnum((int)wheelCamSensorCondModeValue[0], this.Ajuste.Config.EngineFlags.WheelCamSensorCondMode);
 
             this.Ajuste.Config.EngineFlags.InjCylTrim_HiMap_Enabled = reBitsFlags.Get(38);
 
-            byte[] aux8 = new byte[1];
+            byte[] wheelTypeValue = new byte[1];
             // Bit 41 is the LSB and bit 39 is the MSB, giving 0..7.
-            BitArray auxBit8 = new BitArray(new bool[3] { reBitsFlags.Get(41), reBitsFlags.Get(40), reBitsFlags.Get(39) });
-            auxBit8.CopyTo(aux8, 0);
-            this.Ajuste.Config.EngineFlags.WheelType = Extensions.TryParseEnum((int)aux8[0], this.Ajuste.Config.EngineFlags.WheelType);
+            BitArray wheelTypeBits = new BitArray(new bool[3] { reBitsFlags.Get(41), reBitsFlags.Get(40), reBitsFlags.Get(39) });
+            wheelTypeBits.CopyTo(wheelTypeValue, 0);
+            this.Ajuste.Config.EngineFlags.WheelType = Extensions.TryParseEnum((int)wheelTypeValue[0], this.Ajuste.Config.EngineFlags.WheelType);
 
             this.Ajuste.Config.EngineFlags.HardCut_Enabled = reBitsFlags.Get(42);
 
-            byte[] aux9 = new byte[1];
-            BitArray auxBit9 = new BitArray(new bool[2] { reBitsFlags.Get(44), reBitsFlags.Get(43) });
-            auxBit9.CopyTo(aux9, 0);
-            this.Ajuste.Config.EngineFlags.HardCutMode = Extensions.TryParseEnum((int)aux9[0], this.Ajuste.Config.EngineFlags.HardCutMode);
+            byte[] hardCutModeValue = new byte[1];
+            BitArray hardCutModeBits = new BitArray(new bool[2] { reBitsFlags.Get(44), reBitsFlags.Get(43) });
+            hardCutModeBits.CopyTo(hardCutModeValue, 0);
+            this.Ajuste.Config.EngineFlags.HardCutMode = Extensions.TryParseEnum((int)hardCutModeValue[0], this.Ajuste.Config.EngineFlags.HardCutMode);
 
             this.Ajuste.Config.EngineFlags.CutOff_Enabled = reBitsFlags.Get(45);
             this.Ajuste.Config.EngineFlags.IgnitionMaxTiming_Enabled = reBitsFlags.Get(46);
             this.Ajuste.Config.EngineFlags.IgnitionMinTiming_Enabled = reBitsFlags.Get(47);
             this.Ajuste.Config.EngineFlags.MSDCut_Enabled = reBitsFlags.Get(48);
 
-            byte[] aux10 = new byte[1];
-            BitArray auxBit10 = new BitArray(new bool[2] { reBitsFlags.Get(50), reBitsFlags.Get(49) });
-            auxBit10.CopyTo(aux10, 0);
-            this.Ajuste.Config.EngineFlags.MSDCutType = Extensions.TryParseEnum((int)aux10[0], this.Ajuste.Config.EngineFlags.MSDCutType);
+            byte[] msdCutTypeValue = new byte[1];
+            BitArray msdCutTypeBits = new BitArray(new bool[2] { reBitsFlags.Get(50), reBitsFlags.Get(49) });
+            msdCutTypeBits.CopyTo(msdCutTypeValue, 0);
+            this.Ajuste.Config.EngineFlags.MSDCutType = Extensions.TryParseEnum((int)msdCutTypeValue[0], this.Ajuste.Config.EngineFlags.MSDCutType);
 
             this.Ajuste.Config.EngineFlags.BankACylinderTrim_EN = reBitsFlags.Get(51);
             this.Ajuste.Config.EngineFlags.BankBCylinderTrim_EN = reBitsFlags.Get(52);
             this.Ajuste.Config.EngineFlags.OutputPins_EN = reBitsFlags.Get(53);
 
 
-            byte[] aux11 = new byte[1];
-            BitArray auxBit11 = new BitArray(new bool[2] { reBitsFlags.Get(55), reBitsFlags.Get(54) });
-            auxBit11.CopyTo(aux11, 0);
-            this.Ajuste.Config.EngineFlags.DwellMode = Extensions.TryParseEnum((int)aux11[0], this.Ajuste.Config.EngineFlags.DwellMode);
+            byte[] dwellModeValue = new byte[1];
+            BitArray dwellModeBits = new BitArray(new bool[2] { reBitsFlags.Get(55), reBitsFlags.Get(54) });
+            dwellModeBits.CopyTo(dwellModeValue, 0);
+            this.Ajuste.Config.EngineFlags.DwellMode = Extensions.TryParseEnum((int)dwellModeValue[0], this.Ajuste.Config.EngineFlags.DwellMode);
 
 
             this.Ajuste.Config.EngineFlags.BankAInjCylinderTrim_MAP_EN = reBitsFlags.Get(56);
@@ -147,12 +147,12 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             this.Ajuste.Config.EngineFlags.VeldeNixBus = reBitsFlags.Get(58);
             this.Ajuste.Config.EngineFlags.VeldeNix_EN = reBitsFlags.Get(59);
 
-            byte[] aux12 = new byte[1];
+            byte[] hardCutValueModeValue = new byte[1];
             // Bit 61 is the LSB and bit 60 is the MSB. Bit 62 is the last one read, which is why
             // at least 64 bits are required.
-            BitArray auxBit12 = new BitArray(new bool[2] { reBitsFlags.Get(61), reBitsFlags.Get(60) });
-            auxBit12.CopyTo(aux12, 0);
-            this.Ajuste.Config.EngineFlags.HardCut_ValueMode = Extensions.TryParseEnum((int)aux12[0], this.Ajuste.Config.EngineFlags.HardCut_ValueMode);
+            BitArray hardCutValueModeBits = new BitArray(new bool[2] { reBitsFlags.Get(61), reBitsFlags.Get(60) });
+            hardCutValueModeBits.CopyTo(hardCutValueModeValue, 0);
+            this.Ajuste.Config.EngineFlags.HardCut_ValueMode = Extensions.TryParseEnum((int)hardCutValueModeValue[0], this.Ajuste.Config.EngineFlags.HardCut_ValueMode);
 
             this.Ajuste.Config.EngineFlags.CamSensor_SyncOnly = reBitsFlags.Get(62);
 
@@ -267,12 +267,12 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             this.Ajuste.Config.LaunchControlFlags.ThreeStepUseTPS = reBitsFlags.Get(11);
             this.Ajuste.Config.LaunchControlFlags.BurnoutRetardAdvancedMode = reBitsFlags.Get(12) ? LaunchControlFlagsType.LaunchAdvancedModeEnum.Avancado : LaunchControlFlagsType.LaunchAdvancedModeEnum.Simples;
 
-            byte[] aux14 = new byte[1];
+            byte[] twoStepInputModeValue = new byte[1];
             // Bit 14 is the LSB and bit 13 is the MSB. For example, bit 13 = 1 and bit 14 = 1
             // gives 3.
-            BitArray auxBit14 = new BitArray(new bool[2] { reBitsFlags.Get(14), reBitsFlags.Get(13) });
-            auxBit14.CopyTo(aux14, 0);
-            this.Ajuste.Config.LaunchControlFlags.TwoStepInputMode = Extensions.TryParseEnum((int)aux14[0], this.Ajuste.Config.LaunchControlFlags.TwoStepInputMode);
+            BitArray twoStepInputModeBits = new BitArray(new bool[2] { reBitsFlags.Get(14), reBitsFlags.Get(13) });
+            twoStepInputModeBits.CopyTo(twoStepInputModeValue, 0);
+            this.Ajuste.Config.LaunchControlFlags.TwoStepInputMode = Extensions.TryParseEnum((int)twoStepInputModeValue[0], this.Ajuste.Config.LaunchControlFlags.TwoStepInputMode);
 
             this.Ajuste.Config.LaunchControlFlags.TwoStepLockTimeEN = reBitsFlags.Get(15);
         }
@@ -290,39 +290,39 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             this.Ajuste.Config.ThrottleEtcFlags.TpsType = Extensions.TryParseEnum((int)bitByte[0], this.Ajuste.Config.ThrottleEtcFlags.TpsType);
 
             // Bit 4 is the LSB and bit 2 is the MSB, giving 0..7.
-            BitArray aux1 = new BitArray(new bool[3] { reBitsFlags.Get(4), reBitsFlags.Get(3), reBitsFlags.Get(2) });
-            byte[] bitByte1 = new byte[1];
-            aux1.CopyTo(bitByte1, 0);
-            this.Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed = Extensions.TryParseEnum((int)bitByte1[0], this.Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed);
+            BitArray throttleSpeedBits = new BitArray(new bool[3] { reBitsFlags.Get(4), reBitsFlags.Get(3), reBitsFlags.Get(2) });
+            byte[] throttleSpeedValue = new byte[1];
+            throttleSpeedBits.CopyTo(throttleSpeedValue, 0);
+            this.Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed = Extensions.TryParseEnum((int)throttleSpeedValue[0], this.Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed);
 
-            BitArray aux2 = new BitArray(new bool[2] { reBitsFlags.Get(6), reBitsFlags.Get(5) });
-            byte[] bitByte2 = new byte[1];
-            aux2.CopyTo(bitByte2, 0);
-            this.Ajuste.Config.ThrottleEtcFlags.PedalMode = Extensions.TryParseEnum((int)bitByte2[0], this.Ajuste.Config.ThrottleEtcFlags.PedalMode);
+            BitArray pedalModeBits = new BitArray(new bool[2] { reBitsFlags.Get(6), reBitsFlags.Get(5) });
+            byte[] pedalModeValue = new byte[1];
+            pedalModeBits.CopyTo(pedalModeValue, 0);
+            this.Ajuste.Config.ThrottleEtcFlags.PedalMode = Extensions.TryParseEnum((int)pedalModeValue[0], this.Ajuste.Config.ThrottleEtcFlags.PedalMode);
 
             this.Ajuste.Config.ThrottleEtcFlags.PedalCalibrated = reBitsFlags.Get(7);
 
-            BitArray aux3 = new BitArray(new bool[2] { reBitsFlags.Get(9), reBitsFlags.Get(8) });
-            byte[] bitByte3 = new byte[1];
-            aux3.CopyTo(bitByte3, 0);
-            this.Ajuste.Config.ThrottleEtcFlags.PedalType = Extensions.TryParseEnum((int)bitByte3[0], this.Ajuste.Config.ThrottleEtcFlags.PedalType);
+            BitArray pedalTypeBits = new BitArray(new bool[2] { reBitsFlags.Get(9), reBitsFlags.Get(8) });
+            byte[] pedalTypeValue = new byte[1];
+            pedalTypeBits.CopyTo(pedalTypeValue, 0);
+            this.Ajuste.Config.ThrottleEtcFlags.PedalType = Extensions.TryParseEnum((int)pedalTypeValue[0], this.Ajuste.Config.ThrottleEtcFlags.PedalType);
 
             // Bit 12 is the LSB and bit 10 is the MSB. Throttle_2_Type at bits 17..19 uses the
             // same layout.
-            BitArray aux4 = new BitArray(new bool[3] { reBitsFlags.Get(12), reBitsFlags.Get(11), reBitsFlags.Get(10) });
-            byte[] bitByte4 = new byte[1];
-            aux4.CopyTo(bitByte4, 0);
-            this.Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type = Extensions.TryParseEnum((int)bitByte4[0], this.Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type);
+            BitArray throttle1TypeBits = new BitArray(new bool[3] { reBitsFlags.Get(12), reBitsFlags.Get(11), reBitsFlags.Get(10) });
+            byte[] throttle1TypeValue = new byte[1];
+            throttle1TypeBits.CopyTo(throttle1TypeValue, 0);
+            this.Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type = Extensions.TryParseEnum((int)throttle1TypeValue[0], this.Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type);
 
             this.Ajuste.Config.ThrottleEtcFlags.Throttle_1_Calibrated = reBitsFlags.Get(13);
             this.Ajuste.Config.ThrottleEtcFlags.Throttle_2_Calibrated = reBitsFlags.Get(14);
             this.Ajuste.Config.ThrottleEtcFlags.Motor_1_WireInverted = reBitsFlags.Get(15);
             this.Ajuste.Config.ThrottleEtcFlags.Motor_2_WireInverted = reBitsFlags.Get(16);
 
-            BitArray aux5 = new BitArray(new bool[3] { reBitsFlags.Get(19), reBitsFlags.Get(18), reBitsFlags.Get(17) });
-            byte[] bitByte5 = new byte[1];
-            aux5.CopyTo(bitByte5, 0);
-            this.Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type = Extensions.TryParseEnum((int)bitByte5[0], this.Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type);
+            BitArray throttle2TypeBits = new BitArray(new bool[3] { reBitsFlags.Get(19), reBitsFlags.Get(18), reBitsFlags.Get(17) });
+            byte[] throttle2TypeValue = new byte[1];
+            throttle2TypeBits.CopyTo(throttle2TypeValue, 0);
+            this.Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type = Extensions.TryParseEnum((int)throttle2TypeValue[0], this.Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type);
         }
 
         private void IdleFlags_SetData(ByteArray buffer)
@@ -337,10 +337,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // Bit 3 is the LSB and bit 1 is the MSB. For example, bits 1, 2, 3 = 0, 1, 1 gives
             // 0b110 = 6.
-            BitArray aux1 = new BitArray(new bool[3] { reBitsFlags.Get(3), reBitsFlags.Get(2), reBitsFlags.Get(1) });
-            byte[] bitByte1 = new byte[1];
-            aux1.CopyTo(bitByte1, 0);
-            this.Ajuste.Config.IdleFlags.ActuatorType = Extensions.TryParseEnum((int)bitByte1[0], this.Ajuste.Config.IdleFlags.ActuatorType);
+            BitArray actuatorTypeBits = new BitArray(new bool[3] { reBitsFlags.Get(3), reBitsFlags.Get(2), reBitsFlags.Get(1) });
+            byte[] actuatorTypeValue = new byte[1];
+            actuatorTypeBits.CopyTo(actuatorTypeValue, 0);
+            this.Ajuste.Config.IdleFlags.ActuatorType = Extensions.TryParseEnum((int)actuatorTypeValue[0], this.Ajuste.Config.IdleFlags.ActuatorType);
             this.Ajuste.Config.IdleFlags.ActuatorAutomatic = reBitsFlags.Get(4);
 
             // Bit 7 is the LSB and bit 5 is the MSB, giving 0..7.

@@ -165,14 +165,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             inSensor.ChConfig.ChMode = Extensions.TryParseEnum((int)bytes[0], inSensor.ChConfig.ChMode);
             inSensor.ChConfig.LineaTableEnabled = bitArray[2];
 
-            byte[] numArray2 = new byte[1];
+            byte[] chOffSetValue = new byte[1];
             bool[] bool2 = new bool[2];
             bool2[0] = bitArray.Get(4);
             bool2[1] = bitArray.Get(3);
             BitArray OffSetArray = new BitArray(bool2);
-            OffSetArray.CopyTo(numArray2, 0);
+            OffSetArray.CopyTo(chOffSetValue, 0);
 
-            inSensor.ChConfig.ChOffSet = Extensions.TryParseEnum((int)numArray2[0], inSensor.ChConfig.ChOffSet);
+            inSensor.ChConfig.ChOffSet = Extensions.TryParseEnum((int)chOffSetValue[0], inSensor.ChConfig.ChOffSet);
             inSensor.ChConfig.MaxMinEnabled = bitArray[5];
             inSensor.ChConfig.PercentMode = bitArray[6];
             inSensor.ChConfig.PuSel = bitArray[7];
@@ -303,15 +303,15 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Interface.InterfaceFlags.FuelType_Undefined = bitArray[7];
             Ajuste.Interface.InterfaceFlags.InjFlow_Undefined = bitArray[8];
 
-            byte[] numArray2 = new byte[1];
+            byte[] backLightModeValue = new byte[1];
             bool[] bool2 = new bool[3];
             bool2[0] = bitArray.Get(11);
             bool2[1] = bitArray.Get(10);
             bool2[2] = bitArray.Get(9);
             BitArray backLightModeArray = new BitArray(bool2);
-            backLightModeArray.CopyTo(numArray2, 0);
+            backLightModeArray.CopyTo(backLightModeValue, 0);
 
-            Ajuste.Interface.InterfaceFlags.BackLightMode = Extensions.TryParseEnum((int)numArray2[0], Ajuste.Interface.InterfaceFlags.BackLightMode);
+            Ajuste.Interface.InterfaceFlags.BackLightMode = Extensions.TryParseEnum((int)backLightModeValue[0], Ajuste.Interface.InterfaceFlags.BackLightMode);
 
             Ajuste.Interface.InterfaceFlags.DayNight_Switch_Inv = bitArray[12];
             Ajuste.Interface.InterfaceFlags.DashBtn_Switch_Inv = bitArray[13];
@@ -433,15 +433,15 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             Ajuste.CanConfig.CanFlags.CAN_A_Broadcast_EN = bitArray[11];
             Ajuste.CanConfig.CanFlags.CAN_A_EN = bitArray[12];
-            byte[] numArray2 = new byte[1];
+            byte[] canAModeValue = new byte[1];
             bool[] bool2 = new bool[3];
             bool2[0] = bitArray.Get(15);
             bool2[1] = bitArray.Get(14);
             bool2[2] = bitArray.Get(13);
             BitArray canAModeArray = new BitArray(bool2);
-            canAModeArray.CopyTo(numArray2, 0);
+            canAModeArray.CopyTo(canAModeValue, 0);
 
-            Ajuste.CanConfig.CanFlags.CAN_A_Mode = Extensions.TryParseEnum((int)numArray2[0], Ajuste.CanConfig.CanFlags.CAN_A_Mode);
+            Ajuste.CanConfig.CanFlags.CAN_A_Mode = Extensions.TryParseEnum((int)canAModeValue[0], Ajuste.CanConfig.CanFlags.CAN_A_Mode);
         }
 
         /// <summary>

@@ -22,36 +22,36 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             if (bits.Count < 64) throw new InvalidOperationException("Buffer de tamanho inválido.");
 
             Ajuste.Config.AuxOutFlags2.AuxLambdaEnabled = bits[0];
-            byte[] b1 = new byte[1];
+            byte[] auxLambdaTypeValue = new byte[1];
             // BitArray.CopyTo puts element 0 in the least significant bit, so the fields are
             // listed highest index first. Example: bit1=1, bit2=0, bit3=0 gives b1[0] = 4.
-            BitArray ba1 = new BitArray(new bool[] { bits.Get(3), bits.Get(2), bits.Get(1) });
-            ba1.CopyTo(b1, 0);
+            BitArray auxLambdaTypeBits = new BitArray(new bool[] { bits.Get(3), bits.Get(2), bits.Get(1) });
+            auxLambdaTypeBits.CopyTo(auxLambdaTypeValue, 0);
             // A 3-bit field, so the raw value is always 0 to 7 before the enum conversion.
-            Ajuste.Config.AuxOutFlags2.AuxLambdaType = ((int)b1[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.AuxLambdaType); // AuxLambda: Type  
+            Ajuste.Config.AuxOutFlags2.AuxLambdaType = ((int)auxLambdaTypeValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.AuxLambdaType); // AuxLambda: Type  
             Ajuste.Config.AuxOutFlags2.GearRPMDropTimeOut_EN = bits[4];
             Ajuste.Config.AuxOutFlags2.TimeBasedOutput_EN = bits[5];
-            byte[] b2 = new byte[1];
+            byte[] timeBasedOutputActivationModeValue = new byte[1];
             // Bit 6 is the high bit and bit 7 the low bit. Example: bit6=1, bit7=0 gives 2.
-            BitArray ba2 = new BitArray(new bool[] { bits.Get(7), bits.Get(6) });
-            ba2.CopyTo(b2, 0);
-            Ajuste.Config.AuxOutFlags2.TimeBasedOutputActivationMode = ((int)b2[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.TimeBasedOutputActivationMode); // Time-Based OUTPUT Activation Mode
+            BitArray timeBasedOutputActivationModeBits = new BitArray(new bool[] { bits.Get(7), bits.Get(6) });
+            timeBasedOutputActivationModeBits.CopyTo(timeBasedOutputActivationModeValue, 0);
+            Ajuste.Config.AuxOutFlags2.TimeBasedOutputActivationMode = ((int)timeBasedOutputActivationModeValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.TimeBasedOutputActivationMode); // Time-Based OUTPUT Activation Mode
             Ajuste.Config.AuxOutFlags2.TimeBasedOutput_RPM_EN = bits[8];
             Ajuste.Config.AuxOutFlags2.TimeBasedOutput_TPS_EN = bits[9];
             Ajuste.Config.AuxOutFlags2.TimeBasedOutput_DriveShaft_EN = bits[10];
             Ajuste.Config.AuxOutFlags2.TimeBasedOutput_Speed_EN = bits[11];
-            byte[] b3 = new byte[1];
-            BitArray ba3 = new BitArray(new bool[] { bits.Get(13), bits.Get(12) });
-            ba3.CopyTo(b3, 0);
-            Ajuste.Config.AuxOutFlags2.MapOutputMode = ((int)b3[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.MapOutputMode); // MAP OUTPUT MODE
+            byte[] mapOutputModeValue = new byte[1];
+            BitArray mapOutputModeBits = new BitArray(new bool[] { bits.Get(13), bits.Get(12) });
+            mapOutputModeBits.CopyTo(mapOutputModeValue, 0);
+            Ajuste.Config.AuxOutFlags2.MapOutputMode = ((int)mapOutputModeValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.MapOutputMode); // MAP OUTPUT MODE
             Ajuste.Config.AuxOutFlags2.MapOutput_RPM_EN = bits[14];
             Ajuste.Config.AuxOutFlags2.MapOutput_TPS_EN = bits[15];
             Ajuste.Config.AuxOutFlags2.GearChangeEnrich_EN = bits[16];
             Ajuste.Config.AuxOutFlags2.GearChangeEnrich_UseTPS = bits[17];
-            byte[] b4 = new byte[1];
-            BitArray ba4 = new BitArray(new bool[] { bits.Get(19), bits.Get(18) });
-            ba4.CopyTo(b4, 0);
-            Ajuste.Config.AuxOutFlags2.NitroSwitchMode = ((int)b4[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.NitroSwitchMode); // NITRO Switch ON Mode
+            byte[] nitroSwitchModeValue = new byte[1];
+            BitArray nitroSwitchModeBits = new BitArray(new bool[] { bits.Get(19), bits.Get(18) });
+            nitroSwitchModeBits.CopyTo(nitroSwitchModeValue, 0);
+            Ajuste.Config.AuxOutFlags2.NitroSwitchMode = ((int)nitroSwitchModeValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.NitroSwitchMode); // NITRO Switch ON Mode
             Ajuste.Config.AuxOutFlags2.GearChangeMinTime_EN = bits[20];
             Ajuste.Config.AuxOutFlags2.MapOutputInverted = bits[21];
             Ajuste.Config.AuxOutFlags2.Wheelie_RetardStage_EN = bits[22];
@@ -62,58 +62,58 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags2.Wheelie_CutStage_InvertOutputs = bits[27];
             Ajuste.Config.AuxOutFlags2.Wheelie_CutStage_Height_EN = bits[28];
             Ajuste.Config.AuxOutFlags2.Wheelie_CutStage_YawRate_EN = bits[29];
-            byte[] b5 = new byte[1];
-            BitArray ba5 = new BitArray(new bool[] { bits.Get(31), bits.Get(30) });
-            ba5.CopyTo(b5, 0);
-            Ajuste.Config.AuxOutFlags2.Wheelie_Stages_Mode = ((int)b5[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.Wheelie_Stages_Mode); // Wheelie Stages Mode
-            byte[] b6 = new byte[1];
-            BitArray ba6 = new BitArray(new bool[] { bits.Get(33), bits.Get(32) });
-            ba6.CopyTo(b6, 0);
-            Ajuste.Config.AuxOutFlags2.LambdaClosedLoopOnCutMode = ((int)b6[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.LambdaClosedLoopOnCutMode); // Lambda Closed Loop ON Cut Mode
+            byte[] wheelieStagesModeValue = new byte[1];
+            BitArray wheelieStagesModeBits = new BitArray(new bool[] { bits.Get(31), bits.Get(30) });
+            wheelieStagesModeBits.CopyTo(wheelieStagesModeValue, 0);
+            Ajuste.Config.AuxOutFlags2.Wheelie_Stages_Mode = ((int)wheelieStagesModeValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.Wheelie_Stages_Mode); // Wheelie Stages Mode
+            byte[] lambdaClosedLoopOnCutModeValue = new byte[1];
+            BitArray lambdaClosedLoopOnCutModeBits = new BitArray(new bool[] { bits.Get(33), bits.Get(32) });
+            lambdaClosedLoopOnCutModeBits.CopyTo(lambdaClosedLoopOnCutModeValue, 0);
+            Ajuste.Config.AuxOutFlags2.LambdaClosedLoopOnCutMode = ((int)lambdaClosedLoopOnCutModeValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.LambdaClosedLoopOnCutMode); // Lambda Closed Loop ON Cut Mode
             // From here on, Get(n) and the indexer [n] read the same bit, so the two styles are
             // interchangeable.
             Ajuste.Config.AuxOutFlags2.LambdaClosedLoopAvrProtec_EN = bits.Get(34);
-            byte[] b7 = new byte[1];
-            BitArray ba7 = new BitArray(new bool[] { bits.Get(36), bits.Get(35) });
-            ba7.CopyTo(b7, 0);
-            Ajuste.Config.AuxOutFlags2.BurnoutSwitchMode = ((int)b7[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.BurnoutSwitchMode);
-            byte[] b8 = new byte[1];
-            BitArray ba8 = new BitArray(new bool[] { bits.Get(38), bits.Get(37) });
-            ba8.CopyTo(b8, 0);
+            byte[] burnoutSwitchModeValue = new byte[1];
+            BitArray burnoutSwitchModeBits = new BitArray(new bool[] { bits.Get(36), bits.Get(35) });
+            burnoutSwitchModeBits.CopyTo(burnoutSwitchModeValue, 0);
+            Ajuste.Config.AuxOutFlags2.BurnoutSwitchMode = ((int)burnoutSwitchModeValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.BurnoutSwitchMode);
+            byte[] injBankAFuelFlowDecQttyValue = new byte[1];
+            BitArray injBankAFuelFlowDecQttyBits = new BitArray(new bool[] { bits.Get(38), bits.Get(37) });
+            injBankAFuelFlowDecQttyBits.CopyTo(injBankAFuelFlowDecQttyValue, 0);
             // This is a raw 2-bit count in the range 0 to 3, not an enum, so no conversion is
             // applied.
-            Ajuste.Config.AuxOutFlags2.Inj_BankA_FuelFlow_DecQtty = b8[0];
-            byte[] b9 = new byte[1];
-            BitArray ba9 = new BitArray(new bool[] { bits.Get(40), bits.Get(39) });
-            ba9.CopyTo(b9, 0);
+            Ajuste.Config.AuxOutFlags2.Inj_BankA_FuelFlow_DecQtty = injBankAFuelFlowDecQttyValue[0];
+            byte[] injBankBFuelFlowDecQttyValue = new byte[1];
+            BitArray injBankBFuelFlowDecQttyBits = new BitArray(new bool[] { bits.Get(40), bits.Get(39) });
+            injBankBFuelFlowDecQttyBits.CopyTo(injBankBFuelFlowDecQttyValue, 0);
             // Same 2-bit packing as bank A, read from bits 39 and 40, giving a value from 0 to 3.
-            Ajuste.Config.AuxOutFlags2.Inj_BankB_FuelFlow_DecQtty = b9[0]; // Inj BankB: Fuel Flow Decrease Quantity
-            byte[] b10 = new byte[1];
-            BitArray ba10 = new BitArray(new bool[] { bits.Get(42), bits.Get(41) });
-            ba10.CopyTo(b10, 0);
-            Ajuste.Config.AuxOutFlags2.GearChangeOut_Mode = ((int)b10[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.GearChangeOut_Mode);  // Gear Change OUT Mode
+            Ajuste.Config.AuxOutFlags2.Inj_BankB_FuelFlow_DecQtty = injBankBFuelFlowDecQttyValue[0]; // Inj BankB: Fuel Flow Decrease Quantity
+            byte[] gearChangeOutModeValue = new byte[1];
+            BitArray gearChangeOutModeBits = new BitArray(new bool[] { bits.Get(42), bits.Get(41) });
+            gearChangeOutModeBits.CopyTo(gearChangeOutModeValue, 0);
+            Ajuste.Config.AuxOutFlags2.GearChangeOut_Mode = ((int)gearChangeOutModeValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.GearChangeOut_Mode);  // Gear Change OUT Mode
             Ajuste.Config.AuxOutFlags2.GearChangeOut_PwrRed_En = bits.Get(43);
-            byte[] b11 = new byte[1];
-            BitArray ba11 = new BitArray(new bool[] { bits.Get(45), bits.Get(44) });
-            ba11.CopyTo(b11, 0);
-            Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetSource = ((int)b11[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetSource); // Gear Change: Reset Source  
+            byte[] gearChangeOutResetSourceValue = new byte[1];
+            BitArray gearChangeOutResetSourceBits = new BitArray(new bool[] { bits.Get(45), bits.Get(44) });
+            gearChangeOutResetSourceBits.CopyTo(gearChangeOutResetSourceValue, 0);
+            Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetSource = ((int)gearChangeOutResetSourceValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetSource); // Gear Change: Reset Source  
             Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetBtnAct_12V = bits.Get(46);
             Ajuste.Config.AuxOutFlags2.GearChangeOut_UpShiftBtnAct_12V = bits.Get(47);
-            byte[] b12 = new byte[1];
-            BitArray ba12 = new BitArray(new bool[] { bits.Get(49), bits.Get(48) });
-            ba12.CopyTo(b12, 0);
-            Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode = ((int)b12[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode);   // Gear Change: Multi-Out Mode
+            byte[] gearChangeOutMultiOutModeValue = new byte[1];
+            BitArray gearChangeOutMultiOutModeBits = new BitArray(new bool[] { bits.Get(49), bits.Get(48) });
+            gearChangeOutMultiOutModeBits.CopyTo(gearChangeOutMultiOutModeValue, 0);
+            Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode = ((int)gearChangeOutMultiOutModeValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode);   // Gear Change: Multi-Out Mode
             // This single-bit field is cast directly to the enum: false gives 0 and true gives 1.
             Ajuste.Config.AuxOutFlags2.GearChangeOut_DurationMode = (AuxOutFlags2Type.GearChangeOutDurationModeEnum)((bits.Get(50)) ? 1 : 0); // Gear Change: Duration Mode
             Ajuste.Config.AuxOutFlags2.GearChangeOut_OutSignal_12V = bits.Get(51);
             Ajuste.Config.AuxOutFlags2.GearController_EN = bits.Get(52);
             Ajuste.Config.AuxOutFlags2.GearController_MinTPS_EN = bits.Get(53);
-            byte[] b13 = new byte[1];
+            byte[] gearControllerStGageShifterTypeValue = new byte[1];
             // Three bits, with bit 54 as the most significant. Example: bit54=1, bit55=1, bit56=0
             // gives 6.
-            BitArray ba13 = new BitArray(new bool[] { bits.Get(56), bits.Get(55), bits.Get(54) });
-            ba13.CopyTo(b13, 0);
-            Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Type = ((int)b13[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Type); // Shifter Type
+            BitArray gearControllerStGageShifterTypeBits = new BitArray(new bool[] { bits.Get(56), bits.Get(55), bits.Get(54) });
+            gearControllerStGageShifterTypeBits.CopyTo(gearControllerStGageShifterTypeValue, 0);
+            Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Type = ((int)gearControllerStGageShifterTypeValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Type); // Shifter Type
             Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Inv = bits.Get(57);
             Ajuste.Config.AuxOutFlags2.TwoStep_Button_InvertInput = bits.Get(58);
             Ajuste.Config.AuxOutFlags2.TwoStep_ClutchBtn_InvertInput = bits.Get(59);
@@ -165,40 +165,40 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             if (bits.Count < 32) throw new InvalidOperationException("Buffer de tamanho inválido.");
 
             Ajuste.Config.WstgtFlags.Enabled = bits.Get(0);
-            byte[] b1 = new byte[1];
+            byte[] modeValue = new byte[1];
             // Three bits, bit 1 first and most significant, giving a mode value from 0 to 7.
-            BitArray ba1 = new BitArray(new bool[] { bits.Get(3), bits.Get(2), bits.Get(1) });
-            ba1.CopyTo(b1, 0);
-            Ajuste.Config.WstgtFlags.Mode = ((int)b1[0]).TryParseEnum(Ajuste.Config.WstgtFlags.Mode); // Wastegate Controller: Mode
+            BitArray modeBits = new BitArray(new bool[] { bits.Get(3), bits.Get(2), bits.Get(1) });
+            modeBits.CopyTo(modeValue, 0);
+            Ajuste.Config.WstgtFlags.Mode = ((int)modeValue[0]).TryParseEnum(Ajuste.Config.WstgtFlags.Mode); // Wastegate Controller: Mode
             Ajuste.Config.WstgtFlags.MinTPS_En = bits.Get(4);
             Ajuste.Config.WstgtFlags.MinMAP_En = bits.Get(5);
             Ajuste.Config.WstgtFlags.BoostPlus_En = bits.Get(6);
             Ajuste.Config.WstgtFlags.BoostPlus_BtnAct_12V = bits.Get(7);
             Ajuste.Config.WstgtFlags.InvertOutputs = bits.Get(8);
             Ajuste.Config.WstgtFlags.ProgressiveOut_En = bits.Get(9);
-            byte[] b2 = new byte[1];
-            BitArray ba2 = new BitArray(new bool[] { bits.Get(11), bits.Get(10) });
-            ba2.CopyTo(b2, 0);
-            Ajuste.Config.WstgtFlags.SystemPressure = ((int)b2[0]).TryParseEnum(Ajuste.Config.WstgtFlags.SystemPressure); // Battery/Supply Pressure
-            byte[] b3 = new byte[1];
-            BitArray ba3 = new BitArray(new bool[] { bits.Get(13), bits.Get(12) });
-            ba3.CopyTo(b3, 0);
-            Ajuste.Config.WstgtFlags.ValveType = ((int)b3[0]).TryParseEnum(Ajuste.Config.WstgtFlags.ValveType); // Valve Type
-            byte[] b4 = new byte[1];
-            BitArray ba4 = new BitArray(new bool[] { bits.Get(15), bits.Get(14) });
-            ba4.CopyTo(b4, 0);
-            Ajuste.Config.WstgtFlags.ValveSpeed = ((int)b4[0]).TryParseEnum(Ajuste.Config.WstgtFlags.ValveSpeed); // Valve Speed  
+            byte[] systemPressureValue = new byte[1];
+            BitArray systemPressureBits = new BitArray(new bool[] { bits.Get(11), bits.Get(10) });
+            systemPressureBits.CopyTo(systemPressureValue, 0);
+            Ajuste.Config.WstgtFlags.SystemPressure = ((int)systemPressureValue[0]).TryParseEnum(Ajuste.Config.WstgtFlags.SystemPressure); // Battery/Supply Pressure
+            byte[] valveTypeValue = new byte[1];
+            BitArray valveTypeBits = new BitArray(new bool[] { bits.Get(13), bits.Get(12) });
+            valveTypeBits.CopyTo(valveTypeValue, 0);
+            Ajuste.Config.WstgtFlags.ValveType = ((int)valveTypeValue[0]).TryParseEnum(Ajuste.Config.WstgtFlags.ValveType); // Valve Type
+            byte[] valveSpeedValue = new byte[1];
+            BitArray valveSpeedBits = new BitArray(new bool[] { bits.Get(15), bits.Get(14) });
+            valveSpeedBits.CopyTo(valveSpeedValue, 0);
+            Ajuste.Config.WstgtFlags.ValveSpeed = ((int)valveSpeedValue[0]).TryParseEnum(Ajuste.Config.WstgtFlags.ValveSpeed); // Valve Speed  
             // This single bit is cast directly to the enum: false gives 0 and true gives 1.
             Ajuste.Config.WstgtFlags.ControlType = (WstgtFlagsType.ControlTypeEnum)((bits.Get(20)) ? 1 : 0); // Control Type
             Ajuste.Config.WstgtFlags.Max_MapPressure_En = bits.Get(21);
             Ajuste.Config.WstgtFlags.Max_MapPressure_TwoStep_En = bits.Get(22);
-            byte[] b5 = new byte[1];
+            byte[] controlReactionValue = new byte[1];
             // A six-bit field with bit 23 as the most significant. Example: only bit 23 set gives
             // 32. The range is 0 to 63 and fits in one byte.
-            BitArray ba5 = new BitArray(new bool[] { bits.Get(28), bits.Get(27), bits.Get(26), bits.Get(25), bits.Get(24), bits.Get(23) });
-            ba5.CopyTo(b5, 0);
+            BitArray controlReactionBits = new BitArray(new bool[] { bits.Get(28), bits.Get(27), bits.Get(26), bits.Get(25), bits.Get(24), bits.Get(23) });
+            controlReactionBits.CopyTo(controlReactionValue, 0);
             // Stored as a raw number, not an enum.
-            Ajuste.Config.WstgtFlags.ControlReaction = b5[0]; // Control Reaction
+            Ajuste.Config.WstgtFlags.ControlReaction = controlReactionValue[0]; // Control Reaction
         }
 
         /// <summary>

@@ -268,12 +268,12 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters {
             Ajuste.Config.WheelFlags.RearWheelType = (WheelFlagsType.WheelTireTypeEnum)(list[1] ? 1 : 0);
 
             {
-                byte[] b1 = new byte[1];
+                byte[] tractionTypeValue = new byte[1];
                 // Two-bit traction type, with list[2] as the most significant bit, so the range is
                 // 0..3.
-                var ba1 = new BitArray(new bool[] { list.Get(3), list.Get(2) });
-                ba1.CopyTo(b1, 0);
-                Ajuste.Config.WheelFlags.TractionType = ((int)b1[0]).TryParseEnum(Ajuste.Config.WheelFlags.TractionType);
+                var tractionTypeBits = new BitArray(new bool[] { list.Get(3), list.Get(2) });
+                tractionTypeBits.CopyTo(tractionTypeValue, 0);
+                Ajuste.Config.WheelFlags.TractionType = ((int)tractionTypeValue[0]).TryParseEnum(Ajuste.Config.WheelFlags.TractionType);
             }
 
             Ajuste.Config.WheelFlags.DriveshaftCalcSpeed_EN = list[4];
@@ -320,12 +320,12 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters {
             Ajuste.Config.ProNitroFlags.Enabled = list[0];
 
             {
-                byte[] b1 = new byte[1];
+                byte[] startModeValue = new byte[1];
                 // Two-bit start mode with list[1] as the most significant bit, so the range is
                 // 0..3.
-                var ba1 = new BitArray(new bool[] { list.Get(2), list.Get(1) });
-                ba1.CopyTo(b1, 0);
-                Ajuste.Config.ProNitroFlags.StartMode = ((int)b1[0]).TryParseEnum(Ajuste.Config.ProNitroFlags.StartMode);
+                var startModeBits = new BitArray(new bool[] { list.Get(2), list.Get(1) });
+                startModeBits.CopyTo(startModeValue, 0);
+                Ajuste.Config.ProNitroFlags.StartMode = ((int)startModeValue[0]).TryParseEnum(Ajuste.Config.ProNitroFlags.StartMode);
             }
 
             Ajuste.Config.ProNitroFlags.OutputMode = (ProNitroFlagsType.ProNitroOutputModeEnum)(list.Get(3) ? 1 : 0);

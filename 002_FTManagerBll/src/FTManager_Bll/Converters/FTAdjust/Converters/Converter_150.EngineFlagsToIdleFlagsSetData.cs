@@ -34,54 +34,54 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.EngineFlags.TpsIdleMap = (EngineFlagsType.TpsIdleMapEnum)(bits[3 - 1] ? 1 : 0);
             Ajuste.Config.EngineFlags.FastMap = (EngineFlagsType.FastMapEnum)(bits[4 - 1] ? 1 : 0);
             // Bits 5  (0x10) & 6 (0x20)
-            byte[] _buffer6 = new byte[1];
+            byte[] wheelSensorValue = new byte[1];
             // The higher-numbered position goes first, so it becomes the low-order bit of the
             // byte. Example: position 5 set and 6 clear gives 2; 6 set and 5 clear gives 1.
-            BitArray bits6 = new BitArray(new bool[] { bits[6 - 1], bits[5 - 1] });
-            bits6.CopyTo(_buffer6, 0);
+            BitArray wheelSensorBits = new BitArray(new bool[] { bits[6 - 1], bits[5 - 1] });
+            wheelSensorBits.CopyTo(wheelSensorValue, 0);
             // The current property value is passed as the fallback argument for a raw number the
             // enum may not define.
-            Ajuste.Config.EngineFlags.WheelSensor = ((int)_buffer6[0]).TryParseEnum<EngineFlagsType.WheelSensorHallEnum>(Ajuste.Config.EngineFlags.WheelSensor);
+            Ajuste.Config.EngineFlags.WheelSensor = ((int)wheelSensorValue[0]).TryParseEnum<EngineFlagsType.WheelSensorHallEnum>(Ajuste.Config.EngineFlags.WheelSensor);
             Ajuste.Config.EngineFlags.WheelSensorEdge = (EngineFlagsType.WheelSensorEdgeEnum)(bits[7 - 1] ? 1 : 0);
             // Bits 8, 9 & 10
-            byte[] _buffer11 = new byte[1];
+            byte[] camSensorValue = new byte[1];
             // Same packing over three positions: 10 is weight 1, 9 is weight 2, 8 is weight 4.
             // Example: only 8 set gives 4; all three set gives 7.
-            BitArray bits11 = new BitArray(new bool[] { bits[10 - 1], bits[9 - 1], bits[8 - 1] });
-            bits11.CopyTo(_buffer11, 0);
-            Ajuste.Config.EngineFlags.CamSensor = ((int)_buffer11[0]).TryParseEnum<EngineFlagsType.CamSensorEnum>(Ajuste.Config.EngineFlags.CamSensor);
+            BitArray camSensorBits = new BitArray(new bool[] { bits[10 - 1], bits[9 - 1], bits[8 - 1] });
+            camSensorBits.CopyTo(camSensorValue, 0);
+            Ajuste.Config.EngineFlags.CamSensor = ((int)camSensorValue[0]).TryParseEnum<EngineFlagsType.CamSensorEnum>(Ajuste.Config.EngineFlags.CamSensor);
             Ajuste.Config.EngineFlags.CamSensorEdge = (EngineFlagsType.CamSensorEdgeEnum)(bits[11 - 1] ? 1 : 0);
             Ajuste.Config.EngineFlags.Ignition_Enabled = bits[12 - 1];
             Ajuste.Config.EngineFlags.WastedSpark = (EngineFlagsType.WastedSparkEnum)(bits[13 - 1] ? 1 : 0);
             Ajuste.Config.EngineFlags.Coil = (EngineFlagsType.CoilEnum)(bits[14 - 1] ? 1 : 0);
             Ajuste.Config.EngineFlags.Distributor = bits[15 - 1];
             // Bits 16, 17 & 18
-            byte[] _buffer17 = new byte[1];
+            byte[] ignOutputEdgeValue = new byte[1];
             // 18 is weight 1, 17 weight 2, 16 weight 4.
-            BitArray bits17 = new BitArray(new bool[] { bits[18 - 1], bits[17 - 1], bits[16 - 1] });
-            bits17.CopyTo(_buffer17, 0);
-            Ajuste.Config.EngineFlags.IgnOutputEdge = ((int)_buffer17[0]).TryParseEnum<EngineFlagsType.IgnOutputEdgeEnum>(Ajuste.Config.EngineFlags.IgnOutputEdge);
+            BitArray ignOutputEdgeBits = new BitArray(new bool[] { bits[18 - 1], bits[17 - 1], bits[16 - 1] });
+            ignOutputEdgeBits.CopyTo(ignOutputEdgeValue, 0);
+            Ajuste.Config.EngineFlags.IgnOutputEdge = ((int)ignOutputEdgeValue[0]).TryParseEnum<EngineFlagsType.IgnOutputEdgeEnum>(Ajuste.Config.EngineFlags.IgnOutputEdge);
             Ajuste.Config.EngineFlags.RpmLoad_Enabled = bits[19 - 1];
             Ajuste.Config.EngineFlags.BankA_Enabled = bits[21 - 1];
             // Bits 22, 23 & 24
-            byte[] _buffer23 = new byte[1];
+            byte[] bankAModeValue = new byte[1];
             // 24 is weight 1, 23 weight 2, 22 weight 4.
-            BitArray bits23 = new BitArray(new bool[] { bits[24 - 1], bits[23 - 1], bits[22 - 1] });
-            bits23.CopyTo(_buffer23, 0);
-            Ajuste.Config.EngineFlags.BankA_Mode = ((int)_buffer23[0]).TryParseEnum<EngineFlagsType.BankModeEnum>(Ajuste.Config.EngineFlags.BankA_Mode);
+            BitArray bankAModeBits = new BitArray(new bool[] { bits[24 - 1], bits[23 - 1], bits[22 - 1] });
+            bankAModeBits.CopyTo(bankAModeValue, 0);
+            Ajuste.Config.EngineFlags.BankA_Mode = ((int)bankAModeValue[0]).TryParseEnum<EngineFlagsType.BankModeEnum>(Ajuste.Config.EngineFlags.BankA_Mode);
             Ajuste.Config.EngineFlags.BankB_Enabled = bits[25 - 1];
             // Bits 26, 27 & 28
-            byte[] _buffer27 = new byte[1];
+            byte[] bankBModeValue = new byte[1];
             // 28 is weight 1, 27 weight 2, 26 weight 4.
-            BitArray bits27 = new BitArray(new bool[] { bits[28 - 1], bits[27 - 1], bits[26 - 1] });
-            bits27.CopyTo(_buffer27, 0);
-            Ajuste.Config.EngineFlags.BankB_Mode = ((int)_buffer27[0]).TryParseEnum<EngineFlagsType.BankModeEnum>(Ajuste.Config.EngineFlags.BankB_Mode);
+            BitArray bankBModeBits = new BitArray(new bool[] { bits[28 - 1], bits[27 - 1], bits[26 - 1] });
+            bankBModeBits.CopyTo(bankBModeValue, 0);
+            Ajuste.Config.EngineFlags.BankB_Mode = ((int)bankBModeValue[0]).TryParseEnum<EngineFlagsType.BankModeEnum>(Ajuste.Config.EngineFlags.BankB_Mode);
             // Bits 29 & 30
-            byte[] _buffer29 = new byte[1];
+            byte[] angleModeValue = new byte[1];
             // 30 is weight 1, 29 weight 2.
-            BitArray bits29 = new BitArray(new bool[] { bits[30 - 1], bits[29 - 1] });
-            bits29.CopyTo(_buffer29, 0);
-            Ajuste.Config.EngineFlags.AngleMode = ((int)_buffer29[0]).TryParseEnum<EngineFlagsType.AngleModeEnum>(Ajuste.Config.EngineFlags.AngleMode);
+            BitArray angleModeBits = new BitArray(new bool[] { bits[30 - 1], bits[29 - 1] });
+            angleModeBits.CopyTo(angleModeValue, 0);
+            Ajuste.Config.EngineFlags.AngleMode = ((int)angleModeValue[0]).TryParseEnum<EngineFlagsType.AngleModeEnum>(Ajuste.Config.EngineFlags.AngleMode);
             // Read continues at position 33, skipping 31 and 32.
             Ajuste.Config.EngineFlags.StartUpA = bits[33 - 1];
 
@@ -89,54 +89,54 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.EngineFlags.FirstPulseA = bits[35 - 1];
             Ajuste.Config.EngineFlags.FirstPulseB = bits[36 - 1];
             // Bits 37 & 38
-            byte[] _buffer38 = new byte[1];
+            byte[] wheelCamSensorCondModeValue = new byte[1];
             // 38 is weight 1, 37 weight 2.
-            BitArray bits38 = new BitArray(new bool[] { bits[38 - 1], bits[37 - 1] });
-            bits38.CopyTo(_buffer38, 0);
-            Ajuste.Config.EngineFlags.WheelCamSensorCondMode = ((int)_buffer38[0]).TryParseEnum<EngineFlagsType.WheelCamSensorCondModeEnum>(Ajuste.Config.EngineFlags.WheelCamSensorCondMode);
+            BitArray wheelCamSensorCondModeBits = new BitArray(new bool[] { bits[38 - 1], bits[37 - 1] });
+            wheelCamSensorCondModeBits.CopyTo(wheelCamSensorCondModeValue, 0);
+            Ajuste.Config.EngineFlags.WheelCamSensorCondMode = ((int)wheelCamSensorCondModeValue[0]).TryParseEnum<EngineFlagsType.WheelCamSensorCondModeEnum>(Ajuste.Config.EngineFlags.WheelCamSensorCondMode);
             Ajuste.Config.EngineFlags.InjCylTrim_HiMap_Enabled = bits[39 - 1];
             // Bits 40, 41 & 42
-            byte[] _buffer41 = new byte[1];
+            byte[] wheelTypeValue = new byte[1];
             // 42 is weight 1, 41 weight 2, 40 weight 4.
-            BitArray bits41 = new BitArray(new bool[] { bits[42 - 1], bits[41 - 1], bits[40 - 1] });
-            bits41.CopyTo(_buffer41, 0);
-            Ajuste.Config.EngineFlags.WheelType = ((int)_buffer41[0]).TryParseEnum<EngineFlagsType.WheelTypeEnum>(Ajuste.Config.EngineFlags.WheelType);
+            BitArray wheelTypeBits = new BitArray(new bool[] { bits[42 - 1], bits[41 - 1], bits[40 - 1] });
+            wheelTypeBits.CopyTo(wheelTypeValue, 0);
+            Ajuste.Config.EngineFlags.WheelType = ((int)wheelTypeValue[0]).TryParseEnum<EngineFlagsType.WheelTypeEnum>(Ajuste.Config.EngineFlags.WheelType);
             Ajuste.Config.EngineFlags.HardCut_Enabled = bits[43 - 1];
             // Bits 44 & 45
-            byte[] _buffer45 = new byte[1];
+            byte[] hardCutModeValue = new byte[1];
             // 45 is weight 1, 44 weight 2.
-            BitArray bits45 = new BitArray(new bool[] { bits[45 - 1], bits[44 - 1] });
-            bits45.CopyTo(_buffer45, 0);
-            Ajuste.Config.EngineFlags.HardCutMode = ((int)_buffer45[0]).TryParseEnum<EngineFlagsType.HardCutModeEnum>(Ajuste.Config.EngineFlags.HardCutMode);
+            BitArray hardCutModeBits = new BitArray(new bool[] { bits[45 - 1], bits[44 - 1] });
+            hardCutModeBits.CopyTo(hardCutModeValue, 0);
+            Ajuste.Config.EngineFlags.HardCutMode = ((int)hardCutModeValue[0]).TryParseEnum<EngineFlagsType.HardCutModeEnum>(Ajuste.Config.EngineFlags.HardCutMode);
             Ajuste.Config.EngineFlags.CutOff_Enabled = bits[46 - 1];
             Ajuste.Config.EngineFlags.IgnitionMaxTiming_Enabled = bits[47 - 1];
             Ajuste.Config.EngineFlags.IgnitionMinTiming_Enabled = bits[48 - 1];
             Ajuste.Config.EngineFlags.MSDCut_Enabled = bits[49 - 1];
             // Bits 50 & 51
-            byte[] _buffer50 = new byte[1];
+            byte[] msdCutTypeValue = new byte[1];
             // 51 is weight 1, 50 weight 2.
-            BitArray bits50 = new BitArray(new bool[] { bits[51 - 1], bits[50 - 1] });
-            bits50.CopyTo(_buffer50, 0);
-            Ajuste.Config.EngineFlags.MSDCutType = ((int)_buffer50[0]).TryParseEnum<EngineFlagsType.MSDCutTypeEnum>(Ajuste.Config.EngineFlags.MSDCutType);
+            BitArray msdCutTypeBits = new BitArray(new bool[] { bits[51 - 1], bits[50 - 1] });
+            msdCutTypeBits.CopyTo(msdCutTypeValue, 0);
+            Ajuste.Config.EngineFlags.MSDCutType = ((int)msdCutTypeValue[0]).TryParseEnum<EngineFlagsType.MSDCutTypeEnum>(Ajuste.Config.EngineFlags.MSDCutType);
             Ajuste.Config.EngineFlags.BankACylinderTrim_EN = bits[52 - 1];
             Ajuste.Config.EngineFlags.BankBCylinderTrim_EN = bits[53 - 1];
             Ajuste.Config.EngineFlags.OutputPins_EN = bits[54 - 1];
             // Bits 55 & 56
-            byte[] _buffer54 = new byte[1];
+            byte[] dwellModeValue = new byte[1];
             // 56 is weight 1, 55 weight 2.
-            BitArray bits54 = new BitArray(new bool[] { bits[56 - 1], bits[55 - 1] });
-            bits54.CopyTo(_buffer54, 0);
-            Ajuste.Config.EngineFlags.DwellMode = ((int)_buffer54[0]).TryParseEnum<EngineFlagsType.DwellModeEnum>(Ajuste.Config.EngineFlags.DwellMode);
+            BitArray dwellModeBits = new BitArray(new bool[] { bits[56 - 1], bits[55 - 1] });
+            dwellModeBits.CopyTo(dwellModeValue, 0);
+            Ajuste.Config.EngineFlags.DwellMode = ((int)dwellModeValue[0]).TryParseEnum<EngineFlagsType.DwellModeEnum>(Ajuste.Config.EngineFlags.DwellMode);
             Ajuste.Config.EngineFlags.BankAInjCylinderTrim_MAP_EN = bits[57 - 1];
             Ajuste.Config.EngineFlags.BankBInjCylinderTrim_MAP_EN = bits[58 - 1];
             Ajuste.Config.EngineFlags.VeldeNixBus = bits[59 - 1];
             Ajuste.Config.EngineFlags.VeldeNix_EN = bits[60 - 1];
             // Bits 61 & 62
-            byte[] _buffer60 = new byte[1];
+            byte[] hardCutValueModeValue = new byte[1];
             // 62 is weight 1, 61 weight 2.
-            BitArray bits60 = new BitArray(new bool[] { bits[62 - 1], bits[61 - 1] });
-            bits60.CopyTo(_buffer60, 0);
-            Ajuste.Config.EngineFlags.HardCut_ValueMode = ((int)_buffer60[0]).TryParseEnum<EngineFlagsType.HardCutValueModeEnum>(Ajuste.Config.EngineFlags.HardCut_ValueMode);
+            BitArray hardCutValueModeBits = new BitArray(new bool[] { bits[62 - 1], bits[61 - 1] });
+            hardCutValueModeBits.CopyTo(hardCutValueModeValue, 0);
+            Ajuste.Config.EngineFlags.HardCut_ValueMode = ((int)hardCutValueModeValue[0]).TryParseEnum<EngineFlagsType.HardCutValueModeEnum>(Ajuste.Config.EngineFlags.HardCut_ValueMode);
             Ajuste.Config.EngineFlags.CamSensor_SyncOnly = bits[63 - 1];
         }
 
@@ -259,12 +259,12 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.LaunchControlFlags.ThreeStepUseTPS = bits[12 - 1];
             Ajuste.Config.LaunchControlFlags.BurnoutRetardAdvancedMode = (LaunchControlFlagsType.LaunchAdvancedModeEnum)(bits[13 - 1] ? 1 : 0);
             // Bits 14 & 15
-            byte[] _buffer14 = new byte[1];
+            byte[] twoStepInputModeValue = new byte[1];
             // 15 is weight 1, 14 weight 2.
-            BitArray bits14 = new BitArray(new bool[] { bits[15 - 1], bits[14 - 1] });
-            bits14.CopyTo(_buffer14, 0);
+            BitArray twoStepInputModeBits = new BitArray(new bool[] { bits[15 - 1], bits[14 - 1] });
+            twoStepInputModeBits.CopyTo(twoStepInputModeValue, 0);
             // The current value is passed as the fallback argument.
-            Ajuste.Config.LaunchControlFlags.TwoStepInputMode = ((int)_buffer14[0]).TryParseEnum<LaunchControlFlagsType.TwoInputModeEnum>(Ajuste.Config.LaunchControlFlags.TwoStepInputMode);
+            Ajuste.Config.LaunchControlFlags.TwoStepInputMode = ((int)twoStepInputModeValue[0]).TryParseEnum<LaunchControlFlagsType.TwoInputModeEnum>(Ajuste.Config.LaunchControlFlags.TwoStepInputMode);
             Ajuste.Config.LaunchControlFlags.TwoStepLockTimeEN = bits[16 - 1];
         }
 
@@ -279,46 +279,46 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 throw new InvalidOperationException("Buffer de tamanho inválido.");
 
             // Bits 1 & 2
-            byte[] _buffer2 = new byte[1];
+            byte[] tpsTypeValue = new byte[1];
             // 2 is weight 1, 1 weight 2. Example: only position 1 set gives 2.
-            BitArray bits2 = new BitArray(new bool[] { bits[2 - 1], bits[1 - 1] });
-            bits2.CopyTo(_buffer2, 0);
-            Ajuste.Config.ThrottleEtcFlags.TpsType = ((int)_buffer2[0]).TryParseEnum<ThrottleEtcFlagsType.TpsTypeEnum>(Ajuste.Config.ThrottleEtcFlags.TpsType);
+            BitArray tpsTypeBits = new BitArray(new bool[] { bits[2 - 1], bits[1 - 1] });
+            tpsTypeBits.CopyTo(tpsTypeValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.TpsType = ((int)tpsTypeValue[0]).TryParseEnum<ThrottleEtcFlagsType.TpsTypeEnum>(Ajuste.Config.ThrottleEtcFlags.TpsType);
             // Bits 3,4 & 5
-            byte[] _buffer5 = new byte[1];
+            byte[] throttleSpeedValue = new byte[1];
             // 5 is weight 1, 4 weight 2, 3 weight 4.
-            BitArray bits5 = new BitArray(new bool[] { bits[5 - 1], bits[4 - 1], bits[3 - 1] });
-            bits5.CopyTo(_buffer5, 0);
-            Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed = ((int)_buffer5[0]).TryParseEnum<ThrottleEtcFlagsType.ThrottleSpeedEnum>(Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed);
+            BitArray throttleSpeedBits = new BitArray(new bool[] { bits[5 - 1], bits[4 - 1], bits[3 - 1] });
+            throttleSpeedBits.CopyTo(throttleSpeedValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed = ((int)throttleSpeedValue[0]).TryParseEnum<ThrottleEtcFlagsType.ThrottleSpeedEnum>(Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed);
             // Bits 6 & 7
-            byte[] _buffer6 = new byte[1];
+            byte[] pedalModeValue = new byte[1];
             // 7 is weight 1, 6 weight 2.
-            BitArray bits6 = new BitArray(new bool[] { bits[7 - 1], bits[6 - 1] });
-            bits6.CopyTo(_buffer6, 0);
-            Ajuste.Config.ThrottleEtcFlags.PedalMode = ((int)_buffer6[0]).TryParseEnum<ThrottleEtcFlagsType.PedalModeEnum>(Ajuste.Config.ThrottleEtcFlags.PedalMode);
+            BitArray pedalModeBits = new BitArray(new bool[] { bits[7 - 1], bits[6 - 1] });
+            pedalModeBits.CopyTo(pedalModeValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.PedalMode = ((int)pedalModeValue[0]).TryParseEnum<ThrottleEtcFlagsType.PedalModeEnum>(Ajuste.Config.ThrottleEtcFlags.PedalMode);
             Ajuste.Config.ThrottleEtcFlags.PedalCalibrated = bits[8 - 1];
             // Bits 9 & 10
-            byte[] _buffer9 = new byte[1];
+            byte[] pedalTypeValue = new byte[1];
             // 10 is weight 1, 9 weight 2.
-            BitArray bits9 = new BitArray(new bool[] { bits[10 - 1], bits[9 - 1] });
-            bits9.CopyTo(_buffer9, 0);
-            Ajuste.Config.ThrottleEtcFlags.PedalType = ((int)_buffer9[0]).TryParseEnum<ThrottleEtcFlagsType.PedalTypeEnum>(Ajuste.Config.ThrottleEtcFlags.PedalType);
+            BitArray pedalTypeBits = new BitArray(new bool[] { bits[10 - 1], bits[9 - 1] });
+            pedalTypeBits.CopyTo(pedalTypeValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.PedalType = ((int)pedalTypeValue[0]).TryParseEnum<ThrottleEtcFlagsType.PedalTypeEnum>(Ajuste.Config.ThrottleEtcFlags.PedalType);
             // Bits 11, 12 & 13
-            byte[] _buffer12 = new byte[1];
+            byte[] throttle1TypeValue = new byte[1];
             // 13 is weight 1, 12 weight 2, 11 weight 4.
-            BitArray bits12 = new BitArray(new bool[] { bits[13 - 1], bits[12 - 1], bits[11 - 1] });
-            bits12.CopyTo(_buffer12, 0);
-            Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type = ((int)_buffer12[0]).TryParseEnum<ThrottleEtcFlagsType.ThrottleTypeEnum>(Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type);
+            BitArray throttle1TypeBits = new BitArray(new bool[] { bits[13 - 1], bits[12 - 1], bits[11 - 1] });
+            throttle1TypeBits.CopyTo(throttle1TypeValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type = ((int)throttle1TypeValue[0]).TryParseEnum<ThrottleEtcFlagsType.ThrottleTypeEnum>(Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type);
             Ajuste.Config.ThrottleEtcFlags.Throttle_1_Calibrated = bits[14 - 1];
             Ajuste.Config.ThrottleEtcFlags.Throttle_2_Calibrated = bits[15 - 1];
             Ajuste.Config.ThrottleEtcFlags.Motor_1_WireInverted = bits[16 - 1];
             Ajuste.Config.ThrottleEtcFlags.Motor_2_WireInverted = bits[17 - 1];
             // Bits 18, 19 & 20
-            byte[] _buffer19 = new byte[1];
+            byte[] throttle2TypeValue = new byte[1];
             // 20 is weight 1, 19 weight 2, 18 weight 4. Both throttles share ThrottleTypeEnum.
-            BitArray bits19 = new BitArray(new bool[] { bits[20 - 1], bits[19 - 1], bits[18 - 1] });
-            bits19.CopyTo(_buffer19, 0);
-            Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type = ((int)_buffer19[0]).TryParseEnum<ThrottleEtcFlagsType.ThrottleTypeEnum>(Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type);
+            BitArray throttle2TypeBits = new BitArray(new bool[] { bits[20 - 1], bits[19 - 1], bits[18 - 1] });
+            throttle2TypeBits.CopyTo(throttle2TypeValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type = ((int)throttle2TypeValue[0]).TryParseEnum<ThrottleEtcFlagsType.ThrottleTypeEnum>(Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type);
         }
 
         /// <summary>
@@ -333,19 +333,19 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             Ajuste.Config.IdleFlags.IdleEnabled = bits[1 - 1];
             // Bits 2, 3 & 4
-            byte[] _buffer2 = new byte[1];
+            byte[] actuatorTypeValue = new byte[1];
             // 4 is weight 1, 3 weight 2, 2 weight 4. Example: positions 2 and 4 set gives 5.
-            BitArray bits2 = new BitArray(new bool[] { bits[4 - 1], bits[3 - 1], bits[2 - 1] });
-            bits2.CopyTo(_buffer2, 0);
-            Ajuste.Config.IdleFlags.ActuatorType = ((int)_buffer2[0]).TryParseEnum<IdleFlagsType.ActuatorTypeEnum>(Ajuste.Config.IdleFlags.ActuatorType);
+            BitArray actuatorTypeBits = new BitArray(new bool[] { bits[4 - 1], bits[3 - 1], bits[2 - 1] });
+            actuatorTypeBits.CopyTo(actuatorTypeValue, 0);
+            Ajuste.Config.IdleFlags.ActuatorType = ((int)actuatorTypeValue[0]).TryParseEnum<IdleFlagsType.ActuatorTypeEnum>(Ajuste.Config.IdleFlags.ActuatorType);
             Ajuste.Config.IdleFlags.ActuatorAutomatic = bits[5 - 1];
 
             // Bits 6, 7 & 8
-            byte[] _buffer8 = new byte[1];
+            byte[] stepMotorTypeValue = new byte[1];
             // 8 is weight 1, 7 weight 2, 6 weight 4.
-            BitArray bits8 = new BitArray(new bool[] { bits[8 - 1], bits[7 - 1], bits[6 - 1] });
-            bits8.CopyTo(_buffer8, 0);
-            Ajuste.Config.IdleFlags.StepMotorType = ((int)_buffer8[0]).TryParseEnum<IdleFlagsType.StepMotorTypeEnum>(Ajuste.Config.IdleFlags.StepMotorType);
+            BitArray stepMotorTypeBits = new BitArray(new bool[] { bits[8 - 1], bits[7 - 1], bits[6 - 1] });
+            stepMotorTypeBits.CopyTo(stepMotorTypeValue, 0);
+            Ajuste.Config.IdleFlags.StepMotorType = ((int)stepMotorTypeValue[0]).TryParseEnum<IdleFlagsType.StepMotorTypeEnum>(Ajuste.Config.IdleFlags.StepMotorType);
             Ajuste.Config.IdleFlags.OpenTps_EN = bits[9 - 1];
             Ajuste.Config.IdleFlags.Eletro1Correction_EN = bits[10 - 1];
             Ajuste.Config.IdleFlags.Eletro2Correction_EN = bits[11 - 1];

@@ -121,8 +121,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             inSensor.ChConfig.ChMode = Extensions.TryParseEnum(chMode[0], inSensor.ChConfig.ChMode);
             inSensor.ChConfig.LineaTableEnabled = ba[2];
             byte[] chOffSet = new byte[1];
-            BitArray bit2 = new BitArray(new bool[] { ba.Get(4), ba.Get(3) });
-            bit2.CopyTo(chOffSet, 0);
+            BitArray chOffSetBits = new BitArray(new bool[] { ba.Get(4), ba.Get(3) });
+            chOffSetBits.CopyTo(chOffSet, 0);
             inSensor.ChConfig.ChOffSet = Extensions.TryParseEnum(chOffSet[0], inSensor.ChConfig.ChOffSet);
             inSensor.ChConfig.MaxMinEnabled= ba[5];
             inSensor.ChConfig.PercentMode = ba[6];
@@ -225,8 +225,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             byte[] bkLightmode = new byte[1];
             // A three-bit field uses the same rule: the first listed bit is the least significant.
             // For example, ba[11]=1, ba[10]=0 and ba[9]=1 gives 5.
-            BitArray bit2 = new BitArray(new bool[] { ba.Get(11), ba.Get(10), ba.Get(9) });
-            bit2.CopyTo(bkLightmode, 0);
+            BitArray backLightModeBits = new BitArray(new bool[] { ba.Get(11), ba.Get(10), ba.Get(9) });
+            backLightModeBits.CopyTo(bkLightmode, 0);
             Ajuste.Interface.InterfaceFlags.BackLightMode = Extensions.TryParseEnum(bkLightmode[0], Ajuste.Interface.InterfaceFlags.BackLightMode);
             Ajuste.Interface.InterfaceFlags.DayNight_Switch_Inv = ba[12];
             Ajuste.Interface.InterfaceFlags.DashBtn_Switch_Inv= ba[13];
@@ -306,8 +306,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.CanConfig.CanFlags.CAN_A_Broadcast_EN = ba[11];
             Ajuste.CanConfig.CanFlags.CAN_A_EN = ba[12];
             byte[] canAPower = new byte[1];
-            BitArray bit2 = new BitArray(new bool[] { ba.Get(15), ba.Get(14), ba.Get(13) });
-            bit2.CopyTo(canAPower, 0);
+            BitArray canAModeBits = new BitArray(new bool[] { ba.Get(15), ba.Get(14), ba.Get(13) });
+            canAModeBits.CopyTo(canAPower, 0);
             Ajuste.CanConfig.CanFlags.CAN_A_Mode = Extensions.TryParseEnum(canAPower[0], Ajuste.CanConfig.CanFlags.CAN_A_Mode);
         }
 

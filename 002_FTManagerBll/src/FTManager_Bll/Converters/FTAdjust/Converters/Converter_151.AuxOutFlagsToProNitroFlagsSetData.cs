@@ -341,8 +341,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             byte[] val = new byte[1];
             // Two-bit traction field, with bit 2 as the most significant bit.
-            BitArray b = new BitArray(new[] { bits.Get(3), bits.Get(2) });
-            b.CopyTo(val, 0);
+            BitArray tractionTypeBits = new BitArray(new[] { bits.Get(3), bits.Get(2) });
+            tractionTypeBits.CopyTo(val, 0);
             // The current TractionType supplies the target enum type for the conversion.
             Ajuste.Config.WheelFlags.TractionType = Extensions.TryParseEnum((int)val[0], Ajuste.Config.WheelFlags.TractionType);
 
@@ -411,8 +411,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             byte[] val = new byte[1];
             // Two-bit start mode, with bit 1 as the most significant bit. For example, bit1=1 and
             // bit2=0 give 2.
-            BitArray b = new BitArray(new[] { bits.Get(2), bits.Get(1) });
-            b.CopyTo(val, 0);
+            BitArray startModeBits = new BitArray(new[] { bits.Get(2), bits.Get(1) });
+            startModeBits.CopyTo(val, 0);
             // The current StartMode supplies the target enum type for the conversion.
             Ajuste.Config.ProNitroFlags.StartMode = Extensions.TryParseEnum((int)val[0], Ajuste.Config.ProNitroFlags.StartMode);
 

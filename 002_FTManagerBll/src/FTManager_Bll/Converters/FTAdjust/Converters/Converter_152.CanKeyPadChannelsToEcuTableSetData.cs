@@ -271,8 +271,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             byte[] RpmAlertMode = new byte[1];
             // Same packing: bit 4 is the low bit, bit 3 the high bit.
-            BitArray ba2 = new BitArray(new bool[] { bitArray.Get(4), bitArray.Get(3) });
-            ba2.CopyTo(RpmAlertMode, 0);
+            BitArray ledBarRPMAlertModeBits = new BitArray(new bool[] { bitArray.Get(4), bitArray.Get(3) });
+            ledBarRPMAlertModeBits.CopyTo(RpmAlertMode, 0);
             Ajuste.LedsConfig.LedsFlags.LedBarRPM_Alert_Mode = ((int)RpmAlertMode[0]).TryParseEnum(Ajuste.LedsConfig.LedsFlags.LedBarRPM_Alert_Mode);
 
         }
@@ -311,8 +311,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             byte[] Led_ColorMode = new byte[1];
             // Here bit 1 is the low bit and bit 0 the high bit, so with only bit 0 set, ColorMode
             // is 2.
-            BitArray ba2 = new BitArray(new bool[] { bitArray.Get(1), bitArray.Get(0) });
-            ba2.CopyTo(Led_ColorMode, 0);
+            BitArray colorModeBits = new BitArray(new bool[] { bitArray.Get(1), bitArray.Get(0) });
+            colorModeBits.CopyTo(Led_ColorMode, 0);
             ledSideFlags.ColorMode = ((int)Led_ColorMode[0]).TryParseEnum(ledSideFlags.ColorMode);
 
             // Bit 2 is read after the two colour-mode bits.

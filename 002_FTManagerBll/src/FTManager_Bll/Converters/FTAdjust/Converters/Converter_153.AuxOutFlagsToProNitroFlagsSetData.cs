@@ -32,44 +32,44 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             if (bits.Count < 64) throw new InvalidOperationException("Buffer de tamanho inválido.");
 
             //EletroMode_1 (2 BITS)
-            var localAux_1 = new byte[1];
+            var eletroMode1Value = new byte[1];
             // The first bit in the array becomes the least significant bit of the byte, so listing
             // bits[1] before bits[0] makes bits[0] the high bit. With bits[0]=1 and bits[1]=0 the
             // mode value is 2. Every multi-bit field below uses this same reversed listing.
-            var tmp__1 = new BitArray(new[] { bits.Get(1), bits.Get(0) });
-            tmp__1.CopyTo(localAux_1, 0);
+            var eletroMode1Bits = new BitArray(new[] { bits.Get(1), bits.Get(0) });
+            eletroMode1Bits.CopyTo(eletroMode1Value, 0);
 
-            Ajuste.Config.AuxOutFlags.EletroMode_1 = ((int)localAux_1[0]).TryParseEnum(Ajuste.Config.AuxOutFlags.EletroMode_1);
+            Ajuste.Config.AuxOutFlags.EletroMode_1 = ((int)eletroMode1Value[0]).TryParseEnum(Ajuste.Config.AuxOutFlags.EletroMode_1);
             Ajuste.Config.AuxOutFlags.EletroAcEN_1 = bits[2];
             Ajuste.Config.AuxOutFlags.EletroTempEN_1 = bits[3];
 
             //EletroMode_2 (2 BITS)
-            var localAux_2 = new byte[1];
-            var tmp__2 = new BitArray(new[] { bits.Get(5), bits.Get(4) });
-            tmp__2.CopyTo(localAux_2, 0);
+            var eletroMode2Value = new byte[1];
+            var eletroMode2Bits = new BitArray(new[] { bits.Get(5), bits.Get(4) });
+            eletroMode2Bits.CopyTo(eletroMode2Value, 0);
 
-            Ajuste.Config.AuxOutFlags.EletroMode_2 = ((int)localAux_2[0]).TryParseEnum(Ajuste.Config.AuxOutFlags.EletroMode_2);
+            Ajuste.Config.AuxOutFlags.EletroMode_2 = ((int)eletroMode2Value[0]).TryParseEnum(Ajuste.Config.AuxOutFlags.EletroMode_2);
             Ajuste.Config.AuxOutFlags.EletroAcEN_2 = bits[6];
             Ajuste.Config.AuxOutFlags.EletroTempEN_2 = bits[7];
 
 
             //FuelPumpMode (2 BITS)
-            var localAux_3 = new byte[1];
-            var tmp__3 = new BitArray(new[] { bits.Get(9), bits.Get(8) });
-            tmp__3.CopyTo(localAux_3, 0);
+            var fuelPumpModeValue = new byte[1];
+            var fuelPumpModeBits = new BitArray(new[] { bits.Get(9), bits.Get(8) });
+            fuelPumpModeBits.CopyTo(fuelPumpModeValue, 0);
 
 
-            Ajuste.Config.AuxOutFlags.FuelPumpMode = ((int)localAux_3[0]).TryParseEnum(Ajuste.Config.AuxOutFlags.FuelPumpMode);
+            Ajuste.Config.AuxOutFlags.FuelPumpMode = ((int)fuelPumpModeValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags.FuelPumpMode);
             Ajuste.Config.AuxOutFlags.ShiftOutputEN = bits[10];
 
 
             //AC_Actuation (2 BITS)
-            var localAux_4 = new byte[1];
-            var tmp__4 = new BitArray(new[] { bits.Get(12), bits.Get(11) });
-            tmp__4.CopyTo(localAux_4, 0);
+            var acActuationValue = new byte[1];
+            var acActuationBits = new BitArray(new[] { bits.Get(12), bits.Get(11) });
+            acActuationBits.CopyTo(acActuationValue, 0);
 
 
-            Ajuste.Config.AuxOutFlags.AC_Actuation = ((int)localAux_4[0]).TryParseEnum(Ajuste.Config.AuxOutFlags.AC_Actuation);
+            Ajuste.Config.AuxOutFlags.AC_Actuation = ((int)acActuationValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags.AC_Actuation);
             Ajuste.Config.AuxOutFlags.AC_DesligarAbaixoDe = bits[13];
             Ajuste.Config.AuxOutFlags.AC_DesligarAcimaDe = bits[14];
             Ajuste.Config.AuxOutFlags.AC_DesligarTPSAcimaDe = bits[15];
@@ -77,14 +77,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags.VTEC_AcionarAcimaDe = bits[17];
 
             //BOOST_Mode (3 BITS)
-            var localAux_5 = new byte[1];
+            var boostModeValue = new byte[1];
             // For three-bit fields, bits[18] is the most significant bit and bits[20] the least.
             // With bits 18..20 = 1,0,1 the mode value is 5.
-            var tmp__5 = new BitArray(new[] { bits.Get(20), bits.Get(19), bits.Get(18) });
-            tmp__5.CopyTo(localAux_5, 0);
+            var boostModeBits = new BitArray(new[] { bits.Get(20), bits.Get(19), bits.Get(18) });
+            boostModeBits.CopyTo(boostModeValue, 0);
 
 
-            Ajuste.Config.AuxOutFlags.BOOST_Mode = ((int)localAux_5[0]).TryParseEnum(Ajuste.Config.AuxOutFlags.BOOST_Mode);
+            Ajuste.Config.AuxOutFlags.BOOST_Mode = ((int)boostModeValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags.BOOST_Mode);
             Ajuste.Config.AuxOutFlags.BOOST_SaidaProgressiva = bits[21];
             // A single bit is cast straight to the enum, so only the enum members with values 0
             // and 1 can come out of this line.
@@ -93,12 +93,12 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags.LaunchRevLimiter_Mode = (LaunchRevLimiterModeEnum)(bits[24] ? 1 : 0);
 
             //NITRO_Mode (3 BITS)
-            var localAux_6 = new byte[1];
-            var tmp__6 = new BitArray(new[] { bits.Get(27), bits.Get(26), bits.Get(25) });
-            tmp__6.CopyTo(localAux_6, 0);
+            var nitroModeValue = new byte[1];
+            var nitroModeBits = new BitArray(new[] { bits.Get(27), bits.Get(26), bits.Get(25) });
+            nitroModeBits.CopyTo(nitroModeValue, 0);
 
 
-            Ajuste.Config.AuxOutFlags.NITRO_Mode = ((int)localAux_6[0]).TryParseEnum(Ajuste.Config.AuxOutFlags.NITRO_Mode);
+            Ajuste.Config.AuxOutFlags.NITRO_Mode = ((int)nitroModeValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags.NITRO_Mode);
             Ajuste.Config.AuxOutFlags.NITRO_SaidaProgressiva = bits[28];
             Ajuste.Config.AuxOutFlags.NITRO_SinalSaida = (BOOST_NITRO_SinalSaidaEnum)(bits[29] ? 1 : 0);
             Ajuste.Config.AuxOutFlags.NITRO_TempEN = bits[30];
@@ -114,29 +114,29 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags.GearChangeRetard_EN = bits[39];
 
             //GearDetectionMode (3 BITS)
-            var localAux_7 = new byte[1];
-            var tmp__7 = new BitArray(new[] { bits.Get(42), bits.Get(41), bits.Get(40) });
-            tmp__7.CopyTo(localAux_7, 0);
+            var gearDetectionModeValue = new byte[1];
+            var gearDetectionModeBits = new BitArray(new[] { bits.Get(42), bits.Get(41), bits.Get(40) });
+            gearDetectionModeBits.CopyTo(gearDetectionModeValue, 0);
 
-            Ajuste.Config.AuxOutFlags.GearDetectionMode = ((int)localAux_7[0]).TryParseEnum(Ajuste.Config.AuxOutFlags.GearDetectionMode);
+            Ajuste.Config.AuxOutFlags.GearDetectionMode = ((int)gearDetectionModeValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags.GearDetectionMode);
             Ajuste.Config.AuxOutFlags.CrankShaftTimeBasedRetard_EN = bits[43];
             Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRetard_EN = bits[44];
             Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRevLimiter_EN = bits[45];
 
 
             //DriveShaftTimeBasedRetardMode (2 BITS)
-            var localAux_8 = new byte[1];
-            var tmp__8 = new BitArray(new[] { bits.Get(47), bits.Get(46) });
-            tmp__8.CopyTo(localAux_8, 0);
+            var driveShaftTimeBasedRetardModeValue = new byte[1];
+            var driveShaftTimeBasedRetardModeBits = new BitArray(new[] { bits.Get(47), bits.Get(46) });
+            driveShaftTimeBasedRetardModeBits.CopyTo(driveShaftTimeBasedRetardModeValue, 0);
 
-            Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRetardMode = ((int)localAux_8[0]).TryParseEnum(Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRetardMode);
+            Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRetardMode = ((int)driveShaftTimeBasedRetardModeValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRetardMode);
 
             //DriveShaftTimeBasedRevLimiterMode (2 BITS)
-            var localAux_9 = new byte[1];
-            var tmp__9 = new BitArray(new[] { bits.Get(49), bits.Get(48) });
-            tmp__9.CopyTo(localAux_9, 0);
+            var driveShaftTimeBasedRevLimiterModeValue = new byte[1];
+            var driveShaftTimeBasedRevLimiterModeBits = new BitArray(new[] { bits.Get(49), bits.Get(48) });
+            driveShaftTimeBasedRevLimiterModeBits.CopyTo(driveShaftTimeBasedRevLimiterModeValue, 0);
 
-            Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRevLimiterMode = ((int)localAux_9[0]).TryParseEnum(Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRevLimiterMode);
+            Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRevLimiterMode = ((int)driveShaftTimeBasedRevLimiterModeValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRevLimiterMode);
             Ajuste.Config.AuxOutFlags.GearBasedEnrich_EN = bits[50];
             Ajuste.Config.AuxOutFlags.GearDetection_EN = bits[51];
             // GearChangeOutMode uses the same single-bit ShiftAlertModeEnum as ShiftAlertMode at
@@ -245,11 +245,11 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.WheelFlags.RearWheelType = (WheelTireTypeEnum)(bits[1] ? 1 : 0);
 
             //TractionType (2 BITS)
-            var localAux_3 = new byte[1];
-            var tmp__3 = new BitArray(new[] { bits.Get(3), bits.Get(2) });
-            tmp__3.CopyTo(localAux_3, 0);
+            var tractionTypeValue = new byte[1];
+            var tractionTypeBits = new BitArray(new[] { bits.Get(3), bits.Get(2) });
+            tractionTypeBits.CopyTo(tractionTypeValue, 0);
 
-            Ajuste.Config.WheelFlags.TractionType = ((int)localAux_3[0]).TryParseEnum(Ajuste.Config.WheelFlags.TractionType);
+            Ajuste.Config.WheelFlags.TractionType = ((int)tractionTypeValue[0]).TryParseEnum(Ajuste.Config.WheelFlags.TractionType);
 
             //DriveshaftCalcSpeed
             Ajuste.Config.WheelFlags.DriveshaftCalcSpeed_EN = bits[4];
@@ -311,11 +311,11 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.ProNitroFlags.Enabled = bits[0];
 
             // StartMode (2 BITS)
-            var localAux_2 = new byte[1];
+            var startModeValue = new byte[1];
             // bits[1] is the high bit and bits[2] the low bit of StartMode.
-            var tmp__2 = new BitArray(new[] { bits.Get(2), bits.Get(1) });
-            tmp__2.CopyTo(localAux_2, 0);
-            Ajuste.Config.ProNitroFlags.StartMode = ((int)localAux_2[0]).TryParseEnum(Ajuste.Config.ProNitroFlags.StartMode);
+            var startModeBits = new BitArray(new[] { bits.Get(2), bits.Get(1) });
+            startModeBits.CopyTo(startModeValue, 0);
+            Ajuste.Config.ProNitroFlags.StartMode = ((int)startModeValue[0]).TryParseEnum(Ajuste.Config.ProNitroFlags.StartMode);
 
             //OutputMode
             Ajuste.Config.ProNitroFlags.OutputMode = (ProNitroOutputModeEnum)(bits.Get(3) ? 1 : 0);

@@ -169,28 +169,28 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             if (ba.Count < 16) throw new InvalidOperationException("Buffer de tamanho inválido.");
 
-            byte[] aux1 = new byte[1];
+            byte[] chModeValue = new byte[1];
             // BitArray.CopyTo puts element 0 in the lowest bit of the byte. Listing bit 1 before
             // bit 0 therefore gives value = ba[0]*2 + ba[1]. For example, ba[0]=true and
             // ba[1]=false gives 2.
-            BitArray aux2 = new BitArray(new bool[] { ba.Get(1), ba.Get(0) });
+            BitArray chModeBits = new BitArray(new bool[] { ba.Get(1), ba.Get(0) });
 
-            aux2.CopyTo(aux1, 0);
+            chModeBits.CopyTo(chModeValue, 0);
 
             //'VELOCIDADE DE AMOSTRAGEM' (2 bits)
-            inSensor.ChConfig.ChMode = ((int)aux1[0]).TryParseEnum(inSensor.ChConfig.ChMode);
+            inSensor.ChConfig.ChMode = ((int)chModeValue[0]).TryParseEnum(inSensor.ChConfig.ChMode);
 
             //'DIMENSIONAMENTO DE TABELA DO CANAL' (1 bit)
             inSensor.ChConfig.LineaTableEnabled = ba[2];
 
-            byte[] aux3 = new byte[1];
+            byte[] chOffSetValue = new byte[1];
             // Same 2-bit decoding for bits 3 and 4: value = ba[3]*2 + ba[4].
-            BitArray aux4 = new BitArray(new bool[] { ba.Get(4), ba.Get(3) });
+            BitArray chOffSetBits = new BitArray(new bool[] { ba.Get(4), ba.Get(3) });
 
-            aux4.CopyTo(aux3, 0);
+            chOffSetBits.CopyTo(chOffSetValue, 0);
 
             //'OFFSET' (2 bits)
-            inSensor.ChConfig.ChOffSet = ((int)aux3[0]).TryParseEnum(inSensor.ChConfig.ChOffSet);
+            inSensor.ChConfig.ChOffSet = ((int)chOffSetValue[0]).TryParseEnum(inSensor.ChConfig.ChOffSet);
 
             //'MAX/MIN'/ 1 bit)
             inSensor.ChConfig.MaxMinEnabled = ba[5];
@@ -308,27 +308,27 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // not read.
             if (ba.Count < 32) throw new InvalidOperationException("Buffer de tamanho inválido.");
 
-            byte[] aux1 = new byte[1];
+            byte[] buzzerModeValue = new byte[1];
             // Two-bit buzzer mode: value = ba[0]*2 + ba[1], because CopyTo fills the lowest bit of
             // the byte first.
-            BitArray aux2 = new BitArray(new bool[] { ba.Get(1), ba.Get(0) });
+            BitArray buzzerModeBits = new BitArray(new bool[] { ba.Get(1), ba.Get(0) });
 
-            aux2.CopyTo(aux1, 0);
+            buzzerModeBits.CopyTo(buzzerModeValue, 0);
 
-            Ajuste.Interface.InterfaceFlags.BuzzerMode = ((int)aux1[0]).TryParseEnum(Ajuste.Interface.InterfaceFlags.BuzzerMode);
+            Ajuste.Interface.InterfaceFlags.BuzzerMode = ((int)buzzerModeValue[0]).TryParseEnum(Ajuste.Interface.InterfaceFlags.BuzzerMode);
             Ajuste.Interface.InterfaceFlags.WizardExec = ba[4];
             Ajuste.Interface.InterfaceFlags.TpsCalExec = ba[5];
             Ajuste.Interface.InterfaceFlags.Demo_EN = ba[6];
             Ajuste.Interface.InterfaceFlags.FuelType_Undefined = ba[7];
             Ajuste.Interface.InterfaceFlags.InjFlow_Undefined = ba[8];
 
-            byte[] aux3 = new byte[1];
+            byte[] backLightModeValue = new byte[1];
             // Three-bit backlight mode from bits 9 to 11: value = ba[9]*4 + ba[10]*2 + ba[11]. For
             // example, only ba[9] set gives 4.
-            BitArray aux4 = new BitArray(new bool[] { ba.Get(11), ba.Get(10), ba.Get(9) });
+            BitArray backLightModeBits = new BitArray(new bool[] { ba.Get(11), ba.Get(10), ba.Get(9) });
 
-            aux4.CopyTo(aux3, 0);
-            Ajuste.Interface.InterfaceFlags.BackLightMode = ((int)aux3[0]).TryParseEnum(Ajuste.Interface.InterfaceFlags.BackLightMode);
+            backLightModeBits.CopyTo(backLightModeValue, 0);
+            Ajuste.Interface.InterfaceFlags.BackLightMode = ((int)backLightModeValue[0]).TryParseEnum(Ajuste.Interface.InterfaceFlags.BackLightMode);
             Ajuste.Interface.InterfaceFlags.DayNight_Switch_Inv = ba[12];
             Ajuste.Interface.InterfaceFlags.DashBtn_Switch_Inv = ba[13];
         }
@@ -416,24 +416,24 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.CanConfig.CanFlags.CAN_B_Broadcast_EN = ba[3];
             Ajuste.CanConfig.CanFlags.CAN_B_EN = ba[4];
 
-            byte[] aux1 = new byte[1];
+            byte[] canBModeValue = new byte[1];
             // Three-bit mode: value = ba[5]*4 + ba[6]*2 + ba[7].
-            BitArray aux2 = new BitArray(new bool[] { ba.Get(7), ba.Get(6), ba.Get(5) });
+            BitArray canBModeBits = new BitArray(new bool[] { ba.Get(7), ba.Get(6), ba.Get(5) });
 
-            aux2.CopyTo(aux1, 0);
+            canBModeBits.CopyTo(canBModeValue, 0);
 
-            Ajuste.CanConfig.CanFlags.CAN_B_Mode = ((int)aux1[0]).TryParseEnum(Ajuste.CanConfig.CanFlags.CAN_B_Mode);
+            Ajuste.CanConfig.CanFlags.CAN_B_Mode = ((int)canBModeValue[0]).TryParseEnum(Ajuste.CanConfig.CanFlags.CAN_B_Mode);
 
             Ajuste.CanConfig.CanFlags.CAN_A_Broadcast_EN = ba[11];
             Ajuste.CanConfig.CanFlags.CAN_A_EN = ba[12];
 
-            byte[] aux3 = new byte[1];
+            byte[] canAModeValue = new byte[1];
             // Three-bit mode: value = ba[13]*4 + ba[14]*2 + ba[15].
-            BitArray aux4 = new BitArray(new bool[] { ba.Get(15), ba.Get(14), ba.Get(13) });
+            BitArray canAModeBits = new BitArray(new bool[] { ba.Get(15), ba.Get(14), ba.Get(13) });
 
-            aux4.CopyTo(aux3, 0);
+            canAModeBits.CopyTo(canAModeValue, 0);
 
-            Ajuste.CanConfig.CanFlags.CAN_A_Mode = ((int)aux3[0]).TryParseEnum(Ajuste.CanConfig.CanFlags.CAN_A_Mode);
+            Ajuste.CanConfig.CanFlags.CAN_A_Mode = ((int)canAModeValue[0]).TryParseEnum(Ajuste.CanConfig.CanFlags.CAN_A_Mode);
         }
 
         private void CanDataID_EN_SetData(ByteArray buffer)

@@ -35,29 +35,29 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags2.GearRPMDropTimeOut_EN = ba[4];
             Ajuste.Config.AuxOutFlags2.TimeBasedOutput_EN = ba[5];
 
-            var Arr1 = new byte[1];
+            var timeBasedOutputActivationModeValue = new byte[1];
             // This is a two-bit field, so the raw value is 0 to 3, with bit 6 as the high bit.
-            var tmpArr1 = new BitArray(new[] { ba.Get(7), ba.Get(6) });
-            tmpArr1.CopyTo(Arr1, 0);
-            Ajuste.Config.AuxOutFlags2.TimeBasedOutputActivationMode = ((int)Arr1[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.TimeBasedOutputActivationMode);
+            var timeBasedOutputActivationModeBits = new BitArray(new[] { ba.Get(7), ba.Get(6) });
+            timeBasedOutputActivationModeBits.CopyTo(timeBasedOutputActivationModeValue, 0);
+            Ajuste.Config.AuxOutFlags2.TimeBasedOutputActivationMode = ((int)timeBasedOutputActivationModeValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.TimeBasedOutputActivationMode);
             Ajuste.Config.AuxOutFlags2.TimeBasedOutput_RPM_EN = ba[8];
             Ajuste.Config.AuxOutFlags2.TimeBasedOutput_TPS_EN = ba[9];
             Ajuste.Config.AuxOutFlags2.TimeBasedOutput_DriveShaft_EN = ba[10];
             Ajuste.Config.AuxOutFlags2.TimeBasedOutput_Speed_EN = ba[11];
 
-            var Arr2 = new byte[1];
-            var tmpArr2 = new BitArray(new[] { ba.Get(13), ba.Get(12) });
-            tmpArr2.CopyTo(Arr2, 0);
-            Ajuste.Config.AuxOutFlags2.MapOutputMode = ((int)Arr2[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.MapOutputMode);
+            var mapOutputModeValue = new byte[1];
+            var mapOutputModeBits = new BitArray(new[] { ba.Get(13), ba.Get(12) });
+            mapOutputModeBits.CopyTo(mapOutputModeValue, 0);
+            Ajuste.Config.AuxOutFlags2.MapOutputMode = ((int)mapOutputModeValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.MapOutputMode);
             Ajuste.Config.AuxOutFlags2.MapOutput_RPM_EN = ba[14];
             Ajuste.Config.AuxOutFlags2.MapOutput_TPS_EN = ba[15];
             Ajuste.Config.AuxOutFlags2.GearChangeEnrich_EN = ba[16];
             Ajuste.Config.AuxOutFlags2.GearChangeEnrich_UseTPS = ba[17];
 
-            var Arr3 = new byte[1];
-            var tmpArr3 = new BitArray(new[] { ba.Get(19), ba.Get(18) });
-            tmpArr3.CopyTo(Arr3, 0);
-            Ajuste.Config.AuxOutFlags2.NitroSwitchMode = ((int)Arr3[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.NitroSwitchMode);
+            var nitroSwitchModeValue = new byte[1];
+            var nitroSwitchModeBits = new BitArray(new[] { ba.Get(19), ba.Get(18) });
+            nitroSwitchModeBits.CopyTo(nitroSwitchModeValue, 0);
+            Ajuste.Config.AuxOutFlags2.NitroSwitchMode = ((int)nitroSwitchModeValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.NitroSwitchMode);
             Ajuste.Config.AuxOutFlags2.GearChangeMinTime_EN = ba[20];
             Ajuste.Config.AuxOutFlags2.MapOutputInverted = ba[21];
             Ajuste.Config.AuxOutFlags2.Wheelie_RetardStage_EN = ba[22];
@@ -68,46 +68,46 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags2.Wheelie_CutStage_InvertOutputs = ba[27];
             Ajuste.Config.AuxOutFlags2.Wheelie_CutStage_Height_EN = ba[28];
             Ajuste.Config.AuxOutFlags2.Wheelie_CutStage_YawRate_EN = ba[29];
-            var Arr4 = new byte[1];
-            var tmpArr4 = new BitArray(new[] { ba.Get(31), ba.Get(30) });
-            tmpArr4.CopyTo(Arr4, 0);
-            Ajuste.Config.AuxOutFlags2.Wheelie_Stages_Mode = ((int)Arr4[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.Wheelie_Stages_Mode);
-            var Arr5 = new byte[1];
-            var tmpArr5 = new BitArray(new[] { ba.Get(33), ba.Get(32) });
-            tmpArr5.CopyTo(Arr5, 0);
-            Ajuste.Config.AuxOutFlags2.LambdaClosedLoopOnCutMode = ((int)Arr5[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.LambdaClosedLoopOnCutMode);
+            var wheelieStagesModeValue = new byte[1];
+            var wheelieStagesModeBits = new BitArray(new[] { ba.Get(31), ba.Get(30) });
+            wheelieStagesModeBits.CopyTo(wheelieStagesModeValue, 0);
+            Ajuste.Config.AuxOutFlags2.Wheelie_Stages_Mode = ((int)wheelieStagesModeValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.Wheelie_Stages_Mode);
+            var lambdaClosedLoopOnCutModeValue = new byte[1];
+            var lambdaClosedLoopOnCutModeBits = new BitArray(new[] { ba.Get(33), ba.Get(32) });
+            lambdaClosedLoopOnCutModeBits.CopyTo(lambdaClosedLoopOnCutModeValue, 0);
+            Ajuste.Config.AuxOutFlags2.LambdaClosedLoopOnCutMode = ((int)lambdaClosedLoopOnCutModeValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.LambdaClosedLoopOnCutMode);
             Ajuste.Config.AuxOutFlags2.LambdaClosedLoopAvrProtec_EN = ba[34];
 
-            var Arr6 = new byte[1];
-            var tmpArr6 = new BitArray(new[] { ba.Get(36), ba.Get(35) });
-            tmpArr6.CopyTo(Arr6, 0);
-            Ajuste.Config.AuxOutFlags2.BurnoutSwitchMode = ((int)Arr6[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.BurnoutSwitchMode);
-            var Arr7 = new byte[1];
-            var tmpArr7 = new BitArray(new[] { ba.Get(38), ba.Get(37) });
+            var burnoutSwitchModeValue = new byte[1];
+            var burnoutSwitchModeBits = new BitArray(new[] { ba.Get(36), ba.Get(35) });
+            burnoutSwitchModeBits.CopyTo(burnoutSwitchModeValue, 0);
+            Ajuste.Config.AuxOutFlags2.BurnoutSwitchMode = ((int)burnoutSwitchModeValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.BurnoutSwitchMode);
+            var injBankAFuelFlowDecQttyValue = new byte[1];
+            var injBankAFuelFlowDecQttyBits = new BitArray(new[] { ba.Get(38), ba.Get(37) });
             // These bits are stored as a raw count from 0 to 3 rather than an enum, so any value
             // in that range is accepted as is.
-            tmpArr7.CopyTo(Arr7, 0);
-            Ajuste.Config.AuxOutFlags2.Inj_BankA_FuelFlow_DecQtty = Arr7[0];
-            var Arr8 = new byte[1];
-            var tmpArr8 = new BitArray(new[] { ba.Get(40), ba.Get(39) });
-            tmpArr8.CopyTo(Arr8, 0);
-            Ajuste.Config.AuxOutFlags2.Inj_BankB_FuelFlow_DecQtty = Arr8[0];
+            injBankAFuelFlowDecQttyBits.CopyTo(injBankAFuelFlowDecQttyValue, 0);
+            Ajuste.Config.AuxOutFlags2.Inj_BankA_FuelFlow_DecQtty = injBankAFuelFlowDecQttyValue[0];
+            var injBankBFuelFlowDecQttyValue = new byte[1];
+            var injBankBFuelFlowDecQttyBits = new BitArray(new[] { ba.Get(40), ba.Get(39) });
+            injBankBFuelFlowDecQttyBits.CopyTo(injBankBFuelFlowDecQttyValue, 0);
+            Ajuste.Config.AuxOutFlags2.Inj_BankB_FuelFlow_DecQtty = injBankBFuelFlowDecQttyValue[0];
 
-            var Arr9 = new byte[1];
-            var tmpArr9 = new BitArray(new[] { ba.Get(42), ba.Get(41) });
-            tmpArr9.CopyTo(Arr9, 0);
-            Ajuste.Config.AuxOutFlags2.GearChangeOut_Mode = ((int)Arr9[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.GearChangeOut_Mode);
+            var gearChangeOutModeValue = new byte[1];
+            var gearChangeOutModeBits = new BitArray(new[] { ba.Get(42), ba.Get(41) });
+            gearChangeOutModeBits.CopyTo(gearChangeOutModeValue, 0);
+            Ajuste.Config.AuxOutFlags2.GearChangeOut_Mode = ((int)gearChangeOutModeValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.GearChangeOut_Mode);
             Ajuste.Config.AuxOutFlags2.GearChangeOut_PwrRed_En = ba.Get(43);
-            var Arr10 = new byte[1];
-            var tmpArr10 = new BitArray(new[] { ba.Get(45), ba.Get(44) });
-            tmpArr10.CopyTo(Arr10, 0);
-            Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetSource = ((int)Arr10[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetSource);
+            var gearChangeOutResetSourceValue = new byte[1];
+            var gearChangeOutResetSourceBits = new BitArray(new[] { ba.Get(45), ba.Get(44) });
+            gearChangeOutResetSourceBits.CopyTo(gearChangeOutResetSourceValue, 0);
+            Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetSource = ((int)gearChangeOutResetSourceValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetSource);
             Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetBtnAct_12V = ba.Get(46);
             Ajuste.Config.AuxOutFlags2.GearChangeOut_UpShiftBtnAct_12V = ba.Get(47);
-            var Arr11 = new byte[1];
-            var tmpArr11 = new BitArray(new[] { ba.Get(49), ba.Get(48) });
-            tmpArr11.CopyTo(Arr11, 0);
-            Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode = ((int)Arr11[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode);
+            var gearChangeOutMultiOutModeValue = new byte[1];
+            var gearChangeOutMultiOutModeBits = new BitArray(new[] { ba.Get(49), ba.Get(48) });
+            gearChangeOutMultiOutModeBits.CopyTo(gearChangeOutMultiOutModeValue, 0);
+            Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode = ((int)gearChangeOutMultiOutModeValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode);
             // A single bit selects between two modes: set means ThrottleBased, clear means Fixed.
             Ajuste.Config.AuxOutFlags2.GearChangeOut_DurationMode = ba.Get(50)
                 ? AuxOutFlags2Type.GearChangeOutDurationModeEnum.KeepActive
@@ -115,12 +115,12 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags2.GearChangeOut_OutSignal_12V = ba.Get(51);
             Ajuste.Config.AuxOutFlags2.GearController_EN = ba.Get(52);
             Ajuste.Config.AuxOutFlags2.GearController_MinTPS_EN = ba.Get(53);
-            var Arr12 = new byte[1];
+            var gearControllerStGageShifterTypeValue = new byte[1];
             // This is a three-bit field with bit 54 as the MSB and bit 56 as the LSB, giving a raw
             // range of 0 to 7.
-            var tmpArr12 = new BitArray(new[] { ba.Get(56), ba.Get(55), ba.Get(54) });
-            tmpArr12.CopyTo(Arr12, 0);
-            Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Type = ((int)Arr12[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Type);
+            var gearControllerStGageShifterTypeBits = new BitArray(new[] { ba.Get(56), ba.Get(55), ba.Get(54) });
+            gearControllerStGageShifterTypeBits.CopyTo(gearControllerStGageShifterTypeValue, 0);
+            Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Type = ((int)gearControllerStGageShifterTypeValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Type);
             Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Inv = ba.Get(57);
             Ajuste.Config.AuxOutFlags2.TwoStep_Button_InvertInput = ba.Get(58);
             Ajuste.Config.AuxOutFlags2.TwoStep_ClutchBtn_InvertInput = ba.Get(59);
@@ -191,34 +191,34 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.WstgtFlags.InvertOutputs = ba.Get(8);
             Ajuste.Config.WstgtFlags.ProgressiveOut_En = ba.Get(9);
 
-            var Arr1 = new byte[1];
-            var tmpArr1 = new BitArray(new[] { ba.Get(11), ba.Get(10) });
-            tmpArr1.CopyTo(Arr1, 0);
-            Ajuste.Config.WstgtFlags.SystemPressure = ((int)Arr1[0]).TryParseEnum(Ajuste.Config.WstgtFlags.SystemPressure);
+            var systemPressureValue = new byte[1];
+            var systemPressureBits = new BitArray(new[] { ba.Get(11), ba.Get(10) });
+            systemPressureBits.CopyTo(systemPressureValue, 0);
+            Ajuste.Config.WstgtFlags.SystemPressure = ((int)systemPressureValue[0]).TryParseEnum(Ajuste.Config.WstgtFlags.SystemPressure);
 
-            var Arr2 = new byte[1];
-            var tmpArr2 = new BitArray(new[] { ba.Get(13), ba.Get(12) });
-            tmpArr2.CopyTo(Arr2, 0);
-            Ajuste.Config.WstgtFlags.ValveType = ((int)Arr2[0]).TryParseEnum(Ajuste.Config.WstgtFlags.ValveType);
+            var valveTypeValue = new byte[1];
+            var valveTypeBits = new BitArray(new[] { ba.Get(13), ba.Get(12) });
+            valveTypeBits.CopyTo(valveTypeValue, 0);
+            Ajuste.Config.WstgtFlags.ValveType = ((int)valveTypeValue[0]).TryParseEnum(Ajuste.Config.WstgtFlags.ValveType);
 
-            var Arr3 = new byte[1];
-            var tmpArr3 = new BitArray(new[] { ba.Get(15), ba.Get(14) });
-            tmpArr3.CopyTo(Arr3, 0);
-            Ajuste.Config.WstgtFlags.ValveSpeed = ((int)Arr3[0]).TryParseEnum(Ajuste.Config.WstgtFlags.ValveSpeed);
+            var valveSpeedValue = new byte[1];
+            var valveSpeedBits = new BitArray(new[] { ba.Get(15), ba.Get(14) });
+            valveSpeedBits.CopyTo(valveSpeedValue, 0);
+            Ajuste.Config.WstgtFlags.ValveSpeed = ((int)valveSpeedValue[0]).TryParseEnum(Ajuste.Config.WstgtFlags.ValveSpeed);
             // Set means Load, clear means TPS. No other value is possible from one bit.
             Ajuste.Config.WstgtFlags.ControlType = ba.Get(20) ? WstgtFlagsType.ControlTypeEnum.PID : WstgtFlagsType.ControlTypeEnum.Aproximacao;
 
             Ajuste.Config.WstgtFlags.Max_MapPressure_En = ba.Get(21);
             Ajuste.Config.WstgtFlags.Max_MapPressure_TwoStep_En = ba.Get(22);
 
-            var Arr4 = new byte[1];
+            var controlReactionValue = new byte[1];
             // ControlReaction spans six bits, 23 to 28, with bit 23 as the MSB and bit 28 as the
             // LSB, so the raw value runs from 0 to 63. For example, only bit 23 set gives 32, and
             // only bit 28 set gives 1.
-            var tmpArr4 = new BitArray(new[] { ba.Get(28), ba.Get(27), ba.Get(26), ba.Get(25), ba.Get(24), ba.Get(23) });
-            tmpArr4.CopyTo(Arr4, 0);
+            var controlReactionBits = new BitArray(new[] { ba.Get(28), ba.Get(27), ba.Get(26), ba.Get(25), ba.Get(24), ba.Get(23) });
+            controlReactionBits.CopyTo(controlReactionValue, 0);
             // The raw number is stored directly and is not mapped to an enum.
-            Ajuste.Config.WstgtFlags.ControlReaction = Arr4[0];
+            Ajuste.Config.WstgtFlags.ControlReaction = controlReactionValue[0];
         }
 
         /// <summary>

@@ -33,35 +33,35 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.EngineFlags.FastMap = ba[3] ?
                 EngineFlagsType.FastMapEnum.MAP : EngineFlagsType.FastMapEnum.TPS;
 
-            var bitValue1 = new byte[1];
+            var wheelSensorValue = new byte[1];
             // BitArray.CopyTo packs element 0 into the lowest bit, so listing the higher wire bit
             // last makes ba[4] the most significant bit: ba[4]=1, ba[5]=0 gives 2. Reversing this
             // order would swap the bit weights and pick a different enum member.
-            var bitArray1 = new BitArray(new[]
+            var wheelSensorBits = new BitArray(new[]
             {
                 ba[5],
                 ba[4],
             });
-            bitArray1.CopyTo(bitValue1, 0);
+            wheelSensorBits.CopyTo(wheelSensorValue, 0);
             // TryParseEnum receives the current WheelSensor as its fallback, so a decoded number
             // that this call does not accept leaves the previous setting in place rather than
             // throwing.
-            Ajuste.Config.EngineFlags.WheelSensor = ((int)bitValue1[0]).TryParseEnum<EngineFlagsType.WheelSensorHallEnum>(Ajuste.Config.EngineFlags.WheelSensor);
+            Ajuste.Config.EngineFlags.WheelSensor = ((int)wheelSensorValue[0]).TryParseEnum<EngineFlagsType.WheelSensorHallEnum>(Ajuste.Config.EngineFlags.WheelSensor);
 
             Ajuste.Config.EngineFlags.WheelSensorEdge = ba[6] ?
                 EngineFlagsType.WheelSensorEdgeEnum.Descida : EngineFlagsType.WheelSensorEdgeEnum.Subida;
 
-            var bitValue2 = new byte[1];
+            var camSensorValue = new byte[1];
             // Three-bit field on ba[7]..ba[9], with ba[7] as the most significant bit, giving
             // values 0 to 7. For example ba[7]=1, ba[8]=0, ba[9]=1 gives 5.
-            var bitArray2 = new BitArray(new[]
+            var camSensorBits = new BitArray(new[]
             {
                 ba[9],
                 ba[8],
                 ba[7],
             });
-            bitArray2.CopyTo(bitValue2, 0);
-            Ajuste.Config.EngineFlags.CamSensor = ((int)bitValue2[0]).TryParseEnum<EngineFlagsType.CamSensorEnum>(Ajuste.Config.EngineFlags.CamSensor);
+            camSensorBits.CopyTo(camSensorValue, 0);
+            Ajuste.Config.EngineFlags.CamSensor = ((int)camSensorValue[0]).TryParseEnum<EngineFlagsType.CamSensorEnum>(Ajuste.Config.EngineFlags.CamSensor);
 
             Ajuste.Config.EngineFlags.CamSensorEdge = ba[10] ?
                 EngineFlagsType.CamSensorEdgeEnum.Descida : EngineFlagsType.CamSensorEdgeEnum.Subida;
@@ -72,50 +72,50 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 EngineFlagsType.CoilEnum.Double : EngineFlagsType.CoilEnum.Single;
             Ajuste.Config.EngineFlags.Distributor = ba[14];
 
-            var bitValue3 = new byte[1];
-            var bitArray3 = new BitArray(new[]
+            var ignOutputEdgeValue = new byte[1];
+            var ignOutputEdgeBits = new BitArray(new[]
             {
                 ba[17],
                 ba[16],
                 ba[15],
             });
-            bitArray3.CopyTo(bitValue3, 0);
-            Ajuste.Config.EngineFlags.IgnOutputEdge = ((int)bitValue3[0]).TryParseEnum<EngineFlagsType.IgnOutputEdgeEnum>(Ajuste.Config.EngineFlags.IgnOutputEdge);
+            ignOutputEdgeBits.CopyTo(ignOutputEdgeValue, 0);
+            Ajuste.Config.EngineFlags.IgnOutputEdge = ((int)ignOutputEdgeValue[0]).TryParseEnum<EngineFlagsType.IgnOutputEdgeEnum>(Ajuste.Config.EngineFlags.IgnOutputEdge);
 
             Ajuste.Config.EngineFlags.RpmLoad_Enabled = ba[18];
             // ba[19] is skipped and never read in this block.
             Ajuste.Config.EngineFlags.BankA_Enabled = ba[20];
 
-            var bitValue4 = new byte[1];
-            var bitArray4 = new BitArray(new[]
+            var bankAModeValue = new byte[1];
+            var bankAModeBits = new BitArray(new[]
             {
                 ba[23],
                 ba[22],
                 ba[21],
             });
-            bitArray4.CopyTo(bitValue4, 0);
-            Ajuste.Config.EngineFlags.BankA_Mode = ((int)bitValue4[0]).TryParseEnum<EngineFlagsType.BankModeEnum>(Ajuste.Config.EngineFlags.BankA_Mode);
+            bankAModeBits.CopyTo(bankAModeValue, 0);
+            Ajuste.Config.EngineFlags.BankA_Mode = ((int)bankAModeValue[0]).TryParseEnum<EngineFlagsType.BankModeEnum>(Ajuste.Config.EngineFlags.BankA_Mode);
 
             Ajuste.Config.EngineFlags.BankB_Enabled = ba[24];
 
-            var bitValue5 = new byte[1];
-            var bitArray5 = new BitArray(new[]
+            var bankBModeValue = new byte[1];
+            var bankBModeBits = new BitArray(new[]
             {
                 ba[27],
                 ba[26],
                 ba[25],
             });
-            bitArray5.CopyTo(bitValue5, 0);
-            Ajuste.Config.EngineFlags.BankB_Mode = ((int)bitValue5[0]).TryParseEnum<EngineFlagsType.BankModeEnum>(Ajuste.Config.EngineFlags.BankB_Mode);
+            bankBModeBits.CopyTo(bankBModeValue, 0);
+            Ajuste.Config.EngineFlags.BankB_Mode = ((int)bankBModeValue[0]).TryParseEnum<EngineFlagsType.BankModeEnum>(Ajuste.Config.EngineFlags.BankB_Mode);
 
-            var bitValue6 = new byte[1];
-            var bitArray6 = new BitArray(new[]
+            var angleModeValue = new byte[1];
+            var angleModeBits = new BitArray(new[]
             {
                 ba[29],
                 ba[28],
             });
-            bitArray6.CopyTo(bitValue6, 0);
-            Ajuste.Config.EngineFlags.AngleMode = ((int)bitValue6[0]).TryParseEnum<EngineFlagsType.AngleModeEnum>(Ajuste.Config.EngineFlags.AngleMode);
+            angleModeBits.CopyTo(angleModeValue, 0);
+            Ajuste.Config.EngineFlags.AngleMode = ((int)angleModeValue[0]).TryParseEnum<EngineFlagsType.AngleModeEnum>(Ajuste.Config.EngineFlags.AngleMode);
 
             // ba[30] and ba[31] are skipped, so this group starts at ba[32], which is the first
             // bit of the fifth byte.
@@ -124,79 +124,79 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.EngineFlags.FirstPulseA = ba[34];
             Ajuste.Config.EngineFlags.FirstPulseB = ba[35];
 
-            var bitValue7 = new byte[1];
-            var bitArray7 = new BitArray(new[]
+            var wheelCamSensorCondModeValue = new byte[1];
+            var wheelCamSensorCondModeBits = new BitArray(new[]
             {
                 ba[37],
                 ba[36],
             });
-            bitArray7.CopyTo(bitValue7, 0);
-            Ajuste.Config.EngineFlags.WheelCamSensorCondMode = ((int)bitValue7[0]).TryParseEnum<EngineFlagsType.WheelCamSensorCondModeEnum>(Ajuste.Config.EngineFlags.WheelCamSensorCondMode);
+            wheelCamSensorCondModeBits.CopyTo(wheelCamSensorCondModeValue, 0);
+            Ajuste.Config.EngineFlags.WheelCamSensorCondMode = ((int)wheelCamSensorCondModeValue[0]).TryParseEnum<EngineFlagsType.WheelCamSensorCondModeEnum>(Ajuste.Config.EngineFlags.WheelCamSensorCondMode);
 
             Ajuste.Config.EngineFlags.InjCylTrim_HiMap_Enabled = ba[38];
 
             // Three-bit field on ba[39]..ba[41], ba[39] most significant. Note that the numbering
-            // jumps from bitValue7 to bitValue10.
-            var bitValue10 = new byte[1];
-            var bitArray10 = new BitArray(new[]
+            // jumps from wheelCamSensorCondModeValue to wheelTypeValue.
+            var wheelTypeValue = new byte[1];
+            var wheelTypeBits = new BitArray(new[]
             {
                 ba[41],
                 ba[40],
                 ba[39],
             });
-            bitArray10.CopyTo(bitValue10, 0);
-            Ajuste.Config.EngineFlags.WheelType = ((int)bitValue10[0]).TryParseEnum<EngineFlagsType.WheelTypeEnum>(Ajuste.Config.EngineFlags.WheelType);
+            wheelTypeBits.CopyTo(wheelTypeValue, 0);
+            Ajuste.Config.EngineFlags.WheelType = ((int)wheelTypeValue[0]).TryParseEnum<EngineFlagsType.WheelTypeEnum>(Ajuste.Config.EngineFlags.WheelType);
 
             Ajuste.Config.EngineFlags.HardCut_Enabled = ba[42];
 
-            var bitValue11 = new byte[1];
-            var bitArray11 = new BitArray(new[]
+            var hardCutModeValue = new byte[1];
+            var hardCutModeBits = new BitArray(new[]
             {
                 ba[44],
                 ba[43],
             });
-            bitArray11.CopyTo(bitValue11, 0);
-            Ajuste.Config.EngineFlags.HardCutMode = ((int)bitValue11[0]).TryParseEnum<EngineFlagsType.HardCutModeEnum>(Ajuste.Config.EngineFlags.HardCutMode);
+            hardCutModeBits.CopyTo(hardCutModeValue, 0);
+            Ajuste.Config.EngineFlags.HardCutMode = ((int)hardCutModeValue[0]).TryParseEnum<EngineFlagsType.HardCutModeEnum>(Ajuste.Config.EngineFlags.HardCutMode);
             Ajuste.Config.EngineFlags.CutOff_Enabled = ba[45];
             Ajuste.Config.EngineFlags.IgnitionMaxTiming_Enabled = ba[46];
             Ajuste.Config.EngineFlags.IgnitionMinTiming_Enabled = ba[47];
             Ajuste.Config.EngineFlags.MSDCut_Enabled = ba[48];
 
-            var bitValue12 = new byte[1];
-            var bitArray12 = new BitArray(new[]
+            var msdCutTypeValue = new byte[1];
+            var msdCutTypeBits = new BitArray(new[]
             {
                 ba[50],
                 ba[49],
             });
-            bitArray12.CopyTo(bitValue12, 0);
-            Ajuste.Config.EngineFlags.MSDCutType = ((int)bitValue12[0]).TryParseEnum<EngineFlagsType.MSDCutTypeEnum>(Ajuste.Config.EngineFlags.MSDCutType);
+            msdCutTypeBits.CopyTo(msdCutTypeValue, 0);
+            Ajuste.Config.EngineFlags.MSDCutType = ((int)msdCutTypeValue[0]).TryParseEnum<EngineFlagsType.MSDCutTypeEnum>(Ajuste.Config.EngineFlags.MSDCutType);
 
             Ajuste.Config.EngineFlags.BankACylinderTrim_EN = ba[51];
             Ajuste.Config.EngineFlags.BankBCylinderTrim_EN = ba[52];
             Ajuste.Config.EngineFlags.OutputPins_EN = ba[53];
 
-            var bitValue13 = new byte[1];
-            var bitArray13 = new BitArray(new[]
+            var dwellModeValue = new byte[1];
+            var dwellModeBits = new BitArray(new[]
             {
                 ba[55],
                 ba[54],
             });
-            bitArray13.CopyTo(bitValue13, 0);
-            Ajuste.Config.EngineFlags.DwellMode = ((int)bitValue13[0]).TryParseEnum<EngineFlagsType.DwellModeEnum>(Ajuste.Config.EngineFlags.DwellMode);
+            dwellModeBits.CopyTo(dwellModeValue, 0);
+            Ajuste.Config.EngineFlags.DwellMode = ((int)dwellModeValue[0]).TryParseEnum<EngineFlagsType.DwellModeEnum>(Ajuste.Config.EngineFlags.DwellMode);
 
             Ajuste.Config.EngineFlags.BankAInjCylinderTrim_MAP_EN = ba[56];
             Ajuste.Config.EngineFlags.BankBInjCylinderTrim_MAP_EN = ba[57];
             Ajuste.Config.EngineFlags.VeldeNixBus = ba[58];
             Ajuste.Config.EngineFlags.VeldeNix_EN = ba[59];
 
-            var bitValue14 = new byte[1];
-            var bitArray14 = new BitArray(new[]
+            var hardCutValueModeValue = new byte[1];
+            var hardCutValueModeBits = new BitArray(new[]
             {
                 ba[61],
                 ba[60],
             });
-            bitArray14.CopyTo(bitValue14, 0);
-            Ajuste.Config.EngineFlags.HardCut_ValueMode = ((int)bitValue14[0]).TryParseEnum<EngineFlagsType.HardCutValueModeEnum>(Ajuste.Config.EngineFlags.HardCut_ValueMode);
+            hardCutValueModeBits.CopyTo(hardCutValueModeValue, 0);
+            Ajuste.Config.EngineFlags.HardCut_ValueMode = ((int)hardCutValueModeValue[0]).TryParseEnum<EngineFlagsType.HardCutValueModeEnum>(Ajuste.Config.EngineFlags.HardCut_ValueMode);
 
             // ba[63] is the last bit of the 64-bit minimum and is not read here.
             Ajuste.Config.EngineFlags.CamSensor_SyncOnly = ba[62];
@@ -333,15 +333,15 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.LaunchControlFlags.BurnoutRetardAdvancedMode = ba[12] ?
                 LaunchControlFlagsType.LaunchAdvancedModeEnum.Avancado : LaunchControlFlagsType.LaunchAdvancedModeEnum.Simples;
 
-            var bitValue2 = new byte[1];
+            var twoStepInputModeValue = new byte[1];
             // Two-bit field on ba[13]..ba[14], ba[13] most significant, giving values 0 to 3.
-            var bitArray2 = new BitArray(new[]
+            var twoStepInputModeBits = new BitArray(new[]
             {
                 ba[14],
                 ba[13],
             });
-            bitArray2.CopyTo(bitValue2, 0);
-            Ajuste.Config.LaunchControlFlags.TwoStepInputMode = ((int)bitValue2[0]).TryParseEnum<LaunchControlFlagsType.TwoInputModeEnum>(Ajuste.Config.LaunchControlFlags.TwoStepInputMode);
+            twoStepInputModeBits.CopyTo(twoStepInputModeValue, 0);
+            Ajuste.Config.LaunchControlFlags.TwoStepInputMode = ((int)twoStepInputModeValue[0]).TryParseEnum<LaunchControlFlagsType.TwoInputModeEnum>(Ajuste.Config.LaunchControlFlags.TwoStepInputMode);
 
             Ajuste.Config.LaunchControlFlags.TwoStepLockTimeEN = ba[15];
         }
@@ -352,75 +352,75 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // At least 32 bits are required, although only bits 0..19 are read.
             if (ba.Count < 32) throw new InvalidOperationException("Buffer de tamanho inválido.");
 
-            var bitValue1 = new byte[1];
+            var tpsTypeValue = new byte[1];
             // The first field starts at bit 0: a two-bit TPS type with ba[0] as the most
             // significant bit.
-            var bitArray1 = new BitArray(new[]
+            var tpsTypeBits = new BitArray(new[]
             {
                 ba[1],
                 ba[0],
             });
-            bitArray1.CopyTo(bitValue1, 0);
-            Ajuste.Config.ThrottleEtcFlags.TpsType = ((int)bitValue1[0]).TryParseEnum<ThrottleEtcFlagsType.TpsTypeEnum>(Ajuste.Config.ThrottleEtcFlags.TpsType);
+            tpsTypeBits.CopyTo(tpsTypeValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.TpsType = ((int)tpsTypeValue[0]).TryParseEnum<ThrottleEtcFlagsType.TpsTypeEnum>(Ajuste.Config.ThrottleEtcFlags.TpsType);
 
-            var bitValue2 = new byte[1];
+            var throttleSpeedValue = new byte[1];
             // Three-bit field on ba[2]..ba[4], ba[2] most significant. For example ba[2]=1,
             // ba[3]=1, ba[4]=0 gives 6.
-            var bitArray2 = new BitArray(new[]
+            var throttleSpeedBits = new BitArray(new[]
             {
                 ba[4],
                 ba[3],
                 ba[2],
             });
-            bitArray2.CopyTo(bitValue2, 0);
-            Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed = ((int)bitValue2[0]).TryParseEnum<ThrottleEtcFlagsType.ThrottleSpeedEnum>(Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed);
+            throttleSpeedBits.CopyTo(throttleSpeedValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed = ((int)throttleSpeedValue[0]).TryParseEnum<ThrottleEtcFlagsType.ThrottleSpeedEnum>(Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed);
 
-            var bitValue3 = new byte[1];
-            var bitArray3 = new BitArray(new[]
+            var pedalModeValue = new byte[1];
+            var pedalModeBits = new BitArray(new[]
             {
                 ba[6],
                 ba[5],
             });
-            bitArray3.CopyTo(bitValue3, 0);
-            Ajuste.Config.ThrottleEtcFlags.PedalMode = ((int)bitValue3[0]).TryParseEnum<ThrottleEtcFlagsType.PedalModeEnum>(Ajuste.Config.ThrottleEtcFlags.PedalMode);
+            pedalModeBits.CopyTo(pedalModeValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.PedalMode = ((int)pedalModeValue[0]).TryParseEnum<ThrottleEtcFlagsType.PedalModeEnum>(Ajuste.Config.ThrottleEtcFlags.PedalMode);
 
             Ajuste.Config.ThrottleEtcFlags.PedalCalibrated = ba[7];
 
-            var bitValue4 = new byte[1];
-            var bitArray4 = new BitArray(new[]
+            var pedalTypeValue = new byte[1];
+            var pedalTypeBits = new BitArray(new[]
             {
                 ba[9],
                 ba[8],
             });
-            bitArray4.CopyTo(bitValue4, 0);
-            Ajuste.Config.ThrottleEtcFlags.PedalType = ((int)bitValue4[0]).TryParseEnum<ThrottleEtcFlagsType.PedalTypeEnum>(Ajuste.Config.ThrottleEtcFlags.PedalType);
+            pedalTypeBits.CopyTo(pedalTypeValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.PedalType = ((int)pedalTypeValue[0]).TryParseEnum<ThrottleEtcFlagsType.PedalTypeEnum>(Ajuste.Config.ThrottleEtcFlags.PedalType);
 
-            var bitValue5 = new byte[1];
+            var throttle1TypeValue = new byte[1];
             // Three-bit field on ba[10]..ba[12]. Throttle 2 uses the same layout on
             // ba[17]..ba[19].
-            var bitArray5 = new BitArray(new[]
+            var throttle1TypeBits = new BitArray(new[]
             {
                 ba[12],
                 ba[11],
                 ba[10],
             });
-            bitArray5.CopyTo(bitValue5, 0);
-            Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type = ((int)bitValue5[0]).TryParseEnum<ThrottleEtcFlagsType.ThrottleTypeEnum>(Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type);
+            throttle1TypeBits.CopyTo(throttle1TypeValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type = ((int)throttle1TypeValue[0]).TryParseEnum<ThrottleEtcFlagsType.ThrottleTypeEnum>(Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type);
 
             Ajuste.Config.ThrottleEtcFlags.Throttle_1_Calibrated = ba[13];
             Ajuste.Config.ThrottleEtcFlags.Throttle_2_Calibrated = ba[14];
             Ajuste.Config.ThrottleEtcFlags.Motor_1_WireInverted = ba[15];
             Ajuste.Config.ThrottleEtcFlags.Motor_2_WireInverted = ba[16];
 
-            var bitValue6 = new byte[1];
-            var bitArray6 = new BitArray(new[]
+            var throttle2TypeValue = new byte[1];
+            var throttle2TypeBits = new BitArray(new[]
             {
                 ba[19],
                 ba[18],
                 ba[17],
             });
-            bitArray6.CopyTo(bitValue6, 0);
-            Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type = ((int)bitValue6[0]).TryParseEnum<ThrottleEtcFlagsType.ThrottleTypeEnum>(Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type);
+            throttle2TypeBits.CopyTo(throttle2TypeValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type = ((int)throttle2TypeValue[0]).TryParseEnum<ThrottleEtcFlagsType.ThrottleTypeEnum>(Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type);
         }
 
         private void IdleFlags_SetData(ByteArray buffer)
@@ -431,29 +431,29 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             Ajuste.Config.IdleFlags.IdleEnabled = ba[0];
 
-            var bitValue1 = new byte[1];
+            var actuatorTypeValue = new byte[1];
             // Three-bit actuator type on ba[1]..ba[3], ba[1] most significant. The stepper type
             // below follows the same layout on ba[5]..ba[7].
-            var bitArray1 = new BitArray(new[]
+            var actuatorTypeBits = new BitArray(new[]
             {
                 ba[3],
                 ba[2],
                 ba[1],
             });
-            bitArray1.CopyTo(bitValue1, 0);
-            Ajuste.Config.IdleFlags.ActuatorType = ((int)bitValue1[0]).TryParseEnum<IdleFlagsType.ActuatorTypeEnum>(Ajuste.Config.IdleFlags.ActuatorType);
+            actuatorTypeBits.CopyTo(actuatorTypeValue, 0);
+            Ajuste.Config.IdleFlags.ActuatorType = ((int)actuatorTypeValue[0]).TryParseEnum<IdleFlagsType.ActuatorTypeEnum>(Ajuste.Config.IdleFlags.ActuatorType);
 
             Ajuste.Config.IdleFlags.ActuatorAutomatic = ba[4];
 
-            var bitValue2 = new byte[1];
-            var bitArray2 = new BitArray(new[]
+            var stepMotorTypeValue = new byte[1];
+            var stepMotorTypeBits = new BitArray(new[]
             {
                 ba[7],
                 ba[6],
                 ba[5],
             });
-            bitArray2.CopyTo(bitValue2, 0);
-            Ajuste.Config.IdleFlags.StepMotorType = ((int)bitValue2[0]).TryParseEnum<IdleFlagsType.StepMotorTypeEnum>(Ajuste.Config.IdleFlags.StepMotorType);
+            stepMotorTypeBits.CopyTo(stepMotorTypeValue, 0);
+            Ajuste.Config.IdleFlags.StepMotorType = ((int)stepMotorTypeValue[0]).TryParseEnum<IdleFlagsType.StepMotorTypeEnum>(Ajuste.Config.IdleFlags.StepMotorType);
 
             Ajuste.Config.IdleFlags.OpenTps_EN = ba[8];
             Ajuste.Config.IdleFlags.Eletro1Correction_EN = ba[9];

@@ -22,36 +22,36 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 				throw new System.InvalidOperationException("Buffer de tamanho inválido.");
 
 			// Eletro 1
-			byte[] b1 = new byte[1];
+			byte[] eletroMode1Value = new byte[1];
 			// The pair is listed high bit first, so the first element becomes bit 0 of the byte.
 			// Here aux[1] is the low bit and aux[0] the high bit; aux[0]=true with aux[1]=false
 			// gives 2.
-			BitArray ar1 = new BitArray(new bool[] { aux.Get(1), aux.Get(0) });
-			ar1.CopyTo(b1, 0);
+			BitArray eletroMode1Bits = new BitArray(new bool[] { aux.Get(1), aux.Get(0) });
+			eletroMode1Bits.CopyTo(eletroMode1Value, 0);
 			// The current property value is passed into TryParseEnum, presumably as the type and
 			// fallback for a value outside the enum.
-			Ajuste.Config.AuxOutFlags.EletroMode_1 = ((int) b1[0]).TryParseEnum(Ajuste.Config.AuxOutFlags.EletroMode_1);
+			Ajuste.Config.AuxOutFlags.EletroMode_1 = ((int) eletroMode1Value[0]).TryParseEnum(Ajuste.Config.AuxOutFlags.EletroMode_1);
 			Ajuste.Config.AuxOutFlags.EletroAcEN_1 = aux[2];
 			Ajuste.Config.AuxOutFlags.EletroTempEN_1 = aux[3];
 			// Eletro 2
-			byte[] b2 = new byte[1];
-			BitArray ar2 = new BitArray(new bool[] {aux.Get(5), aux.Get(4) });
-			ar2.CopyTo(b2, 0);
-			Ajuste.Config.AuxOutFlags.EletroMode_2 = ((int) b2[0]).TryParseEnum(Ajuste.Config.AuxOutFlags.EletroMode_2);
+			byte[] eletroMode2Value = new byte[1];
+			BitArray eletroMode2Bits = new BitArray(new bool[] {aux.Get(5), aux.Get(4) });
+			eletroMode2Bits.CopyTo(eletroMode2Value, 0);
+			Ajuste.Config.AuxOutFlags.EletroMode_2 = ((int) eletroMode2Value[0]).TryParseEnum(Ajuste.Config.AuxOutFlags.EletroMode_2);
 			Ajuste.Config.AuxOutFlags.EletroAcEN_2 = aux[6];
 			Ajuste.Config.AuxOutFlags.EletroTempEN_2 = aux[7];
 			// Fuel Pump
-			byte[] b3 = new byte[1];
-			BitArray ar3 = new BitArray(new bool[] { aux.Get(9), aux.Get(8) });
-			ar3.CopyTo(b3, 0);
-			Ajuste.Config.AuxOutFlags.FuelPumpMode = ((int) b3[0]).TryParseEnum(Ajuste.Config.AuxOutFlags.FuelPumpMode);
+			byte[] fuelPumpModeValue = new byte[1];
+			BitArray fuelPumpModeBits = new BitArray(new bool[] { aux.Get(9), aux.Get(8) });
+			fuelPumpModeBits.CopyTo(fuelPumpModeValue, 0);
+			Ajuste.Config.AuxOutFlags.FuelPumpMode = ((int) fuelPumpModeValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags.FuelPumpMode);
 			// Shift Output
 			Ajuste.Config.AuxOutFlags.ShiftOutputEN = aux[10];
 			// AC Actuation
-			byte[] b4 = new byte[1];
-			BitArray ar4 = new BitArray(new bool[] { aux.Get(12), aux.Get(11) });
-			ar4.CopyTo(b4, 0);
-			Ajuste.Config.AuxOutFlags.AC_Actuation = ((int) b4[0]).TryParseEnum(Ajuste.Config.AuxOutFlags.AC_Actuation);
+			byte[] acActuationValue = new byte[1];
+			BitArray acActuationBits = new BitArray(new bool[] { aux.Get(12), aux.Get(11) });
+			acActuationBits.CopyTo(acActuationValue, 0);
+			Ajuste.Config.AuxOutFlags.AC_Actuation = ((int) acActuationValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags.AC_Actuation);
 			Ajuste.Config.AuxOutFlags.AC_DesligarAbaixoDe = aux[13];
 			Ajuste.Config.AuxOutFlags.AC_DesligarAcimaDe = aux[14];
 			Ajuste.Config.AuxOutFlags.AC_DesligarTPSAcimaDe = aux[15];
@@ -59,12 +59,12 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 			Ajuste.Config.AuxOutFlags.VTEC_AcionarAbaixoDe = aux[16];
 			Ajuste.Config.AuxOutFlags.VTEC_AcionarAcimaDe = aux[17];
 			// BOOST
-            byte[] bN1 = new byte[1];
+            byte[] boostModeValue = new byte[1];
             // Three-bit field with aux[18] as the most significant bit and aux[20] as the least,
             // giving values 0 to 7 before TryParseEnum. Bits 18=1, 19=0, 20=1 give 5.
-            BitArray arn1 = new BitArray(new bool[] { aux.Get(20), aux.Get(19), aux.Get(18) });
-            arn1.CopyTo(bN1, 0);
-            Ajuste.Config.AuxOutFlags.BOOST_Mode = ((int) bN1[0]).TryParseEnum(Ajuste.Config.AuxOutFlags.BOOST_Mode);
+            BitArray boostModeBits = new BitArray(new bool[] { aux.Get(20), aux.Get(19), aux.Get(18) });
+            boostModeBits.CopyTo(boostModeValue, 0);
+            Ajuste.Config.AuxOutFlags.BOOST_Mode = ((int) boostModeValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags.BOOST_Mode);
 			Ajuste.Config.AuxOutFlags.BOOST_SaidaProgressiva = aux[21];
             // A single bit maps straight to enum value 0 or 1.
             Ajuste.Config.AuxOutFlags.BOOST_SinalSaida = (AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum)(aux[22] ? 1 : 0);
@@ -72,10 +72,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 			Ajuste.Config.AuxOutFlags.LaunchRevLimiter_EN = aux[23];
             Ajuste.Config.AuxOutFlags.LaunchRevLimiter_Mode = (AuxOutFlagsType.LaunchRevLimiterModeEnum)(aux[24] ? 1 : 0);
 			// NITRO
-			byte[] bN2 = new byte[1];
-			BitArray ar21 = new BitArray(new bool[] { aux.Get(27), aux.Get(26), aux.Get(25) });
-			ar21.CopyTo(bN2, 0);
-			Ajuste.Config.AuxOutFlags.NITRO_Mode = ((int) bN2[0]).TryParseEnum(Ajuste.Config.AuxOutFlags.NITRO_Mode);
+			byte[] nitroModeValue = new byte[1];
+			BitArray nitroModeBits = new BitArray(new bool[] { aux.Get(27), aux.Get(26), aux.Get(25) });
+			nitroModeBits.CopyTo(nitroModeValue, 0);
+			Ajuste.Config.AuxOutFlags.NITRO_Mode = ((int) nitroModeValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags.NITRO_Mode);
 			Ajuste.Config.AuxOutFlags.NITRO_SaidaProgressiva = aux[28];
             Ajuste.Config.AuxOutFlags.NITRO_SinalSaida = (AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum)(aux[29] ? 1 : 0);
 			Ajuste.Config.AuxOutFlags.NITRO_TempEN = aux[30];
@@ -91,25 +91,25 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 			Ajuste.Config.AuxOutFlags.GearBasedRetard_EN = aux[38];
             Ajuste.Config.AuxOutFlags.GearChangeRetard_EN = aux[39];
 
-            byte[] bN3 = new byte[1];
-            BitArray ar22 = new BitArray(new bool[] { aux.Get(42), aux.Get(41), aux.Get(40) });
-            ar22.CopyTo(bN3, 0);
+            byte[] gearDetectionModeValue = new byte[1];
+            BitArray gearDetectionModeBits = new BitArray(new bool[] { aux.Get(42), aux.Get(41), aux.Get(40) });
+            gearDetectionModeBits.CopyTo(gearDetectionModeValue, 0);
             // Three-bit gear detection mode with aux[40] as the most significant bit, for values 0
             // to 7.
-            Ajuste.Config.AuxOutFlags.GearDetectionMode = ((int) bN3[0]).TryParseEnum(Ajuste.Config.AuxOutFlags.GearDetectionMode);
+            Ajuste.Config.AuxOutFlags.GearDetectionMode = ((int) gearDetectionModeValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags.GearDetectionMode);
             Ajuste.Config.AuxOutFlags.CrankShaftTimeBasedRetard_EN = aux[43];
             Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRetard_EN = aux[44];
             Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRevLimiter_EN = aux[45];
-            byte[] bN4 = new byte[1];
+            byte[] driveShaftTimeBasedRetardModeValue = new byte[1];
             // Two-bit mode with aux[46] as the high bit and aux[47] as the low bit.
-            BitArray ar23 = new BitArray(new bool[] { aux.Get(47), aux.Get(46) });
-            ar23.CopyTo(bN4, 0);
-            Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRetardMode = ((int) bN4[0]).TryParseEnum(Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRetardMode);
-            byte[] bN5 = new byte[1];
+            BitArray driveShaftTimeBasedRetardModeBits = new BitArray(new bool[] { aux.Get(47), aux.Get(46) });
+            driveShaftTimeBasedRetardModeBits.CopyTo(driveShaftTimeBasedRetardModeValue, 0);
+            Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRetardMode = ((int) driveShaftTimeBasedRetardModeValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRetardMode);
+            byte[] driveShaftTimeBasedRevLimiterModeValue = new byte[1];
             // Two-bit mode with aux[48] as the high bit and aux[49] as the low bit.
-            BitArray ar24 = new BitArray(new bool[] { aux.Get(49), aux.Get(48) });
-            ar24.CopyTo(bN5, 0);
-            Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRevLimiterMode = ((int) bN5[0]).TryParseEnum(Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRevLimiterMode);
+            BitArray driveShaftTimeBasedRevLimiterModeBits = new BitArray(new bool[] { aux.Get(49), aux.Get(48) });
+            driveShaftTimeBasedRevLimiterModeBits.CopyTo(driveShaftTimeBasedRevLimiterModeValue, 0);
+            Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRevLimiterMode = ((int) driveShaftTimeBasedRevLimiterModeValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRevLimiterMode);
             Ajuste.Config.AuxOutFlags.GearBasedEnrich_EN = aux[50];
             Ajuste.Config.AuxOutFlags.GearDetection_EN = aux[51];
             Ajuste.Config.AuxOutFlags.GearChangeOutMode = (AuxOutFlagsType.ShiftAlertModeEnum)(aux[52] ? 1 : 0);
@@ -201,10 +201,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 			Ajuste.Config.WheelFlags.FrontWheelType = (WheelFlagsType.WheelTireTypeEnum) (aux[0] ? 1 : 0);
 			Ajuste.Config.WheelFlags.RearWheelType = (WheelFlagsType.WheelTireTypeEnum) (aux[1] ? 1 : 0);
 			// Traction Type    
-			byte[] b1 = new byte[1];
-			BitArray ar1 = new BitArray(new bool[] { aux.Get(3), aux.Get(2) });
-			ar1.CopyTo(b1, 0);
-			Ajuste.Config.WheelFlags.TractionType = ((int) b1[0]).TryParseEnum(Ajuste.Config.WheelFlags.TractionType);			
+			byte[] tractionTypeValue = new byte[1];
+			BitArray tractionTypeBits = new BitArray(new bool[] { aux.Get(3), aux.Get(2) });
+			tractionTypeBits.CopyTo(tractionTypeValue, 0);
+			Ajuste.Config.WheelFlags.TractionType = ((int) tractionTypeValue[0]).TryParseEnum(Ajuste.Config.WheelFlags.TractionType);			
             // Driveshaft speed
 			Ajuste.Config.WheelFlags.DriveshaftCalcSpeed_EN = aux[4];
 			Ajuste.Config.WheelFlags.DriveshaftWheelType = (WheelFlagsType.WheelTireTypeEnum) (aux[5] ? 1 : 0);

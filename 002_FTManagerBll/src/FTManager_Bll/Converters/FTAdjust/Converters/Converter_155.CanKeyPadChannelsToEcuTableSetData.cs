@@ -130,8 +130,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // Packs two flag bits into a small integer. BitArray.CopyTo puts element 0 in the
             // lowest bit, so bit 6 is the low bit and bit 5 is the high bit. For example, bit 5 =
             // 1 and bit 6 = 0 gives StartMode 2.
-            BitArray bits2 = new BitArray(new bool[] { bits.Get(6), bits.Get(5) });
-            bits2.CopyTo(aux, 0);
+            BitArray startModeBits = new BitArray(new bool[] { bits.Get(6), bits.Get(5) });
+            startModeBits.CopyTo(aux, 0);
             Ajuste.Datalogger.DataloggerFlags.StartMode = ((int)aux[0]).TryParseEnum<DataloggerFlagsType.DataloggerStartModeEnum>(Ajuste.Datalogger.DataloggerFlags.StartMode);
             Ajuste.Datalogger.DataloggerFlags.ExportMap_EN = bits[7];
             Ajuste.Datalogger.DataloggerFlags.SwitchInv = bits[8];
@@ -207,19 +207,19 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             Ajuste.LedsConfig.LedsFlags.LedBarRPM_EN = bits[0];
 
-            byte[] aux1
+            byte[] ledBarRPMModeValue
                 = new byte[1];
             // Two-bit field: bit 2 is the low bit and bit 1 is the high bit, as in the datalogger
             // StartMode.
-            BitArray bits1 = new BitArray(new bool[] { bits.Get(2), bits.Get(1) });
-            bits1.CopyTo(aux1, 0);
-            Ajuste.LedsConfig.LedsFlags.LedBarRPM_Mode = ((int)aux1[0]).TryParseEnum<LedsFlagsType.LedBarRpmModeEnum>(Ajuste.LedsConfig.LedsFlags.LedBarRPM_Mode);
+            BitArray ledBarRPMModeBits = new BitArray(new bool[] { bits.Get(2), bits.Get(1) });
+            ledBarRPMModeBits.CopyTo(ledBarRPMModeValue, 0);
+            Ajuste.LedsConfig.LedsFlags.LedBarRPM_Mode = ((int)ledBarRPMModeValue[0]).TryParseEnum<LedsFlagsType.LedBarRpmModeEnum>(Ajuste.LedsConfig.LedsFlags.LedBarRPM_Mode);
 
-            byte[] aux2 = new byte[1];
+            byte[] ledBarRPMAlertModeValue = new byte[1];
             // Two-bit field: bit 4 is the low bit and bit 3 is the high bit.
-            BitArray bits2 = new BitArray(new bool[] { bits.Get(4), bits.Get(3) });
-            bits2.CopyTo(aux2, 0);
-            Ajuste.LedsConfig.LedsFlags.LedBarRPM_Alert_Mode = ((int)aux2[0]).TryParseEnum<LedsFlagsType.LedBarRpmAlertModeEnum>(Ajuste.LedsConfig.LedsFlags.LedBarRPM_Alert_Mode);
+            BitArray ledBarRPMAlertModeBits = new BitArray(new bool[] { bits.Get(4), bits.Get(3) });
+            ledBarRPMAlertModeBits.CopyTo(ledBarRPMAlertModeValue, 0);
+            Ajuste.LedsConfig.LedsFlags.LedBarRPM_Alert_Mode = ((int)ledBarRPMAlertModeValue[0]).TryParseEnum<LedsFlagsType.LedBarRpmAlertModeEnum>(Ajuste.LedsConfig.LedsFlags.LedBarRPM_Alert_Mode);
         }
 
         /// <summary>
@@ -242,13 +242,13 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             if (bits.Count < 16) { throw new InvalidOperationException("Buffer de tamanho inválido."); }
 
-            byte[] aux1 = new byte[1];
+            byte[] colorModeValue = new byte[1];
             // Two-bit field: bit 1 is the low bit and bit 0 is the high bit. The color mode
             // therefore comes from the first two bits, and Enabled follows at bit 2.
-            BitArray bits1 = new BitArray(new bool[] { bits.Get(1), bits.Get(0) });
+            BitArray colorModeBits = new BitArray(new bool[] { bits.Get(1), bits.Get(0) });
 
-            bits1.CopyTo(aux1, 0);
-            ledSideFlags.ColorMode = ((int)aux1[0]).TryParseEnum<LedsSideFlagsType.ColorModeEnum>(ledSideFlags.ColorMode);
+            colorModeBits.CopyTo(colorModeValue, 0);
+            ledSideFlags.ColorMode = ((int)colorModeValue[0]).TryParseEnum<LedsSideFlagsType.ColorModeEnum>(ledSideFlags.ColorMode);
             ledSideFlags.Enabled = bits[2];
         }
 

@@ -34,16 +34,16 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // because BitArray.CopyTo puts element 0 into bit 0 of the byte. With bit 4 set and
             // bit 5 clear the value is 2, and with both set it is 3. Every multi-bit field below
             // follows this pattern, listing its bits from highest to lowest position.
-            byte[] b2 = new byte[1]; BitArray bits2 = new BitArray(new bool[] { flagBits.Get(5), flagBits.Get(4) }); bits2.CopyTo(b2, 0);
+            byte[] wheelSensorValue = new byte[1]; BitArray wheelSensorBits = new BitArray(new bool[] { flagBits.Get(5), flagBits.Get(4) }); wheelSensorBits.CopyTo(wheelSensorValue, 0);
             // The current WheelSensor value is passed to TryParseEnum as the fallback argument, so
             // a raw value that does not parse is not cast straight into the enum.
-            Ajuste.Config.EngineFlags.WheelSensor = Extensions.TryParseEnum<EngineFlagsType.WheelSensorHallEnum>((int)b2[0], Ajuste.Config.EngineFlags.WheelSensor);
+            Ajuste.Config.EngineFlags.WheelSensor = Extensions.TryParseEnum<EngineFlagsType.WheelSensorHallEnum>((int)wheelSensorValue[0], Ajuste.Config.EngineFlags.WheelSensor);
 
             Ajuste.Config.EngineFlags.WheelSensorEdge = (EngineFlagsType.WheelSensorEdgeEnum)(flagBits[6] ? 1 : 0);
             // Three bits give a raw value from 0 to 7, and bit 9 is the least significant. For
             // example, bits 7 and 9 set with bit 8 clear give 4 + 1 = 5.
-            byte[] b3 = new byte[1]; BitArray bits3 = new BitArray(new bool[] { flagBits.Get(9), flagBits.Get(8), flagBits.Get(7) }); bits3.CopyTo(b3, 0);
-            Ajuste.Config.EngineFlags.CamSensor = Extensions.TryParseEnum<EngineFlagsType.CamSensorEnum>((int)b3[0], Ajuste.Config.EngineFlags.CamSensor);
+            byte[] camSensorValue = new byte[1]; BitArray camSensorBits = new BitArray(new bool[] { flagBits.Get(9), flagBits.Get(8), flagBits.Get(7) }); camSensorBits.CopyTo(camSensorValue, 0);
+            Ajuste.Config.EngineFlags.CamSensor = Extensions.TryParseEnum<EngineFlagsType.CamSensorEnum>((int)camSensorValue[0], Ajuste.Config.EngineFlags.CamSensor);
 
             Ajuste.Config.EngineFlags.CamSensorEdge = (EngineFlagsType.CamSensorEdgeEnum)(flagBits[10] ? 1 : 0);
             Ajuste.Config.EngineFlags.Ignition_Enabled = flagBits[11];
@@ -51,8 +51,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.EngineFlags.Coil = (EngineFlagsType.CoilEnum)(flagBits[13] ? 1 : 0);
             Ajuste.Config.EngineFlags.Distributor = flagBits[14];
             // Bit 17 is the low bit and bit 15 the high bit of the ignition output edge value.
-            byte[] b4 = new byte[1]; BitArray bits4 = new BitArray(new bool[] { flagBits.Get(17), flagBits.Get(16), flagBits.Get(15) }); bits4.CopyTo(b4, 0);
-            Ajuste.Config.EngineFlags.IgnOutputEdge = Extensions.TryParseEnum<EngineFlagsType.IgnOutputEdgeEnum>((int)b4[0], Ajuste.Config.EngineFlags.IgnOutputEdge);
+            byte[] ignOutputEdgeValue = new byte[1]; BitArray ignOutputEdgeBits = new BitArray(new bool[] { flagBits.Get(17), flagBits.Get(16), flagBits.Get(15) }); ignOutputEdgeBits.CopyTo(ignOutputEdgeValue, 0);
+            Ajuste.Config.EngineFlags.IgnOutputEdge = Extensions.TryParseEnum<EngineFlagsType.IgnOutputEdgeEnum>((int)ignOutputEdgeValue[0], Ajuste.Config.EngineFlags.IgnOutputEdge);
 
             Ajuste.Config.EngineFlags.RpmLoad_Enabled = flagBits[18];
 
@@ -60,16 +60,16 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // Bank A and bank B modes use the same three-bit layout shifted by four positions.
             // Bank A reads bits 21 to 23 and bank B reads bits 25 to 27, each with its enable flag
             // in the bit just before.
-            byte[] b7 = new byte[1]; BitArray bits7 = new BitArray(new bool[] { flagBits.Get(23), flagBits.Get(22), flagBits.Get(21) }); bits7.CopyTo(b7, 0);
-            Ajuste.Config.EngineFlags.BankA_Mode = Extensions.TryParseEnum<EngineFlagsType.BankModeEnum>((int)b7[0], Ajuste.Config.EngineFlags.BankA_Mode);
+            byte[] bankAModeValue = new byte[1]; BitArray bankAModeBits = new BitArray(new bool[] { flagBits.Get(23), flagBits.Get(22), flagBits.Get(21) }); bankAModeBits.CopyTo(bankAModeValue, 0);
+            Ajuste.Config.EngineFlags.BankA_Mode = Extensions.TryParseEnum<EngineFlagsType.BankModeEnum>((int)bankAModeValue[0], Ajuste.Config.EngineFlags.BankA_Mode);
             
             Ajuste.Config.EngineFlags.BankB_Enabled = flagBits[24];
-            byte[] b9 = new byte[1]; BitArray bits9 = new BitArray(new bool[] { flagBits.Get(27), flagBits.Get(26), flagBits.Get(25) }); bits9.CopyTo(b9, 0);
-            Ajuste.Config.EngineFlags.BankB_Mode = Extensions.TryParseEnum<EngineFlagsType.BankModeEnum>((int)b9[0], Ajuste.Config.EngineFlags.BankB_Mode);
+            byte[] bankBModeValue = new byte[1]; BitArray bankBModeBits = new BitArray(new bool[] { flagBits.Get(27), flagBits.Get(26), flagBits.Get(25) }); bankBModeBits.CopyTo(bankBModeValue, 0);
+            Ajuste.Config.EngineFlags.BankB_Mode = Extensions.TryParseEnum<EngineFlagsType.BankModeEnum>((int)bankBModeValue[0], Ajuste.Config.EngineFlags.BankB_Mode);
 
             // Modo do Angulo
-            byte[] bx1 = new byte[1]; BitArray bitsx1 = new BitArray(new bool[] { flagBits.Get(29), flagBits.Get(28) }); bitsx1.CopyTo(bx1, 0);
-            Ajuste.Config.EngineFlags.AngleMode = Extensions.TryParseEnum<EngineFlagsType.AngleModeEnum>((int)bx1[0], Ajuste.Config.EngineFlags.AngleMode);
+            byte[] angleModeValue = new byte[1]; BitArray angleModeBits = new BitArray(new bool[] { flagBits.Get(29), flagBits.Get(28) }); angleModeBits.CopyTo(angleModeValue, 0);
+            Ajuste.Config.EngineFlags.AngleMode = Extensions.TryParseEnum<EngineFlagsType.AngleModeEnum>((int)angleModeValue[0], Ajuste.Config.EngineFlags.AngleMode);
 
             //StartUp Banco
             Ajuste.Config.EngineFlags.StartUpA = flagBits.Get(32);
@@ -79,8 +79,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.EngineFlags.FirstPulseA = flagBits.Get(34);
             Ajuste.Config.EngineFlags.FirstPulseB = flagBits.Get(35);
 
-            byte[] b30 = new byte[1]; BitArray bits30 = new BitArray(new bool[] { flagBits.Get(37), flagBits.Get(36) }); bits30.CopyTo(b30, 0);
-            Ajuste.Config.EngineFlags.WheelCamSensorCondMode = Extensions.TryParseEnum<EngineFlagsType.WheelCamSensorCondModeEnum>((int)b30[0], Ajuste.Config.EngineFlags.WheelCamSensorCondMode);
+            byte[] wheelCamSensorCondModeValue = new byte[1]; BitArray wheelCamSensorCondModeBits = new BitArray(new bool[] { flagBits.Get(37), flagBits.Get(36) }); wheelCamSensorCondModeBits.CopyTo(wheelCamSensorCondModeValue, 0);
+            Ajuste.Config.EngineFlags.WheelCamSensorCondMode = Extensions.TryParseEnum<EngineFlagsType.WheelCamSensorCondModeEnum>((int)wheelCamSensorCondModeValue[0], Ajuste.Config.EngineFlags.WheelCamSensorCondMode);
 
             Ajuste.Config.EngineFlags.InjCylTrim_HiMap_Enabled = flagBits.Get(38);
 
@@ -249,8 +249,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.LaunchControlFlags.BurnoutRetardAdvancedMode = (LaunchControlFlagsType.LaunchAdvancedModeEnum)(flagBits[12] ? 1 : 0);
             // The two-step input mode is two bits, with bit 14 as the low bit and bit 13 as the
             // high bit, giving 0 to 3. The current value is the fallback for TryParseEnum.
-            byte[] b9 = new byte[1]; BitArray bits9 = new BitArray(new bool[] { flagBits.Get(14), flagBits.Get(13) }); bits9.CopyTo(b9, 0);
-            Ajuste.Config.LaunchControlFlags.TwoStepInputMode = Extensions.TryParseEnum<LaunchControlFlagsType.TwoInputModeEnum>((int)b9[0], Ajuste.Config.LaunchControlFlags.TwoStepInputMode);
+            byte[] twoStepInputModeValue = new byte[1]; BitArray twoStepInputModeBits = new BitArray(new bool[] { flagBits.Get(14), flagBits.Get(13) }); twoStepInputModeBits.CopyTo(twoStepInputModeValue, 0);
+            Ajuste.Config.LaunchControlFlags.TwoStepInputMode = Extensions.TryParseEnum<LaunchControlFlagsType.TwoInputModeEnum>((int)twoStepInputModeValue[0], Ajuste.Config.LaunchControlFlags.TwoStepInputMode);
 
             Ajuste.Config.LaunchControlFlags.TwoStepLockTimeEN = flagBits[15];
         }
@@ -263,34 +263,34 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // The TPS type is two bits, with bit 1 as the low bit. For example, bit 0 set alone
             // gives 2.
-            byte[] b = new byte[1]; BitArray bits = new BitArray(new bool[] { flagBits.Get(1), flagBits.Get(0) }); bits.CopyTo(b, 0);
-            Ajuste.Config.ThrottleEtcFlags.TpsType = Extensions.TryParseEnum<ThrottleEtcFlagsType.TpsTypeEnum>((int)b[0], Ajuste.Config.ThrottleEtcFlags.TpsType);
+            byte[] tpsTypeValue = new byte[1]; BitArray bits = new BitArray(new bool[] { flagBits.Get(1), flagBits.Get(0) }); bits.CopyTo(tpsTypeValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.TpsType = Extensions.TryParseEnum<ThrottleEtcFlagsType.TpsTypeEnum>((int)tpsTypeValue[0], Ajuste.Config.ThrottleEtcFlags.TpsType);
 
             // The throttle speed is three bits, with bit 4 as the low bit and bit 2 as the high
             // bit.
-            byte[] b2 = new byte[1]; BitArray bits2 = new BitArray(new bool[] { flagBits.Get(4), flagBits.Get(3), flagBits.Get(2) }); bits2.CopyTo(b2, 0);
-            Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed = Extensions.TryParseEnum<ThrottleEtcFlagsType.ThrottleSpeedEnum>((int)b2[0], Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed);
+            byte[] throttleSpeedValue = new byte[1]; BitArray throttleSpeedBits = new BitArray(new bool[] { flagBits.Get(4), flagBits.Get(3), flagBits.Get(2) }); throttleSpeedBits.CopyTo(throttleSpeedValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed = Extensions.TryParseEnum<ThrottleEtcFlagsType.ThrottleSpeedEnum>((int)throttleSpeedValue[0], Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed);
 
-            byte[] b3 = new byte[1]; BitArray bits3 = new BitArray(new bool[] { flagBits.Get(6), flagBits.Get(5) }); bits3.CopyTo(b3, 0);
-            Ajuste.Config.ThrottleEtcFlags.PedalMode = Extensions.TryParseEnum<ThrottleEtcFlagsType.PedalModeEnum>((int)b3[0], Ajuste.Config.ThrottleEtcFlags.PedalMode);
+            byte[] pedalModeValue = new byte[1]; BitArray pedalModeBits = new BitArray(new bool[] { flagBits.Get(6), flagBits.Get(5) }); pedalModeBits.CopyTo(pedalModeValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.PedalMode = Extensions.TryParseEnum<ThrottleEtcFlagsType.PedalModeEnum>((int)pedalModeValue[0], Ajuste.Config.ThrottleEtcFlags.PedalMode);
 
             Ajuste.Config.ThrottleEtcFlags.PedalCalibrated = flagBits[7];
 
-            byte[] b6 = new byte[1]; BitArray bits6 = new BitArray(new bool[] { flagBits.Get(9), flagBits.Get(8) }); bits6.CopyTo(b6, 0);
-            Ajuste.Config.ThrottleEtcFlags.PedalType = Extensions.TryParseEnum<ThrottleEtcFlagsType.PedalTypeEnum>((int)b6[0], Ajuste.Config.ThrottleEtcFlags.PedalType);
+            byte[] pedalTypeValue = new byte[1]; BitArray pedalTypeBits = new BitArray(new bool[] { flagBits.Get(9), flagBits.Get(8) }); pedalTypeBits.CopyTo(pedalTypeValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.PedalType = Extensions.TryParseEnum<ThrottleEtcFlagsType.PedalTypeEnum>((int)pedalTypeValue[0], Ajuste.Config.ThrottleEtcFlags.PedalType);
 
             // Throttle 1 type uses bits 10 to 12 and throttle 2 type uses bits 17 to 19. Both use
             // the same enum and the same low-bit-last packing.
-            byte[] b7 = new byte[1]; BitArray bits7 = new BitArray(new bool[] { flagBits.Get(12), flagBits.Get(11), flagBits.Get(10) }); bits7.CopyTo(b7, 0);
-            Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type = Extensions.TryParseEnum<ThrottleEtcFlagsType.ThrottleTypeEnum>((int)b7[0], Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type);
+            byte[] throttle1TypeValue = new byte[1]; BitArray throttle1TypeBits = new BitArray(new bool[] { flagBits.Get(12), flagBits.Get(11), flagBits.Get(10) }); throttle1TypeBits.CopyTo(throttle1TypeValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type = Extensions.TryParseEnum<ThrottleEtcFlagsType.ThrottleTypeEnum>((int)throttle1TypeValue[0], Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type);
 
             Ajuste.Config.ThrottleEtcFlags.Throttle_1_Calibrated = flagBits.Get(13);
             Ajuste.Config.ThrottleEtcFlags.Throttle_2_Calibrated = flagBits.Get(14);
             Ajuste.Config.ThrottleEtcFlags.Motor_1_WireInverted = flagBits.Get(15);
             Ajuste.Config.ThrottleEtcFlags.Motor_2_WireInverted = flagBits.Get(16);
 
-            byte[] b12 = new byte[1]; BitArray bits12 = new BitArray(new bool[] { flagBits.Get(19), flagBits.Get(18), flagBits.Get(17) }); bits12.CopyTo(b12, 0);
-            Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type = Extensions.TryParseEnum<ThrottleEtcFlagsType.ThrottleTypeEnum>((int)b12[0], Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type);
+            byte[] throttle2TypeValue = new byte[1]; BitArray throttle2TypeBits = new BitArray(new bool[] { flagBits.Get(19), flagBits.Get(18), flagBits.Get(17) }); throttle2TypeBits.CopyTo(throttle2TypeValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type = Extensions.TryParseEnum<ThrottleEtcFlagsType.ThrottleTypeEnum>((int)throttle2TypeValue[0], Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type);
         }
 
         private void IdleFlags_SetData(ByteArray buffer)
@@ -303,15 +303,15 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // The actuator type is three bits with bit 3 as the low bit. For example, bits 1 and 3
             // set give 4 + 1 = 5.
-            byte[] b1 = new byte[1]; BitArray bits1 = new BitArray(new bool[] { flagBits.Get(3), flagBits.Get(2), flagBits.Get(1) }); bits1.CopyTo(b1, 0);
-            Ajuste.Config.IdleFlags.ActuatorType = Extensions.TryParseEnum<IdleFlagsType.ActuatorTypeEnum>((int)b1[0], Ajuste.Config.IdleFlags.ActuatorType);
+            byte[] actuatorTypeValue = new byte[1]; BitArray actuatorTypeBits = new BitArray(new bool[] { flagBits.Get(3), flagBits.Get(2), flagBits.Get(1) }); actuatorTypeBits.CopyTo(actuatorTypeValue, 0);
+            Ajuste.Config.IdleFlags.ActuatorType = Extensions.TryParseEnum<IdleFlagsType.ActuatorTypeEnum>((int)actuatorTypeValue[0], Ajuste.Config.IdleFlags.ActuatorType);
 
             Ajuste.Config.IdleFlags.ActuatorAutomatic = flagBits[4];
 
             // The step motor type is three bits with bit 7 as the low bit and bit 5 as the high
             // bit.
-            byte[] b3 = new byte[1]; BitArray bits3 = new BitArray(new bool[] { flagBits.Get(7), flagBits.Get(6), flagBits.Get(5) }); bits3.CopyTo(b3, 0);
-            Ajuste.Config.IdleFlags.StepMotorType = Extensions.TryParseEnum<IdleFlagsType.StepMotorTypeEnum>((int)b3[0], Ajuste.Config.IdleFlags.StepMotorType);
+            byte[] stepMotorTypeValue = new byte[1]; BitArray stepMotorTypeBits = new BitArray(new bool[] { flagBits.Get(7), flagBits.Get(6), flagBits.Get(5) }); stepMotorTypeBits.CopyTo(stepMotorTypeValue, 0);
+            Ajuste.Config.IdleFlags.StepMotorType = Extensions.TryParseEnum<IdleFlagsType.StepMotorTypeEnum>((int)stepMotorTypeValue[0], Ajuste.Config.IdleFlags.StepMotorType);
 
             Ajuste.Config.IdleFlags.OpenTps_EN = flagBits[8];
             Ajuste.Config.IdleFlags.Eletro1Correction_EN = flagBits[9];
