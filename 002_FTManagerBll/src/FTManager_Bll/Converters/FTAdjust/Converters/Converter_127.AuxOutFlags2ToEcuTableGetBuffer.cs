@@ -88,8 +88,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bits.Set(35, auxBits[1]);  
             bits.Set(36, auxBits[0]);
 
-            byte[] ba = BitMisc.FromReverseBitArray(bits);
-            ret.Add(ba);
+            ret.Add(BitMisc.FromReverseBitArray(bits));
             return ret;
         }
 
@@ -188,8 +187,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bits.Set(9, inSensor.ChConfig.DigitalFilter_EN);
             bits.Set(10, inSensor.ChConfig.Calibrated);
             
-            byte[] ba = BitMisc.FromReverseBitArray(bits);
-            ret.Add(ba);
+            ret.Add(BitMisc.FromReverseBitArray(bits));
 
             return ret;
         }
@@ -276,8 +274,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bits.Set(6, Ajuste.Interface.InterfaceFlags.Demo_EN);
             bits.Set(7, Ajuste.Interface.InterfaceFlags.FuelType_Undefined);
             bits.Set(8, Ajuste.Interface.InterfaceFlags.InjFlow_Undefined);
-            byte[] ba = BitMisc.FromReverseBitArray(bits);
-            ret.Add(ba);
+            ret.Add(BitMisc.FromReverseBitArray(bits));
 
             return ret;
         }
@@ -353,8 +350,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bits.Set(3, Ajuste.CanConfig.CanAlarmFlags.AlcoholO2);
             bits.Set(4, Ajuste.CanConfig.CanAlarmFlags.WBO2);
 
-            byte[] ba = BitMisc.FromReverseBitArray(bits);
-            ret.Add(ba);
+            ret.Add(BitMisc.FromReverseBitArray(bits));
 
             return ret;
         }
@@ -433,8 +429,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // The start reference uses a single bit, set only for Speed.
             bits.Set(4, Ajuste.Datalogger.DataloggerFlags.Auto_Reference == DataloggerFlagsType.DataloggerStartRefEnum.Speed);
 
-            byte[] ba = BitMisc.FromReverseBitArray(bits);
-            ret.Add(ba);
+            ret.Add(BitMisc.FromReverseBitArray(bits));
 
             return ret;   
         }

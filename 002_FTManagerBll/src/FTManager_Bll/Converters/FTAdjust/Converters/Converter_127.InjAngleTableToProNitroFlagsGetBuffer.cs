@@ -169,8 +169,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bit.Set(14, bit1[0]);
             bit.Set(15, Ajuste.Config.LaunchControlFlags.TwoStepLockTimeEN);
 
-            var arrReversed = BitMisc.FromReverseBitArray(bit);
-            arr.Add(arrReversed);
+            arr.Add(BitMisc.FromReverseBitArray(bit));
             return arr;
         }
 
@@ -211,8 +210,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bit.Set(18, bit8[1]);
             bit.Set(19, bit8[0]);
 
-            var arrReversed = BitMisc.FromReverseBitArray(bit);
-            arr.Add(arrReversed);
+            arr.Add(BitMisc.FromReverseBitArray(bit));
             return arr;
         }
 
@@ -240,8 +238,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bit.Set(10, Ajuste.Config.IdleFlags.Eletro2Correction_EN);
             bit.Set(11, Ajuste.Config.IdleFlags.ACCorrection_EN);
 
-            var arrReversed = BitMisc.FromReverseBitArray(bit);
-            arr.Add(arrReversed);
+            arr.Add(BitMisc.FromReverseBitArray(bit));
             return arr;
         }
 
@@ -330,8 +327,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bit.Set(62, Ajuste.Config.AuxOutFlags.LambdaClosedLoopOnCut_EN);
             bit.Set(63, (Ajuste.Config.AuxOutFlags.GearDetectionPulseMode == AuxOutFlagsType.GearDetectionPulseModeEnum.Subida ? true : false) );
 
-            var arrReversed = BitMisc.FromReverseBitArray(bit);
-            arr.Add(arrReversed);
+            arr.Add(BitMisc.FromReverseBitArray(bit));
             return arr;
         }
 
@@ -380,8 +376,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bit.Set(8, Ajuste.Config.AlertasFlags.AlertEnabledFlags.DiferentialFuelPress);
             bit.Set(9, Ajuste.Config.AlertasFlags.AlertEnabledFlags.InjectorsFail);
 
-            var arrReversed = BitMisc.FromReverseBitArray(bit);
-            arr.Add(arrReversed);
+            arr.Add(BitMisc.FromReverseBitArray(bit));
             return arr;            
         }
 
@@ -434,8 +429,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bit.Set(28, bit10[1]);
             bit.Set(29, bit10[0]);
 
-            var arrReversed = BitMisc.FromReverseBitArray(bit);
-            arr.Add(arrReversed);
+            arr.Add(BitMisc.FromReverseBitArray(bit));
             return arr;
         }
 
@@ -457,8 +451,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bit.Set(6, (Ajuste.Config.WheelFlags.FrontDataSource == WheelFlagsType.SpeedSourceTypeEnum.CAN ? true : false));
             bit.Set(7, (Ajuste.Config.WheelFlags.RearDataSource == WheelFlagsType.SpeedSourceTypeEnum.CAN ? true : false));
 
-            var arrReversed = BitMisc.FromReverseBitArray(bit);
-            arr.Add(arrReversed);
+            arr.Add(BitMisc.FromReverseBitArray(bit));
             return arr;
         }
 
@@ -501,8 +494,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bit.Set(1, bit1[1]);
             bit.Set(2, bit1[0]);
             bit.Set(3, (Ajuste.Config.ProNitroFlags.OutputMode == ProNitroFlagsType.ProNitroOutputModeEnum.Invertida ? true : false));
-            var arrReversed = BitMisc.FromReverseBitArray(bit);
-            arr.Add(arrReversed);
+            arr.Add(BitMisc.FromReverseBitArray(bit));
             return arr;
         }
       

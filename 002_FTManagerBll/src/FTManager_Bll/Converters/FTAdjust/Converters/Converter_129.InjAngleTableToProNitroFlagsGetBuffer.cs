@@ -163,8 +163,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // The bit order is reversed before packing, so flag index 0 lands at the far end of
             // the 16-bit word from where BitArray keeps it.
-            var reversebit = BitMisc.FromReverseBitArray(flags);
-            buffer.Add(reversebit);
+            buffer.Add(BitMisc.FromReverseBitArray(flags));
 
             return buffer;
         }
@@ -200,8 +199,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             flags.Set(14, TwoStepInputMode_BitArray[0]);
             flags.Set(15, Ajuste.Config.LaunchControlFlags.TwoStepLockTimeEN);
 
-            var reversebit = BitMisc.FromReverseBitArray(flags);
-            buffer.Add(reversebit);
+            buffer.Add(BitMisc.FromReverseBitArray(flags));
 
             return buffer;
         }
@@ -244,8 +242,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             flags.Set(18, _throttle_2_MotorType[1]);
             flags.Set(19, _throttle_2_MotorType[0]);
 
-            var reversebit = BitMisc.FromReverseBitArray(flags);
-            buffer.Add(reversebit);
+            buffer.Add(BitMisc.FromReverseBitArray(flags));
 
             return buffer;
         }
@@ -274,8 +271,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             flags.Set(10, Ajuste.Config.IdleFlags.Eletro2Correction_EN);
             flags.Set(11, Ajuste.Config.IdleFlags.ACCorrection_EN);
 
-            var reversebit = BitMisc.FromReverseBitArray(flags);
-            buffer.Add(reversebit);
+            buffer.Add(BitMisc.FromReverseBitArray(flags));
 
             return buffer;
         }
@@ -367,8 +363,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             flags.Set(62, Ajuste.Config.AuxOutFlags.LambdaClosedLoopOnCut_EN);
             flags.Set(63, Ajuste.Config.AuxOutFlags.GearDetectionPulseMode == AuxOutFlagsType.GearDetectionPulseModeEnum.Subida);
 
-            var reversebit = BitMisc.FromReverseBitArray(flags);
-            buffer.Add(reversebit);
+            buffer.Add(BitMisc.FromReverseBitArray(flags));
 
             return buffer;
         }
@@ -424,8 +419,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             flags.Set(8, Ajuste.Config.AlertasFlags.AlertEnabledFlags.DiferentialFuelPress);
             flags.Set(9, Ajuste.Config.AlertasFlags.AlertEnabledFlags.InjectorsFail);
 
-            var reversebit = BitMisc.FromReverseBitArray(flags);
-            buffer.Add(reversebit);
+            buffer.Add(BitMisc.FromReverseBitArray(flags));
 
             return buffer;
         }
@@ -480,8 +474,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             flags.Set(28, _alertAction_InjectorsFail[1]);
             flags.Set(29, _alertAction_InjectorsFail[0]);
 
-            var reversebit = BitMisc.FromReverseBitArray(flags);
-            buffer.Add(reversebit);
+            buffer.Add(BitMisc.FromReverseBitArray(flags));
 
             return buffer;
         }
@@ -505,8 +498,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             flags.Set(6, Ajuste.Config.WheelFlags.FrontDataSource == WheelFlagsType.SpeedSourceTypeEnum.CAN);
             flags.Set(7, Ajuste.Config.WheelFlags.RearDataSource == WheelFlagsType.SpeedSourceTypeEnum.CAN);
 
-            var reversebit = BitMisc.FromReverseBitArray(flags);
-            buffer.Add(reversebit);
+            buffer.Add(BitMisc.FromReverseBitArray(flags));
 
             return buffer;
         }
@@ -556,8 +548,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             flags.Set(3, Ajuste.Config.ProNitroFlags.OutputMode == ProNitroFlagsType.ProNitroOutputModeEnum.Invertida);
 
-            var reversebit = BitMisc.FromReverseBitArray(flags);
-            buffer.Add(reversebit);
+            buffer.Add(BitMisc.FromReverseBitArray(flags));
 
             return buffer;
         }

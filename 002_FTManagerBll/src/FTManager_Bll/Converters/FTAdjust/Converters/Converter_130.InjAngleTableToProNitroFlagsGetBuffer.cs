@@ -144,8 +144,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters {
             // The bit array is turned into bytes by BitMisc.FromReverseBitArray. The bit positions
             // chosen above are relative to that conversion, so index numbers must not be reused
             // for other fields.
-            byte[] flagsValue = BitMisc.FromReverseBitArray(flags);
-            Out.Add(flagsValue);
+            Out.Add(BitMisc.FromReverseBitArray(flags));
             return Out;
         }
         #endregion
@@ -179,8 +178,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters {
             // Flag 15 is the last bit of the 16-bit launch control word.
             flags.Set(15, Ajuste.Config.LaunchControlFlags.TwoStepLockTimeEN);
 
-            byte[] flagsValue = BitMisc.FromReverseBitArray(flags);
-            Out.Add(flagsValue);
+            Out.Add(BitMisc.FromReverseBitArray(flags));
             return Out;
         }
         #endregion
@@ -231,8 +229,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters {
             flags.Set(18, throttle2_TpsType[1]);
             flags.Set(19, throttle2_TpsType[0]);
 
-            byte[] flagsValue = BitMisc.FromReverseBitArray(flags);
-            Out.Add(flagsValue);
+            Out.Add(BitMisc.FromReverseBitArray(flags));
             return Out;
         }
         #endregion
@@ -264,8 +261,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters {
             flags.Set(10, Ajuste.Config.IdleFlags.Eletro2Correction_EN);
             flags.Set(11, Ajuste.Config.IdleFlags.ACCorrection_EN);
 
-            byte[] flagsValue = BitMisc.FromReverseBitArray(flags);
-            Out.Add(flagsValue);
+            Out.Add(BitMisc.FromReverseBitArray(flags));
             return Out;
         }
         #endregion
@@ -371,8 +367,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters {
             flags.Set(63, Ajuste.Config.AuxOutFlags.GearDetectionPulseMode == AuxOutFlagsType.GearDetectionPulseModeEnum.Subida);
 
 
-            byte[] flagsValue = BitMisc.FromReverseBitArray(flags);
-            Out.Add(flagsValue);
+            Out.Add(BitMisc.FromReverseBitArray(flags));
             return Out;
         }
         #endregion
@@ -427,8 +422,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters {
             flags.Set(8, Ajuste.Config.AlertasFlags.AlertEnabledFlags.DiferentialFuelPress);
             flags.Set(9, Ajuste.Config.AlertasFlags.AlertEnabledFlags.InjectorsFail);
 
-            byte[] flagsValue = BitMisc.FromReverseBitArray(flags);
-            Out.Add(flagsValue);
+            Out.Add(BitMisc.FromReverseBitArray(flags));
             return Out;
         }
 
@@ -491,8 +485,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters {
             flags.Set(28, InjectorsFailBitArray[1]);
             flags.Set(29, InjectorsFailBitArray[0]);
 
-            byte[] flagsValue = BitMisc.FromReverseBitArray(flags);
-            Out.Add(flagsValue);
+            Out.Add(BitMisc.FromReverseBitArray(flags));
             return Out;
         }
         #endregion
@@ -517,8 +510,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters {
             flags.Set(6, Ajuste.Config.WheelFlags.FrontDataSource == WheelFlagsType.SpeedSourceTypeEnum.CAN);
             flags.Set(7, Ajuste.Config.WheelFlags.RearDataSource == WheelFlagsType.SpeedSourceTypeEnum.CAN);
 
-            byte[] flagsValue = BitMisc.FromReverseBitArray(flags);
-            Out.Add(flagsValue);
+            Out.Add(BitMisc.FromReverseBitArray(flags));
             return Out;
         }
         #endregion
@@ -560,8 +552,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters {
             flags.Set(2, startMode[0]);
             flags.Set(3, Ajuste.Config.ProNitroFlags.OutputMode == ProNitroFlagsType.ProNitroOutputModeEnum.Invertida);
 
-            byte[] flagsValue = BitMisc.FromReverseBitArray(flags);
-            Out.Add(flagsValue);
+            Out.Add(BitMisc.FromReverseBitArray(flags));
             return Out;
         }
         #endregion

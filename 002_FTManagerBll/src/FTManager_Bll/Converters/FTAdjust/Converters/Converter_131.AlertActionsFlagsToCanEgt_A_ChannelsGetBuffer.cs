@@ -84,8 +84,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bitArray.Set(29, bitArrayTemp9[0]);
 
             //--X------
-            byte[] CarregaBitArray = BitMisc.FromReverseBitArray(bitArray);
-            ret.Add(CarregaBitArray);
+            ret.Add(BitMisc.FromReverseBitArray(bitArray));
             //----------------------------------------------------------------------
             return ret;
         }
@@ -115,8 +114,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bitArray.Set(07, Ajuste.Config.WheelFlags.RearDataSource == WheelFlagsType.SpeedSourceTypeEnum.CAN);
 
             //--X------
-            byte[] CarregaBitArray = BitMisc.FromReverseBitArray(bitArray);
-            result.Add(CarregaBitArray);
+            result.Add(BitMisc.FromReverseBitArray(bitArray));
             //----------------------------------------------------------------------
             return result;
         }
@@ -172,8 +170,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bitArray.Set(03, Ajuste.Config.ProNitroFlags.OutputMode == ProNitroFlagsType.ProNitroOutputModeEnum.Invertida);
 
             //--X------
-            byte[] CarregaBitArrayA = BitMisc.FromReverseBitArray(bitArray);
-            result.Add(CarregaBitArrayA);
+            result.Add(BitMisc.FromReverseBitArray(bitArray));
             //----------------------------------------------------------------------
             return result;
 
@@ -288,8 +285,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bitArray.Set(51, Ajuste.Config.AuxOutFlags2.GearChangeOut_OutSignal_12V);
 
             //i-------------------------------------------------------------------
-            byte[] CarregaBitArray = BitMisc.FromReverseBitArray(bitArray);
-            result.Add(CarregaBitArray);
+            result.Add(BitMisc.FromReverseBitArray(bitArray));
             //----------------------------------------------------------------------
             return result;
 
@@ -377,8 +373,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bitArray.Set(15, bitArrayTemp3[0]);
 
             //--X------
-            byte[] CarregaBitArrayA = BitMisc.FromReverseBitArray(bitArray);
-            result.Add(CarregaBitArrayA);
+            result.Add(BitMisc.FromReverseBitArray(bitArray));
             //----------------------------------------------------------------------
             return result;
         }
@@ -495,8 +490,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bitArrayal.Set(10, inSensor.ChConfig.Calibrated);
 
             //--X------
-            byte[] bitArrayalChar = BitMisc.FromReverseBitArray(bitArrayal);
-            ret.Add(bitArrayalChar);
+            ret.Add(BitMisc.FromReverseBitArray(bitArrayal));
 
             return ret;
         }
@@ -591,8 +585,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bitArray.Set(8, Ajuste.Interface.InterfaceFlags.InjFlow_Undefined);
 
             //--X------
-            byte[] CarregaBitArray = BitMisc.FromReverseBitArray(bitArray);
-            ret.Add(CarregaBitArray);
+            ret.Add(BitMisc.FromReverseBitArray(bitArray));
             //----------------------------------------------------------------------
             return ret;
         }

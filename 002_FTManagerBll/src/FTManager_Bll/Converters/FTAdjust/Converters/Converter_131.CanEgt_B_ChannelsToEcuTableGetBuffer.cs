@@ -43,8 +43,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bits.Set(2, Ajuste.CanConfig.CanAlarmFlags.KnockMeter);
             bits.Set(3, Ajuste.CanConfig.CanAlarmFlags.AlcoholO2);
             bits.Set(4, Ajuste.CanConfig.CanAlarmFlags.WBO2);
-            byte[] classByte = BitMisc.FromReverseBitArray(bits);
-            buffer.Add(classByte);
+            buffer.Add(BitMisc.FromReverseBitArray(bits));
             return buffer;
         }
 
@@ -74,8 +73,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bits.Set(0, Ajuste.SensorsConfig.SensorLambdaFlags.Cyl_Sensors);
             bits.Set(1, Ajuste.SensorsConfig.SensorLambdaFlags.Side_Sensors);
             bits.Set(2, Ajuste.SensorsConfig.SensorLambdaFlags.Exaust_Sensor);
-            byte[] classByte = BitMisc.FromReverseBitArray(bits);
-            buffer.Add(classByte);
+            buffer.Add(BitMisc.FromReverseBitArray(bits));
             return buffer;
         }
 
@@ -88,8 +86,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bits.Set(0, Ajuste.SensorsConfig.SensorEgtFlags.Cyl_Sensors);
             bits.Set(1, Ajuste.SensorsConfig.SensorEgtFlags.Side_Sensors);
             bits.Set(2, Ajuste.SensorsConfig.SensorEgtFlags.Exaust_Sensor);
-            byte[] classByte = BitMisc.FromReverseBitArray(bits);
-            buffer.Add(classByte);
+            buffer.Add(BitMisc.FromReverseBitArray(bits));
             return buffer;
         }
 
@@ -150,8 +147,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             BitArray bitsStartMode = new BitArray(new int[] { Convert.ToInt16(Ajuste.Datalogger.DataloggerFlags.StartMode) });
             bits.Set(5, bitsStartMode[1]);
             bits.Set(6, bitsStartMode[0]);
-            byte[] classByte = BitMisc.FromReverseBitArray(bits);
-            buffer.Add(classByte);
+            buffer.Add(BitMisc.FromReverseBitArray(bits));
             return buffer;
         }
 

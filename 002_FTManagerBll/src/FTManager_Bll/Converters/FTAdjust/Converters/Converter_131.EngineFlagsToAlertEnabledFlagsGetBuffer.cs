@@ -142,8 +142,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // FromReverseBitArray builds the bytes the device expects from the BitArray, whose own
             // bit order is index 0 = LSB of the first byte. Every flag block below uses the same
             // packing, so the indices here must match that convention.
-            byte[] tmp = BitMisc.FromReverseBitArray(flags);
-            buffer.Add(tmp);
+            buffer.Add(BitMisc.FromReverseBitArray(flags));
             return buffer;
         }
 
@@ -287,8 +286,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             if (Ajuste.Config.EditionModeFlags.WestgateControlMode != FTManager_Bll.FTAdjust.Configuration.FlagsType.EditionModeFlagsType.EditionModeEnum.Simples) flags.Set(12, true);
             else flags.Set(12, false);
 
-            byte[] tmp = BitMisc.FromReverseBitArray(flags);
-            buffer.Add(tmp);
+            buffer.Add(BitMisc.FromReverseBitArray(flags));
             return buffer;
         }
 
@@ -339,8 +337,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             flags.Set(15, Ajuste.Config.LaunchControlFlags.TwoStepLockTimeEN);
 
-            byte[] tmp = BitMisc.FromReverseBitArray(flags);
-            buffer.Add(tmp);
+            buffer.Add(BitMisc.FromReverseBitArray(flags));
             return buffer;
 
         }
@@ -387,8 +384,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             flags.Set(18, tmpThrottle2T[1]);
             flags.Set(19, tmpThrottle2T[0]);
 
-            byte[] tmp = BitMisc.FromReverseBitArray(flags);
-            buffer.Add(tmp);
+            buffer.Add(BitMisc.FromReverseBitArray(flags));
             return buffer;            
         }
 
@@ -419,8 +415,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             flags.Set(10, Ajuste.Config.IdleFlags.Eletro2Correction_EN);
             flags.Set(11, Ajuste.Config.IdleFlags.ACCorrection_EN);
 
-            byte[] tmp = BitMisc.FromReverseBitArray(flags);
-            buffer.Add(tmp);
+            buffer.Add(BitMisc.FromReverseBitArray(flags));
             return buffer;
         }
 
@@ -541,8 +536,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             if (Ajuste.Config.AuxOutFlags.GearDetectionPulseMode == FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlagsType.GearDetectionPulseModeEnum.Subida) flags.Set(63, true);
             else flags.Set(63, false);
 
-            byte[] tmp = BitMisc.FromReverseBitArray(flags);
-            buffer.Add(tmp);
+            buffer.Add(BitMisc.FromReverseBitArray(flags));
             return buffer;
         }
 
@@ -601,8 +595,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             flags.Set(8, Ajuste.Config.AlertasFlags.AlertEnabledFlags.DiferentialFuelPress);
             flags.Set(9, Ajuste.Config.AlertasFlags.AlertEnabledFlags.InjectorsFail);
 
-            byte[] tmp = BitMisc.FromReverseBitArray(flags);
-            buffer.Add(tmp);
+            buffer.Add(BitMisc.FromReverseBitArray(flags));
             return buffer;
         }
         #endregion

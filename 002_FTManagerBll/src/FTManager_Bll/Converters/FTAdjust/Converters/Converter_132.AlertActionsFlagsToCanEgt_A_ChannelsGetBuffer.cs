@@ -84,8 +84,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // CAN data-ID flags below go through BitArray.CopyTo. The two paths can order bits
             // differently within a byte, so a flag block must keep the packing call it already
             // uses.
-            byte[] l_bytAux = BitMisc.FromReverseBitArray(l_bitsAcoesAlerta);
-            l_bfrRetorno.Add(l_bytAux);
+            l_bfrRetorno.Add(BitMisc.FromReverseBitArray(l_bitsAcoesAlerta));
             return l_bfrRetorno;
         }
 
@@ -107,8 +106,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             l_bits_Flags.Set(6, Ajuste.Config.WheelFlags.FrontDataSource == WheelFlagsType.SpeedSourceTypeEnum.CAN);
             l_bits_Flags.Set(7, Ajuste.Config.WheelFlags.RearDataSource == WheelFlagsType.SpeedSourceTypeEnum.CAN);
 
-            byte[] l_tmp_bytes = BitMisc.FromReverseBitArray(l_bits_Flags);         
-            l_bfr_Retorno.Add(l_tmp_bytes);
+            l_bfr_Retorno.Add(BitMisc.FromReverseBitArray(l_bits_Flags));
             return l_bfr_Retorno;
         }
 
@@ -147,8 +145,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             l_bits_Flags.Set(1, l_bits_Aux[1]);
             l_bits_Flags.Set(2, l_bits_Aux[0]);
             l_bits_Flags.Set(3, Ajuste.Config.ProNitroFlags.OutputMode == ProNitroFlagsType.ProNitroOutputModeEnum.Invertida);
-            byte[] l_tmp_bytes = BitMisc.FromReverseBitArray(l_bits_Flags);
-            l_bfr_Retorno.Add(l_tmp_bytes);
+            l_bfr_Retorno.Add(BitMisc.FromReverseBitArray(l_bits_Flags));
             return l_bfr_Retorno;
         }
 
@@ -231,8 +228,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             l_bits_Flags.Set(50, Ajuste.Config.AuxOutFlags2.GearChangeOut_DurationMode == AuxOutFlags2Type.GearChangeOutDurationModeEnum.KeepActive);
             l_bits_Flags.Set(51, Ajuste.Config.AuxOutFlags2.GearChangeOut_OutSignal_12V);
 
-            byte[] l_bits_Bytes = BitMisc.FromReverseBitArray(l_bits_Flags);
-            l_bfr_Retorno.Add(l_bits_Bytes);
+            l_bfr_Retorno.Add(BitMisc.FromReverseBitArray(l_bits_Flags));
             return l_bfr_Retorno;
         }
         private ByteArray InjLambdaSensorsFlags_GetBuffer()
@@ -301,8 +297,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             l_bits_Flags.Set(18, l_bits_Aux[1]);
             l_bits_Flags.Set(19, l_bits_Aux[0]);
             l_bits_Flags.Set(20, Ajuste.Config.WstgtFlags.ControlType == WstgtFlagsType.ControlTypeEnum.PID);
-            byte[] l_bits_Bytes = BitMisc.FromReverseBitArray(l_bits_Flags);
-            l_bfr_Retorno.Add(l_bits_Bytes);
+            l_bfr_Retorno.Add(BitMisc.FromReverseBitArray(l_bits_Flags));
             return l_bfr_Retorno;
         }
 
@@ -474,8 +469,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             l_bits_Flags.Set(07, Ajuste.Interface.InterfaceFlags.FuelType_Undefined);
             l_bits_Flags.Set(08, Ajuste.Interface.InterfaceFlags.InjFlow_Undefined);
 
-            byte[] l_bits_Bytes = BitMisc.FromReverseBitArray(l_bits_Flags);
-            l_bfr_Retorno.Add(l_bits_Bytes);
+            l_bfr_Retorno.Add(BitMisc.FromReverseBitArray(l_bits_Flags));
             return l_bfr_Retorno;
         }
 

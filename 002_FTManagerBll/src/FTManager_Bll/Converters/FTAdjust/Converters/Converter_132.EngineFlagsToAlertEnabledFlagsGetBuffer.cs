@@ -156,8 +156,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // All 64 bits are set before conversion, so unset options go out as false rather than
             // as leftover data.
-            byte[] tempEngine = BitMisc.FromReverseBitArray(bits);
-            buffMainFlags.Add(tempEngine);
+            buffMainFlags.Add(BitMisc.FromReverseBitArray(bits));
 
             return buffMainFlags;
         }
@@ -341,8 +340,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             //reservado = 3 bits
 
-            byte[] tempMain = BitMisc.FromReverseBitArray(bits);
-            buffMainFlags.Add(tempMain);
+            buffMainFlags.Add(BitMisc.FromReverseBitArray(bits));
 
             return buffMainFlags;
         }
@@ -410,8 +408,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             bits.Set(i + 15, Ajuste.Config.LaunchControlFlags.TwoStepLockTimeEN);
 
-            byte[] tempLaunch = BitMisc.FromReverseBitArray(bits);
-            buffLaunchFlags.Add(tempLaunch);
+            buffLaunchFlags.Add(BitMisc.FromReverseBitArray(bits));
 
             return buffLaunchFlags;
 
@@ -465,8 +462,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             //reservado = 12 bits
 
-            byte[] tempThrottle = BitMisc.FromReverseBitArray(bits);
-            buffThrottleEtcFlags.Add(tempThrottle);
+            buffThrottleEtcFlags.Add(BitMisc.FromReverseBitArray(bits));
 
             return buffThrottleEtcFlags;
         }
@@ -505,8 +501,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             //reservado = 4 bits
 
-            byte[] tempIdle = BitMisc.FromReverseBitArray(bits);
-            buffIdleFlags.Add(tempIdle);
+            buffIdleFlags.Add(BitMisc.FromReverseBitArray(bits));
 
             return buffIdleFlags;
         }
@@ -614,8 +609,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             //QUANTIDADE reservada = 0 unidades de 8 bits
 
-            byte[] tempAux = BitMisc.FromReverseBitArray(bits);
-            buff.Add(tempAux);
+            buff.Add(BitMisc.FromReverseBitArray(bits));
 
             return buff;
         }

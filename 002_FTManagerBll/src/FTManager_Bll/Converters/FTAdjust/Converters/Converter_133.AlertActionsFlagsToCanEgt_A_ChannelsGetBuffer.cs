@@ -75,8 +75,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bTempAaf.Set(29, aux9[0]);
             // The reverse conversion packs the bits in the order the controller reads them.
             // Changing a bit index moves the field on the device side.
-            byte[] t = BitMisc.FromReverseBitArray(bTempAaf);
-            buffer.Add(t);
+            buffer.Add(BitMisc.FromReverseBitArray(bTempAaf));
             return buffer;
         }
 
@@ -96,8 +95,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bTemp.Set(5, Ajuste.Config.WheelFlags.DriveshaftWheelType == FTManager_Bll.FTAdjust.Configuration.FlagsType.WheelFlagsType.WheelTireTypeEnum.Slick);
             bTemp.Set(6, Ajuste.Config.WheelFlags.FrontDataSource == FTManager_Bll.FTAdjust.Configuration.FlagsType.WheelFlagsType.SpeedSourceTypeEnum.CAN);
             bTemp.Set(7, Ajuste.Config.WheelFlags.RearDataSource == FTManager_Bll.FTAdjust.Configuration.FlagsType.WheelFlagsType.SpeedSourceTypeEnum.CAN);
-            byte[] t = BitMisc.FromReverseBitArray(bTemp);
-            buffer.Add(t);
+            buffer.Add(BitMisc.FromReverseBitArray(bTemp));
             return buffer;
         }
 
@@ -144,8 +142,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bTemp.Set(2, aux1[0]);
             //Saida (invertida)
             bTemp.Set(3, Ajuste.Config.ProNitroFlags.OutputMode == FTManager_Bll.FTAdjust.Configuration.FlagsType.ProNitroFlagsType.ProNitroOutputModeEnum.Invertida);
-            byte[] t = BitMisc.FromReverseBitArray(bTemp);
-            buffer.Add(t);
+            buffer.Add(BitMisc.FromReverseBitArray(bTemp));
             return buffer;
         }
 
@@ -241,8 +238,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bTemp2.Set(50, Ajuste.Config.AuxOutFlags2.GearChangeOut_DurationMode == FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags2Type.GearChangeOutDurationModeEnum.KeepActive);
 
             bTemp2.Set(51, Ajuste.Config.AuxOutFlags2.GearChangeOut_OutSignal_12V);
-            byte[] t = BitMisc.FromReverseBitArray(bTemp2);
-            buffer.Add(t);
+            buffer.Add(BitMisc.FromReverseBitArray(bTemp2));
             return buffer;
         }
 
@@ -325,8 +321,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             bTemp.Set(21, Ajuste.Config.WstgtFlags.Max_MapPressure_En);
             bTemp.Set(22, Ajuste.Config.WstgtFlags.Max_MapPressure_TwoStep_En);
-            byte[] t = BitMisc.FromReverseBitArray(bTemp);
-            buffer.Add(t);
+            buffer.Add(BitMisc.FromReverseBitArray(bTemp));
             return buffer;
         }
 
@@ -429,8 +424,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bTemp.Set(8, inSensor.ChConfig.DigitalInverted);
             bTemp.Set(9, inSensor.ChConfig.DigitalFilter_EN);
             bTemp.Set(10, inSensor.ChConfig.Calibrated);
-            byte[] t = BitMisc.FromReverseBitArray(bTemp);
-            buffer.Add(t);
+            buffer.Add(BitMisc.FromReverseBitArray(bTemp));
             return buffer;
         }
 
@@ -504,8 +498,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bTemp.Set(6, Ajuste.Interface.InterfaceFlags.Demo_EN);
             bTemp.Set(7, Ajuste.Interface.InterfaceFlags.FuelType_Undefined);
             bTemp.Set(8, Ajuste.Interface.InterfaceFlags.InjFlow_Undefined);
-            byte[] t = BitMisc.FromReverseBitArray(bTemp);
-            buffer.Add(t);
+            buffer.Add(BitMisc.FromReverseBitArray(bTemp));
             return buffer;
         }
 

@@ -56,8 +56,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             CanAlarmFlags_BitField.Set(3, Ajuste.CanConfig.CanAlarmFlags.AlcoholO2);
             CanAlarmFlags_BitField.Set(4, Ajuste.CanConfig.CanAlarmFlags.WBO2);
 
-            byte[] bytes = BitMisc.FromReverseBitArray(CanAlarmFlags_BitField);
-            buffer.Add(bytes);
+            buffer.Add(BitMisc.FromReverseBitArray(CanAlarmFlags_BitField));
 
             return buffer;
         }
@@ -98,8 +97,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             SensorLambda_Flags_BitField.Set(1, Ajuste.SensorsConfig.SensorLambdaFlags.Side_Sensors);
             SensorLambda_Flags_BitField.Set(2, Ajuste.SensorsConfig.SensorLambdaFlags.Exaust_Sensor);
 
-            byte[] bytes = BitMisc.FromReverseBitArray(SensorLambda_Flags_BitField);
-            buffer.Add(bytes);
+            buffer.Add(BitMisc.FromReverseBitArray(SensorLambda_Flags_BitField));
 
             return buffer;
         }
@@ -119,8 +117,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             SensorEgt_Flags_BitField.Set(1, Ajuste.SensorsConfig.SensorEgtFlags.Side_Sensors);
             SensorEgt_Flags_BitField.Set(2, Ajuste.SensorsConfig.SensorEgtFlags.Exaust_Sensor);
 
-            byte[] bytes = BitMisc.FromReverseBitArray(SensorEgt_Flags_BitField);
-            buffer.Add(bytes);
+            buffer.Add(BitMisc.FromReverseBitArray(SensorEgt_Flags_BitField));
 
             return buffer;
         }
@@ -198,8 +195,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             datalogger_BitField.Set(5, start_mode[1]);
             datalogger_BitField.Set(6, start_mode[0]);
 
-            byte[] bytes = BitMisc.FromReverseBitArray(datalogger_BitField);
-            buffer.Add(bytes);
+            buffer.Add(BitMisc.FromReverseBitArray(datalogger_BitField));
 
             return buffer;
         }
@@ -244,8 +240,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 dataloggerFTManager_Flags_BitField.Set(3, channel.MinAuto);
                 dataloggerFTManager_Flags_BitField.Set(4, channel.MaxAuto);
                 dataloggerFTManager_Flags_BitField.Set(5, channel.TimeBased);
-                byte[] bytes = BitMisc.FromReverseBitArray(dataloggerFTManager_Flags_BitField);
-                buffer.Add(bytes);
+                buffer.Add(BitMisc.FromReverseBitArray(dataloggerFTManager_Flags_BitField));
 
                 //Cor
                 buffer.Add(Convert.ToByte(channel.ColorR));

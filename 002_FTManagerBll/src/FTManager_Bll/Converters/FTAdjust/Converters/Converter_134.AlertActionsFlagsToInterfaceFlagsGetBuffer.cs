@@ -92,8 +92,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             temp.Set(40, MF_Limit[0]);
             // The buffer length follows AlertActionsFlagsType.SIZE_BITS, so that constant must
             // cover position 40 or temp.Set will throw.
-            byte[] bits = BitMisc.FromReverseBitArray(temp);
-            buffer.Add(bits);
+            buffer.Add(BitMisc.FromReverseBitArray(temp));
             return buffer;
         }
 
@@ -377,8 +376,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             temp.Set(2, Ajuste.Config.AuxOutFlags3.Burnout_InvertInput);
             temp.Set(3, Ajuste.Config.AuxOutFlags3.GearController_Ignition_En);
                         
-            byte[] bits = BitMisc.FromReverseBitArray(temp);
-            buffer.Add(bits);
+            buffer.Add(BitMisc.FromReverseBitArray(temp));
             return buffer;
         }
 
@@ -472,8 +470,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             temp.Set(8, inSensor.ChConfig.DigitalInverted);
             temp.Set(9, inSensor.ChConfig.DigitalFilter_EN);
             temp.Set(10, inSensor.ChConfig.Calibrated);
-            byte[] bits = BitMisc.FromReverseBitArray(temp);
-            buffer.Add(bits);
+            buffer.Add(BitMisc.FromReverseBitArray(temp));
             return buffer;
         }
 
@@ -548,8 +545,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             temp.Set(10, BackLightMode[1]);
             temp.Set(11, BackLightMode[0]);
             temp.Set(12, Ajuste.Interface.InterfaceFlags.DayNight_Switch_Inv);
-            byte[] bits = BitMisc.FromReverseBitArray(temp);
-            buffer.Add(bits);
+            buffer.Add(BitMisc.FromReverseBitArray(temp));
             return buffer;
         }
 

@@ -131,8 +131,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // Packs the bits with the BitMisc reverse ordering shared by every flag word in this
             // converter.
-            byte[] bitBytes = BitMisc.FromReverseBitArray(bitArray);
-            outBuffer.Add(bitBytes);
+            outBuffer.Add(BitMisc.FromReverseBitArray(bitArray));
 
             return outBuffer;
         }
@@ -165,8 +164,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bitArray.Set(1, Ajuste.SensorsConfig.SensorLambdaFlags.Side_Sensors);
             bitArray.Set(2, Ajuste.SensorsConfig.SensorLambdaFlags.Exaust_Sensor);
 
-            byte[] bitBytes = BitMisc.FromReverseBitArray(bitArray);
-            outBuffer.Add(bitBytes);
+            outBuffer.Add(BitMisc.FromReverseBitArray(bitArray));
 
             return outBuffer;
         }
@@ -180,8 +178,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bitArray.Set(1, Ajuste.SensorsConfig.SensorEgtFlags.Side_Sensors);
             bitArray.Set(2, Ajuste.SensorsConfig.SensorEgtFlags.Exaust_Sensor);
 
-            byte[] bitBytes = BitMisc.FromReverseBitArray(bitArray);
-            outBuffer.Add(bitBytes);
+            outBuffer.Add(BitMisc.FromReverseBitArray(bitArray));
 
             return outBuffer;
         }
@@ -252,8 +249,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             bitArray.Set(7, Ajuste.Datalogger.DataloggerFlags.ExportMap_EN);
 
-            byte[] bitBytes = BitMisc.FromReverseBitArray(bitArray);
-            outBuffer.Add(bitBytes);
+            outBuffer.Add(BitMisc.FromReverseBitArray(bitArray));
 
             return outBuffer;
         }
@@ -293,8 +289,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 bitArray.Set(3, channelItem.MinAuto);
                 bitArray.Set(4, channelItem.MaxAuto);
                 bitArray.Set(5, channelItem.TimeBased);
-                byte[] bitBytes = BitMisc.FromReverseBitArray(bitArray);
-                outBuffer.Add(bitBytes);
+                outBuffer.Add(BitMisc.FromReverseBitArray(bitArray));
 
                 outBuffer.Add(Convert.ToByte(channelItem.ColorR));
                 outBuffer.Add(Convert.ToByte(channelItem.ColorG));
@@ -373,8 +368,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bitArray.Set(3, alertMode[1]);
             bitArray.Set(4, alertMode[0]);
 
-            byte[] bitBytes = BitMisc.FromReverseBitArray(bitArray);
-            outBuffer.Add(bitBytes);
+            outBuffer.Add(BitMisc.FromReverseBitArray(bitArray));
 
             return outBuffer;
         }
@@ -405,8 +399,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             bitArray.Set(2, ledSideFlags.Enabled);
 
-            byte[] bitBytes = BitMisc.FromReverseBitArray(bitArray);
-            outBuffer.Add(bitBytes);
+            outBuffer.Add(BitMisc.FromReverseBitArray(bitArray));
 
             return outBuffer;
         }

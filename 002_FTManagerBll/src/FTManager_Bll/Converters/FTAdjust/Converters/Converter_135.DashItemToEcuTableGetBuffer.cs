@@ -311,8 +311,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 bitArrayFlags.Set(3, FTManagerChannel.MinAuto);
                 bitArrayFlags.Set(4, FTManagerChannel.MaxAuto);
                 bitArrayFlags.Set(5, FTManagerChannel.TimeBased);
-                byte[] bufferFlags = BitMisc.FromReverseBitArray(bitArrayFlags);
-                stream.Add(bufferFlags);
+                stream.Add(BitMisc.FromReverseBitArray(bitArrayFlags));
 
                 stream.Add(Convert.ToByte(FTManagerChannel.ColorR));
                 stream.Add(Convert.ToByte(FTManagerChannel.ColorG));

@@ -155,8 +155,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // Bit order is decided by BitMisc.FromReverseBitArray. The indexes above assume that
             // mapping, so it must be changed together with them.
-            var bytes = BitMisc.FromReverseBitArray(flags);
-            resultado.Add(bytes);
+            resultado.Add(BitMisc.FromReverseBitArray(flags));
 
             return resultado;
         }
@@ -342,8 +341,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             else
                 flags.Set(12, true);
 
-            var bytes = BitMisc.FromReverseBitArray(flags);
-            resultado.Add(bytes);
+            resultado.Add(BitMisc.FromReverseBitArray(flags));
 
             return resultado;
         }
@@ -380,8 +378,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             flags.Set(15, Ajuste.Config.LaunchControlFlags.TwoStepLockTimeEN);
 
-            var bytes = BitMisc.FromReverseBitArray(flags);
-            resultado.Add(bytes);
+            resultado.Add(BitMisc.FromReverseBitArray(flags));
 
             return resultado;
         }
@@ -430,8 +427,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             flags.Set(18, throttle_2[1]);
             flags.Set(19, throttle_2[0]);
 
-            var bytes = BitMisc.FromReverseBitArray(flags);
-            resultado.Add(bytes);
+            resultado.Add(BitMisc.FromReverseBitArray(flags));
 
             return resultado;
         }
@@ -465,8 +461,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             flags.Set(10, Ajuste.Config.IdleFlags.Eletro2Correction_EN);
             flags.Set(11, Ajuste.Config.IdleFlags.ACCorrection_EN);
 
-            var bytes = BitMisc.FromReverseBitArray(flags);
-            resultado.Add(bytes);
+            resultado.Add(BitMisc.FromReverseBitArray(flags));
 
             return resultado;
         }
@@ -570,8 +565,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // the engine block, where Subida clears the bit.
             flags.Set(63, Ajuste.Config.AuxOutFlags.GearDetectionPulseMode == FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlagsType.GearDetectionPulseModeEnum.Subida);
 
-            var bytes = BitMisc.FromReverseBitArray(flags);
-            resultado.Add(bytes);
+            resultado.Add(BitMisc.FromReverseBitArray(flags));
 
             return resultado;
         }
@@ -634,8 +628,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             flags.Set(11, Ajuste.Config.AlertasFlags.AlertEnabledFlags.EGT_LO);
             flags.Set(12, Ajuste.Config.AlertasFlags.AlertEnabledFlags.MF_Limit);
 
-            var bytes = BitMisc.FromReverseBitArray(flags);
-            resultado.Add(bytes);
+            resultado.Add(BitMisc.FromReverseBitArray(flags));
 
             return resultado;
         }

@@ -242,8 +242,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // PRO_NITRO_OUTPUT_MODE - Modo de Saída do ProNitro
             bitArray.Set(3, Ajuste.Config.ProNitroFlags.OutputMode == ProNitroFlagsType.ProNitroOutputModeEnum.Invertida);
 
-            byte[] wheelBytes = BitMisc.FromReverseBitArray(bitArray);
-            ret.Add(wheelBytes);
+            ret.Add(BitMisc.FromReverseBitArray(bitArray));
             return ret;
         }
 
@@ -682,8 +681,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // Max_MapPressure_TwoStep_En - A pressão Max_Map_Pressure quando ativa tem leitura de TwoStep ativo para Ativar o piso nos mapas
             bitArray.Set(22, Ajuste.Config.WstgtFlags.Max_MapPressure_TwoStep_En);
 
-            byte[] wstgtFlagsBytes = BitMisc.FromReverseBitArray(bitArray);
-            ret.Add(wstgtFlagsBytes);
+            ret.Add(BitMisc.FromReverseBitArray(bitArray));
             return ret;
         }
 
@@ -976,8 +974,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // DayNight_Switch_Inv
             bitArray.Set(12, Ajuste.Interface.InterfaceFlags.DayNight_Switch_Inv);
 
-            byte[] wheelBytes = BitMisc.FromReverseBitArray(bitArray);
-            ret.Add(wheelBytes);
+            ret.Add(BitMisc.FromReverseBitArray(bitArray));
 
             return ret;
         }

@@ -101,8 +101,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             #endregion
 
 
-            byte[] buffer_bits = BitMisc.FromReverseBitArray(bits);
-            buffer.Add(buffer_bits);
+            buffer.Add(BitMisc.FromReverseBitArray(bits));
 
             return buffer;
         }
@@ -181,8 +180,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bits.Set(3, Ajuste.CanConfig.CanAlarmFlags.AlcoholO2);
             bits.Set(4, Ajuste.CanConfig.CanAlarmFlags.WBO2);
 
-            byte[] buffer_bits = BitMisc.FromReverseBitArray(bits);
-            buffer.Add(buffer_bits);
+            buffer.Add(BitMisc.FromReverseBitArray(bits));
 
             return buffer;
         }
@@ -217,8 +215,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bits.Set(1, Ajuste.SensorsConfig.SensorLambdaFlags.Side_Sensors);
             bits.Set(2, Ajuste.SensorsConfig.SensorLambdaFlags.Exaust_Sensor);
 
-            byte[] buffer_bits = BitMisc.FromReverseBitArray(bits);
-            buffer.Add(buffer_bits);
+            buffer.Add(BitMisc.FromReverseBitArray(bits));
 
             return buffer;
         }
@@ -233,8 +230,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bits.Set(1, Ajuste.SensorsConfig.SensorEgtFlags.Side_Sensors);
             bits.Set(2, Ajuste.SensorsConfig.SensorEgtFlags.Exaust_Sensor);
 
-            byte[] buffer_bits = BitMisc.FromReverseBitArray(bits);
-            buffer.Add(buffer_bits);
+            buffer.Add(BitMisc.FromReverseBitArray(bits));
 
             return buffer;
         }
@@ -311,8 +307,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             bits.Set(7, Ajuste.Datalogger.DataloggerFlags.ExportMap_EN);
 
-            byte[] buffer_bits = BitMisc.FromReverseBitArray(bits);
-            buffer.Add(buffer_bits);
+            buffer.Add(BitMisc.FromReverseBitArray(bits));
 
             return buffer;
         }
@@ -346,8 +341,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 bits.Set(4, channelItem.MaxAuto);
                 bits.Set(5, channelItem.TimeBased);
 
-                byte[] buffer_bits = BitMisc.FromReverseBitArray(bits);
-                buffer.Add(buffer_bits);
+                buffer.Add(BitMisc.FromReverseBitArray(bits));
 
                 buffer.Add(Convert.ToByte(channelItem.ColorR));
                 buffer.Add(Convert.ToByte(channelItem.ColorG));
@@ -431,8 +425,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bits.Set(4, bitsLedBarRPM_Alert_Mode[0]);
             #endregion
 
-            byte[] buffer_bits = BitMisc.FromReverseBitArray(bits);
-            buffer.Add(buffer_bits);
+            buffer.Add(BitMisc.FromReverseBitArray(bits));
 
             return buffer;
         }
@@ -468,8 +461,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             bits.Set(2, ledSideFlags.Enabled);
 
-            byte[] buffer_bits = BitMisc.FromReverseBitArray(bits);
-            buffer.Add(buffer_bits);
+            buffer.Add(BitMisc.FromReverseBitArray(bits));
 
             return buffer;
         }

@@ -131,8 +131,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters {
             // The bit order within the output bytes depends on BitMisc.FromReverseBitArray. Bit
             // positions here must match what the device reads, so renumbering a field shifts every
             // field after it.
-            byte[] ba = BitMisc.FromReverseBitArray(bits);
-            ret.Add(ba);
+            ret.Add(BitMisc.FromReverseBitArray(bits));
 
             return ret;
         }
@@ -251,8 +250,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters {
             if (Ajuste.Config.EditionModeFlags.RpmSettingsMode == EditionModeFlagsType.EditionModeEnum.Simples) bits.Set(11, false); else bits.Set(11, true);
             if (Ajuste.Config.EditionModeFlags.WestgateControlMode == EditionModeFlagsType.EditionModeEnum.Simples) bits.Set(12, false); else bits.Set(12, true);
 
-            byte[] ba = BitMisc.FromReverseBitArray(bits);
-            ret.Add(ba);
+            ret.Add(BitMisc.FromReverseBitArray(bits));
 
             return ret;
         }
@@ -288,8 +286,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters {
             bits.Set(14, bitsSource[0]);
             bits.Set(15, Ajuste.Config.LaunchControlFlags.TwoStepLockTimeEN);
 
-            byte[] ba = BitMisc.FromReverseBitArray(bits);
-            ret.Add(ba);
+            ret.Add(BitMisc.FromReverseBitArray(bits));
 
             return ret;
         }
@@ -340,8 +337,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters {
             bits.Set(18, bitsSource[1]);
             bits.Set(19, bitsSource[0]);
 
-            byte[] ba = BitMisc.FromReverseBitArray(bits);
-            ret.Add(ba);
+            ret.Add(BitMisc.FromReverseBitArray(bits));
 
             return ret;
         }
@@ -372,8 +368,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters {
             bits.Set(10, Ajuste.Config.IdleFlags.Eletro2Correction_EN);
             bits.Set(11, Ajuste.Config.IdleFlags.ACCorrection_EN);
 
-            byte[] ba = BitMisc.FromReverseBitArray(bits);
-            ret.Add(ba);
+            ret.Add(BitMisc.FromReverseBitArray(bits));
 
             return ret;
         }
@@ -485,8 +480,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters {
             // edges, where Subida encodes as 0.
             if (Ajuste.Config.AuxOutFlags.GearDetectionPulseMode == AuxOutFlagsType.GearDetectionPulseModeEnum.Subida) bits.Set(63, true); else bits.Set(63, false);
 
-            byte[] ba = BitMisc.FromReverseBitArray(bits);
-            ret.Add(ba);
+            ret.Add(BitMisc.FromReverseBitArray(bits));
 
             return ret;
         }
@@ -547,8 +541,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters {
 
             bits.Set(12, Ajuste.Config.AlertasFlags.AlertEnabledFlags.MF_Limit);
 
-            byte[] ba = BitMisc.FromReverseBitArray(bits);
-            ret.Add(ba);
+            ret.Add(BitMisc.FromReverseBitArray(bits));
 
             return ret;
         }

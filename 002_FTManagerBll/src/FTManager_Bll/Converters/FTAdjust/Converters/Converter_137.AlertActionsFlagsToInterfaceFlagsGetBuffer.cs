@@ -136,8 +136,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             flags.Set(6, Ajuste.Config.WheelFlags.FrontDataSource == WheelFlagsType.SpeedSourceTypeEnum.CAN);
             flags.Set(7, Ajuste.Config.WheelFlags.RearDataSource == WheelFlagsType.SpeedSourceTypeEnum.CAN);
 
-            byte[] value = BitMisc.FromReverseBitArray(flags);
-            buffer.Add(value);
+            buffer.Add(BitMisc.FromReverseBitArray(flags));
             return buffer;
         }
 
@@ -188,8 +187,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bool outputMode = Ajuste.Config.ProNitroFlags.OutputMode == ProNitroFlagsType.ProNitroOutputModeEnum.Invertida;
             flags.Set(3, outputMode);
 
-            byte[] value = BitMisc.FromReverseBitArray(flags);
-            buffer.Add(value);
+            buffer.Add(BitMisc.FromReverseBitArray(flags));
             return buffer;
         }
 
@@ -318,8 +316,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             flags.Set(62, Ajuste.Config.AuxOutFlags2.TransbreakPulse_En);
             flags.Set(63, Ajuste.Config.AuxOutFlags2.TransbreakPulse_InvertInput);
 
-            byte[] value = BitMisc.FromReverseBitArray(flags);
-            buffer.Add(value);
+            buffer.Add(BitMisc.FromReverseBitArray(flags));
             return buffer;
         }
 
@@ -445,8 +442,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             flags.Set(5, gearControllerSensorType[1]);
             flags.Set(6, gearControllerSensorType[0]);
 
-            byte[] value = BitMisc.FromReverseBitArray(flags);
-            buffer.Add(value);
+            buffer.Add(BitMisc.FromReverseBitArray(flags));
             return buffer;
         }
 
@@ -651,8 +647,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             flags.Set(12, Ajuste.Interface.InterfaceFlags.DayNight_Switch_Inv);
 
-            byte[] value = BitMisc.FromReverseBitArray(flags);
-            buffer.Add(value);
+            buffer.Add(BitMisc.FromReverseBitArray(flags));
             return buffer;
         }
 

@@ -91,8 +91,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // The flags are assembled with bit 0 as the most significant position and then
             // reversed into bytes, which is the "inverted" order the comments refer to.
-            byte[] byteArray = BitMisc.FromReverseBitArray(bits);
-            result.Add(byteArray);
+            result.Add(BitMisc.FromReverseBitArray(bits));
 
             return result;
         }
@@ -159,8 +158,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bits.Set(3, Ajuste.CanConfig.CanAlarmFlags.AlcoholO2);
             bits.Set(4, Ajuste.CanConfig.CanAlarmFlags.WBO2);
 
-            byte[] byteArray = BitMisc.FromReverseBitArray(bits);
-            result.Add(byteArray);
+            result.Add(BitMisc.FromReverseBitArray(bits));
 
             return result;
         }
@@ -190,8 +188,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bits.Set(1, Ajuste.SensorsConfig.SensorLambdaFlags.Side_Sensors);
             bits.Set(2, Ajuste.SensorsConfig.SensorLambdaFlags.Exaust_Sensor);
 
-            byte[] byteArray = BitMisc.FromReverseBitArray(bits);
-            result.Add(byteArray);
+            result.Add(BitMisc.FromReverseBitArray(bits));
 
             return result;
         }
@@ -205,8 +202,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bits.Set(1, Ajuste.SensorsConfig.SensorEgtFlags.Side_Sensors);
             bits.Set(2, Ajuste.SensorsConfig.SensorEgtFlags.Exaust_Sensor);
 
-            byte[] byteArray = BitMisc.FromReverseBitArray(bits);
-            result.Add(byteArray);
+            result.Add(BitMisc.FromReverseBitArray(bits));
 
             return result;
         }
@@ -276,8 +272,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             bits.Set(7, Ajuste.Datalogger.DataloggerFlags.ExportMap_EN);
 
-            byte[] byteArray = BitMisc.FromReverseBitArray(bits);
-            result.Add(byteArray);
+            result.Add(BitMisc.FromReverseBitArray(bits));
 
             return result;
         }
@@ -315,8 +310,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 bits.Set(4, channelConfig.MaxAuto);
                 bits.Set(5, channelConfig.TimeBased);
 
-                byte[] bytesFlags = BitMisc.FromReverseBitArray(bits);
-                dataleggerBuffer.Add(bytesFlags);
+                dataleggerBuffer.Add(BitMisc.FromReverseBitArray(bits));
 
                 // Colour, smooth, group and order are one byte each, so any value above 255
                 // throws.
@@ -392,8 +386,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bits.Set(3, alertMode[1]);
             bits.Set(4, alertMode[0]);
 
-            byte[] byteArray = BitMisc.FromReverseBitArray(bits);
-            ledsFlagsBuffer.Add(byteArray);
+            ledsFlagsBuffer.Add(BitMisc.FromReverseBitArray(bits));
 
             return ledsFlagsBuffer;
         }
@@ -426,8 +419,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bits.Set(1, colorMode[0]);
             bits.Set(2, ledSideFlags.Enabled);
 
-            byte[] byteArray = BitMisc.FromReverseBitArray(bits);
-            ledsFlagsBuffer.Add(byteArray);
+            ledsFlagsBuffer.Add(BitMisc.FromReverseBitArray(bits));
 
             return ledsFlagsBuffer;
         }

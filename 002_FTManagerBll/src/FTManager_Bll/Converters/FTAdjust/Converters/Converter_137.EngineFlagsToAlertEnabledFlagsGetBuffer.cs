@@ -202,8 +202,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             lBitVals.Set(55, lTempBits[0]);
 
             // The byte count follows the BitArray length: 64 bits gives 8 bytes.
-            byte[] lFinalBytes = BitMisc.FromReverseBitArray(lBitVals);
-            lRetorno.Add(lFinalBytes);
+            lRetorno.Add(BitMisc.FromReverseBitArray(lBitVals));
 
             return lRetorno;
 
@@ -429,8 +428,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 lBitVals.Set(12, true);
             }
 
-            byte[] lFinalBytes = BitMisc.FromReverseBitArray(lBitVals);
-            lRetorno.Add(lFinalBytes);
+            lRetorno.Add(BitMisc.FromReverseBitArray(lBitVals));
 
             return lRetorno;
         }
@@ -474,8 +472,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             lBitVals.Set(14, lTempBits[0]);
             lBitVals.Set(15, Ajuste.Config.LaunchControlFlags.TwoStepLockTimeEN);
 
-            byte[] lFinalBytes = BitMisc.FromReverseBitArray(lBitVals);
-            lRetorno.Add(lFinalBytes);
+            lRetorno.Add(BitMisc.FromReverseBitArray(lBitVals));
 
             return lRetorno;
         }
@@ -531,8 +528,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             lBitVals.Set(18, lTempBits[1]);
             lBitVals.Set(19, lTempBits[0]);
 
-            byte[] lFinalBytes = BitMisc.FromReverseBitArray(lBitVals);
-            lRetorno.Add(lFinalBytes);
+            lRetorno.Add(BitMisc.FromReverseBitArray(lBitVals));
 
             return lRetorno;
         }
@@ -566,8 +562,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             lBitVals.Set(10, Ajuste.Config.IdleFlags.Eletro2Correction_EN);
             lBitVals.Set(11, Ajuste.Config.IdleFlags.ACCorrection_EN);
 
-            byte[] lFinalBytes = BitMisc.FromReverseBitArray(lBitVals);
-            lRetorno.Add(lFinalBytes);
+            lRetorno.Add(BitMisc.FromReverseBitArray(lBitVals));
 
             return lRetorno;
         }
@@ -681,8 +676,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // Bit 63 is 1 for a rising (Subida) pulse and 0 for any other mode.
             lBitVals.Set(63, Ajuste.Config.AuxOutFlags.GearDetectionPulseMode == AuxOutFlagsType.GearDetectionPulseModeEnum.Subida);
 
-            byte[] lFinalBytes = BitMisc.FromReverseBitArray(lBitVals);
-            lRetorno.Add(lFinalBytes);
+            lRetorno.Add(BitMisc.FromReverseBitArray(lBitVals));
 
             return lRetorno;
         }
@@ -744,8 +738,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             lBitVals.Set(11, Ajuste.Config.AlertasFlags.AlertEnabledFlags.EGT_LO);
             lBitVals.Set(12, Ajuste.Config.AlertasFlags.AlertEnabledFlags.MF_Limit);
 
-            byte[] lFinalBytes = BitMisc.FromReverseBitArray(lBitVals);
-            lRetorno.Add(lFinalBytes);
+            lRetorno.Add(BitMisc.FromReverseBitArray(lBitVals));
 
             return lRetorno;
         }

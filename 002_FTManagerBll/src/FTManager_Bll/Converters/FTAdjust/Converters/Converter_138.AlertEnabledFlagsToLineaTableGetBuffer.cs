@@ -31,8 +31,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bits.Set(12, Ajuste.Config.AlertasFlags.AlertEnabledFlags.MF_Limit);
             // Bit i of the result matches the flag set at index i above. The total width comes
             // from SIZE_BITS, so bits 13 and up stay false unless SIZE_BITS changes.
-            byte[] bytes = BitMisc.FromReverseBitArray(bits);
-            buffer.Add(bytes);
+            buffer.Add(BitMisc.FromReverseBitArray(bits));
             return buffer;
         }
 
@@ -103,8 +102,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             
             // The width is AlertActionsFlagsType.SIZE_BITS, so it must stay at least 41 or the Set
             // calls up to index 40 throw ArgumentOutOfRangeException.
-            byte[] bytes = BitMisc.FromReverseBitArray(bits);
-            buffer.Add(bytes);
+            buffer.Add(BitMisc.FromReverseBitArray(bits));
             return buffer;
         }
 
@@ -131,8 +129,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bits.Set(6, Ajuste.Config.WheelFlags.FrontDataSource == WheelFlagsType.SpeedSourceTypeEnum.CAN);
             bits.Set(7, Ajuste.Config.WheelFlags.RearDataSource == WheelFlagsType.SpeedSourceTypeEnum.CAN);
 
-            byte[] bytes = BitMisc.FromReverseBitArray(bits);
-            buffer.Add(bytes);
+            buffer.Add(BitMisc.FromReverseBitArray(bits));
             return buffer;
         }
 
@@ -178,8 +175,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // Bit 3 is set only for the Invertida output mode. Every other mode writes 0.
             bits.Set(3, Ajuste.Config.ProNitroFlags.OutputMode == ProNitroFlagsType.ProNitroOutputModeEnum.Invertida ? true : false);
             
-            byte[] bytes = BitMisc.FromReverseBitArray(bits);
-            buffer.Add(bytes);
+            buffer.Add(BitMisc.FromReverseBitArray(bits));
             return buffer;
         }
 
@@ -272,8 +268,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // All 64 indexes are used, so adding a field here requires a wider array and a
             // matching change in the unit's layout.
-            byte[] bytes = BitMisc.FromReverseBitArray(bits);
-            buffer.Add(bytes);
+            buffer.Add(BitMisc.FromReverseBitArray(bits));
             return buffer;
         }
 
@@ -349,8 +344,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bits.Set(20, Ajuste.Config.WstgtFlags.ControlType == WstgtFlagsType.ControlTypeEnum.PID);
             bits.Set(21, Ajuste.Config.WstgtFlags.Max_MapPressure_En);
             bits.Set(22, Ajuste.Config.WstgtFlags.Max_MapPressure_TwoStep_En);
-            byte[] bytes = BitMisc.FromReverseBitArray(bits);
-            buffer.Add(bytes);
+            buffer.Add(BitMisc.FromReverseBitArray(bits));
             return buffer;
         }
 
@@ -382,8 +376,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bits.Set(16, auxBits[0]);
             // Only bits 0..16 are set, but all 64 bits are serialized, so the block length stays
             // fixed.
-            byte[] bytes = BitMisc.FromReverseBitArray(bits);
-            buffer.Add(bytes);
+            buffer.Add(BitMisc.FromReverseBitArray(bits));
             return buffer;
         }
 
@@ -500,8 +493,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bits.Set(9, inSensor.ChConfig.DigitalFilter_EN);
             bits.Set(10, inSensor.ChConfig.Calibrated);
 
-            byte[] bytes = BitMisc.FromReverseBitArray(bits);
-            buffer.Add(bytes);
+            buffer.Add(BitMisc.FromReverseBitArray(bits));
             return buffer;
         }
 

@@ -113,8 +113,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // The layout depends on BitMisc.FromReverseBitArray, which turns these 64 positions
             // into the bytes that are sent. Bit positions here are positions in that layout, so
             // moving a field shifts every field that follows it.
-            var dataBits = BitMisc.FromReverseBitArray(b);
-            bytes.Add(dataBits);
+            bytes.Add(BitMisc.FromReverseBitArray(b));
 
             return bytes;
         }
@@ -227,8 +226,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             if (Ajuste.Config.EditionModeFlags.RpmSettingsMode == EditionModeFlagsType.EditionModeEnum.Simples) b.Set(11, false); else b.Set(11, true);
             if (Ajuste.Config.EditionModeFlags.WestgateControlMode == EditionModeFlagsType.EditionModeEnum.Simples) b.Set(12, false); else b.Set(12, true);
 
-            var dataBits = BitMisc.FromReverseBitArray(b);
-            bytes.Add(dataBits);
+            bytes.Add(BitMisc.FromReverseBitArray(b));
 
             return bytes;
         }
@@ -262,8 +260,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             b.Set(15, Ajuste.Config.LaunchControlFlags.TwoStepLockTimeEN);
 
-            var dataBits = BitMisc.FromReverseBitArray(b);
-            bytes.Add(dataBits);
+            bytes.Add(BitMisc.FromReverseBitArray(b));
 
             return bytes;
         }
@@ -312,8 +309,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             b.Set(18, bit191817[1]);
             b.Set(19, bit191817[0]);
 
-            var dataBits = BitMisc.FromReverseBitArray(b);
-            bytes.Add(dataBits);
+            bytes.Add(BitMisc.FromReverseBitArray(b));
 
             return bytes;
         }
@@ -346,8 +342,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             b.Set(11, Ajuste.Config.IdleFlags.ACCorrection_EN);
 
 
-            var dataBits = BitMisc.FromReverseBitArray(b);
-            bytes.Add(dataBits);
+            bytes.Add(BitMisc.FromReverseBitArray(b));
             return bytes;
         }
 
@@ -441,8 +436,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // The bit is set only for the rising-edge (Subida) value.
             b.Set(63, Ajuste.Config.AuxOutFlags.GearDetectionPulseMode == AuxOutFlagsType.GearDetectionPulseModeEnum.Subida);
 
-            var dataBits = BitMisc.FromReverseBitArray(b);
-            bytes.Add(dataBits);
+            bytes.Add(BitMisc.FromReverseBitArray(b));
 
             return bytes;
         }

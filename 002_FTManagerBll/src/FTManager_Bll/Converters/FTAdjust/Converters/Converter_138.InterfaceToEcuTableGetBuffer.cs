@@ -466,8 +466,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 flags.Set(3, ftManagerChannelConfig.MinAuto);
                 flags.Set(4, ftManagerChannelConfig.MaxAuto);
                 flags.Set(5, ftManagerChannelConfig.TimeBased);
-                byte[] buff = BitMisc.FromReverseBitArray(flags);
-                ret.Add(buff);
+                ret.Add(BitMisc.FromReverseBitArray(flags));
 
                 ret.Add(Convert.ToByte(ftManagerChannelConfig.ColorR));
                 ret.Add(Convert.ToByte(ftManagerChannelConfig.ColorG));

@@ -166,8 +166,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
 			// Moving a slot index changes where the device reads that flag, so the order of all
 			// the Set calls above is the wire layout.
-			byte[] buf = BitMisc.FromReverseBitArray(tempBits);
-			buffer.Add(buf);
+			buffer.Add(BitMisc.FromReverseBitArray(tempBits));
 
 			return buffer;
 		}
@@ -288,8 +287,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 			tempBits.Set(11, Ajuste.Config.EditionModeFlags.RpmSettingsMode == FlagsType.EditionModeFlagsType.EditionModeEnum.Simples ? false : true);
 			tempBits.Set(12, Ajuste.Config.EditionModeFlags.WestgateControlMode == FlagsType.EditionModeFlagsType.EditionModeEnum.Simples ? false : true);
 
-			byte[] buf = BitMisc.FromReverseBitArray(tempBits);
-			buffer.Add(buf);
+			buffer.Add(BitMisc.FromReverseBitArray(tempBits));
 
 			return buffer;
 		}
@@ -322,8 +320,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 			tempBits.Set(13, a[1]);
 			tempBits.Set(14, a[0]);
 			tempBits.Set(15, Ajuste.Config.LaunchControlFlags.TwoStepLockTimeEN);
-			byte[] buf = BitMisc.FromReverseBitArray(tempBits);
-			buffer.Add(buf);
+			buffer.Add(BitMisc.FromReverseBitArray(tempBits));
 
 			return buffer;
 		}
@@ -375,8 +372,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
 			// Reservado - 20 à 31
 
-			byte[] buf = BitMisc.FromReverseBitArray(tempBits);
-			buffer.Add(buf);
+			buffer.Add(BitMisc.FromReverseBitArray(tempBits));
 
 			return buffer;
 		}
@@ -412,8 +408,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
 			// Reservado - 12 à 15
 
-			byte[] buf = BitMisc.FromReverseBitArray(tempBits);
-			buffer.Add(buf);
+			buffer.Add(BitMisc.FromReverseBitArray(tempBits));
 
 			return buffer;
 		}
@@ -526,8 +521,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 			// This is true only for a rising-edge (Subida) detection pulse.
 			tempBits.Set(63, Ajuste.Config.AuxOutFlags.GearDetectionPulseMode == FlagsType.AuxOutFlagsType.GearDetectionPulseModeEnum.Subida);
 
-			byte[] buf = BitMisc.FromReverseBitArray(tempBits);
-			buffer.Add(buf);
+			buffer.Add(BitMisc.FromReverseBitArray(tempBits));
 
 			return buffer;
 		}

@@ -91,8 +91,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // The flag words are built in bit order and then turned into bytes by
             // BitMisc.FromReverseBitArray. A 32-bit array gives the 4-byte field and a 16-bit
             // array the 2-byte field.
-            byte[] flagsBuffer = BitMisc.FromReverseBitArray(flags);
-            buffer.Add(flagsBuffer);
+            buffer.Add(BitMisc.FromReverseBitArray(flags));
 
             return buffer;
         }
@@ -218,8 +217,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             flags.Set(14, bCan_A_Mode[1]);
             flags.Set(15, bCan_A_Mode[0]);
 
-            byte[] flagsBuffer = BitMisc.FromReverseBitArray(flags);
-            buffer.Add(flagsBuffer);
+            buffer.Add(BitMisc.FromReverseBitArray(flags));
 
             return buffer;
         }
@@ -407,8 +405,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             flags.Set(7, Ajuste.Datalogger.DataloggerFlags.ExportMap_EN);
 
-            byte[] flagsBuffer = BitMisc.FromReverseBitArray(flags);
-            buffer.Add(flagsBuffer);
+            buffer.Add(BitMisc.FromReverseBitArray(flags));
 
             return buffer;
         }
@@ -444,8 +441,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 flags.Set(3, ftmainfo.MinAuto);
                 flags.Set(4, ftmainfo.MaxAuto);
                 flags.Set(5, ftmainfo.TimeBased);
-                byte[] flagsBuffer = BitMisc.FromReverseBitArray(flags);
-                buffer.Add(flagsBuffer);
+                buffer.Add(BitMisc.FromReverseBitArray(flags));
 
                 buffer.Add(Convert.ToByte(ftmainfo.ColorR));
                 buffer.Add(Convert.ToByte(ftmainfo.ColorG));
@@ -545,8 +541,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             flags.Set(1, bColorMode[0]);
             flags.Set(2, ledSideFlags.Enabled);
 
-            byte[] flagsBuffer = BitMisc.FromReverseBitArray(flags);
-            buffer.Add(flagsBuffer);
+            buffer.Add(BitMisc.FromReverseBitArray(flags));
 
             return buffer;
         }

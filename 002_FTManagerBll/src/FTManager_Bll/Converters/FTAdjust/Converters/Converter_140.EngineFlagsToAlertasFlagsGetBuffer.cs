@@ -392,8 +392,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             //AC
             flags.Set(11, this.Ajuste.Config.IdleFlags.ACCorrection_EN);
             #endregion
-            var value = BitMisc.FromReverseBitArray(flags);
-            buffer.Add(value);
+            buffer.Add(BitMisc.FromReverseBitArray(flags));
             return buffer;
         }
 

@@ -91,8 +91,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bitArray.Set(12, Ajuste.Interface.InterfaceFlags.DayNight_Switch_Inv);
             bitArray.Set(13, Ajuste.Interface.InterfaceFlags.DashBtn_Switch_Inv);
 
-            byte[] bytes = BitMisc.FromReverseBitArray(bitArray);
-            buffer.Add(bytes);
+            buffer.Add(BitMisc.FromReverseBitArray(bitArray));
             return buffer;
         }
 
@@ -203,8 +202,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bitArray.Set(14, bitArray_ACanMode[1]);
             bitArray.Set(15, bitArray_ACanMode[0]);
 
-            byte[] bytes = BitMisc.FromReverseBitArray(bitArray);
-            buffer.Add(bytes);
+            buffer.Add(BitMisc.FromReverseBitArray(bitArray));
             return buffer;
         }
 
@@ -267,8 +265,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bitArray.Set(3, Ajuste.CanConfig.CanAlarmFlags.AlcoholO2);
             bitArray.Set(4, Ajuste.CanConfig.CanAlarmFlags.WBO2);
 
-            byte[] bytes = BitMisc.FromReverseBitArray(bitArray);
-            buffer.Add(bytes);
+            buffer.Add(BitMisc.FromReverseBitArray(bitArray));
             return buffer;
         }
 
@@ -296,8 +293,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bitArray.Set(1, Ajuste.SensorsConfig.SensorLambdaFlags.Side_Sensors);
             bitArray.Set(2, Ajuste.SensorsConfig.SensorLambdaFlags.Exaust_Sensor);
 
-            byte[] bytes = BitMisc.FromReverseBitArray(bitArray);
-            buffer.Add(bytes);
+            buffer.Add(BitMisc.FromReverseBitArray(bitArray));
             return buffer;
         }
 
@@ -310,8 +306,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bitArray.Set(1, Ajuste.SensorsConfig.SensorEgtFlags.Side_Sensors);
             bitArray.Set(2, Ajuste.SensorsConfig.SensorEgtFlags.Exaust_Sensor);
 
-            byte[] bytes = BitMisc.FromReverseBitArray(bitArray);
-            buffer.Add(bytes);
+            buffer.Add(BitMisc.FromReverseBitArray(bitArray));
             return buffer;
         }
 
@@ -370,8 +365,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bitArray.Set(6, bitArray_StartMode[0]);
             bitArray.Set(7, Ajuste.Datalogger.DataloggerFlags.ExportMap_EN);
 
-            byte[] bytes = BitMisc.FromReverseBitArray(bitArray);
-            buffer.Add(bytes);
+            buffer.Add(BitMisc.FromReverseBitArray(bitArray));
             return buffer;
         }
 
@@ -402,8 +396,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 bitArray.Set(3, ch.MinAuto);
                 bitArray.Set(4, ch.MaxAuto);
                 bitArray.Set(5, ch.TimeBased);
-                byte[] activationBytes = BitMisc.FromReverseBitArray(bitArray);
-                buffer.Add(activationBytes);
+                buffer.Add(BitMisc.FromReverseBitArray(bitArray));
                 buffer.Add(Convert.ToByte(ch.ColorR));
                 buffer.Add(Convert.ToByte(ch.ColorG));
                 buffer.Add(Convert.ToByte(ch.ColorB));
@@ -475,8 +468,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bitArray.Set(3, bitArray_LedBarRPM_Alert_Mode[1]);
             bitArray.Set(4, bitArray_LedBarRPM_Alert_Mode[0]);
 
-            byte[] bytes = BitMisc.FromReverseBitArray(bitArray);
-            buffer.Add(bytes);
+            buffer.Add(BitMisc.FromReverseBitArray(bitArray));
             return buffer;
         }
 
@@ -501,8 +493,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bitArray.Set(1, bitArray_ColorMode[0]);
             bitArray.Set(2, ledSideFlags.Enabled);
 
-            byte[] bytes = BitMisc.FromReverseBitArray(bitArray);
-            buffer.Add(bytes);
+            buffer.Add(BitMisc.FromReverseBitArray(bitArray));
             return buffer;
         }
 
@@ -546,8 +537,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bitArray.Set(0, Ajuste.SecurityConfig.SecurityFlags.SerialNr_Lock);
             bitArray.Set(1, Ajuste.SecurityConfig.SecurityFlags.Tuner_Enabled);
 
-            byte[] bytes = BitMisc.FromReverseBitArray(bitArray);
-            buffer.Add(bytes);
+            buffer.Add(BitMisc.FromReverseBitArray(bitArray));
             return buffer;
         }
 

@@ -38,8 +38,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bitArray.Set(12, this.Ajuste.Config.AlertasFlags.AlertEnabledFlags.MF_Limit);
             // The bit array is turned into bytes by the shared helper, which is used for every
             // flag block except the lambda sensor one.
-            byte[] raw = BitMisc.FromReverseBitArray(bitArray);
-            ret.Add(raw);
+            ret.Add(BitMisc.FromReverseBitArray(bitArray));
             return ret;
         }
 
@@ -110,8 +109,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bitArray.Set(38, mfLimitBits[2]);
             bitArray.Set(39, mfLimitBits[1]);
             bitArray.Set(40, mfLimitBits[0]);
-            byte[] raw = BitMisc.FromReverseBitArray(bitArray);
-            ret.Add(raw);
+            ret.Add(BitMisc.FromReverseBitArray(bitArray));
             return ret;
         }
 
@@ -135,8 +133,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bitArray.Set(5, this.Ajuste.Config.WheelFlags.DriveshaftWheelType == Configuration.FlagsType.WheelFlagsType.WheelTireTypeEnum.Slick);
             bitArray.Set(6, this.Ajuste.Config.WheelFlags.FrontDataSource == Configuration.FlagsType.WheelFlagsType.SpeedSourceTypeEnum.CAN);
             bitArray.Set(7, this.Ajuste.Config.WheelFlags.RearDataSource == Configuration.FlagsType.WheelFlagsType.SpeedSourceTypeEnum.CAN);
-            byte[] raw = BitMisc.FromReverseBitArray(bitArray);
-            ret.Add(raw);
+            ret.Add(BitMisc.FromReverseBitArray(bitArray));
             return ret;
         }
 
@@ -182,8 +179,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bitArray.Set(1, startModeBits[1]);
             bitArray.Set(2, startModeBits[0]);
             bitArray.Set(3, this.Ajuste.Config.ProNitroFlags.OutputMode == Configuration.FlagsType.ProNitroFlagsType.ProNitroOutputModeEnum.Invertida);
-            byte[] raw = BitMisc.FromReverseBitArray(bitArray);
-            ret.Add(raw);
+            ret.Add(BitMisc.FromReverseBitArray(bitArray));
             return ret;
         }
 
@@ -275,8 +271,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bitArray.Set(61, this.Ajuste.Config.AuxOutFlags2.TwoStep_Launch_Delay_EN);
             bitArray.Set(62, this.Ajuste.Config.AuxOutFlags2.TransbreakPulse_En);
             bitArray.Set(63, this.Ajuste.Config.AuxOutFlags2.TransbreakPulse_InvertInput);
-            byte[] raw = BitMisc.FromReverseBitArray(bitArray);
-            ret.Add(raw);
+            ret.Add(BitMisc.FromReverseBitArray(bitArray));
             return ret;
         }
 
@@ -359,8 +354,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bitArray.Set(26, controlReactionBits[2]);
             bitArray.Set(27, controlReactionBits[1]);
             bitArray.Set(28, controlReactionBits[0]);
-            byte[] raw = BitMisc.FromReverseBitArray(bitArray);
-            ret.Add(raw);
+            ret.Add(BitMisc.FromReverseBitArray(bitArray));
             return ret;
         }
 
@@ -412,8 +406,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bitArray.Set(32, this.Ajuste.Config.AuxOutFlags3.LineLock_TwoStep);
             bitArray.Set(33, this.Ajuste.Config.AuxOutFlags3.LineLock_ThreeStep);
             bitArray.Set(34, this.Ajuste.Config.AuxOutFlags3.LineLock_PressCtrl_EN);
-            byte[] raw = BitMisc.FromReverseBitArray(bitArray);
-            ret.Add(raw);
+            ret.Add(BitMisc.FromReverseBitArray(bitArray));
             return ret;
         }
 
@@ -500,8 +493,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bitArray.Set(8, inSensor.ChConfig.DigitalInverted);
             bitArray.Set(9, inSensor.ChConfig.DigitalFilter_EN);
             bitArray.Set(10, inSensor.ChConfig.Calibrated);
-            byte[] raw = BitMisc.FromReverseBitArray(bitArray);
-            ret.Add(raw);
+            ret.Add(BitMisc.FromReverseBitArray(bitArray));
             return ret;
         }
 

@@ -138,8 +138,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // The 64 bits are turned into bytes here. The bit and byte order of the result is
             // decided by BitMisc.FromReverseBitArray, not by this method.
-            byte[] rtn = BitMisc.FromReverseBitArray(bitArray);
-            rtnByte.Add(rtn);
+            rtnByte.Add(BitMisc.FromReverseBitArray(bitArray));
             return rtnByte;
         }
 
@@ -281,8 +280,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             if (Ajuste.Config.EditionModeFlags.RpmSettingsMode == EditionModeFlagsType.EditionModeEnum.Simples) bitArray.Set(11, false); else bitArray.Set(11, true);
             if (Ajuste.Config.EditionModeFlags.WestgateControlMode == EditionModeFlagsType.EditionModeEnum.Simples) bitArray.Set(12, false); else bitArray.Set(12, true);
 
-            byte[] rtn = BitMisc.FromReverseBitArray(bitArray);
-            rtnByte.Add(rtn);
+            rtnByte.Add(BitMisc.FromReverseBitArray(bitArray));
             return rtnByte;
         }
 
@@ -322,8 +320,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             bitArray.Set(15, Ajuste.Config.LaunchControlFlags.TwoStepLockTimeEN);
 
-            byte[] rtn = BitMisc.FromReverseBitArray(bitArray);
-            rtnByte.Add(rtn);
+            rtnByte.Add(BitMisc.FromReverseBitArray(bitArray));
             return rtnByte;
         }
 
@@ -375,8 +372,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bitArray.Set(18, Throttle_2_Type[1]);
             bitArray.Set(19, Throttle_2_Type[0]);
 
-            byte[] rtn = BitMisc.FromReverseBitArray(bitArray);
-            rtnByte.Add(rtn);
+            rtnByte.Add(BitMisc.FromReverseBitArray(bitArray));
             return rtnByte;
         }
 
@@ -411,8 +407,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bitArray.Set(10, Ajuste.Config.IdleFlags.Eletro2Correction_EN);
             bitArray.Set(11, Ajuste.Config.IdleFlags.ACCorrection_EN);
 
-            byte[] rtn = BitMisc.FromReverseBitArray(bitArray);
-            rtnByte.Add(rtn);
+            rtnByte.Add(BitMisc.FromReverseBitArray(bitArray));
             return rtnByte;
         }
 
@@ -521,8 +516,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // The bit is true only for the rising-edge pulse mode.
             bitArray.Set(63, Ajuste.Config.AuxOutFlags.GearDetectionPulseMode == AuxOutFlagsType.GearDetectionPulseModeEnum.Subida);
 
-            byte[] rtn = BitMisc.FromReverseBitArray(bitArray);
-            rtnByte.Add(rtn);
+            rtnByte.Add(BitMisc.FromReverseBitArray(bitArray));
             return rtnByte;
         }
 

@@ -277,8 +277,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bits.Set(14, canAModeBits[1]);
             bits.Set(15, canAModeBits[0]);
 
-            var bytes = BitMisc.FromReverseBitArray(bits);
-            byteArray.Add(bytes);
+            byteArray.Add(BitMisc.FromReverseBitArray(bits));
 
             return byteArray;
         }
@@ -406,8 +405,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bits.Set(2, Ajuste.SensorsConfig.SensorLambdaFlags.Exaust_Sensor);
 
 
-            var bytes = BitMisc.FromReverseBitArray(bits);
-            retSensorLambdaFlagsBuffer.Add(bytes);
+            retSensorLambdaFlagsBuffer.Add(BitMisc.FromReverseBitArray(bits));
 
             return retSensorLambdaFlagsBuffer;
         }
@@ -541,8 +539,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 bitsFlags.Set(4, channelItem.MaxAuto);
                 bitsFlags.Set(5, channelItem.TimeBased);
 
-                var bytesFlags = BitMisc.FromReverseBitArray(bitsFlags);
-                retBuffer.Add(bytesFlags);
+                retBuffer.Add(BitMisc.FromReverseBitArray(bitsFlags));
 
                 // Colours, smoothing, group and order each take a single byte. Values outside 0 to
                 // 255 make Convert.ToByte throw.
@@ -732,8 +729,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bits.Set(0, Ajuste.SecurityConfig.SecurityFlags.SerialNr_Lock);
             bits.Set(1, Ajuste.SecurityConfig.SecurityFlags.Tuner_Enabled);
 
-            var bytes = BitMisc.FromReverseBitArray(bits);
-            retBuffer.Add(bytes);
+            retBuffer.Add(BitMisc.FromReverseBitArray(bits));
 
             return retBuffer;
         }

@@ -253,8 +253,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             flags.Set(14, tmp[1]);
             flags.Set(15, tmp[0]);
 
-            byte[] flags_Bytes = BitMisc.FromReverseBitArray(flags);
-            buffer.Add(flags_Bytes);
+            buffer.Add(BitMisc.FromReverseBitArray(flags));
 
             return buffer;
         }
@@ -330,8 +329,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             flags.Set(3, Ajuste.CanConfig.CanAlarmFlags.AlcoholO2);
             flags.Set(4, Ajuste.CanConfig.CanAlarmFlags.WBO2);
 
-            byte[] flags_Bytes = BitMisc.FromReverseBitArray(flags);
-            buffer.Add(flags_Bytes);
+            buffer.Add(BitMisc.FromReverseBitArray(flags));
 
             return buffer;
         }
@@ -358,8 +356,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             flags.Set(1, Ajuste.SensorsConfig.SensorLambdaFlags.Side_Sensors);
             flags.Set(2, Ajuste.SensorsConfig.SensorLambdaFlags.Exaust_Sensor);
 
-            byte[] flags_Bytes = BitMisc.FromReverseBitArray(flags);
-            buffer.Add(flags_Bytes);
+            buffer.Add(BitMisc.FromReverseBitArray(flags));
 
             return buffer;
         }
@@ -373,8 +370,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             flags.Set(1, Ajuste.SensorsConfig.SensorEgtFlags.Side_Sensors);
             flags.Set(2, Ajuste.SensorsConfig.SensorEgtFlags.Exaust_Sensor);
 
-            byte[] flags_Bytes = BitMisc.FromReverseBitArray(flags);
-            buffer.Add(flags_Bytes);
+            buffer.Add(BitMisc.FromReverseBitArray(flags));
 
             return buffer;
         }
@@ -436,8 +432,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             flags.Set(7, Ajuste.Datalogger.DataloggerFlags.ExportMap_EN);
 
-            byte[] flags_Bytes = BitMisc.FromReverseBitArray(flags);
-            buffer.Add(flags_Bytes);
+            buffer.Add(BitMisc.FromReverseBitArray(flags));
 
             return buffer;
         }
@@ -564,8 +559,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             flags.Set(3, tmp[1]);
             flags.Set(4, tmp[0]);
 
-            byte[] flags_Bytes = BitMisc.FromReverseBitArray(flags);
-            buffer.Add(flags_Bytes);
+            buffer.Add(BitMisc.FromReverseBitArray(flags));
 
             return buffer;
         }
@@ -600,8 +594,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             flags.Set(2, ledSideFlags.Enabled);
 
-            byte[] flags_Bytes = BitMisc.FromReverseBitArray(flags);
-            buffer.Add(flags_Bytes);
+            buffer.Add(BitMisc.FromReverseBitArray(flags));
 
             return buffer;
         }
@@ -645,8 +638,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             flags.Set(0, Ajuste.SecurityConfig.SecurityFlags.SerialNr_Lock);
             flags.Set(1, Ajuste.SecurityConfig.SecurityFlags.Tuner_Enabled);
 
-            byte[] flags_Bytes = BitMisc.FromReverseBitArray(flags);
-            buffer.Add(flags_Bytes);
+            buffer.Add(BitMisc.FromReverseBitArray(flags));
 
             return buffer;
         }

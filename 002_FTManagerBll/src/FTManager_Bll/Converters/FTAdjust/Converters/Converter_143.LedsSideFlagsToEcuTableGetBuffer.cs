@@ -33,8 +33,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // The 16 flag bits are packed through BitMisc.FromReverseBitArray, so the bit order in
             // the output bytes follows that helper rather than BitArray's own order.
-            byte[] bitBuffer = BitMisc.FromReverseBitArray(ledSideFlagsBit);
-            buffer.Add(bitBuffer);
+            buffer.Add(BitMisc.FromReverseBitArray(ledSideFlagsBit));
 
             return buffer;
         }
@@ -88,8 +87,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             securityConfigBit.Set(0, Ajuste.SecurityConfig.SecurityFlags.SerialNr_Lock);
             securityConfigBit.Set(1, Ajuste.SecurityConfig.SecurityFlags.Tuner_Enabled);
 
-            byte[] bitBuffer = BitMisc.FromReverseBitArray(securityConfigBit);
-            buffer.Add(bitBuffer);
+            buffer.Add(BitMisc.FromReverseBitArray(securityConfigBit));
 
             return buffer;
         }

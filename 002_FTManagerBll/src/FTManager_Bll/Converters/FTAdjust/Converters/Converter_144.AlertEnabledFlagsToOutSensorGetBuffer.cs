@@ -43,8 +43,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // FromReverseBitArray turns the slots into bytes; the same call is used by every flag
             // group here except the lambda sensor group, so slot numbering stays consistent
             // between them.
-            var data = BitMisc.FromReverseBitArray(_bits);
-            ArrayDados.Add(data);
+            ArrayDados.Add(BitMisc.FromReverseBitArray(_bits));
 
             return ArrayDados;
         }
@@ -113,8 +112,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             _bits.Set(40, bitTemp13[0]);
 
 
-            var data = BitMisc.FromReverseBitArray(_bits);
-            ArrayDados.Add(data);
+            ArrayDados.Add(BitMisc.FromReverseBitArray(_bits));
 
 
             return ArrayDados;
@@ -193,8 +191,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // Set only for the Invertida output mode; every other mode encodes as 0.
             _bits.Set(3, Ajuste.Config.ProNitroFlags.OutputMode == FTManager_Bll.FTAdjust.Configuration.FlagsType.ProNitroFlagsType.ProNitroOutputModeEnum.Invertida);
 
-            var data = BitMisc.FromReverseBitArray(_bits);
-            ArrayDados.Add(data);
+            ArrayDados.Add(BitMisc.FromReverseBitArray(_bits));
 
             return ArrayDados;
         }
@@ -285,8 +282,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             _bits.Set(62, Ajuste.Config.AuxOutFlags2.TransbreakPulse_En);
             _bits.Set(63, Ajuste.Config.AuxOutFlags2.TransbreakPulse_InvertInput);
 
-            var data = BitMisc.FromReverseBitArray(_bits);
-            ArrayDados.Add(data);
+            ArrayDados.Add(BitMisc.FromReverseBitArray(_bits));
 
             return ArrayDados;
         }
@@ -366,8 +362,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             _bits.Set(27, bitTemp5[1]);
             _bits.Set(28, bitTemp5[0]);
 
-            var data = BitMisc.FromReverseBitArray(_bits);
-            ArrayDados.Add(data);
+            ArrayDados.Add(BitMisc.FromReverseBitArray(_bits));
 
             return ArrayDados;
         }
@@ -439,8 +434,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             _bits.Set(52, Ajuste.Config.AuxOutFlags3.Adjust_Changer_Btn4_Inv);
             _bits.Set(53, Ajuste.Config.AuxOutFlags3.Adjust_Changer_Btn5_Inv);
             _bits.Set(54, Ajuste.Config.AuxOutFlags3.Adjust_Changer_En);
-            var data = BitMisc.FromReverseBitArray(_bits);
-            ArrayDados.Add(data);
+            ArrayDados.Add(BitMisc.FromReverseBitArray(_bits));
 
             return ArrayDados;
         }

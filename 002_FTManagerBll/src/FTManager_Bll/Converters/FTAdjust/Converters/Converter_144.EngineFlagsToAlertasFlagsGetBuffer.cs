@@ -173,8 +173,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             bArray.Set(62, Ajuste.Config.EngineFlags.CamSensor_SyncOnly);
 
-            var arrTemp = BitMisc.FromReverseBitArray(bArray);
-            arrResult.Add(arrTemp);
+            arrResult.Add(BitMisc.FromReverseBitArray(bArray));
 
             return arrResult;
         }
@@ -347,8 +346,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             else
                 bArray.Set(12, true);
 
-            byte[] arrTemp = BitMisc.FromReverseBitArray(bArray);
-            arrResult.Add(arrTemp);
+            arrResult.Add(BitMisc.FromReverseBitArray(bArray));
 
             return arrResult;
         }
@@ -388,8 +386,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             
             bArray.Set(15, Ajuste.Config.LaunchControlFlags.TwoStepLockTimeEN);
 
-            byte[] arrTemp = BitMisc.FromReverseBitArray(bArray);
-            arrResult.Add(arrTemp);
+            arrResult.Add(BitMisc.FromReverseBitArray(bArray));
 
             return arrResult;
         }
@@ -438,8 +435,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bArray.Set(18, Throttle_2_Type[1]);
             bArray.Set(19, Throttle_2_Type[0]);
 
-            byte[] arrTemp = BitMisc.FromReverseBitArray(bArray);
-            arrResult.Add(arrTemp);
+            arrResult.Add(BitMisc.FromReverseBitArray(bArray));
 
             return arrResult;
         }
@@ -473,8 +469,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bArray.Set(10, Ajuste.Config.IdleFlags.Eletro2Correction_EN);
             bArray.Set(11, Ajuste.Config.IdleFlags.ACCorrection_EN);
             
-            byte[] arrTemp = BitMisc.FromReverseBitArray(bArray);
-            arrResult.Add(arrTemp);
+            arrResult.Add(BitMisc.FromReverseBitArray(bArray));
             
             return arrResult;
         }
@@ -589,8 +584,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // This is 1 only for a rising edge (Subida). Any other pulse mode gives 0.
             bArray.Set(63, Ajuste.Config.AuxOutFlags.GearDetectionPulseMode == AuxOutFlagsType.GearDetectionPulseModeEnum.Subida);
 
-            byte[] arrTemp = BitMisc.FromReverseBitArray(bArray);
-            arrResult.Add(arrTemp);
+            arrResult.Add(BitMisc.FromReverseBitArray(bArray));
 
             return arrResult;
         }

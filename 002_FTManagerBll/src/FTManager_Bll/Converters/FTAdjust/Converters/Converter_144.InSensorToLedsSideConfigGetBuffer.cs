@@ -612,8 +612,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 channelItemFlags.Set(3, channelItem.MinAuto);
                 channelItemFlags.Set(4, channelItem.MaxAuto);
                 channelItemFlags.Set(5, channelItem.TimeBased);
-                byte[] flagsBytes = BitMisc.FromReverseBitArray(channelItemFlags);
-                buffer.Add(flagsBytes);
+                buffer.Add(BitMisc.FromReverseBitArray(channelItemFlags));
                 buffer.Add(Convert.ToByte(channelItem.ColorR));
                 buffer.Add(Convert.ToByte(channelItem.ColorG));
                 buffer.Add(Convert.ToByte(channelItem.ColorB));
@@ -685,8 +684,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             BitArray ledBarAlertMode = new BitArray(new byte[] { Convert.ToByte(Ajuste.LedsConfig.LedsFlags.LedBarRPM_Alert_Mode) });
             ledsFlags.Set(3, ledBarAlertMode[1]);
             ledsFlags.Set(4, ledBarAlertMode[0]);
-            byte[] ledFlagsBytes = BitMisc.FromReverseBitArray(ledsFlags);
-            buffer.Add(ledFlagsBytes);
+            buffer.Add(BitMisc.FromReverseBitArray(ledsFlags));
 
             return buffer;
         }

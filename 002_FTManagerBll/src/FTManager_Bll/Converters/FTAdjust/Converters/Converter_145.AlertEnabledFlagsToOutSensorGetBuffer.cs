@@ -41,8 +41,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             ba.Set(12, Ajuste.Config.AlertasFlags.AlertEnabledFlags.MF_Limit);
             // Bits 13 and up to SIZE_BITS stay false. Moving an alert to another index changes
             // which flag the firmware reads.
-            byte[] value = BitMisc.FromReverseBitArray(ba);
-            buffer.Add(value);
+            buffer.Add(BitMisc.FromReverseBitArray(ba));
 
             return buffer;
         }
@@ -145,8 +144,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // The bit array becomes bytes through the same helper as the other flag buffers, so
             // every packed field shares one bit-to-byte order.
-            byte[] value = BitMisc.FromReverseBitArray(ba);
-            buffer.Add(value);
+            buffer.Add(BitMisc.FromReverseBitArray(ba));
 
             return buffer;
         }
@@ -189,8 +187,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             ba.Set(12, rr[1]);
             ba.Set(13, rr[0]);
 
-            byte[] value = BitMisc.FromReverseBitArray(ba);
-            buffer.Add(value);
+            buffer.Add(BitMisc.FromReverseBitArray(ba));
 
             return buffer;
         }
@@ -487,8 +484,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             ba.Set(27, cr[1]);
             ba.Set(28, cr[0]);
 
-            byte[] value = BitMisc.FromReverseBitArray(ba);
-            buffer.Add(value);
+            buffer.Add(BitMisc.FromReverseBitArray(ba));
 
             return buffer;
         }
@@ -581,8 +577,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             ba.Set(63, Ajuste.Config.AuxOutFlags3.Eletro1_InvertOutput);
 
             // bytes das flags
-            byte[] value = BitMisc.FromReverseBitArray(ba);
-            buffer.Add(value);
+            buffer.Add(BitMisc.FromReverseBitArray(ba));
 
             return buffer;
         }
@@ -605,8 +600,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             ba.Set(1, ilpmode[0]);
             ba.Set(2, Ajuste.Config.AuxOutFlags4.GPS_En);
 
-            byte[] value = BitMisc.FromReverseBitArray(ba);
-            buffer.Add(value);
+            buffer.Add(BitMisc.FromReverseBitArray(ba));
 
             return buffer;
         }

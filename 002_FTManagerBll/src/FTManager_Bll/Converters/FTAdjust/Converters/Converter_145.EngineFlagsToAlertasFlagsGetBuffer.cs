@@ -159,8 +159,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             aBitArray.Set(62, Ajuste.Config.EngineFlags.CamSensor_SyncOnly);
             // Bits go to the conversion in index order 0..63. The byte and bit ordering of the
             // result is set by BitMisc.FromReverseBitArray.
-            byte[] aByteArray = BitMisc.FromReverseBitArray(aBitArray);
-            Buffer.Add(aByteArray);
+            Buffer.Add(BitMisc.FromReverseBitArray(aBitArray));
             return Buffer;
         }
 
@@ -325,8 +324,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 aBitArray.Set(12, true);
             // Bit indexes 0..15 go in order. The byte layout of the result comes from
             // BitMisc.FromReverseBitArray.
-            byte[] aByteArray = BitMisc.FromReverseBitArray(aBitArray);
-            Buffer.Add(aByteArray);
+            Buffer.Add(BitMisc.FromReverseBitArray(aBitArray));
             return Buffer;
         }
 
@@ -378,8 +376,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 aBitArray.Set(14, tmpBitArray[0]);
             }
             aBitArray.Set(15, Ajuste.Config.LaunchControlFlags.TwoStepLockTimeEN);
-            byte[] aByteArray = BitMisc.FromReverseBitArray(aBitArray);
-            Buffer.Add(aByteArray);
+            Buffer.Add(BitMisc.FromReverseBitArray(aBitArray));
             return Buffer;
         }
 
@@ -434,8 +431,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 aBitArray.Set(18, tmpBitArray[1]);
                 aBitArray.Set(19, tmpBitArray[0]);
             }
-            byte[] aByteArray = BitMisc.FromReverseBitArray(aBitArray);
-            Buffer.Add(aByteArray);
+            Buffer.Add(BitMisc.FromReverseBitArray(aBitArray));
             return Buffer;
         }
 
@@ -467,8 +463,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             aBitArray.Set(9, Ajuste.Config.IdleFlags.Eletro1Correction_EN);
             aBitArray.Set(10, Ajuste.Config.IdleFlags.Eletro2Correction_EN);
             aBitArray.Set(11, Ajuste.Config.IdleFlags.ACCorrection_EN);
-            byte[] aByteArray = BitMisc.FromReverseBitArray(aBitArray);
-            Buffer.Add(aByteArray);
+            Buffer.Add(BitMisc.FromReverseBitArray(aBitArray));
             return Buffer;
         }
 
@@ -576,8 +571,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // Bit 63 is set only for Subida. The engine flags encode their edge settings the other
             // way round, where Subida clears the bit.
             aBitArray.Set(63, Ajuste.Config.AuxOutFlags.GearDetectionPulseMode == AuxOutFlagsType.GearDetectionPulseModeEnum.Subida);
-            byte[] aByteArray = BitMisc.FromReverseBitArray(aBitArray);
-            Buffer.Add(aByteArray);
+            Buffer.Add(BitMisc.FromReverseBitArray(aBitArray));
             return Buffer;
         }
 

@@ -81,8 +81,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // The bit order is reversed when the array is turned into bytes, so index 0 here is
             // not the lowest bit of the first byte.
-            byte[] arr = BitMisc.FromReverseBitArray(bitArray);
-            b.Add(arr);
+            b.Add(BitMisc.FromReverseBitArray(bitArray));
 
             return b;
         }
@@ -154,8 +153,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bitArray.Set(12, Ajuste.Interface.InterfaceFlags.DayNight_Switch_Inv);
             bitArray.Set(13, Ajuste.Interface.InterfaceFlags.DashBtn_Switch_Inv);
 
-            byte[] arr = BitMisc.FromReverseBitArray(bitArray);
-            b.Add(arr);
+            b.Add(BitMisc.FromReverseBitArray(bitArray));
 
             return b;
         }
@@ -268,8 +266,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bitArray.Set(14, canAModeBits[1]);
             bitArray.Set(15, canAModeBits[0]);
 
-            byte[] arr = BitMisc.FromReverseBitArray(bitArray);
-            b.Add(arr);
+            b.Add(BitMisc.FromReverseBitArray(bitArray));
 
             return b;
         }
@@ -368,8 +365,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bitArray.Set(3, Ajuste.CanConfig.CanAlarmFlags.AlcoholO2);
             bitArray.Set(4, Ajuste.CanConfig.CanAlarmFlags.WBO2);
 
-            byte[] arr = BitMisc.FromReverseBitArray(bitArray);
-            b.Add(arr);
+            b.Add(BitMisc.FromReverseBitArray(bitArray));
 
             return b;
         }
@@ -390,8 +386,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bitArray.Set(1, Ajuste.SensorsConfig.SensorLambdaFlags.Side_Sensors);
             bitArray.Set(2, Ajuste.SensorsConfig.SensorLambdaFlags.Exaust_Sensor);
 
-            byte[] arr = BitMisc.FromReverseBitArray(bitArray);
-            b.Add(arr);
+            b.Add(BitMisc.FromReverseBitArray(bitArray));
 
             return b;
         }
@@ -404,8 +399,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bitArray.Set(1, Ajuste.SensorsConfig.SensorEgtFlags.Side_Sensors);
             bitArray.Set(2, Ajuste.SensorsConfig.SensorEgtFlags.Exaust_Sensor);
 
-            byte[] arr = BitMisc.FromReverseBitArray(bitArray);
-            b.Add(arr);
+            b.Add(BitMisc.FromReverseBitArray(bitArray));
 
             return b;
         }
@@ -461,8 +455,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bitArray.Set(7, Ajuste.Datalogger.DataloggerFlags.ExportMap_EN);
             bitArray.Set(8, Ajuste.Datalogger.DataloggerFlags.SwitchInv);
 
-            byte[] arr = BitMisc.FromReverseBitArray(bitArray);
-            b.Add(arr);
+            b.Add(BitMisc.FromReverseBitArray(bitArray));
 
             return b;
         }
@@ -500,8 +493,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 bitArray.Set(4, config.MaxAuto);
                 bitArray.Set(5, config.TimeBased);
 
-                byte[] buff = BitMisc.FromReverseBitArray(bitArray);
-                buffer.Add(buff);
+                buffer.Add(BitMisc.FromReverseBitArray(bitArray));
                 // Convert.ToByte throws for a colour, smooth, group or order value outside 0-255.
                 buffer.Add(Convert.ToByte(config.ColorR));
                 buffer.Add(Convert.ToByte(config.ColorG));
@@ -570,8 +562,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bitArray.Set(3, ledBarRPMAlertModeBits[1]);
             bitArray.Set(4, ledBarRPMAlertModeBits[0]);
 
-            byte[] arr = BitMisc.FromReverseBitArray(bitArray);
-            b.Add(arr);
+            b.Add(BitMisc.FromReverseBitArray(bitArray));
 
             return b;
         }

@@ -24,8 +24,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bitArray.Set(1, flagBytes[0]);
             bitArray.Set(2, ledSideFlags.Enabled);
 
-            var bytes = BitMisc.FromReverseBitArray(bitArray);
-            buf.Add(bytes);
+            buf.Add(BitMisc.FromReverseBitArray(bitArray));
 
             return buf;
         }
@@ -66,8 +65,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bitArray.Set(0, Ajuste.SecurityConfig.SecurityFlags.SerialNr_Lock);
             bitArray.Set(1, Ajuste.SecurityConfig.SecurityFlags.Tuner_Enabled);
 
-            var bytes = BitMisc.FromReverseBitArray(bitArray);
-            buf.Add(bytes);
+            buf.Add(BitMisc.FromReverseBitArray(bitArray));
 
             return buf;
         }

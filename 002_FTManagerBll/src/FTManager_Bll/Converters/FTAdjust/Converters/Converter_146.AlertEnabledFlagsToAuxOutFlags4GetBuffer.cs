@@ -40,8 +40,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Buffer.Set(11, Ajuste.Config.AlertasFlags.AlertEnabledFlags.EGT_LO);
             Buffer.Set(12, Ajuste.Config.AlertasFlags.AlertEnabledFlags.MF_Limit);
 
-            var outBits = BitMisc.FromReverseBitArray(Buffer);
-            Result.Add(outBits);
+            Result.Add(BitMisc.FromReverseBitArray(Buffer));
 
             return Result;
         }
@@ -98,8 +97,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             var field13 = new System.Collections.BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.MF_Limit) });
             Buffer.Set(38, field13[2]); Buffer.Set(39, field13[1]); Buffer.Set(40, field13[0]);
 
-            var outBits = BitMisc.FromReverseBitArray(Buffer);
-            Result.Add(outBits);
+            Result.Add(BitMisc.FromReverseBitArray(Buffer));
 
             return Result;
 
@@ -130,8 +128,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             var field3 = new System.Collections.BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WheelFlags.RearDataSource) });
             Buffer.Set(11, field3[2]); Buffer.Set(12, field3[1]); Buffer.Set(13, field3[0]);
 
-            var outBits = BitMisc.FromReverseBitArray(Buffer);
-            Result.Add(outBits);
+            Result.Add(BitMisc.FromReverseBitArray(Buffer));
 
             return Result;
         }
@@ -183,8 +180,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             Buffer.Set(3, Ajuste.Config.ProNitroFlags.OutputMode == ProNitroOutputModeEnum.Invertida);
 
-            var outBits = BitMisc.FromReverseBitArray(Buffer);
-            Result.Add(outBits);
+            Result.Add(BitMisc.FromReverseBitArray(Buffer));
 
             return Result;
         }
@@ -301,8 +297,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Buffer.Set(62, Ajuste.Config.AuxOutFlags2.TransbreakPulse_En);
             Buffer.Set(63, Ajuste.Config.AuxOutFlags2.TransbreakPulse_InvertInput);
 
-            var outBits = BitMisc.FromReverseBitArray(Buffer);
-            Result.Add(outBits);
+            Result.Add(BitMisc.FromReverseBitArray(Buffer));
 
             return Result;
         }
@@ -390,8 +385,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Buffer.Set(27, field5[1]);
             Buffer.Set(28, field5[0]);
 
-            var outBits = BitMisc.FromReverseBitArray(Buffer);
-            Result.Add(outBits);
+            Result.Add(BitMisc.FromReverseBitArray(Buffer));
 
             return Result;
         }
@@ -488,8 +482,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Buffer.Set(62, Ajuste.Config.AuxOutFlags3.Transbreak_AddStaging_En);
             Buffer.Set(63, Ajuste.Config.AuxOutFlags3.Eletro1_InvertOutput);
 
-            var outBits = BitMisc.FromReverseBitArray(Buffer);
-            Result.Add(outBits);
+            Result.Add(BitMisc.FromReverseBitArray(Buffer));
 
             return Result;
         }
@@ -515,8 +508,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Buffer.Set(8, Ajuste.Config.AuxOutFlags4.WheelSpeed_Lock_En);
             Buffer.Set(9, Ajuste.Config.AuxOutFlags4.Idle_Speed_En);
 
-            var outBits = BitMisc.FromReverseBitArray(Buffer);
-            Result.Add(outBits);
+            Result.Add(BitMisc.FromReverseBitArray(Buffer));
 
             return Result;
         }

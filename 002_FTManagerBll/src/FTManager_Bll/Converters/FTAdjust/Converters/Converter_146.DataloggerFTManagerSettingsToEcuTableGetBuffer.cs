@@ -47,8 +47,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 bitFlags.Set(3, track.MinAuto);
                 bitFlags.Set(4, track.MaxAuto);
                 bitFlags.Set(5, track.TimeBased);
-                byte[] bufferFlags = BitMisc.FromReverseBitArray(bitFlags);
-                bytes.Add(bufferFlags);
+                bytes.Add(BitMisc.FromReverseBitArray(bitFlags));
                 // Each Convert.ToByte call throws when a colour, smooth, group or order value
                 // falls outside 0 to 255.
                 bytes.Add(Convert.ToByte(track.ColorR));
@@ -164,8 +163,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             bitLedsFlags.Set(2, ledSideFlags.Enabled);            
 
-            byte[] bufferLedsFlags = BitMisc.FromReverseBitArray(bitLedsFlags);
-            bytes.Add(bufferLedsFlags);
+            bytes.Add(BitMisc.FromReverseBitArray(bitLedsFlags));
             
             return bytes;
         }

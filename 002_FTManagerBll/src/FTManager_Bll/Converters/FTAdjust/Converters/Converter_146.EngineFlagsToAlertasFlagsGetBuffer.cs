@@ -138,8 +138,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // The bit order of the output bytes is decided by BitMisc.FromReverseBitArray. Every
             // flag index in this class relies on that mapping, so inserting or removing a bit
             // shifts every later field the device reads.
-            byte[] buffer_flags = BitMisc.FromReverseBitArray(flags);
-            buffer.Add(buffer_flags);
+            buffer.Add(BitMisc.FromReverseBitArray(flags));
 
             return buffer;
         }
@@ -279,8 +278,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             
             if (Ajuste.Config.EditionModeFlags.WestgateControlMode == FlagsType.EditionModeFlagsType.EditionModeEnum.Simples) flags_EditionFlags.Set(12, false); else flags_EditionFlags.Set(12, true);
 
-            byte[] bff_editionFlags = BitMisc.FromReverseBitArray(flags_EditionFlags);
-            buffer.Add(bff_editionFlags);
+            buffer.Add(BitMisc.FromReverseBitArray(flags_EditionFlags));
 
             return buffer;
         }
@@ -330,8 +328,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
 			flg.Set(15, Ajuste.Config.LaunchControlFlags.TwoStepLockTimeEN); //LaunchControl_Two_Step_StageLockTimer: Trava no segundo estagio do controle de lançamento 2 etapas
 
-            byte[] bff_Flags = BitMisc.FromReverseBitArray(flg);
-            buffer.Add(bff_Flags);
+            buffer.Add(BitMisc.FromReverseBitArray(flg));
 
             return buffer;
 
@@ -432,8 +429,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bteFlags.Set(18, bits_Throttle_2_Type[1]);
             bteFlags.Set(19, bits_Throttle_2_Type[0]);
 
-            byte[] bff_setupFlags = BitMisc.FromReverseBitArray(bteFlags);
-            buffer.Add(bff_setupFlags);
+            buffer.Add(BitMisc.FromReverseBitArray(bteFlags));
 
             return buffer;
         }
@@ -477,8 +473,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             idleFlags.Set(11, Ajuste.Config.IdleFlags.ACCorrection_EN);
 
-            byte[] bff_idleFlags = BitMisc.FromReverseBitArray(idleFlags);
-            buffer.Add(bff_idleFlags);
+            buffer.Add(BitMisc.FromReverseBitArray(idleFlags));
 
             return buffer;
         }
@@ -655,8 +650,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             flgs.Set(63, Ajuste.Config.AuxOutFlags.GearDetectionPulseMode == FlagsType.AuxOutFlagsType.GearDetectionPulseModeEnum.Subida); //GearDetectionPulseMode: 1 = Subida
 
-            byte[] bff_OutFlags = BitMisc.FromReverseBitArray(flgs);
-            buffer.Add(bff_OutFlags);
+            buffer.Add(BitMisc.FromReverseBitArray(flgs));
 
             return buffer;
         }

@@ -192,8 +192,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             //ENABLED
             flags.Set(2, ledSideFlags.Enabled);
 
-            byte[] bytes = BitMisc.FromReverseBitArray(flags);
-            buffer.Add(bytes);
+            buffer.Add(BitMisc.FromReverseBitArray(flags));
 
             return buffer;
         }
@@ -239,8 +238,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             //TUNER_ENABLED
             flags.Set(1, Ajuste.SecurityConfig.SecurityFlags.Tuner_Enabled);
 
-            byte[] bytes = BitMisc.FromReverseBitArray(flags);
-            buffer.Add(bytes);
+            buffer.Add(BitMisc.FromReverseBitArray(flags));
 
             return buffer;
         }

@@ -111,8 +111,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // The 64 flags are turned into bytes by BitMisc.FromReverseBitArray. Each index above
             // must stay fixed, because moving a flag changes its position in the output.
-            byte[] b = BitMisc.FromReverseBitArray(n);
-            retorno.Add(b);
+            retorno.Add(BitMisc.FromReverseBitArray(n));
             return retorno;
         }
 
@@ -225,8 +224,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             if (Ajuste.Config.EditionModeFlags.RpmSettingsMode == EditionModeFlagsType.EditionModeEnum.Simples) EditionMode.Set(11, false); else EditionMode.Set(11, true);
             if (Ajuste.Config.EditionModeFlags.WestgateControlMode == EditionModeFlagsType.EditionModeEnum.Simples) EditionMode.Set(12, false); else EditionMode.Set(12, true);
 
-            byte[] b = BitMisc.FromReverseBitArray(EditionMode);
-            retorno.Add(b);
+            retorno.Add(BitMisc.FromReverseBitArray(EditionMode));
 
             return retorno;
         }
@@ -303,8 +301,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             b.Set(18, Throttle2Type[1]);
             b.Set(19, Throttle2Type[0]);
 
-            byte[] a = BitMisc.FromReverseBitArray(b);
-            retorno.Add(a);
+            retorno.Add(BitMisc.FromReverseBitArray(b));
 
             return retorno;
         }
@@ -332,8 +329,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             b.Set(10, Ajuste.Config.IdleFlags.Eletro2Correction_EN);
             b.Set(11, Ajuste.Config.IdleFlags.ACCorrection_EN);
 
-            byte[] a = BitMisc.FromReverseBitArray(b);
-            retorno.Add(a);
+            retorno.Add(BitMisc.FromReverseBitArray(b));
 
             return retorno;
         }

@@ -66,8 +66,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // The flag positions above are the device layout. Moving a Set call to another index
             // moves the option in the firmware image.
-            byte[] Bytes = BitMisc.FromReverseBitArray(flags);
-            Buffer.Add(Bytes);
+            Buffer.Add(BitMisc.FromReverseBitArray(flags));
 
             return Buffer;
         }
@@ -100,8 +99,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             flags.Set(10, _11100100_0000[0]);
             flags.Set(11, genericOutput.OutputInverted);
 
-            byte[] Bytes = BitMisc.FromReverseBitArray(flags);
-            Buffer.Add(Bytes);
+            Buffer.Add(BitMisc.FromReverseBitArray(flags));
 
             return Buffer;
         }
@@ -188,8 +186,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             flags.Set(9, inSensor.ChConfig.DigitalFilter_EN);
             flags.Set(10, inSensor.ChConfig.Calibrated);
 
-            byte[] Bytes = BitMisc.FromReverseBitArray(flags);
-            Buffer.Add(Bytes);
+            Buffer.Add(BitMisc.FromReverseBitArray(flags));
 
             return Buffer;
         }
@@ -262,8 +259,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             flags.Set(12, Ajuste.Interface.InterfaceFlags.DayNight_Switch_Inv);
             flags.Set(13, Ajuste.Interface.InterfaceFlags.DashBtn_Switch_Inv);
 
-            byte[] Bytes = BitMisc.FromReverseBitArray(flags);
-            Buffer.Add(Bytes);
+            Buffer.Add(BitMisc.FromReverseBitArray(flags));
 
             return Buffer;
         }
@@ -388,8 +384,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             flags.Set(14, _000000001[1]);
             flags.Set(15, _000000001[0]);
 
-            byte[] Bytes = BitMisc.FromReverseBitArray(flags);
-            Buffer.Add(Bytes);
+            Buffer.Add(BitMisc.FromReverseBitArray(flags));
 
             return Buffer;
         }
@@ -501,8 +496,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             flags.Set(3, Ajuste.CanConfig.CanAlarmFlags.AlcoholO2);
             flags.Set(4, Ajuste.CanConfig.CanAlarmFlags.WBO2);
 
-            byte[] Bytes = BitMisc.FromReverseBitArray(flags);
-            Buffer.Add(Bytes);
+            Buffer.Add(BitMisc.FromReverseBitArray(flags));
 
             return Buffer;
         }
@@ -526,8 +520,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             flags.Set(1, Ajuste.SensorsConfig.SensorLambdaFlags.Side_Sensors);
             flags.Set(2, Ajuste.SensorsConfig.SensorLambdaFlags.Exaust_Sensor);
 
-            byte[] Bytes = BitMisc.FromReverseBitArray(flags);
-            Buffer.Add(Bytes);
+            Buffer.Add(BitMisc.FromReverseBitArray(flags));
 
             return Buffer;
         }
@@ -540,8 +533,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             flags.Set(1, Ajuste.SensorsConfig.SensorEgtFlags.Side_Sensors);
             flags.Set(2, Ajuste.SensorsConfig.SensorEgtFlags.Exaust_Sensor);
 
-            byte[] Bytes = BitMisc.FromReverseBitArray(flags);
-            Buffer.Add(Bytes);
+            Buffer.Add(BitMisc.FromReverseBitArray(flags));
 
             return Buffer;
         }
@@ -600,8 +592,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             flags.Set(8, Ajuste.Datalogger.DataloggerFlags.SwitchInv);
             flags.Set(9, Ajuste.Datalogger.DataloggerFlags.AutoErase_EN);
 
-            byte[] Bytes = BitMisc.FromReverseBitArray(flags);
-            Buffer.Add(Bytes);
+            Buffer.Add(BitMisc.FromReverseBitArray(flags));
 
             return Buffer;
         }

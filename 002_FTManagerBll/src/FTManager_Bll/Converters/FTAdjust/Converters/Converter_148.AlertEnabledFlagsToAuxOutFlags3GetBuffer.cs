@@ -38,8 +38,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // FromReverseBitArray packs the bits into bytes, and every flag index below depends on
             // how it orders them. Keep it the same for all buffers built this way.
-            var buffer = BitMisc.FromReverseBitArray(value);
-            retorno.Add(buffer);
+            retorno.Add(BitMisc.FromReverseBitArray(value));
 
             return retorno;
         }
@@ -139,8 +138,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             value[39] = bits_MF_Limit[1];
             value[40] = bits_MF_Limit[0];
 
-            var buffer = BitMisc.FromReverseBitArray(value);
-            retorno.Add(buffer);
+            retorno.Add(BitMisc.FromReverseBitArray(value));
 
             return retorno;
         }
@@ -181,8 +179,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             value[12] = bits_RearDataSource[1];
             value[13] = bits_RearDataSource[0];
 
-            var buffer = BitMisc.FromReverseBitArray(value);
-            retorno.Add(buffer);
+            retorno.Add(BitMisc.FromReverseBitArray(value));
 
             return retorno;
         }
@@ -364,8 +361,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             value[62] = Ajuste.Config.AuxOutFlags2.TransbreakPulse_En;
             value[63] = Ajuste.Config.AuxOutFlags2.TransbreakPulse_InvertInput;
 
-            var buffer = BitMisc.FromReverseBitArray(value);
-            retorno.Add(buffer);
+            retorno.Add(BitMisc.FromReverseBitArray(value));
 
             return retorno;
         }
@@ -464,8 +460,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             value[27] = bits_ControlReaction[1];
             value[28] = bits_ControlReaction[0];
 
-            var buffer = BitMisc.FromReverseBitArray(value);
-            retorno.Add(buffer);
+            retorno.Add(BitMisc.FromReverseBitArray(value));
 
             return retorno;
         }
@@ -566,8 +561,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             value[62] = Ajuste.Config.AuxOutFlags3.Transbreak_AddStaging_En;
             value[63] = Ajuste.Config.AuxOutFlags3.Eletro1_InvertOutput;
 
-            var buffer = BitMisc.FromReverseBitArray(value);
-            retorno.Add(buffer);
+            retorno.Add(BitMisc.FromReverseBitArray(value));
 
             return retorno;
         }

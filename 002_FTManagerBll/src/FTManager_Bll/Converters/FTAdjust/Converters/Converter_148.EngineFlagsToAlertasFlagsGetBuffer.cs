@@ -203,8 +203,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // This turns the bit array into the bytes that are written, so it must come after
             // every Set call. The byte and bit order it produces is whatever BitMisc applies.
-            byte[] _flags_aux = BitMisc.FromReverseBitArray(_return_bit);
-            _return.Add(_flags_aux);
+            _return.Add(BitMisc.FromReverseBitArray(_return_bit));
 
             return _return;
         }
@@ -404,8 +403,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 _return_bit.Set(13, true);                                              /* Avançado (Advanced) */
 
             // This must run after all Set calls, because it snapshots the bit array.
-            byte[] _flags_aux = BitMisc.FromReverseBitArray(_return_bit);
-            _return.Add(_flags_aux);
+            _return.Add(BitMisc.FromReverseBitArray(_return_bit));
 
             return _return;
         }
@@ -474,8 +472,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // Bit 15 is the last position in this 16-bit field. Adding another flag would need a
             // larger BitArray.
-            byte[] _flags_aux = BitMisc.FromReverseBitArray(_return_bit);
-            _return.Add(_flags_aux);
+            _return.Add(BitMisc.FromReverseBitArray(_return_bit));
 
             return _return;
         }
@@ -545,8 +542,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             _return_bit.Set(18, _th2type[1]);                                   /* Electronic */
             _return_bit.Set(19, _th2type[0]);                                   /* Relay */
 
-            byte[] _flags_aux = BitMisc.FromReverseBitArray(_return_bit);
-            _return.Add(_flags_aux);
+            _return.Add(BitMisc.FromReverseBitArray(_return_bit));
 
             return _return;
         }
@@ -593,8 +589,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             _return_bit.Set(11, _ptype.ACCorrection_EN);                                                   /* AC Correction EN */
 
             // This must run after all Set calls, because it snapshots the bit array.
-            byte[] _flags_aux = BitMisc.FromReverseBitArray(_return_bit);
-            _return.Add(_flags_aux);
+            _return.Add(BitMisc.FromReverseBitArray(_return_bit));
 
             return _return;
         }
@@ -795,8 +790,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             _return_bit.Set(63, _ptype.GearDetectionPulseMode == AuxOutFlagsType.GearDetectionPulseModeEnum.Subida);
 
             // This must run after all Set calls. Bit 63 is the last position in this 64-bit field.
-            byte[] _flags_aux = BitMisc.FromReverseBitArray(_return_bit);
-            _return.Add(_flags_aux);
+            _return.Add(BitMisc.FromReverseBitArray(_return_bit));
 
             return _return;
         }

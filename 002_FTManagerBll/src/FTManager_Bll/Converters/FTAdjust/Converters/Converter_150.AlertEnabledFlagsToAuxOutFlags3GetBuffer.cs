@@ -47,8 +47,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             temp.Set(11, alertEnabledFlagsType.EGT_LO);
             temp.Set(12, alertEnabledFlagsType.MF_Limit);
 
-            byte[] binaryFlags = BitMisc.FromReverseBitArray(temp);
-            buffer.Add(binaryFlags);
+            buffer.Add(BitMisc.FromReverseBitArray(temp));
 
             return buffer;
         }
@@ -137,8 +136,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             temp.Set(39, bitAux[1]);
             temp.Set(40, bitAux[0]);
 
-            byte[] binaryFlags = BitMisc.FromReverseBitArray(temp);
-            buffer.Add(binaryFlags);
+            buffer.Add(BitMisc.FromReverseBitArray(temp));
 
             return buffer;
         }
@@ -179,8 +177,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             temp.Set(12, rearDataSource[1]);
             temp.Set(13, rearDataSource[0]);
 
-            byte[] binaryFlags = BitMisc.FromReverseBitArray(temp);
-            buffer.Add(binaryFlags);
+            buffer.Add(BitMisc.FromReverseBitArray(temp));
 
             return buffer;
         }
@@ -235,8 +232,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // The bit is true only for Invertida. Every other OutputMode encodes as false.
             temp.Set(3, nitroFlagsType.OutputMode == ProNitroFlagsType.ProNitroOutputModeEnum.Invertida);
 
-            byte[] binaryFlags = BitMisc.FromReverseBitArray(temp);
-            buffer.Add(binaryFlags);
+            buffer.Add(BitMisc.FromReverseBitArray(temp));
 
             return buffer;
         }
@@ -330,8 +326,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             temp.Set(62, auxFlags2.TransbreakPulse_En);
             temp.Set(63, auxFlags2.TransbreakPulse_InvertInput);
 
-            byte[] binaryFlags = BitMisc.FromReverseBitArray(temp);
-            buffer.Add(binaryFlags);
+            buffer.Add(BitMisc.FromReverseBitArray(temp));
 
             return buffer;
         }
@@ -422,8 +417,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             temp.Set(27, bitAux[1]);
             temp.Set(28, bitAux[0]);
 
-            byte[] binaryFlags = BitMisc.FromReverseBitArray(temp);
-            buffer.Add(binaryFlags);
+            buffer.Add(BitMisc.FromReverseBitArray(temp));
 
             return buffer;
         }
@@ -510,8 +504,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             temp.Set(62, AuxOutFlags3.Transbreak_AddStaging_En);
             temp.Set(63, AuxOutFlags3.Eletro1_InvertOutput);
 
-            byte[] binaryFlags = BitMisc.FromReverseBitArray(temp);
-            buffer.Add(binaryFlags);
+            buffer.Add(BitMisc.FromReverseBitArray(temp));
 
             return buffer;
         }

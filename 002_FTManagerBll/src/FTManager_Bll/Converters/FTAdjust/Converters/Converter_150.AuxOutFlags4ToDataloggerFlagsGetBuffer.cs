@@ -53,8 +53,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bitArray.Set(18, Ajuste.Config.AuxOutFlags4.TwoStep_Cut_On);
             bitArray.Set(19, Ajuste.Config.AuxOutFlags4.TwoStep_Ret_On);
 
-            byte[] bytes = BitMisc.FromReverseBitArray(bitArray);
-            byteArray.Add(bytes);
+            byteArray.Add(BitMisc.FromReverseBitArray(bitArray));
 
             return byteArray;
         }
@@ -103,8 +102,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bitArray.Set(26, Ajuste.Config.TractionCtrlFlags.Actuator_ETC);
             bitArray.Set(27, Ajuste.Config.TractionCtrlFlags.Output_Inv);
 
-            byte[] bytes = BitMisc.FromReverseBitArray(bitArray);
-            byteArray.Add(bytes);
+            byteArray.Add(BitMisc.FromReverseBitArray(bitArray));
 
             return byteArray;
         }
@@ -135,8 +133,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bitArray.Set(10, bitsOutputMode[0]);
             bitArray.Set(11, genericOutput.OutputInverted);
 
-            byte[] bytes = BitMisc.FromReverseBitArray(bitArray);
-            byteArray.Add(bytes);
+            byteArray.Add(BitMisc.FromReverseBitArray(bitArray));
             return byteArray;
         }
 
@@ -216,8 +213,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // Bits 11 to 15 stay zero.
             bitArray.Set(10, inSensor.ChConfig.Calibrated);
 
-            byte[] bytes = BitMisc.FromReverseBitArray(bitArray);
-            byteArray.Add(bytes);
+            byteArray.Add(BitMisc.FromReverseBitArray(bitArray));
             return byteArray;
         }
 
@@ -294,8 +290,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bitArray.Set(12, Ajuste.Interface.InterfaceFlags.DayNight_Switch_Inv);
             bitArray.Set(13, Ajuste.Interface.InterfaceFlags.DashBtn_Switch_Inv);
 
-            byte[] bytes = BitMisc.FromReverseBitArray(bitArray);
-            byteArray.Add(bytes);
+            byteArray.Add(BitMisc.FromReverseBitArray(bitArray));
             return byteArray;
         }
 
@@ -416,8 +411,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bitArray.Set(14, bitsCAN_A_Mode[1]);
             bitArray.Set(15, bitsCAN_A_Mode[0]);
 
-            byte[] bytes = BitMisc.FromReverseBitArray(bitArray);
-            byteArray.Add(bytes);
+            byteArray.Add(BitMisc.FromReverseBitArray(bitArray));
             return byteArray;
         }
 
@@ -514,8 +508,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bitArray.Set(3, Ajuste.CanConfig.CanAlarmFlags.AlcoholO2);
             bitArray.Set(4, Ajuste.CanConfig.CanAlarmFlags.WBO2);
 
-            byte[] bytes = BitMisc.FromReverseBitArray(bitArray);
-            byteArray.Add(bytes);
+            byteArray.Add(BitMisc.FromReverseBitArray(bitArray));
             return byteArray;
         }
 
@@ -538,8 +531,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bitArray.Set(0, Ajuste.SensorsConfig.SensorLambdaFlags.Cyl_Sensors);
             bitArray.Set(1, Ajuste.SensorsConfig.SensorLambdaFlags.Side_Sensors);
             bitArray.Set(2, Ajuste.SensorsConfig.SensorLambdaFlags.Exaust_Sensor);
-            byte[] bytes = BitMisc.FromReverseBitArray(bitArray);
-            byteArray.Add(bytes);
+            byteArray.Add(BitMisc.FromReverseBitArray(bitArray));
             return byteArray;
         }
 
@@ -550,8 +542,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bitArray.Set(0, Ajuste.SensorsConfig.SensorEgtFlags.Cyl_Sensors);
             bitArray.Set(1, Ajuste.SensorsConfig.SensorEgtFlags.Side_Sensors);
             bitArray.Set(2, Ajuste.SensorsConfig.SensorEgtFlags.Exaust_Sensor);
-            byte[] bytes = BitMisc.FromReverseBitArray(bitArray);
-            byteArray.Add(bytes);
+            byteArray.Add(BitMisc.FromReverseBitArray(bitArray));
             return byteArray;
         }
 
@@ -610,8 +601,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bitArray.Set(8, Ajuste.Datalogger.DataloggerFlags.SwitchInv);
             bitArray.Set(9, Ajuste.Datalogger.DataloggerFlags.AutoErase_EN);
             // Bits 10 to 15 stay zero.
-            byte[] bytes = BitMisc.FromReverseBitArray(bitArray);
-            byteArray.Add(bytes);
+            byteArray.Add(BitMisc.FromReverseBitArray(bitArray));
             return byteArray;
         }
 

@@ -62,8 +62,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
                 // bit no inicio do array
                 // do byte mais a esquerda
-                byte[] bAux = BitMisc.FromReverseBitArray(sAux);
-                buffer.Add(bAux);
+                buffer.Add(BitMisc.FromReverseBitArray(sAux));
 
                 buffer.Add(Convert.ToByte(canal.ColorR));
                 buffer.Add(Convert.ToByte(canal.ColorG));

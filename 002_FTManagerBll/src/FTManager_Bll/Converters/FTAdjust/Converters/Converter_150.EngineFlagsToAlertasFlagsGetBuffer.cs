@@ -173,8 +173,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             EngineFlagsBits.Set(62, Ajuste.Config.EngineFlags.CamSensor_SyncOnly);            
 
             //invertido
-            byte[] buffer = BitMisc.FromReverseBitArray(EngineFlagsBits);
-            Buffer.Add(buffer);
+            Buffer.Add(BitMisc.FromReverseBitArray(EngineFlagsBits));
 
             return Buffer;
         }
@@ -344,8 +343,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 bits.Set(13, true);            
             
             //invertido
-            byte[] buffer = BitMisc.FromReverseBitArray(bits);
-            Buffer.Add(buffer);
+            Buffer.Add(BitMisc.FromReverseBitArray(bits));
 
             return Buffer;
         }
@@ -382,8 +380,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bits.Set(15, Ajuste.Config.LaunchControlFlags.TwoStepLockTimeEN);
                         
             //invertido
-            byte[] buffer = BitMisc.FromReverseBitArray(bits);
-            Buffer.Add(buffer);
+            Buffer.Add(BitMisc.FromReverseBitArray(bits));
 
             return Buffer;
         }
@@ -429,8 +426,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bits.Set(19, bitArray_Throttle_2_Type[0]);
                         
             //invertido
-            byte[] buffer = BitMisc.FromReverseBitArray(bits);
-            Buffer.Add(buffer);
+            Buffer.Add(BitMisc.FromReverseBitArray(bits));
 
             return Buffer;
         }
@@ -461,8 +457,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bits.Set(11, Ajuste.Config.IdleFlags.ACCorrection_EN);
 
             //invertido
-            byte[] buffer = BitMisc.FromReverseBitArray(bits);
-            Buffer.Add(buffer);
+            Buffer.Add(BitMisc.FromReverseBitArray(bits));
 
             return Buffer;
         }
@@ -566,8 +561,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bits.Set(63, Ajuste.Config.AuxOutFlags.GearDetectionPulseMode == AuxOutFlagsType.GearDetectionPulseModeEnum.Subida);
             
             //invertido
-            byte[] buffer = BitMisc.FromReverseBitArray(bits);
-            Buffer.Add(buffer);
+            Buffer.Add(BitMisc.FromReverseBitArray(bits));
 
             return Buffer;
         }

@@ -74,8 +74,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // Each flag's position here is its position in the device word. Inserting a flag
             // shifts every later one, so new flags go after the last used index.
-            byte[] val = BitMisc.FromReverseBitArray(bitArray);
-            buffer.Add(val);
+            buffer.Add(BitMisc.FromReverseBitArray(bitArray));
 
 
 
@@ -127,8 +126,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bitArray.Set(26, Ajuste.Config.TractionCtrlFlags.Actuator_ETC);
             bitArray.Set(27, Ajuste.Config.TractionCtrlFlags.Output_Inv);
 
-            byte[] val = BitMisc.FromReverseBitArray(bitArray);
-            buffer.Add(val);
+            buffer.Add(BitMisc.FromReverseBitArray(bitArray));
 
             return buffer;
         }
@@ -157,8 +155,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bitArray.Set(10, bitOutputMode[0]);
             bitArray.Set(11, genericOutput.OutputInverted);
 
-            byte[] val = BitMisc.FromReverseBitArray(bitArray);
-            buffer.Add(val);
+            buffer.Add(BitMisc.FromReverseBitArray(bitArray));
 
             return buffer;
         }
@@ -238,8 +235,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bitArray.Set(9, inSensor.ChConfig.DigitalFilter_EN);
             bitArray.Set(10, inSensor.ChConfig.Calibrated);
 
-            byte[] val = BitMisc.FromReverseBitArray(bitArray);
-            buffer.Add(val);
+            buffer.Add(BitMisc.FromReverseBitArray(bitArray));
 
             return buffer;
         }
@@ -325,8 +321,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bitArray.Set(12, Ajuste.Interface.InterfaceFlags.DayNight_Switch_Inv);
             bitArray.Set(13, Ajuste.Interface.InterfaceFlags.DashBtn_Switch_Inv);
 
-            byte[] val = BitMisc.FromReverseBitArray(bitArray);
-            buffer.Add(val);
+            buffer.Add(BitMisc.FromReverseBitArray(bitArray));
 
             return buffer;
         }
@@ -452,8 +447,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bitArray.Set(14, bitCAN_A_Mode[1]);
             bitArray.Set(15, bitCAN_A_Mode[0]);
 
-            byte[] val = BitMisc.FromReverseBitArray(bitArray);
-            buffer.Add(val);
+            buffer.Add(BitMisc.FromReverseBitArray(bitArray));
             return buffer;
         }
 
@@ -554,8 +548,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bitArray.Set(3, Ajuste.CanConfig.CanAlarmFlags.AlcoholO2);
             bitArray.Set(4, Ajuste.CanConfig.CanAlarmFlags.WBO2);
 
-            byte[] val = BitMisc.FromReverseBitArray(bitArray);
-            buffer.Add(val);
+            buffer.Add(BitMisc.FromReverseBitArray(bitArray));
 
             return buffer;
         }
@@ -582,8 +575,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bitArray.Set(1, Ajuste.SensorsConfig.SensorLambdaFlags.Side_Sensors);
             bitArray.Set(2, Ajuste.SensorsConfig.SensorLambdaFlags.Exaust_Sensor);
 
-            byte[] val = BitMisc.FromReverseBitArray(bitArray);
-            buffer.Add(val);
+            buffer.Add(BitMisc.FromReverseBitArray(bitArray));
             return buffer;
         }
 
@@ -596,8 +588,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bitArray.Set(1, Ajuste.SensorsConfig.SensorEgtFlags.Side_Sensors);
             bitArray.Set(2, Ajuste.SensorsConfig.SensorEgtFlags.Exaust_Sensor);
 
-            byte[] val = BitMisc.FromReverseBitArray(bitArray);
-            buffer.Add(val);
+            buffer.Add(BitMisc.FromReverseBitArray(bitArray));
             return buffer;
         }
 
@@ -665,8 +656,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bitArray.Set(8, Ajuste.Datalogger.DataloggerFlags.SwitchInv);
             bitArray.Set(9, Ajuste.Datalogger.DataloggerFlags.AutoErase_EN);
 
-            byte[] val = BitMisc.FromReverseBitArray(bitArray);
-            buffer.Add(val);
+            buffer.Add(BitMisc.FromReverseBitArray(bitArray));
 
             return buffer;
         }

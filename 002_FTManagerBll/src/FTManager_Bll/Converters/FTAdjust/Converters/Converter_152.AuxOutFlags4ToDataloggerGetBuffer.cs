@@ -358,8 +358,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             b.Set(12, Ajuste.Interface.InterfaceFlags.DayNight_Switch_Inv);
             b.Set(13, Ajuste.Interface.InterfaceFlags.DashBtn_Switch_Inv);
 
-            byte[] buf = BitMisc.FromReverseBitArray(b);
-            ret.Add(buf);
+            ret.Add(BitMisc.FromReverseBitArray(b));
 
             return ret;
         }

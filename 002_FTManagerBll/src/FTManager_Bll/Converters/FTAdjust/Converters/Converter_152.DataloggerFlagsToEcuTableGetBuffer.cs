@@ -106,8 +106,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 ba.Set(4, ftmChannel.MaxAuto);
                 //TimeBased
                 ba.Set(5, ftmChannel.TimeBased);
-                byte[] itemFlag = BitMisc.FromReverseBitArray(ba);
-                buffer.Add(itemFlag);
+                buffer.Add(BitMisc.FromReverseBitArray(ba));
                 buffer.Add(Convert.ToByte(ftmChannel.ColorR));
                 buffer.Add(Convert.ToByte(ftmChannel.ColorG));
                 buffer.Add(Convert.ToByte(ftmChannel.ColorB));
@@ -189,8 +188,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             ba.Set(3, ledBarAlertMode[1]);
             ba.Set(4, ledBarAlertMode[0]);
 
-            byte[] item = BitMisc.FromReverseBitArray(ba);
-            buffer.Add(item);
+            buffer.Add(BitMisc.FromReverseBitArray(ba));
 
             return buffer;
         }
@@ -232,8 +230,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             //Leds Side Enabled
             ba.Set(2, ledSideFlags.Enabled);
 
-            byte[] item = BitMisc.FromReverseBitArray(ba);
-            buffer.Add(item);
+            buffer.Add(BitMisc.FromReverseBitArray(ba));
 
             return buffer;
         }
@@ -293,8 +290,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             //Tuner_Enabled
             ba.Set(1, Ajuste.SecurityConfig.SecurityFlags.Tuner_Enabled);
 
-            byte[] item = BitMisc.FromReverseBitArray(ba);
-            buffer.Add(item);
+            buffer.Add(BitMisc.FromReverseBitArray(ba));
 
             return buffer;
         }

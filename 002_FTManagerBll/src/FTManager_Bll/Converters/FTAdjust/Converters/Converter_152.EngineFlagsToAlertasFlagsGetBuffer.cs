@@ -376,8 +376,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 bits.Set(13, true);
 
             // Only bits 0–13 are assigned, so bits 14 and 15 of this 16-bit block are always 0.
-            byte[] bytes = BitMisc.FromReverseBitArray(bits);
-            buffer.Add(bytes);
+            buffer.Add(BitMisc.FromReverseBitArray(bits));
 
             return buffer;
 
@@ -426,8 +425,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bits.Set(15, Ajuste.Config.LaunchControlFlags.TwoStepLockTimeEN);
 
 
-            byte[] bytes = BitMisc.FromReverseBitArray(bits);
-            buffer.Add(bytes);
+            buffer.Add(BitMisc.FromReverseBitArray(bits));
 
             return buffer;
         }
@@ -480,8 +478,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bits.Set(18, aux[1]);
             bits.Set(19, aux[0]);
 
-            byte[] bytes = BitMisc.FromReverseBitArray(bits);
-            buffer.Add(bytes);
+            buffer.Add(BitMisc.FromReverseBitArray(bits));
 
             return buffer;
         }
@@ -521,8 +518,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             //#define    IgnitionExitRamp                   buffer0[12]             //0 - Disabled, 1 - Enabled
             bits.Set(12, Ajuste.Config.IdleFlags.IgnitionExitRamp);
 
-            byte[] bytes = BitMisc.FromReverseBitArray(bits);
-            buffer.Add(bytes);
+            buffer.Add(BitMisc.FromReverseBitArray(bits));
 
             return buffer;
         }
@@ -663,8 +659,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             //#define GearDetectionPulseMode,  buffer0[63]
             bits.Set(63, Ajuste.Config.AuxOutFlags.GearDetectionPulseMode == AuxOutFlagsType.GearDetectionPulseModeEnum.Subida);
 
-            byte[] bytes = BitMisc.FromReverseBitArray(bits);
-            buffer.Add(bytes);
+            buffer.Add(BitMisc.FromReverseBitArray(bits));
 
             return buffer;
         }

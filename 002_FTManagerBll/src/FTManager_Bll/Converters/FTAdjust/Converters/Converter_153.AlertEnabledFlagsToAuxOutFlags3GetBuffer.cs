@@ -352,8 +352,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters {
             buffer.Set(63, Ajuste.Config.AuxOutFlags2.TransbreakPulse_InvertInput);
 
             // inverte a ordem
-            var aux_final = BitMisc.FromReverseBitArray(buffer);
-            result.Add(aux_final);
+            result.Add(BitMisc.FromReverseBitArray(buffer));
             return result;
         }
 
@@ -548,8 +547,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters {
             buffer.Set(63, Ajuste.Config.AuxOutFlags3.Eletro1_InvertOutput);
 
             // inverte a ordem
-            var aux_final = BitMisc.FromReverseBitArray(buffer);
-            result.Add(aux_final);
+            result.Add(BitMisc.FromReverseBitArray(buffer));
             return result;
         }
 

@@ -45,8 +45,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
       flags.Set(8, this.Ajuste.Datalogger.DataloggerFlags.SwitchInv);
       flags.Set(9, this.Ajuste.Datalogger.DataloggerFlags.AutoErase_EN);
 
-      byte[] bytes = BitMisc.FromReverseBitArray(flags);
-      buffer.Add(bytes);
+      buffer.Add(BitMisc.FromReverseBitArray(flags));
 
       return buffer;
     }
@@ -243,8 +242,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
       flags.Set(2, ledSideFlags.Enabled);
 
-      byte[] bytes = BitMisc.FromReverseBitArray(flags);
-      buffer.Add(bytes);
+      buffer.Add(BitMisc.FromReverseBitArray(flags));
 
       return buffer;
     }

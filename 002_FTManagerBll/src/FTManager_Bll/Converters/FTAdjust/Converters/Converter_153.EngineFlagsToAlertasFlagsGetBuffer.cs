@@ -519,8 +519,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             //-0 Two Step Lock Time Enable/Disable : 0 = Disable / 1 = Enable
             lcf.Set(15, Ajuste.Config.LaunchControlFlags.TwoStepLockTimeEN);
 
-            var bytes = BitMisc.FromReverseBitArray(lcf);
-            buffer.Add(bytes);
+            buffer.Add(BitMisc.FromReverseBitArray(lcf));
 
             return buffer;
         }
@@ -585,8 +584,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             tf.Set(19, Throttle_2_Type[0]);
 
 
-            var bytes = BitMisc.FromReverseBitArray(tf);
-            buffer.Add(bytes);
+            buffer.Add(BitMisc.FromReverseBitArray(tf));
 
             return buffer;
         }
@@ -640,8 +638,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             idf.Set(12, Ajuste.Config.IdleFlags.IgnitionExitRamp);
 
-            var bytes = BitMisc.FromReverseBitArray(idf);
-            buffer.Add(bytes);
+            buffer.Add(BitMisc.FromReverseBitArray(idf));
 
             return buffer;
         }
@@ -826,8 +823,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 Ajuste.Config.AuxOutFlags.GearDetectionPulseMode ==
                 AuxOutFlagsType.GearDetectionPulseModeEnum.Subida);
 
-            var bytes = BitMisc.FromReverseBitArray(aof);
-            buffer.Add(bytes);
+            buffer.Add(BitMisc.FromReverseBitArray(aof));
 
             return buffer;
         }

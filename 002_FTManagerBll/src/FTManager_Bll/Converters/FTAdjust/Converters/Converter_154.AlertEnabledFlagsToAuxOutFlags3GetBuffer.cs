@@ -47,8 +47,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // FromReverseBitArray does the bit-to-byte layout here, as in the other flag blocks
             // except InjLambdaSensorsFlags_GetBuffer. Changing this call changes where every flag
             // lands in the bytes sent.
-            byte[] itemByte = BitMisc.FromReverseBitArray(itemBitArray);
-            buffer.Add(itemByte);
+            buffer.Add(BitMisc.FromReverseBitArray(itemBitArray));
 
             return buffer;
         }
@@ -144,8 +143,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             itemBitArray.Set(45, itemBitArray_1[1]);
             itemBitArray.Set(46, itemBitArray_1[0]);
 
-            byte[] itemByte = BitMisc.FromReverseBitArray(itemBitArray);
-            buffer.Add(itemByte);
+            buffer.Add(BitMisc.FromReverseBitArray(itemBitArray));
 
             return buffer;
         }
@@ -252,8 +250,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // The output-mode bit is 1 only for Invertida. Any other mode encodes as 0.
             itemBitArray.Set(3, Ajuste.Config.ProNitroFlags.OutputMode == ProNitroFlagsType.ProNitroOutputModeEnum.Invertida);
 
-            byte[] itemByte = BitMisc.FromReverseBitArray(itemBitArray);
-            buffer.Add(itemByte);
+            buffer.Add(BitMisc.FromReverseBitArray(itemBitArray));
 
             return buffer;
         }
@@ -373,8 +370,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             itemBitArray.Set(62, Ajuste.Config.AuxOutFlags2.TransbreakPulse_En);
             itemBitArray.Set(63, Ajuste.Config.AuxOutFlags2.TransbreakPulse_InvertInput);
 
-            byte[] itemByte = BitMisc.FromReverseBitArray(itemBitArray);
-            buffer.Add(itemByte);
+            buffer.Add(BitMisc.FromReverseBitArray(itemBitArray));
 
             return buffer;
         }
@@ -478,8 +474,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             itemBitArray.Set(27, itemBitArray_1[1]);
             itemBitArray.Set(28, itemBitArray_1[0]);
 
-            byte[] itemByte = BitMisc.FromReverseBitArray(itemBitArray);
-            buffer.Add(itemByte);
+            buffer.Add(BitMisc.FromReverseBitArray(itemBitArray));
 
             return buffer;
         }
@@ -584,8 +579,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             itemBitArray.Set(62, Ajuste.Config.AuxOutFlags3.Transbreak_AddStaging_En);
             itemBitArray.Set(63, Ajuste.Config.AuxOutFlags3.Eletro1_InvertOutput);
 
-            byte[] itemByte = BitMisc.FromReverseBitArray(itemBitArray);
-            buffer.Add(itemByte);
+            buffer.Add(BitMisc.FromReverseBitArray(itemBitArray));
 
             return buffer;
         }

@@ -393,8 +393,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 editionModeFlags.Set(13, true);
 
             // Byte array from converted bit array.
-            byte[] editionFlags = BitMisc.FromReverseBitArray(editionModeFlags);
-            buffer.Add(editionFlags);
+            buffer.Add(BitMisc.FromReverseBitArray(editionModeFlags));
 
             return buffer;
         }
@@ -436,8 +435,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             launchControlFlags.Set(15, Ajuste.Config.LaunchControlFlags.TwoStepLockTimeEN);
 
             // Byte array from converted bit array.
-            byte[] launchControlFlagsParameter = BitMisc.FromReverseBitArray(launchControlFlags);
-            buffer.Add(launchControlFlagsParameter);
+            buffer.Add(BitMisc.FromReverseBitArray(launchControlFlags));
 
             return buffer;
         }
@@ -514,8 +512,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             mappingFlags.Set(19, bitArray[0]);
 
             // Byte array from converted bit array.
-            byte[] mappingFlagsParameter = BitMisc.FromReverseBitArray(mappingFlags);
-            buffer.Add(mappingFlagsParameter);
+            buffer.Add(BitMisc.FromReverseBitArray(mappingFlags));
 
             return buffer;
         }
@@ -559,8 +556,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             idleFlags.Set(12, Ajuste.Config.IdleFlags.IgnitionExitRamp);
 
             // Byte array from converted bit array.
-            byte[] idleFlagsParameter = BitMisc.FromReverseBitArray(idleFlags);
-            buffer.Add(idleFlagsParameter);
+            buffer.Add(BitMisc.FromReverseBitArray(idleFlags));
 
             return buffer;
         }
@@ -721,8 +717,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             auxOutFlags.Set(63, Ajuste.Config.AuxOutFlags.GearDetectionPulseMode == AuxOutFlagsType.GearDetectionPulseModeEnum.Subida);
 
             // Byte array from converted bit array.
-            byte[] auxOutFlagsParameter = BitMisc.FromReverseBitArray(auxOutFlags);
-            buffer.Add(auxOutFlagsParameter);
+            buffer.Add(BitMisc.FromReverseBitArray(auxOutFlags));
 
             return buffer;
         }

@@ -33,8 +33,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bAux.Set(1, Ajuste.SensorsConfig.SensorEgtFlags.Side_Sensors);
             bAux.Set(2, Ajuste.SensorsConfig.SensorEgtFlags.Exaust_Sensor);
 
-            byte[] byteAux = BitMisc.FromReverseBitArray(bAux);
-            Buffer.Add(byteAux);
+            Buffer.Add(BitMisc.FromReverseBitArray(bAux));
 
             return Buffer;
         }
@@ -94,8 +93,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             bAux.Set(9, Ajuste.Datalogger.DataloggerFlags.AutoErase_EN);
 
-            byte[] byteAux = BitMisc.FromReverseBitArray(bAux);
-            Buffer.Add(byteAux);
+            Buffer.Add(BitMisc.FromReverseBitArray(bAux));
 
             return Buffer;
         }
@@ -145,8 +143,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 bAux.Set(5, channel.TimeBased);
 
 
-                byte[] byteAux = BitMisc.FromReverseBitArray(bAux);
-                Buffer.Add(byteAux);
+                Buffer.Add(BitMisc.FromReverseBitArray(bAux));
 
                 Buffer.Add(Convert.ToByte(channel.ColorR));
                 Buffer.Add(Convert.ToByte(channel.ColorG));
@@ -223,8 +220,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bAux.Set(3, b2[1]);
             bAux.Set(4, b2[0]);
 
-            byte[] byteAux = BitMisc.FromReverseBitArray(bAux);
-            Buffer.Add(byteAux);
+            Buffer.Add(BitMisc.FromReverseBitArray(bAux));
 
             return Buffer;
 
@@ -258,8 +254,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bAux.Set(2, ledSideFlags.Enabled);
 
 
-            byte[] byteAux = BitMisc.FromReverseBitArray(bAux);
-            Buffer.Add(byteAux);
+            Buffer.Add(BitMisc.FromReverseBitArray(bAux));
 
             return Buffer;
         }
@@ -305,8 +300,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bAux.Set(0, Ajuste.SecurityConfig.SecurityFlags.SerialNr_Lock);
             bAux.Set(1, Ajuste.SecurityConfig.SecurityFlags.Tuner_Enabled);
 
-            byte[] byteAux = BitMisc.FromReverseBitArray(bAux);
-            Buffer.Add(byteAux);
+            Buffer.Add(BitMisc.FromReverseBitArray(bAux));
 
             return Buffer;
 

@@ -59,8 +59,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bits.Set(32, Ajuste.Config.AuxOutFlags4.FlexFuel_Ignore_Load);
             // The bit positions set above are the layout the unit expects, so moving or reusing a
             // position changes the meaning of the emitted bytes.
-            byte[] bitArray = BitMisc.FromReverseBitArray(bits);
-            result.Add(bitArray);
+            result.Add(BitMisc.FromReverseBitArray(bits));
             return result;
         }
 
@@ -103,8 +102,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bits.Set(25, Ajuste.Config.TractionCtrlFlags.Actuator_CUT);
             bits.Set(26, Ajuste.Config.TractionCtrlFlags.Actuator_ETC);
             bits.Set(27, Ajuste.Config.TractionCtrlFlags.Output_Inv);
-            byte[] bitArray = BitMisc.FromReverseBitArray(bits);
-            result.Add(bitArray);
+            result.Add(BitMisc.FromReverseBitArray(bits));
             return result;
         }
 
@@ -131,8 +129,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bits.Set(9, outMode[1]);
             bits.Set(10, outMode[0]);
             bits.Set(11, genericOutput.OutputInverted);
-            byte[] bitArray = BitMisc.FromReverseBitArray(bits);
-            result.Add(bitArray);
+            result.Add(BitMisc.FromReverseBitArray(bits));
             return result;
         }
 
@@ -248,8 +245,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bits.Set(8, inSensor.ChConfig.DigitalInverted);
             bits.Set(9, inSensor.ChConfig.DigitalFilter_EN);
             bits.Set(10, inSensor.ChConfig.Calibrated);
-            byte[] bitArray = BitMisc.FromReverseBitArray(bits);
-            result.Add(bitArray);
+            result.Add(BitMisc.FromReverseBitArray(bits));
             return result;
         }
 
@@ -320,8 +316,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bits.Set(11, backLight[0]);
             bits.Set(12, Ajuste.Interface.InterfaceFlags.DayNight_Switch_Inv);
             bits.Set(13, Ajuste.Interface.InterfaceFlags.DashBtn_Switch_Inv);
-            byte[] bitArray = BitMisc.FromReverseBitArray(bits);
-            result.Add(bitArray);
+            result.Add(BitMisc.FromReverseBitArray(bits));
             return result;
         }
 
@@ -435,8 +430,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bits.Set(13, canAMode[2]);
             bits.Set(14, canAMode[1]);
             bits.Set(15, canAMode[0]);
-            byte[] res = BitMisc.FromReverseBitArray(bits);
-            result.Add(res);
+            result.Add(BitMisc.FromReverseBitArray(bits));
             return result;
         }
 
@@ -531,8 +525,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bits.Set(2, Ajuste.CanConfig.CanAlarmFlags.KnockMeter);
             bits.Set(3, Ajuste.CanConfig.CanAlarmFlags.AlcoholO2);
             bits.Set(4, Ajuste.CanConfig.CanAlarmFlags.WBO2);
-            byte[] res = BitMisc.FromReverseBitArray(bits);
-            result.Add(res);
+            result.Add(BitMisc.FromReverseBitArray(bits));
             return result;
         }
         #endregion
@@ -558,8 +551,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bits.Set(0, Ajuste.SensorsConfig.SensorLambdaFlags.Cyl_Sensors);
             bits.Set(1, Ajuste.SensorsConfig.SensorLambdaFlags.Side_Sensors);
             bits.Set(2, Ajuste.SensorsConfig.SensorLambdaFlags.Exaust_Sensor);
-            byte[] res = BitMisc.FromReverseBitArray(bits);
-            result.Add(res);
+            result.Add(BitMisc.FromReverseBitArray(bits));
             return result;
         }
         #endregion

@@ -186,8 +186,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // The 64 flags pack into 8 bytes. The byte and bit order are decided by
             // BitMisc.FromReverseBitArray, so the flag indices here have to match that helper.
-            byte[] enuBytes = BitMisc.FromReverseBitArray(EngineFlags);
-            bytesResult.Add(enuBytes);
+            bytesResult.Add(BitMisc.FromReverseBitArray(EngineFlags));
 
             return bytesResult;
         }
@@ -328,8 +327,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // 13
             if (Ajuste.Config.EditionModeFlags.TractionControlMode == FlagsType.EditionModeFlagsType.EditionModeEnum.Simples) EditionModeFlags.Set(13, false); else EditionModeFlags.Set(13, true);
 
-            byte[] enuBytes = BitMisc.FromReverseBitArray(EditionModeFlags);
-            bytesResult.Add(enuBytes);
+            bytesResult.Add(BitMisc.FromReverseBitArray(EditionModeFlags));
 
             return bytesResult;
         }
@@ -379,8 +377,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             LaunchControlFlags.Set(14, TwoInputMode[0]);
             LaunchControlFlags.Set(15, Ajuste.Config.LaunchControlFlags.TwoStepLockTimeEN);
 
-            byte[] enuBytes = BitMisc.FromReverseBitArray(LaunchControlFlags);
-            bytesResult.Add(enuBytes);
+            bytesResult.Add(BitMisc.FromReverseBitArray(LaunchControlFlags));
 
             return bytesResult;
         }
@@ -457,8 +454,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             ThrottleEtcFlags.Set(18, throttle2Type[1]);   // Bit 0-1
             ThrottleEtcFlags.Set(19, throttle2Type[0]);   // Bit 0-0
 
-            byte[] enuBytes = BitMisc.FromReverseBitArray(ThrottleEtcFlags);
-            bytesResult.Add(enuBytes);
+            bytesResult.Add(BitMisc.FromReverseBitArray(ThrottleEtcFlags));
 
             return bytesResult;
         }
@@ -508,8 +504,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             IdleFlags.Set(12, Ajuste.Config.IdleFlags.IgnitionExitRamp);
 
-            byte[] enuBytes = BitMisc.FromReverseBitArray(IdleFlags);
-            bytesResult.Add(enuBytes);
+            bytesResult.Add(BitMisc.FromReverseBitArray(IdleFlags));
 
             return bytesResult;
         }
@@ -722,8 +717,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // Bit 63 - GEAR_DETECTION_PULSE_MODE             
             AuxOutFlags.Set(63, Ajuste.Config.AuxOutFlags.GearDetectionPulseMode == FlagsType.AuxOutFlagsType.GearDetectionPulseModeEnum.Subida);
 
-            byte[] enuBytes = BitMisc.FromReverseBitArray(AuxOutFlags);
-            bytesResult.Add(enuBytes);
+            bytesResult.Add(BitMisc.FromReverseBitArray(AuxOutFlags));
 
             return bytesResult;
         }

@@ -24,8 +24,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bits.Set(0, Ajuste.SensorsConfig.SensorEgtFlags.Cyl_Sensors);
             bits.Set(1, Ajuste.SensorsConfig.SensorEgtFlags.Side_Sensors);
             bits.Set(2, Ajuste.SensorsConfig.SensorEgtFlags.Exaust_Sensor);
-            byte[] b = BitMisc.FromReverseBitArray(bits);
-            buffer.Add(b);
+            buffer.Add(BitMisc.FromReverseBitArray(bits));
             return buffer;
         }
         private ByteArray DataloggerGetBuffer()
@@ -75,8 +74,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bits.Set(7, Ajuste.Datalogger.DataloggerFlags.ExportMap_EN);
             bits.Set(8, Ajuste.Datalogger.DataloggerFlags.SwitchInv);
             bits.Set(9, Ajuste.Datalogger.DataloggerFlags.AutoErase_EN);
-            byte[] b = BitMisc.FromReverseBitArray(bits);
-            buffer.Add(b);
+            buffer.Add(BitMisc.FromReverseBitArray(bits));
             return buffer;
         }
         private ByteArray DataloggerFTManagerSettingsGetBuffer()
@@ -113,8 +111,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 bits.Set(3, cfg.MinAuto);
                 bits.Set(4, cfg.MaxAuto);
                 bits.Set(5, cfg.TimeBased);
-                byte[] b = BitMisc.FromReverseBitArray(bits);
-                buffer.Add(b);
+                buffer.Add(BitMisc.FromReverseBitArray(bits));
                 buffer.Add(Convert.ToByte(cfg.ColorR));
                 buffer.Add(Convert.ToByte(cfg.ColorG));
                 buffer.Add(Convert.ToByte(cfg.ColorB));
@@ -207,8 +204,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             BitArray barAlertMode = new BitArray(new byte[] { Convert.ToByte(Ajuste.LedsConfig.LedsFlags.LedBarRPM_Alert_Mode) });
             bits.Set(3, barAlertMode[1]);
             bits.Set(4, barAlertMode[0]);
-            byte[] b = BitMisc.FromReverseBitArray(bits);
-            buffer.Add(b);
+            buffer.Add(BitMisc.FromReverseBitArray(bits));
             return buffer;
         }
         private ByteArray LedsSideConfig_GetBuffer(LedsSide ledSideConfig)
@@ -231,8 +227,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bits.Set(0, mode[1]);
             bits.Set(1, mode[0]);
             bits.Set(2, ledSideFlags.Enabled);
-            byte[] b = BitMisc.FromReverseBitArray(bits);
-            buffer.Add(b);
+            buffer.Add(BitMisc.FromReverseBitArray(bits));
             return buffer;
         }
         private ByteArray LedsSideCondition_GetBuffer(LedsSideCondition ledCondition)
@@ -266,8 +261,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             BitArray bits = new BitArray(32, false);
             bits.Set(0, Ajuste.SecurityConfig.SecurityFlags.SerialNr_Lock);
             bits.Set(1, Ajuste.SecurityConfig.SecurityFlags.Tuner_Enabled);
-            byte[] b = BitMisc.FromReverseBitArray(bits);
-            buffer.Add(b);
+            buffer.Add(BitMisc.FromReverseBitArray(bits));
             return buffer;
         }
         private ByteArray Security_Tuner_Password_GetBuffer()
