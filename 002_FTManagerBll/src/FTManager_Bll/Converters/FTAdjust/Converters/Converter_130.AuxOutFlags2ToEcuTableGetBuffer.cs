@@ -262,13 +262,13 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             BitArray bitflags = new BitArray(16, false);
 
             //Guarda os flags na posição certa.
-            BitArray bits0 = new BitArray(new byte[] { Convert.ToByte(inSensor.ChConfig.ChMode) });
-            bitflags.Set(00, bits0[1]);
-            bitflags.Set(01, bits0[0]);
+            BitArray chModeBits = new BitArray(new byte[] { Convert.ToByte(inSensor.ChConfig.ChMode) });
+            bitflags.Set(00, chModeBits[1]);
+            bitflags.Set(01, chModeBits[0]);
             bitflags.Set(02, inSensor.ChConfig.LineaTableEnabled);
-            BitArray bits3 = new BitArray(new byte[] { Convert.ToByte(inSensor.ChConfig.ChOffSet) });
-            bitflags.Set(3, bits3[1]);
-            bitflags.Set(4, bits3[0]);
+            BitArray chOffSetBits = new BitArray(new byte[] { Convert.ToByte(inSensor.ChConfig.ChOffSet) });
+            bitflags.Set(3, chOffSetBits[1]);
+            bitflags.Set(4, chOffSetBits[0]);
             bitflags.Set(5, inSensor.ChConfig.MaxMinEnabled);
             bitflags.Set(6, inSensor.ChConfig.PercentMode);
             bitflags.Set(7, inSensor.ChConfig.PuSel);
@@ -348,9 +348,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             BitArray bitflags = new BitArray(32, false);
 
             //Guarda os flags na posição certa.
-            BitArray bits0 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Interface.InterfaceFlags.BuzzerMode) });
-            bitflags.Set(00, bits0[1]);
-            bitflags.Set(01, bits0[0]);
+            BitArray buzzerModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Interface.InterfaceFlags.BuzzerMode) });
+            bitflags.Set(00, buzzerModeBits[1]);
+            bitflags.Set(01, buzzerModeBits[0]);
             // Bit 2 is set only for Night; every other backlight mode writes 0.
             bitflags.Set(2, Ajuste.Interface.InterfaceFlags.BackLightMode == InterfaceFlagsType.BackLightModeEnum.Night);
             //bit 3 - reserved

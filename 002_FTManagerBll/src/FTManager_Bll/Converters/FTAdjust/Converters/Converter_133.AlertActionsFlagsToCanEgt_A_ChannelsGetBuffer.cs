@@ -33,46 +33,46 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // Each alert action takes a 3-bit field written most significant bit first. A value of
             // 5 (binary 101) sets bits 0, 1, 2 to 1, 0, 1. Only the low three bits of the enum
             // survive, and higher bits are dropped.
-            BitArray aux0 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.ExcessRPM) });
-            bTempAaf.Set(0, aux0[2]);
-            bTempAaf.Set(1, aux0[1]);
-            bTempAaf.Set(2, aux0[0]);
-            BitArray aux1 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.InjectionOpen) });
-            bTempAaf.Set(3, aux1[2]);
-            bTempAaf.Set(4, aux1[1]);
-            bTempAaf.Set(5, aux1[0]);
-            BitArray aux2 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.MinOilPressRPM) });
-            bTempAaf.Set(6, aux2[2]);
-            bTempAaf.Set(7, aux2[1]);
-            bTempAaf.Set(8, aux2[0]);
-            BitArray aux3 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.ExcessMAP) });
-            bTempAaf.Set(9, aux3[2]);
-            bTempAaf.Set(10, aux3[1]);
-            bTempAaf.Set(11, aux3[0]);
-            BitArray aux4 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.HighOilPress) });
-            bTempAaf.Set(12, aux4[2]);
-            bTempAaf.Set(13, aux4[1]);
-            bTempAaf.Set(14, aux4[0]);
-            BitArray aux5 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.LowOilPress) });
-            bTempAaf.Set(15, aux5[2]);
-            bTempAaf.Set(16, aux5[1]);
-            bTempAaf.Set(17, aux5[0]);
-            BitArray aux6 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.LowFuelPress) });
-            bTempAaf.Set(18, aux6[2]);
-            bTempAaf.Set(19, aux6[1]);
-            bTempAaf.Set(20, aux6[0]);
-            BitArray aux7 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.HighEngineTemp) });
-            bTempAaf.Set(21, aux7[2]);
-            bTempAaf.Set(22, aux7[1]);
-            bTempAaf.Set(23, aux7[0]);
-            BitArray aux8 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.DiferentialFuelPress) });
-            bTempAaf.Set(24, aux8[2]);
-            bTempAaf.Set(25, aux8[1]);
-            bTempAaf.Set(26, aux8[0]);
-            BitArray aux9 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.InjectorsFail) });
-            bTempAaf.Set(27, aux9[2]);
-            bTempAaf.Set(28, aux9[1]);
-            bTempAaf.Set(29, aux9[0]);
+            BitArray excessRPMBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.ExcessRPM) });
+            bTempAaf.Set(0, excessRPMBits[2]);
+            bTempAaf.Set(1, excessRPMBits[1]);
+            bTempAaf.Set(2, excessRPMBits[0]);
+            BitArray injectionOpenBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.InjectionOpen) });
+            bTempAaf.Set(3, injectionOpenBits[2]);
+            bTempAaf.Set(4, injectionOpenBits[1]);
+            bTempAaf.Set(5, injectionOpenBits[0]);
+            BitArray minOilPressRPMBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.MinOilPressRPM) });
+            bTempAaf.Set(6, minOilPressRPMBits[2]);
+            bTempAaf.Set(7, minOilPressRPMBits[1]);
+            bTempAaf.Set(8, minOilPressRPMBits[0]);
+            BitArray excessMAPBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.ExcessMAP) });
+            bTempAaf.Set(9, excessMAPBits[2]);
+            bTempAaf.Set(10, excessMAPBits[1]);
+            bTempAaf.Set(11, excessMAPBits[0]);
+            BitArray highOilPressBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.HighOilPress) });
+            bTempAaf.Set(12, highOilPressBits[2]);
+            bTempAaf.Set(13, highOilPressBits[1]);
+            bTempAaf.Set(14, highOilPressBits[0]);
+            BitArray lowOilPressBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.LowOilPress) });
+            bTempAaf.Set(15, lowOilPressBits[2]);
+            bTempAaf.Set(16, lowOilPressBits[1]);
+            bTempAaf.Set(17, lowOilPressBits[0]);
+            BitArray lowFuelPressBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.LowFuelPress) });
+            bTempAaf.Set(18, lowFuelPressBits[2]);
+            bTempAaf.Set(19, lowFuelPressBits[1]);
+            bTempAaf.Set(20, lowFuelPressBits[0]);
+            BitArray highEngineTempBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.HighEngineTemp) });
+            bTempAaf.Set(21, highEngineTempBits[2]);
+            bTempAaf.Set(22, highEngineTempBits[1]);
+            bTempAaf.Set(23, highEngineTempBits[0]);
+            BitArray diferentialFuelPressBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.DiferentialFuelPress) });
+            bTempAaf.Set(24, diferentialFuelPressBits[2]);
+            bTempAaf.Set(25, diferentialFuelPressBits[1]);
+            bTempAaf.Set(26, diferentialFuelPressBits[0]);
+            BitArray injectorsFailBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.InjectorsFail) });
+            bTempAaf.Set(27, injectorsFailBits[2]);
+            bTempAaf.Set(28, injectorsFailBits[1]);
+            bTempAaf.Set(29, injectorsFailBits[0]);
             // The reverse conversion packs the bits in the order the controller reads them.
             // Changing a bit index moves the field on the device side.
             buffer.Add(BitMisc.FromReverseBitArray(bTempAaf));
@@ -88,9 +88,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bTemp.Set(1, Ajuste.Config.WheelFlags.RearWheelType == FTManager_Bll.FTAdjust.Configuration.FlagsType.WheelFlagsType.WheelTireTypeEnum.Slick);
             // This is a 2-bit field written most significant first, so TractionType 2 sets bit 2
             // to 1 and bit 3 to 0. Values above 3 lose their high bits.
-            BitArray aux2 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WheelFlags.TractionType) });
-            bTemp.Set(2, aux2[1]);
-            bTemp.Set(3, aux2[0]);
+            BitArray tractionTypeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WheelFlags.TractionType) });
+            bTemp.Set(2, tractionTypeBits[1]);
+            bTemp.Set(3, tractionTypeBits[0]);
             bTemp.Set(4, Ajuste.Config.WheelFlags.DriveshaftCalcSpeed_EN);
             bTemp.Set(5, Ajuste.Config.WheelFlags.DriveshaftWheelType == FTManager_Bll.FTAdjust.Configuration.FlagsType.WheelFlagsType.WheelTireTypeEnum.Slick);
             bTemp.Set(6, Ajuste.Config.WheelFlags.FrontDataSource == FTManager_Bll.FTAdjust.Configuration.FlagsType.WheelFlagsType.SpeedSourceTypeEnum.CAN);
@@ -137,9 +137,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             //EQUIPAMENTO ATIVO
             bTemp.Set(0, Ajuste.Config.ProNitroFlags.Enabled);
             //MODO
-            BitArray aux1 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.ProNitroFlags.StartMode) });
-            bTemp.Set(1, aux1[1]);
-            bTemp.Set(2, aux1[0]);
+            BitArray startModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.ProNitroFlags.StartMode) });
+            bTemp.Set(1, startModeBits[1]);
+            bTemp.Set(2, startModeBits[0]);
             //Saida (invertida)
             bTemp.Set(3, Ajuste.Config.ProNitroFlags.OutputMode == FTManager_Bll.FTAdjust.Configuration.FlagsType.ProNitroFlagsType.ProNitroOutputModeEnum.Invertida);
             buffer.Add(BitMisc.FromReverseBitArray(bTemp));
@@ -156,17 +156,17 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             //LAMBDA AUXILIAR
             bTemp2.Set(0, Ajuste.Config.AuxOutFlags2.AuxLambdaEnabled);
             //TIPO LAMBDA SAIDA AUXILIAR
-            BitArray aux1 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.AuxLambdaType) });
-            bTemp2.Set(1, aux1[2]);
-            bTemp2.Set(2, aux1[1]);
-            bTemp2.Set(3, aux1[0]);
+            BitArray auxLambdaTypeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.AuxLambdaType) });
+            bTemp2.Set(1, auxLambdaTypeBits[2]);
+            bTemp2.Set(2, auxLambdaTypeBits[1]);
+            bTemp2.Set(3, auxLambdaTypeBits[0]);
 
             bTemp2.Set(4, Ajuste.Config.AuxOutFlags2.GearRPMDropTimeOut_EN);
             bTemp2.Set(5, Ajuste.Config.AuxOutFlags2.TimeBasedOutput_EN);
 
-            BitArray aux2 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.TimeBasedOutputActivationMode) });
-            bTemp2.Set(6, aux2[1]);
-            bTemp2.Set(7, aux2[0]);
+            BitArray timeBasedOutputActivationModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.TimeBasedOutputActivationMode) });
+            bTemp2.Set(6, timeBasedOutputActivationModeBits[1]);
+            bTemp2.Set(7, timeBasedOutputActivationModeBits[0]);
 
             //SAIDA TIME BASE..........................
             bTemp2.Set(8, Ajuste.Config.AuxOutFlags2.TimeBasedOutput_RPM_EN);
@@ -174,18 +174,18 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bTemp2.Set(10, Ajuste.Config.AuxOutFlags2.TimeBasedOutput_DriveShaft_EN);
             bTemp2.Set(11, Ajuste.Config.AuxOutFlags2.TimeBasedOutput_Speed_EN);
 
-            BitArray aux3 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.MapOutputMode) });
-            bTemp2.Set(12, aux3[1]);
-            bTemp2.Set(13, aux3[0]);
+            BitArray mapOutputModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.MapOutputMode) });
+            bTemp2.Set(12, mapOutputModeBits[1]);
+            bTemp2.Set(13, mapOutputModeBits[0]);
             bTemp2.Set(14, Ajuste.Config.AuxOutFlags2.MapOutput_RPM_EN);
             bTemp2.Set(15, Ajuste.Config.AuxOutFlags2.MapOutput_TPS_EN);
 
             bTemp2.Set(16, Ajuste.Config.AuxOutFlags2.GearChangeEnrich_EN);
             bTemp2.Set(17, Ajuste.Config.AuxOutFlags2.GearChangeEnrich_UseTPS);
 
-            BitArray aux4 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.NitroSwitchMode) });
-            bTemp2.Set(18, aux4[1]);
-            bTemp2.Set(19, aux4[0]);
+            BitArray nitroSwitchModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.NitroSwitchMode) });
+            bTemp2.Set(18, nitroSwitchModeBits[1]);
+            bTemp2.Set(19, nitroSwitchModeBits[0]);
 
 
             bTemp2.Set(20, Ajuste.Config.AuxOutFlags2.GearChangeMinTime_EN);
@@ -200,40 +200,40 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bTemp2.Set(27, Ajuste.Config.AuxOutFlags2.Wheelie_CutStage_InvertOutputs);
             bTemp2.Set(28, Ajuste.Config.AuxOutFlags2.Wheelie_CutStage_Height_EN);
             bTemp2.Set(29, Ajuste.Config.AuxOutFlags2.Wheelie_CutStage_YawRate_EN);
-            BitArray aux5 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.Wheelie_Stages_Mode) });
-            bTemp2.Set(30, aux5[1]);
-            bTemp2.Set(31, aux5[0]);
-            BitArray aux6 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.LambdaClosedLoopOnCutMode) });
-            bTemp2.Set(32, aux6[1]);
-            bTemp2.Set(33, aux6[0]);
+            BitArray wheelieStagesModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.Wheelie_Stages_Mode) });
+            bTemp2.Set(30, wheelieStagesModeBits[1]);
+            bTemp2.Set(31, wheelieStagesModeBits[0]);
+            BitArray lambdaClosedLoopOnCutModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.LambdaClosedLoopOnCutMode) });
+            bTemp2.Set(32, lambdaClosedLoopOnCutModeBits[1]);
+            bTemp2.Set(33, lambdaClosedLoopOnCutModeBits[0]);
 
             bTemp2.Set(34, Ajuste.Config.AuxOutFlags2.LambdaClosedLoopAvrProtec_EN);
-            BitArray aux7 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.BurnoutSwitchMode) });
-            bTemp2.Set(35, aux7[1]);
-            bTemp2.Set(36, aux7[0]);
-            BitArray aux8 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.Inj_BankA_FuelFlow_DecQtty) });
-            bTemp2.Set(37, aux8[1]);
-            bTemp2.Set(38, aux8[0]);
-            BitArray aux9 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.Inj_BankB_FuelFlow_DecQtty) });
-            bTemp2.Set(39, aux9[1]);
-            bTemp2.Set(40, aux9[0]);
+            BitArray burnoutSwitchModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.BurnoutSwitchMode) });
+            bTemp2.Set(35, burnoutSwitchModeBits[1]);
+            bTemp2.Set(36, burnoutSwitchModeBits[0]);
+            BitArray injBankAFuelFlowDecQttyBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.Inj_BankA_FuelFlow_DecQtty) });
+            bTemp2.Set(37, injBankAFuelFlowDecQttyBits[1]);
+            bTemp2.Set(38, injBankAFuelFlowDecQttyBits[0]);
+            BitArray injBankBFuelFlowDecQttyBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.Inj_BankB_FuelFlow_DecQtty) });
+            bTemp2.Set(39, injBankBFuelFlowDecQttyBits[1]);
+            bTemp2.Set(40, injBankBFuelFlowDecQttyBits[0]);
 
-            BitArray aux10 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.GearChangeOut_Mode) });
-            bTemp2.Set(41, aux10[1]);
-            bTemp2.Set(42, aux10[0]);
+            BitArray gearChangeOutModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.GearChangeOut_Mode) });
+            bTemp2.Set(41, gearChangeOutModeBits[1]);
+            bTemp2.Set(42, gearChangeOutModeBits[0]);
             bTemp2.Set(43, Ajuste.Config.AuxOutFlags2.GearChangeOut_PwrRed_En);
 
-            BitArray aux11 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetSource) });
+            BitArray gearChangeOutResetSourceBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetSource) });
 
-            bTemp2.Set(44, aux11[1]);
-            bTemp2.Set(45, aux11[0]);
+            bTemp2.Set(44, gearChangeOutResetSourceBits[1]);
+            bTemp2.Set(45, gearChangeOutResetSourceBits[0]);
             bTemp2.Set(46, Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetBtnAct_12V);
 
             bTemp2.Set(47, Ajuste.Config.AuxOutFlags2.GearChangeOut_UpShiftBtnAct_12V);
 
-            BitArray aux12 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode) });
-            bTemp2.Set(48, aux12[1]);
-            bTemp2.Set(49, aux12[0]);
+            BitArray gearChangeOutMultiOutModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode) });
+            bTemp2.Set(48, gearChangeOutMultiOutModeBits[1]);
+            bTemp2.Set(49, gearChangeOutMultiOutModeBits[0]);
             // This bit is set only for KeepActive. Every other duration mode writes 0.
             bTemp2.Set(50, Ajuste.Config.AuxOutFlags2.GearChangeOut_DurationMode == FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags2Type.GearChangeOutDurationModeEnum.KeepActive);
 
@@ -283,11 +283,11 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bTemp.Set(0, Ajuste.Config.WstgtFlags.Enabled);
 
             // Mode uses 3 bits, most significant first, so values 0 to 7 are encodable.
-            BitArray aux1 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WstgtFlags.Mode) });
+            BitArray modeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WstgtFlags.Mode) });
 
-            bTemp.Set(1, aux1[2]);
-            bTemp.Set(2, aux1[1]);
-            bTemp.Set(3, aux1[0]);
+            bTemp.Set(1, modeBits[2]);
+            bTemp.Set(2, modeBits[1]);
+            bTemp.Set(3, modeBits[0]);
 
             bTemp.Set(4, Ajuste.Config.WstgtFlags.MinTPS_En);
             bTemp.Set(5, Ajuste.Config.WstgtFlags.MinMAP_En);
@@ -296,25 +296,25 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bTemp.Set(8, Ajuste.Config.WstgtFlags.InvertOutputs);
             bTemp.Set(9, Ajuste.Config.WstgtFlags.ProgressiveOut_En);
 
-            BitArray aux2 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WstgtFlags.SystemPressure) });
+            BitArray systemPressureBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WstgtFlags.SystemPressure) });
 
-            bTemp.Set(10, aux2[1]);
-            bTemp.Set(11, aux2[0]);
+            bTemp.Set(10, systemPressureBits[1]);
+            bTemp.Set(11, systemPressureBits[0]);
 
-            BitArray aux3 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WstgtFlags.ValveType) });
-            bTemp.Set(12, aux3[1]);
-            bTemp.Set(13, aux3[0]);
+            BitArray valveTypeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WstgtFlags.ValveType) });
+            bTemp.Set(12, valveTypeBits[1]);
+            bTemp.Set(13, valveTypeBits[0]);
 
-            BitArray aux4 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WstgtFlags.ValveSpeed) });
-            bTemp.Set(14, aux4[1]);
-            bTemp.Set(15, aux4[0]);
+            BitArray valveSpeedBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WstgtFlags.ValveSpeed) });
+            bTemp.Set(14, valveSpeedBits[1]);
+            bTemp.Set(15, valveSpeedBits[0]);
 
             //CONTROL_REACTION SIZE = 4bits
-            BitArray aux5 = new BitArray(new int[] {Convert.ToInt16(Ajuste.Config.WstgtFlags.ControlReaction)});
-            bTemp.Set(16, aux5[3]);
-            bTemp.Set(17, aux5[2]);
-            bTemp.Set(18, aux5[1]);
-            bTemp.Set(19, aux5[0]);
+            BitArray controlReactionBits = new BitArray(new int[] {Convert.ToInt16(Ajuste.Config.WstgtFlags.ControlReaction)});
+            bTemp.Set(16, controlReactionBits[3]);
+            bTemp.Set(17, controlReactionBits[2]);
+            bTemp.Set(18, controlReactionBits[1]);
+            bTemp.Set(19, controlReactionBits[0]);
 
             // One bit selects the control type: set for PID, cleared for any other value.
             bTemp.Set(20, Ajuste.Config.WstgtFlags.ControlType == FTManager_Bll.FTAdjust.Configuration.FlagsType.WstgtFlagsType.ControlTypeEnum.PID);
@@ -414,9 +414,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // ChOffSet works the same way as ChMode: a byte-range conversion, then a 2-bit field
             // stored most significant bit first.
-            BitArray aux2 = new BitArray(new byte[] { Convert.ToByte(inSensor.ChConfig.ChOffSet) });
-            bTemp.Set(3, aux2[1]);
-            bTemp.Set(4, aux2[0]);
+            BitArray chOffSetBits = new BitArray(new byte[] { Convert.ToByte(inSensor.ChConfig.ChOffSet) });
+            bTemp.Set(3, chOffSetBits[1]);
+            bTemp.Set(4, chOffSetBits[0]);
 
             bTemp.Set(5, inSensor.ChConfig.MaxMinEnabled);
             bTemp.Set(6, inSensor.ChConfig.PercentMode);

@@ -61,65 +61,65 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // Only the low three bits of the action value are read, so codes 0 to 7 are kept and
             // higher bits are dropped without notice. Convert.ToInt16 throws OverflowException for
             // a value outside the Int16 range.
-            BitArray temp0 = new BitArray(new int[] { Convert.ToInt16(this.Ajuste.Config.AlertasFlags.AlertActionsFlags.ExcessRPM) });
+            BitArray excessRPMBits = new BitArray(new int[] { Convert.ToInt16(this.Ajuste.Config.AlertasFlags.AlertActionsFlags.ExcessRPM) });
 
-            aFlags.Set(0, temp0[2]);
-            aFlags.Set(1, temp0[1]);
-            aFlags.Set(2, temp0[0]);
+            aFlags.Set(0, excessRPMBits[2]);
+            aFlags.Set(1, excessRPMBits[1]);
+            aFlags.Set(2, excessRPMBits[0]);
 
-            BitArray temp1 = new BitArray(new int[] { Convert.ToInt16(this.Ajuste.Config.AlertasFlags.AlertActionsFlags.InjectionOpen) });
+            BitArray injectionOpenBits = new BitArray(new int[] { Convert.ToInt16(this.Ajuste.Config.AlertasFlags.AlertActionsFlags.InjectionOpen) });
 
-            aFlags.Set(3, temp1[2]);
-            aFlags.Set(4, temp1[1]);
-            aFlags.Set(5, temp1[0]);
+            aFlags.Set(3, injectionOpenBits[2]);
+            aFlags.Set(4, injectionOpenBits[1]);
+            aFlags.Set(5, injectionOpenBits[0]);
 
-            BitArray temp2 = new BitArray(new int[] { Convert.ToInt16(this.Ajuste.Config.AlertasFlags.AlertActionsFlags.MinOilPressRPM) });
+            BitArray minOilPressRPMBits = new BitArray(new int[] { Convert.ToInt16(this.Ajuste.Config.AlertasFlags.AlertActionsFlags.MinOilPressRPM) });
 
-            aFlags.Set(6, temp2[2]);
-            aFlags.Set(7, temp2[1]);
-            aFlags.Set(8, temp2[0]);
+            aFlags.Set(6, minOilPressRPMBits[2]);
+            aFlags.Set(7, minOilPressRPMBits[1]);
+            aFlags.Set(8, minOilPressRPMBits[0]);
 
-            BitArray temp3 = new BitArray(new int[] { Convert.ToInt16(this.Ajuste.Config.AlertasFlags.AlertActionsFlags.ExcessMAP) });
+            BitArray excessMAPBits = new BitArray(new int[] { Convert.ToInt16(this.Ajuste.Config.AlertasFlags.AlertActionsFlags.ExcessMAP) });
 
-            aFlags.Set(9, temp3[2]);
-            aFlags.Set(10, temp3[1]);
-            aFlags.Set(11, temp3[0]);
+            aFlags.Set(9, excessMAPBits[2]);
+            aFlags.Set(10, excessMAPBits[1]);
+            aFlags.Set(11, excessMAPBits[0]);
 
-            BitArray temp4 = new BitArray(new int[] { Convert.ToInt16(this.Ajuste.Config.AlertasFlags.AlertActionsFlags.HighOilPress) });
+            BitArray highOilPressBits = new BitArray(new int[] { Convert.ToInt16(this.Ajuste.Config.AlertasFlags.AlertActionsFlags.HighOilPress) });
 
-            aFlags.Set(12, temp4[2]);
-            aFlags.Set(13, temp4[1]);
-            aFlags.Set(14, temp4[0]);
+            aFlags.Set(12, highOilPressBits[2]);
+            aFlags.Set(13, highOilPressBits[1]);
+            aFlags.Set(14, highOilPressBits[0]);
 
-            BitArray temp5 = new BitArray(new int[] { Convert.ToInt16(this.Ajuste.Config.AlertasFlags.AlertActionsFlags.LowOilPress) });
+            BitArray lowOilPressBits = new BitArray(new int[] { Convert.ToInt16(this.Ajuste.Config.AlertasFlags.AlertActionsFlags.LowOilPress) });
 
-            aFlags.Set(15, temp5[2]);
-            aFlags.Set(16, temp5[1]);
-            aFlags.Set(17, temp5[0]);
+            aFlags.Set(15, lowOilPressBits[2]);
+            aFlags.Set(16, lowOilPressBits[1]);
+            aFlags.Set(17, lowOilPressBits[0]);
 
-            BitArray temp6 = new BitArray(new int[] { Convert.ToInt16(this.Ajuste.Config.AlertasFlags.AlertActionsFlags.LowFuelPress) });
+            BitArray lowFuelPressBits = new BitArray(new int[] { Convert.ToInt16(this.Ajuste.Config.AlertasFlags.AlertActionsFlags.LowFuelPress) });
 
-            aFlags.Set(18, temp6[2]);
-            aFlags.Set(19, temp6[1]);
-            aFlags.Set(20, temp6[0]);
+            aFlags.Set(18, lowFuelPressBits[2]);
+            aFlags.Set(19, lowFuelPressBits[1]);
+            aFlags.Set(20, lowFuelPressBits[0]);
 
-            BitArray temp7 = new BitArray(new int[] { Convert.ToInt16(this.Ajuste.Config.AlertasFlags.AlertActionsFlags.HighEngineTemp) });
+            BitArray highEngineTempBits = new BitArray(new int[] { Convert.ToInt16(this.Ajuste.Config.AlertasFlags.AlertActionsFlags.HighEngineTemp) });
 
-            aFlags.Set(21, temp7[2]);
-            aFlags.Set(22, temp7[1]);
-            aFlags.Set(23, temp7[0]);
+            aFlags.Set(21, highEngineTempBits[2]);
+            aFlags.Set(22, highEngineTempBits[1]);
+            aFlags.Set(23, highEngineTempBits[0]);
 
-            BitArray temp8 = new BitArray(new int[] { Convert.ToInt16(this.Ajuste.Config.AlertasFlags.AlertActionsFlags.DiferentialFuelPress) });
+            BitArray diferentialFuelPressBits = new BitArray(new int[] { Convert.ToInt16(this.Ajuste.Config.AlertasFlags.AlertActionsFlags.DiferentialFuelPress) });
 
-            aFlags.Set(24, temp8[2]);
-            aFlags.Set(25, temp8[1]);
-            aFlags.Set(26, temp8[0]);
+            aFlags.Set(24, diferentialFuelPressBits[2]);
+            aFlags.Set(25, diferentialFuelPressBits[1]);
+            aFlags.Set(26, diferentialFuelPressBits[0]);
 
-            BitArray temp9 = new BitArray(new int[] { Convert.ToInt16(this.Ajuste.Config.AlertasFlags.AlertActionsFlags.InjectorsFail) });
+            BitArray injectorsFailBits = new BitArray(new int[] { Convert.ToInt16(this.Ajuste.Config.AlertasFlags.AlertActionsFlags.InjectorsFail) });
 
-            aFlags.Set(27, temp9[2]);
-            aFlags.Set(28, temp9[1]);
-            aFlags.Set(29, temp9[0]);
+            aFlags.Set(27, injectorsFailBits[2]);
+            aFlags.Set(28, injectorsFailBits[1]);
+            aFlags.Set(29, injectorsFailBits[0]);
 
             // Bits 30 and 31 are never set and stay false. The EGT_HI group starts at bit 32.
             BitArray tempA = new BitArray(new int[] { Convert.ToInt16(this.Ajuste.Config.AlertasFlags.AlertActionsFlags.EGT_HI) });

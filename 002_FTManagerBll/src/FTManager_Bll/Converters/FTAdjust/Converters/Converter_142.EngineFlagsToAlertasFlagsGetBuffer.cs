@@ -63,10 +63,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // Three-bit field, written most significant bit first. For example, CamSensor = 5
             // (binary 101) gives bit 7 = true, bit 8 = false and bit 9 = true. Values of 8 or more
             // lose their upper bits.
-            BitArray tempBitArray1 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.EngineFlags.CamSensor) });
-            temp.Set(7, tempBitArray1[2]);
-            temp.Set(8, tempBitArray1[1]);
-            temp.Set(9, tempBitArray1[0]);
+            BitArray camSensorBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.EngineFlags.CamSensor) });
+            temp.Set(7, camSensorBits[2]);
+            temp.Set(8, camSensorBits[1]);
+            temp.Set(9, camSensorBits[0]);
 
             if (Ajuste.Config.EngineFlags.CamSensorEdge == EngineFlagsType.CamSensorEdgeEnum.Subida)
                 temp.Set(10, false);
@@ -87,10 +87,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             temp.Set(14, Ajuste.Config.EngineFlags.Distributor);
 
-            BitArray tempBitArray2 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.EngineFlags.IgnOutputEdge) });
-            temp.Set(15, tempBitArray2[2]);
-            temp.Set(16, tempBitArray2[1]);
-            temp.Set(17, tempBitArray2[0]);
+            BitArray ignOutputEdgeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.EngineFlags.IgnOutputEdge) });
+            temp.Set(15, ignOutputEdgeBits[2]);
+            temp.Set(16, ignOutputEdgeBits[1]);
+            temp.Set(17, ignOutputEdgeBits[0]);
 
 
             temp.Set(18, Ajuste.Config.EngineFlags.RpmLoad_Enabled);
@@ -99,24 +99,24 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             temp.Set(20, Ajuste.Config.EngineFlags.BankA_Enabled);
 
-            BitArray tempBitArray3 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.EngineFlags.BankA_Mode) });
-            temp.Set(21, tempBitArray3[2]);
-            temp.Set(22, tempBitArray3[1]);
-            temp.Set(23, tempBitArray3[0]);
+            BitArray bankAModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.EngineFlags.BankA_Mode) });
+            temp.Set(21, bankAModeBits[2]);
+            temp.Set(22, bankAModeBits[1]);
+            temp.Set(23, bankAModeBits[0]);
 
 
             temp.Set(24, Ajuste.Config.EngineFlags.BankB_Enabled);
 
-            BitArray tempBitArray4 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.EngineFlags.BankB_Mode) });
-            temp.Set(25, tempBitArray4[2]);
-            temp.Set(26, tempBitArray4[1]);
-            temp.Set(27, tempBitArray4[0]);
+            BitArray bankBModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.EngineFlags.BankB_Mode) });
+            temp.Set(25, bankBModeBits[2]);
+            temp.Set(26, bankBModeBits[1]);
+            temp.Set(27, bankBModeBits[0]);
 
             // Convert.ToByte throws OverflowException for enum values above 255. Only bits 1 and 0
             // are used.
-            BitArray tempBitArray5 = new BitArray(new byte[] { Convert.ToByte(Ajuste.Config.EngineFlags.AngleMode) });
-            temp.Set(28, tempBitArray5[1]);
-            temp.Set(29, tempBitArray5[0]);
+            BitArray angleModeBits = new BitArray(new byte[] { Convert.ToByte(Ajuste.Config.EngineFlags.AngleMode) });
+            temp.Set(28, angleModeBits[1]);
+            temp.Set(29, angleModeBits[0]);
 
             // Bits 30 and 31 are always sent as false.
             temp.Set(30, false);
@@ -128,48 +128,48 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             temp.Set(34, Ajuste.Config.EngineFlags.FirstPulseA);
             temp.Set(35, Ajuste.Config.EngineFlags.FirstPulseB);
 
-            BitArray tempBitArray6 = new BitArray(new byte[] { Convert.ToByte(Ajuste.Config.EngineFlags.WheelCamSensorCondMode) });
-            temp.Set(36, tempBitArray6[1]);
-            temp.Set(37, tempBitArray6[0]);
+            BitArray wheelCamSensorCondModeBits = new BitArray(new byte[] { Convert.ToByte(Ajuste.Config.EngineFlags.WheelCamSensorCondMode) });
+            temp.Set(36, wheelCamSensorCondModeBits[1]);
+            temp.Set(37, wheelCamSensorCondModeBits[0]);
 
             temp.Set(38, Ajuste.Config.EngineFlags.InjCylTrim_HiMap_Enabled);
 
-            BitArray tempBitArray7 = new BitArray(new byte[] { Convert.ToByte(Ajuste.Config.EngineFlags.WheelType) });
-            temp.Set(39, tempBitArray7[2]);
-            temp.Set(40, tempBitArray7[1]);
-            temp.Set(41, tempBitArray7[0]);
+            BitArray wheelTypeBits = new BitArray(new byte[] { Convert.ToByte(Ajuste.Config.EngineFlags.WheelType) });
+            temp.Set(39, wheelTypeBits[2]);
+            temp.Set(40, wheelTypeBits[1]);
+            temp.Set(41, wheelTypeBits[0]);
 
             temp.Set(42, Ajuste.Config.EngineFlags.HardCut_Enabled);
 
-            BitArray tempBitArray8 = new BitArray(new byte[] { Convert.ToByte(Ajuste.Config.EngineFlags.HardCutMode) });
-            temp.Set(43, tempBitArray8[1]);
-            temp.Set(44, tempBitArray8[0]);
+            BitArray hardCutModeBits = new BitArray(new byte[] { Convert.ToByte(Ajuste.Config.EngineFlags.HardCutMode) });
+            temp.Set(43, hardCutModeBits[1]);
+            temp.Set(44, hardCutModeBits[0]);
 
             temp.Set(45, Ajuste.Config.EngineFlags.CutOff_Enabled);
             temp.Set(46, Ajuste.Config.EngineFlags.IgnitionMaxTiming_Enabled);
             temp.Set(47, Ajuste.Config.EngineFlags.IgnitionMinTiming_Enabled);
             temp.Set(48, Ajuste.Config.EngineFlags.MSDCut_Enabled);
 
-            BitArray tempBitArray9 = new BitArray(new byte[] { Convert.ToByte(Ajuste.Config.EngineFlags.MSDCutType) });
-            temp.Set(49, tempBitArray9[1]);
-            temp.Set(50, tempBitArray9[0]);
+            BitArray msdCutTypeBits = new BitArray(new byte[] { Convert.ToByte(Ajuste.Config.EngineFlags.MSDCutType) });
+            temp.Set(49, msdCutTypeBits[1]);
+            temp.Set(50, msdCutTypeBits[0]);
 
             temp.Set(51, Ajuste.Config.EngineFlags.BankACylinderTrim_EN);
             temp.Set(52, Ajuste.Config.EngineFlags.BankBCylinderTrim_EN);
             temp.Set(53, Ajuste.Config.EngineFlags.OutputPins_EN);
 
-            BitArray tempBitArray10 = new BitArray(new byte[] { Convert.ToByte(Ajuste.Config.EngineFlags.DwellMode) });
-            temp.Set(54, tempBitArray10[1]);
-            temp.Set(55, tempBitArray10[0]);
+            BitArray dwellModeBits = new BitArray(new byte[] { Convert.ToByte(Ajuste.Config.EngineFlags.DwellMode) });
+            temp.Set(54, dwellModeBits[1]);
+            temp.Set(55, dwellModeBits[0]);
 
             temp.Set(56, Ajuste.Config.EngineFlags.BankAInjCylinderTrim_MAP_EN);
             temp.Set(57, Ajuste.Config.EngineFlags.BankBInjCylinderTrim_MAP_EN);
             temp.Set(58, Ajuste.Config.EngineFlags.VeldeNixBus);
             temp.Set(59, Ajuste.Config.EngineFlags.VeldeNix_EN);
 
-            BitArray tempBitArray11 = new BitArray(new byte[] { Convert.ToByte(Ajuste.Config.EngineFlags.HardCut_ValueMode) });
-            temp.Set(60, tempBitArray11[1]);
-            temp.Set(61, tempBitArray11[0]);
+            BitArray hardCutValueModeBits = new BitArray(new byte[] { Convert.ToByte(Ajuste.Config.EngineFlags.HardCut_ValueMode) });
+            temp.Set(60, hardCutValueModeBits[1]);
+            temp.Set(61, hardCutValueModeBits[0]);
             temp.Set(62, Ajuste.Config.EngineFlags.CamSensor_SyncOnly);
 
             // Turning the bits into bytes is left to FromReverseBitArray. The bit positions above

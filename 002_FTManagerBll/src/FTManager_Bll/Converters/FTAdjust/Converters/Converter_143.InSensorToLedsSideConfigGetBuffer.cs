@@ -151,9 +151,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         bitArray.SetAll(false);
 
         // Only the low two bits of BuzzerMode are used. Positions 2 and 3 remain zero.
-        var _ = new BitArray(new int[] { Convert.ToInt16(Ajuste.Interface.InterfaceFlags.BuzzerMode) });
-        bitArray.Set(0, _[1]);
-        bitArray.Set(1, _[0]);
+        var buzzerModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Interface.InterfaceFlags.BuzzerMode) });
+        bitArray.Set(0, buzzerModeBits[1]);
+        bitArray.Set(1, buzzerModeBits[0]);
 
         bitArray.Set(4, Ajuste.Interface.InterfaceFlags.WizardExec);
         bitArray.Set(5, Ajuste.Interface.InterfaceFlags.TpsCalExec);
@@ -666,9 +666,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         bitArray.Set(0, Ajuste.LedsConfig.LedsFlags.LedBarRPM_EN);
 
         // Both LED bar modes are truncated to their low two bits, placed high bit first.
-        var _ = new BitArray(new byte[] { Convert.ToByte(Ajuste.LedsConfig.LedsFlags.LedBarRPM_Mode) });
-        bitArray.Set(1, _[1]);
-        bitArray.Set(2, _[0]);
+        var ledBarRPMModeBits = new BitArray(new byte[] { Convert.ToByte(Ajuste.LedsConfig.LedsFlags.LedBarRPM_Mode) });
+        bitArray.Set(1, ledBarRPMModeBits[1]);
+        bitArray.Set(2, ledBarRPMModeBits[0]);
 
         var _1 = new BitArray(new byte[] { Convert.ToByte(Ajuste.LedsConfig.LedsFlags.LedBarRPM_Alert_Mode) });
         bitArray.Set(3, _1[1]);

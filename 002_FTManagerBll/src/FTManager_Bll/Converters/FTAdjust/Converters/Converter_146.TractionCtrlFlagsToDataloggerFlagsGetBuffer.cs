@@ -240,17 +240,17 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             BitArray bits = new BitArray(16, false);
 
             // Channel Mode (2 bits)
-            BitArray b1 = new BitArray(new byte[] { Convert.ToByte(inSensor.ChConfig.ChMode) });
-            bits.Set(0, b1[1]);
-            bits.Set(1, b1[0]);
+            BitArray chModeBits = new BitArray(new byte[] { Convert.ToByte(inSensor.ChConfig.ChMode) });
+            bits.Set(0, chModeBits[1]);
+            bits.Set(1, chModeBits[0]);
 
             //Line table enabled
             bits.Set(2, inSensor.ChConfig.LineaTableEnabled);
 
             // Channel offset (2 bits)
-            BitArray b2 = new BitArray(new byte[] { Convert.ToByte(inSensor.ChConfig.ChOffSet) });
-            bits.Set(3, b2[1]);
-            bits.Set(4, b2[0]);
+            BitArray chOffSetBits = new BitArray(new byte[] { Convert.ToByte(inSensor.ChConfig.ChOffSet) });
+            bits.Set(3, chOffSetBits[1]);
+            bits.Set(4, chOffSetBits[0]);
 
             //Max&Min Enabled
             bits.Set(5, inSensor.ChConfig.MaxMinEnabled);

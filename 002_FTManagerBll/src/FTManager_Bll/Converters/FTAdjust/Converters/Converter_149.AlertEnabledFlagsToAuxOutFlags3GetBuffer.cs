@@ -67,73 +67,73 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // Reading [2],[1],[0] therefore writes the field most significant bit first. Example:
             // action 5 (binary 101) sets indexes 0,1,2 to true,false,true, and action 6 (110) sets
             // them to true,true,false.
-            BitArray bit0 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.ExcessRPM) });
-            arrayFlags.Set(0, bit0[2]);
-            arrayFlags.Set(1, bit0[1]);
-            arrayFlags.Set(2, bit0[0]);
+            BitArray excessRPMBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.ExcessRPM) });
+            arrayFlags.Set(0, excessRPMBits[2]);
+            arrayFlags.Set(1, excessRPMBits[1]);
+            arrayFlags.Set(2, excessRPMBits[0]);
 
-            BitArray bit1 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.InjectionOpen) });
-            arrayFlags.Set(3, bit1[2]);
-            arrayFlags.Set(4, bit1[1]);
-            arrayFlags.Set(5, bit1[0]);
+            BitArray injectionOpenBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.InjectionOpen) });
+            arrayFlags.Set(3, injectionOpenBits[2]);
+            arrayFlags.Set(4, injectionOpenBits[1]);
+            arrayFlags.Set(5, injectionOpenBits[0]);
 
-            BitArray bit2 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.MinOilPressRPM) });
-            arrayFlags.Set(6, bit2[2]);
-            arrayFlags.Set(7, bit2[1]);
-            arrayFlags.Set(8, bit2[0]);
+            BitArray minOilPressRPMBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.MinOilPressRPM) });
+            arrayFlags.Set(6, minOilPressRPMBits[2]);
+            arrayFlags.Set(7, minOilPressRPMBits[1]);
+            arrayFlags.Set(8, minOilPressRPMBits[0]);
 
-            BitArray bit3 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.ExcessMAP) });
-            arrayFlags.Set(9, bit3[2]);
-            arrayFlags.Set(10, bit3[1]);
-            arrayFlags.Set(11, bit3[0]);
+            BitArray excessMAPBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.ExcessMAP) });
+            arrayFlags.Set(9, excessMAPBits[2]);
+            arrayFlags.Set(10, excessMAPBits[1]);
+            arrayFlags.Set(11, excessMAPBits[0]);
 
-            BitArray bit4 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.HighOilPress) });
-            arrayFlags.Set(12, bit4[2]);
-            arrayFlags.Set(13, bit4[1]);
-            arrayFlags.Set(14, bit4[0]);
+            BitArray highOilPressBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.HighOilPress) });
+            arrayFlags.Set(12, highOilPressBits[2]);
+            arrayFlags.Set(13, highOilPressBits[1]);
+            arrayFlags.Set(14, highOilPressBits[0]);
 
-            BitArray bit5 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.LowOilPress) });
-            arrayFlags.Set(15, bit5[2]);
-            arrayFlags.Set(16, bit5[1]);
-            arrayFlags.Set(17, bit5[0]);
+            BitArray lowOilPressBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.LowOilPress) });
+            arrayFlags.Set(15, lowOilPressBits[2]);
+            arrayFlags.Set(16, lowOilPressBits[1]);
+            arrayFlags.Set(17, lowOilPressBits[0]);
 
-            BitArray bit6 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.LowFuelPress) });
-            arrayFlags.Set(18, bit6[2]);
-            arrayFlags.Set(19, bit6[1]);
-            arrayFlags.Set(20, bit6[0]);
+            BitArray lowFuelPressBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.LowFuelPress) });
+            arrayFlags.Set(18, lowFuelPressBits[2]);
+            arrayFlags.Set(19, lowFuelPressBits[1]);
+            arrayFlags.Set(20, lowFuelPressBits[0]);
 
-            BitArray bit7 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.HighEngineTemp) });
-            arrayFlags.Set(21, bit7[2]);
-            arrayFlags.Set(22, bit7[1]);
-            arrayFlags.Set(23, bit7[0]);
+            BitArray highEngineTempBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.HighEngineTemp) });
+            arrayFlags.Set(21, highEngineTempBits[2]);
+            arrayFlags.Set(22, highEngineTempBits[1]);
+            arrayFlags.Set(23, highEngineTempBits[0]);
 
-            BitArray bit8 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.DiferentialFuelPress) });
-            arrayFlags.Set(24, bit8[2]);
-            arrayFlags.Set(25, bit8[1]);
-            arrayFlags.Set(26, bit8[0]);
+            BitArray diferentialFuelPressBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.DiferentialFuelPress) });
+            arrayFlags.Set(24, diferentialFuelPressBits[2]);
+            arrayFlags.Set(25, diferentialFuelPressBits[1]);
+            arrayFlags.Set(26, diferentialFuelPressBits[0]);
 
-            BitArray bit9 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.InjectorsFail) });
-            arrayFlags.Set(27, bit9[2]);
-            arrayFlags.Set(28, bit9[1]);
-            arrayFlags.Set(29, bit9[0]);
+            BitArray injectorsFailBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.InjectorsFail) });
+            arrayFlags.Set(27, injectorsFailBits[2]);
+            arrayFlags.Set(28, injectorsFailBits[1]);
+            arrayFlags.Set(29, injectorsFailBits[0]);
 
             // Indexes 30 and 31 are skipped, so EGT_HI starts at 32. Those two bits stay false,
             // and the last three alerts are offset from a plain 3-per-alert count. Renumbering
             // these to 30.. would shift every following field.
-            BitArray bit10 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.EGT_HI) });
-            arrayFlags.Set(32, bit10[2]);
-            arrayFlags.Set(33, bit10[1]);
-            arrayFlags.Set(34, bit10[0]);
+            BitArray egtHiBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.EGT_HI) });
+            arrayFlags.Set(32, egtHiBits[2]);
+            arrayFlags.Set(33, egtHiBits[1]);
+            arrayFlags.Set(34, egtHiBits[0]);
 
-            BitArray bit11 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.EGT_LO) });
-            arrayFlags.Set(35, bit11[2]);
-            arrayFlags.Set(36, bit11[1]);
-            arrayFlags.Set(37, bit11[0]);
+            BitArray egtLoBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.EGT_LO) });
+            arrayFlags.Set(35, egtLoBits[2]);
+            arrayFlags.Set(36, egtLoBits[1]);
+            arrayFlags.Set(37, egtLoBits[0]);
 
-            BitArray bit12 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.MF_Limit) });
-            arrayFlags.Set(38, bit12[2]);
-            arrayFlags.Set(39, bit12[1]);
-            arrayFlags.Set(40, bit12[0]);
+            BitArray mfLimitBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.MF_Limit) });
+            arrayFlags.Set(38, mfLimitBits[2]);
+            arrayFlags.Set(39, mfLimitBits[1]);
+            arrayFlags.Set(40, mfLimitBits[0]);
 
 
             Byte[] array = BitMisc.FromReverseBitArray(arrayFlags);

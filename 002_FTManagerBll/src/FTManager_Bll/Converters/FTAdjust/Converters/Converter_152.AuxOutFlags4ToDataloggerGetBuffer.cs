@@ -27,9 +27,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // position 1 takes bit 0. For example, mode 2 (binary 10) sets position 0 and clears
             // position 1. Only the low two bits are kept, so any value above 3 silently loses its
             // upper bits.
-            BitArray b2 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags4.Inj_Lambda_FastProt_Mode) });
-            b.Set(0, b2[1]);
-            b.Set(1, b2[0]);
+            BitArray injLambdaFastProtModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags4.Inj_Lambda_FastProt_Mode) });
+            b.Set(0, injLambdaFastProtModeBits[1]);
+            b.Set(1, injLambdaFastProtModeBits[0]);
             b.Set(2, Ajuste.Config.AuxOutFlags4.GPS_En);
             b.Set(3, Ajuste.Config.AuxOutFlags4.TwoStep_MaxETC_En);
             b.Set(4, Ajuste.Config.AuxOutFlags4.MAP_ExternalSensor_En);
@@ -85,10 +85,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // This is a three-bit slot, so the valid range is 0 to 7. For example, mode 5 (binary
             // 101) sets positions 1 and 3 and clears position 2. Any higher bits are dropped
             // without an error.
-            BitArray b2 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.TractionCtrlFlags.Activation_Mode) });
-            b.Set(1, b2[2]);
-            b.Set(2, b2[1]);
-            b.Set(3, b2[0]);
+            BitArray activationModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.TractionCtrlFlags.Activation_Mode) });
+            b.Set(1, activationModeBits[2]);
+            b.Set(2, activationModeBits[1]);
+            b.Set(3, activationModeBits[0]);
 
             b.Set(4, Ajuste.Config.TractionCtrlFlags.Activation_Input_Inv);
             b.Set(5, Ajuste.Config.TractionCtrlFlags.MaxSpeed_En);
@@ -96,14 +96,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             b.Set(7, Ajuste.Config.TractionCtrlFlags.ValidLaunch_Lock_En);
 
             // This is a two-bit slot, so only values 0 to 3 are represented.
-            BitArray b3 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.TractionCtrlFlags.Initialization_Mode) });
-            b.Set(8, b3[1]);
-            b.Set(9, b3[0]);
+            BitArray initializationModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.TractionCtrlFlags.Initialization_Mode) });
+            b.Set(8, initializationModeBits[1]);
+            b.Set(9, initializationModeBits[0]);
 
-            BitArray b4 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.TractionCtrlFlags.Selection_Mode) });
-            b.Set(10, b4[2]);
-            b.Set(11, b4[1]);
-            b.Set(12, b4[0]);
+            BitArray selectionModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.TractionCtrlFlags.Selection_Mode) });
+            b.Set(10, selectionModeBits[2]);
+            b.Set(11, selectionModeBits[1]);
+            b.Set(12, selectionModeBits[0]);
 
             b.Set(13, Ajuste.Config.TractionCtrlFlags.Table1_Input_Inv);
             b.Set(14, Ajuste.Config.TractionCtrlFlags.Table2_Input_Inv);
@@ -114,10 +114,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             b.Set(19, Ajuste.Config.TractionCtrlFlags.TableUp_Input_Inv);
             b.Set(20, Ajuste.Config.TractionCtrlFlags.TableDown_Input_Inv);
 
-            BitArray b5 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.TractionCtrlFlags.Control_Mode) });
-            b.Set(21, b5[2]);
-            b.Set(22, b5[1]);
-            b.Set(23, b5[0]);
+            BitArray controlModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.TractionCtrlFlags.Control_Mode) });
+            b.Set(21, controlModeBits[2]);
+            b.Set(22, controlModeBits[1]);
+            b.Set(23, controlModeBits[0]);
 
             b.Set(24, Ajuste.Config.TractionCtrlFlags.Actuator_Retard);
             b.Set(25, Ajuste.Config.TractionCtrlFlags.Actuator_CUT);
@@ -147,22 +147,22 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // Convert.ToInt16 throws an OverflowException when the enum value exceeds the Int16
             // range, before any bit is taken from it.
-            BitArray b2 = new BitArray(new int[] { Convert.ToInt16(genericOutput.ActivationMode) });
-            b.Set(1, b2[2]);
-            b.Set(2, b2[1]);
-            b.Set(3, b2[0]);
+            BitArray activationModeBits = new BitArray(new int[] { Convert.ToInt16(genericOutput.ActivationMode) });
+            b.Set(1, activationModeBits[2]);
+            b.Set(2, activationModeBits[1]);
+            b.Set(3, activationModeBits[0]);
 
-            BitArray b3 = new BitArray(new int[] { Convert.ToInt16(genericOutput.InputSource) });
-            b.Set(4, b3[2]);
-            b.Set(5, b3[1]);
-            b.Set(6, b3[0]);
+            BitArray inputSourceBits = new BitArray(new int[] { Convert.ToInt16(genericOutput.InputSource) });
+            b.Set(4, inputSourceBits[2]);
+            b.Set(5, inputSourceBits[1]);
+            b.Set(6, inputSourceBits[0]);
 
             b.Set(7, genericOutput.InputInverted);
 
-            BitArray b4 = new BitArray(new int[] { Convert.ToInt16(genericOutput.OutputMode) });
-            b.Set(8, b4[2]);
-            b.Set(9, b4[1]);
-            b.Set(10, b4[0]);
+            BitArray outputModeBits = new BitArray(new int[] { Convert.ToInt16(genericOutput.OutputMode) });
+            b.Set(8, outputModeBits[2]);
+            b.Set(9, outputModeBits[1]);
+            b.Set(10, outputModeBits[0]);
 
             b.Set(11, genericOutput.OutputInverted);
 
@@ -252,15 +252,15 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // Convert.ToByte throws for values above 255. Only bits 0 and 1 of the byte are used,
             // so the valid range is 0 to 3.
-            BitArray b2 = new BitArray(new byte[] { Convert.ToByte(inSensor.ChConfig.ChMode) });
-            b.Set(0, b2[1]);
-            b.Set(1, b2[0]);
+            BitArray chModeBits = new BitArray(new byte[] { Convert.ToByte(inSensor.ChConfig.ChMode) });
+            b.Set(0, chModeBits[1]);
+            b.Set(1, chModeBits[0]);
 
             b.Set(2, inSensor.ChConfig.LineaTableEnabled);
 
-            BitArray b3 = new BitArray(new byte[] { Convert.ToByte(inSensor.ChConfig.ChOffSet) });
-            b.Set(3, b3[1]);
-            b.Set(4, b3[0]);
+            BitArray chOffSetBits = new BitArray(new byte[] { Convert.ToByte(inSensor.ChConfig.ChOffSet) });
+            b.Set(3, chOffSetBits[1]);
+            b.Set(4, chOffSetBits[0]);
 
             b.Set(5, inSensor.ChConfig.MaxMinEnabled);
             b.Set(6, inSensor.ChConfig.PercentMode);
@@ -340,9 +340,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // Positions 2 and 3 are left clear between the buzzer mode and WizardExec.
             BitArray b = new BitArray(32, false);
 
-            BitArray b2 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Interface.InterfaceFlags.BuzzerMode) });
-            b.Set(0, b2[1]);
-            b.Set(1, b2[0]);
+            BitArray buzzerModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Interface.InterfaceFlags.BuzzerMode) });
+            b.Set(0, buzzerModeBits[1]);
+            b.Set(1, buzzerModeBits[0]);
 
             b.Set(4, Ajuste.Interface.InterfaceFlags.WizardExec);
             b.Set(5, Ajuste.Interface.InterfaceFlags.TpsCalExec);
@@ -350,10 +350,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             b.Set(7, Ajuste.Interface.InterfaceFlags.FuelType_Undefined);
             b.Set(8, Ajuste.Interface.InterfaceFlags.InjFlow_Undefined);
 
-            BitArray b3 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Interface.InterfaceFlags.BackLightMode) });
-            b.Set(9, b3[2]);
-            b.Set(10, b3[1]);
-            b.Set(11, b3[0]);
+            BitArray backLightModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Interface.InterfaceFlags.BackLightMode) });
+            b.Set(9, backLightModeBits[2]);
+            b.Set(10, backLightModeBits[1]);
+            b.Set(11, backLightModeBits[0]);
 
             b.Set(12, Ajuste.Interface.InterfaceFlags.DayNight_Switch_Inv);
             b.Set(13, Ajuste.Interface.InterfaceFlags.DashBtn_Switch_Inv);
@@ -473,11 +473,11 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             b.Set(3, Ajuste.CanConfig.CanFlags.CAN_B_Broadcast_EN);
             b.Set(4, Ajuste.CanConfig.CanFlags.CAN_B_EN);
 
-            BitArray v = new BitArray(new int[] { Convert.ToInt16(Ajuste.CanConfig.CanFlags.CAN_B_Mode) });
+            BitArray canBModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.CanConfig.CanFlags.CAN_B_Mode) });
 
-            b.Set(5, v[2]);
-            b.Set(6, v[1]);
-            b.Set(7, v[0]);
+            b.Set(5, canBModeBits[2]);
+            b.Set(6, canBModeBits[1]);
+            b.Set(7, canBModeBits[0]);
 
             b.Set(8, false);
             b.Set(9, false);

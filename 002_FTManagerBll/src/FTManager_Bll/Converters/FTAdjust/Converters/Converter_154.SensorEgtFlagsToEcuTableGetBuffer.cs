@@ -212,13 +212,13 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // Same two-bit split as StartMode. For example, mode 1 clears flag 1 and sets flag 2.
             // Only the two low bits of the mode are kept, and Convert.ToByte throws if the value
             // is outside 0..255.
-            BitArray b1 = new BitArray(new byte[] { Convert.ToByte(Ajuste.LedsConfig.LedsFlags.LedBarRPM_Mode) });
-            bAux.Set(1, b1[1]);
-            bAux.Set(2, b1[0]);
+            BitArray ledBarRPMModeBits = new BitArray(new byte[] { Convert.ToByte(Ajuste.LedsConfig.LedsFlags.LedBarRPM_Mode) });
+            bAux.Set(1, ledBarRPMModeBits[1]);
+            bAux.Set(2, ledBarRPMModeBits[0]);
 
-            BitArray b2 = new BitArray(new byte[] { Convert.ToByte(Ajuste.LedsConfig.LedsFlags.LedBarRPM_Alert_Mode) });
-            bAux.Set(3, b2[1]);
-            bAux.Set(4, b2[0]);
+            BitArray ledBarRPMAlertModeBits = new BitArray(new byte[] { Convert.ToByte(Ajuste.LedsConfig.LedsFlags.LedBarRPM_Alert_Mode) });
+            bAux.Set(3, ledBarRPMAlertModeBits[1]);
+            bAux.Set(4, ledBarRPMAlertModeBits[0]);
 
             Buffer.Add(BitMisc.FromReverseBitArray(bAux));
 
@@ -248,9 +248,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             //Flags
             BitArray bAux = new BitArray(16, false);
-            BitArray b1 = new BitArray(new byte[] { Convert.ToByte(ledSideFlags.ColorMode) });
-            bAux.Set(0, b1[1]);
-            bAux.Set(1, b1[0]);
+            BitArray colorModeBits = new BitArray(new byte[] { Convert.ToByte(ledSideFlags.ColorMode) });
+            bAux.Set(0, colorModeBits[1]);
+            bAux.Set(1, colorModeBits[0]);
             bAux.Set(2, ledSideFlags.Enabled);
 
 

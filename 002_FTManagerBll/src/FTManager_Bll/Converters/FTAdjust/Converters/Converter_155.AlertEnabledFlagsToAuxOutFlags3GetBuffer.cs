@@ -56,101 +56,101 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             BitArray alertsActionsFlags = new BitArray(AlertActionsFlagsType.SIZE_BITS, false);
 
             // Each action code takes 3 bits, most significant first: BitArray(int[]) puts the
-            // value's bit 0 at index 0, so a[2] lands at the lower flag index. For example, action
+            // value's bit 0 at index 0, so excessRPMBits[2] lands at the lower flag index. For example, action
             // 5 (binary 101) sets flags 0 and 2 and clears flag 1. Only the low 3 bits are kept,
             // so a value above 7 loses its high bits without any error.
-            BitArray a = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.ExcessRPM) });
+            BitArray excessRPMBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.ExcessRPM) });
 
-            alertsActionsFlags.Set(0, a[2]);
-            alertsActionsFlags.Set(1, a[1]);
-            alertsActionsFlags.Set(2, a[0]);
+            alertsActionsFlags.Set(0, excessRPMBits[2]);
+            alertsActionsFlags.Set(1, excessRPMBits[1]);
+            alertsActionsFlags.Set(2, excessRPMBits[0]);
 
-            BitArray b = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.InjectionOpen) });
+            BitArray injectionOpenBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.InjectionOpen) });
 
-            alertsActionsFlags.Set(3, b[2]);
-            alertsActionsFlags.Set(4, b[1]);
-            alertsActionsFlags.Set(5, b[0]);
+            alertsActionsFlags.Set(3, injectionOpenBits[2]);
+            alertsActionsFlags.Set(4, injectionOpenBits[1]);
+            alertsActionsFlags.Set(5, injectionOpenBits[0]);
 
-            BitArray c = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.MinOilPressRPM) });
+            BitArray minOilPressRPMBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.MinOilPressRPM) });
 
-            alertsActionsFlags.Set(6, c[2]);
-            alertsActionsFlags.Set(7, c[1]);
-            alertsActionsFlags.Set(8, c[0]);
+            alertsActionsFlags.Set(6, minOilPressRPMBits[2]);
+            alertsActionsFlags.Set(7, minOilPressRPMBits[1]);
+            alertsActionsFlags.Set(8, minOilPressRPMBits[0]);
 
-            BitArray d = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.ExcessMAP) });
+            BitArray excessMAPBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.ExcessMAP) });
 
-            alertsActionsFlags.Set(9, d[2]);
-            alertsActionsFlags.Set(10, d[1]);
-            alertsActionsFlags.Set(11, d[0]);
+            alertsActionsFlags.Set(9, excessMAPBits[2]);
+            alertsActionsFlags.Set(10, excessMAPBits[1]);
+            alertsActionsFlags.Set(11, excessMAPBits[0]);
 
-            BitArray e = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.HighOilPress) });
+            BitArray highOilPressBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.HighOilPress) });
 
-            alertsActionsFlags.Set(12, e[2]);
-            alertsActionsFlags.Set(13, e[1]);
-            alertsActionsFlags.Set(14, e[0]);
+            alertsActionsFlags.Set(12, highOilPressBits[2]);
+            alertsActionsFlags.Set(13, highOilPressBits[1]);
+            alertsActionsFlags.Set(14, highOilPressBits[0]);
 
-            BitArray f = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.LowOilPress) });
+            BitArray lowOilPressBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.LowOilPress) });
 
-            alertsActionsFlags.Set(15, f[2]);
-            alertsActionsFlags.Set(16, f[1]);
-            alertsActionsFlags.Set(17, f[0]);
+            alertsActionsFlags.Set(15, lowOilPressBits[2]);
+            alertsActionsFlags.Set(16, lowOilPressBits[1]);
+            alertsActionsFlags.Set(17, lowOilPressBits[0]);
 
-            BitArray g = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.LowFuelPress) });
+            BitArray lowFuelPressBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.LowFuelPress) });
 
-            alertsActionsFlags.Set(18, g[2]);
-            alertsActionsFlags.Set(19, g[1]);
-            alertsActionsFlags.Set(20, g[0]);
+            alertsActionsFlags.Set(18, lowFuelPressBits[2]);
+            alertsActionsFlags.Set(19, lowFuelPressBits[1]);
+            alertsActionsFlags.Set(20, lowFuelPressBits[0]);
 
-            BitArray h = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.HighEngineTemp) });
+            BitArray highEngineTempBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.HighEngineTemp) });
 
-            alertsActionsFlags.Set(21, h[2]);
-            alertsActionsFlags.Set(22, h[1]);
-            alertsActionsFlags.Set(23, h[0]);
+            alertsActionsFlags.Set(21, highEngineTempBits[2]);
+            alertsActionsFlags.Set(22, highEngineTempBits[1]);
+            alertsActionsFlags.Set(23, highEngineTempBits[0]);
 
-            BitArray i = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.DiferentialFuelPress) });
+            BitArray diferentialFuelPressBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.DiferentialFuelPress) });
 
-            alertsActionsFlags.Set(24, i[2]);
-            alertsActionsFlags.Set(25, i[1]);
-            alertsActionsFlags.Set(26, i[0]);
+            alertsActionsFlags.Set(24, diferentialFuelPressBits[2]);
+            alertsActionsFlags.Set(25, diferentialFuelPressBits[1]);
+            alertsActionsFlags.Set(26, diferentialFuelPressBits[0]);
 
-            BitArray j = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.InjectorsFail) });
+            BitArray injectorsFailBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.InjectorsFail) });
 
-            alertsActionsFlags.Set(27, j[2]);
-            alertsActionsFlags.Set(28, j[1]);
-            alertsActionsFlags.Set(29, j[0]);
+            alertsActionsFlags.Set(27, injectorsFailBits[2]);
+            alertsActionsFlags.Set(28, injectorsFailBits[1]);
+            alertsActionsFlags.Set(29, injectorsFailBits[0]);
 
             // Flag indices 30 and 31 are skipped, so EGT_HI starts at bit 32 and not at 30. They
             // stay false, and shifting these groups down would move every later action to a
             // different position.
-            BitArray k = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.EGT_HI) });
+            BitArray egtHiBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.EGT_HI) });
 
-            alertsActionsFlags.Set(32, k[2]);
-            alertsActionsFlags.Set(33, k[1]);
-            alertsActionsFlags.Set(34, k[0]);
+            alertsActionsFlags.Set(32, egtHiBits[2]);
+            alertsActionsFlags.Set(33, egtHiBits[1]);
+            alertsActionsFlags.Set(34, egtHiBits[0]);
 
-            BitArray l = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.EGT_LO) });
+            BitArray egtLoBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.EGT_LO) });
 
-            alertsActionsFlags.Set(35, l[2]);
-            alertsActionsFlags.Set(36, l[1]);
-            alertsActionsFlags.Set(37, l[0]);
+            alertsActionsFlags.Set(35, egtLoBits[2]);
+            alertsActionsFlags.Set(36, egtLoBits[1]);
+            alertsActionsFlags.Set(37, egtLoBits[0]);
 
-            BitArray m = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.MF_Limit) });
+            BitArray mfLimitBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.MF_Limit) });
 
-            alertsActionsFlags.Set(38, m[2]);
-            alertsActionsFlags.Set(39, m[1]);
-            alertsActionsFlags.Set(40, m[0]);
+            alertsActionsFlags.Set(38, mfLimitBits[2]);
+            alertsActionsFlags.Set(39, mfLimitBits[1]);
+            alertsActionsFlags.Set(40, mfLimitBits[0]);
 
-            BitArray n = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.FlexFuelMaxPress) });
+            BitArray flexFuelMaxPressBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.FlexFuelMaxPress) });
 
-            alertsActionsFlags.Set(41, n[2]);
-            alertsActionsFlags.Set(42, n[1]);
-            alertsActionsFlags.Set(43, n[0]);
+            alertsActionsFlags.Set(41, flexFuelMaxPressBits[2]);
+            alertsActionsFlags.Set(42, flexFuelMaxPressBits[1]);
+            alertsActionsFlags.Set(43, flexFuelMaxPressBits[0]);
 
-            BitArray o = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.FlexFuelSensor) });
+            BitArray flexFuelSensorBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.FlexFuelSensor) });
 
-            alertsActionsFlags.Set(44, o[2]);
-            alertsActionsFlags.Set(45, o[1]);
-            alertsActionsFlags.Set(46, o[0]);
+            alertsActionsFlags.Set(44, flexFuelSensorBits[2]);
+            alertsActionsFlags.Set(45, flexFuelSensorBits[1]);
+            alertsActionsFlags.Set(46, flexFuelSensorBits[0]);
 
             byte[] T0019AlertActionsFlags = BitMisc.FromReverseBitArray(alertsActionsFlags);
             buff.Add(T0019AlertActionsFlags);
@@ -172,10 +172,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // TractionType is written as a 2-bit field, high bit first. Only bits 0 and 1 of the
             // value are kept.
-            BitArray c = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WheelFlags.TractionType) });
+            BitArray tractionTypeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WheelFlags.TractionType) });
 
-            wheelflags.Set(2, c[1]);
-            wheelflags.Set(3, c[0]);
+            wheelflags.Set(2, tractionTypeBits[1]);
+            wheelflags.Set(3, tractionTypeBits[0]);
 
             wheelflags.Set(4, Ajuste.Config.WheelFlags.DriveshaftCalcSpeed_EN);
 
@@ -183,17 +183,17 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // Each data source is a 3-bit field, high bit first, starting at bit 8. Bits 6 and 7
             // are left clear before it.
-            BitArray f = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WheelFlags.FrontDataSource) });
+            BitArray frontDataSourceBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WheelFlags.FrontDataSource) });
 
-            wheelflags.Set(8, f[2]);
-            wheelflags.Set(9, f[1]);
-            wheelflags.Set(10, f[0]);
+            wheelflags.Set(8, frontDataSourceBits[2]);
+            wheelflags.Set(9, frontDataSourceBits[1]);
+            wheelflags.Set(10, frontDataSourceBits[0]);
 
-            BitArray g = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WheelFlags.RearDataSource) });
+            BitArray rearDataSourceBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WheelFlags.RearDataSource) });
 
-            wheelflags.Set(11, g[2]);
-            wheelflags.Set(12, g[1]);
-            wheelflags.Set(13, g[0]);
+            wheelflags.Set(11, rearDataSourceBits[2]);
+            wheelflags.Set(12, rearDataSourceBits[1]);
+            wheelflags.Set(13, rearDataSourceBits[0]);
 
             byte[] T018FWheelFlags = BitMisc.FromReverseBitArray(wheelflags);
             buff.Add(T018FWheelFlags);
@@ -241,10 +241,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             flags.Set(0, Ajuste.Config.ProNitroFlags.Enabled);
 
             // StartMode is a 2-bit field at bits 1 and 2, high bit first.
-            BitArray a = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.ProNitroFlags.StartMode) });
+            BitArray startModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.ProNitroFlags.StartMode) });
 
-            flags.Set(1, a[1]);
-            flags.Set(2, a[0]);
+            flags.Set(1, startModeBits[1]);
+            flags.Set(2, startModeBits[0]);
             // Bit 3 is true only for Invertida. Every other output mode writes false.
             flags.Set(3, Ajuste.Config.ProNitroFlags.OutputMode == ProNitroFlagsType.ProNitroOutputModeEnum.Invertida ? true : false);
 
@@ -268,39 +268,39 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // AuxLambdaType takes 3 bits at positions 1 to 3. Only the low 3 bits of its value are
             // kept.
-            BitArray a = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.AuxLambdaType) });
+            BitArray auxLambdaTypeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.AuxLambdaType) });
 
-            flags.Set(1, a[2]);
-            flags.Set(2, a[1]);
-            flags.Set(3, a[0]);
+            flags.Set(1, auxLambdaTypeBits[2]);
+            flags.Set(2, auxLambdaTypeBits[1]);
+            flags.Set(3, auxLambdaTypeBits[0]);
 
             flags.Set(4, Ajuste.Config.AuxOutFlags2.GearRPMDropTimeOut_EN);
             flags.Set(5, Ajuste.Config.AuxOutFlags2.TimeBasedOutput_EN);
 
-            BitArray b = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.TimeBasedOutputActivationMode) });
+            BitArray timeBasedOutputActivationModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.TimeBasedOutputActivationMode) });
 
-            flags.Set(6, b[1]);
-            flags.Set(7, b[0]);
+            flags.Set(6, timeBasedOutputActivationModeBits[1]);
+            flags.Set(7, timeBasedOutputActivationModeBits[0]);
 
             flags.Set(8, Ajuste.Config.AuxOutFlags2.TimeBasedOutput_RPM_EN);
             flags.Set(9, Ajuste.Config.AuxOutFlags2.TimeBasedOutput_TPS_EN);
             flags.Set(10, Ajuste.Config.AuxOutFlags2.TimeBasedOutput_DriveShaft_EN);
             flags.Set(11, Ajuste.Config.AuxOutFlags2.TimeBasedOutput_Speed_EN);
 
-            BitArray c = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.MapOutputMode) });
+            BitArray mapOutputModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.MapOutputMode) });
 
-            flags.Set(12, c[1]);
-            flags.Set(13, c[0]);
+            flags.Set(12, mapOutputModeBits[1]);
+            flags.Set(13, mapOutputModeBits[0]);
 
             flags.Set(14, Ajuste.Config.AuxOutFlags2.MapOutput_RPM_EN);
             flags.Set(15, Ajuste.Config.AuxOutFlags2.MapOutput_TPS_EN);
             flags.Set(16, Ajuste.Config.AuxOutFlags2.GearChangeEnrich_EN);
             flags.Set(17, Ajuste.Config.AuxOutFlags2.GearChangeEnrich_UseTPS);
 
-            BitArray d = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.NitroSwitchMode) });
+            BitArray nitroSwitchModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.NitroSwitchMode) });
 
-            flags.Set(18, d[1]);
-            flags.Set(19, d[0]);
+            flags.Set(18, nitroSwitchModeBits[1]);
+            flags.Set(19, nitroSwitchModeBits[0]);
 
             flags.Set(20, Ajuste.Config.AuxOutFlags2.GearChangeMinTime_EN);
             flags.Set(21, Ajuste.Config.AuxOutFlags2.MapOutputInverted);
@@ -313,51 +313,51 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             flags.Set(28, Ajuste.Config.AuxOutFlags2.Wheelie_CutStage_Height_EN);
             flags.Set(29, Ajuste.Config.AuxOutFlags2.Wheelie_CutStage_YawRate_EN);
 
-            BitArray e = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.Wheelie_Stages_Mode) });
+            BitArray wheelieStagesModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.Wheelie_Stages_Mode) });
 
-            flags.Set(30, e[1]);
-            flags.Set(31, e[0]);
+            flags.Set(30, wheelieStagesModeBits[1]);
+            flags.Set(31, wheelieStagesModeBits[0]);
 
-            BitArray f = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.LambdaClosedLoopOnCutMode) });
+            BitArray lambdaClosedLoopOnCutModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.LambdaClosedLoopOnCutMode) });
 
-            flags.Set(32, f[1]);
-            flags.Set(33, f[0]);
+            flags.Set(32, lambdaClosedLoopOnCutModeBits[1]);
+            flags.Set(33, lambdaClosedLoopOnCutModeBits[0]);
 
             flags.Set(34, Ajuste.Config.AuxOutFlags2.LambdaClosedLoopAvrProtec_EN);
 
-            BitArray g = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.BurnoutSwitchMode) });
+            BitArray burnoutSwitchModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.BurnoutSwitchMode) });
 
-            flags.Set(35, g[1]);
-            flags.Set(36, g[0]);
+            flags.Set(35, burnoutSwitchModeBits[1]);
+            flags.Set(36, burnoutSwitchModeBits[0]);
 
-            BitArray h = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.Inj_BankA_FuelFlow_DecQtty) });
+            BitArray injBankAFuelFlowDecQttyBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.Inj_BankA_FuelFlow_DecQtty) });
 
-            flags.Set(37, h[1]);
-            flags.Set(38, h[0]);
+            flags.Set(37, injBankAFuelFlowDecQttyBits[1]);
+            flags.Set(38, injBankAFuelFlowDecQttyBits[0]);
 
-            BitArray i = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.Inj_BankB_FuelFlow_DecQtty) });
+            BitArray injBankBFuelFlowDecQttyBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.Inj_BankB_FuelFlow_DecQtty) });
 
-            flags.Set(39, i[1]);
-            flags.Set(40, i[0]);
+            flags.Set(39, injBankBFuelFlowDecQttyBits[1]);
+            flags.Set(40, injBankBFuelFlowDecQttyBits[0]);
 
-            BitArray j = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.GearChangeOut_Mode) });
+            BitArray gearChangeOutModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.GearChangeOut_Mode) });
 
-            flags.Set(41, j[1]);
-            flags.Set(42, j[0]);
+            flags.Set(41, gearChangeOutModeBits[1]);
+            flags.Set(42, gearChangeOutModeBits[0]);
 
             flags.Set(43, Ajuste.Config.AuxOutFlags2.GearChangeOut_PwrRed_En);
 
-            BitArray k = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetSource) });
+            BitArray gearChangeOutResetSourceBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetSource) });
 
-            flags.Set(44, k[1]);
-            flags.Set(45, k[0]);
+            flags.Set(44, gearChangeOutResetSourceBits[1]);
+            flags.Set(45, gearChangeOutResetSourceBits[0]);
             flags.Set(46, Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetBtnAct_12V);
             flags.Set(47, Ajuste.Config.AuxOutFlags2.GearChangeOut_UpShiftBtnAct_12V);
 
-            BitArray l = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode) });
+            BitArray gearChangeOutMultiOutModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode) });
 
-            flags.Set(48, l[1]);
-            flags.Set(49, l[0]);
+            flags.Set(48, gearChangeOutMultiOutModeBits[1]);
+            flags.Set(49, gearChangeOutMultiOutModeBits[0]);
             // Bit 50 is true only for KeepActive. Every other duration mode writes false.
             flags.Set(50, Ajuste.Config.AuxOutFlags2.GearChangeOut_DurationMode == AuxOutFlags2Type.GearChangeOutDurationModeEnum.KeepActive ? true : false);
             flags.Set(51, Ajuste.Config.AuxOutFlags2.GearChangeOut_OutSignal_12V);
@@ -365,11 +365,11 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             flags.Set(53, Ajuste.Config.AuxOutFlags2.GearController_MinTPS_EN);
 
             // The shifter type is a 3-bit field at positions 54 to 56, high bit first.
-            BitArray m = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Type) });
+            BitArray gearControllerStGageShifterTypeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Type) });
 
-            flags.Set(54, m[2]);
-            flags.Set(55, m[1]);
-            flags.Set(56, m[0]);
+            flags.Set(54, gearControllerStGageShifterTypeBits[2]);
+            flags.Set(55, gearControllerStGageShifterTypeBits[1]);
+            flags.Set(56, gearControllerStGageShifterTypeBits[0]);
             flags.Set(57, Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Inv);
             flags.Set(58, Ajuste.Config.AuxOutFlags2.TwoStep_Button_InvertInput);
             flags.Set(59, Ajuste.Config.AuxOutFlags2.TwoStep_ClutchBtn_InvertInput);
@@ -436,11 +436,11 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             flags.Set(0, Ajuste.Config.WstgtFlags.Enabled);
 
             // Mode takes 3 bits at positions 1 to 3, high bit first.
-            BitArray a = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WstgtFlags.Mode) });
+            BitArray modeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WstgtFlags.Mode) });
 
-            flags.Set(1, a[2]);
-            flags.Set(2, a[1]);
-            flags.Set(3, a[0]);
+            flags.Set(1, modeBits[2]);
+            flags.Set(2, modeBits[1]);
+            flags.Set(3, modeBits[0]);
 
             flags.Set(4, Ajuste.Config.WstgtFlags.MinTPS_En);
             flags.Set(5, Ajuste.Config.WstgtFlags.MinMAP_En);
@@ -451,20 +451,20 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // SystemPressure, ValveType and ValveSpeed are each 2-bit fields, high bit first, in
             // consecutive positions from bit 10 to bit 15.
-            BitArray b = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WstgtFlags.SystemPressure) });
+            BitArray systemPressureBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WstgtFlags.SystemPressure) });
 
-            flags.Set(10, b[1]);
-            flags.Set(11, b[0]);
+            flags.Set(10, systemPressureBits[1]);
+            flags.Set(11, systemPressureBits[0]);
 
-            BitArray c = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WstgtFlags.ValveType) });
+            BitArray valveTypeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WstgtFlags.ValveType) });
 
-            flags.Set(12, c[1]);
-            flags.Set(13, c[0]);
+            flags.Set(12, valveTypeBits[1]);
+            flags.Set(13, valveTypeBits[0]);
 
-            BitArray d = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WstgtFlags.ValveSpeed) });
+            BitArray valveSpeedBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WstgtFlags.ValveSpeed) });
 
-            flags.Set(14, d[1]);
-            flags.Set(15, d[0]);
+            flags.Set(14, valveSpeedBits[1]);
+            flags.Set(15, valveSpeedBits[0]);
 
             // Bit 20 is true only for PID control.
             flags.Set(20, Ajuste.Config.WstgtFlags.ControlType == WstgtFlagsType.ControlTypeEnum.PID);
@@ -474,14 +474,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // ControlReaction takes 6 bits, stored high bit first in positions 23 to 28, so values
             // from 0 to 63 fit. For example, 10 (binary 001010) sets bits 25 and 27. Any higher
             // bits of the value are dropped.
-            BitArray e = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WstgtFlags.ControlReaction) });
+            BitArray controlReactionBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WstgtFlags.ControlReaction) });
 
-            flags.Set(23, e[5]);
-            flags.Set(24, e[4]);
-            flags.Set(25, e[3]);
-            flags.Set(26, e[2]);
-            flags.Set(27, e[1]);
-            flags.Set(28, e[0]);
+            flags.Set(23, controlReactionBits[5]);
+            flags.Set(24, controlReactionBits[4]);
+            flags.Set(25, controlReactionBits[3]);
+            flags.Set(26, controlReactionBits[2]);
+            flags.Set(27, controlReactionBits[1]);
+            flags.Set(28, controlReactionBits[0]);
 
             byte[] T002cWstgtFlags = BitMisc.FromReverseBitArray(flags);
             buff.Add(T002cWstgtFlags);
@@ -505,11 +505,11 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             flags.Set(3, Ajuste.Config.AuxOutFlags3.GearController_Ignition_En);
 
             // GearController_SensorType takes 3 bits at positions 4 to 6.
-            BitArray a = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags3.GearController_SensorType) });
+            BitArray gearControllerSensorTypeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags3.GearController_SensorType) });
 
-            flags.Set(4, a[2]);
-            flags.Set(5, a[1]);
-            flags.Set(6, a[0]);
+            flags.Set(4, gearControllerSensorTypeBits[2]);
+            flags.Set(5, gearControllerSensorTypeBits[1]);
+            flags.Set(6, gearControllerSensorTypeBits[0]);
 
             flags.Set(7, Ajuste.Config.AuxOutFlags3.StarterBtn_Enabled);
             flags.Set(8, Ajuste.Config.AuxOutFlags3.StarterBtn_External_Switch_On);
@@ -521,10 +521,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             flags.Set(14, Ajuste.Config.AuxOutFlags3.ComVar_InvertOutput);
 
             // Wheelie_CutStages_Mode is a 2-bit field, so it crosses from bit 15 into bit 16.
-            BitArray b = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags3.Wheelie_CutStages_Mode) });
+            BitArray wheelieCutStagesModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags3.Wheelie_CutStages_Mode) });
 
-            flags.Set(15, b[1]);
-            flags.Set(16, b[0]);
+            flags.Set(15, wheelieCutStagesModeBits[1]);
+            flags.Set(16, wheelieCutStagesModeBits[0]);
 
             flags.Set(17, Ajuste.Config.AuxOutFlags3.FuelPump_En);
             flags.Set(18, Ajuste.Config.AuxOutFlags3.FuelPump_InvertOuput);
@@ -536,15 +536,15 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             flags.Set(24, Ajuste.Config.AuxOutFlags3.Eletro2_EN);
             flags.Set(25, Ajuste.Config.AuxOutFlags3.DiffCtrl_EN);
 
-            BitArray c = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags3.DiffCtrl_BtnMode) });
+            BitArray diffCtrlBtnModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags3.DiffCtrl_BtnMode) });
 
-            flags.Set(26, c[1]);
-            flags.Set(27, c[0]);
+            flags.Set(26, diffCtrlBtnModeBits[1]);
+            flags.Set(27, diffCtrlBtnModeBits[0]);
 
-            BitArray d = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags3.DiffCtrl_HBridgeMode) });
+            BitArray diffCtrlHBridgeModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags3.DiffCtrl_HBridgeMode) });
 
-            flags.Set(28, d[1]);
-            flags.Set(29, d[0]);
+            flags.Set(28, diffCtrlHBridgeModeBits[1]);
+            flags.Set(29, diffCtrlHBridgeModeBits[0]);
 
             flags.Set(30, Ajuste.Config.AuxOutFlags3.LineLock_EN);
             flags.Set(31, Ajuste.Config.AuxOutFlags3.LineLock_Burnout);
@@ -552,10 +552,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             flags.Set(33, Ajuste.Config.AuxOutFlags3.LineLock_ThreeStep);
             flags.Set(34, Ajuste.Config.AuxOutFlags3.LineLock_PressCtrl_EN);
 
-            BitArray e = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags3.TwoStep_CANSource) });
+            BitArray twoStepCANSourceBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags3.TwoStep_CANSource) });
 
-            flags.Set(35, e[1]);
-            flags.Set(36, e[0]);
+            flags.Set(35, twoStepCANSourceBits[1]);
+            flags.Set(36, twoStepCANSourceBits[0]);
             flags.Set(37, Ajuste.Config.AuxOutFlags3.AC_EN);
             flags.Set(38, Ajuste.Config.AuxOutFlags3.AC_InvertOutput);
             flags.Set(39, Ajuste.Config.AuxOutFlags3.ThreeStep_InvertInput);
@@ -566,10 +566,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             flags.Set(44, Ajuste.Config.AuxOutFlags3.ThreeStep_RollStart_En);
             flags.Set(45, Ajuste.Config.AuxOutFlags3.MaxThrottlePos_En);
 
-            BitArray f = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags3.Adjust_Changer_Mode) });
+            BitArray adjustChangerModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags3.Adjust_Changer_Mode) });
 
-            flags.Set(46, f[1]);
-            flags.Set(47, f[0]);
+            flags.Set(46, adjustChangerModeBits[1]);
+            flags.Set(47, adjustChangerModeBits[0]);
             flags.Set(48, Ajuste.Config.AuxOutFlags3.Adjust_Changer_BtnA_Inv);
             flags.Set(49, Ajuste.Config.AuxOutFlags3.Adjust_Changer_Btn1_Inv);
             flags.Set(50, Ajuste.Config.AuxOutFlags3.Adjust_Changer_Btn2_Inv);
@@ -579,10 +579,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             flags.Set(54, Ajuste.Config.AuxOutFlags3.Adjust_Changer_En);
             flags.Set(55, Ajuste.Config.AuxOutFlags3.PitLimit_En);
 
-            BitArray g = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags3.PitLimit_SwitchMode) });
+            BitArray pitLimitSwitchModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags3.PitLimit_SwitchMode) });
 
-            flags.Set(56, g[1]);
-            flags.Set(57, g[0]);
+            flags.Set(56, pitLimitSwitchModeBits[1]);
+            flags.Set(57, pitLimitSwitchModeBits[0]);
             flags.Set(58, Ajuste.Config.AuxOutFlags3.PitLimit_InvertInput);
             flags.Set(59, Ajuste.Config.AuxOutFlags3.MAP_DigFilter_En);
             flags.Set(60, Ajuste.Config.AuxOutFlags3.TimeBasedOut_InvertOutput);
