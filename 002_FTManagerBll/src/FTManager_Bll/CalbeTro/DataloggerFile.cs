@@ -493,7 +493,7 @@ namespace FTManager_Bll.CalbeTro
                 {
                     double time = egtChanels[0].GetTime(i, OffSetTime);
                     double avg = 0;
-                    double num = 0;
+                    double count = 0;
                     foreach (DataloggerChannel chl in egtChanels)
                     {
                         double egt = 0;
@@ -502,14 +502,14 @@ namespace FTManager_Bll.CalbeTro
                             if (egt < 3276.7)
                             {
                                 avg += egt;
-                                num++;
+                                count++;
                             }
                         }
                     }
-                    if (avg == 0 || num == 0)
+                    if (avg == 0 || count == 0)
                         egtChannelAvg.Values.Add(0);
                     else
-                        egtChannelAvg.Values.Add(avg / num);
+                        egtChannelAvg.Values.Add(avg / count);
                 }
             }
             else
@@ -785,10 +785,10 @@ namespace FTManager_Bll.CalbeTro
                 if (tireDiameter == 0) throw new Exception("Diameter is 0");
                 for (int i = 0; i < WheelSpeedChannel.Values.Count; i++)
                 {
-                    double kmh = WheelSpeedChannel.Values[i] / 3.6;
+                    double metersPerSecond = WheelSpeedChannel.Values[i] / 3.6;
 
-                    double m = kmh / (tireDiameter * Math.PI);
-                    double RPM = m * 60;
+                    double wheelRps = metersPerSecond / (tireDiameter * Math.PI);
+                    double RPM = wheelRps * 60;
 
                     double value = 0;
                     double time = WheelSpeedChannel.GetTime(i, OffSetTime);
@@ -996,13 +996,13 @@ namespace FTManager_Bll.CalbeTro
                 flwChannel.Group = DataloggerUtils.GetGroupChannels(flwChannel.ChannelType);
                 flwChannel.Order = DataloggerUtils.GetOrderChannels(flwChannel.ChannelType);
 
-                bool egtFixScale = DataloggerUtils.GetFixedScaleConfig(flwChannel.ChannelType);
-                double egtMinValue = MeasureValueUtils.GetMeasureMinValue(flwChannel.ChannelType, Adjust);
-                double egtMaxValue = MeasureValueUtils.GetMeasureMaxValue(flwChannel.ChannelType, Adjust);
+                bool fixScale = DataloggerUtils.GetFixedScaleConfig(flwChannel.ChannelType);
+                double minValue = MeasureValueUtils.GetMeasureMinValue(flwChannel.ChannelType, Adjust);
+                double maxValue = MeasureValueUtils.GetMeasureMaxValue(flwChannel.ChannelType, Adjust);
 
-                flwChannel.MinValue = egtMinValue;
-                flwChannel.MaxValue = egtMaxValue;
-                flwChannel.FixScale = egtFixScale;
+                flwChannel.MinValue = minValue;
+                flwChannel.MaxValue = maxValue;
+                flwChannel.FixScale = fixScale;
 
                 flwChannel.Smooth = DataloggerUtils.GetSmoothChannels(DataloggerChannel.ChannelValueTypeEnum.Analog, flwChannel.ChannelType);
                 flwChannel.ColorR = DataloggerUtils.GetChannelColor(flwChannel.ChannelType).R;
@@ -1133,11 +1133,11 @@ namespace FTManager_Bll.CalbeTro
             DataloggerChannel boostChannel = Channels.Where(x => x.ChannelType == InSensor.MeasureTypeEnum.MAPIndex).FirstOrDefault();
             DataloggerChannel flytotChannel = Channels.Where(x => x.ChannelType == InSensor.MeasureTypeEnum.Flow_Util_Total_Index).FirstOrDefault();
 
-            DataloggerChannel pumpAChannel = null;
+            DataloggerChannel pumpBChannel = null;
             if (flytotChannel == null)
             {
                 flytotChannel = Channels.Where(x => x.ChannelType == InSensor.MeasureTypeEnum.Flow_PumpA_Index).FirstOrDefault();
-                pumpAChannel = Channels.Where(x => x.ChannelType == InSensor.MeasureTypeEnum.Flow_PumpB_Index).FirstOrDefault();
+                pumpBChannel = Channels.Where(x => x.ChannelType == InSensor.MeasureTypeEnum.Flow_PumpB_Index).FirstOrDefault();
             }
 
             if (flytotChannel != null && boostChannel != null)
@@ -1165,22 +1165,22 @@ namespace FTManager_Bll.CalbeTro
                 for (int i = 0; i < boostChannel.Values.Count; i++)
                 {
                     double time = boostChannel.GetTime(i, OffSetTime);
-                    double flyow = 0;
-                    double flyow1 = 0;
-                    double flyow2 = 0;
-                    if (flytotChannel.InterpolateValue(time, OffSetTime, out flyow1))
+                    double value = 0;
+                    double mainFlow = 0;
+                    double pumpBFlow = 0;
+                    if (flytotChannel.InterpolateValue(time, OffSetTime, out mainFlow))
                     {
-                        if (pumpAChannel != null) pumpAChannel.InterpolateValue(time, OffSetTime, out flyow2);
+                        if (pumpBChannel != null) pumpBChannel.InterpolateValue(time, OffSetTime, out pumpBFlow);
 
-                        flyow = flyow1 + flyow2;
-                        if (boostChannel.Values[i] > 0 && flyow > 0)
+                        value = mainFlow + pumpBFlow;
+                        if (boostChannel.Values[i] > 0 && value > 0)
                         {
-                            double flow = (flyow / 3.7854);
+                            double flow = (value / 3.7854);
                             double psi = boostChannel.Values[i] * 14.5038;
-                            flyow = psi / flow;
+                            value = psi / flow;
                         }
                     }
-                    channel.Values.Add(flyow);
+                    channel.Values.Add(value);
                 }
             }
             else
@@ -1197,11 +1197,11 @@ namespace FTManager_Bll.CalbeTro
             DataloggerChannel rpmChannel = Channels.Where(x => x.ChannelType == InSensor.MeasureTypeEnum.RPMIndex).FirstOrDefault();
             DataloggerChannel flytotChannel = Channels.Where(x => x.ChannelType == InSensor.MeasureTypeEnum.Flow_Util_Total_Index).FirstOrDefault();
 
-            DataloggerChannel pumpAChannel = null;
+            DataloggerChannel pumpBChannel = null;
             if (flytotChannel == null)
             {
                 flytotChannel = Channels.Where(x => x.ChannelType == InSensor.MeasureTypeEnum.Flow_PumpA_Index).FirstOrDefault();
-                pumpAChannel = Channels.Where(x => x.ChannelType == InSensor.MeasureTypeEnum.Flow_PumpB_Index).FirstOrDefault();
+                pumpBChannel = Channels.Where(x => x.ChannelType == InSensor.MeasureTypeEnum.Flow_PumpB_Index).FirstOrDefault();
             }
 
             if (flytotChannel != null && rpmChannel != null)
@@ -1229,21 +1229,21 @@ namespace FTManager_Bll.CalbeTro
                 for (int i = 0; i < rpmChannel.Values.Count; i++)
                 {
                     double time = rpmChannel.GetTime(i, OffSetTime);
-                    double flyow = 0;
-                    double flyow1 = 0;
-                    double flyow2 = 0;
-                    if (flytotChannel.InterpolateValue(time, OffSetTime, out flyow1))
+                    double value = 0;
+                    double mainFlow = 0;
+                    double pumpBFlow = 0;
+                    if (flytotChannel.InterpolateValue(time, OffSetTime, out mainFlow))
                     {
-                        if (pumpAChannel != null) pumpAChannel.InterpolateValue(time, OffSetTime, out flyow2);
+                        if (pumpBChannel != null) pumpBChannel.InterpolateValue(time, OffSetTime, out pumpBFlow);
 
-                        flyow = flyow1 + flyow2;
-                        if (rpmChannel.Values[i] > 0 && flyow > 0)
+                        value = mainFlow + pumpBFlow;
+                        if (rpmChannel.Values[i] > 0 && value > 0)
                         {
-                            double flow = (flyow * 1000);
-                            flyow = flow / rpmChannel.Values[i];
+                            double flow = (value * 1000);
+                            value = flow / rpmChannel.Values[i];
                         }
                     }
-                    channel.Values.Add(flyow);
+                    channel.Values.Add(value);
                 }
             }
             else
@@ -1281,11 +1281,11 @@ namespace FTManager_Bll.CalbeTro
                 channel.ColorG = DataloggerUtils.GetChannelColor(channel.ChannelType).G;
                 channel.ColorB = DataloggerUtils.GetChannelColor(channel.ChannelType).B;
 
-                double fotor = Adjust.Config.FlyWheelRPM_Eng_Teeth / Adjust.Config.FlyWheelRPM_Main_Teeth;
+                double teethRatio = Adjust.Config.FlyWheelRPM_Eng_Teeth / Adjust.Config.FlyWheelRPM_Main_Teeth;
 
                 for (int i = 0; i < inputRpmChannel.Values.Count; i++)
                 {
-                    double value = inputRpmChannel.Values[i] / fotor;
+                    double value = inputRpmChannel.Values[i] / teethRatio;
                     channel.Values.Add(value);
                 }
             }
