@@ -88,10 +88,7 @@ namespace FTManager_Bll.Util
 		{
 			ushort firt = (ushort)((array[pos] << 8) | (array[pos + 1]));
 			ushort second = (ushort)((array[pos + 2] << 8) | (array[pos + 3]));
-			int res = (firt << 16) | (second);
-
-
-			return res;
+			return (firt << 16) | (second);
 
 		}
 
@@ -194,17 +191,13 @@ namespace FTManager_Bll.Util
 
 		public static UInt16 MakeUShort(byte byte_high, byte byte_low)
 		{
-			UInt16 res = (UInt16)((byte_high << 8) | byte_low);
-
-			return res;
+			return (UInt16)((byte_high << 8) | byte_low);
 
 		}
 
 		public static Int16 MakeShort(byte byte_high, byte byte_low)
 		{
-			Int16 res = (Int16)((byte_high << 8) | byte_low);
-
-			return res;
+			return (Int16)((byte_high << 8) | byte_low);
 
 		}
 
@@ -251,9 +244,7 @@ namespace FTManager_Bll.Util
 			for (var i = 0; i < bits.Count; i++)
 				bits2[i] = bits[i];
 			Array.Reverse(bits2);
-			BitArray bitsRes = new BitArray(bits2);
-
-			return bitsRes;
+			return new BitArray(bits2);
 		}
 
 		/// <summary>

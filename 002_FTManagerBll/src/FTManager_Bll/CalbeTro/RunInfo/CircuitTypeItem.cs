@@ -79,8 +79,7 @@ namespace FTManager_Bll.CalbeTro.RunInfo
         {
             // TimeSpan adds the parts, so Minutes or Seconds above 59 still give the full length;
             // a total outside the TimeSpan range throws ArgumentOutOfRangeException.
-            TimeSpan time = new TimeSpan(0, 0, this.Minutes, this.Seconds, this.Milliseconds);
-            return time;
+            return new TimeSpan(0, 0, this.Minutes, this.Seconds, this.Milliseconds);
         }
 
         /// <summary>
