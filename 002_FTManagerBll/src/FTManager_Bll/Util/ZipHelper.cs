@@ -69,7 +69,7 @@ namespace FTManager_Bll.Util
             string tempPath = System.IO.Path.GetTempPath() + System.Guid.NewGuid().ToString() + ".ftltmp";
             FileStream sourceStream = new FileStream(path, FileMode.Open);
             GZipStream zipper = new GZipStream(sourceStream, CompressionMode.Decompress);
-            FileStream destintionStream = new FileStream(tempPath, FileMode.CreateNew);
+            FileStream destinationStream = new FileStream(tempPath, FileMode.CreateNew);
 
             byte[] buffer = new byte[1024];
             // Starts at 1 only so the loop body runs once; a Read result of 0 marks the end of the
@@ -80,7 +80,7 @@ namespace FTManager_Bll.Util
                 streamSize = zipper.Read(buffer, 0, buffer.Length);
                 // Writing streamSize bytes, not buffer.Length, keeps a short final read from
                 // appending stale bytes left in the buffer by the previous pass.
-                destintionStream.Write(buffer, 0, streamSize);
+                destinationStream.Write(buffer, 0, streamSize);
             }
 
             sourceStream.Close();
@@ -91,11 +91,11 @@ namespace FTManager_Bll.Util
             zipper = null;
             // Rewinds so the caller reads the decompressed content from the start rather than from
             // the end left by the copy loop.
-            destintionStream.Position = 0;
-            destintionStream.Flush();
+            destinationStream.Position = 0;
+            destinationStream.Flush();
 
             System.GC.Collect();
-            return destintionStream;
+            return destinationStream;
         }
     }
 }

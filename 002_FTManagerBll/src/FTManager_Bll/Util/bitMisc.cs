@@ -86,9 +86,9 @@ namespace FTManager_Bll.Util
 
 		public static int GetInt(byte[] array, int pos)
 		{
-			ushort firt = (ushort)((array[pos] << 8) | (array[pos + 1]));
+			ushort first = (ushort)((array[pos] << 8) | (array[pos + 1]));
 			ushort second = (ushort)((array[pos + 2] << 8) | (array[pos + 3]));
-			return (firt << 16) | (second);
+			return (first << 16) | (second);
 
 		}
 
