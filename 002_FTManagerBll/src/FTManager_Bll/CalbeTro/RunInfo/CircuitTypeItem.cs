@@ -173,15 +173,15 @@ namespace FTManager_Bll.CalbeTro.RunInfo
 
                 // An argument that is not a CircuitTypeItem throws here and is caught, giving
                 // false.
-                CircuitTypeItem obj1 = (CircuitTypeItem)obj;
+                CircuitTypeItem other = (CircuitTypeItem)obj;
 
-                if (!Minutes.Equals(obj1.Minutes))
+                if (!Minutes.Equals(other.Minutes))
                     return false;
 
-                if (!Seconds.Equals(obj1.Seconds))
+                if (!Seconds.Equals(other.Seconds))
                     return false;
 
-                if (!Milliseconds.Equals(obj1.Milliseconds))
+                if (!Milliseconds.Equals(other.Milliseconds))
                     return false;
 
                 return true;

@@ -84,13 +84,13 @@ namespace FTManager_Bll.FTAdjust.Functions
 		{
 			// The copy is made field by field. Every field is a double, so the clone shares no
 			// state with this row.
-			AutoGearBox_Hold_Corr_TableItem vAutoGearBox_Hold_Corr_TableItem = new AutoGearBox_Hold_Corr_TableItem();
-			vAutoGearBox_Hold_Corr_TableItem.TPS_1 = this.TPS_1;
-			vAutoGearBox_Hold_Corr_TableItem.TPS_2 = this.TPS_2;
-			vAutoGearBox_Hold_Corr_TableItem.TPS_3 = this.TPS_3;
-			vAutoGearBox_Hold_Corr_TableItem.TPS_4 = this.TPS_4;
-			vAutoGearBox_Hold_Corr_TableItem.DownShift = this.DownShift;
-			return vAutoGearBox_Hold_Corr_TableItem;
+			AutoGearBox_Hold_Corr_TableItem item = new AutoGearBox_Hold_Corr_TableItem();
+			item.TPS_1 = this.TPS_1;
+			item.TPS_2 = this.TPS_2;
+			item.TPS_3 = this.TPS_3;
+			item.TPS_4 = this.TPS_4;
+			item.DownShift = this.DownShift;
+			return item;
 		}
 		/// <summary>
 		/// Indicates whether the values of two specified <see cref="T:FTAdjust.Configuration.Functions.AutoGearBox_Hold_Corr_TableItem" />  objects are unequal.

@@ -179,22 +179,22 @@ namespace FTManager_Bll.FTAdjust.Functions
 		public object Clone()
 		{
 			// This is a plain copy of doubles, so the result shares no state with this row.
-			AutoGearBox_Gear_Config_TableItem vAutoGearBox_Gear_Config_TableItem = new AutoGearBox_Gear_Config_TableItem();
-			vAutoGearBox_Gear_Config_TableItem.On_Hold_LowLoad = On_Hold_LowLoad;
-			vAutoGearBox_Gear_Config_TableItem.On_Hold_HighLoad = On_Hold_HighLoad;
-			vAutoGearBox_Gear_Config_TableItem.Rise_Ramp_LowLoad = Rise_Ramp_LowLoad;
-			vAutoGearBox_Gear_Config_TableItem.Rise_Ramp_HighLoad = Rise_Ramp_HighLoad;
-			vAutoGearBox_Gear_Config_TableItem.Off_Hold_LowLoad = Off_Hold_LowLoad;
-			vAutoGearBox_Gear_Config_TableItem.Off_Hold_HighLoad = Off_Hold_HighLoad;
-			vAutoGearBox_Gear_Config_TableItem.Fall_Ramp_LowLoad = Fall_Ramp_LowLoad;
-			vAutoGearBox_Gear_Config_TableItem.Fall_Ramp_HighLoad = Fall_Ramp_HighLoad;
-			vAutoGearBox_Gear_Config_TableItem.On_Hold_PWM_LowLoad = On_Hold_PWM_LowLoad;
-			vAutoGearBox_Gear_Config_TableItem.On_Hold_PWM_HighLoad = On_Hold_PWM_HighLoad;
-			vAutoGearBox_Gear_Config_TableItem.Final_PWM_LowLoad = Final_PWM_LowLoad;
-			vAutoGearBox_Gear_Config_TableItem.Final_PWM_HighLoad = Final_PWM_HighLoad;
-			vAutoGearBox_Gear_Config_TableItem.Off_Hold_PWM_LowLoad = Off_Hold_PWM_LowLoad;
-			vAutoGearBox_Gear_Config_TableItem.Off_Hold_PWM_HighLoad = Off_Hold_PWM_HighLoad;
-			return vAutoGearBox_Gear_Config_TableItem;
+			AutoGearBox_Gear_Config_TableItem item = new AutoGearBox_Gear_Config_TableItem();
+			item.On_Hold_LowLoad = On_Hold_LowLoad;
+			item.On_Hold_HighLoad = On_Hold_HighLoad;
+			item.Rise_Ramp_LowLoad = Rise_Ramp_LowLoad;
+			item.Rise_Ramp_HighLoad = Rise_Ramp_HighLoad;
+			item.Off_Hold_LowLoad = Off_Hold_LowLoad;
+			item.Off_Hold_HighLoad = Off_Hold_HighLoad;
+			item.Fall_Ramp_LowLoad = Fall_Ramp_LowLoad;
+			item.Fall_Ramp_HighLoad = Fall_Ramp_HighLoad;
+			item.On_Hold_PWM_LowLoad = On_Hold_PWM_LowLoad;
+			item.On_Hold_PWM_HighLoad = On_Hold_PWM_HighLoad;
+			item.Final_PWM_LowLoad = Final_PWM_LowLoad;
+			item.Final_PWM_HighLoad = Final_PWM_HighLoad;
+			item.Off_Hold_PWM_LowLoad = Off_Hold_PWM_LowLoad;
+			item.Off_Hold_PWM_HighLoad = Off_Hold_PWM_HighLoad;
+			return item;
 		}
 		/// <summary>
 		/// Indicates whether the values of two specified <see cref="T:FTAdjust.Configuration.Functions.AutoGearBox_Gear_Config_TableItem" />  objects are unequal.

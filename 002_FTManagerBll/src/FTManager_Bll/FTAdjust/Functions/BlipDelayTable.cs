@@ -58,10 +58,10 @@ namespace FTManager_Bll.FTAdjust.Functions
         public object Clone()
         {
             // Both doubles are copied, so the clone is independent of this row.
-            Blip_Delay_TableItem vBlip_Delay_TableItem = new Blip_Delay_TableItem();
-            vBlip_Delay_TableItem.UpShift_Delay = UpShift_Delay;
-            vBlip_Delay_TableItem.DownShift_Delay = DownShift_Delay;
-            return vBlip_Delay_TableItem;
+            Blip_Delay_TableItem item = new Blip_Delay_TableItem();
+            item.UpShift_Delay = UpShift_Delay;
+            item.DownShift_Delay = DownShift_Delay;
+            return item;
         }
 
         /// <summary>

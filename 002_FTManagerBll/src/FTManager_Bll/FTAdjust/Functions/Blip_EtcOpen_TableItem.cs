@@ -119,16 +119,16 @@ namespace FTManager_Bll.FTAdjust.Functions
         {
             // The clone starts from the constructor defaults and then overwrites all eight fields,
             // so none of those defaults survive.
-            Blip_EtcOpen_TableItem varBlip_EtcOpen_TableItem = new Blip_EtcOpen_TableItem();
-            varBlip_EtcOpen_TableItem.TPS_1 = TPS_1;
-            varBlip_EtcOpen_TableItem.TPS_2 = TPS_2;
-            varBlip_EtcOpen_TableItem.TPS_3 = TPS_3;
-            varBlip_EtcOpen_TableItem.TPS_4 = TPS_4;
-            varBlip_EtcOpen_TableItem.TIME_1 = TIME_1;
-            varBlip_EtcOpen_TableItem.TIME_2 = TIME_2;
-            varBlip_EtcOpen_TableItem.TIME_3 = TIME_3;
-            varBlip_EtcOpen_TableItem.TIME_4 = TIME_4;
-            return varBlip_EtcOpen_TableItem;
+            Blip_EtcOpen_TableItem item = new Blip_EtcOpen_TableItem();
+            item.TPS_1 = TPS_1;
+            item.TPS_2 = TPS_2;
+            item.TPS_3 = TPS_3;
+            item.TPS_4 = TPS_4;
+            item.TIME_1 = TIME_1;
+            item.TIME_2 = TIME_2;
+            item.TIME_3 = TIME_3;
+            item.TIME_4 = TIME_4;
+            return item;
         }
 
         /// <summary>

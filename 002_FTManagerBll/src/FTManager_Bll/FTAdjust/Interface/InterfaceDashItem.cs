@@ -563,19 +563,19 @@ DASH_ITEM_BUTTON_EV_STOPGO,  /* CONTROLE DE CELULAS/EV (Unidades: BOTAO)*/ /* Li
         /// </summary>
         public object Clone()
         {
-            InterfaceDashItem lObj = new InterfaceDashItem();
-            lObj.Row = Row;
-            lObj.Column = Column;
-            lObj.ComponentType = ComponentType;
-            lObj.DashItem = DashItem;
-            lObj.ExibMin = ExibMin;
-            lObj.ExibMax = ExibMax;
-            lObj.AlarmType = AlarmType;
-            lObj.AlarmMin = AlarmMin;
-            lObj.AlarmMax = AlarmMax;
-            lObj.CautionValue = CautionValue;
+            InterfaceDashItem item = new InterfaceDashItem();
+            item.Row = Row;
+            item.Column = Column;
+            item.ComponentType = ComponentType;
+            item.DashItem = DashItem;
+            item.ExibMin = ExibMin;
+            item.ExibMax = ExibMax;
+            item.AlarmType = AlarmType;
+            item.AlarmMin = AlarmMin;
+            item.AlarmMax = AlarmMax;
+            item.CautionValue = CautionValue;
 
-            return lObj;
+            return item;
         }
         #endregion
 
@@ -619,16 +619,16 @@ DASH_ITEM_BUTTON_EV_STOPGO,  /* CONTROLE DE CELULAS/EV (Unidades: BOTAO)*/ /* Li
             // as yields null both for a null obj and for an object of another type, and the check
             // below turns that into false. A subclass instance passes and is compared on these
             // fields only.
-            InterfaceDashItem lobjeto = obj as InterfaceDashItem;
-            // lobjeto == null goes through the overloaded operator, which is true only when
-            // lobjeto is null.
-            if ((this == null) || (lobjeto == null))
+            InterfaceDashItem other = obj as InterfaceDashItem;
+            // other == null goes through the overloaded operator, which is true only when
+            // other is null.
+            if ((this == null) || (other == null))
             {
                 return false;
             }
             // Uses double.Equals, under which NaN equals NaN. So Equals can return true where ==
             // returns false. The field list must stay the same as the one in operator ==.
-            return (Row.Equals(lobjeto.Row) && Column.Equals(lobjeto.Column) && ComponentType.Equals(lobjeto.ComponentType) && DashItem.Equals(lobjeto.DashItem) && ExibMin.Equals(lobjeto.ExibMin) && ExibMax.Equals(lobjeto.ExibMax) && AlarmType.Equals(lobjeto.AlarmType) && AlarmMin.Equals(lobjeto.AlarmMin) && AlarmMax.Equals(lobjeto.AlarmMax) && CautionValue.Equals(lobjeto.CautionValue));
+            return (Row.Equals(other.Row) && Column.Equals(other.Column) && ComponentType.Equals(other.ComponentType) && DashItem.Equals(other.DashItem) && ExibMin.Equals(other.ExibMin) && ExibMax.Equals(other.ExibMax) && AlarmType.Equals(other.AlarmType) && AlarmMin.Equals(other.AlarmMin) && AlarmMax.Equals(other.AlarmMax) && CautionValue.Equals(other.CautionValue));
         }
         public override int GetHashCode()
         {
