@@ -1069,8 +1069,7 @@ namespace FTManager_Bll.CalbeTro
                         double psi = 0;
                         psiChannel.InterpolateValue(time, OffSetTime, out psi);
 
-                        double value = psi - boostChannel.Values[i];
-                        diffChannel.Values.Add(value);
+                        diffChannel.Values.Add(psi - boostChannel.Values[i]);
                     }
                     catch(Exception ex)
                     {
@@ -1115,8 +1114,7 @@ namespace FTManager_Bll.CalbeTro
 
                 for (int i = 0; i < rpmChannel.Values.Count; i++)
                 {
-                    double value = rpmChannel.Values[i] / fator;
-                    channel.Values.Add(value);
+                    channel.Values.Add(rpmChannel.Values[i] / fator);
                 }
             }
             else
@@ -1285,8 +1283,7 @@ namespace FTManager_Bll.CalbeTro
 
                 for (int i = 0; i < inputRpmChannel.Values.Count; i++)
                 {
-                    double value = inputRpmChannel.Values[i] / teethRatio;
-                    channel.Values.Add(value);
+                    channel.Values.Add(inputRpmChannel.Values[i] / teethRatio);
                 }
             }
             else

@@ -453,8 +453,7 @@ namespace FTManager_Bll.FTAdjust
                 {
                     if (oldDischFilter.Contains(Datalogger.FTManagerChannels[i].ChannelID))
                     {
-                        InSensor.MeasureTypeEnum channelId = Datalogger.FTManagerChannels[i].ChannelID;
-                        Datalogger.FTManagerChannels[i] = CreateDataloggerFTManagerChannelConfig(channelId);
+                        Datalogger.FTManagerChannels[i] = CreateDataloggerFTManagerChannelConfig(Datalogger.FTManagerChannels[i].ChannelID);
                     }
                 }
 

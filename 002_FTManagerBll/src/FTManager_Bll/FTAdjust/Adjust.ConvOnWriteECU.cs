@@ -66,8 +66,7 @@ namespace FTManager_Bll.FTAdjust
             // allows.
             while (Datalogger.Channels.Count > Datalogger.ChannelCount)
             {
-                int idx = Datalogger.Channels.Count - 1;
-                Datalogger.Channels.RemoveAt(idx);
+                Datalogger.Channels.RemoveAt(Datalogger.Channels.Count - 1);
             }
             #endregion
 

@@ -27,8 +27,7 @@ namespace FTManager_Bll.Util
 
         public byte[] ComputeChecksumBytes(params byte[] bytes)
         {
-            ushort crc = ComputeChecksum(bytes);
-            return BitConverter.GetBytes(crc);
+            return BitConverter.GetBytes(ComputeChecksum(bytes));
         }
 
         public Crc16(Crc16Mode mode)

@@ -15,8 +15,7 @@ namespace FTManager_Bll.Util
 		public static bool GetBit(object valor, int idx)
 		{
 
-			BitArray a = new BitArray(new int[] { unchecked((int)Convert.ToInt64(valor)) });
-			return a[idx];
+			return new BitArray(new int[] { unchecked((int)Convert.ToInt64(valor)) })[idx];
 		}
 
 

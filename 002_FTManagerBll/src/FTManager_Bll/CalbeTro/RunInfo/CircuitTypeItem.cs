@@ -95,8 +95,7 @@ namespace FTManager_Bll.CalbeTro.RunInfo
 
         public double GetTotalSeconds()
         {
-            TimeSpan time = new TimeSpan(0, 0, this.Minutes, this.Seconds, this.Milliseconds);
-            return time.TotalSeconds;
+            return new TimeSpan(0, 0, this.Minutes, this.Seconds, this.Milliseconds).TotalSeconds;
         }
 
         public override string ToString()

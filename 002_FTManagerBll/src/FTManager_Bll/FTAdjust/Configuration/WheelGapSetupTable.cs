@@ -104,8 +104,7 @@ namespace FTManager_Bll.FTAdjust.Configuration
 
             foreach (int index in source.Table.Keys)
             {
-                WheelGapSetupItem item = source.Table[index].Clone() as WheelGapSetupItem;
-                this.Table.Add(index, item);
+                this.Table.Add(index, source.Table[index].Clone() as WheelGapSetupItem);
             }
         }
 

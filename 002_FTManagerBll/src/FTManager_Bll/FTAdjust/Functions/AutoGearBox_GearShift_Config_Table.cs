@@ -99,8 +99,7 @@ namespace FTManager_Bll.FTAdjust.Functions
             Table = new SerializableDictionary<int, AutoGearBox_GearShift_Config_TableItem>();
             foreach (int key in source.Table.Keys)
             {
-                AutoGearBox_GearShift_Config_TableItem temp = source.Table[key].Clone() as AutoGearBox_GearShift_Config_TableItem;
-                Table.Add(key, temp);
+                Table.Add(key, source.Table[key].Clone() as AutoGearBox_GearShift_Config_TableItem);
             }
         }
         #endregion

@@ -98,8 +98,7 @@ namespace FTManager_Bll.FTAdjust.Functions
             Tbl = new SerializableDictionary<int, AutoGearBox_Hold_Corr_TableItem>();
             foreach (int key in source.Tbl.Keys)
             {
-                AutoGearBox_Hold_Corr_TableItem temp = source.Tbl[key].Clone() as AutoGearBox_Hold_Corr_TableItem;
-                Tbl.Add(key, temp);
+                Tbl.Add(key, source.Tbl[key].Clone() as AutoGearBox_Hold_Corr_TableItem);
             }
         }
 

@@ -303,8 +303,7 @@ namespace FTManager_Bll.FTAdjust.Functions
             foreach (int index in source.Table.Keys)
             {
                 // Each row is cloned, so later edits to source rows do not change this table.
-                AutoGearBox_Pwm_TableItem valor = source.Table[index].Clone() as AutoGearBox_Pwm_TableItem;
-                Table.Add(index, valor);
+                Table.Add(index, source.Table[index].Clone() as AutoGearBox_Pwm_TableItem);
             }
         }
 

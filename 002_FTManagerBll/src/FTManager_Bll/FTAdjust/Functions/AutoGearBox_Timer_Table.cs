@@ -79,8 +79,7 @@ namespace FTManager_Bll.FTAdjust.Functions {
         public void CopyFrom(AutoGearBox_Timer_Table source) {
             this.Tbl = new SerializableDictionary<int, AutoGearBox_Timer_TableItem>();
             foreach (int key in source.Tbl.Keys) {
-                AutoGearBox_Timer_TableItem newItem = (AutoGearBox_Timer_TableItem)source.Tbl[key].Clone();
-                this.Tbl.Add(key, newItem);
+                this.Tbl.Add(key, (AutoGearBox_Timer_TableItem)source.Tbl[key].Clone());
             }
         }
 

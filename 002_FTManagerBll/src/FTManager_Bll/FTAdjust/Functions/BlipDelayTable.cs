@@ -262,8 +262,7 @@ namespace FTManager_Bll.FTAdjust.Functions
             foreach (double key in source.Tbl.Keys)
             {
                 // Clone returns object, hence the cast.
-                Blip_Delay_TableItem item = (Blip_Delay_TableItem)source.Tbl[key].Clone();
-                Tbl.Add(key, item);
+                Tbl.Add(key, (Blip_Delay_TableItem)source.Tbl[key].Clone());
             }
         }
         /// <summary>

@@ -74,8 +74,7 @@ namespace FTManager_Bll.FTAdjust.Functions {
         public void CopyFrom(Blip_EtcClose_Table source) {
             this.Tbl = new SerializableDictionary<int, Blip_EtcClose_TableItem>();
             foreach(int key in source.Tbl.Keys) {
-                Blip_EtcClose_TableItem newItem = (Blip_EtcClose_TableItem)source.Tbl[key].Clone();
-                this.Tbl.Add(key, newItem);
+                this.Tbl.Add(key, (Blip_EtcClose_TableItem)source.Tbl[key].Clone());
             }
         }
 

@@ -76,8 +76,7 @@ namespace FTManager_Bll.FTAdjust.Functions {
         public void CopyFrom(Blip_EtcOpen_Table source) {
             this.Tbl = new SerializableDictionary<int, Blip_EtcOpen_TableItem>();
             foreach(int key in source.Tbl.Keys) {
-                Blip_EtcOpen_TableItem newItem = (Blip_EtcOpen_TableItem)source.Tbl[key].Clone();
-                this.Tbl.Add(key, newItem);
+                this.Tbl.Add(key, (Blip_EtcOpen_TableItem)source.Tbl[key].Clone());
             }
         }
 

@@ -76,8 +76,7 @@ namespace FTManager_Bll.FTAdjust.Functions
             this.Table = new SerializableDictionary<int, MAFSetupItem>();
             foreach (int index in source.Table.Keys)
             {
-                MAFSetupItem valor = source.Table[index].Clone() as MAFSetupItem;
-                Table.Add(index, valor);
+                Table.Add(index, source.Table[index].Clone() as MAFSetupItem);
             }
         }
 
