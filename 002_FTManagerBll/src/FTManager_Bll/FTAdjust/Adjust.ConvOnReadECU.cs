@@ -144,11 +144,11 @@ namespace FTManager_Bll.FTAdjust
 
                 // Both counts are taken before the loop, so renaming items inside the loop cannot
                 // change which branch is taken for the later items.
-                int count1 = Interface.DashItems.Where(x => x.DashItem == InterfaceDashItem.DashItemsEnum.DASH_ITEM_LAMBDA1).Count();
-                int count2 = Interface.DashItems.Where(x => x.DashItem == InterfaceDashItem.DashItemsEnum.DASH_ITEM_LAMBDA2).Count();
+                int lambda1Count = Interface.DashItems.Where(x => x.DashItem == InterfaceDashItem.DashItemsEnum.DASH_ITEM_LAMBDA1).Count();
+                int lambda2Count = Interface.DashItems.Where(x => x.DashItem == InterfaceDashItem.DashItemsEnum.DASH_ITEM_LAMBDA2).Count();
                 for (int i = 0; i < Interface.DashItems.Length; i++)
                 {
-                    if (count1 > 0 && count2 > 0)
+                    if (lambda1Count > 0 && lambda2Count > 0)
                     {
                         if (Interface.DashItems[i].DashItem == InterfaceDashItem.DashItemsEnum.DASH_ITEM_LAMBDA1)
                             Interface.DashItems[i].DashItem = InterfaceDashItem.DashItemsEnum.DASH_ITEM_O2_LEFT;
@@ -823,15 +823,15 @@ namespace FTManager_Bll.FTAdjust
                 Config.Blip_EtcOpenHeader[2] = 5000;
                 Config.Blip_EtcOpenHeader[3] = 8000;
 
-                double val00 = 0;
-                double val01 = 0;
-                double val02 = Config.Blip_ETC_Opening;
-                double val03 = Config.Blip_ETC_Opening;
+                double tps1 = 0;
+                double tps2 = 0;
+                double tps3 = Config.Blip_ETC_Opening;
+                double tps4 = Config.Blip_ETC_Opening;
                 // Each of the four opening times is Blip_Timeout/1000, so 250 becomes 0.25.
-                double tmr0 = Config.Blip_Timeout / 1000;
-                double tmr1 = Config.Blip_Timeout / 1000;
-                double tmr2 = Config.Blip_Timeout / 1000;
-                double tmr3 = Config.Blip_Timeout / 1000;
+                double time1 = Config.Blip_Timeout / 1000;
+                double time2 = Config.Blip_Timeout / 1000;
+                double time3 = Config.Blip_Timeout / 1000;
+                double time4 = Config.Blip_Timeout / 1000;
 
 
                 // The close table is all zeros. The open table starts at 0 and rises to the old
@@ -845,9 +845,9 @@ namespace FTManager_Bll.FTAdjust
                                                     0,
                                                     0);
 
-                Config.Blip_EtcOpen_Table.GenerateDefaultValues_II(val00, val01, val02,
-                                                          val03, tmr0, tmr1,
-                                                          tmr2, tmr3);
+                Config.Blip_EtcOpen_Table.GenerateDefaultValues_II(tps1, tps2, tps3,
+                                                          tps4, time1, time2,
+                                                          time3, time4);
 
 
                 //Fix for GCM BLIP
@@ -856,14 +856,14 @@ namespace FTManager_Bll.FTAdjust
                     Config.AuxOutFlags4.Blip_En = true;
                     Config.AuxOutFlags8.Blip_InputMode = AuxOutFlags8Type.Blip_Mode_Enum.GCM;
 
-                    val00 = 0;
-                    val01 = 0;
-                    val02 = Config.Gearchgmngr_DN_ETC_Opening;
-                    val03 = Config.Gearchgmngr_DN_ETC_Opening;
-                    tmr0 = Config.Gearchgmngr_DN_ETC_Timeout;
-                    tmr1 = Config.Gearchgmngr_DN_ETC_Timeout;
-                    tmr2 = Config.Gearchgmngr_DN_ETC_Timeout;
-                    tmr3 = Config.Gearchgmngr_DN_ETC_Timeout;
+                    tps1 = 0;
+                    tps2 = 0;
+                    tps3 = Config.Gearchgmngr_DN_ETC_Opening;
+                    tps4 = Config.Gearchgmngr_DN_ETC_Opening;
+                    time1 = Config.Gearchgmngr_DN_ETC_Timeout;
+                    time2 = Config.Gearchgmngr_DN_ETC_Timeout;
+                    time3 = Config.Gearchgmngr_DN_ETC_Timeout;
+                    time4 = Config.Gearchgmngr_DN_ETC_Timeout;
 
 
                     Config.Blip_EtcClose_Table.GenerateDefaultValues_II(0,
@@ -875,9 +875,9 @@ namespace FTManager_Bll.FTAdjust
                                                         0,
                                                         0);
 
-                    Config.Blip_EtcOpen_Table.GenerateDefaultValues_II(val00, val01, val02,
-                                                          val03, tmr0, tmr1,
-                                                          tmr2, tmr3);
+                    Config.Blip_EtcOpen_Table.GenerateDefaultValues_II(tps1, tps2, tps3,
+                                                          tps4, time1, time2,
+                                                          time3, time4);
                 }
 
                 //Fix for OLD Gear Gain

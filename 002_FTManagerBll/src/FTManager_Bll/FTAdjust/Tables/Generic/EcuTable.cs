@@ -365,7 +365,7 @@ namespace FTManager_Bll.FTAdjust.Tables.Generic
         /// </summary>
         public void CleanValues(double val = 0)
         {
-            SerializableDictionary<double, SerializableDictionary<double, double>> newinjtrim = new SerializableDictionary<double, SerializableDictionary<double, double>>();
+            SerializableDictionary<double, SerializableDictionary<double, double>> newTable = new SerializableDictionary<double, SerializableDictionary<double, double>>();
             for (var i = 0; i < this.Linhas.Count; i++)
             {
                 SerializableDictionary<double, double> tmp = new SerializableDictionary<double, double>();
@@ -373,9 +373,9 @@ namespace FTManager_Bll.FTAdjust.Tables.Generic
                 {
                     tmp.Add(this.Colunas[j], val);
                 }
-                newinjtrim.Add(this.Linhas[i], tmp);
+                newTable.Add(this.Linhas[i], tmp);
             }
-            this.Tabela = newinjtrim;
+            this.Tabela = newTable;
         }
 
         /// <summary>
@@ -411,7 +411,7 @@ namespace FTManager_Bll.FTAdjust.Tables.Generic
             this.Linhas = new List<double>(linhas);
 
             //Inserir valores
-            SerializableDictionary<double, SerializableDictionary<double, double>> newinjection = new SerializableDictionary<double, SerializableDictionary<double, double>>();
+            SerializableDictionary<double, SerializableDictionary<double, double>> newTable = new SerializableDictionary<double, SerializableDictionary<double, double>>();
             for (var i = 0; i < linhas.Count; i++)
             {
                 SerializableDictionary<double, double> tmp = new SerializableDictionary<double, double>();
@@ -419,9 +419,9 @@ namespace FTManager_Bll.FTAdjust.Tables.Generic
                 {
                     tmp.Add(colunas[j], val);
                 }
-                newinjection.Add(linhas[i], tmp);
+                newTable.Add(linhas[i], tmp);
             }
-            this.Tabela = newinjection;
+            this.Tabela = newTable;
         }
 
         /// <summary>
@@ -437,7 +437,7 @@ namespace FTManager_Bll.FTAdjust.Tables.Generic
 
             //Inserir valores
             double valorparatabela = 0;
-            SerializableDictionary<double, SerializableDictionary<double, double>> newinjection = new SerializableDictionary<double, SerializableDictionary<double, double>>();
+            SerializableDictionary<double, SerializableDictionary<double, double>> newTable = new SerializableDictionary<double, SerializableDictionary<double, double>>();
             for (var i = 0; i < linhas.Count; i++)
             {
                 SerializableDictionary<double, double> tmp = new SerializableDictionary<double, double>();
@@ -448,9 +448,9 @@ namespace FTManager_Bll.FTAdjust.Tables.Generic
                             valorparatabela = val[i][j];
                     tmp.Add(colunas[j], valorparatabela);
                 }
-                newinjection.Add(linhas[i], tmp);
+                newTable.Add(linhas[i], tmp);
             }
-            this.Tabela = newinjection;
+            this.Tabela = newTable;
         }
 
         /// <summary>
