@@ -1037,9 +1037,9 @@ namespace FTManager_Bll.CalbeTro
 
             DataloggerChannel diffChannel = null;
             DataloggerChannel boostChannel = Channels.Where(x => x.ChannelType == InSensor.MeasureTypeEnum.MAPIndex).FirstOrDefault();
-            DataloggerChannel psiChannel = Channels.Where(x => x.ChannelType == InSensor.MeasureTypeEnum.FuelPressureIndex).FirstOrDefault();
+            DataloggerChannel fuelPressureChannel = Channels.Where(x => x.ChannelType == InSensor.MeasureTypeEnum.FuelPressureIndex).FirstOrDefault();
 
-            if (boostChannel != null && psiChannel != null)
+            if (boostChannel != null && fuelPressureChannel != null)
             {
                 diffChannel = new DataloggerChannel();
                 diffChannel.ChannelType = InSensor.MeasureTypeEnum.FuelDiffPress_Math;
@@ -1066,10 +1066,10 @@ namespace FTManager_Bll.CalbeTro
                     try
                     {
                         double time = boostChannel.GetTime(i, OffSetTime);
-                        double psi = 0;
-                        psiChannel.InterpolateValue(time, OffSetTime, out psi);
+                        double fuelPressure = 0;
+                        fuelPressureChannel.InterpolateValue(time, OffSetTime, out fuelPressure);
 
-                        diffChannel.Values.Add(psi - boostChannel.Values[i]);
+                        diffChannel.Values.Add(fuelPressure - boostChannel.Values[i]);
                     }
                     catch(Exception ex)
                     {

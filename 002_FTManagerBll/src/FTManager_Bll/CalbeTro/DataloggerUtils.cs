@@ -60,10 +60,10 @@ namespace FTManager_Bll.CalbeTro
         public static bool GetVisibleChannels(this InSensor.MeasureTypeEnum channelTypeEnum)
         {
             // A measure type with no table entry is hidden by default.
-            var inSensor = MeasureTypeTableConfig.GetConfig(channelTypeEnum);
-            if (inSensor == null)
+            var config = MeasureTypeTableConfig.GetConfig(channelTypeEnum);
+            if (config == null)
                 return false;
-            return inSensor.Visible;
+            return config.Visible;
         }
 
         /// <summary>
@@ -73,10 +73,10 @@ namespace FTManager_Bll.CalbeTro
         /// <returns></returns>
         public static bool GetEnabledChannels(this InSensor.MeasureTypeEnum channelTypeEnum)
         {
-            var inSensor = MeasureTypeTableConfig.GetConfig(channelTypeEnum);
-            if (inSensor == null)
+            var config = MeasureTypeTableConfig.GetConfig(channelTypeEnum);
+            if (config == null)
                 return false;
-            return inSensor.Enabled;
+            return config.Enabled;
         }
 
         /// <summary>
@@ -91,10 +91,10 @@ namespace FTManager_Bll.CalbeTro
             // which per the summary means no averaging.
             if(valueTypeEnum == DataloggerChannel.ChannelValueTypeEnum.Analog)
             {
-                var inSensor = MeasureTypeTableConfig.GetConfig(channelTypeEnum);
-                if (inSensor == null)
+                var config = MeasureTypeTableConfig.GetConfig(channelTypeEnum);
+                if (config == null)
                     return 1;
-                return inSensor.Smooth;
+                return config.Smooth;
             }
             else
             {
@@ -109,10 +109,10 @@ namespace FTManager_Bll.CalbeTro
         /// </summary>
         public static int GetSmoothChannels(this InSensor.MeasureTypeEnum channelTypeEnum)
         {
-            var inSensor = MeasureTypeTableConfig.GetConfig(channelTypeEnum);
-            if (inSensor == null)
+            var config = MeasureTypeTableConfig.GetConfig(channelTypeEnum);
+            if (config == null)
                 return 1;
-            return inSensor.Smooth;
+            return config.Smooth;
         }
 
         /// <summary>
@@ -209,19 +209,19 @@ namespace FTManager_Bll.CalbeTro
         /// </summary>
         public static int GetGroupChannels(this InSensor.MeasureTypeEnum channelTypeEnum)
         {
-            var inSensor = MeasureTypeTableConfig.GetConfig(channelTypeEnum);
-            if (inSensor == null)
+            var config = MeasureTypeTableConfig.GetConfig(channelTypeEnum);
+            if (config == null)
                 return 7;//0 - 7
-            return inSensor.Group;
+            return config.Group;
         }
 
         public static int GetOrderChannels(this InSensor.MeasureTypeEnum channelTypeEnum)
         {
-            var inSensor = MeasureTypeTableConfig.GetConfig(channelTypeEnum);
+            var config = MeasureTypeTableConfig.GetConfig(channelTypeEnum);
             // Unknown types get order 0xff (255) so they sort after configured channels.
-            if (inSensor == null)
+            if (config == null)
                 return 0xff;
-            return inSensor.Order;
+            return config.Order;
         }
 
         /// <summary>
@@ -229,10 +229,10 @@ namespace FTManager_Bll.CalbeTro
         /// </summary>
         public static bool GetFixedScaleConfig(this InSensor.MeasureTypeEnum channelTypeEnum)
         {
-            var inSensor = MeasureTypeTableConfig.GetConfig(channelTypeEnum);
-            if (inSensor == null)
+            var config = MeasureTypeTableConfig.GetConfig(channelTypeEnum);
+            if (config == null)
                 return false;
-            return inSensor.FixedSacle;
+            return config.FixedSacle;
         }
 
         /// <summary>
@@ -241,12 +241,12 @@ namespace FTManager_Bll.CalbeTro
         /// </summary>
         public static String GetPercentFileSize(double sizebytes, double memorySize)
         {
-            double p = (sizebytes / memorySize) * 100;
-            if (p > 100)
-                p = 100;
-            if (p < 0)
-                p = 0;
-            return String.Format("{0:0.##} %", p);
+            double percent = (sizebytes / memorySize) * 100;
+            if (percent > 100)
+                percent = 100;
+            if (percent < 0)
+                percent = 0;
+            return String.Format("{0:0.##} %", percent);
         }
 
         /// <summary>
