@@ -81,16 +81,16 @@ namespace FTManager_Bll.FTAdjust.Datalogger
 				return true;
 			}
 
-			DataloggerChannelItem tc = (DataloggerChannelItem)obj;
-			if (this == null || tc == null)
+			DataloggerChannelItem other = (DataloggerChannelItem)obj;
+			if (this == null || other == null)
 			{
 				return false;
 			}
 
 			// Uses Equals on the values, which gives the same result as the == comparisons in the
 			// operator.
-			if (!ChannelID.Equals(tc.ChannelID)) return false;
-			if (!ChannelDivClock.Equals(tc.ChannelDivClock)) return false;
+			if (!ChannelID.Equals(other.ChannelID)) return false;
+			if (!ChannelDivClock.Equals(other.ChannelDivClock)) return false;
 			return true;
 		}
 

@@ -121,21 +121,21 @@ namespace FTManager_Bll.FTAdjust.Datalogger
 				return true;
 			}
 
-			DataloggerFlagsType tc = (DataloggerFlagsType)obj;
-			if (this == null || tc == null)
+			DataloggerFlagsType other = (DataloggerFlagsType)obj;
+			if (this == null || other == null)
 			{
 				return false;
 			}
 
-			if (Enabled != tc.Enabled) return false;
-			if (Auto_Start != tc.Auto_Start) return false;
-			if (Dash_Button != tc.Dash_Button) return false;
-			if (Auto_Finish != tc.Auto_Finish) return false;
-			if (Auto_Reference != tc.Auto_Reference) return false;
-			if (StartMode != tc.StartMode) return false;
-			if (ExportMap_EN != tc.ExportMap_EN) return false;
-			if (SwitchInv != tc.SwitchInv) return false;
-			if (AutoErase_EN != tc.AutoErase_EN) return false;
+			if (Enabled != other.Enabled) return false;
+			if (Auto_Start != other.Auto_Start) return false;
+			if (Dash_Button != other.Dash_Button) return false;
+			if (Auto_Finish != other.Auto_Finish) return false;
+			if (Auto_Reference != other.Auto_Reference) return false;
+			if (StartMode != other.StartMode) return false;
+			if (ExportMap_EN != other.ExportMap_EN) return false;
+			if (SwitchInv != other.SwitchInv) return false;
+			if (AutoErase_EN != other.AutoErase_EN) return false;
 
 			return true;
 		}

@@ -226,28 +226,28 @@ namespace FTManager_Bll.FTAdjust.Datalogger
 				return true;
 			}
 
-			FTManagerChannelConfig tc = (FTManagerChannelConfig)obj;
-			if (this == null || tc == null)
+			FTManagerChannelConfig other = (FTManagerChannelConfig)obj;
+			if (this == null || other == null)
 			{
 				return false;
 			}
 
-			if (ChannelID != tc.ChannelID) return false;
-			if (Enable != tc.Enable) return false;
-			if (Visible != tc.Visible) return false;
-			if (ColorR != tc.ColorR) return false;
-			if (ColorG != tc.ColorG) return false;
-			if (ColorB != tc.ColorB) return false;
-			if (Smooth != tc.Smooth) return false;
-			if (Group != tc.Group) return false;
-			if (Order != tc.Order) return false;
-			if (MaxValue != tc.MaxValue) return false;
-			if (MinValue != tc.MinValue) return false;
-			if (FixScale != tc.FixScale) return false;
-			if (TimeBased != tc.TimeBased) return false;
-			if (MinAuto != tc.MinAuto) return false;
-			if (MaxAuto != tc.MaxAuto) return false;
-			if (DecimalPlaces != tc.DecimalPlaces) return false;
+			if (ChannelID != other.ChannelID) return false;
+			if (Enable != other.Enable) return false;
+			if (Visible != other.Visible) return false;
+			if (ColorR != other.ColorR) return false;
+			if (ColorG != other.ColorG) return false;
+			if (ColorB != other.ColorB) return false;
+			if (Smooth != other.Smooth) return false;
+			if (Group != other.Group) return false;
+			if (Order != other.Order) return false;
+			if (MaxValue != other.MaxValue) return false;
+			if (MinValue != other.MinValue) return false;
+			if (FixScale != other.FixScale) return false;
+			if (TimeBased != other.TimeBased) return false;
+			if (MinAuto != other.MinAuto) return false;
+			if (MaxAuto != other.MaxAuto) return false;
+			if (DecimalPlaces != other.DecimalPlaces) return false;
 			return true;
 		}
 

@@ -58,13 +58,13 @@ namespace FTManager_Bll.FTAdjust.Functions
             if (ReferenceEquals(this, obj))
                 return true;
 
-            AutoGearBox_GearShift_Config_Table newObj = (AutoGearBox_GearShift_Config_Table)obj;
+            AutoGearBox_GearShift_Config_Table other = (AutoGearBox_GearShift_Config_Table)obj;
 
-            if ((ReferenceEquals(this, null)) || (ReferenceEquals(newObj, null)))    // Quando tiver apenas um null
+            if ((ReferenceEquals(this, null)) || (ReferenceEquals(other, null)))    // Quando tiver apenas um null
                 return false;
 
             // Verifica os campos
-            if (!Extensions.TablesEqual(Table, newObj.Table))
+            if (!Extensions.TablesEqual(Table, other.Table))
                 return false;
 
             // Tudo iguais

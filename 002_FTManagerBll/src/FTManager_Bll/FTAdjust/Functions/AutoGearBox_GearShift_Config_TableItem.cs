@@ -101,33 +101,33 @@ namespace FTManager_Bll.FTAdjust.Functions
             if (ReferenceEquals(this, obj))
                 return true;
 
-            AutoGearBox_GearShift_Config_TableItem newObj = (AutoGearBox_GearShift_Config_TableItem)obj;
+            AutoGearBox_GearShift_Config_TableItem other = (AutoGearBox_GearShift_Config_TableItem)obj;
 
-            if ((ReferenceEquals(this, null)) || (ReferenceEquals(newObj, null)))    // Quando tiver apenas um null
+            if ((ReferenceEquals(this, null)) || (ReferenceEquals(other, null)))    // Quando tiver apenas um null
                 return false;
 
             // Verifica os campos
-            if (!PWM_SolA.Equals(newObj.PWM_SolA))
+            if (!PWM_SolA.Equals(other.PWM_SolA))
                 return false;
             // Checks the same ten properties as operator ==.
-            if (!PWM_SolB.Equals(newObj.PWM_SolB))
+            if (!PWM_SolB.Equals(other.PWM_SolB))
                 return false;
-            if (!PWM_SolC.Equals(newObj.PWM_SolC))
+            if (!PWM_SolC.Equals(other.PWM_SolC))
                 return false;
-            if (!PWM_SolD.Equals(newObj.PWM_SolD))
+            if (!PWM_SolD.Equals(other.PWM_SolD))
                 return false;
 
-            if (!PWM_SolE.Equals(newObj.PWM_SolE))
+            if (!PWM_SolE.Equals(other.PWM_SolE))
                 return false;
-            if (!PWM_SolF.Equals(newObj.PWM_SolF))
+            if (!PWM_SolF.Equals(other.PWM_SolF))
                 return false;
-            if (!PWM_SolG.Equals(newObj.PWM_SolG))
+            if (!PWM_SolG.Equals(other.PWM_SolG))
                 return false;
-            if (!PWM_SolH.Equals(newObj.PWM_SolH))
+            if (!PWM_SolH.Equals(other.PWM_SolH))
                 return false;
-            if (!PWM_SolLP.Equals(newObj.PWM_SolLP))
+            if (!PWM_SolLP.Equals(other.PWM_SolLP))
                 return false;
-            if (!PWM_SolACC.Equals(newObj.PWM_SolACC))
+            if (!PWM_SolACC.Equals(other.PWM_SolACC))
                 return false;
 
             // Tudo iguais

@@ -57,13 +57,13 @@ namespace FTManager_Bll.FTAdjust.Functions
             if (ReferenceEquals(this, obj))
                 return true;
 
-            AutoGearBox_Hold_Corr_Table newObj = (AutoGearBox_Hold_Corr_Table)obj;
+            AutoGearBox_Hold_Corr_Table other = (AutoGearBox_Hold_Corr_Table)obj;
 
-            if ((ReferenceEquals(this, null)) || (ReferenceEquals(newObj, null)))    // Quando tiver apenas um null
+            if ((ReferenceEquals(this, null)) || (ReferenceEquals(other, null)))    // Quando tiver apenas um null
                 return false;
 
             // Verifica os campos
-            if (!Extensions.TablesEqual(Tbl, newObj.Tbl))
+            if (!Extensions.TablesEqual(Tbl, other.Tbl))
                 return false;
 
             // Tudo iguais

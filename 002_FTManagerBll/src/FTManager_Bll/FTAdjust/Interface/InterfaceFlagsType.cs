@@ -217,43 +217,43 @@ namespace FTManager_Bll.FTAdjust.Interface
             if (ReferenceEquals(this, obj))
                 return true;
 
-            InterfaceFlagsType newObj = (InterfaceFlagsType)obj;
+            InterfaceFlagsType other = (InterfaceFlagsType)obj;
 
-            if ((ReferenceEquals(this, null)) || (ReferenceEquals(newObj, null)))    // Quando tiver apenas um null
+            if ((ReferenceEquals(this, null)) || (ReferenceEquals(other, null)))    // Quando tiver apenas um null
                 return false;
 
             // Verifica os campos
-            if (BuzzerMode != newObj.BuzzerMode)
+            if (BuzzerMode != other.BuzzerMode)
                 return false;
             // Checks the same fields as operator ==, compared the same way, so both give the same
             // answer for two non-null objects.
-            if (BackLightMode != newObj.BackLightMode)
+            if (BackLightMode != other.BackLightMode)
                 return false;
-            if (WizardExec != newObj.WizardExec)
+            if (WizardExec != other.WizardExec)
                 return false;
-            if (TpsCalExec != newObj.TpsCalExec)
+            if (TpsCalExec != other.TpsCalExec)
                 return false;
-            if (Demo_EN != newObj.Demo_EN)
+            if (Demo_EN != other.Demo_EN)
                 return false;
-            if (FuelType_Undefined != newObj.FuelType_Undefined)
+            if (FuelType_Undefined != other.FuelType_Undefined)
                 return false;
-            if (InjFlow_Undefined != newObj.InjFlow_Undefined)
+            if (InjFlow_Undefined != other.InjFlow_Undefined)
                 return false;
-            if (DayNight_Switch_Inv != newObj.DayNight_Switch_Inv)
+            if (DayNight_Switch_Inv != other.DayNight_Switch_Inv)
                 return false;
-            if (DashBtn_Switch_Inv != newObj.DashBtn_Switch_Inv)
+            if (DashBtn_Switch_Inv != other.DashBtn_Switch_Inv)
                 return false;
-            if (DragGame_Mode != newObj.DragGame_Mode)
+            if (DragGame_Mode != other.DragGame_Mode)
                 return false;
-            if (Dash_Scr1OnTwoStep != newObj.Dash_Scr1OnTwoStep)
+            if (Dash_Scr1OnTwoStep != other.Dash_Scr1OnTwoStep)
                 return false;
-            if (Dash_MainBar != newObj.Dash_MainBar)
+            if (Dash_MainBar != other.Dash_MainBar)
                 return false;
-            if (Dash_ScrOnRecharge != newObj.Dash_ScrOnRecharge)
+            if (Dash_ScrOnRecharge != other.Dash_ScrOnRecharge)
                 return false;
-            if (Dash_ScrOnRechargeIdx != newObj.Dash_ScrOnRechargeIdx)
+            if (Dash_ScrOnRechargeIdx != other.Dash_ScrOnRechargeIdx)
                 return false;
-            if (Dash_LockOnCharge != newObj.Dash_LockOnCharge)
+            if (Dash_LockOnCharge != other.Dash_LockOnCharge)
                 return false;
 
             // Tudo iguais

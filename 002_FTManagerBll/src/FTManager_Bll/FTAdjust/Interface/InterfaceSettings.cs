@@ -230,82 +230,82 @@ namespace FTManager_Bll.FTAdjust.Interface
             if (ReferenceEquals(this, obj))
                 return true;
 
-            InterfaceSettings newObj = (InterfaceSettings)obj;
+            InterfaceSettings other = (InterfaceSettings)obj;
 
-            if ((ReferenceEquals(this, null)) || (ReferenceEquals(newObj, null)))    // Quando tiver apenas um null
+            if ((ReferenceEquals(this, null)) || (ReferenceEquals(other, null)))    // Quando tiver apenas um null
                 return false;
 
             // Verifica os campos
-            if (!InterfaceFlags.Equals(newObj.InterfaceFlags))
+            if (!InterfaceFlags.Equals(other.InterfaceFlags))
                 return false;
-            if (!BuzzerVolume_Interface.Equals(newObj.BuzzerVolume_Interface))
+            if (!BuzzerVolume_Interface.Equals(other.BuzzerVolume_Interface))
                 return false;
-            if (!BuzzerVolume_Alertas.Equals(newObj.BuzzerVolume_Alertas))
+            if (!BuzzerVolume_Alertas.Equals(other.BuzzerVolume_Alertas))
                 return false;
-            if (!BackLight_Day.Equals(newObj.BackLight_Day))
+            if (!BackLight_Day.Equals(other.BackLight_Day))
                 return false;
-            if (!BackLight_Night.Equals(newObj.BackLight_Night))
+            if (!BackLight_Night.Equals(other.BackLight_Night))
                 return false;
-            if (!UnitPress.Equals(newObj.UnitPress))
+            if (!UnitPress.Equals(other.UnitPress))
                 return false;
-            if (!UnitTemp.Equals(newObj.UnitTemp))
+            if (!UnitTemp.Equals(other.UnitTemp))
                 return false;
-            if (!UnitLambda.Equals(newObj.UnitLambda))
+            if (!UnitLambda.Equals(other.UnitLambda))
                 return false;
-            if (!UnitSpeed.Equals(newObj.UnitSpeed))
+            if (!UnitSpeed.Equals(other.UnitSpeed))
                 return false;
-            if (!StartScreen.Equals(newObj.StartScreen))
+            if (!StartScreen.Equals(other.StartScreen))
                 return false;
-            if (!DashRPM_BarLimit.Equals(newObj.DashRPM_BarLimit))
+            if (!DashRPM_BarLimit.Equals(other.DashRPM_BarLimit))
                 return false;
             // Dash tables follow the same length-then-position rule as operator ==.
-            if (DashItems.Length != newObj.DashItems.Length)
+            if (DashItems.Length != other.DashItems.Length)
                 return false;
             for (int i = 0; i < DashItems.Length; i++)
-                if (!DashItems[i].Equals(newObj.DashItems[i]))
+                if (!DashItems[i].Equals(other.DashItems[i]))
                     return false;
 
-            if (!DemoTime.Equals(newObj.DemoTime))
+            if (!DemoTime.Equals(other.DemoTime))
                 return false;
 
-            if (!FuelFlowUnit.Equals(newObj.FuelFlowUnit))
+            if (!FuelFlowUnit.Equals(other.FuelFlowUnit))
                 return false;
 
-            if (!Dash_Qtty.Equals(newObj.Dash_Qtty))
+            if (!Dash_Qtty.Equals(other.Dash_Qtty))
                 return false;
 
-            if (!UnitFlow.Equals(newObj.UnitFlow))
+            if (!UnitFlow.Equals(other.UnitFlow))
                 return false;
 
-            if (DashItems_Secondary_1.Length != newObj.DashItems_Secondary_1.Length)
+            if (DashItems_Secondary_1.Length != other.DashItems_Secondary_1.Length)
                 return false;
             for (int i = 0; i < DashItems_Secondary_1.Length; i++)
-                if (!DashItems_Secondary_1[i].Equals(newObj.DashItems_Secondary_1[i]))
+                if (!DashItems_Secondary_1[i].Equals(other.DashItems_Secondary_1[i]))
                     return false;
 
-            if (DashItems_Secondary_2.Length != newObj.DashItems_Secondary_2.Length)
+            if (DashItems_Secondary_2.Length != other.DashItems_Secondary_2.Length)
                 return false;
             for (int i = 0; i < DashItems_Secondary_2.Length; i++)
-                if (!DashItems_Secondary_2[i].Equals(newObj.DashItems_Secondary_2[i]))
+                if (!DashItems_Secondary_2[i].Equals(other.DashItems_Secondary_2[i]))
                     return false;
 
-            if (DashItems_Secondary_3.Length != newObj.DashItems_Secondary_3.Length)
+            if (DashItems_Secondary_3.Length != other.DashItems_Secondary_3.Length)
                 return false;
             for (int i = 0; i < DashItems_Secondary_3.Length; i++)
-                if (!DashItems_Secondary_3[i].Equals(newObj.DashItems_Secondary_3[i]))
+                if (!DashItems_Secondary_3[i].Equals(other.DashItems_Secondary_3[i]))
                     return false;
 
-            if (!UnitCapacity.Equals(newObj.UnitCapacity))
+            if (!UnitCapacity.Equals(other.UnitCapacity))
                 return false;
-            if (!UnitPower.Equals(newObj.UnitPower))
+            if (!UnitPower.Equals(other.UnitPower))
                 return false;
-            if (!UnitTorque.Equals(newObj.UnitTorque))
+            if (!UnitTorque.Equals(other.UnitTorque))
                 return false;
-            if (!UnitDensity.Equals(newObj.UnitDensity))
+            if (!UnitDensity.Equals(other.UnitDensity))
                 return false;
-            if (!UnitConsumption.Equals(newObj.UnitConsumption))
+            if (!UnitConsumption.Equals(other.UnitConsumption))
                 return false;
-            if (!UnitMassAirFlow.Equals(newObj.UnitMassAirFlow))
+            if (!UnitMassAirFlow.Equals(other.UnitMassAirFlow))
                 return false;
 
             // Tudo iguais
