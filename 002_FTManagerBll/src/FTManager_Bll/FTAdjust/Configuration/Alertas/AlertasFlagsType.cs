@@ -172,30 +172,30 @@ namespace FTManager_Bll.FTAdjust.Configuration.Alertas
             if (Object.ReferenceEquals(this, obj))
                 return true;
 
-            AlertasFlagsType aux = (AlertasFlagsType)obj;
-            if (((object)this == null) || ((object)aux == null))
+            AlertasFlagsType other = (AlertasFlagsType)obj;
+            if (((object)this == null) || ((object)other == null))
                 return false;
 
-            if (AlertEnabledFlags != aux.AlertEnabledFlags) return false;
-            if (AlertActionsFlags != aux.AlertActionsFlags) return false;
-            if (AlertOutputFlags != aux.AlertOutputFlags) return false;
-            if (ExcessRPM != aux.ExcessRPM) return false;
-            if (InjectorOpenPrecent != aux.InjectorOpenPrecent) return false;
-            if (LowOilPress != aux.LowOilPress) return false;
-            if (MinOilPressRPM_Press != aux.MinOilPressRPM_Press) return false;
-            if (MinOilPressRPM_RPM != aux.MinOilPressRPM_RPM) return false;
-            if (ExcessMapPress != aux.ExcessMapPress) return false;
-            if (HighOilPress != aux.HighOilPress) return false;
-            if (LowFuelPress != aux.LowFuelPress) return false;
-            if (HighEngineTemp != aux.HighEngineTemp) return false;
-            if (DifFuelPress_Error != aux.DifFuelPress_Error) return false;
-            if (DifFuelPress_Press != aux.DifFuelPress_Press) return false;
-            if (TurboOverspeed != aux.TurboOverspeed) return false;
-            if (PanVacuummPressLost != aux.PanVacuummPressLost) return false;
-            if (EGT_CylOverheat != aux.EGT_CylOverheat) return false;
-            if (EGT_EGateOverheat != aux.EGT_EGateOverheat) return false;
-            if (EGateOvertemperature != aux.EGateOvertemperature) return false;
-            if (InjectorDriver != aux.InjectorDriver) return false;
+            if (AlertEnabledFlags != other.AlertEnabledFlags) return false;
+            if (AlertActionsFlags != other.AlertActionsFlags) return false;
+            if (AlertOutputFlags != other.AlertOutputFlags) return false;
+            if (ExcessRPM != other.ExcessRPM) return false;
+            if (InjectorOpenPrecent != other.InjectorOpenPrecent) return false;
+            if (LowOilPress != other.LowOilPress) return false;
+            if (MinOilPressRPM_Press != other.MinOilPressRPM_Press) return false;
+            if (MinOilPressRPM_RPM != other.MinOilPressRPM_RPM) return false;
+            if (ExcessMapPress != other.ExcessMapPress) return false;
+            if (HighOilPress != other.HighOilPress) return false;
+            if (LowFuelPress != other.LowFuelPress) return false;
+            if (HighEngineTemp != other.HighEngineTemp) return false;
+            if (DifFuelPress_Error != other.DifFuelPress_Error) return false;
+            if (DifFuelPress_Press != other.DifFuelPress_Press) return false;
+            if (TurboOverspeed != other.TurboOverspeed) return false;
+            if (PanVacuummPressLost != other.PanVacuummPressLost) return false;
+            if (EGT_CylOverheat != other.EGT_CylOverheat) return false;
+            if (EGT_EGateOverheat != other.EGT_EGateOverheat) return false;
+            if (EGateOvertemperature != other.EGateOvertemperature) return false;
+            if (InjectorDriver != other.InjectorDriver) return false;
 
 
             return true;
@@ -412,33 +412,33 @@ namespace FTManager_Bll.FTAdjust.Configuration.Alertas
             if (Object.ReferenceEquals(this, obj))
                 return true;
 
-            AlertActionsFlagsType aux = (AlertActionsFlagsType)obj;
-            if (((object)this == null) || ((object)aux == null))
+            AlertActionsFlagsType other = (AlertActionsFlagsType)obj;
+            if (((object)this == null) || ((object)other == null))
                 return false;
 
-            if (ExcessRPM != aux.ExcessRPM) return false;
-            if (InjectionOpen != aux.InjectionOpen) return false;
-            if (MinOilPressRPM != aux.MinOilPressRPM) return false;
-            if (ExcessMAP != aux.ExcessMAP) return false;
-            if (LowFuelPress != aux.LowFuelPress) return false;
-            if (HighOilPress != aux.HighOilPress) return false;
-            if (LowOilPress != aux.LowOilPress) return false;
-            if (HighEngineTemp != aux.HighEngineTemp) return false;
-            if (DiferentialFuelPress != aux.DiferentialFuelPress) return false;
-            if (InjectorsFail != aux.InjectorsFail) return false;
-            if (EGT_HI != aux.EGT_HI) return false;
-            if (EGT_LO != aux.EGT_LO) return false;
-            if (MF_Limit != aux.MF_Limit) return false;
-            if (FlexFuelMaxPress != aux.FlexFuelMaxPress) return false;
-            if (FlexFuelSensor != aux.FlexFuelSensor) return false;
-            if (RPMReadError != aux.RPMReadError) return false;
-            if (TurboOverspeed != aux.TurboOverspeed) return false;
-            if (PanVacuummPressLost != aux.PanVacuummPressLost) return false;
-            if (EGT_CylOverheat != aux.EGT_CylOverheat) return false;
-            if (EGateOvertemperature != aux.EGateOvertemperature) return false;
-            if (InjectorDriver != aux.InjectorDriver) return false;
-            if (WMI_LevelAlertAction != aux.WMI_LevelAlertAction) return false;
-            if (EGateOverloadAction != aux.EGateOverloadAction) return false;
+            if (ExcessRPM != other.ExcessRPM) return false;
+            if (InjectionOpen != other.InjectionOpen) return false;
+            if (MinOilPressRPM != other.MinOilPressRPM) return false;
+            if (ExcessMAP != other.ExcessMAP) return false;
+            if (LowFuelPress != other.LowFuelPress) return false;
+            if (HighOilPress != other.HighOilPress) return false;
+            if (LowOilPress != other.LowOilPress) return false;
+            if (HighEngineTemp != other.HighEngineTemp) return false;
+            if (DiferentialFuelPress != other.DiferentialFuelPress) return false;
+            if (InjectorsFail != other.InjectorsFail) return false;
+            if (EGT_HI != other.EGT_HI) return false;
+            if (EGT_LO != other.EGT_LO) return false;
+            if (MF_Limit != other.MF_Limit) return false;
+            if (FlexFuelMaxPress != other.FlexFuelMaxPress) return false;
+            if (FlexFuelSensor != other.FlexFuelSensor) return false;
+            if (RPMReadError != other.RPMReadError) return false;
+            if (TurboOverspeed != other.TurboOverspeed) return false;
+            if (PanVacuummPressLost != other.PanVacuummPressLost) return false;
+            if (EGT_CylOverheat != other.EGT_CylOverheat) return false;
+            if (EGateOvertemperature != other.EGateOvertemperature) return false;
+            if (InjectorDriver != other.InjectorDriver) return false;
+            if (WMI_LevelAlertAction != other.WMI_LevelAlertAction) return false;
+            if (EGateOverloadAction != other.EGateOverloadAction) return false;
 
             return true;
         }

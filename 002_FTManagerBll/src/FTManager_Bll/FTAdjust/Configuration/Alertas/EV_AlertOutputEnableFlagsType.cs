@@ -172,34 +172,34 @@ namespace FTManager_Bll.FTAdjust.Configuration.Alertas
             if (System.Object.ReferenceEquals(this, obj))
                 return true;
 
-            EV_AlertOutputEnableFlagsType aux = (EV_AlertOutputEnableFlagsType)obj;
-            if (((object)this == null) || ((object)aux == null))
+            EV_AlertOutputEnableFlagsType other = (EV_AlertOutputEnableFlagsType)obj;
+            if (((object)this == null) || ((object)other == null))
                 return false;
 
-            if (this.EV_BrakeBoostHiPress != aux.EV_BrakeBoostHiPress) return false;
-            if (this.EV_BrakeBoostCompressorFault != aux.EV_BrakeBoostCompressorFault) return false;
-            if (this.EV_BMS_PackTooHot != aux.EV_BMS_PackTooHot) return false;
-            if (this.EV_BMS_CellOverVoltage != aux.EV_BMS_CellOverVoltage) return false;
-            if (this.EV_BMS_CellUnderVoltage != aux.EV_BMS_CellUnderVoltage) return false;
-            if (this.EV_BMS_HighCurrentCCL != aux.EV_BMS_HighCurrentCCL) return false;
-            if (this.EV_BMS_HighCurrentDCL != aux.EV_BMS_HighCurrentDCL) return false;
-            if (this.EV_BMS_Comunication != aux.EV_BMS_Comunication) return false;
-            if (this.EV_BMS_Isolation != aux.EV_BMS_Isolation) return false;
-            if (this.EV_BMS_CellHighResistence != aux.EV_BMS_CellHighResistence) return false;
-            if (this.EV_BMS_Interlock != aux.EV_BMS_Interlock) return false;
-            if (this.EV_OBC_PackTooHot != aux.EV_OBC_PackTooHot) return false;
-            if (this.EV_OBC_InVoltageError != aux.EV_OBC_InVoltageError) return false;
-            if (this.EV_OBC_Comunication != aux.EV_OBC_Comunication) return false;
-            if (this.EV_OBC_HardwareError != aux.EV_OBC_HardwareError) return false;
-            if (this.EV_OBC_InitState != aux.EV_OBC_InitState) return false;
-            if (this.EV_Inverter_MotorOverTemp != aux.EV_Inverter_MotorOverTemp) return false;
-            if (this.EV_Inverter_OverTemp != aux.EV_Inverter_OverTemp) return false;
-            if (this.EV_Inverter_OverVoltage != aux.EV_Inverter_OverVoltage) return false;
-            if (this.EV_Inverter_UnderVoltage != aux.EV_Inverter_UnderVoltage) return false;
-            if (this.EV_Inverter_OverCurrent != aux.EV_Inverter_OverCurrent) return false;
-            if (this.EV_Inverter_EncoderFault != aux.EV_Inverter_EncoderFault) return false;
-            if (this.EV_Inverter_Comunication != aux.EV_Inverter_Comunication) return false;
-            if (this.EV_Inverter_Derate != aux.EV_Inverter_Derate) return false;
+            if (this.EV_BrakeBoostHiPress != other.EV_BrakeBoostHiPress) return false;
+            if (this.EV_BrakeBoostCompressorFault != other.EV_BrakeBoostCompressorFault) return false;
+            if (this.EV_BMS_PackTooHot != other.EV_BMS_PackTooHot) return false;
+            if (this.EV_BMS_CellOverVoltage != other.EV_BMS_CellOverVoltage) return false;
+            if (this.EV_BMS_CellUnderVoltage != other.EV_BMS_CellUnderVoltage) return false;
+            if (this.EV_BMS_HighCurrentCCL != other.EV_BMS_HighCurrentCCL) return false;
+            if (this.EV_BMS_HighCurrentDCL != other.EV_BMS_HighCurrentDCL) return false;
+            if (this.EV_BMS_Comunication != other.EV_BMS_Comunication) return false;
+            if (this.EV_BMS_Isolation != other.EV_BMS_Isolation) return false;
+            if (this.EV_BMS_CellHighResistence != other.EV_BMS_CellHighResistence) return false;
+            if (this.EV_BMS_Interlock != other.EV_BMS_Interlock) return false;
+            if (this.EV_OBC_PackTooHot != other.EV_OBC_PackTooHot) return false;
+            if (this.EV_OBC_InVoltageError != other.EV_OBC_InVoltageError) return false;
+            if (this.EV_OBC_Comunication != other.EV_OBC_Comunication) return false;
+            if (this.EV_OBC_HardwareError != other.EV_OBC_HardwareError) return false;
+            if (this.EV_OBC_InitState != other.EV_OBC_InitState) return false;
+            if (this.EV_Inverter_MotorOverTemp != other.EV_Inverter_MotorOverTemp) return false;
+            if (this.EV_Inverter_OverTemp != other.EV_Inverter_OverTemp) return false;
+            if (this.EV_Inverter_OverVoltage != other.EV_Inverter_OverVoltage) return false;
+            if (this.EV_Inverter_UnderVoltage != other.EV_Inverter_UnderVoltage) return false;
+            if (this.EV_Inverter_OverCurrent != other.EV_Inverter_OverCurrent) return false;
+            if (this.EV_Inverter_EncoderFault != other.EV_Inverter_EncoderFault) return false;
+            if (this.EV_Inverter_Comunication != other.EV_Inverter_Comunication) return false;
+            if (this.EV_Inverter_Derate != other.EV_Inverter_Derate) return false;
 
             return true;
         }
