@@ -94,21 +94,21 @@ namespace FTManager_Bll.FTBackup
         /// <returns>A cópia instanciada deste objeto.</returns>
         public Object Clone()
         {
-            BackupFile obj = new BackupFile();
+            BackupFile clone = new BackupFile();
 
             // This copies the source's version instead of keeping the constructor's current value,
             // so a clone of an older file reports that older version.
-            obj.BackupVersion = this.BackupVersion;
-            obj.AppVersion = this.AppVersion;
-            obj.EcuVersion = this.EcuVersion;
-            obj.Versao_COMPAT = this.Versao_COMPAT;
-            obj.FT_CLASS = this.FT_CLASS;
+            clone.BackupVersion = this.BackupVersion;
+            clone.AppVersion = this.AppVersion;
+            clone.EcuVersion = this.EcuVersion;
+            clone.Versao_COMPAT = this.Versao_COMPAT;
+            clone.FT_CLASS = this.FT_CLASS;
             // The two backup arrays are copied through ByteArray.Clone, so changes to the clone's
             // arrays do not affect this instance.
-            obj.EcuBackup = this.EcuBackup.Clone();
-            obj.LogBackup = this.LogBackup.Clone();
+            clone.EcuBackup = this.EcuBackup.Clone();
+            clone.LogBackup = this.LogBackup.Clone();
 
-            return obj;
+            return clone;
         }
 
         public static bool operator !=(BackupFile objeto1, BackupFile objeto2)

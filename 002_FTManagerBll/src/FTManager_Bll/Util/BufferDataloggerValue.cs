@@ -20,14 +20,14 @@ namespace FTManager_Bll.Util
         {
             // All four members are value types, so this member-by-member copy shares no state with
             // the original.
-            BufferDataloggerValue b = new BufferDataloggerValue();
+            BufferDataloggerValue clone = new BufferDataloggerValue();
 
-            b.Index = this.Index;
-            b.Page = this.Page;
-            b.Value = this.Value;
-            b.PageHeader = this.PageHeader;
+            clone.Index = this.Index;
+            clone.Page = this.Page;
+            clone.Value = this.Value;
+            clone.PageHeader = this.PageHeader;
 
-            return b;
+            return clone;
         }
 
         public static bool operator !=(BufferDataloggerValue objeto1, BufferDataloggerValue objeto2)

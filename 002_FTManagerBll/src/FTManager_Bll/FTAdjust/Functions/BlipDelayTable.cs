@@ -177,9 +177,9 @@ namespace FTManager_Bll.FTAdjust.Functions
         /// </returns>
         public object Clone()
         {
-            Blip_Delay_Table obj = new Blip_Delay_Table();
-            obj.CopyFrom(this);
-            return obj;
+            Blip_Delay_Table clone = new Blip_Delay_Table();
+            clone.CopyFrom(this);
+            return clone;
         }
         /// <summary>
         /// Indicates whether the values of two specified <see cref="T:FTAdjust.Configuration.Functions.Blip_Delay_Table" /> objects are unequal.
