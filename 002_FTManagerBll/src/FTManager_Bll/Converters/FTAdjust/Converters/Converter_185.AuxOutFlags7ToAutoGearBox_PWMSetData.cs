@@ -447,19 +447,19 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         {
             // The offset is passed by reference and advanced by each read, so the order of fields
             // in the block fixes the order of the reads below.
-            int num = 0;
+            int idx = 0;
             // Clearing the table first means a repeated read replaces the rows rather than adding
             // keys that already exist.
             Ajuste.Config.MAFSetupTable.Table.Clear();
             for (int key = 0; key < FTManager_Bll.FTAdjust.Functions.MAFSetupTable.MAFSETUPTABLECAPACITY; ++key)
             {
                 MAFSetupItem mafSetupItem = new MAFSetupItem();
-                mafSetupItem.Input_Hz = buffer.ToUShort(ref num);
+                mafSetupItem.Input_Hz = buffer.ToUShort(ref idx);
                 // Both airflow values are stored in tenths, so a raw 1234 becomes 123.4. Frequency
                 // and filter are taken unscaled.
-                mafSetupItem.Input_Airflow = buffer.ToUShort(ref num) * 0.1;
-                mafSetupItem.Output_Airflow = buffer.ToUShort(ref num) * 0.1;
-                mafSetupItem.Filter = Convert.ToInt32(buffer.ToUShort(ref num));
+                mafSetupItem.Input_Airflow = buffer.ToUShort(ref idx) * 0.1;
+                mafSetupItem.Output_Airflow = buffer.ToUShort(ref idx) * 0.1;
+                mafSetupItem.Filter = Convert.ToInt32(buffer.ToUShort(ref idx));
                 Ajuste.Config.MAFSetupTable.Table.Add(key, mafSetupItem);
             }
         }
@@ -470,11 +470,11 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         /// </summary>
         private void AutoGearboxOutTimeConfig_SetData(AutoGearboxOutTimeConfig autoGearboxOutTimeConfig, ByteArray buffer)
         {
-            int num = 0;
+            int idx = 0;
             // The values are signed 16-bit numbers in thousandths, so a raw 250 becomes 0.25 and a
             // raw -250 becomes -0.25.
-            autoGearboxOutTimeConfig.FallTime = (double)Convert.ToDouble((int)buffer.ToShort(ref num)) * 0.001;
-            autoGearboxOutTimeConfig.HoldTime = (double)Convert.ToDouble((int)buffer.ToShort(ref num)) * 0.001;
+            autoGearboxOutTimeConfig.FallTime = (double)Convert.ToDouble((int)buffer.ToShort(ref idx)) * 0.001;
+            autoGearboxOutTimeConfig.HoldTime = (double)Convert.ToDouble((int)buffer.ToShort(ref idx)) * 0.001;
         }
 
         /// <summary>
@@ -484,7 +484,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         /// </summary>
         private void AutoGearBox_PWM_SetData(ByteArray buffer)
         {
-            int num = 0;
+            int idx = 0;
             // The table is cleared before filling, as with the airflow table, so keys 0 to
             // PWMTABLECAPACITY-1 are added fresh.
             Ajuste.Config.AutoGearBox_Pwm_Table.Table.Clear();
@@ -492,26 +492,26 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             {
                 AutoGearBox_Pwm_TableItem geaboxPwmTableItem = new AutoGearBox_Pwm_TableItem();
                 // Every PWM value is stored in tenths, so a raw 655 becomes 65.5.
-                geaboxPwmTableItem.PWM_HOLD_SolA = buffer.ToUShort(ref num) * 0.1;
-                geaboxPwmTableItem.PWM_SolA = buffer.ToUShort(ref num) * 0.1;
-                geaboxPwmTableItem.PWM_HOLD_SolB = buffer.ToUShort(ref num) * 0.1;
-                geaboxPwmTableItem.PWM_SolB = buffer.ToUShort(ref num) * 0.1;
-                geaboxPwmTableItem.PWM_HOLD_SolC = buffer.ToUShort(ref num) * 0.1;
-                geaboxPwmTableItem.PWM_SolC = buffer.ToUShort(ref num) * 0.1;
-                geaboxPwmTableItem.PWM_HOLD_SolD = buffer.ToUShort(ref num) * 0.1;
-                geaboxPwmTableItem.PWM_SolD = buffer.ToUShort(ref num) * 0.1;
-                geaboxPwmTableItem.PWM_HOLD_SolE = buffer.ToUShort(ref num) * 0.1;
-                geaboxPwmTableItem.PWM_SolE = buffer.ToUShort(ref num) * 0.1;
-                geaboxPwmTableItem.PWM_HOLD_SolF = buffer.ToUShort(ref num) * 0.1;
-                geaboxPwmTableItem.PWM_SolF = buffer.ToUShort(ref num) * 0.1;
-                geaboxPwmTableItem.PWM_HOLD_SolG = buffer.ToUShort(ref num) * 0.1;
-                geaboxPwmTableItem.PWM_SolG = buffer.ToUShort(ref num) * 0.1;
-                geaboxPwmTableItem.PWM_HOLD_SolH = buffer.ToUShort(ref num) * 0.1;
-                geaboxPwmTableItem.PWM_SolH = buffer.ToUShort(ref num) * 0.1;
-                geaboxPwmTableItem.PWM_HOLD_SolLP = buffer.ToUShort(ref num) * 0.1;
-                geaboxPwmTableItem.PWM_SolLP = buffer.ToUShort(ref num) * 0.1;
-                geaboxPwmTableItem.PWM_HOLD_SolACC = buffer.ToUShort(ref num) * 0.1;
-                geaboxPwmTableItem.PWM_SolACC = buffer.ToUShort(ref num) * 0.1;
+                geaboxPwmTableItem.PWM_HOLD_SolA = buffer.ToUShort(ref idx) * 0.1;
+                geaboxPwmTableItem.PWM_SolA = buffer.ToUShort(ref idx) * 0.1;
+                geaboxPwmTableItem.PWM_HOLD_SolB = buffer.ToUShort(ref idx) * 0.1;
+                geaboxPwmTableItem.PWM_SolB = buffer.ToUShort(ref idx) * 0.1;
+                geaboxPwmTableItem.PWM_HOLD_SolC = buffer.ToUShort(ref idx) * 0.1;
+                geaboxPwmTableItem.PWM_SolC = buffer.ToUShort(ref idx) * 0.1;
+                geaboxPwmTableItem.PWM_HOLD_SolD = buffer.ToUShort(ref idx) * 0.1;
+                geaboxPwmTableItem.PWM_SolD = buffer.ToUShort(ref idx) * 0.1;
+                geaboxPwmTableItem.PWM_HOLD_SolE = buffer.ToUShort(ref idx) * 0.1;
+                geaboxPwmTableItem.PWM_SolE = buffer.ToUShort(ref idx) * 0.1;
+                geaboxPwmTableItem.PWM_HOLD_SolF = buffer.ToUShort(ref idx) * 0.1;
+                geaboxPwmTableItem.PWM_SolF = buffer.ToUShort(ref idx) * 0.1;
+                geaboxPwmTableItem.PWM_HOLD_SolG = buffer.ToUShort(ref idx) * 0.1;
+                geaboxPwmTableItem.PWM_SolG = buffer.ToUShort(ref idx) * 0.1;
+                geaboxPwmTableItem.PWM_HOLD_SolH = buffer.ToUShort(ref idx) * 0.1;
+                geaboxPwmTableItem.PWM_SolH = buffer.ToUShort(ref idx) * 0.1;
+                geaboxPwmTableItem.PWM_HOLD_SolLP = buffer.ToUShort(ref idx) * 0.1;
+                geaboxPwmTableItem.PWM_SolLP = buffer.ToUShort(ref idx) * 0.1;
+                geaboxPwmTableItem.PWM_HOLD_SolACC = buffer.ToUShort(ref idx) * 0.1;
+                geaboxPwmTableItem.PWM_SolACC = buffer.ToUShort(ref idx) * 0.1;
                 Ajuste.Config.AutoGearBox_Pwm_Table.Table.Add(key, geaboxPwmTableItem);
             }
         }
