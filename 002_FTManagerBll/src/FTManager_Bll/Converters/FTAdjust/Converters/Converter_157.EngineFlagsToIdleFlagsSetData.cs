@@ -42,21 +42,21 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // BitArray.CopyTo puts element 0 into the least significant bit, so Bits[5] becomes
             // bit 0 and Bits[4] becomes bit 1. For example, Bits[4]=1 and Bits[5]=0 give the value
             // 2.
-            byte[] byteValue4 = new byte[1];
-            var bitValue4 = new System.Collections.BitArray(new bool[] { Bits.Get(5), Bits.Get(4) });
-            bitValue4.CopyTo(byteValue4, 0);
+            byte[] wheelSensorBytes = new byte[1];
+            var wheelSensorBits = new System.Collections.BitArray(new bool[] { Bits.Get(5), Bits.Get(4) });
+            wheelSensorBits.CopyTo(wheelSensorBytes, 0);
             // The current WheelSensor value is passed as the second argument to TryParseEnum,
             // alongside the decoded integer.
-            Ajuste.Config.EngineFlags.WheelSensor = ((int)byteValue4[0]).TryParseEnum<EngineFlagsType.WheelSensorHallEnum>(Ajuste.Config.EngineFlags.WheelSensor);
+            Ajuste.Config.EngineFlags.WheelSensor = ((int)wheelSensorBytes[0]).TryParseEnum<EngineFlagsType.WheelSensorHallEnum>(Ajuste.Config.EngineFlags.WheelSensor);
 
             Ajuste.Config.EngineFlags.WheelSensorEdge = (EngineFlagsType.WheelSensorEdgeEnum)(Bits[6] ? 1 : 0);
 
-            byte[] byteValue7 = new byte[1];
+            byte[] camSensorBytes = new byte[1];
             // Three bits give values 0 to 7. With Bits[7]=1, Bits[8]=0 and Bits[9]=1 the value is
             // 5.
-            var bitValue7 = new System.Collections.BitArray(new bool[] { Bits.Get(9), Bits.Get(8), Bits.Get(7) });
-            bitValue7.CopyTo(byteValue7, 0);
-            Ajuste.Config.EngineFlags.CamSensor = ((int)byteValue7[0]).TryParseEnum<EngineFlagsType.CamSensorEnum>(Ajuste.Config.EngineFlags.CamSensor);
+            var camSensorBits = new System.Collections.BitArray(new bool[] { Bits.Get(9), Bits.Get(8), Bits.Get(7) });
+            camSensorBits.CopyTo(camSensorBytes, 0);
+            Ajuste.Config.EngineFlags.CamSensor = ((int)camSensorBytes[0]).TryParseEnum<EngineFlagsType.CamSensorEnum>(Ajuste.Config.EngineFlags.CamSensor);
 
             Ajuste.Config.EngineFlags.CamSensorEdge = (EngineFlagsType.CamSensorEdgeEnum)(Bits[10] ? 1 : 0);
 
@@ -68,33 +68,33 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             Ajuste.Config.EngineFlags.Distributor = Bits[14];
 
-            byte[] byteValue15 = new byte[1];
-            var bitValue15 = new System.Collections.BitArray(new bool[] { Bits.Get(17), Bits.Get(16), Bits.Get(15) });
-            bitValue15.CopyTo(byteValue15, 0);
-            Ajuste.Config.EngineFlags.IgnOutputEdge = ((int)byteValue15[0]).TryParseEnum<EngineFlagsType.IgnOutputEdgeEnum>(Ajuste.Config.EngineFlags.IgnOutputEdge);
+            byte[] ignOutputEdgeBytes = new byte[1];
+            var ignOutputEdgeBits = new System.Collections.BitArray(new bool[] { Bits.Get(17), Bits.Get(16), Bits.Get(15) });
+            ignOutputEdgeBits.CopyTo(ignOutputEdgeBytes, 0);
+            Ajuste.Config.EngineFlags.IgnOutputEdge = ((int)ignOutputEdgeBytes[0]).TryParseEnum<EngineFlagsType.IgnOutputEdgeEnum>(Ajuste.Config.EngineFlags.IgnOutputEdge);
 
             Ajuste.Config.EngineFlags.RpmLoad_Enabled = Bits[18];
 
             // Bit 19 is skipped and no field is read from it.
             Ajuste.Config.EngineFlags.BankA_Enabled = Bits[20];
 
-            byte[] byteValue21 = new byte[1];
-            var bitValue21 = new System.Collections.BitArray(new bool[] { Bits.Get(23), Bits.Get(22), Bits.Get(21) });
-            bitValue21.CopyTo(byteValue21, 0);
-            Ajuste.Config.EngineFlags.BankA_Mode = ((int)byteValue21[0]).TryParseEnum<EngineFlagsType.BankModeEnum>(Ajuste.Config.EngineFlags.BankA_Mode);
+            byte[] bankAModeBytes = new byte[1];
+            var bankAModeBits = new System.Collections.BitArray(new bool[] { Bits.Get(23), Bits.Get(22), Bits.Get(21) });
+            bankAModeBits.CopyTo(bankAModeBytes, 0);
+            Ajuste.Config.EngineFlags.BankA_Mode = ((int)bankAModeBytes[0]).TryParseEnum<EngineFlagsType.BankModeEnum>(Ajuste.Config.EngineFlags.BankA_Mode);
 
             Ajuste.Config.EngineFlags.BankB_Enabled = Bits[24];
 
-            byte[] byteValue25 = new byte[1];
-            var bitValue25 = new System.Collections.BitArray(new bool[] { Bits.Get(27), Bits.Get(26), Bits.Get(25) });
-            bitValue25.CopyTo(byteValue25, 0);
-            Ajuste.Config.EngineFlags.BankB_Mode = ((int)byteValue25[0]).TryParseEnum<EngineFlagsType.BankModeEnum>(Ajuste.Config.EngineFlags.BankB_Mode);
+            byte[] bankBModeBytes = new byte[1];
+            var bankBModeBits = new System.Collections.BitArray(new bool[] { Bits.Get(27), Bits.Get(26), Bits.Get(25) });
+            bankBModeBits.CopyTo(bankBModeBytes, 0);
+            Ajuste.Config.EngineFlags.BankB_Mode = ((int)bankBModeBytes[0]).TryParseEnum<EngineFlagsType.BankModeEnum>(Ajuste.Config.EngineFlags.BankB_Mode);
 
-            byte[] byteValue28 = new byte[1];
-            var bitValue28 = new System.Collections.BitArray(new bool[] { Bits.Get(29), Bits.Get(28) });
-            bitValue28.CopyTo(byteValue28, 0);
+            byte[] angleModeBytes = new byte[1];
+            var angleModeBits = new System.Collections.BitArray(new bool[] { Bits.Get(29), Bits.Get(28) });
+            angleModeBits.CopyTo(angleModeBytes, 0);
             // Bits 30 and 31 are skipped, and the next field starts at 32.
-            Ajuste.Config.EngineFlags.AngleMode = ((int)byteValue28[0]).TryParseEnum<EngineFlagsType.AngleModeEnum>(Ajuste.Config.EngineFlags.AngleMode);
+            Ajuste.Config.EngineFlags.AngleMode = ((int)angleModeBytes[0]).TryParseEnum<EngineFlagsType.AngleModeEnum>(Ajuste.Config.EngineFlags.AngleMode);
 
             Ajuste.Config.EngineFlags.StartUpA = Bits.Get(32);
 
@@ -104,24 +104,24 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             Ajuste.Config.EngineFlags.FirstPulseB = Bits.Get(35);
 
-            byte[] byteValue36 = new byte[1];
-            var bitValue36 = new System.Collections.BitArray(new bool[] { Bits.Get(37), Bits.Get(36) });
-            bitValue36.CopyTo(byteValue36, 0);
-            Ajuste.Config.EngineFlags.WheelCamSensorCondMode = ((int)byteValue36[0]).TryParseEnum<EngineFlagsType.WheelCamSensorCondModeEnum>(Ajuste.Config.EngineFlags.WheelCamSensorCondMode);
+            byte[] wheelCamSensorCondModeBytes = new byte[1];
+            var wheelCamSensorCondModeBits = new System.Collections.BitArray(new bool[] { Bits.Get(37), Bits.Get(36) });
+            wheelCamSensorCondModeBits.CopyTo(wheelCamSensorCondModeBytes, 0);
+            Ajuste.Config.EngineFlags.WheelCamSensorCondMode = ((int)wheelCamSensorCondModeBytes[0]).TryParseEnum<EngineFlagsType.WheelCamSensorCondModeEnum>(Ajuste.Config.EngineFlags.WheelCamSensorCondMode);
 
             Ajuste.Config.EngineFlags.InjCylTrim_HiMap_Enabled = Bits.Get(38);
 
-            byte[] byteValue39 = new byte[1];
-            var bitValue39 = new System.Collections.BitArray(new bool[] { Bits.Get(41), Bits.Get(40), Bits.Get(39) });
-            bitValue39.CopyTo(byteValue39, 0);
-            Ajuste.Config.EngineFlags.WheelType = ((int)byteValue39[0]).TryParseEnum<EngineFlagsType.WheelTypeEnum>(Ajuste.Config.EngineFlags.WheelType);
+            byte[] wheelTypeBytes = new byte[1];
+            var wheelTypeBits = new System.Collections.BitArray(new bool[] { Bits.Get(41), Bits.Get(40), Bits.Get(39) });
+            wheelTypeBits.CopyTo(wheelTypeBytes, 0);
+            Ajuste.Config.EngineFlags.WheelType = ((int)wheelTypeBytes[0]).TryParseEnum<EngineFlagsType.WheelTypeEnum>(Ajuste.Config.EngineFlags.WheelType);
 
             Ajuste.Config.EngineFlags.HardCut_Enabled = Bits.Get(42);
 
-            byte[] byteValue43 = new byte[1];
-            var bitValue43 = new System.Collections.BitArray(new bool[] { Bits.Get(44), Bits.Get(43) });
-            bitValue43.CopyTo(byteValue43, 0);
-            Ajuste.Config.EngineFlags.HardCutMode = ((int)byteValue43[0]).TryParseEnum<EngineFlagsType.HardCutModeEnum>(Ajuste.Config.EngineFlags.HardCutMode);
+            byte[] hardCutModeBytes = new byte[1];
+            var hardCutModeBits = new System.Collections.BitArray(new bool[] { Bits.Get(44), Bits.Get(43) });
+            hardCutModeBits.CopyTo(hardCutModeBytes, 0);
+            Ajuste.Config.EngineFlags.HardCutMode = ((int)hardCutModeBytes[0]).TryParseEnum<EngineFlagsType.HardCutModeEnum>(Ajuste.Config.EngineFlags.HardCutMode);
 
             Ajuste.Config.EngineFlags.CutOff_Enabled = Bits.Get(45);
 
@@ -131,10 +131,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             Ajuste.Config.EngineFlags.MSDCut_Enabled = Bits.Get(48);
 
-            byte[] byteValue49 = new byte[1];
-            var bitValue49 = new System.Collections.BitArray(new bool[] { Bits.Get(50), Bits.Get(49) });
-            bitValue49.CopyTo(byteValue49, 0);
-            Ajuste.Config.EngineFlags.MSDCutType = ((int)byteValue49[0]).TryParseEnum<EngineFlagsType.MSDCutTypeEnum>(Ajuste.Config.EngineFlags.MSDCutType);
+            byte[] msdCutTypeBytes = new byte[1];
+            var msdCutTypeBits = new System.Collections.BitArray(new bool[] { Bits.Get(50), Bits.Get(49) });
+            msdCutTypeBits.CopyTo(msdCutTypeBytes, 0);
+            Ajuste.Config.EngineFlags.MSDCutType = ((int)msdCutTypeBytes[0]).TryParseEnum<EngineFlagsType.MSDCutTypeEnum>(Ajuste.Config.EngineFlags.MSDCutType);
 
             Ajuste.Config.EngineFlags.BankACylinderTrim_EN = Bits.Get(51);
 
@@ -142,10 +142,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             Ajuste.Config.EngineFlags.OutputPins_EN = Bits.Get(53);
 
-            byte[] byteValue54 = new byte[1];
-            var bitValue54 = new System.Collections.BitArray(new bool[] { Bits.Get(55), Bits.Get(54) });
-            bitValue54.CopyTo(byteValue54, 0);
-            Ajuste.Config.EngineFlags.DwellMode = ((int)byteValue54[0]).TryParseEnum<EngineFlagsType.DwellModeEnum>(Ajuste.Config.EngineFlags.DwellMode);
+            byte[] dwellModeBytes = new byte[1];
+            var dwellModeBits = new System.Collections.BitArray(new bool[] { Bits.Get(55), Bits.Get(54) });
+            dwellModeBits.CopyTo(dwellModeBytes, 0);
+            Ajuste.Config.EngineFlags.DwellMode = ((int)dwellModeBytes[0]).TryParseEnum<EngineFlagsType.DwellModeEnum>(Ajuste.Config.EngineFlags.DwellMode);
 
             Ajuste.Config.EngineFlags.BankAInjCylinderTrim_MAP_EN = Bits.Get(56);
 
@@ -343,36 +343,36 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             if (Bits.Count < 32)
                 throw new InvalidOperationException("Buffer de tamanho inválido.");
 
-            byte[] byteValue1 = new byte[1];
+            byte[] tpsTypeBytes = new byte[1];
             // Bits[0] is the high bit and Bits[1] the low bit, so Bits[0]=1 and Bits[1]=0 give 2.
-            var bitValue1 = new System.Collections.BitArray(new bool[] { Bits.Get(1), Bits.Get(0) });
-            bitValue1.CopyTo(byteValue1, 0);
-            Ajuste.Config.ThrottleEtcFlags.TpsType = ((int)byteValue1[0]).TryParseEnum<ThrottleEtcFlagsType.TpsTypeEnum>(Ajuste.Config.ThrottleEtcFlags.TpsType);
+            var tpsTypeBits = new System.Collections.BitArray(new bool[] { Bits.Get(1), Bits.Get(0) });
+            tpsTypeBits.CopyTo(tpsTypeBytes, 0);
+            Ajuste.Config.ThrottleEtcFlags.TpsType = ((int)tpsTypeBytes[0]).TryParseEnum<ThrottleEtcFlagsType.TpsTypeEnum>(Ajuste.Config.ThrottleEtcFlags.TpsType);
 
-            byte[] byteValue2 = new byte[1];
+            byte[] throttleSpeedBytes = new byte[1];
             // Three bits give ThrottleSpeed values 0 to 7, with Bits[2] as the high bit.
-            var bitValue2 = new System.Collections.BitArray(new bool[] { Bits.Get(4), Bits.Get(3), Bits.Get(2) });
-            bitValue2.CopyTo(byteValue2, 0);
-            Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed = ((int)byteValue2[0]).TryParseEnum<ThrottleEtcFlagsType.ThrottleSpeedEnum>(Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed);
+            var throttleSpeedBits = new System.Collections.BitArray(new bool[] { Bits.Get(4), Bits.Get(3), Bits.Get(2) });
+            throttleSpeedBits.CopyTo(throttleSpeedBytes, 0);
+            Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed = ((int)throttleSpeedBytes[0]).TryParseEnum<ThrottleEtcFlagsType.ThrottleSpeedEnum>(Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed);
 
-            byte[] byteValue5 = new byte[1];
-            var bitValue5 = new System.Collections.BitArray(new bool[] { Bits.Get(6), Bits.Get(5) });
-            bitValue5.CopyTo(byteValue5, 0);
-            Ajuste.Config.ThrottleEtcFlags.PedalMode = ((int)byteValue5[0]).TryParseEnum<ThrottleEtcFlagsType.PedalModeEnum>(Ajuste.Config.ThrottleEtcFlags.PedalMode);
+            byte[] pedalModeBytes = new byte[1];
+            var pedalModeBits = new System.Collections.BitArray(new bool[] { Bits.Get(6), Bits.Get(5) });
+            pedalModeBits.CopyTo(pedalModeBytes, 0);
+            Ajuste.Config.ThrottleEtcFlags.PedalMode = ((int)pedalModeBytes[0]).TryParseEnum<ThrottleEtcFlagsType.PedalModeEnum>(Ajuste.Config.ThrottleEtcFlags.PedalMode);
 
             Ajuste.Config.ThrottleEtcFlags.PedalCalibrated = Bits[7];
 
-            byte[] byteValue8 = new byte[1];
-            var bitValue8 = new System.Collections.BitArray(new bool[] { Bits.Get(9), Bits.Get(8) });
-            bitValue8.CopyTo(byteValue8, 0);
-            Ajuste.Config.ThrottleEtcFlags.PedalType = ((int)byteValue8[0]).TryParseEnum<ThrottleEtcFlagsType.PedalTypeEnum>(Ajuste.Config.ThrottleEtcFlags.PedalType);
+            byte[] pedalTypeBytes = new byte[1];
+            var pedalTypeBits = new System.Collections.BitArray(new bool[] { Bits.Get(9), Bits.Get(8) });
+            pedalTypeBits.CopyTo(pedalTypeBytes, 0);
+            Ajuste.Config.ThrottleEtcFlags.PedalType = ((int)pedalTypeBytes[0]).TryParseEnum<ThrottleEtcFlagsType.PedalTypeEnum>(Ajuste.Config.ThrottleEtcFlags.PedalType);
 
-            byte[] byteValue10 = new byte[1];
+            byte[] throttle1TypeBytes = new byte[1];
             // Throttle_1_Type uses bits 10 to 12 and Throttle_2_Type uses bits 17 to 19. Both
             // parse into the same ThrottleTypeEnum.
-            var bitValue10 = new System.Collections.BitArray(new bool[] { Bits.Get(12), Bits.Get(11), Bits.Get(10) });
-            bitValue10.CopyTo(byteValue10, 0);
-            Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type = ((int)byteValue10[0]).TryParseEnum<ThrottleEtcFlagsType.ThrottleTypeEnum>(Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type);
+            var throttle1TypeBits = new System.Collections.BitArray(new bool[] { Bits.Get(12), Bits.Get(11), Bits.Get(10) });
+            throttle1TypeBits.CopyTo(throttle1TypeBytes, 0);
+            Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type = ((int)throttle1TypeBytes[0]).TryParseEnum<ThrottleEtcFlagsType.ThrottleTypeEnum>(Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type);
 
             Ajuste.Config.ThrottleEtcFlags.Throttle_1_Calibrated = Bits[13];
 
@@ -382,11 +382,11 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             Ajuste.Config.ThrottleEtcFlags.Motor_2_WireInverted = Bits[16];
 
-            byte[] byteValue17 = new byte[1];
-            var bitValue17 = new System.Collections.BitArray(new bool[] { Bits.Get(19), Bits.Get(18), Bits.Get(17) });
-            bitValue17.CopyTo(byteValue17, 0);
+            byte[] throttle2TypeBytes = new byte[1];
+            var throttle2TypeBits = new System.Collections.BitArray(new bool[] { Bits.Get(19), Bits.Get(18), Bits.Get(17) });
+            throttle2TypeBits.CopyTo(throttle2TypeBytes, 0);
 
-            Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type = ((int)byteValue17[0]).TryParseEnum<ThrottleEtcFlagsType.ThrottleTypeEnum>(Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type);
+            Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type = ((int)throttle2TypeBytes[0]).TryParseEnum<ThrottleEtcFlagsType.ThrottleTypeEnum>(Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type);
         }
 
         /// <summary>
@@ -402,20 +402,20 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             Ajuste.Config.IdleFlags.IdleEnabled = Bits[0];
 
-            byte[] byteValue1 = new byte[1];
+            byte[] actuatorTypeBytes = new byte[1];
             // ActuatorType uses bits 1 to 3, with Bits[1] as the high bit. Bits[1]=0, Bits[2]=1
             // and Bits[3]=1 give 3.
-            var bitValue1 = new System.Collections.BitArray(new bool[] { Bits.Get(3), Bits.Get(2), Bits.Get(1) });
-            bitValue1.CopyTo(byteValue1, 0);
-            Ajuste.Config.IdleFlags.ActuatorType = ((int)byteValue1[0]).TryParseEnum<IdleFlagsType.ActuatorTypeEnum>(Ajuste.Config.IdleFlags.ActuatorType);
+            var actuatorTypeBits = new System.Collections.BitArray(new bool[] { Bits.Get(3), Bits.Get(2), Bits.Get(1) });
+            actuatorTypeBits.CopyTo(actuatorTypeBytes, 0);
+            Ajuste.Config.IdleFlags.ActuatorType = ((int)actuatorTypeBytes[0]).TryParseEnum<IdleFlagsType.ActuatorTypeEnum>(Ajuste.Config.IdleFlags.ActuatorType);
 
             Ajuste.Config.IdleFlags.ActuatorAutomatic = Bits[4];
 
-            byte[] byteValue5 = new byte[1];
+            byte[] stepMotorTypeBytes = new byte[1];
             // StepMotorType uses bits 5 to 7, with Bits[5] as the high bit.
-            var bitValue5 = new System.Collections.BitArray(new bool[] { Bits.Get(7), Bits.Get(6), Bits.Get(5) });
-            bitValue5.CopyTo(byteValue5, 0);
-            Ajuste.Config.IdleFlags.StepMotorType = ((int)byteValue5[0]).TryParseEnum<IdleFlagsType.StepMotorTypeEnum>(Ajuste.Config.IdleFlags.StepMotorType);
+            var stepMotorTypeBits = new System.Collections.BitArray(new bool[] { Bits.Get(7), Bits.Get(6), Bits.Get(5) });
+            stepMotorTypeBits.CopyTo(stepMotorTypeBytes, 0);
+            Ajuste.Config.IdleFlags.StepMotorType = ((int)stepMotorTypeBytes[0]).TryParseEnum<IdleFlagsType.StepMotorTypeEnum>(Ajuste.Config.IdleFlags.StepMotorType);
 
             Ajuste.Config.IdleFlags.OpenTps_EN = Bits[8];
 

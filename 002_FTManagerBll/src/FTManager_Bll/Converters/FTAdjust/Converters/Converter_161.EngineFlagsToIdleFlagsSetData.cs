@@ -77,10 +77,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             BNKB.CopyTo(BANKB, 0);
             Ajuste.Config.EngineFlags.BankB_Mode = int.Parse(BANKB[0].ToString()).TryParseEnum<EngineFlagsType.BankModeEnum>(Ajuste.Config.EngineFlags.BankB_Mode);
 
-            byte[] Mode = new byte[1];
-            BitArray Mod = new BitArray(new bool[] { Provider.Get(29), Provider.Get(28) });
-            Mod.CopyTo(Mode, 0);
-            Ajuste.Config.EngineFlags.AngleMode = int.Parse(Mode[0].ToString()).TryParseEnum<EngineFlagsType.AngleModeEnum>(Ajuste.Config.EngineFlags.AngleMode);
+            byte[] angleModeBytes = new byte[1];
+            BitArray angleModeBits = new BitArray(new bool[] { Provider.Get(29), Provider.Get(28) });
+            angleModeBits.CopyTo(angleModeBytes, 0);
+            Ajuste.Config.EngineFlags.AngleMode = int.Parse(angleModeBytes[0].ToString()).TryParseEnum<EngineFlagsType.AngleModeEnum>(Ajuste.Config.EngineFlags.AngleMode);
 
             // Bits 30 and 31 are not read. Decoding resumes at bit 32.
             Ajuste.Config.EngineFlags.StartUpA = Provider.Get(32);
@@ -88,31 +88,31 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.EngineFlags.FirstPulseA = Provider.Get(34);
             Ajuste.Config.EngineFlags.FirstPulseB = Provider.Get(35);
 
-            byte[] WHCAM = new byte[1];
-            BitArray WCAM = new BitArray(new bool[] { Provider.Get(37), Provider.Get(36) });
-            WCAM.CopyTo(WHCAM, 0);
-            Ajuste.Config.EngineFlags.WheelCamSensorCondMode = int.Parse(WHCAM[0].ToString()).TryParseEnum<EngineFlagsType.WheelCamSensorCondModeEnum>(Ajuste.Config.EngineFlags.WheelCamSensorCondMode);
+            byte[] wheelCamSensorCondModeBytes = new byte[1];
+            BitArray wheelCamSensorCondModeBits = new BitArray(new bool[] { Provider.Get(37), Provider.Get(36) });
+            wheelCamSensorCondModeBits.CopyTo(wheelCamSensorCondModeBytes, 0);
+            Ajuste.Config.EngineFlags.WheelCamSensorCondMode = int.Parse(wheelCamSensorCondModeBytes[0].ToString()).TryParseEnum<EngineFlagsType.WheelCamSensorCondModeEnum>(Ajuste.Config.EngineFlags.WheelCamSensorCondMode);
             Ajuste.Config.EngineFlags.InjCylTrim_HiMap_Enabled = Provider.Get(38);
 
-            byte[] TypeWH = new byte[1];
-            BitArray WH = new BitArray(new bool[] { Provider.Get(41), Provider.Get(40), Provider.Get(39) });
-            WH.CopyTo(TypeWH, 0);
-            Ajuste.Config.EngineFlags.WheelType = int.Parse(TypeWH[0].ToString()).TryParseEnum<EngineFlagsType.WheelTypeEnum>(Ajuste.Config.EngineFlags.WheelType);
+            byte[] wheelTypeBytes = new byte[1];
+            BitArray wheelTypeBits = new BitArray(new bool[] { Provider.Get(41), Provider.Get(40), Provider.Get(39) });
+            wheelTypeBits.CopyTo(wheelTypeBytes, 0);
+            Ajuste.Config.EngineFlags.WheelType = int.Parse(wheelTypeBytes[0].ToString()).TryParseEnum<EngineFlagsType.WheelTypeEnum>(Ajuste.Config.EngineFlags.WheelType);
             Ajuste.Config.EngineFlags.HardCut_Enabled = Provider.Get(42);
 
-            byte[] HC = new byte[1];
-            BitArray HCut = new BitArray(new bool[] { Provider.Get(44), Provider.Get(43) });
-            HCut.CopyTo(HC, 0);
-            Ajuste.Config.EngineFlags.HardCutMode = int.Parse(HC[0].ToString()).TryParseEnum<EngineFlagsType.HardCutModeEnum>(Ajuste.Config.EngineFlags.HardCutMode);
+            byte[] hardCutModeBytes = new byte[1];
+            BitArray hardCutModeBits = new BitArray(new bool[] { Provider.Get(44), Provider.Get(43) });
+            hardCutModeBits.CopyTo(hardCutModeBytes, 0);
+            Ajuste.Config.EngineFlags.HardCutMode = int.Parse(hardCutModeBytes[0].ToString()).TryParseEnum<EngineFlagsType.HardCutModeEnum>(Ajuste.Config.EngineFlags.HardCutMode);
             Ajuste.Config.EngineFlags.CutOff_Enabled = Provider.Get(45);
             Ajuste.Config.EngineFlags.IgnitionMaxTiming_Enabled = Provider.Get(46);
             Ajuste.Config.EngineFlags.IgnitionMinTiming_Enabled = Provider.Get(47);
             Ajuste.Config.EngineFlags.MSDCut_Enabled = Provider.Get(48);
 
-            byte[] MSD = new byte[1];
-            BitArray MSDC = new BitArray(new bool[] { Provider.Get(50), Provider.Get(49) });
-            MSDC.CopyTo(MSD, 0);
-            Ajuste.Config.EngineFlags.MSDCutType = int.Parse(MSD[0].ToString()).TryParseEnum<EngineFlagsType.MSDCutTypeEnum>(Ajuste.Config.EngineFlags.MSDCutType);
+            byte[] msdCutTypeBytes = new byte[1];
+            BitArray msdCutTypeBits = new BitArray(new bool[] { Provider.Get(50), Provider.Get(49) });
+            msdCutTypeBits.CopyTo(msdCutTypeBytes, 0);
+            Ajuste.Config.EngineFlags.MSDCutType = int.Parse(msdCutTypeBytes[0].ToString()).TryParseEnum<EngineFlagsType.MSDCutTypeEnum>(Ajuste.Config.EngineFlags.MSDCutType);
 
             Ajuste.Config.EngineFlags.BankACylinderTrim_EN = Provider.Get(51);
             Ajuste.Config.EngineFlags.BankBCylinderTrim_EN = Provider.Get(52);
@@ -271,10 +271,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // Bit 14 is the low bit and bit 13 the high bit. Bit 13 alone therefore gives 2, and
             // bit 14 alone gives 1.
-            byte[] Mode = new byte[1];
-            BitArray Md = new BitArray(new bool[] { Provider.Get(14), Provider.Get(13) });
-            Md.CopyTo(Mode, 0);
-            Ajuste.Config.LaunchControlFlags.TwoStepInputMode = int.Parse(Mode[0].ToString()).TryParseEnum<LaunchControlFlagsType.TwoInputModeEnum>(Ajuste.Config.LaunchControlFlags.TwoStepInputMode);
+            byte[] twoStepInputModeBytes = new byte[1];
+            BitArray twoStepInputModeBits = new BitArray(new bool[] { Provider.Get(14), Provider.Get(13) });
+            twoStepInputModeBits.CopyTo(twoStepInputModeBytes, 0);
+            Ajuste.Config.LaunchControlFlags.TwoStepInputMode = int.Parse(twoStepInputModeBytes[0].ToString()).TryParseEnum<LaunchControlFlagsType.TwoInputModeEnum>(Ajuste.Config.LaunchControlFlags.TwoStepInputMode);
             // Bit 15 is the last bit guaranteed by the 16-bit length check.
             Ajuste.Config.LaunchControlFlags.TwoStepLockTimeEN = Provider[15];
         }
@@ -293,47 +293,47 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 throw new InvalidOperationException("Buffer de tamanho inválido.");
             }
 
-            byte[] TTT = new byte[1];
+            byte[] tpsTypeBytes = new byte[1];
             // Bit 1 is the low bit and bit 0 the high bit, so bit 0 alone gives TpsType 2.
-            BitArray TT = new BitArray(new bool[] { Provider.Get(1), Provider.Get(0) });
-            TT.CopyTo(TTT, 0);
-            Ajuste.Config.ThrottleEtcFlags.TpsType = int.Parse(TTT[0].ToString()).TryParseEnum<ThrottleEtcFlagsType.TpsTypeEnum>(Ajuste.Config.ThrottleEtcFlags.TpsType);
+            BitArray tpsTypeBits = new BitArray(new bool[] { Provider.Get(1), Provider.Get(0) });
+            tpsTypeBits.CopyTo(tpsTypeBytes, 0);
+            Ajuste.Config.ThrottleEtcFlags.TpsType = int.Parse(tpsTypeBytes[0].ToString()).TryParseEnum<ThrottleEtcFlagsType.TpsTypeEnum>(Ajuste.Config.ThrottleEtcFlags.TpsType);
 
-            byte[] TS = new byte[1];
+            byte[] throttleSpeedBytes = new byte[1];
             // This is three bits, so the range is 0 to 7. Bit 4 is the low bit and bit 2 the high
             // bit.
-            BitArray TSS = new BitArray(new bool[] { Provider.Get(4), Provider.Get(3), Provider.Get(2) });
-            TSS.CopyTo(TS, 0);
-            Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed = int.Parse(TS[0].ToString()).TryParseEnum<ThrottleEtcFlagsType.ThrottleSpeedEnum>(Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed);
+            BitArray throttleSpeedBits = new BitArray(new bool[] { Provider.Get(4), Provider.Get(3), Provider.Get(2) });
+            throttleSpeedBits.CopyTo(throttleSpeedBytes, 0);
+            Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed = int.Parse(throttleSpeedBytes[0].ToString()).TryParseEnum<ThrottleEtcFlagsType.ThrottleSpeedEnum>(Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed);
 
-            byte[] PMD = new byte[1];
-            BitArray PM = new BitArray(new bool[] { Provider.Get(6), Provider.Get(5) });
-            PM.CopyTo(PMD, 0);
-            Ajuste.Config.ThrottleEtcFlags.PedalMode = int.Parse(PMD[0].ToString()).TryParseEnum<ThrottleEtcFlagsType.PedalModeEnum>(Ajuste.Config.ThrottleEtcFlags.PedalMode);
+            byte[] pedalModeBytes = new byte[1];
+            BitArray pedalModeBits = new BitArray(new bool[] { Provider.Get(6), Provider.Get(5) });
+            pedalModeBits.CopyTo(pedalModeBytes, 0);
+            Ajuste.Config.ThrottleEtcFlags.PedalMode = int.Parse(pedalModeBytes[0].ToString()).TryParseEnum<ThrottleEtcFlagsType.PedalModeEnum>(Ajuste.Config.ThrottleEtcFlags.PedalMode);
 
             Ajuste.Config.ThrottleEtcFlags.PedalCalibrated = Provider.Get(7);
 
-            byte[] PTYP = new byte[1];
-            BitArray PTY = new BitArray(new bool[] { Provider.Get(9), Provider.Get(8) });
-            PTY.CopyTo(PTYP, 0);
-            Ajuste.Config.ThrottleEtcFlags.PedalType = int.Parse(PTYP[0].ToString()).TryParseEnum<ThrottleEtcFlagsType.PedalTypeEnum>(Ajuste.Config.ThrottleEtcFlags.PedalType);
+            byte[] pedalTypeBytes = new byte[1];
+            BitArray pedalTypeBits = new BitArray(new bool[] { Provider.Get(9), Provider.Get(8) });
+            pedalTypeBits.CopyTo(pedalTypeBytes, 0);
+            Ajuste.Config.ThrottleEtcFlags.PedalType = int.Parse(pedalTypeBytes[0].ToString()).TryParseEnum<ThrottleEtcFlagsType.PedalTypeEnum>(Ajuste.Config.ThrottleEtcFlags.PedalType);
 
-            byte[] TH1 = new byte[1];
+            byte[] throttle1TypeBytes = new byte[1];
             // Throttle 1 type is in bits 10 to 12, with bit 12 as the low bit.
-            BitArray THR1 = new BitArray(new bool[] { Provider.Get(12), Provider.Get(11), Provider.Get(10) });
-            THR1.CopyTo(TH1, 0);
-            Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type = int.Parse(TH1[0].ToString()).TryParseEnum<ThrottleEtcFlagsType.ThrottleTypeEnum>(Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type);
+            BitArray throttle1TypeBits = new BitArray(new bool[] { Provider.Get(12), Provider.Get(11), Provider.Get(10) });
+            throttle1TypeBits.CopyTo(throttle1TypeBytes, 0);
+            Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type = int.Parse(throttle1TypeBytes[0].ToString()).TryParseEnum<ThrottleEtcFlagsType.ThrottleTypeEnum>(Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type);
             Ajuste.Config.ThrottleEtcFlags.Throttle_1_Calibrated = Provider.Get(13);
             Ajuste.Config.ThrottleEtcFlags.Throttle_2_Calibrated = Provider.Get(14);
             Ajuste.Config.ThrottleEtcFlags.Motor_1_WireInverted = Provider.Get(15);
             Ajuste.Config.ThrottleEtcFlags.Motor_2_WireInverted = Provider.Get(16);
 
-            byte[] TH2 = new byte[1];
+            byte[] throttle2TypeBytes = new byte[1];
             // Throttle 2 type uses the same layout as throttle 1, shifted to bits 17 to 19, with
             // bit 19 as the low bit.
-            BitArray THR2 = new BitArray(new bool[] { Provider.Get(19), Provider.Get(18), Provider.Get(17) });
-            THR2.CopyTo(TH2, 0);
-            Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type = int.Parse(TH2[0].ToString()).TryParseEnum<ThrottleEtcFlagsType.ThrottleTypeEnum>(Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type);
+            BitArray throttle2TypeBits = new BitArray(new bool[] { Provider.Get(19), Provider.Get(18), Provider.Get(17) });
+            throttle2TypeBits.CopyTo(throttle2TypeBytes, 0);
+            Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type = int.Parse(throttle2TypeBytes[0].ToString()).TryParseEnum<ThrottleEtcFlagsType.ThrottleTypeEnum>(Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type);
         }
 
         /// <summary>
@@ -352,19 +352,19 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             Ajuste.Config.IdleFlags.IdleEnabled = Provider[0];
 
-            byte[] AT = new byte[1];
+            byte[] actuatorTypeBytes = new byte[1];
             // Actuator type is in bits 1 to 3, with bit 3 as the low bit. Bit 1 alone gives 4.
-            BitArray ATY = new BitArray(new bool[] { Provider.Get(3), Provider.Get(2), Provider.Get(1) });
-            ATY.CopyTo(AT, 0);
-            Ajuste.Config.IdleFlags.ActuatorType = int.Parse(AT[0].ToString()).TryParseEnum<IdleFlagsType.ActuatorTypeEnum>(Ajuste.Config.IdleFlags.ActuatorType);
+            BitArray actuatorTypeBits = new BitArray(new bool[] { Provider.Get(3), Provider.Get(2), Provider.Get(1) });
+            actuatorTypeBits.CopyTo(actuatorTypeBytes, 0);
+            Ajuste.Config.IdleFlags.ActuatorType = int.Parse(actuatorTypeBytes[0].ToString()).TryParseEnum<IdleFlagsType.ActuatorTypeEnum>(Ajuste.Config.IdleFlags.ActuatorType);
 
             Ajuste.Config.IdleFlags.ActuatorAutomatic = Provider[4];
 
-            byte[] SMT = new byte[1];
+            byte[] stepMotorTypeBytes = new byte[1];
             // Step motor type is in bits 5 to 7, with bit 7 as the low bit. All three set gives 7.
-            BitArray SMTY = new BitArray(new bool[] { Provider.Get(7), Provider.Get(6), Provider.Get(5) });
-            SMTY.CopyTo(SMT, 0);
-            Ajuste.Config.IdleFlags.StepMotorType = int.Parse(SMT[0].ToString()).TryParseEnum<IdleFlagsType.StepMotorTypeEnum>(Ajuste.Config.IdleFlags.StepMotorType);
+            BitArray stepMotorTypeBits = new BitArray(new bool[] { Provider.Get(7), Provider.Get(6), Provider.Get(5) });
+            stepMotorTypeBits.CopyTo(stepMotorTypeBytes, 0);
+            Ajuste.Config.IdleFlags.StepMotorType = int.Parse(stepMotorTypeBytes[0].ToString()).TryParseEnum<IdleFlagsType.StepMotorTypeEnum>(Ajuste.Config.IdleFlags.StepMotorType);
             Ajuste.Config.IdleFlags.OpenTps_EN = Provider[8];
             Ajuste.Config.IdleFlags.Eletro1Correction_EN = Provider[9];
             Ajuste.Config.IdleFlags.Eletro2Correction_EN = Provider[10];

@@ -46,31 +46,31 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // copies to. The higher bit index therefore lands in bit 0 and bits[4] becomes bit 1.
             // For example, bits[4]=1 and bits[5]=0 give 2. The same reversed pairing is used for
             // every multi-bit field below.
-            byte[] tabA = new byte[1];
-            BitArray bitArray4 = new BitArray(new bool[]
+            byte[] wheelSensorBytes = new byte[1];
+            BitArray wheelSensorBits = new BitArray(new bool[]
             {
                 bits.Get(5),
                 bits.Get(4)
             });
-            bitArray4.CopyTo(tabA, 0);
+            wheelSensorBits.CopyTo(wheelSensorBytes, 0);
             // TryParseEnum also receives the property's current value, so the result can depend on
             // what was stored before this call.
-            Ajuste.Config.EngineFlags.WheelSensor = Extensions.TryParseEnum((int)tabA[0], Ajuste.Config.EngineFlags.WheelSensor);
+            Ajuste.Config.EngineFlags.WheelSensor = Extensions.TryParseEnum((int)wheelSensorBytes[0], Ajuste.Config.EngineFlags.WheelSensor);
 
             Ajuste.Config.EngineFlags.WheelSensorEdge = (EngineFlagsType.WheelSensorEdgeEnum)(bits[6] ? 1 : 0);
 
 
             // This is a three-bit field. bits[7] is the most significant bit, so bits[7]=1,
             // bits[8]=0, bits[9]=1 give 4+0+1=5, and the largest value is 7.
-            byte[] tabB = new byte[1];
-            BitArray bitArray5 = new BitArray(new bool[]
+            byte[] camSensorBytes = new byte[1];
+            BitArray camSensorBits = new BitArray(new bool[]
             {
                 bits.Get(9),
                 bits.Get(8),
                 bits.Get(7)
             });
-            bitArray5.CopyTo(tabB, 0);
-            Ajuste.Config.EngineFlags.CamSensor = Extensions.TryParseEnum((int)tabB[0], Ajuste.Config.EngineFlags.CamSensor);
+            camSensorBits.CopyTo(camSensorBytes, 0);
+            Ajuste.Config.EngineFlags.CamSensor = Extensions.TryParseEnum((int)camSensorBytes[0], Ajuste.Config.EngineFlags.CamSensor);
 
 
             Ajuste.Config.EngineFlags.CamSensorEdge = (EngineFlagsType.CamSensorEdgeEnum)(bits[10] ? 1 : 0);
@@ -79,15 +79,15 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.EngineFlags.Coil = (EngineFlagsType.CoilEnum)(bits[13] ? 1 : 0);
             Ajuste.Config.EngineFlags.Distributor = bits[14];
 
-            byte[] tabC = new byte[1];
-            BitArray bitArray6 = new BitArray(new bool[]
+            byte[] ignOutputEdgeBytes = new byte[1];
+            BitArray ignOutputEdgeBits = new BitArray(new bool[]
             {
                 bits.Get(17),
                 bits.Get(16),
                 bits.Get(15)
             });
-            bitArray6.CopyTo(tabC, 0);
-            Ajuste.Config.EngineFlags.IgnOutputEdge = Extensions.TryParseEnum((int)tabC[0], Ajuste.Config.EngineFlags.IgnOutputEdge);
+            ignOutputEdgeBits.CopyTo(ignOutputEdgeBytes, 0);
+            Ajuste.Config.EngineFlags.IgnOutputEdge = Extensions.TryParseEnum((int)ignOutputEdgeBytes[0], Ajuste.Config.EngineFlags.IgnOutputEdge);
 
 
             // Bit 19 is not read here, so BankA_Enabled comes from bit 20.
@@ -95,40 +95,40 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.EngineFlags.BankA_Enabled = bits[20];
 
 
-            byte[] tabD = new byte[1];
-            BitArray bitArray7 = new BitArray(new bool[]
+            byte[] bankAModeBytes = new byte[1];
+            BitArray bankAModeBits = new BitArray(new bool[]
             {
                 bits.Get(23),
                 bits.Get(22),
                 bits.Get(21)
             });
-            bitArray7.CopyTo(tabD, 0);
-            Ajuste.Config.EngineFlags.BankA_Mode = Extensions.TryParseEnum((int)tabD[0], Ajuste.Config.EngineFlags.BankA_Mode);
+            bankAModeBits.CopyTo(bankAModeBytes, 0);
+            Ajuste.Config.EngineFlags.BankA_Mode = Extensions.TryParseEnum((int)bankAModeBytes[0], Ajuste.Config.EngineFlags.BankA_Mode);
 
 
             Ajuste.Config.EngineFlags.BankB_Enabled = bits[24];
 
-            byte[] tabE = new byte[1];
-            BitArray bitArray8 = new BitArray(new bool[]
+            byte[] bankBModeBytes = new byte[1];
+            BitArray bankBModeBits = new BitArray(new bool[]
             {
                 bits.Get(27),
                 bits.Get(26),
                 bits.Get(25)
             });
-            bitArray8.CopyTo(tabE, 0);
-            Ajuste.Config.EngineFlags.BankB_Mode = Extensions.TryParseEnum((int)tabE[0], Ajuste.Config.EngineFlags.BankB_Mode);
+            bankBModeBits.CopyTo(bankBModeBytes, 0);
+            Ajuste.Config.EngineFlags.BankB_Mode = Extensions.TryParseEnum((int)bankBModeBytes[0], Ajuste.Config.EngineFlags.BankB_Mode);
 
 
             // AngleMode is built from bit 28 (weight 2) and bit 29 (weight 1). Bits 30 and 31 are
             // not read, and StartUpA comes from bit 32.
-            byte[] tabF = new byte[1];
-            BitArray bitArray9 = new BitArray(new bool[]
+            byte[] angleModeBytes = new byte[1];
+            BitArray angleModeBits = new BitArray(new bool[]
             {
                 bits.Get(29),
                 bits.Get(28)
             });
-            bitArray9.CopyTo(tabF, 0);
-            Ajuste.Config.EngineFlags.AngleMode = Extensions.TryParseEnum((int)tabF[0], Ajuste.Config.EngineFlags.AngleMode);
+            angleModeBits.CopyTo(angleModeBytes, 0);
+            Ajuste.Config.EngineFlags.AngleMode = Extensions.TryParseEnum((int)angleModeBytes[0], Ajuste.Config.EngineFlags.AngleMode);
 
             Ajuste.Config.EngineFlags.StartUpA = bits.Get(32);
             Ajuste.Config.EngineFlags.StartUpB = bits.Get(33);
@@ -138,41 +138,41 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
 
 
-            byte[] tabG = new byte[1];
-            BitArray bitArray10 = new BitArray(new bool[]
+            byte[] wheelCamSensorCondModeBytes = new byte[1];
+            BitArray wheelCamSensorCondModeBits = new BitArray(new bool[]
             {
                 bits.Get(37),
                 bits.Get(36)
             });
-            bitArray10.CopyTo(tabG, 0);
-            Ajuste.Config.EngineFlags.WheelCamSensorCondMode = Extensions.TryParseEnum((int)tabG[0], Ajuste.Config.EngineFlags.WheelCamSensorCondMode);
+            wheelCamSensorCondModeBits.CopyTo(wheelCamSensorCondModeBytes, 0);
+            Ajuste.Config.EngineFlags.WheelCamSensorCondMode = Extensions.TryParseEnum((int)wheelCamSensorCondModeBytes[0], Ajuste.Config.EngineFlags.WheelCamSensorCondMode);
 
 
             Ajuste.Config.EngineFlags.InjCylTrim_HiMap_Enabled = bits.Get(38);
 
 
 
-            byte[] tabH = new byte[1];
-            BitArray bitArray11 = new BitArray(new bool[]
+            byte[] wheelTypeBytes = new byte[1];
+            BitArray wheelTypeBits = new BitArray(new bool[]
             {
                 bits.Get(41),
                 bits.Get(40),
                 bits.Get(39)
             });
-            bitArray11.CopyTo(tabH, 0);
-            Ajuste.Config.EngineFlags.WheelType = Extensions.TryParseEnum((int)tabH[0], Ajuste.Config.EngineFlags.WheelType);
+            wheelTypeBits.CopyTo(wheelTypeBytes, 0);
+            Ajuste.Config.EngineFlags.WheelType = Extensions.TryParseEnum((int)wheelTypeBytes[0], Ajuste.Config.EngineFlags.WheelType);
 
             Ajuste.Config.EngineFlags.HardCut_Enabled = bits.Get(42);
 
 
-            byte[] tabI = new byte[1];
-            BitArray bitArray12 = new BitArray(new bool[]
+            byte[] hardCutModeBytes = new byte[1];
+            BitArray hardCutModeBits = new BitArray(new bool[]
             {
                 bits.Get(44),
                 bits.Get(43)
             });
-            bitArray12.CopyTo(tabI, 0);
-            Ajuste.Config.EngineFlags.HardCutMode = Extensions.TryParseEnum((int)tabI[0], Ajuste.Config.EngineFlags.HardCutMode);
+            hardCutModeBits.CopyTo(hardCutModeBytes, 0);
+            Ajuste.Config.EngineFlags.HardCutMode = Extensions.TryParseEnum((int)hardCutModeBytes[0], Ajuste.Config.EngineFlags.HardCutMode);
 
 
             Ajuste.Config.EngineFlags.CutOff_Enabled = bits.Get(45);
@@ -182,14 +182,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
 
 
-            byte[] tabJ = new byte[1];
-            BitArray bitArray13 = new BitArray(new bool[]
+            byte[] msdCutTypeBytes = new byte[1];
+            BitArray msdCutTypeBits = new BitArray(new bool[]
             {
                 bits.Get(50),
                 bits.Get(49)
             });
-            bitArray13.CopyTo(tabJ, 0);
-            Ajuste.Config.EngineFlags.MSDCutType = Extensions.TryParseEnum((int)tabJ[0], Ajuste.Config.EngineFlags.MSDCutType);
+            msdCutTypeBits.CopyTo(msdCutTypeBytes, 0);
+            Ajuste.Config.EngineFlags.MSDCutType = Extensions.TryParseEnum((int)msdCutTypeBytes[0], Ajuste.Config.EngineFlags.MSDCutType);
 
 
             Ajuste.Config.EngineFlags.BankACylinderTrim_EN = bits.Get(51);
@@ -198,14 +198,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
 
 
-            byte[] tabK = new byte[1];
-            BitArray bitArray14 = new BitArray(new bool[]
+            byte[] dwellModeBytes = new byte[1];
+            BitArray dwellModeBits = new BitArray(new bool[]
             {
                 bits.Get(55),
                 bits.Get(54)
             });
-            bitArray14.CopyTo(tabK, 0);
-            Ajuste.Config.EngineFlags.DwellMode = Extensions.TryParseEnum((int)tabK[0], Ajuste.Config.EngineFlags.DwellMode);
+            dwellModeBits.CopyTo(dwellModeBytes, 0);
+            Ajuste.Config.EngineFlags.DwellMode = Extensions.TryParseEnum((int)dwellModeBytes[0], Ajuste.Config.EngineFlags.DwellMode);
 
 
             Ajuste.Config.EngineFlags.BankAInjCylinderTrim_MAP_EN = bits.Get(56);
@@ -215,14 +215,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
 
 
-            byte[] tabL = new byte[1];
-            BitArray bitArray15 = new BitArray(new bool[]
+            byte[] hardCutValueModeBytes = new byte[1];
+            BitArray hardCutValueModeBits = new BitArray(new bool[]
             {
                 bits.Get(61),
                 bits.Get(60)
             });
-            bitArray15.CopyTo(tabL, 0);
-            Ajuste.Config.EngineFlags.HardCut_ValueMode = Extensions.TryParseEnum((int)tabL[0], Ajuste.Config.EngineFlags.HardCut_ValueMode);
+            hardCutValueModeBits.CopyTo(hardCutValueModeBytes, 0);
+            Ajuste.Config.EngineFlags.HardCut_ValueMode = Extensions.TryParseEnum((int)hardCutValueModeBytes[0], Ajuste.Config.EngineFlags.HardCut_ValueMode);
 
 
             Ajuste.Config.EngineFlags.CamSensor_SyncOnly = bits.Get(62);
@@ -249,25 +249,25 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // In this field bit 3 has weight 2 and bit 4 has weight 1, following the same reversed
             // pairing as EngineFlags.
-            byte[] tabA = new byte[1];
-            BitArray bitArray4 = new BitArray(new bool[]
+            byte[] hardCutCustomIgnModeBytes = new byte[1];
+            BitArray hardCutCustomIgnModeBits = new BitArray(new bool[]
             {
                 bits.Get(4),
                 bits.Get(3)
             });
-            bitArray4.CopyTo(tabA, 0);
-            Ajuste.Config.EngineFlags2.HardCut_CustomIgnMode = Extensions.TryParseEnum((int)tabA[0], Ajuste.Config.EngineFlags2.HardCut_CustomIgnMode);
+            hardCutCustomIgnModeBits.CopyTo(hardCutCustomIgnModeBytes, 0);
+            Ajuste.Config.EngineFlags2.HardCut_CustomIgnMode = Extensions.TryParseEnum((int)hardCutCustomIgnModeBytes[0], Ajuste.Config.EngineFlags2.HardCut_CustomIgnMode);
 
 
 
-            byte[] tabB = new byte[1];
-            BitArray bitArray5 = new BitArray(new bool[]
+            byte[] hardCutRPMOptionBytes = new byte[1];
+            BitArray hardCutRPMOptionBits = new BitArray(new bool[]
             {
                 bits.Get(6),
                 bits.Get(5)
             });
-            bitArray5.CopyTo(tabB, 0);
-            Ajuste.Config.EngineFlags2.HardCut_RPMOption = Extensions.TryParseEnum((int)tabB[0], Ajuste.Config.EngineFlags2.HardCut_RPMOption);
+            hardCutRPMOptionBits.CopyTo(hardCutRPMOptionBytes, 0);
+            Ajuste.Config.EngineFlags2.HardCut_RPMOption = Extensions.TryParseEnum((int)hardCutRPMOptionBytes[0], Ajuste.Config.EngineFlags2.HardCut_RPMOption);
 
 
         }
@@ -401,14 +401,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // TwoStepInputMode is built from bit 13 (weight 2) and bit 14 (weight 1), which gives
             // a range of 0 to 3.
-            byte[] tabE = new byte[1];
-            BitArray bitArray14 = new BitArray(new bool[]
+            byte[] twoStepInputModeBytes = new byte[1];
+            BitArray twoStepInputModeBits = new BitArray(new bool[]
             {
                 bits.Get(14),
                 bits.Get(13)
             });
-            bitArray14.CopyTo(tabE, 0);
-            Ajuste.Config.LaunchControlFlags.TwoStepInputMode = Extensions.TryParseEnum((int)tabE[0], Ajuste.Config.LaunchControlFlags.TwoStepInputMode);
+            twoStepInputModeBits.CopyTo(twoStepInputModeBytes, 0);
+            Ajuste.Config.LaunchControlFlags.TwoStepInputMode = Extensions.TryParseEnum((int)twoStepInputModeBytes[0], Ajuste.Config.LaunchControlFlags.TwoStepInputMode);
 
             Ajuste.Config.LaunchControlFlags.TwoStepLockTimeEN = bits[15];
 
@@ -425,89 +425,89 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             if (bits.Count < 32)
                 throw new InvalidOperationException("Buffer de tamanho inválido.");
 
-            byte[] tabA = new byte[1];
-            BitArray bitArray4 = new BitArray(new bool[]
+            byte[] tpsTypeBytes = new byte[1];
+            BitArray tpsTypeBits = new BitArray(new bool[]
             {
                 bits.Get(1),
                 bits.Get(0)
             });
-            bitArray4.CopyTo(tabA, 0);
-            Ajuste.Config.ThrottleEtcFlags.TpsType = Extensions.TryParseEnum((int)tabA[0], Ajuste.Config.ThrottleEtcFlags.TpsType);
+            tpsTypeBits.CopyTo(tpsTypeBytes, 0);
+            Ajuste.Config.ThrottleEtcFlags.TpsType = Extensions.TryParseEnum((int)tpsTypeBytes[0], Ajuste.Config.ThrottleEtcFlags.TpsType);
 
 
             // ThrottleSpeed uses bits 2 to 4, with bit 2 as the most significant. Bits 5 and 6 are
             // not read, and PedalCalibrated comes from bit 7.
-            byte[] tabB = new byte[1];
-            BitArray bitArray5 = new BitArray(new bool[]
+            byte[] throttleSpeedBytes = new byte[1];
+            BitArray throttleSpeedBits = new BitArray(new bool[]
             {
                 bits.Get(4),
                 bits.Get(3),
                 bits.Get(2)
             });
-            bitArray5.CopyTo(tabB, 0);
-            Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed = Extensions.TryParseEnum((int)tabB[0], Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed);
+            throttleSpeedBits.CopyTo(throttleSpeedBytes, 0);
+            Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed = Extensions.TryParseEnum((int)throttleSpeedBytes[0], Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed);
 
             Ajuste.Config.ThrottleEtcFlags.PedalCalibrated = bits[7];
 
 
-            byte[] tabC = new byte[1];
-            BitArray bitArray6 = new BitArray(new bool[]
+            byte[] pedalTypeBytes = new byte[1];
+            BitArray pedalTypeBits = new BitArray(new bool[]
             {
                 bits.Get(9),
                 bits.Get(8)
             });
-            bitArray6.CopyTo(tabC, 0);
-            Ajuste.Config.ThrottleEtcFlags.PedalType = Extensions.TryParseEnum((int)tabC[0], Ajuste.Config.ThrottleEtcFlags.PedalType);
+            pedalTypeBits.CopyTo(pedalTypeBytes, 0);
+            Ajuste.Config.ThrottleEtcFlags.PedalType = Extensions.TryParseEnum((int)pedalTypeBytes[0], Ajuste.Config.ThrottleEtcFlags.PedalType);
 
 
             // Throttle_1_Type uses bits 10 to 12. For example, bit 10=0, bit 11=1, bit 12=1 give
             // 0+2+1=3.
-            byte[] tabD = new byte[1];
-            BitArray bitArray7 = new BitArray(new bool[]
+            byte[] throttle1TypeBytes = new byte[1];
+            BitArray throttle1TypeBits = new BitArray(new bool[]
             {
                 bits.Get(12),
                 bits.Get(11),
                 bits.Get(10)
             });
-            bitArray7.CopyTo(tabD, 0);
-            Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type = Extensions.TryParseEnum((int)tabD[0], Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type);
+            throttle1TypeBits.CopyTo(throttle1TypeBytes, 0);
+            Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type = Extensions.TryParseEnum((int)throttle1TypeBytes[0], Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type);
 
             Ajuste.Config.ThrottleEtcFlags.Throttle_1_Calibrated = bits[13];
             Ajuste.Config.ThrottleEtcFlags.Throttle_2_Calibrated = bits[14];
             Ajuste.Config.ThrottleEtcFlags.Motor_1_WireInverted = bits[15];
             Ajuste.Config.ThrottleEtcFlags.Motor_2_WireInverted = bits[16];
 
-            byte[] tabE = new byte[1];
-            BitArray bitArray8 = new BitArray(new bool[]
+            byte[] throttle2TypeBytes = new byte[1];
+            BitArray throttle2TypeBits = new BitArray(new bool[]
             {
                 bits.Get(19),
                 bits.Get(18),
                 bits.Get(17)
             });
-            bitArray8.CopyTo(tabE, 0);
-            Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type = Extensions.TryParseEnum((int)tabE[0], Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type);
+            throttle2TypeBits.CopyTo(throttle2TypeBytes, 0);
+            Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type = Extensions.TryParseEnum((int)throttle2TypeBytes[0], Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type);
 
 
-            byte[] tabF = new byte[1];
-            BitArray bitArray9 = new BitArray(new bool[]
+            byte[] pedalModeBytes = new byte[1];
+            BitArray pedalModeBits = new BitArray(new bool[]
             {
                 bits.Get(22),
                 bits.Get(21),
                 bits.Get(20)
             });
-            bitArray9.CopyTo(tabF, 0);
-            Ajuste.Config.ThrottleEtcFlags.PedalMode = Extensions.TryParseEnum((int)tabF[0], Ajuste.Config.ThrottleEtcFlags.PedalMode);
+            pedalModeBits.CopyTo(pedalModeBytes, 0);
+            Ajuste.Config.ThrottleEtcFlags.PedalMode = Extensions.TryParseEnum((int)pedalModeBytes[0], Ajuste.Config.ThrottleEtcFlags.PedalMode);
 
 
             // ThrottleInputMode is built from bit 23 (weight 2) and bit 24 (weight 1).
-            byte[] tabG = new byte[1];
-            BitArray bitArray10 = new BitArray(new bool[]
+            byte[] throttleInputModeBytes = new byte[1];
+            BitArray throttleInputModeBits = new BitArray(new bool[]
             {
                 bits.Get(24),
                 bits.Get(23)
             });
-            bitArray10.CopyTo(tabG, 0);
-            Ajuste.Config.ThrottleEtcFlags.ThrottleInputMode = Extensions.TryParseEnum((int)tabG[0], Ajuste.Config.ThrottleEtcFlags.ThrottleInputMode);
+            throttleInputModeBits.CopyTo(throttleInputModeBytes, 0);
+            Ajuste.Config.ThrottleEtcFlags.ThrottleInputMode = Extensions.TryParseEnum((int)throttleInputModeBytes[0], Ajuste.Config.ThrottleEtcFlags.ThrottleInputMode);
         }
 
         /// <summary>
@@ -523,28 +523,28 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.IdleFlags.IdleEnabled = bits[0];
             // ActuatorType uses bits 1 to 3, with bit 1 as the most significant, which gives a
             // range of 0 to 7.
-            byte[] tabA = new byte[1];
-            BitArray bitArray4 = new BitArray(new bool[]
+            byte[] actuatorTypeBytes = new byte[1];
+            BitArray actuatorTypeBits = new BitArray(new bool[]
             {
                 bits.Get(3),
                 bits.Get(2),
                 bits.Get(1)
             });
-            bitArray4.CopyTo(tabA, 0);
-            Ajuste.Config.IdleFlags.ActuatorType = Extensions.TryParseEnum((int)tabA[0], Ajuste.Config.IdleFlags.ActuatorType);
+            actuatorTypeBits.CopyTo(actuatorTypeBytes, 0);
+            Ajuste.Config.IdleFlags.ActuatorType = Extensions.TryParseEnum((int)actuatorTypeBytes[0], Ajuste.Config.IdleFlags.ActuatorType);
 
             Ajuste.Config.IdleFlags.ActuatorAutomatic = bits[4];
 
 
-            byte[] tabB = new byte[1];
-            BitArray bitArray5 = new BitArray(new bool[]
+            byte[] stepMotorTypeBytes = new byte[1];
+            BitArray stepMotorTypeBits = new BitArray(new bool[]
             {
                 bits.Get(7),
                 bits.Get(6),
                 bits.Get(5)
             });
-            bitArray5.CopyTo(tabB, 0);
-            Ajuste.Config.IdleFlags.StepMotorType = Extensions.TryParseEnum((int)tabB[0], Ajuste.Config.IdleFlags.StepMotorType);
+            stepMotorTypeBits.CopyTo(stepMotorTypeBytes, 0);
+            Ajuste.Config.IdleFlags.StepMotorType = Extensions.TryParseEnum((int)stepMotorTypeBytes[0], Ajuste.Config.IdleFlags.StepMotorType);
 
             Ajuste.Config.IdleFlags.OpenTps_EN = bits[8];
             Ajuste.Config.IdleFlags.Eletro1Correction_EN = bits[9];
