@@ -303,17 +303,17 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         var bits = buffer.ToArray().ToReverseBitArray();
         if (bits.Count < 16) throw new InvalidOperationException("Buffer de tamanho inválido.");
 
-        byte[] tempValue1 = new byte[1];
+        byte[] chModeBytes = new byte[1];
         // BitArray.CopyTo stores element 0 as the least significant bit, so bit 1 becomes bit 0 of
         // the value and bit 0 becomes bit 1; for example bit 1 set and bit 0 clear gives 1.
-        BitArray x1 = new BitArray(new[] { bits.Get(1), bits.Get(0) });
-        x1.CopyTo(tempValue1, 0);
-        inSensor.ChConfig.ChMode = ((int)tempValue1[0]).TryParseEnum(inSensor.ChConfig.ChMode);
+        BitArray chModeBits = new BitArray(new[] { bits.Get(1), bits.Get(0) });
+        chModeBits.CopyTo(chModeBytes, 0);
+        inSensor.ChConfig.ChMode = ((int)chModeBytes[0]).TryParseEnum(inSensor.ChConfig.ChMode);
         inSensor.ChConfig.LineaTableEnabled = bits[2];
-        byte[] tempValue2 = new byte[1];
-        BitArray x2 = new BitArray(new[] { bits.Get(4), bits.Get(3) });
-        x2.CopyTo(tempValue2, 0);
-        inSensor.ChConfig.ChOffSet = ((int)tempValue2[0]).TryParseEnum(inSensor.ChConfig.ChOffSet);
+        byte[] chOffSetBytes = new byte[1];
+        BitArray chOffSetBits = new BitArray(new[] { bits.Get(4), bits.Get(3) });
+        chOffSetBits.CopyTo(chOffSetBytes, 0);
+        inSensor.ChConfig.ChOffSet = ((int)chOffSetBytes[0]).TryParseEnum(inSensor.ChConfig.ChOffSet);
 
         inSensor.ChConfig.MaxMinEnabled = bits[5];
         inSensor.ChConfig.PercentMode = bits[6];
@@ -413,24 +413,24 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     {
         var bits = buffer.ToArray().ToReverseBitArray();
         if (bits.Count < 32) throw new InvalidOperationException("Buffer de tamanho inválido.");
-        byte[] tempValue5 = new byte[1];
+        byte[] buzzerModeBytes = new byte[1];
         // Same packing as in ChConfig: bit 1 becomes the low bit of BuzzerMode and bit 0 the high
         // bit. Bits 2 and 3 are not read here.
-        BitArray x5 = new BitArray(new[] { bits.Get(1), bits.Get(0) });
-        x5.CopyTo(tempValue5, 0);
-        Ajuste.Interface.InterfaceFlags.BuzzerMode = ((int)tempValue5[0]).TryParseEnum(Ajuste.Interface.InterfaceFlags.BuzzerMode);
+        BitArray buzzerModeBits = new BitArray(new[] { bits.Get(1), bits.Get(0) });
+        buzzerModeBits.CopyTo(buzzerModeBytes, 0);
+        Ajuste.Interface.InterfaceFlags.BuzzerMode = ((int)buzzerModeBytes[0]).TryParseEnum(Ajuste.Interface.InterfaceFlags.BuzzerMode);
         Ajuste.Interface.InterfaceFlags.WizardExec = bits[4];
         Ajuste.Interface.InterfaceFlags.TpsCalExec = bits[5];
         Ajuste.Interface.InterfaceFlags.Demo_EN = bits[6];
         Ajuste.Interface.InterfaceFlags.FuelType_Undefined = bits[7];
         Ajuste.Interface.InterfaceFlags.InjFlow_Undefined = bits[8];
 
-        byte[] tempValue1011 = new byte[1];
+        byte[] backLightModeBytes = new byte[1];
         // Three flag bits, reordered so bit 11 is the low bit and bit 9 the high bit of
         // BackLightMode; bits 11 and 9 set with bit 10 clear give 5.
-        BitArray x1011 = new BitArray(new[] { bits.Get(11), bits.Get(10), bits.Get(9) });
-        x1011.CopyTo(tempValue1011, 0);
-        Ajuste.Interface.InterfaceFlags.BackLightMode = ((int)tempValue1011[0]).TryParseEnum(Ajuste.Interface.InterfaceFlags.BackLightMode);
+        BitArray backLightModeBits = new BitArray(new[] { bits.Get(11), bits.Get(10), bits.Get(9) });
+        backLightModeBits.CopyTo(backLightModeBytes, 0);
+        Ajuste.Interface.InterfaceFlags.BackLightMode = ((int)backLightModeBytes[0]).TryParseEnum(Ajuste.Interface.InterfaceFlags.BackLightMode);
         Ajuste.Interface.InterfaceFlags.DayNight_Switch_Inv = bits[12];
         Ajuste.Interface.InterfaceFlags.DashBtn_Switch_Inv = bits[13];
     }

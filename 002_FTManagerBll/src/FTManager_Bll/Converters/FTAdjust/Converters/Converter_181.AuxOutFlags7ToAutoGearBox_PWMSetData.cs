@@ -40,27 +40,27 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // BitArray.CopyTo puts element 0 in the least significant bit of the byte. So bit 3
             // becomes the low bit and bit 0 the high bit. Example: bits 0..3 = 1,0,0,0 gives the
             // array {0,0,0,1}, which is 8.
-            byte[] by = new byte[1];
-            BitArray varBits = new BitArray(new bool[4] { bits.Get(3), bits.Get(2), bits.Get(1), bits.Get(0) });
-            varBits.CopyTo(by, 0);
-            Ajuste.Config.AuxOutFlags7.Nitro1_Mode = ((int)by[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.Nitro1_Mode);
+            byte[] nitro1ModeBytes = new byte[1];
+            BitArray nitro1ModeBits = new BitArray(new bool[4] { bits.Get(3), bits.Get(2), bits.Get(1), bits.Get(0) });
+            nitro1ModeBits.CopyTo(nitro1ModeBytes, 0);
+            Ajuste.Config.AuxOutFlags7.Nitro1_Mode = ((int)nitro1ModeBytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.Nitro1_Mode);
             Ajuste.Config.AuxOutFlags7.FuelFlow_ReturnA_NotCalc = bits[4];
             Ajuste.Config.AuxOutFlags7.FuelFlow_ReturnB_NotCalc = bits[5];
             Ajuste.Config.AuxOutFlags7.Bracket_PreStagingOut_EN = bits[6];
 
             // A one-bit field still goes through the byte conversion so that it reaches
             // TryParseEnum as an int (0 or 1), not as a bool.
-            byte[] by2 = new byte[1];
-            BitArray varBits2 = new BitArray(new bool[1] { bits.Get(7) });
-            varBits2.CopyTo(by2, 0);
-            Ajuste.Config.AuxOutFlags7.Bracket_PreStagingOut_Mode = ((int)by2[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.Bracket_PreStagingOut_Mode);
+            byte[] bracketPreStagingOutModeBytes = new byte[1];
+            BitArray bracketPreStagingOutModeBits = new BitArray(new bool[1] { bits.Get(7) });
+            bracketPreStagingOutModeBits.CopyTo(bracketPreStagingOutModeBytes, 0);
+            Ajuste.Config.AuxOutFlags7.Bracket_PreStagingOut_Mode = ((int)bracketPreStagingOutModeBytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.Bracket_PreStagingOut_Mode);
 
             // This is a three-bit field with bit 8 as the low bit. Its value can range from 0 to
             // 7.
-            byte[] by3 = new byte[1];
-            BitArray varBits3 = new BitArray(new bool[3] { bits.Get(10), bits.Get(9), bits.Get(8) });
-            varBits3.CopyTo(by3, 0);
-            Ajuste.Config.AuxOutFlags7.Bracket_PreStagingOut_EnableMode = ((int)by3[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.Bracket_PreStagingOut_EnableMode);
+            byte[] bracketPreStagingOutEnableModeBytes = new byte[1];
+            BitArray bracketPreStagingOutEnableModeBits = new BitArray(new bool[3] { bits.Get(10), bits.Get(9), bits.Get(8) });
+            bracketPreStagingOutEnableModeBits.CopyTo(bracketPreStagingOutEnableModeBytes, 0);
+            Ajuste.Config.AuxOutFlags7.Bracket_PreStagingOut_EnableMode = ((int)bracketPreStagingOutEnableModeBytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.Bracket_PreStagingOut_EnableMode);
             Ajuste.Config.AuxOutFlags7.Bracket_PreStagingButton_Inv = bits[11];
             Ajuste.Config.AuxOutFlags7.DialBoard_EN = bits[12];
             Ajuste.Config.AuxOutFlags7.ThrottleStop_TimerRunMode = bits[13];
@@ -76,10 +76,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags7.FuelCalc_EN = bits[23];
 
             // This is a one-bit enum: bit 24 set gives 1, clear gives 0.
-            byte[] by7 = new byte[1];
-            BitArray varBits7 = new BitArray(new bool[1] { bits.Get(24) });
-            varBits7.CopyTo(by7, 0);
-            Ajuste.Config.AuxOutFlags7.GearDetect_SpdSrc = ((int)by7[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.GearDetect_SpdSrc);
+            byte[] gearDetectSpdSrcBytes = new byte[1];
+            BitArray gearDetectSpdSrcBits = new BitArray(new bool[1] { bits.Get(24) });
+            gearDetectSpdSrcBits.CopyTo(gearDetectSpdSrcBytes, 0);
+            Ajuste.Config.AuxOutFlags7.GearDetect_SpdSrc = ((int)gearDetectSpdSrcBytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.GearDetect_SpdSrc);
             Ajuste.Config.AuxOutFlags7.AuxOutPwm_LaunchOk_EN = bits[25];
             Ajuste.Config.AuxOutFlags7.AutoGearBox_InterGears_EN = bits[26];
             Ajuste.Config.AuxOutFlags7.GCM_Interlock_EN = bits[27];
@@ -90,17 +90,17 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // From here on, every field lies in the upper 32 bits. These reads are why the length
             // check above requires 64 bits rather than 32.
-            byte[] byte8 = new byte[1];
+            byte[] lockupOnEnableModeBytes = new byte[1];
             // Bit 33 is the low bit and bit 32 the high bit. Example: bit 32 set and bit 33 clear
             // gives 2.
-            BitArray varBits8 = new BitArray(new bool[2] { bits.Get(33), bits.Get(32) });
-            varBits8.CopyTo(byte8, 0);
-            Ajuste.Config.AuxOutFlags7.Lockup_ON_EnableMode = ((int)byte8[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.Lockup_ON_EnableMode);
+            BitArray lockupOnEnableModeBits = new BitArray(new bool[2] { bits.Get(33), bits.Get(32) });
+            lockupOnEnableModeBits.CopyTo(lockupOnEnableModeBytes, 0);
+            Ajuste.Config.AuxOutFlags7.Lockup_ON_EnableMode = ((int)lockupOnEnableModeBytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.Lockup_ON_EnableMode);
 
-            byte[] byte9 = new byte[1];
-            BitArray varBits9 = new BitArray(new bool[2] { bits.Get(35), bits.Get(34) });
-            varBits9.CopyTo(byte9, 0);
-            Ajuste.Config.AuxOutFlags7.Lockup_OFF_EnableMode = ((int)byte9[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.Lockup_OFF_EnableMode);
+            byte[] lockupOffEnableModeBytes = new byte[1];
+            BitArray lockupOffEnableModeBits = new BitArray(new bool[2] { bits.Get(35), bits.Get(34) });
+            lockupOffEnableModeBits.CopyTo(lockupOffEnableModeBytes, 0);
+            Ajuste.Config.AuxOutFlags7.Lockup_OFF_EnableMode = ((int)lockupOffEnableModeBytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.Lockup_OFF_EnableMode);
             Ajuste.Config.AuxOutFlags7.StarterBtn_On_Inv = bits[36];
             Ajuste.Config.AuxOutFlags7.StarterBtn_Off_Inv = bits[37];
             Ajuste.Config.AuxOutFlags7.IgnitionByEvent_EN = bits[38];
@@ -112,10 +112,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // Same high-to-low ordering: bit 45 is the low bit and bit 44 the high bit of
             // StepMotorModel, so the value ranges from 0 to 3.
-            byte[] byte10 = new byte[1];
-            BitArray varBits10 = new BitArray(new bool[2] { bits.Get(45), bits.Get(44) });
-            varBits10.CopyTo(byte10, 0);
-            Ajuste.Config.AuxOutFlags7.StepMotorModel = ((int)byte10[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.StepMotorModel);
+            byte[] stepMotorModelBytes = new byte[1];
+            BitArray stepMotorModelBits = new BitArray(new bool[2] { bits.Get(45), bits.Get(44) });
+            stepMotorModelBits.CopyTo(stepMotorModelBytes, 0);
+            Ajuste.Config.AuxOutFlags7.StepMotorModel = ((int)stepMotorModelBytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.StepMotorModel);
 
             Ajuste.Config.AuxOutFlags7.DataLoggerStartTPS_EN = bits[46];
             Ajuste.Config.AuxOutFlags7.MAF_InputInvert = bits[47];
@@ -126,31 +126,31 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags7.ExtCtrl_IGN_GearChangeComp_EN = bits[52];
             Ajuste.Config.AuxOutFlags7.ExtCtrl_IGN_AirTempComp_EN = bits[53];
 
-            byte[] byte12 = new byte[1];
-            BitArray varBit12 = new BitArray(new bool[2] { bits.Get(55), bits.Get(54) });
-            varBit12.CopyTo(byte12, 0);
-            Ajuste.Config.AuxOutFlags7.vehicleMode = ((int)byte12[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.vehicleMode);
+            byte[] vehicleModeBytes = new byte[1];
+            BitArray vehicleModeBits = new BitArray(new bool[2] { bits.Get(55), bits.Get(54) });
+            vehicleModeBits.CopyTo(vehicleModeBytes, 0);
+            Ajuste.Config.AuxOutFlags7.vehicleMode = ((int)vehicleModeBytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.vehicleMode);
 
             Ajuste.Config.AuxOutFlags7.LaunchCtrl_EN = bits[56];
 
             // This three-bit field has bit 59 as the low bit. Example: bits 57,58,59 = 0,1,1 gives
             // 3.
-            byte[] byte13 = new byte[1];
-            BitArray varBit13 = new BitArray(new bool[3] { bits.Get(59), bits.Get(58), bits.Get(57) });
-            varBit13.CopyTo(byte13, 0);
-            Ajuste.Config.AuxOutFlags7.Eletro2_Source = ((int)byte13[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.Eletro2_Source);
+            byte[] eletro2SourceBytes = new byte[1];
+            BitArray eletro2SourceBits = new BitArray(new bool[3] { bits.Get(59), bits.Get(58), bits.Get(57) });
+            eletro2SourceBits.CopyTo(eletro2SourceBytes, 0);
+            Ajuste.Config.AuxOutFlags7.Eletro2_Source = ((int)eletro2SourceBytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.Eletro2_Source);
 
-            byte[] byte14 = new byte[1];
-            BitArray varBit14 = new BitArray(new bool[2] { bits.Get(61), bits.Get(60) });
-            varBit14.CopyTo(byte14, 0);
-            Ajuste.Config.AuxOutFlags7.Ac_RPM_Source = ((int)byte14[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.Ac_RPM_Source);
+            byte[] acRpmSourceBytes = new byte[1];
+            BitArray acRpmSourceBits = new BitArray(new bool[2] { bits.Get(61), bits.Get(60) });
+            acRpmSourceBits.CopyTo(acRpmSourceBytes, 0);
+            Ajuste.Config.AuxOutFlags7.Ac_RPM_Source = ((int)acRpmSourceBytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.Ac_RPM_Source);
 
             // Bits 62 and 63 are the last two positions covered by the length check. Moving this
             // field any higher would need a larger check.
-            byte[] byte15 = new byte[1];
-            BitArray varBit15 = new BitArray(new bool[2] { bits.Get(63), bits.Get(62) });
-            varBit15.CopyTo(byte15, 0);
-            Ajuste.Config.AuxOutFlags7.TimeBasedOut_RPM_Source = ((int)byte15[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.TimeBasedOut_RPM_Source);
+            byte[] timeBasedOutRpmSourceBytes = new byte[1];
+            BitArray timeBasedOutRpmSourceBits = new BitArray(new bool[2] { bits.Get(63), bits.Get(62) });
+            timeBasedOutRpmSourceBits.CopyTo(timeBasedOutRpmSourceBytes, 0);
+            Ajuste.Config.AuxOutFlags7.TimeBasedOut_RPM_Source = ((int)timeBasedOutRpmSourceBytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.TimeBasedOut_RPM_Source);
         }
         #endregion
 
@@ -170,10 +170,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags8.Receive_DSG_CanOemData = bits[2];
             // ThreeStepInputMode: bit 4 is the low bit and bit 3 the high bit. Bit 3 alone set
             // gives 2.
-            byte[] b = new byte[1];
-            BitArray barr = new BitArray(new bool[2] { bits.Get(4), bits.Get(3) });
-            barr.CopyTo(b, 0);
-            Ajuste.Config.AuxOutFlags8.ThreeStepInputMode = ((int)b[0]).TryParseEnum(Ajuste.Config.AuxOutFlags8.ThreeStepInputMode);
+            byte[] threeStepInputModeBytes = new byte[1];
+            BitArray threeStepInputModeBits = new BitArray(new bool[2] { bits.Get(4), bits.Get(3) });
+            threeStepInputModeBits.CopyTo(threeStepInputModeBytes, 0);
+            Ajuste.Config.AuxOutFlags8.ThreeStepInputMode = ((int)threeStepInputModeBytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags8.ThreeStepInputMode);
             Ajuste.Config.AuxOutFlags8.Jsk_Act_Neutral_DuringTwostep_EN = bits[5];
             Ajuste.Config.AuxOutFlags8.ElecBlowOffCtrl_En = bits[6];
             Ajuste.Config.AuxOutFlags8.ElecBlowOffCtrl_Out_Inv = bits[7];
@@ -183,10 +183,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags8.GCM_StrainGauge_InvInput = bits[11];
             Ajuste.Config.AuxOutFlags8.GCM_BlipEN = bits[12];
 
-            byte[] bitByte = new byte[1];
-            BitArray barObj = new BitArray(new bool[2] { bits.Get(14), bits.Get(13) });
-            barObj.CopyTo(bitByte, 0);
-            Ajuste.Config.AuxOutFlags8.MainRelayMode = ((int)bitByte[0]).TryParseEnum(Ajuste.Config.AuxOutFlags8.MainRelayMode);
+            byte[] mainRelayModeBytes = new byte[1];
+            BitArray mainRelayModeBits = new BitArray(new bool[2] { bits.Get(14), bits.Get(13) });
+            mainRelayModeBits.CopyTo(mainRelayModeBytes, 0);
+            Ajuste.Config.AuxOutFlags8.MainRelayMode = ((int)mainRelayModeBytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags8.MainRelayMode);
             Ajuste.Config.AuxOutFlags8.MainRelay_Out_Inv = bits[15];
             Ajuste.Config.AuxOutFlags8.MainRelay_TurnOffEngineStop = bits[16];
             Ajuste.Config.AuxOutFlags8.MainRelay_En = bits[17];
@@ -194,10 +194,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // WMI_FunctionEn is a three-bit value, not a single enable flag. It ranges from 0 to 7
             // and is parsed as an enum.
-            byte[] bytWMI = new byte[1];
-            BitArray barWMI = new BitArray(new bool[3] { bits.Get(21), bits.Get(20), bits.Get(19) });
-            barWMI.CopyTo(bytWMI, 0);
-            Ajuste.Config.AuxOutFlags8.WMI_FunctionEn = ((int)bytWMI[0]).TryParseEnum(Ajuste.Config.AuxOutFlags8.WMI_FunctionEn);
+            byte[] wmiFunctionEnBytes = new byte[1];
+            BitArray wmiFunctionEnBits = new BitArray(new bool[3] { bits.Get(21), bits.Get(20), bits.Get(19) });
+            wmiFunctionEnBits.CopyTo(wmiFunctionEnBytes, 0);
+            Ajuste.Config.AuxOutFlags8.WMI_FunctionEn = ((int)wmiFunctionEnBytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags8.WMI_FunctionEn);
 
             // WMI_ModeCtrl directly follows WMI_FunctionEn. Bit 24 is its low bit and bit 22 its
             // high bit.
@@ -221,15 +221,15 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags8.Blip_Out_Inv = bits[38];
 
             // Blip_InputMode: bit 41 is the low bit. Example: bits 39,40,41 = 1,0,0 gives 4.
-            byte[] bytBlipMode = new byte[1];
-            BitArray barBlipMode = new BitArray(new bool[3] { bits.Get(41), bits.Get(40), bits.Get(39) });
-            barBlipMode.CopyTo(bytBlipMode, 0);
-            Ajuste.Config.AuxOutFlags8.Blip_InputMode = ((int)bytBlipMode[0]).TryParseEnum(Ajuste.Config.AuxOutFlags8.Blip_InputMode);
+            byte[] blipInputModeBytes = new byte[1];
+            BitArray blipInputModeBits = new BitArray(new bool[3] { bits.Get(41), bits.Get(40), bits.Get(39) });
+            blipInputModeBits.CopyTo(blipInputModeBytes, 0);
+            Ajuste.Config.AuxOutFlags8.Blip_InputMode = ((int)blipInputModeBytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags8.Blip_InputMode);
 
-            byte[] bytTorqMode = new byte[1];
-            BitArray barTorqMode = new BitArray(new bool[2] { bits.Get(43), bits.Get(42) });
-            barTorqMode.CopyTo(bytTorqMode, 0);
-            Ajuste.Config.AuxOutFlags8.TCU_TorqueMode = ((int)bytTorqMode[0]).TryParseEnum(Ajuste.Config.AuxOutFlags8.TCU_TorqueMode);
+            byte[] tcuTorqueModeBytes = new byte[1];
+            BitArray tcuTorqueModeBits = new BitArray(new bool[2] { bits.Get(43), bits.Get(42) });
+            tcuTorqueModeBits.CopyTo(tcuTorqueModeBytes, 0);
+            Ajuste.Config.AuxOutFlags8.TCU_TorqueMode = ((int)tcuTorqueModeBytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags8.TCU_TorqueMode);
             Ajuste.Config.AuxOutFlags8.TCU_SimulateSpeed = bits[44];
             Ajuste.Config.AuxOutFlags8.FuelPressRefComp_EN = bits[45];
             Ajuste.Config.AuxOutFlags8.FuelPressRefCompMode = bits[46];
@@ -301,11 +301,11 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             barOperMode.CopyTo(bOperMode, 0);
             Ajuste.Config.EGateCtrl_Flags.Mode = ((int)bOperMode[0]).TryParseEnum(Ajuste.Config.EGateCtrl_Flags.Mode);
             // OperationType immediately follows Mode. Bit 8 is its low bit and bit 5 its high bit.
-            byte[] bOperType = new byte[1];
-            BitArray barOperType = new BitArray(new bool[4]
+            byte[] operationTypeBytes = new byte[1];
+            BitArray operationTypeBits = new BitArray(new bool[4]
                 { bits.Get(8), bits.Get(7), bits.Get(6), bits.Get(5) });
-            barOperType.CopyTo(bOperType, 0);
-            Ajuste.Config.EGateCtrl_Flags.OperationType = ((int)bOperType[0]).TryParseEnum(Ajuste.Config.EGateCtrl_Flags.OperationType);
+            operationTypeBits.CopyTo(operationTypeBytes, 0);
+            Ajuste.Config.EGateCtrl_Flags.OperationType = ((int)operationTypeBytes[0]).TryParseEnum(Ajuste.Config.EGateCtrl_Flags.OperationType);
             Ajuste.Config.EGateCtrl_Flags.BoostPlus_En = bits.Get(9);
             Ajuste.Config.EGateCtrl_Flags.BoostPlus_BtnAct_12V = bits.Get(10);
             // ControlReaction is six bits, so it ranges from 0 to 63. It is stored as a raw

@@ -359,38 +359,38 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 throw new InvalidOperationException("Buffer de tamanho inválido.");
 
             Ajuste.Config.EGateCtrl_Flags.Enabled = bits.Get(0);
-            byte[] tempArr = new byte[1];
+            byte[] modeBytes = new byte[1];
             // Mode takes four bits with bit 4 as the low bit. Bits 1..4 = 1,0,0,0 gives 8.
-            System.Collections.BitArray EGateCtrl_FlagsBit1 = new System.Collections.BitArray(
+            System.Collections.BitArray modeBits = new System.Collections.BitArray(
                 new[] {
                          bits.Get(4),               //4
                          bits.Get(3),               //3
                          bits.Get(2),               //2
                          bits.Get(1),               //1
                          });
-            EGateCtrl_FlagsBit1.CopyTo(tempArr, 0);
-            Ajuste.Config.EGateCtrl_Flags.Mode = Util.Extensions.TryParseEnum<EGateFlagsType.EgateCtrlModeEnum>((int)tempArr[0], Ajuste.Config.EGateCtrl_Flags.Mode);
+            modeBits.CopyTo(modeBytes, 0);
+            Ajuste.Config.EGateCtrl_Flags.Mode = Util.Extensions.TryParseEnum<EGateFlagsType.EgateCtrlModeEnum>((int)modeBytes[0], Ajuste.Config.EGateCtrl_Flags.Mode);
 
-            byte[] tempArr1 = new byte[1];
+            byte[] operationTypeBytes = new byte[1];
             // OperationType uses bits 5..8, which span the first byte boundary. Bit 8 is the low
             // bit.
-            System.Collections.BitArray EGateCtrl_FlagsBit2 = new System.Collections.BitArray(
+            System.Collections.BitArray operationTypeBits = new System.Collections.BitArray(
                 new[] {
                          bits.Get(8),               //8
                          bits.Get(7),               //7
                          bits.Get(6),               //6
                          bits.Get(5)                //5
                          });
-            EGateCtrl_FlagsBit2.CopyTo(tempArr1, 0);
-            Ajuste.Config.EGateCtrl_Flags.OperationType = Util.Extensions.TryParseEnum<EGateFlagsType.EgateCtrlOperationType>((int)tempArr1[0], Ajuste.Config.EGateCtrl_Flags.OperationType);
+            operationTypeBits.CopyTo(operationTypeBytes, 0);
+            Ajuste.Config.EGateCtrl_Flags.OperationType = Util.Extensions.TryParseEnum<EGateFlagsType.EgateCtrlOperationType>((int)operationTypeBytes[0], Ajuste.Config.EGateCtrl_Flags.OperationType);
 
             Ajuste.Config.EGateCtrl_Flags.BoostPlus_En = bits.Get(9);
             Ajuste.Config.EGateCtrl_Flags.BoostPlus_BtnAct_12V = bits.Get(10);
 
-            byte[] tempArr2 = new byte[1];
+            byte[] controlReactionBytes = new byte[1];
             // Six bits are read with bit 16 as the low bit, giving a range of 0..63. The result is
             // stored as a raw number with no enum check. Bits 11..16 = 0,0,0,0,0,1 gives 1.
-            System.Collections.BitArray EGateCtrl_FlagsBit3 = new System.Collections.BitArray(
+            System.Collections.BitArray controlReactionBits = new System.Collections.BitArray(
                 new[] {
                          bits.Get(16),               //16
                          bits.Get(15),               //15
@@ -399,22 +399,22 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                          bits.Get(12),               //12
                          bits.Get(11)                //11
                          });
-            EGateCtrl_FlagsBit3.CopyTo(tempArr2, 0);
-            Ajuste.Config.EGateCtrl_Flags.ControlReaction = tempArr2[0];
+            controlReactionBits.CopyTo(controlReactionBytes, 0);
+            Ajuste.Config.EGateCtrl_Flags.ControlReaction = controlReactionBytes[0];
           
             Ajuste.Config.EGateCtrl_Flags.ALS_En = bits.Get(17);
             Ajuste.Config.EGateCtrl_Flags.OffSet_En = bits.Get(18);
             Ajuste.Config.EGateCtrl_Flags.IdlePos_En = bits.Get(19);
 
-            byte[] tempArr3 = new byte[1];
-            System.Collections.BitArray EGateCtrl_FlagsBit4 = new System.Collections.BitArray(
+            byte[] idlePosModeBytes = new byte[1];
+            System.Collections.BitArray idlePosModeBits = new System.Collections.BitArray(
                 new[] {
                          bits.Get(21),               //21
                          bits.Get(20)               //20
                          });
-            EGateCtrl_FlagsBit4.CopyTo(tempArr3, 0);
+            idlePosModeBits.CopyTo(idlePosModeBytes, 0);
             // The byte is passed to TryParseEnum without an int cast, unlike the other fields.
-            Ajuste.Config.EGateCtrl_Flags.IdlePos_Mode = Util.Extensions.TryParseEnum<EGateFlagsType.EgateIdlePosMode>(tempArr3[0], Ajuste.Config.EGateCtrl_Flags.IdlePos_Mode);
+            Ajuste.Config.EGateCtrl_Flags.IdlePos_Mode = Util.Extensions.TryParseEnum<EGateFlagsType.EgateIdlePosMode>(idlePosModeBytes[0], Ajuste.Config.EGateCtrl_Flags.IdlePos_Mode);
 
             Ajuste.Config.EGateCtrl_Flags.Map_PosCtrl = bits.Get(22);
             Ajuste.Config.EGateCtrl_Flags.EGate1_Calibrated = bits.Get(23);
