@@ -187,12 +187,12 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Datalogger.DataloggerFlags.Auto_Finish = flags[3];
             Ajuste.Datalogger.DataloggerFlags.Auto_Reference = ((DataloggerFlagsType.DataloggerStartRefEnum)(flags[4] ? 1 : 0));
 
-            byte[] sm = new byte[1];
+            byte[] startModeBytes = new byte[1];
             // BitArray.CopyTo puts element 0 in bit 0, so flags[6] is the low bit and flags[5] the
             // high bit of StartMode. For example, flags[5] set and flags[6] clear give 2.
-            var smFlags = new BitArray(new[] { flags.Get(6), flags.Get(5) });
-            smFlags.CopyTo(sm, 0);
-            Ajuste.Datalogger.DataloggerFlags.StartMode = ((int)sm[0]).TryParseEnum(Ajuste.Datalogger.DataloggerFlags.StartMode);
+            var startModeBits = new BitArray(new[] { flags.Get(6), flags.Get(5) });
+            startModeBits.CopyTo(startModeBytes, 0);
+            Ajuste.Datalogger.DataloggerFlags.StartMode = ((int)startModeBytes[0]).TryParseEnum(Ajuste.Datalogger.DataloggerFlags.StartMode);
 
             Ajuste.Datalogger.DataloggerFlags.ExportMap_EN = flags[7];
             Ajuste.Datalogger.DataloggerFlags.SwitchInv = flags[8];
@@ -268,16 +268,16 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 throw new InvalidOperationException("Buffer de tamanho inválido.");
 
             Ajuste.LedsConfig.LedsFlags.LedBarRPM_EN = flags[0];
-            byte[] ledMd = new byte[1];
+            byte[] ledBarRPMModeBytes = new byte[1];
             // The same two-bit packing applies here: flags[2] is the low bit and flags[1] the high
             // bit. The alert mode below uses flags[4] as its low bit and flags[3] as its high bit.
-            var ledsFlags = new BitArray(new[] { flags.Get(2), flags.Get(1) });
-            ledsFlags.CopyTo(ledMd, 0);
-            Ajuste.LedsConfig.LedsFlags.LedBarRPM_Mode = ((int)ledMd[0]).TryParseEnum(Ajuste.LedsConfig.LedsFlags.LedBarRPM_Mode);
-            byte[] ledAltMd = new byte[1];
-            var ledsAltFlags = new BitArray(new[] { flags.Get(4), flags.Get(3) });
-            ledsAltFlags.CopyTo(ledAltMd, 0);
-            Ajuste.LedsConfig.LedsFlags.LedBarRPM_Alert_Mode = ((int)ledAltMd[0]).TryParseEnum(Ajuste.LedsConfig.LedsFlags.LedBarRPM_Alert_Mode);
+            var ledBarRPMModeBits = new BitArray(new[] { flags.Get(2), flags.Get(1) });
+            ledBarRPMModeBits.CopyTo(ledBarRPMModeBytes, 0);
+            Ajuste.LedsConfig.LedsFlags.LedBarRPM_Mode = ((int)ledBarRPMModeBytes[0]).TryParseEnum(Ajuste.LedsConfig.LedsFlags.LedBarRPM_Mode);
+            byte[] ledBarRPMAlertModeBytes = new byte[1];
+            var ledBarRPMAlertModeBits = new BitArray(new[] { flags.Get(4), flags.Get(3) });
+            ledBarRPMAlertModeBits.CopyTo(ledBarRPMAlertModeBytes, 0);
+            Ajuste.LedsConfig.LedsFlags.LedBarRPM_Alert_Mode = ((int)ledBarRPMAlertModeBytes[0]).TryParseEnum(Ajuste.LedsConfig.LedsFlags.LedBarRPM_Alert_Mode);
         }
 
         /// <summary>
@@ -303,11 +303,11 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             if (flags.Count < minSize)
                 throw new InvalidOperationException("Buffer de tamanho inválido.");
 
-            byte[] ledSdCMd = new byte[1];
+            byte[] colorModeBytes = new byte[1];
             // flags[1] is the low bit and flags[0] the high bit of ColorMode.
-            var ledSideCMdFlags = new BitArray(new[] { flags.Get(1), flags.Get(0) });
-            ledSideCMdFlags.CopyTo(ledSdCMd, 0);
-            ledSideFlags.ColorMode = ((int)ledSdCMd[0]).TryParseEnum(ledSideFlags.ColorMode);
+            var colorModeBits = new BitArray(new[] { flags.Get(1), flags.Get(0) });
+            colorModeBits.CopyTo(colorModeBytes, 0);
+            ledSideFlags.ColorMode = ((int)colorModeBytes[0]).TryParseEnum(ledSideFlags.ColorMode);
             ledSideFlags.Enabled = flags[2];
         }
 

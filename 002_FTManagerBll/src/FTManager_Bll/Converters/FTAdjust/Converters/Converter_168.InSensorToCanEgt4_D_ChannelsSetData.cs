@@ -79,21 +79,21 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // to 10 read past the end.
             if (d.Count < 16) throw new System.InvalidOperationException("Buffer de tamanho inválido.");
 
-            byte[] byt1 = new byte[1];
+            byte[] chModeBytes = new byte[1];
             // BitArray.CopyTo packs element 0 into the lowest bit, so listing d[1] before d[0]
             // makes d[0] the high bit of the two-bit mode. With d[0]=1 and d[1]=0 the byte is 2.
-            var t1 = new BitArray(new bool[] { d.Get(1), d.Get(0) });
-            t1.CopyTo(byt1, 0);
-            inSensor.ChConfig.ChMode = ((int)byt1[0]).TryParseEnum(inSensor.ChConfig.ChMode);
+            var chModeBits = new BitArray(new bool[] { d.Get(1), d.Get(0) });
+            chModeBits.CopyTo(chModeBytes, 0);
+            inSensor.ChConfig.ChMode = ((int)chModeBytes[0]).TryParseEnum(inSensor.ChConfig.ChMode);
 
             inSensor.ChConfig.LineaTableEnabled = d[2];
 
-            byte[] byt2 = new byte[1];
+            byte[] chOffSetBytes = new byte[1];
             // Same packing as the mode: d[3] becomes the high bit of the offset selector, so
             // d[3]=1, d[4]=1 gives 3.
-            var t2 = new BitArray(new bool[] { d.Get(4), d.Get(3) });
-            t2.CopyTo(byt2, 0);
-            inSensor.ChConfig.ChOffSet = ((int)byt2[0]).TryParseEnum(inSensor.ChConfig.ChOffSet);
+            var chOffSetBits = new BitArray(new bool[] { d.Get(4), d.Get(3) });
+            chOffSetBits.CopyTo(chOffSetBytes, 0);
+            inSensor.ChConfig.ChOffSet = ((int)chOffSetBytes[0]).TryParseEnum(inSensor.ChConfig.ChOffSet);
 
             inSensor.ChConfig.MaxMinEnabled = d[5];
             inSensor.ChConfig.PercentMode = d[6];
@@ -192,12 +192,12 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // The flag word is 32 bits; bits 2, 3 and 18 upward are not read here.
             if (d.Count < 32) throw new System.InvalidOperationException("Buffer de tamanho inválido.");
 
-            byte[] byt1 = new byte[1];
+            byte[] buzzerModeBytes = new byte[1];
             // d[0] is the high bit of the two-bit buzzer mode.
-            var t1 = new BitArray(new bool[] { d.Get(1), d.Get(0) });
-            t1.CopyTo(byt1, 0);
+            var buzzerModeBits = new BitArray(new bool[] { d.Get(1), d.Get(0) });
+            buzzerModeBits.CopyTo(buzzerModeBytes, 0);
 
-            Ajuste.Interface.InterfaceFlags.BuzzerMode = ((int)byt1[0]).TryParseEnum(Ajuste.Interface.InterfaceFlags.BuzzerMode);
+            Ajuste.Interface.InterfaceFlags.BuzzerMode = ((int)buzzerModeBytes[0]).TryParseEnum(Ajuste.Interface.InterfaceFlags.BuzzerMode);
 
             Ajuste.Interface.InterfaceFlags.WizardExec = d[4];
             Ajuste.Interface.InterfaceFlags.TpsCalExec = d[5];
@@ -205,13 +205,13 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Interface.InterfaceFlags.FuelType_Undefined = d[7];
             Ajuste.Interface.InterfaceFlags.InjFlow_Undefined = d[8];
 
-            byte[] byt2 = new byte[1];
+            byte[] backLightModeBytes = new byte[1];
             // Three-bit backlight mode with d[9] as the high bit; d[9]=1, d[10]=0, d[11]=1 gives
             // 5.
-            var t2 = new BitArray(new bool[] { d.Get(11), d.Get(10), d.Get(9) });
-            t2.CopyTo(byt2, 0);
+            var backLightModeBits = new BitArray(new bool[] { d.Get(11), d.Get(10), d.Get(9) });
+            backLightModeBits.CopyTo(backLightModeBytes, 0);
 
-            Ajuste.Interface.InterfaceFlags.BackLightMode = ((int)byt2[0]).TryParseEnum(Ajuste.Interface.InterfaceFlags.BackLightMode);
+            Ajuste.Interface.InterfaceFlags.BackLightMode = ((int)backLightModeBytes[0]).TryParseEnum(Ajuste.Interface.InterfaceFlags.BackLightMode);
 
             Ajuste.Interface.InterfaceFlags.DayNight_Switch_Inv = d[12];
             Ajuste.Interface.InterfaceFlags.DashBtn_Switch_Inv = d[13];
@@ -310,23 +310,23 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.CanConfig.CanFlags.CAN_B_Broadcast_EN = d[3];
             Ajuste.CanConfig.CanFlags.CAN_B_EN = d[4];
 
-            byte[] byt3 = new byte[1];
+            byte[] canBModeBytes = new byte[1];
             // Three-bit CAN B mode with d[5] as the high bit; CAN A uses the same packing with
             // d[13] high.
-            var t3 = new System.Collections.BitArray(new bool[] { d.Get(7), d.Get(6), d.Get(5) });
-            t3.CopyTo(byt3, 0);
+            var canBModeBits = new System.Collections.BitArray(new bool[] { d.Get(7), d.Get(6), d.Get(5) });
+            canBModeBits.CopyTo(canBModeBytes, 0);
 
-            Ajuste.CanConfig.CanFlags.CAN_B_Mode = ((int)byt3[0]).TryParseEnum(Ajuste.CanConfig.CanFlags.CAN_B_Mode);
+            Ajuste.CanConfig.CanFlags.CAN_B_Mode = ((int)canBModeBytes[0]).TryParseEnum(Ajuste.CanConfig.CanFlags.CAN_B_Mode);
 
             Ajuste.CanConfig.CanFlags.CAN_A_Broadcast_Simple = d[10];
             Ajuste.CanConfig.CanFlags.CAN_A_Broadcast_EN = d[11];
             Ajuste.CanConfig.CanFlags.CAN_A_EN = d[12];
 
-            byte[] byt4 = new byte[1];
-            var t4 = new System.Collections.BitArray(new bool[] { d.Get(15), d.Get(14), d.Get(13) });
-            t4.CopyTo(byt4, 0);
+            byte[] canAModeBytes = new byte[1];
+            var canAModeBits = new System.Collections.BitArray(new bool[] { d.Get(15), d.Get(14), d.Get(13) });
+            canAModeBits.CopyTo(canAModeBytes, 0);
 
-            Ajuste.CanConfig.CanFlags.CAN_A_Mode = ((int)byt4[0]).TryParseEnum(Ajuste.CanConfig.CanFlags.CAN_A_Mode);
+            Ajuste.CanConfig.CanFlags.CAN_A_Mode = ((int)canAModeBytes[0]).TryParseEnum(Ajuste.CanConfig.CanFlags.CAN_A_Mode);
         }
 
         private void CanDataID_EN_SetData(ByteArray buffer)
