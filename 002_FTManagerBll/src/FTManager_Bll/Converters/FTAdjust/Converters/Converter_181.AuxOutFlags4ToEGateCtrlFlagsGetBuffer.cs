@@ -24,12 +24,12 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 			// System.Collections.BitArray(int[]) puts bit 0 of the int at index 0, so bitArray2[1]
 			// is the high bit of this two-bit mode; the field is written most significant bit
 			// first. Values above 3 lose their upper bits.
-			System.Collections.BitArray bitArray2 = new System.Collections.BitArray(new int[]
+			System.Collections.BitArray injLambdaFastProtModeBits = new System.Collections.BitArray(new int[]
 			{
 				Convert.ToInt16(this.Ajuste.Config.AuxOutFlags4.Inj_Lambda_FastProt_Mode)
 			});
-			bitArray.Set(0, bitArray2[1]);
-			bitArray.Set(1, bitArray2[0]);
+			bitArray.Set(0, injLambdaFastProtModeBits[1]);
+			bitArray.Set(1, injLambdaFastProtModeBits[0]);
 			bitArray.Set(2, this.Ajuste.Config.AuxOutFlags4.GPS_En);
 			bitArray.Set(3, this.Ajuste.Config.AuxOutFlags4.TwoStep_MaxETC_En);
 			bitArray.Set(4, this.Ajuste.Config.AuxOutFlags4.MAP_ExternalSensor_En);
@@ -99,14 +99,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 			// GearDetectionMode_New fills the last four bits, 60 to 63, most significant bit
 			// first. A value of 5 (binary 0101) sets indices 61 and 63. Values above 15 are
 			// truncated.
-			System.Collections.BitArray bitArray3 = new System.Collections.BitArray(new int[]
+			System.Collections.BitArray gearDetectionModeNewBits = new System.Collections.BitArray(new int[]
 			{
 				Convert.ToInt16(this.Ajuste.Config.AuxOutFlags4.GearDetectionMode_New)
 			});
-			bitArray.Set(60, bitArray3[3]);
-			bitArray.Set(61, bitArray3[2]);
-			bitArray.Set(62, bitArray3[1]);
-			bitArray.Set(63, bitArray3[0]);
+			bitArray.Set(60, gearDetectionModeNewBits[3]);
+			bitArray.Set(61, gearDetectionModeNewBits[2]);
+			bitArray.Set(62, gearDetectionModeNewBits[1]);
+			bitArray.Set(63, gearDetectionModeNewBits[0]);
 			// FromReverseBitArray turns the 64 bits into the wire bytes. The flag indices above
 			// are positions in that bit order, so moving a Set call to another index moves the
 			// flag on the wire.
@@ -128,30 +128,30 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 			// Activation_Mode takes three bits, 1 to 3, most significant bit first.
 			// Initialization_Mode below takes two bits, and Selection_Mode and Control_Mode take
 			// three bits each.
-			System.Collections.BitArray bitArray2 = new System.Collections.BitArray(new int[]
+			System.Collections.BitArray activationModeBits = new System.Collections.BitArray(new int[]
 			{
 				Convert.ToInt16(this.Ajuste.Config.TractionCtrlFlags.Activation_Mode)
 			});
-			bitArray.Set(1, bitArray2[2]);
-			bitArray.Set(2, bitArray2[1]);
-			bitArray.Set(3, bitArray2[0]);
+			bitArray.Set(1, activationModeBits[2]);
+			bitArray.Set(2, activationModeBits[1]);
+			bitArray.Set(3, activationModeBits[0]);
 			bitArray.Set(4, this.Ajuste.Config.TractionCtrlFlags.Activation_Input_Inv);
 			bitArray.Set(5, this.Ajuste.Config.TractionCtrlFlags.MaxSpeed_En);
 			bitArray.Set(6, this.Ajuste.Config.TractionCtrlFlags.GearChange_Lock_En);
 			bitArray.Set(7, this.Ajuste.Config.TractionCtrlFlags.ValidLaunch_Lock_En);
-			System.Collections.BitArray bitArray3 = new System.Collections.BitArray(new int[]
+			System.Collections.BitArray initializationModeBits = new System.Collections.BitArray(new int[]
 			{
 				Convert.ToInt16(this.Ajuste.Config.TractionCtrlFlags.Initialization_Mode)
 			});
-			bitArray.Set(8, bitArray3[1]);
-			bitArray.Set(9, bitArray3[0]);
-			System.Collections.BitArray bitArray4 = new System.Collections.BitArray(new int[]
+			bitArray.Set(8, initializationModeBits[1]);
+			bitArray.Set(9, initializationModeBits[0]);
+			System.Collections.BitArray selectionModeBits = new System.Collections.BitArray(new int[]
 			{
 				Convert.ToInt16(this.Ajuste.Config.TractionCtrlFlags.Selection_Mode)
 			});
-			bitArray.Set(10, bitArray4[2]);
-			bitArray.Set(11, bitArray4[1]);
-			bitArray.Set(12, bitArray4[0]);
+			bitArray.Set(10, selectionModeBits[2]);
+			bitArray.Set(11, selectionModeBits[1]);
+			bitArray.Set(12, selectionModeBits[0]);
 			bitArray.Set(13, this.Ajuste.Config.TractionCtrlFlags.Table1_Input_Inv);
 			bitArray.Set(14, this.Ajuste.Config.TractionCtrlFlags.Table2_Input_Inv);
 			bitArray.Set(15, this.Ajuste.Config.TractionCtrlFlags.Table3_Input_Inv);
@@ -160,13 +160,13 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 			bitArray.Set(18, this.Ajuste.Config.TractionCtrlFlags.Table6_Input_Inv);
 			bitArray.Set(19, this.Ajuste.Config.TractionCtrlFlags.TableUp_Input_Inv);
 			bitArray.Set(20, this.Ajuste.Config.TractionCtrlFlags.TableDown_Input_Inv);
-			System.Collections.BitArray bitArray5 = new System.Collections.BitArray(new int[]
+			System.Collections.BitArray controlModeBits = new System.Collections.BitArray(new int[]
 			{
 				Convert.ToInt16(this.Ajuste.Config.TractionCtrlFlags.Control_Mode)
 			});
-			bitArray.Set(21, bitArray5[2]);
-			bitArray.Set(22, bitArray5[1]);
-			bitArray.Set(23, bitArray5[0]);
+			bitArray.Set(21, controlModeBits[2]);
+			bitArray.Set(22, controlModeBits[1]);
+			bitArray.Set(23, controlModeBits[0]);
 			bitArray.Set(24, this.Ajuste.Config.TractionCtrlFlags.Actuator_Retard);
 			bitArray.Set(25, this.Ajuste.Config.TractionCtrlFlags.Actuator_CUT);
 			bitArray.Set(26, this.Ajuste.Config.TractionCtrlFlags.Actuator_ETC);
@@ -190,28 +190,28 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 			ByteArray byteArray = new ByteArray();
 			System.Collections.BitArray bitArray = new System.Collections.BitArray(16, false);
 			bitArray.Set(0, genericOutput.Enabled);
-			System.Collections.BitArray bitArray2 = new System.Collections.BitArray(new int[]
+			System.Collections.BitArray activationModeBits = new System.Collections.BitArray(new int[]
 			{
 				Convert.ToInt16(genericOutput.ActivationMode)
 			});
-			bitArray.Set(1, bitArray2[2]);
-			bitArray.Set(2, bitArray2[1]);
-			bitArray.Set(3, bitArray2[0]);
-			System.Collections.BitArray bitArray3 = new System.Collections.BitArray(new int[]
+			bitArray.Set(1, activationModeBits[2]);
+			bitArray.Set(2, activationModeBits[1]);
+			bitArray.Set(3, activationModeBits[0]);
+			System.Collections.BitArray inputSourceBits = new System.Collections.BitArray(new int[]
 			{
 				Convert.ToInt16(genericOutput.InputSource)
 			});
-			bitArray.Set(4, bitArray3[2]);
-			bitArray.Set(5, bitArray3[1]);
-			bitArray.Set(6, bitArray3[0]);
+			bitArray.Set(4, inputSourceBits[2]);
+			bitArray.Set(5, inputSourceBits[1]);
+			bitArray.Set(6, inputSourceBits[0]);
 			bitArray.Set(7, genericOutput.InputInverted);
-			System.Collections.BitArray bitArray4 = new System.Collections.BitArray(new int[]
+			System.Collections.BitArray outputModeBits = new System.Collections.BitArray(new int[]
 			{
 				Convert.ToInt16(genericOutput.OutputMode)
 			});
-			bitArray.Set(8, bitArray4[2]);
-			bitArray.Set(9, bitArray4[1]);
-			bitArray.Set(10, bitArray4[0]);
+			bitArray.Set(8, outputModeBits[2]);
+			bitArray.Set(9, outputModeBits[1]);
+			bitArray.Set(10, outputModeBits[0]);
 			bitArray.Set(11, genericOutput.OutputInverted);
 			byte[] array = BitMisc.FromReverseBitArray(bitArray);
 			byteArray.Add(array);
@@ -358,48 +358,48 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 			ByteArray byteArray = new ByteArray();
 			System.Collections.BitArray bitArray = new System.Collections.BitArray(32, false);
 			bitArray.Set(0, this.Ajuste.Config.EGateCtrl_Flags.Enabled);
-			System.Collections.BitArray bitArray2 = new System.Collections.BitArray(new int[]
+			System.Collections.BitArray modeBits = new System.Collections.BitArray(new int[]
 			{
 				Convert.ToInt16(this.Ajuste.Config.EGateCtrl_Flags.Mode)
 			});
 			// Mode and OperationType each take four bits, most significant first, so values above
 			// 15 are truncated.
-			bitArray.Set(1, bitArray2[3]);
-			bitArray.Set(2, bitArray2[2]);
-			bitArray.Set(3, bitArray2[1]);
-			bitArray.Set(4, bitArray2[0]);
-			System.Collections.BitArray bitArray3 = new System.Collections.BitArray(new int[]
+			bitArray.Set(1, modeBits[3]);
+			bitArray.Set(2, modeBits[2]);
+			bitArray.Set(3, modeBits[1]);
+			bitArray.Set(4, modeBits[0]);
+			System.Collections.BitArray operationTypeBits = new System.Collections.BitArray(new int[]
 			{
 				Convert.ToInt16(this.Ajuste.Config.EGateCtrl_Flags.OperationType)
 			});
-			bitArray.Set(5, bitArray3[3]);
-			bitArray.Set(6, bitArray3[2]);
-			bitArray.Set(7, bitArray3[1]);
-			bitArray.Set(8, bitArray3[0]);
+			bitArray.Set(5, operationTypeBits[3]);
+			bitArray.Set(6, operationTypeBits[2]);
+			bitArray.Set(7, operationTypeBits[1]);
+			bitArray.Set(8, operationTypeBits[0]);
 			bitArray.Set(9, this.Ajuste.Config.EGateCtrl_Flags.BoostPlus_En);
 			bitArray.Set(10, this.Ajuste.Config.EGateCtrl_Flags.BoostPlus_BtnAct_12V);
-			System.Collections.BitArray bitArray4 = new System.Collections.BitArray(new int[]
+			System.Collections.BitArray controlReactionBits = new System.Collections.BitArray(new int[]
 			{
 				Convert.ToInt16(this.Ajuste.Config.EGateCtrl_Flags.ControlReaction)
 			});
 			// ControlReaction takes six bits, 11 to 16, high bit first, so the range is 0 to 63.
 			// For example, 40 (binary 101000) sets indices 11 and 13.
-			bitArray.Set(11, bitArray4[5]);
-			bitArray.Set(12, bitArray4[4]);
-			bitArray.Set(13, bitArray4[3]);
-			bitArray.Set(14, bitArray4[2]);
-			bitArray.Set(15, bitArray4[1]);
-			bitArray.Set(16, bitArray4[0]);
+			bitArray.Set(11, controlReactionBits[5]);
+			bitArray.Set(12, controlReactionBits[4]);
+			bitArray.Set(13, controlReactionBits[3]);
+			bitArray.Set(14, controlReactionBits[2]);
+			bitArray.Set(15, controlReactionBits[1]);
+			bitArray.Set(16, controlReactionBits[0]);
 			bitArray.Set(17, this.Ajuste.Config.EGateCtrl_Flags.ALS_En);
 			bitArray.Set(18, this.Ajuste.Config.EGateCtrl_Flags.OffSet_En);
 			bitArray.Set(19, this.Ajuste.Config.EGateCtrl_Flags.IdlePos_En);
-			System.Collections.BitArray bitArray5 = new System.Collections.BitArray(new int[]
+			System.Collections.BitArray idlePosModeBits = new System.Collections.BitArray(new int[]
 			{
 				Convert.ToInt16(this.Ajuste.Config.EGateCtrl_Flags.IdlePos_Mode)
 			});
 			// IdlePos_Mode takes two bits, so only values 0 to 3 survive.
-			bitArray.Set(20, bitArray5[1]);
-			bitArray.Set(21, bitArray5[0]);
+			bitArray.Set(20, idlePosModeBits[1]);
+			bitArray.Set(21, idlePosModeBits[0]);
 			bitArray.Set(22, this.Ajuste.Config.EGateCtrl_Flags.Map_PosCtrl);
 			bitArray.Set(23, this.Ajuste.Config.EGateCtrl_Flags.EGate1_Calibrated);
 			bitArray.Set(24, this.Ajuste.Config.EGateCtrl_Flags.EGate2_Calibrated);

@@ -22,12 +22,12 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // Copying [1] to index 0 and [0] to index 1 therefore stores this 2-bit mode most
             // significant bit first. A value of 2 sets index 0 and clears index 1. Bits above 1
             // are dropped.
-            BitArray bitArray2 = new BitArray(new int[]
+            BitArray injLambdaFastProtModeBits = new BitArray(new int[]
             {
                 Convert.ToInt16(Ajuste.Config.AuxOutFlags4.Inj_Lambda_FastProt_Mode)
             });
-            bitArray.Set(0, bitArray2[1]);
-            bitArray.Set(1, bitArray2[0]);
+            bitArray.Set(0, injLambdaFastProtModeBits[1]);
+            bitArray.Set(1, injLambdaFastProtModeBits[0]);
             bitArray.Set(2, Ajuste.Config.AuxOutFlags4.GPS_En);
             bitArray.Set(3, Ajuste.Config.AuxOutFlags4.TwoStep_MaxETC_En);
             bitArray.Set(4, Ajuste.Config.AuxOutFlags4.MAP_ExternalSensor_En);
@@ -97,14 +97,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // GearDetectionMode_New takes a 4-bit field at indexes 60 to 63, most significant bit
             // first. A mode of 5 (binary 0101) gives 0, 1, 0, 1. Values of 16 or more lose their
             // upper bits silently.
-            BitArray bitArray3 = new BitArray(new int[]
+            BitArray gearDetectionModeNewBits = new BitArray(new int[]
             {
                 Convert.ToInt16(Ajuste.Config.AuxOutFlags4.GearDetectionMode_New)
             });
-            bitArray.Set(60, bitArray3[3]);
-            bitArray.Set(61, bitArray3[2]);
-            bitArray.Set(62, bitArray3[1]);
-            bitArray.Set(63, bitArray3[0]);
+            bitArray.Set(60, gearDetectionModeNewBits[3]);
+            bitArray.Set(61, gearDetectionModeNewBits[2]);
+            bitArray.Set(62, gearDetectionModeNewBits[1]);
+            bitArray.Set(63, gearDetectionModeNewBits[0]);
             // The 64 flag bits become the output bytes. Index 0 here is the first bit of the
             // layout, and each multi-bit field is stored with its most significant bit at the
             // lowest index.
@@ -124,30 +124,30 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bitArray.Set(0, Ajuste.Config.TractionCtrlFlags.Enabled);
             // Activation_Mode, Selection_Mode and Control_Mode are 3-bit fields, valid for 0 to 7.
             // Initialization_Mode is 2 bits, valid for 0 to 3. Higher bits are discarded.
-            BitArray bitArray2 = new BitArray(new int[]
+            BitArray activationModeBits = new BitArray(new int[]
             {
                 Convert.ToInt16(Ajuste.Config.TractionCtrlFlags.Activation_Mode)
             });
-            bitArray.Set(1, bitArray2[2]);
-            bitArray.Set(2, bitArray2[1]);
-            bitArray.Set(3, bitArray2[0]);
+            bitArray.Set(1, activationModeBits[2]);
+            bitArray.Set(2, activationModeBits[1]);
+            bitArray.Set(3, activationModeBits[0]);
             bitArray.Set(4, Ajuste.Config.TractionCtrlFlags.Activation_Input_Inv);
             bitArray.Set(5, Ajuste.Config.TractionCtrlFlags.MaxSpeed_En);
             bitArray.Set(6, Ajuste.Config.TractionCtrlFlags.GearChange_Lock_En);
             bitArray.Set(7, Ajuste.Config.TractionCtrlFlags.ValidLaunch_Lock_En);
-            BitArray bitArray3 = new BitArray(new int[]
+            BitArray initializationModeBits = new BitArray(new int[]
             {
                 Convert.ToInt16(Ajuste.Config.TractionCtrlFlags.Initialization_Mode)
             });
-            bitArray.Set(8, bitArray3[1]);
-            bitArray.Set(9, bitArray3[0]);
-            BitArray bitArray4 = new BitArray(new int[]
+            bitArray.Set(8, initializationModeBits[1]);
+            bitArray.Set(9, initializationModeBits[0]);
+            BitArray selectionModeBits = new BitArray(new int[]
             {
                 Convert.ToInt16(Ajuste.Config.TractionCtrlFlags.Selection_Mode)
             });
-            bitArray.Set(10, bitArray4[2]);
-            bitArray.Set(11, bitArray4[1]);
-            bitArray.Set(12, bitArray4[0]);
+            bitArray.Set(10, selectionModeBits[2]);
+            bitArray.Set(11, selectionModeBits[1]);
+            bitArray.Set(12, selectionModeBits[0]);
             bitArray.Set(13, Ajuste.Config.TractionCtrlFlags.Table1_Input_Inv);
             bitArray.Set(14, Ajuste.Config.TractionCtrlFlags.Table2_Input_Inv);
             bitArray.Set(15, Ajuste.Config.TractionCtrlFlags.Table3_Input_Inv);
@@ -156,13 +156,13 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bitArray.Set(18, Ajuste.Config.TractionCtrlFlags.Table6_Input_Inv);
             bitArray.Set(19, Ajuste.Config.TractionCtrlFlags.TableUp_Input_Inv);
             bitArray.Set(20, Ajuste.Config.TractionCtrlFlags.TableDown_Input_Inv);
-            BitArray bitArray5 = new BitArray(new int[]
+            BitArray controlModeBits = new BitArray(new int[]
             {
                 Convert.ToInt16(Ajuste.Config.TractionCtrlFlags.Control_Mode)
             });
-            bitArray.Set(21, bitArray5[2]);
-            bitArray.Set(22, bitArray5[1]);
-            bitArray.Set(23, bitArray5[0]);
+            bitArray.Set(21, controlModeBits[2]);
+            bitArray.Set(22, controlModeBits[1]);
+            bitArray.Set(23, controlModeBits[0]);
             bitArray.Set(24, Ajuste.Config.TractionCtrlFlags.Actuator_Retard);
             bitArray.Set(25, Ajuste.Config.TractionCtrlFlags.Actuator_CUT);
             bitArray.Set(26, Ajuste.Config.TractionCtrlFlags.Actuator_ETC);
@@ -186,28 +186,28 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             ByteArray @out = new ByteArray();
             BitArray bitArray = new BitArray(16, false);
             bitArray.Set(0, genericOutput.Enabled);
-            BitArray bitArray2 = new BitArray(new int[]
+            BitArray activationModeBits = new BitArray(new int[]
             {
                 Convert.ToInt16(genericOutput.ActivationMode)
             });
-            bitArray.Set(1, bitArray2[2]);
-            bitArray.Set(2, bitArray2[1]);
-            bitArray.Set(3, bitArray2[0]);
-            BitArray bitArray3 = new BitArray(new int[]
+            bitArray.Set(1, activationModeBits[2]);
+            bitArray.Set(2, activationModeBits[1]);
+            bitArray.Set(3, activationModeBits[0]);
+            BitArray inputSourceBits = new BitArray(new int[]
             {
                 Convert.ToInt16(genericOutput.InputSource)
             });
-            bitArray.Set(4, bitArray3[2]);
-            bitArray.Set(5, bitArray3[1]);
-            bitArray.Set(6, bitArray3[0]);
+            bitArray.Set(4, inputSourceBits[2]);
+            bitArray.Set(5, inputSourceBits[1]);
+            bitArray.Set(6, inputSourceBits[0]);
             bitArray.Set(7, genericOutput.InputInverted);
-            BitArray bitArray4 = new BitArray(new int[]
+            BitArray outputModeBits = new BitArray(new int[]
             {
                 Convert.ToInt16(genericOutput.OutputMode)
             });
-            bitArray.Set(8, bitArray4[2]);
-            bitArray.Set(9, bitArray4[1]);
-            bitArray.Set(10, bitArray4[0]);
+            bitArray.Set(8, outputModeBits[2]);
+            bitArray.Set(9, outputModeBits[1]);
+            bitArray.Set(10, outputModeBits[0]);
             bitArray.Set(11, genericOutput.OutputInverted);
             byte[] array = bitArray.FromReverseBitArray();
             @out.Add(array);
@@ -361,46 +361,46 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bitArray.Set(0, Ajuste.Config.EGateCtrl_Flags.Enabled);
             // Mode and OperationType are 4-bit fields, 0 to 15, written most significant bit first
             // at indexes 1 to 4 and 5 to 8.
-            BitArray bitArray2 = new BitArray(new int[]
+            BitArray modeBits = new BitArray(new int[]
             {
                 Convert.ToInt16(Ajuste.Config.EGateCtrl_Flags.Mode)
             });
-            bitArray.Set(1, bitArray2[3]);
-            bitArray.Set(2, bitArray2[2]);
-            bitArray.Set(3, bitArray2[1]);
-            bitArray.Set(4, bitArray2[0]);
-            BitArray bitArray3 = new BitArray(new int[]
+            bitArray.Set(1, modeBits[3]);
+            bitArray.Set(2, modeBits[2]);
+            bitArray.Set(3, modeBits[1]);
+            bitArray.Set(4, modeBits[0]);
+            BitArray operationTypeBits = new BitArray(new int[]
             {
                 Convert.ToInt16(Ajuste.Config.EGateCtrl_Flags.OperationType)
             });
-            bitArray.Set(5, bitArray3[3]);
-            bitArray.Set(6, bitArray3[2]);
-            bitArray.Set(7, bitArray3[1]);
-            bitArray.Set(8, bitArray3[0]);
+            bitArray.Set(5, operationTypeBits[3]);
+            bitArray.Set(6, operationTypeBits[2]);
+            bitArray.Set(7, operationTypeBits[1]);
+            bitArray.Set(8, operationTypeBits[0]);
             bitArray.Set(9, Ajuste.Config.EGateCtrl_Flags.BoostPlus_En);
             bitArray.Set(10, Ajuste.Config.EGateCtrl_Flags.BoostPlus_BtnAct_12V);
             // ControlReaction is 6 bits wide at indexes 11 to 16, for values 0 to 63. A value of
             // 40 (binary 101000) sets indexes 11 and 13 only.
-            BitArray bitArray4 = new BitArray(new int[]
+            BitArray controlReactionBits = new BitArray(new int[]
             {
                 Convert.ToInt16(Ajuste.Config.EGateCtrl_Flags.ControlReaction)
             });
-            bitArray.Set(11, bitArray4[5]);
-            bitArray.Set(12, bitArray4[4]);
-            bitArray.Set(13, bitArray4[3]);
-            bitArray.Set(14, bitArray4[2]);
-            bitArray.Set(15, bitArray4[1]);
-            bitArray.Set(16, bitArray4[0]);
+            bitArray.Set(11, controlReactionBits[5]);
+            bitArray.Set(12, controlReactionBits[4]);
+            bitArray.Set(13, controlReactionBits[3]);
+            bitArray.Set(14, controlReactionBits[2]);
+            bitArray.Set(15, controlReactionBits[1]);
+            bitArray.Set(16, controlReactionBits[0]);
             bitArray.Set(17, Ajuste.Config.EGateCtrl_Flags.ALS_En);
             bitArray.Set(18, Ajuste.Config.EGateCtrl_Flags.OffSet_En);
             bitArray.Set(19, Ajuste.Config.EGateCtrl_Flags.IdlePos_En);
             // IdlePos_Mode is 2 bits wide. Only values 0 to 3 survive.
-            BitArray bitArray5 = new BitArray(new int[]
+            BitArray idlePosModeBits = new BitArray(new int[]
             {
                 Convert.ToInt16(Ajuste.Config.EGateCtrl_Flags.IdlePos_Mode)
             });
-            bitArray.Set(20, bitArray5[1]);
-            bitArray.Set(21, bitArray5[0]);
+            bitArray.Set(20, idlePosModeBits[1]);
+            bitArray.Set(21, idlePosModeBits[0]);
             bitArray.Set(22, Ajuste.Config.EGateCtrl_Flags.Map_PosCtrl);
             bitArray.Set(23, Ajuste.Config.EGateCtrl_Flags.EGate1_Calibrated);
             bitArray.Set(24, Ajuste.Config.EGateCtrl_Flags.EGate2_Calibrated);

@@ -26,17 +26,17 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             BitArray x          =   new BitArray(64, false);            
 
             // Converte os valores de parâmetros de tipos enum para array de bits
-            BitArray _v0000         =   new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags4.GearDetectionMode_New) });
+            BitArray gearDetectionModeNewBits         =   new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags4.GearDetectionMode_New) });
 
             // Only bits 0 to 3 of the gear detection mode are read below, so values above 15 lose
             // their upper bits; Convert.ToInt16 throws OverflowException for values outside the
             // Int16 range.
-            BitArray _v20010000     =   new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags4.Inj_Lambda_FastProt_Mode) });            
+            BitArray injLambdaFastProtModeBits     =   new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags4.Inj_Lambda_FastProt_Mode) });            
 
             // Multi-bit fields are written most significant bit first: a fast protection mode of 2
             // (binary 10) sets bit 0 and clears bit 1.
-            x.Set(0, _v20010000[1]);
-            x.Set(1, _v20010000[0]);
+            x.Set(0, injLambdaFastProtModeBits[1]);
+            x.Set(1, injLambdaFastProtModeBits[0]);
 
             // Parâmetros
             x.Set( 2, Ajuste.Config.AuxOutFlags4.GPS_En);
@@ -104,10 +104,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // The gear detection mode fills the last four bits, high bit first; a value of 5
             // (0101) gives bits 60..63 = 0,1,0,1.
-            x.Set(60, _v0000[3]);
-            x.Set(61, _v0000[2]);
-            x.Set(62, _v0000[1]);
-            x.Set(63, _v0000[0]);
+            x.Set(60, gearDetectionModeNewBits[3]);
+            x.Set(61, gearDetectionModeNewBits[2]);
+            x.Set(62, gearDetectionModeNewBits[1]);
+            x.Set(63, gearDetectionModeNewBits[0]);
 
             // Bit 0 becomes the most significant bit of the first byte, which is why every field
             // is written high bit first. The 64 bits give an 8-byte buffer.
@@ -125,29 +125,29 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             ByteArray buffer = new ByteArray();
             BitArray x = new BitArray(64, false);
                         
-            BitArray _v96000000 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.TractionCtrlFlags.Activation_Mode) });
-            BitArray _v80000000 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.TractionCtrlFlags.Control_Mode) });
-            BitArray _v00C00000 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.TractionCtrlFlags.Initialization_Mode) });
-            BitArray _v00070000 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.TractionCtrlFlags.Selection_Mode) });
+            BitArray activationModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.TractionCtrlFlags.Activation_Mode) });
+            BitArray controlModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.TractionCtrlFlags.Control_Mode) });
+            BitArray initializationModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.TractionCtrlFlags.Initialization_Mode) });
+            BitArray selectionModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.TractionCtrlFlags.Selection_Mode) });
 
             // Parâmetros
             x.Set(0, Ajuste.Config.TractionCtrlFlags.Enabled);
             // Activation mode takes three bits (0 to 7), high bit first; higher values are cut to
             // their low three bits.
-            x.Set(1, _v96000000[2]);
-            x.Set(2, _v96000000[1]);
-            x.Set(3, _v96000000[0]);
+            x.Set(1, activationModeBits[2]);
+            x.Set(2, activationModeBits[1]);
+            x.Set(3, activationModeBits[0]);
             x.Set(4, Ajuste.Config.TractionCtrlFlags.Activation_Input_Inv);
 
             x.Set(5, Ajuste.Config.TractionCtrlFlags.MaxSpeed_En);
             x.Set(6, Ajuste.Config.TractionCtrlFlags.GearChange_Lock_En);
             x.Set(7, Ajuste.Config.TractionCtrlFlags.ValidLaunch_Lock_En);
             // Initialization mode has two bits (0 to 3), selection mode has three (0 to 7).
-            x.Set(8, _v00C00000[1]);
-            x.Set(9, _v00C00000[0]);
-            x.Set(10, _v00070000[2]);
-            x.Set(11, _v00070000[1]);
-            x.Set(12, _v00070000[0]);
+            x.Set(8, initializationModeBits[1]);
+            x.Set(9, initializationModeBits[0]);
+            x.Set(10, selectionModeBits[2]);
+            x.Set(11, selectionModeBits[1]);
+            x.Set(12, selectionModeBits[0]);
             x.Set(13, Ajuste.Config.TractionCtrlFlags.Table1_Input_Inv);
             x.Set(14, Ajuste.Config.TractionCtrlFlags.Table2_Input_Inv);
             x.Set(15, Ajuste.Config.TractionCtrlFlags.Table3_Input_Inv);
@@ -158,9 +158,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             x.Set(20, Ajuste.Config.TractionCtrlFlags.TableDown_Input_Inv);
             // Control mode is three bits and sits after the table input flags, away from the other
             // mode fields.
-            x.Set(21, _v80000000[2]);
-            x.Set(22, _v80000000[1]);
-            x.Set(23, _v80000000[0]);
+            x.Set(21, controlModeBits[2]);
+            x.Set(22, controlModeBits[1]);
+            x.Set(23, controlModeBits[0]);
             x.Set(24, Ajuste.Config.TractionCtrlFlags.Actuator_Retard);
             x.Set(25, Ajuste.Config.TractionCtrlFlags.Actuator_CUT);
             x.Set(26, Ajuste.Config.TractionCtrlFlags.Actuator_ETC);
@@ -186,23 +186,23 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             ByteArray buffer = new ByteArray();
             BitArray x = new BitArray(16, false);
             
-            BitArray _v00000000 = new BitArray(new int[] { Convert.ToInt16(genericOutput.ActivationMode) });
-            BitArray _v00000000a = new BitArray(new int[] { Convert.ToInt16(genericOutput.InputSource) });
-            BitArray _v00000000b = new BitArray(new int[] { Convert.ToInt16(genericOutput.OutputMode) });
+            BitArray activationModeBits = new BitArray(new int[] { Convert.ToInt16(genericOutput.ActivationMode) });
+            BitArray inputSourceBits = new BitArray(new int[] { Convert.ToInt16(genericOutput.InputSource) });
+            BitArray outputModeBits = new BitArray(new int[] { Convert.ToInt16(genericOutput.OutputMode) });
             
             x.Set(0, genericOutput.Enabled);
-            x.Set(1, _v00000000[2]);
-            x.Set(2, _v00000000[1]);
-            x.Set(3, _v00000000[0]);
+            x.Set(1, activationModeBits[2]);
+            x.Set(2, activationModeBits[1]);
+            x.Set(3, activationModeBits[0]);
 
-            x.Set(4, _v00000000a[2]);
-            x.Set(5, _v00000000a[1]);
-            x.Set(6, _v00000000a[0]);
+            x.Set(4, inputSourceBits[2]);
+            x.Set(5, inputSourceBits[1]);
+            x.Set(6, inputSourceBits[0]);
             x.Set(7, genericOutput.InputInverted);
             
-            x.Set(8, _v00000000b[2]);
-            x.Set(9, _v00000000b[1]);
-            x.Set(10, _v00000000b[0]);
+            x.Set(8, outputModeBits[2]);
+            x.Set(9, outputModeBits[1]);
+            x.Set(10, outputModeBits[0]);
             x.Set(11, genericOutput.OutputInverted);
 
             byte[] _ui = BitMisc.FromReverseBitArray(x);
@@ -415,7 +415,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // Converte os valores de parâmetros de tipos enum para array de bits
             BitArray mode = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.EGateCtrl_Flags.Mode) });
-            BitArray opType = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.EGateCtrl_Flags.OperationType) });
+            BitArray operationTypeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.EGateCtrl_Flags.OperationType) });
             BitArray controlReaction = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.EGateCtrl_Flags.ControlReaction) });
             BitArray idlePosMode = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.EGateCtrl_Flags.IdlePos_Mode) });
 
@@ -425,10 +425,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             x.Set(2, mode[2]);
             x.Set(3, mode[1]);
             x.Set(4, mode[0]);
-            x.Set(5, opType[3]);
-            x.Set(6, opType[2]);
-            x.Set(7, opType[1]);
-            x.Set(8, opType[0]);
+            x.Set(5, operationTypeBits[3]);
+            x.Set(6, operationTypeBits[2]);
+            x.Set(7, operationTypeBits[1]);
+            x.Set(8, operationTypeBits[0]);
             x.Set(9, Ajuste.Config.EGateCtrl_Flags.BoostPlus_En);
             x.Set(10, Ajuste.Config.EGateCtrl_Flags.BoostPlus_BtnAct_12V);
             x.Set(11, controlReaction[5]);
