@@ -42,9 +42,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // Multi-bit enum fields are written most significant bit first. For example,
             // WheelSensor = 2 (binary 10) gives bit 4 = 1 and bit 5 = 0. Only the low two bits are
             // kept, so enum values above 3 are silently truncated.
-            BitArray arr1 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.EngineFlags.WheelSensor) });
-            arrayFlags.Set(4, arr1[1]);
-            arrayFlags.Set(5, arr1[0]);
+            BitArray wheelSensorBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.EngineFlags.WheelSensor) });
+            arrayFlags.Set(4, wheelSensorBits[1]);
+            arrayFlags.Set(5, wheelSensorBits[0]);
 
             if (Ajuste.Config.EngineFlags.WheelSensorEdge == EngineFlagsType.WheelSensorEdgeEnum.Subida)
                 arrayFlags.Set(6, false);
@@ -53,10 +53,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // This is a three-bit field, MSB first, at bits 7 to 9, so values 0 to 7 fit.
             // CamSensor = 5 (binary 101) sets bits 7 and 9.
-            BitArray arr2 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.EngineFlags.CamSensor) });
-            arrayFlags.Set(7, arr2[2]);
-            arrayFlags.Set(8, arr2[1]);
-            arrayFlags.Set(9, arr2[0]);
+            BitArray camSensorBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.EngineFlags.CamSensor) });
+            arrayFlags.Set(7, camSensorBits[2]);
+            arrayFlags.Set(8, camSensorBits[1]);
+            arrayFlags.Set(9, camSensorBits[0]);
 
             if (Ajuste.Config.EngineFlags.CamSensorEdge == EngineFlagsType.CamSensorEdgeEnum.Subida)
                 arrayFlags.Set(10, false);
@@ -77,33 +77,33 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             arrayFlags.Set(14, Ajuste.Config.EngineFlags.Distributor);
 
-            BitArray arr3 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.EngineFlags.IgnOutputEdge) });
-            arrayFlags.Set(15, arr3[2]);
-            arrayFlags.Set(16, arr3[1]);
-            arrayFlags.Set(17, arr3[0]);
+            BitArray ignOutputEdgeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.EngineFlags.IgnOutputEdge) });
+            arrayFlags.Set(15, ignOutputEdgeBits[2]);
+            arrayFlags.Set(16, ignOutputEdgeBits[1]);
+            arrayFlags.Set(17, ignOutputEdgeBits[0]);
 
             arrayFlags.Set(18, Ajuste.Config.EngineFlags.RpmLoad_Enabled);
             // Bit 19 is always set, whatever the configuration holds.
             arrayFlags.Set(19, true);
             arrayFlags.Set(20, Ajuste.Config.EngineFlags.BankA_Enabled);
 
-            BitArray arr4 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.EngineFlags.BankA_Mode) });
-            arrayFlags.Set(21, arr4[2]);
-            arrayFlags.Set(22, arr4[1]);
-            arrayFlags.Set(23, arr4[0]);
+            BitArray bankAModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.EngineFlags.BankA_Mode) });
+            arrayFlags.Set(21, bankAModeBits[2]);
+            arrayFlags.Set(22, bankAModeBits[1]);
+            arrayFlags.Set(23, bankAModeBits[0]);
 
             arrayFlags.Set(24, Ajuste.Config.EngineFlags.BankB_Enabled);
 
-            BitArray arr5 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.EngineFlags.BankB_Mode) });
-            arrayFlags.Set(25, arr5[2]);
-            arrayFlags.Set(26, arr5[1]);
-            arrayFlags.Set(27, arr5[0]);
+            BitArray bankBModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.EngineFlags.BankB_Mode) });
+            arrayFlags.Set(25, bankBModeBits[2]);
+            arrayFlags.Set(26, bankBModeBits[1]);
+            arrayFlags.Set(27, bankBModeBits[0]);
 
             // The byte conversion throws if the enum value is outside 0 to 255. Only the low two
             // bits are used, MSB at bit 28.
-            BitArray arr6 = new BitArray(new byte[] { Convert.ToByte(Ajuste.Config.EngineFlags.AngleMode) });
-            arrayFlags.Set(28, arr6[1]);
-            arrayFlags.Set(29, arr6[0]);
+            BitArray angleModeBits = new BitArray(new byte[] { Convert.ToByte(Ajuste.Config.EngineFlags.AngleMode) });
+            arrayFlags.Set(28, angleModeBits[1]);
+            arrayFlags.Set(29, angleModeBits[0]);
 
             // Bits 30 and 31 are always written as zero.
             arrayFlags.Set(30, false);
@@ -114,48 +114,48 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             arrayFlags.Set(34, Ajuste.Config.EngineFlags.FirstPulseA);
             arrayFlags.Set(35, Ajuste.Config.EngineFlags.FirstPulseB);
 
-            BitArray arr7 = new BitArray(new byte[] { Convert.ToByte(Ajuste.Config.EngineFlags.WheelCamSensorCondMode) });
-            arrayFlags.Set(36, arr7[1]);
-            arrayFlags.Set(37, arr7[0]);
+            BitArray wheelCamSensorCondModeBits = new BitArray(new byte[] { Convert.ToByte(Ajuste.Config.EngineFlags.WheelCamSensorCondMode) });
+            arrayFlags.Set(36, wheelCamSensorCondModeBits[1]);
+            arrayFlags.Set(37, wheelCamSensorCondModeBits[0]);
 
             arrayFlags.Set(38, Ajuste.Config.EngineFlags.InjCylTrim_HiMap_Enabled);
 
-            BitArray arr8 = new BitArray(new byte[] { Convert.ToByte(Ajuste.Config.EngineFlags.WheelType) });
-            arrayFlags.Set(39, arr8[2]);
-            arrayFlags.Set(40, arr8[1]);
-            arrayFlags.Set(41, arr8[0]);
+            BitArray wheelTypeBits = new BitArray(new byte[] { Convert.ToByte(Ajuste.Config.EngineFlags.WheelType) });
+            arrayFlags.Set(39, wheelTypeBits[2]);
+            arrayFlags.Set(40, wheelTypeBits[1]);
+            arrayFlags.Set(41, wheelTypeBits[0]);
 
             arrayFlags.Set(42, Ajuste.Config.EngineFlags.HardCut_Enabled);
 
-            BitArray arr9 = new BitArray(new byte[] { Convert.ToByte(Ajuste.Config.EngineFlags.HardCutMode) });
-            arrayFlags.Set(43, arr9[1]);
-            arrayFlags.Set(44, arr9[0]);
+            BitArray hardCutModeBits = new BitArray(new byte[] { Convert.ToByte(Ajuste.Config.EngineFlags.HardCutMode) });
+            arrayFlags.Set(43, hardCutModeBits[1]);
+            arrayFlags.Set(44, hardCutModeBits[0]);
 
             arrayFlags.Set(45, Ajuste.Config.EngineFlags.CutOff_Enabled);
             arrayFlags.Set(46, Ajuste.Config.EngineFlags.IgnitionMaxTiming_Enabled);
             arrayFlags.Set(47, Ajuste.Config.EngineFlags.IgnitionMinTiming_Enabled);
             arrayFlags.Set(48, Ajuste.Config.EngineFlags.MSDCut_Enabled);
 
-            BitArray arr10 = new BitArray(new byte[] { Convert.ToByte(Ajuste.Config.EngineFlags.MSDCutType) });
-            arrayFlags.Set(49, arr10[1]);
-            arrayFlags.Set(50, arr10[0]);
+            BitArray msdCutTypeBits = new BitArray(new byte[] { Convert.ToByte(Ajuste.Config.EngineFlags.MSDCutType) });
+            arrayFlags.Set(49, msdCutTypeBits[1]);
+            arrayFlags.Set(50, msdCutTypeBits[0]);
 
             arrayFlags.Set(51, Ajuste.Config.EngineFlags.BankACylinderTrim_EN);
             arrayFlags.Set(52, Ajuste.Config.EngineFlags.BankBCylinderTrim_EN);
             arrayFlags.Set(53, Ajuste.Config.EngineFlags.OutputPins_EN);
 
-            BitArray arr11 = new BitArray(new byte[] { Convert.ToByte(Ajuste.Config.EngineFlags.DwellMode) });
-            arrayFlags.Set(54, arr11[1]);
-            arrayFlags.Set(55, arr11[0]);
+            BitArray dwellModeBits = new BitArray(new byte[] { Convert.ToByte(Ajuste.Config.EngineFlags.DwellMode) });
+            arrayFlags.Set(54, dwellModeBits[1]);
+            arrayFlags.Set(55, dwellModeBits[0]);
 
             arrayFlags.Set(56, Ajuste.Config.EngineFlags.BankAInjCylinderTrim_MAP_EN);
             arrayFlags.Set(57, Ajuste.Config.EngineFlags.BankBInjCylinderTrim_MAP_EN);
             arrayFlags.Set(58, Ajuste.Config.EngineFlags.VeldeNixBus);
             arrayFlags.Set(59, Ajuste.Config.EngineFlags.VeldeNix_EN);
 
-            BitArray arr12 = new BitArray(new byte[] { Convert.ToByte(Ajuste.Config.EngineFlags.HardCut_ValueMode) });
-            arrayFlags.Set(60, arr12[1]);
-            arrayFlags.Set(61, arr12[0]);
+            BitArray hardCutValueModeBits = new BitArray(new byte[] { Convert.ToByte(Ajuste.Config.EngineFlags.HardCut_ValueMode) });
+            arrayFlags.Set(60, hardCutValueModeBits[1]);
+            arrayFlags.Set(61, hardCutValueModeBits[0]);
 
             arrayFlags.Set(62, Ajuste.Config.EngineFlags.CamSensor_SyncOnly);
             arrayFlags.Set(63, (Ajuste.Config.EngineFlags.CamSensor_DecoderMode == EngineFlagsType.CamSensorDecoderModeEnum.Multiplos));
@@ -368,9 +368,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // TwoStepInputMode is a two-bit field at bits 13 and 14, MSB first. The word uses all
             // 16 bits.
-            BitArray arr1 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.LaunchControlFlags.TwoStepInputMode) });
-            arrayFlags.Set(13, arr1[1]);
-            arrayFlags.Set(14, arr1[0]);
+            BitArray twoStepInputModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.LaunchControlFlags.TwoStepInputMode) });
+            arrayFlags.Set(13, twoStepInputModeBits[1]);
+            arrayFlags.Set(14, twoStepInputModeBits[0]);
 
             arrayFlags.Set(15, Ajuste.Config.LaunchControlFlags.TwoStepLockTimeEN);
 
@@ -388,39 +388,39 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             BitArray arrayFlags = new BitArray(32, false);
 
             // TpsType takes its two bits MSB first, so a value of 1 sets only bit 1.
-            BitArray arr0 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.ThrottleEtcFlags.TpsType) });
-            arrayFlags.Set(0, arr0[1]);
-            arrayFlags.Set(1, arr0[0]);
+            BitArray tpsTypeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.ThrottleEtcFlags.TpsType) });
+            arrayFlags.Set(0, tpsTypeBits[1]);
+            arrayFlags.Set(1, tpsTypeBits[0]);
 
-            BitArray arr1 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed) });
-            arrayFlags.Set(2, arr1[2]);
-            arrayFlags.Set(3, arr1[1]);
-            arrayFlags.Set(4, arr1[0]);
+            BitArray throttleSpeedBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed) });
+            arrayFlags.Set(2, throttleSpeedBits[2]);
+            arrayFlags.Set(3, throttleSpeedBits[1]);
+            arrayFlags.Set(4, throttleSpeedBits[0]);
 
-            BitArray arr2 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.ThrottleEtcFlags.PedalMode) });
-            arrayFlags.Set(5, arr2[1]);
-            arrayFlags.Set(6, arr2[0]);
+            BitArray pedalModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.ThrottleEtcFlags.PedalMode) });
+            arrayFlags.Set(5, pedalModeBits[1]);
+            arrayFlags.Set(6, pedalModeBits[0]);
 
             arrayFlags.Set(7, Ajuste.Config.ThrottleEtcFlags.PedalCalibrated);
 
-            BitArray arr3 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.ThrottleEtcFlags.PedalType) });
-            arrayFlags.Set(8, arr3[1]);
-            arrayFlags.Set(9, arr3[0]);
+            BitArray pedalTypeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.ThrottleEtcFlags.PedalType) });
+            arrayFlags.Set(8, pedalTypeBits[1]);
+            arrayFlags.Set(9, pedalTypeBits[0]);
 
-            BitArray arr4 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type) });
-            arrayFlags.Set(10, arr4[2]);
-            arrayFlags.Set(11, arr4[1]);
-            arrayFlags.Set(12, arr4[0]);
+            BitArray throttle1TypeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type) });
+            arrayFlags.Set(10, throttle1TypeBits[2]);
+            arrayFlags.Set(11, throttle1TypeBits[1]);
+            arrayFlags.Set(12, throttle1TypeBits[0]);
 
             arrayFlags.Set(13, Ajuste.Config.ThrottleEtcFlags.Throttle_1_Calibrated);
             arrayFlags.Set(14, Ajuste.Config.ThrottleEtcFlags.Throttle_2_Calibrated);
             arrayFlags.Set(15, Ajuste.Config.ThrottleEtcFlags.Motor_1_WireInverted);
             arrayFlags.Set(16, Ajuste.Config.ThrottleEtcFlags.Motor_2_WireInverted);
 
-            BitArray arr5 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type) });
-            arrayFlags.Set(17, arr5[2]);
-            arrayFlags.Set(18, arr5[1]);
-            arrayFlags.Set(19, arr5[0]);
+            BitArray throttle2TypeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type) });
+            arrayFlags.Set(17, throttle2TypeBits[2]);
+            arrayFlags.Set(18, throttle2TypeBits[1]);
+            arrayFlags.Set(19, throttle2TypeBits[0]);
 
             byte[] localChk = BitMisc.FromReverseBitArray(arrayFlags);
             array.Add(localChk);
@@ -438,17 +438,17 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             arrayFlags.Set(0, Ajuste.Config.IdleFlags.IdleEnabled);
 
             // ActuatorType is a three-bit field at bits 1 to 3, MSB first, so values 0 to 7 fit.
-            BitArray arr0 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.IdleFlags.ActuatorType) });
-            arrayFlags.Set(1, arr0[2]);
-            arrayFlags.Set(2, arr0[1]);
-            arrayFlags.Set(3, arr0[0]);
+            BitArray actuatorTypeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.IdleFlags.ActuatorType) });
+            arrayFlags.Set(1, actuatorTypeBits[2]);
+            arrayFlags.Set(2, actuatorTypeBits[1]);
+            arrayFlags.Set(3, actuatorTypeBits[0]);
 
             arrayFlags.Set(4, Ajuste.Config.IdleFlags.ActuatorAutomatic);
 
-            BitArray arr1 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.IdleFlags.StepMotorType) });
-            arrayFlags.Set(5, arr1[2]);
-            arrayFlags.Set(6, arr1[1]);
-            arrayFlags.Set(7, arr1[0]);
+            BitArray stepMotorTypeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.IdleFlags.StepMotorType) });
+            arrayFlags.Set(5, stepMotorTypeBits[2]);
+            arrayFlags.Set(6, stepMotorTypeBits[1]);
+            arrayFlags.Set(7, stepMotorTypeBits[0]);
 
             arrayFlags.Set(8, Ajuste.Config.IdleFlags.OpenTps_EN);
             arrayFlags.Set(9, Ajuste.Config.IdleFlags.Eletro1Correction_EN);
@@ -471,29 +471,29 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // MSB first, like the engine flags.
             BitArray arrayFlags = new BitArray(64, false);
 
-            BitArray arr0 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags.EletroMode_1) });
-            arrayFlags.Set(0, arr0[1]);
-            arrayFlags.Set(1, arr0[0]);
+            BitArray eletroMode1Bits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags.EletroMode_1) });
+            arrayFlags.Set(0, eletroMode1Bits[1]);
+            arrayFlags.Set(1, eletroMode1Bits[0]);
 
             arrayFlags.Set(2, Ajuste.Config.AuxOutFlags.EletroAcEN_1);
             arrayFlags.Set(3, Ajuste.Config.AuxOutFlags.EletroTempEN_1);
 
-            BitArray arr1 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags.EletroMode_2) });
-            arrayFlags.Set(4, arr1[1]);
-            arrayFlags.Set(5, arr1[0]);
+            BitArray eletroMode2Bits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags.EletroMode_2) });
+            arrayFlags.Set(4, eletroMode2Bits[1]);
+            arrayFlags.Set(5, eletroMode2Bits[0]);
 
             arrayFlags.Set(6, Ajuste.Config.AuxOutFlags.EletroAcEN_2);
             arrayFlags.Set(7, Ajuste.Config.AuxOutFlags.EletroTempEN_2);
 
-            BitArray arr2 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags.FuelPumpMode) });
-            arrayFlags.Set(8, arr2[1]);
-            arrayFlags.Set(9, arr2[0]);
+            BitArray fuelPumpModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags.FuelPumpMode) });
+            arrayFlags.Set(8, fuelPumpModeBits[1]);
+            arrayFlags.Set(9, fuelPumpModeBits[0]);
 
             arrayFlags.Set(10, Ajuste.Config.AuxOutFlags.ShiftOutputEN);
 
-            BitArray arr3 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags.AC_Actuation) });
-            arrayFlags.Set(11, arr3[1]);
-            arrayFlags.Set(12, arr3[0]);
+            BitArray acActuationBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags.AC_Actuation) });
+            arrayFlags.Set(11, acActuationBits[1]);
+            arrayFlags.Set(12, acActuationBits[0]);
 
             arrayFlags.Set(13, Ajuste.Config.AuxOutFlags.AC_DesligarAbaixoDe);
             arrayFlags.Set(14, Ajuste.Config.AuxOutFlags.AC_DesligarAcimaDe);
@@ -501,20 +501,20 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             arrayFlags.Set(16, Ajuste.Config.AuxOutFlags.VTEC_AcionarAbaixoDe);
             arrayFlags.Set(17, Ajuste.Config.AuxOutFlags.VTEC_AcionarAcimaDe);
 
-            BitArray arr4 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags.BOOST_Mode) });
-            arrayFlags.Set(18, arr4[2]);
-            arrayFlags.Set(19, arr4[1]);
-            arrayFlags.Set(20, arr4[0]);
+            BitArray boostModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags.BOOST_Mode) });
+            arrayFlags.Set(18, boostModeBits[2]);
+            arrayFlags.Set(19, boostModeBits[1]);
+            arrayFlags.Set(20, boostModeBits[0]);
 
             arrayFlags.Set(21, Ajuste.Config.AuxOutFlags.BOOST_SaidaProgressiva);
             arrayFlags.Set(22, (Ajuste.Config.AuxOutFlags.BOOST_SinalSaida == AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Invertida));
             arrayFlags.Set(23, Ajuste.Config.AuxOutFlags.LaunchRevLimiter_EN);
             arrayFlags.Set(24, (Ajuste.Config.AuxOutFlags.LaunchRevLimiter_Mode == AuxOutFlagsType.LaunchRevLimiterModeEnum.Speed));
 
-            BitArray arr5 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags.NITRO_Mode) });
-            arrayFlags.Set(25, arr5[2]);
-            arrayFlags.Set(26, arr5[1]);
-            arrayFlags.Set(27, arr5[0]);
+            BitArray nitroModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags.NITRO_Mode) });
+            arrayFlags.Set(25, nitroModeBits[2]);
+            arrayFlags.Set(26, nitroModeBits[1]);
+            arrayFlags.Set(27, nitroModeBits[0]);
 
             arrayFlags.Set(28, Ajuste.Config.AuxOutFlags.NITRO_SaidaProgressiva);
             arrayFlags.Set(29, (Ajuste.Config.AuxOutFlags.NITRO_SinalSaida == AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Invertida));
@@ -530,22 +530,22 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             arrayFlags.Set(38, Ajuste.Config.AuxOutFlags.GearBasedRetard_EN);
             arrayFlags.Set(39, Ajuste.Config.AuxOutFlags.GearChangeRetard_EN);
 
-            BitArray arr6 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags.GearDetectionMode) });
-            arrayFlags.Set(40, arr6[2]);
-            arrayFlags.Set(41, arr6[1]);
-            arrayFlags.Set(42, arr6[0]);
+            BitArray gearDetectionModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags.GearDetectionMode) });
+            arrayFlags.Set(40, gearDetectionModeBits[2]);
+            arrayFlags.Set(41, gearDetectionModeBits[1]);
+            arrayFlags.Set(42, gearDetectionModeBits[0]);
 
             arrayFlags.Set(43, Ajuste.Config.AuxOutFlags.CrankShaftTimeBasedRetard_EN);
             arrayFlags.Set(44, Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRetard_EN);
             arrayFlags.Set(45, Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRevLimiter_EN);
 
-            BitArray arr7 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRetardMode) });
-            arrayFlags.Set(46, arr7[1]);
-            arrayFlags.Set(47, arr7[0]);
+            BitArray driveShaftTimeBasedRetardModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRetardMode) });
+            arrayFlags.Set(46, driveShaftTimeBasedRetardModeBits[1]);
+            arrayFlags.Set(47, driveShaftTimeBasedRetardModeBits[0]);
 
-            BitArray arr8 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRevLimiterMode) });
-            arrayFlags.Set(48, arr8[1]);
-            arrayFlags.Set(49, arr8[0]);
+            BitArray driveShaftTimeBasedRevLimiterModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRevLimiterMode) });
+            arrayFlags.Set(48, driveShaftTimeBasedRevLimiterModeBits[1]);
+            arrayFlags.Set(49, driveShaftTimeBasedRevLimiterModeBits[0]);
 
             arrayFlags.Set(50, Ajuste.Config.AuxOutFlags.GearBasedEnrich_EN);
             arrayFlags.Set(51, Ajuste.Config.AuxOutFlags.GearDetection_EN);

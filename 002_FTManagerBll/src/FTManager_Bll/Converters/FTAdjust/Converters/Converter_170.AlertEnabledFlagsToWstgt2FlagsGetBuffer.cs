@@ -91,110 +91,110 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             BitArray al = new BitArray(FTManager_Bll.FTAdjust.Configuration.Alertas.AlertActionsFlagsType.SIZE_BITS, false);
 
             // Configurações de reação a alertas                            X0.2 X1.1 X2.0
-            BitArray x = new BitArray(new int[] { Convert.ToInt16(this.Ajuste.Config.AlertasFlags.AlertActionsFlags.ExcessRPM) });
-            al.Set(0, x[2]);
-            al.Set(1, x[1]);
-            al.Set(2, x[0]);
+            BitArray excessRPMBits = new BitArray(new int[] { Convert.ToInt16(this.Ajuste.Config.AlertasFlags.AlertActionsFlags.ExcessRPM) });
+            al.Set(0, excessRPMBits[2]);
+            al.Set(1, excessRPMBits[1]);
+            al.Set(2, excessRPMBits[0]);
             // Configurações de reação a alertas                            X3.2 X4.1 X5.0
-            BitArray xx = new BitArray(new int[] { Convert.ToInt16(this.Ajuste.Config.AlertasFlags.AlertActionsFlags.InjectionOpen) });
-            al.Set(3, xx[2]);
-            al.Set(4, xx[1]);
-            al.Set(5, xx[0]);
+            BitArray injectionOpenBits = new BitArray(new int[] { Convert.ToInt16(this.Ajuste.Config.AlertasFlags.AlertActionsFlags.InjectionOpen) });
+            al.Set(3, injectionOpenBits[2]);
+            al.Set(4, injectionOpenBits[1]);
+            al.Set(5, injectionOpenBits[0]);
             // Configurações de reação a alertas                            X6.2 X7.1 X8.0
-            BitArray xxx = new BitArray(new int[] { Convert.ToInt16(this.Ajuste.Config.AlertasFlags.AlertActionsFlags.MinOilPressRPM) });
-            al.Set(6, xxx[2]);
-            al.Set(7, xxx[1]);
-            al.Set(8, xxx[0]);
+            BitArray minOilPressRPMBits = new BitArray(new int[] { Convert.ToInt16(this.Ajuste.Config.AlertasFlags.AlertActionsFlags.MinOilPressRPM) });
+            al.Set(6, minOilPressRPMBits[2]);
+            al.Set(7, minOilPressRPMBits[1]);
+            al.Set(8, minOilPressRPMBits[0]);
             // Configurações de reação a alertas                            X9.2 X10.1 X11.0
-            BitArray xv = new BitArray(new int[] { Convert.ToInt16(this.Ajuste.Config.AlertasFlags.AlertActionsFlags.ExcessMAP) });
-            al.Set(9, xv[2]);
-            al.Set(10, xv[1]);
-            al.Set(11, xv[0]);
+            BitArray excessMAPBits = new BitArray(new int[] { Convert.ToInt16(this.Ajuste.Config.AlertasFlags.AlertActionsFlags.ExcessMAP) });
+            al.Set(9, excessMAPBits[2]);
+            al.Set(10, excessMAPBits[1]);
+            al.Set(11, excessMAPBits[0]);
             // Configurações de reação a alertas                            X12.2 X13.1 X14.0
-            BitArray xvi = new BitArray(new int[] { Convert.ToInt16(this.Ajuste.Config.AlertasFlags.AlertActionsFlags.HighOilPress) });
-            al.Set(12, xvi[2]);
-            al.Set(13, xvi[1]);
-            al.Set(14, xvi[0]);
+            BitArray highOilPressBits = new BitArray(new int[] { Convert.ToInt16(this.Ajuste.Config.AlertasFlags.AlertActionsFlags.HighOilPress) });
+            al.Set(12, highOilPressBits[2]);
+            al.Set(13, highOilPressBits[1]);
+            al.Set(14, highOilPressBits[0]);
             // Configurações de reação a alertas                            X15.2 X16.1 X17.0
-            BitArray xvii = new BitArray(new int[] { Convert.ToInt16(this.Ajuste.Config.AlertasFlags.AlertActionsFlags.LowOilPress) });
-            al.Set(15, xvii[2]);
-            al.Set(16, xvii[1]);
-            al.Set(17, xvii[0]);
+            BitArray lowOilPressBits = new BitArray(new int[] { Convert.ToInt16(this.Ajuste.Config.AlertasFlags.AlertActionsFlags.LowOilPress) });
+            al.Set(15, lowOilPressBits[2]);
+            al.Set(16, lowOilPressBits[1]);
+            al.Set(17, lowOilPressBits[0]);
             // Configurações de reação a alertas                            X18.2 X19.1 X20.0
-            BitArray xviii = new BitArray(new int[] { Convert.ToInt16(this.Ajuste.Config.AlertasFlags.AlertActionsFlags.LowFuelPress) });
-            al.Set(18, xviii[2]);
-            al.Set(19, xviii[1]);
-            al.Set(20, xviii[0]);
+            BitArray lowFuelPressBits = new BitArray(new int[] { Convert.ToInt16(this.Ajuste.Config.AlertasFlags.AlertActionsFlags.LowFuelPress) });
+            al.Set(18, lowFuelPressBits[2]);
+            al.Set(19, lowFuelPressBits[1]);
+            al.Set(20, lowFuelPressBits[0]);
             // Configurações de reação a alertas                            X21.2 X22.1 X23.0
-            BitArray xvix = new BitArray(new int[] { Convert.ToInt16(this.Ajuste.Config.AlertasFlags.AlertActionsFlags.HighEngineTemp) });
-            al.Set(21, xvix[2]);
-            al.Set(22, xvix[1]);
-            al.Set(23, xvix[0]);
+            BitArray highEngineTempBits = new BitArray(new int[] { Convert.ToInt16(this.Ajuste.Config.AlertasFlags.AlertActionsFlags.HighEngineTemp) });
+            al.Set(21, highEngineTempBits[2]);
+            al.Set(22, highEngineTempBits[1]);
+            al.Set(23, highEngineTempBits[0]);
             // Configurações de reação a alertas                            X24.2 X25.1 X26.0
-            BitArray xvix1 = new BitArray(new int[] { Convert.ToInt16(this.Ajuste.Config.AlertasFlags.AlertActionsFlags.DiferentialFuelPress) });
-            al.Set(24, xvix1[2]);
-            al.Set(25, xvix1[1]);
-            al.Set(26, xvix1[0]);
+            BitArray diferentialFuelPressBits = new BitArray(new int[] { Convert.ToInt16(this.Ajuste.Config.AlertasFlags.AlertActionsFlags.DiferentialFuelPress) });
+            al.Set(24, diferentialFuelPressBits[2]);
+            al.Set(25, diferentialFuelPressBits[1]);
+            al.Set(26, diferentialFuelPressBits[0]);
             // Configurações de reação a alertas                            X27.2 X28.1 X29.0
-            BitArray xvix2 = new BitArray(new int[] { Convert.ToInt16(this.Ajuste.Config.AlertasFlags.AlertActionsFlags.InjectorsFail) });
-            al.Set(27, xvix2[2]);
-            al.Set(28, xvix2[1]);
-            al.Set(29, xvix2[0]);
+            BitArray injectorsFailBits = new BitArray(new int[] { Convert.ToInt16(this.Ajuste.Config.AlertasFlags.AlertActionsFlags.InjectorsFail) });
+            al.Set(27, injectorsFailBits[2]);
+            al.Set(28, injectorsFailBits[1]);
+            al.Set(29, injectorsFailBits[0]);
             // Configurações de reação a alertas                            X32.2 X33.1 X34.0
-            BitArray xvix20 = new BitArray(new int[] { Convert.ToInt16(this.Ajuste.Config.AlertasFlags.AlertActionsFlags.EGT_HI) });
-            al.Set(32, xvix20[2]);
-            al.Set(33, xvix20[1]);
-            al.Set(34, xvix20[0]);
+            BitArray egtHiBits = new BitArray(new int[] { Convert.ToInt16(this.Ajuste.Config.AlertasFlags.AlertActionsFlags.EGT_HI) });
+            al.Set(32, egtHiBits[2]);
+            al.Set(33, egtHiBits[1]);
+            al.Set(34, egtHiBits[0]);
             // Configurações de reação a alertas                            X35.2 X36.1 X37.0
-            BitArray xvix200 = new BitArray(new int[] { Convert.ToInt16(this.Ajuste.Config.AlertasFlags.AlertActionsFlags.EGT_LO) });
-            al.Set(35, xvix200[2]);
-            al.Set(36, xvix200[1]);
-            al.Set(37, xvix200[0]);
+            BitArray egtLoBits = new BitArray(new int[] { Convert.ToInt16(this.Ajuste.Config.AlertasFlags.AlertActionsFlags.EGT_LO) });
+            al.Set(35, egtLoBits[2]);
+            al.Set(36, egtLoBits[1]);
+            al.Set(37, egtLoBits[0]);
             // Configurações de reação a alertas                            X38.2 X39.1 X40.0
-            BitArray xvix2000 = new BitArray(new int[] { Convert.ToInt16(this.Ajuste.Config.AlertasFlags.AlertActionsFlags.MF_Limit) });
-            al.Set(38, xvix2000[2]);
-            al.Set(39, xvix2000[1]);
-            al.Set(40, xvix2000[0]);
+            BitArray mfLimitBits = new BitArray(new int[] { Convert.ToInt16(this.Ajuste.Config.AlertasFlags.AlertActionsFlags.MF_Limit) });
+            al.Set(38, mfLimitBits[2]);
+            al.Set(39, mfLimitBits[1]);
+            al.Set(40, mfLimitBits[0]);
             // Configurações de reação a alertas                            X41.2 X42.1 X43.0
-            BitArray xvix21 = new BitArray(new int[] { Convert.ToInt16(this.Ajuste.Config.AlertasFlags.AlertActionsFlags.FlexFuelMaxPress) });
-            al.Set(41, xvix21[2]);
-            al.Set(42, xvix21[1]);
-            al.Set(43, xvix21[0]);
+            BitArray flexFuelMaxPressBits = new BitArray(new int[] { Convert.ToInt16(this.Ajuste.Config.AlertasFlags.AlertActionsFlags.FlexFuelMaxPress) });
+            al.Set(41, flexFuelMaxPressBits[2]);
+            al.Set(42, flexFuelMaxPressBits[1]);
+            al.Set(43, flexFuelMaxPressBits[0]);
             // Configurações de reação a alertas                            X44.2 X45.1 X46.0
-            BitArray xvix22 = new BitArray(new int[] { Convert.ToInt16(this.Ajuste.Config.AlertasFlags.AlertActionsFlags.FlexFuelSensor) });
-            al.Set(44, xvix22[2]);
-            al.Set(45, xvix22[1]);
-            al.Set(46, xvix22[0]);
+            BitArray flexFuelSensorBits = new BitArray(new int[] { Convert.ToInt16(this.Ajuste.Config.AlertasFlags.AlertActionsFlags.FlexFuelSensor) });
+            al.Set(44, flexFuelSensorBits[2]);
+            al.Set(45, flexFuelSensorBits[1]);
+            al.Set(46, flexFuelSensorBits[0]);
             // Configurações de reação a alertas                            X47.2 X48.1 X49.0
-            BitArray xvix23 = new BitArray(new int[] { Convert.ToInt16(this.Ajuste.Config.AlertasFlags.AlertActionsFlags.RPMReadError) });
-            al.Set(47, xvix23[2]);
-            al.Set(48, xvix23[1]);
-            al.Set(49, xvix23[0]);
+            BitArray rpmReadErrorBits = new BitArray(new int[] { Convert.ToInt16(this.Ajuste.Config.AlertasFlags.AlertActionsFlags.RPMReadError) });
+            al.Set(47, rpmReadErrorBits[2]);
+            al.Set(48, rpmReadErrorBits[1]);
+            al.Set(49, rpmReadErrorBits[0]);
             // Configurações de reação a alertas                            X50.2 X51.1 X52.0
-            BitArray xvix24 = new BitArray(new int[] { Convert.ToInt16(this.Ajuste.Config.AlertasFlags.AlertActionsFlags.TurboOverspeed) });
-            al.Set(50, xvix24[2]);
-            al.Set(51, xvix24[1]);
-            al.Set(52, xvix24[0]);
+            BitArray turboOverspeedBits = new BitArray(new int[] { Convert.ToInt16(this.Ajuste.Config.AlertasFlags.AlertActionsFlags.TurboOverspeed) });
+            al.Set(50, turboOverspeedBits[2]);
+            al.Set(51, turboOverspeedBits[1]);
+            al.Set(52, turboOverspeedBits[0]);
             // Configurações de reação a alertas                            X53.2 X54.1 X55.0
-            BitArray xvix25 = new BitArray(new int[] { Convert.ToInt16(this.Ajuste.Config.AlertasFlags.AlertActionsFlags.PanVacuummPressLost) });
-            al.Set(53, xvix25[2]);
-            al.Set(54, xvix25[1]);
-            al.Set(55, xvix25[0]);
+            BitArray panVacuummPressLostBits = new BitArray(new int[] { Convert.ToInt16(this.Ajuste.Config.AlertasFlags.AlertActionsFlags.PanVacuummPressLost) });
+            al.Set(53, panVacuummPressLostBits[2]);
+            al.Set(54, panVacuummPressLostBits[1]);
+            al.Set(55, panVacuummPressLostBits[0]);
             // Configurações de reação a alertas                            X56.2 X57.1 X58.0
-            BitArray xvix26 = new BitArray(new int[] { Convert.ToInt16(this.Ajuste.Config.AlertasFlags.AlertActionsFlags.EGT_CylOverheat) });
-            al.Set(56, xvix26[2]);
-            al.Set(57, xvix26[1]);
-            al.Set(58, xvix26[0]);
+            BitArray egtCylOverheatBits = new BitArray(new int[] { Convert.ToInt16(this.Ajuste.Config.AlertasFlags.AlertActionsFlags.EGT_CylOverheat) });
+            al.Set(56, egtCylOverheatBits[2]);
+            al.Set(57, egtCylOverheatBits[1]);
+            al.Set(58, egtCylOverheatBits[0]);
             // Configurações de reação a alertas                            X59.2 X60.1 X61.0
-            BitArray xvix290 = new BitArray(new int[] { Convert.ToInt16(this.Ajuste.Config.AlertasFlags.AlertActionsFlags.EGateOvertemperature) });
-            al.Set(59, xvix290[2]);
-            al.Set(60, xvix290[1]);
-            al.Set(61, xvix290[0]);
+            BitArray eGateOvertemperatureBits = new BitArray(new int[] { Convert.ToInt16(this.Ajuste.Config.AlertasFlags.AlertActionsFlags.EGateOvertemperature) });
+            al.Set(59, eGateOvertemperatureBits[2]);
+            al.Set(60, eGateOvertemperatureBits[1]);
+            al.Set(61, eGateOvertemperatureBits[0]);
             // Configurações de reação a alertas                            X64.2 X65.1 X66.0
-            BitArray xvix29 = new BitArray(new int[] { Convert.ToInt16(this.Ajuste.Config.AlertasFlags.AlertActionsFlags.InjectorDriver) });
-            al.Set(64, xvix29[2]);
-            al.Set(65, xvix29[1]);
-            al.Set(66, xvix29[0]);
+            BitArray injectorDriverBits = new BitArray(new int[] { Convert.ToInt16(this.Ajuste.Config.AlertasFlags.AlertActionsFlags.InjectorDriver) });
+            al.Set(64, injectorDriverBits[2]);
+            al.Set(65, injectorDriverBits[1]);
+            al.Set(66, injectorDriverBits[0]);
 
             byte[] bytes = BitMisc.FromReverseBitArray(al);
             b.Add(bytes);
@@ -216,24 +216,24 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // TractionType keeps only its low two bits, written high bit first into positions 2
             // and 3.
-            BitArray x = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WheelFlags.TractionType) });
-            bf.Set(2, x[1]);
-            bf.Set(3, x[0]);
+            BitArray tractionTypeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WheelFlags.TractionType) });
+            bf.Set(2, tractionTypeBits[1]);
+            bf.Set(3, tractionTypeBits[0]);
 
             bf.Set(4, this.Ajuste.Config.WheelFlags.DriveshaftCalcSpeed_EN);
             bf.Set(5, this.Ajuste.Config.WheelFlags.DriveshaftWheelType == WheelFlagsType.WheelTireTypeEnum.Slick);
 
             // The front and rear data sources take three bits each, high bit first, at positions
             // 8-10 and 11-13. Values above 7 are truncated.
-            BitArray x1 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WheelFlags.FrontDataSource) });
-            bf.Set(8, x1[2]);
-            bf.Set(9, x1[1]);
-            bf.Set(10, x1[0]);
+            BitArray frontDataSourceBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WheelFlags.FrontDataSource) });
+            bf.Set(8, frontDataSourceBits[2]);
+            bf.Set(9, frontDataSourceBits[1]);
+            bf.Set(10, frontDataSourceBits[0]);
 
-            BitArray x1x = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WheelFlags.RearDataSource) });
-            bf.Set(11, x1x[2]);
-            bf.Set(12, x1x[1]);
-            bf.Set(13, x1x[0]);
+            BitArray rearDataSourceBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WheelFlags.RearDataSource) });
+            bf.Set(11, rearDataSourceBits[2]);
+            bf.Set(12, rearDataSourceBits[1]);
+            bf.Set(13, rearDataSourceBits[0]);
 
             byte[] bytesWheel = BitMisc.FromReverseBitArray(bf);
             b.Add(bytesWheel);
@@ -282,9 +282,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             NitroPro.Set(0, Ajuste.Config.ProNitroFlags.Enabled);
 
-            BitArray x = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.ProNitroFlags.StartMode) });
-            NitroPro.Set(1, x[1]);
-            NitroPro.Set(2, x[0]);
+            BitArray startModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.ProNitroFlags.StartMode) });
+            NitroPro.Set(1, startModeBits[1]);
+            NitroPro.Set(2, startModeBits[0]);
 
             // Only the Invertida output mode sets this bit; any other mode encodes as false.
             NitroPro.Set(3, Ajuste.Config.ProNitroFlags.OutputMode == ProNitroFlagsType.ProNitroOutputModeEnum.Invertida);
@@ -306,26 +306,26 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             AO2.Set(0, this.Ajuste.Config.AuxOutFlags2.AuxLambdaEnabled);
 
             // AuxLambdaType is a 3-bit field. The two-bit fields below keep only values 0 to 3.
-            BitArray x = new BitArray(new int[] { Convert.ToInt16(this.Ajuste.Config.AuxOutFlags2.AuxLambdaType) });
-            AO2.Set(1, x[2]);
-            AO2.Set(2, x[1]);
-            AO2.Set(3, x[0]);
+            BitArray auxLambdaTypeBits = new BitArray(new int[] { Convert.ToInt16(this.Ajuste.Config.AuxOutFlags2.AuxLambdaType) });
+            AO2.Set(1, auxLambdaTypeBits[2]);
+            AO2.Set(2, auxLambdaTypeBits[1]);
+            AO2.Set(3, auxLambdaTypeBits[0]);
 
             AO2.Set(4, this.Ajuste.Config.AuxOutFlags2.GearRPMDropTimeOut_EN);
             AO2.Set(5, this.Ajuste.Config.AuxOutFlags2.TimeBasedOutput_EN);
 
-            BitArray x1 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.TimeBasedOutputActivationMode) });
-            AO2.Set(6, x1[1]);
-            AO2.Set(7, x1[0]);
+            BitArray timeBasedOutputActivationModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.TimeBasedOutputActivationMode) });
+            AO2.Set(6, timeBasedOutputActivationModeBits[1]);
+            AO2.Set(7, timeBasedOutputActivationModeBits[0]);
 
             AO2.Set(8, Ajuste.Config.AuxOutFlags2.TimeBasedOutput_RPM_EN);
             AO2.Set(9, Ajuste.Config.AuxOutFlags2.TimeBasedOutput_TPS_EN);
             AO2.Set(10, Ajuste.Config.AuxOutFlags2.TimeBasedOutput_DriveShaft_EN);
             AO2.Set(11, Ajuste.Config.AuxOutFlags2.TimeBasedOutput_Speed_EN);
 
-            BitArray x2 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.MapOutputMode) });
-            AO2.Set(12, x2[1]);
-            AO2.Set(13, x2[0]);
+            BitArray mapOutputModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.MapOutputMode) });
+            AO2.Set(12, mapOutputModeBits[1]);
+            AO2.Set(13, mapOutputModeBits[0]);
 
             AO2.Set(14, Ajuste.Config.AuxOutFlags2.MapOutput_RPM_EN);
             AO2.Set(15, Ajuste.Config.AuxOutFlags2.MapOutput_TPS_EN);
@@ -334,9 +334,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             AO2.Set(16, Ajuste.Config.AuxOutFlags2.GearChangeEnrich_EN);
             AO2.Set(17, Ajuste.Config.AuxOutFlags2.GearChangeEnrich_UseTPS);
 
-            BitArray x3 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.NitroSwitchMode) });
-            AO2.Set(18, x3[1]);
-            AO2.Set(19, x3[0]);
+            BitArray nitroSwitchModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.NitroSwitchMode) });
+            AO2.Set(18, nitroSwitchModeBits[1]);
+            AO2.Set(19, nitroSwitchModeBits[0]);
 
             AO2.Set(20, Ajuste.Config.AuxOutFlags2.GearChangeMinTime_EN);
             AO2.Set(21, Ajuste.Config.AuxOutFlags2.MapOutputInverted);
@@ -349,44 +349,44 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             AO2.Set(28, Ajuste.Config.AuxOutFlags2.Wheelie_CutStage_Height_EN);
             AO2.Set(29, Ajuste.Config.AuxOutFlags2.Wheelie_CutStage_YawRate_EN);
 
-            BitArray x4 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.Wheelie_Stages_Mode) });
-            AO2.Set(30, x4[1]);
-            AO2.Set(31, x4[0]);
+            BitArray wheelieStagesModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.Wheelie_Stages_Mode) });
+            AO2.Set(30, wheelieStagesModeBits[1]);
+            AO2.Set(31, wheelieStagesModeBits[0]);
 
-            BitArray x5 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.LambdaClosedLoopOnCutMode) }); 
-            AO2.Set(32, x5[1]);
-            AO2.Set(33, x5[0]);
+            BitArray lambdaClosedLoopOnCutModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.LambdaClosedLoopOnCutMode) }); 
+            AO2.Set(32, lambdaClosedLoopOnCutModeBits[1]);
+            AO2.Set(33, lambdaClosedLoopOnCutModeBits[0]);
 
             AO2.Set(34, Ajuste.Config.AuxOutFlags2.LambdaClosedLoopAvrProtec_EN);
 
-            BitArray x6 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.BurnoutSwitchMode) });
-            AO2.Set(35, x6[1]);
-            AO2.Set(36, x6[0]);
+            BitArray burnoutSwitchModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.BurnoutSwitchMode) });
+            AO2.Set(35, burnoutSwitchModeBits[1]);
+            AO2.Set(36, burnoutSwitchModeBits[0]);
 
-            BitArray x7 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.Inj_BankA_FuelFlow_DecQtty) });
-            AO2.Set(37, x7[1]);
-            AO2.Set(38, x7[0]);
+            BitArray injBankAFuelFlowDecQttyBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.Inj_BankA_FuelFlow_DecQtty) });
+            AO2.Set(37, injBankAFuelFlowDecQttyBits[1]);
+            AO2.Set(38, injBankAFuelFlowDecQttyBits[0]);
 
-            BitArray x8 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.Inj_BankB_FuelFlow_DecQtty) });
-            AO2.Set(39, x8[1]);
-            AO2.Set(40, x8[0]);
+            BitArray injBankBFuelFlowDecQttyBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.Inj_BankB_FuelFlow_DecQtty) });
+            AO2.Set(39, injBankBFuelFlowDecQttyBits[1]);
+            AO2.Set(40, injBankBFuelFlowDecQttyBits[0]);
 
-            BitArray x9 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.GearChangeOut_Mode) });
-            AO2.Set(41, x9[1]);
-            AO2.Set(42, x9[0]);
+            BitArray gearChangeOutModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.GearChangeOut_Mode) });
+            AO2.Set(41, gearChangeOutModeBits[1]);
+            AO2.Set(42, gearChangeOutModeBits[0]);
 
             AO2.Set(43, Ajuste.Config.AuxOutFlags2.GearChangeOut_PwrRed_En);
 
-            BitArray x10 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetSource) });
-            AO2.Set(44, x10[1]);
-            AO2.Set(45, x10[0]);
+            BitArray gearChangeOutResetSourceBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetSource) });
+            AO2.Set(44, gearChangeOutResetSourceBits[1]);
+            AO2.Set(45, gearChangeOutResetSourceBits[0]);
 
             AO2.Set(46, Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetBtnAct_12V);
             AO2.Set(47, Ajuste.Config.AuxOutFlags2.GearChangeOut_UpShiftBtnAct_12V);
 
-            BitArray x11 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode) });
-            AO2.Set(48, x11[1]);
-            AO2.Set(49, x11[0]);
+            BitArray gearChangeOutMultiOutModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode) });
+            AO2.Set(48, gearChangeOutMultiOutModeBits[1]);
+            AO2.Set(49, gearChangeOutMultiOutModeBits[0]);
 
             // Only KeepActive sets bit 50; every other duration mode encodes as false.
             AO2.Set(50, Ajuste.Config.AuxOutFlags2.GearChangeOut_DurationMode == AuxOutFlags2Type.GearChangeOutDurationModeEnum.KeepActive);
@@ -396,10 +396,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             AO2.Set(53, Ajuste.Config.AuxOutFlags2.GearController_MinTPS_EN);
 
             // The shifter type takes three bits at positions 54 to 56, high bit first.
-            BitArray x12 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Type) });
-            AO2.Set(54, x12[2]);
-            AO2.Set(55, x12[1]);
-            AO2.Set(56, x12[0]);
+            BitArray gearControllerStGageShifterTypeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Type) });
+            AO2.Set(54, gearControllerStGageShifterTypeBits[2]);
+            AO2.Set(55, gearControllerStGageShifterTypeBits[1]);
+            AO2.Set(56, gearControllerStGageShifterTypeBits[0]);
 
             AO2.Set(57, Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Inv);
             AO2.Set(58, Ajuste.Config.AuxOutFlags2.TwoStep_Button_InvertInput);
@@ -461,10 +461,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Wstgt.Set(0, this.Ajuste.Config.WstgtFlags.Enabled);
 
             // Mode takes three bits, at positions 1 to 3. Values above 7 lose their upper bits.
-            BitArray x = new BitArray(new int[] { Convert.ToInt16(this.Ajuste.Config.WstgtFlags.Mode) });
-            Wstgt.Set(1, x[2]);
-            Wstgt.Set(2, x[1]);
-            Wstgt.Set(3, x[0]);
+            BitArray modeBits = new BitArray(new int[] { Convert.ToInt16(this.Ajuste.Config.WstgtFlags.Mode) });
+            Wstgt.Set(1, modeBits[2]);
+            Wstgt.Set(2, modeBits[1]);
+            Wstgt.Set(3, modeBits[0]);
 
             Wstgt.Set(4, this.Ajuste.Config.WstgtFlags.MinTPS_En);
             Wstgt.Set(5, this.Ajuste.Config.WstgtFlags.MinMAP_En);
@@ -473,17 +473,17 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Wstgt.Set(8, this.Ajuste.Config.WstgtFlags.InvertOutputs);
             Wstgt.Set(9, this.Ajuste.Config.WstgtFlags.ProgressiveOut_En);
 
-            BitArray x1 = new BitArray(new int[] { Convert.ToInt16(this.Ajuste.Config.WstgtFlags.SystemPressure) });
-            Wstgt.Set(10, x1[1]);
-            Wstgt.Set(11, x1[0]);
+            BitArray systemPressureBits = new BitArray(new int[] { Convert.ToInt16(this.Ajuste.Config.WstgtFlags.SystemPressure) });
+            Wstgt.Set(10, systemPressureBits[1]);
+            Wstgt.Set(11, systemPressureBits[0]);
 
-            BitArray x2 = new BitArray(new int[] { Convert.ToInt16(this.Ajuste.Config.WstgtFlags.ValveType) });
-            Wstgt.Set(12, x2[1]);
-            Wstgt.Set(13, x2[0]);
+            BitArray valveTypeBits = new BitArray(new int[] { Convert.ToInt16(this.Ajuste.Config.WstgtFlags.ValveType) });
+            Wstgt.Set(12, valveTypeBits[1]);
+            Wstgt.Set(13, valveTypeBits[0]);
 
-            BitArray x3 = new BitArray(new int[] { Convert.ToInt16(this.Ajuste.Config.WstgtFlags.ValveSpeed) });
-            Wstgt.Set(14, x3[1]);
-            Wstgt.Set(15, x3[0]);
+            BitArray valveSpeedBits = new BitArray(new int[] { Convert.ToInt16(this.Ajuste.Config.WstgtFlags.ValveSpeed) });
+            Wstgt.Set(14, valveSpeedBits[1]);
+            Wstgt.Set(15, valveSpeedBits[0]);
 
             // Positions 16 to 19 are never set and stay zero. Only the PID control type sets bit
             // 20; every other type leaves it false.
@@ -494,13 +494,13 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // ControlReaction is a 6-bit field, most significant bit first, in positions 23 to 28.
             // Only values 0 to 63 survive intact. Example: 37 (binary 100101) gives 1, 0, 0, 1, 0,
             // 1 at positions 23 to 28.
-            BitArray x4 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WstgtFlags.ControlReaction) });
-            Wstgt.Set(23, x4[5]);
-            Wstgt.Set(24, x4[4]);
-            Wstgt.Set(25, x4[3]);
-            Wstgt.Set(26, x4[2]);
-            Wstgt.Set(27, x4[1]);
-            Wstgt.Set(28, x4[0]);
+            BitArray controlReactionBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WstgtFlags.ControlReaction) });
+            Wstgt.Set(23, controlReactionBits[5]);
+            Wstgt.Set(24, controlReactionBits[4]);
+            Wstgt.Set(25, controlReactionBits[3]);
+            Wstgt.Set(26, controlReactionBits[2]);
+            Wstgt.Set(27, controlReactionBits[1]);
+            Wstgt.Set(28, controlReactionBits[0]);
 
             Wstgt.Set(29, this.Ajuste.Config.WstgtFlags.ALS_En);
 
@@ -522,10 +522,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             WstgtFlag.Set(0, this.Ajuste.Config.Wstgt2Flags.Enabled);
 
-            BitArray x = new BitArray(new int[] { Convert.ToInt16(this.Ajuste.Config.Wstgt2Flags.Mode) });
-            WstgtFlag.Set(1, x[2]);
-            WstgtFlag.Set(2, x[1]);
-            WstgtFlag.Set(3, x[0]);
+            BitArray modeBits = new BitArray(new int[] { Convert.ToInt16(this.Ajuste.Config.Wstgt2Flags.Mode) });
+            WstgtFlag.Set(1, modeBits[2]);
+            WstgtFlag.Set(2, modeBits[1]);
+            WstgtFlag.Set(3, modeBits[0]);
 
             WstgtFlag.Set(4, this.Ajuste.Config.Wstgt2Flags.MinTPS_En);
             WstgtFlag.Set(5, this.Ajuste.Config.Wstgt2Flags.MinMAP_En);
@@ -534,17 +534,17 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             WstgtFlag.Set(8, this.Ajuste.Config.Wstgt2Flags.InvertOutputs);
             WstgtFlag.Set(9, this.Ajuste.Config.Wstgt2Flags.ProgressiveOut_En);
 
-            BitArray x1 = new BitArray(new int[] { Convert.ToInt16(this.Ajuste.Config.Wstgt2Flags.SystemPressure) });
-            WstgtFlag.Set(10, x1[1]);
-            WstgtFlag.Set(11, x1[0]);
+            BitArray systemPressureBits = new BitArray(new int[] { Convert.ToInt16(this.Ajuste.Config.Wstgt2Flags.SystemPressure) });
+            WstgtFlag.Set(10, systemPressureBits[1]);
+            WstgtFlag.Set(11, systemPressureBits[0]);
 
-            BitArray x2 = new BitArray(new int[] { Convert.ToInt16(this.Ajuste.Config.Wstgt2Flags.ValveType) });
-            WstgtFlag.Set(12, x2[1]);
-            WstgtFlag.Set(13, x2[0]);
+            BitArray valveTypeBits = new BitArray(new int[] { Convert.ToInt16(this.Ajuste.Config.Wstgt2Flags.ValveType) });
+            WstgtFlag.Set(12, valveTypeBits[1]);
+            WstgtFlag.Set(13, valveTypeBits[0]);
 
-            BitArray x3 = new BitArray(new int[] { Convert.ToInt16(this.Ajuste.Config.Wstgt2Flags.ValveSpeed) });
-            WstgtFlag.Set(14, x3[1]);
-            WstgtFlag.Set(15, x3[0]);
+            BitArray valveSpeedBits = new BitArray(new int[] { Convert.ToInt16(this.Ajuste.Config.Wstgt2Flags.ValveSpeed) });
+            WstgtFlag.Set(14, valveSpeedBits[1]);
+            WstgtFlag.Set(15, valveSpeedBits[0]);
 
             WstgtFlag.Set(20, this.Ajuste.Config.Wstgt2Flags.ControlType == WstgtFlagsType.ControlTypeEnum.PID);
             WstgtFlag.Set(21, this.Ajuste.Config.Wstgt2Flags.Max_MapPressure_En);
@@ -552,13 +552,13 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // This mirrors the first boost channel's layout bit for bit, reading from Wstgt2Flags.
             // Both methods must change together to keep the two channels in the same format.
-            BitArray x4 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.Wstgt2Flags.ControlReaction) });
-            WstgtFlag.Set(23, x4[5]);
-            WstgtFlag.Set(24, x4[4]);
-            WstgtFlag.Set(25, x4[3]);
-            WstgtFlag.Set(26, x4[2]);
-            WstgtFlag.Set(27, x4[1]);
-            WstgtFlag.Set(28, x4[0]);
+            BitArray controlReactionBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.Wstgt2Flags.ControlReaction) });
+            WstgtFlag.Set(23, controlReactionBits[5]);
+            WstgtFlag.Set(24, controlReactionBits[4]);
+            WstgtFlag.Set(25, controlReactionBits[3]);
+            WstgtFlag.Set(26, controlReactionBits[2]);
+            WstgtFlag.Set(27, controlReactionBits[1]);
+            WstgtFlag.Set(28, controlReactionBits[0]);
 
             WstgtFlag.Set(29, this.Ajuste.Config.Wstgt2Flags.ALS_En);
 
