@@ -73,24 +73,24 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             Ajuste.CanConfig.CanFlags.CAN_B_Broadcast_EN = bitArray[3];
             Ajuste.CanConfig.CanFlags.CAN_B_EN = bitArray[4];
-            byte[] canBModeBytes = new byte[1];
+            byte[] canBModeValue = new byte[1];
             // The mode field is read from bits 7,6,5 with bit 7 as the least significant value
             // bit, so reordering the array changes every decoded mode.
             BitArray canBModeBits = new BitArray(new bool[3] { bitArray.Get(7), bitArray.Get(6), bitArray.Get(5) });
-            canBModeBits.CopyTo(canBModeBytes, 0);
+            canBModeBits.CopyTo(canBModeValue, 0);
             // TryParseEnum keeps the current CAN_B_Mode when the three-bit value (0 to 7) is not a
             // defined enum member, so an unknown code leaves the previous setting in place.
-            Ajuste.CanConfig.CanFlags.CAN_B_Mode = ((int)canBModeBytes[0]).TryParseEnum<CanSettings.CanOperationModeEnum>(Ajuste.CanConfig.CanFlags.CAN_B_Mode);
+            Ajuste.CanConfig.CanFlags.CAN_B_Mode = ((int)canBModeValue[0]).TryParseEnum<CanSettings.CanOperationModeEnum>(Ajuste.CanConfig.CanFlags.CAN_B_Mode);
 
             Ajuste.CanConfig.CanFlags.CAN_A_Broadcast_EN = bitArray[11];
             Ajuste.CanConfig.CanFlags.CAN_A_EN = bitArray[12];
-            byte[] canAModeBytes = new byte[1];
+            byte[] canAModeValue = new byte[1];
             // The three mode bits are packed high-to-low: bits 15,14,13 become value bits 0,1,2
             // via BitArray.CopyTo, so bit 13 is the most significant. Example: bits 15=1, 14=0,
             // 13=1 give 1+4 = 5.
             BitArray canAModeBits = new BitArray(new bool[3] { bitArray.Get(15), bitArray.Get(14), bitArray.Get(13) });
-            canAModeBits.CopyTo(canAModeBytes, 0);
-            Ajuste.CanConfig.CanFlags.CAN_A_Mode = ((int)canAModeBytes[0]).TryParseEnum<CanSettings.CanOperationModeEnum>(Ajuste.CanConfig.CanFlags.CAN_A_Mode);
+            canAModeBits.CopyTo(canAModeValue, 0);
+            Ajuste.CanConfig.CanFlags.CAN_A_Mode = ((int)canAModeValue[0]).TryParseEnum<CanSettings.CanOperationModeEnum>(Ajuste.CanConfig.CanFlags.CAN_A_Mode);
         }
 
         private void CanDataID_EN_SetData(ByteArray buffer)
@@ -305,12 +305,12 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // Auto_Reference is set by direct cast from a single bit, so it becomes enum value 0
             // or 1 without the TryParseEnum fallback.
             Ajuste.Datalogger.DataloggerFlags.Auto_Reference = (DataloggerFlagsType.DataloggerStartRefEnum)(bitArray[4] ? 1 : 0);
-            byte[] startModeBytes = new byte[1];
+            byte[] startModeValue = new byte[1];
             // The start mode is two bits with bit 6 as the low bit and bit 5 as the high bit,
             // which gives values 0 to 3.
             BitArray startModeBits = new BitArray(new bool[2] { bitArray.Get(6), bitArray.Get(5) });
-            startModeBits.CopyTo(startModeBytes, 0);
-            Ajuste.Datalogger.DataloggerFlags.StartMode = ((int)startModeBytes[0]).TryParseEnum<DataloggerFlagsType.DataloggerStartModeEnum>(Ajuste.Datalogger.DataloggerFlags.StartMode);
+            startModeBits.CopyTo(startModeValue, 0);
+            Ajuste.Datalogger.DataloggerFlags.StartMode = ((int)startModeValue[0]).TryParseEnum<DataloggerFlagsType.DataloggerStartModeEnum>(Ajuste.Datalogger.DataloggerFlags.StartMode);
             Ajuste.Datalogger.DataloggerFlags.ExportMap_EN = bitArray[7];
             Ajuste.Datalogger.DataloggerFlags.SwitchInv = bitArray[8];
             Ajuste.Datalogger.DataloggerFlags.AutoErase_EN = bitArray[9];
@@ -382,16 +382,16 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 throw new InvalidOperationException("Buffer de tamanho inválido.");
 
             Ajuste.LedsConfig.LedsFlags.LedBarRPM_EN = bitArray[0];
-            byte[] ledBarRPMModeBytes = new byte[1];
+            byte[] ledBarRPMModeValue = new byte[1];
             // The RPM bar mode is two bits with bit 2 as the low bit and bit 1 as the high bit;
             // the alert mode below uses bits 4 and 3 the same way.
             BitArray ledBarRPMModeBits = new BitArray(new bool[2] { bitArray.Get(2), bitArray.Get(1) });
-            ledBarRPMModeBits.CopyTo(ledBarRPMModeBytes, 0);
-            Ajuste.LedsConfig.LedsFlags.LedBarRPM_Mode = ((int)ledBarRPMModeBytes[0]).TryParseEnum<LedsFlagsType.LedBarRpmModeEnum>(Ajuste.LedsConfig.LedsFlags.LedBarRPM_Mode);
-            byte[] ledBarRPMAlertModeBytes = new byte[1];
+            ledBarRPMModeBits.CopyTo(ledBarRPMModeValue, 0);
+            Ajuste.LedsConfig.LedsFlags.LedBarRPM_Mode = ((int)ledBarRPMModeValue[0]).TryParseEnum<LedsFlagsType.LedBarRpmModeEnum>(Ajuste.LedsConfig.LedsFlags.LedBarRPM_Mode);
+            byte[] ledBarRPMAlertModeValue = new byte[1];
             BitArray ledBarRPMAlertModeBits = new BitArray(new bool[2] { bitArray.Get(4), bitArray.Get(3) });
-            ledBarRPMAlertModeBits.CopyTo(ledBarRPMAlertModeBytes, 0);
-            Ajuste.LedsConfig.LedsFlags.LedBarRPM_Alert_Mode = ((int)ledBarRPMAlertModeBytes[0]).TryParseEnum<LedsFlagsType.LedBarRpmAlertModeEnum>(Ajuste.LedsConfig.LedsFlags.LedBarRPM_Alert_Mode);
+            ledBarRPMAlertModeBits.CopyTo(ledBarRPMAlertModeValue, 0);
+            Ajuste.LedsConfig.LedsFlags.LedBarRPM_Alert_Mode = ((int)ledBarRPMAlertModeValue[0]).TryParseEnum<LedsFlagsType.LedBarRpmAlertModeEnum>(Ajuste.LedsConfig.LedsFlags.LedBarRPM_Alert_Mode);
         }
 
         /// <summary>

@@ -303,17 +303,17 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         var bits = buffer.ToArray().ToReverseBitArray();
         if (bits.Count < 16) throw new InvalidOperationException("Buffer de tamanho inválido.");
 
-        byte[] chModeBytes = new byte[1];
+        byte[] chModeValue = new byte[1];
         // BitArray.CopyTo stores element 0 as the least significant bit, so bit 1 becomes bit 0 of
         // the value and bit 0 becomes bit 1; for example bit 1 set and bit 0 clear gives 1.
         BitArray chModeBits = new BitArray(new[] { bits.Get(1), bits.Get(0) });
-        chModeBits.CopyTo(chModeBytes, 0);
-        inSensor.ChConfig.ChMode = ((int)chModeBytes[0]).TryParseEnum(inSensor.ChConfig.ChMode);
+        chModeBits.CopyTo(chModeValue, 0);
+        inSensor.ChConfig.ChMode = ((int)chModeValue[0]).TryParseEnum(inSensor.ChConfig.ChMode);
         inSensor.ChConfig.LineaTableEnabled = bits[2];
-        byte[] chOffSetBytes = new byte[1];
+        byte[] chOffSetValue = new byte[1];
         BitArray chOffSetBits = new BitArray(new[] { bits.Get(4), bits.Get(3) });
-        chOffSetBits.CopyTo(chOffSetBytes, 0);
-        inSensor.ChConfig.ChOffSet = ((int)chOffSetBytes[0]).TryParseEnum(inSensor.ChConfig.ChOffSet);
+        chOffSetBits.CopyTo(chOffSetValue, 0);
+        inSensor.ChConfig.ChOffSet = ((int)chOffSetValue[0]).TryParseEnum(inSensor.ChConfig.ChOffSet);
 
         inSensor.ChConfig.MaxMinEnabled = bits[5];
         inSensor.ChConfig.PercentMode = bits[6];
@@ -413,24 +413,24 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     {
         var bits = buffer.ToArray().ToReverseBitArray();
         if (bits.Count < 32) throw new InvalidOperationException("Buffer de tamanho inválido.");
-        byte[] buzzerModeBytes = new byte[1];
+        byte[] buzzerModeValue = new byte[1];
         // Same packing as in ChConfig: bit 1 becomes the low bit of BuzzerMode and bit 0 the high
         // bit. Bits 2 and 3 are not read here.
         BitArray buzzerModeBits = new BitArray(new[] { bits.Get(1), bits.Get(0) });
-        buzzerModeBits.CopyTo(buzzerModeBytes, 0);
-        Ajuste.Interface.InterfaceFlags.BuzzerMode = ((int)buzzerModeBytes[0]).TryParseEnum(Ajuste.Interface.InterfaceFlags.BuzzerMode);
+        buzzerModeBits.CopyTo(buzzerModeValue, 0);
+        Ajuste.Interface.InterfaceFlags.BuzzerMode = ((int)buzzerModeValue[0]).TryParseEnum(Ajuste.Interface.InterfaceFlags.BuzzerMode);
         Ajuste.Interface.InterfaceFlags.WizardExec = bits[4];
         Ajuste.Interface.InterfaceFlags.TpsCalExec = bits[5];
         Ajuste.Interface.InterfaceFlags.Demo_EN = bits[6];
         Ajuste.Interface.InterfaceFlags.FuelType_Undefined = bits[7];
         Ajuste.Interface.InterfaceFlags.InjFlow_Undefined = bits[8];
 
-        byte[] backLightModeBytes = new byte[1];
+        byte[] backLightModeValue = new byte[1];
         // Three flag bits, reordered so bit 11 is the low bit and bit 9 the high bit of
         // BackLightMode; bits 11 and 9 set with bit 10 clear give 5.
         BitArray backLightModeBits = new BitArray(new[] { bits.Get(11), bits.Get(10), bits.Get(9) });
-        backLightModeBits.CopyTo(backLightModeBytes, 0);
-        Ajuste.Interface.InterfaceFlags.BackLightMode = ((int)backLightModeBytes[0]).TryParseEnum(Ajuste.Interface.InterfaceFlags.BackLightMode);
+        backLightModeBits.CopyTo(backLightModeValue, 0);
+        Ajuste.Interface.InterfaceFlags.BackLightMode = ((int)backLightModeValue[0]).TryParseEnum(Ajuste.Interface.InterfaceFlags.BackLightMode);
         Ajuste.Interface.InterfaceFlags.DayNight_Switch_Inv = bits[12];
         Ajuste.Interface.InterfaceFlags.DashBtn_Switch_Inv = bits[13];
     }

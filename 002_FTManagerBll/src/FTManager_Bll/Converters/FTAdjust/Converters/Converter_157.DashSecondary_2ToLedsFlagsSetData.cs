@@ -98,14 +98,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.CanConfig.CanFlags.CAN_B_EN = arr[4];
 
             //Pegar os 3 bits para compor o campo Mode
-            byte[] canBModeBytes = new byte[1];
+            byte[] canBModeValue = new byte[1];
             // Mode is a 3-bit field in bits 5-7, with bit 7 taken as its most significant bit.
             // BitArray.CopyTo puts the first element in the lowest bit of the byte, so the bits
             // are listed high-to-low reversed: { 7, 6, 5 }. Example: bit 7 = 1, bit 6 = 0, bit 5 =
             // 1 packs to 0b101 = 5. A value outside the enum keeps the current CAN_B_Mode.
             BitArray canBModeBits = new BitArray(new Boolean[] { arr.Get(7), arr.Get(6), arr.Get(5) });
-            canBModeBits.CopyTo(canBModeBytes, 0);
-            Ajuste.CanConfig.CanFlags.CAN_B_Mode = ((int)canBModeBytes[0]).TryParseEnum<CanSettings.CanOperationModeEnum>(Ajuste.CanConfig.CanFlags.CAN_B_Mode);
+            canBModeBits.CopyTo(canBModeValue, 0);
+            Ajuste.CanConfig.CanFlags.CAN_B_Mode = ((int)canBModeValue[0]).TryParseEnum<CanSettings.CanOperationModeEnum>(Ajuste.CanConfig.CanFlags.CAN_B_Mode);
 
             //BLOCO 4                          
             Ajuste.CanConfig.CanFlags.CAN_A_Broadcast_Simple = arr[10];
@@ -113,12 +113,12 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.CanConfig.CanFlags.CAN_A_EN = arr[12];
 
             //Pegar os 3 bits para compor o campo Mode
-            byte[] canAModeBytes = new byte[1];
+            byte[] canAModeValue = new byte[1];
             // Same packing for CAN A, which sits in the second byte (bits 13-15); CAN A's flags
             // come eight bits after CAN B's.
             BitArray canAModeBits = new BitArray(new Boolean[] { arr.Get(15), arr.Get(14), arr.Get(13) });
-            canAModeBits.CopyTo(canAModeBytes, 0);
-            Ajuste.CanConfig.CanFlags.CAN_A_Mode = ((int)canAModeBytes[0]).TryParseEnum<CanSettings.CanOperationModeEnum>(Ajuste.CanConfig.CanFlags.CAN_A_Mode);
+            canAModeBits.CopyTo(canAModeValue, 0);
+            Ajuste.CanConfig.CanFlags.CAN_A_Mode = ((int)canAModeValue[0]).TryParseEnum<CanSettings.CanOperationModeEnum>(Ajuste.CanConfig.CanFlags.CAN_A_Mode);
         }
 
         private void CanDataID_EN_SetData(ByteArray buffer)
@@ -332,13 +332,13 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Datalogger.DataloggerFlags.Auto_Finish = arr[3];
             // Bit 4 maps directly to enum value 0 or 1.
             Ajuste.Datalogger.DataloggerFlags.Auto_Reference = (DataloggerFlagsType.DataloggerStartRefEnum)(arr[4] ? 1 : 0);
-            byte[] startModeBytes = new byte[1];
+            byte[] startModeValue = new byte[1];
             // StartMode is a 2-bit field in bits 5-6 with bit 6 as the high bit. Example: bit 6 =
             // 1, bit 5 = 0 gives 2. Bit 4 is read separately as Auto_Reference, and bit 7 follows
             // as ExportMap_EN.
             BitArray startModeBits = new BitArray(new Boolean[] { arr.Get(6), arr.Get(5) });
-            startModeBits.CopyTo(startModeBytes, 0);
-            Ajuste.Datalogger.DataloggerFlags.StartMode = ((int)startModeBytes[0]).TryParseEnum(Ajuste.Datalogger.DataloggerFlags.StartMode);
+            startModeBits.CopyTo(startModeValue, 0);
+            Ajuste.Datalogger.DataloggerFlags.StartMode = ((int)startModeValue[0]).TryParseEnum(Ajuste.Datalogger.DataloggerFlags.StartMode);
             Ajuste.Datalogger.DataloggerFlags.ExportMap_EN = arr[7];
             Ajuste.Datalogger.DataloggerFlags.SwitchInv = arr[8];
             Ajuste.Datalogger.DataloggerFlags.AutoErase_EN = arr[9];
@@ -410,21 +410,21 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             //Block 2
             //Bits 1-2
-            byte[] ledBarRPMModeBytes = new byte[1];
+            byte[] ledBarRPMModeValue = new byte[1];
             // LedBarRPM_Mode is a 2-bit field in bits 1-2 with bit 2 high. Example: bit 2 = 0, bit
             // 1 = 1 gives 1.
             BitArray ledBarRPMModeBits = new BitArray(new Boolean[] { arr.Get(2), arr.Get(1) });
-            ledBarRPMModeBits.CopyTo(ledBarRPMModeBytes, 0);
-            Ajuste.LedsConfig.LedsFlags.LedBarRPM_Mode = ((int)ledBarRPMModeBytes[0]).TryParseEnum(Ajuste.LedsConfig.LedsFlags.LedBarRPM_Mode);
+            ledBarRPMModeBits.CopyTo(ledBarRPMModeValue, 0);
+            Ajuste.LedsConfig.LedsFlags.LedBarRPM_Mode = ((int)ledBarRPMModeValue[0]).TryParseEnum(Ajuste.LedsConfig.LedsFlags.LedBarRPM_Mode);
 
             //Block 2
             //Bits 3-4
-            byte[] ledBarRPMAlertModeBytes = new byte[1];
+            byte[] ledBarRPMAlertModeValue = new byte[1];
             // LedBarRPM_Alert_Mode is a 2-bit field in bits 3-4 with bit 4 high, packed the same
             // way as the mode above.
             BitArray ledBarRPMAlertModeBits = new BitArray(new Boolean[] { arr.Get(4), arr.Get(3) });
-            ledBarRPMAlertModeBits.CopyTo(ledBarRPMAlertModeBytes, 0);
-            Ajuste.LedsConfig.LedsFlags.LedBarRPM_Alert_Mode = ((int)ledBarRPMAlertModeBytes[0]).TryParseEnum(Ajuste.LedsConfig.LedsFlags.LedBarRPM_Alert_Mode);
+            ledBarRPMAlertModeBits.CopyTo(ledBarRPMAlertModeValue, 0);
+            Ajuste.LedsConfig.LedsFlags.LedBarRPM_Alert_Mode = ((int)ledBarRPMAlertModeValue[0]).TryParseEnum(Ajuste.LedsConfig.LedsFlags.LedBarRPM_Alert_Mode);
         }
 
         #endregion //PRIVATE METHODS

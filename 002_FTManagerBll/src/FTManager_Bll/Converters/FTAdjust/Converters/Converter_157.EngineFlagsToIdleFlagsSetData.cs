@@ -42,21 +42,21 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // BitArray.CopyTo puts element 0 into the least significant bit, so Bits[5] becomes
             // bit 0 and Bits[4] becomes bit 1. For example, Bits[4]=1 and Bits[5]=0 give the value
             // 2.
-            byte[] wheelSensorBytes = new byte[1];
+            byte[] wheelSensorValue = new byte[1];
             var wheelSensorBits = new System.Collections.BitArray(new bool[] { Bits.Get(5), Bits.Get(4) });
-            wheelSensorBits.CopyTo(wheelSensorBytes, 0);
+            wheelSensorBits.CopyTo(wheelSensorValue, 0);
             // The current WheelSensor value is passed as the second argument to TryParseEnum,
             // alongside the decoded integer.
-            Ajuste.Config.EngineFlags.WheelSensor = ((int)wheelSensorBytes[0]).TryParseEnum<EngineFlagsType.WheelSensorHallEnum>(Ajuste.Config.EngineFlags.WheelSensor);
+            Ajuste.Config.EngineFlags.WheelSensor = ((int)wheelSensorValue[0]).TryParseEnum<EngineFlagsType.WheelSensorHallEnum>(Ajuste.Config.EngineFlags.WheelSensor);
 
             Ajuste.Config.EngineFlags.WheelSensorEdge = (EngineFlagsType.WheelSensorEdgeEnum)(Bits[6] ? 1 : 0);
 
-            byte[] camSensorBytes = new byte[1];
+            byte[] camSensorValue = new byte[1];
             // Three bits give values 0 to 7. With Bits[7]=1, Bits[8]=0 and Bits[9]=1 the value is
             // 5.
             var camSensorBits = new System.Collections.BitArray(new bool[] { Bits.Get(9), Bits.Get(8), Bits.Get(7) });
-            camSensorBits.CopyTo(camSensorBytes, 0);
-            Ajuste.Config.EngineFlags.CamSensor = ((int)camSensorBytes[0]).TryParseEnum<EngineFlagsType.CamSensorEnum>(Ajuste.Config.EngineFlags.CamSensor);
+            camSensorBits.CopyTo(camSensorValue, 0);
+            Ajuste.Config.EngineFlags.CamSensor = ((int)camSensorValue[0]).TryParseEnum<EngineFlagsType.CamSensorEnum>(Ajuste.Config.EngineFlags.CamSensor);
 
             Ajuste.Config.EngineFlags.CamSensorEdge = (EngineFlagsType.CamSensorEdgeEnum)(Bits[10] ? 1 : 0);
 
@@ -68,33 +68,33 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             Ajuste.Config.EngineFlags.Distributor = Bits[14];
 
-            byte[] ignOutputEdgeBytes = new byte[1];
+            byte[] ignOutputEdgeValue = new byte[1];
             var ignOutputEdgeBits = new System.Collections.BitArray(new bool[] { Bits.Get(17), Bits.Get(16), Bits.Get(15) });
-            ignOutputEdgeBits.CopyTo(ignOutputEdgeBytes, 0);
-            Ajuste.Config.EngineFlags.IgnOutputEdge = ((int)ignOutputEdgeBytes[0]).TryParseEnum<EngineFlagsType.IgnOutputEdgeEnum>(Ajuste.Config.EngineFlags.IgnOutputEdge);
+            ignOutputEdgeBits.CopyTo(ignOutputEdgeValue, 0);
+            Ajuste.Config.EngineFlags.IgnOutputEdge = ((int)ignOutputEdgeValue[0]).TryParseEnum<EngineFlagsType.IgnOutputEdgeEnum>(Ajuste.Config.EngineFlags.IgnOutputEdge);
 
             Ajuste.Config.EngineFlags.RpmLoad_Enabled = Bits[18];
 
             // Bit 19 is skipped and no field is read from it.
             Ajuste.Config.EngineFlags.BankA_Enabled = Bits[20];
 
-            byte[] bankAModeBytes = new byte[1];
+            byte[] bankAModeValue = new byte[1];
             var bankAModeBits = new System.Collections.BitArray(new bool[] { Bits.Get(23), Bits.Get(22), Bits.Get(21) });
-            bankAModeBits.CopyTo(bankAModeBytes, 0);
-            Ajuste.Config.EngineFlags.BankA_Mode = ((int)bankAModeBytes[0]).TryParseEnum<EngineFlagsType.BankModeEnum>(Ajuste.Config.EngineFlags.BankA_Mode);
+            bankAModeBits.CopyTo(bankAModeValue, 0);
+            Ajuste.Config.EngineFlags.BankA_Mode = ((int)bankAModeValue[0]).TryParseEnum<EngineFlagsType.BankModeEnum>(Ajuste.Config.EngineFlags.BankA_Mode);
 
             Ajuste.Config.EngineFlags.BankB_Enabled = Bits[24];
 
-            byte[] bankBModeBytes = new byte[1];
+            byte[] bankBModeValue = new byte[1];
             var bankBModeBits = new System.Collections.BitArray(new bool[] { Bits.Get(27), Bits.Get(26), Bits.Get(25) });
-            bankBModeBits.CopyTo(bankBModeBytes, 0);
-            Ajuste.Config.EngineFlags.BankB_Mode = ((int)bankBModeBytes[0]).TryParseEnum<EngineFlagsType.BankModeEnum>(Ajuste.Config.EngineFlags.BankB_Mode);
+            bankBModeBits.CopyTo(bankBModeValue, 0);
+            Ajuste.Config.EngineFlags.BankB_Mode = ((int)bankBModeValue[0]).TryParseEnum<EngineFlagsType.BankModeEnum>(Ajuste.Config.EngineFlags.BankB_Mode);
 
-            byte[] angleModeBytes = new byte[1];
+            byte[] angleModeValue = new byte[1];
             var angleModeBits = new System.Collections.BitArray(new bool[] { Bits.Get(29), Bits.Get(28) });
-            angleModeBits.CopyTo(angleModeBytes, 0);
+            angleModeBits.CopyTo(angleModeValue, 0);
             // Bits 30 and 31 are skipped, and the next field starts at 32.
-            Ajuste.Config.EngineFlags.AngleMode = ((int)angleModeBytes[0]).TryParseEnum<EngineFlagsType.AngleModeEnum>(Ajuste.Config.EngineFlags.AngleMode);
+            Ajuste.Config.EngineFlags.AngleMode = ((int)angleModeValue[0]).TryParseEnum<EngineFlagsType.AngleModeEnum>(Ajuste.Config.EngineFlags.AngleMode);
 
             Ajuste.Config.EngineFlags.StartUpA = Bits.Get(32);
 
@@ -104,24 +104,24 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             Ajuste.Config.EngineFlags.FirstPulseB = Bits.Get(35);
 
-            byte[] wheelCamSensorCondModeBytes = new byte[1];
+            byte[] wheelCamSensorCondModeValue = new byte[1];
             var wheelCamSensorCondModeBits = new System.Collections.BitArray(new bool[] { Bits.Get(37), Bits.Get(36) });
-            wheelCamSensorCondModeBits.CopyTo(wheelCamSensorCondModeBytes, 0);
-            Ajuste.Config.EngineFlags.WheelCamSensorCondMode = ((int)wheelCamSensorCondModeBytes[0]).TryParseEnum<EngineFlagsType.WheelCamSensorCondModeEnum>(Ajuste.Config.EngineFlags.WheelCamSensorCondMode);
+            wheelCamSensorCondModeBits.CopyTo(wheelCamSensorCondModeValue, 0);
+            Ajuste.Config.EngineFlags.WheelCamSensorCondMode = ((int)wheelCamSensorCondModeValue[0]).TryParseEnum<EngineFlagsType.WheelCamSensorCondModeEnum>(Ajuste.Config.EngineFlags.WheelCamSensorCondMode);
 
             Ajuste.Config.EngineFlags.InjCylTrim_HiMap_Enabled = Bits.Get(38);
 
-            byte[] wheelTypeBytes = new byte[1];
+            byte[] wheelTypeValue = new byte[1];
             var wheelTypeBits = new System.Collections.BitArray(new bool[] { Bits.Get(41), Bits.Get(40), Bits.Get(39) });
-            wheelTypeBits.CopyTo(wheelTypeBytes, 0);
-            Ajuste.Config.EngineFlags.WheelType = ((int)wheelTypeBytes[0]).TryParseEnum<EngineFlagsType.WheelTypeEnum>(Ajuste.Config.EngineFlags.WheelType);
+            wheelTypeBits.CopyTo(wheelTypeValue, 0);
+            Ajuste.Config.EngineFlags.WheelType = ((int)wheelTypeValue[0]).TryParseEnum<EngineFlagsType.WheelTypeEnum>(Ajuste.Config.EngineFlags.WheelType);
 
             Ajuste.Config.EngineFlags.HardCut_Enabled = Bits.Get(42);
 
-            byte[] hardCutModeBytes = new byte[1];
+            byte[] hardCutModeValue = new byte[1];
             var hardCutModeBits = new System.Collections.BitArray(new bool[] { Bits.Get(44), Bits.Get(43) });
-            hardCutModeBits.CopyTo(hardCutModeBytes, 0);
-            Ajuste.Config.EngineFlags.HardCutMode = ((int)hardCutModeBytes[0]).TryParseEnum<EngineFlagsType.HardCutModeEnum>(Ajuste.Config.EngineFlags.HardCutMode);
+            hardCutModeBits.CopyTo(hardCutModeValue, 0);
+            Ajuste.Config.EngineFlags.HardCutMode = ((int)hardCutModeValue[0]).TryParseEnum<EngineFlagsType.HardCutModeEnum>(Ajuste.Config.EngineFlags.HardCutMode);
 
             Ajuste.Config.EngineFlags.CutOff_Enabled = Bits.Get(45);
 
@@ -131,10 +131,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             Ajuste.Config.EngineFlags.MSDCut_Enabled = Bits.Get(48);
 
-            byte[] msdCutTypeBytes = new byte[1];
+            byte[] msdCutTypeValue = new byte[1];
             var msdCutTypeBits = new System.Collections.BitArray(new bool[] { Bits.Get(50), Bits.Get(49) });
-            msdCutTypeBits.CopyTo(msdCutTypeBytes, 0);
-            Ajuste.Config.EngineFlags.MSDCutType = ((int)msdCutTypeBytes[0]).TryParseEnum<EngineFlagsType.MSDCutTypeEnum>(Ajuste.Config.EngineFlags.MSDCutType);
+            msdCutTypeBits.CopyTo(msdCutTypeValue, 0);
+            Ajuste.Config.EngineFlags.MSDCutType = ((int)msdCutTypeValue[0]).TryParseEnum<EngineFlagsType.MSDCutTypeEnum>(Ajuste.Config.EngineFlags.MSDCutType);
 
             Ajuste.Config.EngineFlags.BankACylinderTrim_EN = Bits.Get(51);
 
@@ -142,10 +142,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             Ajuste.Config.EngineFlags.OutputPins_EN = Bits.Get(53);
 
-            byte[] dwellModeBytes = new byte[1];
+            byte[] dwellModeValue = new byte[1];
             var dwellModeBits = new System.Collections.BitArray(new bool[] { Bits.Get(55), Bits.Get(54) });
-            dwellModeBits.CopyTo(dwellModeBytes, 0);
-            Ajuste.Config.EngineFlags.DwellMode = ((int)dwellModeBytes[0]).TryParseEnum<EngineFlagsType.DwellModeEnum>(Ajuste.Config.EngineFlags.DwellMode);
+            dwellModeBits.CopyTo(dwellModeValue, 0);
+            Ajuste.Config.EngineFlags.DwellMode = ((int)dwellModeValue[0]).TryParseEnum<EngineFlagsType.DwellModeEnum>(Ajuste.Config.EngineFlags.DwellMode);
 
             Ajuste.Config.EngineFlags.BankAInjCylinderTrim_MAP_EN = Bits.Get(56);
 
@@ -343,36 +343,36 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             if (Bits.Count < 32)
                 throw new InvalidOperationException("Buffer de tamanho inválido.");
 
-            byte[] tpsTypeBytes = new byte[1];
+            byte[] tpsTypeValue = new byte[1];
             // Bits[0] is the high bit and Bits[1] the low bit, so Bits[0]=1 and Bits[1]=0 give 2.
             var tpsTypeBits = new System.Collections.BitArray(new bool[] { Bits.Get(1), Bits.Get(0) });
-            tpsTypeBits.CopyTo(tpsTypeBytes, 0);
-            Ajuste.Config.ThrottleEtcFlags.TpsType = ((int)tpsTypeBytes[0]).TryParseEnum<ThrottleEtcFlagsType.TpsTypeEnum>(Ajuste.Config.ThrottleEtcFlags.TpsType);
+            tpsTypeBits.CopyTo(tpsTypeValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.TpsType = ((int)tpsTypeValue[0]).TryParseEnum<ThrottleEtcFlagsType.TpsTypeEnum>(Ajuste.Config.ThrottleEtcFlags.TpsType);
 
-            byte[] throttleSpeedBytes = new byte[1];
+            byte[] throttleSpeedValue = new byte[1];
             // Three bits give ThrottleSpeed values 0 to 7, with Bits[2] as the high bit.
             var throttleSpeedBits = new System.Collections.BitArray(new bool[] { Bits.Get(4), Bits.Get(3), Bits.Get(2) });
-            throttleSpeedBits.CopyTo(throttleSpeedBytes, 0);
-            Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed = ((int)throttleSpeedBytes[0]).TryParseEnum<ThrottleEtcFlagsType.ThrottleSpeedEnum>(Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed);
+            throttleSpeedBits.CopyTo(throttleSpeedValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed = ((int)throttleSpeedValue[0]).TryParseEnum<ThrottleEtcFlagsType.ThrottleSpeedEnum>(Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed);
 
-            byte[] pedalModeBytes = new byte[1];
+            byte[] pedalModeValue = new byte[1];
             var pedalModeBits = new System.Collections.BitArray(new bool[] { Bits.Get(6), Bits.Get(5) });
-            pedalModeBits.CopyTo(pedalModeBytes, 0);
-            Ajuste.Config.ThrottleEtcFlags.PedalMode = ((int)pedalModeBytes[0]).TryParseEnum<ThrottleEtcFlagsType.PedalModeEnum>(Ajuste.Config.ThrottleEtcFlags.PedalMode);
+            pedalModeBits.CopyTo(pedalModeValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.PedalMode = ((int)pedalModeValue[0]).TryParseEnum<ThrottleEtcFlagsType.PedalModeEnum>(Ajuste.Config.ThrottleEtcFlags.PedalMode);
 
             Ajuste.Config.ThrottleEtcFlags.PedalCalibrated = Bits[7];
 
-            byte[] pedalTypeBytes = new byte[1];
+            byte[] pedalTypeValue = new byte[1];
             var pedalTypeBits = new System.Collections.BitArray(new bool[] { Bits.Get(9), Bits.Get(8) });
-            pedalTypeBits.CopyTo(pedalTypeBytes, 0);
-            Ajuste.Config.ThrottleEtcFlags.PedalType = ((int)pedalTypeBytes[0]).TryParseEnum<ThrottleEtcFlagsType.PedalTypeEnum>(Ajuste.Config.ThrottleEtcFlags.PedalType);
+            pedalTypeBits.CopyTo(pedalTypeValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.PedalType = ((int)pedalTypeValue[0]).TryParseEnum<ThrottleEtcFlagsType.PedalTypeEnum>(Ajuste.Config.ThrottleEtcFlags.PedalType);
 
-            byte[] throttle1TypeBytes = new byte[1];
+            byte[] throttle1TypeValue = new byte[1];
             // Throttle_1_Type uses bits 10 to 12 and Throttle_2_Type uses bits 17 to 19. Both
             // parse into the same ThrottleTypeEnum.
             var throttle1TypeBits = new System.Collections.BitArray(new bool[] { Bits.Get(12), Bits.Get(11), Bits.Get(10) });
-            throttle1TypeBits.CopyTo(throttle1TypeBytes, 0);
-            Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type = ((int)throttle1TypeBytes[0]).TryParseEnum<ThrottleEtcFlagsType.ThrottleTypeEnum>(Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type);
+            throttle1TypeBits.CopyTo(throttle1TypeValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type = ((int)throttle1TypeValue[0]).TryParseEnum<ThrottleEtcFlagsType.ThrottleTypeEnum>(Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type);
 
             Ajuste.Config.ThrottleEtcFlags.Throttle_1_Calibrated = Bits[13];
 
@@ -382,11 +382,11 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             Ajuste.Config.ThrottleEtcFlags.Motor_2_WireInverted = Bits[16];
 
-            byte[] throttle2TypeBytes = new byte[1];
+            byte[] throttle2TypeValue = new byte[1];
             var throttle2TypeBits = new System.Collections.BitArray(new bool[] { Bits.Get(19), Bits.Get(18), Bits.Get(17) });
-            throttle2TypeBits.CopyTo(throttle2TypeBytes, 0);
+            throttle2TypeBits.CopyTo(throttle2TypeValue, 0);
 
-            Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type = ((int)throttle2TypeBytes[0]).TryParseEnum<ThrottleEtcFlagsType.ThrottleTypeEnum>(Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type);
+            Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type = ((int)throttle2TypeValue[0]).TryParseEnum<ThrottleEtcFlagsType.ThrottleTypeEnum>(Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type);
         }
 
         /// <summary>
@@ -402,20 +402,20 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             Ajuste.Config.IdleFlags.IdleEnabled = Bits[0];
 
-            byte[] actuatorTypeBytes = new byte[1];
+            byte[] actuatorTypeValue = new byte[1];
             // ActuatorType uses bits 1 to 3, with Bits[1] as the high bit. Bits[1]=0, Bits[2]=1
             // and Bits[3]=1 give 3.
             var actuatorTypeBits = new System.Collections.BitArray(new bool[] { Bits.Get(3), Bits.Get(2), Bits.Get(1) });
-            actuatorTypeBits.CopyTo(actuatorTypeBytes, 0);
-            Ajuste.Config.IdleFlags.ActuatorType = ((int)actuatorTypeBytes[0]).TryParseEnum<IdleFlagsType.ActuatorTypeEnum>(Ajuste.Config.IdleFlags.ActuatorType);
+            actuatorTypeBits.CopyTo(actuatorTypeValue, 0);
+            Ajuste.Config.IdleFlags.ActuatorType = ((int)actuatorTypeValue[0]).TryParseEnum<IdleFlagsType.ActuatorTypeEnum>(Ajuste.Config.IdleFlags.ActuatorType);
 
             Ajuste.Config.IdleFlags.ActuatorAutomatic = Bits[4];
 
-            byte[] stepMotorTypeBytes = new byte[1];
+            byte[] stepMotorTypeValue = new byte[1];
             // StepMotorType uses bits 5 to 7, with Bits[5] as the high bit.
             var stepMotorTypeBits = new System.Collections.BitArray(new bool[] { Bits.Get(7), Bits.Get(6), Bits.Get(5) });
-            stepMotorTypeBits.CopyTo(stepMotorTypeBytes, 0);
-            Ajuste.Config.IdleFlags.StepMotorType = ((int)stepMotorTypeBytes[0]).TryParseEnum<IdleFlagsType.StepMotorTypeEnum>(Ajuste.Config.IdleFlags.StepMotorType);
+            stepMotorTypeBits.CopyTo(stepMotorTypeValue, 0);
+            Ajuste.Config.IdleFlags.StepMotorType = ((int)stepMotorTypeValue[0]).TryParseEnum<IdleFlagsType.StepMotorTypeEnum>(Ajuste.Config.IdleFlags.StepMotorType);
 
             Ajuste.Config.IdleFlags.OpenTps_EN = Bits[8];
 

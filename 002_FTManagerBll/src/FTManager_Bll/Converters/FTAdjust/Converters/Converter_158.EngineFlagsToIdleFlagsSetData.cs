@@ -30,21 +30,21 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // A multi-bit field is rebuilt by listing its flags highest index first.
             // BitArray.CopyTo puts element 0 in the least significant bit, so the flag with the
             // higher index is the low bit. For example, Flag[4]=1 and Flag[5]=0 gives 0b10 = 2.
-            byte[] wheelSensorBytes = new byte[1];
+            byte[] wheelSensorValue = new byte[1];
             BitArray wheelSensorBits = new BitArray(new bool[] { Flag[5], Flag[4] });
-            wheelSensorBits.CopyTo(wheelSensorBytes, 0);
+            wheelSensorBits.CopyTo(wheelSensorValue, 0);
             // The property's current value is passed as the fallback for TryParseEnum, used when
             // the two-bit code does not parse as a WheelSensorHallEnum.
-            Ajuste.Config.EngineFlags.WheelSensor = wheelSensorBytes[0].TryParseEnum<Configuration.Engine.EngineFlagsType.WheelSensorHallEnum>(Ajuste.Config.EngineFlags.WheelSensor);
+            Ajuste.Config.EngineFlags.WheelSensor = wheelSensorValue[0].TryParseEnum<Configuration.Engine.EngineFlagsType.WheelSensorHallEnum>(Ajuste.Config.EngineFlags.WheelSensor);
 
             Ajuste.Config.EngineFlags.WheelSensorEdge = (Configuration.Engine.EngineFlagsType.WheelSensorEdgeEnum)(Flag[6] ? 1 : 0);
 
-            byte[] camSensorBytes = new byte[1];
+            byte[] camSensorValue = new byte[1];
             // Three-bit field with Flag[7] as the most significant bit. For example, Flag[7]=1,
             // Flag[8]=0, Flag[9]=1 gives 0b101 = 5.
             BitArray camSensorBits = new BitArray(new bool[] { Flag[9], Flag[8], Flag[7] });
-            camSensorBits.CopyTo(camSensorBytes, 0);
-            Ajuste.Config.EngineFlags.CamSensor = camSensorBytes[0].TryParseEnum<Configuration.Engine.EngineFlagsType.CamSensorEnum>(Ajuste.Config.EngineFlags.CamSensor);
+            camSensorBits.CopyTo(camSensorValue, 0);
+            Ajuste.Config.EngineFlags.CamSensor = camSensorValue[0].TryParseEnum<Configuration.Engine.EngineFlagsType.CamSensorEnum>(Ajuste.Config.EngineFlags.CamSensor);
 
             Ajuste.Config.EngineFlags.CamSensorEdge = (Configuration.Engine.EngineFlagsType.CamSensorEdgeEnum)(Flag[10] ? 1 : 0);
             Ajuste.Config.EngineFlags.Ignition_Enabled = Flag[11];
@@ -52,85 +52,85 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.EngineFlags.Coil = (Configuration.Engine.EngineFlagsType.CoilEnum)(Flag[13] ? 1 : 0);
             Ajuste.Config.EngineFlags.Distributor = Flag[14];
 
-            byte[] ignOutputEdgeBytes = new byte[1];
+            byte[] ignOutputEdgeValue = new byte[1];
             BitArray ignOutputEdgeBits = new BitArray(new bool[] { Flag[17], Flag[16], Flag[15] });
-            ignOutputEdgeBits.CopyTo(ignOutputEdgeBytes, 0);
-            Ajuste.Config.EngineFlags.IgnOutputEdge = Extensions.TryParseEnum<Configuration.Engine.EngineFlagsType.IgnOutputEdgeEnum>(ignOutputEdgeBytes[0], Ajuste.Config.EngineFlags.IgnOutputEdge);
+            ignOutputEdgeBits.CopyTo(ignOutputEdgeValue, 0);
+            Ajuste.Config.EngineFlags.IgnOutputEdge = Extensions.TryParseEnum<Configuration.Engine.EngineFlagsType.IgnOutputEdgeEnum>(ignOutputEdgeValue[0], Ajuste.Config.EngineFlags.IgnOutputEdge);
 
             Ajuste.Config.EngineFlags.RpmLoad_Enabled = Flag[18];
             Ajuste.Config.EngineFlags.BankA_Enabled = Flag[20];
 
-            byte[] bankAModeBytes = new byte[1];
+            byte[] bankAModeValue = new byte[1];
             // Same three-bit layout as BankB_Mode below, and both are parsed as BankModeEnum. Keep
             // the two groups in step if the encoding changes.
             BitArray bankAModeBits = new BitArray(new bool[] { Flag[23], Flag[22], Flag[21] });
-            bankAModeBits.CopyTo(bankAModeBytes, 0);
-            Ajuste.Config.EngineFlags.BankA_Mode = Extensions.TryParseEnum<Configuration.Engine.EngineFlagsType.BankModeEnum>(bankAModeBytes[0], Ajuste.Config.EngineFlags.BankA_Mode);
+            bankAModeBits.CopyTo(bankAModeValue, 0);
+            Ajuste.Config.EngineFlags.BankA_Mode = Extensions.TryParseEnum<Configuration.Engine.EngineFlagsType.BankModeEnum>(bankAModeValue[0], Ajuste.Config.EngineFlags.BankA_Mode);
 
             Ajuste.Config.EngineFlags.BankB_Enabled = Flag[24];
 
-            byte[] bankBModeBytes = new byte[1];
+            byte[] bankBModeValue = new byte[1];
             BitArray bankBModeBits = new BitArray(new bool[] { Flag[27], Flag[26], Flag[25] });
-            bankBModeBits.CopyTo(bankBModeBytes, 0);
-            Ajuste.Config.EngineFlags.BankB_Mode = Extensions.TryParseEnum<Configuration.Engine.EngineFlagsType.BankModeEnum>(bankBModeBytes[0], Ajuste.Config.EngineFlags.BankB_Mode);
+            bankBModeBits.CopyTo(bankBModeValue, 0);
+            Ajuste.Config.EngineFlags.BankB_Mode = Extensions.TryParseEnum<Configuration.Engine.EngineFlagsType.BankModeEnum>(bankBModeValue[0], Ajuste.Config.EngineFlags.BankB_Mode);
 
-            byte[] angleModeBytes = new byte[1];
+            byte[] angleModeValue = new byte[1];
             BitArray angleModeBits = new BitArray(new bool[] { Flag[29], Flag[28] });
-            angleModeBits.CopyTo(angleModeBytes, 0);
-            Ajuste.Config.EngineFlags.AngleMode = angleModeBytes[0].TryParseEnum<Configuration.Engine.EngineFlagsType.AngleModeEnum>(Ajuste.Config.EngineFlags.AngleMode);
+            angleModeBits.CopyTo(angleModeValue, 0);
+            Ajuste.Config.EngineFlags.AngleMode = angleModeValue[0].TryParseEnum<Configuration.Engine.EngineFlagsType.AngleModeEnum>(Ajuste.Config.EngineFlags.AngleMode);
 
             Ajuste.Config.EngineFlags.StartUpA = Flag[32];
             Ajuste.Config.EngineFlags.StartUpB = Flag[33];
             Ajuste.Config.EngineFlags.FirstPulseA = Flag[34];
             Ajuste.Config.EngineFlags.FirstPulseB = Flag[35];
 
-            byte[] wheelCamSensorCondModeBytes = new byte[1];
+            byte[] wheelCamSensorCondModeValue = new byte[1];
             BitArray wheelCamSensorCondModeBits = new BitArray(new bool[] { Flag[37], Flag[36] });
-            wheelCamSensorCondModeBits.CopyTo(wheelCamSensorCondModeBytes, 0);
-            Ajuste.Config.EngineFlags.WheelCamSensorCondMode = wheelCamSensorCondModeBytes[0].TryParseEnum<Configuration.Engine.EngineFlagsType.WheelCamSensorCondModeEnum>(Ajuste.Config.EngineFlags.WheelCamSensorCondMode);
+            wheelCamSensorCondModeBits.CopyTo(wheelCamSensorCondModeValue, 0);
+            Ajuste.Config.EngineFlags.WheelCamSensorCondMode = wheelCamSensorCondModeValue[0].TryParseEnum<Configuration.Engine.EngineFlagsType.WheelCamSensorCondModeEnum>(Ajuste.Config.EngineFlags.WheelCamSensorCondMode);
 
             Ajuste.Config.EngineFlags.InjCylTrim_HiMap_Enabled = Flag[38];
 
-            byte[] wheelTypeBytes = new byte[1];
+            byte[] wheelTypeValue = new byte[1];
             BitArray wheelTypeBits = new BitArray(new bool[] { Flag[41], Flag[40], Flag[39] });
-            wheelTypeBits.CopyTo(wheelTypeBytes, 0);
-            Ajuste.Config.EngineFlags.WheelType = wheelTypeBytes[0].TryParseEnum<Configuration.Engine.EngineFlagsType.WheelTypeEnum>(Ajuste.Config.EngineFlags.WheelType);
+            wheelTypeBits.CopyTo(wheelTypeValue, 0);
+            Ajuste.Config.EngineFlags.WheelType = wheelTypeValue[0].TryParseEnum<Configuration.Engine.EngineFlagsType.WheelTypeEnum>(Ajuste.Config.EngineFlags.WheelType);
 
             Ajuste.Config.EngineFlags.HardCut_Enabled = Flag[42];
 
-            byte[] hardCutModeBytes = new byte[1];
+            byte[] hardCutModeValue = new byte[1];
             BitArray hardCutModeBits = new BitArray(new bool[] { Flag[44], Flag[43] });
-            hardCutModeBits.CopyTo(hardCutModeBytes, 0);
-            Ajuste.Config.EngineFlags.HardCutMode = hardCutModeBytes[0].TryParseEnum<Configuration.Engine.EngineFlagsType.HardCutModeEnum>(Ajuste.Config.EngineFlags.HardCutMode);
+            hardCutModeBits.CopyTo(hardCutModeValue, 0);
+            Ajuste.Config.EngineFlags.HardCutMode = hardCutModeValue[0].TryParseEnum<Configuration.Engine.EngineFlagsType.HardCutModeEnum>(Ajuste.Config.EngineFlags.HardCutMode);
 
             Ajuste.Config.EngineFlags.CutOff_Enabled = Flag[45];
             Ajuste.Config.EngineFlags.IgnitionMaxTiming_Enabled = Flag[46];
             Ajuste.Config.EngineFlags.IgnitionMinTiming_Enabled = Flag[47];
             Ajuste.Config.EngineFlags.MSDCut_Enabled = Flag[48];
 
-            byte[] msdCutTypeBytes = new byte[1];
+            byte[] msdCutTypeValue = new byte[1];
             BitArray msdCutTypeBits = new BitArray(new bool[] { Flag[50], Flag[49] });
-            msdCutTypeBits.CopyTo(msdCutTypeBytes, 0);
-            Ajuste.Config.EngineFlags.MSDCutType = msdCutTypeBytes[0].TryParseEnum<Configuration.Engine.EngineFlagsType.MSDCutTypeEnum>(Ajuste.Config.EngineFlags.MSDCutType);
+            msdCutTypeBits.CopyTo(msdCutTypeValue, 0);
+            Ajuste.Config.EngineFlags.MSDCutType = msdCutTypeValue[0].TryParseEnum<Configuration.Engine.EngineFlagsType.MSDCutTypeEnum>(Ajuste.Config.EngineFlags.MSDCutType);
 
             Ajuste.Config.EngineFlags.BankACylinderTrim_EN = Flag[51];
             Ajuste.Config.EngineFlags.BankBCylinderTrim_EN = Flag[52];
             Ajuste.Config.EngineFlags.OutputPins_EN = Flag[53];
 
-            byte[] dwellModeBytes = new byte[1];
+            byte[] dwellModeValue = new byte[1];
             BitArray dwellModeBits = new BitArray(new bool[] { Flag[55], Flag[54] });
-            dwellModeBits.CopyTo(dwellModeBytes, 0);
-            Ajuste.Config.EngineFlags.DwellMode = dwellModeBytes[0].TryParseEnum<Configuration.Engine.EngineFlagsType.DwellModeEnum>(Ajuste.Config.EngineFlags.DwellMode);
+            dwellModeBits.CopyTo(dwellModeValue, 0);
+            Ajuste.Config.EngineFlags.DwellMode = dwellModeValue[0].TryParseEnum<Configuration.Engine.EngineFlagsType.DwellModeEnum>(Ajuste.Config.EngineFlags.DwellMode);
 
             Ajuste.Config.EngineFlags.BankAInjCylinderTrim_MAP_EN = Flag[56];
             Ajuste.Config.EngineFlags.BankBInjCylinderTrim_MAP_EN = Flag[57];
             Ajuste.Config.EngineFlags.VeldeNixBus = Flag[58];
             Ajuste.Config.EngineFlags.VeldeNix_EN = Flag[59];
 
-            byte[] hardCutValueModeBytes = new byte[1];
+            byte[] hardCutValueModeValue = new byte[1];
             BitArray hardCutValueModeBits = new BitArray(new bool[] { Flag[61], Flag[60] });
-            hardCutValueModeBits.CopyTo(hardCutValueModeBytes, 0);
-            Ajuste.Config.EngineFlags.HardCut_ValueMode = hardCutValueModeBytes[0].TryParseEnum<Configuration.Engine.EngineFlagsType.HardCutValueModeEnum>(Ajuste.Config.EngineFlags.HardCut_ValueMode);
+            hardCutValueModeBits.CopyTo(hardCutValueModeValue, 0);
+            Ajuste.Config.EngineFlags.HardCut_ValueMode = hardCutValueModeValue[0].TryParseEnum<Configuration.Engine.EngineFlagsType.HardCutValueModeEnum>(Ajuste.Config.EngineFlags.HardCut_ValueMode);
 
             Ajuste.Config.EngineFlags.CamSensor_SyncOnly = Flag[62];
             // A set bit selects TFI and a clear bit selects COP. This is an explicit mapping
@@ -253,14 +253,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.LaunchControlFlags.ThreeStepUseTPS = Flag[11];
             Ajuste.Config.LaunchControlFlags.BurnoutRetardAdvancedMode = (LaunchControlFlagsType.LaunchAdvancedModeEnum)(Flag[12] ? 1 : 0);
 
-            byte[] twoStepInputModeBytes = new byte[1];
+            byte[] twoStepInputModeValue = new byte[1];
             // Two-bit field with Flag[13] as the high bit. For example, Flag[13]=1 and Flag[14]=1
             // gives 3.
             BitArray twoStepInputModeBits = new BitArray(new bool[] { Flag[14], Flag[13] });
-            twoStepInputModeBits.CopyTo(twoStepInputModeBytes, 0);
+            twoStepInputModeBits.CopyTo(twoStepInputModeValue, 0);
             // Falls back to the current TwoStepInputMode when the code does not parse as a
             // TwoInputModeEnum.
-            Ajuste.Config.LaunchControlFlags.TwoStepInputMode = twoStepInputModeBytes[0].TryParseEnum<LaunchControlFlagsType.TwoInputModeEnum>(Ajuste.Config.LaunchControlFlags.TwoStepInputMode);
+            Ajuste.Config.LaunchControlFlags.TwoStepInputMode = twoStepInputModeValue[0].TryParseEnum<LaunchControlFlagsType.TwoInputModeEnum>(Ajuste.Config.LaunchControlFlags.TwoStepInputMode);
 
             Ajuste.Config.LaunchControlFlags.TwoStepLockTimeEN = Flag[15];
         }
@@ -275,46 +275,46 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             if(Flag.Count < 32) throw new InvalidOperationException("Buffer de tamanho inválido.");
 
-            byte[] tpsTypeBytes = new byte[1];
+            byte[] tpsTypeValue = new byte[1];
             // Flag[0] is the high bit of TpsType. For example, Flag[0]=1 and Flag[1]=0 gives 2.
             BitArray tpsTypeBits = new BitArray(new bool[] { Flag[1], Flag[0] });
-            tpsTypeBits.CopyTo(tpsTypeBytes, 0);
-            Ajuste.Config.ThrottleEtcFlags.TpsType = tpsTypeBytes[0].TryParseEnum<ThrottleEtcFlagsType.TpsTypeEnum>(Ajuste.Config.ThrottleEtcFlags.TpsType);
+            tpsTypeBits.CopyTo(tpsTypeValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.TpsType = tpsTypeValue[0].TryParseEnum<ThrottleEtcFlagsType.TpsTypeEnum>(Ajuste.Config.ThrottleEtcFlags.TpsType);
 
-            byte[] throttleSpeedBytes = new byte[1];
+            byte[] throttleSpeedValue = new byte[1];
             // Three-bit speed field with Flag[2] as the high bit, so its value ranges from 0 to 7
             // before parsing.
             BitArray throttleSpeedBits = new BitArray(new bool[] { Flag[4], Flag[3], Flag[2] });
-            throttleSpeedBits.CopyTo(throttleSpeedBytes, 0);
-            Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed = throttleSpeedBytes[0].TryParseEnum<ThrottleEtcFlagsType.ThrottleSpeedEnum>(Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed);
+            throttleSpeedBits.CopyTo(throttleSpeedValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed = throttleSpeedValue[0].TryParseEnum<ThrottleEtcFlagsType.ThrottleSpeedEnum>(Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed);
 
-            byte[] pedalModeBytes = new byte[1];
+            byte[] pedalModeValue = new byte[1];
             BitArray pedalModeBits = new BitArray(new bool[] { Flag[6], Flag[5] });
-            pedalModeBits.CopyTo(pedalModeBytes, 0);
-            Ajuste.Config.ThrottleEtcFlags.PedalMode = pedalModeBytes[0].TryParseEnum<ThrottleEtcFlagsType.PedalModeEnum>(Ajuste.Config.ThrottleEtcFlags.PedalMode);
+            pedalModeBits.CopyTo(pedalModeValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.PedalMode = pedalModeValue[0].TryParseEnum<ThrottleEtcFlagsType.PedalModeEnum>(Ajuste.Config.ThrottleEtcFlags.PedalMode);
             Ajuste.Config.ThrottleEtcFlags.PedalCalibrated = Flag[7];
 
-            byte[] pedalTypeBytes = new byte[1];
+            byte[] pedalTypeValue = new byte[1];
             BitArray pedalTypeBits = new BitArray(new bool[] { Flag[9], Flag[8] });
-            pedalTypeBits.CopyTo(pedalTypeBytes, 0);
-            Ajuste.Config.ThrottleEtcFlags.PedalType = pedalTypeBytes[0].TryParseEnum<ThrottleEtcFlagsType.PedalTypeEnum>(Ajuste.Config.ThrottleEtcFlags.PedalType);
+            pedalTypeBits.CopyTo(pedalTypeValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.PedalType = pedalTypeValue[0].TryParseEnum<ThrottleEtcFlagsType.PedalTypeEnum>(Ajuste.Config.ThrottleEtcFlags.PedalType);
 
-            byte[] throttle1TypeBytes = new byte[1];
+            byte[] throttle1TypeValue = new byte[1];
             // Throttle_1_Type and Throttle_2_Type share ThrottleTypeEnum and the same three-bit
             // layout, taken from bits 10..12 and 17..19 respectively.
             BitArray throttle1TypeBits = new BitArray(new bool[] { Flag[12], Flag[11], Flag[10] });
-            throttle1TypeBits.CopyTo(throttle1TypeBytes, 0);
-            Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type = throttle1TypeBytes[0].TryParseEnum<ThrottleEtcFlagsType.ThrottleTypeEnum>(Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type);
+            throttle1TypeBits.CopyTo(throttle1TypeValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type = throttle1TypeValue[0].TryParseEnum<ThrottleEtcFlagsType.ThrottleTypeEnum>(Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type);
 
             Ajuste.Config.ThrottleEtcFlags.Throttle_1_Calibrated = Flag[13];
             Ajuste.Config.ThrottleEtcFlags.Throttle_2_Calibrated = Flag[14];
             Ajuste.Config.ThrottleEtcFlags.Motor_1_WireInverted = Flag[15];
             Ajuste.Config.ThrottleEtcFlags.Motor_2_WireInverted = Flag[16];
 
-            byte[] throttle2TypeBytes = new byte[1];
+            byte[] throttle2TypeValue = new byte[1];
             BitArray throttle2TypeBits = new BitArray(new bool[] { Flag[19], Flag[18], Flag[17] });
-            throttle2TypeBits.CopyTo(throttle2TypeBytes, 0);
-            Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type = throttle2TypeBytes[0].TryParseEnum<ThrottleEtcFlagsType.ThrottleTypeEnum>(Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type);
+            throttle2TypeBits.CopyTo(throttle2TypeValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type = throttle2TypeValue[0].TryParseEnum<ThrottleEtcFlagsType.ThrottleTypeEnum>(Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type);
         }
 
         /// <summary>
@@ -329,20 +329,20 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             Ajuste.Config.IdleFlags.IdleEnabled = Flag[0];
             
-            byte[] actuatorTypeBytes = new byte[1];
+            byte[] actuatorTypeValue = new byte[1];
             // Flag[1] is the most significant bit of ActuatorType. For example, Flag[1]=0,
             // Flag[2]=1, Flag[3]=1 gives 0b011 = 3.
             BitArray actuatorTypeBits = new BitArray(new bool[] { Flag[3], Flag[2], Flag[1] });
-            actuatorTypeBits.CopyTo(actuatorTypeBytes, 0);
-            Ajuste.Config.IdleFlags.ActuatorType = actuatorTypeBytes[0].TryParseEnum<IdleFlagsType.ActuatorTypeEnum>(Ajuste.Config.IdleFlags.ActuatorType);
+            actuatorTypeBits.CopyTo(actuatorTypeValue, 0);
+            Ajuste.Config.IdleFlags.ActuatorType = actuatorTypeValue[0].TryParseEnum<IdleFlagsType.ActuatorTypeEnum>(Ajuste.Config.IdleFlags.ActuatorType);
 
             Ajuste.Config.IdleFlags.ActuatorAutomatic = Flag[4];
 
-            byte[] stepMotorTypeBytes = new byte[1];
+            byte[] stepMotorTypeValue = new byte[1];
             // StepMotorType follows the same layout, using bits 5..7 with Flag[5] as the high bit.
             BitArray stepMotorTypeBits = new BitArray(new bool[] { Flag[7], Flag[6], Flag[5] });
-            stepMotorTypeBits.CopyTo(stepMotorTypeBytes, 0);
-            Ajuste.Config.IdleFlags.StepMotorType = stepMotorTypeBytes[0].TryParseEnum<IdleFlagsType.StepMotorTypeEnum>(Ajuste.Config.IdleFlags.StepMotorType);
+            stepMotorTypeBits.CopyTo(stepMotorTypeValue, 0);
+            Ajuste.Config.IdleFlags.StepMotorType = stepMotorTypeValue[0].TryParseEnum<IdleFlagsType.StepMotorTypeEnum>(Ajuste.Config.IdleFlags.StepMotorType);
 
             Ajuste.Config.IdleFlags.OpenTps_EN = Flag[8];
             Ajuste.Config.IdleFlags.Eletro1Correction_EN = Flag[9];

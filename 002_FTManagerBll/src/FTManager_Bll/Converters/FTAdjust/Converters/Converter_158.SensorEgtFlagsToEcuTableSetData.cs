@@ -202,17 +202,17 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 throw new InvalidOperationException("Buffer de tamanho inválido.");
 
             Ajuste.LedsConfig.LedsFlags.LedBarRPM_EN = barray[0];
-            byte[] ledBarRPMModeBytes = new byte[1];
+            byte[] ledBarRPMModeValue = new byte[1];
             // The same two-bit packing is used here: bit 1 is the low bit and bit 2 is the high
             // bit of the mode.
             BitArray ledBarRPMModeBits = new BitArray(new bool[] { barray.Get(2), barray.Get(1) });
-            ledBarRPMModeBits.CopyTo(ledBarRPMModeBytes, 0);
-            Ajuste.LedsConfig.LedsFlags.LedBarRPM_Mode = ((int)ledBarRPMModeBytes[0]).TryParseEnum(Ajuste.LedsConfig.LedsFlags.LedBarRPM_Mode);
-            byte[] ledBarRPMAlertModeBytes = new byte[1];
+            ledBarRPMModeBits.CopyTo(ledBarRPMModeValue, 0);
+            Ajuste.LedsConfig.LedsFlags.LedBarRPM_Mode = ((int)ledBarRPMModeValue[0]).TryParseEnum(Ajuste.LedsConfig.LedsFlags.LedBarRPM_Mode);
+            byte[] ledBarRPMAlertModeValue = new byte[1];
             // The alert mode packs bit 3 as the low bit and bit 4 as the high bit.
             BitArray ledBarRPMAlertModeBits = new BitArray(new bool[] { barray.Get(4), barray.Get(3) });
-            ledBarRPMAlertModeBits.CopyTo(ledBarRPMAlertModeBytes, 0);
-            Ajuste.LedsConfig.LedsFlags.LedBarRPM_Alert_Mode = ((int)ledBarRPMAlertModeBytes[0]).TryParseEnum(Ajuste.LedsConfig.LedsFlags.LedBarRPM_Alert_Mode);
+            ledBarRPMAlertModeBits.CopyTo(ledBarRPMAlertModeValue, 0);
+            Ajuste.LedsConfig.LedsFlags.LedBarRPM_Alert_Mode = ((int)ledBarRPMAlertModeValue[0]).TryParseEnum(Ajuste.LedsConfig.LedsFlags.LedBarRPM_Alert_Mode);
         }
 
         /// <summary>
@@ -243,11 +243,11 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             if (barray.Count < 16)
                 throw new InvalidOperationException("Buffer de tamanho inválido.");
 
-            byte[] colorModeBytes = new byte[1];
+            byte[] colorModeValue = new byte[1];
             // The color mode packs bit 0 as the low bit and bit 1 as the high bit.
             BitArray colorModeBits = new BitArray(new bool[] { barray.Get(1), barray.Get(0) });
-            colorModeBits.CopyTo(colorModeBytes, 0);
-            ledSideFlags.ColorMode = ((int)colorModeBytes[0]).TryParseEnum(ledSideFlags.ColorMode);
+            colorModeBits.CopyTo(colorModeValue, 0);
+            ledSideFlags.ColorMode = ((int)colorModeValue[0]).TryParseEnum(ledSideFlags.ColorMode);
 
             ledSideFlags.Enabled = barray[2];
         }

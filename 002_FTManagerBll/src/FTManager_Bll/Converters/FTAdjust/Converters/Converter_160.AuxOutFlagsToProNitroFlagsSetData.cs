@@ -30,65 +30,65 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 throw new InvalidOperationException("Buffer de tamanho inválido.");
 
             // Separa os bits e converte para enums
-            byte[] eletroMode1Bytes = new byte[1];
+            byte[] eletroMode1Value = new byte[1];
             // BitArray.CopyTo puts index 0 in the lowest bit of the byte. Bit 1 becomes the low
             // bit and bit 0 the high bit. For example, bits[0]=1 and bits[1]=0 give the value 2.
             BitArray eletroMode1Bits = new BitArray(2);
             eletroMode1Bits[0] = bits.Get(1);
             eletroMode1Bits[1] = bits.Get(0);
-            eletroMode1Bits.CopyTo(eletroMode1Bytes, 0);
+            eletroMode1Bits.CopyTo(eletroMode1Value, 0);
             // The current setting is passed to TryParseEnum together with the decoded number.
-            Ajuste.Config.AuxOutFlags.EletroMode_1 = ((int) eletroMode1Bytes[0]).TryParseEnum<AuxOutFlagsType.EletroOnModeEnum>(Ajuste.Config.AuxOutFlags.EletroMode_1);
+            Ajuste.Config.AuxOutFlags.EletroMode_1 = ((int) eletroMode1Value[0]).TryParseEnum<AuxOutFlagsType.EletroOnModeEnum>(Ajuste.Config.AuxOutFlags.EletroMode_1);
             Ajuste.Config.AuxOutFlags.EletroAcEN_1 = bits[2];
             Ajuste.Config.AuxOutFlags.EletroTempEN_1 = bits[3];
-            byte[] eletroMode2Bytes = new byte[1];
+            byte[] eletroMode2Value = new byte[1];
             BitArray eletroMode2Bits = new BitArray(2);
             eletroMode2Bits[0] = bits.Get(5);
             eletroMode2Bits[1] = bits.Get(4);
-            eletroMode2Bits.CopyTo(eletroMode2Bytes, 0);
-            Ajuste.Config.AuxOutFlags.EletroMode_2 = ((int) eletroMode2Bytes[0]).TryParseEnum<AuxOutFlagsType.EletroOnModeEnum>(Ajuste.Config.AuxOutFlags.EletroMode_2);
+            eletroMode2Bits.CopyTo(eletroMode2Value, 0);
+            Ajuste.Config.AuxOutFlags.EletroMode_2 = ((int) eletroMode2Value[0]).TryParseEnum<AuxOutFlagsType.EletroOnModeEnum>(Ajuste.Config.AuxOutFlags.EletroMode_2);
             Ajuste.Config.AuxOutFlags.EletroAcEN_2 = bits[6];
             Ajuste.Config.AuxOutFlags.EletroTempEN_2 = bits[7];
-            byte[] fuelPumpModeBytes = new byte[1];
+            byte[] fuelPumpModeValue = new byte[1];
             BitArray fuelPumpModeBits = new BitArray(2);
             fuelPumpModeBits[0] = bits.Get(9);
             fuelPumpModeBits[1] = bits.Get(8);
-            fuelPumpModeBits.CopyTo(fuelPumpModeBytes, 0);
-            Ajuste.Config.AuxOutFlags.FuelPumpMode = ((int) fuelPumpModeBytes[0]).TryParseEnum<AuxOutFlagsType.FuelPumpModeEnum>(Ajuste.Config.AuxOutFlags.FuelPumpMode);
+            fuelPumpModeBits.CopyTo(fuelPumpModeValue, 0);
+            Ajuste.Config.AuxOutFlags.FuelPumpMode = ((int) fuelPumpModeValue[0]).TryParseEnum<AuxOutFlagsType.FuelPumpModeEnum>(Ajuste.Config.AuxOutFlags.FuelPumpMode);
             Ajuste.Config.AuxOutFlags.ShiftOutputEN = bits[10];
-            byte[] acActuationBytes = new byte[1];
+            byte[] acActuationValue = new byte[1];
             BitArray acActuationBits = new BitArray(2);
             acActuationBits[0] = bits.Get(12);
             acActuationBits[1] = bits.Get(11);
-            acActuationBits.CopyTo(acActuationBytes, 0);
-            Ajuste.Config.AuxOutFlags.AC_Actuation = ((int) acActuationBytes[0]).TryParseEnum<AuxOutFlagsType.AC_ActuationEnum>(Ajuste.Config.AuxOutFlags.AC_Actuation);
+            acActuationBits.CopyTo(acActuationValue, 0);
+            Ajuste.Config.AuxOutFlags.AC_Actuation = ((int) acActuationValue[0]).TryParseEnum<AuxOutFlagsType.AC_ActuationEnum>(Ajuste.Config.AuxOutFlags.AC_Actuation);
             Ajuste.Config.AuxOutFlags.AC_DesligarAbaixoDe = bits[13];
             Ajuste.Config.AuxOutFlags.AC_DesligarAcimaDe = bits[14];
             Ajuste.Config.AuxOutFlags.AC_DesligarTPSAcimaDe = bits[15];
             Ajuste.Config.AuxOutFlags.VTEC_AcionarAbaixoDe = bits[16];
             Ajuste.Config.AuxOutFlags.VTEC_AcionarAcimaDe = bits[17];
-            byte[] boostModeBytes = new byte[1];
+            byte[] boostModeValue = new byte[1];
             // The three-bit field in bits 18-20 is read with bit 20 as the least significant bit.
             // For example, 18=0, 19=1 and 20=1 give the value 3.
             BitArray boostModeBits = new BitArray(3);
             boostModeBits[0] = bits.Get(20);
             boostModeBits[1] = bits.Get(19);
             boostModeBits[2] = bits.Get(18);
-            boostModeBits.CopyTo(boostModeBytes, 0);
-            Ajuste.Config.AuxOutFlags.BOOST_Mode = ((int) boostModeBytes[0]).TryParseEnum<AuxOutFlagsType.BOOST_NITRO_ModeEnum>(Ajuste.Config.AuxOutFlags.BOOST_Mode);
+            boostModeBits.CopyTo(boostModeValue, 0);
+            Ajuste.Config.AuxOutFlags.BOOST_Mode = ((int) boostModeValue[0]).TryParseEnum<AuxOutFlagsType.BOOST_NITRO_ModeEnum>(Ajuste.Config.AuxOutFlags.BOOST_Mode);
             Ajuste.Config.AuxOutFlags.BOOST_SaidaProgressiva = bits[21];
             Ajuste.Config.AuxOutFlags.BOOST_SinalSaida = bits[22] ? (AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum)1 : 0;
             Ajuste.Config.AuxOutFlags.LaunchRevLimiter_EN = bits[23];
             Ajuste.Config.AuxOutFlags.LaunchRevLimiter_Mode = bits[24] ? (AuxOutFlagsType.LaunchRevLimiterModeEnum)1 : 0;
-            byte[] nitroModeBytes = new byte[1];
+            byte[] nitroModeValue = new byte[1];
             BitArray nitroModeBits = new BitArray(3);
             // The NITRO mode uses the same three-bit layout as BOOST_Mode, in bits 25-27 instead
             // of 18-20.
             nitroModeBits[0] = bits.Get(27);
             nitroModeBits[1] = bits.Get(26);
             nitroModeBits[2] = bits.Get(25);
-            nitroModeBits.CopyTo(nitroModeBytes, 0);
-            Ajuste.Config.AuxOutFlags.NITRO_Mode = ((int) nitroModeBytes[0]).TryParseEnum<AuxOutFlagsType.BOOST_NITRO_ModeEnum>(Ajuste.Config.AuxOutFlags.NITRO_Mode);
+            nitroModeBits.CopyTo(nitroModeValue, 0);
+            Ajuste.Config.AuxOutFlags.NITRO_Mode = ((int) nitroModeValue[0]).TryParseEnum<AuxOutFlagsType.BOOST_NITRO_ModeEnum>(Ajuste.Config.AuxOutFlags.NITRO_Mode);
             Ajuste.Config.AuxOutFlags.NITRO_SaidaProgressiva = bits[28];
             Ajuste.Config.AuxOutFlags.NITRO_SinalSaida = bits[29] ? (AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum)1 : 0;
             Ajuste.Config.AuxOutFlags.NITRO_TempEN = bits[30];
@@ -101,32 +101,32 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags.TimeBasedEnrich_EN = bits[37];
             Ajuste.Config.AuxOutFlags.GearBasedRetard_EN = bits[38];
             Ajuste.Config.AuxOutFlags.GearChangeRetard_EN = bits[39];
-            byte[] gearDetectionModeBytes = new byte[1];
+            byte[] gearDetectionModeValue = new byte[1];
             BitArray gearDetectionModeBits = new BitArray(3);
             // The gear detection mode is a three-bit field in bits 40-42, with bit 42 as the least
             // significant bit.
             gearDetectionModeBits[0] = bits.Get(42);
             gearDetectionModeBits[1] = bits.Get(41);
             gearDetectionModeBits[2] = bits.Get(40);
-            gearDetectionModeBits.CopyTo(gearDetectionModeBytes, 0);
-            Ajuste.Config.AuxOutFlags.GearDetectionMode = ((int) gearDetectionModeBytes[0]).TryParseEnum<AuxOutFlagsType.GearDetectionModeEnum>(Ajuste.Config.AuxOutFlags.GearDetectionMode);
+            gearDetectionModeBits.CopyTo(gearDetectionModeValue, 0);
+            Ajuste.Config.AuxOutFlags.GearDetectionMode = ((int) gearDetectionModeValue[0]).TryParseEnum<AuxOutFlagsType.GearDetectionModeEnum>(Ajuste.Config.AuxOutFlags.GearDetectionMode);
             Ajuste.Config.AuxOutFlags.CrankShaftTimeBasedRetard_EN = bits[43];
             Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRetard_EN = bits[44];
             Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRevLimiter_EN = bits[45];
-            byte[] driveShaftTimeBasedRetardModeBytes = new byte[1];
+            byte[] driveShaftTimeBasedRetardModeValue = new byte[1];
             BitArray driveShaftTimeBasedRetardModeBits = new BitArray(2);
             // Both drive shaft modes use the same two-bit speed detection enum, one in bits 46-47
             // and one in bits 48-49.
             driveShaftTimeBasedRetardModeBits[0] = bits.Get(47);
             driveShaftTimeBasedRetardModeBits[1] = bits.Get(46);
-            driveShaftTimeBasedRetardModeBits.CopyTo(driveShaftTimeBasedRetardModeBytes, 0);
-            Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRetardMode = ((int) driveShaftTimeBasedRetardModeBytes[0]).TryParseEnum<AuxOutFlagsType.SpeedDetectionMondeEnum>(Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRetardMode);
-            byte[] driveShaftTimeBasedRevLimiterModeBytes = new byte[1];
+            driveShaftTimeBasedRetardModeBits.CopyTo(driveShaftTimeBasedRetardModeValue, 0);
+            Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRetardMode = ((int) driveShaftTimeBasedRetardModeValue[0]).TryParseEnum<AuxOutFlagsType.SpeedDetectionMondeEnum>(Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRetardMode);
+            byte[] driveShaftTimeBasedRevLimiterModeValue = new byte[1];
             BitArray driveShaftTimeBasedRevLimiterModeBits = new BitArray(2);
             driveShaftTimeBasedRevLimiterModeBits[0] = bits.Get(49);
             driveShaftTimeBasedRevLimiterModeBits[1] = bits.Get(48);
-            driveShaftTimeBasedRevLimiterModeBits.CopyTo(driveShaftTimeBasedRevLimiterModeBytes, 0);
-            Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRevLimiterMode = ((int) driveShaftTimeBasedRevLimiterModeBytes[0]).TryParseEnum<AuxOutFlagsType.SpeedDetectionMondeEnum>(Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRevLimiterMode);
+            driveShaftTimeBasedRevLimiterModeBits.CopyTo(driveShaftTimeBasedRevLimiterModeValue, 0);
+            Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRevLimiterMode = ((int) driveShaftTimeBasedRevLimiterModeValue[0]).TryParseEnum<AuxOutFlagsType.SpeedDetectionMondeEnum>(Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRevLimiterMode);
             Ajuste.Config.AuxOutFlags.GearBasedEnrich_EN = bits[50];
             Ajuste.Config.AuxOutFlags.GearDetection_EN = bits[51];
             Ajuste.Config.AuxOutFlags.GearChangeOutMode = bits[52] ? (AuxOutFlagsType.ShiftAlertModeEnum)1 : 0;
@@ -231,14 +231,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // Separa os bits e converte para enums
             Ajuste.Config.WheelFlags.FrontWheelType = bits[0] ? (WheelFlagsType.WheelTireTypeEnum)1 : 0;
             Ajuste.Config.WheelFlags.RearWheelType = bits[1] ? (WheelFlagsType.WheelTireTypeEnum)1 : 0;
-            byte[] tractionTypeBytes = new byte[1];
+            byte[] tractionTypeValue = new byte[1];
             BitArray tractionTypeBits = new BitArray(2);
             // The traction type is stored high bit first. Bit 2 is the high bit and bit 3 is the
             // low bit.
             tractionTypeBits[0] = bits.Get(3);
             tractionTypeBits[1] = bits.Get(2);
-            tractionTypeBits.CopyTo(tractionTypeBytes, 0);
-            Ajuste.Config.WheelFlags.TractionType = ((int) tractionTypeBytes[0]).TryParseEnum<WheelFlagsType.TractionTypeEnum>(Ajuste.Config.WheelFlags.TractionType);
+            tractionTypeBits.CopyTo(tractionTypeValue, 0);
+            Ajuste.Config.WheelFlags.TractionType = ((int) tractionTypeValue[0]).TryParseEnum<WheelFlagsType.TractionTypeEnum>(Ajuste.Config.WheelFlags.TractionType);
             Ajuste.Config.WheelFlags.DriveshaftCalcSpeed_EN = bits[4];
             Ajuste.Config.WheelFlags.DriveshaftWheelType = bits[5] ? (WheelFlagsType.WheelTireTypeEnum)1 : 0;
             // The speed source is a three-bit field, high bit first. Bits 8-10 hold the front
@@ -285,14 +285,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // Separa os bits e converte para enums
             Ajuste.Config.ProNitroFlags.Enabled = bits[0];
-            byte[] startModeBytes = new byte[1];
+            byte[] startModeValue = new byte[1];
             BitArray startModeBits = new BitArray(2);
             // The start mode is two bits, high bit first. Bit 1 is the high bit and bit 2 is the
             // low bit.
             startModeBits[0] = bits.Get(2);
             startModeBits[1] = bits.Get(1);
-            startModeBits.CopyTo(startModeBytes, 0);
-            Ajuste.Config.ProNitroFlags.StartMode = ((int) startModeBytes[0]).TryParseEnum<ProNitroFlagsType.ProNitroStartModeEnum>(Ajuste.Config.ProNitroFlags.StartMode);
+            startModeBits.CopyTo(startModeValue, 0);
+            Ajuste.Config.ProNitroFlags.StartMode = ((int) startModeValue[0]).TryParseEnum<ProNitroFlagsType.ProNitroStartModeEnum>(Ajuste.Config.ProNitroFlags.StartMode);
             Ajuste.Config.ProNitroFlags.OutputMode = bits.Get(3) ? (ProNitroFlagsType.ProNitroOutputModeEnum)1 : 0;
         }
         #endregion

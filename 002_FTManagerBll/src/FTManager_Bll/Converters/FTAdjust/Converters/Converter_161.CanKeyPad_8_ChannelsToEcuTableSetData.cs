@@ -177,12 +177,12 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Datalogger.DataloggerFlags.Auto_Finish = tmpBits[(int)DataloggerFlagsType.DataFlags.Auto_Finish]; // bit 3
             Ajuste.Datalogger.DataloggerFlags.Auto_Reference = (DataloggerFlagsType.DataloggerStartRefEnum)(tmpBits[(int)DataloggerFlagsType.DataFlags.Auto_Reference] ? 1 : 0); // bit 4
             //Modo de inicio do datalogger - bit 5 e 6
-            byte[] startModeBytes = new byte[1];
+            byte[] startModeValue = new byte[1];
             // DataloggerButton_Settings_HighBit becomes bit 0 of the start mode and LowBit becomes
             // bit 1, because CopyTo fills the byte from its lowest bit.
             var startModeBits = new BitArray(new[] { tmpBits.Get((int)DataloggerFlagsType.DataFlags.DataloggerButton_Settings_HighBit), tmpBits.Get((int)DataloggerFlagsType.DataFlags.DataloggerButton_Settings_LowBit) });
-            startModeBits.CopyTo(startModeBytes, 0);
-            Ajuste.Datalogger.DataloggerFlags.StartMode = ((int)startModeBytes[0]).TryParseEnum(Ajuste.Datalogger.DataloggerFlags.StartMode);
+            startModeBits.CopyTo(startModeValue, 0);
+            Ajuste.Datalogger.DataloggerFlags.StartMode = ((int)startModeValue[0]).TryParseEnum(Ajuste.Datalogger.DataloggerFlags.StartMode);
             Ajuste.Datalogger.DataloggerFlags.ExportMap_EN = tmpBits[(int)DataloggerFlagsType.DataFlags.DataloggerMap_Export]; // bit 7
             Ajuste.Datalogger.DataloggerFlags.SwitchInv = tmpBits[(int)DataloggerFlagsType.DataFlags.DataloggerSwitch_Inv]; // bit 8
             Ajuste.Datalogger.DataloggerFlags.AutoErase_EN = tmpBits[(int)DataloggerFlagsType.DataFlags.DataloggerAutoErase]; // bit 9
@@ -260,18 +260,18 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             Ajuste.LedsConfig.LedsFlags.LedBarRPM_EN = tmpBits[(int)LedsFlagsType.LedFlags.EN]; // bit 0
 
-            byte[] ledBarRPMModeBytes = new byte[1];
+            byte[] ledBarRPMModeValue = new byte[1];
             // The two-bit field is rebuilt from a bool pair, and BitArray.CopyTo puts element 0 in
             // the lowest bit of the byte. So HighBit becomes value bit 0 and LowBit becomes value
             // bit 1. With HighBit set and LowBit clear the value is 1; with both set it is 3.
             var ledBarRPMModeBits = new BitArray(new[] { tmpBits.Get((int)LedsFlagsType.LedFlags.Mode_HighBit), tmpBits.Get((int)LedsFlagsType.LedFlags.Mode_LowBit) });
-            ledBarRPMModeBits.CopyTo(ledBarRPMModeBytes, 0);
-            Ajuste.LedsConfig.LedsFlags.LedBarRPM_Mode = ((int)ledBarRPMModeBytes[0]).TryParseEnum(Ajuste.LedsConfig.LedsFlags.LedBarRPM_Mode);
+            ledBarRPMModeBits.CopyTo(ledBarRPMModeValue, 0);
+            Ajuste.LedsConfig.LedsFlags.LedBarRPM_Mode = ((int)ledBarRPMModeValue[0]).TryParseEnum(Ajuste.LedsConfig.LedsFlags.LedBarRPM_Mode);
 
-            byte[] ledBarRPMAlertModeBytes = new byte[1];
+            byte[] ledBarRPMAlertModeValue = new byte[1];
             var ledBarRPMAlertModeBits = new BitArray(new[] { tmpBits.Get((int)LedsFlagsType.LedFlags.Alert_Mode_HighBit), tmpBits.Get((int)LedsFlagsType.LedFlags.Alert_Mode_LowBit) });
-            ledBarRPMAlertModeBits.CopyTo(ledBarRPMAlertModeBytes, 0);
-            Ajuste.LedsConfig.LedsFlags.LedBarRPM_Alert_Mode = ((int)ledBarRPMAlertModeBytes[0]).TryParseEnum(Ajuste.LedsConfig.LedsFlags.LedBarRPM_Alert_Mode);
+            ledBarRPMAlertModeBits.CopyTo(ledBarRPMAlertModeValue, 0);
+            Ajuste.LedsConfig.LedsFlags.LedBarRPM_Alert_Mode = ((int)ledBarRPMAlertModeValue[0]).TryParseEnum(Ajuste.LedsConfig.LedsFlags.LedBarRPM_Alert_Mode);
         }
 
         private void LedsSideConfig_SetData(LedsSide ledSideConfig, ByteArray buffer)
@@ -293,12 +293,12 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             if (tmpBits.Count < 16) throw new InvalidOperationException("Buffer de tamanho inválido.");
 
-            byte[] colorModeBytes = new byte[1];
+            byte[] colorModeValue = new byte[1];
             // ColorMode_HighBit becomes bit 0 of the color mode and ColorMode_LowBit becomes bit
             // 1.
             var colorModeBits = new BitArray(new[] { tmpBits.Get((int)LedsSideFlagsType.SideFlags.ColorMode_HighBit), tmpBits.Get((int)LedsSideFlagsType.SideFlags.ColorMode_LowBit) });
-            colorModeBits.CopyTo(colorModeBytes, 0);
-            ledSideFlags.ColorMode = ((int)colorModeBytes[0]).TryParseEnum(ledSideFlags.ColorMode);
+            colorModeBits.CopyTo(colorModeValue, 0);
+            ledSideFlags.ColorMode = ((int)colorModeValue[0]).TryParseEnum(ledSideFlags.ColorMode);
             ledSideFlags.Enabled = tmpBits[(int)LedsSideFlagsType.SideFlags.En]; // bit 2
         }
 

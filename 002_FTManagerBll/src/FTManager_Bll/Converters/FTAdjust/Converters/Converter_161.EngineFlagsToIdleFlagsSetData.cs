@@ -77,10 +77,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             BNKB.CopyTo(BANKB, 0);
             Ajuste.Config.EngineFlags.BankB_Mode = int.Parse(BANKB[0].ToString()).TryParseEnum<EngineFlagsType.BankModeEnum>(Ajuste.Config.EngineFlags.BankB_Mode);
 
-            byte[] angleModeBytes = new byte[1];
+            byte[] angleModeValue = new byte[1];
             BitArray angleModeBits = new BitArray(new bool[] { Provider.Get(29), Provider.Get(28) });
-            angleModeBits.CopyTo(angleModeBytes, 0);
-            Ajuste.Config.EngineFlags.AngleMode = int.Parse(angleModeBytes[0].ToString()).TryParseEnum<EngineFlagsType.AngleModeEnum>(Ajuste.Config.EngineFlags.AngleMode);
+            angleModeBits.CopyTo(angleModeValue, 0);
+            Ajuste.Config.EngineFlags.AngleMode = int.Parse(angleModeValue[0].ToString()).TryParseEnum<EngineFlagsType.AngleModeEnum>(Ajuste.Config.EngineFlags.AngleMode);
 
             // Bits 30 and 31 are not read. Decoding resumes at bit 32.
             Ajuste.Config.EngineFlags.StartUpA = Provider.Get(32);
@@ -88,31 +88,31 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.EngineFlags.FirstPulseA = Provider.Get(34);
             Ajuste.Config.EngineFlags.FirstPulseB = Provider.Get(35);
 
-            byte[] wheelCamSensorCondModeBytes = new byte[1];
+            byte[] wheelCamSensorCondModeValue = new byte[1];
             BitArray wheelCamSensorCondModeBits = new BitArray(new bool[] { Provider.Get(37), Provider.Get(36) });
-            wheelCamSensorCondModeBits.CopyTo(wheelCamSensorCondModeBytes, 0);
-            Ajuste.Config.EngineFlags.WheelCamSensorCondMode = int.Parse(wheelCamSensorCondModeBytes[0].ToString()).TryParseEnum<EngineFlagsType.WheelCamSensorCondModeEnum>(Ajuste.Config.EngineFlags.WheelCamSensorCondMode);
+            wheelCamSensorCondModeBits.CopyTo(wheelCamSensorCondModeValue, 0);
+            Ajuste.Config.EngineFlags.WheelCamSensorCondMode = int.Parse(wheelCamSensorCondModeValue[0].ToString()).TryParseEnum<EngineFlagsType.WheelCamSensorCondModeEnum>(Ajuste.Config.EngineFlags.WheelCamSensorCondMode);
             Ajuste.Config.EngineFlags.InjCylTrim_HiMap_Enabled = Provider.Get(38);
 
-            byte[] wheelTypeBytes = new byte[1];
+            byte[] wheelTypeValue = new byte[1];
             BitArray wheelTypeBits = new BitArray(new bool[] { Provider.Get(41), Provider.Get(40), Provider.Get(39) });
-            wheelTypeBits.CopyTo(wheelTypeBytes, 0);
-            Ajuste.Config.EngineFlags.WheelType = int.Parse(wheelTypeBytes[0].ToString()).TryParseEnum<EngineFlagsType.WheelTypeEnum>(Ajuste.Config.EngineFlags.WheelType);
+            wheelTypeBits.CopyTo(wheelTypeValue, 0);
+            Ajuste.Config.EngineFlags.WheelType = int.Parse(wheelTypeValue[0].ToString()).TryParseEnum<EngineFlagsType.WheelTypeEnum>(Ajuste.Config.EngineFlags.WheelType);
             Ajuste.Config.EngineFlags.HardCut_Enabled = Provider.Get(42);
 
-            byte[] hardCutModeBytes = new byte[1];
+            byte[] hardCutModeValue = new byte[1];
             BitArray hardCutModeBits = new BitArray(new bool[] { Provider.Get(44), Provider.Get(43) });
-            hardCutModeBits.CopyTo(hardCutModeBytes, 0);
-            Ajuste.Config.EngineFlags.HardCutMode = int.Parse(hardCutModeBytes[0].ToString()).TryParseEnum<EngineFlagsType.HardCutModeEnum>(Ajuste.Config.EngineFlags.HardCutMode);
+            hardCutModeBits.CopyTo(hardCutModeValue, 0);
+            Ajuste.Config.EngineFlags.HardCutMode = int.Parse(hardCutModeValue[0].ToString()).TryParseEnum<EngineFlagsType.HardCutModeEnum>(Ajuste.Config.EngineFlags.HardCutMode);
             Ajuste.Config.EngineFlags.CutOff_Enabled = Provider.Get(45);
             Ajuste.Config.EngineFlags.IgnitionMaxTiming_Enabled = Provider.Get(46);
             Ajuste.Config.EngineFlags.IgnitionMinTiming_Enabled = Provider.Get(47);
             Ajuste.Config.EngineFlags.MSDCut_Enabled = Provider.Get(48);
 
-            byte[] msdCutTypeBytes = new byte[1];
+            byte[] msdCutTypeValue = new byte[1];
             BitArray msdCutTypeBits = new BitArray(new bool[] { Provider.Get(50), Provider.Get(49) });
-            msdCutTypeBits.CopyTo(msdCutTypeBytes, 0);
-            Ajuste.Config.EngineFlags.MSDCutType = int.Parse(msdCutTypeBytes[0].ToString()).TryParseEnum<EngineFlagsType.MSDCutTypeEnum>(Ajuste.Config.EngineFlags.MSDCutType);
+            msdCutTypeBits.CopyTo(msdCutTypeValue, 0);
+            Ajuste.Config.EngineFlags.MSDCutType = int.Parse(msdCutTypeValue[0].ToString()).TryParseEnum<EngineFlagsType.MSDCutTypeEnum>(Ajuste.Config.EngineFlags.MSDCutType);
 
             Ajuste.Config.EngineFlags.BankACylinderTrim_EN = Provider.Get(51);
             Ajuste.Config.EngineFlags.BankBCylinderTrim_EN = Provider.Get(52);
@@ -271,10 +271,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // Bit 14 is the low bit and bit 13 the high bit. Bit 13 alone therefore gives 2, and
             // bit 14 alone gives 1.
-            byte[] twoStepInputModeBytes = new byte[1];
+            byte[] twoStepInputModeValue = new byte[1];
             BitArray twoStepInputModeBits = new BitArray(new bool[] { Provider.Get(14), Provider.Get(13) });
-            twoStepInputModeBits.CopyTo(twoStepInputModeBytes, 0);
-            Ajuste.Config.LaunchControlFlags.TwoStepInputMode = int.Parse(twoStepInputModeBytes[0].ToString()).TryParseEnum<LaunchControlFlagsType.TwoInputModeEnum>(Ajuste.Config.LaunchControlFlags.TwoStepInputMode);
+            twoStepInputModeBits.CopyTo(twoStepInputModeValue, 0);
+            Ajuste.Config.LaunchControlFlags.TwoStepInputMode = int.Parse(twoStepInputModeValue[0].ToString()).TryParseEnum<LaunchControlFlagsType.TwoInputModeEnum>(Ajuste.Config.LaunchControlFlags.TwoStepInputMode);
             // Bit 15 is the last bit guaranteed by the 16-bit length check.
             Ajuste.Config.LaunchControlFlags.TwoStepLockTimeEN = Provider[15];
         }
@@ -293,47 +293,47 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 throw new InvalidOperationException("Buffer de tamanho inválido.");
             }
 
-            byte[] tpsTypeBytes = new byte[1];
+            byte[] tpsTypeValue = new byte[1];
             // Bit 1 is the low bit and bit 0 the high bit, so bit 0 alone gives TpsType 2.
             BitArray tpsTypeBits = new BitArray(new bool[] { Provider.Get(1), Provider.Get(0) });
-            tpsTypeBits.CopyTo(tpsTypeBytes, 0);
-            Ajuste.Config.ThrottleEtcFlags.TpsType = int.Parse(tpsTypeBytes[0].ToString()).TryParseEnum<ThrottleEtcFlagsType.TpsTypeEnum>(Ajuste.Config.ThrottleEtcFlags.TpsType);
+            tpsTypeBits.CopyTo(tpsTypeValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.TpsType = int.Parse(tpsTypeValue[0].ToString()).TryParseEnum<ThrottleEtcFlagsType.TpsTypeEnum>(Ajuste.Config.ThrottleEtcFlags.TpsType);
 
-            byte[] throttleSpeedBytes = new byte[1];
+            byte[] throttleSpeedValue = new byte[1];
             // This is three bits, so the range is 0 to 7. Bit 4 is the low bit and bit 2 the high
             // bit.
             BitArray throttleSpeedBits = new BitArray(new bool[] { Provider.Get(4), Provider.Get(3), Provider.Get(2) });
-            throttleSpeedBits.CopyTo(throttleSpeedBytes, 0);
-            Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed = int.Parse(throttleSpeedBytes[0].ToString()).TryParseEnum<ThrottleEtcFlagsType.ThrottleSpeedEnum>(Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed);
+            throttleSpeedBits.CopyTo(throttleSpeedValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed = int.Parse(throttleSpeedValue[0].ToString()).TryParseEnum<ThrottleEtcFlagsType.ThrottleSpeedEnum>(Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed);
 
-            byte[] pedalModeBytes = new byte[1];
+            byte[] pedalModeValue = new byte[1];
             BitArray pedalModeBits = new BitArray(new bool[] { Provider.Get(6), Provider.Get(5) });
-            pedalModeBits.CopyTo(pedalModeBytes, 0);
-            Ajuste.Config.ThrottleEtcFlags.PedalMode = int.Parse(pedalModeBytes[0].ToString()).TryParseEnum<ThrottleEtcFlagsType.PedalModeEnum>(Ajuste.Config.ThrottleEtcFlags.PedalMode);
+            pedalModeBits.CopyTo(pedalModeValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.PedalMode = int.Parse(pedalModeValue[0].ToString()).TryParseEnum<ThrottleEtcFlagsType.PedalModeEnum>(Ajuste.Config.ThrottleEtcFlags.PedalMode);
 
             Ajuste.Config.ThrottleEtcFlags.PedalCalibrated = Provider.Get(7);
 
-            byte[] pedalTypeBytes = new byte[1];
+            byte[] pedalTypeValue = new byte[1];
             BitArray pedalTypeBits = new BitArray(new bool[] { Provider.Get(9), Provider.Get(8) });
-            pedalTypeBits.CopyTo(pedalTypeBytes, 0);
-            Ajuste.Config.ThrottleEtcFlags.PedalType = int.Parse(pedalTypeBytes[0].ToString()).TryParseEnum<ThrottleEtcFlagsType.PedalTypeEnum>(Ajuste.Config.ThrottleEtcFlags.PedalType);
+            pedalTypeBits.CopyTo(pedalTypeValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.PedalType = int.Parse(pedalTypeValue[0].ToString()).TryParseEnum<ThrottleEtcFlagsType.PedalTypeEnum>(Ajuste.Config.ThrottleEtcFlags.PedalType);
 
-            byte[] throttle1TypeBytes = new byte[1];
+            byte[] throttle1TypeValue = new byte[1];
             // Throttle 1 type is in bits 10 to 12, with bit 12 as the low bit.
             BitArray throttle1TypeBits = new BitArray(new bool[] { Provider.Get(12), Provider.Get(11), Provider.Get(10) });
-            throttle1TypeBits.CopyTo(throttle1TypeBytes, 0);
-            Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type = int.Parse(throttle1TypeBytes[0].ToString()).TryParseEnum<ThrottleEtcFlagsType.ThrottleTypeEnum>(Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type);
+            throttle1TypeBits.CopyTo(throttle1TypeValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type = int.Parse(throttle1TypeValue[0].ToString()).TryParseEnum<ThrottleEtcFlagsType.ThrottleTypeEnum>(Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type);
             Ajuste.Config.ThrottleEtcFlags.Throttle_1_Calibrated = Provider.Get(13);
             Ajuste.Config.ThrottleEtcFlags.Throttle_2_Calibrated = Provider.Get(14);
             Ajuste.Config.ThrottleEtcFlags.Motor_1_WireInverted = Provider.Get(15);
             Ajuste.Config.ThrottleEtcFlags.Motor_2_WireInverted = Provider.Get(16);
 
-            byte[] throttle2TypeBytes = new byte[1];
+            byte[] throttle2TypeValue = new byte[1];
             // Throttle 2 type uses the same layout as throttle 1, shifted to bits 17 to 19, with
             // bit 19 as the low bit.
             BitArray throttle2TypeBits = new BitArray(new bool[] { Provider.Get(19), Provider.Get(18), Provider.Get(17) });
-            throttle2TypeBits.CopyTo(throttle2TypeBytes, 0);
-            Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type = int.Parse(throttle2TypeBytes[0].ToString()).TryParseEnum<ThrottleEtcFlagsType.ThrottleTypeEnum>(Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type);
+            throttle2TypeBits.CopyTo(throttle2TypeValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type = int.Parse(throttle2TypeValue[0].ToString()).TryParseEnum<ThrottleEtcFlagsType.ThrottleTypeEnum>(Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type);
         }
 
         /// <summary>
@@ -352,19 +352,19 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             Ajuste.Config.IdleFlags.IdleEnabled = Provider[0];
 
-            byte[] actuatorTypeBytes = new byte[1];
+            byte[] actuatorTypeValue = new byte[1];
             // Actuator type is in bits 1 to 3, with bit 3 as the low bit. Bit 1 alone gives 4.
             BitArray actuatorTypeBits = new BitArray(new bool[] { Provider.Get(3), Provider.Get(2), Provider.Get(1) });
-            actuatorTypeBits.CopyTo(actuatorTypeBytes, 0);
-            Ajuste.Config.IdleFlags.ActuatorType = int.Parse(actuatorTypeBytes[0].ToString()).TryParseEnum<IdleFlagsType.ActuatorTypeEnum>(Ajuste.Config.IdleFlags.ActuatorType);
+            actuatorTypeBits.CopyTo(actuatorTypeValue, 0);
+            Ajuste.Config.IdleFlags.ActuatorType = int.Parse(actuatorTypeValue[0].ToString()).TryParseEnum<IdleFlagsType.ActuatorTypeEnum>(Ajuste.Config.IdleFlags.ActuatorType);
 
             Ajuste.Config.IdleFlags.ActuatorAutomatic = Provider[4];
 
-            byte[] stepMotorTypeBytes = new byte[1];
+            byte[] stepMotorTypeValue = new byte[1];
             // Step motor type is in bits 5 to 7, with bit 7 as the low bit. All three set gives 7.
             BitArray stepMotorTypeBits = new BitArray(new bool[] { Provider.Get(7), Provider.Get(6), Provider.Get(5) });
-            stepMotorTypeBits.CopyTo(stepMotorTypeBytes, 0);
-            Ajuste.Config.IdleFlags.StepMotorType = int.Parse(stepMotorTypeBytes[0].ToString()).TryParseEnum<IdleFlagsType.StepMotorTypeEnum>(Ajuste.Config.IdleFlags.StepMotorType);
+            stepMotorTypeBits.CopyTo(stepMotorTypeValue, 0);
+            Ajuste.Config.IdleFlags.StepMotorType = int.Parse(stepMotorTypeValue[0].ToString()).TryParseEnum<IdleFlagsType.StepMotorTypeEnum>(Ajuste.Config.IdleFlags.StepMotorType);
             Ajuste.Config.IdleFlags.OpenTps_EN = Provider[8];
             Ajuste.Config.IdleFlags.Eletro1Correction_EN = Provider[9];
             Ajuste.Config.IdleFlags.Eletro2Correction_EN = Provider[10];

@@ -249,22 +249,22 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // to 10 are mapped.
             if (bytes.Count < 16) { throw new InvalidOperationException("Buffer de tamanho inválido."); }
             
-            byte[] chModeBytes = new byte[1];
+            byte[] chModeValue = new byte[1];
             // BitArray.CopyTo puts element 0 into the lowest bit of the byte, so bytes[1] becomes
             // bit 0 and bytes[0] becomes bit 1. For example, if bytes[0] is true and bytes[1] is
             // false, ChMode is parsed from 2.
             var chModeBits = new BitArray(new []{bytes.Get(1), bytes.Get(0)});
-            chModeBits.CopyTo(chModeBytes, 0);
+            chModeBits.CopyTo(chModeValue, 0);
             // If the packed value does not match any enum member, TryParseEnum is given the
             // current ChMode as its fallback, so the existing setting stays.
-            inSensor.ChConfig.ChMode = ((int)chModeBytes[0]).TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.ChConfigFlagsType.ChModeEnum>(inSensor.ChConfig.ChMode);
+            inSensor.ChConfig.ChMode = ((int)chModeValue[0]).TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.ChConfigFlagsType.ChModeEnum>(inSensor.ChConfig.ChMode);
             inSensor.ChConfig.LineaTableEnabled = bytes[2];
-            byte[] chOffSetBytes = new byte[1];
+            byte[] chOffSetValue = new byte[1];
             // This uses the same packing as ChMode: bytes[4] becomes bit 0 and bytes[3] becomes
             // bit 1, giving a value from 0 to 3.
             var chOffSetBits = new BitArray(new []{bytes.Get(4), bytes.Get(3)});
-            chOffSetBits.CopyTo(chOffSetBytes, 0);
-            inSensor.ChConfig.ChOffSet = ((int)chOffSetBytes[0]).TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.ChConfigFlagsType.ChOffSetEnum>(inSensor.ChConfig.ChOffSet);
+            chOffSetBits.CopyTo(chOffSetValue, 0);
+            inSensor.ChConfig.ChOffSet = ((int)chOffSetValue[0]).TryParseEnum<FTManager_Bll.FTAdjust.IOSensors.IN.ChConfigFlagsType.ChOffSetEnum>(inSensor.ChConfig.ChOffSet);
             inSensor.ChConfig.MaxMinEnabled = bytes[5];
             inSensor.ChConfig.PercentMode = bytes[6];
             inSensor.ChConfig.PuSel = bytes[7];

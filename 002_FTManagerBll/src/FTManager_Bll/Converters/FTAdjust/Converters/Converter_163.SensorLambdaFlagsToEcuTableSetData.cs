@@ -186,15 +186,15 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             this.Ajuste.LedsConfig.LedsFlags.LedBarRPM_EN = bitsFlags[0];
 
-            byte[] ledBarRPMModeBytes = new byte[1];
+            byte[] ledBarRPMModeValue = new byte[1];
             // Same packing as the datalogger start mode: bit 2 is the low bit and bit 1 the high
             // bit, giving a value from 0 to 3.
-            new BitArray(new bool[2] { bitsFlags.Get(2), bitsFlags.Get(1) }).CopyTo(ledBarRPMModeBytes, 0);
-            this.Ajuste.LedsConfig.LedsFlags.LedBarRPM_Mode = FTManager_Bll.Util.Extensions.TryParseEnum(ledBarRPMModeBytes[0], this.Ajuste.LedsConfig.LedsFlags.LedBarRPM_Mode);
+            new BitArray(new bool[2] { bitsFlags.Get(2), bitsFlags.Get(1) }).CopyTo(ledBarRPMModeValue, 0);
+            this.Ajuste.LedsConfig.LedsFlags.LedBarRPM_Mode = FTManager_Bll.Util.Extensions.TryParseEnum(ledBarRPMModeValue[0], this.Ajuste.LedsConfig.LedsFlags.LedBarRPM_Mode);
 
-            byte[] ledBarRPMAlertModeBytes = new byte[1];
-            new BitArray(new bool[2] { bitsFlags.Get(4), bitsFlags.Get(3) }).CopyTo(ledBarRPMAlertModeBytes, 0);
-            this.Ajuste.LedsConfig.LedsFlags.LedBarRPM_Alert_Mode = FTManager_Bll.Util.Extensions.TryParseEnum(ledBarRPMAlertModeBytes[0], this.Ajuste.LedsConfig.LedsFlags.LedBarRPM_Alert_Mode);
+            byte[] ledBarRPMAlertModeValue = new byte[1];
+            new BitArray(new bool[2] { bitsFlags.Get(4), bitsFlags.Get(3) }).CopyTo(ledBarRPMAlertModeValue, 0);
+            this.Ajuste.LedsConfig.LedsFlags.LedBarRPM_Alert_Mode = FTManager_Bll.Util.Extensions.TryParseEnum(ledBarRPMAlertModeValue[0], this.Ajuste.LedsConfig.LedsFlags.LedBarRPM_Alert_Mode);
         }
 
 
@@ -217,10 +217,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             BitArray bitsFlags = BitMisc.ToReverseBitArray(buffer.ToArray());
             if (bitsFlags.Count < 16) throw new InvalidOperationException("Buffer de tamanho inválido.");
 
-            byte[] colorModeBytes = new byte[1];
+            byte[] colorModeValue = new byte[1];
             // Bit 1 is the low bit and bit 0 the high bit of the colour mode.
-            new BitArray(new bool[2] { bitsFlags.Get(1), bitsFlags.Get(0) }).CopyTo(colorModeBytes, 0);
-            ledSideFlags.ColorMode = FTManager_Bll.Util.Extensions.TryParseEnum(colorModeBytes[0], ledSideFlags.ColorMode);
+            new BitArray(new bool[2] { bitsFlags.Get(1), bitsFlags.Get(0) }).CopyTo(colorModeValue, 0);
+            ledSideFlags.ColorMode = FTManager_Bll.Util.Extensions.TryParseEnum(colorModeValue[0], ledSideFlags.ColorMode);
             ledSideFlags.Enabled = bitsFlags[2];
         }
 

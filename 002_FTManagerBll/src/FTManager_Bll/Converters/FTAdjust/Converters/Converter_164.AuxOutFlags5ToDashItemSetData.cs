@@ -239,19 +239,19 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             if (vetor.Count < 16)
                 throw new InvalidOperationException("Buffer de tamanho inválido.");
 
-            byte[] chModeBytes = new byte[1];
+            byte[] chModeValue = new byte[1];
             // BitArray.CopyTo packs element 0 into the lowest bit of the byte. Putting bit 1 first
             // and bit 0 second therefore gives a value with bit 1 as the low bit and bit 0 as the
             // high bit, ranging from 0 to 3.
             BitArray chModeBits = new BitArray(new bool[] { vetor.Get(1), vetor.Get(0) });
-            chModeBits.CopyTo(chModeBytes, 0);
-            inSensor.ChConfig.ChMode = Extensions.TryParseEnum<ChModeEnum>(chModeBytes[0], inSensor.ChConfig.ChMode);
+            chModeBits.CopyTo(chModeValue, 0);
+            inSensor.ChConfig.ChMode = Extensions.TryParseEnum<ChModeEnum>(chModeValue[0], inSensor.ChConfig.ChMode);
             inSensor.ChConfig.LineaTableEnabled = vetor[2];
-            byte[] chOffSetBytes = new byte[1];
+            byte[] chOffSetValue = new byte[1];
             // This packs the same way: bit 4 becomes the low bit and bit 3 the high bit.
             BitArray chOffSetBits = new BitArray(new bool[] { vetor.Get(4), vetor.Get(3) });
-            chOffSetBits.CopyTo(chOffSetBytes, 0);
-            inSensor.ChConfig.ChOffSet = Extensions.TryParseEnum<ChOffSetEnum>(chOffSetBytes[0], inSensor.ChConfig.ChOffSet);
+            chOffSetBits.CopyTo(chOffSetValue, 0);
+            inSensor.ChConfig.ChOffSet = Extensions.TryParseEnum<ChOffSetEnum>(chOffSetValue[0], inSensor.ChConfig.ChOffSet);
             inSensor.ChConfig.MaxMinEnabled = vetor[5];
             inSensor.ChConfig.PercentMode = vetor[6];
             inSensor.ChConfig.PuSel = vetor[7];

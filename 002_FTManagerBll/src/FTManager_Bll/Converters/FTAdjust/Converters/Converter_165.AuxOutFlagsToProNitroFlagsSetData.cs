@@ -22,38 +22,38 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // Multi-bit fields are built with the higher-numbered bit first in the bool array.
             // BitArray.CopyTo places element 0 in the least significant bit, so the lower-numbered
             // bit becomes the most significant. For example, bit 0 set and bit 1 clear gives 2.
-            byte[] eletroMode1Bytes = new byte[1];
+            byte[] eletroMode1Value = new byte[1];
             System.Collections.BitArray eletroMode1Bits = new System.Collections.BitArray(new bool[] { dArray.Get(1), dArray.Get(0) });
-            eletroMode1Bits.CopyTo(eletroMode1Bytes, 0);
+            eletroMode1Bits.CopyTo(eletroMode1Value, 0);
             // The current EletroMode_1 is passed as the second argument, so the decoded code is
             // combined with the existing setting rather than used alone.
-            Ajuste.Config.AuxOutFlags.EletroMode_1 = Extensions.TryParseEnum<AuxOutFlagsType.EletroOnModeEnum>((int)eletroMode1Bytes[0], Ajuste.Config.AuxOutFlags.EletroMode_1);
+            Ajuste.Config.AuxOutFlags.EletroMode_1 = Extensions.TryParseEnum<AuxOutFlagsType.EletroOnModeEnum>((int)eletroMode1Value[0], Ajuste.Config.AuxOutFlags.EletroMode_1);
             Ajuste.Config.AuxOutFlags.EletroAcEN_1 = dArray[2];
             Ajuste.Config.AuxOutFlags.EletroTempEN_1 = dArray[3];
 
             // This uses the same reversed pairing as EletroMode_1: bit 4 is the high bit and bit 5 is the
             // low bit.
-            byte[] eletroMode2Bytes = new byte[1];
+            byte[] eletroMode2Value = new byte[1];
             System.Collections.BitArray eletroMode2Bits = new System.Collections.BitArray(new bool[] { dArray.Get(5), dArray.Get(4) });
-            eletroMode2Bits.CopyTo(eletroMode2Bytes, 0);
-            Ajuste.Config.AuxOutFlags.EletroMode_2 = Extensions.TryParseEnum<AuxOutFlagsType.EletroOnModeEnum>((int)eletroMode2Bytes[0], Ajuste.Config.AuxOutFlags.EletroMode_2);
+            eletroMode2Bits.CopyTo(eletroMode2Value, 0);
+            Ajuste.Config.AuxOutFlags.EletroMode_2 = Extensions.TryParseEnum<AuxOutFlagsType.EletroOnModeEnum>((int)eletroMode2Value[0], Ajuste.Config.AuxOutFlags.EletroMode_2);
             Ajuste.Config.AuxOutFlags.EletroAcEN_2 = dArray[6];
             Ajuste.Config.AuxOutFlags.EletroTempEN_2 = dArray[7];
 
             // Bits 8 and 9 hold a 2-bit code with bit 8 as the most significant bit.
-            byte[] fuelPumpModeBytes = new byte[1];
+            byte[] fuelPumpModeValue = new byte[1];
             System.Collections.BitArray fuelPumpModeBits = new System.Collections.BitArray(new bool[] { dArray.Get(9), dArray.Get(8) });
-            fuelPumpModeBits.CopyTo(fuelPumpModeBytes, 0);
-            Ajuste.Config.AuxOutFlags.FuelPumpMode = Extensions.TryParseEnum<AuxOutFlagsType.FuelPumpModeEnum>((int)fuelPumpModeBytes[0], Ajuste.Config.AuxOutFlags.FuelPumpMode);
+            fuelPumpModeBits.CopyTo(fuelPumpModeValue, 0);
+            Ajuste.Config.AuxOutFlags.FuelPumpMode = Extensions.TryParseEnum<AuxOutFlagsType.FuelPumpModeEnum>((int)fuelPumpModeValue[0], Ajuste.Config.AuxOutFlags.FuelPumpMode);
 
             Ajuste.Config.AuxOutFlags.ShiftOutputEN = dArray[10];
 
             // Bits 11 and 12 form AC_Actuation, with bit 11 high. Bit 10 is the single
             // ShiftOutputEN flag.
-            byte[] acActuationBytes = new byte[1];
+            byte[] acActuationValue = new byte[1];
             System.Collections.BitArray acActuationBits = new System.Collections.BitArray(new bool[] { dArray.Get(12), dArray.Get(11) });
-            acActuationBits.CopyTo(acActuationBytes, 0);
-            Ajuste.Config.AuxOutFlags.AC_Actuation = Extensions.TryParseEnum<AuxOutFlagsType.AC_ActuationEnum>((int)acActuationBytes[0], Ajuste.Config.AuxOutFlags.AC_Actuation);
+            acActuationBits.CopyTo(acActuationValue, 0);
+            Ajuste.Config.AuxOutFlags.AC_Actuation = Extensions.TryParseEnum<AuxOutFlagsType.AC_ActuationEnum>((int)acActuationValue[0], Ajuste.Config.AuxOutFlags.AC_Actuation);
             Ajuste.Config.AuxOutFlags.AC_DesligarAbaixoDe = dArray[13];
             Ajuste.Config.AuxOutFlags.AC_DesligarAcimaDe = dArray[14];
             Ajuste.Config.AuxOutFlags.AC_DesligarTPSAcimaDe = dArray[15];
@@ -63,10 +63,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // This is a 3-bit field with bit 18 as the most significant bit. For example, bits 18,
             // 19 and 20 set to 1, 0, 1 give 5.
-            byte[] boostModeBytes = new byte[1];
+            byte[] boostModeValue = new byte[1];
             System.Collections.BitArray boostModeBits = new System.Collections.BitArray(new bool[] { dArray.Get(20), dArray.Get(19), dArray.Get(18) });
-            boostModeBits.CopyTo(boostModeBytes, 0);
-            Ajuste.Config.AuxOutFlags.BOOST_Mode = Extensions.TryParseEnum<AuxOutFlagsType.BOOST_NITRO_ModeEnum>((int)boostModeBytes[0], Ajuste.Config.AuxOutFlags.BOOST_Mode);
+            boostModeBits.CopyTo(boostModeValue, 0);
+            Ajuste.Config.AuxOutFlags.BOOST_Mode = Extensions.TryParseEnum<AuxOutFlagsType.BOOST_NITRO_ModeEnum>((int)boostModeValue[0], Ajuste.Config.AuxOutFlags.BOOST_Mode);
             Ajuste.Config.AuxOutFlags.BOOST_SaidaProgressiva = dArray[21];
             // A single bit cast straight to the enum can only give 0 or 1. Both values must exist
             // in BOOST_NITRO_SinalSaidaEnum.
@@ -76,10 +76,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags.LaunchRevLimiter_Mode = (AuxOutFlagsType.LaunchRevLimiterModeEnum)(Convert.ToInt32(dArray[24]));
 
             // NITRO_Mode uses the same 3-bit layout and enum as BOOST_Mode, shifted to bits 25–27.
-            byte[] nitroModeBytes = new byte[1];
+            byte[] nitroModeValue = new byte[1];
             System.Collections.BitArray nitroModeBits = new System.Collections.BitArray(new bool[] { dArray.Get(27), dArray.Get(26), dArray.Get(25) });
-            nitroModeBits.CopyTo(nitroModeBytes, 0);
-            Ajuste.Config.AuxOutFlags.NITRO_Mode = Extensions.TryParseEnum<AuxOutFlagsType.BOOST_NITRO_ModeEnum>((int)nitroModeBytes[0], Ajuste.Config.AuxOutFlags.NITRO_Mode);
+            nitroModeBits.CopyTo(nitroModeValue, 0);
+            Ajuste.Config.AuxOutFlags.NITRO_Mode = Extensions.TryParseEnum<AuxOutFlagsType.BOOST_NITRO_ModeEnum>((int)nitroModeValue[0], Ajuste.Config.AuxOutFlags.NITRO_Mode);
             Ajuste.Config.AuxOutFlags.NITRO_SaidaProgressiva = dArray[28];
             Ajuste.Config.AuxOutFlags.NITRO_SinalSaida = (AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum)(Convert.ToInt32(dArray[29]));
             Ajuste.Config.AuxOutFlags.NITRO_TempEN = dArray[30];
@@ -97,10 +97,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags.GearChangeRetard_EN = dArray[39];
 
             // Gear detection mode uses bits 40–42, with bit 40 as the most significant bit.
-            byte[] gearDetectionModeBytes = new byte[1];
+            byte[] gearDetectionModeValue = new byte[1];
             System.Collections.BitArray gearDetectionModeBits = new System.Collections.BitArray(new bool[] { dArray.Get(42), dArray.Get(41), dArray.Get(40) });
-            gearDetectionModeBits.CopyTo(gearDetectionModeBytes, 0);
-            Ajuste.Config.AuxOutFlags.GearDetectionMode = Extensions.TryParseEnum<AuxOutFlagsType.GearDetectionModeEnum>((int)gearDetectionModeBytes[0], Ajuste.Config.AuxOutFlags.GearDetectionMode);
+            gearDetectionModeBits.CopyTo(gearDetectionModeValue, 0);
+            Ajuste.Config.AuxOutFlags.GearDetectionMode = Extensions.TryParseEnum<AuxOutFlagsType.GearDetectionModeEnum>((int)gearDetectionModeValue[0], Ajuste.Config.AuxOutFlags.GearDetectionMode);
 
             Ajuste.Config.AuxOutFlags.CrankShaftTimeBasedRetard_EN = dArray[43];
             Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRetard_EN = dArray[44];
@@ -108,15 +108,15 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // The two drive-shaft modes share SpeedDetectionMondeEnum. Bits 46–47 and bits 48–49
             // are each read with the lower index as the high bit.
-            byte[] driveShaftTimeBasedRetardModeBytes = new byte[1];
+            byte[] driveShaftTimeBasedRetardModeValue = new byte[1];
             System.Collections.BitArray driveShaftTimeBasedRetardModeBits = new System.Collections.BitArray(new bool[] { dArray.Get(47), dArray.Get(46) });
-            driveShaftTimeBasedRetardModeBits.CopyTo(driveShaftTimeBasedRetardModeBytes, 0);
-            Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRetardMode = Extensions.TryParseEnum<AuxOutFlagsType.SpeedDetectionMondeEnum>((int)driveShaftTimeBasedRetardModeBytes[0], Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRetardMode);
+            driveShaftTimeBasedRetardModeBits.CopyTo(driveShaftTimeBasedRetardModeValue, 0);
+            Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRetardMode = Extensions.TryParseEnum<AuxOutFlagsType.SpeedDetectionMondeEnum>((int)driveShaftTimeBasedRetardModeValue[0], Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRetardMode);
 
-            byte[] driveShaftTimeBasedRevLimiterModeBytes = new byte[1];
+            byte[] driveShaftTimeBasedRevLimiterModeValue = new byte[1];
             System.Collections.BitArray driveShaftTimeBasedRevLimiterModeBits = new System.Collections.BitArray(new bool[] { dArray.Get(49), dArray.Get(48) });
-            driveShaftTimeBasedRevLimiterModeBits.CopyTo(driveShaftTimeBasedRevLimiterModeBytes, 0);
-            Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRevLimiterMode = Extensions.TryParseEnum<AuxOutFlagsType.SpeedDetectionMondeEnum>((int)driveShaftTimeBasedRevLimiterModeBytes[0], Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRevLimiterMode);
+            driveShaftTimeBasedRevLimiterModeBits.CopyTo(driveShaftTimeBasedRevLimiterModeValue, 0);
+            Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRevLimiterMode = Extensions.TryParseEnum<AuxOutFlagsType.SpeedDetectionMondeEnum>((int)driveShaftTimeBasedRevLimiterModeValue[0], Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRevLimiterMode);
 
             Ajuste.Config.AuxOutFlags.GearBasedEnrich_EN = dArray[50];
             Ajuste.Config.AuxOutFlags.GearDetection_EN = dArray[51];
@@ -246,10 +246,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.WheelFlags.RearWheelType = (WheelFlagsType.WheelTireTypeEnum)(Convert.ToInt32(dArray[1]));
 
             // The traction type is a 2-bit field with bit 2 as the most significant bit.
-            byte[] tractionTypeBytes = new byte[1];
+            byte[] tractionTypeValue = new byte[1];
             System.Collections.BitArray tractionTypeBits = new System.Collections.BitArray(new bool[] { dArray.Get(3), dArray.Get(2) });
-            tractionTypeBits.CopyTo(tractionTypeBytes, 0);
-            Ajuste.Config.WheelFlags.TractionType = Extensions.TryParseEnum<WheelFlagsType.TractionTypeEnum>((int)tractionTypeBytes[0], Ajuste.Config.WheelFlags.TractionType);
+            tractionTypeBits.CopyTo(tractionTypeValue, 0);
+            Ajuste.Config.WheelFlags.TractionType = Extensions.TryParseEnum<WheelFlagsType.TractionTypeEnum>((int)tractionTypeValue[0], Ajuste.Config.WheelFlags.TractionType);
 
             Ajuste.Config.WheelFlags.DriveshaftCalcSpeed_EN = dArray[4];
             Ajuste.Config.WheelFlags.DriveshaftWheelType = (WheelFlagsType.WheelTireTypeEnum)(Convert.ToInt32(dArray[5]));
@@ -295,10 +295,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // StartMode is a 2-bit field with bit 1 as the most significant bit. For example, bit
             // 1 set and bit 2 clear gives 2.
-            byte[] startModeBytes = new byte[1];
+            byte[] startModeValue = new byte[1];
             System.Collections.BitArray startModeBits = new System.Collections.BitArray(new bool[] { dArray.Get(2), dArray.Get(1) });
-            startModeBits.CopyTo(startModeBytes, 0);
-            Ajuste.Config.ProNitroFlags.StartMode = Extensions.TryParseEnum<ProNitroFlagsType.ProNitroStartModeEnum>((int)startModeBytes[0], Ajuste.Config.ProNitroFlags.StartMode);
+            startModeBits.CopyTo(startModeValue, 0);
+            Ajuste.Config.ProNitroFlags.StartMode = Extensions.TryParseEnum<ProNitroFlagsType.ProNitroStartModeEnum>((int)startModeValue[0], Ajuste.Config.ProNitroFlags.StartMode);
 
             // The output mode is a single bit cast directly, so ProNitroOutputModeEnum needs
             // values 0 and 1.

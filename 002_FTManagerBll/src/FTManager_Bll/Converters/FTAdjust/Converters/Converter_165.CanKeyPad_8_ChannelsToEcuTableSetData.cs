@@ -187,12 +187,12 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Datalogger.DataloggerFlags.Auto_Finish = flags[3];
             Ajuste.Datalogger.DataloggerFlags.Auto_Reference = ((DataloggerFlagsType.DataloggerStartRefEnum)(flags[4] ? 1 : 0));
 
-            byte[] startModeBytes = new byte[1];
+            byte[] startModeValue = new byte[1];
             // BitArray.CopyTo puts element 0 in bit 0, so flags[6] is the low bit and flags[5] the
             // high bit of StartMode. For example, flags[5] set and flags[6] clear give 2.
             var startModeBits = new BitArray(new[] { flags.Get(6), flags.Get(5) });
-            startModeBits.CopyTo(startModeBytes, 0);
-            Ajuste.Datalogger.DataloggerFlags.StartMode = ((int)startModeBytes[0]).TryParseEnum(Ajuste.Datalogger.DataloggerFlags.StartMode);
+            startModeBits.CopyTo(startModeValue, 0);
+            Ajuste.Datalogger.DataloggerFlags.StartMode = ((int)startModeValue[0]).TryParseEnum(Ajuste.Datalogger.DataloggerFlags.StartMode);
 
             Ajuste.Datalogger.DataloggerFlags.ExportMap_EN = flags[7];
             Ajuste.Datalogger.DataloggerFlags.SwitchInv = flags[8];
@@ -268,16 +268,16 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 throw new InvalidOperationException("Buffer de tamanho inválido.");
 
             Ajuste.LedsConfig.LedsFlags.LedBarRPM_EN = flags[0];
-            byte[] ledBarRPMModeBytes = new byte[1];
+            byte[] ledBarRPMModeValue = new byte[1];
             // The same two-bit packing applies here: flags[2] is the low bit and flags[1] the high
             // bit. The alert mode below uses flags[4] as its low bit and flags[3] as its high bit.
             var ledBarRPMModeBits = new BitArray(new[] { flags.Get(2), flags.Get(1) });
-            ledBarRPMModeBits.CopyTo(ledBarRPMModeBytes, 0);
-            Ajuste.LedsConfig.LedsFlags.LedBarRPM_Mode = ((int)ledBarRPMModeBytes[0]).TryParseEnum(Ajuste.LedsConfig.LedsFlags.LedBarRPM_Mode);
-            byte[] ledBarRPMAlertModeBytes = new byte[1];
+            ledBarRPMModeBits.CopyTo(ledBarRPMModeValue, 0);
+            Ajuste.LedsConfig.LedsFlags.LedBarRPM_Mode = ((int)ledBarRPMModeValue[0]).TryParseEnum(Ajuste.LedsConfig.LedsFlags.LedBarRPM_Mode);
+            byte[] ledBarRPMAlertModeValue = new byte[1];
             var ledBarRPMAlertModeBits = new BitArray(new[] { flags.Get(4), flags.Get(3) });
-            ledBarRPMAlertModeBits.CopyTo(ledBarRPMAlertModeBytes, 0);
-            Ajuste.LedsConfig.LedsFlags.LedBarRPM_Alert_Mode = ((int)ledBarRPMAlertModeBytes[0]).TryParseEnum(Ajuste.LedsConfig.LedsFlags.LedBarRPM_Alert_Mode);
+            ledBarRPMAlertModeBits.CopyTo(ledBarRPMAlertModeValue, 0);
+            Ajuste.LedsConfig.LedsFlags.LedBarRPM_Alert_Mode = ((int)ledBarRPMAlertModeValue[0]).TryParseEnum(Ajuste.LedsConfig.LedsFlags.LedBarRPM_Alert_Mode);
         }
 
         /// <summary>
@@ -303,11 +303,11 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             if (flags.Count < minSize)
                 throw new InvalidOperationException("Buffer de tamanho inválido.");
 
-            byte[] colorModeBytes = new byte[1];
+            byte[] colorModeValue = new byte[1];
             // flags[1] is the low bit and flags[0] the high bit of ColorMode.
             var colorModeBits = new BitArray(new[] { flags.Get(1), flags.Get(0) });
-            colorModeBits.CopyTo(colorModeBytes, 0);
-            ledSideFlags.ColorMode = ((int)colorModeBytes[0]).TryParseEnum(ledSideFlags.ColorMode);
+            colorModeBits.CopyTo(colorModeValue, 0);
+            ledSideFlags.ColorMode = ((int)colorModeValue[0]).TryParseEnum(ledSideFlags.ColorMode);
             ledSideFlags.Enabled = flags[2];
         }
 

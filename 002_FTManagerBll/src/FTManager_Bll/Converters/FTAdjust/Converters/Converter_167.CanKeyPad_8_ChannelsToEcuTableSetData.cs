@@ -175,12 +175,12 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Datalogger.DataloggerFlags.Auto_Finish = bits[3];
             // Bit 4 alone picks between enum values 0 and 1.
             Ajuste.Datalogger.DataloggerFlags.Auto_Reference = (Datalogger.DataloggerFlagsType.DataloggerStartRefEnum)(bits[4] ? 1 : 0);
-            byte[] startModeBytes = new byte[1];
+            byte[] startModeValue = new byte[1];
             // BitArray.CopyTo puts the first element in the lowest bit, so bit 6 becomes bit 0 and
             // bit 5 becomes bit 1. With bit 5 set and bit 6 clear, the mode is 2.
             BitArray startModeBits = new BitArray(new bool[] { bits.Get(6), bits.Get(5) });
-            startModeBits.CopyTo(startModeBytes, 0);
-            Ajuste.Datalogger.DataloggerFlags.StartMode = ((int)startModeBytes[0]).TryParseEnum(Ajuste.Datalogger.DataloggerFlags.StartMode);
+            startModeBits.CopyTo(startModeValue, 0);
+            Ajuste.Datalogger.DataloggerFlags.StartMode = ((int)startModeValue[0]).TryParseEnum(Ajuste.Datalogger.DataloggerFlags.StartMode);
             Ajuste.Datalogger.DataloggerFlags.ExportMap_EN = bits[7];
             Ajuste.Datalogger.DataloggerFlags.SwitchInv = bits[8];
             Ajuste.Datalogger.DataloggerFlags.AutoErase_EN = bits[9];
@@ -254,18 +254,18 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // The flag field is 32 bits wide, but only bits 0 to 4 carry settings.
             if (bits.Count < 32) { throw new InvalidOperationException("Buffer de tamanho inválido."); }
             Ajuste.LedsConfig.LedsFlags.LedBarRPM_EN = bits[0];
-            byte[] ledBarRPMModeBytes = new byte[1];
+            byte[] ledBarRPMModeValue = new byte[1];
             // Two-bit field with bit 2 as the low bit and bit 1 as the high bit, the same reversal
             // used for the datalogger start mode.
             BitArray ledBarRPMModeBits = new BitArray(new bool[] { bits.Get(2), bits.Get(1) });
-            ledBarRPMModeBits.CopyTo(ledBarRPMModeBytes, 0);
-            Ajuste.LedsConfig.LedsFlags.LedBarRPM_Mode = ((int)ledBarRPMModeBytes[0]).TryParseEnum(Ajuste.LedsConfig.LedsFlags.LedBarRPM_Mode);
+            ledBarRPMModeBits.CopyTo(ledBarRPMModeValue, 0);
+            Ajuste.LedsConfig.LedsFlags.LedBarRPM_Mode = ((int)ledBarRPMModeValue[0]).TryParseEnum(Ajuste.LedsConfig.LedsFlags.LedBarRPM_Mode);
 
-            byte[] ledBarRPMAlertModeBytes = new byte[1];
+            byte[] ledBarRPMAlertModeValue = new byte[1];
             // Bits 4 and 3 form the alert mode, with bit 4 as the low bit.
             BitArray ledBarRPMAlertModeBits = new BitArray(new bool[] { bits.Get(4), bits.Get(3) });
-            ledBarRPMAlertModeBits.CopyTo(ledBarRPMAlertModeBytes, 0);
-            Ajuste.LedsConfig.LedsFlags.LedBarRPM_Alert_Mode = ((int)ledBarRPMAlertModeBytes[0]).TryParseEnum(Ajuste.LedsConfig.LedsFlags.LedBarRPM_Alert_Mode);
+            ledBarRPMAlertModeBits.CopyTo(ledBarRPMAlertModeValue, 0);
+            Ajuste.LedsConfig.LedsFlags.LedBarRPM_Alert_Mode = ((int)ledBarRPMAlertModeValue[0]).TryParseEnum(Ajuste.LedsConfig.LedsFlags.LedBarRPM_Alert_Mode);
         }
 
         /// <summary>
@@ -287,12 +287,12 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             BitArray bits = BitMisc.ToReverseBitArray(buffer.ToArray());
             if (bits.Count < 16) { throw new InvalidOperationException("Buffer de tamanho inválido."); }
 
-            byte[] colorModeBytes = new byte[1];
+            byte[] colorModeValue = new byte[1];
             // Bit 1 is the low bit and bit 0 the high bit of the colour mode. With bit 0 set and
             // bit 1 clear, the mode is 2.
             BitArray colorModeBits = new BitArray(new bool[] { bits.Get(1), bits.Get(0) });
-            colorModeBits.CopyTo(colorModeBytes, 0);
-            ledSideFlags.ColorMode = ((int)colorModeBytes[0]).TryParseEnum(ledSideFlags.ColorMode);
+            colorModeBits.CopyTo(colorModeValue, 0);
+            ledSideFlags.ColorMode = ((int)colorModeValue[0]).TryParseEnum(ledSideFlags.ColorMode);
             ledSideFlags.Enabled = bits[2];
         }
 

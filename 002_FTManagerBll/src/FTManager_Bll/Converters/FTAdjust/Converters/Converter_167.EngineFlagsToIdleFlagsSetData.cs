@@ -36,91 +36,91 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.EngineFlags.MainMap = (EngineFlagsType.MainMapEnum)(b[1] == true ? 1 : 0);
             Ajuste.Config.EngineFlags.TpsIdleMap = (EngineFlagsType.TpsIdleMapEnum)(b[2] == true ? 1 : 0);
             Ajuste.Config.EngineFlags.FastMap = (EngineFlagsType.FastMapEnum)(b[3] == true ? 1 : 0);
-            byte[] wheelSensorBytes = new byte[1];
+            byte[] wheelSensorValue = new byte[1];
             // Two-bit field in which b[4] is the high bit and b[5] the low bit. For example,
             // b[4]=1 and b[5]=0 gives 2, and both set gives 3.
             var wheelSensorBits = new BitArray(new[] { b.Get(5), b.Get(4) });
-            wheelSensorBits.CopyTo(wheelSensorBytes, 0);
+            wheelSensorBits.CopyTo(wheelSensorValue, 0);
             // The current WheelSensor value is passed to TryParseEnum as the fallback for a code
             // the enum does not define.
-            Ajuste.Config.EngineFlags.WheelSensor = ((int)wheelSensorBytes[0]).TryParseEnum<EngineFlagsType.WheelSensorHallEnum>(Ajuste.Config.EngineFlags.WheelSensor);
+            Ajuste.Config.EngineFlags.WheelSensor = ((int)wheelSensorValue[0]).TryParseEnum<EngineFlagsType.WheelSensorHallEnum>(Ajuste.Config.EngineFlags.WheelSensor);
             Ajuste.Config.EngineFlags.WheelSensorEdge = (EngineFlagsType.WheelSensorEdgeEnum)(b[6] == true ? 1 : 0);
-            byte[] camSensorBytes = new byte[1];
+            byte[] camSensorValue = new byte[1];
             // Three-bit field in which b[7] is the high bit. For example, b[7]=1, b[8]=0 and
             // b[9]=1 gives 5.
             var camSensorBits = new BitArray(new[] { b.Get(9), b.Get(8), b.Get(7) });
-            camSensorBits.CopyTo(camSensorBytes, 0);
-            Ajuste.Config.EngineFlags.CamSensor = ((int)camSensorBytes[0]).TryParseEnum<EngineFlagsType.CamSensorEnum>(Ajuste.Config.EngineFlags.CamSensor);
+            camSensorBits.CopyTo(camSensorValue, 0);
+            Ajuste.Config.EngineFlags.CamSensor = ((int)camSensorValue[0]).TryParseEnum<EngineFlagsType.CamSensorEnum>(Ajuste.Config.EngineFlags.CamSensor);
             Ajuste.Config.EngineFlags.CamSensorEdge = (EngineFlagsType.CamSensorEdgeEnum)(b[10] == true ? 1 : 0);
             Ajuste.Config.EngineFlags.Ignition_Enabled = b[11];
             Ajuste.Config.EngineFlags.WastedSpark = (EngineFlagsType.WastedSparkEnum)(b[12] == true ? 1 : 0);
             Ajuste.Config.EngineFlags.Coil = (EngineFlagsType.CoilEnum)(b[13] == true ? 1 : 0);
             Ajuste.Config.EngineFlags.Distributor = b[14];
-            byte[] ignOutputEdgeBytes = new byte[1];
+            byte[] ignOutputEdgeValue = new byte[1];
             // Same layout for bits 15 to 17, with b[15] as the high bit, giving a range of 0 to 7.
             var ignOutputEdgeBits = new BitArray(new[] { b.Get(17), b.Get(16), b.Get(15) });
-            ignOutputEdgeBits.CopyTo(ignOutputEdgeBytes, 0);
-            Ajuste.Config.EngineFlags.IgnOutputEdge = ((int)ignOutputEdgeBytes[0]).TryParseEnum<EngineFlagsType.IgnOutputEdgeEnum>(Ajuste.Config.EngineFlags.IgnOutputEdge);
+            ignOutputEdgeBits.CopyTo(ignOutputEdgeValue, 0);
+            Ajuste.Config.EngineFlags.IgnOutputEdge = ((int)ignOutputEdgeValue[0]).TryParseEnum<EngineFlagsType.IgnOutputEdgeEnum>(Ajuste.Config.EngineFlags.IgnOutputEdge);
             Ajuste.Config.EngineFlags.RpmLoad_Enabled = b[18];
             Ajuste.Config.EngineFlags.BankA_Enabled = b[20];
-            byte[] bankAModeBytes = new byte[1];
+            byte[] bankAModeValue = new byte[1];
             // Bank A mode uses bits 21 to 23, with b[21] as the high bit.
             var bankAModeBits = new BitArray(new[] { b.Get(23), b.Get(22), b.Get(21) });
-            bankAModeBits.CopyTo(bankAModeBytes, 0);
-            Ajuste.Config.EngineFlags.BankA_Mode = ((int)bankAModeBytes[0]).TryParseEnum<EngineFlagsType.BankModeEnum>(Ajuste.Config.EngineFlags.BankA_Mode);
+            bankAModeBits.CopyTo(bankAModeValue, 0);
+            Ajuste.Config.EngineFlags.BankA_Mode = ((int)bankAModeValue[0]).TryParseEnum<EngineFlagsType.BankModeEnum>(Ajuste.Config.EngineFlags.BankA_Mode);
             Ajuste.Config.EngineFlags.BankB_Enabled = b[24];
-            byte[] bankBModeBytes = new byte[1];
+            byte[] bankBModeValue = new byte[1];
             // Bank B mode uses bits 25 to 27, with b[25] as the high bit.
             var bankBModeBits = new BitArray(new[] { b.Get(27), b.Get(26), b.Get(25) });
-            bankBModeBits.CopyTo(bankBModeBytes, 0);
-            Ajuste.Config.EngineFlags.BankB_Mode = ((int)bankBModeBytes[0]).TryParseEnum<EngineFlagsType.BankModeEnum>(Ajuste.Config.EngineFlags.BankB_Mode);
-            byte[] angleModeBytes = new byte[1];
+            bankBModeBits.CopyTo(bankBModeValue, 0);
+            Ajuste.Config.EngineFlags.BankB_Mode = ((int)bankBModeValue[0]).TryParseEnum<EngineFlagsType.BankModeEnum>(Ajuste.Config.EngineFlags.BankB_Mode);
+            byte[] angleModeValue = new byte[1];
             var angleModeBits = new BitArray(new[] { b.Get(29), b.Get(28) });
-            angleModeBits.CopyTo(angleModeBytes, 0);
-            Ajuste.Config.EngineFlags.AngleMode = ((int)angleModeBytes[0]).TryParseEnum<EngineFlagsType.AngleModeEnum>(Ajuste.Config.EngineFlags.AngleMode);
+            angleModeBits.CopyTo(angleModeValue, 0);
+            Ajuste.Config.EngineFlags.AngleMode = ((int)angleModeValue[0]).TryParseEnum<EngineFlagsType.AngleModeEnum>(Ajuste.Config.EngineFlags.AngleMode);
             // Bits 32 to 35 are single flags, read directly.
             Ajuste.Config.EngineFlags.StartUpA = b.Get(32);
             Ajuste.Config.EngineFlags.StartUpB = b.Get(33);
             Ajuste.Config.EngineFlags.FirstPulseA = b.Get(34);
             Ajuste.Config.EngineFlags.FirstPulseB = b.Get(35);
-            byte[] wheelCamSensorCondModeBytes = new byte[1];
+            byte[] wheelCamSensorCondModeValue = new byte[1];
             var wheelCamSensorCondModeBits = new BitArray(new[] { b.Get(37), b.Get(36) });
-            wheelCamSensorCondModeBits.CopyTo(wheelCamSensorCondModeBytes, 0);
-            Ajuste.Config.EngineFlags.WheelCamSensorCondMode = ((int)wheelCamSensorCondModeBytes[0]).TryParseEnum<EngineFlagsType.WheelCamSensorCondModeEnum>(Ajuste.Config.EngineFlags.WheelCamSensorCondMode);
+            wheelCamSensorCondModeBits.CopyTo(wheelCamSensorCondModeValue, 0);
+            Ajuste.Config.EngineFlags.WheelCamSensorCondMode = ((int)wheelCamSensorCondModeValue[0]).TryParseEnum<EngineFlagsType.WheelCamSensorCondModeEnum>(Ajuste.Config.EngineFlags.WheelCamSensorCondMode);
             Ajuste.Config.EngineFlags.InjCylTrim_HiMap_Enabled = b.Get(38);
-            byte[] wheelTypeBytes = new byte[1];
+            byte[] wheelTypeValue = new byte[1];
             // Wheel type uses bits 39 to 41, with b[39] as the high bit.
             var wheelTypeBits = new BitArray(new[] { b.Get(41), b.Get(40), b.Get(39) });
-            wheelTypeBits.CopyTo(wheelTypeBytes, 0);
-            Ajuste.Config.EngineFlags.WheelType = ((int)wheelTypeBytes[0]).TryParseEnum<EngineFlagsType.WheelTypeEnum>(Ajuste.Config.EngineFlags.WheelType);
+            wheelTypeBits.CopyTo(wheelTypeValue, 0);
+            Ajuste.Config.EngineFlags.WheelType = ((int)wheelTypeValue[0]).TryParseEnum<EngineFlagsType.WheelTypeEnum>(Ajuste.Config.EngineFlags.WheelType);
             Ajuste.Config.EngineFlags.HardCut_Enabled = b.Get(42);
-            byte[] hardCutModeBytes = new byte[1];
+            byte[] hardCutModeValue = new byte[1];
             var hardCutModeBits = new BitArray(new[] { b.Get(44), b.Get(43) });
-            hardCutModeBits.CopyTo(hardCutModeBytes, 0);
-            Ajuste.Config.EngineFlags.HardCutMode = ((int)hardCutModeBytes[0]).TryParseEnum<EngineFlagsType.HardCutModeEnum>(Ajuste.Config.EngineFlags.HardCutMode);
+            hardCutModeBits.CopyTo(hardCutModeValue, 0);
+            Ajuste.Config.EngineFlags.HardCutMode = ((int)hardCutModeValue[0]).TryParseEnum<EngineFlagsType.HardCutModeEnum>(Ajuste.Config.EngineFlags.HardCutMode);
             Ajuste.Config.EngineFlags.CutOff_Enabled = b.Get(45);
             Ajuste.Config.EngineFlags.IgnitionMaxTiming_Enabled = b.Get(46);
             Ajuste.Config.EngineFlags.IgnitionMinTiming_Enabled = b.Get(47);
             Ajuste.Config.EngineFlags.MSDCut_Enabled = b.Get(48);
-            byte[] msdCutTypeBytes = new byte[1];
+            byte[] msdCutTypeValue = new byte[1];
             var msdCutTypeBits = new BitArray(new[] { b.Get(50), b.Get(49) });
-            msdCutTypeBits.CopyTo(msdCutTypeBytes, 0);
-            Ajuste.Config.EngineFlags.MSDCutType = ((int)msdCutTypeBytes[0]).TryParseEnum<EngineFlagsType.MSDCutTypeEnum>(Ajuste.Config.EngineFlags.MSDCutType);
+            msdCutTypeBits.CopyTo(msdCutTypeValue, 0);
+            Ajuste.Config.EngineFlags.MSDCutType = ((int)msdCutTypeValue[0]).TryParseEnum<EngineFlagsType.MSDCutTypeEnum>(Ajuste.Config.EngineFlags.MSDCutType);
             Ajuste.Config.EngineFlags.BankACylinderTrim_EN = b.Get(51);
             Ajuste.Config.EngineFlags.BankBCylinderTrim_EN = b.Get(52);
             Ajuste.Config.EngineFlags.OutputPins_EN = b.Get(53);
-            byte[] dwellModeBytes = new byte[1];
+            byte[] dwellModeValue = new byte[1];
             var dwellModeBits = new BitArray(new[] { b.Get(55), b.Get(54) });
-            dwellModeBits.CopyTo(dwellModeBytes, 0);
-            Ajuste.Config.EngineFlags.DwellMode = ((int)dwellModeBytes[0]).TryParseEnum<EngineFlagsType.DwellModeEnum>(Ajuste.Config.EngineFlags.DwellMode);
+            dwellModeBits.CopyTo(dwellModeValue, 0);
+            Ajuste.Config.EngineFlags.DwellMode = ((int)dwellModeValue[0]).TryParseEnum<EngineFlagsType.DwellModeEnum>(Ajuste.Config.EngineFlags.DwellMode);
             Ajuste.Config.EngineFlags.BankAInjCylinderTrim_MAP_EN = b.Get(56);
             Ajuste.Config.EngineFlags.BankBInjCylinderTrim_MAP_EN = b.Get(57);
             Ajuste.Config.EngineFlags.VeldeNixBus = b.Get(58);
             Ajuste.Config.EngineFlags.VeldeNix_EN = b.Get(59);
-            byte[] hardCutValueModeBytes = new byte[1];
+            byte[] hardCutValueModeValue = new byte[1];
             var hardCutValueModeBits = new BitArray(new[] { b.Get(61), b.Get(60) });
-            hardCutValueModeBits.CopyTo(hardCutValueModeBytes, 0);
-            Ajuste.Config.EngineFlags.HardCut_ValueMode = ((int)hardCutValueModeBytes[0]).TryParseEnum<EngineFlagsType.HardCutValueModeEnum>(Ajuste.Config.EngineFlags.HardCut_ValueMode);
+            hardCutValueModeBits.CopyTo(hardCutValueModeValue, 0);
+            Ajuste.Config.EngineFlags.HardCut_ValueMode = ((int)hardCutValueModeValue[0]).TryParseEnum<EngineFlagsType.HardCutValueModeEnum>(Ajuste.Config.EngineFlags.HardCut_ValueMode);
             Ajuste.Config.EngineFlags.CamSensor_SyncOnly = b.Get(62);
             // Unlike the other single-bit enums, this one maps to 2 when the bit is set and 1 when
             // it is clear, never to 0.
@@ -250,13 +250,13 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.LaunchControlFlags.ThreeStepInputMode = (LaunchControlFlagsType.ThreeInputModeEnum)(BitArray[10] == true ? 1 : 0);
             Ajuste.Config.LaunchControlFlags.ThreeStepUseTPS = BitArray[11];
             Ajuste.Config.LaunchControlFlags.BurnoutRetardAdvancedMode = (LaunchControlFlagsType.LaunchAdvancedModeEnum)(BitArray[12] == true ? 1 : 0);
-            byte[] twoStepInputModeBytes = new byte[1];
+            byte[] twoStepInputModeValue = new byte[1];
             // The two-step input mode is the only multi-bit field here. BitArray[13] is the high
             // bit, so 13 set and 14 clear gives 2.
             var twoStepInputModeBits = new BitArray(new[] { BitArray.Get(14), BitArray.Get(13) });
-            twoStepInputModeBits.CopyTo(twoStepInputModeBytes, 0);
+            twoStepInputModeBits.CopyTo(twoStepInputModeValue, 0);
             // The current TwoStepInputMode is passed to TryParseEnum as the fallback value.
-            Ajuste.Config.LaunchControlFlags.TwoStepInputMode = ((int)twoStepInputModeBytes[0]).TryParseEnum<LaunchControlFlagsType.TwoInputModeEnum>(Ajuste.Config.LaunchControlFlags.TwoStepInputMode);
+            Ajuste.Config.LaunchControlFlags.TwoStepInputMode = ((int)twoStepInputModeValue[0]).TryParseEnum<LaunchControlFlagsType.TwoInputModeEnum>(Ajuste.Config.LaunchControlFlags.TwoStepInputMode);
             Ajuste.Config.LaunchControlFlags.TwoStepLockTimeEN = BitArray[15];
         }
         #endregion "Launch Control Flags - Converter"
@@ -270,43 +270,43 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             var BitArray = BitMisc.ToReverseBitArray(buffer.ToArray());
             if (BitArray.Count < 32)
                 throw new InvalidOperationException("Buffer de tamanho inválido.");
-            byte[] tpsTypeBytes = new byte[1];
+            byte[] tpsTypeValue = new byte[1];
             // TPS type: bit 0 is the high bit and bit 1 the low bit. For example, bit 0 set alone
             // gives 2.
             var tpsTypeBits = new BitArray(new[] { BitArray.Get(1), BitArray.Get(0) });
-            tpsTypeBits.CopyTo(tpsTypeBytes, 0);
-            Ajuste.Config.ThrottleEtcFlags.TpsType = ((int)tpsTypeBytes[0]).TryParseEnum<ThrottleEtcFlagsType.TpsTypeEnum>(Ajuste.Config.ThrottleEtcFlags.TpsType);
-            byte[] throttleSpeedBytes = new byte[1];
+            tpsTypeBits.CopyTo(tpsTypeValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.TpsType = ((int)tpsTypeValue[0]).TryParseEnum<ThrottleEtcFlagsType.TpsTypeEnum>(Ajuste.Config.ThrottleEtcFlags.TpsType);
+            byte[] throttleSpeedValue = new byte[1];
             // Throttle speed uses bits 2 to 4, with bit 2 as the high bit.
             var throttleSpeedBits = new BitArray(new[] { BitArray.Get(4), BitArray.Get(3), BitArray.Get(2) });
-            throttleSpeedBits.CopyTo(throttleSpeedBytes, 0);
-            Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed = ((int)throttleSpeedBytes[0]).TryParseEnum<ThrottleEtcFlagsType.ThrottleSpeedEnum>(Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed);
+            throttleSpeedBits.CopyTo(throttleSpeedValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed = ((int)throttleSpeedValue[0]).TryParseEnum<ThrottleEtcFlagsType.ThrottleSpeedEnum>(Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed);
             Ajuste.Config.ThrottleEtcFlags.PedalCalibrated = BitArray[7];
-            byte[] pedalTypeBytes = new byte[1];
+            byte[] pedalTypeValue = new byte[1];
             // Pedal type uses bits 8 and 9, with bit 8 as the high bit.
             var pedalTypeBits = new BitArray(new[] { BitArray.Get(9), BitArray.Get(8) });
-            pedalTypeBits.CopyTo(pedalTypeBytes, 0);
-            Ajuste.Config.ThrottleEtcFlags.PedalType = ((int)pedalTypeBytes[0]).TryParseEnum<ThrottleEtcFlagsType.PedalTypeEnum>(Ajuste.Config.ThrottleEtcFlags.PedalType);
-            byte[] throttle1TypeBytes = new byte[1];
+            pedalTypeBits.CopyTo(pedalTypeValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.PedalType = ((int)pedalTypeValue[0]).TryParseEnum<ThrottleEtcFlagsType.PedalTypeEnum>(Ajuste.Config.ThrottleEtcFlags.PedalType);
+            byte[] throttle1TypeValue = new byte[1];
             // Throttle 1 type uses bits 10 to 12, with bit 10 as the high bit.
             var throttle1TypeBits = new BitArray(new[] { BitArray.Get(12), BitArray.Get(11), BitArray.Get(10) });
-            throttle1TypeBits.CopyTo(throttle1TypeBytes, 0);
-            Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type = ((int)throttle1TypeBytes[0]).TryParseEnum<ThrottleEtcFlagsType.ThrottleTypeEnum>(Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type);
+            throttle1TypeBits.CopyTo(throttle1TypeValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type = ((int)throttle1TypeValue[0]).TryParseEnum<ThrottleEtcFlagsType.ThrottleTypeEnum>(Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type);
             Ajuste.Config.ThrottleEtcFlags.Throttle_1_Calibrated = BitArray[13];
             Ajuste.Config.ThrottleEtcFlags.Throttle_2_Calibrated = BitArray[14];
             Ajuste.Config.ThrottleEtcFlags.Motor_1_WireInverted = BitArray[15];
             Ajuste.Config.ThrottleEtcFlags.Motor_2_WireInverted = BitArray[16];
-            byte[] throttle2TypeBytes = new byte[1];
+            byte[] throttle2TypeValue = new byte[1];
             // Throttle 2 type uses bits 17 to 19, with bit 17 as the high bit. It shares
             // ThrottleTypeEnum with throttle 1.
             var throttle2TypeBits = new BitArray(new[] { BitArray.Get(19), BitArray.Get(18), BitArray.Get(17) });
-            throttle2TypeBits.CopyTo(throttle2TypeBytes, 0);
-            Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type = ((int)throttle2TypeBytes[0]).TryParseEnum<ThrottleEtcFlagsType.ThrottleTypeEnum>(Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type);
-            byte[] pedalModeBytes = new byte[1];
+            throttle2TypeBits.CopyTo(throttle2TypeValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type = ((int)throttle2TypeValue[0]).TryParseEnum<ThrottleEtcFlagsType.ThrottleTypeEnum>(Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type);
+            byte[] pedalModeValue = new byte[1];
             // Pedal mode uses bits 20 to 22, with bit 20 as the high bit.
             var pedalModeBits = new BitArray(new[] { BitArray.Get(22), BitArray.Get(21), BitArray.Get(20) });
-            pedalModeBits.CopyTo(pedalModeBytes, 0);
-            Ajuste.Config.ThrottleEtcFlags.PedalMode = ((int)pedalModeBytes[0]).TryParseEnum<ThrottleEtcFlagsType.PedalModeEnum>(Ajuste.Config.ThrottleEtcFlags.PedalMode);
+            pedalModeBits.CopyTo(pedalModeValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.PedalMode = ((int)pedalModeValue[0]).TryParseEnum<ThrottleEtcFlagsType.PedalModeEnum>(Ajuste.Config.ThrottleEtcFlags.PedalMode);
         }
         #endregion "Throttle Etc Flags - Converter"
         #region "Idle Flags - Converter"
@@ -319,18 +319,18 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             if (BitArray.Count < 16)
                 throw new InvalidOperationException("Buffer de tamanho inválido.");
             Ajuste.Config.IdleFlags.IdleEnabled = BitArray[0];
-            byte[] actuatorTypeBytes = new byte[1];
+            byte[] actuatorTypeValue = new byte[1];
             // Actuator type uses bits 1 to 3, with bit 1 as the high bit. For example, only bit 1
             // set gives 4.
             var actuatorTypeBits = new BitArray(new[] { BitArray.Get(3), BitArray.Get(2), BitArray.Get(1) });
-            actuatorTypeBits.CopyTo(actuatorTypeBytes, 0);
-            Ajuste.Config.IdleFlags.ActuatorType = ((int)actuatorTypeBytes[0]).TryParseEnum<IdleFlagsType.ActuatorTypeEnum>(Ajuste.Config.IdleFlags.ActuatorType);
+            actuatorTypeBits.CopyTo(actuatorTypeValue, 0);
+            Ajuste.Config.IdleFlags.ActuatorType = ((int)actuatorTypeValue[0]).TryParseEnum<IdleFlagsType.ActuatorTypeEnum>(Ajuste.Config.IdleFlags.ActuatorType);
             Ajuste.Config.IdleFlags.ActuatorAutomatic = BitArray[4];
-            byte[] stepMotorTypeBytes = new byte[1];
+            byte[] stepMotorTypeValue = new byte[1];
             // Step motor type uses bits 5 to 7, with bit 5 as the high bit.
             var stepMotorTypeBits = new BitArray(new[] { BitArray.Get(7), BitArray.Get(6), BitArray.Get(5) });
-            stepMotorTypeBits.CopyTo(stepMotorTypeBytes, 0);
-            Ajuste.Config.IdleFlags.StepMotorType = ((int)stepMotorTypeBytes[0]).TryParseEnum<IdleFlagsType.StepMotorTypeEnum>(Ajuste.Config.IdleFlags.StepMotorType);
+            stepMotorTypeBits.CopyTo(stepMotorTypeValue, 0);
+            Ajuste.Config.IdleFlags.StepMotorType = ((int)stepMotorTypeValue[0]).TryParseEnum<IdleFlagsType.StepMotorTypeEnum>(Ajuste.Config.IdleFlags.StepMotorType);
             Ajuste.Config.IdleFlags.OpenTps_EN = BitArray[8];
             Ajuste.Config.IdleFlags.Eletro1Correction_EN = BitArray[9];
             Ajuste.Config.IdleFlags.Eletro2Correction_EN = BitArray[10];

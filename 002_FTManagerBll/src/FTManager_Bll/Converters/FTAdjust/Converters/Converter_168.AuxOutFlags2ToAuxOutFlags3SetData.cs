@@ -283,46 +283,46 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 throw new InvalidOperationException("Buffer de tamanho inválido.");
 
             Ajuste.Config.WstgtFlags.Enabled = bits.Get(0);
-            byte[] modeBytes = new byte[1];
+            byte[] modeValue = new byte[1];
             // This 3-bit mode field has bits[1] as the most significant bit. bits[1]=0, bits[2]=1,
             // bits[3]=0 gives 2.
             var modeBits = new BitArray(new[] { bits.Get(3), bits.Get(2), bits.Get(1) });
-            modeBits.CopyTo(modeBytes, 0);
-            Ajuste.Config.WstgtFlags.Mode = ((int)modeBytes[0]).TryParseEnum(Ajuste.Config.WstgtFlags.Mode);
+            modeBits.CopyTo(modeValue, 0);
+            Ajuste.Config.WstgtFlags.Mode = ((int)modeValue[0]).TryParseEnum(Ajuste.Config.WstgtFlags.Mode);
             Ajuste.Config.WstgtFlags.MinTPS_En = (bits.Get(4));
             Ajuste.Config.WstgtFlags.MinMAP_En = (bits.Get(5));
             Ajuste.Config.WstgtFlags.BoostPlus_En = (bits.Get(6));
             Ajuste.Config.WstgtFlags.BoostPlus_BtnAct_12V = (bits.Get(7));
             Ajuste.Config.WstgtFlags.InvertOutputs = (bits.Get(8));
             Ajuste.Config.WstgtFlags.ProgressiveOut_En = (bits.Get(9));
-            byte[] systemPressureBytes = new byte[1];
+            byte[] systemPressureValue = new byte[1];
             // The three 2-bit fields that follow take the higher index as the low bit: bits[10],
             // bits[12] and bits[14] are the high bits.
             var systemPressureBits = new BitArray(new[] { bits.Get(11), bits.Get(10) });
-            systemPressureBits.CopyTo(systemPressureBytes, 0);
-            Ajuste.Config.WstgtFlags.SystemPressure = ((int)systemPressureBytes[0]).TryParseEnum(Ajuste.Config.WstgtFlags.SystemPressure);
-            byte[] valveTypeBytes = new byte[1];
+            systemPressureBits.CopyTo(systemPressureValue, 0);
+            Ajuste.Config.WstgtFlags.SystemPressure = ((int)systemPressureValue[0]).TryParseEnum(Ajuste.Config.WstgtFlags.SystemPressure);
+            byte[] valveTypeValue = new byte[1];
             var valveTypeBits = new BitArray(new[] { bits.Get(13), bits.Get(12) });
-            valveTypeBits.CopyTo(valveTypeBytes, 0);
-            Ajuste.Config.WstgtFlags.ValveType = ((int)valveTypeBytes[0]).TryParseEnum(Ajuste.Config.WstgtFlags.ValveType);
-            byte[] valveSpeedBytes = new byte[1];
+            valveTypeBits.CopyTo(valveTypeValue, 0);
+            Ajuste.Config.WstgtFlags.ValveType = ((int)valveTypeValue[0]).TryParseEnum(Ajuste.Config.WstgtFlags.ValveType);
+            byte[] valveSpeedValue = new byte[1];
             var valveSpeedBits = new BitArray(new[] { bits.Get(15), bits.Get(14) });
-            valveSpeedBits.CopyTo(valveSpeedBytes, 0);
-            Ajuste.Config.WstgtFlags.ValveSpeed = ((int)valveSpeedBytes[0]).TryParseEnum(Ajuste.Config.WstgtFlags.ValveSpeed);
+            valveSpeedBits.CopyTo(valveSpeedValue, 0);
+            Ajuste.Config.WstgtFlags.ValveSpeed = ((int)valveSpeedValue[0]).TryParseEnum(Ajuste.Config.WstgtFlags.ValveSpeed);
             // A set bit selects MAP-based control and a clear bit selects Pressure.
             Ajuste.Config.WstgtFlags.ControlType = (bits.Get(20) == true ? FTManager_Bll.FTAdjust.Configuration.FlagsType.WstgtFlagsType.ControlTypeEnum.PID : FTManager_Bll.FTAdjust.Configuration.FlagsType.WstgtFlagsType.ControlTypeEnum.Aproximacao);
             Ajuste.Config.WstgtFlags.Max_MapPressure_En = (bits.Get(21));
             Ajuste.Config.WstgtFlags.Max_MapPressure_TwoStep_En = (bits.Get(22));
 
             //-------------------------------
-            byte[] controlReactionBytes = new byte[1];
+            byte[] controlReactionValue = new byte[1];
             // ControlReaction is a 6-bit raw number from 0 to 63, with bits[23] as the most
             // significant bit and bits[28] as the least. For example, bits[23]=1 with the rest
             // clear gives 32, and bits[27]=1 with bits[28]=1 gives 2 + 1 = 3.
             var controlReactionBits = new BitArray(new[] { bits.Get(28), bits.Get(27), bits.Get(26), bits.Get(25), bits.Get(24), bits.Get(23) });
-            controlReactionBits.CopyTo(controlReactionBytes, 0);
+            controlReactionBits.CopyTo(controlReactionValue, 0);
             // The value is stored as-is, with no enum conversion or scaling.
-            Ajuste.Config.WstgtFlags.ControlReaction = controlReactionBytes[0];
+            Ajuste.Config.WstgtFlags.ControlReaction = controlReactionValue[0];
 
             //-------------------------------
             Ajuste.Config.WstgtFlags.ALS_En = (bits.Get(29));
@@ -340,29 +340,29 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 throw new InvalidOperationException("Buffer de tamanho inválido.");
 
             Ajuste.Config.Wstgt2Flags.Enabled = bits.Get(0);
-            byte[] modeBytes = new byte[1];
+            byte[] modeValue = new byte[1];
             // bits[1] is the most significant bit of the 3-bit mode, giving a value from 0 to 7.
             var modeBits = new BitArray(new[] { bits.Get(3), bits.Get(2), bits.Get(1) });
-            modeBits.CopyTo(modeBytes, 0);
-            Ajuste.Config.Wstgt2Flags.Mode = ((int)modeBytes[0]).TryParseEnum(Ajuste.Config.Wstgt2Flags.Mode);
+            modeBits.CopyTo(modeValue, 0);
+            Ajuste.Config.Wstgt2Flags.Mode = ((int)modeValue[0]).TryParseEnum(Ajuste.Config.Wstgt2Flags.Mode);
             Ajuste.Config.Wstgt2Flags.MinTPS_En = (bits.Get(4));
             Ajuste.Config.Wstgt2Flags.MinMAP_En = (bits.Get(5));
             Ajuste.Config.Wstgt2Flags.BoostPlus_En = (bits.Get(6));
             Ajuste.Config.Wstgt2Flags.BoostPlus_BtnAct_12V = (bits.Get(7));
             Ajuste.Config.Wstgt2Flags.InvertOutputs = (bits.Get(8));
             Ajuste.Config.Wstgt2Flags.ProgressiveOut_En = (bits.Get(9));
-            byte[] systemPressureBytes = new byte[1];
+            byte[] systemPressureValue = new byte[1];
             var systemPressureBits = new BitArray(new[] { bits.Get(11), bits.Get(10) });
-            systemPressureBits.CopyTo(systemPressureBytes, 0);
-            Ajuste.Config.Wstgt2Flags.SystemPressure = ((int)systemPressureBytes[0]).TryParseEnum(Ajuste.Config.Wstgt2Flags.SystemPressure);
-            byte[] valveTypeBytes = new byte[1];
+            systemPressureBits.CopyTo(systemPressureValue, 0);
+            Ajuste.Config.Wstgt2Flags.SystemPressure = ((int)systemPressureValue[0]).TryParseEnum(Ajuste.Config.Wstgt2Flags.SystemPressure);
+            byte[] valveTypeValue = new byte[1];
             var valveTypeBits = new BitArray(new[] { bits.Get(13), bits.Get(12) });
-            valveTypeBits.CopyTo(valveTypeBytes, 0);
-            Ajuste.Config.Wstgt2Flags.ValveType = ((int)valveTypeBytes[0]).TryParseEnum(Ajuste.Config.Wstgt2Flags.ValveType);
-            byte[] valveSpeedBytes = new byte[1];
+            valveTypeBits.CopyTo(valveTypeValue, 0);
+            Ajuste.Config.Wstgt2Flags.ValveType = ((int)valveTypeValue[0]).TryParseEnum(Ajuste.Config.Wstgt2Flags.ValveType);
+            byte[] valveSpeedValue = new byte[1];
             var valveSpeedBits = new BitArray(new[] { bits.Get(15), bits.Get(14) });
-            valveSpeedBits.CopyTo(valveSpeedBytes, 0);
-            Ajuste.Config.Wstgt2Flags.ValveSpeed = ((int)valveSpeedBytes[0]).TryParseEnum(Ajuste.Config.Wstgt2Flags.ValveSpeed);
+            valveSpeedBits.CopyTo(valveSpeedValue, 0);
+            Ajuste.Config.Wstgt2Flags.ValveSpeed = ((int)valveSpeedValue[0]).TryParseEnum(Ajuste.Config.Wstgt2Flags.ValveSpeed);
             // A set bit selects MAP-based control and a clear bit selects Pressure, matching the
             // first wastegate.
             Ajuste.Config.Wstgt2Flags.ControlType = (bits.Get(20) == true ? FTManager_Bll.FTAdjust.Configuration.FlagsType.WstgtFlagsType.ControlTypeEnum.PID : FTManager_Bll.FTAdjust.Configuration.FlagsType.WstgtFlagsType.ControlTypeEnum.Aproximacao);
@@ -370,12 +370,12 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.Wstgt2Flags.Max_MapPressure_TwoStep_En = (bits.Get(22));
 
             //-------------------------------
-            byte[] controlReactionBytes = new byte[1];
+            byte[] controlReactionValue = new byte[1];
             // 6-bit raw ControlReaction from 0 to 63, with bits[23] as the most significant bit,
             // the same as the first wastegate.
             var controlReactionBits = new BitArray(new[] { bits.Get(28), bits.Get(27), bits.Get(26), bits.Get(25), bits.Get(24), bits.Get(23) });
-            controlReactionBits.CopyTo(controlReactionBytes, 0);
-            Ajuste.Config.Wstgt2Flags.ControlReaction = controlReactionBytes[0];
+            controlReactionBits.CopyTo(controlReactionValue, 0);
+            Ajuste.Config.Wstgt2Flags.ControlReaction = controlReactionValue[0];
 
             //-------------------------------
 

@@ -156,12 +156,12 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             this.Ajuste.Datalogger.DataloggerFlags.Dash_Button = bits[2];
             this.Ajuste.Datalogger.DataloggerFlags.Auto_Finish = bits[3];
             this.Ajuste.Datalogger.DataloggerFlags.Auto_Reference = (bits[4] ? DataloggerFlagsType.DataloggerStartRefEnum.Speed : DataloggerFlagsType.DataloggerStartRefEnum.RPM);
-            byte[] startModeBytes = new byte[1];
+            byte[] startModeValue = new byte[1];
             // BitArray.CopyTo puts element 0 in the low bit, so StartMode = bit6 + 2*bit5. For
             // example, bit5 set and bit6 clear gives 2.
             BitArray startModeBits = new BitArray(new bool[] { bits[6], bits[5] });
-            startModeBits.CopyTo(startModeBytes, 0);
-            this.Ajuste.Datalogger.DataloggerFlags.StartMode = Extensions.TryParseEnum((int)startModeBytes[0], this.Ajuste.Datalogger.DataloggerFlags.StartMode);
+            startModeBits.CopyTo(startModeValue, 0);
+            this.Ajuste.Datalogger.DataloggerFlags.StartMode = Extensions.TryParseEnum((int)startModeValue[0], this.Ajuste.Datalogger.DataloggerFlags.StartMode);
             this.Ajuste.Datalogger.DataloggerFlags.ExportMap_EN = bits[7];
             this.Ajuste.Datalogger.DataloggerFlags.SwitchInv = bits[8];
             this.Ajuste.Datalogger.DataloggerFlags.AutoErase_EN = bits[9];
@@ -238,17 +238,17 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             if (bits.Count < 32)
                 throw new System.InvalidOperationException("Buffer de tamanho inválido.");
             this.Ajuste.LedsConfig.LedsFlags.LedBarRPM_EN = bits[0];
-            byte[] ledBarRPMModeBytes = new byte[1];
+            byte[] ledBarRPMModeValue = new byte[1];
             // This 2-bit field is built the same way: bits[2] is the low bit and bits[1] the high
             // bit.
             BitArray ledBarRPMModeBits = new BitArray(new bool[] { bits[2], bits[1] });
-            ledBarRPMModeBits.CopyTo(ledBarRPMModeBytes, 0);
-            this.Ajuste.LedsConfig.LedsFlags.LedBarRPM_Mode = Extensions.TryParseEnum((int)ledBarRPMModeBytes[0], this.Ajuste.LedsConfig.LedsFlags.LedBarRPM_Mode);
-            byte[] ledBarRPMAlertModeBytes = new byte[1];
+            ledBarRPMModeBits.CopyTo(ledBarRPMModeValue, 0);
+            this.Ajuste.LedsConfig.LedsFlags.LedBarRPM_Mode = Extensions.TryParseEnum((int)ledBarRPMModeValue[0], this.Ajuste.LedsConfig.LedsFlags.LedBarRPM_Mode);
+            byte[] ledBarRPMAlertModeValue = new byte[1];
             // bits[4] is the low bit and bits[3] the high bit.
             BitArray ledBarRPMAlertModeBits = new BitArray(new bool[] { bits[4], bits[3] });
-            ledBarRPMAlertModeBits.CopyTo(ledBarRPMAlertModeBytes, 0);
-            this.Ajuste.LedsConfig.LedsFlags.LedBarRPM_Alert_Mode = Extensions.TryParseEnum((int)ledBarRPMAlertModeBytes[0], this.Ajuste.LedsConfig.LedsFlags.LedBarRPM_Alert_Mode);
+            ledBarRPMAlertModeBits.CopyTo(ledBarRPMAlertModeValue, 0);
+            this.Ajuste.LedsConfig.LedsFlags.LedBarRPM_Alert_Mode = Extensions.TryParseEnum((int)ledBarRPMAlertModeValue[0], this.Ajuste.LedsConfig.LedsFlags.LedBarRPM_Alert_Mode);
         }
 
         private void LedsSideConfig_SetData(LedsSide ledSideConfig, ByteArray buffer)
@@ -268,11 +268,11 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             BitArray bits = BitMisc.ToReverseBitArray(buffer.ToArray());
             if (bits.Count < 16)
                 throw new System.InvalidOperationException("Buffer de tamanho inválido.");
-            byte[] colorModeBytes = new byte[1];
+            byte[] colorModeValue = new byte[1];
             // ColorMode = bits[1] + 2*bits[0].
             BitArray colorModeBits = new BitArray(new bool[] { bits[1], bits[0] });
-            colorModeBits.CopyTo(colorModeBytes, 0);
-            ledSideFlags.ColorMode = Extensions.TryParseEnum((int)colorModeBytes[0], ledSideFlags.ColorMode);
+            colorModeBits.CopyTo(colorModeValue, 0);
+            ledSideFlags.ColorMode = Extensions.TryParseEnum((int)colorModeValue[0], ledSideFlags.ColorMode);
             ledSideFlags.Enabled = bits[2];
         }
 

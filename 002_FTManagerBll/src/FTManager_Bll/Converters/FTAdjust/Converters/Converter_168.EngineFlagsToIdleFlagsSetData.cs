@@ -29,61 +29,61 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // BitArray.CopyTo packs element 0 into the lowest bit, so listing b[5] before b[4]
             // makes b[4] the high bit. For example, b[4]=1 and b[5]=0 gives 2, and both set gives
             // 3. Every multi-bit field below uses this highest-index-first ordering.
-            byte[] wheelSensorBytes = new byte[1]; new System.Collections.BitArray(new[] { b.Get(5), b.Get(4) }).CopyTo(wheelSensorBytes, 0);
-            Ajuste.Config.EngineFlags.WheelSensor = ((int)wheelSensorBytes[0]).TryParseEnum(Ajuste.Config.EngineFlags.WheelSensor);
+            byte[] wheelSensorValue = new byte[1]; new System.Collections.BitArray(new[] { b.Get(5), b.Get(4) }).CopyTo(wheelSensorValue, 0);
+            Ajuste.Config.EngineFlags.WheelSensor = ((int)wheelSensorValue[0]).TryParseEnum(Ajuste.Config.EngineFlags.WheelSensor);
             Ajuste.Config.EngineFlags.WheelSensorEdge = b[6] ? EngineFlagsType.WheelSensorEdgeEnum.Descida : EngineFlagsType.WheelSensorEdgeEnum.Subida;
             // With three bits the lowest-numbered flag carries weight 4. For example, b[7]=1,
             // b[8]=0 and b[9]=1 gives 4 + 1 = 5. The byte can only range from 0 to 7, and the
             // current CamSensor value is passed to TryParseEnum together with it.
-            byte[] camSensorBytes = new byte[1]; new System.Collections.BitArray(new[] { b.Get(9), b.Get(8), b.Get(7) }).CopyTo(camSensorBytes, 0);
-            Ajuste.Config.EngineFlags.CamSensor = ((int)camSensorBytes[0]).TryParseEnum(Ajuste.Config.EngineFlags.CamSensor);
+            byte[] camSensorValue = new byte[1]; new System.Collections.BitArray(new[] { b.Get(9), b.Get(8), b.Get(7) }).CopyTo(camSensorValue, 0);
+            Ajuste.Config.EngineFlags.CamSensor = ((int)camSensorValue[0]).TryParseEnum(Ajuste.Config.EngineFlags.CamSensor);
             Ajuste.Config.EngineFlags.CamSensorEdge = b[10] ? EngineFlagsType.CamSensorEdgeEnum.Descida : EngineFlagsType.CamSensorEdgeEnum.Subida;
             Ajuste.Config.EngineFlags.Ignition_Enabled = b[11];
             Ajuste.Config.EngineFlags.WastedSpark = b[12] ? EngineFlagsType.WastedSparkEnum.Perdida : EngineFlagsType.WastedSparkEnum.Normal;
             Ajuste.Config.EngineFlags.Coil = b[13] ? EngineFlagsType.CoilEnum.Double : EngineFlagsType.CoilEnum.Single;
             Ajuste.Config.EngineFlags.Distributor = b[14];
-            byte[] ignOutputEdgeBytes = new byte[1]; new System.Collections.BitArray(new[] { b.Get(17), b.Get(16), b.Get(15) }).CopyTo(ignOutputEdgeBytes, 0);
-            Ajuste.Config.EngineFlags.IgnOutputEdge = ((int)ignOutputEdgeBytes[0]).TryParseEnum(Ajuste.Config.EngineFlags.IgnOutputEdge);
+            byte[] ignOutputEdgeValue = new byte[1]; new System.Collections.BitArray(new[] { b.Get(17), b.Get(16), b.Get(15) }).CopyTo(ignOutputEdgeValue, 0);
+            Ajuste.Config.EngineFlags.IgnOutputEdge = ((int)ignOutputEdgeValue[0]).TryParseEnum(Ajuste.Config.EngineFlags.IgnOutputEdge);
             Ajuste.Config.EngineFlags.RpmLoad_Enabled = b[18];
             Ajuste.Config.EngineFlags.BankA_Enabled = b[20];
-            byte[] bankAModeBytes = new byte[1]; new System.Collections.BitArray(new[] { b.Get(23), b.Get(22), b.Get(21) }).CopyTo(bankAModeBytes, 0);
-            Ajuste.Config.EngineFlags.BankA_Mode = ((int)bankAModeBytes[0]).TryParseEnum(Ajuste.Config.EngineFlags.BankA_Mode);
+            byte[] bankAModeValue = new byte[1]; new System.Collections.BitArray(new[] { b.Get(23), b.Get(22), b.Get(21) }).CopyTo(bankAModeValue, 0);
+            Ajuste.Config.EngineFlags.BankA_Mode = ((int)bankAModeValue[0]).TryParseEnum(Ajuste.Config.EngineFlags.BankA_Mode);
             Ajuste.Config.EngineFlags.BankB_Enabled = b[24];
-            byte[] bankBModeBytes = new byte[1]; new System.Collections.BitArray(new[] { b.Get(27), b.Get(26), b.Get(25) }).CopyTo(bankBModeBytes, 0);
-            Ajuste.Config.EngineFlags.BankB_Mode = ((int)bankBModeBytes[0]).TryParseEnum(Ajuste.Config.EngineFlags.BankB_Mode);
-            byte[] angleModeBytes = new byte[1]; new System.Collections.BitArray(new[] { b.Get(29), b.Get(28) }).CopyTo(angleModeBytes, 0);
-            Ajuste.Config.EngineFlags.AngleMode = ((int)angleModeBytes[0]).TryParseEnum(Ajuste.Config.EngineFlags.AngleMode);
+            byte[] bankBModeValue = new byte[1]; new System.Collections.BitArray(new[] { b.Get(27), b.Get(26), b.Get(25) }).CopyTo(bankBModeValue, 0);
+            Ajuste.Config.EngineFlags.BankB_Mode = ((int)bankBModeValue[0]).TryParseEnum(Ajuste.Config.EngineFlags.BankB_Mode);
+            byte[] angleModeValue = new byte[1]; new System.Collections.BitArray(new[] { b.Get(29), b.Get(28) }).CopyTo(angleModeValue, 0);
+            Ajuste.Config.EngineFlags.AngleMode = ((int)angleModeValue[0]).TryParseEnum(Ajuste.Config.EngineFlags.AngleMode);
             // From here on the code reads through b.Get, which is equivalent to the indexer b[..]
             // used above.
             Ajuste.Config.EngineFlags.StartUpA = b.Get(32);
             Ajuste.Config.EngineFlags.StartUpB = b.Get(33);
             Ajuste.Config.EngineFlags.FirstPulseA = b.Get(34);
             Ajuste.Config.EngineFlags.FirstPulseB = b.Get(35);
-            byte[] wheelCamSensorCondModeBytes = new byte[1]; new System.Collections.BitArray(new[] { b.Get(37), b.Get(36) }).CopyTo(wheelCamSensorCondModeBytes, 0);
-            Ajuste.Config.EngineFlags.WheelCamSensorCondMode = ((int)wheelCamSensorCondModeBytes[0]).TryParseEnum(Ajuste.Config.EngineFlags.WheelCamSensorCondMode);
+            byte[] wheelCamSensorCondModeValue = new byte[1]; new System.Collections.BitArray(new[] { b.Get(37), b.Get(36) }).CopyTo(wheelCamSensorCondModeValue, 0);
+            Ajuste.Config.EngineFlags.WheelCamSensorCondMode = ((int)wheelCamSensorCondModeValue[0]).TryParseEnum(Ajuste.Config.EngineFlags.WheelCamSensorCondMode);
             Ajuste.Config.EngineFlags.InjCylTrim_HiMap_Enabled = b.Get(38);
-            byte[] wheelTypeBytes = new byte[1]; new System.Collections.BitArray(new[] { b.Get(41), b.Get(40), b.Get(39) }).CopyTo(wheelTypeBytes, 0);
-            Ajuste.Config.EngineFlags.WheelType = ((int)wheelTypeBytes[0]).TryParseEnum(Ajuste.Config.EngineFlags.WheelType);
+            byte[] wheelTypeValue = new byte[1]; new System.Collections.BitArray(new[] { b.Get(41), b.Get(40), b.Get(39) }).CopyTo(wheelTypeValue, 0);
+            Ajuste.Config.EngineFlags.WheelType = ((int)wheelTypeValue[0]).TryParseEnum(Ajuste.Config.EngineFlags.WheelType);
             Ajuste.Config.EngineFlags.HardCut_Enabled = b.Get(42);
-            byte[] hardCutModeBytes = new byte[1]; new System.Collections.BitArray(new[] { b.Get(44), b.Get(43) }).CopyTo(hardCutModeBytes, 0);
-            Ajuste.Config.EngineFlags.HardCutMode = ((int)hardCutModeBytes[0]).TryParseEnum(Ajuste.Config.EngineFlags.HardCutMode);
+            byte[] hardCutModeValue = new byte[1]; new System.Collections.BitArray(new[] { b.Get(44), b.Get(43) }).CopyTo(hardCutModeValue, 0);
+            Ajuste.Config.EngineFlags.HardCutMode = ((int)hardCutModeValue[0]).TryParseEnum(Ajuste.Config.EngineFlags.HardCutMode);
             Ajuste.Config.EngineFlags.CutOff_Enabled = b.Get(45);
             Ajuste.Config.EngineFlags.IgnitionMaxTiming_Enabled = b.Get(46);
             Ajuste.Config.EngineFlags.IgnitionMinTiming_Enabled = b.Get(47);
             Ajuste.Config.EngineFlags.MSDCut_Enabled = b.Get(48);
-            byte[] msdCutTypeBytes = new byte[1]; new System.Collections.BitArray(new[] { b.Get(50), b.Get(49) }).CopyTo(msdCutTypeBytes, 0);
-            Ajuste.Config.EngineFlags.MSDCutType = ((int)msdCutTypeBytes[0]).TryParseEnum(Ajuste.Config.EngineFlags.MSDCutType);
+            byte[] msdCutTypeValue = new byte[1]; new System.Collections.BitArray(new[] { b.Get(50), b.Get(49) }).CopyTo(msdCutTypeValue, 0);
+            Ajuste.Config.EngineFlags.MSDCutType = ((int)msdCutTypeValue[0]).TryParseEnum(Ajuste.Config.EngineFlags.MSDCutType);
             Ajuste.Config.EngineFlags.BankACylinderTrim_EN = b.Get(51);
             Ajuste.Config.EngineFlags.BankBCylinderTrim_EN = b.Get(52);
             Ajuste.Config.EngineFlags.OutputPins_EN = b.Get(53);
-            byte[] dwellModeBytes = new byte[1]; new System.Collections.BitArray(new[] { b.Get(55), b.Get(54) }).CopyTo(dwellModeBytes, 0);
-            Ajuste.Config.EngineFlags.DwellMode = ((int)dwellModeBytes[0]).TryParseEnum(Ajuste.Config.EngineFlags.DwellMode);
+            byte[] dwellModeValue = new byte[1]; new System.Collections.BitArray(new[] { b.Get(55), b.Get(54) }).CopyTo(dwellModeValue, 0);
+            Ajuste.Config.EngineFlags.DwellMode = ((int)dwellModeValue[0]).TryParseEnum(Ajuste.Config.EngineFlags.DwellMode);
             Ajuste.Config.EngineFlags.BankAInjCylinderTrim_MAP_EN = b.Get(56);
             Ajuste.Config.EngineFlags.BankBInjCylinderTrim_MAP_EN = b.Get(57);
             Ajuste.Config.EngineFlags.VeldeNixBus = b.Get(58);
             Ajuste.Config.EngineFlags.VeldeNix_EN = b.Get(59);
-            byte[] hardCutValueModeBytes = new byte[1]; new System.Collections.BitArray(new[] { b.Get(61), b.Get(60) }).CopyTo(hardCutValueModeBytes, 0);
-            Ajuste.Config.EngineFlags.HardCut_ValueMode = ((int)hardCutValueModeBytes[0]).TryParseEnum(Ajuste.Config.EngineFlags.HardCut_ValueMode);
+            byte[] hardCutValueModeValue = new byte[1]; new System.Collections.BitArray(new[] { b.Get(61), b.Get(60) }).CopyTo(hardCutValueModeValue, 0);
+            Ajuste.Config.EngineFlags.HardCut_ValueMode = ((int)hardCutValueModeValue[0]).TryParseEnum(Ajuste.Config.EngineFlags.HardCut_ValueMode);
             Ajuste.Config.EngineFlags.CamSensor_SyncOnly = b.Get(62);
             Ajuste.Config.EngineFlags.CamSensor_DecoderMode = b.Get(63) ? EngineFlagsType.CamSensorDecoderModeEnum.Multiplos : EngineFlagsType.CamSensorDecoderModeEnum.Unico;
         }
@@ -196,8 +196,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.LaunchControlFlags.ThreeStepUseTPS = b[11];
             Ajuste.Config.LaunchControlFlags.BurnoutRetardAdvancedMode = b[12] ? LaunchControlFlagsType.LaunchAdvancedModeEnum.Avancado : LaunchControlFlagsType.LaunchAdvancedModeEnum.Simples;
             // b[13] is the high bit, so b[13]=1 and b[14]=0 gives 2.
-            byte[] twoStepInputModeBytes = new byte[1]; new System.Collections.BitArray(new[] { b.Get(14), b.Get(13) }).CopyTo(twoStepInputModeBytes, 0);
-            Ajuste.Config.LaunchControlFlags.TwoStepInputMode = ((int)twoStepInputModeBytes[0]).TryParseEnum(Ajuste.Config.LaunchControlFlags.TwoStepInputMode);
+            byte[] twoStepInputModeValue = new byte[1]; new System.Collections.BitArray(new[] { b.Get(14), b.Get(13) }).CopyTo(twoStepInputModeValue, 0);
+            Ajuste.Config.LaunchControlFlags.TwoStepInputMode = ((int)twoStepInputModeValue[0]).TryParseEnum(Ajuste.Config.LaunchControlFlags.TwoStepInputMode);
             Ajuste.Config.LaunchControlFlags.TwoStepLockTimeEN = b[15];
         }
 
@@ -208,24 +208,24 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // above 22 are not read.
             if (b.Count < 32) throw new System.InvalidOperationException("Buffer de tamanho inválido.");
             // b[0] is the high bit of TpsType, so b[0]=1 and b[1]=1 gives 3.
-            byte[] tpsTypeBytes = new byte[1]; new System.Collections.BitArray(new[] { b.Get(1), b.Get(0) }).CopyTo(tpsTypeBytes, 0);
-            Ajuste.Config.ThrottleEtcFlags.TpsType = ((int)tpsTypeBytes[0]).TryParseEnum(Ajuste.Config.ThrottleEtcFlags.TpsType);
-            byte[] throttleSpeedBytes = new byte[1]; new System.Collections.BitArray(new[] { b.Get(4), b.Get(3), b.Get(2) }).CopyTo(throttleSpeedBytes, 0);
-            Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed = ((int)throttleSpeedBytes[0]).TryParseEnum(Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed);
+            byte[] tpsTypeValue = new byte[1]; new System.Collections.BitArray(new[] { b.Get(1), b.Get(0) }).CopyTo(tpsTypeValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.TpsType = ((int)tpsTypeValue[0]).TryParseEnum(Ajuste.Config.ThrottleEtcFlags.TpsType);
+            byte[] throttleSpeedValue = new byte[1]; new System.Collections.BitArray(new[] { b.Get(4), b.Get(3), b.Get(2) }).CopyTo(throttleSpeedValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed = ((int)throttleSpeedValue[0]).TryParseEnum(Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed);
             // PedalCalibrated sits at bit 7, after the gap left by bits 5 and 6.
             Ajuste.Config.ThrottleEtcFlags.PedalCalibrated = b[7];
-            byte[] pedalTypeBytes = new byte[1]; new System.Collections.BitArray(new[] { b.Get(9), b.Get(8) }).CopyTo(pedalTypeBytes, 0);
-            Ajuste.Config.ThrottleEtcFlags.PedalType = ((int)pedalTypeBytes[0]).TryParseEnum(Ajuste.Config.ThrottleEtcFlags.PedalType);
-            byte[] throttle1TypeBytes = new byte[1]; new System.Collections.BitArray(new[] { b.Get(12), b.Get(11), b.Get(10) }).CopyTo(throttle1TypeBytes, 0);
-            Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type = ((int)throttle1TypeBytes[0]).TryParseEnum(Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type);
+            byte[] pedalTypeValue = new byte[1]; new System.Collections.BitArray(new[] { b.Get(9), b.Get(8) }).CopyTo(pedalTypeValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.PedalType = ((int)pedalTypeValue[0]).TryParseEnum(Ajuste.Config.ThrottleEtcFlags.PedalType);
+            byte[] throttle1TypeValue = new byte[1]; new System.Collections.BitArray(new[] { b.Get(12), b.Get(11), b.Get(10) }).CopyTo(throttle1TypeValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type = ((int)throttle1TypeValue[0]).TryParseEnum(Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type);
             Ajuste.Config.ThrottleEtcFlags.Throttle_1_Calibrated = b[13];
             Ajuste.Config.ThrottleEtcFlags.Throttle_2_Calibrated = b[14];
             Ajuste.Config.ThrottleEtcFlags.Motor_1_WireInverted = b[15];
             Ajuste.Config.ThrottleEtcFlags.Motor_2_WireInverted = b[16];
-            byte[] throttle2TypeBytes = new byte[1]; new System.Collections.BitArray(new[] { b.Get(19), b.Get(18), b.Get(17) }).CopyTo(throttle2TypeBytes, 0);
-            Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type = ((int)throttle2TypeBytes[0]).TryParseEnum(Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type);
-            byte[] pedalModeBytes = new byte[1]; new System.Collections.BitArray(new[] { b.Get(22), b.Get(21), b.Get(20) }).CopyTo(pedalModeBytes, 0);
-            Ajuste.Config.ThrottleEtcFlags.PedalMode = ((int)pedalModeBytes[0]).TryParseEnum(Ajuste.Config.ThrottleEtcFlags.PedalMode);
+            byte[] throttle2TypeValue = new byte[1]; new System.Collections.BitArray(new[] { b.Get(19), b.Get(18), b.Get(17) }).CopyTo(throttle2TypeValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type = ((int)throttle2TypeValue[0]).TryParseEnum(Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type);
+            byte[] pedalModeValue = new byte[1]; new System.Collections.BitArray(new[] { b.Get(22), b.Get(21), b.Get(20) }).CopyTo(pedalModeValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.PedalMode = ((int)pedalModeValue[0]).TryParseEnum(Ajuste.Config.ThrottleEtcFlags.PedalMode);
         }
 
         private void IdleFlags_SetData(ByteArray buffer)
@@ -235,11 +235,11 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             if (b.Count < 16) throw new System.InvalidOperationException("Buffer de tamanho inválido.");
             Ajuste.Config.IdleFlags.IdleEnabled = b[0];
             // b[1] carries weight 4, so b[1]=0, b[2]=1 and b[3]=1 gives 2 + 1 = 3.
-            byte[] actuatorTypeBytes = new byte[1]; new System.Collections.BitArray(new[] { b.Get(3), b.Get(2), b.Get(1) }).CopyTo(actuatorTypeBytes, 0);
-            Ajuste.Config.IdleFlags.ActuatorType = ((int)actuatorTypeBytes[0]).TryParseEnum(Ajuste.Config.IdleFlags.ActuatorType);
+            byte[] actuatorTypeValue = new byte[1]; new System.Collections.BitArray(new[] { b.Get(3), b.Get(2), b.Get(1) }).CopyTo(actuatorTypeValue, 0);
+            Ajuste.Config.IdleFlags.ActuatorType = ((int)actuatorTypeValue[0]).TryParseEnum(Ajuste.Config.IdleFlags.ActuatorType);
             Ajuste.Config.IdleFlags.ActuatorAutomatic = b[4];
-            byte[] stepMotorTypeBytes = new byte[1]; new System.Collections.BitArray(new[] { b.Get(7), b.Get(6), b.Get(5) }).CopyTo(stepMotorTypeBytes, 0);
-            Ajuste.Config.IdleFlags.StepMotorType = ((int)stepMotorTypeBytes[0]).TryParseEnum(Ajuste.Config.IdleFlags.StepMotorType);
+            byte[] stepMotorTypeValue = new byte[1]; new System.Collections.BitArray(new[] { b.Get(7), b.Get(6), b.Get(5) }).CopyTo(stepMotorTypeValue, 0);
+            Ajuste.Config.IdleFlags.StepMotorType = ((int)stepMotorTypeValue[0]).TryParseEnum(Ajuste.Config.IdleFlags.StepMotorType);
             Ajuste.Config.IdleFlags.OpenTps_EN = b[8];
             Ajuste.Config.IdleFlags.Eletro1Correction_EN = b[9];
             Ajuste.Config.IdleFlags.Eletro2Correction_EN = b[10];

@@ -79,21 +79,21 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // to 10 read past the end.
             if (d.Count < 16) throw new System.InvalidOperationException("Buffer de tamanho inválido.");
 
-            byte[] chModeBytes = new byte[1];
+            byte[] chModeValue = new byte[1];
             // BitArray.CopyTo packs element 0 into the lowest bit, so listing d[1] before d[0]
             // makes d[0] the high bit of the two-bit mode. With d[0]=1 and d[1]=0 the byte is 2.
             var chModeBits = new BitArray(new bool[] { d.Get(1), d.Get(0) });
-            chModeBits.CopyTo(chModeBytes, 0);
-            inSensor.ChConfig.ChMode = ((int)chModeBytes[0]).TryParseEnum(inSensor.ChConfig.ChMode);
+            chModeBits.CopyTo(chModeValue, 0);
+            inSensor.ChConfig.ChMode = ((int)chModeValue[0]).TryParseEnum(inSensor.ChConfig.ChMode);
 
             inSensor.ChConfig.LineaTableEnabled = d[2];
 
-            byte[] chOffSetBytes = new byte[1];
+            byte[] chOffSetValue = new byte[1];
             // Same packing as the mode: d[3] becomes the high bit of the offset selector, so
             // d[3]=1, d[4]=1 gives 3.
             var chOffSetBits = new BitArray(new bool[] { d.Get(4), d.Get(3) });
-            chOffSetBits.CopyTo(chOffSetBytes, 0);
-            inSensor.ChConfig.ChOffSet = ((int)chOffSetBytes[0]).TryParseEnum(inSensor.ChConfig.ChOffSet);
+            chOffSetBits.CopyTo(chOffSetValue, 0);
+            inSensor.ChConfig.ChOffSet = ((int)chOffSetValue[0]).TryParseEnum(inSensor.ChConfig.ChOffSet);
 
             inSensor.ChConfig.MaxMinEnabled = d[5];
             inSensor.ChConfig.PercentMode = d[6];
@@ -192,12 +192,12 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // The flag word is 32 bits; bits 2, 3 and 18 upward are not read here.
             if (d.Count < 32) throw new System.InvalidOperationException("Buffer de tamanho inválido.");
 
-            byte[] buzzerModeBytes = new byte[1];
+            byte[] buzzerModeValue = new byte[1];
             // d[0] is the high bit of the two-bit buzzer mode.
             var buzzerModeBits = new BitArray(new bool[] { d.Get(1), d.Get(0) });
-            buzzerModeBits.CopyTo(buzzerModeBytes, 0);
+            buzzerModeBits.CopyTo(buzzerModeValue, 0);
 
-            Ajuste.Interface.InterfaceFlags.BuzzerMode = ((int)buzzerModeBytes[0]).TryParseEnum(Ajuste.Interface.InterfaceFlags.BuzzerMode);
+            Ajuste.Interface.InterfaceFlags.BuzzerMode = ((int)buzzerModeValue[0]).TryParseEnum(Ajuste.Interface.InterfaceFlags.BuzzerMode);
 
             Ajuste.Interface.InterfaceFlags.WizardExec = d[4];
             Ajuste.Interface.InterfaceFlags.TpsCalExec = d[5];
@@ -205,13 +205,13 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Interface.InterfaceFlags.FuelType_Undefined = d[7];
             Ajuste.Interface.InterfaceFlags.InjFlow_Undefined = d[8];
 
-            byte[] backLightModeBytes = new byte[1];
+            byte[] backLightModeValue = new byte[1];
             // Three-bit backlight mode with d[9] as the high bit; d[9]=1, d[10]=0, d[11]=1 gives
             // 5.
             var backLightModeBits = new BitArray(new bool[] { d.Get(11), d.Get(10), d.Get(9) });
-            backLightModeBits.CopyTo(backLightModeBytes, 0);
+            backLightModeBits.CopyTo(backLightModeValue, 0);
 
-            Ajuste.Interface.InterfaceFlags.BackLightMode = ((int)backLightModeBytes[0]).TryParseEnum(Ajuste.Interface.InterfaceFlags.BackLightMode);
+            Ajuste.Interface.InterfaceFlags.BackLightMode = ((int)backLightModeValue[0]).TryParseEnum(Ajuste.Interface.InterfaceFlags.BackLightMode);
 
             Ajuste.Interface.InterfaceFlags.DayNight_Switch_Inv = d[12];
             Ajuste.Interface.InterfaceFlags.DashBtn_Switch_Inv = d[13];
@@ -310,23 +310,23 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.CanConfig.CanFlags.CAN_B_Broadcast_EN = d[3];
             Ajuste.CanConfig.CanFlags.CAN_B_EN = d[4];
 
-            byte[] canBModeBytes = new byte[1];
+            byte[] canBModeValue = new byte[1];
             // Three-bit CAN B mode with d[5] as the high bit; CAN A uses the same packing with
             // d[13] high.
             var canBModeBits = new System.Collections.BitArray(new bool[] { d.Get(7), d.Get(6), d.Get(5) });
-            canBModeBits.CopyTo(canBModeBytes, 0);
+            canBModeBits.CopyTo(canBModeValue, 0);
 
-            Ajuste.CanConfig.CanFlags.CAN_B_Mode = ((int)canBModeBytes[0]).TryParseEnum(Ajuste.CanConfig.CanFlags.CAN_B_Mode);
+            Ajuste.CanConfig.CanFlags.CAN_B_Mode = ((int)canBModeValue[0]).TryParseEnum(Ajuste.CanConfig.CanFlags.CAN_B_Mode);
 
             Ajuste.CanConfig.CanFlags.CAN_A_Broadcast_Simple = d[10];
             Ajuste.CanConfig.CanFlags.CAN_A_Broadcast_EN = d[11];
             Ajuste.CanConfig.CanFlags.CAN_A_EN = d[12];
 
-            byte[] canAModeBytes = new byte[1];
+            byte[] canAModeValue = new byte[1];
             var canAModeBits = new System.Collections.BitArray(new bool[] { d.Get(15), d.Get(14), d.Get(13) });
-            canAModeBits.CopyTo(canAModeBytes, 0);
+            canAModeBits.CopyTo(canAModeValue, 0);
 
-            Ajuste.CanConfig.CanFlags.CAN_A_Mode = ((int)canAModeBytes[0]).TryParseEnum(Ajuste.CanConfig.CanFlags.CAN_A_Mode);
+            Ajuste.CanConfig.CanFlags.CAN_A_Mode = ((int)canAModeValue[0]).TryParseEnum(Ajuste.CanConfig.CanFlags.CAN_A_Mode);
         }
 
         private void CanDataID_EN_SetData(ByteArray buffer)

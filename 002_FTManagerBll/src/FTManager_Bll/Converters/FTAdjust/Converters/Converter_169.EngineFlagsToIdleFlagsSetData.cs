@@ -39,88 +39,88 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.EngineFlags.MainMap = (Configuration.Engine.EngineFlagsType.MainMapEnum)(array[1] ? 1 : 0);
             Ajuste.Config.EngineFlags.TpsIdleMap = (Configuration.Engine.EngineFlagsType.TpsIdleMapEnum)(array[2] ? 1 : 0);
             Ajuste.Config.EngineFlags.FastMap = (Configuration.Engine.EngineFlagsType.FastMapEnum)(array[3] ? 1 : 0);
-            byte[] wheelSensorBytes = new byte[1];
+            byte[] wheelSensorValue = new byte[1];
             // A BitArray built from a bool array puts element 0 in the least significant bit, so
             // listing the higher index first makes the lower index the high bit. For example, bit
             // 4 set and bit 5 clear gives a value of 2, and both set gives 3.
             BitArray wheelSensorBits = new BitArray(new[] { array.Get(5), array.Get(4) });
-            wheelSensorBits.CopyTo(wheelSensorBytes, 0);
+            wheelSensorBits.CopyTo(wheelSensorValue, 0);
             // The decoded code and the current property value are both passed to TryParseEnum. Its
             // result replaces the property.
-            Ajuste.Config.EngineFlags.WheelSensor = Extensions.TryParseEnum((int)wheelSensorBytes[0], Ajuste.Config.EngineFlags.WheelSensor);
+            Ajuste.Config.EngineFlags.WheelSensor = Extensions.TryParseEnum((int)wheelSensorValue[0], Ajuste.Config.EngineFlags.WheelSensor);
             Ajuste.Config.EngineFlags.WheelSensorEdge = (Configuration.Engine.EngineFlagsType.WheelSensorEdgeEnum)(array[6] ? 1 : 0);
-            byte[] camSensorBytes = new byte[1];
+            byte[] camSensorValue = new byte[1];
             // A three-bit group yields 0 to 7. Bit 7 is the most significant bit and bit 9 the
             // least, so bits 7 and 9 set with bit 8 clear give 5.
             BitArray camSensorBits = new BitArray(new[] { array.Get(9), array.Get(8), array.Get(7) });
-            camSensorBits.CopyTo(camSensorBytes, 0);
-            Ajuste.Config.EngineFlags.CamSensor = Extensions.TryParseEnum((int)camSensorBytes[0], Ajuste.Config.EngineFlags.CamSensor);
+            camSensorBits.CopyTo(camSensorValue, 0);
+            Ajuste.Config.EngineFlags.CamSensor = Extensions.TryParseEnum((int)camSensorValue[0], Ajuste.Config.EngineFlags.CamSensor);
             Ajuste.Config.EngineFlags.CamSensorEdge = (Configuration.Engine.EngineFlagsType.CamSensorEdgeEnum)(array[10] ? 1 : 0);
             Ajuste.Config.EngineFlags.Ignition_Enabled = array[11];
             Ajuste.Config.EngineFlags.WastedSpark = (Configuration.Engine.EngineFlagsType.WastedSparkEnum)(array[12] ? 1 : 0);
             Ajuste.Config.EngineFlags.Coil = (Configuration.Engine.EngineFlagsType.CoilEnum)(array[13] ? 1 : 0);
             Ajuste.Config.EngineFlags.Distributor = array[14];
-            byte[] ignOutputEdgeBytes = new byte[1];
+            byte[] ignOutputEdgeValue = new byte[1];
             BitArray ignOutputEdgeBits = new BitArray(new[] { array.Get(17), array.Get(16), array.Get(15) });
-            ignOutputEdgeBits.CopyTo(ignOutputEdgeBytes, 0);
-            Ajuste.Config.EngineFlags.IgnOutputEdge = Extensions.TryParseEnum((int)ignOutputEdgeBytes[0], Ajuste.Config.EngineFlags.IgnOutputEdge);
+            ignOutputEdgeBits.CopyTo(ignOutputEdgeValue, 0);
+            Ajuste.Config.EngineFlags.IgnOutputEdge = Extensions.TryParseEnum((int)ignOutputEdgeValue[0], Ajuste.Config.EngineFlags.IgnOutputEdge);
             Ajuste.Config.EngineFlags.RpmLoad_Enabled = array[18];
             Ajuste.Config.EngineFlags.BankA_Enabled = array[20];
-            byte[] bankAModeBytes = new byte[1];
+            byte[] bankAModeValue = new byte[1];
             BitArray bankAModeBits = new BitArray(new[] { array.Get(23), array.Get(22), array.Get(21) });
-            bankAModeBits.CopyTo(bankAModeBytes, 0);
-            Ajuste.Config.EngineFlags.BankA_Mode = Extensions.TryParseEnum((int)bankAModeBytes[0], Ajuste.Config.EngineFlags.BankA_Mode);
+            bankAModeBits.CopyTo(bankAModeValue, 0);
+            Ajuste.Config.EngineFlags.BankA_Mode = Extensions.TryParseEnum((int)bankAModeValue[0], Ajuste.Config.EngineFlags.BankA_Mode);
             Ajuste.Config.EngineFlags.BankB_Enabled = array[24];
-            byte[] bankBModeBytes = new byte[1];
+            byte[] bankBModeValue = new byte[1];
             BitArray bankBModeBits = new BitArray(new[] { array.Get(27), array.Get(26), array.Get(25) });
-            bankBModeBits.CopyTo(bankBModeBytes, 0);
-            Ajuste.Config.EngineFlags.BankB_Mode = Extensions.TryParseEnum((int)bankBModeBytes[0], Ajuste.Config.EngineFlags.BankB_Mode);
-            byte[] angleModeBytes = new byte[1];
+            bankBModeBits.CopyTo(bankBModeValue, 0);
+            Ajuste.Config.EngineFlags.BankB_Mode = Extensions.TryParseEnum((int)bankBModeValue[0], Ajuste.Config.EngineFlags.BankB_Mode);
+            byte[] angleModeValue = new byte[1];
             BitArray angleModeBits = new BitArray(new[] { array.Get(29), array.Get(28) });
-            angleModeBits.CopyTo(angleModeBytes, 0);
-            Ajuste.Config.EngineFlags.AngleMode = Extensions.TryParseEnum((int)angleModeBytes[0], Ajuste.Config.EngineFlags.AngleMode);
+            angleModeBits.CopyTo(angleModeValue, 0);
+            Ajuste.Config.EngineFlags.AngleMode = Extensions.TryParseEnum((int)angleModeValue[0], Ajuste.Config.EngineFlags.AngleMode);
             // From here on, bits are read with Get instead of the indexer. The result is the same.
             Ajuste.Config.EngineFlags.StartUpA = array.Get(32);
             Ajuste.Config.EngineFlags.StartUpB = array.Get(33);
             Ajuste.Config.EngineFlags.FirstPulseA = array.Get(34);
             Ajuste.Config.EngineFlags.FirstPulseB = array.Get(35);
-            byte[] wheelCamSensorCondModeBytes = new byte[1];
+            byte[] wheelCamSensorCondModeValue = new byte[1];
             BitArray wheelCamSensorCondModeBits = new BitArray(new[] { array.Get(37), array.Get(36) });
-            wheelCamSensorCondModeBits.CopyTo(wheelCamSensorCondModeBytes, 0);
-            Ajuste.Config.EngineFlags.WheelCamSensorCondMode = Extensions.TryParseEnum((int)wheelCamSensorCondModeBytes[0], Ajuste.Config.EngineFlags.WheelCamSensorCondMode);
+            wheelCamSensorCondModeBits.CopyTo(wheelCamSensorCondModeValue, 0);
+            Ajuste.Config.EngineFlags.WheelCamSensorCondMode = Extensions.TryParseEnum((int)wheelCamSensorCondModeValue[0], Ajuste.Config.EngineFlags.WheelCamSensorCondMode);
             Ajuste.Config.EngineFlags.InjCylTrim_HiMap_Enabled = array.Get(38);
-            byte[] wheelTypeBytes = new byte[1];
+            byte[] wheelTypeValue = new byte[1];
             BitArray wheelTypeBits = new BitArray(new[] { array.Get(41), array.Get(40), array.Get(39) });
-            wheelTypeBits.CopyTo(wheelTypeBytes, 0);
-            Ajuste.Config.EngineFlags.WheelType = Extensions.TryParseEnum((int)wheelTypeBytes[0], Ajuste.Config.EngineFlags.WheelType);
+            wheelTypeBits.CopyTo(wheelTypeValue, 0);
+            Ajuste.Config.EngineFlags.WheelType = Extensions.TryParseEnum((int)wheelTypeValue[0], Ajuste.Config.EngineFlags.WheelType);
             Ajuste.Config.EngineFlags.HardCut_Enabled = array.Get(42);
-            byte[] hardCutModeBytes = new byte[1];
+            byte[] hardCutModeValue = new byte[1];
             BitArray hardCutModeBits = new BitArray(new[] { array.Get(44), array.Get(43) });
-            hardCutModeBits.CopyTo(hardCutModeBytes, 0);
-            Ajuste.Config.EngineFlags.HardCutMode = Extensions.TryParseEnum((int)hardCutModeBytes[0], Ajuste.Config.EngineFlags.HardCutMode);
+            hardCutModeBits.CopyTo(hardCutModeValue, 0);
+            Ajuste.Config.EngineFlags.HardCutMode = Extensions.TryParseEnum((int)hardCutModeValue[0], Ajuste.Config.EngineFlags.HardCutMode);
             Ajuste.Config.EngineFlags.CutOff_Enabled = array.Get(45);
             Ajuste.Config.EngineFlags.IgnitionMaxTiming_Enabled = array.Get(46);
             Ajuste.Config.EngineFlags.IgnitionMinTiming_Enabled = array.Get(47);
             Ajuste.Config.EngineFlags.MSDCut_Enabled = array.Get(48);
-            byte[] msdCutTypeBytes = new byte[1];
+            byte[] msdCutTypeValue = new byte[1];
             BitArray msdCutTypeBits = new BitArray(new[] { array.Get(50), array.Get(49) });
-            msdCutTypeBits.CopyTo(msdCutTypeBytes, 0);
-            Ajuste.Config.EngineFlags.MSDCutType = Extensions.TryParseEnum((int)msdCutTypeBytes[0], Ajuste.Config.EngineFlags.MSDCutType);
+            msdCutTypeBits.CopyTo(msdCutTypeValue, 0);
+            Ajuste.Config.EngineFlags.MSDCutType = Extensions.TryParseEnum((int)msdCutTypeValue[0], Ajuste.Config.EngineFlags.MSDCutType);
             Ajuste.Config.EngineFlags.BankACylinderTrim_EN = array.Get(51);
             Ajuste.Config.EngineFlags.BankBCylinderTrim_EN = array.Get(52);
             Ajuste.Config.EngineFlags.OutputPins_EN = array.Get(53);
-            byte[] dwellModeBytes = new byte[1];
+            byte[] dwellModeValue = new byte[1];
             BitArray dwellModeBits = new BitArray(new[] { array.Get(55), array.Get(54) });
-            dwellModeBits.CopyTo(dwellModeBytes, 0);
-            Ajuste.Config.EngineFlags.DwellMode = Extensions.TryParseEnum((int)dwellModeBytes[0], Ajuste.Config.EngineFlags.DwellMode);
+            dwellModeBits.CopyTo(dwellModeValue, 0);
+            Ajuste.Config.EngineFlags.DwellMode = Extensions.TryParseEnum((int)dwellModeValue[0], Ajuste.Config.EngineFlags.DwellMode);
             Ajuste.Config.EngineFlags.BankAInjCylinderTrim_MAP_EN = array.Get(56);
             Ajuste.Config.EngineFlags.BankBInjCylinderTrim_MAP_EN = array.Get(57);
             Ajuste.Config.EngineFlags.VeldeNixBus = array.Get(58);
             Ajuste.Config.EngineFlags.VeldeNix_EN = array.Get(59);
-            byte[] hardCutValueModeBytes = new byte[1];
+            byte[] hardCutValueModeValue = new byte[1];
             BitArray hardCutValueModeBits = new BitArray(new[] { array.Get(61), array.Get(60) });
-            hardCutValueModeBits.CopyTo(hardCutValueModeBytes, 0);
-            Ajuste.Config.EngineFlags.HardCut_ValueMode = Extensions.TryParseEnum((int)hardCutValueModeBytes[0], Ajuste.Config.EngineFlags.HardCut_ValueMode);
+            hardCutValueModeBits.CopyTo(hardCutValueModeValue, 0);
+            Ajuste.Config.EngineFlags.HardCut_ValueMode = Extensions.TryParseEnum((int)hardCutValueModeValue[0], Ajuste.Config.EngineFlags.HardCut_ValueMode);
             Ajuste.Config.EngineFlags.CamSensor_SyncOnly = array.Get(62);
             // Unlike the other single-bit enums, this one maps a set bit to 2 and a clear bit to
             // 1. The value 0 is never produced here.
@@ -244,11 +244,11 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.LaunchControlFlags.ThreeStepInputMode = (Configuration.FlagsType.LaunchControlFlagsType.ThreeInputModeEnum)(array[10] ? 1 : 0);
             Ajuste.Config.LaunchControlFlags.ThreeStepUseTPS = array[11];
             Ajuste.Config.LaunchControlFlags.BurnoutRetardAdvancedMode = (Configuration.FlagsType.LaunchControlFlagsType.LaunchAdvancedModeEnum)(array[12] ? 1 : 0);
-            byte[] twoStepInputModeBytes = new byte[1];
+            byte[] twoStepInputModeValue = new byte[1];
             // Bit 13 is the high bit and bit 14 the low bit, so bit 13 set alone gives 2.
             BitArray twoStepInputModeBits = new BitArray(new[] { array.Get(14), array.Get(13) });
-            twoStepInputModeBits.CopyTo(twoStepInputModeBytes, 0);
-            Ajuste.Config.LaunchControlFlags.TwoStepInputMode = Extensions.TryParseEnum((int)twoStepInputModeBytes[0], Ajuste.Config.LaunchControlFlags.TwoStepInputMode);
+            twoStepInputModeBits.CopyTo(twoStepInputModeValue, 0);
+            Ajuste.Config.LaunchControlFlags.TwoStepInputMode = Extensions.TryParseEnum((int)twoStepInputModeValue[0], Ajuste.Config.LaunchControlFlags.TwoStepInputMode);
             Ajuste.Config.LaunchControlFlags.TwoStepLockTimeEN = array[15];
         }
 
@@ -260,37 +260,37 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             BitArray array = BitMisc.ToReverseBitArray(buffer.ToArray());
             if (array.Count < 32)
                 throw new InvalidOperationException("Buffer de tamanho inválido.");
-            byte[] tpsTypeBytes = new byte[1];
+            byte[] tpsTypeValue = new byte[1];
             // Bit 0 is the high bit and bit 1 the low bit, so only bit 1 set gives 1.
             BitArray tpsTypeBits = new BitArray(new[] { array.Get(1), array.Get(0) });
-            tpsTypeBits.CopyTo(tpsTypeBytes, 0);
-            Ajuste.Config.ThrottleEtcFlags.TpsType = Extensions.TryParseEnum((int)tpsTypeBytes[0], Ajuste.Config.ThrottleEtcFlags.TpsType);
-            byte[] throttleSpeedBytes = new byte[1];
+            tpsTypeBits.CopyTo(tpsTypeValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.TpsType = Extensions.TryParseEnum((int)tpsTypeValue[0], Ajuste.Config.ThrottleEtcFlags.TpsType);
+            byte[] throttleSpeedValue = new byte[1];
             // Bit 2 is the most significant bit and bit 4 the least, giving 0 to 7.
             BitArray throttleSpeedBits = new BitArray(new[] { array.Get(4), array.Get(3), array.Get(2) });
-            throttleSpeedBits.CopyTo(throttleSpeedBytes, 0);
-            Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed = Extensions.TryParseEnum((int)throttleSpeedBytes[0], Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed);
+            throttleSpeedBits.CopyTo(throttleSpeedValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed = Extensions.TryParseEnum((int)throttleSpeedValue[0], Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed);
             Ajuste.Config.ThrottleEtcFlags.PedalCalibrated = array[7];
-            byte[] pedalTypeBytes = new byte[1];
+            byte[] pedalTypeValue = new byte[1];
             BitArray pedalTypeBits = new BitArray(new[] { array.Get(9), array.Get(8) });
-            pedalTypeBits.CopyTo(pedalTypeBytes, 0);
-            Ajuste.Config.ThrottleEtcFlags.PedalType = Extensions.TryParseEnum((int)pedalTypeBytes[0], Ajuste.Config.ThrottleEtcFlags.PedalType);
-            byte[] throttle1TypeBytes = new byte[1];
+            pedalTypeBits.CopyTo(pedalTypeValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.PedalType = Extensions.TryParseEnum((int)pedalTypeValue[0], Ajuste.Config.ThrottleEtcFlags.PedalType);
+            byte[] throttle1TypeValue = new byte[1];
             BitArray throttle1TypeBits = new BitArray(new[] { array.Get(12), array.Get(11), array.Get(10) });
-            throttle1TypeBits.CopyTo(throttle1TypeBytes, 0);
-            Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type = Extensions.TryParseEnum((int)throttle1TypeBytes[0], Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type);
+            throttle1TypeBits.CopyTo(throttle1TypeValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type = Extensions.TryParseEnum((int)throttle1TypeValue[0], Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type);
             Ajuste.Config.ThrottleEtcFlags.Throttle_1_Calibrated = array[13];
             Ajuste.Config.ThrottleEtcFlags.Throttle_2_Calibrated = array[14];
             Ajuste.Config.ThrottleEtcFlags.Motor_1_WireInverted = array[15];
             Ajuste.Config.ThrottleEtcFlags.Motor_2_WireInverted = array[16];
-            byte[] throttle2TypeBytes = new byte[1];
+            byte[] throttle2TypeValue = new byte[1];
             BitArray throttle2TypeBits = new BitArray(new[] { array.Get(19), array.Get(18), array.Get(17) });
-            throttle2TypeBits.CopyTo(throttle2TypeBytes, 0);
-            Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type = Extensions.TryParseEnum((int)throttle2TypeBytes[0], Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type);
-            byte[] pedalModeBytes = new byte[1];
+            throttle2TypeBits.CopyTo(throttle2TypeValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type = Extensions.TryParseEnum((int)throttle2TypeValue[0], Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type);
+            byte[] pedalModeValue = new byte[1];
             BitArray pedalModeBits = new BitArray(new[] { array.Get(22), array.Get(21), array.Get(20) });
-            pedalModeBits.CopyTo(pedalModeBytes, 0);
-            Ajuste.Config.ThrottleEtcFlags.PedalMode = Extensions.TryParseEnum((int)pedalModeBytes[0], Ajuste.Config.ThrottleEtcFlags.PedalMode);
+            pedalModeBits.CopyTo(pedalModeValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.PedalMode = Extensions.TryParseEnum((int)pedalModeValue[0], Ajuste.Config.ThrottleEtcFlags.PedalMode);
         }
 
         /// <summary>
@@ -302,16 +302,16 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             if (array.Count < 16)
                 throw new InvalidOperationException("Buffer de tamanho inválido.");
             Ajuste.Config.IdleFlags.IdleEnabled = array[0];
-            byte[] actuatorTypeBytes = new byte[1];
+            byte[] actuatorTypeValue = new byte[1];
             // Bit 1 is the most significant bit and bit 3 the least, so bits 1 and 3 set give 5.
             BitArray actuatorTypeBits = new BitArray(new[] { array.Get(3), array.Get(2), array.Get(1) });
-            actuatorTypeBits.CopyTo(actuatorTypeBytes, 0);
-            Ajuste.Config.IdleFlags.ActuatorType = Extensions.TryParseEnum((int)actuatorTypeBytes[0], Ajuste.Config.IdleFlags.ActuatorType);
+            actuatorTypeBits.CopyTo(actuatorTypeValue, 0);
+            Ajuste.Config.IdleFlags.ActuatorType = Extensions.TryParseEnum((int)actuatorTypeValue[0], Ajuste.Config.IdleFlags.ActuatorType);
             Ajuste.Config.IdleFlags.ActuatorAutomatic = array[4];
-            byte[] stepMotorTypeBytes = new byte[1];
+            byte[] stepMotorTypeValue = new byte[1];
             BitArray stepMotorTypeBits = new BitArray(new[] { array.Get(7), array.Get(6), array.Get(5) });
-            stepMotorTypeBits.CopyTo(stepMotorTypeBytes, 0);
-            Ajuste.Config.IdleFlags.StepMotorType = Extensions.TryParseEnum((int)stepMotorTypeBytes[0], Ajuste.Config.IdleFlags.StepMotorType);
+            stepMotorTypeBits.CopyTo(stepMotorTypeValue, 0);
+            Ajuste.Config.IdleFlags.StepMotorType = Extensions.TryParseEnum((int)stepMotorTypeValue[0], Ajuste.Config.IdleFlags.StepMotorType);
             Ajuste.Config.IdleFlags.OpenTps_EN = array[8];
             Ajuste.Config.IdleFlags.Eletro1Correction_EN = array[9];
             Ajuste.Config.IdleFlags.Eletro2Correction_EN = array[10];

@@ -31,7 +31,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             #region Eletroventilador 1
 
             // [Saída] [B1b0]
-            byte[] eletroMode1Bytes = new byte[1];
+            byte[] eletroMode1Value = new byte[1];
             // A BitArray built from bools puts its first element in bit 0 of the byte that CopyTo
             // fills. Listing buf[1] before buf[0] therefore makes buf[0] the high bit of the
             // field. For example, buf[0]=true and buf[1]=false give the value 2. Swapping the
@@ -41,9 +41,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 buf[1], buf[0]
             });
             // A field of up to 8 bits fits in one byte, so a single destination byte is enough.
-            eletroMode1Bits.CopyTo(eletroMode1Bytes, 0);
+            eletroMode1Bits.CopyTo(eletroMode1Value, 0);
 
-            Ajuste.Config.AuxOutFlags.EletroMode_1 = ((int)eletroMode1Bytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags.EletroMode_1);
+            Ajuste.Config.AuxOutFlags.EletroMode_1 = ((int)eletroMode1Value[0]).TryParseEnum(Ajuste.Config.AuxOutFlags.EletroMode_1);
             Ajuste.Config.AuxOutFlags.EletroAcEN_1 = buf[2];
             Ajuste.Config.AuxOutFlags.EletroTempEN_1 = buf[3];
 
@@ -52,28 +52,28 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             #region Eletroventilador 2
 
             // [Saída] [B1b0]
-            byte[] eletroMode2Bytes = new byte[1];
+            byte[] eletroMode2Value = new byte[1];
             var eletroMode2Bits = new BitArray(new[]
             {
                 buf[5], buf[4]
             });
-            eletroMode2Bits.CopyTo(eletroMode2Bytes, 0);
+            eletroMode2Bits.CopyTo(eletroMode2Value, 0);
 
-            Ajuste.Config.AuxOutFlags.EletroMode_2 = ((int)eletroMode2Bytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags.EletroMode_2);
+            Ajuste.Config.AuxOutFlags.EletroMode_2 = ((int)eletroMode2Value[0]).TryParseEnum(Ajuste.Config.AuxOutFlags.EletroMode_2);
             Ajuste.Config.AuxOutFlags.EletroAcEN_2 = buf[6];
             Ajuste.Config.AuxOutFlags.EletroTempEN_2 = buf[7];
 
             #endregion
 
             #region Saída Bomba de Combustível
-            byte[] fuelPumpModeBytes = new byte[1];
+            byte[] fuelPumpModeValue = new byte[1];
             var fuelPumpModeBits = new BitArray(new[]
             {
                 buf[9], buf[8]
             });
-            fuelPumpModeBits.CopyTo(fuelPumpModeBytes, 0);
+            fuelPumpModeBits.CopyTo(fuelPumpModeValue, 0);
 
-            Ajuste.Config.AuxOutFlags.FuelPumpMode = ((int)fuelPumpModeBytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags.FuelPumpMode);
+            Ajuste.Config.AuxOutFlags.FuelPumpMode = ((int)fuelPumpModeValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags.FuelPumpMode);
 
             #endregion
 
@@ -86,14 +86,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             #region Ar Condicionado
 
             // [B11 e 12] [AC_ACTUATION] [2 bits]
-            byte[] acActuationBytes = new byte[1];
+            byte[] acActuationValue = new byte[1];
             var acActuationBits = new BitArray(new[]
             {
                 buf[12], buf[11]
             });
-            acActuationBits.CopyTo(acActuationBytes, 0);
+            acActuationBits.CopyTo(acActuationValue, 0);
 
-            Ajuste.Config.AuxOutFlags.AC_Actuation = ((int)acActuationBytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags.AC_Actuation);
+            Ajuste.Config.AuxOutFlags.AC_Actuation = ((int)acActuationValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags.AC_Actuation);
             Ajuste.Config.AuxOutFlags.AC_DesligarAbaixoDe = buf[13];
             Ajuste.Config.AuxOutFlags.AC_DesligarAcimaDe = buf[14];
             Ajuste.Config.AuxOutFlags.AC_DesligarTPSAcimaDe = buf[15];
@@ -106,16 +106,16 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             #region Boost
 
             // [B18 a B20] [BOOST_MODE] [3 bits]
-            byte[] boostModeBytes = new byte[1];
+            byte[] boostModeValue = new byte[1];
             // These are three bits with buf[18] as the high bit. For example, buf[18]=1, buf[19]=0
             // and buf[20]=1 give the value 5.
             var boostModeBits = new BitArray(new[]
             {
                 buf[20], buf[19], buf[18]
             });
-            boostModeBits.CopyTo(boostModeBytes, 0);
+            boostModeBits.CopyTo(boostModeValue, 0);
 
-            Ajuste.Config.AuxOutFlags.BOOST_Mode = ((int)boostModeBytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags.BOOST_Mode);
+            Ajuste.Config.AuxOutFlags.BOOST_Mode = ((int)boostModeValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags.BOOST_Mode);
             Ajuste.Config.AuxOutFlags.BOOST_SaidaProgressiva = buf[21];
             // A one-bit enum is read by mapping true to 1 and false to 0.
             Ajuste.Config.AuxOutFlags.BOOST_SinalSaida = (BOOST_NITRO_SinalSaidaEnum)(buf[22] ? 1 : 0);
@@ -128,15 +128,15 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             #region Nitro
 
             // [B25 a B27] [NITRO_MODE] [3 bits]
-            byte[] nitroModeBytes = new byte[1];
+            byte[] nitroModeValue = new byte[1];
             // Same three-bit layout as BOOST_Mode, with buf[25] as the high bit.
             var nitroModeBits = new BitArray(new[]
             {
                 buf[27], buf[26], buf[25]
             });
-            nitroModeBits.CopyTo(nitroModeBytes, 0);
+            nitroModeBits.CopyTo(nitroModeValue, 0);
 
-            Ajuste.Config.AuxOutFlags.NITRO_Mode = ((int)nitroModeBytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags.NITRO_Mode);
+            Ajuste.Config.AuxOutFlags.NITRO_Mode = ((int)nitroModeValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags.NITRO_Mode);
             Ajuste.Config.AuxOutFlags.NITRO_SaidaProgressiva = buf[28];
             Ajuste.Config.AuxOutFlags.NITRO_SinalSaida = (BOOST_NITRO_SinalSaidaEnum)(buf[29] ? 1 : 0);
             Ajuste.Config.AuxOutFlags.NITRO_TempEN = buf[30];
@@ -156,15 +156,15 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             #region GearDetectionMode
 
             // [B40 a B42] [GEAR_DETECTION_MODE] [3 bits]
-            byte[] gearDetectionModeBytes = new byte[1];
+            byte[] gearDetectionModeValue = new byte[1];
             // Same three-bit layout, with buf[40] as the high bit.
             var gearDetectionModeBits = new BitArray(new[]
             {
                 buf[42], buf[41], buf[40]
             });
-            gearDetectionModeBits.CopyTo(gearDetectionModeBytes, 0);
+            gearDetectionModeBits.CopyTo(gearDetectionModeValue, 0);
 
-            Ajuste.Config.AuxOutFlags.GearDetectionMode = ((int)gearDetectionModeBytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags.GearDetectionMode);
+            Ajuste.Config.AuxOutFlags.GearDetectionMode = ((int)gearDetectionModeValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags.GearDetectionMode);
 
             #endregion
 
@@ -175,30 +175,30 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             #region DrivershaftTimeBasedRetardMode
 
             // [B46 e B47] [SPEED_DETECTION_MODE] [2 bits]
-            byte[] driveShaftTimeBasedRetardModeBytes = new byte[1];
+            byte[] driveShaftTimeBasedRetardModeValue = new byte[1];
             // This is a two-bit field with buf[46] as the high bit. The field at 48 and 49 uses
             // the same layout.
             var driveShaftTimeBasedRetardModeBits = new BitArray(new[]
             {
                 buf[47], buf[46]
             });
-            driveShaftTimeBasedRetardModeBits.CopyTo(driveShaftTimeBasedRetardModeBytes, 0);
+            driveShaftTimeBasedRetardModeBits.CopyTo(driveShaftTimeBasedRetardModeValue, 0);
 
-            Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRetardMode = ((int)driveShaftTimeBasedRetardModeBytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRetardMode);
+            Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRetardMode = ((int)driveShaftTimeBasedRetardModeValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRetardMode);
 
             #endregion
 
             #region DriveShaftTimeBasedRevLimiterMode
 
             // [B48 e B49] [SPEED_DETECTION_MODE] [2 bits]
-            byte[] driveShaftTimeBasedRevLimiterModeBytes = new byte[1];
+            byte[] driveShaftTimeBasedRevLimiterModeValue = new byte[1];
             var driveShaftTimeBasedRevLimiterModeBits = new BitArray(new[]
             {
                 buf[49], buf[48]
             });
-            driveShaftTimeBasedRevLimiterModeBits.CopyTo(driveShaftTimeBasedRevLimiterModeBytes, 0);
+            driveShaftTimeBasedRevLimiterModeBits.CopyTo(driveShaftTimeBasedRevLimiterModeValue, 0);
 
-            Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRevLimiterMode = ((int)driveShaftTimeBasedRevLimiterModeBytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRevLimiterMode);
+            Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRevLimiterMode = ((int)driveShaftTimeBasedRevLimiterModeValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRevLimiterMode);
 
             #endregion
 
@@ -330,15 +330,15 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // [b2] [b3] [Tração] 2 bits
 
-            byte[] tractionTypeBytes = new byte[1];
+            byte[] tractionTypeValue = new byte[1];
             // Two bits, with buf[2] as the high bit. For example, buf[2]=1 and buf[3]=0 give 2.
             var tractionTypeBits = new BitArray(new[]
             {
                 buf[3], buf[2]
             });
-            tractionTypeBits.CopyTo(tractionTypeBytes, 0);
+            tractionTypeBits.CopyTo(tractionTypeValue, 0);
 
-            Ajuste.Config.WheelFlags.TractionType = ((int)tractionTypeBytes[0]).TryParseEnum(Ajuste.Config.WheelFlags.TractionType);
+            Ajuste.Config.WheelFlags.TractionType = ((int)tractionTypeValue[0]).TryParseEnum(Ajuste.Config.WheelFlags.TractionType);
             Ajuste.Config.WheelFlags.DriveshaftCalcSpeed_EN = buf[4];
             Ajuste.Config.WheelFlags.DriveshaftWheelType = (WheelTireTypeEnum)(buf[5] ? 1 : 0);
 
@@ -396,15 +396,15 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // [b1] [b2] [ProNitroStartMode] 2 bits
 
-            byte[] startModeBytes = new byte[1];
+            byte[] startModeValue = new byte[1];
             // Two bits, with buf[1] as the high bit. For example, buf[1]=1 and buf[2]=1 give 3.
             var startModeBits = new BitArray(new[]
             {
                 buf[2], buf[1]
             });
-            startModeBits.CopyTo(startModeBytes, 0);
+            startModeBits.CopyTo(startModeValue, 0);
 
-            Ajuste.Config.ProNitroFlags.StartMode = ((int)startModeBytes[0]).TryParseEnum(Ajuste.Config.ProNitroFlags.StartMode);
+            Ajuste.Config.ProNitroFlags.StartMode = ((int)startModeValue[0]).TryParseEnum(Ajuste.Config.ProNitroFlags.StartMode);
 
             // [b3] [ProNitroOutputMode] 1 bit
             Ajuste.Config.ProNitroFlags.OutputMode = (ProNitroFlagsType.ProNitroOutputModeEnum)(buf[3] ? 1 : 0);

@@ -90,19 +90,19 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // end.
             if (binop.Count < 16)
                 throw new InvalidOperationException("Buffer de tamanho inválido.");
-            byte[] chModeBytes = new byte[1];
+            byte[] chModeValue = new byte[1];
             // Rebuilds a 2-bit mode from bits 1 and 0 of the reversed bit array, with the
             // higher-numbered position placed first. BitArray.CopyTo packs element 0 into the
             // least significant bit, so bit 1 becomes bit 0 of the result. For example, bit1=true
             // and bit0=false give 1.
             System.Collections.BitArray chModeBits = new System.Collections.BitArray(new bool[] { binop.Get(1), binop.Get(0) });
-            chModeBits.CopyTo(chModeBytes, 0);
-            inSensor.ChConfig.ChMode = ((int)chModeBytes[0]).TryParseEnum(inSensor.ChConfig.ChMode);
+            chModeBits.CopyTo(chModeValue, 0);
+            inSensor.ChConfig.ChMode = ((int)chModeValue[0]).TryParseEnum(inSensor.ChConfig.ChMode);
             inSensor.ChConfig.LineaTableEnabled = binop[2];
-            byte[] chOffSetBytes = new byte[1];
+            byte[] chOffSetValue = new byte[1];
             System.Collections.BitArray chOffSetBits = new System.Collections.BitArray(new bool[] { binop.Get(4), binop.Get(3) });
-            chOffSetBits.CopyTo(chOffSetBytes, 0);
-            inSensor.ChConfig.ChOffSet = ((int)chOffSetBytes[0]).TryParseEnum(inSensor.ChConfig.ChOffSet);
+            chOffSetBits.CopyTo(chOffSetValue, 0);
+            inSensor.ChConfig.ChOffSet = ((int)chOffSetValue[0]).TryParseEnum(inSensor.ChConfig.ChOffSet);
             inSensor.ChConfig.MaxMinEnabled = binop[5];
             inSensor.ChConfig.PercentMode = binop[6];
             inSensor.ChConfig.PuSel = binop[7];
@@ -193,22 +193,22 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // The interface flags are one 4-byte word, 32 bits. Only bits 0 to 17 are mapped here.
             if (binop.Count < 32)
                 throw new InvalidOperationException("Buffer de tamanho inválido.");
-            byte[] buzzerModeBytes = new byte[1];
+            byte[] buzzerModeValue = new byte[1];
             System.Collections.BitArray buzzerModeBits = new System.Collections.BitArray(new bool[] { binop.Get(1), binop.Get(0) });
-            buzzerModeBits.CopyTo(buzzerModeBytes, 0);
-            Ajuste.Interface.InterfaceFlags.BuzzerMode = ((int)buzzerModeBytes[0]).TryParseEnum(Ajuste.Interface.InterfaceFlags.BuzzerMode);
+            buzzerModeBits.CopyTo(buzzerModeValue, 0);
+            Ajuste.Interface.InterfaceFlags.BuzzerMode = ((int)buzzerModeValue[0]).TryParseEnum(Ajuste.Interface.InterfaceFlags.BuzzerMode);
             Ajuste.Interface.InterfaceFlags.WizardExec = binop[4];
             Ajuste.Interface.InterfaceFlags.TpsCalExec = binop[5];
             Ajuste.Interface.InterfaceFlags.Demo_EN = binop[6];
             Ajuste.Interface.InterfaceFlags.FuelType_Undefined = binop[7];
             Ajuste.Interface.InterfaceFlags.InjFlow_Undefined = binop[8];
-            byte[] backLightModeBytes = new byte[1];
+            byte[] backLightModeValue = new byte[1];
             // Three-bit field: bit 11 becomes the least significant bit and bit 9 the most
             // significant. For example, bits 11, 10 and 9 set to 1, 0, 1 give 5. Bits 2 and 3 are
             // skipped and not mapped here.
             System.Collections.BitArray backLightModeBits = new System.Collections.BitArray(new bool[] { binop.Get(11), binop.Get(10), binop.Get(9) });
-            backLightModeBits.CopyTo(backLightModeBytes, 0);
-            Ajuste.Interface.InterfaceFlags.BackLightMode = ((int)backLightModeBytes[0]).TryParseEnum(Ajuste.Interface.InterfaceFlags.BackLightMode);
+            backLightModeBits.CopyTo(backLightModeValue, 0);
+            Ajuste.Interface.InterfaceFlags.BackLightMode = ((int)backLightModeValue[0]).TryParseEnum(Ajuste.Interface.InterfaceFlags.BackLightMode);
             Ajuste.Interface.InterfaceFlags.DayNight_Switch_Inv = binop[12];
             Ajuste.Interface.InterfaceFlags.DashBtn_Switch_Inv = binop[13];
             // The drag-game mode is read through BitMisc.BitsToInt from bits 16, 15 and 14. The
@@ -299,20 +299,20 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.CanConfig.CanFlags.CAN_B_Broadcast_Simple = binop[2];
             Ajuste.CanConfig.CanFlags.CAN_B_Broadcast_EN = binop[3];
             Ajuste.CanConfig.CanFlags.CAN_B_EN = binop[4];
-            byte[] canBModeBytes = new byte[1];
+            byte[] canBModeValue = new byte[1];
             // The CAN B mode is a 3-bit value from bits 7, 6 and 5, with bit 7 as the least
             // significant bit. Bits 0 and 1 are not mapped. CAN A repeats this layout eight bits
             // higher, in bits 13 to 15.
             System.Collections.BitArray canBModeBits = new System.Collections.BitArray(new bool[] { binop.Get(7), binop.Get(6), binop.Get(5) });
-            canBModeBits.CopyTo(canBModeBytes, 0);
-            Ajuste.CanConfig.CanFlags.CAN_B_Mode = ((int)canBModeBytes[0]).TryParseEnum(Ajuste.CanConfig.CanFlags.CAN_B_Mode);
+            canBModeBits.CopyTo(canBModeValue, 0);
+            Ajuste.CanConfig.CanFlags.CAN_B_Mode = ((int)canBModeValue[0]).TryParseEnum(Ajuste.CanConfig.CanFlags.CAN_B_Mode);
             Ajuste.CanConfig.CanFlags.CAN_A_Broadcast_Simple = binop[10];
             Ajuste.CanConfig.CanFlags.CAN_A_Broadcast_EN = binop[11];
             Ajuste.CanConfig.CanFlags.CAN_A_EN = binop[12];
-            byte[] canAModeBytes = new byte[1];
+            byte[] canAModeValue = new byte[1];
             System.Collections.BitArray canAModeBits = new System.Collections.BitArray(new bool[] { binop.Get(15), binop.Get(14), binop.Get(13) });
-            canAModeBits.CopyTo(canAModeBytes, 0);
-            Ajuste.CanConfig.CanFlags.CAN_A_Mode = ((int)canAModeBytes[0]).TryParseEnum(Ajuste.CanConfig.CanFlags.CAN_A_Mode);
+            canAModeBits.CopyTo(canAModeValue, 0);
+            Ajuste.CanConfig.CanFlags.CAN_A_Mode = ((int)canAModeValue[0]).TryParseEnum(Ajuste.CanConfig.CanFlags.CAN_A_Mode);
         }
         void CanDataID_EN_SetData(ByteArray buffer)
         {

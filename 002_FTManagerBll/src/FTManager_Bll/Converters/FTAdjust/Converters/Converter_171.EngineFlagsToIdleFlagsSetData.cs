@@ -29,54 +29,54 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.EngineFlags.MainMap = (EngineFlagsType.MainMapEnum)(bits[1] ? 1 : 0);
             Ajuste.Config.EngineFlags.TpsIdleMap = (EngineFlagsType.TpsIdleMapEnum)(bits[2] ? 1 : 0);
             Ajuste.Config.EngineFlags.FastMap = (EngineFlagsType.FastMapEnum)(bits[3] ? 1 : 0);
-            byte[] wheelSensorBytes = new byte[1];
+            byte[] wheelSensorValue = new byte[1];
             // The bool array lists the higher-numbered bit first; BitArray.CopyTo puts element 0
             // in the lowest bit of the byte, so bit 5 becomes value 1 and bit 4 becomes value 2.
             // With bit 4 set and bit 5 clear the field reads 2.
             var wheelSensorBits = new System.Collections.BitArray(new bool[] { bits.Get(5), bits.Get(4) });
-            wheelSensorBits.CopyTo(wheelSensorBytes, 0);
+            wheelSensorBits.CopyTo(wheelSensorValue, 0);
             // TryParseEnum receives the property's current value along with the decoded number, so
             // a code that has no enum member can leave the setting as it was instead of storing an
             // undefined value.
-            Ajuste.Config.EngineFlags.WheelSensor = ((int)wheelSensorBytes[0]).TryParseEnum(Ajuste.Config.EngineFlags.WheelSensor);
+            Ajuste.Config.EngineFlags.WheelSensor = ((int)wheelSensorValue[0]).TryParseEnum(Ajuste.Config.EngineFlags.WheelSensor);
             Ajuste.Config.EngineFlags.WheelSensorEdge = (EngineFlagsType.WheelSensorEdgeEnum)(bits[6] ? 1 : 0);
-            byte[] camSensorBytes = new byte[1];
+            byte[] camSensorValue = new byte[1];
             // Same reversed packing over three bits: bit 9 is weight 1, bit 8 weight 2, bit 7
             // weight 4, so bits 7 and 9 set give 5. Any value from 0 to 7 can come out, and it is
             // handed to TryParseEnum with the current CamSensor as the fallback.
             var camSensorBits = new System.Collections.BitArray(new bool[] { bits.Get(9), bits.Get(8), bits.Get(7) });
-            camSensorBits.CopyTo(camSensorBytes, 0);
-            Ajuste.Config.EngineFlags.CamSensor = ((int)camSensorBytes[0]).TryParseEnum(Ajuste.Config.EngineFlags.CamSensor);
+            camSensorBits.CopyTo(camSensorValue, 0);
+            Ajuste.Config.EngineFlags.CamSensor = ((int)camSensorValue[0]).TryParseEnum(Ajuste.Config.EngineFlags.CamSensor);
             Ajuste.Config.EngineFlags.CamSensorEdge = (EngineFlagsType.CamSensorEdgeEnum)(bits[10] ? 1 : 0);
             Ajuste.Config.EngineFlags.Ignition_Enabled = bits[11];
             Ajuste.Config.EngineFlags.WastedSpark = (EngineFlagsType.WastedSparkEnum)(bits[12] ? 1 : 0);
             Ajuste.Config.EngineFlags.Coil = (EngineFlagsType.CoilEnum)(bits[13] ? 1 : 0);
             Ajuste.Config.EngineFlags.Distributor = bits[14];
 
-            byte[] ignOutputEdgeBytes = new byte[1];
+            byte[] ignOutputEdgeValue = new byte[1];
             var ignOutputEdgeBits = new System.Collections.BitArray(new bool[] { bits.Get(17), bits.Get(16), bits.Get(15) });
-            ignOutputEdgeBits.CopyTo(ignOutputEdgeBytes, 0);
-            Ajuste.Config.EngineFlags.IgnOutputEdge = ((int)ignOutputEdgeBytes[0]).TryParseEnum(Ajuste.Config.EngineFlags.IgnOutputEdge);
+            ignOutputEdgeBits.CopyTo(ignOutputEdgeValue, 0);
+            Ajuste.Config.EngineFlags.IgnOutputEdge = ((int)ignOutputEdgeValue[0]).TryParseEnum(Ajuste.Config.EngineFlags.IgnOutputEdge);
 
             Ajuste.Config.EngineFlags.RpmLoad_Enabled = bits[18];
 
             // Bit 19 and bits 30 and 31 are never read in this block.
             Ajuste.Config.EngineFlags.BankA_Enabled = bits[20];
-            byte[] bankAModeBytes = new byte[1];
+            byte[] bankAModeValue = new byte[1];
             var bankAModeBits = new System.Collections.BitArray(new bool[] { bits.Get(23), bits.Get(22), bits.Get(21) });
-            bankAModeBits.CopyTo(bankAModeBytes, 0);
-            Ajuste.Config.EngineFlags.BankA_Mode = ((int)bankAModeBytes[0]).TryParseEnum(Ajuste.Config.EngineFlags.BankA_Mode);
+            bankAModeBits.CopyTo(bankAModeValue, 0);
+            Ajuste.Config.EngineFlags.BankA_Mode = ((int)bankAModeValue[0]).TryParseEnum(Ajuste.Config.EngineFlags.BankA_Mode);
 
             Ajuste.Config.EngineFlags.BankB_Enabled = bits[24];
-            byte[] bankBModeBytes = new byte[1];
+            byte[] bankBModeValue = new byte[1];
             var bankBModeBits = new System.Collections.BitArray(new bool[] { bits.Get(27), bits.Get(26), bits.Get(25) });
-            bankBModeBits.CopyTo(bankBModeBytes, 0);
-            Ajuste.Config.EngineFlags.BankB_Mode = ((int)bankBModeBytes[0]).TryParseEnum(Ajuste.Config.EngineFlags.BankB_Mode);
+            bankBModeBits.CopyTo(bankBModeValue, 0);
+            Ajuste.Config.EngineFlags.BankB_Mode = ((int)bankBModeValue[0]).TryParseEnum(Ajuste.Config.EngineFlags.BankB_Mode);
 
-            byte[] angleModeBytes = new byte[1];
+            byte[] angleModeValue = new byte[1];
             var angleModeBits = new System.Collections.BitArray(new bool[] { bits.Get(29), bits.Get(28) });
-            angleModeBits.CopyTo(angleModeBytes, 0);
-            Ajuste.Config.EngineFlags.AngleMode = ((int)angleModeBytes[0]).TryParseEnum(Ajuste.Config.EngineFlags.AngleMode);
+            angleModeBits.CopyTo(angleModeValue, 0);
+            Ajuste.Config.EngineFlags.AngleMode = ((int)angleModeValue[0]).TryParseEnum(Ajuste.Config.EngineFlags.AngleMode);
 
             // The remaining fields are read with Get, which behaves the same as the indexer.
             Ajuste.Config.EngineFlags.StartUpA = bits.Get(32);
@@ -84,50 +84,50 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.EngineFlags.FirstPulseA = bits.Get(34);
             Ajuste.Config.EngineFlags.FirstPulseB = bits.Get(35);
 
-            byte[] wheelCamSensorCondModeBytes = new byte[1];
+            byte[] wheelCamSensorCondModeValue = new byte[1];
             var wheelCamSensorCondModeBits = new System.Collections.BitArray(new bool[] { bits.Get(37), bits.Get(36) });
-            wheelCamSensorCondModeBits.CopyTo(wheelCamSensorCondModeBytes, 0);
-            Ajuste.Config.EngineFlags.WheelCamSensorCondMode = ((int)wheelCamSensorCondModeBytes[0]).TryParseEnum(Ajuste.Config.EngineFlags.WheelCamSensorCondMode);
+            wheelCamSensorCondModeBits.CopyTo(wheelCamSensorCondModeValue, 0);
+            Ajuste.Config.EngineFlags.WheelCamSensorCondMode = ((int)wheelCamSensorCondModeValue[0]).TryParseEnum(Ajuste.Config.EngineFlags.WheelCamSensorCondMode);
 
             Ajuste.Config.EngineFlags.InjCylTrim_HiMap_Enabled = bits.Get(38);
-            byte[] wheelTypeBytes = new byte[1];
+            byte[] wheelTypeValue = new byte[1];
             var wheelTypeBits = new System.Collections.BitArray(new bool[] { bits.Get(41), bits.Get(40), bits.Get(39) });
-            wheelTypeBits.CopyTo(wheelTypeBytes, 0);
-            Ajuste.Config.EngineFlags.WheelType = ((int)wheelTypeBytes[0]).TryParseEnum(Ajuste.Config.EngineFlags.WheelType);
+            wheelTypeBits.CopyTo(wheelTypeValue, 0);
+            Ajuste.Config.EngineFlags.WheelType = ((int)wheelTypeValue[0]).TryParseEnum(Ajuste.Config.EngineFlags.WheelType);
 
             Ajuste.Config.EngineFlags.HardCut_Enabled = bits.Get(42);
-            byte[] hardCutModeBytes = new byte[1];
+            byte[] hardCutModeValue = new byte[1];
             var hardCutModeBits = new System.Collections.BitArray(new bool[] { bits.Get(44), bits.Get(43) });
-            hardCutModeBits.CopyTo(hardCutModeBytes, 0);
-            Ajuste.Config.EngineFlags.HardCutMode = ((int)hardCutModeBytes[0]).TryParseEnum(Ajuste.Config.EngineFlags.HardCutMode);
+            hardCutModeBits.CopyTo(hardCutModeValue, 0);
+            Ajuste.Config.EngineFlags.HardCutMode = ((int)hardCutModeValue[0]).TryParseEnum(Ajuste.Config.EngineFlags.HardCutMode);
 
             Ajuste.Config.EngineFlags.CutOff_Enabled = bits.Get(45);
             Ajuste.Config.EngineFlags.IgnitionMaxTiming_Enabled = bits.Get(46);
             Ajuste.Config.EngineFlags.IgnitionMinTiming_Enabled = bits.Get(47);
             Ajuste.Config.EngineFlags.MSDCut_Enabled = bits.Get(48);
-            byte[] msdCutTypeBytes = new byte[1];
+            byte[] msdCutTypeValue = new byte[1];
             var msdCutTypeBits = new System.Collections.BitArray(new bool[] { bits.Get(50), bits.Get(49) });
-            msdCutTypeBits.CopyTo(msdCutTypeBytes, 0);
-            Ajuste.Config.EngineFlags.MSDCutType = ((int)msdCutTypeBytes[0]).TryParseEnum(Ajuste.Config.EngineFlags.MSDCutType);
+            msdCutTypeBits.CopyTo(msdCutTypeValue, 0);
+            Ajuste.Config.EngineFlags.MSDCutType = ((int)msdCutTypeValue[0]).TryParseEnum(Ajuste.Config.EngineFlags.MSDCutType);
 
             Ajuste.Config.EngineFlags.BankACylinderTrim_EN = bits.Get(51);
             Ajuste.Config.EngineFlags.BankBCylinderTrim_EN = bits.Get(52);
             Ajuste.Config.EngineFlags.OutputPins_EN = bits.Get(53);
 
-            byte[] dwellModeBytes = new byte[1];
+            byte[] dwellModeValue = new byte[1];
             var dwellModeBits = new System.Collections.BitArray(new bool[] { bits.Get(55), bits.Get(54) });
-            dwellModeBits.CopyTo(dwellModeBytes, 0);
-            Ajuste.Config.EngineFlags.DwellMode = ((int)dwellModeBytes[0]).TryParseEnum(Ajuste.Config.EngineFlags.DwellMode);
+            dwellModeBits.CopyTo(dwellModeValue, 0);
+            Ajuste.Config.EngineFlags.DwellMode = ((int)dwellModeValue[0]).TryParseEnum(Ajuste.Config.EngineFlags.DwellMode);
 
             Ajuste.Config.EngineFlags.BankAInjCylinderTrim_MAP_EN = bits.Get(56);
             Ajuste.Config.EngineFlags.BankBInjCylinderTrim_MAP_EN = bits.Get(57);
             Ajuste.Config.EngineFlags.VeldeNixBus = bits.Get(58);
             Ajuste.Config.EngineFlags.VeldeNix_EN = bits.Get(59);
 
-            byte[] hardCutValueModeBytes = new byte[1];
+            byte[] hardCutValueModeValue = new byte[1];
             var hardCutValueModeBits = new System.Collections.BitArray(new bool[] { bits.Get(61), bits.Get(60) });
-            hardCutValueModeBits.CopyTo(hardCutValueModeBytes, 0);
-            Ajuste.Config.EngineFlags.HardCut_ValueMode = ((int)hardCutValueModeBytes[0]).TryParseEnum(Ajuste.Config.EngineFlags.HardCut_ValueMode);
+            hardCutValueModeBits.CopyTo(hardCutValueModeValue, 0);
+            Ajuste.Config.EngineFlags.HardCut_ValueMode = ((int)hardCutValueModeValue[0]).TryParseEnum(Ajuste.Config.EngineFlags.HardCut_ValueMode);
 
             Ajuste.Config.EngineFlags.CamSensor_SyncOnly = bits.Get(62);
             // Unlike the other one-bit enums, this one maps to 2 when the bit is set and 1 when it
@@ -145,14 +145,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.EngineFlags2.BankAFastInj_EN = bits.Get(0);
             Ajuste.Config.EngineFlags2.BankBFastInj_EN = bits.Get(1);
             Ajuste.Config.EngineFlags2.HardCut_UseHiResRPM = bits.Get(2);
-            byte[] hardCutCustomIgnModeBytes = new byte[1];
+            byte[] hardCutCustomIgnModeValue = new byte[1];
             var hardCutCustomIgnModeBits = new System.Collections.BitArray(new bool[] { bits.Get(4), bits.Get(3) });
-            hardCutCustomIgnModeBits.CopyTo(hardCutCustomIgnModeBytes, 0);
-            Ajuste.Config.EngineFlags2.HardCut_CustomIgnMode = ((int)hardCutCustomIgnModeBytes[0]).TryParseEnum(Ajuste.Config.EngineFlags2.HardCut_CustomIgnMode);
-            byte[] hardCutRPMOptionBytes = new byte[1];
+            hardCutCustomIgnModeBits.CopyTo(hardCutCustomIgnModeValue, 0);
+            Ajuste.Config.EngineFlags2.HardCut_CustomIgnMode = ((int)hardCutCustomIgnModeValue[0]).TryParseEnum(Ajuste.Config.EngineFlags2.HardCut_CustomIgnMode);
+            byte[] hardCutRPMOptionValue = new byte[1];
             var hardCutRPMOptionBits = new System.Collections.BitArray(new bool[] { bits.Get(6), bits.Get(5) });
-            hardCutRPMOptionBits.CopyTo(hardCutRPMOptionBytes, 0);
-            Ajuste.Config.EngineFlags2.HardCut_RPMOption = ((int)hardCutRPMOptionBytes[0]).TryParseEnum(Ajuste.Config.EngineFlags2.HardCut_RPMOption);
+            hardCutRPMOptionBits.CopyTo(hardCutRPMOptionValue, 0);
+            Ajuste.Config.EngineFlags2.HardCut_RPMOption = ((int)hardCutRPMOptionValue[0]).TryParseEnum(Ajuste.Config.EngineFlags2.HardCut_RPMOption);
         }
 
         private void InjAngleTable_SetData(ByteArray buffer)
@@ -257,11 +257,11 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.LaunchControlFlags.ThreeStepInputMode = (LaunchControlFlagsType.ThreeInputModeEnum)(bits[10] ? 1 : 0);
             Ajuste.Config.LaunchControlFlags.ThreeStepUseTPS = bits[11];
             Ajuste.Config.LaunchControlFlags.BurnoutRetardAdvancedMode = (LaunchControlFlagsType.LaunchAdvancedModeEnum)(bits[12] ? 1 : 0);
-            byte[] twoStepInputModeBytes = new byte[1];
+            byte[] twoStepInputModeValue = new byte[1];
             // Bit 14 is weight 1 and bit 13 is weight 2, so both bits set give 3.
             var twoStepInputModeBits = new System.Collections.BitArray(new bool[] { bits.Get(14), bits.Get(13) });
-            twoStepInputModeBits.CopyTo(twoStepInputModeBytes, 0);
-            Ajuste.Config.LaunchControlFlags.TwoStepInputMode = ((int)twoStepInputModeBytes[0]).TryParseEnum(Ajuste.Config.LaunchControlFlags.TwoStepInputMode);
+            twoStepInputModeBits.CopyTo(twoStepInputModeValue, 0);
+            Ajuste.Config.LaunchControlFlags.TwoStepInputMode = ((int)twoStepInputModeValue[0]).TryParseEnum(Ajuste.Config.LaunchControlFlags.TwoStepInputMode);
             Ajuste.Config.LaunchControlFlags.TwoStepLockTimeEN = bits[15];
         }
 
@@ -271,38 +271,38 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // The block must hold at least 32 bits, but nothing past bit 22 is decoded, and bits 5
             // and 6 are not read either.
             if (bits.Count < 32) throw new InvalidOperationException("Buffer de tamanho inválido.");
-            byte[] tpsTypeBytes = new byte[1];
+            byte[] tpsTypeValue = new byte[1];
             var tpsTypeBits = new System.Collections.BitArray(new bool[] { bits.Get(1), bits.Get(0) });
-            tpsTypeBits.CopyTo(tpsTypeBytes, 0);
-            Ajuste.Config.ThrottleEtcFlags.TpsType = ((int)tpsTypeBytes[0]).TryParseEnum(Ajuste.Config.ThrottleEtcFlags.TpsType);
-            byte[] throttleSpeedBytes = new byte[1];
+            tpsTypeBits.CopyTo(tpsTypeValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.TpsType = ((int)tpsTypeValue[0]).TryParseEnum(Ajuste.Config.ThrottleEtcFlags.TpsType);
+            byte[] throttleSpeedValue = new byte[1];
             // This three-bit field can decode values from 0 to 7; TryParseEnum keeps the current
             // ThrottleSpeed when the value has no matching member.
             var throttleSpeedBits = new System.Collections.BitArray(new bool[] { bits.Get(4), bits.Get(3), bits.Get(2) });
-            throttleSpeedBits.CopyTo(throttleSpeedBytes, 0);
-            Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed = ((int)throttleSpeedBytes[0]).TryParseEnum(Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed);
+            throttleSpeedBits.CopyTo(throttleSpeedValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed = ((int)throttleSpeedValue[0]).TryParseEnum(Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed);
             Ajuste.Config.ThrottleEtcFlags.PedalCalibrated = bits[7];
-            byte[] pedalTypeBytes = new byte[1];
+            byte[] pedalTypeValue = new byte[1];
             var pedalTypeBits = new System.Collections.BitArray(new bool[] { bits.Get(9), bits.Get(8) });
-            pedalTypeBits.CopyTo(pedalTypeBytes, 0);
-            Ajuste.Config.ThrottleEtcFlags.PedalType = ((int)pedalTypeBytes[0]).TryParseEnum(Ajuste.Config.ThrottleEtcFlags.PedalType);
-            byte[] throttle1TypeBytes = new byte[1];
+            pedalTypeBits.CopyTo(pedalTypeValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.PedalType = ((int)pedalTypeValue[0]).TryParseEnum(Ajuste.Config.ThrottleEtcFlags.PedalType);
+            byte[] throttle1TypeValue = new byte[1];
             var throttle1TypeBits = new System.Collections.BitArray(new bool[] { bits.Get(12), bits.Get(11), bits.Get(10) });
-            throttle1TypeBits.CopyTo(throttle1TypeBytes, 0);
-            Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type = ((int)throttle1TypeBytes[0]).TryParseEnum(Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type);
+            throttle1TypeBits.CopyTo(throttle1TypeValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type = ((int)throttle1TypeValue[0]).TryParseEnum(Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type);
             Ajuste.Config.ThrottleEtcFlags.Throttle_1_Calibrated = bits[13];
             Ajuste.Config.ThrottleEtcFlags.Throttle_2_Calibrated = bits[14];
             Ajuste.Config.ThrottleEtcFlags.Motor_1_WireInverted = bits[15];
             Ajuste.Config.ThrottleEtcFlags.Motor_2_WireInverted = bits[16];
-            byte[] throttle2TypeBytes = new byte[1];
+            byte[] throttle2TypeValue = new byte[1];
             var throttle2TypeBits = new System.Collections.BitArray(new bool[] { bits.Get(19), bits.Get(18), bits.Get(17) });
-            throttle2TypeBits.CopyTo(throttle2TypeBytes, 0);
-            Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type = ((int)throttle2TypeBytes[0]).TryParseEnum(Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type);
-            byte[] pedalModeBytes = new byte[1];
+            throttle2TypeBits.CopyTo(throttle2TypeValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type = ((int)throttle2TypeValue[0]).TryParseEnum(Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type);
+            byte[] pedalModeValue = new byte[1];
             // Bits 20 to 22 are packed in the same reversed order, with bit 22 as weight 1.
             var pedalModeBits = new System.Collections.BitArray(new bool[] { bits.Get(22), bits.Get(21), bits.Get(20) });
-            pedalModeBits.CopyTo(pedalModeBytes, 0);
-            Ajuste.Config.ThrottleEtcFlags.PedalMode = ((int)pedalModeBytes[0]).TryParseEnum(Ajuste.Config.ThrottleEtcFlags.PedalMode);
+            pedalModeBits.CopyTo(pedalModeValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.PedalMode = ((int)pedalModeValue[0]).TryParseEnum(Ajuste.Config.ThrottleEtcFlags.PedalMode);
         }
 
         private void IdleFlags_SetData(ByteArray buffer)
@@ -312,16 +312,16 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             if (bits.Count < 16) throw new InvalidOperationException("Buffer de tamanho inválido.");
 
             Ajuste.Config.IdleFlags.IdleEnabled = bits[0];
-            byte[] actuatorTypeBytes = new byte[1];
+            byte[] actuatorTypeValue = new byte[1];
             // In the same reversed packing, bit 3 is weight 1, bit 2 weight 2 and bit 1 weight 4.
             var actuatorTypeBits = new System.Collections.BitArray(new bool[] { bits.Get(3), bits.Get(2), bits.Get(1) });
-            actuatorTypeBits.CopyTo(actuatorTypeBytes, 0);
-            Ajuste.Config.IdleFlags.ActuatorType = ((int)actuatorTypeBytes[0]).TryParseEnum(Ajuste.Config.IdleFlags.ActuatorType);
+            actuatorTypeBits.CopyTo(actuatorTypeValue, 0);
+            Ajuste.Config.IdleFlags.ActuatorType = ((int)actuatorTypeValue[0]).TryParseEnum(Ajuste.Config.IdleFlags.ActuatorType);
             Ajuste.Config.IdleFlags.ActuatorAutomatic = bits[4];
-            byte[] stepMotorTypeBytes = new byte[1];
+            byte[] stepMotorTypeValue = new byte[1];
             var stepMotorTypeBits = new System.Collections.BitArray(new bool[] { bits.Get(7), bits.Get(6), bits.Get(5) });
-            stepMotorTypeBits.CopyTo(stepMotorTypeBytes, 0);
-            Ajuste.Config.IdleFlags.StepMotorType = ((int)stepMotorTypeBytes[0]).TryParseEnum(Ajuste.Config.IdleFlags.StepMotorType);
+            stepMotorTypeBits.CopyTo(stepMotorTypeValue, 0);
+            Ajuste.Config.IdleFlags.StepMotorType = ((int)stepMotorTypeValue[0]).TryParseEnum(Ajuste.Config.IdleFlags.StepMotorType);
             Ajuste.Config.IdleFlags.OpenTps_EN = bits[8];
             Ajuste.Config.IdleFlags.Eletro1Correction_EN = bits[9];
             Ajuste.Config.IdleFlags.Eletro2Correction_EN = bits[10];

@@ -318,18 +318,18 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             BitArray bit_array = BitMisc.ToReverseBitArray(buffer.ToArray());
             if (bit_array.Count < 16) throw new InvalidOperationException("Buffer de tamanho inválido.");
 
-            byte[] chModeBytes = new byte[1];
+            byte[] chModeValue = new byte[1];
             // In a BitArray built from a bool array, element 0 becomes the lowest bit of the byte.
             // Passing bit 1 first and then bit 0 therefore swaps the pair. For example, bit0=true
             // and bit1=false gives the byte value 2.
-            new BitArray(new bool[] { bit_array.Get(1), bit_array.Get(0) }).CopyTo(chModeBytes, 0);
-            inSensor.ChConfig.ChMode = ((int)chModeBytes[0]).TryParseEnum(inSensor.ChConfig.ChMode);
+            new BitArray(new bool[] { bit_array.Get(1), bit_array.Get(0) }).CopyTo(chModeValue, 0);
+            inSensor.ChConfig.ChMode = ((int)chModeValue[0]).TryParseEnum(inSensor.ChConfig.ChMode);
             inSensor.ChConfig.LineaTableEnabled = bit_array[2];
 
-            byte[] chOffSetBytes = new byte[1];
+            byte[] chOffSetValue = new byte[1];
             // ChOffSet uses the same swapped 2-bit packing, taken from bits 3 and 4.
-            new BitArray(new bool[] { bit_array.Get(4), bit_array.Get(3) }).CopyTo(chOffSetBytes, 0);
-            inSensor.ChConfig.ChOffSet = ((int)chOffSetBytes[0]).TryParseEnum(inSensor.ChConfig.ChOffSet);
+            new BitArray(new bool[] { bit_array.Get(4), bit_array.Get(3) }).CopyTo(chOffSetValue, 0);
+            inSensor.ChConfig.ChOffSet = ((int)chOffSetValue[0]).TryParseEnum(inSensor.ChConfig.ChOffSet);
             inSensor.ChConfig.MaxMinEnabled = bit_array[5];
             inSensor.ChConfig.PercentMode = bit_array[6];
             inSensor.ChConfig.PuSel = bit_array[7];

@@ -46,31 +46,31 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // copies to. The higher bit index therefore lands in bit 0 and bits[4] becomes bit 1.
             // For example, bits[4]=1 and bits[5]=0 give 2. The same reversed pairing is used for
             // every multi-bit field below.
-            byte[] wheelSensorBytes = new byte[1];
+            byte[] wheelSensorValue = new byte[1];
             BitArray wheelSensorBits = new BitArray(new bool[]
             {
                 bits.Get(5),
                 bits.Get(4)
             });
-            wheelSensorBits.CopyTo(wheelSensorBytes, 0);
+            wheelSensorBits.CopyTo(wheelSensorValue, 0);
             // TryParseEnum also receives the property's current value, so the result can depend on
             // what was stored before this call.
-            Ajuste.Config.EngineFlags.WheelSensor = Extensions.TryParseEnum((int)wheelSensorBytes[0], Ajuste.Config.EngineFlags.WheelSensor);
+            Ajuste.Config.EngineFlags.WheelSensor = Extensions.TryParseEnum((int)wheelSensorValue[0], Ajuste.Config.EngineFlags.WheelSensor);
 
             Ajuste.Config.EngineFlags.WheelSensorEdge = (EngineFlagsType.WheelSensorEdgeEnum)(bits[6] ? 1 : 0);
 
 
             // This is a three-bit field. bits[7] is the most significant bit, so bits[7]=1,
             // bits[8]=0, bits[9]=1 give 4+0+1=5, and the largest value is 7.
-            byte[] camSensorBytes = new byte[1];
+            byte[] camSensorValue = new byte[1];
             BitArray camSensorBits = new BitArray(new bool[]
             {
                 bits.Get(9),
                 bits.Get(8),
                 bits.Get(7)
             });
-            camSensorBits.CopyTo(camSensorBytes, 0);
-            Ajuste.Config.EngineFlags.CamSensor = Extensions.TryParseEnum((int)camSensorBytes[0], Ajuste.Config.EngineFlags.CamSensor);
+            camSensorBits.CopyTo(camSensorValue, 0);
+            Ajuste.Config.EngineFlags.CamSensor = Extensions.TryParseEnum((int)camSensorValue[0], Ajuste.Config.EngineFlags.CamSensor);
 
 
             Ajuste.Config.EngineFlags.CamSensorEdge = (EngineFlagsType.CamSensorEdgeEnum)(bits[10] ? 1 : 0);
@@ -79,15 +79,15 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.EngineFlags.Coil = (EngineFlagsType.CoilEnum)(bits[13] ? 1 : 0);
             Ajuste.Config.EngineFlags.Distributor = bits[14];
 
-            byte[] ignOutputEdgeBytes = new byte[1];
+            byte[] ignOutputEdgeValue = new byte[1];
             BitArray ignOutputEdgeBits = new BitArray(new bool[]
             {
                 bits.Get(17),
                 bits.Get(16),
                 bits.Get(15)
             });
-            ignOutputEdgeBits.CopyTo(ignOutputEdgeBytes, 0);
-            Ajuste.Config.EngineFlags.IgnOutputEdge = Extensions.TryParseEnum((int)ignOutputEdgeBytes[0], Ajuste.Config.EngineFlags.IgnOutputEdge);
+            ignOutputEdgeBits.CopyTo(ignOutputEdgeValue, 0);
+            Ajuste.Config.EngineFlags.IgnOutputEdge = Extensions.TryParseEnum((int)ignOutputEdgeValue[0], Ajuste.Config.EngineFlags.IgnOutputEdge);
 
 
             // Bit 19 is not read here, so BankA_Enabled comes from bit 20.
@@ -95,40 +95,40 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.EngineFlags.BankA_Enabled = bits[20];
 
 
-            byte[] bankAModeBytes = new byte[1];
+            byte[] bankAModeValue = new byte[1];
             BitArray bankAModeBits = new BitArray(new bool[]
             {
                 bits.Get(23),
                 bits.Get(22),
                 bits.Get(21)
             });
-            bankAModeBits.CopyTo(bankAModeBytes, 0);
-            Ajuste.Config.EngineFlags.BankA_Mode = Extensions.TryParseEnum((int)bankAModeBytes[0], Ajuste.Config.EngineFlags.BankA_Mode);
+            bankAModeBits.CopyTo(bankAModeValue, 0);
+            Ajuste.Config.EngineFlags.BankA_Mode = Extensions.TryParseEnum((int)bankAModeValue[0], Ajuste.Config.EngineFlags.BankA_Mode);
 
 
             Ajuste.Config.EngineFlags.BankB_Enabled = bits[24];
 
-            byte[] bankBModeBytes = new byte[1];
+            byte[] bankBModeValue = new byte[1];
             BitArray bankBModeBits = new BitArray(new bool[]
             {
                 bits.Get(27),
                 bits.Get(26),
                 bits.Get(25)
             });
-            bankBModeBits.CopyTo(bankBModeBytes, 0);
-            Ajuste.Config.EngineFlags.BankB_Mode = Extensions.TryParseEnum((int)bankBModeBytes[0], Ajuste.Config.EngineFlags.BankB_Mode);
+            bankBModeBits.CopyTo(bankBModeValue, 0);
+            Ajuste.Config.EngineFlags.BankB_Mode = Extensions.TryParseEnum((int)bankBModeValue[0], Ajuste.Config.EngineFlags.BankB_Mode);
 
 
             // AngleMode is built from bit 28 (weight 2) and bit 29 (weight 1). Bits 30 and 31 are
             // not read, and StartUpA comes from bit 32.
-            byte[] angleModeBytes = new byte[1];
+            byte[] angleModeValue = new byte[1];
             BitArray angleModeBits = new BitArray(new bool[]
             {
                 bits.Get(29),
                 bits.Get(28)
             });
-            angleModeBits.CopyTo(angleModeBytes, 0);
-            Ajuste.Config.EngineFlags.AngleMode = Extensions.TryParseEnum((int)angleModeBytes[0], Ajuste.Config.EngineFlags.AngleMode);
+            angleModeBits.CopyTo(angleModeValue, 0);
+            Ajuste.Config.EngineFlags.AngleMode = Extensions.TryParseEnum((int)angleModeValue[0], Ajuste.Config.EngineFlags.AngleMode);
 
             Ajuste.Config.EngineFlags.StartUpA = bits.Get(32);
             Ajuste.Config.EngineFlags.StartUpB = bits.Get(33);
@@ -138,41 +138,41 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
 
 
-            byte[] wheelCamSensorCondModeBytes = new byte[1];
+            byte[] wheelCamSensorCondModeValue = new byte[1];
             BitArray wheelCamSensorCondModeBits = new BitArray(new bool[]
             {
                 bits.Get(37),
                 bits.Get(36)
             });
-            wheelCamSensorCondModeBits.CopyTo(wheelCamSensorCondModeBytes, 0);
-            Ajuste.Config.EngineFlags.WheelCamSensorCondMode = Extensions.TryParseEnum((int)wheelCamSensorCondModeBytes[0], Ajuste.Config.EngineFlags.WheelCamSensorCondMode);
+            wheelCamSensorCondModeBits.CopyTo(wheelCamSensorCondModeValue, 0);
+            Ajuste.Config.EngineFlags.WheelCamSensorCondMode = Extensions.TryParseEnum((int)wheelCamSensorCondModeValue[0], Ajuste.Config.EngineFlags.WheelCamSensorCondMode);
 
 
             Ajuste.Config.EngineFlags.InjCylTrim_HiMap_Enabled = bits.Get(38);
 
 
 
-            byte[] wheelTypeBytes = new byte[1];
+            byte[] wheelTypeValue = new byte[1];
             BitArray wheelTypeBits = new BitArray(new bool[]
             {
                 bits.Get(41),
                 bits.Get(40),
                 bits.Get(39)
             });
-            wheelTypeBits.CopyTo(wheelTypeBytes, 0);
-            Ajuste.Config.EngineFlags.WheelType = Extensions.TryParseEnum((int)wheelTypeBytes[0], Ajuste.Config.EngineFlags.WheelType);
+            wheelTypeBits.CopyTo(wheelTypeValue, 0);
+            Ajuste.Config.EngineFlags.WheelType = Extensions.TryParseEnum((int)wheelTypeValue[0], Ajuste.Config.EngineFlags.WheelType);
 
             Ajuste.Config.EngineFlags.HardCut_Enabled = bits.Get(42);
 
 
-            byte[] hardCutModeBytes = new byte[1];
+            byte[] hardCutModeValue = new byte[1];
             BitArray hardCutModeBits = new BitArray(new bool[]
             {
                 bits.Get(44),
                 bits.Get(43)
             });
-            hardCutModeBits.CopyTo(hardCutModeBytes, 0);
-            Ajuste.Config.EngineFlags.HardCutMode = Extensions.TryParseEnum((int)hardCutModeBytes[0], Ajuste.Config.EngineFlags.HardCutMode);
+            hardCutModeBits.CopyTo(hardCutModeValue, 0);
+            Ajuste.Config.EngineFlags.HardCutMode = Extensions.TryParseEnum((int)hardCutModeValue[0], Ajuste.Config.EngineFlags.HardCutMode);
 
 
             Ajuste.Config.EngineFlags.CutOff_Enabled = bits.Get(45);
@@ -182,14 +182,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
 
 
-            byte[] msdCutTypeBytes = new byte[1];
+            byte[] msdCutTypeValue = new byte[1];
             BitArray msdCutTypeBits = new BitArray(new bool[]
             {
                 bits.Get(50),
                 bits.Get(49)
             });
-            msdCutTypeBits.CopyTo(msdCutTypeBytes, 0);
-            Ajuste.Config.EngineFlags.MSDCutType = Extensions.TryParseEnum((int)msdCutTypeBytes[0], Ajuste.Config.EngineFlags.MSDCutType);
+            msdCutTypeBits.CopyTo(msdCutTypeValue, 0);
+            Ajuste.Config.EngineFlags.MSDCutType = Extensions.TryParseEnum((int)msdCutTypeValue[0], Ajuste.Config.EngineFlags.MSDCutType);
 
 
             Ajuste.Config.EngineFlags.BankACylinderTrim_EN = bits.Get(51);
@@ -198,14 +198,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
 
 
-            byte[] dwellModeBytes = new byte[1];
+            byte[] dwellModeValue = new byte[1];
             BitArray dwellModeBits = new BitArray(new bool[]
             {
                 bits.Get(55),
                 bits.Get(54)
             });
-            dwellModeBits.CopyTo(dwellModeBytes, 0);
-            Ajuste.Config.EngineFlags.DwellMode = Extensions.TryParseEnum((int)dwellModeBytes[0], Ajuste.Config.EngineFlags.DwellMode);
+            dwellModeBits.CopyTo(dwellModeValue, 0);
+            Ajuste.Config.EngineFlags.DwellMode = Extensions.TryParseEnum((int)dwellModeValue[0], Ajuste.Config.EngineFlags.DwellMode);
 
 
             Ajuste.Config.EngineFlags.BankAInjCylinderTrim_MAP_EN = bits.Get(56);
@@ -215,14 +215,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
 
 
-            byte[] hardCutValueModeBytes = new byte[1];
+            byte[] hardCutValueModeValue = new byte[1];
             BitArray hardCutValueModeBits = new BitArray(new bool[]
             {
                 bits.Get(61),
                 bits.Get(60)
             });
-            hardCutValueModeBits.CopyTo(hardCutValueModeBytes, 0);
-            Ajuste.Config.EngineFlags.HardCut_ValueMode = Extensions.TryParseEnum((int)hardCutValueModeBytes[0], Ajuste.Config.EngineFlags.HardCut_ValueMode);
+            hardCutValueModeBits.CopyTo(hardCutValueModeValue, 0);
+            Ajuste.Config.EngineFlags.HardCut_ValueMode = Extensions.TryParseEnum((int)hardCutValueModeValue[0], Ajuste.Config.EngineFlags.HardCut_ValueMode);
 
 
             Ajuste.Config.EngineFlags.CamSensor_SyncOnly = bits.Get(62);
@@ -249,25 +249,25 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // In this field bit 3 has weight 2 and bit 4 has weight 1, following the same reversed
             // pairing as EngineFlags.
-            byte[] hardCutCustomIgnModeBytes = new byte[1];
+            byte[] hardCutCustomIgnModeValue = new byte[1];
             BitArray hardCutCustomIgnModeBits = new BitArray(new bool[]
             {
                 bits.Get(4),
                 bits.Get(3)
             });
-            hardCutCustomIgnModeBits.CopyTo(hardCutCustomIgnModeBytes, 0);
-            Ajuste.Config.EngineFlags2.HardCut_CustomIgnMode = Extensions.TryParseEnum((int)hardCutCustomIgnModeBytes[0], Ajuste.Config.EngineFlags2.HardCut_CustomIgnMode);
+            hardCutCustomIgnModeBits.CopyTo(hardCutCustomIgnModeValue, 0);
+            Ajuste.Config.EngineFlags2.HardCut_CustomIgnMode = Extensions.TryParseEnum((int)hardCutCustomIgnModeValue[0], Ajuste.Config.EngineFlags2.HardCut_CustomIgnMode);
 
 
 
-            byte[] hardCutRPMOptionBytes = new byte[1];
+            byte[] hardCutRPMOptionValue = new byte[1];
             BitArray hardCutRPMOptionBits = new BitArray(new bool[]
             {
                 bits.Get(6),
                 bits.Get(5)
             });
-            hardCutRPMOptionBits.CopyTo(hardCutRPMOptionBytes, 0);
-            Ajuste.Config.EngineFlags2.HardCut_RPMOption = Extensions.TryParseEnum((int)hardCutRPMOptionBytes[0], Ajuste.Config.EngineFlags2.HardCut_RPMOption);
+            hardCutRPMOptionBits.CopyTo(hardCutRPMOptionValue, 0);
+            Ajuste.Config.EngineFlags2.HardCut_RPMOption = Extensions.TryParseEnum((int)hardCutRPMOptionValue[0], Ajuste.Config.EngineFlags2.HardCut_RPMOption);
 
 
         }
@@ -401,14 +401,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // TwoStepInputMode is built from bit 13 (weight 2) and bit 14 (weight 1), which gives
             // a range of 0 to 3.
-            byte[] twoStepInputModeBytes = new byte[1];
+            byte[] twoStepInputModeValue = new byte[1];
             BitArray twoStepInputModeBits = new BitArray(new bool[]
             {
                 bits.Get(14),
                 bits.Get(13)
             });
-            twoStepInputModeBits.CopyTo(twoStepInputModeBytes, 0);
-            Ajuste.Config.LaunchControlFlags.TwoStepInputMode = Extensions.TryParseEnum((int)twoStepInputModeBytes[0], Ajuste.Config.LaunchControlFlags.TwoStepInputMode);
+            twoStepInputModeBits.CopyTo(twoStepInputModeValue, 0);
+            Ajuste.Config.LaunchControlFlags.TwoStepInputMode = Extensions.TryParseEnum((int)twoStepInputModeValue[0], Ajuste.Config.LaunchControlFlags.TwoStepInputMode);
 
             Ajuste.Config.LaunchControlFlags.TwoStepLockTimeEN = bits[15];
 
@@ -425,89 +425,89 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             if (bits.Count < 32)
                 throw new InvalidOperationException("Buffer de tamanho inválido.");
 
-            byte[] tpsTypeBytes = new byte[1];
+            byte[] tpsTypeValue = new byte[1];
             BitArray tpsTypeBits = new BitArray(new bool[]
             {
                 bits.Get(1),
                 bits.Get(0)
             });
-            tpsTypeBits.CopyTo(tpsTypeBytes, 0);
-            Ajuste.Config.ThrottleEtcFlags.TpsType = Extensions.TryParseEnum((int)tpsTypeBytes[0], Ajuste.Config.ThrottleEtcFlags.TpsType);
+            tpsTypeBits.CopyTo(tpsTypeValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.TpsType = Extensions.TryParseEnum((int)tpsTypeValue[0], Ajuste.Config.ThrottleEtcFlags.TpsType);
 
 
             // ThrottleSpeed uses bits 2 to 4, with bit 2 as the most significant. Bits 5 and 6 are
             // not read, and PedalCalibrated comes from bit 7.
-            byte[] throttleSpeedBytes = new byte[1];
+            byte[] throttleSpeedValue = new byte[1];
             BitArray throttleSpeedBits = new BitArray(new bool[]
             {
                 bits.Get(4),
                 bits.Get(3),
                 bits.Get(2)
             });
-            throttleSpeedBits.CopyTo(throttleSpeedBytes, 0);
-            Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed = Extensions.TryParseEnum((int)throttleSpeedBytes[0], Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed);
+            throttleSpeedBits.CopyTo(throttleSpeedValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed = Extensions.TryParseEnum((int)throttleSpeedValue[0], Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed);
 
             Ajuste.Config.ThrottleEtcFlags.PedalCalibrated = bits[7];
 
 
-            byte[] pedalTypeBytes = new byte[1];
+            byte[] pedalTypeValue = new byte[1];
             BitArray pedalTypeBits = new BitArray(new bool[]
             {
                 bits.Get(9),
                 bits.Get(8)
             });
-            pedalTypeBits.CopyTo(pedalTypeBytes, 0);
-            Ajuste.Config.ThrottleEtcFlags.PedalType = Extensions.TryParseEnum((int)pedalTypeBytes[0], Ajuste.Config.ThrottleEtcFlags.PedalType);
+            pedalTypeBits.CopyTo(pedalTypeValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.PedalType = Extensions.TryParseEnum((int)pedalTypeValue[0], Ajuste.Config.ThrottleEtcFlags.PedalType);
 
 
             // Throttle_1_Type uses bits 10 to 12. For example, bit 10=0, bit 11=1, bit 12=1 give
             // 0+2+1=3.
-            byte[] throttle1TypeBytes = new byte[1];
+            byte[] throttle1TypeValue = new byte[1];
             BitArray throttle1TypeBits = new BitArray(new bool[]
             {
                 bits.Get(12),
                 bits.Get(11),
                 bits.Get(10)
             });
-            throttle1TypeBits.CopyTo(throttle1TypeBytes, 0);
-            Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type = Extensions.TryParseEnum((int)throttle1TypeBytes[0], Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type);
+            throttle1TypeBits.CopyTo(throttle1TypeValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type = Extensions.TryParseEnum((int)throttle1TypeValue[0], Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type);
 
             Ajuste.Config.ThrottleEtcFlags.Throttle_1_Calibrated = bits[13];
             Ajuste.Config.ThrottleEtcFlags.Throttle_2_Calibrated = bits[14];
             Ajuste.Config.ThrottleEtcFlags.Motor_1_WireInverted = bits[15];
             Ajuste.Config.ThrottleEtcFlags.Motor_2_WireInverted = bits[16];
 
-            byte[] throttle2TypeBytes = new byte[1];
+            byte[] throttle2TypeValue = new byte[1];
             BitArray throttle2TypeBits = new BitArray(new bool[]
             {
                 bits.Get(19),
                 bits.Get(18),
                 bits.Get(17)
             });
-            throttle2TypeBits.CopyTo(throttle2TypeBytes, 0);
-            Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type = Extensions.TryParseEnum((int)throttle2TypeBytes[0], Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type);
+            throttle2TypeBits.CopyTo(throttle2TypeValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type = Extensions.TryParseEnum((int)throttle2TypeValue[0], Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type);
 
 
-            byte[] pedalModeBytes = new byte[1];
+            byte[] pedalModeValue = new byte[1];
             BitArray pedalModeBits = new BitArray(new bool[]
             {
                 bits.Get(22),
                 bits.Get(21),
                 bits.Get(20)
             });
-            pedalModeBits.CopyTo(pedalModeBytes, 0);
-            Ajuste.Config.ThrottleEtcFlags.PedalMode = Extensions.TryParseEnum((int)pedalModeBytes[0], Ajuste.Config.ThrottleEtcFlags.PedalMode);
+            pedalModeBits.CopyTo(pedalModeValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.PedalMode = Extensions.TryParseEnum((int)pedalModeValue[0], Ajuste.Config.ThrottleEtcFlags.PedalMode);
 
 
             // ThrottleInputMode is built from bit 23 (weight 2) and bit 24 (weight 1).
-            byte[] throttleInputModeBytes = new byte[1];
+            byte[] throttleInputModeValue = new byte[1];
             BitArray throttleInputModeBits = new BitArray(new bool[]
             {
                 bits.Get(24),
                 bits.Get(23)
             });
-            throttleInputModeBits.CopyTo(throttleInputModeBytes, 0);
-            Ajuste.Config.ThrottleEtcFlags.ThrottleInputMode = Extensions.TryParseEnum((int)throttleInputModeBytes[0], Ajuste.Config.ThrottleEtcFlags.ThrottleInputMode);
+            throttleInputModeBits.CopyTo(throttleInputModeValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.ThrottleInputMode = Extensions.TryParseEnum((int)throttleInputModeValue[0], Ajuste.Config.ThrottleEtcFlags.ThrottleInputMode);
         }
 
         /// <summary>
@@ -523,28 +523,28 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.IdleFlags.IdleEnabled = bits[0];
             // ActuatorType uses bits 1 to 3, with bit 1 as the most significant, which gives a
             // range of 0 to 7.
-            byte[] actuatorTypeBytes = new byte[1];
+            byte[] actuatorTypeValue = new byte[1];
             BitArray actuatorTypeBits = new BitArray(new bool[]
             {
                 bits.Get(3),
                 bits.Get(2),
                 bits.Get(1)
             });
-            actuatorTypeBits.CopyTo(actuatorTypeBytes, 0);
-            Ajuste.Config.IdleFlags.ActuatorType = Extensions.TryParseEnum((int)actuatorTypeBytes[0], Ajuste.Config.IdleFlags.ActuatorType);
+            actuatorTypeBits.CopyTo(actuatorTypeValue, 0);
+            Ajuste.Config.IdleFlags.ActuatorType = Extensions.TryParseEnum((int)actuatorTypeValue[0], Ajuste.Config.IdleFlags.ActuatorType);
 
             Ajuste.Config.IdleFlags.ActuatorAutomatic = bits[4];
 
 
-            byte[] stepMotorTypeBytes = new byte[1];
+            byte[] stepMotorTypeValue = new byte[1];
             BitArray stepMotorTypeBits = new BitArray(new bool[]
             {
                 bits.Get(7),
                 bits.Get(6),
                 bits.Get(5)
             });
-            stepMotorTypeBits.CopyTo(stepMotorTypeBytes, 0);
-            Ajuste.Config.IdleFlags.StepMotorType = Extensions.TryParseEnum((int)stepMotorTypeBytes[0], Ajuste.Config.IdleFlags.StepMotorType);
+            stepMotorTypeBits.CopyTo(stepMotorTypeValue, 0);
+            Ajuste.Config.IdleFlags.StepMotorType = Extensions.TryParseEnum((int)stepMotorTypeValue[0], Ajuste.Config.IdleFlags.StepMotorType);
 
             Ajuste.Config.IdleFlags.OpenTps_EN = bits[8];
             Ajuste.Config.IdleFlags.Eletro1Correction_EN = bits[9];

@@ -22,18 +22,18 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             if (b.Count < 32) throw new InvalidOperationException("Buffer de tamanho inválido.");
 
             //BuzzerMode
-            byte[] buzzerModeBytes = new byte[1];
+            byte[] buzzerModeValue = new byte[1];
             // The two bits are listed high index first. BitArray.CopyTo puts element 0 in the
             // least significant bit, so b[1] becomes bit 0 and b[0] becomes bit 1. For example,
             // b[0]=true and b[1]=false gives 2. Swapping the order would change which enum value
             // is chosen.
             System.Collections.BitArray buzzerModeBits = new System.Collections.BitArray(new bool[] { b.Get(1), b.Get(0) });
 
-            buzzerModeBits.CopyTo(buzzerModeBytes, 0);
+            buzzerModeBits.CopyTo(buzzerModeValue, 0);
 
             // The current BuzzerMode is passed to TryParseEnum as the second argument, together
             // with the decoded value.
-            this.Ajuste.Interface.InterfaceFlags.BuzzerMode = ((int)buzzerModeBytes[0]).TryParseEnum<InterfaceFlagsType.BuzzerModeEnum>(Ajuste.Interface.InterfaceFlags.BuzzerMode);
+            this.Ajuste.Interface.InterfaceFlags.BuzzerMode = ((int)buzzerModeValue[0]).TryParseEnum<InterfaceFlagsType.BuzzerModeEnum>(Ajuste.Interface.InterfaceFlags.BuzzerMode);
 
             //WizardExec
             Ajuste.Interface.InterfaceFlags.WizardExec = b[4];
@@ -52,16 +52,16 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
 
             //BackLightMode
-            byte[] backLightModeBytes = new byte[1];
+            byte[] backLightModeValue = new byte[1];
             // Three bits map the same way: b[11] becomes bit 0, b[10] bit 1 and b[9] bit 2. For
             // example, b[9]=1, b[10]=0 and b[11]=1 gives 5.
             System.Collections.BitArray backLightModeBits = new System.Collections.BitArray(new bool[] { b.Get(11), b.Get(10), b.Get(9) });
 
-            backLightModeBits.CopyTo(backLightModeBytes, 0);
+            backLightModeBits.CopyTo(backLightModeValue, 0);
 
             // The current BackLightMode is passed to TryParseEnum as the second argument, together
             // with the 0 to 7 value.
-            this.Ajuste.Interface.InterfaceFlags.BackLightMode = ((int)backLightModeBytes[0]).TryParseEnum<InterfaceFlagsType.BackLightModeEnum>(Ajuste.Interface.InterfaceFlags.BackLightMode);
+            this.Ajuste.Interface.InterfaceFlags.BackLightMode = ((int)backLightModeValue[0]).TryParseEnum<InterfaceFlagsType.BackLightModeEnum>(Ajuste.Interface.InterfaceFlags.BackLightMode);
 
             //DayNight_Switch_Inv
             Ajuste.Interface.InterfaceFlags.DayNight_Switch_Inv = b[12];
@@ -215,14 +215,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
 
             //CAN B Mode
-            byte[] canBModeBytes = new byte[1];
+            byte[] canBModeValue = new byte[1];
             // b[7] becomes bit 0 and b[5] becomes bit 2 of the mode value. For example, b[5]=0,
             // b[6]=1 and b[7]=1 gives 3.
             System.Collections.BitArray canBModeBits = new System.Collections.BitArray(new bool[] { b.Get(7), b.Get(6), b.Get(5) });
 
-            canBModeBits.CopyTo(canBModeBytes, 0);
+            canBModeBits.CopyTo(canBModeValue, 0);
 
-            this.Ajuste.CanConfig.CanFlags.CAN_B_Mode = ((int)canBModeBytes[0]).TryParseEnum<CanSettings.CanOperationModeEnum>(this.Ajuste.CanConfig.CanFlags.CAN_B_Mode);
+            this.Ajuste.CanConfig.CanFlags.CAN_B_Mode = ((int)canBModeValue[0]).TryParseEnum<CanSettings.CanOperationModeEnum>(this.Ajuste.CanConfig.CanFlags.CAN_B_Mode);
 
 
             //CAN A EV Broadcast Enable
@@ -239,14 +239,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
 
             //CAN A Mode
-            byte[] canAModeBytes = new byte[1];
+            byte[] canAModeValue = new byte[1];
             // This follows the same reversed 3-bit mapping as CAN B, shifted by 8. b[15] becomes
             // bit 0 and b[13] becomes bit 2.
             System.Collections.BitArray canAModeBits = new System.Collections.BitArray(new bool[] { b.Get(15), b.Get(14), b.Get(13) });
 
-            canAModeBits.CopyTo(canAModeBytes, 0);
+            canAModeBits.CopyTo(canAModeValue, 0);
 
-            this.Ajuste.CanConfig.CanFlags.CAN_A_Mode = ((int)canAModeBytes[0]).TryParseEnum<CanSettings.CanOperationModeEnum>(this.Ajuste.CanConfig.CanFlags.CAN_A_Mode);
+            this.Ajuste.CanConfig.CanFlags.CAN_A_Mode = ((int)canAModeValue[0]).TryParseEnum<CanSettings.CanOperationModeEnum>(this.Ajuste.CanConfig.CanFlags.CAN_A_Mode);
         }
 
         /// <summary>

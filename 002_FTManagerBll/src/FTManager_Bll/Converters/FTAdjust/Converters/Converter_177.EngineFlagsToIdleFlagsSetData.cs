@@ -38,75 +38,75 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // BitArray.CopyTo puts element 0 into the least significant bit of the byte. Listing
             // bit 5 before bit 4 therefore makes bit 4 the high bit of the field. For example, bit
             // 4 set and bit 5 clear gives 2, and both set gives 3.
-            byte[] wheelSensorBytes = new byte[1];
-            new BitArray(new bool[] { bits.Get(5), bits.Get(4) }).CopyTo(wheelSensorBytes, 0);
+            byte[] wheelSensorValue = new byte[1];
+            new BitArray(new bool[] { bits.Get(5), bits.Get(4) }).CopyTo(wheelSensorValue, 0);
             // The field value is converted by TryParseEnum, and the property's current value is
             // passed along with it. The same pattern repeats for every multi-bit field below.
-            Ajuste.Config.EngineFlags.WheelSensor = ((int)wheelSensorBytes[0]).TryParseEnum(Ajuste.Config.EngineFlags.WheelSensor);
+            Ajuste.Config.EngineFlags.WheelSensor = ((int)wheelSensorValue[0]).TryParseEnum(Ajuste.Config.EngineFlags.WheelSensor);
             Ajuste.Config.EngineFlags.WheelSensorEdge = (Configuration.Engine.EngineFlagsType.WheelSensorEdgeEnum)((bits[6]) ? 1 : 0);
             // This is a three-bit field in bits 7 to 9, with bit 7 as the most significant. For
             // example, bits 7, 8 and 9 equal to 1, 0, 1 give 4 + 0 + 1 = 5.
-            byte[] camSensorBytes = new byte[1];
-            new BitArray(new bool[] { bits.Get(9), bits.Get(8), bits.Get(7) }).CopyTo(camSensorBytes, 0);
-            Ajuste.Config.EngineFlags.CamSensor = ((int)camSensorBytes[0]).TryParseEnum(Ajuste.Config.EngineFlags.CamSensor);
+            byte[] camSensorValue = new byte[1];
+            new BitArray(new bool[] { bits.Get(9), bits.Get(8), bits.Get(7) }).CopyTo(camSensorValue, 0);
+            Ajuste.Config.EngineFlags.CamSensor = ((int)camSensorValue[0]).TryParseEnum(Ajuste.Config.EngineFlags.CamSensor);
             Ajuste.Config.EngineFlags.CamSensorEdge = (Configuration.Engine.EngineFlagsType.CamSensorEdgeEnum)((bits[10]) ? 1 : 0);
             Ajuste.Config.EngineFlags.Ignition_Enabled = bits[11];
             Ajuste.Config.EngineFlags.WastedSpark = (Configuration.Engine.EngineFlagsType.WastedSparkEnum)((bits[12]) ? 1 : 0);
             Ajuste.Config.EngineFlags.Coil = (Configuration.Engine.EngineFlagsType.CoilEnum)((bits[13]) ? 1 : 0);
             Ajuste.Config.EngineFlags.Distributor = bits[14];
-            byte[] ignOutputEdgeBytes = new byte[1];
-            new BitArray(new bool[] { bits.Get(17), bits.Get(16), bits.Get(15) }).CopyTo(ignOutputEdgeBytes, 0);
-            Ajuste.Config.EngineFlags.IgnOutputEdge = ((int)ignOutputEdgeBytes[0]).TryParseEnum(Ajuste.Config.EngineFlags.IgnOutputEdge);
+            byte[] ignOutputEdgeValue = new byte[1];
+            new BitArray(new bool[] { bits.Get(17), bits.Get(16), bits.Get(15) }).CopyTo(ignOutputEdgeValue, 0);
+            Ajuste.Config.EngineFlags.IgnOutputEdge = ((int)ignOutputEdgeValue[0]).TryParseEnum(Ajuste.Config.EngineFlags.IgnOutputEdge);
             Ajuste.Config.EngineFlags.RpmLoad_Enabled = bits[18];
             // Bit 19 is skipped between the RPM load flag and bank A.
             Ajuste.Config.EngineFlags.BankA_Enabled = bits[20];
-            byte[] bankAModeBytes = new byte[1];
-            new BitArray(new bool[] { bits.Get(23), bits.Get(22), bits.Get(21) }).CopyTo(bankAModeBytes, 0);
-            Ajuste.Config.EngineFlags.BankA_Mode = ((int)bankAModeBytes[0]).TryParseEnum(Ajuste.Config.EngineFlags.BankA_Mode);
+            byte[] bankAModeValue = new byte[1];
+            new BitArray(new bool[] { bits.Get(23), bits.Get(22), bits.Get(21) }).CopyTo(bankAModeValue, 0);
+            Ajuste.Config.EngineFlags.BankA_Mode = ((int)bankAModeValue[0]).TryParseEnum(Ajuste.Config.EngineFlags.BankA_Mode);
             Ajuste.Config.EngineFlags.BankB_Enabled = bits[24];
-            byte[] bankBModeBytes = new byte[1];
-            new BitArray(new bool[] { bits.Get(27), bits.Get(26), bits.Get(25) }).CopyTo(bankBModeBytes, 0);
-            Ajuste.Config.EngineFlags.BankB_Mode = ((int)bankBModeBytes[0]).TryParseEnum(Ajuste.Config.EngineFlags.BankB_Mode);
+            byte[] bankBModeValue = new byte[1];
+            new BitArray(new bool[] { bits.Get(27), bits.Get(26), bits.Get(25) }).CopyTo(bankBModeValue, 0);
+            Ajuste.Config.EngineFlags.BankB_Mode = ((int)bankBModeValue[0]).TryParseEnum(Ajuste.Config.EngineFlags.BankB_Mode);
             // This two-bit field ends at bit 29. Bits 30 and 31 are not read, and decoding resumes
             // at bit 32.
-            byte[] angleModeBytes = new byte[1];
-            new BitArray(new bool[] { bits.Get(29), bits.Get(28) }).CopyTo(angleModeBytes, 0);
-            Ajuste.Config.EngineFlags.AngleMode = ((int)angleModeBytes[0]).TryParseEnum(Ajuste.Config.EngineFlags.AngleMode);
+            byte[] angleModeValue = new byte[1];
+            new BitArray(new bool[] { bits.Get(29), bits.Get(28) }).CopyTo(angleModeValue, 0);
+            Ajuste.Config.EngineFlags.AngleMode = ((int)angleModeValue[0]).TryParseEnum(Ajuste.Config.EngineFlags.AngleMode);
             Ajuste.Config.EngineFlags.StartUpA = bits.Get(32);
             Ajuste.Config.EngineFlags.StartUpB = bits.Get(33);
             Ajuste.Config.EngineFlags.FirstPulseA = bits.Get(34);
             Ajuste.Config.EngineFlags.FirstPulseB = bits.Get(35);
-            byte[] wheelCamSensorCondModeBytes = new byte[1];
-            new BitArray(new bool[] { bits.Get(37), bits.Get(36) }).CopyTo(wheelCamSensorCondModeBytes, 0);
-            Ajuste.Config.EngineFlags.WheelCamSensorCondMode = ((int)wheelCamSensorCondModeBytes[0]).TryParseEnum(Ajuste.Config.EngineFlags.WheelCamSensorCondMode);
+            byte[] wheelCamSensorCondModeValue = new byte[1];
+            new BitArray(new bool[] { bits.Get(37), bits.Get(36) }).CopyTo(wheelCamSensorCondModeValue, 0);
+            Ajuste.Config.EngineFlags.WheelCamSensorCondMode = ((int)wheelCamSensorCondModeValue[0]).TryParseEnum(Ajuste.Config.EngineFlags.WheelCamSensorCondMode);
             Ajuste.Config.EngineFlags.InjCylTrim_HiMap_Enabled = bits.Get(38);
-            byte[] wheelTypeBytes = new byte[1];
-            new BitArray(new bool[] { bits.Get(41), bits.Get(40), bits.Get(39) }).CopyTo(wheelTypeBytes, 0);
-            Ajuste.Config.EngineFlags.WheelType = ((int)wheelTypeBytes[0]).TryParseEnum(Ajuste.Config.EngineFlags.WheelType);
+            byte[] wheelTypeValue = new byte[1];
+            new BitArray(new bool[] { bits.Get(41), bits.Get(40), bits.Get(39) }).CopyTo(wheelTypeValue, 0);
+            Ajuste.Config.EngineFlags.WheelType = ((int)wheelTypeValue[0]).TryParseEnum(Ajuste.Config.EngineFlags.WheelType);
             Ajuste.Config.EngineFlags.HardCut_Enabled = bits.Get(42);
-            byte[] hardCutModeBytes = new byte[1];
-            new BitArray(new bool[] { bits.Get(44), bits.Get(43) }).CopyTo(hardCutModeBytes, 0);
-            Ajuste.Config.EngineFlags.HardCutMode = ((int)hardCutModeBytes[0]).TryParseEnum(Ajuste.Config.EngineFlags.HardCutMode);
+            byte[] hardCutModeValue = new byte[1];
+            new BitArray(new bool[] { bits.Get(44), bits.Get(43) }).CopyTo(hardCutModeValue, 0);
+            Ajuste.Config.EngineFlags.HardCutMode = ((int)hardCutModeValue[0]).TryParseEnum(Ajuste.Config.EngineFlags.HardCutMode);
             Ajuste.Config.EngineFlags.CutOff_Enabled = bits.Get(45);
             Ajuste.Config.EngineFlags.IgnitionMaxTiming_Enabled = bits.Get(46);
             Ajuste.Config.EngineFlags.IgnitionMinTiming_Enabled = bits.Get(47);
             Ajuste.Config.EngineFlags.MSDCut_Enabled = bits.Get(48);
-            byte[] msdCutTypeBytes = new byte[1];
-            new BitArray(new bool[] { bits.Get(50), bits.Get(49) }).CopyTo(msdCutTypeBytes, 0);
-            Ajuste.Config.EngineFlags.MSDCutType = ((int)msdCutTypeBytes[0]).TryParseEnum(Ajuste.Config.EngineFlags.MSDCutType);
+            byte[] msdCutTypeValue = new byte[1];
+            new BitArray(new bool[] { bits.Get(50), bits.Get(49) }).CopyTo(msdCutTypeValue, 0);
+            Ajuste.Config.EngineFlags.MSDCutType = ((int)msdCutTypeValue[0]).TryParseEnum(Ajuste.Config.EngineFlags.MSDCutType);
             Ajuste.Config.EngineFlags.BankACylinderTrim_EN = bits.Get(51);
             Ajuste.Config.EngineFlags.BankBCylinderTrim_EN = bits.Get(52);
             Ajuste.Config.EngineFlags.OutputPins_EN = bits.Get(53);
-            byte[] dwellModeBytes = new byte[1];
-            new BitArray(new bool[] { bits.Get(55), bits.Get(54) }).CopyTo(dwellModeBytes, 0);
-            Ajuste.Config.EngineFlags.DwellMode = ((int)dwellModeBytes[0]).TryParseEnum(Ajuste.Config.EngineFlags.DwellMode);
+            byte[] dwellModeValue = new byte[1];
+            new BitArray(new bool[] { bits.Get(55), bits.Get(54) }).CopyTo(dwellModeValue, 0);
+            Ajuste.Config.EngineFlags.DwellMode = ((int)dwellModeValue[0]).TryParseEnum(Ajuste.Config.EngineFlags.DwellMode);
             Ajuste.Config.EngineFlags.BankAInjCylinderTrim_MAP_EN = bits.Get(56);
             Ajuste.Config.EngineFlags.BankBInjCylinderTrim_MAP_EN = bits.Get(57);
             Ajuste.Config.EngineFlags.VeldeNixBus = bits.Get(58);
             Ajuste.Config.EngineFlags.VeldeNix_EN = bits.Get(59);
-            byte[] hardCutValueModeBytes = new byte[1];
-            new BitArray(new bool[] { bits.Get(61), bits.Get(60) }).CopyTo(hardCutValueModeBytes, 0);
-            Ajuste.Config.EngineFlags.HardCut_ValueMode = ((int)hardCutValueModeBytes[0]).TryParseEnum(Ajuste.Config.EngineFlags.HardCut_ValueMode);
+            byte[] hardCutValueModeValue = new byte[1];
+            new BitArray(new bool[] { bits.Get(61), bits.Get(60) }).CopyTo(hardCutValueModeValue, 0);
+            Ajuste.Config.EngineFlags.HardCut_ValueMode = ((int)hardCutValueModeValue[0]).TryParseEnum(Ajuste.Config.EngineFlags.HardCut_ValueMode);
             Ajuste.Config.EngineFlags.CamSensor_SyncOnly = bits.Get(62);
             // This maps to 2 when the bit is set and to 1 when it is clear, so this property never
             // receives 0 from here.
@@ -128,14 +128,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.EngineFlags2.BankAFastInj_EN = bits.Get(0);
             Ajuste.Config.EngineFlags2.BankBFastInj_EN = bits.Get(1);
             Ajuste.Config.EngineFlags2.HardCut_UseHiResRPM = bits.Get(2);
-            byte[] hardCutCustomIgnModeBytes = new byte[1];
+            byte[] hardCutCustomIgnModeValue = new byte[1];
             // This uses the same ordering as the main flags: the lower-numbered bit is the high
             // bit of the two-bit value.
-            new BitArray(new bool[] { bits.Get(4), bits.Get(3) }).CopyTo(hardCutCustomIgnModeBytes, 0);
-            Ajuste.Config.EngineFlags2.HardCut_CustomIgnMode = ((int)hardCutCustomIgnModeBytes[0]).TryParseEnum(Ajuste.Config.EngineFlags2.HardCut_CustomIgnMode);
-            byte[] hardCutRPMOptionBytes = new byte[1];
-            new BitArray(new bool[] { bits.Get(6), bits.Get(5) }).CopyTo(hardCutRPMOptionBytes, 0);
-            Ajuste.Config.EngineFlags2.HardCut_RPMOption = ((int)hardCutRPMOptionBytes[0]).TryParseEnum(Ajuste.Config.EngineFlags2.HardCut_RPMOption);
+            new BitArray(new bool[] { bits.Get(4), bits.Get(3) }).CopyTo(hardCutCustomIgnModeValue, 0);
+            Ajuste.Config.EngineFlags2.HardCut_CustomIgnMode = ((int)hardCutCustomIgnModeValue[0]).TryParseEnum(Ajuste.Config.EngineFlags2.HardCut_CustomIgnMode);
+            byte[] hardCutRPMOptionValue = new byte[1];
+            new BitArray(new bool[] { bits.Get(6), bits.Get(5) }).CopyTo(hardCutRPMOptionValue, 0);
+            Ajuste.Config.EngineFlags2.HardCut_RPMOption = ((int)hardCutRPMOptionValue[0]).TryParseEnum(Ajuste.Config.EngineFlags2.HardCut_RPMOption);
         }
 
         /// <summary>
@@ -267,11 +267,11 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.LaunchControlFlags.ThreeStepInputMode = (Configuration.FlagsType.LaunchControlFlagsType.ThreeInputModeEnum)((bits[10]) ? 1 : 0);
             Ajuste.Config.LaunchControlFlags.ThreeStepUseTPS = bits[11];
             Ajuste.Config.LaunchControlFlags.BurnoutRetardAdvancedMode = (Configuration.FlagsType.LaunchControlFlagsType.LaunchAdvancedModeEnum)((bits[12]) ? 1 : 0);
-            byte[] twoStepInputModeBytes = new byte[1];
+            byte[] twoStepInputModeValue = new byte[1];
             // Bits 13 and 14 form a two-bit value with bit 13 as the high bit. For example, bit 13
             // set and bit 14 clear gives 2.
-            new BitArray(new bool[] { bits.Get(14), bits.Get(13) }).CopyTo(twoStepInputModeBytes, 0);
-            Ajuste.Config.LaunchControlFlags.TwoStepInputMode = ((int)twoStepInputModeBytes[0]).TryParseEnum(Ajuste.Config.LaunchControlFlags.TwoStepInputMode);
+            new BitArray(new bool[] { bits.Get(14), bits.Get(13) }).CopyTo(twoStepInputModeValue, 0);
+            Ajuste.Config.LaunchControlFlags.TwoStepInputMode = ((int)twoStepInputModeValue[0]).TryParseEnum(Ajuste.Config.LaunchControlFlags.TwoStepInputMode);
             Ajuste.Config.LaunchControlFlags.TwoStepLockTimeEN = bits[15];
         }
 
@@ -287,40 +287,40 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 throw new InvalidOperationException("Buffer de tamanho inválido.");
             }
 
-            byte[] tpsTypeBytes = new byte[1];
+            byte[] tpsTypeValue = new byte[1];
             // TpsType comes from bits 0 and 1, with bit 0 as the high bit.
-            new BitArray(new bool[] { bits.Get(1), bits.Get(0) }).CopyTo(tpsTypeBytes, 0);
-            Ajuste.Config.ThrottleEtcFlags.TpsType = ((int)tpsTypeBytes[0]).TryParseEnum(Ajuste.Config.ThrottleEtcFlags.TpsType);
-            byte[] throttleSpeedBytes = new byte[1];
+            new BitArray(new bool[] { bits.Get(1), bits.Get(0) }).CopyTo(tpsTypeValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.TpsType = ((int)tpsTypeValue[0]).TryParseEnum(Ajuste.Config.ThrottleEtcFlags.TpsType);
+            byte[] throttleSpeedValue = new byte[1];
             // ThrottleSpeed is a three-bit value with bit 2 as the most significant. The range is
             // 0 to 7 before enum conversion.
-            new BitArray(new bool[] { bits.Get(4), bits.Get(3), bits.Get(2) }).CopyTo(throttleSpeedBytes, 0);
-            Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed = ((int)throttleSpeedBytes[0]).TryParseEnum(Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed);
+            new BitArray(new bool[] { bits.Get(4), bits.Get(3), bits.Get(2) }).CopyTo(throttleSpeedValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed = ((int)throttleSpeedValue[0]).TryParseEnum(Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed);
             Ajuste.Config.ThrottleEtcFlags.PedalCalibrated = bits[7];
-            byte[] pedalTypeBytes = new byte[1];
-            new BitArray(new bool[] { bits.Get(9), bits.Get(8) }).CopyTo(pedalTypeBytes, 0);
-            Ajuste.Config.ThrottleEtcFlags.PedalType = ((int)pedalTypeBytes[0]).TryParseEnum(Ajuste.Config.ThrottleEtcFlags.PedalType);
-            byte[] throttle1TypeBytes = new byte[1];
+            byte[] pedalTypeValue = new byte[1];
+            new BitArray(new bool[] { bits.Get(9), bits.Get(8) }).CopyTo(pedalTypeValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.PedalType = ((int)pedalTypeValue[0]).TryParseEnum(Ajuste.Config.ThrottleEtcFlags.PedalType);
+            byte[] throttle1TypeValue = new byte[1];
             // Throttle 1 type is a three-bit field in bits 10 to 12, with bit 10 as the high bit.
-            new BitArray(new bool[] { bits.Get(12), bits.Get(11), bits.Get(10) }).CopyTo(throttle1TypeBytes, 0);
-            Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type = ((int)throttle1TypeBytes[0]).TryParseEnum(Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type);
+            new BitArray(new bool[] { bits.Get(12), bits.Get(11), bits.Get(10) }).CopyTo(throttle1TypeValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type = ((int)throttle1TypeValue[0]).TryParseEnum(Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type);
             Ajuste.Config.ThrottleEtcFlags.Throttle_1_Calibrated = bits[13];
             Ajuste.Config.ThrottleEtcFlags.Throttle_2_Calibrated = bits[14];
             Ajuste.Config.ThrottleEtcFlags.Motor_1_WireInverted = bits[15];
             Ajuste.Config.ThrottleEtcFlags.Motor_2_WireInverted = bits[16];
-            byte[] throttle2TypeBytes = new byte[1];
+            byte[] throttle2TypeValue = new byte[1];
             // Throttle 2 type sits in bits 17 to 19. It is separated from the throttle 1 type by
             // the calibration and motor wiring bits.
-            new BitArray(new bool[] { bits.Get(19), bits.Get(18), bits.Get(17) }).CopyTo(throttle2TypeBytes, 0);
-            Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type = ((int)throttle2TypeBytes[0]).TryParseEnum(Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type);
-            byte[] pedalModeBytes = new byte[1];
-            new BitArray(new bool[] { bits.Get(22), bits.Get(21), bits.Get(20) }).CopyTo(pedalModeBytes, 0);
-            Ajuste.Config.ThrottleEtcFlags.PedalMode = ((int)pedalModeBytes[0]).TryParseEnum(Ajuste.Config.ThrottleEtcFlags.PedalMode);
-            byte[] throttleInputModeBytes = new byte[1];
+            new BitArray(new bool[] { bits.Get(19), bits.Get(18), bits.Get(17) }).CopyTo(throttle2TypeValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type = ((int)throttle2TypeValue[0]).TryParseEnum(Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type);
+            byte[] pedalModeValue = new byte[1];
+            new BitArray(new bool[] { bits.Get(22), bits.Get(21), bits.Get(20) }).CopyTo(pedalModeValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.PedalMode = ((int)pedalModeValue[0]).TryParseEnum(Ajuste.Config.ThrottleEtcFlags.PedalMode);
+            byte[] throttleInputModeValue = new byte[1];
             // The input mode spans bits 23 and 24, crossing the boundary between the third and
             // fourth byte positions of the decoded array.
-            new BitArray(new bool[] { bits.Get(24), bits.Get(23) }).CopyTo(throttleInputModeBytes, 0);
-            Ajuste.Config.ThrottleEtcFlags.ThrottleInputMode = ((int)throttleInputModeBytes[0]).TryParseEnum(Ajuste.Config.ThrottleEtcFlags.ThrottleInputMode);
+            new BitArray(new bool[] { bits.Get(24), bits.Get(23) }).CopyTo(throttleInputModeValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.ThrottleInputMode = ((int)throttleInputModeValue[0]).TryParseEnum(Ajuste.Config.ThrottleEtcFlags.ThrottleInputMode);
         }
 
         /// <summary>
@@ -335,16 +335,16 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             }
 
             Ajuste.Config.IdleFlags.IdleEnabled = bits[0];
-            byte[] actuatorTypeBytes = new byte[1];
+            byte[] actuatorTypeValue = new byte[1];
             // The actuator type is a three-bit value from bits 1 to 3, with bit 1 as the high bit.
             // For example, only bit 3 set gives 1.
-            new BitArray(new bool[] { bits.Get(3), bits.Get(2), bits.Get(1) }).CopyTo(actuatorTypeBytes, 0);
-            Ajuste.Config.IdleFlags.ActuatorType = ((int)actuatorTypeBytes[0]).TryParseEnum(Ajuste.Config.IdleFlags.ActuatorType);
+            new BitArray(new bool[] { bits.Get(3), bits.Get(2), bits.Get(1) }).CopyTo(actuatorTypeValue, 0);
+            Ajuste.Config.IdleFlags.ActuatorType = ((int)actuatorTypeValue[0]).TryParseEnum(Ajuste.Config.IdleFlags.ActuatorType);
             Ajuste.Config.IdleFlags.ActuatorAutomatic = bits[4];
-            byte[] stepMotorTypeBytes = new byte[1];
+            byte[] stepMotorTypeValue = new byte[1];
             // The step motor type uses bits 5 to 7 in the same high-to-low order.
-            new BitArray(new bool[] { bits.Get(7), bits.Get(6), bits.Get(5) }).CopyTo(stepMotorTypeBytes, 0);
-            Ajuste.Config.IdleFlags.StepMotorType = ((int)stepMotorTypeBytes[0]).TryParseEnum(Ajuste.Config.IdleFlags.StepMotorType);
+            new BitArray(new bool[] { bits.Get(7), bits.Get(6), bits.Get(5) }).CopyTo(stepMotorTypeValue, 0);
+            Ajuste.Config.IdleFlags.StepMotorType = ((int)stepMotorTypeValue[0]).TryParseEnum(Ajuste.Config.IdleFlags.StepMotorType);
             Ajuste.Config.IdleFlags.OpenTps_EN = bits[8];
             Ajuste.Config.IdleFlags.Eletro1Correction_EN = bits[9];
             Ajuste.Config.IdleFlags.Eletro2Correction_EN = bits[10];

@@ -28,44 +28,44 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             Ajuste.Config.AuxOutFlags2.AuxLambdaEnabled = data[0];
 
-            byte[] auxLambdaTypeBytes = new byte[1];
+            byte[] auxLambdaTypeValue = new byte[1];
             // A BitArray built from a bool array copies element 0 into the lowest bit of the byte,
             // so the highest-numbered flag becomes the least significant bit. For example, bits
             // 1..3 = true,false,false give 4, and false,false,true give 1.
             BitArray auxLambdaTypeBits = new BitArray(new bool[] { data.Get(3), data.Get(2), data.Get(1) });
-            auxLambdaTypeBits.CopyTo(auxLambdaTypeBytes, 0);
+            auxLambdaTypeBits.CopyTo(auxLambdaTypeValue, 0);
             // The value read so far is passed as the fallback for the enum parse.
-            Ajuste.Config.AuxOutFlags2.AuxLambdaType = auxLambdaTypeBytes[0].TryParseEnum<AuxOutFlags2Type.AuxLambdaTypeEnum>(Ajuste.Config.AuxOutFlags2.AuxLambdaType);
+            Ajuste.Config.AuxOutFlags2.AuxLambdaType = auxLambdaTypeValue[0].TryParseEnum<AuxOutFlags2Type.AuxLambdaTypeEnum>(Ajuste.Config.AuxOutFlags2.AuxLambdaType);
 
             Ajuste.Config.AuxOutFlags2.GearRPMDropTimeOut_EN = data[4];
             Ajuste.Config.AuxOutFlags2.TimeBasedOutput_EN = data[5];
 
-            byte[] timeBasedOutputActivationModeBytes = new byte[1];
+            byte[] timeBasedOutputActivationModeValue = new byte[1];
             // This is the same reversed packing on two bits, so the value is 0 to 3. Bit 6 is the
             // high bit and bit 7 the low bit.
             BitArray timeBasedOutputActivationModeBits = new BitArray(new bool[] { data.Get(7), data.Get(6) });
-            timeBasedOutputActivationModeBits.CopyTo(timeBasedOutputActivationModeBytes, 0);
-            Ajuste.Config.AuxOutFlags2.TimeBasedOutputActivationMode = timeBasedOutputActivationModeBytes[0].TryParseEnum<AuxOutFlags2Type.TimeBasedOutputActivationModeEnum>(Ajuste.Config.AuxOutFlags2.TimeBasedOutputActivationMode);
+            timeBasedOutputActivationModeBits.CopyTo(timeBasedOutputActivationModeValue, 0);
+            Ajuste.Config.AuxOutFlags2.TimeBasedOutputActivationMode = timeBasedOutputActivationModeValue[0].TryParseEnum<AuxOutFlags2Type.TimeBasedOutputActivationModeEnum>(Ajuste.Config.AuxOutFlags2.TimeBasedOutputActivationMode);
 
             Ajuste.Config.AuxOutFlags2.TimeBasedOutput_RPM_EN = data[8];
             Ajuste.Config.AuxOutFlags2.TimeBasedOutput_TPS_EN = data[9];
             Ajuste.Config.AuxOutFlags2.TimeBasedOutput_DriveShaft_EN = data[10];
             Ajuste.Config.AuxOutFlags2.TimeBasedOutput_Speed_EN = data[11];
 
-            byte[] mapOutputModeBytes = new byte[1];
+            byte[] mapOutputModeValue = new byte[1];
             BitArray mapOutputModeBits = new BitArray(new bool[] { data.Get(13), data.Get(12) });
-            mapOutputModeBits.CopyTo(mapOutputModeBytes, 0);
-            Ajuste.Config.AuxOutFlags2.MapOutputMode = mapOutputModeBytes[0].TryParseEnum<AuxOutFlags2Type.MapOutputModeEnum>(Ajuste.Config.AuxOutFlags2.MapOutputMode);
+            mapOutputModeBits.CopyTo(mapOutputModeValue, 0);
+            Ajuste.Config.AuxOutFlags2.MapOutputMode = mapOutputModeValue[0].TryParseEnum<AuxOutFlags2Type.MapOutputModeEnum>(Ajuste.Config.AuxOutFlags2.MapOutputMode);
 
             Ajuste.Config.AuxOutFlags2.MapOutput_RPM_EN = data[14];
             Ajuste.Config.AuxOutFlags2.MapOutput_TPS_EN = data[15];
             Ajuste.Config.AuxOutFlags2.GearChangeEnrich_EN = data[16];
             Ajuste.Config.AuxOutFlags2.GearChangeEnrich_UseTPS = data[17];
 
-            byte[] nitroSwitchModeBytes = new byte[1];
+            byte[] nitroSwitchModeValue = new byte[1];
             BitArray nitroSwitchModeBits = new BitArray(new bool[] { data.Get(19), data.Get(18) });
-            nitroSwitchModeBits.CopyTo(nitroSwitchModeBytes, 0);
-            Ajuste.Config.AuxOutFlags2.NitroSwitchMode = nitroSwitchModeBytes[0].TryParseEnum<AuxOutFlags2Type.NitroSwitchModeEnum>(Ajuste.Config.AuxOutFlags2.NitroSwitchMode);
+            nitroSwitchModeBits.CopyTo(nitroSwitchModeValue, 0);
+            Ajuste.Config.AuxOutFlags2.NitroSwitchMode = nitroSwitchModeValue[0].TryParseEnum<AuxOutFlags2Type.NitroSwitchModeEnum>(Ajuste.Config.AuxOutFlags2.NitroSwitchMode);
 
             Ajuste.Config.AuxOutFlags2.GearChangeMinTime_EN = data[20];
             Ajuste.Config.AuxOutFlags2.MapOutputInverted = data[21];
@@ -78,55 +78,55 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags2.Wheelie_CutStage_Height_EN = data[28];
             Ajuste.Config.AuxOutFlags2.Wheelie_CutStage_YawRate_EN = data[29];
 
-            byte[] wheelieStagesModeBytes = new byte[1];
+            byte[] wheelieStagesModeValue = new byte[1];
             BitArray wheelieStagesModeBits = new BitArray(new bool[] { data.Get(31), data.Get(30) });
-            wheelieStagesModeBits.CopyTo(wheelieStagesModeBytes, 0);
-            Ajuste.Config.AuxOutFlags2.Wheelie_Stages_Mode = wheelieStagesModeBytes[0].TryParseEnum<AuxOutFlags2Type.WheelieStagesModeEnum>(Ajuste.Config.AuxOutFlags2.Wheelie_Stages_Mode);
+            wheelieStagesModeBits.CopyTo(wheelieStagesModeValue, 0);
+            Ajuste.Config.AuxOutFlags2.Wheelie_Stages_Mode = wheelieStagesModeValue[0].TryParseEnum<AuxOutFlags2Type.WheelieStagesModeEnum>(Ajuste.Config.AuxOutFlags2.Wheelie_Stages_Mode);
 
-            byte[] lambdaClosedLoopOnCutModeBytes = new byte[1];
+            byte[] lambdaClosedLoopOnCutModeValue = new byte[1];
             BitArray lambdaClosedLoopOnCutModeBits = new BitArray(new bool[] { data.Get(33), data.Get(32) });
-            lambdaClosedLoopOnCutModeBits.CopyTo(lambdaClosedLoopOnCutModeBytes, 0);
-            Ajuste.Config.AuxOutFlags2.LambdaClosedLoopOnCutMode = lambdaClosedLoopOnCutModeBytes[0].TryParseEnum<AuxOutFlags2Type.LambdaClosedLoopCutModeEnum>(Ajuste.Config.AuxOutFlags2.LambdaClosedLoopOnCutMode);
+            lambdaClosedLoopOnCutModeBits.CopyTo(lambdaClosedLoopOnCutModeValue, 0);
+            Ajuste.Config.AuxOutFlags2.LambdaClosedLoopOnCutMode = lambdaClosedLoopOnCutModeValue[0].TryParseEnum<AuxOutFlags2Type.LambdaClosedLoopCutModeEnum>(Ajuste.Config.AuxOutFlags2.LambdaClosedLoopOnCutMode);
 
             Ajuste.Config.AuxOutFlags2.LambdaClosedLoopAvrProtec_EN = data[34];
 
-            byte[] burnoutSwitchModeBytes = new byte[1];
+            byte[] burnoutSwitchModeValue = new byte[1];
             BitArray burnoutSwitchModeBits = new BitArray(new bool[] { data.Get(36), data.Get(35) });
-            burnoutSwitchModeBits.CopyTo(burnoutSwitchModeBytes, 0);
-            Ajuste.Config.AuxOutFlags2.BurnoutSwitchMode = burnoutSwitchModeBytes[0].TryParseEnum<AuxOutFlags2Type.BurnoutSwitchModeEnum>(Ajuste.Config.AuxOutFlags2.BurnoutSwitchMode);
+            burnoutSwitchModeBits.CopyTo(burnoutSwitchModeValue, 0);
+            Ajuste.Config.AuxOutFlags2.BurnoutSwitchMode = burnoutSwitchModeValue[0].TryParseEnum<AuxOutFlags2Type.BurnoutSwitchModeEnum>(Ajuste.Config.AuxOutFlags2.BurnoutSwitchMode);
 
-            byte[] injBankAFuelFlowDecQttyBytes = new byte[1];
+            byte[] injBankAFuelFlowDecQttyValue = new byte[1];
             BitArray injBankAFuelFlowDecQttyBits = new BitArray(new bool[] { data.Get(38), data.Get(37) });
-            injBankAFuelFlowDecQttyBits.CopyTo(injBankAFuelFlowDecQttyBytes, 0);
+            injBankAFuelFlowDecQttyBits.CopyTo(injBankAFuelFlowDecQttyValue, 0);
             // This is stored as a raw number from 0 to 3 rather than as an enum, with bit 37 as
             // the high bit.
-            Ajuste.Config.AuxOutFlags2.Inj_BankA_FuelFlow_DecQtty = injBankAFuelFlowDecQttyBytes[0];
+            Ajuste.Config.AuxOutFlags2.Inj_BankA_FuelFlow_DecQtty = injBankAFuelFlowDecQttyValue[0];
 
-            byte[] injBankBFuelFlowDecQttyBytes = new byte[1];
+            byte[] injBankBFuelFlowDecQttyValue = new byte[1];
             BitArray injBankBFuelFlowDecQttyBits = new BitArray(new bool[] { data.Get(40), data.Get(39) });
-            injBankBFuelFlowDecQttyBits.CopyTo(injBankBFuelFlowDecQttyBytes, 0);
+            injBankBFuelFlowDecQttyBits.CopyTo(injBankBFuelFlowDecQttyValue, 0);
             // This is a raw number from 0 to 3 with bit 39 as the high bit, laid out like bank A
             // in the next two bits.
-            Ajuste.Config.AuxOutFlags2.Inj_BankB_FuelFlow_DecQtty = injBankBFuelFlowDecQttyBytes[0];
+            Ajuste.Config.AuxOutFlags2.Inj_BankB_FuelFlow_DecQtty = injBankBFuelFlowDecQttyValue[0];
            
-            byte[] gearChangeOutModeBytes = new byte[1];
+            byte[] gearChangeOutModeValue = new byte[1];
             BitArray gearChangeOutModeBits = new BitArray(new bool[] { data.Get(42), data.Get(41) });
-            gearChangeOutModeBits.CopyTo(gearChangeOutModeBytes, 0);
-            Ajuste.Config.AuxOutFlags2.GearChangeOut_Mode = gearChangeOutModeBytes[0].TryParseEnum<AuxOutFlags2Type.GearChangeOutModeEnum>(Ajuste.Config.AuxOutFlags2.GearChangeOut_Mode);
+            gearChangeOutModeBits.CopyTo(gearChangeOutModeValue, 0);
+            Ajuste.Config.AuxOutFlags2.GearChangeOut_Mode = gearChangeOutModeValue[0].TryParseEnum<AuxOutFlags2Type.GearChangeOutModeEnum>(Ajuste.Config.AuxOutFlags2.GearChangeOut_Mode);
             Ajuste.Config.AuxOutFlags2.GearChangeOut_PwrRed_En = data.Get(43);
 
-            byte[] gearChangeOutResetSourceBytes = new byte[1];
+            byte[] gearChangeOutResetSourceValue = new byte[1];
             BitArray gearChangeOutResetSourceBits = new BitArray(new bool[] { data.Get(45), data.Get(44) });
-            gearChangeOutResetSourceBits.CopyTo(gearChangeOutResetSourceBytes, 0);
-            Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetSource = gearChangeOutResetSourceBytes[0].TryParseEnum<AuxOutFlags2Type.GearChangeResetSourceEnum>(Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetSource);
+            gearChangeOutResetSourceBits.CopyTo(gearChangeOutResetSourceValue, 0);
+            Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetSource = gearChangeOutResetSourceValue[0].TryParseEnum<AuxOutFlags2Type.GearChangeResetSourceEnum>(Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetSource);
 
             Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetBtnAct_12V = data.Get(46);
             Ajuste.Config.AuxOutFlags2.GearChangeOut_UpShiftBtnAct_12V = data.Get(47);
 
-            byte[] gearChangeOutMultiOutModeBytes = new byte[1];
+            byte[] gearChangeOutMultiOutModeValue = new byte[1];
             BitArray gearChangeOutMultiOutModeBits = new BitArray(new bool[] { data.Get(49), data.Get(48) });
-            gearChangeOutMultiOutModeBits.CopyTo(gearChangeOutMultiOutModeBytes, 0);
-            Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode = gearChangeOutMultiOutModeBytes[0].TryParseEnum<AuxOutFlags2Type.GearChangeMultiOutModeEnum>(Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode);
+            gearChangeOutMultiOutModeBits.CopyTo(gearChangeOutMultiOutModeValue, 0);
+            Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode = gearChangeOutMultiOutModeValue[0].TryParseEnum<AuxOutFlags2Type.GearChangeMultiOutModeEnum>(Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode);
 
             // This is a single bit cast straight to the enum as 0 or 1, with no parse and no
             // fallback.
@@ -135,12 +135,12 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags2.GearController_EN = data.Get(52);
             Ajuste.Config.AuxOutFlags2.GearController_MinTPS_EN = data.Get(53);
 
-            byte[] gearControllerStGageShifterTypeBytes = new byte[1];
+            byte[] gearControllerStGageShifterTypeValue = new byte[1];
             // This is a three-bit field with bit 54 as the high bit and bit 56 as the low bit, so
             // its value is 0 to 7.
             BitArray gearControllerStGageShifterTypeBits = new BitArray(new bool[] { data.Get(56), data.Get(55), data.Get(54) });
-            gearControllerStGageShifterTypeBits.CopyTo(gearControllerStGageShifterTypeBytes, 0);
-            Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Type = gearControllerStGageShifterTypeBytes[0].TryParseEnum<AuxOutFlags2Type.StGageShifterTypeEnum>(Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Type);
+            gearControllerStGageShifterTypeBits.CopyTo(gearControllerStGageShifterTypeValue, 0);
+            Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Type = gearControllerStGageShifterTypeValue[0].TryParseEnum<AuxOutFlags2Type.StGageShifterTypeEnum>(Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Type);
 
             Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Inv = data.Get(57);
             Ajuste.Config.AuxOutFlags2.TwoStep_Button_InvertInput = data.Get(58);
@@ -194,12 +194,12 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             Ajuste.Config.WstgtFlags.Enabled = data.Get(0);
             
-            byte[] modeBytes = new byte[1];
+            byte[] modeValue = new byte[1];
             // This is a three-bit mode with bit 1 as the high bit. Bits 1..3 = false,true,true
             // give 3.
             BitArray modeBits = new BitArray(new bool[] { data.Get(3), data.Get(2), data.Get(1) });
-            modeBits.CopyTo(modeBytes, 0);
-            Ajuste.Config.WstgtFlags.Mode = modeBytes[0].TryParseEnum<WstgtFlagsType.WastegateCtrlModeEnum>(Ajuste.Config.WstgtFlags.Mode);
+            modeBits.CopyTo(modeValue, 0);
+            Ajuste.Config.WstgtFlags.Mode = modeValue[0].TryParseEnum<WstgtFlagsType.WastegateCtrlModeEnum>(Ajuste.Config.WstgtFlags.Mode);
 
             Ajuste.Config.WstgtFlags.MinTPS_En = data.Get(4);
             Ajuste.Config.WstgtFlags.MinMAP_En = data.Get(5);
@@ -208,20 +208,20 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.WstgtFlags.InvertOutputs = data.Get(8);
             Ajuste.Config.WstgtFlags.ProgressiveOut_En = data.Get(9);
 
-            byte[] systemPressureBytes = new byte[1];
+            byte[] systemPressureValue = new byte[1];
             BitArray systemPressureBits = new BitArray(new bool[] { data.Get(11), data.Get(10) });
-            systemPressureBits.CopyTo(systemPressureBytes, 0);
-            Ajuste.Config.WstgtFlags.SystemPressure = systemPressureBytes[0].TryParseEnum<WstgtFlagsType.SystemPressureEnum>(Ajuste.Config.WstgtFlags.SystemPressure);
+            systemPressureBits.CopyTo(systemPressureValue, 0);
+            Ajuste.Config.WstgtFlags.SystemPressure = systemPressureValue[0].TryParseEnum<WstgtFlagsType.SystemPressureEnum>(Ajuste.Config.WstgtFlags.SystemPressure);
 
-            byte[] valveTypeBytes = new byte[1];
+            byte[] valveTypeValue = new byte[1];
             BitArray valveTypeBits = new BitArray(new bool[] { data.Get(13), data.Get(12) });
-            valveTypeBits.CopyTo(valveTypeBytes, 0);
-            Ajuste.Config.WstgtFlags.ValveType = valveTypeBytes[0].TryParseEnum<WstgtFlagsType.ValveTypeEnum>(Ajuste.Config.WstgtFlags.ValveType);
+            valveTypeBits.CopyTo(valveTypeValue, 0);
+            Ajuste.Config.WstgtFlags.ValveType = valveTypeValue[0].TryParseEnum<WstgtFlagsType.ValveTypeEnum>(Ajuste.Config.WstgtFlags.ValveType);
 
-            byte[] valveSpeedBytes = new byte[1];
+            byte[] valveSpeedValue = new byte[1];
             BitArray valveSpeedBits = new BitArray(new bool[] { data.Get(15), data.Get(14) });
-            valveSpeedBits.CopyTo(valveSpeedBytes, 0);
-            Ajuste.Config.WstgtFlags.ValveSpeed = valveSpeedBytes[0].TryParseEnum<WstgtFlagsType.ValveSpeedEnum>(Ajuste.Config.WstgtFlags.ValveSpeed);
+            valveSpeedBits.CopyTo(valveSpeedValue, 0);
+            Ajuste.Config.WstgtFlags.ValveSpeed = valveSpeedValue[0].TryParseEnum<WstgtFlagsType.ValveSpeedEnum>(Ajuste.Config.WstgtFlags.ValveSpeed);
 
             // Bits 16 to 19 are not read by this method. This single bit is cast to the enum as 0
             // or 1.
@@ -229,15 +229,15 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.WstgtFlags.Max_MapPressure_En = data.Get(21);
             Ajuste.Config.WstgtFlags.Max_MapPressure_TwoStep_En = data.Get(22);
 
-            byte[] controlReactionBytes = new byte[1];
+            byte[] controlReactionValue = new byte[1];
             // This is a six-bit value with bit 23 as the high bit and bit 28 as the low bit, so it
             // ranges from 0 to 63. For example, bits 23..28 = true,false,false,false,false,true
             // give 32 + 1 = 33.
             BitArray controlReactionBits = new BitArray(new bool[] { data.Get(28), data.Get(27), data.Get(26), data.Get(25), 
                                                             data.Get(24), data.Get(23)});                    
-            controlReactionBits.CopyTo(controlReactionBytes, 0);
+            controlReactionBits.CopyTo(controlReactionValue, 0);
             // The raw number is stored as is, with no enum or range mapping applied.
-            Ajuste.Config.WstgtFlags.ControlReaction = controlReactionBytes[0];
+            Ajuste.Config.WstgtFlags.ControlReaction = controlReactionValue[0];
 
             Ajuste.Config.WstgtFlags.ALS_En = data.Get(29);
         }
@@ -253,12 +253,12 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             Ajuste.Config.Wstgt2Flags.Enabled = data.Get(0);
             
-            byte[] modeBytes = new byte[1];
+            byte[] modeValue = new byte[1];
             // This is a three-bit mode with bit 1 as the high bit, the same as the first
             // controller.
             BitArray modeBits = new BitArray(new bool[] { data.Get(3), data.Get(2), data.Get(1) });
-            modeBits.CopyTo(modeBytes, 0);
-            Ajuste.Config.Wstgt2Flags.Mode = modeBytes[0].TryParseEnum<WstgtFlagsType.WastegateCtrlModeEnum>(Ajuste.Config.Wstgt2Flags.Mode);
+            modeBits.CopyTo(modeValue, 0);
+            Ajuste.Config.Wstgt2Flags.Mode = modeValue[0].TryParseEnum<WstgtFlagsType.WastegateCtrlModeEnum>(Ajuste.Config.Wstgt2Flags.Mode);
 
             Ajuste.Config.Wstgt2Flags.MinTPS_En = data.Get(4);
             Ajuste.Config.Wstgt2Flags.MinMAP_En = data.Get(5);
@@ -267,31 +267,31 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.Wstgt2Flags.InvertOutputs = data.Get(8);
             Ajuste.Config.Wstgt2Flags.ProgressiveOut_En = data.Get(9);
 
-            byte[] systemPressureBytes = new byte[1];
+            byte[] systemPressureValue = new byte[1];
             BitArray systemPressureBits = new BitArray(new bool[] { data.Get(11), data.Get(10) });
-            systemPressureBits.CopyTo(systemPressureBytes, 0);
-            Ajuste.Config.Wstgt2Flags.SystemPressure = systemPressureBytes[0].TryParseEnum<WstgtFlagsType.SystemPressureEnum>(Ajuste.Config.Wstgt2Flags.SystemPressure);
+            systemPressureBits.CopyTo(systemPressureValue, 0);
+            Ajuste.Config.Wstgt2Flags.SystemPressure = systemPressureValue[0].TryParseEnum<WstgtFlagsType.SystemPressureEnum>(Ajuste.Config.Wstgt2Flags.SystemPressure);
 
-            byte[] valveTypeBytes = new byte[1];
+            byte[] valveTypeValue = new byte[1];
             BitArray valveTypeBits = new BitArray(new bool[] { data.Get(13), data.Get(12) });
-            valveTypeBits.CopyTo(valveTypeBytes, 0);
-            Ajuste.Config.Wstgt2Flags.ValveType = valveTypeBytes[0].TryParseEnum<WstgtFlagsType.ValveTypeEnum>(Ajuste.Config.Wstgt2Flags.ValveType);
+            valveTypeBits.CopyTo(valveTypeValue, 0);
+            Ajuste.Config.Wstgt2Flags.ValveType = valveTypeValue[0].TryParseEnum<WstgtFlagsType.ValveTypeEnum>(Ajuste.Config.Wstgt2Flags.ValveType);
 
-            byte[] valveSpeedBytes = new byte[1];
+            byte[] valveSpeedValue = new byte[1];
             BitArray valveSpeedBits = new BitArray(new bool[] { data.Get(15), data.Get(14) });
-            valveSpeedBits.CopyTo(valveSpeedBytes, 0);
-            Ajuste.Config.Wstgt2Flags.ValveSpeed = valveSpeedBytes[0].TryParseEnum<WstgtFlagsType.ValveSpeedEnum>(Ajuste.Config.Wstgt2Flags.ValveSpeed);
+            valveSpeedBits.CopyTo(valveSpeedValue, 0);
+            Ajuste.Config.Wstgt2Flags.ValveSpeed = valveSpeedValue[0].TryParseEnum<WstgtFlagsType.ValveSpeedEnum>(Ajuste.Config.Wstgt2Flags.ValveSpeed);
 
             Ajuste.Config.Wstgt2Flags.ControlType = (WstgtFlagsType.ControlTypeEnum)(data.Get(20) ? 1 : 0);
             Ajuste.Config.Wstgt2Flags.Max_MapPressure_En = data.Get(21);
             Ajuste.Config.Wstgt2Flags.Max_MapPressure_TwoStep_En = data.Get(22);
 
-            byte[] controlReactionBytes = new byte[1];
+            byte[] controlReactionValue = new byte[1];
             // This is a six-bit reaction value from 0 to 63 with bit 23 as the high bit.
             BitArray controlReactionBits = new BitArray(new bool[] { data.Get(28), data.Get(27), data.Get(26), data.Get(25), 
                                                             data.Get(24), data.Get(23)});                    
-            controlReactionBits.CopyTo(controlReactionBytes, 0);
-            Ajuste.Config.Wstgt2Flags.ControlReaction = controlReactionBytes[0];
+            controlReactionBits.CopyTo(controlReactionValue, 0);
+            Ajuste.Config.Wstgt2Flags.ControlReaction = controlReactionValue[0];
 
             Ajuste.Config.Wstgt2Flags.ALS_En = data.Get(29);
         }

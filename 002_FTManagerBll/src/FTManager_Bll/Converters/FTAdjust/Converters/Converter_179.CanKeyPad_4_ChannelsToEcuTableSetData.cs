@@ -156,12 +156,12 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // Bit 4 selects enum value 1 when set and 0 when clear.
             Ajuste.Datalogger.DataloggerFlags.Auto_Reference = (DataloggerFlagsType.DataloggerStartRefEnum)(buffer_bits[4] ? 1 : 0);
 
-            byte[] startModeBytes = new byte[1];
+            byte[] startModeValue = new byte[1];
             // The two-element BitArray is copied into one byte with its first element as the
             // lowest bit, so bit 6 becomes value bit 0 and bit 5 becomes value bit 1; for example
             // bit 5 set and bit 6 clear gives 2.
-            new BitArray(new bool[] { buffer_bits.Get(6), buffer_bits.Get(5) }).CopyTo(startModeBytes, 0);
-            Ajuste.Datalogger.DataloggerFlags.StartMode = Extensions.TryParseEnum(startModeBytes[0], Ajuste.Datalogger.DataloggerFlags.StartMode);
+            new BitArray(new bool[] { buffer_bits.Get(6), buffer_bits.Get(5) }).CopyTo(startModeValue, 0);
+            Ajuste.Datalogger.DataloggerFlags.StartMode = Extensions.TryParseEnum(startModeValue[0], Ajuste.Datalogger.DataloggerFlags.StartMode);
 
             Ajuste.Datalogger.DataloggerFlags.ExportMap_EN = buffer_bits[7];
             Ajuste.Datalogger.DataloggerFlags.SwitchInv = buffer_bits[8];
@@ -256,17 +256,17 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             Ajuste.LedsConfig.LedsFlags.LedBarRPM_EN = buffer_bits[0];
 
-            byte[] ledBarRPMModeBytes = new byte[1];
+            byte[] ledBarRPMModeValue = new byte[1];
             // Bit 2 becomes the low bit and bit 1 the high bit of the mode value; for example bit
             // 1 set and bit 2 clear gives 2.
-            new BitArray(new bool[] { buffer_bits.Get(2), buffer_bits.Get(1) }).CopyTo(ledBarRPMModeBytes, 0);
-            Ajuste.LedsConfig.LedsFlags.LedBarRPM_Mode = Extensions.TryParseEnum(ledBarRPMModeBytes[0], Ajuste.LedsConfig.LedsFlags.LedBarRPM_Mode);
+            new BitArray(new bool[] { buffer_bits.Get(2), buffer_bits.Get(1) }).CopyTo(ledBarRPMModeValue, 0);
+            Ajuste.LedsConfig.LedsFlags.LedBarRPM_Mode = Extensions.TryParseEnum(ledBarRPMModeValue[0], Ajuste.LedsConfig.LedsFlags.LedBarRPM_Mode);
 
-            byte[] ledBarRPMAlertModeBytes = new byte[1];
+            byte[] ledBarRPMAlertModeValue = new byte[1];
             // Bit 4 becomes the low bit and bit 3 the high bit, the same packing as the mode
             // above.
-            new BitArray(new bool[] { buffer_bits.Get(4), buffer_bits.Get(3) }).CopyTo(ledBarRPMAlertModeBytes, 0);
-            Ajuste.LedsConfig.LedsFlags.LedBarRPM_Alert_Mode = Extensions.TryParseEnum(ledBarRPMAlertModeBytes[0], Ajuste.LedsConfig.LedsFlags.LedBarRPM_Alert_Mode);
+            new BitArray(new bool[] { buffer_bits.Get(4), buffer_bits.Get(3) }).CopyTo(ledBarRPMAlertModeValue, 0);
+            Ajuste.LedsConfig.LedsFlags.LedBarRPM_Alert_Mode = Extensions.TryParseEnum(ledBarRPMAlertModeValue[0], Ajuste.LedsConfig.LedsFlags.LedBarRPM_Alert_Mode);
         }
 
         /// <summary>
@@ -298,11 +298,11 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             if (buffer_bits.Count < 16)
                 throw new InvalidOperationException("Buffer de tamanho inválido.");
 
-            byte[] colorModeBytes = new byte[1];
+            byte[] colorModeValue = new byte[1];
             // Bit 1 becomes the low bit and bit 0 the high bit of the colour mode, so only values
             // 0 to 3 can come out.
-            new BitArray(new bool[] { buffer_bits.Get(1), buffer_bits.Get(0) }).CopyTo(colorModeBytes, 0);
-            ledSideFlags.ColorMode = Extensions.TryParseEnum(colorModeBytes[0], ledSideFlags.ColorMode);
+            new BitArray(new bool[] { buffer_bits.Get(1), buffer_bits.Get(0) }).CopyTo(colorModeValue, 0);
+            ledSideFlags.ColorMode = Extensions.TryParseEnum(colorModeValue[0], ledSideFlags.ColorMode);
 
             ledSideFlags.Enabled = buffer_bits[2];
         }

@@ -275,22 +275,22 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             if (bits.Count < 16)
                 throw new InvalidOperationException("Buffer de tamanho inválido.");
 
-            byte[] chModeBytes = new byte[1];
+            byte[] chModeValue = new byte[1];
             // BitArray.CopyTo puts element 0 in the least significant bit, so bits[1] becomes bit
             // 0 and bits[0] becomes bit 1. For example, bits[0]=1 and bits[1]=0 give a mode value
             // of 2.
-            new BitArray(new bool[] { bits.Get(1), bits.Get(0) }).CopyTo(chModeBytes, 0);
+            new BitArray(new bool[] { bits.Get(1), bits.Get(0) }).CopyTo(chModeValue, 0);
 
-            inSensor.ChConfig.ChMode = ((int)chModeBytes[0]).TryParseEnum<ChConfigFlagsType.ChModeEnum>(inSensor.ChConfig.ChMode);
+            inSensor.ChConfig.ChMode = ((int)chModeValue[0]).TryParseEnum<ChConfigFlagsType.ChModeEnum>(inSensor.ChConfig.ChMode);
 
             inSensor.ChConfig.LineaTableEnabled = bits[2];
 
-            byte[] chOffSetBytes = new byte[1];
+            byte[] chOffSetValue = new byte[1];
             // This is the same two-bit packing as the channel mode, using bits 3 and 4. bits[4]
             // lands in the least significant bit, so bits[3]=1 and bits[4]=0 give 2.
-            new BitArray(new bool[] { bits.Get(4), bits.Get(3) }).CopyTo(chOffSetBytes, 0);
+            new BitArray(new bool[] { bits.Get(4), bits.Get(3) }).CopyTo(chOffSetValue, 0);
 
-            inSensor.ChConfig.ChOffSet = ((int)chOffSetBytes[0]).TryParseEnum<ChConfigFlagsType.ChOffSetEnum>(inSensor.ChConfig.ChOffSet);
+            inSensor.ChConfig.ChOffSet = ((int)chOffSetValue[0]).TryParseEnum<ChConfigFlagsType.ChOffSetEnum>(inSensor.ChConfig.ChOffSet);
 
             inSensor.ChConfig.MaxMinEnabled = bits[5];
             inSensor.ChConfig.PercentMode = bits[6];

@@ -124,10 +124,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 			// The two-bit field is built with bit 6 as the low bit and bit 5 as the high bit. For
 			// example, bit5=1 and bit6=0 gives the value 2, which is then checked against
 			// StartMode.
-			byte[] startModeBytes = new byte[1];
+			byte[] startModeValue = new byte[1];
 			BitArray startModeBits = new BitArray(new bool[] { bits.Get(6), bits.Get(5) });
-			startModeBits.CopyTo(startModeBytes, 0);
-			Ajuste.Datalogger.DataloggerFlags.StartMode = ((int)startModeBytes[0]).TryParseEnum(Ajuste.Datalogger.DataloggerFlags.StartMode);
+			startModeBits.CopyTo(startModeValue, 0);
+			Ajuste.Datalogger.DataloggerFlags.StartMode = ((int)startModeValue[0]).TryParseEnum(Ajuste.Datalogger.DataloggerFlags.StartMode);
 			Ajuste.Datalogger.DataloggerFlags.ExportMap_EN = bits[7];
 			Ajuste.Datalogger.DataloggerFlags.SwitchInv = bits[8];
 			Ajuste.Datalogger.DataloggerFlags.AutoErase_EN = bits[9];
@@ -201,16 +201,16 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 				throw new InvalidOperationException("Buffer de tamanho inválido.");
 
 			Ajuste.LedsConfig.LedsFlags.LedBarRPM_EN = bits[0];
-			byte[] ledBarRPMModeBytes = new byte[1];
+			byte[] ledBarRPMModeValue = new byte[1];
 			// Same packing as the datalogger start mode: bit 2 is the low bit and bit 1 the high
 			// bit.
 			BitArray ledBarRPMModeBits = new BitArray(new bool[] { bits.Get(2), bits.Get(1) });
-			ledBarRPMModeBits.CopyTo(ledBarRPMModeBytes, 0);
-			Ajuste.LedsConfig.LedsFlags.LedBarRPM_Mode = ((int)ledBarRPMModeBytes[0]).TryParseEnum(Ajuste.LedsConfig.LedsFlags.LedBarRPM_Mode);
-			byte[] ledBarRPMAlertModeBytes = new byte[1];
+			ledBarRPMModeBits.CopyTo(ledBarRPMModeValue, 0);
+			Ajuste.LedsConfig.LedsFlags.LedBarRPM_Mode = ((int)ledBarRPMModeValue[0]).TryParseEnum(Ajuste.LedsConfig.LedsFlags.LedBarRPM_Mode);
+			byte[] ledBarRPMAlertModeValue = new byte[1];
 			BitArray ledBarRPMAlertModeBits = new BitArray(new bool[] { bits.Get(4), bits.Get(3) });
-			ledBarRPMAlertModeBits.CopyTo(ledBarRPMAlertModeBytes, 0);
-			Ajuste.LedsConfig.LedsFlags.LedBarRPM_Alert_Mode = ((int)ledBarRPMAlertModeBytes[0]).TryParseEnum(Ajuste.LedsConfig.LedsFlags.LedBarRPM_Alert_Mode);
+			ledBarRPMAlertModeBits.CopyTo(ledBarRPMAlertModeValue, 0);
+			Ajuste.LedsConfig.LedsFlags.LedBarRPM_Alert_Mode = ((int)ledBarRPMAlertModeValue[0]).TryParseEnum(Ajuste.LedsConfig.LedsFlags.LedBarRPM_Alert_Mode);
 		}
 
 		/// <summary>
@@ -233,11 +233,11 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 			if (bits.Count < 16)
 				throw new InvalidOperationException("Buffer de tamanho inválido.");
 
-			byte[] colorModeBytes = new byte[1];
+			byte[] colorModeValue = new byte[1];
 			// Bit 1 is the low bit and bit 0 the high bit of ColorMode.
 			BitArray colorModeBits = new BitArray(new bool[] { bits.Get(1), bits.Get(0) });
-			colorModeBits.CopyTo(colorModeBytes, 0);
-			ledSideFlags.ColorMode = ((int)colorModeBytes[0]).TryParseEnum(ledSideFlags.ColorMode);
+			colorModeBits.CopyTo(colorModeValue, 0);
+			ledSideFlags.ColorMode = ((int)colorModeValue[0]).TryParseEnum(ledSideFlags.ColorMode);
 			ledSideFlags.Enabled = bits[2];
 		}
 

@@ -40,27 +40,27 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // BitArray.CopyTo puts element 0 in the least significant bit of the byte. So bit 3
             // becomes the low bit and bit 0 the high bit. Example: bits 0..3 = 1,0,0,0 gives the
             // array {0,0,0,1}, which is 8.
-            byte[] nitro1ModeBytes = new byte[1];
+            byte[] nitro1ModeValue = new byte[1];
             BitArray nitro1ModeBits = new BitArray(new bool[4] { bits.Get(3), bits.Get(2), bits.Get(1), bits.Get(0) });
-            nitro1ModeBits.CopyTo(nitro1ModeBytes, 0);
-            Ajuste.Config.AuxOutFlags7.Nitro1_Mode = ((int)nitro1ModeBytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.Nitro1_Mode);
+            nitro1ModeBits.CopyTo(nitro1ModeValue, 0);
+            Ajuste.Config.AuxOutFlags7.Nitro1_Mode = ((int)nitro1ModeValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.Nitro1_Mode);
             Ajuste.Config.AuxOutFlags7.FuelFlow_ReturnA_NotCalc = bits[4];
             Ajuste.Config.AuxOutFlags7.FuelFlow_ReturnB_NotCalc = bits[5];
             Ajuste.Config.AuxOutFlags7.Bracket_PreStagingOut_EN = bits[6];
 
             // A one-bit field still goes through the byte conversion so that it reaches
             // TryParseEnum as an int (0 or 1), not as a bool.
-            byte[] bracketPreStagingOutModeBytes = new byte[1];
+            byte[] bracketPreStagingOutModeValue = new byte[1];
             BitArray bracketPreStagingOutModeBits = new BitArray(new bool[1] { bits.Get(7) });
-            bracketPreStagingOutModeBits.CopyTo(bracketPreStagingOutModeBytes, 0);
-            Ajuste.Config.AuxOutFlags7.Bracket_PreStagingOut_Mode = ((int)bracketPreStagingOutModeBytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.Bracket_PreStagingOut_Mode);
+            bracketPreStagingOutModeBits.CopyTo(bracketPreStagingOutModeValue, 0);
+            Ajuste.Config.AuxOutFlags7.Bracket_PreStagingOut_Mode = ((int)bracketPreStagingOutModeValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.Bracket_PreStagingOut_Mode);
 
             // This is a three-bit field with bit 8 as the low bit. Its value can range from 0 to
             // 7.
-            byte[] bracketPreStagingOutEnableModeBytes = new byte[1];
+            byte[] bracketPreStagingOutEnableModeValue = new byte[1];
             BitArray bracketPreStagingOutEnableModeBits = new BitArray(new bool[3] { bits.Get(10), bits.Get(9), bits.Get(8) });
-            bracketPreStagingOutEnableModeBits.CopyTo(bracketPreStagingOutEnableModeBytes, 0);
-            Ajuste.Config.AuxOutFlags7.Bracket_PreStagingOut_EnableMode = ((int)bracketPreStagingOutEnableModeBytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.Bracket_PreStagingOut_EnableMode);
+            bracketPreStagingOutEnableModeBits.CopyTo(bracketPreStagingOutEnableModeValue, 0);
+            Ajuste.Config.AuxOutFlags7.Bracket_PreStagingOut_EnableMode = ((int)bracketPreStagingOutEnableModeValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.Bracket_PreStagingOut_EnableMode);
             Ajuste.Config.AuxOutFlags7.Bracket_PreStagingButton_Inv = bits[11];
             Ajuste.Config.AuxOutFlags7.DialBoard_EN = bits[12];
             Ajuste.Config.AuxOutFlags7.ThrottleStop_TimerRunMode = bits[13];
@@ -76,10 +76,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags7.FuelCalc_EN = bits[23];
 
             // This is a one-bit enum: bit 24 set gives 1, clear gives 0.
-            byte[] gearDetectSpdSrcBytes = new byte[1];
+            byte[] gearDetectSpdSrcValue = new byte[1];
             BitArray gearDetectSpdSrcBits = new BitArray(new bool[1] { bits.Get(24) });
-            gearDetectSpdSrcBits.CopyTo(gearDetectSpdSrcBytes, 0);
-            Ajuste.Config.AuxOutFlags7.GearDetect_SpdSrc = ((int)gearDetectSpdSrcBytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.GearDetect_SpdSrc);
+            gearDetectSpdSrcBits.CopyTo(gearDetectSpdSrcValue, 0);
+            Ajuste.Config.AuxOutFlags7.GearDetect_SpdSrc = ((int)gearDetectSpdSrcValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.GearDetect_SpdSrc);
             Ajuste.Config.AuxOutFlags7.AuxOutPwm_LaunchOk_EN = bits[25];
             Ajuste.Config.AuxOutFlags7.AutoGearBox_InterGears_EN = bits[26];
             Ajuste.Config.AuxOutFlags7.GCM_Interlock_EN = bits[27];
@@ -90,17 +90,17 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // From here on, every field lies in the upper 32 bits. These reads are why the length
             // check above requires 64 bits rather than 32.
-            byte[] lockupOnEnableModeBytes = new byte[1];
+            byte[] lockupOnEnableModeValue = new byte[1];
             // Bit 33 is the low bit and bit 32 the high bit. Example: bit 32 set and bit 33 clear
             // gives 2.
             BitArray lockupOnEnableModeBits = new BitArray(new bool[2] { bits.Get(33), bits.Get(32) });
-            lockupOnEnableModeBits.CopyTo(lockupOnEnableModeBytes, 0);
-            Ajuste.Config.AuxOutFlags7.Lockup_ON_EnableMode = ((int)lockupOnEnableModeBytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.Lockup_ON_EnableMode);
+            lockupOnEnableModeBits.CopyTo(lockupOnEnableModeValue, 0);
+            Ajuste.Config.AuxOutFlags7.Lockup_ON_EnableMode = ((int)lockupOnEnableModeValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.Lockup_ON_EnableMode);
 
-            byte[] lockupOffEnableModeBytes = new byte[1];
+            byte[] lockupOffEnableModeValue = new byte[1];
             BitArray lockupOffEnableModeBits = new BitArray(new bool[2] { bits.Get(35), bits.Get(34) });
-            lockupOffEnableModeBits.CopyTo(lockupOffEnableModeBytes, 0);
-            Ajuste.Config.AuxOutFlags7.Lockup_OFF_EnableMode = ((int)lockupOffEnableModeBytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.Lockup_OFF_EnableMode);
+            lockupOffEnableModeBits.CopyTo(lockupOffEnableModeValue, 0);
+            Ajuste.Config.AuxOutFlags7.Lockup_OFF_EnableMode = ((int)lockupOffEnableModeValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.Lockup_OFF_EnableMode);
             Ajuste.Config.AuxOutFlags7.StarterBtn_On_Inv = bits[36];
             Ajuste.Config.AuxOutFlags7.StarterBtn_Off_Inv = bits[37];
             Ajuste.Config.AuxOutFlags7.IgnitionByEvent_EN = bits[38];
@@ -112,10 +112,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // Same high-to-low ordering: bit 45 is the low bit and bit 44 the high bit of
             // StepMotorModel, so the value ranges from 0 to 3.
-            byte[] stepMotorModelBytes = new byte[1];
+            byte[] stepMotorModelValue = new byte[1];
             BitArray stepMotorModelBits = new BitArray(new bool[2] { bits.Get(45), bits.Get(44) });
-            stepMotorModelBits.CopyTo(stepMotorModelBytes, 0);
-            Ajuste.Config.AuxOutFlags7.StepMotorModel = ((int)stepMotorModelBytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.StepMotorModel);
+            stepMotorModelBits.CopyTo(stepMotorModelValue, 0);
+            Ajuste.Config.AuxOutFlags7.StepMotorModel = ((int)stepMotorModelValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.StepMotorModel);
 
             Ajuste.Config.AuxOutFlags7.DataLoggerStartTPS_EN = bits[46];
             Ajuste.Config.AuxOutFlags7.MAF_InputInvert = bits[47];
@@ -126,31 +126,31 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags7.ExtCtrl_IGN_GearChangeComp_EN = bits[52];
             Ajuste.Config.AuxOutFlags7.ExtCtrl_IGN_AirTempComp_EN = bits[53];
 
-            byte[] vehicleModeBytes = new byte[1];
+            byte[] vehicleModeValue = new byte[1];
             BitArray vehicleModeBits = new BitArray(new bool[2] { bits.Get(55), bits.Get(54) });
-            vehicleModeBits.CopyTo(vehicleModeBytes, 0);
-            Ajuste.Config.AuxOutFlags7.vehicleMode = ((int)vehicleModeBytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.vehicleMode);
+            vehicleModeBits.CopyTo(vehicleModeValue, 0);
+            Ajuste.Config.AuxOutFlags7.vehicleMode = ((int)vehicleModeValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.vehicleMode);
 
             Ajuste.Config.AuxOutFlags7.LaunchCtrl_EN = bits[56];
 
             // This three-bit field has bit 59 as the low bit. Example: bits 57,58,59 = 0,1,1 gives
             // 3.
-            byte[] eletro2SourceBytes = new byte[1];
+            byte[] eletro2SourceValue = new byte[1];
             BitArray eletro2SourceBits = new BitArray(new bool[3] { bits.Get(59), bits.Get(58), bits.Get(57) });
-            eletro2SourceBits.CopyTo(eletro2SourceBytes, 0);
-            Ajuste.Config.AuxOutFlags7.Eletro2_Source = ((int)eletro2SourceBytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.Eletro2_Source);
+            eletro2SourceBits.CopyTo(eletro2SourceValue, 0);
+            Ajuste.Config.AuxOutFlags7.Eletro2_Source = ((int)eletro2SourceValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.Eletro2_Source);
 
-            byte[] acRpmSourceBytes = new byte[1];
+            byte[] acRpmSourceValue = new byte[1];
             BitArray acRpmSourceBits = new BitArray(new bool[2] { bits.Get(61), bits.Get(60) });
-            acRpmSourceBits.CopyTo(acRpmSourceBytes, 0);
-            Ajuste.Config.AuxOutFlags7.Ac_RPM_Source = ((int)acRpmSourceBytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.Ac_RPM_Source);
+            acRpmSourceBits.CopyTo(acRpmSourceValue, 0);
+            Ajuste.Config.AuxOutFlags7.Ac_RPM_Source = ((int)acRpmSourceValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.Ac_RPM_Source);
 
             // Bits 62 and 63 are the last two positions covered by the length check. Moving this
             // field any higher would need a larger check.
-            byte[] timeBasedOutRpmSourceBytes = new byte[1];
+            byte[] timeBasedOutRpmSourceValue = new byte[1];
             BitArray timeBasedOutRpmSourceBits = new BitArray(new bool[2] { bits.Get(63), bits.Get(62) });
-            timeBasedOutRpmSourceBits.CopyTo(timeBasedOutRpmSourceBytes, 0);
-            Ajuste.Config.AuxOutFlags7.TimeBasedOut_RPM_Source = ((int)timeBasedOutRpmSourceBytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.TimeBasedOut_RPM_Source);
+            timeBasedOutRpmSourceBits.CopyTo(timeBasedOutRpmSourceValue, 0);
+            Ajuste.Config.AuxOutFlags7.TimeBasedOut_RPM_Source = ((int)timeBasedOutRpmSourceValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.TimeBasedOut_RPM_Source);
         }
         #endregion
 
@@ -170,10 +170,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags8.Receive_DSG_CanOemData = bits[2];
             // ThreeStepInputMode: bit 4 is the low bit and bit 3 the high bit. Bit 3 alone set
             // gives 2.
-            byte[] threeStepInputModeBytes = new byte[1];
+            byte[] threeStepInputModeValue = new byte[1];
             BitArray threeStepInputModeBits = new BitArray(new bool[2] { bits.Get(4), bits.Get(3) });
-            threeStepInputModeBits.CopyTo(threeStepInputModeBytes, 0);
-            Ajuste.Config.AuxOutFlags8.ThreeStepInputMode = ((int)threeStepInputModeBytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags8.ThreeStepInputMode);
+            threeStepInputModeBits.CopyTo(threeStepInputModeValue, 0);
+            Ajuste.Config.AuxOutFlags8.ThreeStepInputMode = ((int)threeStepInputModeValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags8.ThreeStepInputMode);
             Ajuste.Config.AuxOutFlags8.Jsk_Act_Neutral_DuringTwostep_EN = bits[5];
             Ajuste.Config.AuxOutFlags8.ElecBlowOffCtrl_En = bits[6];
             Ajuste.Config.AuxOutFlags8.ElecBlowOffCtrl_Out_Inv = bits[7];
@@ -183,10 +183,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags8.GCM_StrainGauge_InvInput = bits[11];
             Ajuste.Config.AuxOutFlags8.GCM_BlipEN = bits[12];
 
-            byte[] mainRelayModeBytes = new byte[1];
+            byte[] mainRelayModeValue = new byte[1];
             BitArray mainRelayModeBits = new BitArray(new bool[2] { bits.Get(14), bits.Get(13) });
-            mainRelayModeBits.CopyTo(mainRelayModeBytes, 0);
-            Ajuste.Config.AuxOutFlags8.MainRelayMode = ((int)mainRelayModeBytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags8.MainRelayMode);
+            mainRelayModeBits.CopyTo(mainRelayModeValue, 0);
+            Ajuste.Config.AuxOutFlags8.MainRelayMode = ((int)mainRelayModeValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags8.MainRelayMode);
             Ajuste.Config.AuxOutFlags8.MainRelay_Out_Inv = bits[15];
             Ajuste.Config.AuxOutFlags8.MainRelay_TurnOffEngineStop = bits[16];
             Ajuste.Config.AuxOutFlags8.MainRelay_En = bits[17];
@@ -194,10 +194,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // WMI_FunctionEn is a three-bit value, not a single enable flag. It ranges from 0 to 7
             // and is parsed as an enum.
-            byte[] wmiFunctionEnBytes = new byte[1];
+            byte[] wmiFunctionEnValue = new byte[1];
             BitArray wmiFunctionEnBits = new BitArray(new bool[3] { bits.Get(21), bits.Get(20), bits.Get(19) });
-            wmiFunctionEnBits.CopyTo(wmiFunctionEnBytes, 0);
-            Ajuste.Config.AuxOutFlags8.WMI_FunctionEn = ((int)wmiFunctionEnBytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags8.WMI_FunctionEn);
+            wmiFunctionEnBits.CopyTo(wmiFunctionEnValue, 0);
+            Ajuste.Config.AuxOutFlags8.WMI_FunctionEn = ((int)wmiFunctionEnValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags8.WMI_FunctionEn);
 
             // WMI_ModeCtrl directly follows WMI_FunctionEn. Bit 24 is its low bit and bit 22 its
             // high bit.
@@ -221,15 +221,15 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags8.Blip_Out_Inv = bits[38];
 
             // Blip_InputMode: bit 41 is the low bit. Example: bits 39,40,41 = 1,0,0 gives 4.
-            byte[] blipInputModeBytes = new byte[1];
+            byte[] blipInputModeValue = new byte[1];
             BitArray blipInputModeBits = new BitArray(new bool[3] { bits.Get(41), bits.Get(40), bits.Get(39) });
-            blipInputModeBits.CopyTo(blipInputModeBytes, 0);
-            Ajuste.Config.AuxOutFlags8.Blip_InputMode = ((int)blipInputModeBytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags8.Blip_InputMode);
+            blipInputModeBits.CopyTo(blipInputModeValue, 0);
+            Ajuste.Config.AuxOutFlags8.Blip_InputMode = ((int)blipInputModeValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags8.Blip_InputMode);
 
-            byte[] tcuTorqueModeBytes = new byte[1];
+            byte[] tcuTorqueModeValue = new byte[1];
             BitArray tcuTorqueModeBits = new BitArray(new bool[2] { bits.Get(43), bits.Get(42) });
-            tcuTorqueModeBits.CopyTo(tcuTorqueModeBytes, 0);
-            Ajuste.Config.AuxOutFlags8.TCU_TorqueMode = ((int)tcuTorqueModeBytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags8.TCU_TorqueMode);
+            tcuTorqueModeBits.CopyTo(tcuTorqueModeValue, 0);
+            Ajuste.Config.AuxOutFlags8.TCU_TorqueMode = ((int)tcuTorqueModeValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags8.TCU_TorqueMode);
             Ajuste.Config.AuxOutFlags8.TCU_SimulateSpeed = bits[44];
             Ajuste.Config.AuxOutFlags8.FuelPressRefComp_EN = bits[45];
             Ajuste.Config.AuxOutFlags8.FuelPressRefCompMode = bits[46];
@@ -301,11 +301,11 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             barOperMode.CopyTo(bOperMode, 0);
             Ajuste.Config.EGateCtrl_Flags.Mode = ((int)bOperMode[0]).TryParseEnum(Ajuste.Config.EGateCtrl_Flags.Mode);
             // OperationType immediately follows Mode. Bit 8 is its low bit and bit 5 its high bit.
-            byte[] operationTypeBytes = new byte[1];
+            byte[] operationTypeValue = new byte[1];
             BitArray operationTypeBits = new BitArray(new bool[4]
                 { bits.Get(8), bits.Get(7), bits.Get(6), bits.Get(5) });
-            operationTypeBits.CopyTo(operationTypeBytes, 0);
-            Ajuste.Config.EGateCtrl_Flags.OperationType = ((int)operationTypeBytes[0]).TryParseEnum(Ajuste.Config.EGateCtrl_Flags.OperationType);
+            operationTypeBits.CopyTo(operationTypeValue, 0);
+            Ajuste.Config.EGateCtrl_Flags.OperationType = ((int)operationTypeValue[0]).TryParseEnum(Ajuste.Config.EGateCtrl_Flags.OperationType);
             Ajuste.Config.EGateCtrl_Flags.BoostPlus_En = bits.Get(9);
             Ajuste.Config.EGateCtrl_Flags.BoostPlus_BtnAct_12V = bits.Get(10);
             // ControlReaction is six bits, so it ranges from 0 to 63. It is stored as a raw

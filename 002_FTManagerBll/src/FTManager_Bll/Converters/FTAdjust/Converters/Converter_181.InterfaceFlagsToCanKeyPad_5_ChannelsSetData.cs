@@ -23,26 +23,26 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             if (bitArray.Count < 32)
                 throw new InvalidOperationException("Buffer de tamanho inválido.");
 
-            byte[] buzzerModeBytes = new byte[1];
+            byte[] buzzerModeValue = new byte[1];
             // BitArray.CopyTo packs the first bool into the lowest bit, so listing bit 1 before
             // bit 0 reverses their weight. Bit 1 becomes the 1s place and bit 0 the 2s place. For
             // example, bit0=1 and bit1=0 gives 2.
             BitArray buzzerModeBits = new BitArray(new bool[] { bitArray.Get(1), bitArray.Get(0) });
-            buzzerModeBits.CopyTo(buzzerModeBytes, 0);
+            buzzerModeBits.CopyTo(buzzerModeValue, 0);
             // The decoded number is passed to TryParseEnum together with the property's current
             // value as its second argument.
-            this.Ajuste.Interface.InterfaceFlags.BuzzerMode = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.Interface.InterfaceFlagsType.BuzzerModeEnum>((int)buzzerModeBytes[0], this.Ajuste.Interface.InterfaceFlags.BuzzerMode);
+            this.Ajuste.Interface.InterfaceFlags.BuzzerMode = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.Interface.InterfaceFlagsType.BuzzerModeEnum>((int)buzzerModeValue[0], this.Ajuste.Interface.InterfaceFlags.BuzzerMode);
             this.Ajuste.Interface.InterfaceFlags.WizardExec = bitArray[4];
             this.Ajuste.Interface.InterfaceFlags.TpsCalExec = bitArray[5];
             this.Ajuste.Interface.InterfaceFlags.Demo_EN = bitArray[6];
             this.Ajuste.Interface.InterfaceFlags.FuelType_Undefined = bitArray[7];
             this.Ajuste.Interface.InterfaceFlags.InjFlow_Undefined = bitArray[8];
-            byte[] backLightModeBytes = new byte[1];
+            byte[] backLightModeValue = new byte[1];
             // The same reversed packing applies to the three backlight bits. Bit 11 is worth 1,
             // bit 10 is worth 2 and bit 9 is worth 4, so bits 9..11 = 1,0,0 give 4.
             BitArray backLightModeBits = new BitArray(new bool[] { bitArray.Get(11), bitArray.Get(10), bitArray.Get(9) });
-            backLightModeBits.CopyTo(backLightModeBytes, 0);
-            this.Ajuste.Interface.InterfaceFlags.BackLightMode = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.Interface.InterfaceFlagsType.BackLightModeEnum>((int)backLightModeBytes[0], this.Ajuste.Interface.InterfaceFlags.BackLightMode);
+            backLightModeBits.CopyTo(backLightModeValue, 0);
+            this.Ajuste.Interface.InterfaceFlags.BackLightMode = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.Interface.InterfaceFlagsType.BackLightModeEnum>((int)backLightModeValue[0], this.Ajuste.Interface.InterfaceFlags.BackLightMode);
             this.Ajuste.Interface.InterfaceFlags.DayNight_Switch_Inv = bitArray[12];
             this.Ajuste.Interface.InterfaceFlags.DashBtn_Switch_Inv = bitArray[13];
             // The drag game mode is built from bits 14..16, listed highest first. Their weighting
@@ -172,22 +172,22 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             this.Ajuste.CanConfig.CanFlags.CAN_B_Broadcast_Simple = bitArray[2];
             this.Ajuste.CanConfig.CanFlags.CAN_B_Broadcast_EN = bitArray[3];
             this.Ajuste.CanConfig.CanFlags.CAN_B_EN = bitArray[4];
-            byte[] canBModeBytes = new byte[1];
+            byte[] canBModeValue = new byte[1];
             // This three-bit operation mode for the second bus packs bit 7 as 1, bit 6 as 2 and
             // bit 5 as 4, because the first bool lands in the lowest bit. Bits 5..7 = 0,1,1 give
             // 2+1 = 3.
             BitArray canBModeBits = new BitArray(new bool[] { bitArray.Get(7), bitArray.Get(6), bitArray.Get(5) });
-            canBModeBits.CopyTo(canBModeBytes, 0);
-            this.Ajuste.CanConfig.CanFlags.CAN_B_Mode = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.CAN.CanSettings.CanOperationModeEnum>((int)canBModeBytes[0], this.Ajuste.CanConfig.CanFlags.CAN_B_Mode);
+            canBModeBits.CopyTo(canBModeValue, 0);
+            this.Ajuste.CanConfig.CanFlags.CAN_B_Mode = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.CAN.CanSettings.CanOperationModeEnum>((int)canBModeValue[0], this.Ajuste.CanConfig.CanFlags.CAN_B_Mode);
             this.Ajuste.CanConfig.CanFlags.CAN_A_EV_Broadcast_EN = bitArray[9];
             this.Ajuste.CanConfig.CanFlags.CAN_A_Broadcast_Simple = bitArray[10];
             this.Ajuste.CanConfig.CanFlags.CAN_A_Broadcast_EN = bitArray[11];
             this.Ajuste.CanConfig.CanFlags.CAN_A_EN = bitArray[12];
-            byte[] canAModeBytes = new byte[1];
+            byte[] canAModeValue = new byte[1];
             // The first bus uses bits 13..15 with the same reversed weighting as bits 5..7 above.
             BitArray canAModeBits = new BitArray(new bool[] { bitArray.Get(15), bitArray.Get(14), bitArray.Get(13) });
-            canAModeBits.CopyTo(canAModeBytes, 0);
-            this.Ajuste.CanConfig.CanFlags.CAN_A_Mode = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.CAN.CanSettings.CanOperationModeEnum>((int)canAModeBytes[0], this.Ajuste.CanConfig.CanFlags.CAN_A_Mode);
+            canAModeBits.CopyTo(canAModeValue, 0);
+            this.Ajuste.CanConfig.CanFlags.CAN_A_Mode = Extensions.TryParseEnum<FTManager_Bll.FTAdjust.CAN.CanSettings.CanOperationModeEnum>((int)canAModeValue[0], this.Ajuste.CanConfig.CanFlags.CAN_A_Mode);
         }
 
         private void CanDataID_EN_SetData(ByteArray buffer)

@@ -23,14 +23,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             //AuxOutFlags7
             {
-                byte[] nitro1ModeBytes = new byte[1];
+                byte[] nitro1ModeValue = new byte[1];
                 // A BitArray built from a bool array puts element 0 in the lowest bit when copied
                 // to a byte. The highest listed index therefore becomes the least significant bit.
                 // For example, bits 3..0 = 1,0,0,0 gives the value 1, and bit 0 alone set gives 8.
                 BitArray nitro1ModeBits = new BitArray(new bool[] { bits.Get(3), bits.Get(2), bits.Get(1), bits.Get(0) });
-                nitro1ModeBits.CopyTo(nitro1ModeBytes, 0);
+                nitro1ModeBits.CopyTo(nitro1ModeValue, 0);
                 // The current Nitro1_Mode is passed in along with the decoded value from 0 to 15.
-                Ajuste.Config.AuxOutFlags7.Nitro1_Mode = nitro1ModeBytes[0].TryParseEnum(Ajuste.Config.AuxOutFlags7.Nitro1_Mode);
+                Ajuste.Config.AuxOutFlags7.Nitro1_Mode = nitro1ModeValue[0].TryParseEnum(Ajuste.Config.AuxOutFlags7.Nitro1_Mode);
 
                 Ajuste.Config.AuxOutFlags7.FuelFlow_ReturnA_NotCalc = bits[4];
                 Ajuste.Config.AuxOutFlags7.FuelFlow_ReturnB_NotCalc = bits[5];
@@ -38,20 +38,20 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 Ajuste.Config.AuxOutFlags7.Bracket_PreStagingOut_EN = bits[6];
 
                 {
-                    byte[] bracketPreStagingOutModeBytes = new byte[1];
+                    byte[] bracketPreStagingOutModeValue = new byte[1];
                     // This is a single-bit field, so the value handed to TryParseEnum is only ever
                     // 0 or 1.
                     BitArray bracketPreStagingOutModeBits = new BitArray(new bool[] { bits.Get(7) });
-                    bracketPreStagingOutModeBits.CopyTo(bracketPreStagingOutModeBytes, 0);
-                    Ajuste.Config.AuxOutFlags7.Bracket_PreStagingOut_Mode = bracketPreStagingOutModeBytes[0].TryParseEnum(Ajuste.Config.AuxOutFlags7.Bracket_PreStagingOut_Mode);
+                    bracketPreStagingOutModeBits.CopyTo(bracketPreStagingOutModeValue, 0);
+                    Ajuste.Config.AuxOutFlags7.Bracket_PreStagingOut_Mode = bracketPreStagingOutModeValue[0].TryParseEnum(Ajuste.Config.AuxOutFlags7.Bracket_PreStagingOut_Mode);
                 }
                 {
-                    byte[] bracketPreStagingOutEnableModeBytes = new byte[1];
+                    byte[] bracketPreStagingOutEnableModeValue = new byte[1];
                     // This is a three-bit field read in the same high-to-low order, with bit 8 as
                     // the least significant, so it yields 0 to 7.
                     BitArray bracketPreStagingOutEnableModeBits = new BitArray(new bool[] { bits.Get(10), bits.Get(9), bits.Get(8) });
-                    bracketPreStagingOutEnableModeBits.CopyTo(bracketPreStagingOutEnableModeBytes, 0);
-                    Ajuste.Config.AuxOutFlags7.Bracket_PreStagingOut_EnableMode = bracketPreStagingOutEnableModeBytes[0].TryParseEnum<PreStagingOut_EnableModeEnum>(Ajuste.Config.AuxOutFlags7.Bracket_PreStagingOut_EnableMode);
+                    bracketPreStagingOutEnableModeBits.CopyTo(bracketPreStagingOutEnableModeValue, 0);
+                    Ajuste.Config.AuxOutFlags7.Bracket_PreStagingOut_EnableMode = bracketPreStagingOutEnableModeValue[0].TryParseEnum<PreStagingOut_EnableModeEnum>(Ajuste.Config.AuxOutFlags7.Bracket_PreStagingOut_EnableMode);
                 }
                 Ajuste.Config.AuxOutFlags7.Bracket_PreStagingButton_Inv = bits[11];
                 Ajuste.Config.AuxOutFlags7.DialBoard_EN = bits[12];
@@ -67,11 +67,11 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 Ajuste.Config.AuxOutFlags7.FuelCalc_DensiCustom = bits[22];
                 Ajuste.Config.AuxOutFlags7.FuelCalc_EN = bits[23];
                 {
-                    byte[] gearDetectSpdSrcBytes = new byte[1];
+                    byte[] gearDetectSpdSrcValue = new byte[1];
                     // This is a single-bit field, so only 0 or 1 reaches GearDetect_SpdScrEnum.
                     BitArray gearDetectSpdSrcBits = new BitArray(new bool[] { bits.Get(24) });
-                    gearDetectSpdSrcBits.CopyTo(gearDetectSpdSrcBytes, 0);
-                    Ajuste.Config.AuxOutFlags7.GearDetect_SpdSrc = gearDetectSpdSrcBytes[0].TryParseEnum<GearDetect_SpdScrEnum>(Ajuste.Config.AuxOutFlags7.GearDetect_SpdSrc);
+                    gearDetectSpdSrcBits.CopyTo(gearDetectSpdSrcValue, 0);
+                    Ajuste.Config.AuxOutFlags7.GearDetect_SpdSrc = gearDetectSpdSrcValue[0].TryParseEnum<GearDetect_SpdScrEnum>(Ajuste.Config.AuxOutFlags7.GearDetect_SpdSrc);
                 }
                 Ajuste.Config.AuxOutFlags7.AuxOutPwm_LaunchOk_EN = bits[25];
                 Ajuste.Config.AuxOutFlags7.AutoGearBox_InterGears_EN = bits[26];
@@ -81,19 +81,19 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 Ajuste.Config.AuxOutFlags7.Lockup_OFF_Inv = bits[30];
                 Ajuste.Config.AuxOutFlags7.JetSkiDirCtrl_EN = bits[31];
                 {
-                    byte[] lockupOnEnableModeBytes = new byte[1];
+                    byte[] lockupOnEnableModeValue = new byte[1];
                     // Two-bit fields like this one take the higher index as the least significant
                     // bit. For example, bit 33 set and bit 32 clear gives 1, and the reverse gives
                     // 2.
                     BitArray lockupOnEnableModeBits = new BitArray(new bool[] { bits.Get(33), bits.Get(32) });
-                    lockupOnEnableModeBits.CopyTo(lockupOnEnableModeBytes, 0);
-                    Ajuste.Config.AuxOutFlags7.Lockup_ON_EnableMode = lockupOnEnableModeBytes[0].TryParseEnum(Ajuste.Config.AuxOutFlags7.Lockup_ON_EnableMode);
+                    lockupOnEnableModeBits.CopyTo(lockupOnEnableModeValue, 0);
+                    Ajuste.Config.AuxOutFlags7.Lockup_ON_EnableMode = lockupOnEnableModeValue[0].TryParseEnum(Ajuste.Config.AuxOutFlags7.Lockup_ON_EnableMode);
                 }
                 {
-                    byte[] lockupOffEnableModeBytes = new byte[1];
+                    byte[] lockupOffEnableModeValue = new byte[1];
                     BitArray lockupOffEnableModeBits = new BitArray(new bool[] { bits.Get(35), bits.Get(34) });
-                    lockupOffEnableModeBits.CopyTo(lockupOffEnableModeBytes, 0);
-                    Ajuste.Config.AuxOutFlags7.Lockup_OFF_EnableMode = lockupOffEnableModeBytes[0].TryParseEnum(Ajuste.Config.AuxOutFlags7.Lockup_OFF_EnableMode);
+                    lockupOffEnableModeBits.CopyTo(lockupOffEnableModeValue, 0);
+                    Ajuste.Config.AuxOutFlags7.Lockup_OFF_EnableMode = lockupOffEnableModeValue[0].TryParseEnum(Ajuste.Config.AuxOutFlags7.Lockup_OFF_EnableMode);
                 }
 
                 Ajuste.Config.AuxOutFlags7.StarterBtn_On_Inv = bits[36];
@@ -106,10 +106,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 Ajuste.Config.AuxOutFlags7.NoWake_Btn_Inv = bits[43];
 
                 {
-                    byte[] stepMotorModelBytes = new byte[1];
+                    byte[] stepMotorModelValue = new byte[1];
                     BitArray stepMotorModelBits = new BitArray(new bool[] { bits.Get(45), bits.Get(44) });
-                    stepMotorModelBits.CopyTo(stepMotorModelBytes, 0);
-                    Ajuste.Config.AuxOutFlags7.StepMotorModel = stepMotorModelBytes[0].TryParseEnum(Ajuste.Config.AuxOutFlags7.StepMotorModel);
+                    stepMotorModelBits.CopyTo(stepMotorModelValue, 0);
+                    Ajuste.Config.AuxOutFlags7.StepMotorModel = stepMotorModelValue[0].TryParseEnum(Ajuste.Config.AuxOutFlags7.StepMotorModel);
                 }
 
                 Ajuste.Config.AuxOutFlags7.DataLoggerStartTPS_EN = bits[46];
@@ -123,32 +123,32 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 Ajuste.Config.AuxOutFlags7.ExtCtrl_IGN_AirTempComp_EN = bits[53];
 
                 {
-                    byte[] vehicleModeBytes = new byte[1];
+                    byte[] vehicleModeValue = new byte[1];
                     BitArray vehicleModeBits = new BitArray(new bool[] { bits.Get(55), bits.Get(54) });
-                    vehicleModeBits.CopyTo(vehicleModeBytes, 0);
-                    Ajuste.Config.AuxOutFlags7.vehicleMode = vehicleModeBytes[0].TryParseEnum<VehicleModeEnum>(Ajuste.Config.AuxOutFlags7.vehicleMode);
+                    vehicleModeBits.CopyTo(vehicleModeValue, 0);
+                    Ajuste.Config.AuxOutFlags7.vehicleMode = vehicleModeValue[0].TryParseEnum<VehicleModeEnum>(Ajuste.Config.AuxOutFlags7.vehicleMode);
                 }
                 Ajuste.Config.AuxOutFlags7.LaunchCtrl_EN = bits[56];
                 {
-                    byte[] eletro2SourceBytes = new byte[1];
+                    byte[] eletro2SourceValue = new byte[1];
                     // This three-bit field spans bits 57 to 59, with bit 59 as the least
                     // significant bit. The result is 0 to 7.
                     BitArray eletro2SourceBits = new BitArray(new bool[] { bits.Get(59), bits.Get(58), bits.Get(57) });
-                    eletro2SourceBits.CopyTo(eletro2SourceBytes, 0);
-                    Ajuste.Config.AuxOutFlags7.Eletro2_Source = eletro2SourceBytes[0].TryParseEnum(Ajuste.Config.AuxOutFlags7.Eletro2_Source);
+                    eletro2SourceBits.CopyTo(eletro2SourceValue, 0);
+                    Ajuste.Config.AuxOutFlags7.Eletro2_Source = eletro2SourceValue[0].TryParseEnum(Ajuste.Config.AuxOutFlags7.Eletro2_Source);
                 }
                 {
-                    byte[] acRpmSourceBytes = new byte[1];
+                    byte[] acRpmSourceValue = new byte[1];
                     BitArray acRpmSourceBits = new BitArray(new bool[] { bits.Get(61), bits.Get(60) });
-                    acRpmSourceBits.CopyTo(acRpmSourceBytes, 0);
-                    Ajuste.Config.AuxOutFlags7.Ac_RPM_Source = acRpmSourceBytes[0].TryParseEnum(Ajuste.Config.AuxOutFlags7.Ac_RPM_Source);
+                    acRpmSourceBits.CopyTo(acRpmSourceValue, 0);
+                    Ajuste.Config.AuxOutFlags7.Ac_RPM_Source = acRpmSourceValue[0].TryParseEnum(Ajuste.Config.AuxOutFlags7.Ac_RPM_Source);
                 }
                 {
-                    byte[] timeBasedOutRpmSourceBytes = new byte[1];
+                    byte[] timeBasedOutRpmSourceValue = new byte[1];
                     // Bits 62 and 63 are the last two of the 64 guaranteed by the length check.
                     BitArray timeBasedOutRpmSourceBits = new BitArray(new bool[] { bits.Get(63), bits.Get(62) });
-                    timeBasedOutRpmSourceBits.CopyTo(timeBasedOutRpmSourceBytes, 0);
-                    Ajuste.Config.AuxOutFlags7.TimeBasedOut_RPM_Source = timeBasedOutRpmSourceBytes[0].TryParseEnum(Ajuste.Config.AuxOutFlags7.TimeBasedOut_RPM_Source);
+                    timeBasedOutRpmSourceBits.CopyTo(timeBasedOutRpmSourceValue, 0);
+                    Ajuste.Config.AuxOutFlags7.TimeBasedOut_RPM_Source = timeBasedOutRpmSourceValue[0].TryParseEnum(Ajuste.Config.AuxOutFlags7.TimeBasedOut_RPM_Source);
                 }
             }
         }
@@ -164,12 +164,12 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags8.Receive_DSG_CanOemData = bits[2];
 
             {
-                byte[] threeStepInputModeBytes = new byte[1];
+                byte[] threeStepInputModeValue = new byte[1];
                 // Bit 4 is the least significant bit of this two-bit mode, so bits 4,3 = 1,0 gives
                 // 1.
                 BitArray threeStepInputModeBits = new BitArray(new bool[] { bits.Get(4), bits.Get(3) });
-                threeStepInputModeBits.CopyTo(threeStepInputModeBytes, 0);
-                Ajuste.Config.AuxOutFlags8.ThreeStepInputMode = threeStepInputModeBytes[0].TryParseEnum(Ajuste.Config.AuxOutFlags8.ThreeStepInputMode);
+                threeStepInputModeBits.CopyTo(threeStepInputModeValue, 0);
+                Ajuste.Config.AuxOutFlags8.ThreeStepInputMode = threeStepInputModeValue[0].TryParseEnum(Ajuste.Config.AuxOutFlags8.ThreeStepInputMode);
             }
             Ajuste.Config.AuxOutFlags8.Jsk_Act_Neutral_DuringTwostep_EN = bits[5];
             Ajuste.Config.AuxOutFlags8.ElecBlowOffCtrl_En = bits[6];
@@ -181,28 +181,28 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags8.GCM_BlipEN = bits[12];
 
             {
-                byte[] mainRelayModeBytes = new byte[1];
+                byte[] mainRelayModeValue = new byte[1];
                 BitArray mainRelayModeBits = new BitArray(new bool[] { bits.Get(14), bits.Get(13) });
-                mainRelayModeBits.CopyTo(mainRelayModeBytes, 0);
-                Ajuste.Config.AuxOutFlags8.MainRelayMode = mainRelayModeBytes[0].TryParseEnum(Ajuste.Config.AuxOutFlags8.MainRelayMode);
+                mainRelayModeBits.CopyTo(mainRelayModeValue, 0);
+                Ajuste.Config.AuxOutFlags8.MainRelayMode = mainRelayModeValue[0].TryParseEnum(Ajuste.Config.AuxOutFlags8.MainRelayMode);
             }
             Ajuste.Config.AuxOutFlags8.MainRelay_Out_Inv = bits[15];
             Ajuste.Config.AuxOutFlags8.MainRelay_TurnOffEngineStop = bits[16];
             Ajuste.Config.AuxOutFlags8.MainRelay_En = bits[17];
             Ajuste.Config.AuxOutFlags8.WMI_Ctrl_En = bits[18];
             {
-                byte[] wmiFunctionEnBytes = new byte[1];
+                byte[] wmiFunctionEnValue = new byte[1];
                 // WMI_FunctionEn and WMI_ModeCtrl sit next to each other, at bits 19 to 21 and 22
                 // to 24. Each is three bits wide and read high index first, so each yields 0 to 7.
                 BitArray wmiFunctionEnBits = new BitArray(new bool[] { bits.Get(21), bits.Get(20), bits.Get(19) });
-                wmiFunctionEnBits.CopyTo(wmiFunctionEnBytes, 0);
-                Ajuste.Config.AuxOutFlags8.WMI_FunctionEn = wmiFunctionEnBytes[0].TryParseEnum(Ajuste.Config.AuxOutFlags8.WMI_FunctionEn);
+                wmiFunctionEnBits.CopyTo(wmiFunctionEnValue, 0);
+                Ajuste.Config.AuxOutFlags8.WMI_FunctionEn = wmiFunctionEnValue[0].TryParseEnum(Ajuste.Config.AuxOutFlags8.WMI_FunctionEn);
             }
             {
-                byte[] wmiModeCtrlBytes = new byte[1];
+                byte[] wmiModeCtrlValue = new byte[1];
                 BitArray wmiModeCtrlBits = new BitArray(new bool[] { bits.Get(24), bits.Get(23), bits.Get(22) });
-                wmiModeCtrlBits.CopyTo(wmiModeCtrlBytes, 0);
-                Ajuste.Config.AuxOutFlags8.WMI_ModeCtrl = wmiModeCtrlBytes[0].TryParseEnum(Ajuste.Config.AuxOutFlags8.WMI_ModeCtrl);
+                wmiModeCtrlBits.CopyTo(wmiModeCtrlValue, 0);
+                Ajuste.Config.AuxOutFlags8.WMI_ModeCtrl = wmiModeCtrlValue[0].TryParseEnum(Ajuste.Config.AuxOutFlags8.WMI_ModeCtrl);
             }
             Ajuste.Config.AuxOutFlags8.WMI_AirTempMinProt_En = bits[25];
             Ajuste.Config.AuxOutFlags8.WMI_EngineTempMinProt_En = bits[26];
@@ -219,17 +219,17 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags8.Blip_Out_En = bits[37];
             Ajuste.Config.AuxOutFlags8.Blip_Out_Inv = bits[38];
             {
-                byte[] blipInputModeBytes = new byte[1];
+                byte[] blipInputModeValue = new byte[1];
                 // This three-bit field covers bits 39 to 41, with bit 41 as the least significant.
                 BitArray blipInputModeBits = new BitArray(new bool[] { bits.Get(41), bits.Get(40), bits.Get(39) });
-                blipInputModeBits.CopyTo(blipInputModeBytes, 0);
-                Ajuste.Config.AuxOutFlags8.Blip_InputMode = blipInputModeBytes[0].TryParseEnum(Ajuste.Config.AuxOutFlags8.Blip_InputMode);
+                blipInputModeBits.CopyTo(blipInputModeValue, 0);
+                Ajuste.Config.AuxOutFlags8.Blip_InputMode = blipInputModeValue[0].TryParseEnum(Ajuste.Config.AuxOutFlags8.Blip_InputMode);
             }
             {
-                byte[] tcuTorqueModeBytes = new byte[1];
+                byte[] tcuTorqueModeValue = new byte[1];
                 BitArray tcuTorqueModeBits = new BitArray(new bool[] { bits.Get(43), bits.Get(42) });
-                tcuTorqueModeBits.CopyTo(tcuTorqueModeBytes, 0);
-                Ajuste.Config.AuxOutFlags8.TCU_TorqueMode = tcuTorqueModeBytes[0].TryParseEnum(Ajuste.Config.AuxOutFlags8.TCU_TorqueMode);
+                tcuTorqueModeBits.CopyTo(tcuTorqueModeValue, 0);
+                Ajuste.Config.AuxOutFlags8.TCU_TorqueMode = tcuTorqueModeValue[0].TryParseEnum(Ajuste.Config.AuxOutFlags8.TCU_TorqueMode);
             }
             Ajuste.Config.AuxOutFlags8.TCU_SimulateSpeed = bits[44];
             Ajuste.Config.AuxOutFlags8.FuelPressRefComp_EN = bits[45];
@@ -290,37 +290,37 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             Ajuste.Config.EGateCtrl_Flags.Enabled = bits.Get(0);
             {
-                byte[] modeBytes = new byte[1];
+                byte[] modeValue = new byte[1];
                 // Mode and OperationType are each four bits wide, covering bits 1 to 4 and 5 to 8,
                 // with the highest index as the least significant bit. Each yields 0 to 15.
                 BitArray modeBits = new BitArray(new bool[] { bits.Get(4), bits.Get(3), bits.Get(2), bits.Get(1) });
-                modeBits.CopyTo(modeBytes, 0);
-                Ajuste.Config.EGateCtrl_Flags.Mode = modeBytes[0].TryParseEnum(Ajuste.Config.EGateCtrl_Flags.Mode);
+                modeBits.CopyTo(modeValue, 0);
+                Ajuste.Config.EGateCtrl_Flags.Mode = modeValue[0].TryParseEnum(Ajuste.Config.EGateCtrl_Flags.Mode);
             }
             {
-                byte[] operationTypeBytes = new byte[1];
+                byte[] operationTypeValue = new byte[1];
                 BitArray operationTypeBits = new BitArray(new bool[] { bits.Get(8), bits.Get(7), bits.Get(6), bits.Get(5) });
-                operationTypeBits.CopyTo(operationTypeBytes, 0);
-                Ajuste.Config.EGateCtrl_Flags.OperationType = operationTypeBytes[0].TryParseEnum(Ajuste.Config.EGateCtrl_Flags.OperationType);
+                operationTypeBits.CopyTo(operationTypeValue, 0);
+                Ajuste.Config.EGateCtrl_Flags.OperationType = operationTypeValue[0].TryParseEnum(Ajuste.Config.EGateCtrl_Flags.OperationType);
             }
             Ajuste.Config.EGateCtrl_Flags.BoostPlus_En = bits.Get(9);
             Ajuste.Config.EGateCtrl_Flags.BoostPlus_BtnAct_12V = bits.Get(10);
             {
-                byte[] controlReactionBytes = new byte[1];
+                byte[] controlReactionValue = new byte[1];
                 // This is a six-bit field stored as a raw byte, not parsed into an enum. Its range
                 // is 0 to 63. For example, only bit 16 set gives 1, and only bit 11 set gives 32.
                 BitArray controlReactionBits = new BitArray(new bool[] { bits.Get(16), bits.Get(15), bits.Get(14), bits.Get(13), bits.Get(12), bits.Get(11) });
-                controlReactionBits.CopyTo(controlReactionBytes, 0);
-                Ajuste.Config.EGateCtrl_Flags.ControlReaction = controlReactionBytes[0];
+                controlReactionBits.CopyTo(controlReactionValue, 0);
+                Ajuste.Config.EGateCtrl_Flags.ControlReaction = controlReactionValue[0];
             }
             Ajuste.Config.EGateCtrl_Flags.ALS_En = bits.Get(17);
             Ajuste.Config.EGateCtrl_Flags.OffSet_En = bits.Get(18);
             Ajuste.Config.EGateCtrl_Flags.IdlePos_En = bits.Get(19);
             {
-                byte[] idlePosModeBytes = new byte[1];
+                byte[] idlePosModeValue = new byte[1];
                 BitArray idlePosModeBits = new BitArray(new bool[] { bits.Get(21), bits.Get(20) });
-                idlePosModeBits.CopyTo(idlePosModeBytes, 0);
-                Ajuste.Config.EGateCtrl_Flags.IdlePos_Mode = idlePosModeBytes[0].TryParseEnum(Ajuste.Config.EGateCtrl_Flags.IdlePos_Mode);
+                idlePosModeBits.CopyTo(idlePosModeValue, 0);
+                Ajuste.Config.EGateCtrl_Flags.IdlePos_Mode = idlePosModeValue[0].TryParseEnum(Ajuste.Config.EGateCtrl_Flags.IdlePos_Mode);
             }
             Ajuste.Config.EGateCtrl_Flags.Map_PosCtrl = bits.Get(22);
             Ajuste.Config.EGateCtrl_Flags.EGate1_Calibrated = bits.Get(23);

@@ -25,30 +25,30 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 throw new System.InvalidOperationException("Buffer de tamanho inválido.");
             }
 
-            byte[] nitro1ModeBytes = new byte[1];
+            byte[] nitro1ModeValue = new byte[1];
             // The bits are listed highest index first. BitArray.CopyTo puts its element 0 in the
             // least significant bit, so bit 3 becomes the low bit of the value. For example, only
             // bit 3 set gives 1, and only bit 0 set gives 8, so the 4-bit field ranges over 0 to
             // 15.
             System.Collections.BitArray nitro1ModeBits = new System.Collections.BitArray(new bool[] { bitArray.Get(3), bitArray.Get(2), bitArray.Get(1), bitArray.Get(0) });
-            nitro1ModeBits.CopyTo(nitro1ModeBytes, 0);
+            nitro1ModeBits.CopyTo(nitro1ModeValue, 0);
             // The current property value is passed to TryParseEnum as the second argument. This
             // applies to every enum field decoded in this class.
-            Ajuste.Config.AuxOutFlags7.Nitro1_Mode = ((int)nitro1ModeBytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.Nitro1_Mode);
+            Ajuste.Config.AuxOutFlags7.Nitro1_Mode = ((int)nitro1ModeValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.Nitro1_Mode);
             Ajuste.Config.AuxOutFlags7.FuelFlow_ReturnA_NotCalc = bitArray[4];
             Ajuste.Config.AuxOutFlags7.FuelFlow_ReturnB_NotCalc = bitArray[5];
             Ajuste.Config.AuxOutFlags7.Bracket_PreStagingOut_EN = bitArray[6];
-            byte[] bracketPreStagingOutModeBytes = new byte[1];
+            byte[] bracketPreStagingOutModeValue = new byte[1];
             // A single-bit field still goes through the byte conversion so it can be cast to its
             // enum. The result is 0 or 1.
             System.Collections.BitArray bracketPreStagingOutModeBits = new System.Collections.BitArray(new bool[] { bitArray.Get(7) });
-            bracketPreStagingOutModeBits.CopyTo(bracketPreStagingOutModeBytes, 0);
-            Ajuste.Config.AuxOutFlags7.Bracket_PreStagingOut_Mode = ((int)bracketPreStagingOutModeBytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.Bracket_PreStagingOut_Mode);
-            byte[] bracketPreStagingOutEnableModeBytes = new byte[1];
+            bracketPreStagingOutModeBits.CopyTo(bracketPreStagingOutModeValue, 0);
+            Ajuste.Config.AuxOutFlags7.Bracket_PreStagingOut_Mode = ((int)bracketPreStagingOutModeValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.Bracket_PreStagingOut_Mode);
+            byte[] bracketPreStagingOutEnableModeValue = new byte[1];
             // This is a 3-bit field with bit 10 as its low bit. Bits 10 and 8 set gives 1 + 4 = 5.
             System.Collections.BitArray bracketPreStagingOutEnableModeBits = new System.Collections.BitArray(new bool[] { bitArray.Get(10), bitArray.Get(9), bitArray.Get(8) });
-            bracketPreStagingOutEnableModeBits.CopyTo(bracketPreStagingOutEnableModeBytes, 0);
-            Ajuste.Config.AuxOutFlags7.Bracket_PreStagingOut_EnableMode = ((int)bracketPreStagingOutEnableModeBytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.Bracket_PreStagingOut_EnableMode);
+            bracketPreStagingOutEnableModeBits.CopyTo(bracketPreStagingOutEnableModeValue, 0);
+            Ajuste.Config.AuxOutFlags7.Bracket_PreStagingOut_EnableMode = ((int)bracketPreStagingOutEnableModeValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.Bracket_PreStagingOut_EnableMode);
             Ajuste.Config.AuxOutFlags7.Bracket_PreStagingButton_Inv = bitArray[11];
             Ajuste.Config.AuxOutFlags7.DialBoard_EN = bitArray[12];
             Ajuste.Config.AuxOutFlags7.ThrottleStop_TimerRunMode = bitArray[13];
@@ -62,10 +62,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags7.FuelCalc_RstOnlyStopped = bitArray[21];
             Ajuste.Config.AuxOutFlags7.FuelCalc_DensiCustom = bitArray[22];
             Ajuste.Config.AuxOutFlags7.FuelCalc_EN = bitArray[23];
-            byte[] gearDetectSpdSrcBytes = new byte[1];
+            byte[] gearDetectSpdSrcValue = new byte[1];
             System.Collections.BitArray gearDetectSpdSrcBits = new System.Collections.BitArray(new bool[] { bitArray.Get(24) });
-            gearDetectSpdSrcBits.CopyTo(gearDetectSpdSrcBytes, 0);
-            Ajuste.Config.AuxOutFlags7.GearDetect_SpdSrc = ((int)gearDetectSpdSrcBytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.GearDetect_SpdSrc);
+            gearDetectSpdSrcBits.CopyTo(gearDetectSpdSrcValue, 0);
+            Ajuste.Config.AuxOutFlags7.GearDetect_SpdSrc = ((int)gearDetectSpdSrcValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.GearDetect_SpdSrc);
             Ajuste.Config.AuxOutFlags7.AuxOutPwm_LaunchOk_EN = bitArray[25];
             Ajuste.Config.AuxOutFlags7.AutoGearBox_InterGears_EN = bitArray[26];
             Ajuste.Config.AuxOutFlags7.GCM_Interlock_EN = bitArray[27];
@@ -73,16 +73,16 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags7.Lockup_ON_Inv = bitArray[29];
             Ajuste.Config.AuxOutFlags7.Lockup_OFF_Inv = bitArray[30];
             Ajuste.Config.AuxOutFlags7.JetSkiDirCtrl_EN = bitArray[31];
-            byte[] lockupOnEnableModeBytes = new byte[1];
+            byte[] lockupOnEnableModeValue = new byte[1];
             // As in the other two-bit fields, the higher index is the low bit. Bit 33 set alone
             // gives 1, and bit 32 set alone gives 2.
             System.Collections.BitArray lockupOnEnableModeBits = new System.Collections.BitArray(new bool[] { bitArray.Get(33), bitArray.Get(32) });
-            lockupOnEnableModeBits.CopyTo(lockupOnEnableModeBytes, 0);
-            Ajuste.Config.AuxOutFlags7.Lockup_ON_EnableMode = ((int)lockupOnEnableModeBytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.Lockup_ON_EnableMode);
-            byte[] lockupOffEnableModeBytes = new byte[1];
+            lockupOnEnableModeBits.CopyTo(lockupOnEnableModeValue, 0);
+            Ajuste.Config.AuxOutFlags7.Lockup_ON_EnableMode = ((int)lockupOnEnableModeValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.Lockup_ON_EnableMode);
+            byte[] lockupOffEnableModeValue = new byte[1];
             System.Collections.BitArray lockupOffEnableModeBits = new System.Collections.BitArray(new bool[] { bitArray.Get(35), bitArray.Get(34) });
-            lockupOffEnableModeBits.CopyTo(lockupOffEnableModeBytes, 0);
-            Ajuste.Config.AuxOutFlags7.Lockup_OFF_EnableMode = ((int)lockupOffEnableModeBytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.Lockup_OFF_EnableMode);
+            lockupOffEnableModeBits.CopyTo(lockupOffEnableModeValue, 0);
+            Ajuste.Config.AuxOutFlags7.Lockup_OFF_EnableMode = ((int)lockupOffEnableModeValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.Lockup_OFF_EnableMode);
             Ajuste.Config.AuxOutFlags7.StarterBtn_On_Inv = bitArray[36];
             Ajuste.Config.AuxOutFlags7.StarterBtn_Off_Inv = bitArray[37];
             Ajuste.Config.AuxOutFlags7.IgnitionByEvent_EN = bitArray[38];
@@ -91,12 +91,12 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags7.NoWake_EN = bitArray[41];
             Ajuste.Config.AuxOutFlags7.JetSki_SpeedLim_EN = bitArray[42];
             Ajuste.Config.AuxOutFlags7.NoWake_Btn_Inv = bitArray[43];
-            byte[] stepMotorModelBytes = new byte[1];
+            byte[] stepMotorModelValue = new byte[1];
             System.Collections.BitArray stepMotorModelBits = new System.Collections.BitArray(new bool[] { bitArray.Get(45), bitArray.Get(44) });
-            stepMotorModelBits.CopyTo(stepMotorModelBytes, 0);
+            stepMotorModelBits.CopyTo(stepMotorModelValue, 0);
             // The enum type comes from IdleFlagsType, even though the value is stored in
             // AuxOutFlags7.
-            Ajuste.Config.AuxOutFlags7.StepMotorModel = ((int)stepMotorModelBytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.StepMotorModel);
+            Ajuste.Config.AuxOutFlags7.StepMotorModel = ((int)stepMotorModelValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.StepMotorModel);
             Ajuste.Config.AuxOutFlags7.DataLoggerStartTPS_EN = bitArray[46];
             Ajuste.Config.AuxOutFlags7.MAF_InputInvert = bitArray[47];
             Ajuste.Config.AuxOutFlags7.PWC_ForwardDelay_EN = bitArray[48];
@@ -105,25 +105,25 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags7.ExtCtrl_IGN_GearBasedComp_EN = bitArray[51];
             Ajuste.Config.AuxOutFlags7.ExtCtrl_IGN_GearChangeComp_EN = bitArray[52];
             Ajuste.Config.AuxOutFlags7.ExtCtrl_IGN_AirTempComp_EN = bitArray[53];
-            byte[] vehicleModeBytes = new byte[1];
+            byte[] vehicleModeValue = new byte[1];
             System.Collections.BitArray vehicleModeBits = new System.Collections.BitArray(new bool[] { bitArray.Get(55), bitArray.Get(54) });
-            vehicleModeBits.CopyTo(vehicleModeBytes, 0);
-            Ajuste.Config.AuxOutFlags7.vehicleMode = ((int)vehicleModeBytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.vehicleMode);
+            vehicleModeBits.CopyTo(vehicleModeValue, 0);
+            Ajuste.Config.AuxOutFlags7.vehicleMode = ((int)vehicleModeValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.vehicleMode);
             Ajuste.Config.AuxOutFlags7.LaunchCtrl_EN = bitArray[56];
-            byte[] eletro2SourceBytes = new byte[1];
+            byte[] eletro2SourceValue = new byte[1];
             System.Collections.BitArray eletro2SourceBits = new System.Collections.BitArray(new bool[] { bitArray.Get(59), bitArray.Get(58), bitArray.Get(57) });
-            eletro2SourceBits.CopyTo(eletro2SourceBytes, 0);
+            eletro2SourceBits.CopyTo(eletro2SourceValue, 0);
             // The enum type comes from AuxOutFlags5Type, even though the value is stored in
             // AuxOutFlags7.
-            Ajuste.Config.AuxOutFlags7.Eletro2_Source = ((int)eletro2SourceBytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.Eletro2_Source);
-            byte[] acRpmSourceBytes = new byte[1];
+            Ajuste.Config.AuxOutFlags7.Eletro2_Source = ((int)eletro2SourceValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.Eletro2_Source);
+            byte[] acRpmSourceValue = new byte[1];
             System.Collections.BitArray acRpmSourceBits = new System.Collections.BitArray(new bool[] { bitArray.Get(61), bitArray.Get(60) });
-            acRpmSourceBits.CopyTo(acRpmSourceBytes, 0);
-            Ajuste.Config.AuxOutFlags7.Ac_RPM_Source = ((int)acRpmSourceBytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.Ac_RPM_Source);
-            byte[] timeBasedOutRpmSourceBytes = new byte[1];
+            acRpmSourceBits.CopyTo(acRpmSourceValue, 0);
+            Ajuste.Config.AuxOutFlags7.Ac_RPM_Source = ((int)acRpmSourceValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.Ac_RPM_Source);
+            byte[] timeBasedOutRpmSourceValue = new byte[1];
             System.Collections.BitArray timeBasedOutRpmSourceBits = new System.Collections.BitArray(new bool[] { bitArray.Get(63), bitArray.Get(62) });
-            timeBasedOutRpmSourceBits.CopyTo(timeBasedOutRpmSourceBytes, 0);
-            Ajuste.Config.AuxOutFlags7.TimeBasedOut_RPM_Source = ((int)timeBasedOutRpmSourceBytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.TimeBasedOut_RPM_Source);
+            timeBasedOutRpmSourceBits.CopyTo(timeBasedOutRpmSourceValue, 0);
+            Ajuste.Config.AuxOutFlags7.TimeBasedOut_RPM_Source = ((int)timeBasedOutRpmSourceValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.TimeBasedOut_RPM_Source);
         }
 
         /// <summary>
@@ -142,11 +142,11 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags8.ABS_Module = bitArray[0];
             Ajuste.Config.AuxOutFlags8.External_Tcu_Control_En = bitArray[1];
             Ajuste.Config.AuxOutFlags8.Receive_DSG_CanOemData = bitArray[2];
-            byte[] threeStepInputModeBytes = new byte[1];
+            byte[] threeStepInputModeValue = new byte[1];
             // This is a 2-bit field with bit 4 as its low bit, giving values 0 to 3.
             System.Collections.BitArray threeStepInputModeBits = new System.Collections.BitArray(new bool[] { bitArray.Get(4), bitArray.Get(3) });
-            threeStepInputModeBits.CopyTo(threeStepInputModeBytes, 0);
-            Ajuste.Config.AuxOutFlags8.ThreeStepInputMode = ((int)threeStepInputModeBytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags8.ThreeStepInputMode);
+            threeStepInputModeBits.CopyTo(threeStepInputModeValue, 0);
+            Ajuste.Config.AuxOutFlags8.ThreeStepInputMode = ((int)threeStepInputModeValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags8.ThreeStepInputMode);
             Ajuste.Config.AuxOutFlags8.Jsk_Act_Neutral_DuringTwostep_EN = bitArray[5];
             Ajuste.Config.AuxOutFlags8.ElecBlowOffCtrl_En = bitArray[6];
             Ajuste.Config.AuxOutFlags8.ElecBlowOffCtrl_Out_Inv = bitArray[7];
@@ -155,24 +155,24 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags8.ElecBlowOffCtrl_Idle_On = bitArray[10];
             Ajuste.Config.AuxOutFlags8.GCM_StrainGauge_InvInput = bitArray[11];
             Ajuste.Config.AuxOutFlags8.GCM_BlipEN = bitArray[12];
-            byte[] mainRelayModeBytes = new byte[1];
+            byte[] mainRelayModeValue = new byte[1];
             System.Collections.BitArray mainRelayModeBits = new System.Collections.BitArray(new bool[] { bitArray.Get(14), bitArray.Get(13) });
-            mainRelayModeBits.CopyTo(mainRelayModeBytes, 0);
-            Ajuste.Config.AuxOutFlags8.MainRelayMode = ((int)mainRelayModeBytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags8.MainRelayMode);
+            mainRelayModeBits.CopyTo(mainRelayModeValue, 0);
+            Ajuste.Config.AuxOutFlags8.MainRelayMode = ((int)mainRelayModeValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags8.MainRelayMode);
             Ajuste.Config.AuxOutFlags8.MainRelay_Out_Inv = bitArray[15];
             Ajuste.Config.AuxOutFlags8.MainRelay_TurnOffEngineStop = bitArray[16];
             Ajuste.Config.AuxOutFlags8.MainRelay_En = bitArray[17];
             Ajuste.Config.AuxOutFlags8.WMI_Ctrl_En = bitArray[18];
-            byte[] wmiFunctionEnBytes = new byte[1];
+            byte[] wmiFunctionEnValue = new byte[1];
             // This 3-bit field (bits 19 to 21, with bit 21 as the low bit) sits right beside the
             // next one at bits 22 to 24. Moving either range shifts the other.
             System.Collections.BitArray wmiFunctionEnBits = new System.Collections.BitArray(new bool[] { bitArray.Get(21), bitArray.Get(20), bitArray.Get(19) });
-            wmiFunctionEnBits.CopyTo(wmiFunctionEnBytes, 0);
-            Ajuste.Config.AuxOutFlags8.WMI_FunctionEn = ((int)wmiFunctionEnBytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags8.WMI_FunctionEn);
-            byte[] wmiModeCtrlBytes = new byte[1];
+            wmiFunctionEnBits.CopyTo(wmiFunctionEnValue, 0);
+            Ajuste.Config.AuxOutFlags8.WMI_FunctionEn = ((int)wmiFunctionEnValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags8.WMI_FunctionEn);
+            byte[] wmiModeCtrlValue = new byte[1];
             System.Collections.BitArray wmiModeCtrlBits = new System.Collections.BitArray(new bool[] { bitArray.Get(24), bitArray.Get(23), bitArray.Get(22) });
-            wmiModeCtrlBits.CopyTo(wmiModeCtrlBytes, 0);
-            Ajuste.Config.AuxOutFlags8.WMI_ModeCtrl = ((int)wmiModeCtrlBytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags8.WMI_ModeCtrl);
+            wmiModeCtrlBits.CopyTo(wmiModeCtrlValue, 0);
+            Ajuste.Config.AuxOutFlags8.WMI_ModeCtrl = ((int)wmiModeCtrlValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags8.WMI_ModeCtrl);
             Ajuste.Config.AuxOutFlags8.WMI_AirTempMinProt_En = bitArray[25];
             Ajuste.Config.AuxOutFlags8.WMI_EngineTempMinProt_En = bitArray[26];
             Ajuste.Config.AuxOutFlags8.WMI_EgtTempMinProt_En = bitArray[27];
@@ -187,15 +187,15 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags8.GCM_AnalogGearDetect_Inv = bitArray[36];
             Ajuste.Config.AuxOutFlags8.Blip_Out_En = bitArray[37];
             Ajuste.Config.AuxOutFlags8.Blip_Out_Inv = bitArray[38];
-            byte[] blipInputModeBytes = new byte[1];
+            byte[] blipInputModeValue = new byte[1];
             // Bits 39 to 41 form a value from 0 to 7. Bit 41 is the low bit.
             System.Collections.BitArray blipInputModeBits = new System.Collections.BitArray(new bool[] { bitArray.Get(41), bitArray.Get(40), bitArray.Get(39) });
-            blipInputModeBits.CopyTo(blipInputModeBytes, 0);
-            Ajuste.Config.AuxOutFlags8.Blip_InputMode = ((int)blipInputModeBytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags8.Blip_InputMode);
-            byte[] tcuTorqueModeBytes = new byte[1];
+            blipInputModeBits.CopyTo(blipInputModeValue, 0);
+            Ajuste.Config.AuxOutFlags8.Blip_InputMode = ((int)blipInputModeValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags8.Blip_InputMode);
+            byte[] tcuTorqueModeValue = new byte[1];
             System.Collections.BitArray tcuTorqueModeBits = new System.Collections.BitArray(new bool[] { bitArray.Get(43), bitArray.Get(42) });
-            tcuTorqueModeBits.CopyTo(tcuTorqueModeBytes, 0);
-            Ajuste.Config.AuxOutFlags8.TCU_TorqueMode = ((int)tcuTorqueModeBytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags8.TCU_TorqueMode);
+            tcuTorqueModeBits.CopyTo(tcuTorqueModeValue, 0);
+            Ajuste.Config.AuxOutFlags8.TCU_TorqueMode = ((int)tcuTorqueModeValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags8.TCU_TorqueMode);
             Ajuste.Config.AuxOutFlags8.TCU_SimulateSpeed = bitArray[44];
             Ajuste.Config.AuxOutFlags8.FuelPressRefComp_EN = bitArray[45];
             Ajuste.Config.AuxOutFlags8.FuelPressRefCompMode = bitArray[46];
@@ -262,33 +262,33 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             }
 
             Ajuste.Config.EGateCtrl_Flags.Enabled = bitArray.Get(0);
-            byte[] modeBytes = new byte[1];
+            byte[] modeValue = new byte[1];
             // Mode and OperationType are adjacent 4-bit fields (bits 1 to 4 and bits 5 to 8). Each
             // one lists its highest index first.
             System.Collections.BitArray modeBits = new System.Collections.BitArray(new bool[] { bitArray.Get(4), bitArray.Get(3), bitArray.Get(2), bitArray.Get(1) });
-            modeBits.CopyTo(modeBytes, 0);
-            Ajuste.Config.EGateCtrl_Flags.Mode = ((int)modeBytes[0]).TryParseEnum(Ajuste.Config.EGateCtrl_Flags.Mode);
-            byte[] operationTypeBytes = new byte[1];
+            modeBits.CopyTo(modeValue, 0);
+            Ajuste.Config.EGateCtrl_Flags.Mode = ((int)modeValue[0]).TryParseEnum(Ajuste.Config.EGateCtrl_Flags.Mode);
+            byte[] operationTypeValue = new byte[1];
             System.Collections.BitArray operationTypeBits = new System.Collections.BitArray(new bool[] { bitArray.Get(8), bitArray.Get(7), bitArray.Get(6), bitArray.Get(5) });
-            operationTypeBits.CopyTo(operationTypeBytes, 0);
-            Ajuste.Config.EGateCtrl_Flags.OperationType = ((int)operationTypeBytes[0]).TryParseEnum(Ajuste.Config.EGateCtrl_Flags.OperationType);
+            operationTypeBits.CopyTo(operationTypeValue, 0);
+            Ajuste.Config.EGateCtrl_Flags.OperationType = ((int)operationTypeValue[0]).TryParseEnum(Ajuste.Config.EGateCtrl_Flags.OperationType);
             Ajuste.Config.EGateCtrl_Flags.BoostPlus_En = bitArray.Get(9);
             Ajuste.Config.EGateCtrl_Flags.BoostPlus_BtnAct_12V = bitArray.Get(10);
-            byte[] controlReactionBytes = new byte[1];
+            byte[] controlReactionValue = new byte[1];
             // ControlReaction is a 6-bit raw number taken from bits 11 to 16 and stored without an
             // enum or scaling, so its range is 0 to 63. Bits 16 and 11 set gives 1 + 32 = 33.
             System.Collections.BitArray controlReactionBits = new System.Collections.BitArray(new bool[] { bitArray.Get(16), bitArray.Get(15), bitArray.Get(14), bitArray.Get(13), bitArray.Get(12), bitArray.Get(11) });
-            controlReactionBits.CopyTo(controlReactionBytes, 0);
+            controlReactionBits.CopyTo(controlReactionValue, 0);
             // The byte is stored directly, and the top two bits are always zero because only six
             // bits are copied.
-            Ajuste.Config.EGateCtrl_Flags.ControlReaction = controlReactionBytes[0];
+            Ajuste.Config.EGateCtrl_Flags.ControlReaction = controlReactionValue[0];
             Ajuste.Config.EGateCtrl_Flags.ALS_En = bitArray.Get(17);
             Ajuste.Config.EGateCtrl_Flags.OffSet_En = bitArray.Get(18);
             Ajuste.Config.EGateCtrl_Flags.IdlePos_En = bitArray.Get(19);
-            byte[] idlePosModeBytes = new byte[1];
+            byte[] idlePosModeValue = new byte[1];
             System.Collections.BitArray idlePosModeBits = new System.Collections.BitArray(new bool[] { bitArray.Get(21), bitArray.Get(20) });
-            idlePosModeBits.CopyTo(idlePosModeBytes, 0);
-            Ajuste.Config.EGateCtrl_Flags.IdlePos_Mode = ((int)idlePosModeBytes[0]).TryParseEnum(Ajuste.Config.EGateCtrl_Flags.IdlePos_Mode);
+            idlePosModeBits.CopyTo(idlePosModeValue, 0);
+            Ajuste.Config.EGateCtrl_Flags.IdlePos_Mode = ((int)idlePosModeValue[0]).TryParseEnum(Ajuste.Config.EGateCtrl_Flags.IdlePos_Mode);
             Ajuste.Config.EGateCtrl_Flags.Map_PosCtrl = bitArray.Get(22);
             Ajuste.Config.EGateCtrl_Flags.EGate1_Calibrated = bitArray.Get(23);
             Ajuste.Config.EGateCtrl_Flags.EGate2_Calibrated = bitArray.Get(24);

@@ -359,7 +359,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 throw new InvalidOperationException("Buffer de tamanho inválido.");
 
             Ajuste.Config.EGateCtrl_Flags.Enabled = bits.Get(0);
-            byte[] modeBytes = new byte[1];
+            byte[] modeValue = new byte[1];
             // Mode takes four bits with bit 4 as the low bit. Bits 1..4 = 1,0,0,0 gives 8.
             System.Collections.BitArray modeBits = new System.Collections.BitArray(
                 new[] {
@@ -368,10 +368,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                          bits.Get(2),               //2
                          bits.Get(1),               //1
                          });
-            modeBits.CopyTo(modeBytes, 0);
-            Ajuste.Config.EGateCtrl_Flags.Mode = Util.Extensions.TryParseEnum<EGateFlagsType.EgateCtrlModeEnum>((int)modeBytes[0], Ajuste.Config.EGateCtrl_Flags.Mode);
+            modeBits.CopyTo(modeValue, 0);
+            Ajuste.Config.EGateCtrl_Flags.Mode = Util.Extensions.TryParseEnum<EGateFlagsType.EgateCtrlModeEnum>((int)modeValue[0], Ajuste.Config.EGateCtrl_Flags.Mode);
 
-            byte[] operationTypeBytes = new byte[1];
+            byte[] operationTypeValue = new byte[1];
             // OperationType uses bits 5..8, which span the first byte boundary. Bit 8 is the low
             // bit.
             System.Collections.BitArray operationTypeBits = new System.Collections.BitArray(
@@ -381,13 +381,13 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                          bits.Get(6),               //6
                          bits.Get(5)                //5
                          });
-            operationTypeBits.CopyTo(operationTypeBytes, 0);
-            Ajuste.Config.EGateCtrl_Flags.OperationType = Util.Extensions.TryParseEnum<EGateFlagsType.EgateCtrlOperationType>((int)operationTypeBytes[0], Ajuste.Config.EGateCtrl_Flags.OperationType);
+            operationTypeBits.CopyTo(operationTypeValue, 0);
+            Ajuste.Config.EGateCtrl_Flags.OperationType = Util.Extensions.TryParseEnum<EGateFlagsType.EgateCtrlOperationType>((int)operationTypeValue[0], Ajuste.Config.EGateCtrl_Flags.OperationType);
 
             Ajuste.Config.EGateCtrl_Flags.BoostPlus_En = bits.Get(9);
             Ajuste.Config.EGateCtrl_Flags.BoostPlus_BtnAct_12V = bits.Get(10);
 
-            byte[] controlReactionBytes = new byte[1];
+            byte[] controlReactionValue = new byte[1];
             // Six bits are read with bit 16 as the low bit, giving a range of 0..63. The result is
             // stored as a raw number with no enum check. Bits 11..16 = 0,0,0,0,0,1 gives 1.
             System.Collections.BitArray controlReactionBits = new System.Collections.BitArray(
@@ -399,22 +399,22 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                          bits.Get(12),               //12
                          bits.Get(11)                //11
                          });
-            controlReactionBits.CopyTo(controlReactionBytes, 0);
-            Ajuste.Config.EGateCtrl_Flags.ControlReaction = controlReactionBytes[0];
+            controlReactionBits.CopyTo(controlReactionValue, 0);
+            Ajuste.Config.EGateCtrl_Flags.ControlReaction = controlReactionValue[0];
           
             Ajuste.Config.EGateCtrl_Flags.ALS_En = bits.Get(17);
             Ajuste.Config.EGateCtrl_Flags.OffSet_En = bits.Get(18);
             Ajuste.Config.EGateCtrl_Flags.IdlePos_En = bits.Get(19);
 
-            byte[] idlePosModeBytes = new byte[1];
+            byte[] idlePosModeValue = new byte[1];
             System.Collections.BitArray idlePosModeBits = new System.Collections.BitArray(
                 new[] {
                          bits.Get(21),               //21
                          bits.Get(20)               //20
                          });
-            idlePosModeBits.CopyTo(idlePosModeBytes, 0);
+            idlePosModeBits.CopyTo(idlePosModeValue, 0);
             // The byte is passed to TryParseEnum without an int cast, unlike the other fields.
-            Ajuste.Config.EGateCtrl_Flags.IdlePos_Mode = Util.Extensions.TryParseEnum<EGateFlagsType.EgateIdlePosMode>(idlePosModeBytes[0], Ajuste.Config.EGateCtrl_Flags.IdlePos_Mode);
+            Ajuste.Config.EGateCtrl_Flags.IdlePos_Mode = Util.Extensions.TryParseEnum<EGateFlagsType.EgateIdlePosMode>(idlePosModeValue[0], Ajuste.Config.EGateCtrl_Flags.IdlePos_Mode);
 
             Ajuste.Config.EGateCtrl_Flags.Map_PosCtrl = bits.Get(22);
             Ajuste.Config.EGateCtrl_Flags.EGate1_Calibrated = bits.Get(23);

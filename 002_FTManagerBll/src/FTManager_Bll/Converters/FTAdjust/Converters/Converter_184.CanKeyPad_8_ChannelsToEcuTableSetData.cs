@@ -146,12 +146,12 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Datalogger.DataloggerFlags.Auto_Finish = bitfield[3];
             // Bit 4 maps straight to enum value 0 or 1.
             Ajuste.Datalogger.DataloggerFlags.Auto_Reference = (DataloggerFlagsType.DataloggerStartRefEnum)(bitfield[4] ? 1 : 0);
-            byte[] startModeBytes = new byte[1];
+            byte[] startModeValue = new byte[1];
             // BitArray index 0 becomes the lowest bit of the byte. So bit 6 is the low bit of
             // StartMode and bit 5 the high bit: bit 5 set with bit 6 clear gives 2.
             System.Collections.BitArray startModeBits = new System.Collections.BitArray(new bool[] { bitfield.Get(6), bitfield.Get(5) });
-            startModeBits.CopyTo(startModeBytes, 0);
-            Ajuste.Datalogger.DataloggerFlags.StartMode = ((int)startModeBytes[0]).TryParseEnum(Ajuste.Datalogger.DataloggerFlags.StartMode);
+            startModeBits.CopyTo(startModeValue, 0);
+            Ajuste.Datalogger.DataloggerFlags.StartMode = ((int)startModeValue[0]).TryParseEnum(Ajuste.Datalogger.DataloggerFlags.StartMode);
             Ajuste.Datalogger.DataloggerFlags.ExportMap_EN = bitfield[7];
             Ajuste.Datalogger.DataloggerFlags.SwitchInv = bitfield[8];
             Ajuste.Datalogger.DataloggerFlags.AutoErase_EN = bitfield[9];
@@ -217,17 +217,17 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             if (bitfield.Count < 32) throw new InvalidOperationException("Buffer de tamanho inválido.");
 
             Ajuste.LedsConfig.LedsFlags.LedBarRPM_EN = bitfield[0]; //	Flag: 0 (LSB)   [LedBarRPM Enable]
-            byte[] ledBarRPMModeBytes = new byte[1];
+            byte[] ledBarRPMModeValue = new byte[1];
             // Two-bit field with bit 2 as the low bit and bit 1 as the high bit. Bit 1 set alone
             // gives 2.
             System.Collections.BitArray ledBarRPMModeBits = new System.Collections.BitArray(new bool[] { bitfield.Get(2), bitfield.Get(1) });
-            ledBarRPMModeBits.CopyTo(ledBarRPMModeBytes, 0);
-            Ajuste.LedsConfig.LedsFlags.LedBarRPM_Mode = ((int)ledBarRPMModeBytes[0]).TryParseEnum(Ajuste.LedsConfig.LedsFlags.LedBarRPM_Mode);
-            byte[] ledBarRPMAlertModeBytes = new byte[1];
+            ledBarRPMModeBits.CopyTo(ledBarRPMModeValue, 0);
+            Ajuste.LedsConfig.LedsFlags.LedBarRPM_Mode = ((int)ledBarRPMModeValue[0]).TryParseEnum(Ajuste.LedsConfig.LedsFlags.LedBarRPM_Mode);
+            byte[] ledBarRPMAlertModeValue = new byte[1];
             // Same packing as above: bit 4 is the low bit and bit 3 the high bit.
             System.Collections.BitArray ledBarRPMAlertModeBits = new System.Collections.BitArray(new bool[] { bitfield.Get(4), bitfield.Get(3) });
-            ledBarRPMAlertModeBits.CopyTo(ledBarRPMAlertModeBytes, 0);
-            Ajuste.LedsConfig.LedsFlags.LedBarRPM_Alert_Mode = ((int)ledBarRPMAlertModeBytes[0]).TryParseEnum(Ajuste.LedsConfig.LedsFlags.LedBarRPM_Alert_Mode);
+            ledBarRPMAlertModeBits.CopyTo(ledBarRPMAlertModeValue, 0);
+            Ajuste.LedsConfig.LedsFlags.LedBarRPM_Alert_Mode = ((int)ledBarRPMAlertModeValue[0]).TryParseEnum(Ajuste.LedsConfig.LedsFlags.LedBarRPM_Alert_Mode);
         }
 
         private void LedsSideConfig_SetData(LedsSide ledSideConfig, ByteArray buffer)
@@ -248,12 +248,12 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             System.Collections.BitArray bitfield = BitMisc.ToReverseBitArray(buffer.ToArray());
             if (bitfield.Count < 16) throw new InvalidOperationException("Buffer de tamanho inválido.");
 
-            byte[] colorModeBytes = new byte[1];
+            byte[] colorModeValue = new byte[1];
             // ColorMode packs bit 1 as the low bit and bit 0 as the high bit. Bit 0 set alone
             // gives 2.
             System.Collections.BitArray colorModeBits = new System.Collections.BitArray(new bool[] { bitfield.Get(1), bitfield.Get(0) });
-            colorModeBits.CopyTo(colorModeBytes, 0);
-            ledSideFlags.ColorMode = ((int)colorModeBytes[0]).TryParseEnum(ledSideFlags.ColorMode);
+            colorModeBits.CopyTo(colorModeValue, 0);
+            ledSideFlags.ColorMode = ((int)colorModeValue[0]).TryParseEnum(ledSideFlags.ColorMode);
 
             ledSideFlags.Enabled = bitfield[2];
         }

@@ -30,7 +30,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // A BitArray built from bool[] and copied to bytes puts element 0 in the least
             // significant bit. Here bits[3] becomes bit 0 of the value and bits[0] becomes bit 3.
             // With bits 0..3 = 1,0,0,0 the value is 8.
-            byte[] nitro1ModeBytes = new byte[1];
+            byte[] nitro1ModeValue = new byte[1];
             BitArray nitro1ModeBits = new BitArray(new bool[]
             {
                 bits.Get(3),
@@ -38,34 +38,34 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 bits.Get(1),
                 bits.Get(0)
             });
-            nitro1ModeBits.CopyTo(nitro1ModeBytes, 0);
+            nitro1ModeBits.CopyTo(nitro1ModeValue, 0);
             // The current value of each field is passed along with the raw number for the enum
             // conversion.
-            Ajuste.Config.AuxOutFlags7.Nitro1_Mode = ((int)nitro1ModeBytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.Nitro1_Mode);
+            Ajuste.Config.AuxOutFlags7.Nitro1_Mode = ((int)nitro1ModeValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.Nitro1_Mode);
             Ajuste.Config.AuxOutFlags7.FuelFlow_ReturnA_NotCalc = bits[4];
             Ajuste.Config.AuxOutFlags7.FuelFlow_ReturnB_NotCalc = bits[5];
             Ajuste.Config.AuxOutFlags7.Bracket_PreStagingOut_EN = bits[6];
 
             // This is a single-bit field, but it is still read as an enum. The result is 0 or 1.
-            byte[] bracketPreStagingOutModeBytes = new byte[1];
+            byte[] bracketPreStagingOutModeValue = new byte[1];
             BitArray bracketPreStagingOutModeBits = new BitArray(new bool[]
             {
                 bits.Get(7)
             });
-            bracketPreStagingOutModeBits.CopyTo(bracketPreStagingOutModeBytes, 0);
-            Ajuste.Config.AuxOutFlags7.Bracket_PreStagingOut_Mode = ((int)bracketPreStagingOutModeBytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.Bracket_PreStagingOut_Mode);
+            bracketPreStagingOutModeBits.CopyTo(bracketPreStagingOutModeValue, 0);
+            Ajuste.Config.AuxOutFlags7.Bracket_PreStagingOut_Mode = ((int)bracketPreStagingOutModeValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.Bracket_PreStagingOut_Mode);
 
             // The three-bit field is listed high index first, so bits[10] is the low bit and the
             // value ranges from 0 to 7.
-            byte[] bracketPreStagingOutEnableModeBytes = new byte[1];
+            byte[] bracketPreStagingOutEnableModeValue = new byte[1];
             BitArray bracketPreStagingOutEnableModeBits = new BitArray(new bool[]
             {
                 bits.Get(10),
                 bits.Get(9),
                 bits.Get(8)
             });
-            bracketPreStagingOutEnableModeBits.CopyTo(bracketPreStagingOutEnableModeBytes, 0);
-            Ajuste.Config.AuxOutFlags7.Bracket_PreStagingOut_EnableMode = ((int)bracketPreStagingOutEnableModeBytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.Bracket_PreStagingOut_EnableMode);
+            bracketPreStagingOutEnableModeBits.CopyTo(bracketPreStagingOutEnableModeValue, 0);
+            Ajuste.Config.AuxOutFlags7.Bracket_PreStagingOut_EnableMode = ((int)bracketPreStagingOutEnableModeValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.Bracket_PreStagingOut_EnableMode);
             Ajuste.Config.AuxOutFlags7.Bracket_PreStagingButton_Inv = bits[11];
             Ajuste.Config.AuxOutFlags7.DialBoard_EN = bits[12];
             Ajuste.Config.AuxOutFlags7.ThrottleStop_TimerRunMode = bits[13];
@@ -80,13 +80,13 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags7.FuelCalc_DensiCustom = bits[22];
             Ajuste.Config.AuxOutFlags7.FuelCalc_EN = bits[23];
 
-            byte[] gearDetectSpdSrcBytes = new byte[1];
+            byte[] gearDetectSpdSrcValue = new byte[1];
             BitArray gearDetectSpdSrcBits = new BitArray(new bool[]
             {
                 bits.Get(24)
             });
-            gearDetectSpdSrcBits.CopyTo(gearDetectSpdSrcBytes, 0);
-            Ajuste.Config.AuxOutFlags7.GearDetect_SpdSrc = ((int)gearDetectSpdSrcBytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.GearDetect_SpdSrc);
+            gearDetectSpdSrcBits.CopyTo(gearDetectSpdSrcValue, 0);
+            Ajuste.Config.AuxOutFlags7.GearDetect_SpdSrc = ((int)gearDetectSpdSrcValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.GearDetect_SpdSrc);
             Ajuste.Config.AuxOutFlags7.AuxOutPwm_LaunchOk_EN = bits[25];
             Ajuste.Config.AuxOutFlags7.AutoGearBox_InterGears_EN = bits[26];
             Ajuste.Config.AuxOutFlags7.GCM_Interlock_EN = bits[27];
@@ -97,23 +97,23 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // The two-bit fields below follow the same pattern. The higher index is the low bit,
             // so bits 32..33 = 1,0 give the value 2.
-            byte[] lockupOnEnableModeBytes = new byte[1];
+            byte[] lockupOnEnableModeValue = new byte[1];
             BitArray lockupOnEnableModeBits = new BitArray(new bool[]
             {
                 bits.Get(33),
                 bits.Get(32)
             });
-            lockupOnEnableModeBits.CopyTo(lockupOnEnableModeBytes, 0);
-            Ajuste.Config.AuxOutFlags7.Lockup_ON_EnableMode = ((int)lockupOnEnableModeBytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.Lockup_ON_EnableMode);
+            lockupOnEnableModeBits.CopyTo(lockupOnEnableModeValue, 0);
+            Ajuste.Config.AuxOutFlags7.Lockup_ON_EnableMode = ((int)lockupOnEnableModeValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.Lockup_ON_EnableMode);
 
-            byte[] lockupOffEnableModeBytes = new byte[1];
+            byte[] lockupOffEnableModeValue = new byte[1];
             BitArray lockupOffEnableModeBits = new BitArray(new bool[]
             {
                 bits.Get(35),
                 bits.Get(34)
             });
-            lockupOffEnableModeBits.CopyTo(lockupOffEnableModeBytes, 0);
-            Ajuste.Config.AuxOutFlags7.Lockup_OFF_EnableMode = ((int)lockupOffEnableModeBytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.Lockup_OFF_EnableMode);
+            lockupOffEnableModeBits.CopyTo(lockupOffEnableModeValue, 0);
+            Ajuste.Config.AuxOutFlags7.Lockup_OFF_EnableMode = ((int)lockupOffEnableModeValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.Lockup_OFF_EnableMode);
             Ajuste.Config.AuxOutFlags7.StarterBtn_On_Inv = bits[36];
             Ajuste.Config.AuxOutFlags7.StarterBtn_Off_Inv = bits[37];
             Ajuste.Config.AuxOutFlags7.IgnitionByEvent_EN = bits[38];
@@ -123,14 +123,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags7.JetSki_SpeedLim_EN = bits[42];
             Ajuste.Config.AuxOutFlags7.NoWake_Btn_Inv = bits[43];
 
-            byte[] stepMotorModelBytes = new byte[1];
+            byte[] stepMotorModelValue = new byte[1];
             BitArray stepMotorModelBits = new BitArray(new bool[]
             {
                 bits.Get(45),
                 bits.Get(44)
             });
-            stepMotorModelBits.CopyTo(stepMotorModelBytes, 0);
-            Ajuste.Config.AuxOutFlags7.StepMotorModel = ((int)stepMotorModelBytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.StepMotorModel);
+            stepMotorModelBits.CopyTo(stepMotorModelValue, 0);
+            Ajuste.Config.AuxOutFlags7.StepMotorModel = ((int)stepMotorModelValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.StepMotorModel);
             Ajuste.Config.AuxOutFlags7.DataLoggerStartTPS_EN = bits[46];
             Ajuste.Config.AuxOutFlags7.MAF_InputInvert = bits[47];
             Ajuste.Config.AuxOutFlags7.PWC_ForwardDelay_EN = bits[48];
@@ -141,19 +141,19 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags7.ExtCtrl_IGN_AirTempComp_EN = bits[53];
 
 
-            byte[] vehicleModeBytes = new byte[1];
+            byte[] vehicleModeValue = new byte[1];
             BitArray vehicleModeBits = new BitArray(new bool[]
             {
                 bits.Get(55),
                 bits.Get(54)
             });
-            vehicleModeBits.CopyTo(vehicleModeBytes, 0);
-            Ajuste.Config.AuxOutFlags7.vehicleMode = ((int)vehicleModeBytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.vehicleMode);
+            vehicleModeBits.CopyTo(vehicleModeValue, 0);
+            Ajuste.Config.AuxOutFlags7.vehicleMode = ((int)vehicleModeValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.vehicleMode);
             Ajuste.Config.AuxOutFlags7.LaunchCtrl_EN = bits[56];
 
             // The trailing comma is allowed by the array initializer and adds no element. The
             // field is still three bits wide, with a value from 0 to 7.
-            byte[] eletro2SourceBytes = new byte[1];
+            byte[] eletro2SourceValue = new byte[1];
             BitArray eletro2SourceBits = new BitArray(new bool[]
             {
                 bits.Get(59),
@@ -161,26 +161,26 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 bits.Get(57),
 
             });
-            eletro2SourceBits.CopyTo(eletro2SourceBytes, 0);
-            Ajuste.Config.AuxOutFlags7.Eletro2_Source = ((int)eletro2SourceBytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.Eletro2_Source);
+            eletro2SourceBits.CopyTo(eletro2SourceValue, 0);
+            Ajuste.Config.AuxOutFlags7.Eletro2_Source = ((int)eletro2SourceValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.Eletro2_Source);
 
-            byte[] acRpmSourceBytes = new byte[1];
+            byte[] acRpmSourceValue = new byte[1];
             BitArray acRpmSourceBits = new BitArray(new bool[]
             {
                 bits.Get(61),
                 bits.Get(60),
             });
-            acRpmSourceBits.CopyTo(acRpmSourceBytes, 0);
-            Ajuste.Config.AuxOutFlags7.Ac_RPM_Source = ((int)acRpmSourceBytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.Ac_RPM_Source);
+            acRpmSourceBits.CopyTo(acRpmSourceValue, 0);
+            Ajuste.Config.AuxOutFlags7.Ac_RPM_Source = ((int)acRpmSourceValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.Ac_RPM_Source);
 
-            byte[] timeBasedOutRpmSourceBytes = new byte[1];
+            byte[] timeBasedOutRpmSourceValue = new byte[1];
             BitArray timeBasedOutRpmSourceBits = new BitArray(new bool[]
             {
                 bits.Get(63),
                 bits.Get(62),
             });
-            timeBasedOutRpmSourceBits.CopyTo(timeBasedOutRpmSourceBytes, 0);
-            Ajuste.Config.AuxOutFlags7.TimeBasedOut_RPM_Source = ((int)timeBasedOutRpmSourceBytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.TimeBasedOut_RPM_Source);
+            timeBasedOutRpmSourceBits.CopyTo(timeBasedOutRpmSourceValue, 0);
+            Ajuste.Config.AuxOutFlags7.TimeBasedOut_RPM_Source = ((int)timeBasedOutRpmSourceValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags7.TimeBasedOut_RPM_Source);
         }
 
         /// <summary>
@@ -199,14 +199,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // Bits 3..4 form a two-bit value in which bits[4] is the low bit. With bits 3..4 = 1,0
             // the value is 2.
-            byte[] threeStepInputModeBytes = new byte[1];
+            byte[] threeStepInputModeValue = new byte[1];
             BitArray threeStepInputModeBits = new BitArray(new bool[]
             {
                 bits.Get(4),
                 bits.Get(3)
             });
-            threeStepInputModeBits.CopyTo(threeStepInputModeBytes, 0);
-            Ajuste.Config.AuxOutFlags8.ThreeStepInputMode = ((int)threeStepInputModeBytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags8.ThreeStepInputMode);
+            threeStepInputModeBits.CopyTo(threeStepInputModeValue, 0);
+            Ajuste.Config.AuxOutFlags8.ThreeStepInputMode = ((int)threeStepInputModeValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags8.ThreeStepInputMode);
             Ajuste.Config.AuxOutFlags8.Jsk_Act_Neutral_DuringTwostep_EN = bits[5];
             Ajuste.Config.AuxOutFlags8.ElecBlowOffCtrl_En = bits[6];
             Ajuste.Config.AuxOutFlags8.ElecBlowOffCtrl_Out_Inv = bits[7];
@@ -216,14 +216,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags8.GCM_StrainGauge_InvInput = bits[11];
             Ajuste.Config.AuxOutFlags8.GCM_BlipEN = bits[12];
 
-            byte[] mainRelayModeBytes = new byte[1];
+            byte[] mainRelayModeValue = new byte[1];
             BitArray mainRelayModeBits = new BitArray(new bool[]
             {
                 bits.Get(14),
                 bits.Get(13)
             });
-            mainRelayModeBits.CopyTo(mainRelayModeBytes, 0);
-            Ajuste.Config.AuxOutFlags8.MainRelayMode = ((int)mainRelayModeBytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags8.MainRelayMode);
+            mainRelayModeBits.CopyTo(mainRelayModeValue, 0);
+            Ajuste.Config.AuxOutFlags8.MainRelayMode = ((int)mainRelayModeValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags8.MainRelayMode);
             Ajuste.Config.AuxOutFlags8.MainRelay_Out_Inv = bits[15];
             Ajuste.Config.AuxOutFlags8.MainRelay_TurnOffEngineStop = bits[16];
             Ajuste.Config.AuxOutFlags8.MainRelay_En = bits[17];
@@ -231,25 +231,25 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // WMI_FunctionEn takes bits 19..21 and WMI_ModeCtrl takes bits 22..24. Both are
             // three-bit values in which the highest listed index is the low bit.
-            byte[] wmiFunctionEnBytes = new byte[1];
+            byte[] wmiFunctionEnValue = new byte[1];
             BitArray wmiFunctionEnBits = new BitArray(new bool[]
             {
                 bits.Get(21),
                 bits.Get(20),
                 bits.Get(19)
             });
-            wmiFunctionEnBits.CopyTo(wmiFunctionEnBytes, 0);
-            Ajuste.Config.AuxOutFlags8.WMI_FunctionEn = ((int)wmiFunctionEnBytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags8.WMI_FunctionEn);
+            wmiFunctionEnBits.CopyTo(wmiFunctionEnValue, 0);
+            Ajuste.Config.AuxOutFlags8.WMI_FunctionEn = ((int)wmiFunctionEnValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags8.WMI_FunctionEn);
 
-            byte[] wmiModeCtrlBytes = new byte[1];
+            byte[] wmiModeCtrlValue = new byte[1];
             BitArray wmiModeCtrlBits = new BitArray(new bool[]
             {
                 bits.Get(24),
                 bits.Get(23),
                 bits.Get(22)
             });
-            wmiModeCtrlBits.CopyTo(wmiModeCtrlBytes, 0);
-            Ajuste.Config.AuxOutFlags8.WMI_ModeCtrl = ((int)wmiModeCtrlBytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags8.WMI_ModeCtrl);
+            wmiModeCtrlBits.CopyTo(wmiModeCtrlValue, 0);
+            Ajuste.Config.AuxOutFlags8.WMI_ModeCtrl = ((int)wmiModeCtrlValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags8.WMI_ModeCtrl);
             Ajuste.Config.AuxOutFlags8.WMI_AirTempMinProt_En = bits[25];
             Ajuste.Config.AuxOutFlags8.WMI_EngineTempMinProt_En = bits[26];
             Ajuste.Config.AuxOutFlags8.WMI_EgtTempMinProt_En = bits[27];
@@ -265,24 +265,24 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags8.Blip_Out_En = bits[37];
             Ajuste.Config.AuxOutFlags8.Blip_Out_Inv = bits[38];
 
-            byte[] blipInputModeBytes = new byte[1];
+            byte[] blipInputModeValue = new byte[1];
             BitArray blipInputModeBits = new BitArray(new bool[]
             {
                 bits.Get(41),
                 bits.Get(40),
                 bits.Get(39)
             });
-            blipInputModeBits.CopyTo(blipInputModeBytes, 0);
-            Ajuste.Config.AuxOutFlags8.Blip_InputMode = ((int)blipInputModeBytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags8.Blip_InputMode);
+            blipInputModeBits.CopyTo(blipInputModeValue, 0);
+            Ajuste.Config.AuxOutFlags8.Blip_InputMode = ((int)blipInputModeValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags8.Blip_InputMode);
 
-            byte[] tcuTorqueModeBytes = new byte[1];
+            byte[] tcuTorqueModeValue = new byte[1];
             BitArray tcuTorqueModeBits = new BitArray(new bool[]
             {
                 bits.Get(43),
                 bits.Get(42)
             });
-            tcuTorqueModeBits.CopyTo(tcuTorqueModeBytes, 0);
-            Ajuste.Config.AuxOutFlags8.TCU_TorqueMode = ((int)tcuTorqueModeBytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags8.TCU_TorqueMode);
+            tcuTorqueModeBits.CopyTo(tcuTorqueModeValue, 0);
+            Ajuste.Config.AuxOutFlags8.TCU_TorqueMode = ((int)tcuTorqueModeValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags8.TCU_TorqueMode);
             Ajuste.Config.AuxOutFlags8.TCU_SimulateSpeed = bits[44];
             Ajuste.Config.AuxOutFlags8.FuelPressRefComp_EN = bits[45];
             Ajuste.Config.AuxOutFlags8.FuelPressRefCompMode = bits[46];
@@ -297,14 +297,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // This flag sits at bit 54, between the single-bit flags and the two-bit load mode at
             // bits 55..56. Moving it would shift the mode field.
             Ajuste.Config.AuxOutFlags8.TCU_launchMode_Force = bits[54];
-            byte[] autoGearBoxLoadModeBytes = new byte[1];
+            byte[] autoGearBoxLoadModeValue = new byte[1];
             BitArray autoGearBoxLoadModeBits = new BitArray(new bool[]
             {
                 bits.Get(56),
                 bits.Get(55)
             });
-            autoGearBoxLoadModeBits.CopyTo(autoGearBoxLoadModeBytes, 0);
-            Ajuste.Config.AuxOutFlags8.AutoGearBox_Load_Mode = ((int)autoGearBoxLoadModeBytes[0]).TryParseEnum(Ajuste.Config.AuxOutFlags8.AutoGearBox_Load_Mode);
+            autoGearBoxLoadModeBits.CopyTo(autoGearBoxLoadModeValue, 0);
+            Ajuste.Config.AuxOutFlags8.AutoGearBox_Load_Mode = ((int)autoGearBoxLoadModeValue[0]).TryParseEnum(Ajuste.Config.AuxOutFlags8.AutoGearBox_Load_Mode);
             Ajuste.Config.AuxOutFlags8.AutoGearBox_Gear_Shift_Up_Table_En = bits[57];
             Ajuste.Config.AuxOutFlags8.AutoGearBox_Gear_Shift_Dn_Table_En = bits[58];
             Ajuste.Config.AuxOutFlags8.AutoGearBox_VirtualClutch_En = bits[59];
@@ -380,7 +380,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             if (bits.Count < 32)
                 throw new InvalidOperationException("Buffer de tamanho inválido.");
             Ajuste.Config.EGateCtrl_Flags.Enabled = bits.Get(0);
-            byte[] modeBytes = new byte[1];
+            byte[] modeValue = new byte[1];
             // Mode takes bits 1..4 and OperationType takes bits 5..8. Both are four-bit values
             // from 0 to 15, with the highest listed index as the low bit.
             BitArray modeBits = new BitArray(new bool[4]
@@ -390,9 +390,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bits.Get(2),
             bits.Get(1)
             });
-            modeBits.CopyTo(modeBytes, 0);
-            Ajuste.Config.EGateCtrl_Flags.Mode = ((int)modeBytes[0]).TryParseEnum(Ajuste.Config.EGateCtrl_Flags.Mode);
-            byte[] operationTypeBytes = new byte[1];
+            modeBits.CopyTo(modeValue, 0);
+            Ajuste.Config.EGateCtrl_Flags.Mode = ((int)modeValue[0]).TryParseEnum(Ajuste.Config.EGateCtrl_Flags.Mode);
+            byte[] operationTypeValue = new byte[1];
             BitArray operationTypeBits = new BitArray(new bool[4]
             {
             bits.Get(8),
@@ -400,11 +400,11 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bits.Get(6),
             bits.Get(5)
             });
-            operationTypeBits.CopyTo(operationTypeBytes, 0);
-            Ajuste.Config.EGateCtrl_Flags.OperationType = ((int)operationTypeBytes[0]).TryParseEnum(Ajuste.Config.EGateCtrl_Flags.OperationType);
+            operationTypeBits.CopyTo(operationTypeValue, 0);
+            Ajuste.Config.EGateCtrl_Flags.OperationType = ((int)operationTypeValue[0]).TryParseEnum(Ajuste.Config.EGateCtrl_Flags.OperationType);
             Ajuste.Config.EGateCtrl_Flags.BoostPlus_En = bits.Get(9);
             Ajuste.Config.EGateCtrl_Flags.BoostPlus_BtnAct_12V = bits.Get(10);
-            byte[] controlReactionBytes = new byte[1];
+            byte[] controlReactionValue = new byte[1];
             // ControlReaction is a six-bit number rather than an enum, with a range of 0 to 63.
             // Here bits[16] is the low bit and bits[11] is the high bit. With only bit 11 set the
             // value is 32.
@@ -417,19 +417,19 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bits.Get(12),
             bits.Get(11)
             });
-            controlReactionBits.CopyTo(controlReactionBytes, 0);
-            Ajuste.Config.EGateCtrl_Flags.ControlReaction = controlReactionBytes[0];
+            controlReactionBits.CopyTo(controlReactionValue, 0);
+            Ajuste.Config.EGateCtrl_Flags.ControlReaction = controlReactionValue[0];
             Ajuste.Config.EGateCtrl_Flags.ALS_En = bits.Get(17);
             Ajuste.Config.EGateCtrl_Flags.OffSet_En = bits.Get(18);
             Ajuste.Config.EGateCtrl_Flags.IdlePos_En = bits.Get(19);
-            byte[] idlePosModeBytes = new byte[1];
+            byte[] idlePosModeValue = new byte[1];
             BitArray idlePosModeBits = new BitArray(new bool[2]
             {
             bits.Get(21),
             bits.Get(20)
             });
-            idlePosModeBits.CopyTo(idlePosModeBytes, 0);
-            Ajuste.Config.EGateCtrl_Flags.IdlePos_Mode = ((int)idlePosModeBytes[0]).TryParseEnum(Ajuste.Config.EGateCtrl_Flags.IdlePos_Mode);
+            idlePosModeBits.CopyTo(idlePosModeValue, 0);
+            Ajuste.Config.EGateCtrl_Flags.IdlePos_Mode = ((int)idlePosModeValue[0]).TryParseEnum(Ajuste.Config.EGateCtrl_Flags.IdlePos_Mode);
             Ajuste.Config.EGateCtrl_Flags.Map_PosCtrl = bits.Get(22);
             Ajuste.Config.EGateCtrl_Flags.EGate1_Calibrated = bits.Get(23);
             Ajuste.Config.EGateCtrl_Flags.EGate2_Calibrated = bits.Get(24);
