@@ -368,25 +368,25 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         private ByteArray CamSyncTeethTable_GetBuffer(CamSyncSetupTable table)
         {
             ByteArray retorno = new ByteArray();
-            FTManager_Bll.FTAdjust.Configuration.CamSyncSetupItem obj;
+            FTManager_Bll.FTAdjust.Configuration.CamSyncSetupItem camSyncSetupItem;
             // Entries are written in the dictionary's enumeration order, not sorted by key. Each
             // entry produces two unsigned 16-bit values in tenths, so a tooth position of 3.5
             // becomes 35. A negative value throws OverflowException.
             foreach (int item in table.Table.Keys)
             {
-                obj = table.Table[item];
-                retorno.Add(Convert.ToUInt16(obj.TeethStart * 10));
-                retorno.Add(Convert.ToUInt16(obj.TeethEnd * 10));
+                camSyncSetupItem = table.Table[item];
+                retorno.Add(Convert.ToUInt16(camSyncSetupItem.TeethStart * 10));
+                retorno.Add(Convert.ToUInt16(camSyncSetupItem.TeethEnd * 10));
             }
             // Pads the table to its fixed capacity so the record always has the same length. If
             // Count exceeds the capacity, this loop does nothing and the record grows longer.
             for (int i = 0; i < (CamSyncSetupTable.CAMSYNCSETUPTABLECAPACITY - table.Table.Count); i++)
             {
-                obj = new FTManager_Bll.FTAdjust.Configuration.CamSyncSetupItem();
+                camSyncSetupItem = new FTManager_Bll.FTAdjust.Configuration.CamSyncSetupItem();
                 // Padding entries are written without the ×10 scaling that real entries get, so
                 // the values sent are the default-constructed ones unscaled.
-                retorno.Add(Convert.ToUInt16(obj.TeethStart));
-                retorno.Add(Convert.ToUInt16(obj.TeethEnd));
+                retorno.Add(Convert.ToUInt16(camSyncSetupItem.TeethStart));
+                retorno.Add(Convert.ToUInt16(camSyncSetupItem.TeethEnd));
             }
             return retorno;
         }

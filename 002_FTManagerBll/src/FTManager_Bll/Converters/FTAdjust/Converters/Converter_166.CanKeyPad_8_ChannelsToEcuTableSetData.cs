@@ -100,25 +100,25 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
         private void SensorLambdaFlags_SetData(ByteArray buffer)
         {
-            BitArray flag1 = BitMisc.ToReverseBitArray(buffer.ToArray());
+            BitArray flags = BitMisc.ToReverseBitArray(buffer.ToArray());
 
             // Two flag bytes give 16 bits. A shorter buffer is rejected before any bit is read.
-            if (flag1.Count < 16) { throw new InvalidOperationException("Buffer de tamanho inválido."); }
+            if (flags.Count < 16) { throw new InvalidOperationException("Buffer de tamanho inválido."); }
 
-            Ajuste.SensorsConfig.SensorLambdaFlags.Cyl_Sensors = flag1[0];
-            Ajuste.SensorsConfig.SensorLambdaFlags.Side_Sensors = flag1[1];
-            Ajuste.SensorsConfig.SensorLambdaFlags.Exaust_Sensor = flag1[2];
+            Ajuste.SensorsConfig.SensorLambdaFlags.Cyl_Sensors = flags[0];
+            Ajuste.SensorsConfig.SensorLambdaFlags.Side_Sensors = flags[1];
+            Ajuste.SensorsConfig.SensorLambdaFlags.Exaust_Sensor = flags[2];
         }
 
         private void SensorEgtFlags_SetData(ByteArray buffer)
         {
-            BitArray flag1 = BitMisc.ToReverseBitArray(buffer.ToArray());
+            BitArray flags = BitMisc.ToReverseBitArray(buffer.ToArray());
 
-            if (flag1.Count < 16) { throw new InvalidOperationException("Buffer de tamanho inválido."); }
+            if (flags.Count < 16) { throw new InvalidOperationException("Buffer de tamanho inválido."); }
 
-            Ajuste.SensorsConfig.SensorEgtFlags.Cyl_Sensors = flag1[0];
-            Ajuste.SensorsConfig.SensorEgtFlags.Side_Sensors = flag1[1];
-            Ajuste.SensorsConfig.SensorEgtFlags.Exaust_Sensor = flag1[2];
+            Ajuste.SensorsConfig.SensorEgtFlags.Cyl_Sensors = flags[0];
+            Ajuste.SensorsConfig.SensorEgtFlags.Side_Sensors = flags[1];
+            Ajuste.SensorsConfig.SensorEgtFlags.Exaust_Sensor = flags[2];
         }
 
         #endregion
@@ -168,25 +168,25 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
         private void DataloggerFlags_SetData(ByteArray buffer)
         {
-            BitArray flag1 = BitMisc.ToReverseBitArray(buffer.ToArray());
+            BitArray flags = BitMisc.ToReverseBitArray(buffer.ToArray());
 
-            if (flag1.Count < 16) { throw new InvalidOperationException("Buffer de tamanho inválido."); }
+            if (flags.Count < 16) { throw new InvalidOperationException("Buffer de tamanho inválido."); }
 
-            Ajuste.Datalogger.DataloggerFlags.Enabled = flag1[0];
-            Ajuste.Datalogger.DataloggerFlags.Auto_Start = flag1[1];
-            Ajuste.Datalogger.DataloggerFlags.Dash_Button = flag1[2];
-            Ajuste.Datalogger.DataloggerFlags.Auto_Finish = flag1[3];
+            Ajuste.Datalogger.DataloggerFlags.Enabled = flags[0];
+            Ajuste.Datalogger.DataloggerFlags.Auto_Start = flags[1];
+            Ajuste.Datalogger.DataloggerFlags.Dash_Button = flags[2];
+            Ajuste.Datalogger.DataloggerFlags.Auto_Finish = flags[3];
             // Bit 4 chooses between the two start-reference values.
-            Ajuste.Datalogger.DataloggerFlags.Auto_Reference = flag1[4] ? DataloggerFlagsType.DataloggerStartRefEnum.Speed : DataloggerFlagsType.DataloggerStartRefEnum.RPM;
+            Ajuste.Datalogger.DataloggerFlags.Auto_Reference = flags[4] ? DataloggerFlagsType.DataloggerStartRefEnum.Speed : DataloggerFlagsType.DataloggerStartRefEnum.RPM;
             byte[] b = new byte[1];
             // The first element becomes bit 0, so flag bit 6 is the low bit and flag bit 5 the
             // high bit. With bit 5 set and bit 6 clear the mode code is 2.
-            BitArray bits = new BitArray(new bool[] { flag1.Get(6), flag1.Get(5) });
+            BitArray bits = new BitArray(new bool[] { flags.Get(6), flags.Get(5) });
             bits.CopyTo(b, 0);
             Ajuste.Datalogger.DataloggerFlags.StartMode = Extensions.TryParseEnum<DataloggerFlagsType.DataloggerStartModeEnum>(b[0], Ajuste.Datalogger.DataloggerFlags.StartMode);
-            Ajuste.Datalogger.DataloggerFlags.ExportMap_EN = flag1[7];
-            Ajuste.Datalogger.DataloggerFlags.SwitchInv = flag1[8];
-            Ajuste.Datalogger.DataloggerFlags.AutoErase_EN = flag1[9];
+            Ajuste.Datalogger.DataloggerFlags.ExportMap_EN = flags[7];
+            Ajuste.Datalogger.DataloggerFlags.SwitchInv = flags[8];
+            Ajuste.Datalogger.DataloggerFlags.AutoErase_EN = flags[9];
         }
 
         /// <summary>
@@ -266,21 +266,21 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
         private void LedsFlags_SetData(ByteArray buffer)
         {
-            BitArray flag1 = BitMisc.ToReverseBitArray(buffer.ToArray());
+            BitArray flags = BitMisc.ToReverseBitArray(buffer.ToArray());
 
             // The LED flags need four bytes, or 32 bits.
-            if (flag1.Count < 32) { throw new InvalidOperationException("Buffer de tamanho inválido."); }
+            if (flags.Count < 32) { throw new InvalidOperationException("Buffer de tamanho inválido."); }
 
-            Ajuste.LedsConfig.LedsFlags.LedBarRPM_EN = flag1[0];
+            Ajuste.LedsConfig.LedsFlags.LedBarRPM_EN = flags[0];
             byte[] tempByteArray1 = new byte[1];
             // The same two-bit packing as the datalogger start mode: flag bit 2 is the low bit and
             // bit 1 the high bit, giving codes 0 to 3.
-            BitArray bitLedBarRpmMode = new BitArray(new bool[] { flag1.Get(2), flag1.Get(1) });
+            BitArray bitLedBarRpmMode = new BitArray(new bool[] { flags.Get(2), flags.Get(1) });
             bitLedBarRpmMode.CopyTo(tempByteArray1, 0);
             Ajuste.LedsConfig.LedsFlags.LedBarRPM_Mode = Extensions.TryParseEnum<LedsFlagsType.LedBarRpmModeEnum>(tempByteArray1[0], Ajuste.LedsConfig.LedsFlags.LedBarRPM_Mode);
             byte[] tempByteArray2 = new byte[1];
             // Flag bit 4 is the low bit and bit 3 the high bit.
-            BitArray bitLedBarRpmAlertMode = new BitArray(new bool[] { flag1.Get(4), flag1.Get(3) });
+            BitArray bitLedBarRpmAlertMode = new BitArray(new bool[] { flags.Get(4), flags.Get(3) });
             bitLedBarRpmAlertMode.CopyTo(tempByteArray2, 0);
             Ajuste.LedsConfig.LedsFlags.LedBarRPM_Alert_Mode = Extensions.TryParseEnum<LedsFlagsType.LedBarRpmAlertModeEnum>(tempByteArray2[0], Ajuste.LedsConfig.LedsFlags.LedBarRPM_Alert_Mode);
         }
@@ -303,16 +303,16 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
         private void LedsSideFlags_SetData(LedsSideFlagsType ledSideFlags, ByteArray buffer)
         {
-            BitArray flag1 = BitMisc.ToReverseBitArray(buffer.ToArray());
+            BitArray flags = BitMisc.ToReverseBitArray(buffer.ToArray());
 
-            if (flag1.Count < 16) { throw new InvalidOperationException("Buffer de tamanho inválido."); }
+            if (flags.Count < 16) { throw new InvalidOperationException("Buffer de tamanho inválido."); }
 
             byte[] tempByteArray1 = new byte[1];
             // Flag bit 1 is the low bit and bit 0 the high bit of the color-mode code.
-            BitArray bitColorType = new BitArray(new bool[] { flag1.Get(1), flag1.Get(0) });
+            BitArray bitColorType = new BitArray(new bool[] { flags.Get(1), flags.Get(0) });
             bitColorType.CopyTo(tempByteArray1, 0);
             ledSideFlags.ColorMode = Extensions.TryParseEnum<LedsSideFlagsType.ColorModeEnum>(tempByteArray1[0], ledSideFlags.ColorMode);
-            ledSideFlags.Enabled = flag1[2];
+            ledSideFlags.Enabled = flags[2];
         }
 
         /// <summary>
@@ -348,13 +348,13 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
         private void SecurityFlags_SetData(ByteArray buffer)
         {
-            BitArray flag1 = BitMisc.ToReverseBitArray(buffer.ToArray());
+            BitArray flags = BitMisc.ToReverseBitArray(buffer.ToArray());
 
             // The security flags need four bytes. Only bits 0 and 1 are used.
-            if (flag1.Count < 32) { throw new InvalidOperationException("Buffer de tamanho inválido."); }
+            if (flags.Count < 32) { throw new InvalidOperationException("Buffer de tamanho inválido."); }
 
-            Ajuste.SecurityConfig.SecurityFlags.SerialNr_Lock = flag1[0];
-            Ajuste.SecurityConfig.SecurityFlags.Tuner_Enabled = flag1[1];
+            Ajuste.SecurityConfig.SecurityFlags.SerialNr_Lock = flags[0];
+            Ajuste.SecurityConfig.SecurityFlags.Tuner_Enabled = flags[1];
         }
 
         /// <summary>
@@ -388,20 +388,20 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // This uses a plain BitArray, not the reversed form used for the flags. Bit i is bit
             // (i mod 8) of byte (i / 8), counted from the least significant bit, and 64 bytes give
             // 512 bits.
-            BitArray flag1 = new BitArray(buffer.ToArray());
+            BitArray flags = new BitArray(buffer.ToArray());
 
-            if (flag1.Count < SecurityItemMenuList.ITEMS_MAX_SIZE) { throw new InvalidOperationException("Buffer de tamanho inválido."); }
+            if (flags.Count < SecurityItemMenuList.ITEMS_MAX_SIZE) { throw new InvalidOperationException("Buffer de tamanho inválido."); }
 
             Ajuste.SecurityConfig.Security_Tuner_Items = new SecurityItemMenuList();
             // Only bit positions that match a defined item value produce a menu entry. The list is
             // built anew on every load.
-            for (int i = 0; i < flag1.Count; i++)
+            for (int i = 0; i < flags.Count; i++)
             {
                 if (Enum.IsDefined(typeof(SecurityItemMenu.SecurityItemEnum), i))
                 {
                     SecurityItemMenu.SecurityItemEnum itemEnum = (SecurityItemMenu.SecurityItemEnum)i;
                     SecurityItemMenu.SecurityTypeEnum type = SecurityItemMenuList.GetSecurityType(itemEnum);
-                    Ajuste.SecurityConfig.Security_Tuner_Items.Lista.Add(new SecurityItemMenu(type, itemEnum, flag1.Get(i)));
+                    Ajuste.SecurityConfig.Security_Tuner_Items.Lista.Add(new SecurityItemMenu(type, itemEnum, flags.Get(i)));
                 }
             }
         }

@@ -109,21 +109,21 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // appending to them.
             inSensor.LineaTable.Tabela.Clear();
             int offset = 0;
-            List<double> list1 = new List<double>(); //YADCValue
+            List<double> adcValues = new List<double>(); //YADCValue
 
             // The block holds all X values first, then all Y values, not interleaved pairs. X
             // values are read unsigned, Y values signed. With 128 bytes this fits 32 points of 2+2
             // bytes each.
             for (int i = 0; i <= InSensorLineaTable.IN_SENSOR_SIZE - 1; i++)
             {
-                list1.Add(Convert.ToDouble(buffer.ToUShort(ref offset)));
+                adcValues.Add(Convert.ToDouble(buffer.ToUShort(ref offset)));
             }
 
             for (int i = 0; i <= InSensorLineaTable.IN_SENSOR_SIZE - 1; i++)
             {
                 // Each item pairs the i-th ADC value from the first half with the i-th sensor
                 // value read now from the second half.
-                InSensorLineaItem item = new InSensorLineaItem(list1[i], Convert.ToDouble(buffer.ToShort(ref offset))); //YSensorValue
+                InSensorLineaItem item = new InSensorLineaItem(adcValues[i], Convert.ToDouble(buffer.ToShort(ref offset))); //YSensorValue
                 inSensor.LineaTable.Tabela.Add(item);
             }
         }

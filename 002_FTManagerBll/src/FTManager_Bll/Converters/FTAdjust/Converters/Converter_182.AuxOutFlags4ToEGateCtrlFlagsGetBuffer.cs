@@ -264,9 +264,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             CamSyncSetupItem item = null;
             // Entries are written in the dictionary's enumeration order, not sorted by key. That
             // order decides which slot each pair occupies.
-            foreach (int num in table.Table.Keys)
+            foreach (int key in table.Table.Keys)
             {
-                item = table.Table[num];
+                item = table.Table[key];
                 // Tooth positions are sent in tenths, so 12.5 becomes 125. ToUInt16 throws on
                 // negative results or on values above 65535.
                 array.Add(Convert.ToUInt16((double) (item.TeethStart * 10.0)));

@@ -498,22 +498,22 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Datalogger.FTManagerChannels.RemoveAll(x => x.ChannelID == InSensor.MeasureTypeEnum.ExtIgn_FlagsIndex);
             Ajuste.Datalogger.FTManagerChannels.RemoveAll(x => x.ChannelID == InSensor.MeasureTypeEnum.ExtIgnB_FlagsIndex);
 
-            Int32 num = Ajuste.Datalogger.FTManagerChannels.Count;
+            Int32 channelCount = Ajuste.Datalogger.FTManagerChannels.Count;
             // At most FTMANAGER_SETTINGS_CAPACITY_V2 channels are written, and the count word
             // matches that clamped number. Channels past the limit are dropped from the output
             // only.
-            if (num > DataloggerSettings.FTMANAGER_SETTINGS_CAPACITY_V2)
+            if (channelCount > DataloggerSettings.FTMANAGER_SETTINGS_CAPACITY_V2)
             {
-                num = DataloggerSettings.FTMANAGER_SETTINGS_CAPACITY_V2;
+                channelCount = DataloggerSettings.FTMANAGER_SETTINGS_CAPACITY_V2;
             }
 
             // The block begins with the settings version, then the count, then one record per
             // channel.
             buffer.Add(DataloggerSettings.FTMANAGER_SETTINGS_VERSION);
 
-            buffer.Add(Convert.ToUInt16(num));
+            buffer.Add(Convert.ToUInt16(channelCount));
 
-            for (int i = 0; i < num; ++i)
+            for (int i = 0; i < channelCount; ++i)
             {
                 FTManagerChannelConfig ftConfig = Ajuste.Datalogger.FTManagerChannels[i];
                 buffer.Add(Convert.ToUInt16(ftConfig.ChannelID));

@@ -165,7 +165,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         /// </summary>
         private void AutoGearBox_Timers_SetData(ByteArray buffer)
         {
-            int index1 = 0;
+            int idx = 0;
 
             // Clearing first lets the Add calls below use keys 0.. without colliding with entries
             // from an earlier load.
@@ -179,17 +179,17 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // 250 becomes 0.25.
                 if (i == 0)
                 {
-                    item.TPS_1 = buffer.ToUShort(ref index1) * 0.1;
-                    item.TPS_2 = buffer.ToUShort(ref index1) * 0.1;
-                    item.TPS_3 = buffer.ToUShort(ref index1) * 0.1;
-                    item.TPS_4 = buffer.ToUShort(ref index1) * 0.1;
+                    item.TPS_1 = buffer.ToUShort(ref idx) * 0.1;
+                    item.TPS_2 = buffer.ToUShort(ref idx) * 0.1;
+                    item.TPS_3 = buffer.ToUShort(ref idx) * 0.1;
+                    item.TPS_4 = buffer.ToUShort(ref idx) * 0.1;
                 }
                 else
                 {
-                    item.TPS_1 = buffer.ToUShort(ref index1) * 0.001;
-                    item.TPS_2 = buffer.ToUShort(ref index1) * 0.001;
-                    item.TPS_3 = buffer.ToUShort(ref index1) * 0.001;
-                    item.TPS_4 = buffer.ToUShort(ref index1) * 0.001;
+                    item.TPS_1 = buffer.ToUShort(ref idx) * 0.001;
+                    item.TPS_2 = buffer.ToUShort(ref idx) * 0.001;
+                    item.TPS_3 = buffer.ToUShort(ref idx) * 0.001;
+                    item.TPS_4 = buffer.ToUShort(ref idx) * 0.001;
                 }
 
                 Ajuste.Config.AutoGearBox_Timers_Table.Tbl.Add(i, item);
@@ -202,7 +202,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 		/// </summary>
 		private void AutoGearBox_Hold_Corr_Table_SetData(ByteArray buffer)
 		{
-			int index1 = 0;
+			int idx = 0;
 
 			Ajuste.Config.AutoGearBox_Hold_Corr_Table.Tbl.Clear();
 
@@ -213,20 +213,20 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 // Primeira calibração que é TPS e hold corr
 				if (i == 0)
 				{
-                    item.TPS_1 = buffer.ToUShort(ref index1) * 0.1;
-                    item.TPS_2 = buffer.ToUShort(ref index1) * 0.1;
-                    item.TPS_3 = buffer.ToUShort(ref index1) * 0.1;
-                    item.TPS_4 = buffer.ToUShort(ref index1) * 0.1;
-                    item.DownShift = buffer.ToUShort(ref index1) * 0.1;
+                    item.TPS_1 = buffer.ToUShort(ref idx) * 0.1;
+                    item.TPS_2 = buffer.ToUShort(ref idx) * 0.1;
+                    item.TPS_3 = buffer.ToUShort(ref idx) * 0.1;
+                    item.TPS_4 = buffer.ToUShort(ref idx) * 0.1;
+                    item.DownShift = buffer.ToUShort(ref idx) * 0.1;
 				}
 				else
                 {
                     // Signed and unscaled: a raw value of -20 is stored as -20.
-                    item.TPS_1 = buffer.ToShort(ref index1);
-                    item.TPS_2 = buffer.ToShort(ref index1);
-                    item.TPS_3 = buffer.ToShort(ref index1);
-                    item.TPS_4 = buffer.ToShort(ref index1);
-                    item.DownShift = buffer.ToShort(ref index1);
+                    item.TPS_1 = buffer.ToShort(ref idx);
+                    item.TPS_2 = buffer.ToShort(ref idx);
+                    item.TPS_3 = buffer.ToShort(ref idx);
+                    item.TPS_4 = buffer.ToShort(ref idx);
+                    item.DownShift = buffer.ToShort(ref idx);
 				}
 
 				Ajuste.Config.AutoGearBox_Hold_Corr_Table.Tbl.Add(i, item);
@@ -239,7 +239,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         /// </summary>
         private void Blip_EtcClose_Table_SetData(ByteArray buffer)
         {
-            int index1 = 0;
+            int idx = 0;
 
             Ajuste.Config.Blip_EtcClose_Table.Tbl.Clear();
 
@@ -247,17 +247,17 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             {
                 Blip_EtcClose_TableItem item = new Blip_EtcClose_TableItem();
 
-                item.TIME_1 = buffer.ToUShort(ref index1) * 0.001;
-                item.TPS_1 = buffer.ToUShort(ref index1) * 0.1;
+                item.TIME_1 = buffer.ToUShort(ref idx) * 0.001;
+                item.TPS_1 = buffer.ToUShort(ref idx) * 0.1;
 
-                item.TIME_2 = buffer.ToUShort(ref index1) * 0.001;
-                item.TPS_2 = buffer.ToUShort(ref index1) * 0.1;
+                item.TIME_2 = buffer.ToUShort(ref idx) * 0.001;
+                item.TPS_2 = buffer.ToUShort(ref idx) * 0.1;
 
-                item.TIME_3 = buffer.ToUShort(ref index1) * 0.001;
-                item.TPS_3 = buffer.ToUShort(ref index1) * 0.1;
+                item.TIME_3 = buffer.ToUShort(ref idx) * 0.001;
+                item.TPS_3 = buffer.ToUShort(ref idx) * 0.1;
 
-                item.TIME_4 = buffer.ToUShort(ref index1) * 0.001;
-                item.TPS_4 = buffer.ToUShort(ref index1) * 0.1;
+                item.TIME_4 = buffer.ToUShort(ref idx) * 0.001;
+                item.TPS_4 = buffer.ToUShort(ref idx) * 0.1;
 
                 Ajuste.Config.Blip_EtcClose_Table.Tbl.Add(i, item);
             }
@@ -269,7 +269,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         /// </summary>
         private void Blip_EtcOpen_Table_SetData(ByteArray buffer)
         {
-            int index1 = 0;
+            int idx = 0;
 
             Ajuste.Config.Blip_EtcOpen_Table.Tbl.Clear();
 
@@ -277,17 +277,17 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             {
                 Blip_EtcOpen_TableItem item = new Blip_EtcOpen_TableItem();
 
-                item.TIME_1 = buffer.ToUShort(ref index1) * 0.001;
-                item.TPS_1 = buffer.ToUShort(ref index1) * 0.1;
+                item.TIME_1 = buffer.ToUShort(ref idx) * 0.001;
+                item.TPS_1 = buffer.ToUShort(ref idx) * 0.1;
 
-                item.TIME_2 = buffer.ToUShort(ref index1) * 0.001;
-                item.TPS_2 = buffer.ToUShort(ref index1) * 0.1;
+                item.TIME_2 = buffer.ToUShort(ref idx) * 0.001;
+                item.TPS_2 = buffer.ToUShort(ref idx) * 0.1;
 
-                item.TIME_3 = buffer.ToUShort(ref index1) * 0.001;
-                item.TPS_3 = buffer.ToUShort(ref index1) * 0.1;
+                item.TIME_3 = buffer.ToUShort(ref idx) * 0.001;
+                item.TPS_3 = buffer.ToUShort(ref idx) * 0.1;
 
-                item.TIME_4 = buffer.ToUShort(ref index1) * 0.001;
-                item.TPS_4 = buffer.ToUShort(ref index1) * 0.1;
+                item.TIME_4 = buffer.ToUShort(ref idx) * 0.001;
+                item.TPS_4 = buffer.ToUShort(ref idx) * 0.1;
 
                 Ajuste.Config.Blip_EtcOpen_Table.Tbl.Add(i, item);
             }
@@ -298,7 +298,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         /// </summary>
         private void Blip_Delay_Table_SetData(ByteArray buffer)
         {
-    	    int index1 = 0;
+    	    int idx = 0;
 
     	    Ajuste.Config.Blip_Delay_Table.Tbl.Clear ();
 
@@ -306,8 +306,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             {
     		    Blip_Delay_TableItem item = new Blip_Delay_TableItem ();
 
-    		    item.UpShift_Delay = buffer.ToUShort(ref index1) * 0.001;
-    		    item.DownShift_Delay = buffer.ToUShort(ref index1) * 0.001;
+    		    item.UpShift_Delay = buffer.ToUShort(ref idx) * 0.001;
+    		    item.DownShift_Delay = buffer.ToUShort(ref idx) * 0.001;
 
     		    // Keys here are added as double, unlike the int keys in the other tables. Lookups
     		    // must use a matching key type.
@@ -362,7 +362,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 		/// </summary>
 		private void AutoGearBox_GearShift_PWM_Table_Up_SetData(ByteArray buffer)
 		{
-			int index1 = 0;
+			int idx = 0;
 
 			Ajuste.Config.AutoGearBox_GearShift_Config_Up_Table.Table.Clear();
 
@@ -370,16 +370,16 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 			{
 				FTManager_Bll.FTAdjust.Functions.AutoGearBox_GearShift_Config_TableItem item = new FTManager_Bll.FTAdjust.Functions.AutoGearBox_GearShift_Config_TableItem();
 
-				item.PWM_SolA   = buffer.ToShort(ref index1) * 0.1;
-				item.PWM_SolB   = buffer.ToShort(ref index1) * 0.1;
-				item.PWM_SolC   = buffer.ToShort(ref index1) * 0.1;
-				item.PWM_SolD   = buffer.ToShort(ref index1) * 0.1;
-				item.PWM_SolE   = buffer.ToShort(ref index1) * 0.1;
-				item.PWM_SolF   = buffer.ToShort(ref index1) * 0.1;
-				item.PWM_SolG   = buffer.ToShort(ref index1) * 0.1;
-				item.PWM_SolH   = buffer.ToShort(ref index1) * 0.1;
-				item.PWM_SolLP  = buffer.ToShort(ref index1) * 0.1;
-				item.PWM_SolACC = buffer.ToShort(ref index1) * 0.1;
+				item.PWM_SolA   = buffer.ToShort(ref idx) * 0.1;
+				item.PWM_SolB   = buffer.ToShort(ref idx) * 0.1;
+				item.PWM_SolC   = buffer.ToShort(ref idx) * 0.1;
+				item.PWM_SolD   = buffer.ToShort(ref idx) * 0.1;
+				item.PWM_SolE   = buffer.ToShort(ref idx) * 0.1;
+				item.PWM_SolF   = buffer.ToShort(ref idx) * 0.1;
+				item.PWM_SolG   = buffer.ToShort(ref idx) * 0.1;
+				item.PWM_SolH   = buffer.ToShort(ref idx) * 0.1;
+				item.PWM_SolLP  = buffer.ToShort(ref idx) * 0.1;
+				item.PWM_SolACC = buffer.ToShort(ref idx) * 0.1;
 
 				Ajuste.Config.AutoGearBox_GearShift_Config_Up_Table.Table.Add(i, item);
 			}
@@ -391,7 +391,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 		/// </summary>
 		private void AutoGearBox_GearShift_PWM_Table_Dn_SetData(ByteArray buffer)
 		{
-			int index1 = 0;
+			int idx = 0;
 
 			Ajuste.Config.AutoGearBox_GearShift_Config_Dn_Table.Table.Clear();
 
@@ -399,16 +399,16 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 			{
 				FTManager_Bll.FTAdjust.Functions.AutoGearBox_GearShift_Config_TableItem item = new FTManager_Bll.FTAdjust.Functions.AutoGearBox_GearShift_Config_TableItem();
 
-				item.PWM_SolA   = buffer.ToShort(ref index1) * 0.1;
-				item.PWM_SolB   = buffer.ToShort(ref index1) * 0.1;
-				item.PWM_SolC   = buffer.ToShort(ref index1) * 0.1;
-				item.PWM_SolD   = buffer.ToShort(ref index1) * 0.1;
-				item.PWM_SolE   = buffer.ToShort(ref index1) * 0.1;
-				item.PWM_SolF   = buffer.ToShort(ref index1) * 0.1;
-				item.PWM_SolG   = buffer.ToShort(ref index1) * 0.1;
-				item.PWM_SolH   = buffer.ToShort(ref index1) * 0.1;
-				item.PWM_SolLP  = buffer.ToShort(ref index1) * 0.1;
-				item.PWM_SolACC = buffer.ToShort(ref index1) * 0.1;
+				item.PWM_SolA   = buffer.ToShort(ref idx) * 0.1;
+				item.PWM_SolB   = buffer.ToShort(ref idx) * 0.1;
+				item.PWM_SolC   = buffer.ToShort(ref idx) * 0.1;
+				item.PWM_SolD   = buffer.ToShort(ref idx) * 0.1;
+				item.PWM_SolE   = buffer.ToShort(ref idx) * 0.1;
+				item.PWM_SolF   = buffer.ToShort(ref idx) * 0.1;
+				item.PWM_SolG   = buffer.ToShort(ref idx) * 0.1;
+				item.PWM_SolH   = buffer.ToShort(ref idx) * 0.1;
+				item.PWM_SolLP  = buffer.ToShort(ref idx) * 0.1;
+				item.PWM_SolACC = buffer.ToShort(ref idx) * 0.1;
 
 				Ajuste.Config.AutoGearBox_GearShift_Config_Dn_Table.Table.Add(i, item);
 			}
