@@ -39,29 +39,29 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         bits.Set(3, true);
       // BitArray built from an int stores the least significant bit at index 0. Only the low two
       // bits of WheelSensor are kept. Higher bits are dropped without error.
-      BitArray bitArray1 = new BitArray(new int[1]
+      BitArray wheelSensorBits = new BitArray(new int[1]
       {
         Convert.ToInt16((object) Ajuste.Config.EngineFlags.WheelSensor)
       });
       // Multi-bit fields are written most significant bit first. For example, WheelSensor 2
       // (binary 10) gives bit 4 = 1 and bit 5 = 0.
-      bits.Set(4, bitArray1[1]);
-      bits.Set(5, bitArray1[0]);
+      bits.Set(4, wheelSensorBits[1]);
+      bits.Set(5, wheelSensorBits[0]);
       if (Ajuste.Config.EngineFlags.WheelSensorEdge == EngineFlagsType.WheelSensorEdgeEnum.Subida)
         bits.Set(6, false);
       else
         bits.Set(6, true);
       // Convert.ToInt16 on the boxed enum throws OverflowException if its value is outside the
       // Int16 range.
-      BitArray bitArray2 = new BitArray(new int[1]
+      BitArray camSensorBits = new BitArray(new int[1]
       {
         Convert.ToInt16((object) Ajuste.Config.EngineFlags.CamSensor)
       });
       // Three-bit field, written most significant bit first. CamSensor 5 (binary 101) gives bits
       // 7, 8, 9 = 1, 0, 1.
-      bits.Set(7, bitArray2[2]);
-      bits.Set(8, bitArray2[1]);
-      bits.Set(9, bitArray2[0]);
+      bits.Set(7, camSensorBits[2]);
+      bits.Set(8, camSensorBits[1]);
+      bits.Set(9, camSensorBits[0]);
       if (Ajuste.Config.EngineFlags.CamSensorEdge == EngineFlagsType.CamSensorEdgeEnum.Subida)
         bits.Set(10, false);
       else
@@ -76,40 +76,40 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
       else
         bits.Set(13, true);
       bits.Set(14, Ajuste.Config.EngineFlags.Distributor);
-      BitArray bitArray3 = new BitArray(new int[1]
+      BitArray ignOutputEdgeBits = new BitArray(new int[1]
       {
         Convert.ToInt16((object) Ajuste.Config.EngineFlags.IgnOutputEdge)
       });
-      bits.Set(15, bitArray3[2]);
-      bits.Set(16, bitArray3[1]);
-      bits.Set(17, bitArray3[0]);
+      bits.Set(15, ignOutputEdgeBits[2]);
+      bits.Set(16, ignOutputEdgeBits[1]);
+      bits.Set(17, ignOutputEdgeBits[0]);
       bits.Set(18, Ajuste.Config.EngineFlags.RpmLoad_Enabled);
       // Bit 19 is always sent as true, whatever the configuration holds.
       bits.Set(19, true);
       bits.Set(20, Ajuste.Config.EngineFlags.BankA_Enabled);
-      BitArray bitArray4 = new BitArray(new int[1]
+      BitArray bankAModeBits = new BitArray(new int[1]
       {
         Convert.ToInt16((object) Ajuste.Config.EngineFlags.BankA_Mode)
       });
-      bits.Set(21, bitArray4[2]);
-      bits.Set(22, bitArray4[1]);
-      bits.Set(23, bitArray4[0]);
+      bits.Set(21, bankAModeBits[2]);
+      bits.Set(22, bankAModeBits[1]);
+      bits.Set(23, bankAModeBits[0]);
       bits.Set(24, Ajuste.Config.EngineFlags.BankB_Enabled);
-      BitArray bitArray5 = new BitArray(new int[1]
+      BitArray bankBModeBits = new BitArray(new int[1]
       {
         Convert.ToInt16((object) Ajuste.Config.EngineFlags.BankB_Mode)
       });
-      bits.Set(25, bitArray5[2]);
-      bits.Set(26, bitArray5[1]);
-      bits.Set(27, bitArray5[0]);
+      bits.Set(25, bankBModeBits[2]);
+      bits.Set(26, bankBModeBits[1]);
+      bits.Set(27, bankBModeBits[0]);
       // Convert.ToByte throws OverflowException for enum values below 0 or above 255. Only the low
       // two bits are used here.
-      BitArray bitArray6 = new BitArray(new byte[1]
+      BitArray angleModeBits = new BitArray(new byte[1]
       {
         Convert.ToByte((object) Ajuste.Config.EngineFlags.AngleMode)
       });
-      bits.Set(28, bitArray6[1]);
-      bits.Set(29, bitArray6[0]);
+      bits.Set(28, angleModeBits[1]);
+      bits.Set(29, angleModeBits[0]);
       // Bits 30 and 31 are always sent as false.
       bits.Set(30, false);
       bits.Set(31, false);
@@ -117,56 +117,56 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
       bits.Set(33, Ajuste.Config.EngineFlags.StartUpB);
       bits.Set(34, Ajuste.Config.EngineFlags.FirstPulseA);
       bits.Set(35, Ajuste.Config.EngineFlags.FirstPulseB);
-      BitArray bitArray7 = new BitArray(new byte[1]
+      BitArray wheelCamSensorCondModeBits = new BitArray(new byte[1]
       {
         Convert.ToByte((object) Ajuste.Config.EngineFlags.WheelCamSensorCondMode)
       });
-      bits.Set(36, bitArray7[1]);
-      bits.Set(37, bitArray7[0]);
+      bits.Set(36, wheelCamSensorCondModeBits[1]);
+      bits.Set(37, wheelCamSensorCondModeBits[0]);
       bits.Set(38, Ajuste.Config.EngineFlags.InjCylTrim_HiMap_Enabled);
-      BitArray bitArray8 = new BitArray(new byte[1]
+      BitArray wheelTypeBits = new BitArray(new byte[1]
       {
         Convert.ToByte((object) Ajuste.Config.EngineFlags.WheelType)
       });
-      bits.Set(39, bitArray8[2]);
-      bits.Set(40, bitArray8[1]);
-      bits.Set(41, bitArray8[0]);
+      bits.Set(39, wheelTypeBits[2]);
+      bits.Set(40, wheelTypeBits[1]);
+      bits.Set(41, wheelTypeBits[0]);
       bits.Set(42, Ajuste.Config.EngineFlags.HardCut_Enabled);
-      BitArray bitArray9 = new BitArray(new byte[1]
+      BitArray hardCutModeBits = new BitArray(new byte[1]
       {
         Convert.ToByte((object) Ajuste.Config.EngineFlags.HardCutMode)
       });
-      bits.Set(43, bitArray9[1]);
-      bits.Set(44, bitArray9[0]);
+      bits.Set(43, hardCutModeBits[1]);
+      bits.Set(44, hardCutModeBits[0]);
       bits.Set(45, Ajuste.Config.EngineFlags.CutOff_Enabled);
       bits.Set(46, Ajuste.Config.EngineFlags.IgnitionMaxTiming_Enabled);
       bits.Set(47, Ajuste.Config.EngineFlags.IgnitionMinTiming_Enabled);
       bits.Set(48, Ajuste.Config.EngineFlags.MSDCut_Enabled);
-      BitArray bitArray10 = new BitArray(new byte[1]
+      BitArray msdCutTypeBits = new BitArray(new byte[1]
       {
         Convert.ToByte((object) Ajuste.Config.EngineFlags.MSDCutType)
       });
-      bits.Set(49, bitArray10[1]);
-      bits.Set(50, bitArray10[0]);
+      bits.Set(49, msdCutTypeBits[1]);
+      bits.Set(50, msdCutTypeBits[0]);
       bits.Set(51, Ajuste.Config.EngineFlags.BankACylinderTrim_EN);
       bits.Set(52, Ajuste.Config.EngineFlags.BankBCylinderTrim_EN);
       bits.Set(53, Ajuste.Config.EngineFlags.OutputPins_EN);
-      BitArray bitArray11 = new BitArray(new byte[1]
+      BitArray dwellModeBits = new BitArray(new byte[1]
       {
         Convert.ToByte((object) Ajuste.Config.EngineFlags.DwellMode)
       });
-      bits.Set(54, bitArray11[1]);
-      bits.Set(55, bitArray11[0]);
+      bits.Set(54, dwellModeBits[1]);
+      bits.Set(55, dwellModeBits[0]);
       bits.Set(56, Ajuste.Config.EngineFlags.BankAInjCylinderTrim_MAP_EN);
       bits.Set(57, Ajuste.Config.EngineFlags.BankBInjCylinderTrim_MAP_EN);
       bits.Set(58, Ajuste.Config.EngineFlags.VeldeNixBus);
       bits.Set(59, Ajuste.Config.EngineFlags.VeldeNix_EN);
-      BitArray bitArray12 = new BitArray(new byte[1]
+      BitArray hardCutValueModeBits = new BitArray(new byte[1]
       {
         Convert.ToByte((object) Ajuste.Config.EngineFlags.HardCut_ValueMode)
       });
-      bits.Set(60, bitArray12[1]);
-      bits.Set(61, bitArray12[0]);
+      bits.Set(60, hardCutValueModeBits[1]);
+      bits.Set(61, hardCutValueModeBits[0]);
       bits.Set(62, Ajuste.Config.EngineFlags.CamSensor_SyncOnly);
       // Set only for Multiplos. Every other decoder mode gives false.
       bits.Set(63, Ajuste.Config.EngineFlags.CamSensor_DecoderMode == EngineFlagsType.CamSensorDecoderModeEnum.Multiplos);
@@ -367,12 +367,12 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
       bits.Set(12, Ajuste.Config.LaunchControlFlags.BurnoutRetardAdvancedMode == LaunchControlFlagsType.LaunchAdvancedModeEnum.Avancado);
       // Two-bit field, most significant bit first, at bits 13 and 14. Only the low two bits of
       // TwoStepInputMode are kept.
-      BitArray bitArray = new BitArray(new int[1]
+      BitArray twoStepInputModeBits = new BitArray(new int[1]
       {
         Convert.ToInt16((object) Ajuste.Config.LaunchControlFlags.TwoStepInputMode)
       });
-      bits.Set(13, bitArray[1]);
-      bits.Set(14, bitArray[0]);
+      bits.Set(13, twoStepInputModeBits[1]);
+      bits.Set(14, twoStepInputModeBits[0]);
       bits.Set(15, Ajuste.Config.LaunchControlFlags.TwoStepLockTimeEN);
       byte[] data = BitMisc.FromReverseBitArray(bits);
       byteArray.Add(data);
@@ -386,52 +386,52 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     {
       ByteArray byteArray = new ByteArray();
       BitArray bits = new BitArray(32, false);
-      BitArray bitArray1 = new BitArray(new int[1]
+      BitArray tpsTypeBits = new BitArray(new int[1]
       {
         Convert.ToInt16((object) Ajuste.Config.ThrottleEtcFlags.TpsType)
       });
-      bits.Set(0, bitArray1[1]);
-      bits.Set(1, bitArray1[0]);
-      BitArray bitArray2 = new BitArray(new int[1]
+      bits.Set(0, tpsTypeBits[1]);
+      bits.Set(1, tpsTypeBits[0]);
+      BitArray throttleSpeedBits = new BitArray(new int[1]
       {
         Convert.ToInt16((object) Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed)
       });
       // Three-bit field, most significant bit first. ThrottleSpeed 3 (binary 011) gives bits 2, 3,
       // 4 = 0, 1, 1.
-      bits.Set(2, bitArray2[2]);
-      bits.Set(3, bitArray2[1]);
-      bits.Set(4, bitArray2[0]);
-      BitArray bitArray3 = new BitArray(new int[1]
+      bits.Set(2, throttleSpeedBits[2]);
+      bits.Set(3, throttleSpeedBits[1]);
+      bits.Set(4, throttleSpeedBits[0]);
+      BitArray pedalModeBits = new BitArray(new int[1]
       {
         Convert.ToInt16((object) Ajuste.Config.ThrottleEtcFlags.PedalMode)
       });
-      bits.Set(5, bitArray3[1]);
-      bits.Set(6, bitArray3[0]);
+      bits.Set(5, pedalModeBits[1]);
+      bits.Set(6, pedalModeBits[0]);
       bits.Set(7, Ajuste.Config.ThrottleEtcFlags.PedalCalibrated);
-      BitArray bitArray4 = new BitArray(new int[1]
+      BitArray pedalTypeBits = new BitArray(new int[1]
       {
         Convert.ToInt16((object) Ajuste.Config.ThrottleEtcFlags.PedalType)
       });
-      bits.Set(8, bitArray4[1]);
-      bits.Set(9, bitArray4[0]);
-      BitArray bitArray5 = new BitArray(new int[1]
+      bits.Set(8, pedalTypeBits[1]);
+      bits.Set(9, pedalTypeBits[0]);
+      BitArray throttle1TypeBits = new BitArray(new int[1]
       {
         Convert.ToInt16((object) Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type)
       });
-      bits.Set(10, bitArray5[2]);
-      bits.Set(11, bitArray5[1]);
-      bits.Set(12, bitArray5[0]);
+      bits.Set(10, throttle1TypeBits[2]);
+      bits.Set(11, throttle1TypeBits[1]);
+      bits.Set(12, throttle1TypeBits[0]);
       bits.Set(13, Ajuste.Config.ThrottleEtcFlags.Throttle_1_Calibrated);
       bits.Set(14, Ajuste.Config.ThrottleEtcFlags.Throttle_2_Calibrated);
       bits.Set(15, Ajuste.Config.ThrottleEtcFlags.Motor_1_WireInverted);
       bits.Set(16, Ajuste.Config.ThrottleEtcFlags.Motor_2_WireInverted);
-      BitArray bitArray6 = new BitArray(new int[1]
+      BitArray throttle2TypeBits = new BitArray(new int[1]
       {
         Convert.ToInt16((object) Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type)
       });
-      bits.Set(17, bitArray6[2]);
-      bits.Set(18, bitArray6[1]);
-      bits.Set(19, bitArray6[0]);
+      bits.Set(17, throttle2TypeBits[2]);
+      bits.Set(18, throttle2TypeBits[1]);
+      bits.Set(19, throttle2TypeBits[0]);
       byte[] data = BitMisc.FromReverseBitArray(bits);
       byteArray.Add(data);
       return byteArray;
@@ -445,22 +445,22 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
       ByteArray byteArray = new ByteArray();
       BitArray bits = new BitArray(16, false);
       bits.Set(0, Ajuste.Config.IdleFlags.IdleEnabled);
-      BitArray bitArray = new BitArray(new int[1]
+      BitArray actuatorTypeBits = new BitArray(new int[1]
       {
         Convert.ToInt16((object) Ajuste.Config.IdleFlags.ActuatorType)
       });
       // ActuatorType keeps its low three bits, most significant first, in bits 1 to 3.
-      bits.Set(1, bitArray[2]);
-      bits.Set(2, bitArray[1]);
-      bits.Set(3, bitArray[0]);
+      bits.Set(1, actuatorTypeBits[2]);
+      bits.Set(2, actuatorTypeBits[1]);
+      bits.Set(3, actuatorTypeBits[0]);
       bits.Set(4, Ajuste.Config.IdleFlags.ActuatorAutomatic);
-      BitArray bitArray2 = new BitArray(new int[1]
+      BitArray stepMotorTypeBits = new BitArray(new int[1]
       {
         Convert.ToInt16((object) Ajuste.Config.IdleFlags.StepMotorType)
       });
-      bits.Set(5, bitArray2[2]);
-      bits.Set(6, bitArray2[1]);
-      bits.Set(7, bitArray2[0]);
+      bits.Set(5, stepMotorTypeBits[2]);
+      bits.Set(6, stepMotorTypeBits[1]);
+      bits.Set(7, stepMotorTypeBits[0]);
       bits.Set(8, Ajuste.Config.IdleFlags.OpenTps_EN);
       bits.Set(9, Ajuste.Config.IdleFlags.Eletro1Correction_EN);
       bits.Set(10, Ajuste.Config.IdleFlags.Eletro2Correction_EN);
@@ -481,59 +481,59 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
     {
       ByteArray byteArray = new ByteArray();
       BitArray bits = new BitArray(64, false);
-      BitArray bitArray1 = new BitArray(new int[1]
+      BitArray eletroMode1Bits = new BitArray(new int[1]
       {
         Convert.ToInt16((object) Ajuste.Config.AuxOutFlags.EletroMode_1)
       });
-      bits.Set(0, bitArray1[1]);
-      bits.Set(1, bitArray1[0]);
+      bits.Set(0, eletroMode1Bits[1]);
+      bits.Set(1, eletroMode1Bits[0]);
       bits.Set(2, Ajuste.Config.AuxOutFlags.EletroAcEN_1);
       bits.Set(3, Ajuste.Config.AuxOutFlags.EletroTempEN_1);
-      BitArray bitArray2 = new BitArray(new int[1]
+      BitArray eletroMode2Bits = new BitArray(new int[1]
       {
         Convert.ToInt16((object) Ajuste.Config.AuxOutFlags.EletroMode_2)
       });
-      bits.Set(4, bitArray2[1]);
-      bits.Set(5, bitArray2[0]);
+      bits.Set(4, eletroMode2Bits[1]);
+      bits.Set(5, eletroMode2Bits[0]);
       bits.Set(6, Ajuste.Config.AuxOutFlags.EletroAcEN_2);
       bits.Set(7, Ajuste.Config.AuxOutFlags.EletroTempEN_2);
-      BitArray bitArray3 = new BitArray(new int[1]
+      BitArray fuelPumpModeBits = new BitArray(new int[1]
       {
         Convert.ToInt16((object) Ajuste.Config.AuxOutFlags.FuelPumpMode)
       });
-      bits.Set(8, bitArray3[1]);
-      bits.Set(9, bitArray3[0]);
+      bits.Set(8, fuelPumpModeBits[1]);
+      bits.Set(9, fuelPumpModeBits[0]);
       bits.Set(10, Ajuste.Config.AuxOutFlags.ShiftOutputEN);
-      BitArray bitArray4 = new BitArray(new int[1]
+      BitArray acActuationBits = new BitArray(new int[1]
       {
         Convert.ToInt16((object) Ajuste.Config.AuxOutFlags.AC_Actuation)
       });
-      bits.Set(11, bitArray4[1]);
-      bits.Set(12, bitArray4[0]);
+      bits.Set(11, acActuationBits[1]);
+      bits.Set(12, acActuationBits[0]);
       bits.Set(13, Ajuste.Config.AuxOutFlags.AC_DesligarAbaixoDe);
       bits.Set(14, Ajuste.Config.AuxOutFlags.AC_DesligarAcimaDe);
       bits.Set(15, Ajuste.Config.AuxOutFlags.AC_DesligarTPSAcimaDe);
       bits.Set(16, Ajuste.Config.AuxOutFlags.VTEC_AcionarAbaixoDe);
       bits.Set(17, Ajuste.Config.AuxOutFlags.VTEC_AcionarAcimaDe);
-      BitArray bitArray5 = new BitArray(new int[1]
+      BitArray boostModeBits = new BitArray(new int[1]
       {
         Convert.ToInt16((object) Ajuste.Config.AuxOutFlags.BOOST_Mode)
       });
-      bits.Set(18, bitArray5[2]);
-      bits.Set(19, bitArray5[1]);
-      bits.Set(20, bitArray5[0]);
+      bits.Set(18, boostModeBits[2]);
+      bits.Set(19, boostModeBits[1]);
+      bits.Set(20, boostModeBits[0]);
       bits.Set(21, Ajuste.Config.AuxOutFlags.BOOST_SaidaProgressiva);
       // True only for Invertida. Every other signal value sends 0.
       bits.Set(22, Ajuste.Config.AuxOutFlags.BOOST_SinalSaida == AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Invertida);
       bits.Set(23, Ajuste.Config.AuxOutFlags.LaunchRevLimiter_EN);
       bits.Set(24, Ajuste.Config.AuxOutFlags.LaunchRevLimiter_Mode == AuxOutFlagsType.LaunchRevLimiterModeEnum.Speed);
-      BitArray bitArray6 = new BitArray(new int[1]
+      BitArray nitroModeBits = new BitArray(new int[1]
       {
         Convert.ToInt16((object) Ajuste.Config.AuxOutFlags.NITRO_Mode)
       });
-      bits.Set(25, bitArray6[2]);
-      bits.Set(26, bitArray6[1]);
-      bits.Set(27, bitArray6[0]);
+      bits.Set(25, nitroModeBits[2]);
+      bits.Set(26, nitroModeBits[1]);
+      bits.Set(27, nitroModeBits[0]);
       bits.Set(28, Ajuste.Config.AuxOutFlags.NITRO_SaidaProgressiva);
       bits.Set(29, Ajuste.Config.AuxOutFlags.NITRO_SinalSaida == AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Invertida);
       bits.Set(30, Ajuste.Config.AuxOutFlags.NITRO_TempEN);
@@ -546,28 +546,28 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
       bits.Set(37, Ajuste.Config.AuxOutFlags.TimeBasedEnrich_EN);
       bits.Set(38, Ajuste.Config.AuxOutFlags.GearBasedRetard_EN);
       bits.Set(39, Ajuste.Config.AuxOutFlags.GearChangeRetard_EN);
-      BitArray bitArray7 = new BitArray(new int[1]
+      BitArray gearDetectionModeBits = new BitArray(new int[1]
       {
         Convert.ToInt16((object) Ajuste.Config.AuxOutFlags.GearDetectionMode)
       });
-      bits.Set(40, bitArray7[2]);
-      bits.Set(41, bitArray7[1]);
-      bits.Set(42, bitArray7[0]);
+      bits.Set(40, gearDetectionModeBits[2]);
+      bits.Set(41, gearDetectionModeBits[1]);
+      bits.Set(42, gearDetectionModeBits[0]);
       bits.Set(43, Ajuste.Config.AuxOutFlags.CrankShaftTimeBasedRetard_EN);
       bits.Set(44, Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRetard_EN);
       bits.Set(45, Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRevLimiter_EN);
-      BitArray bitArray8 = new BitArray(new int[1]
+      BitArray driveShaftTimeBasedRetardModeBits = new BitArray(new int[1]
       {
         Convert.ToInt16((object) Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRetardMode)
       });
-      bits.Set(46, bitArray8[1]);
-      bits.Set(47, bitArray8[0]);
-      BitArray bitArray9 = new BitArray(new int[1]
+      bits.Set(46, driveShaftTimeBasedRetardModeBits[1]);
+      bits.Set(47, driveShaftTimeBasedRetardModeBits[0]);
+      BitArray driveShaftTimeBasedRevLimiterModeBits = new BitArray(new int[1]
       {
         Convert.ToInt16((object) Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRevLimiterMode)
       });
-      bits.Set(48, bitArray9[1]);
-      bits.Set(49, bitArray9[0]);
+      bits.Set(48, driveShaftTimeBasedRevLimiterModeBits[1]);
+      bits.Set(49, driveShaftTimeBasedRevLimiterModeBits[0]);
       bits.Set(50, Ajuste.Config.AuxOutFlags.GearBasedEnrich_EN);
       bits.Set(51, Ajuste.Config.AuxOutFlags.GearDetection_EN);
       // GearChangeOutMode reuses ShiftAlertModeEnum. Only PorMarcha sets the bit.

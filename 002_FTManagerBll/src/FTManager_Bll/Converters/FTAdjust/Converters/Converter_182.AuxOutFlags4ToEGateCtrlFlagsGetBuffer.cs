@@ -20,9 +20,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // The mode value is split into two bits with the high bit first: bit 0 of the block
             // gets value bit 1 and bit 1 gets value bit 0. Only the low two bits are kept, so for
             // example a mode of 2 sets bit 0 and clears bit 1.
-            BitArray array3 = new BitArray(new int[] { Convert.ToInt16((int) this.Ajuste.Config.AuxOutFlags4.Inj_Lambda_FastProt_Mode) });
-            bits.Set(0, array3[1]);
-            bits.Set(1, array3[0]);
+            BitArray injLambdaFastProtModeBits = new BitArray(new int[] { Convert.ToInt16((int) this.Ajuste.Config.AuxOutFlags4.Inj_Lambda_FastProt_Mode) });
+            bits.Set(0, injLambdaFastProtModeBits[1]);
+            bits.Set(1, injLambdaFastProtModeBits[0]);
             bits.Set(2, this.Ajuste.Config.AuxOutFlags4.GPS_En);
             bits.Set(3, this.Ajuste.Config.AuxOutFlags4.TwoStep_MaxETC_En);
             bits.Set(4, this.Ajuste.Config.AuxOutFlags4.MAP_ExternalSensor_En);
@@ -90,11 +90,11 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // The gear detection mode takes four bits, written most significant first into bits 60
             // to 63. Value 5 (binary 0101) sets bits 61 and 63. Values of 16 or more lose their
             // high bits.
-            BitArray array4 = new BitArray(new int[] { Convert.ToInt16((int) this.Ajuste.Config.AuxOutFlags4.GearDetectionMode_New) });
-            bits.Set(60, array4[3]);
-            bits.Set(0x3d, array4[2]);
-            bits.Set(0x3e, array4[1]);
-            bits.Set(0x3f, array4[0]);
+            BitArray gearDetectionModeNewBits = new BitArray(new int[] { Convert.ToInt16((int) this.Ajuste.Config.AuxOutFlags4.GearDetectionMode_New) });
+            bits.Set(60, gearDetectionModeNewBits[3]);
+            bits.Set(0x3d, gearDetectionModeNewBits[2]);
+            bits.Set(0x3e, gearDetectionModeNewBits[1]);
+            bits.Set(0x3f, gearDetectionModeNewBits[0]);
             // FromReverseBitArray packs the 64 flags into 8 bytes. Bit positions are the device's
             // fixed layout, so reordering any Set call or inserting a flag shifts every later
             // field.
@@ -113,21 +113,21 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bits.Set(0, flagsType.Enabled);
             // Three-bit fields throughout this method are written most significant bit first. An
             // activation mode of 4 sets bit 1 only.
-            BitArray array3 = new BitArray(new int[] { Convert.ToInt16((int) this.Ajuste.Config.TractionCtrlFlags.Activation_Mode) });
-            bits.Set(1, array3[2]);
-            bits.Set(2, array3[1]);
-            bits.Set(3, array3[0]);
+            BitArray activationModeBits = new BitArray(new int[] { Convert.ToInt16((int) this.Ajuste.Config.TractionCtrlFlags.Activation_Mode) });
+            bits.Set(1, activationModeBits[2]);
+            bits.Set(2, activationModeBits[1]);
+            bits.Set(3, activationModeBits[0]);
             bits.Set(4, flagsType.Activation_Input_Inv);
             bits.Set(5, flagsType.MaxSpeed_En);
             bits.Set(6, flagsType.GearChange_Lock_En);
             bits.Set(7, flagsType.ValidLaunch_Lock_En);
-            BitArray array4 = new BitArray(new int[] { Convert.ToInt16((int) this.Ajuste.Config.TractionCtrlFlags.Initialization_Mode) });
-            bits.Set(8, array4[1]);
-            bits.Set(9, array4[0]);
-            BitArray array5 = new BitArray(new int[] { Convert.ToInt16((int) this.Ajuste.Config.TractionCtrlFlags.Selection_Mode) });
-            bits.Set(10, array5[2]);
-            bits.Set(11, array5[1]);
-            bits.Set(12, array5[0]);
+            BitArray initializationModeBits = new BitArray(new int[] { Convert.ToInt16((int) this.Ajuste.Config.TractionCtrlFlags.Initialization_Mode) });
+            bits.Set(8, initializationModeBits[1]);
+            bits.Set(9, initializationModeBits[0]);
+            BitArray selectionModeBits = new BitArray(new int[] { Convert.ToInt16((int) this.Ajuste.Config.TractionCtrlFlags.Selection_Mode) });
+            bits.Set(10, selectionModeBits[2]);
+            bits.Set(11, selectionModeBits[1]);
+            bits.Set(12, selectionModeBits[0]);
             bits.Set(13, this.Ajuste.Config.TractionCtrlFlags.Table1_Input_Inv);
             bits.Set(14, this.Ajuste.Config.TractionCtrlFlags.Table2_Input_Inv);
             bits.Set(15, this.Ajuste.Config.TractionCtrlFlags.Table3_Input_Inv);
@@ -136,10 +136,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bits.Set(0x12, this.Ajuste.Config.TractionCtrlFlags.Table6_Input_Inv);
             bits.Set(0x13, this.Ajuste.Config.TractionCtrlFlags.TableUp_Input_Inv);
             bits.Set(20, this.Ajuste.Config.TractionCtrlFlags.TableDown_Input_Inv);
-            BitArray array6 = new BitArray(new int[] { Convert.ToInt16((int) this.Ajuste.Config.TractionCtrlFlags.Control_Mode) });
-            bits.Set(0x15, array6[2]);
-            bits.Set(0x16, array6[1]);
-            bits.Set(0x17, array6[0]);
+            BitArray controlModeBits = new BitArray(new int[] { Convert.ToInt16((int) this.Ajuste.Config.TractionCtrlFlags.Control_Mode) });
+            bits.Set(0x15, controlModeBits[2]);
+            bits.Set(0x16, controlModeBits[1]);
+            bits.Set(0x17, controlModeBits[0]);
             bits.Set(0x18, this.Ajuste.Config.TractionCtrlFlags.Actuator_Retard);
             bits.Set(0x19, this.Ajuste.Config.TractionCtrlFlags.Actuator_CUT);
             bits.Set(0x1a, this.Ajuste.Config.TractionCtrlFlags.Actuator_ETC);
@@ -162,19 +162,19 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bits.Set(0, genericOutput.Enabled);
             // Activation mode, input source and output mode are each limited to three bits. A
             // value of 8 or more would silently lose its upper bits.
-            BitArray array3 = new BitArray(new int[] { Convert.ToInt16((int) genericOutput.ActivationMode) });
-            bits.Set(1, array3[2]);
-            bits.Set(2, array3[1]);
-            bits.Set(3, array3[0]);
-            BitArray array4 = new BitArray(new int[] { Convert.ToInt16((int) genericOutput.InputSource) });
-            bits.Set(4, array4[2]);
-            bits.Set(5, array4[1]);
-            bits.Set(6, array4[0]);
+            BitArray activationModeBits = new BitArray(new int[] { Convert.ToInt16((int) genericOutput.ActivationMode) });
+            bits.Set(1, activationModeBits[2]);
+            bits.Set(2, activationModeBits[1]);
+            bits.Set(3, activationModeBits[0]);
+            BitArray inputSourceBits = new BitArray(new int[] { Convert.ToInt16((int) genericOutput.InputSource) });
+            bits.Set(4, inputSourceBits[2]);
+            bits.Set(5, inputSourceBits[1]);
+            bits.Set(6, inputSourceBits[0]);
             bits.Set(7, genericOutput.InputInverted);
-            BitArray array5 = new BitArray(new int[] { Convert.ToInt16((int) genericOutput.OutputMode) });
-            bits.Set(8, array5[2]);
-            bits.Set(9, array5[1]);
-            bits.Set(10, array5[0]);
+            BitArray outputModeBits = new BitArray(new int[] { Convert.ToInt16((int) genericOutput.OutputMode) });
+            bits.Set(8, outputModeBits[2]);
+            bits.Set(9, outputModeBits[1]);
+            bits.Set(10, outputModeBits[0]);
             bits.Set(11, genericOutput.OutputInverted);
             byte[] buffer = BitMisc.FromReverseBitArray(bits);
             array.Add(buffer);
@@ -323,35 +323,35 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bits.Set(0, this.Ajuste.Config.EGateCtrl_Flags.Enabled);
             // Mode and operation type each use four bits, written most significant first. Mode 9
             // (binary 1001) sets bits 1 and 4.
-            BitArray array3 = new BitArray(new int[] { Convert.ToInt16((int) this.Ajuste.Config.EGateCtrl_Flags.Mode) });
-            bits.Set(1, array3[3]);
-            bits.Set(2, array3[2]);
-            bits.Set(3, array3[1]);
-            bits.Set(4, array3[0]);
-            BitArray array4 = new BitArray(new int[] { Convert.ToInt16((int) this.Ajuste.Config.EGateCtrl_Flags.OperationType) });
-            bits.Set(5, array4[3]);
-            bits.Set(6, array4[2]);
-            bits.Set(7, array4[1]);
-            bits.Set(8, array4[0]);
+            BitArray modeBits = new BitArray(new int[] { Convert.ToInt16((int) this.Ajuste.Config.EGateCtrl_Flags.Mode) });
+            bits.Set(1, modeBits[3]);
+            bits.Set(2, modeBits[2]);
+            bits.Set(3, modeBits[1]);
+            bits.Set(4, modeBits[0]);
+            BitArray operationTypeBits = new BitArray(new int[] { Convert.ToInt16((int) this.Ajuste.Config.EGateCtrl_Flags.OperationType) });
+            bits.Set(5, operationTypeBits[3]);
+            bits.Set(6, operationTypeBits[2]);
+            bits.Set(7, operationTypeBits[1]);
+            bits.Set(8, operationTypeBits[0]);
             bits.Set(9, this.Ajuste.Config.EGateCtrl_Flags.BoostPlus_En);
             bits.Set(10, this.Ajuste.Config.EGateCtrl_Flags.BoostPlus_BtnAct_12V);
             // Control reaction is passed directly to Convert.ToInt16 and then split into six bits,
             // written from bit 5 down to bit 0 across bits 11 to 16. A value of 64 or more drops
             // its upper bits, so 70 is sent as 6.
-            BitArray array5 = new BitArray(new int[] { Convert.ToInt16(this.Ajuste.Config.EGateCtrl_Flags.ControlReaction) });
-            bits.Set(11, array5[5]);
-            bits.Set(12, array5[4]);
-            bits.Set(13, array5[3]);
-            bits.Set(14, array5[2]);
-            bits.Set(15, array5[1]);
-            bits.Set(0x10, array5[0]);
+            BitArray controlReactionBits = new BitArray(new int[] { Convert.ToInt16(this.Ajuste.Config.EGateCtrl_Flags.ControlReaction) });
+            bits.Set(11, controlReactionBits[5]);
+            bits.Set(12, controlReactionBits[4]);
+            bits.Set(13, controlReactionBits[3]);
+            bits.Set(14, controlReactionBits[2]);
+            bits.Set(15, controlReactionBits[1]);
+            bits.Set(0x10, controlReactionBits[0]);
             bits.Set(0x11, this.Ajuste.Config.EGateCtrl_Flags.ALS_En);
             bits.Set(0x12, this.Ajuste.Config.EGateCtrl_Flags.OffSet_En);
             bits.Set(0x13, this.Ajuste.Config.EGateCtrl_Flags.IdlePos_En);
             // The idle position mode uses only two bits, so values above 3 wrap.
-            BitArray array6 = new BitArray(new int[] { Convert.ToInt16((int) this.Ajuste.Config.EGateCtrl_Flags.IdlePos_Mode) });
-            bits.Set(20, array6[1]);
-            bits.Set(0x15, array6[0]);
+            BitArray idlePosModeBits = new BitArray(new int[] { Convert.ToInt16((int) this.Ajuste.Config.EGateCtrl_Flags.IdlePos_Mode) });
+            bits.Set(20, idlePosModeBits[1]);
+            bits.Set(0x15, idlePosModeBits[0]);
             bits.Set(0x16, this.Ajuste.Config.EGateCtrl_Flags.Map_PosCtrl);
             bits.Set(0x17, this.Ajuste.Config.EGateCtrl_Flags.EGate1_Calibrated);
             bits.Set(0x18, this.Ajuste.Config.EGateCtrl_Flags.EGate2_Calibrated);
