@@ -20,162 +20,162 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         private ByteArray EngineFlags_GetBuffer()
         {
             ByteArray buffer = new ByteArray();
-            BitArray array1 = new BitArray(64, false);
+            BitArray bits = new BitArray(64, false);
 
             if (Ajuste.Config.EngineFlags.EngineType == EngineFlagsType.EngineTypeEnum.Pistao)
-                array1.Set(0, false);
+                bits.Set(0, false);
             else
-                array1.Set(0, true);
+                bits.Set(0, true);
 
             if (Ajuste.Config.EngineFlags.MainMap == EngineFlagsType.MainMapEnum.TPS)
-                array1.Set(1, false);
+                bits.Set(1, false);
             else
-                array1.Set(1, true);
+                bits.Set(1, true);
 
             if (Ajuste.Config.EngineFlags.TpsIdleMap == EngineFlagsType.TpsIdleMapEnum.Enabled)
-                array1.Set(2, false);
+                bits.Set(2, false);
             else
-                array1.Set(2, true);
+                bits.Set(2, true);
 
             if (Ajuste.Config.EngineFlags.FastMap == EngineFlagsType.FastMapEnum.TPS)
-                array1.Set(3, false);
+                bits.Set(3, false);
             else
-                array1.Set(3, true);
+                bits.Set(3, true);
 
             // Multi-bit enum fields are written most significant bit first. Here value 2 (binary
             // 10) sets bit 4 and clears bit 5. Only the low bits are copied, so any higher enum
             // bits are silently dropped.
-            BitArray array2 = new BitArray(new int[] {Convert.ToInt16(this.Ajuste.Config.EngineFlags.WheelSensor) });
-            array1.Set(4, array2[1]);
-            array1.Set(5, array2[0]);
+            BitArray wheelSensorBits = new BitArray(new int[] {Convert.ToInt16(this.Ajuste.Config.EngineFlags.WheelSensor) });
+            bits.Set(4, wheelSensorBits[1]);
+            bits.Set(5, wheelSensorBits[0]);
 
             if (Ajuste.Config.EngineFlags.WheelSensorEdge == EngineFlagsType.WheelSensorEdgeEnum.Subida)
-                array1.Set(6, false);
+                bits.Set(6, false);
             else
-                array1.Set(6, true);
+                bits.Set(6, true);
 
             // Three-bit field, most significant bit first. Value 5 (binary 101) sets bits 7 and 9
             // and clears bit 8.
-            BitArray array3 = new BitArray(new int[] { System.Convert.ToInt16(this.Ajuste.Config.EngineFlags.CamSensor) });
-            array1.Set(7, array3[2]);
-            array1.Set(8, array3[1]);
-            array1.Set(9, array3[0]);
+            BitArray camSensorBits = new BitArray(new int[] { System.Convert.ToInt16(this.Ajuste.Config.EngineFlags.CamSensor) });
+            bits.Set(7, camSensorBits[2]);
+            bits.Set(8, camSensorBits[1]);
+            bits.Set(9, camSensorBits[0]);
 
             if (Ajuste.Config.EngineFlags.CamSensorEdge == EngineFlagsType.CamSensorEdgeEnum.Subida)
-                array1.Set(10, false);
+                bits.Set(10, false);
             else
-                array1.Set(10, true);
+                bits.Set(10, true);
 
-            array1.Set(11, this.Ajuste.Config.EngineFlags.Ignition_Enabled);
+            bits.Set(11, this.Ajuste.Config.EngineFlags.Ignition_Enabled);
 
             if (Ajuste.Config.EngineFlags.WastedSpark == EngineFlagsType.WastedSparkEnum.Normal)
-                array1.Set(12, false);
+                bits.Set(12, false);
             else
-                array1.Set(12, true);
+                bits.Set(12, true);
 
             if (Ajuste.Config.EngineFlags.Coil == EngineFlagsType.CoilEnum.Single)
-                array1.Set(13, false);
+                bits.Set(13, false);
             else
-                array1.Set(13, true);
+                bits.Set(13, true);
 
-            array1.Set(14, this.Ajuste.Config.EngineFlags.Distributor);
-            BitArray array4 = new BitArray(new int[]
+            bits.Set(14, this.Ajuste.Config.EngineFlags.Distributor);
+            BitArray ignOutputEdgeBits = new BitArray(new int[]
             {
                 Convert.ToInt16(this.Ajuste.Config.EngineFlags.IgnOutputEdge)
             });
-            array1.Set(15, array4[2]);
-            array1.Set(16, array4[1]);
-            array1.Set(17, array4[0]);
-            array1.Set(18, this.Ajuste.Config.EngineFlags.RpmLoad_Enabled);
+            bits.Set(15, ignOutputEdgeBits[2]);
+            bits.Set(16, ignOutputEdgeBits[1]);
+            bits.Set(17, ignOutputEdgeBits[0]);
+            bits.Set(18, this.Ajuste.Config.EngineFlags.RpmLoad_Enabled);
             // This bit is written as true regardless of the configuration.
-            array1.Set(19, true);
-            array1.Set(20, this.Ajuste.Config.EngineFlags.BankA_Enabled);
-            BitArray array5 = new BitArray(new int[]
+            bits.Set(19, true);
+            bits.Set(20, this.Ajuste.Config.EngineFlags.BankA_Enabled);
+            BitArray bankAModeBits = new BitArray(new int[]
             {
                 Convert.ToInt16(this.Ajuste.Config.EngineFlags.BankA_Mode)
             });
-            array1.Set(21, array5[2]);
-            array1.Set(22, array5[1]);
-            array1.Set(23, array5[0]);
-            array1.Set(24, this.Ajuste.Config.EngineFlags.BankB_Enabled);
-            BitArray array6 = new BitArray(new int[]
+            bits.Set(21, bankAModeBits[2]);
+            bits.Set(22, bankAModeBits[1]);
+            bits.Set(23, bankAModeBits[0]);
+            bits.Set(24, this.Ajuste.Config.EngineFlags.BankB_Enabled);
+            BitArray bankBModeBits = new BitArray(new int[]
             {
                 Convert.ToInt16(this.Ajuste.Config.EngineFlags.BankB_Mode)
             });
-            array1.Set(25, array6[2]);
-            array1.Set(26, array6[1]);
-            array1.Set(27, array6[0]);
+            bits.Set(25, bankBModeBits[2]);
+            bits.Set(26, bankBModeBits[1]);
+            bits.Set(27, bankBModeBits[0]);
             // A byte-backed BitArray is used here. Convert.ToByte throws OverflowException if the
             // enum value is above 255.
-            BitArray array7 = new BitArray(new byte[]
+            BitArray angleModeBits = new BitArray(new byte[]
             {
                 Convert.ToByte(this.Ajuste.Config.EngineFlags.AngleMode)
             });
-            array1.Set(28, array7[1]);
-            array1.Set(29, array7[0]);
+            bits.Set(28, angleModeBits[1]);
+            bits.Set(29, angleModeBits[0]);
             // Bits 30 and 31 are written as zero.
-            array1.Set(30, false);
-            array1.Set(31, false);
-            array1.Set(32, this.Ajuste.Config.EngineFlags.StartUpA);
-            array1.Set(33, this.Ajuste.Config.EngineFlags.StartUpB);
-            array1.Set(34, this.Ajuste.Config.EngineFlags.FirstPulseA);
-            array1.Set(35, this.Ajuste.Config.EngineFlags.FirstPulseB);
-            BitArray array8 = new BitArray(new byte[]
+            bits.Set(30, false);
+            bits.Set(31, false);
+            bits.Set(32, this.Ajuste.Config.EngineFlags.StartUpA);
+            bits.Set(33, this.Ajuste.Config.EngineFlags.StartUpB);
+            bits.Set(34, this.Ajuste.Config.EngineFlags.FirstPulseA);
+            bits.Set(35, this.Ajuste.Config.EngineFlags.FirstPulseB);
+            BitArray wheelCamSensorCondModeBits = new BitArray(new byte[]
             {
                 Convert.ToByte(this.Ajuste.Config.EngineFlags.WheelCamSensorCondMode)
             });
-            array1.Set(36, array8[1]);
-            array1.Set(37, array8[0]);
-            array1.Set(38, this.Ajuste.Config.EngineFlags.InjCylTrim_HiMap_Enabled);
-            BitArray array9 = new BitArray(new byte[]
+            bits.Set(36, wheelCamSensorCondModeBits[1]);
+            bits.Set(37, wheelCamSensorCondModeBits[0]);
+            bits.Set(38, this.Ajuste.Config.EngineFlags.InjCylTrim_HiMap_Enabled);
+            BitArray wheelTypeBits = new BitArray(new byte[]
             {
                 Convert.ToByte(this.Ajuste.Config.EngineFlags.WheelType)
             });
-            array1.Set(39, array9[2]);
-            array1.Set(40, array9[1]);
-            array1.Set(41, array9[0]);
-            array1.Set(42, this.Ajuste.Config.EngineFlags.HardCut_Enabled);
-            BitArray array10 = new BitArray(new byte[]
+            bits.Set(39, wheelTypeBits[2]);
+            bits.Set(40, wheelTypeBits[1]);
+            bits.Set(41, wheelTypeBits[0]);
+            bits.Set(42, this.Ajuste.Config.EngineFlags.HardCut_Enabled);
+            BitArray hardCutModeBits = new BitArray(new byte[]
             {
                 Convert.ToByte(this.Ajuste.Config.EngineFlags.HardCutMode)
             });
-            array1.Set(43, array10[1]);
-            array1.Set(44, array10[0]);
-            array1.Set(45, this.Ajuste.Config.EngineFlags.CutOff_Enabled);
-            array1.Set(46, this.Ajuste.Config.EngineFlags.IgnitionMaxTiming_Enabled);
-            array1.Set(47, this.Ajuste.Config.EngineFlags.IgnitionMinTiming_Enabled);
-            array1.Set(48, this.Ajuste.Config.EngineFlags.MSDCut_Enabled);
-            BitArray array11 = new BitArray(new byte[]
+            bits.Set(43, hardCutModeBits[1]);
+            bits.Set(44, hardCutModeBits[0]);
+            bits.Set(45, this.Ajuste.Config.EngineFlags.CutOff_Enabled);
+            bits.Set(46, this.Ajuste.Config.EngineFlags.IgnitionMaxTiming_Enabled);
+            bits.Set(47, this.Ajuste.Config.EngineFlags.IgnitionMinTiming_Enabled);
+            bits.Set(48, this.Ajuste.Config.EngineFlags.MSDCut_Enabled);
+            BitArray msdCutTypeBits = new BitArray(new byte[]
             {
                 Convert.ToByte(this.Ajuste.Config.EngineFlags.MSDCutType)
             });
-            array1.Set(49, array11[1]);
-            array1.Set(50, array11[0]);
-            array1.Set(51, this.Ajuste.Config.EngineFlags.BankACylinderTrim_EN);
-            array1.Set(52, this.Ajuste.Config.EngineFlags.BankBCylinderTrim_EN);
-            array1.Set(53, this.Ajuste.Config.EngineFlags.OutputPins_EN);
-            BitArray array12 = new BitArray(new byte[]
+            bits.Set(49, msdCutTypeBits[1]);
+            bits.Set(50, msdCutTypeBits[0]);
+            bits.Set(51, this.Ajuste.Config.EngineFlags.BankACylinderTrim_EN);
+            bits.Set(52, this.Ajuste.Config.EngineFlags.BankBCylinderTrim_EN);
+            bits.Set(53, this.Ajuste.Config.EngineFlags.OutputPins_EN);
+            BitArray dwellModeBits = new BitArray(new byte[]
             {
                 Convert.ToByte(this.Ajuste.Config.EngineFlags.DwellMode)
             });
-            array1.Set(54, array12[1]);
-            array1.Set(55, array12[0]);
-            array1.Set(56, this.Ajuste.Config.EngineFlags.BankAInjCylinderTrim_MAP_EN);
-            array1.Set(57, this.Ajuste.Config.EngineFlags.BankBInjCylinderTrim_MAP_EN);
-            array1.Set(58, this.Ajuste.Config.EngineFlags.VeldeNixBus);
-            array1.Set(59, this.Ajuste.Config.EngineFlags.VeldeNix_EN);
-            BitArray array13 = new BitArray(new byte[]
+            bits.Set(54, dwellModeBits[1]);
+            bits.Set(55, dwellModeBits[0]);
+            bits.Set(56, this.Ajuste.Config.EngineFlags.BankAInjCylinderTrim_MAP_EN);
+            bits.Set(57, this.Ajuste.Config.EngineFlags.BankBInjCylinderTrim_MAP_EN);
+            bits.Set(58, this.Ajuste.Config.EngineFlags.VeldeNixBus);
+            bits.Set(59, this.Ajuste.Config.EngineFlags.VeldeNix_EN);
+            BitArray hardCutValueModeBits = new BitArray(new byte[]
             {
                 Convert.ToByte(this.Ajuste.Config.EngineFlags.HardCut_ValueMode)
             });
-            array1.Set(60, array13[1]);
-            array1.Set(61, array13[0]);
-            array1.Set(62, this.Ajuste.Config.EngineFlags.CamSensor_SyncOnly);
+            bits.Set(60, hardCutValueModeBits[1]);
+            bits.Set(61, hardCutValueModeBits[0]);
+            bits.Set(62, this.Ajuste.Config.EngineFlags.CamSensor_SyncOnly);
             // Set only for the Multiplos decoder mode. Every other mode writes zero.
-            array1.Set(63, this.Ajuste.Config.EngineFlags.CamSensor_DecoderMode == EngineFlagsType.CamSensorDecoderModeEnum.Multiplos);
+            bits.Set(63, this.Ajuste.Config.EngineFlags.CamSensor_DecoderMode == EngineFlagsType.CamSensorDecoderModeEnum.Multiplos);
             // FromReverseBitArray turns the bit list into the bytes that are sent, so bit 0 of the
             // BitArray is not necessarily the least significant bit of the first byte.
-            buffer.Add(BitMisc.FromReverseBitArray(array1));
+            buffer.Add(BitMisc.FromReverseBitArray(bits));
 
             return buffer;
         }
@@ -186,26 +186,26 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         private ByteArray EngineFlags2_GetBuffer()
         {
             ByteArray buffer = new ByteArray();
-            BitArray array1 = new BitArray(16, false);
-            array1.Set(0, this.Ajuste.Config.EngineFlags2.BankAFastInj_EN);
-            array1.Set(1, this.Ajuste.Config.EngineFlags2.BankBFastInj_EN);
-            array1.Set(2, this.Ajuste.Config.EngineFlags2.HardCut_UseHiResRPM);
+            BitArray bits = new BitArray(16, false);
+            bits.Set(0, this.Ajuste.Config.EngineFlags2.BankAFastInj_EN);
+            bits.Set(1, this.Ajuste.Config.EngineFlags2.BankBFastInj_EN);
+            bits.Set(2, this.Ajuste.Config.EngineFlags2.HardCut_UseHiResRPM);
             
-            BitArray array2 = new BitArray(new byte[]
+            BitArray hardCutCustomIgnModeBits = new BitArray(new byte[]
             {
                 Convert.ToByte(this.Ajuste.Config.EngineFlags2.HardCut_CustomIgnMode)
             });
-            array1.Set(3, array2[1]);
-            array1.Set(4, array2[0]);
+            bits.Set(3, hardCutCustomIgnModeBits[1]);
+            bits.Set(4, hardCutCustomIgnModeBits[0]);
 
-            BitArray array3 = new BitArray(new byte[]
+            BitArray hardCutRPMOptionBits = new BitArray(new byte[]
             {
                 Convert.ToByte(this.Ajuste.Config.EngineFlags2.HardCut_RPMOption)
             });
-            array1.Set(5, array3[1]);
-            array1.Set(6, array3[0]);
+            bits.Set(5, hardCutRPMOptionBits[1]);
+            bits.Set(6, hardCutRPMOptionBits[0]);
 
-            buffer.Add(BitMisc.FromReverseBitArray(array1));
+            buffer.Add(BitMisc.FromReverseBitArray(bits));
 
             return buffer;
         }
@@ -216,73 +216,73 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         private ByteArray AuxOutFlags7_GetBuffer()
         {
             ByteArray buffer = new ByteArray();
-            BitArray array1 = new BitArray(64, false);
-            BitArray array2 = new BitArray(new byte[]
+            BitArray bits = new BitArray(64, false);
+            BitArray nitro1ModeBits = new BitArray(new byte[]
             {
                 Convert.ToByte(this.Ajuste.Config.AuxOutFlags7.Nitro1_Mode)
             });
             // Four-bit mode field, most significant bit first. Value 9 (binary 1001) sets bits 0
             // and 3.
-            array1.Set(0, array2[3]);
-            array1.Set(1, array2[2]);
-            array1.Set(2, array2[1]);
-            array1.Set(3, array2[0]);
-            array1.Set(4, this.Ajuste.Config.AuxOutFlags7.FuelFlow_ReturnA_NotCalc);
-            array1.Set(5, this.Ajuste.Config.AuxOutFlags7.FuelFlow_ReturnB_NotCalc);
-            array1.Set(6, this.Ajuste.Config.AuxOutFlags7.Bracket_PreStagingOut_EN);
-            BitArray array3 = new BitArray(new byte[]
+            bits.Set(0, nitro1ModeBits[3]);
+            bits.Set(1, nitro1ModeBits[2]);
+            bits.Set(2, nitro1ModeBits[1]);
+            bits.Set(3, nitro1ModeBits[0]);
+            bits.Set(4, this.Ajuste.Config.AuxOutFlags7.FuelFlow_ReturnA_NotCalc);
+            bits.Set(5, this.Ajuste.Config.AuxOutFlags7.FuelFlow_ReturnB_NotCalc);
+            bits.Set(6, this.Ajuste.Config.AuxOutFlags7.Bracket_PreStagingOut_EN);
+            BitArray bracketPreStagingOutModeBits = new BitArray(new byte[]
             {
                 Convert.ToByte(this.Ajuste.Config.AuxOutFlags7.Bracket_PreStagingOut_Mode)
             });
             // Only the low bit of this mode is kept, so a value of 2 or more loses its upper bits.
-            array1.Set(7, array3[0]);
-            BitArray array4 = new BitArray(new byte[]
+            bits.Set(7, bracketPreStagingOutModeBits[0]);
+            BitArray bracketPreStagingOutEnableModeBits = new BitArray(new byte[]
             {
                 Convert.ToByte(this.Ajuste.Config.AuxOutFlags7.Bracket_PreStagingOut_EnableMode)
             });
-            array1.Set(8, array4[2]);
-            array1.Set(9, array4[1]);
-            array1.Set(10, array4[0]);
-            array1.Set(11, this.Ajuste.Config.AuxOutFlags7.Bracket_PreStagingButton_Inv);
-            array1.Set(12, this.Ajuste.Config.AuxOutFlags7.DialBoard_EN);
-            array1.Set(13, this.Ajuste.Config.AuxOutFlags7.ThrottleStop_TimerRunMode);
-            array1.Set(14, this.Ajuste.Config.AuxOutFlags7.ThrottleStop_OutConfig);
-            array1.Set(15, this.Ajuste.Config.AuxOutFlags7.ThrottleStop_Out_Inv);
-            array1.Set(16, this.Ajuste.Config.AuxOutFlags7.ThrottleStop_BumpUp_Inv);
-            array1.Set(17, this.Ajuste.Config.AuxOutFlags7.ThrottleStop_BumpDown_Inv);
-            array1.Set(18, this.Ajuste.Config.AuxOutFlags7.ThrottleStop_SuperBump_Inv);
-            array1.Set(19, this.Ajuste.Config.AuxOutFlags7.ThrottleStop_EN);
-            array1.Set(20, this.Ajuste.Config.AuxOutFlags7.FuelCalc_Cons_EN);
-            array1.Set(21, this.Ajuste.Config.AuxOutFlags7.FuelCalc_RstOnlyStopped);
-            array1.Set(22, this.Ajuste.Config.AuxOutFlags7.FuelCalc_DensiCustom);
-            array1.Set(23, this.Ajuste.Config.AuxOutFlags7.FuelCalc_EN);
-            BitArray array5 = new BitArray(new byte[]
+            bits.Set(8, bracketPreStagingOutEnableModeBits[2]);
+            bits.Set(9, bracketPreStagingOutEnableModeBits[1]);
+            bits.Set(10, bracketPreStagingOutEnableModeBits[0]);
+            bits.Set(11, this.Ajuste.Config.AuxOutFlags7.Bracket_PreStagingButton_Inv);
+            bits.Set(12, this.Ajuste.Config.AuxOutFlags7.DialBoard_EN);
+            bits.Set(13, this.Ajuste.Config.AuxOutFlags7.ThrottleStop_TimerRunMode);
+            bits.Set(14, this.Ajuste.Config.AuxOutFlags7.ThrottleStop_OutConfig);
+            bits.Set(15, this.Ajuste.Config.AuxOutFlags7.ThrottleStop_Out_Inv);
+            bits.Set(16, this.Ajuste.Config.AuxOutFlags7.ThrottleStop_BumpUp_Inv);
+            bits.Set(17, this.Ajuste.Config.AuxOutFlags7.ThrottleStop_BumpDown_Inv);
+            bits.Set(18, this.Ajuste.Config.AuxOutFlags7.ThrottleStop_SuperBump_Inv);
+            bits.Set(19, this.Ajuste.Config.AuxOutFlags7.ThrottleStop_EN);
+            bits.Set(20, this.Ajuste.Config.AuxOutFlags7.FuelCalc_Cons_EN);
+            bits.Set(21, this.Ajuste.Config.AuxOutFlags7.FuelCalc_RstOnlyStopped);
+            bits.Set(22, this.Ajuste.Config.AuxOutFlags7.FuelCalc_DensiCustom);
+            bits.Set(23, this.Ajuste.Config.AuxOutFlags7.FuelCalc_EN);
+            BitArray gearDetectSpdSrcBits = new BitArray(new byte[]
             {
                 Convert.ToByte(this.Ajuste.Config.AuxOutFlags7.GearDetect_SpdSrc)
             });
             // Only the low bit of the speed source is kept.
-            array1.Set(24, array5[0]);
-            array1.Set(25, this.Ajuste.Config.AuxOutFlags7.AuxOutPwm_LaunchOk_EN);
-            array1.Set(26, this.Ajuste.Config.AuxOutFlags7.AutoGearBox_InterGears_EN);
-            array1.Set(27, this.Ajuste.Config.AuxOutFlags7.GCM_Interlock_EN);
-            array1.Set(28, this.Ajuste.Config.AuxOutFlags7.Sm_CalibInv);
-            array1.Set(29, this.Ajuste.Config.AuxOutFlags7.Lockup_ON_Inv);
-            array1.Set(30, this.Ajuste.Config.AuxOutFlags7.Lockup_OFF_Inv);
-            BitArray array6 = new BitArray(new byte[]
+            bits.Set(24, gearDetectSpdSrcBits[0]);
+            bits.Set(25, this.Ajuste.Config.AuxOutFlags7.AuxOutPwm_LaunchOk_EN);
+            bits.Set(26, this.Ajuste.Config.AuxOutFlags7.AutoGearBox_InterGears_EN);
+            bits.Set(27, this.Ajuste.Config.AuxOutFlags7.GCM_Interlock_EN);
+            bits.Set(28, this.Ajuste.Config.AuxOutFlags7.Sm_CalibInv);
+            bits.Set(29, this.Ajuste.Config.AuxOutFlags7.Lockup_ON_Inv);
+            bits.Set(30, this.Ajuste.Config.AuxOutFlags7.Lockup_OFF_Inv);
+            BitArray lockupOnEnableModeBits = new BitArray(new byte[]
             {
                 Convert.ToByte(this.Ajuste.Config.AuxOutFlags7.Lockup_ON_EnableMode)
             });
             // Bit 31 is skipped, so this two-bit field starts at bit 32.
-            array1.Set(32, array6[1]);
-            array1.Set(33, array6[0]);
-            BitArray array7 = new BitArray(new byte[]
+            bits.Set(32, lockupOnEnableModeBits[1]);
+            bits.Set(33, lockupOnEnableModeBits[0]);
+            BitArray lockupOffEnableModeBits = new BitArray(new byte[]
             {
                 Convert.ToByte(this.Ajuste.Config.AuxOutFlags7.Lockup_OFF_EnableMode)
             });
-            array1.Set(34, array7[1]);
-            array1.Set(35, array7[0]);
+            bits.Set(34, lockupOffEnableModeBits[1]);
+            bits.Set(35, lockupOffEnableModeBits[0]);
 
-            buffer.Add(BitMisc.FromReverseBitArray(array1));
+            buffer.Add(BitMisc.FromReverseBitArray(bits));
             
             return buffer;
         }
@@ -538,12 +538,12 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 bitArray.Set(12, false);
 
             // Two-bit input mode, most significant bit first. Value 1 sets bit 14 only.
-            BitArray array0 = new BitArray(new int[]
+            BitArray twoStepInputModeBits = new BitArray(new int[]
             {
                 Convert.ToInt16(this.Ajuste.Config.LaunchControlFlags.TwoStepInputMode)
             });
-            bitArray.Set(13, array0[1]);
-            bitArray.Set(14, array0[0]);
+            bitArray.Set(13, twoStepInputModeBits[1]);
+            bitArray.Set(14, twoStepInputModeBits[0]);
             bitArray.Set(15, this.Ajuste.Config.LaunchControlFlags.TwoStepLockTimeEN);
 
             byte[] bufor = BitMisc.FromReverseBitArray(bitArray);
@@ -558,57 +558,57 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         private ByteArray ThrottleEtcFlags_GetBuffer()
         {
             ByteArray buffer = new ByteArray();
-            BitArray array1 = new BitArray(32, false);
-            BitArray array2 = new BitArray(new int[]
+            BitArray bits = new BitArray(32, false);
+            BitArray tpsTypeBits = new BitArray(new int[]
             {
                 Convert.ToInt16(this.Ajuste.Config.ThrottleEtcFlags.TpsType)
             });
-            array1.Set(0, array2[1]);
-            array1.Set(1, array2[0]);
-            BitArray array3 = new BitArray(new int[]
+            bits.Set(0, tpsTypeBits[1]);
+            bits.Set(1, tpsTypeBits[0]);
+            BitArray throttleSpeedBits = new BitArray(new int[]
             {
                 Convert.ToInt16(this.Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed)
             });
-            array1.Set(2, array3[2]);
-            array1.Set(3, array3[1]);
-            array1.Set(4, array3[0]);
+            bits.Set(2, throttleSpeedBits[2]);
+            bits.Set(3, throttleSpeedBits[1]);
+            bits.Set(4, throttleSpeedBits[0]);
             // Bits 5 and 6 are written as zero.
-            array1.Set(5, false);
-            array1.Set(6, false);
-            array1.Set(7, this.Ajuste.Config.ThrottleEtcFlags.PedalCalibrated);
-            BitArray array5 = new BitArray(new int[]
+            bits.Set(5, false);
+            bits.Set(6, false);
+            bits.Set(7, this.Ajuste.Config.ThrottleEtcFlags.PedalCalibrated);
+            BitArray pedalTypeBits = new BitArray(new int[]
             {
                 Convert.ToInt16(this.Ajuste.Config.ThrottleEtcFlags.PedalType)
             });
-            array1.Set(8, array5[1]);
-            array1.Set(9, array5[0]);
-            BitArray array6 = new BitArray(new int[]
+            bits.Set(8, pedalTypeBits[1]);
+            bits.Set(9, pedalTypeBits[0]);
+            BitArray throttle1TypeBits = new BitArray(new int[]
             {
                 Convert.ToInt16(this.Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type)
             });
-            array1.Set(10, array6[2]);
-            array1.Set(11, array6[1]);
-            array1.Set(12, array6[0]);
-            array1.Set(13, this.Ajuste.Config.ThrottleEtcFlags.Throttle_1_Calibrated);
-            array1.Set(14, this.Ajuste.Config.ThrottleEtcFlags.Throttle_2_Calibrated);
-            array1.Set(15, this.Ajuste.Config.ThrottleEtcFlags.Motor_1_WireInverted);
-            array1.Set(16, this.Ajuste.Config.ThrottleEtcFlags.Motor_2_WireInverted);
-            BitArray array7 = new BitArray(new int[]
+            bits.Set(10, throttle1TypeBits[2]);
+            bits.Set(11, throttle1TypeBits[1]);
+            bits.Set(12, throttle1TypeBits[0]);
+            bits.Set(13, this.Ajuste.Config.ThrottleEtcFlags.Throttle_1_Calibrated);
+            bits.Set(14, this.Ajuste.Config.ThrottleEtcFlags.Throttle_2_Calibrated);
+            bits.Set(15, this.Ajuste.Config.ThrottleEtcFlags.Motor_1_WireInverted);
+            bits.Set(16, this.Ajuste.Config.ThrottleEtcFlags.Motor_2_WireInverted);
+            BitArray throttle2TypeBits = new BitArray(new int[]
             {
                 Convert.ToInt16(this.Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type)
             });
-            array1.Set(17, array7[2]);
-            array1.Set(18, array7[1]);
-            array1.Set(19, array7[0]);
-            BitArray array8 = new BitArray(new int[]
+            bits.Set(17, throttle2TypeBits[2]);
+            bits.Set(18, throttle2TypeBits[1]);
+            bits.Set(19, throttle2TypeBits[0]);
+            BitArray pedalModeBits = new BitArray(new int[]
             {
                 Convert.ToInt16(this.Ajuste.Config.ThrottleEtcFlags.PedalMode)
             });
-            array1.Set(20, array8[2]);
-            array1.Set(21, array8[1]);
-            array1.Set(22, array8[0]);
+            bits.Set(20, pedalModeBits[2]);
+            bits.Set(21, pedalModeBits[1]);
+            bits.Set(22, pedalModeBits[0]);
 
-            byte[] bufor = BitMisc.FromReverseBitArray(array1);
+            byte[] bufor = BitMisc.FromReverseBitArray(bits);
             buffer.Add(bufor);
             
             return buffer;
@@ -621,34 +621,34 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         {
             ByteArray buffer = new ByteArray();
 
-            BitArray array1 = new BitArray(16, false);
-            array1.Set(0, this.Ajuste.Config.IdleFlags.IdleEnabled);
-            BitArray array2 = new BitArray(new int[]
+            BitArray bits = new BitArray(16, false);
+            bits.Set(0, this.Ajuste.Config.IdleFlags.IdleEnabled);
+            BitArray actuatorTypeBits = new BitArray(new int[]
             {
                 Convert.ToInt16(this.Ajuste.Config.IdleFlags.ActuatorType)
             });
             // Three-bit actuator type, most significant bit first. Value 3 (binary 011) sets bits
             // 2 and 3.
-            array1.Set(1, array2[2]);
-            array1.Set(2, array2[1]);
-            array1.Set(3, array2[0]);
-            array1.Set(4, this.Ajuste.Config.IdleFlags.ActuatorAutomatic);
-            BitArray array3 = new BitArray(new int[]
+            bits.Set(1, actuatorTypeBits[2]);
+            bits.Set(2, actuatorTypeBits[1]);
+            bits.Set(3, actuatorTypeBits[0]);
+            bits.Set(4, this.Ajuste.Config.IdleFlags.ActuatorAutomatic);
+            BitArray stepMotorTypeBits = new BitArray(new int[]
             {
                 Convert.ToInt16(this.Ajuste.Config.IdleFlags.StepMotorType)
             });
-            array1.Set(5, array3[2]);
-            array1.Set(6, array3[1]);
-            array1.Set(7, array3[0]);
-            array1.Set(8, this.Ajuste.Config.IdleFlags.OpenTps_EN);
-            array1.Set(9, this.Ajuste.Config.IdleFlags.Eletro1Correction_EN);
-            array1.Set(10, this.Ajuste.Config.IdleFlags.Eletro2Correction_EN);
-            array1.Set(11, this.Ajuste.Config.IdleFlags.ACCorrection_EN);
-            array1.Set(12, this.Ajuste.Config.IdleFlags.IgnitionExitRamp);
-            array1.Set(13, this.Ajuste.Config.IdleFlags.AutoGearbox_Corr_En);
-            array1.Set(14, this.Ajuste.Config.IdleFlags.IdleActuatorInvertOutput);
+            bits.Set(5, stepMotorTypeBits[2]);
+            bits.Set(6, stepMotorTypeBits[1]);
+            bits.Set(7, stepMotorTypeBits[0]);
+            bits.Set(8, this.Ajuste.Config.IdleFlags.OpenTps_EN);
+            bits.Set(9, this.Ajuste.Config.IdleFlags.Eletro1Correction_EN);
+            bits.Set(10, this.Ajuste.Config.IdleFlags.Eletro2Correction_EN);
+            bits.Set(11, this.Ajuste.Config.IdleFlags.ACCorrection_EN);
+            bits.Set(12, this.Ajuste.Config.IdleFlags.IgnitionExitRamp);
+            bits.Set(13, this.Ajuste.Config.IdleFlags.AutoGearbox_Corr_En);
+            bits.Set(14, this.Ajuste.Config.IdleFlags.IdleActuatorInvertOutput);
 
-            byte[] bufor = BitMisc.FromReverseBitArray(array1);
+            byte[] bufor = BitMisc.FromReverseBitArray(bits);
             buffer.Add(bufor);
 
             return buffer;
