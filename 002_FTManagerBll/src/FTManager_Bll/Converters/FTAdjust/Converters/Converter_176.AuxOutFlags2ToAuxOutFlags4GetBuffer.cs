@@ -26,10 +26,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // bit 0 of the value at index 0, so index 2 is the top bit of this 3-bit field. For
             // example, a value of 5 (binary 101) sets positions 1 and 3 and clears position 2.
             // Only the low three bits are kept: a value of 9 (1001) is written the same as 1.
-            var tmpBit333 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.AuxLambdaType) });
-            bit.Set(1, tmpBit333[2]);
-            bit.Set(2, tmpBit333[1]);
-            bit.Set(3, tmpBit333[0]);
+            var auxLambdaTypeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.AuxLambdaType) });
+            bit.Set(1, auxLambdaTypeBits[2]);
+            bit.Set(2, auxLambdaTypeBits[1]);
+            bit.Set(3, auxLambdaTypeBits[0]);
 
             bit.Set(4, Ajuste.Config.AuxOutFlags2.GearRPMDropTimeOut_EN);
             bit.Set(5, Ajuste.Config.AuxOutFlags2.TimeBasedOutput_EN);
@@ -39,18 +39,18 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // Convert.ToInt16 throws OverflowException if the enum's underlying value is outside
             // the Int16 range. A negative value is sign-extended, so its low bits are still all
             // that get written.
-            var bala = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.TimeBasedOutputActivationMode) });
-            bit.Set(6, bala[1]);
-            bit.Set(7, bala[0]);
+            var timeBasedOutputActivationModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.TimeBasedOutputActivationMode) });
+            bit.Set(6, timeBasedOutputActivationModeBits[1]);
+            bit.Set(7, timeBasedOutputActivationModeBits[0]);
 
             bit.Set(8, Ajuste.Config.AuxOutFlags2.TimeBasedOutput_RPM_EN);
             bit.Set(9, Ajuste.Config.AuxOutFlags2.TimeBasedOutput_TPS_EN);
             bit.Set(10, Ajuste.Config.AuxOutFlags2.TimeBasedOutput_DriveShaft_EN);
             bit.Set(11, Ajuste.Config.AuxOutFlags2.TimeBasedOutput_Speed_EN);
 
-            var bala1 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.MapOutputMode) });
-            bit.Set(12, bala1[1]);
-            bit.Set(13, bala1[0]);
+            var mapOutputModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.MapOutputMode) });
+            bit.Set(12, mapOutputModeBits[1]);
+            bit.Set(13, mapOutputModeBits[0]);
 
             bit.Set(14, Ajuste.Config.AuxOutFlags2.MapOutput_RPM_EN);
             bit.Set(15, Ajuste.Config.AuxOutFlags2.MapOutput_TPS_EN);
@@ -58,9 +58,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bit.Set(16, Ajuste.Config.AuxOutFlags2.GearChangeEnrich_EN);
             bit.Set(17, Ajuste.Config.AuxOutFlags2.GearChangeEnrich_UseTPS);
 
-            var bala6 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.NitroSwitchMode) });
-            bit.Set(18, bala6[1]);
-            bit.Set(19, bala6[0]);
+            var nitroSwitchModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.NitroSwitchMode) });
+            bit.Set(18, nitroSwitchModeBits[1]);
+            bit.Set(19, nitroSwitchModeBits[0]);
 
             bit.Set(20, Ajuste.Config.AuxOutFlags2.GearChangeMinTime_EN);
             bit.Set(21, Ajuste.Config.AuxOutFlags2.MapOutputInverted);
@@ -75,44 +75,44 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bit.Set(28, Ajuste.Config.AuxOutFlags2.Wheelie_CutStage_Height_EN);
             bit.Set(29, Ajuste.Config.AuxOutFlags2.Wheelie_CutStage_YawRate_EN);
 
-            var bala7 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.Wheelie_Stages_Mode) });
-            bit.Set(30, bala7[1]);
-            bit.Set(31, bala7[0]);
+            var wheelieStagesModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.Wheelie_Stages_Mode) });
+            bit.Set(30, wheelieStagesModeBits[1]);
+            bit.Set(31, wheelieStagesModeBits[0]);
 
-            var bala8 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.LambdaClosedLoopOnCutMode) });
-            bit.Set(32, bala8[1]);
-            bit.Set(33, bala8[0]);
+            var lambdaClosedLoopOnCutModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.LambdaClosedLoopOnCutMode) });
+            bit.Set(32, lambdaClosedLoopOnCutModeBits[1]);
+            bit.Set(33, lambdaClosedLoopOnCutModeBits[0]);
 
             bit.Set(34, Ajuste.Config.AuxOutFlags2.LambdaClosedLoopAvrProtec_EN);
 
-            var bala9 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.BurnoutSwitchMode) });
-            bit.Set(35, bala9[1]);
-            bit.Set(36, bala9[0]);
+            var burnoutSwitchModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.BurnoutSwitchMode) });
+            bit.Set(35, burnoutSwitchModeBits[1]);
+            bit.Set(36, burnoutSwitchModeBits[0]);
 
-            var bala10 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.Inj_BankA_FuelFlow_DecQtty) });
-            bit.Set(37, bala10[1]);
-            bit.Set(38, bala10[0]);
+            var injBankAFuelFlowDecQttyBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.Inj_BankA_FuelFlow_DecQtty) });
+            bit.Set(37, injBankAFuelFlowDecQttyBits[1]);
+            bit.Set(38, injBankAFuelFlowDecQttyBits[0]);
 
-            var bala11 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.Inj_BankB_FuelFlow_DecQtty) });
-            bit.Set(39, bala11[1]);
-            bit.Set(40, bala11[0]);
+            var injBankBFuelFlowDecQttyBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.Inj_BankB_FuelFlow_DecQtty) });
+            bit.Set(39, injBankBFuelFlowDecQttyBits[1]);
+            bit.Set(40, injBankBFuelFlowDecQttyBits[0]);
 
-            var bala12 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.GearChangeOut_Mode) });
-            bit.Set(41, bala12[1]);
-            bit.Set(42, bala12[0]);
+            var gearChangeOutModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.GearChangeOut_Mode) });
+            bit.Set(41, gearChangeOutModeBits[1]);
+            bit.Set(42, gearChangeOutModeBits[0]);
 
             bit.Set(43, Ajuste.Config.AuxOutFlags2.GearChangeOut_PwrRed_En);
 
-            var bala13 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetSource) });
-            bit.Set(44, bala13[1]);
-            bit.Set(45, bala13[0]);
+            var gearChangeOutResetSourceBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetSource) });
+            bit.Set(44, gearChangeOutResetSourceBits[1]);
+            bit.Set(45, gearChangeOutResetSourceBits[0]);
 
             bit.Set(46, Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetBtnAct_12V);
             bit.Set(47, Ajuste.Config.AuxOutFlags2.GearChangeOut_UpShiftBtnAct_12V);
 
-            var bala14 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode) });
-            bit.Set(48, bala14[1]);
-            bit.Set(49, bala14[0]);
+            var gearChangeOutMultiOutModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode) });
+            bit.Set(48, gearChangeOutMultiOutModeBits[1]);
+            bit.Set(49, gearChangeOutMultiOutModeBits[0]);
 
             // This single bit is true only for KeepActive. Every other duration mode is sent as 0,
             // so a new enum member added here would read as the non-KeepActive case.
@@ -124,10 +124,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // This is a 3-bit field, unlike its 2-bit neighbours: index 2 goes to position 54 and
             // index 0 to position 56. The shifter type must fit in 0..7, or its upper bits are
             // lost.
-            var bala15 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Type) });
-            bit.Set(54, bala15[2]);
-            bit.Set(55, bala15[1]);
-            bit.Set(56, bala15[0]);
+            var gearControllerStGageShifterTypeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Type) });
+            bit.Set(54, gearControllerStGageShifterTypeBits[2]);
+            bit.Set(55, gearControllerStGageShifterTypeBits[1]);
+            bit.Set(56, gearControllerStGageShifterTypeBits[0]);
 
             bit.Set(57, Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Inv);
             bit.Set(58, Ajuste.Config.AuxOutFlags2.TwoStep_Button_InvertInput);
@@ -337,9 +337,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // Wheelie_CutStages_Mode is a separate 2-bit field from
             // AuxOutFlags2.Wheelie_Stages_Mode. This one lives at positions 15 and 16 of this
             // block.
-            var bala5 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags3.Wheelie_CutStages_Mode) });
-            bit.Set(15, bala5[1]);
-            bit.Set(16, bala5[0]);
+            var wheelieCutStagesModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags3.Wheelie_CutStages_Mode) });
+            bit.Set(15, wheelieCutStagesModeBits[1]);
+            bit.Set(16, wheelieCutStagesModeBits[0]);
 
             bit.Set(17, Ajuste.Config.AuxOutFlags3.FuelPump_En);
             bit.Set(18, Ajuste.Config.AuxOutFlags3.FuelPump_InvertOuput);
@@ -423,9 +423,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // This 2-bit mode fills positions 0 and 1, highest bit first. A value of 1 sets only
             // position 1.
-            var bala = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags4.Inj_Lambda_FastProt_Mode) });
-            bit.Set(0, bala[1]);
-            bit.Set(1, bala[0]);
+            var injLambdaFastProtModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags4.Inj_Lambda_FastProt_Mode) });
+            bit.Set(0, injLambdaFastProtModeBits[1]);
+            bit.Set(1, injLambdaFastProtModeBits[0]);
 
             bit.Set(2, Ajuste.Config.AuxOutFlags4.GPS_En);
             bit.Set(3, Ajuste.Config.AuxOutFlags4.TwoStep_MaxETC_En);
