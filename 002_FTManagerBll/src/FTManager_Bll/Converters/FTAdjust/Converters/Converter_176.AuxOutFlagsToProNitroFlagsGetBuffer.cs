@@ -27,7 +27,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             BitArray ba = new BitArray(64, false);
 
             // A BitArray built from an int[] puts the least significant bit at index 0. Writing
-            // e1[1] and then e1[0] therefore stores the two-bit mode most significant bit first.
+            // eletroMode1Bits[1] and then eletroMode1Bits[0] therefore stores the two-bit mode most significant bit first.
             // For example, mode 2 (binary 10) sets bit 0 and clears bit 1.
             BitArray eletroMode1Bits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags.EletroMode_1) });
             // Only the low two bits of the mode are kept. A mode value of 4 or more is cut down to
@@ -53,7 +53,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             ba.Set(15, Ajuste.Config.AuxOutFlags.AC_DesligarTPSAcimaDe);
             ba.Set(16, Ajuste.Config.AuxOutFlags.VTEC_AcionarAbaixoDe);
             ba.Set(17, Ajuste.Config.AuxOutFlags.VTEC_AcionarAcimaDe);
-            // Boost mode is a three-bit field, written e5[2], e5[1], e5[0], so modes 0 to 7 fit.
+            // Boost mode is a three-bit field, written boostModeBits[2], [1], [0], so modes 0 to 7 fit.
             // Nitro mode and gear-detection mode use the same order.
             BitArray boostModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags.BOOST_Mode) });
             ba.Set(18, boostModeBits[2]);

@@ -21,7 +21,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 		{
 			ByteArray byteArray = new ByteArray();
 			System.Collections.BitArray bitArray = new System.Collections.BitArray(64, false);
-			// System.Collections.BitArray(int[]) puts bit 0 of the int at index 0, so bitArray2[1]
+			// System.Collections.BitArray(int[]) puts bit 0 of the int at index 0, so injLambdaFastProtModeBits[1]
 			// is the high bit of this two-bit mode; the field is written most significant bit
 			// first. Values above 3 lose their upper bits.
 			System.Collections.BitArray injLambdaFastProtModeBits = new System.Collections.BitArray(new int[]
