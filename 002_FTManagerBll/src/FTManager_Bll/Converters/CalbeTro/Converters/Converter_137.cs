@@ -47,22 +47,22 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             FTManager_Bll.CalbeTro.DataloggerDigitalChannel dataloggerDigitalChannel1 = new FTManager_Bll.CalbeTro.DataloggerDigitalChannel(buffer[4], buffer[5]);
             FTManager_Bll.CalbeTro.DataloggerDigitalChannel2 dataloggerDigitalChannel2 = new FTManager_Bll.CalbeTro.DataloggerDigitalChannel2(buffer[6], buffer[7]);
             FTManager_Bll.CalbeTro.DataloggerDigitalChannel3 dataloggerDigitalChannel3 = new FTManager_Bll.CalbeTro.DataloggerDigitalChannel3(buffer[8], buffer[9]);
-            FTManager_Bll.CalbeTro.DataloggerChannel dataloggerChannel1 = new FTManager_Bll.CalbeTro.DataloggerChannel();
-            dataloggerChannel1.ChannelType = InSensor.MeasureTypeEnum.DigitalChannelIndex;
-            dataloggerChannel1.SampleRate = dataloggerDigitalChannel1.SampleRate;
-            this.LogFile.Channels.Add(dataloggerChannel1);
-            FTManager_Bll.CalbeTro.DataloggerChannel dataloggerChannel2 = new FTManager_Bll.CalbeTro.DataloggerChannel();
-            dataloggerChannel2.ChannelType = InSensor.MeasureTypeEnum.DigitalChannel2Index;
-            dataloggerChannel2.SampleRate = dataloggerDigitalChannel2.SampleRate;
-            this.LogFile.Channels.Add(dataloggerChannel2);
-            FTManager_Bll.CalbeTro.DataloggerChannel dataloggerChannel3 = new FTManager_Bll.CalbeTro.DataloggerChannel();
-            dataloggerChannel3.ChannelType = InSensor.MeasureTypeEnum.DigitalChannel3Index;
-            dataloggerChannel3.SampleRate = dataloggerDigitalChannel3.SampleRate;
-            this.LogFile.Channels.Add(dataloggerChannel3);
-            FTManager_Bll.CalbeTro.DataloggerChannel dataloggerChannel4 = new FTManager_Bll.CalbeTro.DataloggerChannel();
-            dataloggerChannel4.ChannelType = InSensor.MeasureTypeEnum.IgnCutIndex;
-            dataloggerChannel4.SampleRate = buffer[11];
-            this.LogFile.Channels.Add(dataloggerChannel4);
+            FTManager_Bll.CalbeTro.DataloggerChannel digitalBufferChannel = new FTManager_Bll.CalbeTro.DataloggerChannel();
+            digitalBufferChannel.ChannelType = InSensor.MeasureTypeEnum.DigitalChannelIndex;
+            digitalBufferChannel.SampleRate = dataloggerDigitalChannel1.SampleRate;
+            this.LogFile.Channels.Add(digitalBufferChannel);
+            FTManager_Bll.CalbeTro.DataloggerChannel digitalBufferChannel2 = new FTManager_Bll.CalbeTro.DataloggerChannel();
+            digitalBufferChannel2.ChannelType = InSensor.MeasureTypeEnum.DigitalChannel2Index;
+            digitalBufferChannel2.SampleRate = dataloggerDigitalChannel2.SampleRate;
+            this.LogFile.Channels.Add(digitalBufferChannel2);
+            FTManager_Bll.CalbeTro.DataloggerChannel digitalBufferChannel3 = new FTManager_Bll.CalbeTro.DataloggerChannel();
+            digitalBufferChannel3.ChannelType = InSensor.MeasureTypeEnum.DigitalChannel3Index;
+            digitalBufferChannel3.SampleRate = dataloggerDigitalChannel3.SampleRate;
+            this.LogFile.Channels.Add(digitalBufferChannel3);
+            FTManager_Bll.CalbeTro.DataloggerChannel cutBufferChannel = new FTManager_Bll.CalbeTro.DataloggerChannel();
+            cutBufferChannel.ChannelType = InSensor.MeasureTypeEnum.IgnCutIndex;
+            cutBufferChannel.SampleRate = buffer[11];
+            this.LogFile.Channels.Add(cutBufferChannel);
             // Header layout by word: [0] marker, [1] version, [2] adjust id, [3] channel count,
             // [4..9] three pairs for the digital channels, [11] cut sample rate. Word 10 is not
             // read here. Channel descriptors start at word 12 as (type, sample rate) pairs.
@@ -72,31 +72,31 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             // data then starts at word 24.
             for (int channelIndex = 4; channelIndex < this.LogFile.ChannelsCount; ++channelIndex)
             {
-                FTManager_Bll.CalbeTro.DataloggerChannel dataloggerChannel5 = new FTManager_Bll.CalbeTro.DataloggerChannel();
+                FTManager_Bll.CalbeTro.DataloggerChannel analogChannel = new FTManager_Bll.CalbeTro.DataloggerChannel();
                 // An unknown type code keeps the channel's default ChannelType instead of
                 // throwing, so the descriptor pair is still consumed and later pairs stay aligned.
-                dataloggerChannel5.ChannelType = Extensions.TryParseEnum<InSensor.MeasureTypeEnum>(buffer[index], dataloggerChannel5.ChannelType);
-                dataloggerChannel5.SampleRate = buffer[index + 1];
+                analogChannel.ChannelType = Extensions.TryParseEnum<InSensor.MeasureTypeEnum>(buffer[index], analogChannel.ChannelType);
+                analogChannel.SampleRate = buffer[index + 1];
 
                 // Settings
-                dataloggerChannel5.Enable = FTManager_Bll.CalbeTro.DataloggerUtils.GetEnabledChannels(dataloggerChannel5.ChannelType);
-                dataloggerChannel5.Visible = FTManager_Bll.CalbeTro.DataloggerUtils.GetVisibleChannels(dataloggerChannel5.ChannelType);
-                dataloggerChannel5.Smooth = FTManager_Bll.CalbeTro.DataloggerUtils.GetSmoothChannels(FTManager_Bll.CalbeTro.DataloggerChannel.ChannelValueTypeEnum.Analog, dataloggerChannel5.ChannelType);
+                analogChannel.Enable = FTManager_Bll.CalbeTro.DataloggerUtils.GetEnabledChannels(analogChannel.ChannelType);
+                analogChannel.Visible = FTManager_Bll.CalbeTro.DataloggerUtils.GetVisibleChannels(analogChannel.ChannelType);
+                analogChannel.Smooth = FTManager_Bll.CalbeTro.DataloggerUtils.GetSmoothChannels(FTManager_Bll.CalbeTro.DataloggerChannel.ChannelValueTypeEnum.Analog, analogChannel.ChannelType);
 
 
-                dataloggerChannel5.MinValue = MeasureValueUtils.GetMeasureMinValue(dataloggerChannel5.ChannelType, LogFile.Adjust);
-                dataloggerChannel5.MaxValue = MeasureValueUtils.GetMeasureMaxValue(dataloggerChannel5.ChannelType, LogFile.Adjust);
-                dataloggerChannel5.FixScale = FTManager_Bll.CalbeTro.DataloggerUtils.GetFixedScaleConfig(dataloggerChannel5.ChannelType);
-                dataloggerChannel5.MinValue = 0d;
-                dataloggerChannel5.MaxValue = 1d;
-                dataloggerChannel5.ChannelValueType = FTManager_Bll.CalbeTro.DataloggerChannel.ChannelValueTypeEnum.Analog;
+                analogChannel.MinValue = MeasureValueUtils.GetMeasureMinValue(analogChannel.ChannelType, LogFile.Adjust);
+                analogChannel.MaxValue = MeasureValueUtils.GetMeasureMaxValue(analogChannel.ChannelType, LogFile.Adjust);
+                analogChannel.FixScale = FTManager_Bll.CalbeTro.DataloggerUtils.GetFixedScaleConfig(analogChannel.ChannelType);
+                analogChannel.MinValue = 0d;
+                analogChannel.MaxValue = 1d;
+                analogChannel.ChannelValueType = FTManager_Bll.CalbeTro.DataloggerChannel.ChannelValueTypeEnum.Analog;
 
-                this.LogFile.Channels.Add(dataloggerChannel5);
+                this.LogFile.Channels.Add(analogChannel);
                 index += 2;
                 // The check runs after the channel is added and the index advanced, but it throws
                 // before any sample is read. A sample rate here acts as a divider in the sampling
                 // loop below, so zero cannot be used.
-                if (dataloggerChannel5.SampleRate == 0)
+                if (analogChannel.SampleRate == 0)
                     throw new Exception("Não é possível montar o log: Sample inválido.");
             }
             // This sort sets the order in which channels take their words within each tick, so it
@@ -108,14 +108,14 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                 // Each pass covers ticks 1..1000. A channel takes the next word on every tick
                 // divisible by its SampleRate. With rate 1 it takes 1000 words per pass, with rate
                 // 5 it takes 200, and with rate 1000 it takes one.
-                for (int index2 = 1; index2 <= 1000; ++index2)
+                for (int tick = 1; tick <= 1000; ++tick)
                 {
                     foreach (FTManager_Bll.CalbeTro.DataloggerChannel channel in this.LogFile.Channels)
                     {
-                        double num = Convert.ToDouble(index2) % Convert.ToDouble(channel.SampleRate);
+                        double mod = Convert.ToDouble(tick) % Convert.ToDouble(channel.SampleRate);
                         // The bound check stops reading mid-pass when the buffer ends, so the last
                         // pass can leave channels with uneven value counts.
-                        if (num == 0.0 && index < buffer.Count)
+                        if (mod == 0.0 && index < buffer.Count)
                             channel.Values.Add(MeasureValueUtils.GetMeasureValue(channel.ChannelType, buffer[index++], this.LogFile.Adjust, VERSION));
                     }
                 }
@@ -126,30 +126,30 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             this.InsertMathChannels();
             // The cut channel's values must already be filled by the sampling loop; each one is
             // split into the cut-type channels here.
-            this.InsertCutChannel(dataloggerChannel4);
+            this.InsertCutChannel(cutBufferChannel);
             // The three digital carriers are expanded into their own channel lists from the values
             // just sampled. This must happen before the carriers are removed below.
-            dataloggerDigitalChannel1.UpdateValues(dataloggerChannel1);
-            dataloggerDigitalChannel2.UpdateValues(dataloggerChannel2);
-            dataloggerDigitalChannel3.UpdateValues(dataloggerChannel3);
+            dataloggerDigitalChannel1.UpdateValues(digitalBufferChannel);
+            dataloggerDigitalChannel2.UpdateValues(digitalBufferChannel2);
+            dataloggerDigitalChannel3.UpdateValues(digitalBufferChannel3);
             this.InsertDigitalChannels(dataloggerDigitalChannel1.Channels);
             this.InsertDigitalChannels(dataloggerDigitalChannel2.Channels);
             this.InsertDigitalChannels(dataloggerDigitalChannel3.Channels);
             // The four fixed carrier channels only held packed raw words. Once expanded, they are
             // dropped so that only decoded channels reach the viewer.
-            this.LogFile.Channels.Remove(dataloggerChannel1);
-            this.LogFile.Channels.Remove(dataloggerChannel2);
-            this.LogFile.Channels.Remove(dataloggerChannel3);
-            this.LogFile.Channels.Remove(dataloggerChannel4);
+            this.LogFile.Channels.Remove(digitalBufferChannel);
+            this.LogFile.Channels.Remove(digitalBufferChannel2);
+            this.LogFile.Channels.Remove(digitalBufferChannel3);
+            this.LogFile.Channels.Remove(cutBufferChannel);
             // Colour, group and order come from the channel type alone, so they are set after
             // every derived channel exists.
-            for (int index2 = 0; index2 < this.LogFile.Channels.Count; ++index2)
+            for (int i = 0; i < this.LogFile.Channels.Count; ++i)
             {
-                this.LogFile.Channels[index2].ColorR = FTManager_Bll.CalbeTro.DataloggerUtils.GetChannelColor(this.LogFile.Channels[index2].ChannelType).R;
-                this.LogFile.Channels[index2].ColorG = FTManager_Bll.CalbeTro.DataloggerUtils.GetChannelColor(this.LogFile.Channels[index2].ChannelType).G;
-                this.LogFile.Channels[index2].ColorB = FTManager_Bll.CalbeTro.DataloggerUtils.GetChannelColor(this.LogFile.Channels[index2].ChannelType).B;
-                this.LogFile.Channels[index2].Group = FTManager_Bll.CalbeTro.DataloggerUtils.GetGroupChannels(this.LogFile.Channels[index2].ChannelType);
-                this.LogFile.Channels[index2].Order = FTManager_Bll.CalbeTro.DataloggerUtils.GetOrderChannels(this.LogFile.Channels[index2].ChannelType);
+                this.LogFile.Channels[i].ColorR = FTManager_Bll.CalbeTro.DataloggerUtils.GetChannelColor(this.LogFile.Channels[i].ChannelType).R;
+                this.LogFile.Channels[i].ColorG = FTManager_Bll.CalbeTro.DataloggerUtils.GetChannelColor(this.LogFile.Channels[i].ChannelType).G;
+                this.LogFile.Channels[i].ColorB = FTManager_Bll.CalbeTro.DataloggerUtils.GetChannelColor(this.LogFile.Channels[i].ChannelType).B;
+                this.LogFile.Channels[i].Group = FTManager_Bll.CalbeTro.DataloggerUtils.GetGroupChannels(this.LogFile.Channels[i].ChannelType);
+                this.LogFile.Channels[i].Order = FTManager_Bll.CalbeTro.DataloggerUtils.GetOrderChannels(this.LogFile.Channels[i].ChannelType);
             }
             // The final display order is by group, then by order inside the group. OrderBy is
             // stable, so ties keep their current sequence.
@@ -165,13 +165,13 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
         /// </summary>
         private void LocateEndTime()
         {
-            double val2 = this.LogFile.EndTime;
-            FTManager_Bll.CalbeTro.DataloggerChannel channelByType = this.LogFile.GetChannelByType(this.LogFile.TopChannel);
-            if (channelByType != null)
-                val2 = channelByType.GetTime(channelByType.Values.Count - 1, this.LogFile.OffSetTime);
-            if (val2 >= this.LogFile.EndTime)
+            double endTime = this.LogFile.EndTime;
+            FTManager_Bll.CalbeTro.DataloggerChannel topChannel = this.LogFile.GetChannelByType(this.LogFile.TopChannel);
+            if (topChannel != null)
+                endTime = topChannel.GetTime(topChannel.Values.Count - 1, this.LogFile.OffSetTime);
+            if (endTime >= this.LogFile.EndTime)
                 return;
-            this.LogFile.EndTime = val2;
+            this.LogFile.EndTime = endTime;
         }
 
         /// <summary>
@@ -182,28 +182,28 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
         private void LocateStartTime()
         {
             InSensor.MeasureTypeEnum twoStepEnum = InSensor.MeasureTypeEnum.TwoStep_Validated_Digital_Index;
-            FTManager_Bll.CalbeTro.DataloggerChannel dataloggerChannel = this.LogFile.Channels.Where<FTManager_Bll.CalbeTro.DataloggerChannel>(x => x.ChannelType == twoStepEnum).FirstOrDefault<FTManager_Bll.CalbeTro.DataloggerChannel>();
-            if (dataloggerChannel == null)
+            FTManager_Bll.CalbeTro.DataloggerChannel twoStepChannel = this.LogFile.Channels.Where<FTManager_Bll.CalbeTro.DataloggerChannel>(x => x.ChannelType == twoStepEnum).FirstOrDefault<FTManager_Bll.CalbeTro.DataloggerChannel>();
+            if (twoStepChannel == null)
                 return;
-            bool flag = false;
-            double num = 0.0;
-            for (int index = 0; index < dataloggerChannel.Values.Count; ++index)
+            bool locked = false;
+            double offset = 0.0;
+            for (int index = 0; index < twoStepChannel.Values.Count; ++index)
             {
-                if (dataloggerChannel.Values[index] == 1.0 && !flag)
+                if (twoStepChannel.Values[index] == 1.0 && !locked)
                 {
                     // The time is computed with the offset that is current before it is replaced
                     // below.
-                    num = dataloggerChannel.GetTime(index, this.LogFile.OffSetTime);
-                    flag = true;
+                    offset = twoStepChannel.GetTime(index, this.LogFile.OffSetTime);
+                    locked = true;
                 }
-                else if (dataloggerChannel.Values[index] == 0.0)
-                    flag = false;
+                else if (twoStepChannel.Values[index] == 0.0)
+                    locked = false;
             }
             // If the channel never reaches 1, the offset becomes 0.
-            this.LogFile.OffSetTime = num;
+            this.LogFile.OffSetTime = offset;
             // A positive offset means data exists before the new zero, so the start is moved to
             // -1.
-            if (num > 0.0)
+            if (offset > 0.0)
                 this.LogFile.StartTime = -1.0;
             // The end time depends on the offset, so it is worked out again after the offset
             // changes.
@@ -215,8 +215,8 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
         {
             if (this.LogFile.Adjust == null)
                 return;
-            List<FTManager_Bll.CalbeTro.DataloggerChannel> dataloggerChannelList = new List<FTManager_Bll.CalbeTro.DataloggerChannel>();
-            this.LogFile.Channels.AddRange(dataloggerChannelList);
+            List<FTManager_Bll.CalbeTro.DataloggerChannel> mathChannels = new List<FTManager_Bll.CalbeTro.DataloggerChannel>();
+            this.LogFile.Channels.AddRange(mathChannels);
         }
 
         /// <summary>
@@ -354,69 +354,69 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             dataloggerChannel14.MaxValue = 100.0;
             for (int index = 0; index < cutChannelBuffer.Values.Count; ++index)
             {
-                double num1 = cutChannelBuffer.Values[index];
+                double cutValue = cutChannelBuffer.Values[index];
                 // Convert.ToUInt16 throws on values outside 0..65535, so any such value is treated
                 // as "no cut" instead.
-                if (num1 > ushort.MaxValue || num1 < 0.0)
-                    num1 = 0.0;
+                if (cutValue > ushort.MaxValue || cutValue < 0.0)
+                    cutValue = 0.0;
                 // The high byte is the cut type and the low byte is its value. For example, 0x0532
                 // gives type 5 and value 50 (0x32).
-                FTManager_Bll.CalbeTro.DataloggerFile.CutTypeEnum cutTypeEnum = (FTManager_Bll.CalbeTro.DataloggerFile.CutTypeEnum)BitMisc.GetHighByte(Convert.ToUInt16(num1));
-                double num2 = BitMisc.GetLowByte(Convert.ToUInt16(num1));
+                FTManager_Bll.CalbeTro.DataloggerFile.CutTypeEnum cutTypeEnum = (FTManager_Bll.CalbeTro.DataloggerFile.CutTypeEnum)BitMisc.GetHighByte(Convert.ToUInt16(cutValue));
+                double cutValueRpm = BitMisc.GetLowByte(Convert.ToUInt16(cutValue));
                 if (cutTypeEnum == FTManager_Bll.CalbeTro.DataloggerFile.CutTypeEnum.CUT_SECURE_MODE_RPM)
-                    dataloggerChannel1.Values.Add(num2);
+                    dataloggerChannel1.Values.Add(cutValueRpm);
                 else
                     dataloggerChannel1.Values.Add(0.0);
                 if (cutTypeEnum == FTManager_Bll.CalbeTro.DataloggerFile.CutTypeEnum.CUT_HARD_CUT_RPM)
-                    dataloggerChannel2.Values.Add(num2);
+                    dataloggerChannel2.Values.Add(cutValueRpm);
                 else
                     dataloggerChannel2.Values.Add(0.0);
                 if (cutTypeEnum == FTManager_Bll.CalbeTro.DataloggerFile.CutTypeEnum.CUT_BURNOUT_CUT_RPM)
-                    dataloggerChannel3.Values.Add(num2);
+                    dataloggerChannel3.Values.Add(cutValueRpm);
                 else
                     dataloggerChannel3.Values.Add(0.0);
                 if (cutTypeEnum == FTManager_Bll.CalbeTro.DataloggerFile.CutTypeEnum.CUT_BURNOUT_LIMIT_RPM)
-                    dataloggerChannel4.Values.Add(num2);
+                    dataloggerChannel4.Values.Add(cutValueRpm);
                 else
                     dataloggerChannel4.Values.Add(0.0);
                 if (cutTypeEnum == FTManager_Bll.CalbeTro.DataloggerFile.CutTypeEnum.CUT_TWOSTEP_CUT_RPM)
-                    dataloggerChannel5.Values.Add(num2);
+                    dataloggerChannel5.Values.Add(cutValueRpm);
                 else
                     dataloggerChannel5.Values.Add(0.0);
                 if (cutTypeEnum == FTManager_Bll.CalbeTro.DataloggerFile.CutTypeEnum.CUT_REVLIMITER_CTRL)
-                    dataloggerChannel6.Values.Add(num2);
+                    dataloggerChannel6.Values.Add(cutValueRpm);
                 else
                     dataloggerChannel6.Values.Add(0.0);
                 if (cutTypeEnum == FTManager_Bll.CalbeTro.DataloggerFile.CutTypeEnum.CUT_EXTERN_LIMIT)
-                    dataloggerChannel7.Values.Add(num2);
+                    dataloggerChannel7.Values.Add(cutValueRpm);
                 else
                     dataloggerChannel7.Values.Add(0.0);
                 if (cutTypeEnum == FTManager_Bll.CalbeTro.DataloggerFile.CutTypeEnum.CUT_DRIVESHAFT_LIMIT)
-                    dataloggerChannel8.Values.Add(num2);
+                    dataloggerChannel8.Values.Add(cutValueRpm);
                 else
                     dataloggerChannel8.Values.Add(0.0);
                 if (cutTypeEnum == FTManager_Bll.CalbeTro.DataloggerFile.CutTypeEnum.CUT_THREESTEP_CUT_RPM)
-                    dataloggerChannel9.Values.Add(num2);
+                    dataloggerChannel9.Values.Add(cutValueRpm);
                 else
                     dataloggerChannel9.Values.Add(0.0);
                 if (cutTypeEnum == FTManager_Bll.CalbeTro.DataloggerFile.CutTypeEnum.CUT_MSDCUTSECURE_RPM)
-                    dataloggerChannel10.Values.Add(num2);
+                    dataloggerChannel10.Values.Add(cutValueRpm);
                 else
                     dataloggerChannel10.Values.Add(0.0);
                 if (cutTypeEnum == FTManager_Bll.CalbeTro.DataloggerFile.CutTypeEnum.CUT_WHEELIE_CTRL)
-                    dataloggerChannel11.Values.Add(num2);
+                    dataloggerChannel11.Values.Add(cutValueRpm);
                 else
                     dataloggerChannel11.Values.Add(0.0);
                 if (cutTypeEnum == FTManager_Bll.CalbeTro.DataloggerFile.CutTypeEnum.CUT_DAVIS_CTRL)
-                    dataloggerChannel12.Values.Add(num2);
+                    dataloggerChannel12.Values.Add(cutValueRpm);
                 else
                     dataloggerChannel12.Values.Add(0.0);
                 if (cutTypeEnum == FTManager_Bll.CalbeTro.DataloggerFile.CutTypeEnum.CUT_GEARCHANGEOUT_CTRL)
-                    dataloggerChannel13.Values.Add(num2);
+                    dataloggerChannel13.Values.Add(cutValueRpm);
                 else
                     dataloggerChannel13.Values.Add(0.0);
                 if (cutTypeEnum == FTManager_Bll.CalbeTro.DataloggerFile.CutTypeEnum.CUT_GEARCHANGE_CTRL)
-                    dataloggerChannel14.Values.Add(num2);
+                    dataloggerChannel14.Values.Add(cutValueRpm);
                 else
                     dataloggerChannel14.Values.Add(0.0);
             }
@@ -471,8 +471,8 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
         /// </summary>
         private void InsertDigitalChannels(List<FTManager_Bll.CalbeTro.DataloggerChannel> list)
         {
-            List<FTManager_Bll.CalbeTro.DataloggerChannel> dataloggerChannelList = list.Where<FTManager_Bll.CalbeTro.DataloggerChannel>(x => x.Enable).ToList<FTManager_Bll.CalbeTro.DataloggerChannel>();
-            foreach (FTManager_Bll.CalbeTro.DataloggerChannel channel in dataloggerChannelList)
+            List<FTManager_Bll.CalbeTro.DataloggerChannel> enabledChannels = list.Where<FTManager_Bll.CalbeTro.DataloggerChannel>(x => x.Enable).ToList<FTManager_Bll.CalbeTro.DataloggerChannel>();
+            foreach (FTManager_Bll.CalbeTro.DataloggerChannel channel in enabledChannels)
                 this.LogFile.Channels.Add(channel);
         }
     }
