@@ -221,7 +221,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                 double cutTime = 0;
                 double time = 0;
 
-                var dvare = 0.0;
+                var offset = 0.0;
                 var inside = false;
                 for (int i = 0; i < channel.Values.Count; i++)
                 {
@@ -238,13 +238,13 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                     else
                         inside = false;
 
-                    dvare = time;
+                    offset = time;
                 }
 
-                LogFile.OffSetTime = dvare;
+                LogFile.OffSetTime = offset;
 
                 // A positive offset marks StartTime with -1.
-                if (dvare > 0)
+                if (offset > 0)
                     LogFile.StartTime = -1;
 
                 LocateEndTime();

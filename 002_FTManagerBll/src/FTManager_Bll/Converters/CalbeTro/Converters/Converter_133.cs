@@ -88,35 +88,35 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 
             for (int i = 4; i < LogFile.ChannelsCount; i++)
             {
-                var obj = new DataloggerChannel();
+                var analogChannel = new DataloggerChannel();
 
                 // An unknown type code leaves the channel at its default type rather than failing.
-                obj.ChannelType = ((int)buffer[count++]).TryParseEnum(obj.ChannelType);
-                obj.SampleRate = buffer[count++];
-                obj.Enable = DataloggerUtils.GetEnabledChannels(obj.ChannelType);
-                obj.Visible = DataloggerUtils.GetVisibleChannels(obj.ChannelType);
-                obj.Smooth = DataloggerUtils.GetSmoothChannels(DataloggerChannel.ChannelValueTypeEnum.Analog, obj.ChannelType);
-                obj.MinValue = MeasureValueUtils.GetMeasureMinValue(obj.ChannelType, LogFile.Adjust);
-                obj.MaxValue = MeasureValueUtils.GetMeasureMaxValue(obj.ChannelType, LogFile.Adjust);
-                obj.FixScale = DataloggerUtils.GetFixedScaleConfig(obj.ChannelType);
+                analogChannel.ChannelType = ((int)buffer[count++]).TryParseEnum(analogChannel.ChannelType);
+                analogChannel.SampleRate = buffer[count++];
+                analogChannel.Enable = DataloggerUtils.GetEnabledChannels(analogChannel.ChannelType);
+                analogChannel.Visible = DataloggerUtils.GetVisibleChannels(analogChannel.ChannelType);
+                analogChannel.Smooth = DataloggerUtils.GetSmoothChannels(DataloggerChannel.ChannelValueTypeEnum.Analog, analogChannel.ChannelType);
+                analogChannel.MinValue = MeasureValueUtils.GetMeasureMinValue(analogChannel.ChannelType, LogFile.Adjust);
+                analogChannel.MaxValue = MeasureValueUtils.GetMeasureMaxValue(analogChannel.ChannelType, LogFile.Adjust);
+                analogChannel.FixScale = DataloggerUtils.GetFixedScaleConfig(analogChannel.ChannelType);
                 // Overrides the min and max read from the adjust just above, so every analog
                 // channel starts on a 0 to 1 scale here.
-                obj.MinValue = 00;
-                obj.MaxValue = 01.0d;
-                obj.ChannelValueType = DataloggerChannel.ChannelValueTypeEnum.Analog;
+                analogChannel.MinValue = 00;
+                analogChannel.MaxValue = 01.0d;
+                analogChannel.ChannelValueType = DataloggerChannel.ChannelValueTypeEnum.Analog;
 
-                LogFile.Channels.Add(obj);
+                LogFile.Channels.Add(analogChannel);
 
                 // The check runs after the channel is already added, so a zero rate aborts the
                 // whole conversion with the partial channel list left on the log file.
-                if (obj.SampleRate == 0)
+                if (analogChannel.SampleRate == 0)
                     throw new Exception("Não é possível montar o log: Sample inválido.");
             }
 
             // Read order within a slot is by ascending rate, then by channel position; this order
             // must match the firmware's write order.
             int[] samples = new int[] { 5, 10, 20, 40, 200 };
-            List<int> dict = new List<int>();
+            List<int> readOrder = new List<int>();
 
             for (int i = 0; i < samples.Length; i++)
             {
@@ -125,7 +125,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                     // A channel whose rate is not in this list never enters the read order and
                     // gets no values, even though its rate passed the zero check.
                     if (LogFile.Channels[j].SampleRate == samples[i])
-                        dict.Add(j);
+                        readOrder.Add(j);
                 }
             }
 
@@ -133,9 +133,9 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 
             // Slots keep cycling until the buffer is used up, so a log cut mid-slot leaves the
             // channels read later in that slot one value shorter than the rest.
-            while (count < buffer.Count && dict.Count > 0)
+            while (count < buffer.Count && readOrder.Count > 0)
             {
-                foreach (var indice in dict)
+                foreach (var indice in readOrder)
                 {
                     // A channel is read in a slot only when its rate is at or below the slot's
                     // value, so 200 channels are read in every slot and 5 channels only in the
@@ -614,27 +614,27 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
         /// </summary>
         private DataloggerChannel CreateFlowChannel(DataloggerChannel channel, InSensor.MeasureTypeEnum type, double totalFlow)
         {
-            var obj = new DataloggerChannel();
+            var flowChannel = new DataloggerChannel();
 
-            obj.ChannelType = type;
+            flowChannel.ChannelType = type;
             // Copies the rate of the duty channel so both channels line up in time, one value per
             // duty sample.
-            obj.SampleRate = channel.SampleRate;
-            obj.Enable = DataloggerUtils.GetEnabledChannels(obj.ChannelType);
-            obj.Visible = DataloggerUtils.GetVisibleChannels(obj.ChannelType);
-            obj.MinValue = MeasureValueUtils.GetMeasureMinValue(obj.ChannelType, LogFile.Adjust);
-            obj.MaxValue = MeasureValueUtils.GetMeasureMaxValue(obj.ChannelType, LogFile.Adjust);
-            obj.FixScale = DataloggerUtils.GetFixedScaleConfig(obj.ChannelType);
-            obj.Smooth = DataloggerUtils.GetSmoothChannels(DataloggerChannel.ChannelValueTypeEnum.Analog, obj.ChannelType);
+            flowChannel.SampleRate = channel.SampleRate;
+            flowChannel.Enable = DataloggerUtils.GetEnabledChannels(flowChannel.ChannelType);
+            flowChannel.Visible = DataloggerUtils.GetVisibleChannels(flowChannel.ChannelType);
+            flowChannel.MinValue = MeasureValueUtils.GetMeasureMinValue(flowChannel.ChannelType, LogFile.Adjust);
+            flowChannel.MaxValue = MeasureValueUtils.GetMeasureMaxValue(flowChannel.ChannelType, LogFile.Adjust);
+            flowChannel.FixScale = DataloggerUtils.GetFixedScaleConfig(flowChannel.ChannelType);
+            flowChannel.Smooth = DataloggerUtils.GetSmoothChannels(DataloggerChannel.ChannelValueTypeEnum.Analog, flowChannel.ChannelType);
 
             for (int i = 0; i < channel.Values.Count; i++)
             {
                 var duty = channel.Values[i];
                 var flowPerSecond = totalFlow * duty / 100;
-                obj.Values.Add(flowPerSecond);
+                flowChannel.Values.Add(flowPerSecond);
             }
 
-            return obj;
+            return flowChannel;
         }
     }
 }

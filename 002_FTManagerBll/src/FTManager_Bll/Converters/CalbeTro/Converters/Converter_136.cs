@@ -464,8 +464,8 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
         /// </summary>
         private void InsertDigitalChannels(List<DataloggerChannel> list)
         {
-            List<DataloggerChannel> list2 = list.Where(x => x.Enable).ToList();
-            foreach (DataloggerChannel channel in list2)
+            List<DataloggerChannel> enabledChannels = list.Where(x => x.Enable).ToList();
+            foreach (DataloggerChannel channel in enabledChannels)
                 LogFile.Channels.Add(channel);
         }
     }

@@ -60,27 +60,27 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             // header. That is why the descriptor loop below starts at 4.
             LogFile.ChannelsCount = buffer[3];
 
-            // Rpms de entrada
-            DataloggerDigitalChannel rpms = new DataloggerDigitalChannel(buffer[4], buffer[5]);
+            // Entradas digitais
+            DataloggerDigitalChannel digitalChannel = new DataloggerDigitalChannel(buffer[4], buffer[5]);
             // These objects only keep the header parameters. Their raw channels are filled by the
             // sample loop and expanded later by UpdateValues.
-            DataloggerDigitalChannel2 rpms2 = new DataloggerDigitalChannel2(buffer[6], buffer[7]);
-            DataloggerDigitalChannel3 rpms3 = new DataloggerDigitalChannel3(buffer[8], buffer[9]);
+            DataloggerDigitalChannel2 digitalChannel2 = new DataloggerDigitalChannel2(buffer[6], buffer[7]);
+            DataloggerDigitalChannel3 digitalChannel3 = new DataloggerDigitalChannel3(buffer[8], buffer[9]);
 
-            DataloggerChannel rpmsChannel = new DataloggerChannel();
-            rpmsChannel.ChannelType = InSensor.MeasureTypeEnum.DigitalChannelIndex;
-            rpmsChannel.SampleRate = rpms.SampleRate;
-            LogFile.Channels.Add(rpmsChannel);
+            DataloggerChannel digitalBufferChannel = new DataloggerChannel();
+            digitalBufferChannel.ChannelType = InSensor.MeasureTypeEnum.DigitalChannelIndex;
+            digitalBufferChannel.SampleRate = digitalChannel.SampleRate;
+            LogFile.Channels.Add(digitalBufferChannel);
 
-            DataloggerChannel rpm2sChannel = new DataloggerChannel();
-            rpm2sChannel.ChannelType = InSensor.MeasureTypeEnum.DigitalChannel2Index;
-            rpm2sChannel.SampleRate = rpms2.SampleRate;
-            LogFile.Channels.Add(rpm2sChannel);
+            DataloggerChannel digitalBufferChannel2 = new DataloggerChannel();
+            digitalBufferChannel2.ChannelType = InSensor.MeasureTypeEnum.DigitalChannel2Index;
+            digitalBufferChannel2.SampleRate = digitalChannel2.SampleRate;
+            LogFile.Channels.Add(digitalBufferChannel2);
 
-            DataloggerChannel rpm3sChannel = new DataloggerChannel();
-            rpm3sChannel.ChannelType = InSensor.MeasureTypeEnum.DigitalChannel3Index;
-            rpm3sChannel.SampleRate = rpms3.SampleRate;
-            LogFile.Channels.Add(rpm3sChannel);
+            DataloggerChannel digitalBufferChannel3 = new DataloggerChannel();
+            digitalBufferChannel3.ChannelType = InSensor.MeasureTypeEnum.DigitalChannel3Index;
+            digitalBufferChannel3.SampleRate = digitalChannel3.SampleRate;
+            LogFile.Channels.Add(digitalBufferChannel3);
 
             // Cut
             DataloggerChannel cutChannel = new DataloggerChannel();
@@ -163,19 +163,19 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             // be built before the raw channels are removed below.
             InsertCutChannel(cutChannel);
 
-            rpms.UpdateValues(rpmsChannel);
-            rpms2.UpdateValues(rpm2sChannel);
-            rpms3.UpdateValues(rpm3sChannel);
+            digitalChannel.UpdateValues(digitalBufferChannel);
+            digitalChannel2.UpdateValues(digitalBufferChannel2);
+            digitalChannel3.UpdateValues(digitalBufferChannel3);
 
-            InsertDigitalChannels(rpms.Channels);
-            InsertDigitalChannels(rpms2.Channels);
-            InsertDigitalChannels(rpms3.Channels);
+            InsertDigitalChannels(digitalChannel.Channels);
+            InsertDigitalChannels(digitalChannel2.Channels);
+            InsertDigitalChannels(digitalChannel3.Channels);
 
             // The raw carrier channels are only intermediate. Just their derived channels stay in
             // the log.
-            LogFile.Channels.Remove(rpmsChannel);
-            LogFile.Channels.Remove(rpm2sChannel);
-            LogFile.Channels.Remove(rpm3sChannel);
+            LogFile.Channels.Remove(digitalBufferChannel);
+            LogFile.Channels.Remove(digitalBufferChannel2);
+            LogFile.Channels.Remove(digitalBufferChannel3);
             LogFile.Channels.Remove(cutChannel);
 
             // Colour, group and order are set only for channels present at this point. Math

@@ -206,8 +206,8 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
         /// </summary>
         private void LocateStartTime()
         {
-            InSensor.MeasureTypeEnum startChannel = InSensor.MeasureTypeEnum.TwoStep_Validated_Digital_Index;
-            DataloggerChannel channel = LogFile.Channels.Where(x => x.ChannelType == startChannel).FirstOrDefault();
+            InSensor.MeasureTypeEnum twoStepEnum = InSensor.MeasureTypeEnum.TwoStep_Validated_Digital_Index;
+            DataloggerChannel channel = LogFile.Channels.Where(x => x.ChannelType == twoStepEnum).FirstOrDefault();
             if (channel != null)
             {
                 bool isActived = false;

@@ -272,17 +272,17 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
         {
             // EndTime can only move earlier, never later, since it changes only when the computed
             // time is smaller.
-            var spn = LogFile.EndTime; //default end time
+            var endTime = LogFile.EndTime; //default end time
 
             //Captura ultimo valor do top speed
             var ch = LogFile.GetChannelByType(LogFile.TopChannel);
             
             if (ch != null)
-                spn = ch.GetTime((ch.Values.Count - 1),LogFile.OffSetTime);
+                endTime = ch.GetTime((ch.Values.Count - 1),LogFile.OffSetTime);
             
             //Verifica se é menefr q EndTime se sim,atualiza
-            if (spn < LogFile.EndTime)
-                LogFile.EndTime = spn;
+            if (endTime < LogFile.EndTime)
+                LogFile.EndTime = endTime;
         }
 
         private void LocateStartTime()

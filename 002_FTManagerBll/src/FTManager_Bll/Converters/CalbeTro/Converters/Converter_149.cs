@@ -238,25 +238,25 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
         {
             InSensor.MeasureTypeEnum twoStepEnum = InSensor.MeasureTypeEnum.TwoStep_Validated_Digital_Index;
 
-            DataloggerChannel sensoredTPS = LogFile.Channels.Where(x => x.ChannelType == twoStepEnum).FirstOrDefault();
+            DataloggerChannel twoStepChannel = LogFile.Channels.Where(x => x.ChannelType == twoStepEnum).FirstOrDefault();
 
-            if (sensoredTPS != null)
+            if (twoStepChannel != null)
             {
                 bool launch = false;
                 double offsetOut = 0;
 
                 // Example: values 0,1,1,0,1 set the offset at index 1, re-arm at index 3 and move
                 // it to index 4. If the channel is never 1, the offset stays 0.
-                for (int i = 0; i < sensoredTPS.Values.Count; i++)
+                for (int i = 0; i < twoStepChannel.Values.Count; i++)
                 {
-                    if (sensoredTPS.Values[i] == 1 && !launch)
+                    if (twoStepChannel.Values[i] == 1 && !launch)
                     {
-                        offsetOut = sensoredTPS.GetTime(i, LogFile.OffSetTime);
+                        offsetOut = twoStepChannel.GetTime(i, LogFile.OffSetTime);
                         launch = true;
                     }
                     else
                     {
-                        if (sensoredTPS.Values[i] == 0)
+                        if (twoStepChannel.Values[i] == 0)
                             launch = false;
                     }
                 }
@@ -510,14 +510,14 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             {
                 // Values outside 0..65535 are treated as 0 so the conversion to ushort cannot
                 // fail. A 0 decodes as cut type 0 with value 0.
-                double num = cutChannelBuffer.Values[i];
-                if (num > 65535) num = 0;
-                if (num < 0) num = 0;
+                double cutValue = cutChannelBuffer.Values[i];
+                if (cutValue > 65535) cutValue = 0;
+                if (cutValue < 0) cutValue = 0;
 
                 // High byte is the cut type, low byte is the value. For example, 0x0350 gives type
                 // 3 with value 80.
-                DataloggerFile.CutTypeEnum cutType = (DataloggerFile.CutTypeEnum)BitMisc.GetHighByte(Convert.ToUInt16(num));
-                double value = BitMisc.GetLowByte(Convert.ToUInt16(num));
+                DataloggerFile.CutTypeEnum cutType = (DataloggerFile.CutTypeEnum)BitMisc.GetHighByte(Convert.ToUInt16(cutValue));
+                double value = BitMisc.GetLowByte(Convert.ToUInt16(cutValue));
 
                 if (cutType == DataloggerFile.CutTypeEnum.CUT_SECURE_MODE_RPM)
                     CUT_CTRL_EXTERN_MIN_RPM_CHANNEL.Values.Add(value);

@@ -249,22 +249,22 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
         private void LocateStartTime()
         {
             InSensor.MeasureTypeEnum twoStepEnum  = InSensor.MeasureTypeEnum.TwoStep_Validated_Digital_Index;
-            DataloggerChannel buffer              = LogFile.Channels.Where(x => x.ChannelType == twoStepEnum).FirstOrDefault();
+            DataloggerChannel twoStepChannel      = LogFile.Channels.Where(x => x.ChannelType == twoStepEnum).FirstOrDefault();
 
-            if (buffer != null)
+            if (twoStepChannel != null)
             {
                 Boolean pulseInit     = false;
                 Double newOffSetTime  = 0;
-                for (Int32 loop = 0; loop < buffer.Values.Count; loop++)
+                for (Int32 loop = 0; loop < twoStepChannel.Values.Count; loop++)
                 {
                     // pulseInit makes only the first 1 of each run count, so a run of 1s gives one
                     // edge.
-                    if (buffer.Values[loop] == 1 && pulseInit == false)
+                    if (twoStepChannel.Values[loop] == 1 && pulseInit == false)
                     {
-                        newOffSetTime = buffer.GetTime(loop, LogFile.OffSetTime);
+                        newOffSetTime = twoStepChannel.GetTime(loop, LogFile.OffSetTime);
                         pulseInit = true;
                     }
-                    else if (buffer.Values[loop] == 0)
+                    else if (twoStepChannel.Values[loop] == 0)
                     {
                         pulseInit = false;
                     }

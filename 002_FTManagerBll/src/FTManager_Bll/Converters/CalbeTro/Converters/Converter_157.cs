@@ -226,16 +226,16 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 
             // If the external ignition flags channel is present, it is split into flag channels in
             // the same way, using its own rate, and then removed.
-            var finfChannel = LogFile.Channels.Where(x => x.ChannelType == InSensor.MeasureTypeEnum.ExtIgn_FlagsIndex).FirstOrDefault();
+            var extIgnFlagsChannel = LogFile.Channels.Where(x => x.ChannelType == InSensor.MeasureTypeEnum.ExtIgn_FlagsIndex).FirstOrDefault();
 
-            if (finfChannel != null)
+            if (extIgnFlagsChannel != null)
             {
-                var digitalVeldeNixFlags = new DataloggerDigitalVeldeNixFlags(finfChannel.SampleRate);
+                var digitalVeldeNixFlags = new DataloggerDigitalVeldeNixFlags(extIgnFlagsChannel.SampleRate);
                 
-                digitalVeldeNixFlags.UpdateValues(finfChannel);
+                digitalVeldeNixFlags.UpdateValues(extIgnFlagsChannel);
                 InsertDigitalChannels(digitalVeldeNixFlags.Channels);
 
-                LogFile.Channels.Remove(finfChannel);
+                LogFile.Channels.Remove(extIgnFlagsChannel);
             }
 
             // Colour, group and order are set only after all expansions, so that the inserted flag

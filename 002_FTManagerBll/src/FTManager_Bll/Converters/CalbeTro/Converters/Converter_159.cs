@@ -219,9 +219,9 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             var digitalVeldeNixFlags = LogFile.Channels.Where(x => x.ChannelType == FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.ExtIgn_FlagsIndex).FirstOrDefault();
             if (digitalVeldeNixFlags != null)
             {
-                DataloggerDigitalVeldeNixFlags dffl = new DataloggerDigitalVeldeNixFlags(digitalVeldeNixFlags.SampleRate);
-                dffl.UpdateValues(digitalVeldeNixFlags);
-                this.InsertDigitalChannels(dffl.Channels);
+                DataloggerDigitalVeldeNixFlags veldeNixFlags = new DataloggerDigitalVeldeNixFlags(digitalVeldeNixFlags.SampleRate);
+                veldeNixFlags.UpdateValues(digitalVeldeNixFlags);
+                this.InsertDigitalChannels(veldeNixFlags.Channels);
                 LogFile.Channels.Remove(digitalVeldeNixFlags);
             }
 
@@ -229,9 +229,9 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             var digitalAdvDiag = LogFile.Channels.Where(x => x.ChannelType == FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.AdvancedDiagChannelIndex).FirstOrDefault();
             if (digitalAdvDiag != null)
             {
-                DataloggerDigitalAdvancedDiag ddsw = new DataloggerDigitalAdvancedDiag(digitalAdvDiag.SampleRate);
-                ddsw.UpdateValues(digitalAdvDiag);
-                this.InsertDigitalChannels(ddsw.Channels);
+                DataloggerDigitalAdvancedDiag advancedDiag = new DataloggerDigitalAdvancedDiag(digitalAdvDiag.SampleRate);
+                advancedDiag.UpdateValues(digitalAdvDiag);
+                this.InsertDigitalChannels(advancedDiag.Channels);
                 LogFile.Channels.Remove(digitalAdvDiag);
             }
 

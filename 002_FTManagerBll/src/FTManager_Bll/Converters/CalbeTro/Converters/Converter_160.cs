@@ -270,18 +270,18 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters {
         /// </summary>
         void LocateStartTime() {
             MeasureTypeEnum signalChannelEnum=MeasureTypeEnum.TwoStep_Validated_Digital_Index;   
-            DataloggerChannel buffer=LogFile.Channels.Where(x => x.ChannelType==signalChannelEnum).FirstOrDefault();
-            if(buffer!=null) {
+            DataloggerChannel twoStepChannel=LogFile.Channels.Where(x => x.ChannelType==signalChannelEnum).FirstOrDefault();
+            if(twoStepChannel!=null) {
                 bool previous=false;
                 double offsetTime=0;
-                for(int j=0; j<buffer.Values.Count; j++) {
+                for(int j=0; j<twoStepChannel.Values.Count; j++) {
                     // Only exact values 0 and 1 count. Any other value neither starts nor resets
                     // an edge.
-                    if(buffer.Values[j]==1&&!previous) {
+                    if(twoStepChannel.Values[j]==1&&!previous) {
                         // The time is computed with the offset in effect before this call.
-                        offsetTime=buffer.GetTime(j,LogFile.OffSetTime);
+                        offsetTime=twoStepChannel.GetTime(j,LogFile.OffSetTime);
                         previous=true;
-                    } else if(buffer.Values[j]==0) {
+                    } else if(twoStepChannel.Values[j]==0) {
                         previous=false;
                     }
                 }

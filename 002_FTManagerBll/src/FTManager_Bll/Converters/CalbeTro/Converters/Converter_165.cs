@@ -376,12 +376,12 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
         {
 
             // Canal que o framework considera como o canal principal.
-            MeasureTypeEnum channelBuffer = MeasureTypeEnum.TwoStep_Validated_Digital_Index;
+            MeasureTypeEnum twoStepEnum = MeasureTypeEnum.TwoStep_Validated_Digital_Index;
 
             // Canal esta sendo adquirido corretamente.
-            DataloggerChannel channelValidity = LogFile.Channels.Where(x => x.ChannelType == channelBuffer).FirstOrDefault();
+            DataloggerChannel twoStepChannel = LogFile.Channels.Where(x => x.ChannelType == twoStepEnum).FirstOrDefault();
 
-            if (channelValidity != null)
+            if (twoStepChannel != null)
             {
 
                 bool aux = false;
@@ -391,16 +391,16 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                 // The offset is the time of the last 0-to-1 transition. A 1 at index 0 counts as a
                 // transition. For example, values 0,1,1,0,1 give the time of index 4. Values other
                 // than 0 or 1 neither start nor reset an edge.
-                for (int i = 0; i < (channelValidity.Values.Count); i++)
+                for (int i = 0; i < (twoStepChannel.Values.Count); i++)
                 {
 
-                    if ((channelValidity.Values[i] == 1) && (aux == false))
+                    if ((twoStepChannel.Values[i] == 1) && (aux == false))
                     {
-                        offSetTime = channelValidity.GetTime(i, LogFile.OffSetTime);
+                        offSetTime = twoStepChannel.GetTime(i, LogFile.OffSetTime);
                         aux = true;
 
                     }
-                    else if (channelValidity.Values[i] == 0)
+                    else if (twoStepChannel.Values[i] == 0)
                     {
                         aux = false;
                     }

@@ -87,7 +87,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 
             DataloggerDigitalChannel8 ch113_128Channel = new DataloggerDigitalChannel8(buffer[b++], buffer[b++]);
 
-            DataloggerDigitalChannel9 ch129_128Channel = new DataloggerDigitalChannel9(buffer[b++], buffer[b++]);
+            DataloggerDigitalChannel9 ch129_144Channel = new DataloggerDigitalChannel9(buffer[b++], buffer[b++]);
 
             DataloggerDigitalChannel10 ch145_160Channel = new DataloggerDigitalChannel10(buffer[b++], buffer[b++]);
 
@@ -161,7 +161,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 
             ch129_144.ChannelType = FTManager_Bll.FTAdjust.IOSensors.IN.InSensor.MeasureTypeEnum.DigitalChannel9Index;
 
-            ch129_144.SampleRate = ch129_128Channel.SampleRate;
+            ch129_144.SampleRate = ch129_144Channel.SampleRate;
 
             LogFile.Channels.Add(ch129_144);
 
@@ -289,7 +289,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 
             ch113_128Channel.UpdateValues(ch113_128);
 
-            ch129_128Channel.UpdateValues(ch129_144);
+            ch129_144Channel.UpdateValues(ch129_144);
 
             ch145_160Channel.UpdateValues(ch145_160);
 
@@ -310,7 +310,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 
             InsertDigitalChannels(ch113_128Channel.Channels);
 
-            InsertDigitalChannels(ch129_128Channel.Channels);
+            InsertDigitalChannels(ch129_144Channel.Channels);
 
             InsertDigitalChannels(ch145_160Channel.Channels);
 
