@@ -122,7 +122,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                             // buffer ends, even mid-tick. Channels can therefore end with
                             // different value counts.
                             if (position < buffer.Count)
-                                channel.Values.Add(MeasureValueUtils.GetMeasureValue(channel.ChannelType, buffer[position++], LogFile.Adjust, 134));
+                                channel.Values.Add(MeasureValueUtils.GetMeasureValue(channel.ChannelType, buffer[position++], LogFile.Adjust, VERSION));
                         }
                     }
                 }
