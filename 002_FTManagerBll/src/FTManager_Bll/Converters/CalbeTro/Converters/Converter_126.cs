@@ -567,18 +567,18 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                 double value = 0;
                 // The default divisor of 60 applies to every non-Pistao engine, and to any bank
                 // mode not listed below.
-                double q = System.Convert.ToDouble(60.0);
+                double q = 60.0;
                 if (engineType == EngineFlagsType.EngineTypeEnum.Pistao)
                 {
                     switch (bankMode)
                     {
                         case EngineFlagsType.BankModeEnum.Batch:
-                            q = System.Convert.ToDouble(60.0);
+                            q = 60.0;
                             break;
                         case EngineFlagsType.BankModeEnum.Sequencial:
                         case EngineFlagsType.BankModeEnum.SemiSequencial:
                             // Combined modes on a Pistao engine use a cycle twice as long.
-                            q = System.Convert.ToDouble(120.0);
+                            q = 120.0;
                             break;
                     }
                 }
@@ -619,17 +619,17 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             for (int i = 0; i < channel.Values.Count; i++)
             {
                 double value = 0;
-                double q = System.Convert.ToDouble(60.0);
+                double q = 60.0;
                 if (engineType == EngineFlagsType.EngineTypeEnum.Pistao)
                 {
                     switch (bankMode)
                     {
                         case EngineFlagsType.BankModeEnum.Batch:
-                            q = System.Convert.ToDouble(60.0);
+                            q = 60.0;
                             break;
                         case EngineFlagsType.BankModeEnum.SemiSequencial:
                         case EngineFlagsType.BankModeEnum.Sequencial:
-                            q = System.Convert.ToDouble(120.0);
+                            q = 120.0;
                             break;
                     }
                 }
