@@ -578,21 +578,21 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 
             for (int i = 0; i < channel.Values.Count; i++)
             {
-                double number1 = 0;
+                double duty = 0;
                 // 60 is the default divisor. Only the dual-bank modes of the Pistao engine type
                 // use 120.
-                double number0 = 60;
+                double divisor = 60;
 
                 if (engineType == EngineFlagsType.EngineTypeEnum.Pistao)
                 {
                     switch (bankMode)
                     {
                         case EngineFlagsType.BankModeEnum.Batch:
-                            number0 = 60;
+                            divisor = 60;
                             break;
                         case EngineFlagsType.BankModeEnum.Sequencial:
                         case EngineFlagsType.BankModeEnum.SemiSequencial:
-                            number0 = 120;
+                            divisor = 120;
                             break;
                     }
                 }
@@ -602,9 +602,9 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                 // example, with a value of 5 at 6000 rpm and a divisor of 60: 60/6000*1000 = 10,
                 // so the duty is 5*100/10 = 50. With a divisor of 120 the period is 20 and the
                 // duty is 25. An RPM of 0 gives an infinite period, so the duty is 0.
-                number1 = ((channel.Values[i] * 100) / ((number0 / rpmChannel.GetValueByTime(time, LogFile.OffSetTime)) * 1000));
+                duty = ((channel.Values[i] * 100) / ((divisor / rpmChannel.GetValueByTime(time, LogFile.OffSetTime)) * 1000));
 
-                newChannel.Values.Add(number1);
+                newChannel.Values.Add(duty);
             }
 
             return newChannel;
@@ -635,29 +635,29 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 
             for (int i = 0; i < channel.Values.Count; i++)
             {
-                double number1 = 0;
-                double number0 = 60;
+                double duty = 0;
+                double divisor = 60;
 
                 if (engineType == EngineFlagsType.EngineTypeEnum.Pistao)
                 {
                     switch (bankMode)
                     {
                         case EngineFlagsType.BankModeEnum.Batch:
-                            number0 = 60;
+                            divisor = 60;
                             break;
                         case EngineFlagsType.BankModeEnum.Sequencial:
                         case EngineFlagsType.BankModeEnum.SemiSequencial:
-                            number0 = 120;
+                            divisor = 120;
                             break;
                     }
                 }
 
                 var time = channel.GetTime(i, LogFile.OffSetTime);
-                number1 = ((channel.Values[i] * 100) / ((number0 / rpmChannel.GetValueByTime(time, LogFile.OffSetTime)) * 1000));
+                duty = ((channel.Values[i] * 100) / ((divisor / rpmChannel.GetValueByTime(time, LogFile.OffSetTime)) * 1000));
 
                 // Flow scales the total flow by the duty. For example, a total flow of 1000 at 50
                 // % duty gives 500.
-                var val = (totalFlow * number1) / 100;
+                var val = (totalFlow * duty) / 100;
 
                 newChannel.Values.Add(val);
             }

@@ -726,60 +726,60 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                 // A high byte that matches no CutTypeEnum member casts without error and simply
                 // matches none of the checks below.
                 DataloggerFile.CutTypeEnum cutType = (DataloggerFile.CutTypeEnum)BitMisc.GetHighByte(Convert.ToUInt16(value));
-                double v2 = BitMisc.GetLowByte(Convert.ToUInt16(value));
+                double cutValueRpm = BitMisc.GetLowByte(Convert.ToUInt16(value));
 
-                if (cutType == DataloggerFile.CutTypeEnum.CUT_SECURE_MODE_RPM) DataloggerCutControlSecureModeRpmChannelController.Values.Add(v2);
+                if (cutType == DataloggerFile.CutTypeEnum.CUT_SECURE_MODE_RPM) DataloggerCutControlSecureModeRpmChannelController.Values.Add(cutValueRpm);
                 else DataloggerCutControlSecureModeRpmChannelController.Values.Add(0);
 
-                if (cutType == DataloggerFile.CutTypeEnum.CUT_HARD_CUT_RPM) DataloggerCutHardCutRpmChannelController.Values.Add(v2);
+                if (cutType == DataloggerFile.CutTypeEnum.CUT_HARD_CUT_RPM) DataloggerCutHardCutRpmChannelController.Values.Add(cutValueRpm);
                 else DataloggerCutHardCutRpmChannelController.Values.Add(0);
 
-                if (cutType == DataloggerFile.CutTypeEnum.CUT_BURNOUT_CUT_RPM) DataloggerCutBurnoutCutRpmChannelController.Values.Add(v2);
+                if (cutType == DataloggerFile.CutTypeEnum.CUT_BURNOUT_CUT_RPM) DataloggerCutBurnoutCutRpmChannelController.Values.Add(cutValueRpm);
                 else DataloggerCutBurnoutCutRpmChannelController.Values.Add(0);
 
-                if (cutType == DataloggerFile.CutTypeEnum.CUT_BURNOUT_LIMIT_RPM) DataCutBurnoutCutRpmLimitChannelController.Values.Add(v2);
+                if (cutType == DataloggerFile.CutTypeEnum.CUT_BURNOUT_LIMIT_RPM) DataCutBurnoutCutRpmLimitChannelController.Values.Add(cutValueRpm);
                 else DataCutBurnoutCutRpmLimitChannelController.Values.Add(0);
 
-                if (cutType == DataloggerFile.CutTypeEnum.CUT_TWOSTEP_CUT_RPM) DataloggerCutTwoStepCutRpmChannelController.Values.Add(v2);
+                if (cutType == DataloggerFile.CutTypeEnum.CUT_TWOSTEP_CUT_RPM) DataloggerCutTwoStepCutRpmChannelController.Values.Add(cutValueRpm);
                 else DataloggerCutTwoStepCutRpmChannelController.Values.Add(0);
 
-                if (cutType == DataloggerFile.CutTypeEnum.CUT_REVLIMITER_CTRL) DataloggerCutRevlimiterCutRpmChannelController.Values.Add(v2);
+                if (cutType == DataloggerFile.CutTypeEnum.CUT_REVLIMITER_CTRL) DataloggerCutRevlimiterCutRpmChannelController.Values.Add(cutValueRpm);
                 else DataloggerCutRevlimiterCutRpmChannelController.Values.Add(0);
 
-                if (cutType == DataloggerFile.CutTypeEnum.CUT_EXTERN_LIMIT) DataloggerCutExternLimitCutChannelController.Values.Add(v2);
+                if (cutType == DataloggerFile.CutTypeEnum.CUT_EXTERN_LIMIT) DataloggerCutExternLimitCutChannelController.Values.Add(cutValueRpm);
                 else DataloggerCutExternLimitCutChannelController.Values.Add(0);
 
-                if (cutType == DataloggerFile.CutTypeEnum.CUT_DRIVESHAFT_LIMIT) DataloggerCutDrvshftLimiterChannelController.Values.Add(v2);
+                if (cutType == DataloggerFile.CutTypeEnum.CUT_DRIVESHAFT_LIMIT) DataloggerCutDrvshftLimiterChannelController.Values.Add(cutValueRpm);
                 else DataloggerCutDrvshftLimiterChannelController.Values.Add(0);
 
-                if (cutType == DataloggerFile.CutTypeEnum.CUT_THREESTEP_CUT_RPM) DataloggerCutThreeStepCutChannelController.Values.Add(v2);
+                if (cutType == DataloggerFile.CutTypeEnum.CUT_THREESTEP_CUT_RPM) DataloggerCutThreeStepCutChannelController.Values.Add(cutValueRpm);
                 else DataloggerCutThreeStepCutChannelController.Values.Add(0);
 
-                if (cutType == DataloggerFile.CutTypeEnum.CUT_MSDCUTSECURE_RPM) DataloggerCutMsdCutSecureRpmChannelController.Values.Add(v2);
+                if (cutType == DataloggerFile.CutTypeEnum.CUT_MSDCUTSECURE_RPM) DataloggerCutMsdCutSecureRpmChannelController.Values.Add(cutValueRpm);
                 else DataloggerCutMsdCutSecureRpmChannelController.Values.Add(0);
 
-                if (cutType == DataloggerFile.CutTypeEnum.CUT_WHEELIE_CTRL) DataloggerCutWheelieChannelController.Values.Add(v2);
+                if (cutType == DataloggerFile.CutTypeEnum.CUT_WHEELIE_CTRL) DataloggerCutWheelieChannelController.Values.Add(cutValueRpm);
                 else DataloggerCutWheelieChannelController.Values.Add(0);
 
-                if (cutType == DataloggerFile.CutTypeEnum.CUT_DAVIS_CTRL) DataloggerCutDavisChannelController.Values.Add(v2);
+                if (cutType == DataloggerFile.CutTypeEnum.CUT_DAVIS_CTRL) DataloggerCutDavisChannelController.Values.Add(cutValueRpm);
                 else DataloggerCutDavisChannelController.Values.Add(0);
 
-                if (cutType == DataloggerFile.CutTypeEnum.CUT_GEARCHANGEOUT_CTRL) DataloggerCutGearChangeOutChannelController.Values.Add(v2);
+                if (cutType == DataloggerFile.CutTypeEnum.CUT_GEARCHANGEOUT_CTRL) DataloggerCutGearChangeOutChannelController.Values.Add(cutValueRpm);
                 else DataloggerCutGearChangeOutChannelController.Values.Add(0);
 
-                if (cutType == DataloggerFile.CutTypeEnum.CUT_GEARCHANGE_CTRL) DataloggerCutGearChangeChannelController.Values.Add(v2);
+                if (cutType == DataloggerFile.CutTypeEnum.CUT_GEARCHANGE_CTRL) DataloggerCutGearChangeChannelController.Values.Add(cutValueRpm);
                 else DataloggerCutGearChangeChannelController.Values.Add(0);
 
-                if (cutType == DataloggerFile.CutTypeEnum.CUT_PITLIMIT_CTRL) DataloggerCutPitLimitChannelController.Values.Add(v2);
+                if (cutType == DataloggerFile.CutTypeEnum.CUT_PITLIMIT_CTRL) DataloggerCutPitLimitChannelController.Values.Add(cutValueRpm);
                 else DataloggerCutPitLimitChannelController.Values.Add(0);
 
-                if (cutType == DataloggerFile.CutTypeEnum.CUT_TRACTION_CTRL) DataloggerCutTractionChannelController.Values.Add(v2);
+                if (cutType == DataloggerFile.CutTypeEnum.CUT_TRACTION_CTRL) DataloggerCutTractionChannelController.Values.Add(cutValueRpm);
                 else DataloggerCutTractionChannelController.Values.Add(0);
 
-                if (cutType == DataloggerFile.CutTypeEnum.CUT_ALS_CTRL) DataloggerCutAlsChannelController.Values.Add(v2);
+                if (cutType == DataloggerFile.CutTypeEnum.CUT_ALS_CTRL) DataloggerCutAlsChannelController.Values.Add(cutValueRpm);
                 else DataloggerCutAlsChannelController.Values.Add(0);
 
-                if (cutType == DataloggerFile.CutTypeEnum.CUT_GEARCHGMNGR_CTRL) DataloggerCutGearChgMngrChannelController.Values.Add(v2);
+                if (cutType == DataloggerFile.CutTypeEnum.CUT_GEARCHGMNGR_CTRL) DataloggerCutGearChgMngrChannelController.Values.Add(cutValueRpm);
                 else DataloggerCutGearChgMngrChannelController.Values.Add(0);
             }
 
