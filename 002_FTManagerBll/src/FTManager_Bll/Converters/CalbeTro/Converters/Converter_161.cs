@@ -241,10 +241,10 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             dcMorte = LogFile.Channels.Where(x => x.ChannelType == InSensor.MeasureTypeEnum.ExtIgn_FlagsIndex).FirstOrDefault();
             if(dcMorte != null)
             {
-                DataloggerDigitalVeldeNixFlags ddd = new DataloggerDigitalVeldeNixFlags(dcMorte.SampleRate);
-                ddd.UpdateValues(dcMorte);
+                DataloggerDigitalVeldeNixFlags veldeNixFlags = new DataloggerDigitalVeldeNixFlags(dcMorte.SampleRate);
+                veldeNixFlags.UpdateValues(dcMorte);
 
-                InsertDigitalChannels(ddd.Channels);
+                InsertDigitalChannels(veldeNixFlags.Channels);
 
                 LogFile.Channels.Remove(dcMorte);
             }
@@ -253,10 +253,10 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             dcMorte_B = LogFile.Channels.Where(x => x.ChannelType == InSensor.MeasureTypeEnum.ExtIgnB_FlagsIndex).FirstOrDefault();
             if (dcMorte_B != null)
             {
-                DataloggerDigitalVeldeNixFlags ddd = new DataloggerDigitalVeldeNixFlags(dcMorte_B.SampleRate);
-                ddd.UpdateValues(dcMorte_B);
+                DataloggerDigitalVeldeNixFlags veldeNixFlags = new DataloggerDigitalVeldeNixFlags(dcMorte_B.SampleRate);
+                veldeNixFlags.UpdateValues(dcMorte_B);
 
-                InsertDigitalChannels(ddd.Channels);
+                InsertDigitalChannels(veldeNixFlags.Channels);
 
                 LogFile.Channels.Remove(dcMorte_B);
             }
@@ -265,10 +265,10 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             dcMorteADV = LogFile.Channels.Where(x => x.ChannelType == InSensor.MeasureTypeEnum.AdvancedDiagChannelIndex).FirstOrDefault();
             if (dcMorteADV != null)
             {
-                DataloggerDigitalAdvancedDiag ddd = new DataloggerDigitalAdvancedDiag(dcMorteADV.SampleRate);
-                ddd.UpdateValues(dcMorteADV);
+                DataloggerDigitalAdvancedDiag advancedDiag = new DataloggerDigitalAdvancedDiag(dcMorteADV.SampleRate);
+                advancedDiag.UpdateValues(dcMorteADV);
 
-                InsertDigitalChannels(ddd.Channels);
+                InsertDigitalChannels(advancedDiag.Channels);
 
                 LogFile.Channels.Remove(dcMorteADV);
             }

@@ -183,9 +183,9 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                         // Both operands are whole numbers of at most 1000 or a short, so the
                         // double modulo is exact. A zero rate here gives NaN, which is never equal
                         // to 0, so such a channel would never take a sample.
-                        double ck = Convert.ToDouble(j) % Convert.ToDouble(item.SampleRate);
+                        double mod = Convert.ToDouble(j) % Convert.ToDouble(item.SampleRate);
 
-                        if (ck == 0)
+                        if (mod == 0)
                             if (i < buffer.Count)
                                 item.Values.Add(MeasureValueUtils.GetMeasureValue(item.ChannelType, buffer[i++], LogFile.Adjust, VERSION));
                     }

@@ -232,9 +232,9 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                 {
                     foreach (DataloggerChannel ch in LogFile.Channels)
                     {
-                        double tst = Convert.ToDouble(count) % Convert.ToDouble(ch.SampleRate);
+                        double mod = Convert.ToDouble(count) % Convert.ToDouble(ch.SampleRate);
 
-                        if (tst == 0)
+                        if (mod == 0)
                         {
                             if (i < buffer.Count)
                                 ch.Values.Add(MeasureValueUtils.GetMeasureValue(ch.ChannelType, buffer[i++], LogFile.Adjust, VERSION));

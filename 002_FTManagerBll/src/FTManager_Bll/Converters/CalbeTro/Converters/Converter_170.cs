@@ -576,15 +576,15 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             // type 3 and 0 into all the others for that sample.
             for (int x = 0; x < cutChannelBuffer.Values.Count; x++)
             {
-                double test = cutChannelBuffer.Values[x];
+                double cutValue = cutChannelBuffer.Values[x];
                 // Values outside the ushort range become 0 so the conversion cannot overflow. The
                 // result is then no cut, with level 0.
-                if (test > UInt16.MaxValue || test < 0)
-                    test = 0;
+                if (cutValue > UInt16.MaxValue || cutValue < 0)
+                    cutValue = 0;
 
                 // Convert.ToUInt16 rounds a fractional scaled value rather than truncating it.
-                DataloggerFile.CutTypeEnum cut = (DataloggerFile.CutTypeEnum)BitMisc.GetHighByte(Convert.ToUInt16(test));
-                double value = BitMisc.GetLowByte(Convert.ToUInt16(test));
+                DataloggerFile.CutTypeEnum cut = (DataloggerFile.CutTypeEnum)BitMisc.GetHighByte(Convert.ToUInt16(cutValue));
+                double value = BitMisc.GetLowByte(Convert.ToUInt16(cutValue));
 
                 if (cut == DataloggerFile.CutTypeEnum.CUT_SECURE_MODE_RPM)
                     cutSecure.Values.Add(value);

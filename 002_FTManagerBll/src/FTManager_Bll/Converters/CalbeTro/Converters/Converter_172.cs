@@ -203,10 +203,10 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                     {
                         // A channel with SampleRate 0 never gets here, because the header loop
                         // throws for it.
-                        double teste = Convert.ToDouble(i) % Convert.ToDouble(channel.SampleRate);
+                        double mod = Convert.ToDouble(i) % Convert.ToDouble(channel.SampleRate);
 
                         // Se achar o sample, pega o canal
-                        if (teste == 0)
+                        if (mod == 0)
                         {
                             // This guard stops reading once the buffer is used up in the middle of
                             // a frame. Channels later in the order then end up with fewer values.

@@ -43,8 +43,8 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             if (buffer[0] != unchecked((short)0xAAAA))
                 throw new Exception("Identificador de inicio de log inválido => 0x" + buffer[0].ToString("X4"));
 
-            int po = 0;
-            po++;   //io da marca do inicio do log.
+            int pos = 0;
+            pos++;   //io da marca do inicio do log.
 
             LogFile.Channels = new List<DataloggerChannel>();
             // FileVersion is set to the current constant, while Version below is the value stored
@@ -53,28 +53,28 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             // The header layout is: word 1 version, 2 adjust ID, 3 channel count, 4 to 11 four
             // 32-bit counters, 12 to 31 ten digital pairs, 32 and 33 the cut entry, then analog
             // pairs from word 34. A buffer shorter than this throws an index exception.
-            LogFile.Version = buffer[po]; po++;
-            LogFile.AdjustID = buffer[po]; po++;
-            LogFile.ChannelsCount = buffer[po]; po++;
+            LogFile.Version = buffer[pos]; pos++;
+            LogFile.AdjustID = buffer[pos]; pos++;
+            LogFile.ChannelsCount = buffer[pos]; pos++;
             // Each counter takes two words, with the word order set by BitMisc.MakeUInt. The casts
             // to ushort keep words of 0x8000 and above from being sign-extended.
-            LogFile.OdometerTotal = BitMisc.MakeUInt((ushort)buffer[po], (ushort)buffer[po + 1]); po += 2;
-            LogFile.OdometerPartial = BitMisc.MakeUInt((ushort)buffer[po], (ushort)buffer[po + 1]); po += 2;
-            LogFile.HourmeterTotal = BitMisc.MakeUInt((ushort)buffer[po], (ushort)buffer[po + 1]); po += 2;
-            LogFile.HourmeterPartial = BitMisc.MakeUInt((ushort)buffer[po], (ushort)buffer[po + 1]); po += 2;
+            LogFile.OdometerTotal = BitMisc.MakeUInt((ushort)buffer[pos], (ushort)buffer[pos + 1]); pos += 2;
+            LogFile.OdometerPartial = BitMisc.MakeUInt((ushort)buffer[pos], (ushort)buffer[pos + 1]); pos += 2;
+            LogFile.HourmeterTotal = BitMisc.MakeUInt((ushort)buffer[pos], (ushort)buffer[pos + 1]); pos += 2;
+            LogFile.HourmeterPartial = BitMisc.MakeUInt((ushort)buffer[pos], (ushort)buffer[pos + 1]); pos += 2;
 
             // Each digital entry is two words given to its decoder. The decoder's SampleRate is
             // copied to the carrier channel that is read below.
-            DataloggerDigitalChannel channel = new DataloggerDigitalChannel(buffer[po], buffer[po + 1]); po += 2;
-            DataloggerDigitalChannel2 channel2 = new DataloggerDigitalChannel2(buffer[po], buffer[po + 1]); po += 2;
-            DataloggerDigitalChannel3 channel3 = new DataloggerDigitalChannel3(buffer[po], buffer[po + 1]); po += 2;
-            DataloggerDigitalChannel4 channel4 = new DataloggerDigitalChannel4(buffer[po], buffer[po + 1]); po += 2;
-            DataloggerDigitalChannel5 channel5 = new DataloggerDigitalChannel5(buffer[po], buffer[po + 1]); po += 2;
-            DataloggerDigitalChannel6 channel6 = new DataloggerDigitalChannel6(buffer[po], buffer[po + 1]); po += 2;
-            DataloggerDigitalChannel7 channel7 = new DataloggerDigitalChannel7(buffer[po], buffer[po + 1]); po += 2;
-            DataloggerDigitalChannel8 channel8 = new DataloggerDigitalChannel8(buffer[po], buffer[po + 1]); po += 2;
-            DataloggerDigitalChannel9 channel9 = new DataloggerDigitalChannel9(buffer[po], buffer[po + 1]); po += 2;
-            DataloggerDigitalChannel10 channel10 = new DataloggerDigitalChannel10(buffer[po], buffer[po + 1]); po += 2;
+            DataloggerDigitalChannel channel = new DataloggerDigitalChannel(buffer[pos], buffer[pos + 1]); pos += 2;
+            DataloggerDigitalChannel2 channel2 = new DataloggerDigitalChannel2(buffer[pos], buffer[pos + 1]); pos += 2;
+            DataloggerDigitalChannel3 channel3 = new DataloggerDigitalChannel3(buffer[pos], buffer[pos + 1]); pos += 2;
+            DataloggerDigitalChannel4 channel4 = new DataloggerDigitalChannel4(buffer[pos], buffer[pos + 1]); pos += 2;
+            DataloggerDigitalChannel5 channel5 = new DataloggerDigitalChannel5(buffer[pos], buffer[pos + 1]); pos += 2;
+            DataloggerDigitalChannel6 channel6 = new DataloggerDigitalChannel6(buffer[pos], buffer[pos + 1]); pos += 2;
+            DataloggerDigitalChannel7 channel7 = new DataloggerDigitalChannel7(buffer[pos], buffer[pos + 1]); pos += 2;
+            DataloggerDigitalChannel8 channel8 = new DataloggerDigitalChannel8(buffer[pos], buffer[pos + 1]); pos += 2;
+            DataloggerDigitalChannel9 channel9 = new DataloggerDigitalChannel9(buffer[pos], buffer[pos + 1]); pos += 2;
+            DataloggerDigitalChannel10 channel10 = new DataloggerDigitalChannel10(buffer[pos], buffer[pos + 1]); pos += 2;
 
             DataloggerChannel channelFTSport = new DataloggerChannel();
             channelFTSport.ChannelType = InSensor.MeasureTypeEnum.DigitalChannelIndex;
@@ -130,8 +130,8 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             // The cut entry is one type word followed by one rate word, the same layout as an
             // analog entry. It is not counted in the analog loop, because it is already in the
             // list when the loop checks Count.
-            cutSecure.ChannelType = ((int)buffer[po]).TryParseEnum<InSensor.MeasureTypeEnum>(cutSecure.ChannelType); po++;
-            cutSecure.SampleRate = buffer[po]; po++;
+            cutSecure.ChannelType = ((int)buffer[pos]).TryParseEnum<InSensor.MeasureTypeEnum>(cutSecure.ChannelType); pos++;
+            cutSecure.SampleRate = buffer[pos]; pos++;
             LogFile.Channels.Add(cutSecure);
 
             // ChannelsCount in the header includes the ten digital entries and the cut entry
@@ -147,8 +147,8 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                     // If the stored type is not a known enum value, TryParseEnum falls back to the
                     // channel's current default ChannelType. The word is still consumed so the
                     // header stays aligned.
-                    analogChannel.ChannelType = ((int)buffer[po]).TryParseEnum<InSensor.MeasureTypeEnum>(analogChannel.ChannelType); po++;
-                    analogChannel.SampleRate = buffer[po]; po++;
+                    analogChannel.ChannelType = ((int)buffer[pos]).TryParseEnum<InSensor.MeasureTypeEnum>(analogChannel.ChannelType); pos++;
+                    analogChannel.SampleRate = buffer[pos]; pos++;
 
                     analogChannel.Enable = DataloggerUtils.GetEnabledChannels(analogChannel.ChannelType);
                     analogChannel.Visible = DataloggerUtils.GetVisibleChannels(analogChannel.ChannelType);
@@ -187,7 +187,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             LogFile.Channels = LogFile.Channels.OrderBy(x => x.SampleRate).ToList();
 
             //LER O ARQUIVO
-            while (po < buffer.Count())
+            while (pos < buffer.Count())
             {
                 // Each frame has 1000 ticks, and a channel reads one word on each tick that is a
                 // multiple of its SampleRate. That gives it 1000 / rate words per frame. For
@@ -206,9 +206,9 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                         if (aux == 0)
                         {
                             // Once the buffer is exhausted, the remaining ticks of the frame add
-                            // nothing. The outer loop then ends because po has reached Count.
-                            if (po < buffer.Count())
-                                item.Values.Add(MeasureValueUtils.GetMeasureValue(item.ChannelType, buffer[po++], LogFile.Adjust, VERSION));
+                            // nothing. The outer loop then ends because pos has reached Count.
+                            if (pos < buffer.Count())
+                                item.Values.Add(MeasureValueUtils.GetMeasureValue(item.ChannelType, buffer[pos++], LogFile.Adjust, VERSION));
                         }
                     }
                 }

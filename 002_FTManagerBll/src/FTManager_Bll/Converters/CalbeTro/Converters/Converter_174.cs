@@ -176,35 +176,35 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 
                 // The remaining header entries are pairs of (channel type, sample rate), one pair
                 // per analog channel.
-                DataloggerChannel dgli = new DataloggerChannel();
+                DataloggerChannel analogChannel = new DataloggerChannel();
 
                 try
                 {
                     // Any failure here is logged and rethrown, so a bad header entry aborts the
                     // whole conversion.
-                    dgli.ChannelType = ((int)buffer[i++]).TryParseEnum<InSensor.MeasureTypeEnum>(dgli.ChannelType);
-                    dgli.SampleRate = buffer[i++];
-                    dgli.Enable = dgli.ChannelType.GetEnabledChannels();
-                    dgli.Visible = dgli.ChannelType.GetVisibleChannels();
-                    dgli.Smooth = DataloggerUtils.GetSmoothChannels(DataloggerChannel.ChannelValueTypeEnum.Analog, dgli.ChannelType);
+                    analogChannel.ChannelType = ((int)buffer[i++]).TryParseEnum<InSensor.MeasureTypeEnum>(analogChannel.ChannelType);
+                    analogChannel.SampleRate = buffer[i++];
+                    analogChannel.Enable = analogChannel.ChannelType.GetEnabledChannels();
+                    analogChannel.Visible = analogChannel.ChannelType.GetVisibleChannels();
+                    analogChannel.Smooth = DataloggerUtils.GetSmoothChannels(DataloggerChannel.ChannelValueTypeEnum.Analog, analogChannel.ChannelType);
 
-                    dgli.MinValue = dgli.ChannelType.GetMeasureMinValue(LogFile.Adjust);
-                    dgli.MaxValue = dgli.ChannelType.GetMeasureMaxValue(LogFile.Adjust);
+                    analogChannel.MinValue = analogChannel.ChannelType.GetMeasureMinValue(LogFile.Adjust);
+                    analogChannel.MaxValue = analogChannel.ChannelType.GetMeasureMaxValue(LogFile.Adjust);
 
-                    dgli.FixScale = dgli.ChannelType.GetFixedScaleConfig();
+                    analogChannel.FixScale = analogChannel.ChannelType.GetFixedScaleConfig();
 
-                    dgli.MinValue = 0.0;
-                    dgli.MaxValue = 1.0;
+                    analogChannel.MinValue = 0.0;
+                    analogChannel.MaxValue = 1.0;
 
-                    dgli.ChannelValueType = ChannelValueTypeEnum.Analog;
-                    LogFile.Channels.Add(dgli);
+                    analogChannel.ChannelValueType = ChannelValueTypeEnum.Analog;
+                    LogFile.Channels.Add(analogChannel);
 
 
                     // A zero rate would make the modulo in the reading loop NaN. The channel would
                     // then never receive a value and the interleave would be misaligned. The
                     // channel is already in the list when this throws, but the exception ends the
                     // conversion anyway.
-                    if (dgli.SampleRate == 0)
+                    if (analogChannel.SampleRate == 0)
                         throw new Exception("Não é possível montar o log: Sample inválido.");
 
 
@@ -342,10 +342,10 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             // then dropped.
             if (flags != null)
             {
-                var dgf = new DataloggerDigitalVeldeNixFlags(flags.SampleRate); //PageSample vindo do datalogger
-                dgf.UpdateValues(flags);
+                var veldeNixFlags = new DataloggerDigitalVeldeNixFlags(flags.SampleRate); //PageSample vindo do datalogger
+                veldeNixFlags.UpdateValues(flags);
 
-                InsertDigitalChannels(dgf.Channels);
+                InsertDigitalChannels(veldeNixFlags.Channels);
 
                 LogFile.Channels.Remove(flags);
             }
@@ -358,10 +358,10 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             // Same expansion as above for the second flag channel.
             if (flags2 != null)
             {
-                var dgf = new DataloggerDigitalVeldeNixFlags(flags2.SampleRate); //PageSample vindo do datalogger
-                dgf.UpdateValues(flags2);
+                var veldeNixFlags = new DataloggerDigitalVeldeNixFlags(flags2.SampleRate); //PageSample vindo do datalogger
+                veldeNixFlags.UpdateValues(flags2);
 
-                InsertDigitalChannels(dgf.Channels);
+                InsertDigitalChannels(veldeNixFlags.Channels);
 
                 LogFile.Channels.Remove(flags2);
             }
@@ -375,10 +375,10 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
             // dropped.
             if (advanceDiag != null)
             {
-                var dgf = new DataloggerDigitalAdvancedDiag(advanceDiag.SampleRate); //PageSample vindo do datalogger
-                dgf.UpdateValues(advanceDiag);
+                var advancedDiag = new DataloggerDigitalAdvancedDiag(advanceDiag.SampleRate); //PageSample vindo do datalogger
+                advancedDiag.UpdateValues(advanceDiag);
 
-                InsertDigitalChannels(dgf.Channels);
+                InsertDigitalChannels(advancedDiag.Channels);
 
 
                 LogFile.Channels.Remove(advanceDiag);

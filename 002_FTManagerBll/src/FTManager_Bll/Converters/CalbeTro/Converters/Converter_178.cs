@@ -821,8 +821,8 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
         /// </summary>
         private void InsertDigitalChannels(List<DataloggerChannel> list)
         {
-            List<DataloggerChannel> digip = list.Where(x => x.Enable).ToList();
-            foreach (DataloggerChannel b in digip)
+            List<DataloggerChannel> enabledChannels = list.Where(x => x.Enable).ToList();
+            foreach (DataloggerChannel b in enabledChannels)
                 LogFile.Channels.Add(b);
         }
 

@@ -329,9 +329,9 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
         {
 
             double end = LogFile.EndTime;
-            var ctt = LogFile.GetChannelByType(LogFile.TopChannel);
+            var topChannel = LogFile.GetChannelByType(LogFile.TopChannel);
             // The index and GetTime both come from TopChannel.
-            if (ctt != null) end = ctt.GetTime(ctt.Values.Count - 1, LogFile.OffSetTime);
+            if (topChannel != null) end = topChannel.GetTime(topChannel.Values.Count - 1, LogFile.OffSetTime);
 
             if (end < LogFile.EndTime)
             {

@@ -263,9 +263,9 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 
             if (extIgn != null)
             {
-                var dfts = new DataloggerDigitalVeldeNixFlags(extIgn.SampleRate);
-                dfts.UpdateValues(extIgn);
-                this.InsertDigitalChannels(dfts.Channels);
+                var veldeNixFlags = new DataloggerDigitalVeldeNixFlags(extIgn.SampleRate);
+                veldeNixFlags.UpdateValues(extIgn);
+                this.InsertDigitalChannels(veldeNixFlags.Channels);
 
                 this.LogFile.Channels.Remove(extIgn);
             }
@@ -274,9 +274,9 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 
             if (extIgnB != null)
             {
-                var dfts = new DataloggerDigitalVeldeNixFlags(extIgnB.SampleRate);
-                dfts.UpdateValues(extIgnB);
-                this.InsertDigitalChannels(dfts.Channels);
+                var veldeNixFlags = new DataloggerDigitalVeldeNixFlags(extIgnB.SampleRate);
+                veldeNixFlags.UpdateValues(extIgnB);
+                this.InsertDigitalChannels(veldeNixFlags.Channels);
 
                 this.LogFile.Channels.Remove(extIgnB);
             }
@@ -285,9 +285,9 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 
             if (advDiag != null)
             {
-                var dadv = new DataloggerDigitalAdvancedDiag(advDiag.SampleRate);
-                dadv.UpdateValues(advDiag);
-                this.InsertDigitalChannels(dadv.Channels);
+                var advancedDiag = new DataloggerDigitalAdvancedDiag(advDiag.SampleRate);
+                advancedDiag.UpdateValues(advDiag);
+                this.InsertDigitalChannels(advancedDiag.Channels);
 
                 this.LogFile.Channels.Remove(advDiag);
             }

@@ -275,34 +275,34 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 
             // Only the first channel of each flags type is expanded. The expansion uses that
             // channel's rate and values, and the packed source is then removed.
-            DataloggerChannel gt = (from x in LogFile.Channels where x.ChannelType == InSensor.MeasureTypeEnum.ExtIgn_FlagsIndex select x).FirstOrDefault();
-            if (gt != null)
+            DataloggerChannel extIgnFlagsChannel = (from x in LogFile.Channels where x.ChannelType == InSensor.MeasureTypeEnum.ExtIgn_FlagsIndex select x).FirstOrDefault();
+            if (extIgnFlagsChannel != null)
             {
-                DataloggerDigitalVeldeNixFlags channel = new DataloggerDigitalVeldeNixFlags(gt.SampleRate);
+                DataloggerDigitalVeldeNixFlags channel = new DataloggerDigitalVeldeNixFlags(extIgnFlagsChannel.SampleRate);
 
-                channel.UpdateValues(gt);
+                channel.UpdateValues(extIgnFlagsChannel);
                 InsertDigitalChannels(channel.Channels);
-                LogFile.Channels.Remove(gt);
+                LogFile.Channels.Remove(extIgnFlagsChannel);
             }
 
-            DataloggerChannel gt2 = (from x in LogFile.Channels where x.ChannelType == InSensor.MeasureTypeEnum.ExtIgnB_FlagsIndex select x).FirstOrDefault();
-            if (gt2 != null)
+            DataloggerChannel extIgnBFlagsChannel = (from x in LogFile.Channels where x.ChannelType == InSensor.MeasureTypeEnum.ExtIgnB_FlagsIndex select x).FirstOrDefault();
+            if (extIgnBFlagsChannel != null)
             {
-                DataloggerDigitalVeldeNixFlags channel = new DataloggerDigitalVeldeNixFlags(gt2.SampleRate);
+                DataloggerDigitalVeldeNixFlags channel = new DataloggerDigitalVeldeNixFlags(extIgnBFlagsChannel.SampleRate);
 
-                channel.UpdateValues(gt2);
+                channel.UpdateValues(extIgnBFlagsChannel);
                 InsertDigitalChannels(channel.Channels);
-                LogFile.Channels.Remove(gt2);
+                LogFile.Channels.Remove(extIgnBFlagsChannel);
             }
 
-            DataloggerChannel gt3 = (from x in LogFile.Channels where x.ChannelType == InSensor.MeasureTypeEnum.AdvancedDiagChannelIndex select x).FirstOrDefault();
-            if (gt3 != null)
+            DataloggerChannel advancedDiagChannel = (from x in LogFile.Channels where x.ChannelType == InSensor.MeasureTypeEnum.AdvancedDiagChannelIndex select x).FirstOrDefault();
+            if (advancedDiagChannel != null)
             {
-                DataloggerDigitalAdvancedDiag channel = new DataloggerDigitalAdvancedDiag(gt3.SampleRate);
+                DataloggerDigitalAdvancedDiag channel = new DataloggerDigitalAdvancedDiag(advancedDiagChannel.SampleRate);
 
-                channel.UpdateValues(gt3);
+                channel.UpdateValues(advancedDiagChannel);
                 InsertDigitalChannels(channel.Channels);
-                LogFile.Channels.Remove(gt3);
+                LogFile.Channels.Remove(advancedDiagChannel);
             }
 
             #endregion
