@@ -346,11 +346,10 @@ namespace FTManager_Bll.Converters.FTAdjust
         /// </summary>
         public string GetLastTable()
         {
-            object converterBase = _converter;
             // Looks up a public instance property named exactly "lastTable" by reflection, because
             // IConverter does not expose it. Renaming that property in a converter makes this
             // method quietly return "" instead of failing to compile.
-            var prop = converterBase.GetType().GetProperty("lastTable", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance);
+            var prop = _converter.GetType().GetProperty("lastTable", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance);
             if (prop != null)
             {
                 object value = prop.GetValue(_converter, null);

@@ -637,9 +637,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                 double time = channel.GetTime(i, this.LogFile.OffSetTime);
                 value = (channel.Values[i] * 100.0) / ((q / rpm.GetValueByTime(time, this.LogFile.OffSetTime)) * 1000);
                 // Flow is the duty share of the total. For example, 25% of 600 gives 150.
-                double p = totalFlow * value / 100.0;
-
-                flow.Values.Add(p);
+                flow.Values.Add(totalFlow * value / 100.0);
             }
 
             return flow;

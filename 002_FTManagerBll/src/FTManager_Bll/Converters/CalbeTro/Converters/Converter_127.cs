@@ -686,8 +686,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                 double currentTime = channel.GetTime(i, LogFile.OffSetTime);
 
                 channelValueResult = (channel.Values[i] * 100d) / (BUFF_BASE / rpmChannel.GetValueByTime(currentTime, LogFile.OffSetTime) * 1000.0d);
-                double res = totalFlow * channelValueResult / 100d;
-                channelBuff.Values.Add(res);
+                channelBuff.Values.Add(totalFlow * channelValueResult / 100d);
             }
 
             return channelBuff;

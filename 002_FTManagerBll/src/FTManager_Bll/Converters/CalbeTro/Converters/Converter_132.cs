@@ -657,9 +657,7 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 
                 // Flow scales the total flow by the duty. For example, a total flow of 1000 at 50
                 // % duty gives 500.
-                var val = (totalFlow * duty) / 100;
-
-                newChannel.Values.Add(val);
+                newChannel.Values.Add((totalFlow * duty) / 100);
             }
 
             return newChannel;
