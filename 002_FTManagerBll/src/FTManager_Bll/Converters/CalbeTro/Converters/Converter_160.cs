@@ -253,10 +253,10 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters {
         /// </summary>
         void LocateEndTime() {
             double minimumEndTime=LogFile.EndTime;
-            DataloggerChannel buffer=LogFile.GetChannelByType(LogFile.TopChannel);
-            if(buffer!=null) {
+            DataloggerChannel topChannel=LogFile.GetChannelByType(LogFile.TopChannel);
+            if(topChannel!=null) {
                 // If the top channel is absent, EndTime stays as it was.
-                minimumEndTime=buffer.GetTime(buffer.Values.Count-1,LogFile.OffSetTime);
+                minimumEndTime=topChannel.GetTime(topChannel.Values.Count-1,LogFile.OffSetTime);
             }
             if(minimumEndTime<LogFile.EndTime) {
                 LogFile.EndTime=minimumEndTime;

@@ -650,17 +650,17 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 
             for (var c = 0; c < cutChannelBuffer.Values.Count; c++)
             {
-                var buffer =cutChannelBuffer.Values[c];
+                var cutWord =cutChannelBuffer.Values[c];
                 // Values outside the 16-bit unsigned range are clamped to 0, so Convert.ToUInt16
                 // cannot overflow. A clamped sample is read as type 0 with a value of 0.
-                if (buffer > ushort.MaxValue || buffer < 0)
-                    buffer = 0;
+                if (cutWord > ushort.MaxValue || cutWord < 0)
+                    cutWord = 0;
 
                 // The high byte holds the cut reason and the low byte holds the value. For
                 // example, 0x0532 gives reason 5 with a value of 50. The value can only range from
                 // 0 to 255.
-                var cutType = (DataloggerFile.CutTypeEnum)BitMisc.GetHighByte(Convert.ToUInt16(buffer));
-                var rpm = (double)BitMisc.GetLowByte(Convert.ToUInt16(buffer));
+                var cutType = (DataloggerFile.CutTypeEnum)BitMisc.GetHighByte(Convert.ToUInt16(cutWord));
+                var rpm = (double)BitMisc.GetLowByte(Convert.ToUInt16(cutWord));
                 
                 // At each sample, only the channel that matches the reason receives the value.
                 // Every other channel receives 0.

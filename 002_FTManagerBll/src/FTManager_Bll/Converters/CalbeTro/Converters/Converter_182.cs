@@ -713,15 +713,15 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
 
             for (int i = 0; i < cutChannelBuffer.Values.Count; i++)
             {
-                double buffer = cutChannelBuffer.Values[i];
+                double cutWord = cutChannelBuffer.Values[i];
 
                 // Values outside the UInt16 range are treated as no cut. Without this,
                 // Convert.ToUInt16 would throw. Fractions are rounded by the conversion.
-                if (buffer > 65535 || buffer < 0)
-                    buffer = 0;
+                if (cutWord > 65535 || cutWord < 0)
+                    cutWord = 0;
 
-                DataloggerFile.CutTypeEnum cutType = (DataloggerFile.CutTypeEnum)BitMisc.GetHighByte(Convert.ToUInt16(buffer));
-                double cutValue = BitMisc.GetLowByte(Convert.ToUInt16(buffer));
+                DataloggerFile.CutTypeEnum cutType = (DataloggerFile.CutTypeEnum)BitMisc.GetHighByte(Convert.ToUInt16(cutWord));
+                double cutValue = BitMisc.GetLowByte(Convert.ToUInt16(cutWord));
 
                 if (cutType == DataloggerFile.CutTypeEnum.CUT_SECURE_MODE_RPM)
                     cutChannel.Values.Add(cutValue);
