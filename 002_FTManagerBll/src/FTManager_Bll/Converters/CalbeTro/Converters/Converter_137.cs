@@ -226,132 +226,132 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
         /// </summary>
         private void InsertCutChannel(FTManager_Bll.CalbeTro.DataloggerChannel cutChannelBuffer)
         {
-            FTManager_Bll.CalbeTro.DataloggerChannel dataloggerChannel1 = new FTManager_Bll.CalbeTro.DataloggerChannel();
-            dataloggerChannel1.ChannelType = InSensor.MeasureTypeEnum.CUT_SECURE_MODE_RPM_Index;
-            dataloggerChannel1.SampleRate = cutChannelBuffer.SampleRate;
-            dataloggerChannel1.ChannelValueType = FTManager_Bll.CalbeTro.DataloggerChannel.ChannelValueTypeEnum.Cut;
-            dataloggerChannel1.Smooth = 0;
-            dataloggerChannel1.Visible = FTManager_Bll.CalbeTro.DataloggerUtils.GetVisibleChannels(dataloggerChannel1.ChannelType);
-            dataloggerChannel1.Enable = FTManager_Bll.CalbeTro.DataloggerUtils.GetEnabledChannels(dataloggerChannel1.ChannelType);
-            dataloggerChannel1.MinValue = 0.0;
-            dataloggerChannel1.MaxValue = 100.0;
-            FTManager_Bll.CalbeTro.DataloggerChannel dataloggerChannel2 = new FTManager_Bll.CalbeTro.DataloggerChannel();
-            dataloggerChannel2.ChannelType = InSensor.MeasureTypeEnum.CUT_HARD_CUT_RPM_Index;
-            dataloggerChannel2.SampleRate = cutChannelBuffer.SampleRate;
-            dataloggerChannel2.ChannelValueType = FTManager_Bll.CalbeTro.DataloggerChannel.ChannelValueTypeEnum.Cut;
-            dataloggerChannel2.Smooth = 0;
-            dataloggerChannel2.Visible = FTManager_Bll.CalbeTro.DataloggerUtils.GetVisibleChannels(dataloggerChannel2.ChannelType);
-            dataloggerChannel2.Enable = FTManager_Bll.CalbeTro.DataloggerUtils.GetEnabledChannels(dataloggerChannel2.ChannelType);
-            dataloggerChannel2.MinValue = 0.0;
-            dataloggerChannel2.MaxValue = 100.0;
-            FTManager_Bll.CalbeTro.DataloggerChannel dataloggerChannel3 = new FTManager_Bll.CalbeTro.DataloggerChannel();
-            dataloggerChannel3.ChannelType = InSensor.MeasureTypeEnum.CUT_BURNOUT_CUT_RPM_Index;
-            dataloggerChannel3.SampleRate = cutChannelBuffer.SampleRate;
-            dataloggerChannel3.ChannelValueType = FTManager_Bll.CalbeTro.DataloggerChannel.ChannelValueTypeEnum.Cut;
-            dataloggerChannel3.Smooth = 0;
-            dataloggerChannel3.Visible = FTManager_Bll.CalbeTro.DataloggerUtils.GetVisibleChannels(dataloggerChannel3.ChannelType);
-            dataloggerChannel3.Enable = FTManager_Bll.CalbeTro.DataloggerUtils.GetEnabledChannels(dataloggerChannel3.ChannelType);
-            dataloggerChannel3.MinValue = 0.0;
-            dataloggerChannel3.MaxValue = 100.0;
-            FTManager_Bll.CalbeTro.DataloggerChannel dataloggerChannel4 = new FTManager_Bll.CalbeTro.DataloggerChannel();
-            dataloggerChannel4.ChannelType = InSensor.MeasureTypeEnum.CUT_BURNOUT_LIMIT_RPM_Index;
-            dataloggerChannel4.SampleRate = cutChannelBuffer.SampleRate;
-            dataloggerChannel4.ChannelValueType = FTManager_Bll.CalbeTro.DataloggerChannel.ChannelValueTypeEnum.Cut;
-            dataloggerChannel4.Smooth = 0;
-            dataloggerChannel4.Visible = FTManager_Bll.CalbeTro.DataloggerUtils.GetVisibleChannels(dataloggerChannel4.ChannelType);
-            dataloggerChannel4.Enable = FTManager_Bll.CalbeTro.DataloggerUtils.GetEnabledChannels(dataloggerChannel4.ChannelType);
-            dataloggerChannel4.MinValue = 0.0;
-            dataloggerChannel4.MaxValue = 100.0;
-            FTManager_Bll.CalbeTro.DataloggerChannel dataloggerChannel5 = new FTManager_Bll.CalbeTro.DataloggerChannel();
-            dataloggerChannel5.ChannelType = InSensor.MeasureTypeEnum.CUT_TWOSTEP_CUT_RPM_Index;
-            dataloggerChannel5.SampleRate = cutChannelBuffer.SampleRate;
-            dataloggerChannel5.ChannelValueType = FTManager_Bll.CalbeTro.DataloggerChannel.ChannelValueTypeEnum.Cut;
-            dataloggerChannel5.Smooth = 0;
-            dataloggerChannel5.Visible = FTManager_Bll.CalbeTro.DataloggerUtils.GetVisibleChannels(dataloggerChannel5.ChannelType);
-            dataloggerChannel5.Enable = FTManager_Bll.CalbeTro.DataloggerUtils.GetEnabledChannels(dataloggerChannel5.ChannelType);
-            dataloggerChannel5.MinValue = 0.0;
-            dataloggerChannel5.MaxValue = 100.0;
-            FTManager_Bll.CalbeTro.DataloggerChannel dataloggerChannel6 = new FTManager_Bll.CalbeTro.DataloggerChannel();
-            dataloggerChannel6.ChannelType = InSensor.MeasureTypeEnum.CUT_REVLIMITER_CTRL_Index;
-            dataloggerChannel6.SampleRate = cutChannelBuffer.SampleRate;
-            dataloggerChannel6.ChannelValueType = FTManager_Bll.CalbeTro.DataloggerChannel.ChannelValueTypeEnum.Cut;
-            dataloggerChannel6.Smooth = 0;
-            dataloggerChannel6.Visible = FTManager_Bll.CalbeTro.DataloggerUtils.GetVisibleChannels(dataloggerChannel6.ChannelType);
-            dataloggerChannel6.Enable = FTManager_Bll.CalbeTro.DataloggerUtils.GetEnabledChannels(dataloggerChannel6.ChannelType);
-            dataloggerChannel6.MinValue = 0.0;
-            dataloggerChannel6.MaxValue = 100.0;
-            FTManager_Bll.CalbeTro.DataloggerChannel dataloggerChannel7 = new FTManager_Bll.CalbeTro.DataloggerChannel();
-            dataloggerChannel7.ChannelType = InSensor.MeasureTypeEnum.CUT_EXTERN_LIMIT_Index;
-            dataloggerChannel7.SampleRate = cutChannelBuffer.SampleRate;
-            dataloggerChannel7.ChannelValueType = FTManager_Bll.CalbeTro.DataloggerChannel.ChannelValueTypeEnum.Cut;
-            dataloggerChannel7.Smooth = 0;
-            dataloggerChannel7.Visible = FTManager_Bll.CalbeTro.DataloggerUtils.GetVisibleChannels(dataloggerChannel7.ChannelType);
-            dataloggerChannel7.Enable = FTManager_Bll.CalbeTro.DataloggerUtils.GetEnabledChannels(dataloggerChannel7.ChannelType);
-            dataloggerChannel7.MinValue = 0.0;
-            dataloggerChannel7.MaxValue = 100.0;
-            FTManager_Bll.CalbeTro.DataloggerChannel dataloggerChannel8 = new FTManager_Bll.CalbeTro.DataloggerChannel();
-            dataloggerChannel8.ChannelType = InSensor.MeasureTypeEnum.CUT_DRVSHFTLIMITER_Index;
-            dataloggerChannel8.SampleRate = cutChannelBuffer.SampleRate;
-            dataloggerChannel8.ChannelValueType = FTManager_Bll.CalbeTro.DataloggerChannel.ChannelValueTypeEnum.Cut;
-            dataloggerChannel8.Smooth = 0;
-            dataloggerChannel8.Visible = FTManager_Bll.CalbeTro.DataloggerUtils.GetVisibleChannels(dataloggerChannel8.ChannelType);
-            dataloggerChannel8.Enable = FTManager_Bll.CalbeTro.DataloggerUtils.GetEnabledChannels(dataloggerChannel8.ChannelType);
-            dataloggerChannel8.MinValue = 0.0;
-            dataloggerChannel8.MaxValue = 100.0;
-            FTManager_Bll.CalbeTro.DataloggerChannel dataloggerChannel9 = new FTManager_Bll.CalbeTro.DataloggerChannel();
-            dataloggerChannel9.ChannelType = InSensor.MeasureTypeEnum.CUT_THREESTEP_CUT_RPM_Index;
-            dataloggerChannel9.SampleRate = cutChannelBuffer.SampleRate;
-            dataloggerChannel9.ChannelValueType = FTManager_Bll.CalbeTro.DataloggerChannel.ChannelValueTypeEnum.Cut;
-            dataloggerChannel9.Smooth = 0;
-            dataloggerChannel9.Visible = FTManager_Bll.CalbeTro.DataloggerUtils.GetVisibleChannels(dataloggerChannel9.ChannelType);
-            dataloggerChannel9.Enable = FTManager_Bll.CalbeTro.DataloggerUtils.GetEnabledChannels(dataloggerChannel9.ChannelType);
-            dataloggerChannel9.MinValue = 0.0;
-            dataloggerChannel9.MaxValue = 100.0;
-            FTManager_Bll.CalbeTro.DataloggerChannel dataloggerChannel10 = new FTManager_Bll.CalbeTro.DataloggerChannel();
-            dataloggerChannel10.ChannelType = InSensor.MeasureTypeEnum.CUT_MSDCUTSECURE_RPM_Index;
-            dataloggerChannel10.SampleRate = cutChannelBuffer.SampleRate;
-            dataloggerChannel10.ChannelValueType = FTManager_Bll.CalbeTro.DataloggerChannel.ChannelValueTypeEnum.Cut;
-            dataloggerChannel10.Smooth = 0;
-            dataloggerChannel10.Visible = FTManager_Bll.CalbeTro.DataloggerUtils.GetVisibleChannels(dataloggerChannel10.ChannelType);
-            dataloggerChannel10.Enable = FTManager_Bll.CalbeTro.DataloggerUtils.GetEnabledChannels(dataloggerChannel10.ChannelType);
-            dataloggerChannel10.MinValue = 0.0;
-            dataloggerChannel10.MaxValue = 100.0;
-            FTManager_Bll.CalbeTro.DataloggerChannel dataloggerChannel11 = new FTManager_Bll.CalbeTro.DataloggerChannel();
-            dataloggerChannel11.ChannelType = InSensor.MeasureTypeEnum.CUT_WHEELIE_CTRL;
-            dataloggerChannel11.SampleRate = cutChannelBuffer.SampleRate;
-            dataloggerChannel11.ChannelValueType = FTManager_Bll.CalbeTro.DataloggerChannel.ChannelValueTypeEnum.Cut;
-            dataloggerChannel11.Smooth = 0;
-            dataloggerChannel11.Visible = FTManager_Bll.CalbeTro.DataloggerUtils.GetVisibleChannels(dataloggerChannel11.ChannelType);
-            dataloggerChannel11.Enable = FTManager_Bll.CalbeTro.DataloggerUtils.GetEnabledChannels(dataloggerChannel11.ChannelType);
-            dataloggerChannel11.MinValue = 0.0;
-            dataloggerChannel11.MaxValue = 100.0;
-            FTManager_Bll.CalbeTro.DataloggerChannel dataloggerChannel12 = new FTManager_Bll.CalbeTro.DataloggerChannel();
-            dataloggerChannel12.ChannelType = InSensor.MeasureTypeEnum.CUT_DAVIS_CTRL;
-            dataloggerChannel12.SampleRate = cutChannelBuffer.SampleRate;
-            dataloggerChannel12.ChannelValueType = FTManager_Bll.CalbeTro.DataloggerChannel.ChannelValueTypeEnum.Cut;
-            dataloggerChannel12.Smooth = 0;
-            dataloggerChannel12.Visible = FTManager_Bll.CalbeTro.DataloggerUtils.GetVisibleChannels(dataloggerChannel12.ChannelType);
-            dataloggerChannel12.Enable = FTManager_Bll.CalbeTro.DataloggerUtils.GetEnabledChannels(dataloggerChannel12.ChannelType);
-            dataloggerChannel12.MinValue = 0.0;
-            dataloggerChannel12.MaxValue = 100.0;
-            FTManager_Bll.CalbeTro.DataloggerChannel dataloggerChannel13 = new FTManager_Bll.CalbeTro.DataloggerChannel();
-            dataloggerChannel13.ChannelType = InSensor.MeasureTypeEnum.CUT_GEARCHANGEOUT_CTRL;
-            dataloggerChannel13.SampleRate = cutChannelBuffer.SampleRate;
-            dataloggerChannel13.ChannelValueType = FTManager_Bll.CalbeTro.DataloggerChannel.ChannelValueTypeEnum.Cut;
-            dataloggerChannel13.Smooth = 0;
-            dataloggerChannel13.Visible = FTManager_Bll.CalbeTro.DataloggerUtils.GetVisibleChannels(dataloggerChannel13.ChannelType);
-            dataloggerChannel13.Enable = FTManager_Bll.CalbeTro.DataloggerUtils.GetEnabledChannels(dataloggerChannel13.ChannelType);
-            dataloggerChannel13.MinValue = 0.0;
-            dataloggerChannel13.MaxValue = 100.0;
-            FTManager_Bll.CalbeTro.DataloggerChannel dataloggerChannel14 = new FTManager_Bll.CalbeTro.DataloggerChannel();
-            dataloggerChannel14.ChannelType = InSensor.MeasureTypeEnum.CUT_GEARCHANGE_CTRL;
-            dataloggerChannel14.SampleRate = cutChannelBuffer.SampleRate;
-            dataloggerChannel14.ChannelValueType = FTManager_Bll.CalbeTro.DataloggerChannel.ChannelValueTypeEnum.Cut;
-            dataloggerChannel14.Smooth = 0;
-            dataloggerChannel14.Visible = FTManager_Bll.CalbeTro.DataloggerUtils.GetVisibleChannels(dataloggerChannel14.ChannelType);
-            dataloggerChannel14.Enable = FTManager_Bll.CalbeTro.DataloggerUtils.GetEnabledChannels(dataloggerChannel14.ChannelType);
-            dataloggerChannel14.MinValue = 0.0;
-            dataloggerChannel14.MaxValue = 100.0;
+            FTManager_Bll.CalbeTro.DataloggerChannel cutChannel1 = new FTManager_Bll.CalbeTro.DataloggerChannel();
+            cutChannel1.ChannelType = InSensor.MeasureTypeEnum.CUT_SECURE_MODE_RPM_Index;
+            cutChannel1.SampleRate = cutChannelBuffer.SampleRate;
+            cutChannel1.ChannelValueType = FTManager_Bll.CalbeTro.DataloggerChannel.ChannelValueTypeEnum.Cut;
+            cutChannel1.Smooth = 0;
+            cutChannel1.Visible = FTManager_Bll.CalbeTro.DataloggerUtils.GetVisibleChannels(cutChannel1.ChannelType);
+            cutChannel1.Enable = FTManager_Bll.CalbeTro.DataloggerUtils.GetEnabledChannels(cutChannel1.ChannelType);
+            cutChannel1.MinValue = 0.0;
+            cutChannel1.MaxValue = 100.0;
+            FTManager_Bll.CalbeTro.DataloggerChannel cutChannel2 = new FTManager_Bll.CalbeTro.DataloggerChannel();
+            cutChannel2.ChannelType = InSensor.MeasureTypeEnum.CUT_HARD_CUT_RPM_Index;
+            cutChannel2.SampleRate = cutChannelBuffer.SampleRate;
+            cutChannel2.ChannelValueType = FTManager_Bll.CalbeTro.DataloggerChannel.ChannelValueTypeEnum.Cut;
+            cutChannel2.Smooth = 0;
+            cutChannel2.Visible = FTManager_Bll.CalbeTro.DataloggerUtils.GetVisibleChannels(cutChannel2.ChannelType);
+            cutChannel2.Enable = FTManager_Bll.CalbeTro.DataloggerUtils.GetEnabledChannels(cutChannel2.ChannelType);
+            cutChannel2.MinValue = 0.0;
+            cutChannel2.MaxValue = 100.0;
+            FTManager_Bll.CalbeTro.DataloggerChannel cutChannel3 = new FTManager_Bll.CalbeTro.DataloggerChannel();
+            cutChannel3.ChannelType = InSensor.MeasureTypeEnum.CUT_BURNOUT_CUT_RPM_Index;
+            cutChannel3.SampleRate = cutChannelBuffer.SampleRate;
+            cutChannel3.ChannelValueType = FTManager_Bll.CalbeTro.DataloggerChannel.ChannelValueTypeEnum.Cut;
+            cutChannel3.Smooth = 0;
+            cutChannel3.Visible = FTManager_Bll.CalbeTro.DataloggerUtils.GetVisibleChannels(cutChannel3.ChannelType);
+            cutChannel3.Enable = FTManager_Bll.CalbeTro.DataloggerUtils.GetEnabledChannels(cutChannel3.ChannelType);
+            cutChannel3.MinValue = 0.0;
+            cutChannel3.MaxValue = 100.0;
+            FTManager_Bll.CalbeTro.DataloggerChannel cutChannel4 = new FTManager_Bll.CalbeTro.DataloggerChannel();
+            cutChannel4.ChannelType = InSensor.MeasureTypeEnum.CUT_BURNOUT_LIMIT_RPM_Index;
+            cutChannel4.SampleRate = cutChannelBuffer.SampleRate;
+            cutChannel4.ChannelValueType = FTManager_Bll.CalbeTro.DataloggerChannel.ChannelValueTypeEnum.Cut;
+            cutChannel4.Smooth = 0;
+            cutChannel4.Visible = FTManager_Bll.CalbeTro.DataloggerUtils.GetVisibleChannels(cutChannel4.ChannelType);
+            cutChannel4.Enable = FTManager_Bll.CalbeTro.DataloggerUtils.GetEnabledChannels(cutChannel4.ChannelType);
+            cutChannel4.MinValue = 0.0;
+            cutChannel4.MaxValue = 100.0;
+            FTManager_Bll.CalbeTro.DataloggerChannel cutChannel5 = new FTManager_Bll.CalbeTro.DataloggerChannel();
+            cutChannel5.ChannelType = InSensor.MeasureTypeEnum.CUT_TWOSTEP_CUT_RPM_Index;
+            cutChannel5.SampleRate = cutChannelBuffer.SampleRate;
+            cutChannel5.ChannelValueType = FTManager_Bll.CalbeTro.DataloggerChannel.ChannelValueTypeEnum.Cut;
+            cutChannel5.Smooth = 0;
+            cutChannel5.Visible = FTManager_Bll.CalbeTro.DataloggerUtils.GetVisibleChannels(cutChannel5.ChannelType);
+            cutChannel5.Enable = FTManager_Bll.CalbeTro.DataloggerUtils.GetEnabledChannels(cutChannel5.ChannelType);
+            cutChannel5.MinValue = 0.0;
+            cutChannel5.MaxValue = 100.0;
+            FTManager_Bll.CalbeTro.DataloggerChannel cutChannel6 = new FTManager_Bll.CalbeTro.DataloggerChannel();
+            cutChannel6.ChannelType = InSensor.MeasureTypeEnum.CUT_REVLIMITER_CTRL_Index;
+            cutChannel6.SampleRate = cutChannelBuffer.SampleRate;
+            cutChannel6.ChannelValueType = FTManager_Bll.CalbeTro.DataloggerChannel.ChannelValueTypeEnum.Cut;
+            cutChannel6.Smooth = 0;
+            cutChannel6.Visible = FTManager_Bll.CalbeTro.DataloggerUtils.GetVisibleChannels(cutChannel6.ChannelType);
+            cutChannel6.Enable = FTManager_Bll.CalbeTro.DataloggerUtils.GetEnabledChannels(cutChannel6.ChannelType);
+            cutChannel6.MinValue = 0.0;
+            cutChannel6.MaxValue = 100.0;
+            FTManager_Bll.CalbeTro.DataloggerChannel cutChannel7 = new FTManager_Bll.CalbeTro.DataloggerChannel();
+            cutChannel7.ChannelType = InSensor.MeasureTypeEnum.CUT_EXTERN_LIMIT_Index;
+            cutChannel7.SampleRate = cutChannelBuffer.SampleRate;
+            cutChannel7.ChannelValueType = FTManager_Bll.CalbeTro.DataloggerChannel.ChannelValueTypeEnum.Cut;
+            cutChannel7.Smooth = 0;
+            cutChannel7.Visible = FTManager_Bll.CalbeTro.DataloggerUtils.GetVisibleChannels(cutChannel7.ChannelType);
+            cutChannel7.Enable = FTManager_Bll.CalbeTro.DataloggerUtils.GetEnabledChannels(cutChannel7.ChannelType);
+            cutChannel7.MinValue = 0.0;
+            cutChannel7.MaxValue = 100.0;
+            FTManager_Bll.CalbeTro.DataloggerChannel cutChannel8 = new FTManager_Bll.CalbeTro.DataloggerChannel();
+            cutChannel8.ChannelType = InSensor.MeasureTypeEnum.CUT_DRVSHFTLIMITER_Index;
+            cutChannel8.SampleRate = cutChannelBuffer.SampleRate;
+            cutChannel8.ChannelValueType = FTManager_Bll.CalbeTro.DataloggerChannel.ChannelValueTypeEnum.Cut;
+            cutChannel8.Smooth = 0;
+            cutChannel8.Visible = FTManager_Bll.CalbeTro.DataloggerUtils.GetVisibleChannels(cutChannel8.ChannelType);
+            cutChannel8.Enable = FTManager_Bll.CalbeTro.DataloggerUtils.GetEnabledChannels(cutChannel8.ChannelType);
+            cutChannel8.MinValue = 0.0;
+            cutChannel8.MaxValue = 100.0;
+            FTManager_Bll.CalbeTro.DataloggerChannel cutChannel9 = new FTManager_Bll.CalbeTro.DataloggerChannel();
+            cutChannel9.ChannelType = InSensor.MeasureTypeEnum.CUT_THREESTEP_CUT_RPM_Index;
+            cutChannel9.SampleRate = cutChannelBuffer.SampleRate;
+            cutChannel9.ChannelValueType = FTManager_Bll.CalbeTro.DataloggerChannel.ChannelValueTypeEnum.Cut;
+            cutChannel9.Smooth = 0;
+            cutChannel9.Visible = FTManager_Bll.CalbeTro.DataloggerUtils.GetVisibleChannels(cutChannel9.ChannelType);
+            cutChannel9.Enable = FTManager_Bll.CalbeTro.DataloggerUtils.GetEnabledChannels(cutChannel9.ChannelType);
+            cutChannel9.MinValue = 0.0;
+            cutChannel9.MaxValue = 100.0;
+            FTManager_Bll.CalbeTro.DataloggerChannel cutChannel10 = new FTManager_Bll.CalbeTro.DataloggerChannel();
+            cutChannel10.ChannelType = InSensor.MeasureTypeEnum.CUT_MSDCUTSECURE_RPM_Index;
+            cutChannel10.SampleRate = cutChannelBuffer.SampleRate;
+            cutChannel10.ChannelValueType = FTManager_Bll.CalbeTro.DataloggerChannel.ChannelValueTypeEnum.Cut;
+            cutChannel10.Smooth = 0;
+            cutChannel10.Visible = FTManager_Bll.CalbeTro.DataloggerUtils.GetVisibleChannels(cutChannel10.ChannelType);
+            cutChannel10.Enable = FTManager_Bll.CalbeTro.DataloggerUtils.GetEnabledChannels(cutChannel10.ChannelType);
+            cutChannel10.MinValue = 0.0;
+            cutChannel10.MaxValue = 100.0;
+            FTManager_Bll.CalbeTro.DataloggerChannel cutChannel11 = new FTManager_Bll.CalbeTro.DataloggerChannel();
+            cutChannel11.ChannelType = InSensor.MeasureTypeEnum.CUT_WHEELIE_CTRL;
+            cutChannel11.SampleRate = cutChannelBuffer.SampleRate;
+            cutChannel11.ChannelValueType = FTManager_Bll.CalbeTro.DataloggerChannel.ChannelValueTypeEnum.Cut;
+            cutChannel11.Smooth = 0;
+            cutChannel11.Visible = FTManager_Bll.CalbeTro.DataloggerUtils.GetVisibleChannels(cutChannel11.ChannelType);
+            cutChannel11.Enable = FTManager_Bll.CalbeTro.DataloggerUtils.GetEnabledChannels(cutChannel11.ChannelType);
+            cutChannel11.MinValue = 0.0;
+            cutChannel11.MaxValue = 100.0;
+            FTManager_Bll.CalbeTro.DataloggerChannel cutChannel12 = new FTManager_Bll.CalbeTro.DataloggerChannel();
+            cutChannel12.ChannelType = InSensor.MeasureTypeEnum.CUT_DAVIS_CTRL;
+            cutChannel12.SampleRate = cutChannelBuffer.SampleRate;
+            cutChannel12.ChannelValueType = FTManager_Bll.CalbeTro.DataloggerChannel.ChannelValueTypeEnum.Cut;
+            cutChannel12.Smooth = 0;
+            cutChannel12.Visible = FTManager_Bll.CalbeTro.DataloggerUtils.GetVisibleChannels(cutChannel12.ChannelType);
+            cutChannel12.Enable = FTManager_Bll.CalbeTro.DataloggerUtils.GetEnabledChannels(cutChannel12.ChannelType);
+            cutChannel12.MinValue = 0.0;
+            cutChannel12.MaxValue = 100.0;
+            FTManager_Bll.CalbeTro.DataloggerChannel cutChannel13 = new FTManager_Bll.CalbeTro.DataloggerChannel();
+            cutChannel13.ChannelType = InSensor.MeasureTypeEnum.CUT_GEARCHANGEOUT_CTRL;
+            cutChannel13.SampleRate = cutChannelBuffer.SampleRate;
+            cutChannel13.ChannelValueType = FTManager_Bll.CalbeTro.DataloggerChannel.ChannelValueTypeEnum.Cut;
+            cutChannel13.Smooth = 0;
+            cutChannel13.Visible = FTManager_Bll.CalbeTro.DataloggerUtils.GetVisibleChannels(cutChannel13.ChannelType);
+            cutChannel13.Enable = FTManager_Bll.CalbeTro.DataloggerUtils.GetEnabledChannels(cutChannel13.ChannelType);
+            cutChannel13.MinValue = 0.0;
+            cutChannel13.MaxValue = 100.0;
+            FTManager_Bll.CalbeTro.DataloggerChannel cutChannel14 = new FTManager_Bll.CalbeTro.DataloggerChannel();
+            cutChannel14.ChannelType = InSensor.MeasureTypeEnum.CUT_GEARCHANGE_CTRL;
+            cutChannel14.SampleRate = cutChannelBuffer.SampleRate;
+            cutChannel14.ChannelValueType = FTManager_Bll.CalbeTro.DataloggerChannel.ChannelValueTypeEnum.Cut;
+            cutChannel14.Smooth = 0;
+            cutChannel14.Visible = FTManager_Bll.CalbeTro.DataloggerUtils.GetVisibleChannels(cutChannel14.ChannelType);
+            cutChannel14.Enable = FTManager_Bll.CalbeTro.DataloggerUtils.GetEnabledChannels(cutChannel14.ChannelType);
+            cutChannel14.MinValue = 0.0;
+            cutChannel14.MaxValue = 100.0;
             for (int index = 0; index < cutChannelBuffer.Values.Count; ++index)
             {
                 double cutValue = cutChannelBuffer.Values[index];
@@ -364,105 +364,105 @@ namespace FTManager_Bll.Converters.CalbeTro.Converters
                 FTManager_Bll.CalbeTro.DataloggerFile.CutTypeEnum cutTypeEnum = (FTManager_Bll.CalbeTro.DataloggerFile.CutTypeEnum)BitMisc.GetHighByte(Convert.ToUInt16(cutValue));
                 double cutValueRpm = BitMisc.GetLowByte(Convert.ToUInt16(cutValue));
                 if (cutTypeEnum == FTManager_Bll.CalbeTro.DataloggerFile.CutTypeEnum.CUT_SECURE_MODE_RPM)
-                    dataloggerChannel1.Values.Add(cutValueRpm);
+                    cutChannel1.Values.Add(cutValueRpm);
                 else
-                    dataloggerChannel1.Values.Add(0.0);
+                    cutChannel1.Values.Add(0.0);
                 if (cutTypeEnum == FTManager_Bll.CalbeTro.DataloggerFile.CutTypeEnum.CUT_HARD_CUT_RPM)
-                    dataloggerChannel2.Values.Add(cutValueRpm);
+                    cutChannel2.Values.Add(cutValueRpm);
                 else
-                    dataloggerChannel2.Values.Add(0.0);
+                    cutChannel2.Values.Add(0.0);
                 if (cutTypeEnum == FTManager_Bll.CalbeTro.DataloggerFile.CutTypeEnum.CUT_BURNOUT_CUT_RPM)
-                    dataloggerChannel3.Values.Add(cutValueRpm);
+                    cutChannel3.Values.Add(cutValueRpm);
                 else
-                    dataloggerChannel3.Values.Add(0.0);
+                    cutChannel3.Values.Add(0.0);
                 if (cutTypeEnum == FTManager_Bll.CalbeTro.DataloggerFile.CutTypeEnum.CUT_BURNOUT_LIMIT_RPM)
-                    dataloggerChannel4.Values.Add(cutValueRpm);
+                    cutChannel4.Values.Add(cutValueRpm);
                 else
-                    dataloggerChannel4.Values.Add(0.0);
+                    cutChannel4.Values.Add(0.0);
                 if (cutTypeEnum == FTManager_Bll.CalbeTro.DataloggerFile.CutTypeEnum.CUT_TWOSTEP_CUT_RPM)
-                    dataloggerChannel5.Values.Add(cutValueRpm);
+                    cutChannel5.Values.Add(cutValueRpm);
                 else
-                    dataloggerChannel5.Values.Add(0.0);
+                    cutChannel5.Values.Add(0.0);
                 if (cutTypeEnum == FTManager_Bll.CalbeTro.DataloggerFile.CutTypeEnum.CUT_REVLIMITER_CTRL)
-                    dataloggerChannel6.Values.Add(cutValueRpm);
+                    cutChannel6.Values.Add(cutValueRpm);
                 else
-                    dataloggerChannel6.Values.Add(0.0);
+                    cutChannel6.Values.Add(0.0);
                 if (cutTypeEnum == FTManager_Bll.CalbeTro.DataloggerFile.CutTypeEnum.CUT_EXTERN_LIMIT)
-                    dataloggerChannel7.Values.Add(cutValueRpm);
+                    cutChannel7.Values.Add(cutValueRpm);
                 else
-                    dataloggerChannel7.Values.Add(0.0);
+                    cutChannel7.Values.Add(0.0);
                 if (cutTypeEnum == FTManager_Bll.CalbeTro.DataloggerFile.CutTypeEnum.CUT_DRIVESHAFT_LIMIT)
-                    dataloggerChannel8.Values.Add(cutValueRpm);
+                    cutChannel8.Values.Add(cutValueRpm);
                 else
-                    dataloggerChannel8.Values.Add(0.0);
+                    cutChannel8.Values.Add(0.0);
                 if (cutTypeEnum == FTManager_Bll.CalbeTro.DataloggerFile.CutTypeEnum.CUT_THREESTEP_CUT_RPM)
-                    dataloggerChannel9.Values.Add(cutValueRpm);
+                    cutChannel9.Values.Add(cutValueRpm);
                 else
-                    dataloggerChannel9.Values.Add(0.0);
+                    cutChannel9.Values.Add(0.0);
                 if (cutTypeEnum == FTManager_Bll.CalbeTro.DataloggerFile.CutTypeEnum.CUT_MSDCUTSECURE_RPM)
-                    dataloggerChannel10.Values.Add(cutValueRpm);
+                    cutChannel10.Values.Add(cutValueRpm);
                 else
-                    dataloggerChannel10.Values.Add(0.0);
+                    cutChannel10.Values.Add(0.0);
                 if (cutTypeEnum == FTManager_Bll.CalbeTro.DataloggerFile.CutTypeEnum.CUT_WHEELIE_CTRL)
-                    dataloggerChannel11.Values.Add(cutValueRpm);
+                    cutChannel11.Values.Add(cutValueRpm);
                 else
-                    dataloggerChannel11.Values.Add(0.0);
+                    cutChannel11.Values.Add(0.0);
                 if (cutTypeEnum == FTManager_Bll.CalbeTro.DataloggerFile.CutTypeEnum.CUT_DAVIS_CTRL)
-                    dataloggerChannel12.Values.Add(cutValueRpm);
+                    cutChannel12.Values.Add(cutValueRpm);
                 else
-                    dataloggerChannel12.Values.Add(0.0);
+                    cutChannel12.Values.Add(0.0);
                 if (cutTypeEnum == FTManager_Bll.CalbeTro.DataloggerFile.CutTypeEnum.CUT_GEARCHANGEOUT_CTRL)
-                    dataloggerChannel13.Values.Add(cutValueRpm);
+                    cutChannel13.Values.Add(cutValueRpm);
                 else
-                    dataloggerChannel13.Values.Add(0.0);
+                    cutChannel13.Values.Add(0.0);
                 if (cutTypeEnum == FTManager_Bll.CalbeTro.DataloggerFile.CutTypeEnum.CUT_GEARCHANGE_CTRL)
-                    dataloggerChannel14.Values.Add(cutValueRpm);
+                    cutChannel14.Values.Add(cutValueRpm);
                 else
-                    dataloggerChannel14.Values.Add(0.0);
+                    cutChannel14.Values.Add(0.0);
             }
             // A cut type that never shows a positive value is still added, but disabled.
-            if (dataloggerChannel1.Values.Where<double>(x => x > 0.0).Count<double>() == 0)
-                dataloggerChannel1.Enable = false;
-            this.LogFile.Channels.Add(dataloggerChannel1);
-            if (dataloggerChannel2.Values.Where<double>(x => x > 0.0).Count<double>() == 0)
-                dataloggerChannel2.Enable = false;
-            this.LogFile.Channels.Add(dataloggerChannel2);
-            if (dataloggerChannel3.Values.Where<double>(x => x > 0.0).Count<double>() == 0)
-                dataloggerChannel3.Enable = false;
-            this.LogFile.Channels.Add(dataloggerChannel3);
-            if (dataloggerChannel4.Values.Where<double>(x => x > 0.0).Count<double>() == 0)
-                dataloggerChannel4.Enable = false;
-            this.LogFile.Channels.Add(dataloggerChannel4);
-            if (dataloggerChannel5.Values.Where<double>(x => x > 0.0).Count<double>() == 0)
-                dataloggerChannel5.Enable = false;
-            this.LogFile.Channels.Add(dataloggerChannel5);
-            if (dataloggerChannel6.Values.Where<double>(x => x > 0.0).Count<double>() == 0)
-                dataloggerChannel6.Enable = false;
-            this.LogFile.Channels.Add(dataloggerChannel6);
-            if (dataloggerChannel7.Values.Where<double>(x => x > 0.0).Count<double>() == 0)
-                dataloggerChannel7.Enable = false;
-            this.LogFile.Channels.Add(dataloggerChannel7);
-            if (dataloggerChannel8.Values.Where<double>(x => x > 0.0).Count<double>() == 0)
-                dataloggerChannel8.Enable = false;
-            this.LogFile.Channels.Add(dataloggerChannel8);
-            if (dataloggerChannel9.Values.Where<double>(x => x > 0.0).Count<double>() == 0)
-                dataloggerChannel9.Enable = false;
-            this.LogFile.Channels.Add(dataloggerChannel9);
-            if (dataloggerChannel10.Values.Where<double>(x => x > 0.0).Count<double>() == 0)
-                dataloggerChannel10.Enable = false;
-            this.LogFile.Channels.Add(dataloggerChannel10);
-            if (dataloggerChannel11.Values.Where<double>(x => x > 0.0).Count<double>() == 0)
-                dataloggerChannel11.Enable = false;
-            this.LogFile.Channels.Add(dataloggerChannel11);
-            if (dataloggerChannel12.Values.Where<double>(x => x > 0.0).Count<double>() == 0)
-                dataloggerChannel12.Enable = false;
-            this.LogFile.Channels.Add(dataloggerChannel12);
-            if (dataloggerChannel13.Values.Where<double>(x => x > 0.0).Count<double>() == 0)
-                dataloggerChannel13.Enable = false;
-            this.LogFile.Channels.Add(dataloggerChannel13);
-            if (dataloggerChannel14.Values.Where<double>(x => x > 0.0).Count<double>() == 0)
-                dataloggerChannel14.Enable = false;
-            this.LogFile.Channels.Add(dataloggerChannel14);
+            if (cutChannel1.Values.Where<double>(x => x > 0.0).Count<double>() == 0)
+                cutChannel1.Enable = false;
+            this.LogFile.Channels.Add(cutChannel1);
+            if (cutChannel2.Values.Where<double>(x => x > 0.0).Count<double>() == 0)
+                cutChannel2.Enable = false;
+            this.LogFile.Channels.Add(cutChannel2);
+            if (cutChannel3.Values.Where<double>(x => x > 0.0).Count<double>() == 0)
+                cutChannel3.Enable = false;
+            this.LogFile.Channels.Add(cutChannel3);
+            if (cutChannel4.Values.Where<double>(x => x > 0.0).Count<double>() == 0)
+                cutChannel4.Enable = false;
+            this.LogFile.Channels.Add(cutChannel4);
+            if (cutChannel5.Values.Where<double>(x => x > 0.0).Count<double>() == 0)
+                cutChannel5.Enable = false;
+            this.LogFile.Channels.Add(cutChannel5);
+            if (cutChannel6.Values.Where<double>(x => x > 0.0).Count<double>() == 0)
+                cutChannel6.Enable = false;
+            this.LogFile.Channels.Add(cutChannel6);
+            if (cutChannel7.Values.Where<double>(x => x > 0.0).Count<double>() == 0)
+                cutChannel7.Enable = false;
+            this.LogFile.Channels.Add(cutChannel7);
+            if (cutChannel8.Values.Where<double>(x => x > 0.0).Count<double>() == 0)
+                cutChannel8.Enable = false;
+            this.LogFile.Channels.Add(cutChannel8);
+            if (cutChannel9.Values.Where<double>(x => x > 0.0).Count<double>() == 0)
+                cutChannel9.Enable = false;
+            this.LogFile.Channels.Add(cutChannel9);
+            if (cutChannel10.Values.Where<double>(x => x > 0.0).Count<double>() == 0)
+                cutChannel10.Enable = false;
+            this.LogFile.Channels.Add(cutChannel10);
+            if (cutChannel11.Values.Where<double>(x => x > 0.0).Count<double>() == 0)
+                cutChannel11.Enable = false;
+            this.LogFile.Channels.Add(cutChannel11);
+            if (cutChannel12.Values.Where<double>(x => x > 0.0).Count<double>() == 0)
+                cutChannel12.Enable = false;
+            this.LogFile.Channels.Add(cutChannel12);
+            if (cutChannel13.Values.Where<double>(x => x > 0.0).Count<double>() == 0)
+                cutChannel13.Enable = false;
+            this.LogFile.Channels.Add(cutChannel13);
+            if (cutChannel14.Values.Where<double>(x => x > 0.0).Count<double>() == 0)
+                cutChannel14.Enable = false;
+            this.LogFile.Channels.Add(cutChannel14);
         }
 
         /// <summary>
