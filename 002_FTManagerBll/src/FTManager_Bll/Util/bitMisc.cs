@@ -165,11 +165,11 @@ namespace FTManager_Bll.Util
 			return (b3 << 24) | (b2 << 16) | (b1 << 8) | b0;
 		}
 
-		public static int MakeInt(Int16 b1, Int16 b0)
+		public static int MakeInt(Int16 low, Int16 high)
 		{
 
-			UInt32 d1 = (UInt16)b0;
-			UInt32 d0 = (UInt16)b1;
+			UInt32 d1 = (UInt16)high;
+			UInt32 d0 = (UInt16)low;
 			UInt32 b1_u = d1 << 0x10;
 			UInt32 b0_u = d0;
 
