@@ -57,44 +57,44 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters {
       BitArray bavalues = new BitArray(32, false);
       // TpsType is a 2-bit field at positions 0..1, stored most significant bit first. The same
       // pattern is used for every multi-bit field in this class.
-      BitArray ba = new BitArray(new int[1] { Convert.ToInt16(Ajuste.Config.ThrottleEtcFlags.TpsType) });
-      bavalues.Set(0, ba[1]);
-      bavalues.Set(1, ba[0]);
+      BitArray tpsTypeBits = new BitArray(new int[1] { Convert.ToInt16(Ajuste.Config.ThrottleEtcFlags.TpsType) });
+      bavalues.Set(0, tpsTypeBits[1]);
+      bavalues.Set(1, tpsTypeBits[0]);
       // ThrottleSpeed takes three bits, most significant first. Value 5 (binary 101) sets bits 2
       // and 4 and clears bit 3. Anything from 8 upward keeps only its low three bits.
-      BitArray ba2 = new BitArray(new int[1] { Convert.ToInt16(Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed) });
-      bavalues.Set(2, ba2[2]);
-      bavalues.Set(3, ba2[1]);
-      bavalues.Set(4, ba2[0]);
+      BitArray throttleSpeedBits = new BitArray(new int[1] { Convert.ToInt16(Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed) });
+      bavalues.Set(2, throttleSpeedBits[2]);
+      bavalues.Set(3, throttleSpeedBits[1]);
+      bavalues.Set(4, throttleSpeedBits[0]);
       // Positions 5 and 6 are written false explicitly, so these bits never carry a setting.
       bavalues.Set(5, false);
       bavalues.Set(6, false);
       bavalues.Set(7, Ajuste.Config.ThrottleEtcFlags.PedalCalibrated);
-      BitArray ba4 = new BitArray(new int[1] { Convert.ToInt16(Ajuste.Config.ThrottleEtcFlags.PedalType) });
-      bavalues.Set(8, ba4[1]);
-      bavalues.Set(9, ba4[0]);
-      BitArray ba5 = new BitArray(new int[1] { Convert.ToInt16(Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type) });
-      bavalues.Set(10, ba5[2]);
-      bavalues.Set(11, ba5[1]);
-      bavalues.Set(12, ba5[0]);
+      BitArray pedalTypeBits = new BitArray(new int[1] { Convert.ToInt16(Ajuste.Config.ThrottleEtcFlags.PedalType) });
+      bavalues.Set(8, pedalTypeBits[1]);
+      bavalues.Set(9, pedalTypeBits[0]);
+      BitArray throttle1TypeBits = new BitArray(new int[1] { Convert.ToInt16(Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type) });
+      bavalues.Set(10, throttle1TypeBits[2]);
+      bavalues.Set(11, throttle1TypeBits[1]);
+      bavalues.Set(12, throttle1TypeBits[0]);
       bavalues.Set(13, Ajuste.Config.ThrottleEtcFlags.Throttle_1_Calibrated);
       bavalues.Set(14, Ajuste.Config.ThrottleEtcFlags.Throttle_2_Calibrated);
       bavalues.Set(15, Ajuste.Config.ThrottleEtcFlags.Motor_1_WireInverted);
       bavalues.Set(16, Ajuste.Config.ThrottleEtcFlags.Motor_2_WireInverted);
-      BitArray ba6 = new BitArray(new int[1] { Convert.ToInt16(Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type) });
-      bavalues.Set(17, ba6[2]);
-      bavalues.Set(18, ba6[1]);
-      bavalues.Set(19, ba6[0]);
-      BitArray ba7 = new BitArray(new int[1] { Convert.ToInt16(Ajuste.Config.ThrottleEtcFlags.PedalMode) });
-      bavalues.Set(20, ba7[2]);
-      bavalues.Set(21, ba7[1]);
-      bavalues.Set(22, ba7[0]);
-      BitArray ba8 = new BitArray(new int[1] { Convert.ToInt16(Ajuste.Config.ThrottleEtcFlags.ThrottleInputMode) });
-      bavalues.Set(23, ba8[1]);
-      bavalues.Set(24, ba8[0]);
-      BitArray ba9 = new BitArray(new int[1] { Convert.ToInt16(Ajuste.Config.ThrottleEtcFlags.ThrottleSENTModel) });
-      bavalues.Set(25, ba9[1]);
-      bavalues.Set(26, ba9[0]);
+      BitArray throttle2TypeBits = new BitArray(new int[1] { Convert.ToInt16(Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type) });
+      bavalues.Set(17, throttle2TypeBits[2]);
+      bavalues.Set(18, throttle2TypeBits[1]);
+      bavalues.Set(19, throttle2TypeBits[0]);
+      BitArray pedalModeBits = new BitArray(new int[1] { Convert.ToInt16(Ajuste.Config.ThrottleEtcFlags.PedalMode) });
+      bavalues.Set(20, pedalModeBits[2]);
+      bavalues.Set(21, pedalModeBits[1]);
+      bavalues.Set(22, pedalModeBits[0]);
+      BitArray throttleInputModeBits = new BitArray(new int[1] { Convert.ToInt16(Ajuste.Config.ThrottleEtcFlags.ThrottleInputMode) });
+      bavalues.Set(23, throttleInputModeBits[1]);
+      bavalues.Set(24, throttleInputModeBits[0]);
+      BitArray throttleSENTModelBits = new BitArray(new int[1] { Convert.ToInt16(Ajuste.Config.ThrottleEtcFlags.ThrottleSENTModel) });
+      bavalues.Set(25, throttleSENTModelBits[1]);
+      bavalues.Set(26, throttleSENTModelBits[0]);
       // Only positions 0..26 are assigned. Bits 27..31 keep the false they were created with.
       byte[] b = BitMisc.FromReverseBitArray(bavalues);
       lBuffer.Add(b);
@@ -110,15 +110,15 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters {
       bavalues.Set(0, Ajuste.Config.IdleFlags.IdleEnabled);
       // ActuatorType occupies bits 1..3, stored most significant bit first. Value 3 (binary 011)
       // leaves bit 1 clear and sets bits 2 and 3.
-      BitArray ba = new BitArray(new int[1] { Convert.ToInt16(Ajuste.Config.IdleFlags.ActuatorType) });
-      bavalues.Set(1, ba[2]);
-      bavalues.Set(2, ba[1]);
-      bavalues.Set(3, ba[0]);
+      BitArray actuatorTypeBits = new BitArray(new int[1] { Convert.ToInt16(Ajuste.Config.IdleFlags.ActuatorType) });
+      bavalues.Set(1, actuatorTypeBits[2]);
+      bavalues.Set(2, actuatorTypeBits[1]);
+      bavalues.Set(3, actuatorTypeBits[0]);
       bavalues.Set(4, Ajuste.Config.IdleFlags.ActuatorAutomatic);
-      BitArray ba2 = new BitArray(new int[1] { Convert.ToInt16(Ajuste.Config.IdleFlags.StepMotorType) });
-      bavalues.Set(5, ba2[2]);
-      bavalues.Set(6, ba2[1]);
-      bavalues.Set(7, ba2[0]);
+      BitArray stepMotorTypeBits = new BitArray(new int[1] { Convert.ToInt16(Ajuste.Config.IdleFlags.StepMotorType) });
+      bavalues.Set(5, stepMotorTypeBits[2]);
+      bavalues.Set(6, stepMotorTypeBits[1]);
+      bavalues.Set(7, stepMotorTypeBits[0]);
       bavalues.Set(8, Ajuste.Config.IdleFlags.OpenTps_EN);
       bavalues.Set(9, Ajuste.Config.IdleFlags.Eletro1Correction_EN);
       bavalues.Set(10, Ajuste.Config.IdleFlags.Eletro2Correction_EN);
@@ -138,26 +138,26 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters {
       // This buffer is 64 bits and every position from 0 to 63 is assigned. A new option cannot be
       // added here without enlarging the array and changing the packed length.
       BitArray bavalues = new BitArray(64, false);
-      BitArray ba = new BitArray(new int[1] { Convert.ToInt16(Ajuste.Config.AuxOutFlags.EletroMode_1) });
-      bavalues.Set(0, ba[1]);
-      bavalues.Set(1, ba[0]);
+      BitArray eletroMode1Bits = new BitArray(new int[1] { Convert.ToInt16(Ajuste.Config.AuxOutFlags.EletroMode_1) });
+      bavalues.Set(0, eletroMode1Bits[1]);
+      bavalues.Set(1, eletroMode1Bits[0]);
       bavalues.Set(2, Ajuste.Config.AuxOutFlags.EletroAcEN_1);
       bavalues.Set(3, Ajuste.Config.AuxOutFlags.EletroTempEN_1);
 
-      BitArray ba2 = new BitArray(new int[1] { Convert.ToInt16(Ajuste.Config.AuxOutFlags.EletroMode_2) });
-      bavalues.Set(4, ba2[1]);
-      bavalues.Set(5, ba2[0]);
+      BitArray eletroMode2Bits = new BitArray(new int[1] { Convert.ToInt16(Ajuste.Config.AuxOutFlags.EletroMode_2) });
+      bavalues.Set(4, eletroMode2Bits[1]);
+      bavalues.Set(5, eletroMode2Bits[0]);
       bavalues.Set(6, Ajuste.Config.AuxOutFlags.EletroAcEN_2);
       bavalues.Set(7, Ajuste.Config.AuxOutFlags.EletroTempEN_2);
 
-      BitArray ba3 = new BitArray(new int[1] { Convert.ToInt16(Ajuste.Config.AuxOutFlags.FuelPumpMode) });
-      bavalues.Set(8, ba3[1]);
-      bavalues.Set(9, ba3[0]);
+      BitArray fuelPumpModeBits = new BitArray(new int[1] { Convert.ToInt16(Ajuste.Config.AuxOutFlags.FuelPumpMode) });
+      bavalues.Set(8, fuelPumpModeBits[1]);
+      bavalues.Set(9, fuelPumpModeBits[0]);
       bavalues.Set(10, Ajuste.Config.AuxOutFlags.ShiftOutputEN);
 
-      BitArray ba4 = new BitArray(new int[1] { Convert.ToInt16(Ajuste.Config.AuxOutFlags.AC_Actuation) });
-      bavalues.Set(11, ba4[1]);
-      bavalues.Set(12, ba4[0]);
+      BitArray acActuationBits = new BitArray(new int[1] { Convert.ToInt16(Ajuste.Config.AuxOutFlags.AC_Actuation) });
+      bavalues.Set(11, acActuationBits[1]);
+      bavalues.Set(12, acActuationBits[0]);
 
       bavalues.Set(13, Ajuste.Config.AuxOutFlags.AC_DesligarAbaixoDe);
       bavalues.Set(14, Ajuste.Config.AuxOutFlags.AC_DesligarAcimaDe);
@@ -165,10 +165,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters {
       bavalues.Set(16, Ajuste.Config.AuxOutFlags.VTEC_AcionarAbaixoDe);
       bavalues.Set(17, Ajuste.Config.AuxOutFlags.VTEC_AcionarAcimaDe);
 
-      BitArray ba5 = new BitArray(new int[1] { Convert.ToInt16(Ajuste.Config.AuxOutFlags.BOOST_Mode) });
-      bavalues.Set(18, ba5[2]);
-      bavalues.Set(19, ba5[1]);
-      bavalues.Set(20, ba5[0]);
+      BitArray boostModeBits = new BitArray(new int[1] { Convert.ToInt16(Ajuste.Config.AuxOutFlags.BOOST_Mode) });
+      bavalues.Set(18, boostModeBits[2]);
+      bavalues.Set(19, boostModeBits[1]);
+      bavalues.Set(20, boostModeBits[0]);
 
       bavalues.Set(21, Ajuste.Config.AuxOutFlags.BOOST_SaidaProgressiva);
       // Only the Invertida signal sets this bit. Every other enum value is sent as 0.
@@ -176,10 +176,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters {
       bavalues.Set(23, Ajuste.Config.AuxOutFlags.LaunchRevLimiter_EN);
       bavalues.Set(24, Ajuste.Config.AuxOutFlags.LaunchRevLimiter_Mode == AuxOutFlagsType.LaunchRevLimiterModeEnum.Speed);
 
-      BitArray ba6 = new BitArray(new int[1] { Convert.ToInt16(Ajuste.Config.AuxOutFlags.NITRO_Mode) });
-      bavalues.Set(25, ba6[2]);
-      bavalues.Set(26, ba6[1]);
-      bavalues.Set(27, ba6[0]);
+      BitArray nitroModeBits = new BitArray(new int[1] { Convert.ToInt16(Ajuste.Config.AuxOutFlags.NITRO_Mode) });
+      bavalues.Set(25, nitroModeBits[2]);
+      bavalues.Set(26, nitroModeBits[1]);
+      bavalues.Set(27, nitroModeBits[0]);
 
       bavalues.Set(28, Ajuste.Config.AuxOutFlags.NITRO_SaidaProgressiva);
       bavalues.Set(29, Ajuste.Config.AuxOutFlags.NITRO_SinalSaida == AuxOutFlagsType.BOOST_NITRO_SinalSaidaEnum.Invertida);
@@ -194,22 +194,22 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters {
       bavalues.Set(38, Ajuste.Config.AuxOutFlags.GearBasedRetard_EN);
       bavalues.Set(39, Ajuste.Config.AuxOutFlags.GearChangeRetard_EN);
 
-      BitArray ba7 = new BitArray(new int[1] { Convert.ToInt16(Ajuste.Config.AuxOutFlags.GearDetectionMode) });
-      bavalues.Set(40, ba7[2]);
-      bavalues.Set(41, ba7[1]);
-      bavalues.Set(42, ba7[0]);
+      BitArray gearDetectionModeBits = new BitArray(new int[1] { Convert.ToInt16(Ajuste.Config.AuxOutFlags.GearDetectionMode) });
+      bavalues.Set(40, gearDetectionModeBits[2]);
+      bavalues.Set(41, gearDetectionModeBits[1]);
+      bavalues.Set(42, gearDetectionModeBits[0]);
 
       bavalues.Set(43, Ajuste.Config.AuxOutFlags.CrankShaftTimeBasedRetard_EN);
       bavalues.Set(44, Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRetard_EN);
       bavalues.Set(45, Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRevLimiter_EN);
 
-      BitArray ba8 = new BitArray(new int[1] { Convert.ToInt16(Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRetardMode) });
-      bavalues.Set(46, ba8[1]);
-      bavalues.Set(47, ba8[0]);
+      BitArray driveShaftTimeBasedRetardModeBits = new BitArray(new int[1] { Convert.ToInt16(Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRetardMode) });
+      bavalues.Set(46, driveShaftTimeBasedRetardModeBits[1]);
+      bavalues.Set(47, driveShaftTimeBasedRetardModeBits[0]);
 
-      BitArray ba9 = new BitArray(new int[1] { Convert.ToInt16(Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRevLimiterMode) });
-      bavalues.Set(48, ba9[1]);
-      bavalues.Set(49, ba9[0]);
+      BitArray driveShaftTimeBasedRevLimiterModeBits = new BitArray(new int[1] { Convert.ToInt16(Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRevLimiterMode) });
+      bavalues.Set(48, driveShaftTimeBasedRevLimiterModeBits[1]);
+      bavalues.Set(49, driveShaftTimeBasedRevLimiterModeBits[0]);
 
       bavalues.Set(50, Ajuste.Config.AuxOutFlags.GearBasedEnrich_EN);
       bavalues.Set(51, Ajuste.Config.AuxOutFlags.GearDetection_EN);
@@ -305,124 +305,124 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters {
       BitArray bavalues = new BitArray(Configuration.Alertas.AlertActionsFlagsType.SIZE_BITS, false);
       // Every alert action is a 3-bit code stored most significant bit first in consecutive slots.
       // Codes 0..7 fit, and higher codes are truncated to their low three bits.
-      BitArray ba1 = new BitArray(new int[1] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.ExcessRPM) });
-      bavalues.Set(0, ba1[2]);
-      bavalues.Set(1, ba1[1]);
-      bavalues.Set(2, ba1[0]);
+      BitArray excessRPMBits = new BitArray(new int[1] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.ExcessRPM) });
+      bavalues.Set(0, excessRPMBits[2]);
+      bavalues.Set(1, excessRPMBits[1]);
+      bavalues.Set(2, excessRPMBits[0]);
 
-      BitArray ba2 = new BitArray(new int[1] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.InjectionOpen) });
-      bavalues.Set(3, ba2[2]);
-      bavalues.Set(4, ba2[1]);
-      bavalues.Set(5, ba2[0]);
+      BitArray injectionOpenBits = new BitArray(new int[1] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.InjectionOpen) });
+      bavalues.Set(3, injectionOpenBits[2]);
+      bavalues.Set(4, injectionOpenBits[1]);
+      bavalues.Set(5, injectionOpenBits[0]);
 
-      BitArray ba3 = new BitArray(new int[1] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.MinOilPressRPM) });
-      bavalues.Set(6, ba3[2]);
-      bavalues.Set(7, ba3[1]);
-      bavalues.Set(8, ba3[0]);
+      BitArray minOilPressRPMBits = new BitArray(new int[1] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.MinOilPressRPM) });
+      bavalues.Set(6, minOilPressRPMBits[2]);
+      bavalues.Set(7, minOilPressRPMBits[1]);
+      bavalues.Set(8, minOilPressRPMBits[0]);
 
-      BitArray ba4 = new BitArray(new int[1] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.ExcessMAP) });
-      bavalues.Set(9, ba4[2]);
-      bavalues.Set(10, ba4[1]);
-      bavalues.Set(11, ba4[0]);
+      BitArray excessMAPBits = new BitArray(new int[1] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.ExcessMAP) });
+      bavalues.Set(9, excessMAPBits[2]);
+      bavalues.Set(10, excessMAPBits[1]);
+      bavalues.Set(11, excessMAPBits[0]);
 
-      BitArray ba5 = new BitArray(new int[1] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.HighOilPress) });
-      bavalues.Set(12, ba5[2]);
-      bavalues.Set(13, ba5[1]);
-      bavalues.Set(14, ba5[0]);
+      BitArray highOilPressBits = new BitArray(new int[1] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.HighOilPress) });
+      bavalues.Set(12, highOilPressBits[2]);
+      bavalues.Set(13, highOilPressBits[1]);
+      bavalues.Set(14, highOilPressBits[0]);
 
-      BitArray ba6 = new BitArray(new int[1] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.LowOilPress) });
-      bavalues.Set(15, ba6[2]);
-      bavalues.Set(16, ba6[1]);
-      bavalues.Set(17, ba6[0]);
+      BitArray lowOilPressBits = new BitArray(new int[1] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.LowOilPress) });
+      bavalues.Set(15, lowOilPressBits[2]);
+      bavalues.Set(16, lowOilPressBits[1]);
+      bavalues.Set(17, lowOilPressBits[0]);
 
-      BitArray ba7 = new BitArray(new int[1] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.LowFuelPress) });
-      bavalues.Set(18, ba7[2]);
-      bavalues.Set(19, ba7[1]);
-      bavalues.Set(20, ba7[0]);
+      BitArray lowFuelPressBits = new BitArray(new int[1] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.LowFuelPress) });
+      bavalues.Set(18, lowFuelPressBits[2]);
+      bavalues.Set(19, lowFuelPressBits[1]);
+      bavalues.Set(20, lowFuelPressBits[0]);
 
-      BitArray ba8 = new BitArray(new int[1] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.HighEngineTemp) });
-      bavalues.Set(21, ba8[2]);
-      bavalues.Set(22, ba8[1]);
-      bavalues.Set(23, ba8[0]);
+      BitArray highEngineTempBits = new BitArray(new int[1] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.HighEngineTemp) });
+      bavalues.Set(21, highEngineTempBits[2]);
+      bavalues.Set(22, highEngineTempBits[1]);
+      bavalues.Set(23, highEngineTempBits[0]);
 
-      BitArray ba9 = new BitArray(new int[1] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.DiferentialFuelPress) });
-      bavalues.Set(24, ba9[2]);
-      bavalues.Set(25, ba9[1]);
-      bavalues.Set(26, ba9[0]);
+      BitArray diferentialFuelPressBits = new BitArray(new int[1] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.DiferentialFuelPress) });
+      bavalues.Set(24, diferentialFuelPressBits[2]);
+      bavalues.Set(25, diferentialFuelPressBits[1]);
+      bavalues.Set(26, diferentialFuelPressBits[0]);
 
-      BitArray ba10 = new BitArray(new int[1] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.InjectorsFail) });
-      bavalues.Set(27, ba10[2]);
-      bavalues.Set(28, ba10[1]);
-      bavalues.Set(29, ba10[0]);
+      BitArray injectorsFailBits = new BitArray(new int[1] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.InjectorsFail) });
+      bavalues.Set(27, injectorsFailBits[2]);
+      bavalues.Set(28, injectorsFailBits[1]);
+      bavalues.Set(29, injectorsFailBits[0]);
 
-      BitArray ba11 = new BitArray(new int[1] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.EGT_HI) });
+      BitArray egtHiBits = new BitArray(new int[1] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.EGT_HI) });
       // Bits 30 and 31 are never assigned and stay false, so the EGT_HI field begins at 32 rather
       // than 30.
-      bavalues.Set(32, ba11[2]);
-      bavalues.Set(33, ba11[1]);
-      bavalues.Set(34, ba11[0]);
+      bavalues.Set(32, egtHiBits[2]);
+      bavalues.Set(33, egtHiBits[1]);
+      bavalues.Set(34, egtHiBits[0]);
 
-      BitArray ba12 = new BitArray(new int[1] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.EGT_LO) });
-      bavalues.Set(35, ba12[2]);
-      bavalues.Set(36, ba12[1]);
-      bavalues.Set(37, ba12[0]);
+      BitArray egtLoBits = new BitArray(new int[1] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.EGT_LO) });
+      bavalues.Set(35, egtLoBits[2]);
+      bavalues.Set(36, egtLoBits[1]);
+      bavalues.Set(37, egtLoBits[0]);
 
-      BitArray ba13 = new BitArray(new int[1] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.MF_Limit) });
-      bavalues.Set(38, ba13[2]);
-      bavalues.Set(39, ba13[1]);
-      bavalues.Set(40, ba13[0]);
+      BitArray mfLimitBits = new BitArray(new int[1] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.MF_Limit) });
+      bavalues.Set(38, mfLimitBits[2]);
+      bavalues.Set(39, mfLimitBits[1]);
+      bavalues.Set(40, mfLimitBits[0]);
 
-      BitArray ba14 = new BitArray(new int[1] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.FlexFuelMaxPress) });
-      bavalues.Set(41, ba14[2]);
-      bavalues.Set(42, ba14[1]);
-      bavalues.Set(43, ba14[0]);
+      BitArray flexFuelMaxPressBits = new BitArray(new int[1] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.FlexFuelMaxPress) });
+      bavalues.Set(41, flexFuelMaxPressBits[2]);
+      bavalues.Set(42, flexFuelMaxPressBits[1]);
+      bavalues.Set(43, flexFuelMaxPressBits[0]);
 
-      BitArray ba15 = new BitArray(new int[1] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.FlexFuelSensor) });
-      bavalues.Set(44, ba15[2]);
-      bavalues.Set(45, ba15[1]);
-      bavalues.Set(46, ba15[0]);
+      BitArray flexFuelSensorBits = new BitArray(new int[1] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.FlexFuelSensor) });
+      bavalues.Set(44, flexFuelSensorBits[2]);
+      bavalues.Set(45, flexFuelSensorBits[1]);
+      bavalues.Set(46, flexFuelSensorBits[0]);
 
-      BitArray ba16 = new BitArray(new int[1] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.RPMReadError) });
-      bavalues.Set(47, ba16[2]);
-      bavalues.Set(48, ba16[1]);
-      bavalues.Set(49, ba16[0]);
+      BitArray rpmReadErrorBits = new BitArray(new int[1] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.RPMReadError) });
+      bavalues.Set(47, rpmReadErrorBits[2]);
+      bavalues.Set(48, rpmReadErrorBits[1]);
+      bavalues.Set(49, rpmReadErrorBits[0]);
 
-      BitArray ba17 = new BitArray(new int[1] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.TurboOverspeed) });
-      bavalues.Set(50, ba17[2]);
-      bavalues.Set(51, ba17[1]);
-      bavalues.Set(52, ba17[0]);
+      BitArray turboOverspeedBits = new BitArray(new int[1] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.TurboOverspeed) });
+      bavalues.Set(50, turboOverspeedBits[2]);
+      bavalues.Set(51, turboOverspeedBits[1]);
+      bavalues.Set(52, turboOverspeedBits[0]);
 
-      BitArray ba18 = new BitArray(new int[1] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.PanVacuummPressLost) });
-      bavalues.Set(53, ba18[2]);
-      bavalues.Set(54, ba18[1]);
-      bavalues.Set(55, ba18[0]);
+      BitArray panVacuummPressLostBits = new BitArray(new int[1] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.PanVacuummPressLost) });
+      bavalues.Set(53, panVacuummPressLostBits[2]);
+      bavalues.Set(54, panVacuummPressLostBits[1]);
+      bavalues.Set(55, panVacuummPressLostBits[0]);
 
-      BitArray ba19 = new BitArray(new int[1] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.EGT_CylOverheat) });
-      bavalues.Set(56, ba19[2]);
-      bavalues.Set(57, ba19[1]);
-      bavalues.Set(58, ba19[0]);
+      BitArray egtCylOverheatBits = new BitArray(new int[1] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.EGT_CylOverheat) });
+      bavalues.Set(56, egtCylOverheatBits[2]);
+      bavalues.Set(57, egtCylOverheatBits[1]);
+      bavalues.Set(58, egtCylOverheatBits[0]);
 
-      BitArray ba20 = new BitArray(new int[1] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.EGateOvertemperature) });
-      bavalues.Set(59, ba20[2]);
-      bavalues.Set(60, ba20[1]);
-      bavalues.Set(61, ba20[0]);
+      BitArray eGateOvertemperatureBits = new BitArray(new int[1] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.EGateOvertemperature) });
+      bavalues.Set(59, eGateOvertemperatureBits[2]);
+      bavalues.Set(60, eGateOvertemperatureBits[1]);
+      bavalues.Set(61, eGateOvertemperatureBits[0]);
 
-      BitArray ba21 = new BitArray(new int[1] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.InjectorDriver) });
+      BitArray injectorDriverBits = new BitArray(new int[1] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.InjectorDriver) });
       // Bits 62 and 63 are likewise skipped. InjectorDriver starts at 64, and the last field ends
       // at bit 72, so SIZE_BITS must be at least 73 or Set throws ArgumentOutOfRangeException.
-      bavalues.Set(64, ba21[2]);
-      bavalues.Set(65, ba21[1]);
-      bavalues.Set(66, ba21[0]);
+      bavalues.Set(64, injectorDriverBits[2]);
+      bavalues.Set(65, injectorDriverBits[1]);
+      bavalues.Set(66, injectorDriverBits[0]);
 
-      BitArray ba22 = new BitArray(new int[1] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.WMI_LevelAlertAction) });
-      bavalues.Set(67, ba22[2]);
-      bavalues.Set(68, ba22[1]);
-      bavalues.Set(69, ba22[0]);
+      BitArray wmiLevelAlertActionBits = new BitArray(new int[1] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.WMI_LevelAlertAction) });
+      bavalues.Set(67, wmiLevelAlertActionBits[2]);
+      bavalues.Set(68, wmiLevelAlertActionBits[1]);
+      bavalues.Set(69, wmiLevelAlertActionBits[0]);
 
-      BitArray ba23 = new BitArray(new int[1] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.EGateOverloadAction) });
-      bavalues.Set(70, ba23[2]);
-      bavalues.Set(71, ba23[1]);
-      bavalues.Set(72, ba23[0]);
+      BitArray eGateOverloadActionBits = new BitArray(new int[1] { Convert.ToInt16(Ajuste.Config.AlertasFlags.AlertActionsFlags.EGateOverloadAction) });
+      bavalues.Set(70, eGateOverloadActionBits[2]);
+      bavalues.Set(71, eGateOverloadActionBits[1]);
+      bavalues.Set(72, eGateOverloadActionBits[0]);
 
       byte[] b = BitMisc.FromReverseBitArray(bavalues);
       lBuffer.Add(b);
