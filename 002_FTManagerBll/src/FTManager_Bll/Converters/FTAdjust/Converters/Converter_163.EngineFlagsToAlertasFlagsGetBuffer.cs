@@ -42,12 +42,12 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // A BitArray built from an int puts the value's least significant bit at index 0.
             // Convert.ToInt16 throws OverflowException for an enum value outside the Int16 range.
-            BitArray bitsTmp = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.EngineFlags.WheelSensor) });
+            BitArray wheelSensorBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.EngineFlags.WheelSensor) });
             // Only the low two bits of WheelSensor are kept, and higher bits are dropped without
             // error. They are written most significant first: a value of 2 (binary 10) sets bit 4
             // and clears bit 5.
-            bits.Set(4, bitsTmp[1]);
-            bits.Set(5, bitsTmp[0]);
+            bits.Set(4, wheelSensorBits[1]);
+            bits.Set(5, wheelSensorBits[0]);
 
             if (Ajuste.Config.EngineFlags.WheelSensorEdge == Configuration.Engine.EngineFlagsType.WheelSensorEdgeEnum.Subida)
                 bits.Set(6, false);
@@ -56,10 +56,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // CamSensor takes three bits, most significant first at bit 7. For example, a value of
             // 5 (binary 101) gives bits 7, 8 and 9 as 1, 0, 1.
-            BitArray bitsTmp2 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.EngineFlags.CamSensor) });
-            bits.Set(7, bitsTmp2[2]);
-            bits.Set(8, bitsTmp2[1]);
-            bits.Set(9, bitsTmp2[0]);
+            BitArray camSensorBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.EngineFlags.CamSensor) });
+            bits.Set(7, camSensorBits[2]);
+            bits.Set(8, camSensorBits[1]);
+            bits.Set(9, camSensorBits[0]);
 
             if (Ajuste.Config.EngineFlags.CamSensorEdge == Configuration.Engine.EngineFlagsType.CamSensorEdgeEnum.Subida)
                 bits.Set(10, false);
@@ -83,27 +83,27 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // IgnOutputEdge, BankA_Mode and BankB_Mode follow the same three-bit pattern, with the
             // high bit at the lowest position.
-            BitArray bitsTmp3 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.EngineFlags.IgnOutputEdge) });
-            bits.Set(15, bitsTmp3[2]);
-            bits.Set(16, bitsTmp3[1]);
-            bits.Set(17, bitsTmp3[0]);
+            BitArray ignOutputEdgeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.EngineFlags.IgnOutputEdge) });
+            bits.Set(15, ignOutputEdgeBits[2]);
+            bits.Set(16, ignOutputEdgeBits[1]);
+            bits.Set(17, ignOutputEdgeBits[0]);
 
             bits.Set(18, Ajuste.Config.EngineFlags.RpmLoad_Enabled);
             // Bit 19 is always sent as 1, whatever the configuration holds.
             bits.Set(19, true);
             bits.Set(20, Ajuste.Config.EngineFlags.BankA_Enabled);
 
-            BitArray bitsTmp4 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.EngineFlags.BankA_Mode) });
-            bits.Set(21, bitsTmp4[2]);
-            bits.Set(22, bitsTmp4[1]);
-            bits.Set(23, bitsTmp4[0]);
+            BitArray bankAModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.EngineFlags.BankA_Mode) });
+            bits.Set(21, bankAModeBits[2]);
+            bits.Set(22, bankAModeBits[1]);
+            bits.Set(23, bankAModeBits[0]);
 
             bits.Set(24, Ajuste.Config.EngineFlags.BankB_Enabled);
 
-            BitArray bitsTmp5 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.EngineFlags.BankB_Mode) });
-            bits.Set(25, bitsTmp5[2]);
-            bits.Set(26, bitsTmp5[1]);
-            bits.Set(27, bitsTmp5[0]);
+            BitArray bankBModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.EngineFlags.BankB_Mode) });
+            bits.Set(25, bankBModeBits[2]);
+            bits.Set(26, bankBModeBits[1]);
+            bits.Set(27, bankBModeBits[0]);
 
             // Convert.ToByte throws OverflowException above 255, so this field fails on a smaller
             // range than the Int16 conversions above. Only bits 1 and 0 are used.
@@ -410,9 +410,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 bits.Set(12, false);
 
             // TwoStepInputMode keeps its low two bits, most significant first at bit 13.
-            BitArray bitsTmp2 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.LaunchControlFlags.TwoStepInputMode) });
-            bits.Set(13, bitsTmp2[1]);
-            bits.Set(14, bitsTmp2[0]);
+            BitArray twoStepInputModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.LaunchControlFlags.TwoStepInputMode) });
+            bits.Set(13, twoStepInputModeBits[1]);
+            bits.Set(14, twoStepInputModeBits[0]);
 
             bits.Set(15, Ajuste.Config.LaunchControlFlags.TwoStepLockTimeEN);
 
@@ -431,31 +431,31 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Util.ByteArray msg = new Util.ByteArray();
             BitArray bits = new BitArray(32, false);
 
-            BitArray bitsTmp = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.ThrottleEtcFlags.TpsType) });
-            bits.Set(0, bitsTmp[1]);
-            bits.Set(1, bitsTmp[0]);
+            BitArray tpsTypeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.ThrottleEtcFlags.TpsType) });
+            bits.Set(0, tpsTypeBits[1]);
+            bits.Set(1, tpsTypeBits[0]);
 
             // ThrottleSpeed, Throttle_1_Type and Throttle_2_Type each take three bits. TpsType,
             // PedalMode and PedalType each take two. In every case the most significant bit goes
             // first.
-            BitArray bitsTmp2 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed) });
-            bits.Set(2, bitsTmp2[2]);
-            bits.Set(3, bitsTmp2[1]);
-            bits.Set(4, bitsTmp2[0]);
+            BitArray throttleSpeedBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed) });
+            bits.Set(2, throttleSpeedBits[2]);
+            bits.Set(3, throttleSpeedBits[1]);
+            bits.Set(4, throttleSpeedBits[0]);
 
-            BitArray bitsTmp3 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.ThrottleEtcFlags.PedalMode) });
-            bits.Set(5, bitsTmp3[1]);
-            bits.Set(6, bitsTmp3[0]);
+            BitArray pedalModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.ThrottleEtcFlags.PedalMode) });
+            bits.Set(5, pedalModeBits[1]);
+            bits.Set(6, pedalModeBits[0]);
             bits.Set(7, Ajuste.Config.ThrottleEtcFlags.PedalCalibrated);
 
-            BitArray bitsTmp4 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.ThrottleEtcFlags.PedalType) });
-            bits.Set(8, bitsTmp4[1]);
-            bits.Set(9, bitsTmp4[0]);
+            BitArray pedalTypeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.ThrottleEtcFlags.PedalType) });
+            bits.Set(8, pedalTypeBits[1]);
+            bits.Set(9, pedalTypeBits[0]);
 
-            BitArray bitsTmp5 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type) });
-            bits.Set(10, bitsTmp5[2]);
-            bits.Set(11, bitsTmp5[1]);
-            bits.Set(12, bitsTmp5[0]);
+            BitArray throttle1TypeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type) });
+            bits.Set(10, throttle1TypeBits[2]);
+            bits.Set(11, throttle1TypeBits[1]);
+            bits.Set(12, throttle1TypeBits[0]);
 
             bits.Set(13, Ajuste.Config.ThrottleEtcFlags.Throttle_1_Calibrated);
             bits.Set(14, Ajuste.Config.ThrottleEtcFlags.Throttle_2_Calibrated);
@@ -463,10 +463,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bits.Set(15, Ajuste.Config.ThrottleEtcFlags.Motor_1_WireInverted);
             bits.Set(16, Ajuste.Config.ThrottleEtcFlags.Motor_2_WireInverted);
 
-            BitArray bitsTmp6 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type) });
-            bits.Set(17, bitsTmp6[2]);
-            bits.Set(18, bitsTmp6[1]);
-            bits.Set(19, bitsTmp6[0]);
+            BitArray throttle2TypeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type) });
+            bits.Set(17, throttle2TypeBits[2]);
+            bits.Set(18, throttle2TypeBits[1]);
+            bits.Set(19, throttle2TypeBits[0]);
 
             byte[] byteBits = Util.BitMisc.FromReverseBitArray(bits);
 
@@ -487,17 +487,17 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // ActuatorType and StepMotorType each keep their low three bits, most significant
             // first.
-            BitArray bitsTmp = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.IdleFlags.ActuatorType) });
-            bits.Set(1, bitsTmp[2]);
-            bits.Set(2, bitsTmp[1]);
-            bits.Set(3, bitsTmp[0]);
+            BitArray actuatorTypeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.IdleFlags.ActuatorType) });
+            bits.Set(1, actuatorTypeBits[2]);
+            bits.Set(2, actuatorTypeBits[1]);
+            bits.Set(3, actuatorTypeBits[0]);
 
             bits.Set(4, Ajuste.Config.IdleFlags.ActuatorAutomatic);
 
-            BitArray bitsTmp2 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.IdleFlags.StepMotorType) });
-            bits.Set(5, bitsTmp2[2]);
-            bits.Set(6, bitsTmp2[1]);
-            bits.Set(7, bitsTmp2[0]);
+            BitArray stepMotorTypeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.IdleFlags.StepMotorType) });
+            bits.Set(5, stepMotorTypeBits[2]);
+            bits.Set(6, stepMotorTypeBits[1]);
+            bits.Set(7, stepMotorTypeBits[0]);
 
             bits.Set(8, Ajuste.Config.IdleFlags.OpenTps_EN);
             bits.Set(9, Ajuste.Config.IdleFlags.Eletro1Correction_EN);
@@ -523,29 +523,29 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Util.ByteArray msg = new Util.ByteArray();
             BitArray bits = new BitArray(64, false);
 
-            BitArray bitsTmp = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags.EletroMode_1) });
-            bits.Set(0, bitsTmp[1]);
-            bits.Set(1, bitsTmp[0]);
+            BitArray eletroMode1Bits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags.EletroMode_1) });
+            bits.Set(0, eletroMode1Bits[1]);
+            bits.Set(1, eletroMode1Bits[0]);
 
             bits.Set(2, Ajuste.Config.AuxOutFlags.EletroAcEN_1);
             bits.Set(3, Ajuste.Config.AuxOutFlags.EletroTempEN_1);
 
-            BitArray bitsTmp2 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags.EletroMode_2) });
-            bits.Set(4, bitsTmp2[1]);
-            bits.Set(5, bitsTmp2[0]);
+            BitArray eletroMode2Bits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags.EletroMode_2) });
+            bits.Set(4, eletroMode2Bits[1]);
+            bits.Set(5, eletroMode2Bits[0]);
 
             bits.Set(6, Ajuste.Config.AuxOutFlags.EletroAcEN_2);
             bits.Set(7, Ajuste.Config.AuxOutFlags.EletroTempEN_2);
 
-            BitArray bitsTmp3 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags.FuelPumpMode) });
-            bits.Set(8, bitsTmp3[1]);
-            bits.Set(9, bitsTmp3[0]);
+            BitArray fuelPumpModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags.FuelPumpMode) });
+            bits.Set(8, fuelPumpModeBits[1]);
+            bits.Set(9, fuelPumpModeBits[0]);
 
             bits.Set(10, Ajuste.Config.AuxOutFlags.ShiftOutputEN);
 
-            BitArray bitsTmp4 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags.AC_Actuation) });
-            bits.Set(11, bitsTmp4[1]);
-            bits.Set(12, bitsTmp4[0]);
+            BitArray acActuationBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags.AC_Actuation) });
+            bits.Set(11, acActuationBits[1]);
+            bits.Set(12, acActuationBits[0]);
 
             bits.Set(13, Ajuste.Config.AuxOutFlags.AC_DesligarAbaixoDe);
             bits.Set(14, Ajuste.Config.AuxOutFlags.AC_DesligarAcimaDe);
@@ -553,10 +553,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bits.Set(16, Ajuste.Config.AuxOutFlags.VTEC_AcionarAbaixoDe);
             bits.Set(17, Ajuste.Config.AuxOutFlags.VTEC_AcionarAcimaDe);
 
-            BitArray bitsTmp5 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags.BOOST_Mode) });
-            bits.Set(18, bitsTmp5[2]);
-            bits.Set(19, bitsTmp5[1]);
-            bits.Set(20, bitsTmp5[0]);
+            BitArray boostModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags.BOOST_Mode) });
+            bits.Set(18, boostModeBits[2]);
+            bits.Set(19, boostModeBits[1]);
+            bits.Set(20, boostModeBits[0]);
 
             bits.Set(21, Ajuste.Config.AuxOutFlags.BOOST_SaidaProgressiva);
 
@@ -573,10 +573,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             else
                 bits.Set(24, false);
 
-            BitArray bitsTmp6 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags.NITRO_Mode) });
-            bits.Set(25, bitsTmp6[2]);
-            bits.Set(26, bitsTmp6[1]);
-            bits.Set(27, bitsTmp6[0]);
+            BitArray nitroModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags.NITRO_Mode) });
+            bits.Set(25, nitroModeBits[2]);
+            bits.Set(26, nitroModeBits[1]);
+            bits.Set(27, nitroModeBits[0]);
 
             bits.Set(28, Ajuste.Config.AuxOutFlags.NITRO_SaidaProgressiva);
 
@@ -597,22 +597,22 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bits.Set(38, Ajuste.Config.AuxOutFlags.GearBasedRetard_EN);
             bits.Set(39, Ajuste.Config.AuxOutFlags.GearChangeRetard_EN);
 
-            BitArray bitsTmp11 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags.GearDetectionMode) });
-            bits.Set(40, bitsTmp11[2]);
-            bits.Set(41, bitsTmp11[1]);
-            bits.Set(42, bitsTmp11[0]);
+            BitArray gearDetectionModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags.GearDetectionMode) });
+            bits.Set(40, gearDetectionModeBits[2]);
+            bits.Set(41, gearDetectionModeBits[1]);
+            bits.Set(42, gearDetectionModeBits[0]);
 
             bits.Set(43, Ajuste.Config.AuxOutFlags.CrankShaftTimeBasedRetard_EN);
             bits.Set(44, Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRetard_EN);
             bits.Set(45, Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRevLimiter_EN);
 
-            BitArray bitsTmp12 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRetardMode) });
-            bits.Set(46, bitsTmp12[1]);
-            bits.Set(47, bitsTmp12[0]);
+            BitArray driveShaftTimeBasedRetardModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRetardMode) });
+            bits.Set(46, driveShaftTimeBasedRetardModeBits[1]);
+            bits.Set(47, driveShaftTimeBasedRetardModeBits[0]);
 
-            BitArray bitsTmp13 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRevLimiterMode) });
-            bits.Set(48, bitsTmp13[1]);
-            bits.Set(49, bitsTmp13[0]);
+            BitArray driveShaftTimeBasedRevLimiterModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags.DriveShaftTimeBasedRevLimiterMode) });
+            bits.Set(48, driveShaftTimeBasedRevLimiterModeBits[1]);
+            bits.Set(49, driveShaftTimeBasedRevLimiterModeBits[0]);
 
             bits.Set(50, Ajuste.Config.AuxOutFlags.GearBasedEnrich_EN);
             bits.Set(51, Ajuste.Config.AuxOutFlags.GearDetection_EN);

@@ -34,10 +34,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
       // Multi-bit enum fields are written most significant bit first: for a sensor type of 5
       // (binary 101), bits[4]=1, bits[5]=0, bits[6]=1. Only the low three bits are kept; higher
       // bits of the value are dropped silently.
-      System.Collections.BitArray bits1 = new System.Collections.BitArray(new Int32[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags3.GearController_SensorType) });
-      bits[4] = bits1[2];
-      bits[5] = bits1[1];
-      bits[6] = bits1[0];
+      System.Collections.BitArray gearControllerSensorTypeBits = new System.Collections.BitArray(new Int32[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags3.GearController_SensorType) });
+      bits[4] = gearControllerSensorTypeBits[2];
+      bits[5] = gearControllerSensorTypeBits[1];
+      bits[6] = gearControllerSensorTypeBits[0];
 
       bits[7] = Ajuste.Config.AuxOutFlags3.StarterBtn_Enabled;
       bits[8] = Ajuste.Config.AuxOutFlags3.StarterBtn_External_Switch_On;
@@ -52,9 +52,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
       bits[14] = Ajuste.Config.AuxOutFlags3.ComVar_InvertOutput;
 
       // Two-bit field: only values 0..3 fit, e.g. 2 gives bits[15]=1, bits[16]=0.
-      var bits2 = new System.Collections.BitArray(new Int32[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags3.Wheelie_CutStages_Mode) });
-      bits[15] = bits2[1];
-      bits[16] = bits2[0];
+      var wheelieCutStagesModeBits = new System.Collections.BitArray(new Int32[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags3.Wheelie_CutStages_Mode) });
+      bits[15] = wheelieCutStagesModeBits[1];
+      bits[16] = wheelieCutStagesModeBits[0];
 
       bits[17] = Ajuste.Config.AuxOutFlags3.FuelPump_En;
       bits[18] = Ajuste.Config.AuxOutFlags3.FuelPump_InvertOuput;
@@ -70,13 +70,13 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
       bits[25] = Ajuste.Config.AuxOutFlags3.DiffCtrl_EN;
 
-      var bits3 = new System.Collections.BitArray(new Int32[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags3.DiffCtrl_BtnMode) });
-      bits[26] = bits3[1];
-      bits[27] = bits3[0];
+      var diffCtrlBtnModeBits = new System.Collections.BitArray(new Int32[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags3.DiffCtrl_BtnMode) });
+      bits[26] = diffCtrlBtnModeBits[1];
+      bits[27] = diffCtrlBtnModeBits[0];
 
-      var bits4 = new System.Collections.BitArray(new Int32[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags3.DiffCtrl_HBridgeMode) });
-      bits[28] = bits4[1];
-      bits[29] = bits4[0];
+      var diffCtrlHBridgeModeBits = new System.Collections.BitArray(new Int32[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags3.DiffCtrl_HBridgeMode) });
+      bits[28] = diffCtrlHBridgeModeBits[1];
+      bits[29] = diffCtrlHBridgeModeBits[0];
 
       bits[30] = Ajuste.Config.AuxOutFlags3.LineLock_EN;
       bits[31] = Ajuste.Config.AuxOutFlags3.LineLock_Burnout;
@@ -84,9 +84,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
       bits[33] = Ajuste.Config.AuxOutFlags3.LineLock_ThreeStep;
       bits[34] = Ajuste.Config.AuxOutFlags3.LineLock_PressCtrl_EN;
 
-      var bits5 = new System.Collections.BitArray(new Int32[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags3.TwoStep_CANSource) });
-      bits[35] = bits5[1];
-      bits[36] = bits5[0];
+      var twoStepCANSourceBits = new System.Collections.BitArray(new Int32[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags3.TwoStep_CANSource) });
+      bits[35] = twoStepCANSourceBits[1];
+      bits[36] = twoStepCANSourceBits[0];
 
       bits[37] = Ajuste.Config.AuxOutFlags3.AC_EN;
       bits[38] = Ajuste.Config.AuxOutFlags3.AC_InvertOutput;
@@ -99,9 +99,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
       bits[45] = Ajuste.Config.AuxOutFlags3.MaxThrottlePos_En;
 
-      var bits6 = new System.Collections.BitArray(new Int32[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags3.Adjust_Changer_Mode) });
-      bits[46] = bits6[1];
-      bits[47] = bits6[0];
+      var adjustChangerModeBits = new System.Collections.BitArray(new Int32[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags3.Adjust_Changer_Mode) });
+      bits[46] = adjustChangerModeBits[1];
+      bits[47] = adjustChangerModeBits[0];
 
       bits[48] = Ajuste.Config.AuxOutFlags3.Adjust_Changer_BtnA_Inv;
       bits[49] = Ajuste.Config.AuxOutFlags3.Adjust_Changer_Btn1_Inv;
@@ -113,9 +113,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
       bits[55] = Ajuste.Config.AuxOutFlags3.PitLimit_En;
 
-      var bits7 = new System.Collections.BitArray(new Int32[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags3.PitLimit_SwitchMode) });
-      bits[56] = bits7[1];
-      bits[57] = bits7[0];
+      var pitLimitSwitchModeBits = new System.Collections.BitArray(new Int32[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags3.PitLimit_SwitchMode) });
+      bits[56] = pitLimitSwitchModeBits[1];
+      bits[57] = pitLimitSwitchModeBits[0];
 
       bits[58] = Ajuste.Config.AuxOutFlags3.PitLimit_InvertInput;
       bits[59] = Ajuste.Config.AuxOutFlags3.MAP_DigFilter_En;
@@ -141,9 +141,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
       ByteArray ret = new ByteArray();
       BitArray bits = new BitArray(64, false);
 
-      var bits0 = new System.Collections.BitArray(new Int32[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags4.Inj_Lambda_FastProt_Mode) });
-      bits[0] = bits0[1];
-      bits[1] = bits0[0];
+      var injLambdaFastProtModeBits = new System.Collections.BitArray(new Int32[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags4.Inj_Lambda_FastProt_Mode) });
+      bits[0] = injLambdaFastProtModeBits[1];
+      bits[1] = injLambdaFastProtModeBits[0];
 
       bits[2] = Ajuste.Config.AuxOutFlags4.GPS_En;
       bits[3] = Ajuste.Config.AuxOutFlags4.TwoStep_MaxETC_En;
@@ -225,11 +225,11 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
       bits[59] = Ajuste.Config.AuxOutFlags4.BrakeSwitch_Inv;
 
       // Four-bit field, so GearDetectionMode_New must stay within 0..15 to survive packing.
-      var bits1 = new System.Collections.BitArray(new Int32[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags4.GearDetectionMode_New) });
-      bits[60] = bits1[3];
-      bits[61] = bits1[2];
-      bits[62] = bits1[1];
-      bits[63] = bits1[0];
+      var gearDetectionModeNewBits = new System.Collections.BitArray(new Int32[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags4.GearDetectionMode_New) });
+      bits[60] = gearDetectionModeNewBits[3];
+      bits[61] = gearDetectionModeNewBits[2];
+      bits[62] = gearDetectionModeNewBits[1];
+      bits[63] = gearDetectionModeNewBits[0];
 
       byte[] a = BitMisc.FromReverseBitArray(bits);
 
@@ -259,14 +259,14 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
       bits[6] = Ajuste.Config.TractionCtrlFlags.GearChange_Lock_En;
       bits[7] = Ajuste.Config.TractionCtrlFlags.ValidLaunch_Lock_En;
 
-      var bits2 = new System.Collections.BitArray(new Int32[] { Convert.ToInt16(Ajuste.Config.TractionCtrlFlags.Initialization_Mode) });
-      bits[8] = bits2[1];
-      bits[9] = bits2[0];
+      var initializationModeBits = new System.Collections.BitArray(new Int32[] { Convert.ToInt16(Ajuste.Config.TractionCtrlFlags.Initialization_Mode) });
+      bits[8] = initializationModeBits[1];
+      bits[9] = initializationModeBits[0];
 
-      var bits3 = new System.Collections.BitArray(new Int32[] { Convert.ToInt16(Ajuste.Config.TractionCtrlFlags.Selection_Mode) });
-      bits[10] = bits3[2];
-      bits[11] = bits3[1];
-      bits[12] = bits3[0];
+      var selectionModeBits = new System.Collections.BitArray(new Int32[] { Convert.ToInt16(Ajuste.Config.TractionCtrlFlags.Selection_Mode) });
+      bits[10] = selectionModeBits[2];
+      bits[11] = selectionModeBits[1];
+      bits[12] = selectionModeBits[0];
       bits[13] = Ajuste.Config.TractionCtrlFlags.Table1_Input_Inv;
       bits[14] = Ajuste.Config.TractionCtrlFlags.Table2_Input_Inv;
       bits[15] = Ajuste.Config.TractionCtrlFlags.Table3_Input_Inv;
@@ -276,10 +276,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
       bits[19] = Ajuste.Config.TractionCtrlFlags.TableUp_Input_Inv;
       bits[20] = Ajuste.Config.TractionCtrlFlags.TableDown_Input_Inv;
 
-      var bits4 = new System.Collections.BitArray(new Int32[] { Convert.ToInt16(Ajuste.Config.TractionCtrlFlags.Control_Mode) });
-      bits[21] = bits4[2];
-      bits[22] = bits4[1];
-      bits[23] = bits4[0];
+      var controlModeBits = new System.Collections.BitArray(new Int32[] { Convert.ToInt16(Ajuste.Config.TractionCtrlFlags.Control_Mode) });
+      bits[21] = controlModeBits[2];
+      bits[22] = controlModeBits[1];
+      bits[23] = controlModeBits[0];
 
       bits[24] = Ajuste.Config.TractionCtrlFlags.Actuator_Retard;
       bits[25] = Ajuste.Config.TractionCtrlFlags.Actuator_CUT;
@@ -483,32 +483,32 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
       BitArray bits = new BitArray(32, false);
 
       bits[0] = Ajuste.Config.EGateCtrl_Flags.Enabled;
-      BitArray bits1 = new BitArray(new Int32[] { Convert.ToInt16(Ajuste.Config.EGateCtrl_Flags.Mode) });
-      bits[1] = bits1[3];
-      bits[2] = bits1[2];
-      bits[3] = bits1[1];
-      bits[4] = bits1[0];
-      BitArray bits2 = new BitArray(new Int32[] { Convert.ToInt16(Ajuste.Config.EGateCtrl_Flags.OperationType) });
-      bits[5] = bits2[3];
-      bits[6] = bits2[2];
-      bits[7] = bits2[1];
-      bits[8] = bits2[0];
+      BitArray modeBits = new BitArray(new Int32[] { Convert.ToInt16(Ajuste.Config.EGateCtrl_Flags.Mode) });
+      bits[1] = modeBits[3];
+      bits[2] = modeBits[2];
+      bits[3] = modeBits[1];
+      bits[4] = modeBits[0];
+      BitArray operationTypeBits = new BitArray(new Int32[] { Convert.ToInt16(Ajuste.Config.EGateCtrl_Flags.OperationType) });
+      bits[5] = operationTypeBits[3];
+      bits[6] = operationTypeBits[2];
+      bits[7] = operationTypeBits[1];
+      bits[8] = operationTypeBits[0];
       bits[9] = Ajuste.Config.EGateCtrl_Flags.BoostPlus_En;
       bits[10] = Ajuste.Config.EGateCtrl_Flags.BoostPlus_BtnAct_12V;
       // Six-bit field: for 37 (binary 100101), bits 11..16 become 1,0,0,1,0,1.
-      BitArray bits3 = new BitArray(new Int32[] { Convert.ToInt16(Ajuste.Config.EGateCtrl_Flags.ControlReaction) });
-      bits[11] = bits3[5];
-      bits[12] = bits3[4];
-      bits[13] = bits3[3];
-      bits[14] = bits3[2];
-      bits[15] = bits3[1];
-      bits[16] = bits3[0];
+      BitArray controlReactionBits = new BitArray(new Int32[] { Convert.ToInt16(Ajuste.Config.EGateCtrl_Flags.ControlReaction) });
+      bits[11] = controlReactionBits[5];
+      bits[12] = controlReactionBits[4];
+      bits[13] = controlReactionBits[3];
+      bits[14] = controlReactionBits[2];
+      bits[15] = controlReactionBits[1];
+      bits[16] = controlReactionBits[0];
       bits[17] = Ajuste.Config.EGateCtrl_Flags.ALS_En;
       bits[18] = Ajuste.Config.EGateCtrl_Flags.OffSet_En;
       bits[19] = Ajuste.Config.EGateCtrl_Flags.IdlePos_En;
-      BitArray bits4 = new BitArray(new Int32[] { Convert.ToInt16(Ajuste.Config.EGateCtrl_Flags.IdlePos_Mode) });
-      bits[20] = bits4[1];
-      bits[21] = bits4[0];
+      BitArray idlePosModeBits = new BitArray(new Int32[] { Convert.ToInt16(Ajuste.Config.EGateCtrl_Flags.IdlePos_Mode) });
+      bits[20] = idlePosModeBits[1];
+      bits[21] = idlePosModeBits[0];
       bits[22] = Ajuste.Config.EGateCtrl_Flags.Map_PosCtrl;
       bits[23] = Ajuste.Config.EGateCtrl_Flags.EGate1_Calibrated;
       bits[24] = Ajuste.Config.EGateCtrl_Flags.EGate2_Calibrated;

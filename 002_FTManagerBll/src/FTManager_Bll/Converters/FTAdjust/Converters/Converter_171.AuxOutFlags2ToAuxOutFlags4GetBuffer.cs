@@ -36,36 +36,36 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // AuxLambdaType 5 (binary 101) sets flags 1, 2, 3 to 1, 0, 1. Only the low three bits
             // are kept. Convert.ToInt16 throws OverflowException for enum values outside the short
             // range.
-            var _0TempBitArray = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.AuxLambdaType) });
-            flags.Set(1, _0TempBitArray[2]);
-            flags.Set(2, _0TempBitArray[1]);
-            flags.Set(3, _0TempBitArray[0]);
+            var auxLambdaTypeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.AuxLambdaType) });
+            flags.Set(1, auxLambdaTypeBits[2]);
+            flags.Set(2, auxLambdaTypeBits[1]);
+            flags.Set(3, auxLambdaTypeBits[0]);
             flags.Set(4, Ajuste.Config.AuxOutFlags2.GearRPMDropTimeOut_EN);
             flags.Set(5, Ajuste.Config.AuxOutFlags2.TimeBasedOutput_EN);
 
             // Two-bit fields follow the same rule. A value of 2 (binary 10) sets flag 6 and clears
             // flag 7. Bits above bit 1 are dropped, so a value of 4 is written as 0.
-            var _1TempBitArray = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.TimeBasedOutputActivationMode) });
-            flags.Set(6, _1TempBitArray[1]);
-            flags.Set(7, _1TempBitArray[0]);
+            var timeBasedOutputActivationModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.TimeBasedOutputActivationMode) });
+            flags.Set(6, timeBasedOutputActivationModeBits[1]);
+            flags.Set(7, timeBasedOutputActivationModeBits[0]);
 
             flags.Set(8, Ajuste.Config.AuxOutFlags2.TimeBasedOutput_RPM_EN);
             flags.Set(9, Ajuste.Config.AuxOutFlags2.TimeBasedOutput_TPS_EN);
             flags.Set(10, Ajuste.Config.AuxOutFlags2.TimeBasedOutput_DriveShaft_EN);
             flags.Set(11, Ajuste.Config.AuxOutFlags2.TimeBasedOutput_Speed_EN);
 
-            var _2TempBitArray = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.MapOutputMode) });
-            flags.Set(12, _2TempBitArray[1]);
-            flags.Set(13, _2TempBitArray[0]);
+            var mapOutputModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.MapOutputMode) });
+            flags.Set(12, mapOutputModeBits[1]);
+            flags.Set(13, mapOutputModeBits[0]);
 
             flags.Set(14, Ajuste.Config.AuxOutFlags2.MapOutput_RPM_EN);
             flags.Set(15, Ajuste.Config.AuxOutFlags2.MapOutput_TPS_EN);
             flags.Set(16, Ajuste.Config.AuxOutFlags2.GearChangeEnrich_EN);
             flags.Set(17, Ajuste.Config.AuxOutFlags2.GearChangeEnrich_UseTPS);
 
-            var _3TempBitArray = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.NitroSwitchMode) });
-            flags.Set(18, _3TempBitArray[1]);
-            flags.Set(19, _3TempBitArray[0]);
+            var nitroSwitchModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.NitroSwitchMode) });
+            flags.Set(18, nitroSwitchModeBits[1]);
+            flags.Set(19, nitroSwitchModeBits[0]);
 
             flags.Set(20, Ajuste.Config.AuxOutFlags2.GearChangeMinTime_EN);
             flags.Set(21, Ajuste.Config.AuxOutFlags2.MapOutputInverted);
@@ -78,44 +78,44 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             flags.Set(28, Ajuste.Config.AuxOutFlags2.Wheelie_CutStage_Height_EN);
             flags.Set(29, Ajuste.Config.AuxOutFlags2.Wheelie_CutStage_YawRate_EN);
 
-            var _4TempBitArray = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.Wheelie_Stages_Mode) });
-            flags.Set(30, _4TempBitArray[1]);
-            flags.Set(31, _4TempBitArray[0]);
+            var wheelieStagesModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.Wheelie_Stages_Mode) });
+            flags.Set(30, wheelieStagesModeBits[1]);
+            flags.Set(31, wheelieStagesModeBits[0]);
 
-            var _5TempBitArray = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.LambdaClosedLoopOnCutMode) });
-            flags.Set(32, _5TempBitArray[1]);
-            flags.Set(33, _5TempBitArray[0]);
+            var lambdaClosedLoopOnCutModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.LambdaClosedLoopOnCutMode) });
+            flags.Set(32, lambdaClosedLoopOnCutModeBits[1]);
+            flags.Set(33, lambdaClosedLoopOnCutModeBits[0]);
 
             flags.Set(34, Ajuste.Config.AuxOutFlags2.LambdaClosedLoopAvrProtec_EN);
 
-            var _6TempBitArray = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.BurnoutSwitchMode) });
-            flags.Set(35, _6TempBitArray[1]);
-            flags.Set(36, _6TempBitArray[0]);
+            var burnoutSwitchModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.BurnoutSwitchMode) });
+            flags.Set(35, burnoutSwitchModeBits[1]);
+            flags.Set(36, burnoutSwitchModeBits[0]);
 
-            var _7TempBitArray = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.Inj_BankA_FuelFlow_DecQtty) });
-            flags.Set(37, _7TempBitArray[1]);
-            flags.Set(38, _7TempBitArray[0]);
+            var injBankAFuelFlowDecQttyBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.Inj_BankA_FuelFlow_DecQtty) });
+            flags.Set(37, injBankAFuelFlowDecQttyBits[1]);
+            flags.Set(38, injBankAFuelFlowDecQttyBits[0]);
 
-            var _8TempBitArray = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.Inj_BankB_FuelFlow_DecQtty) });
-            flags.Set(39, _8TempBitArray[1]);
-            flags.Set(40, _8TempBitArray[0]);
+            var injBankBFuelFlowDecQttyBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.Inj_BankB_FuelFlow_DecQtty) });
+            flags.Set(39, injBankBFuelFlowDecQttyBits[1]);
+            flags.Set(40, injBankBFuelFlowDecQttyBits[0]);
 
-            var _9TempBitArray = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.GearChangeOut_Mode) });
-            flags.Set(41, _9TempBitArray[1]);
-            flags.Set(42, _9TempBitArray[0]);
+            var gearChangeOutModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.GearChangeOut_Mode) });
+            flags.Set(41, gearChangeOutModeBits[1]);
+            flags.Set(42, gearChangeOutModeBits[0]);
 
             flags.Set(43, Ajuste.Config.AuxOutFlags2.GearChangeOut_PwrRed_En);
 
-            var _10TempBitArray = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetSource) });
-            flags.Set(44, _10TempBitArray[1]);
-            flags.Set(45, _10TempBitArray[0]);
+            var gearChangeOutResetSourceBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetSource) });
+            flags.Set(44, gearChangeOutResetSourceBits[1]);
+            flags.Set(45, gearChangeOutResetSourceBits[0]);
 
             flags.Set(46, Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetBtnAct_12V);
             flags.Set(47, Ajuste.Config.AuxOutFlags2.GearChangeOut_UpShiftBtnAct_12V);
 
-            var _11TempBitArray = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode) });
-            flags.Set(48, _11TempBitArray[1]);
-            flags.Set(49, _11TempBitArray[0]);
+            var gearChangeOutMultiOutModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode) });
+            flags.Set(48, gearChangeOutMultiOutModeBits[1]);
+            flags.Set(49, gearChangeOutMultiOutModeBits[0]);
 
             // Only the KeepActive member sets this bit. Every other duration mode writes 0 here,
             // so a third mode cannot be told apart from the others in this block.
@@ -126,10 +126,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // This field is three bits wide, so it takes flags 54 to 56. Widening it would push
             // every later flag up and overflow the 64-bit block.
-            var _12TempBitArray = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Type) });
-            flags.Set(54, _12TempBitArray[2]);
-            flags.Set(55, _12TempBitArray[1]);
-            flags.Set(56, _12TempBitArray[0]);
+            var gearControllerStGageShifterTypeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Type) });
+            flags.Set(54, gearControllerStGageShifterTypeBits[2]);
+            flags.Set(55, gearControllerStGageShifterTypeBits[1]);
+            flags.Set(56, gearControllerStGageShifterTypeBits[0]);
 
             flags.Set(57, Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Inv);
             flags.Set(58, Ajuste.Config.AuxOutFlags2.TwoStep_Button_InvertInput);
@@ -198,10 +198,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // Mode is three bits, written high bit first into flags 1 to 3. A value of 6 (binary
             // 110) gives 1, 1, 0.
-            var _0TempBitArray = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WstgtFlags.Mode) });
-            flags.Set(1, _0TempBitArray[2]);
-            flags.Set(2, _0TempBitArray[1]);
-            flags.Set(3, _0TempBitArray[0]);
+            var modeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WstgtFlags.Mode) });
+            flags.Set(1, modeBits[2]);
+            flags.Set(2, modeBits[1]);
+            flags.Set(3, modeBits[0]);
 
             flags.Set(4, Ajuste.Config.WstgtFlags.MinTPS_En);
             flags.Set(5, Ajuste.Config.WstgtFlags.MinMAP_En);
@@ -210,17 +210,17 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             flags.Set(8, Ajuste.Config.WstgtFlags.InvertOutputs);
             flags.Set(9, Ajuste.Config.WstgtFlags.ProgressiveOut_En);
 
-            var _2TempBitArray = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WstgtFlags.SystemPressure) });
-            flags.Set(10, _2TempBitArray[1]);
-            flags.Set(11, _2TempBitArray[0]);
+            var systemPressureBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WstgtFlags.SystemPressure) });
+            flags.Set(10, systemPressureBits[1]);
+            flags.Set(11, systemPressureBits[0]);
 
-            var _3TempBitArray = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WstgtFlags.ValveType) });
-            flags.Set(12, _3TempBitArray[1]);
-            flags.Set(13, _3TempBitArray[0]);
+            var valveTypeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WstgtFlags.ValveType) });
+            flags.Set(12, valveTypeBits[1]);
+            flags.Set(13, valveTypeBits[0]);
 
-            var _4TempBitArray = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WstgtFlags.ValveSpeed) });
-            flags.Set(14, _4TempBitArray[1]);
-            flags.Set(15, _4TempBitArray[0]);
+            var valveSpeedBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WstgtFlags.ValveSpeed) });
+            flags.Set(14, valveSpeedBits[1]);
+            flags.Set(15, valveSpeedBits[0]);
 
             // This is one bit: set only when ControlType is PID. Any other control type writes 0.
             flags.Set(20, Ajuste.Config.WstgtFlags.ControlType == Configuration.FlagsType.WstgtFlagsType.ControlTypeEnum.PID);
@@ -230,13 +230,13 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // ControlReaction is six bits in flags 23 to 28, high bit first. For example, 37
             // (binary 100101) gives 1, 0, 0, 1, 0, 1. Values of 64 or more lose their upper bits
             // without any error.
-            var _7TempBitArray = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WstgtFlags.ControlReaction) });
-            flags.Set(23, _7TempBitArray[5]);
-            flags.Set(24, _7TempBitArray[4]);
-            flags.Set(25, _7TempBitArray[3]);
-            flags.Set(26, _7TempBitArray[2]);
-            flags.Set(27, _7TempBitArray[1]);
-            flags.Set(28, _7TempBitArray[0]);
+            var controlReactionBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WstgtFlags.ControlReaction) });
+            flags.Set(23, controlReactionBits[5]);
+            flags.Set(24, controlReactionBits[4]);
+            flags.Set(25, controlReactionBits[3]);
+            flags.Set(26, controlReactionBits[2]);
+            flags.Set(27, controlReactionBits[1]);
+            flags.Set(28, controlReactionBits[0]);
 
             flags.Set(29, Ajuste.Config.WstgtFlags.ALS_En);
 
@@ -256,10 +256,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             flags.Set(0, Ajuste.Config.Wstgt2Flags.Enabled);
 
-            var _0TempBitArray = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.Wstgt2Flags.Mode) });
-            flags.Set(1, _0TempBitArray[2]);
-            flags.Set(2, _0TempBitArray[1]);
-            flags.Set(3, _0TempBitArray[0]);
+            var modeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.Wstgt2Flags.Mode) });
+            flags.Set(1, modeBits[2]);
+            flags.Set(2, modeBits[1]);
+            flags.Set(3, modeBits[0]);
 
             flags.Set(4, Ajuste.Config.Wstgt2Flags.MinTPS_En);
             flags.Set(5, Ajuste.Config.Wstgt2Flags.MinMAP_En);
@@ -268,17 +268,17 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             flags.Set(8, Ajuste.Config.Wstgt2Flags.InvertOutputs);
             flags.Set(9, Ajuste.Config.Wstgt2Flags.ProgressiveOut_En);
 
-            var _2TempBitArray = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.Wstgt2Flags.SystemPressure) });
-            flags.Set(10, _2TempBitArray[1]);
-            flags.Set(11, _2TempBitArray[0]);
+            var systemPressureBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.Wstgt2Flags.SystemPressure) });
+            flags.Set(10, systemPressureBits[1]);
+            flags.Set(11, systemPressureBits[0]);
 
-            var _3TempBitArray = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.Wstgt2Flags.ValveType) });
-            flags.Set(12, _3TempBitArray[1]);
-            flags.Set(13, _3TempBitArray[0]);
+            var valveTypeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.Wstgt2Flags.ValveType) });
+            flags.Set(12, valveTypeBits[1]);
+            flags.Set(13, valveTypeBits[0]);
 
-            var _4TempBitArray = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.Wstgt2Flags.ValveSpeed) });
-            flags.Set(14, _4TempBitArray[1]);
-            flags.Set(15, _4TempBitArray[0]);
+            var valveSpeedBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.Wstgt2Flags.ValveSpeed) });
+            flags.Set(14, valveSpeedBits[1]);
+            flags.Set(15, valveSpeedBits[0]);
 
             // This compares against WstgtFlagsType's enum, because the second channel's control
             // type is tested with the first channel's enum type.
@@ -286,13 +286,13 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             flags.Set(21, Ajuste.Config.Wstgt2Flags.Max_MapPressure_En);
             flags.Set(22, Ajuste.Config.Wstgt2Flags.Max_MapPressure_TwoStep_En);
 
-            var _7TempBitArray = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.Wstgt2Flags.ControlReaction) });
-            flags.Set(23, _7TempBitArray[5]);
-            flags.Set(24, _7TempBitArray[4]);
-            flags.Set(25, _7TempBitArray[3]);
-            flags.Set(26, _7TempBitArray[2]);
-            flags.Set(27, _7TempBitArray[1]);
-            flags.Set(28, _7TempBitArray[0]);
+            var controlReactionBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.Wstgt2Flags.ControlReaction) });
+            flags.Set(23, controlReactionBits[5]);
+            flags.Set(24, controlReactionBits[4]);
+            flags.Set(25, controlReactionBits[3]);
+            flags.Set(26, controlReactionBits[2]);
+            flags.Set(27, controlReactionBits[1]);
+            flags.Set(28, controlReactionBits[0]);
 
             flags.Set(29, Ajuste.Config.Wstgt2Flags.ALS_En);
 
@@ -317,10 +317,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // GearController_SensorType is three bits in flags 4 to 6, high bit first. For
             // example, 3 (binary 011) gives 0, 1, 1.
-            var _0TempBitArray = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags3.GearController_SensorType) });
-            flags.Set(4, _0TempBitArray[2]);
-            flags.Set(5, _0TempBitArray[1]);
-            flags.Set(6, _0TempBitArray[0]);
+            var gearControllerSensorTypeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags3.GearController_SensorType) });
+            flags.Set(4, gearControllerSensorTypeBits[2]);
+            flags.Set(5, gearControllerSensorTypeBits[1]);
+            flags.Set(6, gearControllerSensorTypeBits[0]);
 
             flags.Set(7, Ajuste.Config.AuxOutFlags3.StarterBtn_Enabled);
             flags.Set(8, Ajuste.Config.AuxOutFlags3.StarterBtn_External_Switch_On);
@@ -331,9 +331,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             flags.Set(13, Ajuste.Config.AuxOutFlags3.GenPWMOut_MAPMin_En);
             flags.Set(14, Ajuste.Config.AuxOutFlags3.ComVar_InvertOutput);
 
-            var _1TempBitArray = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags3.Wheelie_CutStages_Mode) });
-            flags.Set(15, _1TempBitArray[1]);
-            flags.Set(16, _1TempBitArray[0]);
+            var wheelieCutStagesModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags3.Wheelie_CutStages_Mode) });
+            flags.Set(15, wheelieCutStagesModeBits[1]);
+            flags.Set(16, wheelieCutStagesModeBits[0]);
 
             flags.Set(17, Ajuste.Config.AuxOutFlags3.FuelPump_En);
             flags.Set(18, Ajuste.Config.AuxOutFlags3.FuelPump_InvertOuput);
@@ -345,13 +345,13 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             flags.Set(24, Ajuste.Config.AuxOutFlags3.Eletro2_EN);
             flags.Set(25, Ajuste.Config.AuxOutFlags3.DiffCtrl_EN);
 
-            var _2TempBitArray = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags3.DiffCtrl_BtnMode) });
-            flags.Set(26, _2TempBitArray[1]);
-            flags.Set(27, _2TempBitArray[0]);
+            var diffCtrlBtnModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags3.DiffCtrl_BtnMode) });
+            flags.Set(26, diffCtrlBtnModeBits[1]);
+            flags.Set(27, diffCtrlBtnModeBits[0]);
 
-            var _3TempBitArray = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags3.DiffCtrl_HBridgeMode) });
-            flags.Set(28, _3TempBitArray[1]);
-            flags.Set(29, _3TempBitArray[0]);
+            var diffCtrlHBridgeModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags3.DiffCtrl_HBridgeMode) });
+            flags.Set(28, diffCtrlHBridgeModeBits[1]);
+            flags.Set(29, diffCtrlHBridgeModeBits[0]);
 
             flags.Set(30, Ajuste.Config.AuxOutFlags3.LineLock_EN);
             flags.Set(31, Ajuste.Config.AuxOutFlags3.LineLock_Burnout);
@@ -359,9 +359,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             flags.Set(33, Ajuste.Config.AuxOutFlags3.LineLock_ThreeStep);
             flags.Set(34, Ajuste.Config.AuxOutFlags3.LineLock_PressCtrl_EN);
 
-            var _4TempBitArray = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags3.TwoStep_CANSource) });
-            flags.Set(35, _4TempBitArray[1]);
-            flags.Set(36, _4TempBitArray[0]);
+            var twoStepCANSourceBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags3.TwoStep_CANSource) });
+            flags.Set(35, twoStepCANSourceBits[1]);
+            flags.Set(36, twoStepCANSourceBits[0]);
 
             flags.Set(37, Ajuste.Config.AuxOutFlags3.AC_EN);
             flags.Set(38, Ajuste.Config.AuxOutFlags3.AC_InvertOutput);
@@ -373,9 +373,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             flags.Set(44, Ajuste.Config.AuxOutFlags3.ThreeStep_RollStart_En);
             flags.Set(45, Ajuste.Config.AuxOutFlags3.MaxThrottlePos_En);
 
-            var _5TempBitArray = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags3.Adjust_Changer_Mode) });
-            flags.Set(46, _5TempBitArray[1]);
-            flags.Set(47, _5TempBitArray[0]);
+            var adjustChangerModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags3.Adjust_Changer_Mode) });
+            flags.Set(46, adjustChangerModeBits[1]);
+            flags.Set(47, adjustChangerModeBits[0]);
 
             flags.Set(48, Ajuste.Config.AuxOutFlags3.Adjust_Changer_BtnA_Inv);
             flags.Set(49, Ajuste.Config.AuxOutFlags3.Adjust_Changer_Btn1_Inv);
@@ -386,9 +386,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             flags.Set(54, Ajuste.Config.AuxOutFlags3.Adjust_Changer_En);
             flags.Set(55, Ajuste.Config.AuxOutFlags3.PitLimit_En);
 
-            var _6TempBitArray = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags3.PitLimit_SwitchMode) });
-            flags.Set(56, _6TempBitArray[1]);
-            flags.Set(57, _6TempBitArray[0]);
+            var pitLimitSwitchModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags3.PitLimit_SwitchMode) });
+            flags.Set(56, pitLimitSwitchModeBits[1]);
+            flags.Set(57, pitLimitSwitchModeBits[0]);
 
             flags.Set(58, Ajuste.Config.AuxOutFlags3.PitLimit_InvertInput);
             flags.Set(59, Ajuste.Config.AuxOutFlags3.MAP_DigFilter_En);
@@ -412,9 +412,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             var retornar = new ByteArray();
             var flags = new BitArray(64);
 
-            var _0TempBitArray = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags4.Inj_Lambda_FastProt_Mode) });
-            flags.Set(0, _0TempBitArray[1]);
-            flags.Set(1, _0TempBitArray[0]);
+            var injLambdaFastProtModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags4.Inj_Lambda_FastProt_Mode) });
+            flags.Set(0, injLambdaFastProtModeBits[1]);
+            flags.Set(1, injLambdaFastProtModeBits[0]);
 
             flags.Set(2, Ajuste.Config.AuxOutFlags4.GPS_En);
             flags.Set(3, Ajuste.Config.AuxOutFlags4.TwoStep_MaxETC_En);
@@ -492,11 +492,11 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // GearDetectionMode_New is four bits in flags 60 to 63, high bit first. For example, 9
             // (binary 1001) gives 1, 0, 0, 1. Values of 16 or more are cut to their low four bits.
-            var _1TempBitArray = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags4.GearDetectionMode_New) });
-            flags.Set(60, _1TempBitArray[3]);
-            flags.Set(61, _1TempBitArray[2]);
-            flags.Set(62, _1TempBitArray[1]);
-            flags.Set(63, _1TempBitArray[0]);
+            var gearDetectionModeNewBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags4.GearDetectionMode_New) });
+            flags.Set(60, gearDetectionModeNewBits[3]);
+            flags.Set(61, gearDetectionModeNewBits[2]);
+            flags.Set(62, gearDetectionModeNewBits[1]);
+            flags.Set(63, gearDetectionModeNewBits[0]);
 
             var _9Buffer = BitMisc.FromReverseBitArray(flags);
             retornar.Add(_9Buffer);

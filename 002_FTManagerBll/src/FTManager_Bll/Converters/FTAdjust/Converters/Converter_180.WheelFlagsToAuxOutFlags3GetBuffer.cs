@@ -29,15 +29,15 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // The data source fields take 3 bits each, so only values 0 to 7 survive; bit 2 of the
             // value goes to the lower index.
-            BitArray bTireFt = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WheelFlags.FrontDataSource) });
-            BitArray bTireRr = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WheelFlags.RearDataSource) });
+            BitArray frontDataSourceBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WheelFlags.FrontDataSource) });
+            BitArray rearDataSourceBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WheelFlags.RearDataSource) });
             // Indices 6, 7, 14 and 15 are never set and always go out as zero.
-            BitSt_.Set(8, bTireFt[2]);
-            BitSt_.Set(9, bTireFt[1]);
-            BitSt_.Set(10, bTireFt[0]);
-            BitSt_.Set(11, bTireRr[2]);
-            BitSt_.Set(12, bTireRr[1]);
-            BitSt_.Set(13, bTireRr[0]);
+            BitSt_.Set(8, frontDataSourceBits[2]);
+            BitSt_.Set(9, frontDataSourceBits[1]);
+            BitSt_.Set(10, frontDataSourceBits[0]);
+            BitSt_.Set(11, rearDataSourceBits[2]);
+            BitSt_.Set(12, rearDataSourceBits[1]);
+            BitSt_.Set(13, rearDataSourceBits[0]);
 
             // BitMisc.FromReverseBitArray is used by every flag packer here except
             // InjLambdaSensorsFlags_GetBuffer, so the bit numbers set above follow its convention
@@ -92,10 +92,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             BitArray BitSt_ = new System.Collections.BitArray(16, false);
 
             BitSt_.Set(0, Ajuste.Config.ProNitroFlags.Enabled);
-            BitArray _T = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.ProNitroFlags.StartMode) });
+            BitArray startModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.ProNitroFlags.StartMode) });
 
-            BitSt_.Set(1, _T[1]);
-            BitSt_.Set(2, _T[0]);
+            BitSt_.Set(1, startModeBits[1]);
+            BitSt_.Set(2, startModeBits[0]);
             BitSt_.Set(3, Ajuste.Config.ProNitroFlags.OutputMode == ProNitroFlagsType.ProNitroOutputModeEnum.Invertida ? true : false);
 
             byte[] byteArray = BitMisc.FromReverseBitArray(BitSt_);
@@ -116,10 +116,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             BitSt_.Set(0, Ajuste.Config.AuxOutFlags2.AuxLambdaEnabled);
             // AuxLambdaType takes 3 bits at indices 1 to 3, most significant first; values 0 to 7
             // only.
-            BitArray bTyp = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.AuxLambdaType) });
-            BitSt_.Set(1, bTyp[2]);
-            BitSt_.Set(2, bTyp[1]);
-            BitSt_.Set(3, bTyp[0]);
+            BitArray auxLambdaTypeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.AuxLambdaType) });
+            BitSt_.Set(1, auxLambdaTypeBits[2]);
+            BitSt_.Set(2, auxLambdaTypeBits[1]);
+            BitSt_.Set(3, auxLambdaTypeBits[0]);
             BitSt_.Set(4, Ajuste.Config.AuxOutFlags2.GearRPMDropTimeOut_EN);
             BitSt_.Set(5, Ajuste.Config.AuxOutFlags2.TimeBasedOutput_EN);
             BitArray _T = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.TimeBasedOutputActivationMode) });
@@ -162,34 +162,34 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // The two injector bank quantities are packed as 2 bits each, A before B, so each must
             // be 0 to 3.
-            BitArray _TA = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.Inj_BankA_FuelFlow_DecQtty) });
-            BitArray _TB = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.Inj_BankB_FuelFlow_DecQtty) });
-            BitSt_.Set(37, _TA[1]);
-            BitSt_.Set(38, _TA[0]);
-            BitSt_.Set(39, _TB[1]);
-            BitSt_.Set(40, _TB[0]);
-            BitArray _GC = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.GearChangeOut_Mode) });
-            BitSt_.Set(41, _GC[1]);
-            BitSt_.Set(42, _GC[0]);
+            BitArray injBankAFuelFlowDecQttyBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.Inj_BankA_FuelFlow_DecQtty) });
+            BitArray injBankBFuelFlowDecQttyBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.Inj_BankB_FuelFlow_DecQtty) });
+            BitSt_.Set(37, injBankAFuelFlowDecQttyBits[1]);
+            BitSt_.Set(38, injBankAFuelFlowDecQttyBits[0]);
+            BitSt_.Set(39, injBankBFuelFlowDecQttyBits[1]);
+            BitSt_.Set(40, injBankBFuelFlowDecQttyBits[0]);
+            BitArray gearChangeOutModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.GearChangeOut_Mode) });
+            BitSt_.Set(41, gearChangeOutModeBits[1]);
+            BitSt_.Set(42, gearChangeOutModeBits[0]);
             BitSt_.Set(43, Ajuste.Config.AuxOutFlags2.GearChangeOut_PwrRed_En);
-            BitArray _GCRST = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetSource) });
-            BitSt_.Set(44, _GCRST[1]);
-            BitSt_.Set(45, _GCRST[0]);
+            BitArray gearChangeOutResetSourceBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetSource) });
+            BitSt_.Set(44, gearChangeOutResetSourceBits[1]);
+            BitSt_.Set(45, gearChangeOutResetSourceBits[0]);
             BitSt_.Set(46, Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetBtnAct_12V);
             BitSt_.Set(47, Ajuste.Config.AuxOutFlags2.GearChangeOut_UpShiftBtnAct_12V);
-            BitArray _GCMOM = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode) });
-            BitSt_.Set(48, _GCMOM[1]);
-            BitSt_.Set(49, _GCMOM[0]);
+            BitArray gearChangeOutMultiOutModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode) });
+            BitSt_.Set(48, gearChangeOutMultiOutModeBits[1]);
+            BitSt_.Set(49, gearChangeOutMultiOutModeBits[0]);
             // Only KeepActive sets this bit; every other duration mode is sent as zero.
             BitSt_.Set(50, Ajuste.Config.AuxOutFlags2.GearChangeOut_DurationMode == AuxOutFlags2Type.GearChangeOutDurationModeEnum.KeepActive ? true : false);
             BitSt_.Set(51, Ajuste.Config.AuxOutFlags2.GearChangeOut_OutSignal_12V);
             BitSt_.Set(52, Ajuste.Config.AuxOutFlags2.GearController_EN);
             BitSt_.Set(53, Ajuste.Config.AuxOutFlags2.GearController_MinTPS_EN);
             // The shifter type takes 3 bits at indices 54 to 56, most significant first.
-            BitArray BITArraySt_ = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Type) });
-            BitSt_.Set(54, BITArraySt_[2]);
-            BitSt_.Set(55, BITArraySt_[1]);
-            BitSt_.Set(56, BITArraySt_[0]);
+            BitArray gearControllerStGageShifterTypeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Type) });
+            BitSt_.Set(54, gearControllerStGageShifterTypeBits[2]);
+            BitSt_.Set(55, gearControllerStGageShifterTypeBits[1]);
+            BitSt_.Set(56, gearControllerStGageShifterTypeBits[0]);
             BitSt_.Set(57, Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Inv);
             BitSt_.Set(58, Ajuste.Config.AuxOutFlags2.TwoStep_Button_InvertInput);
             BitSt_.Set(59, Ajuste.Config.AuxOutFlags2.TwoStep_ClutchBtn_InvertInput);
@@ -250,10 +250,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             BitArray BitSt_ = new System.Collections.BitArray(32, false);
 
             BitSt_.Set(0, Ajuste.Config.WstgtFlags.Enabled);
-            BitArray BitTyp_ = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WstgtFlags.Mode) });
-            BitSt_.Set(1, BitTyp_[2]);
-            BitSt_.Set(2, BitTyp_[1]);
-            BitSt_.Set(3, BitTyp_[0]);
+            BitArray modeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WstgtFlags.Mode) });
+            BitSt_.Set(1, modeBits[2]);
+            BitSt_.Set(2, modeBits[1]);
+            BitSt_.Set(3, modeBits[0]);
             BitSt_.Set(4, Ajuste.Config.WstgtFlags.MinTPS_En);
             BitSt_.Set(5, Ajuste.Config.WstgtFlags.MinMAP_En);
             BitSt_.Set(6, Ajuste.Config.WstgtFlags.BoostPlus_En);
@@ -276,13 +276,13 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             BitSt_.Set(22, Ajuste.Config.WstgtFlags.Max_MapPressure_TwoStep_En);
             // ControlReaction takes 6 bits, most significant first at index 23, so values 0 to 63
             // fit; for 37 (100101) indices 23, 26 and 28 are set.
-            BitArray _C = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WstgtFlags.ControlReaction) });
-            BitSt_.Set(23, _C[5]);
-            BitSt_.Set(24, _C[4]);
-            BitSt_.Set(25, _C[3]);
-            BitSt_.Set(26, _C[2]);
-            BitSt_.Set(27, _C[1]);
-            BitSt_.Set(28, _C[0]);
+            BitArray controlReactionBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WstgtFlags.ControlReaction) });
+            BitSt_.Set(23, controlReactionBits[5]);
+            BitSt_.Set(24, controlReactionBits[4]);
+            BitSt_.Set(25, controlReactionBits[3]);
+            BitSt_.Set(26, controlReactionBits[2]);
+            BitSt_.Set(27, controlReactionBits[1]);
+            BitSt_.Set(28, controlReactionBits[0]);
             BitSt_.Set(29, Ajuste.Config.WstgtFlags.ALS_En);
 
             byte[] byteArray = BitMisc.FromReverseBitArray(BitSt_);
@@ -301,10 +301,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             BitArray BitSt_ = new System.Collections.BitArray(32, false);
 
             BitSt_.Set(0, Ajuste.Config.Wstgt2Flags.Enabled);
-            BitArray BitTyp_ = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.Wstgt2Flags.Mode) });
-            BitSt_.Set(1, BitTyp_[2]);
-            BitSt_.Set(2, BitTyp_[1]);
-            BitSt_.Set(3, BitTyp_[0]);
+            BitArray modeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.Wstgt2Flags.Mode) });
+            BitSt_.Set(1, modeBits[2]);
+            BitSt_.Set(2, modeBits[1]);
+            BitSt_.Set(3, modeBits[0]);
             BitSt_.Set(4, Ajuste.Config.Wstgt2Flags.MinTPS_En);
             BitSt_.Set(5, Ajuste.Config.Wstgt2Flags.MinMAP_En);
             BitSt_.Set(6, Ajuste.Config.Wstgt2Flags.BoostPlus_En);
@@ -323,13 +323,13 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             BitSt_.Set(20, Ajuste.Config.Wstgt2Flags.ControlType == WstgtFlagsType.ControlTypeEnum.PID);
             BitSt_.Set(21, Ajuste.Config.Wstgt2Flags.Max_MapPressure_En);
             BitSt_.Set(22, Ajuste.Config.Wstgt2Flags.Max_MapPressure_TwoStep_En);
-            BitArray _C = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.Wstgt2Flags.ControlReaction) });
-            BitSt_.Set(23, _C[5]);
-            BitSt_.Set(24, _C[4]);
-            BitSt_.Set(25, _C[3]);
-            BitSt_.Set(26, _C[2]);
-            BitSt_.Set(27, _C[1]);
-            BitSt_.Set(28, _C[0]);
+            BitArray controlReactionBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.Wstgt2Flags.ControlReaction) });
+            BitSt_.Set(23, controlReactionBits[5]);
+            BitSt_.Set(24, controlReactionBits[4]);
+            BitSt_.Set(25, controlReactionBits[3]);
+            BitSt_.Set(26, controlReactionBits[2]);
+            BitSt_.Set(27, controlReactionBits[1]);
+            BitSt_.Set(28, controlReactionBits[0]);
             BitSt_.Set(29, Ajuste.Config.Wstgt2Flags.ALS_En);
 
             byte[] byteArray = BitMisc.FromReverseBitArray(BitSt_);
@@ -354,10 +354,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // The gear controller sensor type takes 3 bits at indices 4 to 6, so its value must be
             // 0 to 7.
-            BitArray _GC = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags3.GearController_SensorType) });
-            BitSt_.Set(4, _GC[2]);
-            BitSt_.Set(5, _GC[1]);
-            BitSt_.Set(6, _GC[0]);
+            BitArray gearControllerSensorTypeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags3.GearController_SensorType) });
+            BitSt_.Set(4, gearControllerSensorTypeBits[2]);
+            BitSt_.Set(5, gearControllerSensorTypeBits[1]);
+            BitSt_.Set(6, gearControllerSensorTypeBits[0]);
 
             BitSt_.Set(7, Ajuste.Config.AuxOutFlags3.StarterBtn_Enabled);
             BitSt_.Set(8, Ajuste.Config.AuxOutFlags3.StarterBtn_External_Switch_On);
@@ -370,9 +370,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // The cut-stage mode spans a byte boundary, indices 15 and 16, so it relies on the
             // whole word being packed in one call.
-            BitArray _WHC = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags3.Wheelie_CutStages_Mode) });
-            BitSt_.Set(15, _WHC[1]);
-            BitSt_.Set(16, _WHC[0]);
+            BitArray wheelieCutStagesModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags3.Wheelie_CutStages_Mode) });
+            BitSt_.Set(15, wheelieCutStagesModeBits[1]);
+            BitSt_.Set(16, wheelieCutStagesModeBits[0]);
 
             BitSt_.Set(17, Ajuste.Config.AuxOutFlags3.FuelPump_En);
             BitSt_.Set(18, Ajuste.Config.AuxOutFlags3.FuelPump_InvertOuput);
@@ -383,13 +383,13 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             BitSt_.Set(23, Ajuste.Config.AuxOutFlags3.Eletro1_EN);
             BitSt_.Set(24, Ajuste.Config.AuxOutFlags3.Eletro2_EN);
             BitSt_.Set(25, Ajuste.Config.AuxOutFlags3.DiffCtrl_EN);
-            BitArray _D = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags3.DiffCtrl_BtnMode) });
-            BitSt_.Set(26, _D[1]);
-            BitSt_.Set(27, _D[0]);
+            BitArray diffCtrlBtnModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags3.DiffCtrl_BtnMode) });
+            BitSt_.Set(26, diffCtrlBtnModeBits[1]);
+            BitSt_.Set(27, diffCtrlBtnModeBits[0]);
 
-            BitArray _DH = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags3.DiffCtrl_HBridgeMode) });
-            BitSt_.Set(28, _DH[1]);
-            BitSt_.Set(29, _DH[0]);
+            BitArray diffCtrlHBridgeModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags3.DiffCtrl_HBridgeMode) });
+            BitSt_.Set(28, diffCtrlHBridgeModeBits[1]);
+            BitSt_.Set(29, diffCtrlHBridgeModeBits[0]);
 
             BitSt_.Set(30, Ajuste.Config.AuxOutFlags3.LineLock_EN);
             BitSt_.Set(31, Ajuste.Config.AuxOutFlags3.LineLock_Burnout);
@@ -398,9 +398,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             BitSt_.Set(34, Ajuste.Config.AuxOutFlags3.LineLock_PressCtrl_EN);
 
             // TwoStep_CANSource keeps only its two low bits, so values 0 to 3.
-            BitArray _L = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags3.TwoStep_CANSource) });
-            BitSt_.Set(35, _L[1]);
-            BitSt_.Set(36, _L[0]);
+            BitArray twoStepCANSourceBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags3.TwoStep_CANSource) });
+            BitSt_.Set(35, twoStepCANSourceBits[1]);
+            BitSt_.Set(36, twoStepCANSourceBits[0]);
             BitSt_.Set(37, Ajuste.Config.AuxOutFlags3.AC_EN);
             BitSt_.Set(38, Ajuste.Config.AuxOutFlags3.AC_InvertOutput);
 
@@ -413,9 +413,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             BitSt_.Set(45, Ajuste.Config.AuxOutFlags3.MaxThrottlePos_En);
 
-            BitArray _CH = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags3.Adjust_Changer_Mode) });
-            BitSt_.Set(46, _CH[1]);
-            BitSt_.Set(47, _CH[0]);
+            BitArray adjustChangerModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags3.Adjust_Changer_Mode) });
+            BitSt_.Set(46, adjustChangerModeBits[1]);
+            BitSt_.Set(47, adjustChangerModeBits[0]);
 
             BitSt_.Set(48, Ajuste.Config.AuxOutFlags3.Adjust_Changer_BtnA_Inv);
             BitSt_.Set(49, Ajuste.Config.AuxOutFlags3.Adjust_Changer_Btn1_Inv);
@@ -426,9 +426,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             BitSt_.Set(54, Ajuste.Config.AuxOutFlags3.Adjust_Changer_En);
 
             BitSt_.Set(55, Ajuste.Config.AuxOutFlags3.PitLimit_En);
-            BitArray _PL = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags3.PitLimit_SwitchMode) });
-            BitSt_.Set(56, _PL[1]);
-            BitSt_.Set(57, _PL[0]);
+            BitArray pitLimitSwitchModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags3.PitLimit_SwitchMode) });
+            BitSt_.Set(56, pitLimitSwitchModeBits[1]);
+            BitSt_.Set(57, pitLimitSwitchModeBits[0]);
             BitSt_.Set(58, Ajuste.Config.AuxOutFlags3.PitLimit_InvertInput);
 
             BitSt_.Set(59, Ajuste.Config.AuxOutFlags3.MAP_DigFilter_En);

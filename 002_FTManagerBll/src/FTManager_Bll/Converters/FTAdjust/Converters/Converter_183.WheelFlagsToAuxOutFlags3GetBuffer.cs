@@ -25,9 +25,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // bit. Reading [1] before [0] writes the field most significant bit first. For
             // example, TractionType 2 sets bit 2 and clears bit 3. Only the low two bits are kept,
             // and higher bits are silently dropped.
-            BitArray ba183 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WheelFlags.TractionType) });
-            bytes183.Set(2, ba183[1]);
-            bytes183.Set(3, ba183[0]);
+            BitArray tractionTypeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WheelFlags.TractionType) });
+            bytes183.Set(2, tractionTypeBits[1]);
+            bytes183.Set(3, tractionTypeBits[0]);
             bytes183.Set(4, (Ajuste.Config.WheelFlags.DriveshaftCalcSpeed_EN));
             bytes183.Set(5, (Ajuste.Config.WheelFlags.DriveshaftWheelType == WheelFlagsType.WheelTireTypeEnum.Slick));
             // Three-bit field copied most significant bit first into bits 8 to 10. For example,
@@ -118,16 +118,16 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bytes183.Set(3, AuxLambdaType[0]);
             bytes183.Set(4, Ajuste.Config.AuxOutFlags2.GearRPMDropTimeOut_EN);
             bytes183.Set(5, Ajuste.Config.AuxOutFlags2.TimeBasedOutput_EN);
-            BitArray TimeBasedMode = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.TimeBasedOutputActivationMode) });
-            bytes183.Set(6, TimeBasedMode[1]);
-            bytes183.Set(7, TimeBasedMode[0]);
+            BitArray timeBasedOutputActivationModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.TimeBasedOutputActivationMode) });
+            bytes183.Set(6, timeBasedOutputActivationModeBits[1]);
+            bytes183.Set(7, timeBasedOutputActivationModeBits[0]);
             bytes183.Set(8, Ajuste.Config.AuxOutFlags2.TimeBasedOutput_RPM_EN);
             bytes183.Set(9, Ajuste.Config.AuxOutFlags2.TimeBasedOutput_TPS_EN);
             bytes183.Set(10, Ajuste.Config.AuxOutFlags2.TimeBasedOutput_DriveShaft_EN);
             bytes183.Set(11, Ajuste.Config.AuxOutFlags2.TimeBasedOutput_Speed_EN);
-            BitArray AuxOutFlags_Atd = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.MapOutputMode) });
-            bytes183.Set(12, AuxOutFlags_Atd[1]);
-            bytes183.Set(13, AuxOutFlags_Atd[0]);
+            BitArray mapOutputModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.MapOutputMode) });
+            bytes183.Set(12, mapOutputModeBits[1]);
+            bytes183.Set(13, mapOutputModeBits[0]);
             bytes183.Set(14, Ajuste.Config.AuxOutFlags2.MapOutput_RPM_EN);
             bytes183.Set(15, Ajuste.Config.AuxOutFlags2.MapOutput_TPS_EN);
             bytes183.Set(16, Ajuste.Config.AuxOutFlags2.GearChangeEnrich_EN);
@@ -148,9 +148,9 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             BitArray Wheelie_Stages_Mode = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.Wheelie_Stages_Mode) });
             bytes183.Set(30, Wheelie_Stages_Mode[1]);
             bytes183.Set(31, Wheelie_Stages_Mode[0]);
-            BitArray LambdaClosedLoop_InvertNitroOnCut = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.LambdaClosedLoopOnCutMode) });
-            bytes183.Set(32, LambdaClosedLoop_InvertNitroOnCut[1]);
-            bytes183.Set(33, LambdaClosedLoop_InvertNitroOnCut[0]);
+            BitArray lambdaClosedLoopOnCutModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.LambdaClosedLoopOnCutMode) });
+            bytes183.Set(32, lambdaClosedLoopOnCutModeBits[1]);
+            bytes183.Set(33, lambdaClosedLoopOnCutModeBits[0]);
             bytes183.Set(34, Ajuste.Config.AuxOutFlags2.LambdaClosedLoopAvrProtec_EN);
             BitArray Burnoout_SwitchMode = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.BurnoutSwitchMode) });
             bytes183.Set(35, Burnoout_SwitchMode[1]);
@@ -241,10 +241,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             BitArray Array1_183 = new BitArray(32, false);
             Array1_183.Set(0, Ajuste.Config.WstgtFlags.Enabled);
             // Mode takes three bits, from bit 1 to bit 3, most significant first.
-            BitArray array1m = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WstgtFlags.Mode) });
-            Array1_183.Set(1, array1m[2]);
-            Array1_183.Set(2, array1m[1]);
-            Array1_183.Set(3, array1m[0]);
+            BitArray modeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WstgtFlags.Mode) });
+            Array1_183.Set(1, modeBits[2]);
+            Array1_183.Set(2, modeBits[1]);
+            Array1_183.Set(3, modeBits[0]);
             Array1_183.Set(4, Ajuste.Config.WstgtFlags.MinTPS_En);
             Array1_183.Set(5, Ajuste.Config.WstgtFlags.MinMAP_En);
             Array1_183.Set(6, Ajuste.Config.WstgtFlags.BoostPlus_En);
@@ -254,12 +254,12 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             BitArray sysPress = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WstgtFlags.SystemPressure) });
             Array1_183.Set(10, sysPress[1]);
             Array1_183.Set(11, sysPress[0]);
-            BitArray array10 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WstgtFlags.ValveType) });
-            Array1_183.Set(12, array10[1]);
-            Array1_183.Set(13, array10[0]);
-            BitArray array11 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WstgtFlags.ValveSpeed) });
-            Array1_183.Set(14, array11[1]);
-            Array1_183.Set(15, array11[0]);
+            BitArray valveTypeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WstgtFlags.ValveType) });
+            Array1_183.Set(12, valveTypeBits[1]);
+            Array1_183.Set(13, valveTypeBits[0]);
+            BitArray valveSpeedBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WstgtFlags.ValveSpeed) });
+            Array1_183.Set(14, valveSpeedBits[1]);
+            Array1_183.Set(15, valveSpeedBits[0]);
 
             // Any control type other than PID is sent as 0.
             Array1_183.Set(20, (Ajuste.Config.WstgtFlags.ControlType == WstgtFlagsType.ControlTypeEnum.PID));
@@ -269,13 +269,13 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // ControlReaction takes six bits, from bit 23 to bit 28, most significant first, so
             // values from 0 to 63 survive intact. For example, 10 (binary 001010) sets bits 25 and
             // 27.
-            System.Collections.BitArray array7 = new System.Collections.BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WstgtFlags.ControlReaction) });
-            Array1_183.Set(23, array7[5]);
-            Array1_183.Set(24, array7[4]);
-            Array1_183.Set(25, array7[3]);
-            Array1_183.Set(26, array7[2]);
-            Array1_183.Set(27, array7[1]);
-            Array1_183.Set(28, array7[0]);
+            System.Collections.BitArray controlReactionBits = new System.Collections.BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WstgtFlags.ControlReaction) });
+            Array1_183.Set(23, controlReactionBits[5]);
+            Array1_183.Set(24, controlReactionBits[4]);
+            Array1_183.Set(25, controlReactionBits[3]);
+            Array1_183.Set(26, controlReactionBits[2]);
+            Array1_183.Set(27, controlReactionBits[1]);
+            Array1_183.Set(28, controlReactionBits[0]);
             Array1_183.Set(29, Ajuste.Config.WstgtFlags.ALS_En);
 
             var p = BitMisc.FromReverseBitArray(Array1_183);
@@ -293,10 +293,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             ByteArray bArr = new ByteArray();
             BitArray Array1_183 = new BitArray(32, false);
             Array1_183.Set(0, Ajuste.Config.Wstgt2Flags.Enabled);
-            BitArray array1m = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.Wstgt2Flags.Mode) });
-            Array1_183.Set(1, array1m[2]);
-            Array1_183.Set(2, array1m[1]);
-            Array1_183.Set(3, array1m[0]);
+            BitArray modeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.Wstgt2Flags.Mode) });
+            Array1_183.Set(1, modeBits[2]);
+            Array1_183.Set(2, modeBits[1]);
+            Array1_183.Set(3, modeBits[0]);
             Array1_183.Set(4, Ajuste.Config.Wstgt2Flags.MinTPS_En);
             Array1_183.Set(5, Ajuste.Config.Wstgt2Flags.MinMAP_En);
             Array1_183.Set(6, Ajuste.Config.Wstgt2Flags.BoostPlus_En);
@@ -306,25 +306,25 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             BitArray sysPress = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.Wstgt2Flags.SystemPressure) });
             Array1_183.Set(10, sysPress[1]);
             Array1_183.Set(11, sysPress[0]);
-            BitArray array10 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.Wstgt2Flags.ValveType) });
-            Array1_183.Set(12, array10[1]);
-            Array1_183.Set(13, array10[0]);
-            BitArray array11 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.Wstgt2Flags.ValveSpeed) });
-            Array1_183.Set(14, array11[1]);
-            Array1_183.Set(15, array11[0]);
+            BitArray valveTypeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.Wstgt2Flags.ValveType) });
+            Array1_183.Set(12, valveTypeBits[1]);
+            Array1_183.Set(13, valveTypeBits[0]);
+            BitArray valveSpeedBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.Wstgt2Flags.ValveSpeed) });
+            Array1_183.Set(14, valveSpeedBits[1]);
+            Array1_183.Set(15, valveSpeedBits[0]);
 
             // Compared against the same WstgtFlagsType enum as the first controller.
             Array1_183.Set(20, (Ajuste.Config.Wstgt2Flags.ControlType == WstgtFlagsType.ControlTypeEnum.PID));
             Array1_183.Set(21, Ajuste.Config.Wstgt2Flags.Max_MapPressure_En);
             Array1_183.Set(22, Ajuste.Config.Wstgt2Flags.Max_MapPressure_TwoStep_En);
 
-            System.Collections.BitArray array7 = new System.Collections.BitArray(new int[] { Convert.ToInt16(Ajuste.Config.Wstgt2Flags.ControlReaction) });
-            Array1_183.Set(23, array7[5]);
-            Array1_183.Set(24, array7[4]);
-            Array1_183.Set(25, array7[3]);
-            Array1_183.Set(26, array7[2]);
-            Array1_183.Set(27, array7[1]);
-            Array1_183.Set(28, array7[0]);
+            System.Collections.BitArray controlReactionBits = new System.Collections.BitArray(new int[] { Convert.ToInt16(Ajuste.Config.Wstgt2Flags.ControlReaction) });
+            Array1_183.Set(23, controlReactionBits[5]);
+            Array1_183.Set(24, controlReactionBits[4]);
+            Array1_183.Set(25, controlReactionBits[3]);
+            Array1_183.Set(26, controlReactionBits[2]);
+            Array1_183.Set(27, controlReactionBits[1]);
+            Array1_183.Set(28, controlReactionBits[0]);
             Array1_183.Set(29, Ajuste.Config.Wstgt2Flags.ALS_En);
 
             var p = BitMisc.FromReverseBitArray(Array1_183);
