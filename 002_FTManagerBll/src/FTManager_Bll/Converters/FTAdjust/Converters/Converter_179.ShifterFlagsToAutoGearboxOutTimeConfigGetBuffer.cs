@@ -22,7 +22,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         private ByteArray ShifterFlags_GetBuffer()
         {
             ByteArray raw = new ByteArray();
-            BitArray aux1 = new BitArray(32, false);
+            BitArray bits = new BitArray(32, false);
             // A BitArray built from an int puts the least significant bit at index 0. Setting
             // Length to 2 keeps only the two low bits, so any higher bits of the mode value are
             // silently dropped.
@@ -32,22 +32,22 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             };
             // Multi-bit fields are written most significant bit first. A mode of 2 (binary 10)
             // therefore sets bit 0 and clears bit 1.
-            aux1.Set(0, Mode[1]);
-            aux1.Set(1, Mode[0]);
-            aux1.Set(2, Ajuste.Config.ShifterFlags.Pos_P_En);
-            aux1.Set(3, Ajuste.Config.ShifterFlags.Pos_N_En);
-            aux1.Set(4, Ajuste.Config.ShifterFlags.Pos_R_En);
-            aux1.Set(5, Ajuste.Config.ShifterFlags.Pos_D_En);
-            aux1.Set(6, Ajuste.Config.ShifterFlags.Pos_S_En);
-            aux1.Set(7, Ajuste.Config.ShifterFlags.Pos_1_En);
-            aux1.Set(8, Ajuste.Config.ShifterFlags.Pos_2_En);
-            aux1.Set(9, Ajuste.Config.ShifterFlags.Pos_3_En);
-            aux1.Set(10, Ajuste.Config.ShifterFlags.Pos_4_En);
-            aux1.Set(11, Ajuste.Config.ShifterFlags.In_A_Inv);
-            aux1.Set(12, Ajuste.Config.ShifterFlags.In_B_Inv);
-            aux1.Set(13, Ajuste.Config.ShifterFlags.In_C_Inv);
-            aux1.Set(14, Ajuste.Config.ShifterFlags.In_D_Inv);
-            aux1.Set(15, Ajuste.Config.ShifterFlags.In_PWM_Inv);
+            bits.Set(0, Mode[1]);
+            bits.Set(1, Mode[0]);
+            bits.Set(2, Ajuste.Config.ShifterFlags.Pos_P_En);
+            bits.Set(3, Ajuste.Config.ShifterFlags.Pos_N_En);
+            bits.Set(4, Ajuste.Config.ShifterFlags.Pos_R_En);
+            bits.Set(5, Ajuste.Config.ShifterFlags.Pos_D_En);
+            bits.Set(6, Ajuste.Config.ShifterFlags.Pos_S_En);
+            bits.Set(7, Ajuste.Config.ShifterFlags.Pos_1_En);
+            bits.Set(8, Ajuste.Config.ShifterFlags.Pos_2_En);
+            bits.Set(9, Ajuste.Config.ShifterFlags.Pos_3_En);
+            bits.Set(10, Ajuste.Config.ShifterFlags.Pos_4_En);
+            bits.Set(11, Ajuste.Config.ShifterFlags.In_A_Inv);
+            bits.Set(12, Ajuste.Config.ShifterFlags.In_B_Inv);
+            bits.Set(13, Ajuste.Config.ShifterFlags.In_C_Inv);
+            bits.Set(14, Ajuste.Config.ShifterFlags.In_D_Inv);
+            bits.Set(15, Ajuste.Config.ShifterFlags.In_PWM_Inv);
             // Four bits are kept, so only mode values 0-15 survive. Values outside the Int16 range
             // make Convert.ToInt16 throw instead of truncating.
             BitArray ShifterMode = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.ShifterFlags.ShifterMode) })
@@ -56,11 +56,11 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             };
             // The most significant bit goes first here too. A mode of 5 (binary 0101) gives bits
             // 16-19 = 0,1,0,1.
-            aux1.Set(16, ShifterMode[3]);
-            aux1.Set(17, ShifterMode[2]);
-            aux1.Set(18, ShifterMode[1]);
-            aux1.Set(19, ShifterMode[0]);
-            byte[] _out = aux1.FromReverseBitArray();
+            bits.Set(16, ShifterMode[3]);
+            bits.Set(17, ShifterMode[2]);
+            bits.Set(18, ShifterMode[1]);
+            bits.Set(19, ShifterMode[0]);
+            byte[] _out = bits.FromReverseBitArray();
             raw.Add(_out);
             return raw;
         }
@@ -74,12 +74,12 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             ByteArray raw = new ByteArray();
             for(int i=0;i< Ajuste.Config.Shifter_Position_Map.Items.Length;i++)
             {
-                BitArray aux1 = new BitArray(16, false);
-                aux1.Set(0, Ajuste.Config.Shifter_Position_Map.Items[i].PosSensor_A);
-                aux1.Set(1, Ajuste.Config.Shifter_Position_Map.Items[i].PosSensor_B);
-                aux1.Set(2, Ajuste.Config.Shifter_Position_Map.Items[i].PosSensor_C);
-                aux1.Set(3, Ajuste.Config.Shifter_Position_Map.Items[i].PosSensor_D);
-                byte[] _out = aux1.FromReverseBitArray();
+                BitArray bits = new BitArray(16, false);
+                bits.Set(0, Ajuste.Config.Shifter_Position_Map.Items[i].PosSensor_A);
+                bits.Set(1, Ajuste.Config.Shifter_Position_Map.Items[i].PosSensor_B);
+                bits.Set(2, Ajuste.Config.Shifter_Position_Map.Items[i].PosSensor_C);
+                bits.Set(3, Ajuste.Config.Shifter_Position_Map.Items[i].PosSensor_D);
+                byte[] _out = bits.FromReverseBitArray();
                 raw.Add(_out);
             }
             return raw;
@@ -92,13 +92,13 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         private ByteArray AutoGearboxFlags_GetBuffer()
         {
             ByteArray raw = new ByteArray();
-            BitArray aux1 = new BitArray(16, false);
-            aux1.Set(0, Ajuste.Config.AutoGearboxFlags.Enabled);
-            aux1.Set(1, Ajuste.Config.AutoGearboxFlags.Transbrake_En);
-            aux1.Set(2, Ajuste.Config.AutoGearboxFlags.TwoStepOilPressCtrl_En);
-            aux1.Set(3, Ajuste.Config.AutoGearboxFlags.Drive1to4_Mode.GetBit(0));
-            aux1.Set(4, Ajuste.Config.AutoGearboxFlags.SustainOnTPS);
-            byte[] _out = aux1.FromReverseBitArray();
+            BitArray bits = new BitArray(16, false);
+            bits.Set(0, Ajuste.Config.AutoGearboxFlags.Enabled);
+            bits.Set(1, Ajuste.Config.AutoGearboxFlags.Transbrake_En);
+            bits.Set(2, Ajuste.Config.AutoGearboxFlags.TwoStepOilPressCtrl_En);
+            bits.Set(3, Ajuste.Config.AutoGearboxFlags.Drive1to4_Mode.GetBit(0));
+            bits.Set(4, Ajuste.Config.AutoGearboxFlags.SustainOnTPS);
+            byte[] _out = bits.FromReverseBitArray();
             raw.Add(_out);
             return raw;
         }
@@ -109,10 +109,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         private ByteArray AutoGearboxOutConfig_GetBuffer(Configuration.AutoGearbox.AutoGearboxOutConfig autoGearboxOut)
         {
             ByteArray raw = new ByteArray();
-            BitArray aux1 = new BitArray(16, false);
-            aux1.Set(0, autoGearboxOut.Enabled);
-            aux1.Set(1, autoGearboxOut.Inverted);
-            byte[] _out = aux1.FromReverseBitArray();
+            BitArray bits = new BitArray(16, false);
+            bits.Set(0, autoGearboxOut.Enabled);
+            bits.Set(1, autoGearboxOut.Inverted);
+            byte[] _out = bits.FromReverseBitArray();
             raw.Add(_out);
             // Convert.ToInt16 rounds a fractional frequency to the nearest integer, with ties
             // going to the even value. Anything beyond ±32767 throws OverflowException.
@@ -133,16 +133,16 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             ByteArray raw = new ByteArray();
             for(int i=0;i< autoGearboxOutMap.Items.Length;i++)
             {
-                BitArray aux1 = new BitArray(16, false);
-                aux1.Set(0, autoGearboxOutMap.Items[i].Solenoid_1);
-                aux1.Set(1, autoGearboxOutMap.Items[i].Solenoid_2);
-                aux1.Set(2, autoGearboxOutMap.Items[i].Solenoid_3);
-                aux1.Set(3, autoGearboxOutMap.Items[i].Solenoid_4);
-                aux1.Set(4, autoGearboxOutMap.Items[i].Solenoid_5);
-                aux1.Set(5, autoGearboxOutMap.Items[i].Solenoid_6);
-                aux1.Set(6, autoGearboxOutMap.Items[i].Solenoid_7);
-                aux1.Set(7, autoGearboxOutMap.Items[i].Solenoid_8);
-                byte[] _out = aux1.FromReverseBitArray();
+                BitArray bits = new BitArray(16, false);
+                bits.Set(0, autoGearboxOutMap.Items[i].Solenoid_1);
+                bits.Set(1, autoGearboxOutMap.Items[i].Solenoid_2);
+                bits.Set(2, autoGearboxOutMap.Items[i].Solenoid_3);
+                bits.Set(3, autoGearboxOutMap.Items[i].Solenoid_4);
+                bits.Set(4, autoGearboxOutMap.Items[i].Solenoid_5);
+                bits.Set(5, autoGearboxOutMap.Items[i].Solenoid_6);
+                bits.Set(6, autoGearboxOutMap.Items[i].Solenoid_7);
+                bits.Set(7, autoGearboxOutMap.Items[i].Solenoid_8);
+                byte[] _out = bits.FromReverseBitArray();
                 raw.Add(_out);
             }
 
@@ -156,16 +156,16 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             ByteArray raw = new ByteArray();
             for (int i = 0; i < autoGearboxOutMap.Items.Length; i++)
             {
-                BitArray aux1 = new BitArray(16, false);
-                aux1.Set(0, autoGearboxOutMap.Items[i].Solenoid_1);
-                aux1.Set(1, autoGearboxOutMap.Items[i].Solenoid_2);
-                aux1.Set(2, autoGearboxOutMap.Items[i].Solenoid_3);
-                aux1.Set(3, autoGearboxOutMap.Items[i].Solenoid_4);
-                aux1.Set(4, autoGearboxOutMap.Items[i].Solenoid_5);
-                aux1.Set(5, autoGearboxOutMap.Items[i].Solenoid_6);
-                aux1.Set(6, autoGearboxOutMap.Items[i].Solenoid_7);
-                aux1.Set(7, autoGearboxOutMap.Items[i].Solenoid_8);
-                byte[] _out = aux1.FromReverseBitArray();
+                BitArray bits = new BitArray(16, false);
+                bits.Set(0, autoGearboxOutMap.Items[i].Solenoid_1);
+                bits.Set(1, autoGearboxOutMap.Items[i].Solenoid_2);
+                bits.Set(2, autoGearboxOutMap.Items[i].Solenoid_3);
+                bits.Set(3, autoGearboxOutMap.Items[i].Solenoid_4);
+                bits.Set(4, autoGearboxOutMap.Items[i].Solenoid_5);
+                bits.Set(5, autoGearboxOutMap.Items[i].Solenoid_6);
+                bits.Set(6, autoGearboxOutMap.Items[i].Solenoid_7);
+                bits.Set(7, autoGearboxOutMap.Items[i].Solenoid_8);
+                byte[] _out = bits.FromReverseBitArray();
                 raw.Add(_out);
             }
 
@@ -179,16 +179,16 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             ByteArray raw = new ByteArray();
             for (int i = 0; i < autoGearboxOutTransb.Items.Length; i++)
             {
-                BitArray aux1 = new BitArray(16, false);
-                aux1.Set(0, autoGearboxOutTransb.Items[i].Solenoid_1);
-                aux1.Set(1, autoGearboxOutTransb.Items[i].Solenoid_2);
-                aux1.Set(2, autoGearboxOutTransb.Items[i].Solenoid_3);
-                aux1.Set(3, autoGearboxOutTransb.Items[i].Solenoid_4);
-                aux1.Set(4, autoGearboxOutTransb.Items[i].Solenoid_5);
-                aux1.Set(5, autoGearboxOutTransb.Items[i].Solenoid_6);
-                aux1.Set(6, autoGearboxOutTransb.Items[i].Solenoid_7);
-                aux1.Set(7, autoGearboxOutTransb.Items[i].Solenoid_8);
-                byte[] _out = aux1.FromReverseBitArray();
+                BitArray bits = new BitArray(16, false);
+                bits.Set(0, autoGearboxOutTransb.Items[i].Solenoid_1);
+                bits.Set(1, autoGearboxOutTransb.Items[i].Solenoid_2);
+                bits.Set(2, autoGearboxOutTransb.Items[i].Solenoid_3);
+                bits.Set(3, autoGearboxOutTransb.Items[i].Solenoid_4);
+                bits.Set(4, autoGearboxOutTransb.Items[i].Solenoid_5);
+                bits.Set(5, autoGearboxOutTransb.Items[i].Solenoid_6);
+                bits.Set(6, autoGearboxOutTransb.Items[i].Solenoid_7);
+                bits.Set(7, autoGearboxOutTransb.Items[i].Solenoid_8);
+                byte[] _out = bits.FromReverseBitArray();
                 raw.Add(_out);
             }
 
@@ -202,11 +202,11 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         private ByteArray LockupFlags_GetBuffer()
         {
             ByteArray raw = new ByteArray();
-            BitArray aux1 = new BitArray(16, false);
-            aux1.Set(0, Ajuste.Config.LockupFlags.Enabled);
-            aux1.Set(1, Ajuste.Config.LockupFlags.OutInverted);
-            aux1.Set(2, Ajuste.Config.LockupFlags.LockupOnBrake);
-            byte[] _out = aux1.FromReverseBitArray();
+            BitArray bits = new BitArray(16, false);
+            bits.Set(0, Ajuste.Config.LockupFlags.Enabled);
+            bits.Set(1, Ajuste.Config.LockupFlags.OutInverted);
+            bits.Set(2, Ajuste.Config.LockupFlags.LockupOnBrake);
+            byte[] _out = bits.FromReverseBitArray();
             raw.Add(_out);
             return raw;
         }
@@ -218,66 +218,66 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         private ByteArray AuxOutFlags5_GetBuffer()
         {
             ByteArray raw = new ByteArray();
-            BitArray aux1 = new BitArray(64, false);
-            aux1.Set(0, Ajuste.Config.AuxOutFlags5.MapOut_2_En);
+            BitArray bits = new BitArray(64, false);
+            bits.Set(0, Ajuste.Config.AuxOutFlags5.MapOut_2_En);
             // The 2-bit modes in this block are written high bit first at the lower index,
             // matching the ordering used for the shifter modes.
-            aux1.Set(1, Ajuste.Config.AuxOutFlags5.MapOut_2_Mode.GetBit(1));
-            aux1.Set(2, Ajuste.Config.AuxOutFlags5.MapOut_2_Mode.GetBit(0));
-            aux1.Set(3, Ajuste.Config.AuxOutFlags5.MapOut_2_RPM_En);
-            aux1.Set(4, Ajuste.Config.AuxOutFlags5.MapOut_2_TPS_En);
-            aux1.Set(5, Ajuste.Config.AuxOutFlags5.MapOut_2_InvertOuput);
-            aux1.Set(6, Ajuste.Config.AuxOutFlags5.Bracket_Delay2_En);
-            aux1.Set(7, Ajuste.Config.AuxOutFlags5.TwoStep_ButtonMode.GetBit(0));
-            aux1.Set(8, Ajuste.Config.AuxOutFlags5.TwoStep_CutRPM2_En);
-            aux1.Set(9, Ajuste.Config.AuxOutFlags5.Bracket_Delay2Override);
-            aux1.Set(10, Ajuste.Config.AuxOutFlags5.Bracket_BumpUp_Inv);
-            aux1.Set(11, Ajuste.Config.AuxOutFlags5.Bracket_BumpDn_Inv);
-            aux1.Set(12, Ajuste.Config.AuxOutFlags5.Bracket_SuperBump_Inv);
-            aux1.Set(13, Ajuste.Config.AuxOutFlags5.Bracket_PreLauchOut_Inv);
-            aux1.Set(14, Ajuste.Config.AuxOutFlags5.Bracket_Dial_En);
-            aux1.Set(15, Ajuste.Config.AuxOutFlags5.TimeBased_RPM_Cut_Source.GetBit(0));
-            aux1.Set(16, Ajuste.Config.AuxOutFlags5.TimeBased_RPM_Ret_Source.GetBit(0));
-            aux1.Set(17, Ajuste.Config.AuxOutFlags5.Eletro1_Source.GetBit(0));
+            bits.Set(1, Ajuste.Config.AuxOutFlags5.MapOut_2_Mode.GetBit(1));
+            bits.Set(2, Ajuste.Config.AuxOutFlags5.MapOut_2_Mode.GetBit(0));
+            bits.Set(3, Ajuste.Config.AuxOutFlags5.MapOut_2_RPM_En);
+            bits.Set(4, Ajuste.Config.AuxOutFlags5.MapOut_2_TPS_En);
+            bits.Set(5, Ajuste.Config.AuxOutFlags5.MapOut_2_InvertOuput);
+            bits.Set(6, Ajuste.Config.AuxOutFlags5.Bracket_Delay2_En);
+            bits.Set(7, Ajuste.Config.AuxOutFlags5.TwoStep_ButtonMode.GetBit(0));
+            bits.Set(8, Ajuste.Config.AuxOutFlags5.TwoStep_CutRPM2_En);
+            bits.Set(9, Ajuste.Config.AuxOutFlags5.Bracket_Delay2Override);
+            bits.Set(10, Ajuste.Config.AuxOutFlags5.Bracket_BumpUp_Inv);
+            bits.Set(11, Ajuste.Config.AuxOutFlags5.Bracket_BumpDn_Inv);
+            bits.Set(12, Ajuste.Config.AuxOutFlags5.Bracket_SuperBump_Inv);
+            bits.Set(13, Ajuste.Config.AuxOutFlags5.Bracket_PreLauchOut_Inv);
+            bits.Set(14, Ajuste.Config.AuxOutFlags5.Bracket_Dial_En);
+            bits.Set(15, Ajuste.Config.AuxOutFlags5.TimeBased_RPM_Cut_Source.GetBit(0));
+            bits.Set(16, Ajuste.Config.AuxOutFlags5.TimeBased_RPM_Ret_Source.GetBit(0));
+            bits.Set(17, Ajuste.Config.AuxOutFlags5.Eletro1_Source.GetBit(0));
             // Bit 18 and bits 39-40 all read Eletro2_Source_old2. Bit 18 therefore always equals
             // bit 40.
-            aux1.Set(18, Ajuste.Config.AuxOutFlags5.Eletro2_Source_old2.GetBit(0));
-            aux1.Set(19, Ajuste.Config.AuxOutFlags5.AccSource.GetBit(0));
-            aux1.Set(20, Ajuste.Config.AuxOutFlags5.GearChange_CutMode.GetBit(1));
-            aux1.Set(21, Ajuste.Config.AuxOutFlags5.GearChange_CutMode.GetBit(0));
-            aux1.Set(22, Ajuste.Config.AuxOutFlags5.GearController_CutMode.GetBit(1));
-            aux1.Set(23, Ajuste.Config.AuxOutFlags5.GearController_CutMode.GetBit(0));
-            aux1.Set(24, Ajuste.Config.AuxOutFlags5.TwoStepCutMode.GetBit(0));
-            aux1.Set(25, Ajuste.Config.AuxOutFlags5.LineLock_MultFncBtn_En);
-            aux1.Set(26, Ajuste.Config.AuxOutFlags5.Wheelie_PitchSource.GetBit(0));
-            aux1.Set(27, Ajuste.Config.AuxOutFlags5.Wheelie_HeightOnError.GetBit(0));
-            aux1.Set(28, Ajuste.Config.AuxOutFlags5.Wheelie_PitchOnError.GetBit(0));
-            aux1.Set(29, Ajuste.Config.AuxOutFlags5.Nitro1_TwoStep_On);
-            aux1.Set(30, Ajuste.Config.AuxOutFlags5.Nitro1_ThreeStep_On);
-            aux1.Set(31, Ajuste.Config.AuxOutFlags5.Nitro1_Burnout_On);
-            aux1.Set(32, Ajuste.Config.AuxOutFlags5.Nitro2_TwoStep_On);
-            aux1.Set(33, Ajuste.Config.AuxOutFlags5.Nitro2_ThreeStep_On);
-            aux1.Set(34, Ajuste.Config.AuxOutFlags5.Nitro2_Burnout_On);
-            aux1.Set(35, Ajuste.Config.AuxOutFlags5.GearChangeOutRpmSrc.GetBit(0));
-            aux1.Set(36, Ajuste.Config.AuxOutFlags5.Linelock_TPS_Min_En);
-            aux1.Set(37, Ajuste.Config.AuxOutFlags5.Bracket_TimerRunMode.GetBit(0));
-            aux1.Set(38, Ajuste.Config.AuxOutFlags5.VVTI_AcionarAcimaDeEN);
-            aux1.Set(39, Ajuste.Config.AuxOutFlags5.Eletro2_Source_old2.GetBit(1));
-            aux1.Set(40, Ajuste.Config.AuxOutFlags5.Eletro2_Source_old2.GetBit(0));
-            aux1.Set(41, Ajuste.Config.AuxOutFlags5.StarterBtnTimeoutEn);
-            aux1.Set(42, Ajuste.Config.AuxOutFlags5.StarterBtnAutoStartEn);
-            aux1.Set(43, Ajuste.Config.AuxOutFlags5.LineLock_TwoStepBurnout);
-            aux1.Set(44, Ajuste.Config.AuxOutFlags5.GearChangeOut_Out_TPS_MinEn);
-            aux1.Set(45, Ajuste.Config.AuxOutFlags5.StarterBtnProtectEn);
-            aux1.Set(46, Ajuste.Config.AuxOutFlags5.StarterBtnProtectClutch);
-            aux1.Set(47, Ajuste.Config.AuxOutFlags5.StarterBtnProtectBrake);
-            aux1.Set(48, Ajuste.Config.AuxOutFlags5.StarterBtnProtectShiftP);
-            aux1.Set(49, Ajuste.Config.AuxOutFlags5.StarterBtnProtectShiftN);
-            aux1.Set(50, Ajuste.Config.AuxOutFlags5.ETC_EngineOffTimeoutEn);
-            aux1.Set(51, Ajuste.Config.AuxOutFlags5.Idle_EngineOffTimeoutEn);
-            aux1.Set(52, Ajuste.Config.AuxOutFlags5.P2P_En);
-            aux1.Set(53, Ajuste.Config.AuxOutFlags5.P2P_Button_Inv);
-            aux1.Set(54, Ajuste.Config.AuxOutFlags5.Inj_Lambda_GearProt_En);
+            bits.Set(18, Ajuste.Config.AuxOutFlags5.Eletro2_Source_old2.GetBit(0));
+            bits.Set(19, Ajuste.Config.AuxOutFlags5.AccSource.GetBit(0));
+            bits.Set(20, Ajuste.Config.AuxOutFlags5.GearChange_CutMode.GetBit(1));
+            bits.Set(21, Ajuste.Config.AuxOutFlags5.GearChange_CutMode.GetBit(0));
+            bits.Set(22, Ajuste.Config.AuxOutFlags5.GearController_CutMode.GetBit(1));
+            bits.Set(23, Ajuste.Config.AuxOutFlags5.GearController_CutMode.GetBit(0));
+            bits.Set(24, Ajuste.Config.AuxOutFlags5.TwoStepCutMode.GetBit(0));
+            bits.Set(25, Ajuste.Config.AuxOutFlags5.LineLock_MultFncBtn_En);
+            bits.Set(26, Ajuste.Config.AuxOutFlags5.Wheelie_PitchSource.GetBit(0));
+            bits.Set(27, Ajuste.Config.AuxOutFlags5.Wheelie_HeightOnError.GetBit(0));
+            bits.Set(28, Ajuste.Config.AuxOutFlags5.Wheelie_PitchOnError.GetBit(0));
+            bits.Set(29, Ajuste.Config.AuxOutFlags5.Nitro1_TwoStep_On);
+            bits.Set(30, Ajuste.Config.AuxOutFlags5.Nitro1_ThreeStep_On);
+            bits.Set(31, Ajuste.Config.AuxOutFlags5.Nitro1_Burnout_On);
+            bits.Set(32, Ajuste.Config.AuxOutFlags5.Nitro2_TwoStep_On);
+            bits.Set(33, Ajuste.Config.AuxOutFlags5.Nitro2_ThreeStep_On);
+            bits.Set(34, Ajuste.Config.AuxOutFlags5.Nitro2_Burnout_On);
+            bits.Set(35, Ajuste.Config.AuxOutFlags5.GearChangeOutRpmSrc.GetBit(0));
+            bits.Set(36, Ajuste.Config.AuxOutFlags5.Linelock_TPS_Min_En);
+            bits.Set(37, Ajuste.Config.AuxOutFlags5.Bracket_TimerRunMode.GetBit(0));
+            bits.Set(38, Ajuste.Config.AuxOutFlags5.VVTI_AcionarAcimaDeEN);
+            bits.Set(39, Ajuste.Config.AuxOutFlags5.Eletro2_Source_old2.GetBit(1));
+            bits.Set(40, Ajuste.Config.AuxOutFlags5.Eletro2_Source_old2.GetBit(0));
+            bits.Set(41, Ajuste.Config.AuxOutFlags5.StarterBtnTimeoutEn);
+            bits.Set(42, Ajuste.Config.AuxOutFlags5.StarterBtnAutoStartEn);
+            bits.Set(43, Ajuste.Config.AuxOutFlags5.LineLock_TwoStepBurnout);
+            bits.Set(44, Ajuste.Config.AuxOutFlags5.GearChangeOut_Out_TPS_MinEn);
+            bits.Set(45, Ajuste.Config.AuxOutFlags5.StarterBtnProtectEn);
+            bits.Set(46, Ajuste.Config.AuxOutFlags5.StarterBtnProtectClutch);
+            bits.Set(47, Ajuste.Config.AuxOutFlags5.StarterBtnProtectBrake);
+            bits.Set(48, Ajuste.Config.AuxOutFlags5.StarterBtnProtectShiftP);
+            bits.Set(49, Ajuste.Config.AuxOutFlags5.StarterBtnProtectShiftN);
+            bits.Set(50, Ajuste.Config.AuxOutFlags5.ETC_EngineOffTimeoutEn);
+            bits.Set(51, Ajuste.Config.AuxOutFlags5.Idle_EngineOffTimeoutEn);
+            bits.Set(52, Ajuste.Config.AuxOutFlags5.P2P_En);
+            bits.Set(53, Ajuste.Config.AuxOutFlags5.P2P_Button_Inv);
+            bits.Set(54, Ajuste.Config.AuxOutFlags5.Inj_Lambda_GearProt_En);
             // Only the low two bits of this mode are kept. A value outside the Int16 range makes
             // Convert.ToInt16 throw before the mask is applied.
             BitArray Inj_Lambda_GearProt_Mode = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags5.Inj_Lambda_GearProt_Mode) })
@@ -285,16 +285,16 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 Length = 2
             };
             // The high bit goes first: mode 1 sets bit 56 only, and mode 2 sets bit 55 only.
-            aux1.Set(55, Inj_Lambda_GearProt_Mode[1]);
-            aux1.Set(56, Inj_Lambda_GearProt_Mode[0]);
-            aux1.Set(57, Ajuste.Config.AuxOutFlags5.ALS_En);
-            aux1.Set(58, Ajuste.Config.AuxOutFlags5.ALS_EnMode.GetBit(1));
-            aux1.Set(59, Ajuste.Config.AuxOutFlags5.ALS_EnMode.GetBit(0));
-            aux1.Set(60, Ajuste.Config.AuxOutFlags5.ALS_BrakeEn);
-            aux1.Set(61, Ajuste.Config.AuxOutFlags5.ALS_BrakeMode.GetBit(0));
-            aux1.Set(62, Ajuste.Config.AuxOutFlags5.ALS_ClutchEn);
-            aux1.Set(63, Ajuste.Config.AuxOutFlags5.ALS_ClutchMode.GetBit(0));
-            byte[] _out = aux1.FromReverseBitArray();
+            bits.Set(55, Inj_Lambda_GearProt_Mode[1]);
+            bits.Set(56, Inj_Lambda_GearProt_Mode[0]);
+            bits.Set(57, Ajuste.Config.AuxOutFlags5.ALS_En);
+            bits.Set(58, Ajuste.Config.AuxOutFlags5.ALS_EnMode.GetBit(1));
+            bits.Set(59, Ajuste.Config.AuxOutFlags5.ALS_EnMode.GetBit(0));
+            bits.Set(60, Ajuste.Config.AuxOutFlags5.ALS_BrakeEn);
+            bits.Set(61, Ajuste.Config.AuxOutFlags5.ALS_BrakeMode.GetBit(0));
+            bits.Set(62, Ajuste.Config.AuxOutFlags5.ALS_ClutchEn);
+            bits.Set(63, Ajuste.Config.AuxOutFlags5.ALS_ClutchMode.GetBit(0));
+            byte[] _out = bits.FromReverseBitArray();
             raw.Add(_out);
             return raw;
         }
@@ -305,74 +305,74 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         private ByteArray AuxOutFlags6_GetBuffer()
         {
             ByteArray raw = new ByteArray();
-            BitArray aux1 = new BitArray(64, false);
-            aux1.Set(0, Ajuste.Config.AuxOutFlags6.ALS_OnStart);
-            aux1.Set(1, Ajuste.Config.AuxOutFlags6.ALS_Ign_Timing_En);
-            aux1.Set(2, Ajuste.Config.AuxOutFlags6.ALS_Ign_Cut_En);
-            aux1.Set(3, Ajuste.Config.AuxOutFlags6.ALS_Opening_Mode.GetBit(1));
-            aux1.Set(4, Ajuste.Config.AuxOutFlags6.ALS_Opening_Mode.GetBit(0));
-            aux1.Set(5, Ajuste.Config.AuxOutFlags6.ALS_Cutoff_Mode.GetBit(0));
-            aux1.Set(6, Ajuste.Config.AuxOutFlags6.Lambda_ALS_Mode.GetBit(1));
-            aux1.Set(7, Ajuste.Config.AuxOutFlags6.Lambda_ALS_Mode.GetBit(0));
-            aux1.Set(8, Ajuste.Config.AuxOutFlags6.ALS_Button_Inv);
-            aux1.Set(9, Ajuste.Config.AuxOutFlags6.ALS_AuxOut_Inv);
-            aux1.Set(10, Ajuste.Config.AuxOutFlags6.ALS_Button_Mode.GetBit(0));
-            aux1.Set(11, Ajuste.Config.AuxOutFlags6.Accel_ECU_Pos.GetBit(0));
-            aux1.Set(12, Ajuste.Config.AuxOutFlags6.Accel_Direction.GetBit(0));
-            aux1.Set(13, Ajuste.Config.AuxOutFlags6.Accel_Signal.GetBit(0));
-            aux1.Set(14, Ajuste.Config.AuxOutFlags6.FrontWheelSideSelected.GetBit(1));
-            aux1.Set(15, Ajuste.Config.AuxOutFlags6.FrontWheelSideSelected.GetBit(0));
-            aux1.Set(16, Ajuste.Config.AuxOutFlags6.RearWheelSideSelected.GetBit(1));
-            aux1.Set(17, Ajuste.Config.AuxOutFlags6.RearWheelSideSelected.GetBit(0));
-            aux1.Set(18, Ajuste.Config.AuxOutFlags6.AlertMinOilPressRpmSource.GetBit(1));
-            aux1.Set(19, Ajuste.Config.AuxOutFlags6.AlertMinOilPressRpmSource.GetBit(0));
-            aux1.Set(20, Ajuste.Config.AuxOutFlags6.Interlock_Button_Inv);
-            aux1.Set(21, Ajuste.Config.AuxOutFlags6.AirCompressor_EN);
-            aux1.Set(22, Ajuste.Config.AuxOutFlags6.AirCompressor_Mode.GetBit(1));
-            aux1.Set(23, Ajuste.Config.AuxOutFlags6.AirCompressor_Mode.GetBit(0));
-            aux1.Set(24, Ajuste.Config.AuxOutFlags6.AirCompressor_Out_Inv);
-            aux1.Set(25, Ajuste.Config.AuxOutFlags6.P2P_Timeout_EN);
-            aux1.Set(26, Ajuste.Config.AuxOutFlags6.VVT_Independent_Source_En);
-            aux1.Set(27, Ajuste.Config.AuxOutFlags6.VVT_Source_Select);
-            aux1.Set(28, Ajuste.Config.AuxOutFlags6.DynamicGapTreshold);
-            aux1.Set(29, Ajuste.Config.AuxOutFlags6.StepMotorOffOnTarget_En);
-            aux1.Set(30, Ajuste.Config.AuxOutFlags6.TacoFunction_En);
-            aux1.Set(31, Ajuste.Config.AuxOutFlags6.ExtIgn_1_Inv);
-            aux1.Set(32, Ajuste.Config.AuxOutFlags6.ExtCtrl_En);
-            aux1.Set(33, Ajuste.Config.AuxOutFlags6.ExtCtrl_RPM_En);
-            aux1.Set(34, Ajuste.Config.AuxOutFlags6.ExtCtrl_MAP_En);
-            aux1.Set(35, Ajuste.Config.AuxOutFlags6.ExtCtrl_TPS_En);
-            aux1.Set(36, Ajuste.Config.AuxOutFlags6.TacoMode);
-            aux1.Set(37, Ajuste.Config.AuxOutFlags6.BlipInputMode);
-            aux1.Set(38, Ajuste.Config.AuxOutFlags6.ExtCtrl_ETC_Act);
-            aux1.Set(39, Ajuste.Config.AuxOutFlags6.ExtCtrl_IGN_Act);
-            aux1.Set(40, Ajuste.Config.AuxOutFlags6.ExtIgn_2_Inv);
-            aux1.Set(41, Ajuste.Config.AuxOutFlags6.ExtIgn_3_Inv);
-            aux1.Set(42, Ajuste.Config.AuxOutFlags6.ExtIgn_4_Inv);
-            aux1.Set(43, Ajuste.Config.AuxOutFlags6.ExtIgn_5_Inv);
-            aux1.Set(44, Ajuste.Config.AuxOutFlags6.ExtIgn_6_Inv);
-            aux1.Set(45, Ajuste.Config.AuxOutFlags6.ExtIgn_7_Inv);
-            aux1.Set(46, Ajuste.Config.AuxOutFlags6.ExtIgn_8_Inv);
-            aux1.Set(47, Ajuste.Config.AuxOutFlags6.Alert_Out_Inv);
-            aux1.Set(48, Ajuste.Config.AuxOutFlags6.TimeBased_Cil_RetardEN);
-            aux1.Set(49, Ajuste.Config.AuxOutFlags6.TimeBased_Cil_EnrichEN);
-            aux1.Set(50, Ajuste.Config.AuxOutFlags6.Alert_Out_UntilReset);
-            aux1.Set(51, Ajuste.Config.AuxOutFlags6.Eletro1_AfterEngineStart_En);
-            aux1.Set(52, Ajuste.Config.AuxOutFlags6.Eletro2_AfterEngineStart_En);
-            aux1.Set(53, Ajuste.Config.AuxOutFlags6.AC_Mode.GetBit(1));
-            aux1.Set(54, Ajuste.Config.AuxOutFlags6.AC_Mode.GetBit(0));
-            aux1.Set(55, Ajuste.Config.AuxOutFlags6.Shift_Out_Inv);
-            aux1.Set(56, Ajuste.Config.AuxOutFlags6.FuelCalc_Cons_Mode.GetBit(1));
-            aux1.Set(57, Ajuste.Config.AuxOutFlags6.FuelCalc_Cons_Mode.GetBit(0));
-            aux1.Set(58, Ajuste.Config.AuxOutFlags6.FuelCalc_Level_Mode);
-            aux1.Set(59, Ajuste.Config.AuxOutFlags6.FuelCalc_ResetButton_Inv);
+            BitArray bits = new BitArray(64, false);
+            bits.Set(0, Ajuste.Config.AuxOutFlags6.ALS_OnStart);
+            bits.Set(1, Ajuste.Config.AuxOutFlags6.ALS_Ign_Timing_En);
+            bits.Set(2, Ajuste.Config.AuxOutFlags6.ALS_Ign_Cut_En);
+            bits.Set(3, Ajuste.Config.AuxOutFlags6.ALS_Opening_Mode.GetBit(1));
+            bits.Set(4, Ajuste.Config.AuxOutFlags6.ALS_Opening_Mode.GetBit(0));
+            bits.Set(5, Ajuste.Config.AuxOutFlags6.ALS_Cutoff_Mode.GetBit(0));
+            bits.Set(6, Ajuste.Config.AuxOutFlags6.Lambda_ALS_Mode.GetBit(1));
+            bits.Set(7, Ajuste.Config.AuxOutFlags6.Lambda_ALS_Mode.GetBit(0));
+            bits.Set(8, Ajuste.Config.AuxOutFlags6.ALS_Button_Inv);
+            bits.Set(9, Ajuste.Config.AuxOutFlags6.ALS_AuxOut_Inv);
+            bits.Set(10, Ajuste.Config.AuxOutFlags6.ALS_Button_Mode.GetBit(0));
+            bits.Set(11, Ajuste.Config.AuxOutFlags6.Accel_ECU_Pos.GetBit(0));
+            bits.Set(12, Ajuste.Config.AuxOutFlags6.Accel_Direction.GetBit(0));
+            bits.Set(13, Ajuste.Config.AuxOutFlags6.Accel_Signal.GetBit(0));
+            bits.Set(14, Ajuste.Config.AuxOutFlags6.FrontWheelSideSelected.GetBit(1));
+            bits.Set(15, Ajuste.Config.AuxOutFlags6.FrontWheelSideSelected.GetBit(0));
+            bits.Set(16, Ajuste.Config.AuxOutFlags6.RearWheelSideSelected.GetBit(1));
+            bits.Set(17, Ajuste.Config.AuxOutFlags6.RearWheelSideSelected.GetBit(0));
+            bits.Set(18, Ajuste.Config.AuxOutFlags6.AlertMinOilPressRpmSource.GetBit(1));
+            bits.Set(19, Ajuste.Config.AuxOutFlags6.AlertMinOilPressRpmSource.GetBit(0));
+            bits.Set(20, Ajuste.Config.AuxOutFlags6.Interlock_Button_Inv);
+            bits.Set(21, Ajuste.Config.AuxOutFlags6.AirCompressor_EN);
+            bits.Set(22, Ajuste.Config.AuxOutFlags6.AirCompressor_Mode.GetBit(1));
+            bits.Set(23, Ajuste.Config.AuxOutFlags6.AirCompressor_Mode.GetBit(0));
+            bits.Set(24, Ajuste.Config.AuxOutFlags6.AirCompressor_Out_Inv);
+            bits.Set(25, Ajuste.Config.AuxOutFlags6.P2P_Timeout_EN);
+            bits.Set(26, Ajuste.Config.AuxOutFlags6.VVT_Independent_Source_En);
+            bits.Set(27, Ajuste.Config.AuxOutFlags6.VVT_Source_Select);
+            bits.Set(28, Ajuste.Config.AuxOutFlags6.DynamicGapTreshold);
+            bits.Set(29, Ajuste.Config.AuxOutFlags6.StepMotorOffOnTarget_En);
+            bits.Set(30, Ajuste.Config.AuxOutFlags6.TacoFunction_En);
+            bits.Set(31, Ajuste.Config.AuxOutFlags6.ExtIgn_1_Inv);
+            bits.Set(32, Ajuste.Config.AuxOutFlags6.ExtCtrl_En);
+            bits.Set(33, Ajuste.Config.AuxOutFlags6.ExtCtrl_RPM_En);
+            bits.Set(34, Ajuste.Config.AuxOutFlags6.ExtCtrl_MAP_En);
+            bits.Set(35, Ajuste.Config.AuxOutFlags6.ExtCtrl_TPS_En);
+            bits.Set(36, Ajuste.Config.AuxOutFlags6.TacoMode);
+            bits.Set(37, Ajuste.Config.AuxOutFlags6.BlipInputMode);
+            bits.Set(38, Ajuste.Config.AuxOutFlags6.ExtCtrl_ETC_Act);
+            bits.Set(39, Ajuste.Config.AuxOutFlags6.ExtCtrl_IGN_Act);
+            bits.Set(40, Ajuste.Config.AuxOutFlags6.ExtIgn_2_Inv);
+            bits.Set(41, Ajuste.Config.AuxOutFlags6.ExtIgn_3_Inv);
+            bits.Set(42, Ajuste.Config.AuxOutFlags6.ExtIgn_4_Inv);
+            bits.Set(43, Ajuste.Config.AuxOutFlags6.ExtIgn_5_Inv);
+            bits.Set(44, Ajuste.Config.AuxOutFlags6.ExtIgn_6_Inv);
+            bits.Set(45, Ajuste.Config.AuxOutFlags6.ExtIgn_7_Inv);
+            bits.Set(46, Ajuste.Config.AuxOutFlags6.ExtIgn_8_Inv);
+            bits.Set(47, Ajuste.Config.AuxOutFlags6.Alert_Out_Inv);
+            bits.Set(48, Ajuste.Config.AuxOutFlags6.TimeBased_Cil_RetardEN);
+            bits.Set(49, Ajuste.Config.AuxOutFlags6.TimeBased_Cil_EnrichEN);
+            bits.Set(50, Ajuste.Config.AuxOutFlags6.Alert_Out_UntilReset);
+            bits.Set(51, Ajuste.Config.AuxOutFlags6.Eletro1_AfterEngineStart_En);
+            bits.Set(52, Ajuste.Config.AuxOutFlags6.Eletro2_AfterEngineStart_En);
+            bits.Set(53, Ajuste.Config.AuxOutFlags6.AC_Mode.GetBit(1));
+            bits.Set(54, Ajuste.Config.AuxOutFlags6.AC_Mode.GetBit(0));
+            bits.Set(55, Ajuste.Config.AuxOutFlags6.Shift_Out_Inv);
+            bits.Set(56, Ajuste.Config.AuxOutFlags6.FuelCalc_Cons_Mode.GetBit(1));
+            bits.Set(57, Ajuste.Config.AuxOutFlags6.FuelCalc_Cons_Mode.GetBit(0));
+            bits.Set(58, Ajuste.Config.AuxOutFlags6.FuelCalc_Level_Mode);
+            bits.Set(59, Ajuste.Config.AuxOutFlags6.FuelCalc_ResetButton_Inv);
             // Nitro2_Mode takes four bits, most significant first, so values above 15 lose their
             // upper bits.
-            aux1.Set(60, Ajuste.Config.AuxOutFlags6.Nitro2_Mode.GetBit(3));
-            aux1.Set(61, Ajuste.Config.AuxOutFlags6.Nitro2_Mode.GetBit(2));
-            aux1.Set(62, Ajuste.Config.AuxOutFlags6.Nitro2_Mode.GetBit(1));
-            aux1.Set(63, Ajuste.Config.AuxOutFlags6.Nitro2_Mode.GetBit(0));
-            byte[] _out = aux1.FromReverseBitArray();
+            bits.Set(60, Ajuste.Config.AuxOutFlags6.Nitro2_Mode.GetBit(3));
+            bits.Set(61, Ajuste.Config.AuxOutFlags6.Nitro2_Mode.GetBit(2));
+            bits.Set(62, Ajuste.Config.AuxOutFlags6.Nitro2_Mode.GetBit(1));
+            bits.Set(63, Ajuste.Config.AuxOutFlags6.Nitro2_Mode.GetBit(0));
+            byte[] _out = bits.FromReverseBitArray();
             raw.Add(_out);
             return raw;
         }
@@ -383,32 +383,32 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         private ByteArray Gearchgmngr_Flags_GetBuffer()
         {
             ByteArray raw = new ByteArray();
-            BitArray aux1 = new BitArray(32, false);
-            aux1.Set(0, Ajuste.Config.Gearchgmngr_Flags.Enabled);
-            aux1.Set(1, Ajuste.Config.Gearchgmngr_Flags.Mode.GetBit(2));
-            aux1.Set(2, Ajuste.Config.Gearchgmngr_Flags.Mode.GetBit(1));
-            aux1.Set(3, Ajuste.Config.Gearchgmngr_Flags.Mode.GetBit(0));
-            aux1.Set(4, Ajuste.Config.Gearchgmngr_Flags.LockTime_EN);
-            aux1.Set(5, Ajuste.Config.Gearchgmngr_Flags.Upshift_Auto_En);
-            aux1.Set(6, Ajuste.Config.Gearchgmngr_Flags.Upshift_Out_En);
-            aux1.Set(7, Ajuste.Config.Gearchgmngr_Flags.Upshift_Out_Inv);
-            aux1.Set(8, Ajuste.Config.Gearchgmngr_Flags.Upshift_PwrRed_En);
-            aux1.Set(9, Ajuste.Config.Gearchgmngr_Flags.Upshift_PwrRed_Mode.GetBit(0));
-            aux1.Set(10, Ajuste.Config.Gearchgmngr_Flags.Upshift_PwrRed_CL_En);
-            aux1.Set(11, Ajuste.Config.Gearchgmngr_Flags.Upshift_PwrRed_Ign_Mode.GetBit(0));
-            aux1.Set(12, Ajuste.Config.Gearchgmngr_Flags.Downshift_Auto_En);
-            aux1.Set(13, Ajuste.Config.Gearchgmngr_Flags.Downshift_Out_En);
-            aux1.Set(14, Ajuste.Config.Gearchgmngr_Flags.Downshift_Out_Inv);
-            aux1.Set(15, Ajuste.Config.Gearchgmngr_Flags.Downshift_PwrRed_En);
-            aux1.Set(16, Ajuste.Config.Gearchgmngr_Flags.Downshift_PwrRed_Mode.GetBit(0));
-            aux1.Set(17, Ajuste.Config.Gearchgmngr_Flags.Downshift_PwrRed_CL_En);
-            aux1.Set(18, Ajuste.Config.Gearchgmngr_Flags.Downshift_PwrRed_Ign_Mode.GetBit(0));
-            aux1.Set(19, Ajuste.Config.Gearchgmngr_Flags.Downshift_ETC_En);
-            aux1.Set(20, Ajuste.Config.Gearchgmngr_Flags.Downshift_PwrRed2_En);
-            aux1.Set(21, Ajuste.Config.Gearchgmngr_Flags.Downshift_PwrRed2_Mode.GetBit(0));
-            aux1.Set(22, Ajuste.Config.Gearchgmngr_Flags.Downshift_Schedule_En);
-            aux1.Set(23, Ajuste.Config.Gearchgmngr_Flags.Downshift_Schedule_UpCancel);
-            byte[] _out = aux1.FromReverseBitArray();
+            BitArray bits = new BitArray(32, false);
+            bits.Set(0, Ajuste.Config.Gearchgmngr_Flags.Enabled);
+            bits.Set(1, Ajuste.Config.Gearchgmngr_Flags.Mode.GetBit(2));
+            bits.Set(2, Ajuste.Config.Gearchgmngr_Flags.Mode.GetBit(1));
+            bits.Set(3, Ajuste.Config.Gearchgmngr_Flags.Mode.GetBit(0));
+            bits.Set(4, Ajuste.Config.Gearchgmngr_Flags.LockTime_EN);
+            bits.Set(5, Ajuste.Config.Gearchgmngr_Flags.Upshift_Auto_En);
+            bits.Set(6, Ajuste.Config.Gearchgmngr_Flags.Upshift_Out_En);
+            bits.Set(7, Ajuste.Config.Gearchgmngr_Flags.Upshift_Out_Inv);
+            bits.Set(8, Ajuste.Config.Gearchgmngr_Flags.Upshift_PwrRed_En);
+            bits.Set(9, Ajuste.Config.Gearchgmngr_Flags.Upshift_PwrRed_Mode.GetBit(0));
+            bits.Set(10, Ajuste.Config.Gearchgmngr_Flags.Upshift_PwrRed_CL_En);
+            bits.Set(11, Ajuste.Config.Gearchgmngr_Flags.Upshift_PwrRed_Ign_Mode.GetBit(0));
+            bits.Set(12, Ajuste.Config.Gearchgmngr_Flags.Downshift_Auto_En);
+            bits.Set(13, Ajuste.Config.Gearchgmngr_Flags.Downshift_Out_En);
+            bits.Set(14, Ajuste.Config.Gearchgmngr_Flags.Downshift_Out_Inv);
+            bits.Set(15, Ajuste.Config.Gearchgmngr_Flags.Downshift_PwrRed_En);
+            bits.Set(16, Ajuste.Config.Gearchgmngr_Flags.Downshift_PwrRed_Mode.GetBit(0));
+            bits.Set(17, Ajuste.Config.Gearchgmngr_Flags.Downshift_PwrRed_CL_En);
+            bits.Set(18, Ajuste.Config.Gearchgmngr_Flags.Downshift_PwrRed_Ign_Mode.GetBit(0));
+            bits.Set(19, Ajuste.Config.Gearchgmngr_Flags.Downshift_ETC_En);
+            bits.Set(20, Ajuste.Config.Gearchgmngr_Flags.Downshift_PwrRed2_En);
+            bits.Set(21, Ajuste.Config.Gearchgmngr_Flags.Downshift_PwrRed2_Mode.GetBit(0));
+            bits.Set(22, Ajuste.Config.Gearchgmngr_Flags.Downshift_Schedule_En);
+            bits.Set(23, Ajuste.Config.Gearchgmngr_Flags.Downshift_Schedule_UpCancel);
+            byte[] _out = bits.FromReverseBitArray();
             raw.Add(_out);
             return raw;
         }

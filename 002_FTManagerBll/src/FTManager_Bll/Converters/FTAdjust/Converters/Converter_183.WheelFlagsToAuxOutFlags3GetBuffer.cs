@@ -18,33 +18,33 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // Bits 6, 7, 14 and 15 are never set and stay zero. The 16 bits go to
             // FromReverseBitArray, which produces the two bytes in the bit order the device
             // expects.
-            BitArray bytes183 = new BitArray(16, false);
-            bytes183.Set(0, (Ajuste.Config.WheelFlags.FrontWheelType == WheelFlagsType.WheelTireTypeEnum.Slick));
-            bytes183.Set(1, (Ajuste.Config.WheelFlags.RearWheelType == WheelFlagsType.WheelTireTypeEnum.Slick));
+            BitArray bits = new BitArray(16, false);
+            bits.Set(0, (Ajuste.Config.WheelFlags.FrontWheelType == WheelFlagsType.WheelTireTypeEnum.Slick));
+            bits.Set(1, (Ajuste.Config.WheelFlags.RearWheelType == WheelFlagsType.WheelTireTypeEnum.Slick));
             // Enum values are widened to a 32-bit BitArray, so index 0 is the least significant
             // bit. Reading [1] before [0] writes the field most significant bit first. For
             // example, TractionType 2 sets bit 2 and clears bit 3. Only the low two bits are kept,
             // and higher bits are silently dropped.
             BitArray tractionTypeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WheelFlags.TractionType) });
-            bytes183.Set(2, tractionTypeBits[1]);
-            bytes183.Set(3, tractionTypeBits[0]);
-            bytes183.Set(4, (Ajuste.Config.WheelFlags.DriveshaftCalcSpeed_EN));
-            bytes183.Set(5, (Ajuste.Config.WheelFlags.DriveshaftWheelType == WheelFlagsType.WheelTireTypeEnum.Slick));
+            bits.Set(2, tractionTypeBits[1]);
+            bits.Set(3, tractionTypeBits[0]);
+            bits.Set(4, (Ajuste.Config.WheelFlags.DriveshaftCalcSpeed_EN));
+            bits.Set(5, (Ajuste.Config.WheelFlags.DriveshaftWheelType == WheelFlagsType.WheelTireTypeEnum.Slick));
             // Three-bit field copied most significant bit first into bits 8 to 10. For example,
             // source 5 (binary 101) sets bits 8 and 10. Values of 8 or more lose their upper bits.
             BitArray WheelFlags_Front = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WheelFlags.FrontDataSource) });
-            bytes183.Set(8, WheelFlags_Front[2]);
-            bytes183.Set(9, WheelFlags_Front[1]);
-            bytes183.Set(10, WheelFlags_Front[0]);
+            bits.Set(8, WheelFlags_Front[2]);
+            bits.Set(9, WheelFlags_Front[1]);
+            bits.Set(10, WheelFlags_Front[0]);
             BitArray WheelFlags_Rear = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WheelFlags.RearDataSource) });
-            bytes183.Set(11, WheelFlags_Rear[2]);
-            bytes183.Set(12, WheelFlags_Rear[1]);
-            bytes183.Set(13, WheelFlags_Rear[0]);
+            bits.Set(11, WheelFlags_Rear[2]);
+            bits.Set(12, WheelFlags_Rear[1]);
+            bits.Set(13, WheelFlags_Rear[0]);
 
             // The bit order of the result is decided by BitMisc.FromReverseBitArray. Every flag
             // buffer except the lambda sensor one goes through it, so the same index means the
             // same wire position across these buffers.
-            var gg = BitMisc.FromReverseBitArray(bytes183);
+            var gg = BitMisc.FromReverseBitArray(bits);
             bArr.Add(gg);
 
             return bArr;
@@ -87,16 +87,16 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         {
             ByteArray bArr = new ByteArray();
 
-            BitArray bytes183 = new BitArray(16, false);
-            bytes183.Set(0, (Ajuste.Config.ProNitroFlags.Enabled));
+            BitArray bits = new BitArray(16, false);
+            bits.Set(0, (Ajuste.Config.ProNitroFlags.Enabled));
             // Only the low two bits of StartMode are sent, most significant first, in bits 1 and
             // 2.
             BitArray StartMode = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.ProNitroFlags.StartMode) });
-            bytes183.Set(1, StartMode[1]);
-            bytes183.Set(2, StartMode[0]);
+            bits.Set(1, StartMode[1]);
+            bits.Set(2, StartMode[0]);
             // Any OutputMode other than Invertida is sent as 0.
-            bytes183.Set(3, (Ajuste.Config.ProNitroFlags.OutputMode == ProNitroFlagsType.ProNitroOutputModeEnum.Invertida));
-            var aa = BitMisc.FromReverseBitArray(bytes183);
+            bits.Set(3, (Ajuste.Config.ProNitroFlags.OutputMode == ProNitroFlagsType.ProNitroOutputModeEnum.Invertida));
+            var aa = BitMisc.FromReverseBitArray(bits);
             bArr.Add(aa);
 
             return bArr;
@@ -109,89 +109,89 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // All 64 bits are assigned, so the buffer is 8 bytes with no reserved positions.
             // Multi-bit enums are written most significant bit first, and any upper bits beyond
             // the field width are dropped.
-            BitArray bytes183 = new BitArray(64, false);
-            bytes183.Set(0, Ajuste.Config.AuxOutFlags2.AuxLambdaEnabled);
+            BitArray bits = new BitArray(64, false);
+            bits.Set(0, Ajuste.Config.AuxOutFlags2.AuxLambdaEnabled);
             // Three-bit field in bits 1 to 3. Values of 8 or more wrap silently.
             BitArray AuxLambdaType = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.AuxLambdaType) });
-            bytes183.Set(1, AuxLambdaType[2]);
-            bytes183.Set(2, AuxLambdaType[1]);
-            bytes183.Set(3, AuxLambdaType[0]);
-            bytes183.Set(4, Ajuste.Config.AuxOutFlags2.GearRPMDropTimeOut_EN);
-            bytes183.Set(5, Ajuste.Config.AuxOutFlags2.TimeBasedOutput_EN);
+            bits.Set(1, AuxLambdaType[2]);
+            bits.Set(2, AuxLambdaType[1]);
+            bits.Set(3, AuxLambdaType[0]);
+            bits.Set(4, Ajuste.Config.AuxOutFlags2.GearRPMDropTimeOut_EN);
+            bits.Set(5, Ajuste.Config.AuxOutFlags2.TimeBasedOutput_EN);
             BitArray timeBasedOutputActivationModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.TimeBasedOutputActivationMode) });
-            bytes183.Set(6, timeBasedOutputActivationModeBits[1]);
-            bytes183.Set(7, timeBasedOutputActivationModeBits[0]);
-            bytes183.Set(8, Ajuste.Config.AuxOutFlags2.TimeBasedOutput_RPM_EN);
-            bytes183.Set(9, Ajuste.Config.AuxOutFlags2.TimeBasedOutput_TPS_EN);
-            bytes183.Set(10, Ajuste.Config.AuxOutFlags2.TimeBasedOutput_DriveShaft_EN);
-            bytes183.Set(11, Ajuste.Config.AuxOutFlags2.TimeBasedOutput_Speed_EN);
+            bits.Set(6, timeBasedOutputActivationModeBits[1]);
+            bits.Set(7, timeBasedOutputActivationModeBits[0]);
+            bits.Set(8, Ajuste.Config.AuxOutFlags2.TimeBasedOutput_RPM_EN);
+            bits.Set(9, Ajuste.Config.AuxOutFlags2.TimeBasedOutput_TPS_EN);
+            bits.Set(10, Ajuste.Config.AuxOutFlags2.TimeBasedOutput_DriveShaft_EN);
+            bits.Set(11, Ajuste.Config.AuxOutFlags2.TimeBasedOutput_Speed_EN);
             BitArray mapOutputModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.MapOutputMode) });
-            bytes183.Set(12, mapOutputModeBits[1]);
-            bytes183.Set(13, mapOutputModeBits[0]);
-            bytes183.Set(14, Ajuste.Config.AuxOutFlags2.MapOutput_RPM_EN);
-            bytes183.Set(15, Ajuste.Config.AuxOutFlags2.MapOutput_TPS_EN);
-            bytes183.Set(16, Ajuste.Config.AuxOutFlags2.GearChangeEnrich_EN);
-            bytes183.Set(17, Ajuste.Config.AuxOutFlags2.GearChangeEnrich_UseTPS);
+            bits.Set(12, mapOutputModeBits[1]);
+            bits.Set(13, mapOutputModeBits[0]);
+            bits.Set(14, Ajuste.Config.AuxOutFlags2.MapOutput_RPM_EN);
+            bits.Set(15, Ajuste.Config.AuxOutFlags2.MapOutput_TPS_EN);
+            bits.Set(16, Ajuste.Config.AuxOutFlags2.GearChangeEnrich_EN);
+            bits.Set(17, Ajuste.Config.AuxOutFlags2.GearChangeEnrich_UseTPS);
             BitArray NitroSwitchMode = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.NitroSwitchMode) });
-            bytes183.Set(18, NitroSwitchMode[1]);
-            bytes183.Set(19, NitroSwitchMode[0]);
-            bytes183.Set(20, Ajuste.Config.AuxOutFlags2.GearChangeMinTime_EN);
-            bytes183.Set(21, Ajuste.Config.AuxOutFlags2.MapOutputInverted);
-            bytes183.Set(22, Ajuste.Config.AuxOutFlags2.Wheelie_RetardStage_EN);
-            bytes183.Set(23, Ajuste.Config.AuxOutFlags2.Wheelie_RetardStage_InvertOutputs);
-            bytes183.Set(24, Ajuste.Config.AuxOutFlags2.Wheelie_RetardStage_Height_EN);
-            bytes183.Set(25, Ajuste.Config.AuxOutFlags2.Wheelie_RetardStage_YawRate_EN);
-            bytes183.Set(26, Ajuste.Config.AuxOutFlags2.Wheelie_CutStage_EN);
-            bytes183.Set(27, Ajuste.Config.AuxOutFlags2.Wheelie_CutStage_InvertOutputs);
-            bytes183.Set(28, Ajuste.Config.AuxOutFlags2.Wheelie_CutStage_Height_EN);
-            bytes183.Set(29, Ajuste.Config.AuxOutFlags2.Wheelie_CutStage_YawRate_EN);
+            bits.Set(18, NitroSwitchMode[1]);
+            bits.Set(19, NitroSwitchMode[0]);
+            bits.Set(20, Ajuste.Config.AuxOutFlags2.GearChangeMinTime_EN);
+            bits.Set(21, Ajuste.Config.AuxOutFlags2.MapOutputInverted);
+            bits.Set(22, Ajuste.Config.AuxOutFlags2.Wheelie_RetardStage_EN);
+            bits.Set(23, Ajuste.Config.AuxOutFlags2.Wheelie_RetardStage_InvertOutputs);
+            bits.Set(24, Ajuste.Config.AuxOutFlags2.Wheelie_RetardStage_Height_EN);
+            bits.Set(25, Ajuste.Config.AuxOutFlags2.Wheelie_RetardStage_YawRate_EN);
+            bits.Set(26, Ajuste.Config.AuxOutFlags2.Wheelie_CutStage_EN);
+            bits.Set(27, Ajuste.Config.AuxOutFlags2.Wheelie_CutStage_InvertOutputs);
+            bits.Set(28, Ajuste.Config.AuxOutFlags2.Wheelie_CutStage_Height_EN);
+            bits.Set(29, Ajuste.Config.AuxOutFlags2.Wheelie_CutStage_YawRate_EN);
             BitArray Wheelie_Stages_Mode = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.Wheelie_Stages_Mode) });
-            bytes183.Set(30, Wheelie_Stages_Mode[1]);
-            bytes183.Set(31, Wheelie_Stages_Mode[0]);
+            bits.Set(30, Wheelie_Stages_Mode[1]);
+            bits.Set(31, Wheelie_Stages_Mode[0]);
             BitArray lambdaClosedLoopOnCutModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.LambdaClosedLoopOnCutMode) });
-            bytes183.Set(32, lambdaClosedLoopOnCutModeBits[1]);
-            bytes183.Set(33, lambdaClosedLoopOnCutModeBits[0]);
-            bytes183.Set(34, Ajuste.Config.AuxOutFlags2.LambdaClosedLoopAvrProtec_EN);
+            bits.Set(32, lambdaClosedLoopOnCutModeBits[1]);
+            bits.Set(33, lambdaClosedLoopOnCutModeBits[0]);
+            bits.Set(34, Ajuste.Config.AuxOutFlags2.LambdaClosedLoopAvrProtec_EN);
             BitArray Burnoout_SwitchMode = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.BurnoutSwitchMode) });
-            bytes183.Set(35, Burnoout_SwitchMode[1]);
-            bytes183.Set(36, Burnoout_SwitchMode[0]);
+            bits.Set(35, Burnoout_SwitchMode[1]);
+            bits.Set(36, Burnoout_SwitchMode[0]);
             BitArray Inj_BankA_FuelFlow_DecQtty = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.Inj_BankA_FuelFlow_DecQtty) });
-            bytes183.Set(37, Inj_BankA_FuelFlow_DecQtty[1]);
-            bytes183.Set(38, Inj_BankA_FuelFlow_DecQtty[0]);
+            bits.Set(37, Inj_BankA_FuelFlow_DecQtty[1]);
+            bits.Set(38, Inj_BankA_FuelFlow_DecQtty[0]);
             BitArray Inj_BankB_FuelFlow_DecQtty = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.Inj_BankB_FuelFlow_DecQtty) });
-            bytes183.Set(39, Inj_BankB_FuelFlow_DecQtty[1]);
-            bytes183.Set(40, Inj_BankB_FuelFlow_DecQtty[0]);
+            bits.Set(39, Inj_BankB_FuelFlow_DecQtty[1]);
+            bits.Set(40, Inj_BankB_FuelFlow_DecQtty[0]);
             BitArray GearChangeOut_Mode = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.GearChangeOut_Mode) });
-            bytes183.Set(41, GearChangeOut_Mode[1]);
-            bytes183.Set(42, GearChangeOut_Mode[0]);
-            bytes183.Set(43, Ajuste.Config.AuxOutFlags2.GearChangeOut_PwrRed_En);
+            bits.Set(41, GearChangeOut_Mode[1]);
+            bits.Set(42, GearChangeOut_Mode[0]);
+            bits.Set(43, Ajuste.Config.AuxOutFlags2.GearChangeOut_PwrRed_En);
             BitArray GearChangeOut_ResetSource = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetSource) });
-            bytes183.Set(44, GearChangeOut_ResetSource[1]);
-            bytes183.Set(45, GearChangeOut_ResetSource[0]);
-            bytes183.Set(46, Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetBtnAct_12V);
-            bytes183.Set(47, Ajuste.Config.AuxOutFlags2.GearChangeOut_UpShiftBtnAct_12V);
+            bits.Set(44, GearChangeOut_ResetSource[1]);
+            bits.Set(45, GearChangeOut_ResetSource[0]);
+            bits.Set(46, Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetBtnAct_12V);
+            bits.Set(47, Ajuste.Config.AuxOutFlags2.GearChangeOut_UpShiftBtnAct_12V);
             BitArray GearChangeOut_MultiOutMode = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode) });
-            bytes183.Set(48, GearChangeOut_MultiOutMode[1]);
-            bytes183.Set(49, GearChangeOut_MultiOutMode[0]);
+            bits.Set(48, GearChangeOut_MultiOutMode[1]);
+            bits.Set(49, GearChangeOut_MultiOutMode[0]);
             // Any duration mode other than KeepActive is sent as 0.
-            bytes183.Set(50, (Ajuste.Config.AuxOutFlags2.GearChangeOut_DurationMode == AuxOutFlags2Type.GearChangeOutDurationModeEnum.KeepActive));
-            bytes183.Set(51, Ajuste.Config.AuxOutFlags2.GearChangeOut_OutSignal_12V);
-            bytes183.Set(52, Ajuste.Config.AuxOutFlags2.GearController_EN);
-            bytes183.Set(53, Ajuste.Config.AuxOutFlags2.GearController_MinTPS_EN);
+            bits.Set(50, (Ajuste.Config.AuxOutFlags2.GearChangeOut_DurationMode == AuxOutFlags2Type.GearChangeOutDurationModeEnum.KeepActive));
+            bits.Set(51, Ajuste.Config.AuxOutFlags2.GearChangeOut_OutSignal_12V);
+            bits.Set(52, Ajuste.Config.AuxOutFlags2.GearController_EN);
+            bits.Set(53, Ajuste.Config.AuxOutFlags2.GearController_MinTPS_EN);
             // Three-bit field in bits 54 to 56, most significant first.
             BitArray GearController_StGage_Shifter_Type1 = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Type) });
-            bytes183.Set(54, GearController_StGage_Shifter_Type1[2]);
-            bytes183.Set(55, GearController_StGage_Shifter_Type1[1]);
-            bytes183.Set(56, GearController_StGage_Shifter_Type1[0]);
-            bytes183.Set(57, Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Inv);
-            bytes183.Set(58, Ajuste.Config.AuxOutFlags2.TwoStep_Button_InvertInput);
-            bytes183.Set(59, Ajuste.Config.AuxOutFlags2.TwoStep_ClutchBtn_InvertInput);
-            bytes183.Set(60, Ajuste.Config.AuxOutFlags2.TwoStep_LineLock_InvertOutput);
-            bytes183.Set(61, Ajuste.Config.AuxOutFlags2.TwoStep_Launch_Delay_EN);
-            bytes183.Set(62, Ajuste.Config.AuxOutFlags2.TransbreakPulse_En);
-            bytes183.Set(63, Ajuste.Config.AuxOutFlags2.TransbreakPulse_InvertInput);
+            bits.Set(54, GearController_StGage_Shifter_Type1[2]);
+            bits.Set(55, GearController_StGage_Shifter_Type1[1]);
+            bits.Set(56, GearController_StGage_Shifter_Type1[0]);
+            bits.Set(57, Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Inv);
+            bits.Set(58, Ajuste.Config.AuxOutFlags2.TwoStep_Button_InvertInput);
+            bits.Set(59, Ajuste.Config.AuxOutFlags2.TwoStep_ClutchBtn_InvertInput);
+            bits.Set(60, Ajuste.Config.AuxOutFlags2.TwoStep_LineLock_InvertOutput);
+            bits.Set(61, Ajuste.Config.AuxOutFlags2.TwoStep_Launch_Delay_EN);
+            bits.Set(62, Ajuste.Config.AuxOutFlags2.TransbreakPulse_En);
+            bits.Set(63, Ajuste.Config.AuxOutFlags2.TransbreakPulse_InvertInput);
 
-            var aa = BitMisc.FromReverseBitArray(bytes183);
+            var aa = BitMisc.FromReverseBitArray(bits);
             bArr.Add(aa);
 
             return bArr;
@@ -338,82 +338,82 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             ByteArray bArr = new ByteArray();
 
             // All 64 positions are filled, so the buffer is 8 bytes.
-            BitArray bytes183 = new BitArray(64, false);
-            bytes183.Set(0, (Ajuste.Config.AuxOutFlags3.TransbreakPulse_InvertOutput));
-            bytes183.Set(1, (Ajuste.Config.AuxOutFlags3.Burnout_InvertOutput));
-            bytes183.Set(2, (Ajuste.Config.AuxOutFlags3.Burnout_InvertInput));
-            bytes183.Set(3, (Ajuste.Config.AuxOutFlags3.GearController_Ignition_En));
+            BitArray bits = new BitArray(64, false);
+            bits.Set(0, (Ajuste.Config.AuxOutFlags3.TransbreakPulse_InvertOutput));
+            bits.Set(1, (Ajuste.Config.AuxOutFlags3.Burnout_InvertOutput));
+            bits.Set(2, (Ajuste.Config.AuxOutFlags3.Burnout_InvertInput));
+            bits.Set(3, (Ajuste.Config.AuxOutFlags3.GearController_Ignition_En));
 
             // Three-bit sensor type in bits 4 to 6, most significant first.
             BitArray GearController_SensorType = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags3.GearController_SensorType) });
-            bytes183.Set(4, GearController_SensorType[2]);
-            bytes183.Set(5, GearController_SensorType[1]);
-            bytes183.Set(6, GearController_SensorType[0]);
-            bytes183.Set(7, (Ajuste.Config.AuxOutFlags3.StarterBtn_Enabled));
-            bytes183.Set(8, (Ajuste.Config.AuxOutFlags3.StarterBtn_External_Switch_On));
-            bytes183.Set(9, (Ajuste.Config.AuxOutFlags3.StarterBtn_Dash_Switch_On));
-            bytes183.Set(10, (Ajuste.Config.AuxOutFlags3.StarterBtn_External_Switch_Inv));
-            bytes183.Set(11, (Ajuste.Config.AuxOutFlags3.StarterBtn_InvertOutput));
-            bytes183.Set(12, (Ajuste.Config.AuxOutFlags3.LambdaClosedLoop_EngTemp_EN));
-            bytes183.Set(13, (Ajuste.Config.AuxOutFlags3.GenPWMOut_MAPMin_En));
-            bytes183.Set(14, (Ajuste.Config.AuxOutFlags3.ComVar_InvertOutput));
+            bits.Set(4, GearController_SensorType[2]);
+            bits.Set(5, GearController_SensorType[1]);
+            bits.Set(6, GearController_SensorType[0]);
+            bits.Set(7, (Ajuste.Config.AuxOutFlags3.StarterBtn_Enabled));
+            bits.Set(8, (Ajuste.Config.AuxOutFlags3.StarterBtn_External_Switch_On));
+            bits.Set(9, (Ajuste.Config.AuxOutFlags3.StarterBtn_Dash_Switch_On));
+            bits.Set(10, (Ajuste.Config.AuxOutFlags3.StarterBtn_External_Switch_Inv));
+            bits.Set(11, (Ajuste.Config.AuxOutFlags3.StarterBtn_InvertOutput));
+            bits.Set(12, (Ajuste.Config.AuxOutFlags3.LambdaClosedLoop_EngTemp_EN));
+            bits.Set(13, (Ajuste.Config.AuxOutFlags3.GenPWMOut_MAPMin_En));
+            bits.Set(14, (Ajuste.Config.AuxOutFlags3.ComVar_InvertOutput));
             BitArray Wheelie_CutStages_Mode = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags3.Wheelie_CutStages_Mode) });
-            bytes183.Set(15, Wheelie_CutStages_Mode[1]);
-            bytes183.Set(16, Wheelie_CutStages_Mode[0]);
-            bytes183.Set(17, (Ajuste.Config.AuxOutFlags3.FuelPump_En));
-            bytes183.Set(18, (Ajuste.Config.AuxOutFlags3.FuelPump_InvertOuput));
-            bytes183.Set(19, (Ajuste.Config.AuxOutFlags3.AuxPump_En));
-            bytes183.Set(20, (Ajuste.Config.AuxOutFlags3.AuxPump_InvertOuput));
-            bytes183.Set(21, (Ajuste.Config.AuxOutFlags3.RPMBasedOut_En));
-            bytes183.Set(22, (Ajuste.Config.AuxOutFlags3.RPMBasedOut_InvertOuput));
-            bytes183.Set(23, (Ajuste.Config.AuxOutFlags3.Eletro1_EN));
-            bytes183.Set(24, (Ajuste.Config.AuxOutFlags3.Eletro2_EN));
-            bytes183.Set(25, (Ajuste.Config.AuxOutFlags3.DiffCtrl_EN));
+            bits.Set(15, Wheelie_CutStages_Mode[1]);
+            bits.Set(16, Wheelie_CutStages_Mode[0]);
+            bits.Set(17, (Ajuste.Config.AuxOutFlags3.FuelPump_En));
+            bits.Set(18, (Ajuste.Config.AuxOutFlags3.FuelPump_InvertOuput));
+            bits.Set(19, (Ajuste.Config.AuxOutFlags3.AuxPump_En));
+            bits.Set(20, (Ajuste.Config.AuxOutFlags3.AuxPump_InvertOuput));
+            bits.Set(21, (Ajuste.Config.AuxOutFlags3.RPMBasedOut_En));
+            bits.Set(22, (Ajuste.Config.AuxOutFlags3.RPMBasedOut_InvertOuput));
+            bits.Set(23, (Ajuste.Config.AuxOutFlags3.Eletro1_EN));
+            bits.Set(24, (Ajuste.Config.AuxOutFlags3.Eletro2_EN));
+            bits.Set(25, (Ajuste.Config.AuxOutFlags3.DiffCtrl_EN));
             BitArray DiffCtrl_BtnMode = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags3.DiffCtrl_BtnMode) });
-            bytes183.Set(26, DiffCtrl_BtnMode[1]);
-            bytes183.Set(27, DiffCtrl_BtnMode[0]);
+            bits.Set(26, DiffCtrl_BtnMode[1]);
+            bits.Set(27, DiffCtrl_BtnMode[0]);
             BitArray DiffCtrl_HBridgeMode = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags3.DiffCtrl_HBridgeMode) });
-            bytes183.Set(28, DiffCtrl_HBridgeMode[1]);
-            bytes183.Set(29, DiffCtrl_HBridgeMode[0]);
-            bytes183.Set(30, (Ajuste.Config.AuxOutFlags3.LineLock_EN));
-            bytes183.Set(31, (Ajuste.Config.AuxOutFlags3.LineLock_Burnout));
-            bytes183.Set(32, (Ajuste.Config.AuxOutFlags3.LineLock_TwoStep));
-            bytes183.Set(33, (Ajuste.Config.AuxOutFlags3.LineLock_ThreeStep));
-            bytes183.Set(34, (Ajuste.Config.AuxOutFlags3.LineLock_PressCtrl_EN));
+            bits.Set(28, DiffCtrl_HBridgeMode[1]);
+            bits.Set(29, DiffCtrl_HBridgeMode[0]);
+            bits.Set(30, (Ajuste.Config.AuxOutFlags3.LineLock_EN));
+            bits.Set(31, (Ajuste.Config.AuxOutFlags3.LineLock_Burnout));
+            bits.Set(32, (Ajuste.Config.AuxOutFlags3.LineLock_TwoStep));
+            bits.Set(33, (Ajuste.Config.AuxOutFlags3.LineLock_ThreeStep));
+            bits.Set(34, (Ajuste.Config.AuxOutFlags3.LineLock_PressCtrl_EN));
             BitArray TwoStep_CANSource = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags3.TwoStep_CANSource) });
-            bytes183.Set(35, TwoStep_CANSource[1]);
-            bytes183.Set(36, TwoStep_CANSource[0]);
-            bytes183.Set(37, (Ajuste.Config.AuxOutFlags3.AC_EN));
-            bytes183.Set(38, (Ajuste.Config.AuxOutFlags3.AC_InvertOutput));
-            bytes183.Set(39, (Ajuste.Config.AuxOutFlags3.ThreeStep_InvertInput));
-            bytes183.Set(40, (Ajuste.Config.AuxOutFlags3.ProNitro_InvertInput));
-            bytes183.Set(41, (Ajuste.Config.AuxOutFlags3.Nitro_InvertInput));
-            bytes183.Set(42, (Ajuste.Config.AuxOutFlags3.ProgOut_InvertInput));
-            bytes183.Set(43, (Ajuste.Config.AuxOutFlags3.AC_InvertInput));
-            bytes183.Set(44, (Ajuste.Config.AuxOutFlags3.ThreeStep_RollStart_En));
-            bytes183.Set(45, (Ajuste.Config.AuxOutFlags3.MaxThrottlePos_En));
+            bits.Set(35, TwoStep_CANSource[1]);
+            bits.Set(36, TwoStep_CANSource[0]);
+            bits.Set(37, (Ajuste.Config.AuxOutFlags3.AC_EN));
+            bits.Set(38, (Ajuste.Config.AuxOutFlags3.AC_InvertOutput));
+            bits.Set(39, (Ajuste.Config.AuxOutFlags3.ThreeStep_InvertInput));
+            bits.Set(40, (Ajuste.Config.AuxOutFlags3.ProNitro_InvertInput));
+            bits.Set(41, (Ajuste.Config.AuxOutFlags3.Nitro_InvertInput));
+            bits.Set(42, (Ajuste.Config.AuxOutFlags3.ProgOut_InvertInput));
+            bits.Set(43, (Ajuste.Config.AuxOutFlags3.AC_InvertInput));
+            bits.Set(44, (Ajuste.Config.AuxOutFlags3.ThreeStep_RollStart_En));
+            bits.Set(45, (Ajuste.Config.AuxOutFlags3.MaxThrottlePos_En));
             BitArray Adjust_Changer_Mode = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags3.Adjust_Changer_Mode) });
-            bytes183.Set(46, Adjust_Changer_Mode[1]);
-            bytes183.Set(47, Adjust_Changer_Mode[0]);
-            bytes183.Set(48, (Ajuste.Config.AuxOutFlags3.Adjust_Changer_BtnA_Inv));
-            bytes183.Set(49, (Ajuste.Config.AuxOutFlags3.Adjust_Changer_Btn1_Inv));
-            bytes183.Set(50, (Ajuste.Config.AuxOutFlags3.Adjust_Changer_Btn2_Inv));
-            bytes183.Set(51, (Ajuste.Config.AuxOutFlags3.Adjust_Changer_Btn3_Inv));
-            bytes183.Set(52, (Ajuste.Config.AuxOutFlags3.Adjust_Changer_Btn4_Inv));
-            bytes183.Set(53, (Ajuste.Config.AuxOutFlags3.Adjust_Changer_Btn5_Inv));
-            bytes183.Set(54, (Ajuste.Config.AuxOutFlags3.Adjust_Changer_En));
-            bytes183.Set(55, (Ajuste.Config.AuxOutFlags3.PitLimit_En));
+            bits.Set(46, Adjust_Changer_Mode[1]);
+            bits.Set(47, Adjust_Changer_Mode[0]);
+            bits.Set(48, (Ajuste.Config.AuxOutFlags3.Adjust_Changer_BtnA_Inv));
+            bits.Set(49, (Ajuste.Config.AuxOutFlags3.Adjust_Changer_Btn1_Inv));
+            bits.Set(50, (Ajuste.Config.AuxOutFlags3.Adjust_Changer_Btn2_Inv));
+            bits.Set(51, (Ajuste.Config.AuxOutFlags3.Adjust_Changer_Btn3_Inv));
+            bits.Set(52, (Ajuste.Config.AuxOutFlags3.Adjust_Changer_Btn4_Inv));
+            bits.Set(53, (Ajuste.Config.AuxOutFlags3.Adjust_Changer_Btn5_Inv));
+            bits.Set(54, (Ajuste.Config.AuxOutFlags3.Adjust_Changer_En));
+            bits.Set(55, (Ajuste.Config.AuxOutFlags3.PitLimit_En));
             BitArray PitLimit_SwitchMode = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags3.PitLimit_SwitchMode) });
-            bytes183.Set(56, PitLimit_SwitchMode[1]);
-            bytes183.Set(57, PitLimit_SwitchMode[0]);
-            bytes183.Set(58, (Ajuste.Config.AuxOutFlags3.PitLimit_InvertInput));
-            bytes183.Set(59, (Ajuste.Config.AuxOutFlags3.MAP_DigFilter_En));
-            bytes183.Set(60, (Ajuste.Config.AuxOutFlags3.TimeBasedOut_InvertOutput));
-            bytes183.Set(61, (Ajuste.Config.AuxOutFlags3.Transbreak_Timeout_En));
-            bytes183.Set(62, (Ajuste.Config.AuxOutFlags3.Transbreak_AddStaging_En));
-            bytes183.Set(63, (Ajuste.Config.AuxOutFlags3.Eletro1_InvertOutput));
+            bits.Set(56, PitLimit_SwitchMode[1]);
+            bits.Set(57, PitLimit_SwitchMode[0]);
+            bits.Set(58, (Ajuste.Config.AuxOutFlags3.PitLimit_InvertInput));
+            bits.Set(59, (Ajuste.Config.AuxOutFlags3.MAP_DigFilter_En));
+            bits.Set(60, (Ajuste.Config.AuxOutFlags3.TimeBasedOut_InvertOutput));
+            bits.Set(61, (Ajuste.Config.AuxOutFlags3.Transbreak_Timeout_En));
+            bits.Set(62, (Ajuste.Config.AuxOutFlags3.Transbreak_AddStaging_En));
+            bits.Set(63, (Ajuste.Config.AuxOutFlags3.Eletro1_InvertOutput));
 
-            var aa = BitMisc.FromReverseBitArray(bytes183);
+            var aa = BitMisc.FromReverseBitArray(bits);
             bArr.Add(aa);
 
             return bArr;
