@@ -25,38 +25,38 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
 
             Ajuste.Config.AuxOutFlags2.AuxLambdaEnabled = data[0];
-            var b8 = new byte[1];
+            var auxLambdaTypeValue = new byte[1];
             // A BitArray built from a bool array puts element 0 in the least significant bit after
             // CopyTo, so the highest field index (3) becomes bit 0 and index 1 becomes bit 2.
             // Example: data[1]=true, data[2]=false, data[3]=false gives {false,false,true}, which
             // is 4.
-            var ba8 = new System.Collections.BitArray(new[] { data.Get(3), data.Get(2), data.Get(1) });
-            ba8.CopyTo(b8, 0);
-            Ajuste.Config.AuxOutFlags2.AuxLambdaType = Extensions.TryParseEnum(b8[0], Ajuste.Config.AuxOutFlags2.AuxLambdaType);
+            var auxLambdaTypeBits = new System.Collections.BitArray(new[] { data.Get(3), data.Get(2), data.Get(1) });
+            auxLambdaTypeBits.CopyTo(auxLambdaTypeValue, 0);
+            Ajuste.Config.AuxOutFlags2.AuxLambdaType = Extensions.TryParseEnum(auxLambdaTypeValue[0], Ajuste.Config.AuxOutFlags2.AuxLambdaType);
             Ajuste.Config.AuxOutFlags2.GearRPMDropTimeOut_EN = data[4];
             Ajuste.Config.AuxOutFlags2.TimeBasedOutput_EN = data[5];
-            var b13 = new byte[1];
+            var timeBasedOutputActivationModeValue = new byte[1];
             // Two-bit field: index 7 is the low bit and index 6 the high bit, so the value is 0 to
             // 3.
-            var ba13 = new System.Collections.BitArray(new[] { data.Get(7), data.Get(6) });
-            ba13.CopyTo(b13, 0);
-            Ajuste.Config.AuxOutFlags2.TimeBasedOutputActivationMode = Extensions.TryParseEnum(b13[0], Ajuste.Config.AuxOutFlags2.TimeBasedOutputActivationMode);
+            var timeBasedOutputActivationModeBits = new System.Collections.BitArray(new[] { data.Get(7), data.Get(6) });
+            timeBasedOutputActivationModeBits.CopyTo(timeBasedOutputActivationModeValue, 0);
+            Ajuste.Config.AuxOutFlags2.TimeBasedOutputActivationMode = Extensions.TryParseEnum(timeBasedOutputActivationModeValue[0], Ajuste.Config.AuxOutFlags2.TimeBasedOutputActivationMode);
             Ajuste.Config.AuxOutFlags2.TimeBasedOutput_RPM_EN = data[8];
             Ajuste.Config.AuxOutFlags2.TimeBasedOutput_TPS_EN = data[9];
             Ajuste.Config.AuxOutFlags2.TimeBasedOutput_DriveShaft_EN = data[10];
             Ajuste.Config.AuxOutFlags2.TimeBasedOutput_Speed_EN = data[11];
-            var b17 = new byte[1];
-            var ba17 = new System.Collections.BitArray(new[] { data.Get(13), data.Get(12) });
-            ba17.CopyTo(b17, 0);
-            Ajuste.Config.AuxOutFlags2.MapOutputMode = Extensions.TryParseEnum(b17[0], Ajuste.Config.AuxOutFlags2.MapOutputMode);
+            var mapOutputModeValue = new byte[1];
+            var mapOutputModeBits = new System.Collections.BitArray(new[] { data.Get(13), data.Get(12) });
+            mapOutputModeBits.CopyTo(mapOutputModeValue, 0);
+            Ajuste.Config.AuxOutFlags2.MapOutputMode = Extensions.TryParseEnum(mapOutputModeValue[0], Ajuste.Config.AuxOutFlags2.MapOutputMode);
             Ajuste.Config.AuxOutFlags2.MapOutput_RPM_EN = data[14];
             Ajuste.Config.AuxOutFlags2.MapOutput_TPS_EN = data[15];
             Ajuste.Config.AuxOutFlags2.GearChangeEnrich_EN = data[16];
             Ajuste.Config.AuxOutFlags2.GearChangeEnrich_UseTPS = data[17];
-            var b22 = new byte[1];
-            var ba22 = new System.Collections.BitArray(new[] { data.Get(19), data.Get(18) });
-            ba22.CopyTo(b22, 0);
-            Ajuste.Config.AuxOutFlags2.NitroSwitchMode = Extensions.TryParseEnum(b22[0], Ajuste.Config.AuxOutFlags2.NitroSwitchMode);
+            var nitroSwitchModeValue = new byte[1];
+            var nitroSwitchModeBits = new System.Collections.BitArray(new[] { data.Get(19), data.Get(18) });
+            nitroSwitchModeBits.CopyTo(nitroSwitchModeValue, 0);
+            Ajuste.Config.AuxOutFlags2.NitroSwitchMode = Extensions.TryParseEnum(nitroSwitchModeValue[0], Ajuste.Config.AuxOutFlags2.NitroSwitchMode);
             Ajuste.Config.AuxOutFlags2.GearChangeMinTime_EN = data[20];
             Ajuste.Config.AuxOutFlags2.MapOutputInverted = data[21];
             Ajuste.Config.AuxOutFlags2.Wheelie_RetardStage_EN = data[22];
@@ -67,58 +67,58 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.AuxOutFlags2.Wheelie_CutStage_InvertOutputs = data[27];
             Ajuste.Config.AuxOutFlags2.Wheelie_CutStage_Height_EN = data[28];
             Ajuste.Config.AuxOutFlags2.Wheelie_CutStage_YawRate_EN = data[29];
-            var b37 = new byte[1];
-            var ba37 = new System.Collections.BitArray(new[] { data.Get(31), data.Get(30) });
-            ba37.CopyTo(b37, 0);
-            Ajuste.Config.AuxOutFlags2.Wheelie_Stages_Mode = Extensions.TryParseEnum(b37[0], Ajuste.Config.AuxOutFlags2.Wheelie_Stages_Mode);
-            var b39 = new byte[1];
-            var ba39 = new System.Collections.BitArray(new[] { data.Get(33), data.Get(32) });
-            ba39.CopyTo(b39, 0);
-            Ajuste.Config.AuxOutFlags2.LambdaClosedLoopOnCutMode = Extensions.TryParseEnum(b39[0], Ajuste.Config.AuxOutFlags2.LambdaClosedLoopOnCutMode);
+            var wheelieStagesModeValue = new byte[1];
+            var wheelieStagesModeBits = new System.Collections.BitArray(new[] { data.Get(31), data.Get(30) });
+            wheelieStagesModeBits.CopyTo(wheelieStagesModeValue, 0);
+            Ajuste.Config.AuxOutFlags2.Wheelie_Stages_Mode = Extensions.TryParseEnum(wheelieStagesModeValue[0], Ajuste.Config.AuxOutFlags2.Wheelie_Stages_Mode);
+            var lambdaClosedLoopOnCutModeValue = new byte[1];
+            var lambdaClosedLoopOnCutModeBits = new System.Collections.BitArray(new[] { data.Get(33), data.Get(32) });
+            lambdaClosedLoopOnCutModeBits.CopyTo(lambdaClosedLoopOnCutModeValue, 0);
+            Ajuste.Config.AuxOutFlags2.LambdaClosedLoopOnCutMode = Extensions.TryParseEnum(lambdaClosedLoopOnCutModeValue[0], Ajuste.Config.AuxOutFlags2.LambdaClosedLoopOnCutMode);
             Ajuste.Config.AuxOutFlags2.LambdaClosedLoopAvrProtec_EN = data[34];
-            var b42 = new byte[1];
-            var ba42 = new System.Collections.BitArray(new[] { data.Get(36), data.Get(35) });
-            ba42.CopyTo(b42, 0);
-            Ajuste.Config.AuxOutFlags2.BurnoutSwitchMode = Extensions.TryParseEnum(b42[0], Ajuste.Config.AuxOutFlags2.BurnoutSwitchMode);
-            var b45 = new byte[1];
-            var ba45 = new System.Collections.BitArray(new[] { data.Get(38), data.Get(37) });
-            ba45.CopyTo(b45, 0);
+            var burnoutSwitchModeValue = new byte[1];
+            var burnoutSwitchModeBits = new System.Collections.BitArray(new[] { data.Get(36), data.Get(35) });
+            burnoutSwitchModeBits.CopyTo(burnoutSwitchModeValue, 0);
+            Ajuste.Config.AuxOutFlags2.BurnoutSwitchMode = Extensions.TryParseEnum(burnoutSwitchModeValue[0], Ajuste.Config.AuxOutFlags2.BurnoutSwitchMode);
+            var injBankAFuelFlowDecQttyValue = new byte[1];
+            var injBankAFuelFlowDecQttyBits = new System.Collections.BitArray(new[] { data.Get(38), data.Get(37) });
+            injBankAFuelFlowDecQttyBits.CopyTo(injBankAFuelFlowDecQttyValue, 0);
             // Stored as a raw count, not an enum. Two bits give 0 to 3: index 38 is the low bit
             // and index 37 the high bit.
-            Ajuste.Config.AuxOutFlags2.Inj_BankA_FuelFlow_DecQtty = b45[0];
-            var b47 = new byte[1];
-            var ba47 = new System.Collections.BitArray(new[] { data.Get(40), data.Get(39) });
-            ba47.CopyTo(b47, 0);
+            Ajuste.Config.AuxOutFlags2.Inj_BankA_FuelFlow_DecQtty = injBankAFuelFlowDecQttyValue[0];
+            var injBankBFuelFlowDecQttyValue = new byte[1];
+            var injBankBFuelFlowDecQttyBits = new System.Collections.BitArray(new[] { data.Get(40), data.Get(39) });
+            injBankBFuelFlowDecQttyBits.CopyTo(injBankBFuelFlowDecQttyValue, 0);
             // Same two-bit layout as bank A, shifted by two positions, and also kept raw in the
             // range 0 to 3.
-            Ajuste.Config.AuxOutFlags2.Inj_BankB_FuelFlow_DecQtty = b47[0];
-            var b50 = new byte[1];
-            var ba50 = new System.Collections.BitArray(new[] { data.Get(42), data.Get(41) });
-            ba50.CopyTo(b50, 0);
-            Ajuste.Config.AuxOutFlags2.GearChangeOut_Mode = Extensions.TryParseEnum(b50[0], Ajuste.Config.AuxOutFlags2.GearChangeOut_Mode);
+            Ajuste.Config.AuxOutFlags2.Inj_BankB_FuelFlow_DecQtty = injBankBFuelFlowDecQttyValue[0];
+            var gearChangeOutModeValue = new byte[1];
+            var gearChangeOutModeBits = new System.Collections.BitArray(new[] { data.Get(42), data.Get(41) });
+            gearChangeOutModeBits.CopyTo(gearChangeOutModeValue, 0);
+            Ajuste.Config.AuxOutFlags2.GearChangeOut_Mode = Extensions.TryParseEnum(gearChangeOutModeValue[0], Ajuste.Config.AuxOutFlags2.GearChangeOut_Mode);
             Ajuste.Config.AuxOutFlags2.GearChangeOut_PwrRed_En = data.Get(43);
-            var b54 = new byte[1];
-            var ba54 = new System.Collections.BitArray(new[] { data.Get(45), data.Get(44) });
-            ba54.CopyTo(b54, 0);
-            Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetSource = Extensions.TryParseEnum(b54[0], Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetSource);
+            var gearChangeOutResetSourceValue = new byte[1];
+            var gearChangeOutResetSourceBits = new System.Collections.BitArray(new[] { data.Get(45), data.Get(44) });
+            gearChangeOutResetSourceBits.CopyTo(gearChangeOutResetSourceValue, 0);
+            Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetSource = Extensions.TryParseEnum(gearChangeOutResetSourceValue[0], Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetSource);
             Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetBtnAct_12V = data.Get(46);
             Ajuste.Config.AuxOutFlags2.GearChangeOut_UpShiftBtnAct_12V = data.Get(47);
-            var b58 = new byte[1];
-            var ba58 = new System.Collections.BitArray(new[] { data.Get(49), data.Get(48) });
-            ba58.CopyTo(b58, 0);
-            Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode = Extensions.TryParseEnum(b58[0], Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode);
+            var gearChangeOutMultiOutModeValue = new byte[1];
+            var gearChangeOutMultiOutModeBits = new System.Collections.BitArray(new[] { data.Get(49), data.Get(48) });
+            gearChangeOutMultiOutModeBits.CopyTo(gearChangeOutMultiOutModeValue, 0);
+            Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode = Extensions.TryParseEnum(gearChangeOutMultiOutModeValue[0], Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode);
             // A single bit is cast straight to the enum and does not go through TryParseEnum, so
             // the result is always member value 0 or 1.
             Ajuste.Config.AuxOutFlags2.GearChangeOut_DurationMode = (FTManager_Bll.FTAdjust.Configuration.FlagsType.AuxOutFlags2Type.GearChangeOutDurationModeEnum)(data.Get(50) ? 1 : 0);
             Ajuste.Config.AuxOutFlags2.GearChangeOut_OutSignal_12V = data.Get(51);
             Ajuste.Config.AuxOutFlags2.GearController_EN = data.Get(52);
             Ajuste.Config.AuxOutFlags2.GearController_MinTPS_EN = data.Get(53);
-            var b64 = new byte[1];
+            var gearControllerStGageShifterTypeValue = new byte[1];
             // Three-bit field over indexes 54 to 56, with 56 as the least significant bit, giving
             // 0 to 7.
-            var ba64 = new System.Collections.BitArray(new[] { data.Get(56), data.Get(55), data.Get(54) });
-            ba64.CopyTo(b64, 0);
-            Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Type = Extensions.TryParseEnum(b64[0], Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Type);
+            var gearControllerStGageShifterTypeBits = new System.Collections.BitArray(new[] { data.Get(56), data.Get(55), data.Get(54) });
+            gearControllerStGageShifterTypeBits.CopyTo(gearControllerStGageShifterTypeValue, 0);
+            Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Type = Extensions.TryParseEnum(gearControllerStGageShifterTypeValue[0], Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Type);
             Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Inv = data.Get(57);
             Ajuste.Config.AuxOutFlags2.TwoStep_Button_InvertInput = data.Get(58);
             Ajuste.Config.AuxOutFlags2.TwoStep_ClutchBtn_InvertInput = data.Get(59);
@@ -181,29 +181,29 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.WstgtFlags.BoostPlus_BtnAct_12V = data.Get(7);
             Ajuste.Config.WstgtFlags.InvertOutputs = data.Get(8);
             Ajuste.Config.WstgtFlags.ProgressiveOut_En = data.Get(9);
-            var b3 = new byte[1];
-            var ba3 = new System.Collections.BitArray(new[] { data.Get(11), data.Get(10) });
-            ba3.CopyTo(b3, 0);
-            Ajuste.Config.WstgtFlags.SystemPressure = Extensions.TryParseEnum(b3[0], Ajuste.Config.WstgtFlags.SystemPressure);
-            var b4 = new byte[1];
-            var ba4 = new System.Collections.BitArray(new[] { data.Get(13), data.Get(12) });
-            ba4.CopyTo(b4, 0);
-            Ajuste.Config.WstgtFlags.ValveType = Extensions.TryParseEnum(b4[0], Ajuste.Config.WstgtFlags.ValveType);
-            var b5 = new byte[1];
-            var ba5 = new System.Collections.BitArray(new[] { data.Get(15), data.Get(14) });
-            ba5.CopyTo(b5, 0);
-            Ajuste.Config.WstgtFlags.ValveSpeed = Extensions.TryParseEnum(b5[0], Ajuste.Config.WstgtFlags.ValveSpeed);
+            var systemPressureValue = new byte[1];
+            var systemPressureBits = new System.Collections.BitArray(new[] { data.Get(11), data.Get(10) });
+            systemPressureBits.CopyTo(systemPressureValue, 0);
+            Ajuste.Config.WstgtFlags.SystemPressure = Extensions.TryParseEnum(systemPressureValue[0], Ajuste.Config.WstgtFlags.SystemPressure);
+            var valveTypeValue = new byte[1];
+            var valveTypeBits = new System.Collections.BitArray(new[] { data.Get(13), data.Get(12) });
+            valveTypeBits.CopyTo(valveTypeValue, 0);
+            Ajuste.Config.WstgtFlags.ValveType = Extensions.TryParseEnum(valveTypeValue[0], Ajuste.Config.WstgtFlags.ValveType);
+            var valveSpeedValue = new byte[1];
+            var valveSpeedBits = new System.Collections.BitArray(new[] { data.Get(15), data.Get(14) });
+            valveSpeedBits.CopyTo(valveSpeedValue, 0);
+            Ajuste.Config.WstgtFlags.ValveSpeed = Extensions.TryParseEnum(valveSpeedValue[0], Ajuste.Config.WstgtFlags.ValveSpeed);
             // Bit 20 alone selects between the two ControlTypeEnum values, 0 and 1.
             Ajuste.Config.WstgtFlags.ControlType = (FTManager_Bll.FTAdjust.Configuration.FlagsType.WstgtFlagsType.ControlTypeEnum)(data.Get(20) ? 1 : 0);
             Ajuste.Config.WstgtFlags.Max_MapPressure_En = data.Get(21);
             Ajuste.Config.WstgtFlags.Max_MapPressure_TwoStep_En = data.Get(22);
-            var b7 = new byte[1];
+            var controlReactionValue = new byte[1];
             // Six-bit unsigned field over indexes 23 to 28, with 28 as the least significant bit,
             // so ControlReaction ranges from 0 to 63. Example: only data[23] set gives 32, and
             // only data[28] set gives 1.
-            var ba7 = new System.Collections.BitArray(new[] { data.Get(28), data.Get(27), data.Get(26), data.Get(25), data.Get(24), data.Get(23) });
-            ba7.CopyTo(b7, 0);
-            Ajuste.Config.WstgtFlags.ControlReaction = b7[0];
+            var controlReactionBits = new System.Collections.BitArray(new[] { data.Get(28), data.Get(27), data.Get(26), data.Get(25), data.Get(24), data.Get(23) });
+            controlReactionBits.CopyTo(controlReactionValue, 0);
+            Ajuste.Config.WstgtFlags.ControlReaction = controlReactionValue[0];
             Ajuste.Config.WstgtFlags.ALS_En = data.Get(29);
         }
 
@@ -227,25 +227,25 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.Wstgt2Flags.BoostPlus_BtnAct_12V = data.Get(7);
             Ajuste.Config.Wstgt2Flags.InvertOutputs = data.Get(8);
             Ajuste.Config.Wstgt2Flags.ProgressiveOut_En = data.Get(9);
-            var b3 = new byte[1];
-            var ba3 = new System.Collections.BitArray(new[] { data.Get(11), data.Get(10) });
-            ba3.CopyTo(b3, 0);
-            Ajuste.Config.Wstgt2Flags.SystemPressure = Extensions.TryParseEnum(b3[0], Ajuste.Config.Wstgt2Flags.SystemPressure);
-            var b4 = new byte[1];
-            var ba4 = new System.Collections.BitArray(new[] { data.Get(13), data.Get(12) });
-            ba4.CopyTo(b4, 0);
-            Ajuste.Config.Wstgt2Flags.ValveType = Extensions.TryParseEnum(b4[0], Ajuste.Config.Wstgt2Flags.ValveType);
-            var b5 = new byte[1];
-            var ba5 = new System.Collections.BitArray(new[] { data.Get(15), data.Get(14)});
-            ba5.CopyTo(b5, 0);
-            Ajuste.Config.Wstgt2Flags.ValveSpeed = Extensions.TryParseEnum(b5[0], Ajuste.Config.Wstgt2Flags.ValveSpeed);
+            var systemPressureValue = new byte[1];
+            var systemPressureBits = new System.Collections.BitArray(new[] { data.Get(11), data.Get(10) });
+            systemPressureBits.CopyTo(systemPressureValue, 0);
+            Ajuste.Config.Wstgt2Flags.SystemPressure = Extensions.TryParseEnum(systemPressureValue[0], Ajuste.Config.Wstgt2Flags.SystemPressure);
+            var valveTypeValue = new byte[1];
+            var valveTypeBits = new System.Collections.BitArray(new[] { data.Get(13), data.Get(12) });
+            valveTypeBits.CopyTo(valveTypeValue, 0);
+            Ajuste.Config.Wstgt2Flags.ValveType = Extensions.TryParseEnum(valveTypeValue[0], Ajuste.Config.Wstgt2Flags.ValveType);
+            var valveSpeedValue = new byte[1];
+            var valveSpeedBits = new System.Collections.BitArray(new[] { data.Get(15), data.Get(14)});
+            valveSpeedBits.CopyTo(valveSpeedValue, 0);
+            Ajuste.Config.Wstgt2Flags.ValveSpeed = Extensions.TryParseEnum(valveSpeedValue[0], Ajuste.Config.Wstgt2Flags.ValveSpeed);
             Ajuste.Config.Wstgt2Flags.ControlType = (FTManager_Bll.FTAdjust.Configuration.FlagsType.WstgtFlagsType.ControlTypeEnum)(data.Get(20) ? 1 : 0);
             Ajuste.Config.Wstgt2Flags.Max_MapPressure_En = data.Get(21);
             Ajuste.Config.Wstgt2Flags.Max_MapPressure_TwoStep_En = data.Get(22);
-            var b7 = new byte[1];
-            var ba7 = new System.Collections.BitArray(new[] { data.Get(28), data.Get(27), data.Get(26), data.Get(25), data.Get(24), data.Get(23) });
-            ba7.CopyTo(b7, 0);
-            Ajuste.Config.Wstgt2Flags.ControlReaction = b7[0];
+            var controlReactionValue = new byte[1];
+            var controlReactionBits = new System.Collections.BitArray(new[] { data.Get(28), data.Get(27), data.Get(26), data.Get(25), data.Get(24), data.Get(23) });
+            controlReactionBits.CopyTo(controlReactionValue, 0);
+            Ajuste.Config.Wstgt2Flags.ControlReaction = controlReactionValue[0];
             Ajuste.Config.Wstgt2Flags.ALS_En = data.Get(29);
         }
         

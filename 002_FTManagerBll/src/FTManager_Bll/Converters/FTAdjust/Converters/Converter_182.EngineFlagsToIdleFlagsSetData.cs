@@ -31,29 +31,29 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.EngineFlags.FastMap = (EngineFlagsType.FastMapEnum)(bits[3] ? 1 : 0);
 
             // bits: 4-5
-            byte[] byte0005 = new byte[1];
+            byte[] wheelSensorValue = new byte[1];
             // Multi-bit fields are rebuilt by listing the highest-numbered bit first, because
             // BitArray.CopyTo puts element 0 into the lowest bit of the byte. For example, bit 5
             // set and bit 4 clear gives the array {true, false} and the byte value 1.
             new BitArray(new bool[] { bits.Get(5), bits.Get(4) })
-                .CopyTo(byte0005, 0);
+                .CopyTo(wheelSensorValue, 0);
             // TryParseEnum receives the current WheelSensor as a fallback, so a field value with
             // no matching enum member leaves the setting as it was instead of failing the whole
             // read.
-            Ajuste.Config.EngineFlags.WheelSensor = ((int)byte0005[0]).TryParseEnum<EngineFlagsType.WheelSensorHallEnum>
+            Ajuste.Config.EngineFlags.WheelSensor = ((int)wheelSensorValue[0]).TryParseEnum<EngineFlagsType.WheelSensorHallEnum>
                 (Ajuste.Config.EngineFlags.WheelSensor);
 
             // bits: 6
             Ajuste.Config.EngineFlags.WheelSensorEdge = (EngineFlagsType.WheelSensorEdgeEnum)(bits[6] ? 1 : 0);
 
             // bits: 7-9
-            byte[] byte0709 = new byte[1];
+            byte[] camSensorValue = new byte[1];
             // Three-bit field with bit 9 as the lowest value bit, so the result ranges from 0 to
             // 7. For example, bits 7, 8, 9 = true, false, true gives the array {true, false, true}
             // and the byte value 5.
             new BitArray(new bool[] { bits.Get(9), bits.Get(8), bits.Get(7) })
-                .CopyTo(byte0709, 0);
-            Ajuste.Config.EngineFlags.CamSensor = ((int)byte0709[0]).TryParseEnum<EngineFlagsType.CamSensorEnum>(Ajuste.Config.EngineFlags.CamSensor);
+                .CopyTo(camSensorValue, 0);
+            Ajuste.Config.EngineFlags.CamSensor = ((int)camSensorValue[0]).TryParseEnum<EngineFlagsType.CamSensorEnum>(Ajuste.Config.EngineFlags.CamSensor);
 
             // bits: 10
             Ajuste.Config.EngineFlags.CamSensorEdge = (EngineFlagsType.CamSensorEdgeEnum)(bits[10] ? 1 : 0);
@@ -71,10 +71,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.EngineFlags.Distributor = bits[14];
 
             // bits: 15-17
-            byte[] byte1517 = new byte[1];
+            byte[] ignOutputEdgeValue = new byte[1];
             new BitArray(new bool[] { bits.Get(17), bits.Get(16), bits.Get(15) })
-                .CopyTo(byte1517, 0);
-            Ajuste.Config.EngineFlags.IgnOutputEdge = ((int)byte1517[0]).TryParseEnum<EngineFlagsType.IgnOutputEdgeEnum>(Ajuste.Config.EngineFlags.IgnOutputEdge);
+                .CopyTo(ignOutputEdgeValue, 0);
+            Ajuste.Config.EngineFlags.IgnOutputEdge = ((int)ignOutputEdgeValue[0]).TryParseEnum<EngineFlagsType.IgnOutputEdgeEnum>(Ajuste.Config.EngineFlags.IgnOutputEdge);
 
             // bits: 18
             Ajuste.Config.EngineFlags.RpmLoad_Enabled = bits[18];
@@ -84,25 +84,25 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.EngineFlags.BankA_Enabled = bits[20];
 
             // bits: 21-23
-            byte[] byte2123 = new byte[1];
+            byte[] bankAModeValue = new byte[1];
             new BitArray(new bool[] { bits.Get(23), bits.Get(22), bits.Get(21) })
-                .CopyTo(byte2123, 0);
-            Ajuste.Config.EngineFlags.BankA_Mode = ((int)byte2123[0]).TryParseEnum<EngineFlagsType.BankModeEnum>(Ajuste.Config.EngineFlags.BankA_Mode);
+                .CopyTo(bankAModeValue, 0);
+            Ajuste.Config.EngineFlags.BankA_Mode = ((int)bankAModeValue[0]).TryParseEnum<EngineFlagsType.BankModeEnum>(Ajuste.Config.EngineFlags.BankA_Mode);
 
             // bits: 24
             Ajuste.Config.EngineFlags.BankB_Enabled = bits[24];
 
             // bits: 25-27
-            byte[] byte2527 = new byte[1];
+            byte[] bankBModeValue = new byte[1];
             new BitArray(new bool[] { bits.Get(27), bits.Get(26), bits.Get(25) })
-                .CopyTo(byte2527, 0);
-            Ajuste.Config.EngineFlags.BankB_Mode = ((int)byte2527[0]).TryParseEnum<EngineFlagsType.BankModeEnum>(Ajuste.Config.EngineFlags.BankB_Mode);
+                .CopyTo(bankBModeValue, 0);
+            Ajuste.Config.EngineFlags.BankB_Mode = ((int)bankBModeValue[0]).TryParseEnum<EngineFlagsType.BankModeEnum>(Ajuste.Config.EngineFlags.BankB_Mode);
 
             // bits: 28-29
-            byte[] byte2829 = new byte[1];
+            byte[] angleModeValue = new byte[1];
             new BitArray(new bool[] { bits.Get(29), bits.Get(28) })
-                .CopyTo(byte2829, 0);
-            Ajuste.Config.EngineFlags.AngleMode = ((int)byte2829[0]).TryParseEnum<EngineFlagsType.AngleModeEnum>(Ajuste.Config.EngineFlags.AngleMode);
+                .CopyTo(angleModeValue, 0);
+            Ajuste.Config.EngineFlags.AngleMode = ((int)angleModeValue[0]).TryParseEnum<EngineFlagsType.AngleModeEnum>(Ajuste.Config.EngineFlags.AngleMode);
 
             // bits: 30-31 - RESERVADOS
 
@@ -119,28 +119,28 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.EngineFlags.FirstPulseB = bits[35];
 
             // bits: 36-37
-            byte[] byte3637 = new byte[1];
+            byte[] wheelCamSensorCondModeValue = new byte[1];
             new BitArray(new bool[] { bits.Get(37), bits.Get(36) })
-                .CopyTo(byte3637, 0);
-            Ajuste.Config.EngineFlags.WheelCamSensorCondMode = ((int)byte3637[0]).TryParseEnum<EngineFlagsType.WheelCamSensorCondModeEnum>(Ajuste.Config.EngineFlags.WheelCamSensorCondMode);
+                .CopyTo(wheelCamSensorCondModeValue, 0);
+            Ajuste.Config.EngineFlags.WheelCamSensorCondMode = ((int)wheelCamSensorCondModeValue[0]).TryParseEnum<EngineFlagsType.WheelCamSensorCondModeEnum>(Ajuste.Config.EngineFlags.WheelCamSensorCondMode);
 
             // bits: 38
             Ajuste.Config.EngineFlags.InjCylTrim_HiMap_Enabled = bits.Get(38);
 
             // bits: 39-41
-            byte[] byte3941 = new byte[1];
+            byte[] wheelTypeValue = new byte[1];
             new BitArray(new bool[] { bits.Get(41), bits.Get(40), bits.Get(39) })
-                .CopyTo(byte3941, 0);
-            Ajuste.Config.EngineFlags.WheelType = ((int)byte3941[0]).TryParseEnum<EngineFlagsType.WheelTypeEnum>(Ajuste.Config.EngineFlags.WheelType);
+                .CopyTo(wheelTypeValue, 0);
+            Ajuste.Config.EngineFlags.WheelType = ((int)wheelTypeValue[0]).TryParseEnum<EngineFlagsType.WheelTypeEnum>(Ajuste.Config.EngineFlags.WheelType);
 
             // bits: 42
             Ajuste.Config.EngineFlags.HardCut_Enabled = bits.Get(42);
 
             // bits: 43-44
-            byte[] byte4344 = new byte[1];
+            byte[] hardCutModeValue = new byte[1];
             new BitArray(new bool[] { bits.Get(44), bits.Get(43) })
-                .CopyTo(byte4344, 0);
-            Ajuste.Config.EngineFlags.HardCutMode = ((int)byte4344[0]).TryParseEnum<EngineFlagsType.HardCutModeEnum>(Ajuste.Config.EngineFlags.HardCutMode);
+                .CopyTo(hardCutModeValue, 0);
+            Ajuste.Config.EngineFlags.HardCutMode = ((int)hardCutModeValue[0]).TryParseEnum<EngineFlagsType.HardCutModeEnum>(Ajuste.Config.EngineFlags.HardCutMode);
 
             // bits: 45
             Ajuste.Config.EngineFlags.CutOff_Enabled = bits.Get(45);
@@ -152,10 +152,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.EngineFlags.MSDCut_Enabled = bits.Get(48);
 
             // bits: 49-50
-            byte[] byte4950 = new byte[1];
+            byte[] msdCutTypeValue = new byte[1];
             new BitArray(new bool[] { bits.Get(50), bits.Get(49) })
-                .CopyTo(byte4950, 0);
-            Ajuste.Config.EngineFlags.MSDCutType = ((int)byte4950[0]).TryParseEnum<EngineFlagsType.MSDCutTypeEnum>
+                .CopyTo(msdCutTypeValue, 0);
+            Ajuste.Config.EngineFlags.MSDCutType = ((int)msdCutTypeValue[0]).TryParseEnum<EngineFlagsType.MSDCutTypeEnum>
                 (Ajuste.Config.EngineFlags.MSDCutType);
 
             // bits: 51
@@ -166,10 +166,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.EngineFlags.OutputPins_EN = bits.Get(53);
 
             // bits: 54-55
-            byte[] byte5455 = new byte[1];
+            byte[] dwellModeValue = new byte[1];
             new BitArray(new bool[] { bits.Get(55), bits.Get(54) })
-                .CopyTo(byte5455, 0);
-            Ajuste.Config.EngineFlags.DwellMode = ((int)byte5455[0]).TryParseEnum<EngineFlagsType.DwellModeEnum>
+                .CopyTo(dwellModeValue, 0);
+            Ajuste.Config.EngineFlags.DwellMode = ((int)dwellModeValue[0]).TryParseEnum<EngineFlagsType.DwellModeEnum>
                 (Ajuste.Config.EngineFlags.DwellMode);
 
             // bits: 56
@@ -182,10 +182,10 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.EngineFlags.VeldeNix_EN = bits.Get(59);
 
             // bits: 60-61
-            byte[] byte6061 = new byte[1];
+            byte[] hardCutValueModeValue = new byte[1];
             new BitArray(new bool[] { bits.Get(61), bits.Get(60) })
-                .CopyTo(byte6061, 0);
-            Ajuste.Config.EngineFlags.HardCut_ValueMode = ((int)byte6061[0]).TryParseEnum<EngineFlagsType.HardCutValueModeEnum>
+                .CopyTo(hardCutValueModeValue, 0);
+            Ajuste.Config.EngineFlags.HardCut_ValueMode = ((int)hardCutValueModeValue[0]).TryParseEnum<EngineFlagsType.HardCutValueModeEnum>
                 (Ajuste.Config.EngineFlags.HardCut_ValueMode);
 
             // bits: 62
@@ -213,19 +213,19 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.EngineFlags2.HardCut_UseHiResRPM = bits[2];
 
             // bits: 3-4
-            byte[] bitsByte = new byte[1];
+            byte[] hardCutCustomIgnModeValue = new byte[1];
             // Same bit reversal as in EngineFlags: bit 4 is the least significant bit of the 2-bit
             // field, so the value ranges from 0 to 3.
             new BitArray(new bool[] { bits.Get(4), bits.Get(3) })
-                .CopyTo(bitsByte, 0);
-            Ajuste.Config.EngineFlags2.HardCut_CustomIgnMode = ((int)bitsByte[0]).TryParseEnum<EngineFlags2Type.HardCut_CustomIgnModeEnum>
+                .CopyTo(hardCutCustomIgnModeValue, 0);
+            Ajuste.Config.EngineFlags2.HardCut_CustomIgnMode = ((int)hardCutCustomIgnModeValue[0]).TryParseEnum<EngineFlags2Type.HardCut_CustomIgnModeEnum>
                 (Ajuste.Config.EngineFlags2.HardCut_CustomIgnMode);
 
             // bits: 5-6
-            byte[] bitsByte2 = new byte[1];
+            byte[] hardCutRPMOptionValue = new byte[1];
             new BitArray(new bool[] { bits.Get(6), bits.Get(5) })
-                .CopyTo(bitsByte2, 0);
-            Ajuste.Config.EngineFlags2.HardCut_RPMOption = ((int)bitsByte2[0]).TryParseEnum<EngineFlags2Type.HardCut_RPMOptionEnum>
+                .CopyTo(hardCutRPMOptionValue, 0);
+            Ajuste.Config.EngineFlags2.HardCut_RPMOption = ((int)hardCutRPMOptionValue[0]).TryParseEnum<EngineFlags2Type.HardCut_RPMOptionEnum>
                 (Ajuste.Config.EngineFlags2.HardCut_RPMOption);
         }
 
@@ -440,12 +440,12 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 (LaunchControlFlagsType.LaunchAdvancedModeEnum)(bits[12] ? 1 : 0);
 
             // bits: 13-14
-            byte[] bitsByte = new byte[1];
+            byte[] twoStepInputModeValue = new byte[1];
             // Bit 14 is the least significant bit of the two-step input mode. If the value 0 to 3
             // doesn't match an enum member, the previous setting is kept.
             new BitArray(new bool[] { bits.Get(14), bits.Get(13) })
-                .CopyTo(bitsByte, 0);
-            Ajuste.Config.LaunchControlFlags.TwoStepInputMode = ((int)bitsByte[0]).TryParseEnum<LaunchControlFlagsType.TwoInputModeEnum>
+                .CopyTo(twoStepInputModeValue, 0);
+            Ajuste.Config.LaunchControlFlags.TwoStepInputMode = ((int)twoStepInputModeValue[0]).TryParseEnum<LaunchControlFlagsType.TwoInputModeEnum>
                 (Ajuste.Config.LaunchControlFlags.TwoStepInputMode);
 
             // bits: 15
@@ -463,19 +463,19 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 throw new InvalidOperationException("Buffer de tamanho inválido.");
 
             // bits: 0-1
-            byte[] byte0001 = new byte[1];
+            byte[] tpsTypeValue = new byte[1];
             new BitArray(new bool[] { bits.Get(1), bits.Get(0) })
-                .CopyTo(byte0001, 0);
-            Ajuste.Config.ThrottleEtcFlags.TpsType = ((int)byte0001[0]).TryParseEnum<ThrottleEtcFlagsType.TpsTypeEnum>
+                .CopyTo(tpsTypeValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.TpsType = ((int)tpsTypeValue[0]).TryParseEnum<ThrottleEtcFlagsType.TpsTypeEnum>
                 (Ajuste.Config.ThrottleEtcFlags.TpsType);
 
             // bits: 2-4
-            byte[] byte0204 = new byte[1];
+            byte[] throttleSpeedValue = new byte[1];
             // ThrottleSpeed uses bits 2 to 4, with bit 4 as the lowest, so possible values range
             // from 0 to 7.
             new BitArray(new bool[] { bits.Get(4), bits.Get(3), bits.Get(2) })
-                .CopyTo(byte0204, 0);
-            Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed = ((int)byte0204[0]).TryParseEnum<ThrottleEtcFlagsType.ThrottleSpeedEnum>
+                .CopyTo(throttleSpeedValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed = ((int)throttleSpeedValue[0]).TryParseEnum<ThrottleEtcFlagsType.ThrottleSpeedEnum>
                 (Ajuste.Config.ThrottleEtcFlags.ThrottleSpeed);
 
             // 5-6 - RESERVADOS
@@ -484,19 +484,19 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.ThrottleEtcFlags.PedalCalibrated = bits[7];
 
             // 8-9
-            byte[] byte0809 = new byte[1];
+            byte[] pedalTypeValue = new byte[1];
             new BitArray(new bool[] { bits.Get(9), bits.Get(8) })
-                .CopyTo(byte0809, 0);
-            Ajuste.Config.ThrottleEtcFlags.PedalType = ((int)byte0809[0]).TryParseEnum<ThrottleEtcFlagsType.PedalTypeEnum>
+                .CopyTo(pedalTypeValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.PedalType = ((int)pedalTypeValue[0]).TryParseEnum<ThrottleEtcFlagsType.PedalTypeEnum>
                 (Ajuste.Config.ThrottleEtcFlags.PedalType);
 
             // 10-12
-            byte[] byte1012 = new byte[1];
+            byte[] throttle1TypeValue = new byte[1];
             // Throttle_1_Type and Throttle_2_Type (bits 17 to 19) use the same enum and the same
             // three-bit reversed layout.
             new BitArray(new bool[] { bits.Get(12), bits.Get(11), bits.Get(10) })
-                .CopyTo(byte1012, 0);
-            Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type = ((int)byte1012[0]).TryParseEnum<ThrottleEtcFlagsType.ThrottleTypeEnum>
+                .CopyTo(throttle1TypeValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type = ((int)throttle1TypeValue[0]).TryParseEnum<ThrottleEtcFlagsType.ThrottleTypeEnum>
                 (Ajuste.Config.ThrottleEtcFlags.Throttle_1_Type);
 
             // 13
@@ -512,31 +512,31 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.ThrottleEtcFlags.Motor_2_WireInverted = bits[16];
 
             // 17-19
-            byte[] byte1719 = new byte[1];
+            byte[] throttle2TypeValue = new byte[1];
             new BitArray(new bool[] { bits.Get(19), bits.Get(18), bits.Get(17) })
-                .CopyTo(byte1719, 0);
-            Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type = ((int)byte1719[0]).TryParseEnum<ThrottleEtcFlagsType.ThrottleTypeEnum>
+                .CopyTo(throttle2TypeValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type = ((int)throttle2TypeValue[0]).TryParseEnum<ThrottleEtcFlagsType.ThrottleTypeEnum>
                 (Ajuste.Config.ThrottleEtcFlags.Throttle_2_Type);
 
             // 20-22
-            byte[] byte2022 = new byte[1];
+            byte[] pedalModeValue = new byte[1];
             new BitArray(new bool[] { bits.Get(22), bits.Get(21), bits.Get(20) })
-                .CopyTo(byte2022, 0);
-            Ajuste.Config.ThrottleEtcFlags.PedalMode = ((int)byte2022[0]).TryParseEnum<ThrottleEtcFlagsType.PedalModeEnum>
+                .CopyTo(pedalModeValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.PedalMode = ((int)pedalModeValue[0]).TryParseEnum<ThrottleEtcFlagsType.PedalModeEnum>
                 (Ajuste.Config.ThrottleEtcFlags.PedalMode);
 
             // 23-24
-            byte[] byte2324 = new byte[1];
+            byte[] throttleInputModeValue = new byte[1];
             new BitArray(new bool[] { bits.Get(24), bits.Get(23) })
-                .CopyTo(byte2324, 0);
-            Ajuste.Config.ThrottleEtcFlags.ThrottleInputMode = ((int)byte2324[0]).TryParseEnum<ThrottleEtcFlagsType.ThrottleInputModeEnum>
+                .CopyTo(throttleInputModeValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.ThrottleInputMode = ((int)throttleInputModeValue[0]).TryParseEnum<ThrottleEtcFlagsType.ThrottleInputModeEnum>
                 (Ajuste.Config.ThrottleEtcFlags.ThrottleInputMode);
 
             // 25-26
-            byte[] byte2526 = new byte[1];
+            byte[] throttleSENTModelValue = new byte[1];
             new BitArray(new bool[] { bits.Get(26), bits.Get(25) })
-                .CopyTo(byte2526, 0);
-            Ajuste.Config.ThrottleEtcFlags.ThrottleSENTModel = ((int)byte2526[0]).TryParseEnum<ThrottleEtcFlagsType.ThrottleSENTModelEnum>
+                .CopyTo(throttleSENTModelValue, 0);
+            Ajuste.Config.ThrottleEtcFlags.ThrottleSENTModel = ((int)throttleSENTModelValue[0]).TryParseEnum<ThrottleEtcFlagsType.ThrottleSENTModelEnum>
                 (Ajuste.Config.ThrottleEtcFlags.ThrottleSENTModel);
 
             // 27 - reservado
@@ -559,23 +559,23 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Ajuste.Config.IdleFlags.IdleEnabled = bits[0];
 
             // bits: 1-3
-            byte[] byte0103 = new byte[1];
+            byte[] actuatorTypeValue = new byte[1];
             // ActuatorType and StepMotorType are both three-bit fields with the higher bit index
             // as the lowest bit of the value. For example, bits 1, 2, 3 = false, true, true give
             // 3.
             new BitArray(new bool[] { bits.Get(3), bits.Get(2), bits.Get(1) })
-                .CopyTo(byte0103, 0);
-            Ajuste.Config.IdleFlags.ActuatorType = ((int)byte0103[0]).TryParseEnum<IdleFlagsType.ActuatorTypeEnum>
+                .CopyTo(actuatorTypeValue, 0);
+            Ajuste.Config.IdleFlags.ActuatorType = ((int)actuatorTypeValue[0]).TryParseEnum<IdleFlagsType.ActuatorTypeEnum>
                 (Ajuste.Config.IdleFlags.ActuatorType);
 
             // bits: 4
             Ajuste.Config.IdleFlags.ActuatorAutomatic = bits[4];
 
             // bits: 5-7
-            byte[] bitsByte = new byte[1];
+            byte[] stepMotorTypeValue = new byte[1];
             new BitArray(new bool[] { bits.Get(7), bits.Get(6), bits.Get(5) })
-                .CopyTo(bitsByte, 0);
-            Ajuste.Config.IdleFlags.StepMotorType = ((int)bitsByte[0]).TryParseEnum<IdleFlagsType.StepMotorTypeEnum>
+                .CopyTo(stepMotorTypeValue, 0);
+            Ajuste.Config.IdleFlags.StepMotorType = ((int)stepMotorTypeValue[0]).TryParseEnum<IdleFlagsType.StepMotorTypeEnum>
                 (Ajuste.Config.IdleFlags.StepMotorType);
 
             // bits: 8
