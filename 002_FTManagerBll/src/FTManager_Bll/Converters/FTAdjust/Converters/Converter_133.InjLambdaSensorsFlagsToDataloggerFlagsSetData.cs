@@ -26,45 +26,45 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // This block uses a plain BitArray, not BitMisc.ToReverseBitArray. Index 0 is
             // therefore the lowest bit of the first byte, and index 8 the lowest bit of the second
             // byte.
-            BitArray receicedBitArray = new BitArray(buffer.ToArray());
+            BitArray receivedBitArray = new BitArray(buffer.ToArray());
 
             // A BitArray built from n bytes has 8n bits, so this needs at least 4 bytes. Extra
             // bytes are accepted and ignored. Only bits 0 to 18 are mapped below.
-            if (receicedBitArray.Count < 32)
+            if (receivedBitArray.Count < 32)
                 throw new InvalidOperationException("Buffer de tamanho inválido.");
 
-            Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil1 = receicedBitArray[0];
-            Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil2 = receicedBitArray[1];
-            Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil3 = receicedBitArray[2];
-            Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil4 = receicedBitArray[3];
-            Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil5 = receicedBitArray[4];
-            Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil6 = receicedBitArray[5];
-            Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil7 = receicedBitArray[6];
-            Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil8 = receicedBitArray[7];
-            Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil9 = receicedBitArray[8];
-            Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil10 = receicedBitArray[9];
-            Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil11 = receicedBitArray[10];
-            Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil12 = receicedBitArray[11];
-            Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil13 = receicedBitArray[12];
-            Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil14 = receicedBitArray[13];
-            Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil15 = receicedBitArray[14];
-            Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil16 = receicedBitArray[15];
-            Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Left_Bank = receicedBitArray[16];
-            Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Right_Bank = receicedBitArray[17];
-            Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Exhaust = receicedBitArray[18];
+            Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil1 = receivedBitArray[0];
+            Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil2 = receivedBitArray[1];
+            Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil3 = receivedBitArray[2];
+            Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil4 = receivedBitArray[3];
+            Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil5 = receivedBitArray[4];
+            Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil6 = receivedBitArray[5];
+            Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil7 = receivedBitArray[6];
+            Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil8 = receivedBitArray[7];
+            Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil9 = receivedBitArray[8];
+            Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil10 = receivedBitArray[9];
+            Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil11 = receivedBitArray[10];
+            Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil12 = receivedBitArray[11];
+            Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil13 = receivedBitArray[12];
+            Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil14 = receivedBitArray[13];
+            Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil15 = receivedBitArray[14];
+            Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil16 = receivedBitArray[15];
+            Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Left_Bank = receivedBitArray[16];
+            Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Right_Bank = receivedBitArray[17];
+            Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Exhaust = receivedBitArray[18];
         }
 
         private void WstgtFlags_SetData(ByteArray buffer)
         {
             // Indices in this method follow the bit order returned by BitMisc.ToReverseBitArray.
             // The Count check only ensures at least 4 bytes were supplied.
-            BitArray receicedBitArray = BitMisc.ToReverseBitArray(buffer.ToArray());
+            BitArray receivedBitArray = BitMisc.ToReverseBitArray(buffer.ToArray());
 
-            if (receicedBitArray.Count < 32)
+            if (receivedBitArray.Count < 32)
                 throw new InvalidOperationException("Buffer de tamanho inválido.");
 
             // 0___________________________________________________________________1
-            Ajuste.Config.WstgtFlags.Enabled = receicedBitArray.Get(0);
+            Ajuste.Config.WstgtFlags.Enabled = receivedBitArray.Get(0);
 
             // 3_____________2________________1__________________________________4
             byte[] wstgtMode = new byte[1];
@@ -72,47 +72,47 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // worth 1, bit 2 worth 2 and bit 1 worth 4. For example, only bits 1 and 3 set gives
             // 5. The result is 0 to 7, and it goes through TryParseEnum with the current Mode as
             // the second argument.
-            BitArray modeBitArray = new BitArray(new bool[] { receicedBitArray.Get(3), receicedBitArray.Get(2), receicedBitArray.Get(1) });
+            BitArray modeBitArray = new BitArray(new bool[] { receivedBitArray.Get(3), receivedBitArray.Get(2), receivedBitArray.Get(1) });
             modeBitArray.CopyTo(wstgtMode, 0);
             Ajuste.Config.WstgtFlags.Mode = Util.Extensions.TryParseEnum((int)wstgtMode[0], Ajuste.Config.WstgtFlags.Mode);
 
             // 4__________________________________________________________________2
-            Ajuste.Config.WstgtFlags.MinTPS_En = receicedBitArray.Get(4);
+            Ajuste.Config.WstgtFlags.MinTPS_En = receivedBitArray.Get(4);
 
             // 5__________________________________________________________________3
-            Ajuste.Config.WstgtFlags.MinMAP_En = receicedBitArray.Get(5);
+            Ajuste.Config.WstgtFlags.MinMAP_En = receivedBitArray.Get(5);
 
             // 6__________________________________________________________________4
-            Ajuste.Config.WstgtFlags.BoostPlus_En = receicedBitArray.Get(6);
+            Ajuste.Config.WstgtFlags.BoostPlus_En = receivedBitArray.Get(6);
 
             // 7___________________________________________________________________5
-            Ajuste.Config.WstgtFlags.BoostPlus_BtnAct_12V = receicedBitArray.Get(7);
+            Ajuste.Config.WstgtFlags.BoostPlus_BtnAct_12V = receivedBitArray.Get(7);
 
             // 8___________________________________________________________________6
-            Ajuste.Config.WstgtFlags.InvertOutputs = receicedBitArray.Get(8);
+            Ajuste.Config.WstgtFlags.InvertOutputs = receivedBitArray.Get(8);
 
             // 9___________________________________________________________________7
-            Ajuste.Config.WstgtFlags.ProgressiveOut_En = receicedBitArray.Get(9);
+            Ajuste.Config.WstgtFlags.ProgressiveOut_En = receivedBitArray.Get(9);
 
             // 11_________________10_____________________________________________8
             byte[] systemPressure = new byte[1];
             // The first listed bit is the low bit. Bit 11 alone gives 1, bit 10 alone gives 2, and
             // both give 3.
-            BitArray systemPressreBitArray = new BitArray(new bool[] { receicedBitArray.Get(11), receicedBitArray.Get(10) });
+            BitArray systemPressreBitArray = new BitArray(new bool[] { receivedBitArray.Get(11), receivedBitArray.Get(10) });
             systemPressreBitArray.CopyTo(systemPressure, 0);
             Ajuste.Config.WstgtFlags.SystemPressure = Util.Extensions.TryParseEnum((int)systemPressure[0], Ajuste.Config.WstgtFlags.SystemPressure);
 
             // 13________________12_________________________________________________9
             byte[] _valveType = new byte[1];
             // Same two-bit packing as SystemPressure: bit 13 is worth 1 and bit 12 is worth 2.
-            BitArray valveTypeBitArray = new BitArray(new bool[] { receicedBitArray.Get(13), receicedBitArray.Get(12) });
+            BitArray valveTypeBitArray = new BitArray(new bool[] { receivedBitArray.Get(13), receivedBitArray.Get(12) });
             valveTypeBitArray.CopyTo(_valveType, 0);
             Ajuste.Config.WstgtFlags.ValveType = Util.Extensions.TryParseEnum((int)_valveType[0], Ajuste.Config.WstgtFlags.ValveType);
 
             // 15_______________14__________________________________________________10
             byte[] _valveSpeed = new byte[1];
             // Bit 15 is worth 1 and bit 14 is worth 2, giving 0 to 3.
-            BitArray valveSpeedBitArray = new BitArray(new bool[] { receicedBitArray.Get(15), receicedBitArray.Get(14) });
+            BitArray valveSpeedBitArray = new BitArray(new bool[] { receivedBitArray.Get(15), receivedBitArray.Get(14) });
             valveSpeedBitArray.CopyTo(_valveSpeed, 0);
             Ajuste.Config.WstgtFlags.ValveSpeed = Util.Extensions.TryParseEnum((int)_valveSpeed[0], Ajuste.Config.WstgtFlags.ValveSpeed);
 
@@ -120,20 +120,20 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             byte[] controlReaction = new byte[1];
             // Bits 19, 18, 17 and 16 are worth 1, 2, 4 and 8. For example, bits 16 and 19 set give
             // 9.
-            BitArray controlReactionBitArray = new BitArray(new bool[] { receicedBitArray.Get(19), receicedBitArray.Get(18), receicedBitArray.Get(17), receicedBitArray.Get(16) });
+            BitArray controlReactionBitArray = new BitArray(new bool[] { receivedBitArray.Get(19), receivedBitArray.Get(18), receivedBitArray.Get(17), receivedBitArray.Get(16) });
             controlReactionBitArray.CopyTo(controlReaction, 0);
             // Unlike the other packed fields, this value is stored as a raw number from 0 to 15
             // with no enum check.
             Ajuste.Config.WstgtFlags.ControlReaction = controlReaction[0];
 
             // 20__________________________________________________________________12
-            Ajuste.Config.WstgtFlags.ControlType = receicedBitArray.Get(20) ? ControlTypeEnum.PID : ControlTypeEnum.Aproximacao;
+            Ajuste.Config.WstgtFlags.ControlType = receivedBitArray.Get(20) ? ControlTypeEnum.PID : ControlTypeEnum.Aproximacao;
 
             // 21__________________________________________________________________13
-            Ajuste.Config.WstgtFlags.Max_MapPressure_En = receicedBitArray.Get(21);
+            Ajuste.Config.WstgtFlags.Max_MapPressure_En = receivedBitArray.Get(21);
 
             // 22__________________________________________________________________14
-            Ajuste.Config.WstgtFlags.Max_MapPressure_TwoStep_En = receicedBitArray.Get(22);
+            Ajuste.Config.WstgtFlags.Max_MapPressure_TwoStep_En = receivedBitArray.Get(22);
         }
         #endregion
 
@@ -214,45 +214,45 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         private void ChConfig_SetData(InSensor inSensor, ByteArray buffer)
         {
             // The 2-byte slice yields 16 bits, and only indices 0 to 10 are mapped.
-            BitArray receicedBitArray = BitMisc.ToReverseBitArray(buffer.ToArray());
+            BitArray receivedBitArray = BitMisc.ToReverseBitArray(buffer.ToArray());
 
-            if (receicedBitArray.Count < 16)
+            if (receivedBitArray.Count < 16)
                 throw new InvalidOperationException("Buffer de tamanho inválido.");
 
             // 1_____________0_______________________________________________________0
             byte[] _ChMode = new byte[1];
             // Bit 1 is worth 1 and bit 0 is worth 2. For example, only bit 0 set gives ChMode 2.
-            BitArray ChModeBitArray = new BitArray(new bool[] { receicedBitArray.Get(1), receicedBitArray.Get(0) });
+            BitArray ChModeBitArray = new BitArray(new bool[] { receivedBitArray.Get(1), receivedBitArray.Get(0) });
             ChModeBitArray.CopyTo(_ChMode, 0);
             inSensor.ChConfig.ChMode = Util.Extensions.TryParseEnum((int)_ChMode[0], inSensor.ChConfig.ChMode);
 
             // 2___________________________________________________________________1
-            inSensor.ChConfig.LineaTableEnabled = receicedBitArray[2];
+            inSensor.ChConfig.LineaTableEnabled = receivedBitArray[2];
 
             // 4_____________3_______________________________________________________2
             byte[] _ChOffSet = new byte[1];
             // Bit 4 is worth 1 and bit 3 is worth 2, giving a value from 0 to 3.
-            BitArray ChOffSetBitArray = new BitArray(new bool[] { receicedBitArray.Get(4), receicedBitArray.Get(3) });
+            BitArray ChOffSetBitArray = new BitArray(new bool[] { receivedBitArray.Get(4), receivedBitArray.Get(3) });
             ChOffSetBitArray.CopyTo(_ChOffSet, 0);
             inSensor.ChConfig.ChOffSet = Util.Extensions.TryParseEnum((int)_ChOffSet[0], inSensor.ChConfig.ChOffSet);
 
             // 5__________________________________________________________________3
-            inSensor.ChConfig.MaxMinEnabled = receicedBitArray[5];
+            inSensor.ChConfig.MaxMinEnabled = receivedBitArray[5];
 
             // 6__________________________________________________________________4
-            inSensor.ChConfig.PercentMode = receicedBitArray[6];
+            inSensor.ChConfig.PercentMode = receivedBitArray[6];
 
             // 7__________________________________________________________________5
-            inSensor.ChConfig.PuSel = receicedBitArray[7];
+            inSensor.ChConfig.PuSel = receivedBitArray[7];
 
             // 8__________________________________________________________________6
-            inSensor.ChConfig.DigitalInverted = receicedBitArray[8];
+            inSensor.ChConfig.DigitalInverted = receivedBitArray[8];
 
             // 9__________________________________________________________________7
-            inSensor.ChConfig.DigitalFilter_EN = receicedBitArray[9];
+            inSensor.ChConfig.DigitalFilter_EN = receivedBitArray[9];
 
             // 10_________________________________________________________________8
-            inSensor.ChConfig.Calibrated = receicedBitArray[10];
+            inSensor.ChConfig.Calibrated = receivedBitArray[10];
         }
 
         /// <summary>
@@ -348,35 +348,35 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         private void InterfaceFlags_SetData(ByteArray buffer)
         {
             // Bit 3 of this block is not mapped. Bits 4 to 8 map to flags in order.
-            BitArray receicedBitArray = BitMisc.ToReverseBitArray(buffer.ToArray());
+            BitArray receivedBitArray = BitMisc.ToReverseBitArray(buffer.ToArray());
 
-            if (receicedBitArray.Count < 32)
+            if (receivedBitArray.Count < 32)
                 throw new InvalidOperationException("Buffer de tamanho inválido.");
 
             // 1_0__________________________________________________________________0
             byte[] _buzzerMode = new byte[1];
             // Bit 1 is worth 1 and bit 0 is worth 2, giving BuzzerMode 0 to 3.
-            BitArray buzzerModeBitArray = new BitArray(new bool[] { receicedBitArray.Get(1), receicedBitArray.Get(0) });
+            BitArray buzzerModeBitArray = new BitArray(new bool[] { receivedBitArray.Get(1), receivedBitArray.Get(0) });
             buzzerModeBitArray.CopyTo(_buzzerMode, 0);
             Ajuste.Interface.InterfaceFlags.BuzzerMode = Util.Extensions.TryParseEnum((int)_buzzerMode[0], Ajuste.Interface.InterfaceFlags.BuzzerMode);
 
             // 2___________________________________________________________________2
-            Ajuste.Interface.InterfaceFlags.BackLightMode = receicedBitArray[2] ? InterfaceFlagsType.BackLightModeEnum.Night : InterfaceFlagsType.BackLightModeEnum.Day;
+            Ajuste.Interface.InterfaceFlags.BackLightMode = receivedBitArray[2] ? InterfaceFlagsType.BackLightModeEnum.Night : InterfaceFlagsType.BackLightModeEnum.Day;
 
             // 4___________________________________________________________________3
-            Ajuste.Interface.InterfaceFlags.WizardExec = receicedBitArray[4];
+            Ajuste.Interface.InterfaceFlags.WizardExec = receivedBitArray[4];
 
             // 5___________________________________________________________________4
-            Ajuste.Interface.InterfaceFlags.TpsCalExec = receicedBitArray[5];
+            Ajuste.Interface.InterfaceFlags.TpsCalExec = receivedBitArray[5];
 
             // 6___________________________________________________________________5
-            Ajuste.Interface.InterfaceFlags.Demo_EN = receicedBitArray[6];
+            Ajuste.Interface.InterfaceFlags.Demo_EN = receivedBitArray[6];
 
             // 7___________________________________________________________________6
-            Ajuste.Interface.InterfaceFlags.FuelType_Undefined = receicedBitArray[7];
+            Ajuste.Interface.InterfaceFlags.FuelType_Undefined = receivedBitArray[7];
 
             // 8___________________________________________________________________7
-            Ajuste.Interface.InterfaceFlags.InjFlow_Undefined = receicedBitArray[8];
+            Ajuste.Interface.InterfaceFlags.InjFlow_Undefined = receivedBitArray[8];
         }
         #endregion
 
@@ -408,31 +408,31 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         {
             // A plain BitArray is used here. Data ID i is the bit (i mod 8) of byte (i / 8),
             // counted from the lowest bit.
-            BitArray receicedBitArray = new BitArray(buffer.ToArray());
+            BitArray receivedBitArray = new BitArray(buffer.ToArray());
 
             // CANDATAID_EN_SIZE is the minimum number of bits required. The loop below runs over
             // every bit received.
-            if (receicedBitArray.Count < CanSettings.CANDATAID_EN_SIZE)
+            if (receivedBitArray.Count < CanSettings.CANDATAID_EN_SIZE)
                 throw new InvalidOperationException("Buffer de tamanho inválido.");
 
-            for (int i = 0; i < receicedBitArray.Count; i++)
+            for (int i = 0; i < receivedBitArray.Count; i++)
             {
-                Ajuste.CanConfig.CanDataID_EN[i] = receicedBitArray[i];
+                Ajuste.CanConfig.CanDataID_EN[i] = receivedBitArray[i];
             }
         }
 
         private void CanAlarmFlags_SetData(ByteArray buffer)
         {
-            BitArray receicedBitArray = BitMisc.ToReverseBitArray(buffer.ToArray());
+            BitArray receivedBitArray = BitMisc.ToReverseBitArray(buffer.ToArray());
 
-            if (receicedBitArray.Count < 16)
+            if (receivedBitArray.Count < 16)
                 throw new InvalidOperationException("Buffer de tamanho inválido.");
 
-            Ajuste.CanConfig.CanAlarmFlags.BoostController2 = receicedBitArray[0];
-            Ajuste.CanConfig.CanAlarmFlags.GearController = receicedBitArray[1];
-            Ajuste.CanConfig.CanAlarmFlags.KnockMeter = receicedBitArray[2];
-            Ajuste.CanConfig.CanAlarmFlags.AlcoholO2 = receicedBitArray[3];
-            Ajuste.CanConfig.CanAlarmFlags.WBO2 = receicedBitArray[4];
+            Ajuste.CanConfig.CanAlarmFlags.BoostController2 = receivedBitArray[0];
+            Ajuste.CanConfig.CanAlarmFlags.GearController = receivedBitArray[1];
+            Ajuste.CanConfig.CanAlarmFlags.KnockMeter = receivedBitArray[2];
+            Ajuste.CanConfig.CanAlarmFlags.AlcoholO2 = receivedBitArray[3];
+            Ajuste.CanConfig.CanAlarmFlags.WBO2 = receivedBitArray[4];
         }
 
         /// <summary>
@@ -486,36 +486,36 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
         private void SensorLambdaFlags_SetData(ByteArray buffer)
         {
-            BitArray receicedBitArray = BitMisc.ToReverseBitArray(buffer.ToArray());
+            BitArray receivedBitArray = BitMisc.ToReverseBitArray(buffer.ToArray());
 
-            if (receicedBitArray.Count < 16)
+            if (receivedBitArray.Count < 16)
                 throw new InvalidOperationException("Buffer de tamanho inválido.");
 
             //0___________________________________________________________________0
-            Ajuste.SensorsConfig.SensorLambdaFlags.Cyl_Sensors = receicedBitArray[0];
+            Ajuste.SensorsConfig.SensorLambdaFlags.Cyl_Sensors = receivedBitArray[0];
 
             //1___________________________________________________________________1
-            Ajuste.SensorsConfig.SensorLambdaFlags.Side_Sensors = receicedBitArray[1];
+            Ajuste.SensorsConfig.SensorLambdaFlags.Side_Sensors = receivedBitArray[1];
 
             //2___________________________________________________________________2
-            Ajuste.SensorsConfig.SensorLambdaFlags.Exaust_Sensor = receicedBitArray[2];
+            Ajuste.SensorsConfig.SensorLambdaFlags.Exaust_Sensor = receivedBitArray[2];
         }
 
         private void SensorEgtFlags_SetData(ByteArray buffer)
         {
-            BitArray receicedBitArray = BitMisc.ToReverseBitArray(buffer.ToArray());
+            BitArray receivedBitArray = BitMisc.ToReverseBitArray(buffer.ToArray());
 
-            if (receicedBitArray.Count < 16)
+            if (receivedBitArray.Count < 16)
                 throw new InvalidOperationException("Buffer de tamanho inválido.");
 
             //0___________________________________________________________________0
-            Ajuste.SensorsConfig.SensorEgtFlags.Cyl_Sensors = receicedBitArray[0];
+            Ajuste.SensorsConfig.SensorEgtFlags.Cyl_Sensors = receivedBitArray[0];
 
             //1___________________________________________________________________1
-            Ajuste.SensorsConfig.SensorEgtFlags.Side_Sensors = receicedBitArray[1];
+            Ajuste.SensorsConfig.SensorEgtFlags.Side_Sensors = receivedBitArray[1];
 
             //2___________________________________________________________________2
-            Ajuste.SensorsConfig.SensorEgtFlags.Exaust_Sensor = receicedBitArray[2];
+            Ajuste.SensorsConfig.SensorEgtFlags.Exaust_Sensor = receivedBitArray[2];
         }
         #endregion
 
@@ -565,30 +565,30 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
         private void DataloggerFlags_SetData(ByteArray buffer)
         {
-            BitArray receicedBitArray = BitMisc.ToReverseBitArray(buffer.ToArray());
+            BitArray receivedBitArray = BitMisc.ToReverseBitArray(buffer.ToArray());
 
-            if (receicedBitArray.Count < 16)
+            if (receivedBitArray.Count < 16)
                 throw new InvalidOperationException("Buffer de tamanho inválido.");
 
             //0___________________________________________________________________0
-            Ajuste.Datalogger.DataloggerFlags.Enabled = receicedBitArray[0];
+            Ajuste.Datalogger.DataloggerFlags.Enabled = receivedBitArray[0];
 
             //1___________________________________________________________________1
-            Ajuste.Datalogger.DataloggerFlags.Auto_Start = receicedBitArray[1];
+            Ajuste.Datalogger.DataloggerFlags.Auto_Start = receivedBitArray[1];
 
             //2___________________________________________________________________2
-            Ajuste.Datalogger.DataloggerFlags.Dash_Button = receicedBitArray[2];
+            Ajuste.Datalogger.DataloggerFlags.Dash_Button = receivedBitArray[2];
 
             //3___________________________________________________________________3
-            Ajuste.Datalogger.DataloggerFlags.Auto_Finish = receicedBitArray[3];
+            Ajuste.Datalogger.DataloggerFlags.Auto_Finish = receivedBitArray[3];
 
             //4___________________________________________________________________4
-            Ajuste.Datalogger.DataloggerFlags.Auto_Reference = receicedBitArray[4] ? DataloggerFlagsType.DataloggerStartRefEnum.Speed : DataloggerFlagsType.DataloggerStartRefEnum.RPM;
+            Ajuste.Datalogger.DataloggerFlags.Auto_Reference = receivedBitArray[4] ? DataloggerFlagsType.DataloggerStartRefEnum.Speed : DataloggerFlagsType.DataloggerStartRefEnum.RPM;
 
             //6_____________5_______________________________________________________5
             byte[] _startMode = new byte[1];
             // Bit 6 is worth 1 and bit 5 is worth 2, giving StartMode 0 to 3.
-            BitArray startModeBitArray = new BitArray(new bool[] { receicedBitArray.Get(6), receicedBitArray.Get(5) });
+            BitArray startModeBitArray = new BitArray(new bool[] { receivedBitArray.Get(6), receivedBitArray.Get(5) });
             startModeBitArray.CopyTo(_startMode, 0);
             Ajuste.Datalogger.DataloggerFlags.StartMode = Util.Extensions.TryParseEnum((int)_startMode[0], Ajuste.Datalogger.DataloggerFlags.StartMode);
         }
