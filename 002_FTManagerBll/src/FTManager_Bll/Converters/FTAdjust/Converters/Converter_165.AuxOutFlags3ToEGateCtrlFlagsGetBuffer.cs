@@ -286,8 +286,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
       bits[26] = Ajuste.Config.TractionCtrlFlags.Actuator_ETC;
       bits[27] = Ajuste.Config.TractionCtrlFlags.Output_Inv;
 
-      byte[] a = BitMisc.FromReverseBitArray(bits);
-      ret.Add(a);
+      ret.Add(BitMisc.FromReverseBitArray(bits));
       return ret;
     }
     #endregion

@@ -188,8 +188,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bitsAux[12] = aux3[1];
             bitsAux[13] = aux3[0];
 
-            byte[] auxFlags = BitMisc.FromReverseBitArray(bitsAux);
-            bufferAux.Add(auxFlags);
+            bufferAux.Add(BitMisc.FromReverseBitArray(bitsAux));
             return bufferAux;
         }
         #endregion Wheel Flags
@@ -252,8 +251,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // A single bit: true only for the Invertida output mode. Any other mode sends false.
             bitsAux[3] = (Ajuste.Config.ProNitroFlags.OutputMode == Configuration.FlagsType.ProNitroFlagsType.ProNitroOutputModeEnum.Invertida ? true : false);  // Não havia gap nas flags
 
-            byte[] auxFlags = BitMisc.FromReverseBitArray(bitsAux);
-            bufferAux.Add(auxFlags);
+            bufferAux.Add(BitMisc.FromReverseBitArray(bitsAux));
             return bufferAux;
         }
         #endregion ProNitroFlags
@@ -358,8 +356,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bitsAux[62] = Ajuste.Config.AuxOutFlags2.TransbreakPulse_En;
             bitsAux[63] = Ajuste.Config.AuxOutFlags2.TransbreakPulse_InvertInput;
 
-            byte[] auxFlags = BitMisc.FromReverseBitArray(bitsAux);
-            bufferAux.Add(auxFlags);
+            bufferAux.Add(BitMisc.FromReverseBitArray(bitsAux));
             return bufferAux;
         }
         #endregion AuxOutFlags2       
@@ -459,8 +456,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bitsAux[29] = Ajuste.Config.WstgtFlags.ALS_En;
 
 
-            byte[] auxFlags = BitMisc.FromReverseBitArray(bitsAux);
-            bufferAux.Add(auxFlags);
+            bufferAux.Add(BitMisc.FromReverseBitArray(bitsAux));
             return bufferAux;
         }
         #endregion WstgtFlags
@@ -515,8 +511,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bitsAux[29] = Ajuste.Config.Wstgt2Flags.ALS_En;
 
 
-            byte[] auxFlags = BitMisc.FromReverseBitArray(bitsAux);
-            bufferAux.Add(auxFlags);
+            bufferAux.Add(BitMisc.FromReverseBitArray(bitsAux));
             return bufferAux;
         }
         #endregion Wstgt2Flags

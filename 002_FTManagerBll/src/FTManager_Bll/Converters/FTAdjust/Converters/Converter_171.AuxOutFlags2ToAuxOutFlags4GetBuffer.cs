@@ -141,8 +141,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             // The 64 flags are complete at this point. Every index from 0 to 63 has been set
             // above, so no bit keeps its default value.
-            var _13Buffer = BitMisc.FromReverseBitArray(flags);
-            retornar.Add(_13Buffer);
+            retornar.Add(BitMisc.FromReverseBitArray(flags));
             return retornar;
         }
 
@@ -240,8 +239,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             flags.Set(29, Ajuste.Config.WstgtFlags.ALS_En);
 
-            var _8Buffer = BitMisc.FromReverseBitArray(flags);
-            retornar.Add(_8Buffer);
+            retornar.Add(BitMisc.FromReverseBitArray(flags));
             return retornar;
         }
 
@@ -296,8 +294,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
 
             flags.Set(29, Ajuste.Config.Wstgt2Flags.ALS_En);
 
-            var _8Buffer = BitMisc.FromReverseBitArray(flags);
-            retornar.Add(_8Buffer);
+            retornar.Add(BitMisc.FromReverseBitArray(flags));
             return retornar;
         }
 
@@ -397,8 +394,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             flags.Set(62, Ajuste.Config.AuxOutFlags3.Transbreak_AddStaging_En);
             flags.Set(63, Ajuste.Config.AuxOutFlags3.Eletro1_InvertOutput);
 
-            var _7Buffer = BitMisc.FromReverseBitArray(flags);
-            retornar.Add(_7Buffer);
+            retornar.Add(BitMisc.FromReverseBitArray(flags));
             return retornar;
         }
 
@@ -498,8 +494,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             flags.Set(62, gearDetectionModeNewBits[1]);
             flags.Set(63, gearDetectionModeNewBits[0]);
 
-            var _9Buffer = BitMisc.FromReverseBitArray(flags);
-            retornar.Add(_9Buffer);
+            retornar.Add(BitMisc.FromReverseBitArray(flags));
             return retornar;
         }
 

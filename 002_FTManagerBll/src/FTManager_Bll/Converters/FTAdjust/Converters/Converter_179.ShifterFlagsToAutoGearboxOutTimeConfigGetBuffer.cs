@@ -60,8 +60,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bits.Set(17, ShifterMode[2]);
             bits.Set(18, ShifterMode[1]);
             bits.Set(19, ShifterMode[0]);
-            byte[] _out = bits.FromReverseBitArray();
-            raw.Add(_out);
+            raw.Add(bits.FromReverseBitArray());
             return raw;
         }
 
@@ -79,8 +78,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 bits.Set(1, Ajuste.Config.Shifter_Position_Map.Items[i].PosSensor_B);
                 bits.Set(2, Ajuste.Config.Shifter_Position_Map.Items[i].PosSensor_C);
                 bits.Set(3, Ajuste.Config.Shifter_Position_Map.Items[i].PosSensor_D);
-                byte[] _out = bits.FromReverseBitArray();
-                raw.Add(_out);
+                raw.Add(bits.FromReverseBitArray());
             }
             return raw;
         }
@@ -98,8 +96,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bits.Set(2, Ajuste.Config.AutoGearboxFlags.TwoStepOilPressCtrl_En);
             bits.Set(3, Ajuste.Config.AutoGearboxFlags.Drive1to4_Mode.GetBit(0));
             bits.Set(4, Ajuste.Config.AutoGearboxFlags.SustainOnTPS);
-            byte[] _out = bits.FromReverseBitArray();
-            raw.Add(_out);
+            raw.Add(bits.FromReverseBitArray());
             return raw;
         }
         /// <summary>
@@ -112,8 +109,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             BitArray bits = new BitArray(16, false);
             bits.Set(0, autoGearboxOut.Enabled);
             bits.Set(1, autoGearboxOut.Inverted);
-            byte[] _out = bits.FromReverseBitArray();
-            raw.Add(_out);
+            raw.Add(bits.FromReverseBitArray());
             // Convert.ToInt16 rounds a fractional frequency to the nearest integer, with ties
             // going to the even value. Anything beyond ±32767 throws OverflowException.
             raw.Add(Convert.ToInt16(autoGearboxOut.Frequency));
@@ -142,8 +138,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 bits.Set(5, autoGearboxOutMap.Items[i].Solenoid_6);
                 bits.Set(6, autoGearboxOutMap.Items[i].Solenoid_7);
                 bits.Set(7, autoGearboxOutMap.Items[i].Solenoid_8);
-                byte[] _out = bits.FromReverseBitArray();
-                raw.Add(_out);
+                raw.Add(bits.FromReverseBitArray());
             }
 
             return raw;
@@ -165,8 +160,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 bits.Set(5, autoGearboxOutMap.Items[i].Solenoid_6);
                 bits.Set(6, autoGearboxOutMap.Items[i].Solenoid_7);
                 bits.Set(7, autoGearboxOutMap.Items[i].Solenoid_8);
-                byte[] _out = bits.FromReverseBitArray();
-                raw.Add(_out);
+                raw.Add(bits.FromReverseBitArray());
             }
 
             return raw;
@@ -188,8 +182,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
                 bits.Set(5, autoGearboxOutTransb.Items[i].Solenoid_6);
                 bits.Set(6, autoGearboxOutTransb.Items[i].Solenoid_7);
                 bits.Set(7, autoGearboxOutTransb.Items[i].Solenoid_8);
-                byte[] _out = bits.FromReverseBitArray();
-                raw.Add(_out);
+                raw.Add(bits.FromReverseBitArray());
             }
 
             return raw;
@@ -206,8 +199,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bits.Set(0, Ajuste.Config.LockupFlags.Enabled);
             bits.Set(1, Ajuste.Config.LockupFlags.OutInverted);
             bits.Set(2, Ajuste.Config.LockupFlags.LockupOnBrake);
-            byte[] _out = bits.FromReverseBitArray();
-            raw.Add(_out);
+            raw.Add(bits.FromReverseBitArray());
             return raw;
         }
 
@@ -294,8 +286,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bits.Set(61, Ajuste.Config.AuxOutFlags5.ALS_BrakeMode.GetBit(0));
             bits.Set(62, Ajuste.Config.AuxOutFlags5.ALS_ClutchEn);
             bits.Set(63, Ajuste.Config.AuxOutFlags5.ALS_ClutchMode.GetBit(0));
-            byte[] _out = bits.FromReverseBitArray();
-            raw.Add(_out);
+            raw.Add(bits.FromReverseBitArray());
             return raw;
         }
         /// <summary>
@@ -372,8 +363,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bits.Set(61, Ajuste.Config.AuxOutFlags6.Nitro2_Mode.GetBit(2));
             bits.Set(62, Ajuste.Config.AuxOutFlags6.Nitro2_Mode.GetBit(1));
             bits.Set(63, Ajuste.Config.AuxOutFlags6.Nitro2_Mode.GetBit(0));
-            byte[] _out = bits.FromReverseBitArray();
-            raw.Add(_out);
+            raw.Add(bits.FromReverseBitArray());
             return raw;
         }
         /// <summary>
@@ -408,8 +398,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bits.Set(21, Ajuste.Config.Gearchgmngr_Flags.Downshift_PwrRed2_Mode.GetBit(0));
             bits.Set(22, Ajuste.Config.Gearchgmngr_Flags.Downshift_Schedule_En);
             bits.Set(23, Ajuste.Config.Gearchgmngr_Flags.Downshift_Schedule_UpCancel);
-            byte[] _out = bits.FromReverseBitArray();
-            raw.Add(_out);
+            raw.Add(bits.FromReverseBitArray());
             return raw;
         }
 

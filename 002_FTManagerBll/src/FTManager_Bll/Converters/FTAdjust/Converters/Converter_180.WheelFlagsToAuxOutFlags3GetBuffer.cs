@@ -43,8 +43,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // InjLambdaSensorsFlags_GetBuffer, so the bit numbers set above follow its convention
             // rather than the plain BitArray.CopyTo order; adding a field means keeping both the
             // index and this call.
-            byte[] byteArray = BitMisc.FromReverseBitArray(BitSt_);
-            ByteSt_.Add(byteArray);
+            ByteSt_.Add(BitMisc.FromReverseBitArray(BitSt_));
 
             return ByteSt_;
         }
@@ -98,8 +97,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             BitSt_.Set(2, startModeBits[0]);
             BitSt_.Set(3, Ajuste.Config.ProNitroFlags.OutputMode == ProNitroFlagsType.ProNitroOutputModeEnum.Invertida ? true : false);
 
-            byte[] byteArray = BitMisc.FromReverseBitArray(BitSt_);
-            ByteSt_.Add(byteArray);
+            ByteSt_.Add(BitMisc.FromReverseBitArray(BitSt_));
 
             return ByteSt_;
         }
@@ -198,8 +196,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             BitSt_.Set(62, Ajuste.Config.AuxOutFlags2.TransbreakPulse_En);
             BitSt_.Set(63, Ajuste.Config.AuxOutFlags2.TransbreakPulse_InvertInput);
 
-            byte[] byteArray = BitMisc.FromReverseBitArray(BitSt_);
-            ByteSt_.Add(byteArray);
+            ByteSt_.Add(BitMisc.FromReverseBitArray(BitSt_));
 
             return ByteSt_;
         }
@@ -285,8 +282,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             BitSt_.Set(28, controlReactionBits[0]);
             BitSt_.Set(29, Ajuste.Config.WstgtFlags.ALS_En);
 
-            byte[] byteArray = BitMisc.FromReverseBitArray(BitSt_);
-            ByteSt_.Add(byteArray);
+            ByteSt_.Add(BitMisc.FromReverseBitArray(BitSt_));
 
             return ByteSt_;
         }
@@ -332,8 +328,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             BitSt_.Set(28, controlReactionBits[0]);
             BitSt_.Set(29, Ajuste.Config.Wstgt2Flags.ALS_En);
 
-            byte[] byteArray = BitMisc.FromReverseBitArray(BitSt_);
-            ByteSt_.Add(byteArray);
+            ByteSt_.Add(BitMisc.FromReverseBitArray(BitSt_));
 
             return ByteSt_;
         }
@@ -437,8 +432,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             BitSt_.Set(62, Ajuste.Config.AuxOutFlags3.Transbreak_AddStaging_En);
             BitSt_.Set(63, Ajuste.Config.AuxOutFlags3.Eletro1_InvertOutput);
 
-            byte[] byteArray = BitMisc.FromReverseBitArray(BitSt_);
-            ByteSt_.Add(byteArray);
+            ByteSt_.Add(BitMisc.FromReverseBitArray(BitSt_));
 
             return ByteSt_;
         }

@@ -44,8 +44,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             // The bit order of the result is decided by BitMisc.FromReverseBitArray. Every flag
             // buffer except the lambda sensor one goes through it, so the same index means the
             // same wire position across these buffers.
-            var gg = BitMisc.FromReverseBitArray(bits);
-            bArr.Add(gg);
+            bArr.Add(BitMisc.FromReverseBitArray(bits));
 
             return bArr;
         }
@@ -96,8 +95,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bits.Set(2, StartMode[0]);
             // Any OutputMode other than Invertida is sent as 0.
             bits.Set(3, (Ajuste.Config.ProNitroFlags.OutputMode == ProNitroFlagsType.ProNitroOutputModeEnum.Invertida));
-            var aa = BitMisc.FromReverseBitArray(bits);
-            bArr.Add(aa);
+            bArr.Add(BitMisc.FromReverseBitArray(bits));
 
             return bArr;
         }
@@ -191,8 +189,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bits.Set(62, Ajuste.Config.AuxOutFlags2.TransbreakPulse_En);
             bits.Set(63, Ajuste.Config.AuxOutFlags2.TransbreakPulse_InvertInput);
 
-            var aa = BitMisc.FromReverseBitArray(bits);
-            bArr.Add(aa);
+            bArr.Add(BitMisc.FromReverseBitArray(bits));
 
             return bArr;
         }
@@ -278,8 +275,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Array1_183.Set(28, controlReactionBits[0]);
             Array1_183.Set(29, Ajuste.Config.WstgtFlags.ALS_En);
 
-            var p = BitMisc.FromReverseBitArray(Array1_183);
-            bArr.Add(p);
+            bArr.Add(BitMisc.FromReverseBitArray(Array1_183));
 
             return bArr;
         }
@@ -327,8 +323,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             Array1_183.Set(28, controlReactionBits[0]);
             Array1_183.Set(29, Ajuste.Config.Wstgt2Flags.ALS_En);
 
-            var p = BitMisc.FromReverseBitArray(Array1_183);
-            bArr.Add(p);
+            bArr.Add(BitMisc.FromReverseBitArray(Array1_183));
 
             return bArr;
         }
@@ -413,8 +408,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bits.Set(62, (Ajuste.Config.AuxOutFlags3.Transbreak_AddStaging_En));
             bits.Set(63, (Ajuste.Config.AuxOutFlags3.Eletro1_InvertOutput));
 
-            var aa = BitMisc.FromReverseBitArray(bits);
-            bArr.Add(aa);
+            bArr.Add(BitMisc.FromReverseBitArray(bits));
 
             return bArr;
         }
