@@ -14,36 +14,36 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         ByteArray WheelFlags_GetBuffer()
         {
             ByteArray ByteSt_ = new ByteArray();
-            BitArray BitSt_ = new System.Collections.BitArray(16, false);
+            BitArray bits = new System.Collections.BitArray(16, false);
 
-            BitSt_.Set(0, Ajuste.Config.WheelFlags.FrontWheelType == WheelFlagsType.WheelTireTypeEnum.Slick);
-            BitSt_.Set(1, Ajuste.Config.WheelFlags.RearWheelType == WheelFlagsType.WheelTireTypeEnum.Slick);
+            bits.Set(0, Ajuste.Config.WheelFlags.FrontWheelType == WheelFlagsType.WheelTireTypeEnum.Slick);
+            bits.Set(1, Ajuste.Config.WheelFlags.RearWheelType == WheelFlagsType.WheelTireTypeEnum.Slick);
             // Enum values are split into bits most significant first: for a 2-bit field, value 2
             // gives tT[1]=true at index 2 and tT[0]=false at index 3. Values above 3 lose their
             // upper bits silently.
             BitArray tT = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WheelFlags.TractionType) });
-            BitSt_.Set(2, tT[1]);
-            BitSt_.Set(3, tT[0]);
-            BitSt_.Set(4, Ajuste.Config.WheelFlags.DriveshaftCalcSpeed_EN);
-            BitSt_.Set(5, Ajuste.Config.WheelFlags.DriveshaftWheelType == WheelFlagsType.WheelTireTypeEnum.Slick);
+            bits.Set(2, tT[1]);
+            bits.Set(3, tT[0]);
+            bits.Set(4, Ajuste.Config.WheelFlags.DriveshaftCalcSpeed_EN);
+            bits.Set(5, Ajuste.Config.WheelFlags.DriveshaftWheelType == WheelFlagsType.WheelTireTypeEnum.Slick);
 
             // The data source fields take 3 bits each, so only values 0 to 7 survive; bit 2 of the
             // value goes to the lower index.
             BitArray frontDataSourceBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WheelFlags.FrontDataSource) });
             BitArray rearDataSourceBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WheelFlags.RearDataSource) });
             // Indices 6, 7, 14 and 15 are never set and always go out as zero.
-            BitSt_.Set(8, frontDataSourceBits[2]);
-            BitSt_.Set(9, frontDataSourceBits[1]);
-            BitSt_.Set(10, frontDataSourceBits[0]);
-            BitSt_.Set(11, rearDataSourceBits[2]);
-            BitSt_.Set(12, rearDataSourceBits[1]);
-            BitSt_.Set(13, rearDataSourceBits[0]);
+            bits.Set(8, frontDataSourceBits[2]);
+            bits.Set(9, frontDataSourceBits[1]);
+            bits.Set(10, frontDataSourceBits[0]);
+            bits.Set(11, rearDataSourceBits[2]);
+            bits.Set(12, rearDataSourceBits[1]);
+            bits.Set(13, rearDataSourceBits[0]);
 
             // BitMisc.FromReverseBitArray is used by every flag packer here except
             // InjLambdaSensorsFlags_GetBuffer, so the bit numbers set above follow its convention
             // rather than the plain BitArray.CopyTo order; adding a field means keeping both the
             // index and this call.
-            ByteSt_.Add(BitMisc.FromReverseBitArray(BitSt_));
+            ByteSt_.Add(BitMisc.FromReverseBitArray(bits));
 
             return ByteSt_;
         }
@@ -88,16 +88,16 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         ByteArray ProNitroFlags_GetBuffer()
         {
             ByteArray ByteSt_ = new ByteArray();
-            BitArray BitSt_ = new System.Collections.BitArray(16, false);
+            BitArray bits = new System.Collections.BitArray(16, false);
 
-            BitSt_.Set(0, Ajuste.Config.ProNitroFlags.Enabled);
+            bits.Set(0, Ajuste.Config.ProNitroFlags.Enabled);
             BitArray startModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.ProNitroFlags.StartMode) });
 
-            BitSt_.Set(1, startModeBits[1]);
-            BitSt_.Set(2, startModeBits[0]);
-            BitSt_.Set(3, Ajuste.Config.ProNitroFlags.OutputMode == ProNitroFlagsType.ProNitroOutputModeEnum.Invertida ? true : false);
+            bits.Set(1, startModeBits[1]);
+            bits.Set(2, startModeBits[0]);
+            bits.Set(3, Ajuste.Config.ProNitroFlags.OutputMode == ProNitroFlagsType.ProNitroOutputModeEnum.Invertida ? true : false);
 
-            ByteSt_.Add(BitMisc.FromReverseBitArray(BitSt_));
+            ByteSt_.Add(BitMisc.FromReverseBitArray(bits));
 
             return ByteSt_;
         }
@@ -109,94 +109,94 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         ByteArray AuxOutFlags2_GetBuffer()
         {
             ByteArray ByteSt_ = new ByteArray();
-            BitArray BitSt_ = new System.Collections.BitArray(64, false);
+            BitArray bits = new System.Collections.BitArray(64, false);
 
-            BitSt_.Set(0, Ajuste.Config.AuxOutFlags2.AuxLambdaEnabled);
+            bits.Set(0, Ajuste.Config.AuxOutFlags2.AuxLambdaEnabled);
             // AuxLambdaType takes 3 bits at indices 1 to 3, most significant first; values 0 to 7
             // only.
             BitArray auxLambdaTypeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.AuxLambdaType) });
-            BitSt_.Set(1, auxLambdaTypeBits[2]);
-            BitSt_.Set(2, auxLambdaTypeBits[1]);
-            BitSt_.Set(3, auxLambdaTypeBits[0]);
-            BitSt_.Set(4, Ajuste.Config.AuxOutFlags2.GearRPMDropTimeOut_EN);
-            BitSt_.Set(5, Ajuste.Config.AuxOutFlags2.TimeBasedOutput_EN);
+            bits.Set(1, auxLambdaTypeBits[2]);
+            bits.Set(2, auxLambdaTypeBits[1]);
+            bits.Set(3, auxLambdaTypeBits[0]);
+            bits.Set(4, Ajuste.Config.AuxOutFlags2.GearRPMDropTimeOut_EN);
+            bits.Set(5, Ajuste.Config.AuxOutFlags2.TimeBasedOutput_EN);
             BitArray _T = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.TimeBasedOutputActivationMode) });
-            BitSt_.Set(6, _T[1]);
-            BitSt_.Set(7, _T[0]);
-            BitSt_.Set(8, Ajuste.Config.AuxOutFlags2.TimeBasedOutput_RPM_EN);
-            BitSt_.Set(9, Ajuste.Config.AuxOutFlags2.TimeBasedOutput_TPS_EN);
-            BitSt_.Set(10, Ajuste.Config.AuxOutFlags2.TimeBasedOutput_DriveShaft_EN);
-            BitSt_.Set(11, Ajuste.Config.AuxOutFlags2.TimeBasedOutput_Speed_EN);
+            bits.Set(6, _T[1]);
+            bits.Set(7, _T[0]);
+            bits.Set(8, Ajuste.Config.AuxOutFlags2.TimeBasedOutput_RPM_EN);
+            bits.Set(9, Ajuste.Config.AuxOutFlags2.TimeBasedOutput_TPS_EN);
+            bits.Set(10, Ajuste.Config.AuxOutFlags2.TimeBasedOutput_DriveShaft_EN);
+            bits.Set(11, Ajuste.Config.AuxOutFlags2.TimeBasedOutput_Speed_EN);
             _T = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.MapOutputMode) });
-            BitSt_.Set(12, _T[1]);
-            BitSt_.Set(13, _T[0]);
-            BitSt_.Set(14, Ajuste.Config.AuxOutFlags2.MapOutput_RPM_EN);
-            BitSt_.Set(15, Ajuste.Config.AuxOutFlags2.MapOutput_TPS_EN);
-            BitSt_.Set(16, Ajuste.Config.AuxOutFlags2.GearChangeEnrich_EN);
-            BitSt_.Set(17, Ajuste.Config.AuxOutFlags2.GearChangeEnrich_UseTPS);
+            bits.Set(12, _T[1]);
+            bits.Set(13, _T[0]);
+            bits.Set(14, Ajuste.Config.AuxOutFlags2.MapOutput_RPM_EN);
+            bits.Set(15, Ajuste.Config.AuxOutFlags2.MapOutput_TPS_EN);
+            bits.Set(16, Ajuste.Config.AuxOutFlags2.GearChangeEnrich_EN);
+            bits.Set(17, Ajuste.Config.AuxOutFlags2.GearChangeEnrich_UseTPS);
             _T = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.NitroSwitchMode) });
-            BitSt_.Set(18, _T[1]);
-            BitSt_.Set(19, _T[0]);
-            BitSt_.Set(20, Ajuste.Config.AuxOutFlags2.GearChangeMinTime_EN);
-            BitSt_.Set(21, Ajuste.Config.AuxOutFlags2.MapOutputInverted);
-            BitSt_.Set(22, Ajuste.Config.AuxOutFlags2.Wheelie_RetardStage_EN);
-            BitSt_.Set(23, Ajuste.Config.AuxOutFlags2.Wheelie_RetardStage_InvertOutputs);
-            BitSt_.Set(24, Ajuste.Config.AuxOutFlags2.Wheelie_RetardStage_Height_EN);
-            BitSt_.Set(25, Ajuste.Config.AuxOutFlags2.Wheelie_RetardStage_YawRate_EN);
-            BitSt_.Set(26, Ajuste.Config.AuxOutFlags2.Wheelie_CutStage_EN);
-            BitSt_.Set(27, Ajuste.Config.AuxOutFlags2.Wheelie_CutStage_InvertOutputs);
-            BitSt_.Set(28, Ajuste.Config.AuxOutFlags2.Wheelie_CutStage_Height_EN);
-            BitSt_.Set(29, Ajuste.Config.AuxOutFlags2.Wheelie_CutStage_YawRate_EN);
+            bits.Set(18, _T[1]);
+            bits.Set(19, _T[0]);
+            bits.Set(20, Ajuste.Config.AuxOutFlags2.GearChangeMinTime_EN);
+            bits.Set(21, Ajuste.Config.AuxOutFlags2.MapOutputInverted);
+            bits.Set(22, Ajuste.Config.AuxOutFlags2.Wheelie_RetardStage_EN);
+            bits.Set(23, Ajuste.Config.AuxOutFlags2.Wheelie_RetardStage_InvertOutputs);
+            bits.Set(24, Ajuste.Config.AuxOutFlags2.Wheelie_RetardStage_Height_EN);
+            bits.Set(25, Ajuste.Config.AuxOutFlags2.Wheelie_RetardStage_YawRate_EN);
+            bits.Set(26, Ajuste.Config.AuxOutFlags2.Wheelie_CutStage_EN);
+            bits.Set(27, Ajuste.Config.AuxOutFlags2.Wheelie_CutStage_InvertOutputs);
+            bits.Set(28, Ajuste.Config.AuxOutFlags2.Wheelie_CutStage_Height_EN);
+            bits.Set(29, Ajuste.Config.AuxOutFlags2.Wheelie_CutStage_YawRate_EN);
             _T = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.Wheelie_Stages_Mode) });
-            BitSt_.Set(30, _T[1]);
-            BitSt_.Set(31, _T[0]);
+            bits.Set(30, _T[1]);
+            bits.Set(31, _T[0]);
             _T = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.LambdaClosedLoopOnCutMode) });
-            BitSt_.Set(32, _T[1]);
-            BitSt_.Set(33, _T[0]);
-            BitSt_.Set(34, Ajuste.Config.AuxOutFlags2.LambdaClosedLoopAvrProtec_EN);
+            bits.Set(32, _T[1]);
+            bits.Set(33, _T[0]);
+            bits.Set(34, Ajuste.Config.AuxOutFlags2.LambdaClosedLoopAvrProtec_EN);
             _T = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.BurnoutSwitchMode) });
-            BitSt_.Set(35, _T[1]);
-            BitSt_.Set(36, _T[0]);
+            bits.Set(35, _T[1]);
+            bits.Set(36, _T[0]);
 
             // The two injector bank quantities are packed as 2 bits each, A before B, so each must
             // be 0 to 3.
             BitArray injBankAFuelFlowDecQttyBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.Inj_BankA_FuelFlow_DecQtty) });
             BitArray injBankBFuelFlowDecQttyBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.Inj_BankB_FuelFlow_DecQtty) });
-            BitSt_.Set(37, injBankAFuelFlowDecQttyBits[1]);
-            BitSt_.Set(38, injBankAFuelFlowDecQttyBits[0]);
-            BitSt_.Set(39, injBankBFuelFlowDecQttyBits[1]);
-            BitSt_.Set(40, injBankBFuelFlowDecQttyBits[0]);
+            bits.Set(37, injBankAFuelFlowDecQttyBits[1]);
+            bits.Set(38, injBankAFuelFlowDecQttyBits[0]);
+            bits.Set(39, injBankBFuelFlowDecQttyBits[1]);
+            bits.Set(40, injBankBFuelFlowDecQttyBits[0]);
             BitArray gearChangeOutModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.GearChangeOut_Mode) });
-            BitSt_.Set(41, gearChangeOutModeBits[1]);
-            BitSt_.Set(42, gearChangeOutModeBits[0]);
-            BitSt_.Set(43, Ajuste.Config.AuxOutFlags2.GearChangeOut_PwrRed_En);
+            bits.Set(41, gearChangeOutModeBits[1]);
+            bits.Set(42, gearChangeOutModeBits[0]);
+            bits.Set(43, Ajuste.Config.AuxOutFlags2.GearChangeOut_PwrRed_En);
             BitArray gearChangeOutResetSourceBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetSource) });
-            BitSt_.Set(44, gearChangeOutResetSourceBits[1]);
-            BitSt_.Set(45, gearChangeOutResetSourceBits[0]);
-            BitSt_.Set(46, Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetBtnAct_12V);
-            BitSt_.Set(47, Ajuste.Config.AuxOutFlags2.GearChangeOut_UpShiftBtnAct_12V);
+            bits.Set(44, gearChangeOutResetSourceBits[1]);
+            bits.Set(45, gearChangeOutResetSourceBits[0]);
+            bits.Set(46, Ajuste.Config.AuxOutFlags2.GearChangeOut_ResetBtnAct_12V);
+            bits.Set(47, Ajuste.Config.AuxOutFlags2.GearChangeOut_UpShiftBtnAct_12V);
             BitArray gearChangeOutMultiOutModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.GearChangeOut_MultiOutMode) });
-            BitSt_.Set(48, gearChangeOutMultiOutModeBits[1]);
-            BitSt_.Set(49, gearChangeOutMultiOutModeBits[0]);
+            bits.Set(48, gearChangeOutMultiOutModeBits[1]);
+            bits.Set(49, gearChangeOutMultiOutModeBits[0]);
             // Only KeepActive sets this bit; every other duration mode is sent as zero.
-            BitSt_.Set(50, Ajuste.Config.AuxOutFlags2.GearChangeOut_DurationMode == AuxOutFlags2Type.GearChangeOutDurationModeEnum.KeepActive ? true : false);
-            BitSt_.Set(51, Ajuste.Config.AuxOutFlags2.GearChangeOut_OutSignal_12V);
-            BitSt_.Set(52, Ajuste.Config.AuxOutFlags2.GearController_EN);
-            BitSt_.Set(53, Ajuste.Config.AuxOutFlags2.GearController_MinTPS_EN);
+            bits.Set(50, Ajuste.Config.AuxOutFlags2.GearChangeOut_DurationMode == AuxOutFlags2Type.GearChangeOutDurationModeEnum.KeepActive ? true : false);
+            bits.Set(51, Ajuste.Config.AuxOutFlags2.GearChangeOut_OutSignal_12V);
+            bits.Set(52, Ajuste.Config.AuxOutFlags2.GearController_EN);
+            bits.Set(53, Ajuste.Config.AuxOutFlags2.GearController_MinTPS_EN);
             // The shifter type takes 3 bits at indices 54 to 56, most significant first.
             BitArray gearControllerStGageShifterTypeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Type) });
-            BitSt_.Set(54, gearControllerStGageShifterTypeBits[2]);
-            BitSt_.Set(55, gearControllerStGageShifterTypeBits[1]);
-            BitSt_.Set(56, gearControllerStGageShifterTypeBits[0]);
-            BitSt_.Set(57, Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Inv);
-            BitSt_.Set(58, Ajuste.Config.AuxOutFlags2.TwoStep_Button_InvertInput);
-            BitSt_.Set(59, Ajuste.Config.AuxOutFlags2.TwoStep_ClutchBtn_InvertInput);
-            BitSt_.Set(60, Ajuste.Config.AuxOutFlags2.TwoStep_LineLock_InvertOutput);
-            BitSt_.Set(61, Ajuste.Config.AuxOutFlags2.TwoStep_Launch_Delay_EN);
-            BitSt_.Set(62, Ajuste.Config.AuxOutFlags2.TransbreakPulse_En);
-            BitSt_.Set(63, Ajuste.Config.AuxOutFlags2.TransbreakPulse_InvertInput);
+            bits.Set(54, gearControllerStGageShifterTypeBits[2]);
+            bits.Set(55, gearControllerStGageShifterTypeBits[1]);
+            bits.Set(56, gearControllerStGageShifterTypeBits[0]);
+            bits.Set(57, Ajuste.Config.AuxOutFlags2.GearController_StGage_Shifter_Inv);
+            bits.Set(58, Ajuste.Config.AuxOutFlags2.TwoStep_Button_InvertInput);
+            bits.Set(59, Ajuste.Config.AuxOutFlags2.TwoStep_ClutchBtn_InvertInput);
+            bits.Set(60, Ajuste.Config.AuxOutFlags2.TwoStep_LineLock_InvertOutput);
+            bits.Set(61, Ajuste.Config.AuxOutFlags2.TwoStep_Launch_Delay_EN);
+            bits.Set(62, Ajuste.Config.AuxOutFlags2.TransbreakPulse_En);
+            bits.Set(63, Ajuste.Config.AuxOutFlags2.TransbreakPulse_InvertInput);
 
-            ByteSt_.Add(BitMisc.FromReverseBitArray(BitSt_));
+            ByteSt_.Add(BitMisc.FromReverseBitArray(bits));
 
             return ByteSt_;
         }
@@ -204,33 +204,33 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         private ByteArray InjLambdaSensorsFlags_GetBuffer()
         {
             ByteArray ByteSt_ = new ByteArray();
-            BitArray BitSt_ = new System.Collections.BitArray(32, false);
+            BitArray bits = new System.Collections.BitArray(32, false);
 
-            BitSt_.Set(0, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil1);
-            BitSt_.Set(1, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil2);
-            BitSt_.Set(2, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil3);
-            BitSt_.Set(3, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil4);
-            BitSt_.Set(4, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil5);
-            BitSt_.Set(5, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil6);
-            BitSt_.Set(6, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil7);
-            BitSt_.Set(7, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil8);
-            BitSt_.Set(8, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil9);
-            BitSt_.Set(9, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil10);
-            BitSt_.Set(10, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil11);
-            BitSt_.Set(11, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil12);
-            BitSt_.Set(12, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil13);
-            BitSt_.Set(13, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil14);
-            BitSt_.Set(14, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil15);
-            BitSt_.Set(15, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil16);
-            BitSt_.Set(16, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Left_Bank);
-            BitSt_.Set(17, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Right_Bank);
-            BitSt_.Set(18, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Exhaust);
+            bits.Set(0, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil1);
+            bits.Set(1, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil2);
+            bits.Set(2, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil3);
+            bits.Set(3, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil4);
+            bits.Set(4, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil5);
+            bits.Set(5, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil6);
+            bits.Set(6, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil7);
+            bits.Set(7, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil8);
+            bits.Set(8, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil9);
+            bits.Set(9, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil10);
+            bits.Set(10, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil11);
+            bits.Set(11, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil12);
+            bits.Set(12, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil13);
+            bits.Set(13, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil14);
+            bits.Set(14, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil15);
+            bits.Set(15, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Cil16);
+            bits.Set(16, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Left_Bank);
+            bits.Set(17, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Right_Bank);
+            bits.Set(18, Ajuste.Config.InjLambdaSensorsFlags.Inj_Lambda_O2_Exhaust);
 
             // This packer copies with BitArray.CopyTo instead of BitMisc.FromReverseBitArray, so
             // bit 0 lands in the least significant bit of the first byte; its bit numbering must
             // not be read in the same order as the other flag words.
-            byte[] byteArray = new byte[BitSt_.Count / 8];
-            BitSt_.CopyTo(byteArray, 0);
+            byte[] byteArray = new byte[bits.Count / 8];
+            bits.CopyTo(byteArray, 0);
 
             ByteSt_.Add(byteArray);
 
@@ -244,45 +244,45 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         ByteArray WstgtFlags_GetBuffer()
         {
             ByteArray ByteSt_ = new ByteArray();
-            BitArray BitSt_ = new System.Collections.BitArray(32, false);
+            BitArray bits = new System.Collections.BitArray(32, false);
 
-            BitSt_.Set(0, Ajuste.Config.WstgtFlags.Enabled);
+            bits.Set(0, Ajuste.Config.WstgtFlags.Enabled);
             BitArray modeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WstgtFlags.Mode) });
-            BitSt_.Set(1, modeBits[2]);
-            BitSt_.Set(2, modeBits[1]);
-            BitSt_.Set(3, modeBits[0]);
-            BitSt_.Set(4, Ajuste.Config.WstgtFlags.MinTPS_En);
-            BitSt_.Set(5, Ajuste.Config.WstgtFlags.MinMAP_En);
-            BitSt_.Set(6, Ajuste.Config.WstgtFlags.BoostPlus_En);
-            BitSt_.Set(7, Ajuste.Config.WstgtFlags.BoostPlus_BtnAct_12V);
-            BitSt_.Set(8, Ajuste.Config.WstgtFlags.InvertOutputs);
-            BitSt_.Set(9, Ajuste.Config.WstgtFlags.ProgressiveOut_En);
+            bits.Set(1, modeBits[2]);
+            bits.Set(2, modeBits[1]);
+            bits.Set(3, modeBits[0]);
+            bits.Set(4, Ajuste.Config.WstgtFlags.MinTPS_En);
+            bits.Set(5, Ajuste.Config.WstgtFlags.MinMAP_En);
+            bits.Set(6, Ajuste.Config.WstgtFlags.BoostPlus_En);
+            bits.Set(7, Ajuste.Config.WstgtFlags.BoostPlus_BtnAct_12V);
+            bits.Set(8, Ajuste.Config.WstgtFlags.InvertOutputs);
+            bits.Set(9, Ajuste.Config.WstgtFlags.ProgressiveOut_En);
             // SystemPressure, ValveType and ValveSpeed are 2 bits each, values 0 to 3.
             BitArray _T = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WstgtFlags.SystemPressure) });
-            BitSt_.Set(10, _T[1]);
-            BitSt_.Set(11, _T[0]);
+            bits.Set(10, _T[1]);
+            bits.Set(11, _T[0]);
             _T = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WstgtFlags.ValveType) });
-            BitSt_.Set(12, _T[1]);
-            BitSt_.Set(13, _T[0]);
+            bits.Set(12, _T[1]);
+            bits.Set(13, _T[0]);
             _T = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WstgtFlags.ValveSpeed) });
-            BitSt_.Set(14, _T[1]);
-            BitSt_.Set(15, _T[0]);
+            bits.Set(14, _T[1]);
+            bits.Set(15, _T[0]);
             // Indices 16 to 19 and 30 to 31 are left false in this word.
-            BitSt_.Set(20, Ajuste.Config.WstgtFlags.ControlType == WstgtFlagsType.ControlTypeEnum.PID);
-            BitSt_.Set(21, Ajuste.Config.WstgtFlags.Max_MapPressure_En);
-            BitSt_.Set(22, Ajuste.Config.WstgtFlags.Max_MapPressure_TwoStep_En);
+            bits.Set(20, Ajuste.Config.WstgtFlags.ControlType == WstgtFlagsType.ControlTypeEnum.PID);
+            bits.Set(21, Ajuste.Config.WstgtFlags.Max_MapPressure_En);
+            bits.Set(22, Ajuste.Config.WstgtFlags.Max_MapPressure_TwoStep_En);
             // ControlReaction takes 6 bits, most significant first at index 23, so values 0 to 63
             // fit; for 37 (100101) indices 23, 26 and 28 are set.
             BitArray controlReactionBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WstgtFlags.ControlReaction) });
-            BitSt_.Set(23, controlReactionBits[5]);
-            BitSt_.Set(24, controlReactionBits[4]);
-            BitSt_.Set(25, controlReactionBits[3]);
-            BitSt_.Set(26, controlReactionBits[2]);
-            BitSt_.Set(27, controlReactionBits[1]);
-            BitSt_.Set(28, controlReactionBits[0]);
-            BitSt_.Set(29, Ajuste.Config.WstgtFlags.ALS_En);
+            bits.Set(23, controlReactionBits[5]);
+            bits.Set(24, controlReactionBits[4]);
+            bits.Set(25, controlReactionBits[3]);
+            bits.Set(26, controlReactionBits[2]);
+            bits.Set(27, controlReactionBits[1]);
+            bits.Set(28, controlReactionBits[0]);
+            bits.Set(29, Ajuste.Config.WstgtFlags.ALS_En);
 
-            ByteSt_.Add(BitMisc.FromReverseBitArray(BitSt_));
+            ByteSt_.Add(BitMisc.FromReverseBitArray(bits));
 
             return ByteSt_;
         }
@@ -294,41 +294,41 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         ByteArray Wstgt2Flags_GetBuffer()
         {
             ByteArray ByteSt_ = new ByteArray();
-            BitArray BitSt_ = new System.Collections.BitArray(32, false);
+            BitArray bits = new System.Collections.BitArray(32, false);
 
-            BitSt_.Set(0, Ajuste.Config.Wstgt2Flags.Enabled);
+            bits.Set(0, Ajuste.Config.Wstgt2Flags.Enabled);
             BitArray modeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.Wstgt2Flags.Mode) });
-            BitSt_.Set(1, modeBits[2]);
-            BitSt_.Set(2, modeBits[1]);
-            BitSt_.Set(3, modeBits[0]);
-            BitSt_.Set(4, Ajuste.Config.Wstgt2Flags.MinTPS_En);
-            BitSt_.Set(5, Ajuste.Config.Wstgt2Flags.MinMAP_En);
-            BitSt_.Set(6, Ajuste.Config.Wstgt2Flags.BoostPlus_En);
-            BitSt_.Set(7, Ajuste.Config.Wstgt2Flags.BoostPlus_BtnAct_12V);
-            BitSt_.Set(8, Ajuste.Config.Wstgt2Flags.InvertOutputs);
-            BitSt_.Set(9, Ajuste.Config.Wstgt2Flags.ProgressiveOut_En);
+            bits.Set(1, modeBits[2]);
+            bits.Set(2, modeBits[1]);
+            bits.Set(3, modeBits[0]);
+            bits.Set(4, Ajuste.Config.Wstgt2Flags.MinTPS_En);
+            bits.Set(5, Ajuste.Config.Wstgt2Flags.MinMAP_En);
+            bits.Set(6, Ajuste.Config.Wstgt2Flags.BoostPlus_En);
+            bits.Set(7, Ajuste.Config.Wstgt2Flags.BoostPlus_BtnAct_12V);
+            bits.Set(8, Ajuste.Config.Wstgt2Flags.InvertOutputs);
+            bits.Set(9, Ajuste.Config.Wstgt2Flags.ProgressiveOut_En);
             BitArray _T = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.Wstgt2Flags.SystemPressure) });
-            BitSt_.Set(10, _T[1]);
-            BitSt_.Set(11, _T[0]);
+            bits.Set(10, _T[1]);
+            bits.Set(11, _T[0]);
             _T = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.Wstgt2Flags.ValveType) });
-            BitSt_.Set(12, _T[1]);
-            BitSt_.Set(13, _T[0]);
+            bits.Set(12, _T[1]);
+            bits.Set(13, _T[0]);
             _T = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.Wstgt2Flags.ValveSpeed) });
-            BitSt_.Set(14, _T[1]);
-            BitSt_.Set(15, _T[0]);
-            BitSt_.Set(20, Ajuste.Config.Wstgt2Flags.ControlType == WstgtFlagsType.ControlTypeEnum.PID);
-            BitSt_.Set(21, Ajuste.Config.Wstgt2Flags.Max_MapPressure_En);
-            BitSt_.Set(22, Ajuste.Config.Wstgt2Flags.Max_MapPressure_TwoStep_En);
+            bits.Set(14, _T[1]);
+            bits.Set(15, _T[0]);
+            bits.Set(20, Ajuste.Config.Wstgt2Flags.ControlType == WstgtFlagsType.ControlTypeEnum.PID);
+            bits.Set(21, Ajuste.Config.Wstgt2Flags.Max_MapPressure_En);
+            bits.Set(22, Ajuste.Config.Wstgt2Flags.Max_MapPressure_TwoStep_En);
             BitArray controlReactionBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.Wstgt2Flags.ControlReaction) });
-            BitSt_.Set(23, controlReactionBits[5]);
-            BitSt_.Set(24, controlReactionBits[4]);
-            BitSt_.Set(25, controlReactionBits[3]);
-            BitSt_.Set(26, controlReactionBits[2]);
-            BitSt_.Set(27, controlReactionBits[1]);
-            BitSt_.Set(28, controlReactionBits[0]);
-            BitSt_.Set(29, Ajuste.Config.Wstgt2Flags.ALS_En);
+            bits.Set(23, controlReactionBits[5]);
+            bits.Set(24, controlReactionBits[4]);
+            bits.Set(25, controlReactionBits[3]);
+            bits.Set(26, controlReactionBits[2]);
+            bits.Set(27, controlReactionBits[1]);
+            bits.Set(28, controlReactionBits[0]);
+            bits.Set(29, Ajuste.Config.Wstgt2Flags.ALS_En);
 
-            ByteSt_.Add(BitMisc.FromReverseBitArray(BitSt_));
+            ByteSt_.Add(BitMisc.FromReverseBitArray(bits));
 
             return ByteSt_;
         }
@@ -340,99 +340,99 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         ByteArray AuxOutFlags3_GetBuffer()
         {
             ByteArray ByteSt_ = new ByteArray();
-            BitArray BitSt_ = new System.Collections.BitArray(64, false);
+            BitArray bits = new System.Collections.BitArray(64, false);
 
-            BitSt_.Set(0, Ajuste.Config.AuxOutFlags3.TransbreakPulse_InvertOutput);
-            BitSt_.Set(1, Ajuste.Config.AuxOutFlags3.Burnout_InvertOutput);
-            BitSt_.Set(2, Ajuste.Config.AuxOutFlags3.Burnout_InvertInput);
-            BitSt_.Set(3, Ajuste.Config.AuxOutFlags3.GearController_Ignition_En);
+            bits.Set(0, Ajuste.Config.AuxOutFlags3.TransbreakPulse_InvertOutput);
+            bits.Set(1, Ajuste.Config.AuxOutFlags3.Burnout_InvertOutput);
+            bits.Set(2, Ajuste.Config.AuxOutFlags3.Burnout_InvertInput);
+            bits.Set(3, Ajuste.Config.AuxOutFlags3.GearController_Ignition_En);
 
             // The gear controller sensor type takes 3 bits at indices 4 to 6, so its value must be
             // 0 to 7.
             BitArray gearControllerSensorTypeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags3.GearController_SensorType) });
-            BitSt_.Set(4, gearControllerSensorTypeBits[2]);
-            BitSt_.Set(5, gearControllerSensorTypeBits[1]);
-            BitSt_.Set(6, gearControllerSensorTypeBits[0]);
+            bits.Set(4, gearControllerSensorTypeBits[2]);
+            bits.Set(5, gearControllerSensorTypeBits[1]);
+            bits.Set(6, gearControllerSensorTypeBits[0]);
 
-            BitSt_.Set(7, Ajuste.Config.AuxOutFlags3.StarterBtn_Enabled);
-            BitSt_.Set(8, Ajuste.Config.AuxOutFlags3.StarterBtn_External_Switch_On);
-            BitSt_.Set(9, Ajuste.Config.AuxOutFlags3.StarterBtn_Dash_Switch_On);
-            BitSt_.Set(10, Ajuste.Config.AuxOutFlags3.StarterBtn_External_Switch_Inv);
-            BitSt_.Set(11, Ajuste.Config.AuxOutFlags3.StarterBtn_InvertOutput);
-            BitSt_.Set(12, Ajuste.Config.AuxOutFlags3.LambdaClosedLoop_EngTemp_EN);
-            BitSt_.Set(13, Ajuste.Config.AuxOutFlags3.GenPWMOut_MAPMin_En);
-            BitSt_.Set(14, Ajuste.Config.AuxOutFlags3.ComVar_InvertOutput);
+            bits.Set(7, Ajuste.Config.AuxOutFlags3.StarterBtn_Enabled);
+            bits.Set(8, Ajuste.Config.AuxOutFlags3.StarterBtn_External_Switch_On);
+            bits.Set(9, Ajuste.Config.AuxOutFlags3.StarterBtn_Dash_Switch_On);
+            bits.Set(10, Ajuste.Config.AuxOutFlags3.StarterBtn_External_Switch_Inv);
+            bits.Set(11, Ajuste.Config.AuxOutFlags3.StarterBtn_InvertOutput);
+            bits.Set(12, Ajuste.Config.AuxOutFlags3.LambdaClosedLoop_EngTemp_EN);
+            bits.Set(13, Ajuste.Config.AuxOutFlags3.GenPWMOut_MAPMin_En);
+            bits.Set(14, Ajuste.Config.AuxOutFlags3.ComVar_InvertOutput);
 
             // The cut-stage mode spans a byte boundary, indices 15 and 16, so it relies on the
             // whole word being packed in one call.
             BitArray wheelieCutStagesModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags3.Wheelie_CutStages_Mode) });
-            BitSt_.Set(15, wheelieCutStagesModeBits[1]);
-            BitSt_.Set(16, wheelieCutStagesModeBits[0]);
+            bits.Set(15, wheelieCutStagesModeBits[1]);
+            bits.Set(16, wheelieCutStagesModeBits[0]);
 
-            BitSt_.Set(17, Ajuste.Config.AuxOutFlags3.FuelPump_En);
-            BitSt_.Set(18, Ajuste.Config.AuxOutFlags3.FuelPump_InvertOuput);
-            BitSt_.Set(19, Ajuste.Config.AuxOutFlags3.AuxPump_En);
-            BitSt_.Set(20, Ajuste.Config.AuxOutFlags3.AuxPump_InvertOuput);
-            BitSt_.Set(21, Ajuste.Config.AuxOutFlags3.RPMBasedOut_En);
-            BitSt_.Set(22, Ajuste.Config.AuxOutFlags3.RPMBasedOut_InvertOuput);
-            BitSt_.Set(23, Ajuste.Config.AuxOutFlags3.Eletro1_EN);
-            BitSt_.Set(24, Ajuste.Config.AuxOutFlags3.Eletro2_EN);
-            BitSt_.Set(25, Ajuste.Config.AuxOutFlags3.DiffCtrl_EN);
+            bits.Set(17, Ajuste.Config.AuxOutFlags3.FuelPump_En);
+            bits.Set(18, Ajuste.Config.AuxOutFlags3.FuelPump_InvertOuput);
+            bits.Set(19, Ajuste.Config.AuxOutFlags3.AuxPump_En);
+            bits.Set(20, Ajuste.Config.AuxOutFlags3.AuxPump_InvertOuput);
+            bits.Set(21, Ajuste.Config.AuxOutFlags3.RPMBasedOut_En);
+            bits.Set(22, Ajuste.Config.AuxOutFlags3.RPMBasedOut_InvertOuput);
+            bits.Set(23, Ajuste.Config.AuxOutFlags3.Eletro1_EN);
+            bits.Set(24, Ajuste.Config.AuxOutFlags3.Eletro2_EN);
+            bits.Set(25, Ajuste.Config.AuxOutFlags3.DiffCtrl_EN);
             BitArray diffCtrlBtnModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags3.DiffCtrl_BtnMode) });
-            BitSt_.Set(26, diffCtrlBtnModeBits[1]);
-            BitSt_.Set(27, diffCtrlBtnModeBits[0]);
+            bits.Set(26, diffCtrlBtnModeBits[1]);
+            bits.Set(27, diffCtrlBtnModeBits[0]);
 
             BitArray diffCtrlHBridgeModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags3.DiffCtrl_HBridgeMode) });
-            BitSt_.Set(28, diffCtrlHBridgeModeBits[1]);
-            BitSt_.Set(29, diffCtrlHBridgeModeBits[0]);
+            bits.Set(28, diffCtrlHBridgeModeBits[1]);
+            bits.Set(29, diffCtrlHBridgeModeBits[0]);
 
-            BitSt_.Set(30, Ajuste.Config.AuxOutFlags3.LineLock_EN);
-            BitSt_.Set(31, Ajuste.Config.AuxOutFlags3.LineLock_Burnout);
-            BitSt_.Set(32, Ajuste.Config.AuxOutFlags3.LineLock_TwoStep);
-            BitSt_.Set(33, Ajuste.Config.AuxOutFlags3.LineLock_ThreeStep);
-            BitSt_.Set(34, Ajuste.Config.AuxOutFlags3.LineLock_PressCtrl_EN);
+            bits.Set(30, Ajuste.Config.AuxOutFlags3.LineLock_EN);
+            bits.Set(31, Ajuste.Config.AuxOutFlags3.LineLock_Burnout);
+            bits.Set(32, Ajuste.Config.AuxOutFlags3.LineLock_TwoStep);
+            bits.Set(33, Ajuste.Config.AuxOutFlags3.LineLock_ThreeStep);
+            bits.Set(34, Ajuste.Config.AuxOutFlags3.LineLock_PressCtrl_EN);
 
             // TwoStep_CANSource keeps only its two low bits, so values 0 to 3.
             BitArray twoStepCANSourceBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags3.TwoStep_CANSource) });
-            BitSt_.Set(35, twoStepCANSourceBits[1]);
-            BitSt_.Set(36, twoStepCANSourceBits[0]);
-            BitSt_.Set(37, Ajuste.Config.AuxOutFlags3.AC_EN);
-            BitSt_.Set(38, Ajuste.Config.AuxOutFlags3.AC_InvertOutput);
+            bits.Set(35, twoStepCANSourceBits[1]);
+            bits.Set(36, twoStepCANSourceBits[0]);
+            bits.Set(37, Ajuste.Config.AuxOutFlags3.AC_EN);
+            bits.Set(38, Ajuste.Config.AuxOutFlags3.AC_InvertOutput);
 
-            BitSt_.Set(39, Ajuste.Config.AuxOutFlags3.ThreeStep_InvertInput);
-            BitSt_.Set(40, Ajuste.Config.AuxOutFlags3.ProNitro_InvertInput);
-            BitSt_.Set(41, Ajuste.Config.AuxOutFlags3.Nitro_InvertInput);
-            BitSt_.Set(42, Ajuste.Config.AuxOutFlags3.ProgOut_InvertInput);
-            BitSt_.Set(43, Ajuste.Config.AuxOutFlags3.AC_InvertInput);
-            BitSt_.Set(44, Ajuste.Config.AuxOutFlags3.ThreeStep_RollStart_En);
+            bits.Set(39, Ajuste.Config.AuxOutFlags3.ThreeStep_InvertInput);
+            bits.Set(40, Ajuste.Config.AuxOutFlags3.ProNitro_InvertInput);
+            bits.Set(41, Ajuste.Config.AuxOutFlags3.Nitro_InvertInput);
+            bits.Set(42, Ajuste.Config.AuxOutFlags3.ProgOut_InvertInput);
+            bits.Set(43, Ajuste.Config.AuxOutFlags3.AC_InvertInput);
+            bits.Set(44, Ajuste.Config.AuxOutFlags3.ThreeStep_RollStart_En);
 
-            BitSt_.Set(45, Ajuste.Config.AuxOutFlags3.MaxThrottlePos_En);
+            bits.Set(45, Ajuste.Config.AuxOutFlags3.MaxThrottlePos_En);
 
             BitArray adjustChangerModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags3.Adjust_Changer_Mode) });
-            BitSt_.Set(46, adjustChangerModeBits[1]);
-            BitSt_.Set(47, adjustChangerModeBits[0]);
+            bits.Set(46, adjustChangerModeBits[1]);
+            bits.Set(47, adjustChangerModeBits[0]);
 
-            BitSt_.Set(48, Ajuste.Config.AuxOutFlags3.Adjust_Changer_BtnA_Inv);
-            BitSt_.Set(49, Ajuste.Config.AuxOutFlags3.Adjust_Changer_Btn1_Inv);
-            BitSt_.Set(50, Ajuste.Config.AuxOutFlags3.Adjust_Changer_Btn2_Inv);
-            BitSt_.Set(51, Ajuste.Config.AuxOutFlags3.Adjust_Changer_Btn3_Inv);
-            BitSt_.Set(52, Ajuste.Config.AuxOutFlags3.Adjust_Changer_Btn4_Inv);
-            BitSt_.Set(53, Ajuste.Config.AuxOutFlags3.Adjust_Changer_Btn5_Inv);
-            BitSt_.Set(54, Ajuste.Config.AuxOutFlags3.Adjust_Changer_En);
+            bits.Set(48, Ajuste.Config.AuxOutFlags3.Adjust_Changer_BtnA_Inv);
+            bits.Set(49, Ajuste.Config.AuxOutFlags3.Adjust_Changer_Btn1_Inv);
+            bits.Set(50, Ajuste.Config.AuxOutFlags3.Adjust_Changer_Btn2_Inv);
+            bits.Set(51, Ajuste.Config.AuxOutFlags3.Adjust_Changer_Btn3_Inv);
+            bits.Set(52, Ajuste.Config.AuxOutFlags3.Adjust_Changer_Btn4_Inv);
+            bits.Set(53, Ajuste.Config.AuxOutFlags3.Adjust_Changer_Btn5_Inv);
+            bits.Set(54, Ajuste.Config.AuxOutFlags3.Adjust_Changer_En);
 
-            BitSt_.Set(55, Ajuste.Config.AuxOutFlags3.PitLimit_En);
+            bits.Set(55, Ajuste.Config.AuxOutFlags3.PitLimit_En);
             BitArray pitLimitSwitchModeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.AuxOutFlags3.PitLimit_SwitchMode) });
-            BitSt_.Set(56, pitLimitSwitchModeBits[1]);
-            BitSt_.Set(57, pitLimitSwitchModeBits[0]);
-            BitSt_.Set(58, Ajuste.Config.AuxOutFlags3.PitLimit_InvertInput);
+            bits.Set(56, pitLimitSwitchModeBits[1]);
+            bits.Set(57, pitLimitSwitchModeBits[0]);
+            bits.Set(58, Ajuste.Config.AuxOutFlags3.PitLimit_InvertInput);
 
-            BitSt_.Set(59, Ajuste.Config.AuxOutFlags3.MAP_DigFilter_En);
-            BitSt_.Set(60, Ajuste.Config.AuxOutFlags3.TimeBasedOut_InvertOutput);
-            BitSt_.Set(61, Ajuste.Config.AuxOutFlags3.Transbreak_Timeout_En);
-            BitSt_.Set(62, Ajuste.Config.AuxOutFlags3.Transbreak_AddStaging_En);
-            BitSt_.Set(63, Ajuste.Config.AuxOutFlags3.Eletro1_InvertOutput);
+            bits.Set(59, Ajuste.Config.AuxOutFlags3.MAP_DigFilter_En);
+            bits.Set(60, Ajuste.Config.AuxOutFlags3.TimeBasedOut_InvertOutput);
+            bits.Set(61, Ajuste.Config.AuxOutFlags3.Transbreak_Timeout_En);
+            bits.Set(62, Ajuste.Config.AuxOutFlags3.Transbreak_AddStaging_En);
+            bits.Set(63, Ajuste.Config.AuxOutFlags3.Eletro1_InvertOutput);
 
-            ByteSt_.Add(BitMisc.FromReverseBitArray(BitSt_));
+            ByteSt_.Add(BitMisc.FromReverseBitArray(bits));
 
             return ByteSt_;
         }

@@ -235,47 +235,47 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         {
             ByteArray bArr = new ByteArray();
             // Bits 16 to 19 and 30 to 31 are left at zero.
-            BitArray Array1_183 = new BitArray(32, false);
-            Array1_183.Set(0, Ajuste.Config.WstgtFlags.Enabled);
+            BitArray bits = new BitArray(32, false);
+            bits.Set(0, Ajuste.Config.WstgtFlags.Enabled);
             // Mode takes three bits, from bit 1 to bit 3, most significant first.
             BitArray modeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WstgtFlags.Mode) });
-            Array1_183.Set(1, modeBits[2]);
-            Array1_183.Set(2, modeBits[1]);
-            Array1_183.Set(3, modeBits[0]);
-            Array1_183.Set(4, Ajuste.Config.WstgtFlags.MinTPS_En);
-            Array1_183.Set(5, Ajuste.Config.WstgtFlags.MinMAP_En);
-            Array1_183.Set(6, Ajuste.Config.WstgtFlags.BoostPlus_En);
-            Array1_183.Set(7, Ajuste.Config.WstgtFlags.BoostPlus_BtnAct_12V);
-            Array1_183.Set(8, Ajuste.Config.WstgtFlags.InvertOutputs);
-            Array1_183.Set(9, Ajuste.Config.WstgtFlags.ProgressiveOut_En);
+            bits.Set(1, modeBits[2]);
+            bits.Set(2, modeBits[1]);
+            bits.Set(3, modeBits[0]);
+            bits.Set(4, Ajuste.Config.WstgtFlags.MinTPS_En);
+            bits.Set(5, Ajuste.Config.WstgtFlags.MinMAP_En);
+            bits.Set(6, Ajuste.Config.WstgtFlags.BoostPlus_En);
+            bits.Set(7, Ajuste.Config.WstgtFlags.BoostPlus_BtnAct_12V);
+            bits.Set(8, Ajuste.Config.WstgtFlags.InvertOutputs);
+            bits.Set(9, Ajuste.Config.WstgtFlags.ProgressiveOut_En);
             BitArray sysPress = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WstgtFlags.SystemPressure) });
-            Array1_183.Set(10, sysPress[1]);
-            Array1_183.Set(11, sysPress[0]);
+            bits.Set(10, sysPress[1]);
+            bits.Set(11, sysPress[0]);
             BitArray valveTypeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WstgtFlags.ValveType) });
-            Array1_183.Set(12, valveTypeBits[1]);
-            Array1_183.Set(13, valveTypeBits[0]);
+            bits.Set(12, valveTypeBits[1]);
+            bits.Set(13, valveTypeBits[0]);
             BitArray valveSpeedBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WstgtFlags.ValveSpeed) });
-            Array1_183.Set(14, valveSpeedBits[1]);
-            Array1_183.Set(15, valveSpeedBits[0]);
+            bits.Set(14, valveSpeedBits[1]);
+            bits.Set(15, valveSpeedBits[0]);
 
             // Any control type other than PID is sent as 0.
-            Array1_183.Set(20, (Ajuste.Config.WstgtFlags.ControlType == WstgtFlagsType.ControlTypeEnum.PID));
-            Array1_183.Set(21, Ajuste.Config.WstgtFlags.Max_MapPressure_En);
-            Array1_183.Set(22, Ajuste.Config.WstgtFlags.Max_MapPressure_TwoStep_En);
+            bits.Set(20, (Ajuste.Config.WstgtFlags.ControlType == WstgtFlagsType.ControlTypeEnum.PID));
+            bits.Set(21, Ajuste.Config.WstgtFlags.Max_MapPressure_En);
+            bits.Set(22, Ajuste.Config.WstgtFlags.Max_MapPressure_TwoStep_En);
 
             // ControlReaction takes six bits, from bit 23 to bit 28, most significant first, so
             // values from 0 to 63 survive intact. For example, 10 (binary 001010) sets bits 25 and
             // 27.
             System.Collections.BitArray controlReactionBits = new System.Collections.BitArray(new int[] { Convert.ToInt16(Ajuste.Config.WstgtFlags.ControlReaction) });
-            Array1_183.Set(23, controlReactionBits[5]);
-            Array1_183.Set(24, controlReactionBits[4]);
-            Array1_183.Set(25, controlReactionBits[3]);
-            Array1_183.Set(26, controlReactionBits[2]);
-            Array1_183.Set(27, controlReactionBits[1]);
-            Array1_183.Set(28, controlReactionBits[0]);
-            Array1_183.Set(29, Ajuste.Config.WstgtFlags.ALS_En);
+            bits.Set(23, controlReactionBits[5]);
+            bits.Set(24, controlReactionBits[4]);
+            bits.Set(25, controlReactionBits[3]);
+            bits.Set(26, controlReactionBits[2]);
+            bits.Set(27, controlReactionBits[1]);
+            bits.Set(28, controlReactionBits[0]);
+            bits.Set(29, Ajuste.Config.WstgtFlags.ALS_En);
 
-            bArr.Add(BitMisc.FromReverseBitArray(Array1_183));
+            bArr.Add(BitMisc.FromReverseBitArray(bits));
 
             return bArr;
         }
@@ -287,43 +287,43 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         private ByteArray Wstgt2Flags_GetBuffer()
         {
             ByteArray bArr = new ByteArray();
-            BitArray Array1_183 = new BitArray(32, false);
-            Array1_183.Set(0, Ajuste.Config.Wstgt2Flags.Enabled);
+            BitArray bits = new BitArray(32, false);
+            bits.Set(0, Ajuste.Config.Wstgt2Flags.Enabled);
             BitArray modeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.Wstgt2Flags.Mode) });
-            Array1_183.Set(1, modeBits[2]);
-            Array1_183.Set(2, modeBits[1]);
-            Array1_183.Set(3, modeBits[0]);
-            Array1_183.Set(4, Ajuste.Config.Wstgt2Flags.MinTPS_En);
-            Array1_183.Set(5, Ajuste.Config.Wstgt2Flags.MinMAP_En);
-            Array1_183.Set(6, Ajuste.Config.Wstgt2Flags.BoostPlus_En);
-            Array1_183.Set(7, Ajuste.Config.Wstgt2Flags.BoostPlus_BtnAct_12V);
-            Array1_183.Set(8, Ajuste.Config.Wstgt2Flags.InvertOutputs);
-            Array1_183.Set(9, Ajuste.Config.Wstgt2Flags.ProgressiveOut_En);
+            bits.Set(1, modeBits[2]);
+            bits.Set(2, modeBits[1]);
+            bits.Set(3, modeBits[0]);
+            bits.Set(4, Ajuste.Config.Wstgt2Flags.MinTPS_En);
+            bits.Set(5, Ajuste.Config.Wstgt2Flags.MinMAP_En);
+            bits.Set(6, Ajuste.Config.Wstgt2Flags.BoostPlus_En);
+            bits.Set(7, Ajuste.Config.Wstgt2Flags.BoostPlus_BtnAct_12V);
+            bits.Set(8, Ajuste.Config.Wstgt2Flags.InvertOutputs);
+            bits.Set(9, Ajuste.Config.Wstgt2Flags.ProgressiveOut_En);
             BitArray sysPress = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.Wstgt2Flags.SystemPressure) });
-            Array1_183.Set(10, sysPress[1]);
-            Array1_183.Set(11, sysPress[0]);
+            bits.Set(10, sysPress[1]);
+            bits.Set(11, sysPress[0]);
             BitArray valveTypeBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.Wstgt2Flags.ValveType) });
-            Array1_183.Set(12, valveTypeBits[1]);
-            Array1_183.Set(13, valveTypeBits[0]);
+            bits.Set(12, valveTypeBits[1]);
+            bits.Set(13, valveTypeBits[0]);
             BitArray valveSpeedBits = new BitArray(new int[] { Convert.ToInt16(Ajuste.Config.Wstgt2Flags.ValveSpeed) });
-            Array1_183.Set(14, valveSpeedBits[1]);
-            Array1_183.Set(15, valveSpeedBits[0]);
+            bits.Set(14, valveSpeedBits[1]);
+            bits.Set(15, valveSpeedBits[0]);
 
             // Compared against the same WstgtFlagsType enum as the first controller.
-            Array1_183.Set(20, (Ajuste.Config.Wstgt2Flags.ControlType == WstgtFlagsType.ControlTypeEnum.PID));
-            Array1_183.Set(21, Ajuste.Config.Wstgt2Flags.Max_MapPressure_En);
-            Array1_183.Set(22, Ajuste.Config.Wstgt2Flags.Max_MapPressure_TwoStep_En);
+            bits.Set(20, (Ajuste.Config.Wstgt2Flags.ControlType == WstgtFlagsType.ControlTypeEnum.PID));
+            bits.Set(21, Ajuste.Config.Wstgt2Flags.Max_MapPressure_En);
+            bits.Set(22, Ajuste.Config.Wstgt2Flags.Max_MapPressure_TwoStep_En);
 
             System.Collections.BitArray controlReactionBits = new System.Collections.BitArray(new int[] { Convert.ToInt16(Ajuste.Config.Wstgt2Flags.ControlReaction) });
-            Array1_183.Set(23, controlReactionBits[5]);
-            Array1_183.Set(24, controlReactionBits[4]);
-            Array1_183.Set(25, controlReactionBits[3]);
-            Array1_183.Set(26, controlReactionBits[2]);
-            Array1_183.Set(27, controlReactionBits[1]);
-            Array1_183.Set(28, controlReactionBits[0]);
-            Array1_183.Set(29, Ajuste.Config.Wstgt2Flags.ALS_En);
+            bits.Set(23, controlReactionBits[5]);
+            bits.Set(24, controlReactionBits[4]);
+            bits.Set(25, controlReactionBits[3]);
+            bits.Set(26, controlReactionBits[2]);
+            bits.Set(27, controlReactionBits[1]);
+            bits.Set(28, controlReactionBits[0]);
+            bits.Set(29, Ajuste.Config.Wstgt2Flags.ALS_En);
 
-            bArr.Add(BitMisc.FromReverseBitArray(Array1_183));
+            bArr.Add(BitMisc.FromReverseBitArray(bits));
 
             return bArr;
         }
