@@ -121,6 +121,13 @@ namespace FTManager.Tests
         }
 
         [Fact]
+        public void ArmPageStartIndex_IsTheStartOfThePageGetPageGives()
+        {
+            foreach (var type in new[] { BootloaderInfo.CiType.ARM, BootloaderInfo.CiType.ARM_S32 })
+                Assert.Equal(0x8000, BootloaderUtils.GetPageStartIndex(type, BootloaderUtils.GetPage(BootloaderInfo.DeviceType.ECU, type, 0x8000)));
+        }
+
+        [Fact]
         public void CanInfo_ParsesReply()
         {
             var b = new ByteArray();

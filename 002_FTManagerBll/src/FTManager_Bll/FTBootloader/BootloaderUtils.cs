@@ -123,12 +123,13 @@ namespace FTManager_Bll.FTBootloader
                     retVal = page * len;
                     break;
                 case BootloaderInfo.CiType.PIC18:
-                case BootloaderInfo.CiType.ARM:
-                case BootloaderInfo.CiType.ARM_S32:
-                    // ARM and ARM_S32 multiply by the line size (64 and 1024), not the page size
-                    // GetPage divides by (0x800 and 0x1000), so start indexes and pages use
-                    // different units.
                     retVal = (page * GetLineSize(procType));
+                    break;
+                case BootloaderInfo.CiType.ARM:
+                    retVal = (page * ARM_MEMORY_PAGE_SIZE);
+                    break;
+                case BootloaderInfo.CiType.ARM_S32:
+                    retVal = (page * ARM_S32_MEMORY_PAGE_SIZE);
                     break;
                 case BootloaderInfo.CiType.ARM_LPC5514:
                     retVal = (page * LPC5514_MEMORY_PAGE_SIZE);
