@@ -186,7 +186,8 @@ namespace FTManager.Tests
                 var ms = new MemoryStream();
                 fs.CopyTo(ms);
                 Assert.Equal(data, ms.ToArray());
-                File.Delete(fs.Name);
+                fs.Dispose();
+                Assert.False(File.Exists(fs.Name));
             }
             finally { File.Delete(path); }
         }

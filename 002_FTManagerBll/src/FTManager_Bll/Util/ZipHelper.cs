@@ -64,12 +64,12 @@ namespace FTManager_Bll.Util
 
         public static FileStream UnzipToFileStream(string path)
         {
-            // Each call writes a new uniquely named ".ftltmp" file in the system temp folder;
-            // nothing here deletes it, so disposing the returned stream leaves the file on disk.
+            // Each call writes a new uniquely named ".ftltmp" file in the system temp folder; it is
+            // deleted when the returned stream is closed.
             string tempPath = System.IO.Path.GetTempPath() + System.Guid.NewGuid().ToString() + ".ftltmp";
             FileStream sourceStream = new FileStream(path, FileMode.Open);
             GZipStream zipper = new GZipStream(sourceStream, CompressionMode.Decompress);
-            FileStream destinationStream = new FileStream(tempPath, FileMode.CreateNew);
+            FileStream destinationStream = new FileStream(tempPath, FileMode.CreateNew, FileAccess.ReadWrite, FileShare.Read, 4096, FileOptions.DeleteOnClose);
 
             byte[] buffer = new byte[1024];
             // Starts at 1 only so the loop body runs once; a Read result of 0 marks the end of the
