@@ -113,5 +113,14 @@ namespace FTManager.Tests
             Assert.True(log.Adjust.InjTables.Inj_CylinderTrim_LoMap_Table == defaults.InjTables.Inj_CylinderTrim_LoMap_Table);
             Assert.NotEmpty(log.Adjust.InjTables.Inj_CylinderTrim_LoMap_Table.Tabela);
         }
+
+        [Fact]
+        public void ChannelsOfEveryDigitalGroupAreDigital()
+        {
+            var groups = new[] { DataloggerFile.DIGITAL_CHANNELS_1, DataloggerFile.DIGITAL_CHANNELS_4, DataloggerFile.DIGITAL_CHANNELS_5, DataloggerFile.DIGITAL_CHANNELS_6,
+                DataloggerFile.DIGITAL_CHANNELS_7, DataloggerFile.DIGITAL_CHANNELS_8, DataloggerFile.DIGITAL_CHANNELS_9, DataloggerFile.DIGITAL_CHANNELS_10 };
+            Assert.All(groups.SelectMany(g => g), m => Assert.True(DataloggerFile.IsDigitalChannel(m)));
+            Assert.False(DataloggerFile.IsDigitalChannel(InSensor.MeasureTypeEnum.RPMIndex));
+        }
     }
 }

@@ -379,6 +379,10 @@ namespace FTManager_Bll.CalbeTro
                 return true;
             else if (DIGITAL_CHANNELS_3.Contains(measure))
                 return true;
+            else if (DIGITAL_CHANNELS_4.Contains(measure) || DIGITAL_CHANNELS_5.Contains(measure) || DIGITAL_CHANNELS_6.Contains(measure) ||
+                     DIGITAL_CHANNELS_7.Contains(measure) || DIGITAL_CHANNELS_8.Contains(measure) || DIGITAL_CHANNELS_9.Contains(measure) ||
+                     DIGITAL_CHANNELS_10.Contains(measure))
+                return true;
             else
                 return false;
         }
