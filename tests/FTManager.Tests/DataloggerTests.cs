@@ -114,6 +114,20 @@ namespace FTManager.Tests
             Assert.NotEmpty(log.Adjust.InjTables.Inj_CylinderTrim_LoMap_Table.Tabela);
         }
 
+        /// <summary>GetTemporaryFile writes a loadable copy of the log and leaves no intermediate file behind.</summary>
+        [Fact]
+        public void TemporaryFileLoadsAndLeavesNoIntermediateFile()
+        {
+            var log = DataloggerFile.Load(SaveSampleLog(Directory.CreateTempSubdirectory("dlog").FullName), out Exception err);
+            string[] Intermediates() => Directory.GetFiles(Path.GetTempPath(), "*.ftltmp");
+            var before = Intermediates();
+            var copy = log.GetTemporaryFile();
+            Assert.Equal(4, DataloggerFile.Load(copy, out err).Channels.Count);
+            File.Delete(copy);
+            // Another test's file may be open for a moment; a left file stays.
+            Assert.True(System.Threading.SpinWait.SpinUntil(() => !Intermediates().Except(before).Any(), 2000));
+        }
+
         [Fact]
         public void ChannelsOfEveryDigitalGroupAreDigital()
         {

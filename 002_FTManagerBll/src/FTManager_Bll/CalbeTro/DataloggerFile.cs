@@ -1875,7 +1875,7 @@ namespace FTManager_Bll.CalbeTro
         {
             string ret = Path.Combine(Path.GetTempPath(), Path.GetFileNameWithoutExtension(this.FileInfo.Nome) + ".ftml");
             string tmpfile = System.IO.Path.GetTempPath() + Guid.NewGuid().ToString() + ".ftltmp";
-            using (FileStream fileStream = new FileStream(tmpfile, FileMode.Create, FileAccess.ReadWrite, FileShare.None))
+            using (FileStream fileStream = new FileStream(tmpfile, FileMode.Create, FileAccess.ReadWrite, FileShare.None, 4096, FileOptions.DeleteOnClose))
             {
                 BinaryFormatter formatter = new BinaryFormatter();
                 formatter.Binder = new DataloggerFileDeserializationBinder();
