@@ -748,7 +748,7 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
         {
             ByteArray buffer = new ByteArray();
 
-            // The order of these Add calls is the datalogger layout: flags, five UInt16 settings,
+            // The order of these Add calls is the datalogger layout: flags, four UInt16 settings,
             // a zero word, ChannelCount, then 128 channel pairs.
             buffer.Add(DataloggerFlags_GetBuffer());
             buffer.Add(Convert.ToUInt16(Ajuste.Datalogger.RPM_Start));

@@ -72,8 +72,8 @@ namespace FTManager_Bll.Converters.FTAdjust.Converters
             bArray.Add(Convert.ToInt16(Ajuste.Config.BrakePressureOn / 0.1));
             bArray.Add(Convert.ToInt16(Ajuste.Config.BrakePressureOff / 0.1));
 
-            // The shifter flags, the position map and the gearbox flags sit between the analog
-            // shifter voltages and the solenoid configs. They must stay in this order.
+            // The shifter flags sit between the brake pressures and the analog shifter voltages;
+            // the position map and the gearbox flags follow the voltages, as SetData reads them.
             bArray.Add(ShifterFlags_GetBuffer());
 
             for (var i = 0; i < Ajuste.Config.Shifter_Analog_Volts.Length; i++)
